@@ -1,4 +1,4 @@
-// Written for this build: namespaces the files import but use no type from; declared so that those imports resolve.
+// Namespaces the files import but use no type from; declared so that those imports resolve.
 namespace DotNetMagic.Common { }
 namespace DotNetMagic.Controls { }
 namespace EditorSDKLibrary.Data { }
@@ -56,7 +56,6 @@ namespace Zallevia.EditorSDK.Forms.CurveEditor { }
 namespace Zallevia.EditorSDK.Forms.Grid.Extensionmethods { }
 namespace Zallevia.EditorSDK.Forms.KeyboardShortcut { }
 namespace Zallevia.EditorSDK.Forms.Layouts { }
-namespace Zallevia.EditorSDK.Forms.ListView { }
 namespace Zallevia.EditorSDK.Forms.Menu { }
 namespace Zallevia.EditorSDK.Forms.ParameterEdit { }
 namespace Zallevia.EditorSDK.Forms.TreeView { }
@@ -105,7 +104,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.CMMPPARProtocol.SDO { }
 namespace Zallevia.TORNETOR.PlugInBase.ComponentModel { }
 namespace Zallevia.TORNETOR.PlugInBase.ControlInterface { }
 namespace Zallevia.TORNETOR.PlugInBase.Core { }
-namespace Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Limits { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Communication.CMMPPARProtocol { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Config { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Configuration { }
@@ -115,7 +113,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.LangDatabase { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Declaration { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.EditorSDKExtensions.Events { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.Controls { }
-namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.FHPPControls { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms.Grid { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Framework { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.IdentcodeParser { }
@@ -128,11 +125,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.RTE { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Tools { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Trace.TraceControl { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Types { }
-namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes.USB { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.MessageBox { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Page { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Properties { }
-namespace Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement.XMLSchema { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Util { }
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Variables { }
@@ -145,12 +140,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Variables { }
 namespace Zallevia.TORNETOR.PlugInByteCode { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Adapters { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.VelocityFormat { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.DeviceDisplayValueMapping.Velocity { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Classes { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ClosedLoop { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Common { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Communication.GeneratorAndNotifier { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Configuration { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Data { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Data.Common { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.DataAccess { }
@@ -166,11 +159,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.FirmwareManagement { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.IdentcodeParser.Importers { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers.ManagerExtensions { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Internal { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interface.CanOpen { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interface.DeviceNet { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interface.DriveBus { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interface.Profibus { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interface.Sercos { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.SupportingControls { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Layouts { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ParamTree { }
@@ -180,8 +168,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.PresentationLogic { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ProgramChart.Model { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ProgramChart.ProgramChartForms { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.RMS_Types { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Resources { }
-namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Resources.Translation { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Services { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Tools { }
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Translation { }

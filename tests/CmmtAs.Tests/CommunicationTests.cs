@@ -31,11 +31,13 @@ namespace CmmtAs.Tests
 
             public Online(string address)
             {
+                // the connect waits 2 s for its completion on the thread pool (see LogicTests.Connected)
+                System.Threading.ThreadPool.SetMinThreads(16, 16);
                 Drive = new CmmtAsDrive(IPAddress.Parse(address));
                 CmmtAsDescription.LoadDefaults(Drive);
                 var messenger = Messenger();
                 Model = DataModelTests.LoadedModel(messenger);
-                var architecture = new TestArchitecture();
+                var architecture = new Zallevia.Tool.CmmtAs.CmmtAsArchitectureSpecific();
                 Communication = new CmmtAsCommunication { Messenger = messenger, ArchitectureSpecificRequestDelegate = () => architecture };
                 var result = Communication.Connection.Connect(address, null, null);
                 Assert.True(result.IsOnline);
@@ -113,6 +115,18 @@ namespace CmmtAs.Tests
                 parameterisation.RemoveParameterSet(1, code => removed.TrySetResult(code));
                 Assert.Equal(MethodReturnCode.ExitOk, Wait(removed));
                 Assert.False(online.Drive.HasParameterSet(1));
+            }
+        }
+
+        [Fact]
+        public void ReadsAStringParameterToItsEnd()
+        {
+            using (var online = new Online(CmmtAsDrive.LoopbackAddress(9)))
+            {
+                var nocCode = online.Parameter(0, 71);
+                var read = new TaskCompletionSource<IParameterisationResult>();
+                online.Communication.Parameterisation.ReadParametersAsync(new[] { nocCode }, r => read.TrySetResult(r));
+                Assert.Equal(CmmtAsDescription.NocCode, Wait(read).Parameters[nocCode].ElementValue);
             }
         }
 

@@ -10,12 +10,14 @@ using Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data;
+using UserDefinedMotor = Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data.UserDefinedMotor;
 using Zallevia.Common.Translation;
 using Zallevia.TORNETOR.PlugInBase.Drives.UserDefinedMotorManagement;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Classes;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.ConfigurationWizard.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.WizardSteps;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
@@ -501,8 +503,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
         {
             List<ChangingItems> changingItems = new List<ChangingItems>();
 
-            Controller currentController = RepositoryFactory.GetControllerRepository().GetControllerById(Params.CmmpAs.Configuration.Controller.Id.Value);
-            Controller newController = null;
+            Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Controller currentController = RepositoryFactory.GetControllerRepository().GetControllerById(Params.CmmpAs.Configuration.Controller.Id.Value);
+            Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Controller newController = null;
             if (configuration.ControllerId != null)
                 newController = RepositoryFactory.GetControllerRepository().GetControllerById((int)configuration.ControllerId);
 
@@ -712,10 +714,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                                 
                 // CacosId and the description come from the repository. Both stay consistent with
                 // the selected Id.
-                Controller result = RepositoryFactory.GetControllerRepository().GetControllerById(Params.CmmpAs.Configuration.Controller.Id.Value);
+                Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Controller result = RepositoryFactory.GetControllerRepository().GetControllerById(Params.CmmpAs.Configuration.Controller.Id.Value);
                 if (result != null)
                 {
-                    Params.CmmpAs.Configuration.Controller.CacosId.Value = result.CacosId;
+                    Params.CmmpAs.Configuration.Controller.CacosId.Value = result.SapCacosId ?? -1;
                     Params.CmmpAs.Configuration.Controller.Description.Value = result.Name;
                 }
                 else
@@ -738,14 +740,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                 Params.CmmpAs.Configuration.Controller.Description.Value = ServiceProvider.TransTable.Translate(Translations.ConfigurationTypeSelect.ID);
             }
 
-            Motor motor = configurationPanel1.Configuration.Motor;
+            Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Motor motor = configurationPanel1.Configuration.Motor;
             if (motor != null)
             {
                 Params.CmmpAs.Configuration.Motor.Id.Value = motor.Id;
                 // Nullable catalogue fields are stored as -1 or false when absent, because the
                 // parameters cannot hold null.
-                if (motor.CacosId.HasValue)
-                    Params.CmmpAs.Configuration.Motor.CacosId.Value = motor.CacosId.Value;
+                if (motor.SapCacosId.HasValue)
+                    Params.CmmpAs.Configuration.Motor.CacosId.Value = motor.SapCacosId.Value;
                 else
                     Params.CmmpAs.Configuration.Motor.CacosId.Value = -1;
 
@@ -822,13 +824,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                 Params.CmmpAs.Configuration.Motor.Gear.Factor.Denominator.Value = 1;
             }
 
-            Axis axis = configurationPanel1.Configuration.Axis;
+            Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Axis axis = configurationPanel1.Configuration.Axis;
             AxisOptions axisOptions = configurationPanel1.Configuration.AxisOptions;
             if (axis != null)
             {
                 Params.CmmpAs.Configuration.Axis.Id.Value = axis.Id;
-                if (axis.CacosID.HasValue)
-                    Params.CmmpAs.Configuration.Axis.CacosId.Value = axis.CacosID.Value;
+                if (axis.SapCacosId.HasValue)
+                    Params.CmmpAs.Configuration.Axis.CacosId.Value = axis.SapCacosId.Value;
                 else
                     Params.CmmpAs.Configuration.Axis.CacosId.Value = -1;
 
@@ -1200,7 +1202,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
             // The motor data is reloaded from the parameters before the summary is refreshed, so
             // the summary shows the values another part of the plug-in just wrote.
             LoadUserDefinedMotor();
-            configurationPanel1.UpdateSummary();
+            configurationPanel1.ShowSummary();
         }
 
         /// <summary>

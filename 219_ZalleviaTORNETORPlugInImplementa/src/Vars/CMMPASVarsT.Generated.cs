@@ -1,5 +1,4 @@
-// Written for this build from its callers (the pages, managers and dialogs of 219 read and set these variables through
-// ICMMPASVarsT): the generated device-parameter type library of the CMMP-AS plug-in, in the form of the generated
+// The pages, managers and dialogs read and set these variables through ICMMPASVarsT: the generated device-parameter type library of the CMMP-AS plug-in, in the form of the generated
 // variable sets (typed interfaces over the members of complex variables). Only the called members; variable types and
 // enumeration values follow the CMMX family's generated set in 085 where it holds the same member, else the callers.
 using System.Collections;
@@ -23,7 +22,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             BoolVar DynamicValuesAsymmetric { get; }
             CMMPASVarsT.CamMotionPlanDataT.IMasterSettingsT MasterSettings { get; }
             IntVar SelectedCourse { get; }
-            IntVar SelectedCourseInDevice { get; }
+            StringVar SelectedCourseInDevice { get; }
             CamMotionPlanDataT GetVar();
         }
 
@@ -46,7 +45,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DoubleVar CamMasterPosition { get; }
             DoubleVar Position { get; }
             DoubleVar Ratio { get; }
-            IntVar TorqueFeedForeward { get; }
+            DoubleVar TorqueFeedForeward { get; }
             DoubleVar TriggerRatio { get; }
             DoubleVar UserDefinedMotorMotorInductance { get; }
             DoubleVar UserDefinedMotorMotorResistance { get; }
@@ -84,7 +83,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             UnitFactorGroupT GetVar();
         }
 
-        public interface ICamListItemT
+        public interface ITypeCamListItemT
         {
             IntVar AMax { get; }
             DoubleVar AMin { get; }
@@ -107,7 +106,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar VMax { get; }
             DoubleVar VMin { get; }
             IntVar ValidCourse { get; }
-            CamListItemT GetVar();
+            IntVar Mode { get; }
+            TypeCamListItemT GetVar();
         }
 
         public interface IItemsItemT
@@ -126,50 +126,52 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
         public interface ITypeAnalogOutputT
         {
-            IntVar AnalogMonitor { get; }
+            CMMPASVarsT.AnalogMonitorT AnalogMonitor { get; }
             IntVar NumericOverflowBound { get; }
             CMMPASVarsT.TypeAnalogOutputT.IScalingT Scaling { get; }
             TypeAnalogOutputT GetVar();
         }
 
-        public interface ICamSelectorItemT
+        public interface ITypeBitPositionCAMT
         {
-            CMMPASVarsT.DigitalInputsT Mapping { get; }
-            CamSelectorItemT GetVar();
+            CMMPASVarsT.TypeDigitalInputsT Mapping { get; }
+            BoolVar IsValid { get; }
+            TypeBitPositionCAMT GetVar();
         }
 
-        public interface IPositionSelectorItemT
+        public interface ITypeBitPositionT
         {
-            IntVar Mapping { get; }
-            PositionSelectorItemT GetVar();
+            CMMPASVarsT.TypeDigitalInputsT Mapping { get; }
+            TypeBitPositionT GetVar();
         }
 
-        public interface IPositionSwitchesItemT
-        {
-            BoolVar Active { get; }
-            IntVar High { get; }
-            IntVar InvertSignal { get; }
-            IntVar Low { get; }
-            string FullName { get; }
-            PositionSwitchesItemT GetVar();
-        }
-
-        public interface IRotorPositionSwitchesItemT
+        public interface ITypePositionSwitchT
         {
             BoolVar Active { get; }
             IntVar High { get; }
             IntVar InvertSignal { get; }
             IntVar Low { get; }
             string FullName { get; }
-            RotorPositionSwitchesItemT GetVar();
+            TypePositionSwitchT GetVar();
         }
 
-        public interface ITriggersItemT
+        public interface ITypeRotorPositionSwitchT
+        {
+            BoolVar Active { get; }
+            IntVar High { get; }
+            IntVar InvertSignal { get; }
+            IntVar Low { get; }
+            string FullName { get; }
+            TypeRotorPositionSwitchT GetVar();
+        }
+
+        public interface ITypePositionTriggerT
         {
             BoolVar CamSwitchActive { get; }
-            CMMPASVarsT.TriggersItemT.IPositionSwitchesT PositionSwitches { get; }
-            CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT RotorPositionSwitches { get; }
-            TriggersItemT GetVar();
+            CMMPASVarsT.TypePositionTriggerT.IPositionSwitchesT PositionSwitches { get; }
+            CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT RotorPositionSwitches { get; }
+            IntVar CamSwitchActiveValue { get; }
+            TypePositionTriggerT GetVar();
         }
 
         public interface IListItemT
@@ -205,6 +207,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             IntVar TorqueFeedForward { get; }
             CMMPASVarsT.TypeTorqueT TorqueLimitation { get; }
             CMMPASVarsT.TypeVelocityT Velocity { get; }
+            DoubleVar AccelerationTime { get; }
+            DoubleVar DecelerationTime { get; }
             PositionListItemT GetVar();
         }
 
@@ -228,7 +232,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             DoubleVar AccelerationTime { get; }
             CMMPASVarsT.TypeAccelerationT Deceleration { get; }
             DoubleVar DecelerationTime { get; }
-            IntVar DefaultMask { get; }
+            CMMPASVarsT.DefaultMaskT DefaultMask { get; }
             CMMPASVarsT.TypeFieldReductionVelocityT EndVelocity { get; }
             CMMPASVarsT.TypeMessagesPositionT RemainingDistance { get; }
             CMMPASVarsT.TypeDefaultT.ISmoothingT Smoothing { get; }
@@ -257,7 +261,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public interface ICamListEntryItemT
             {
-                CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT Item { get; }
+                CMMPASVarsT.ITypeCamListItemT Item { get; }
                 CamListEntryItemT GetVar();
             }
 
@@ -288,7 +292,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private BoolVar dynamicValuesAsymmetric;
             private MasterSettingsT masterSettings;
             private IntVar selectedCourse;
-            private IntVar selectedCourseInDevice;
+            private StringVar selectedCourseInDevice;
 
             public CamMotionPlanDataT(string name, VariantFactory varFactory)
                 : base(name)
@@ -307,7 +311,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Add(masterSettings = new MasterSettingsT("MasterSettings", varFactory));
                 Add(selectedCourse = new IntVar("SelectedCourse"));
                 selectedCourse.DefaultSaveData = true;
-                Add(selectedCourseInDevice = new IntVar("SelectedCourseInDevice"));
+                Add(selectedCourseInDevice = new StringVar("SelectedCourseInDevice"));
                 selectedCourseInDevice.DefaultSaveData = true;
                 Fixed = true;
             }
@@ -335,7 +339,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 dynamicValuesAsymmetric = (BoolVar)Members["DynamicValuesAsymmetric"];
                 masterSettings = (MasterSettingsT)Members["MasterSettings"];
                 selectedCourse = (IntVar)Members["SelectedCourse"];
-                selectedCourseInDevice = (IntVar)Members["SelectedCourseInDevice"];
+                selectedCourseInDevice = (StringVar)Members["SelectedCourseInDevice"];
             }
 
             IntVar CMMPASVarsT.ICamMotionPlanDataT.CamDeviceCount
@@ -383,7 +387,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return selectedCourse; }
             }
 
-            IntVar CMMPASVarsT.ICamMotionPlanDataT.SelectedCourseInDevice
+            StringVar CMMPASVarsT.ICamMotionPlanDataT.SelectedCourseInDevice
             {
                 get { return selectedCourseInDevice; }
             }
@@ -541,33 +545,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             public partial class CamListEntryItemT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.ICamListEntryItemT
             {
-                public interface IItemT
-                {
-                    IntVar AMax { get; }
-                    DoubleVar AMin { get; }
-                    CMMPASVarsT.CamListMaskT CamListMask { get; }
-                    StringVar Comment { get; }
-                    DoubleVar CycleTime { get; }
-                    BoolVar DisplayEnable { get; }
-                    IntVar MasterNominalValue { get; }
-                    DoubleVar MaxPosition { get; }
-                    StringVar Name { get; }
-                    CMMPASVarsT.TypeVoltageLimitedT Offset { get; }
-                    IntVar Points { get; }
-                    IntVar SMax { get; }
-                    IntVar SMin { get; }
-                    IntVar VMax { get; }
-                    DoubleVar VMin { get; }
-                    ItemT GetVar();
-                }
-
-                private ItemT item;
+                private CMMPASVarsT.TypeCamListItemT item;
 
                 public CamListEntryItemT(string name, VariantFactory varFactory)
                     : base(name)
                 {
                     DefaultSaveData = true;
-                    Add(item = new ItemT("Item", varFactory));
+                    Add(item = new CMMPASVarsT.TypeCamListItemT("Item", varFactory));
                     Fixed = true;
                 }
 
@@ -585,10 +569,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 private void SetFields()
                 {
-                    item = (ItemT)Members["Item"];
+                    item = (CMMPASVarsT.TypeCamListItemT)Members["Item"];
                 }
 
-                CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT CMMPASVarsT.CamMotionPlanDataT.ICamListEntryItemT.Item
+                CMMPASVarsT.ITypeCamListItemT CMMPASVarsT.CamMotionPlanDataT.ICamListEntryItemT.Item
                 {
                     get { return item; }
                 }
@@ -598,177 +582,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     return this;
                 }
 
-                public partial class ItemT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT
-                {
-                    private IntVar aMax;
-                    private DoubleVar aMin;
-                    private CMMPASVarsT.CamListMaskT camListMask;
-                    private StringVar comment;
-                    private DoubleVar cycleTime;
-                    private BoolVar displayEnable;
-                    private IntVar masterNominalValue;
-                    private DoubleVar maxPosition;
-                    private StringVar _name;
-                    private CMMPASVarsT.TypeVoltageLimitedT offset;
-                    private IntVar points;
-                    private IntVar sMax;
-                    private IntVar sMin;
-                    private IntVar vMax;
-                    private DoubleVar vMin;
-
-                    public ItemT(string name, VariantFactory varFactory)
-                        : base(name)
-                    {
-                        DefaultSaveData = true;
-                        Add(aMax = new IntVar("AMax"));
-                        aMax.DefaultSaveData = true;
-                        Add(aMin = new DoubleVar("AMin"));
-                        aMin.DefaultSaveData = true;
-                        Add(camListMask = new CMMPASVarsT.CamListMaskT("CamListMask", varFactory));
-                        Add(comment = new StringVar("Comment"));
-                        comment.DefaultSaveData = true;
-                        Add(cycleTime = new DoubleVar("CycleTime"));
-                        cycleTime.DefaultSaveData = true;
-                        Add(displayEnable = new BoolVar("DisplayEnable"));
-                        displayEnable.DefaultSaveData = true;
-                        Add(masterNominalValue = new IntVar("MasterNominalValue"));
-                        masterNominalValue.DefaultSaveData = true;
-                        Add(maxPosition = new DoubleVar("MaxPosition"));
-                        maxPosition.DefaultSaveData = true;
-                        Add(_name = new StringVar("Name"));
-                        _name.DefaultSaveData = true;
-                        Add(offset = new CMMPASVarsT.TypeVoltageLimitedT("Offset", varFactory));
-                        Add(points = new IntVar("Points"));
-                        points.DefaultSaveData = true;
-                        Add(sMax = new IntVar("SMax"));
-                        sMax.DefaultSaveData = true;
-                        Add(sMin = new IntVar("SMin"));
-                        sMin.DefaultSaveData = true;
-                        Add(vMax = new IntVar("VMax"));
-                        vMax.DefaultSaveData = true;
-                        Add(vMin = new DoubleVar("VMin"));
-                        vMin.DefaultSaveData = true;
-                        Fixed = true;
-                    }
-
-                    public ItemT(ItemT source)
-                        : base(source)
-                    {
-                        SetFields();
-                    }
-
-                    protected ItemT(ItemT source, bool beginInit, bool excludeExpressions)
-                        : base(source, beginInit, excludeExpressions)
-                    {
-                        SetFields();
-                    }
-
-                    private void SetFields()
-                    {
-                        aMax = (IntVar)Members["AMax"];
-                        aMin = (DoubleVar)Members["AMin"];
-                        camListMask = (CMMPASVarsT.CamListMaskT)Members["CamListMask"];
-                        comment = (StringVar)Members["Comment"];
-                        cycleTime = (DoubleVar)Members["CycleTime"];
-                        displayEnable = (BoolVar)Members["DisplayEnable"];
-                        masterNominalValue = (IntVar)Members["MasterNominalValue"];
-                        maxPosition = (DoubleVar)Members["MaxPosition"];
-                        _name = (StringVar)Members["Name"];
-                        offset = (CMMPASVarsT.TypeVoltageLimitedT)Members["Offset"];
-                        points = (IntVar)Members["Points"];
-                        sMax = (IntVar)Members["SMax"];
-                        sMin = (IntVar)Members["SMin"];
-                        vMax = (IntVar)Members["VMax"];
-                        vMin = (DoubleVar)Members["VMin"];
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.AMax
-                    {
-                        get { return aMax; }
-                    }
-
-                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.AMin
-                    {
-                        get { return aMin; }
-                    }
-
-                    CMMPASVarsT.CamListMaskT CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.CamListMask
-                    {
-                        get { return camListMask; }
-                    }
-
-                    StringVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.Comment
-                    {
-                        get { return comment; }
-                    }
-
-                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.CycleTime
-                    {
-                        get { return cycleTime; }
-                    }
-
-                    BoolVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.DisplayEnable
-                    {
-                        get { return displayEnable; }
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.MasterNominalValue
-                    {
-                        get { return masterNominalValue; }
-                    }
-
-                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.MaxPosition
-                    {
-                        get { return maxPosition; }
-                    }
-
-                    StringVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.Name
-                    {
-                        get { return _name; }
-                    }
-
-                    CMMPASVarsT.TypeVoltageLimitedT CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.Offset
-                    {
-                        get { return offset; }
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.Points
-                    {
-                        get { return points; }
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.SMax
-                    {
-                        get { return sMax; }
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.SMin
-                    {
-                        get { return sMin; }
-                    }
-
-                    IntVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.VMax
-                    {
-                        get { return vMax; }
-                    }
-
-                    DoubleVar CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.VMin
-                    {
-                        get { return vMin; }
-                    }
-
-                    ItemT CMMPASVarsT.CamMotionPlanDataT.CamListEntryItemT.IItemT.GetVar()
-                    {
-                        return this;
-                    }
-                }
             }
 
             public partial class CamTableT : GenBaseComplexVar, CMMPASVarsT.CamMotionPlanDataT.ICamTableT
             {
-                public interface ICamListT : IEnumerable<CMMPASVarsT.ICamListItemT>
+                public interface ICamListT : IEnumerable<CMMPASVarsT.ITypeCamListItemT>
                 {
-                    CMMPASVarsT.ICamListItemT this[int i] { get; }
+                    CMMPASVarsT.ITypeCamListItemT this[int i] { get; }
                     int GetCount();
                     CamListT GetVar();
                 }
@@ -813,13 +633,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public class CamListT : GenBaseArrayVar, CMMPASVarsT.CamMotionPlanDataT.CamTableT.ICamListT
                 {
                     public CamListT(string name, VariantFactory varFactory)
-                        : base(name, new CamListItemT("Item", varFactory))
+                        : base(name, new TypeCamListItemT("Item", varFactory))
                     {
                         DefaultSaveData = true;
                         TemplateMember.BeginInit();
-                        for (int i = 0; i < 1; i++)
+                        for (int i = 0; i < 16; i++)
                         {
-                            Add(new CamListItemT("Item" + i, varFactory));
+                            Add(new TypeCamListItemT("Item" + i, varFactory));
                         }
                     }
 
@@ -833,9 +653,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                     }
 
-                    CMMPASVarsT.ICamListItemT CMMPASVarsT.CamMotionPlanDataT.CamTableT.ICamListT.this[int i]
+                    CMMPASVarsT.ITypeCamListItemT CMMPASVarsT.CamMotionPlanDataT.CamTableT.ICamListT.this[int i]
                     {
-                        get { return (CMMPASVarsT.ICamListItemT)Members[i]; }
+                        get { return (CMMPASVarsT.ITypeCamListItemT)Members[i]; }
                     }
 
                     int CMMPASVarsT.CamMotionPlanDataT.CamTableT.ICamListT.GetCount()
@@ -853,9 +673,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         return Members.GetEnumerator();
                     }
 
-                    IEnumerator<CMMPASVarsT.ICamListItemT> IEnumerable<CMMPASVarsT.ICamListItemT>.GetEnumerator()
+                    IEnumerator<CMMPASVarsT.ITypeCamListItemT> IEnumerable<CMMPASVarsT.ITypeCamListItemT>.GetEnumerator()
                     {
-                        foreach (object member in Members) yield return (CMMPASVarsT.ICamListItemT)member;
+                        foreach (object member in Members) yield return (CMMPASVarsT.ITypeCamListItemT)member;
                     }
                 }
             }
@@ -1042,9 +862,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IMotorT Motor { get; }
                 CMMPASVarsT.TypeConfigurationOptionSlotT OptionSlot1 { get; }
                 CMMPASVarsT.ConfigurationOptionSlotT OptionSlot2 { get; }
-                CMMPASVarsT.ConfigurationOptionSlotT OptionSlot3 { get; }
+                CMMPASVarsT.TypeConfigurationOptionSlotSafetyT OptionSlot3 { get; }
                 CMMPASVarsT.CmmpAsT.ConfigurationT.IPluginT Plugin { get; }
-                CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT UserDefinedMotor { get; }
+                CMMPASVarsT.IUserDefinedMotorTypeT UserDefinedMotor { get; }
                 ConfigurationT GetVar();
             }
 
@@ -1338,8 +1158,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface IFollowingErrorT
                     {
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistanceNegativeT DistanceNegative { get; }
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistancePositiveT DistancePositive { get; }
+                        DoubleVar DistanceNegative { get; }
+                        DoubleVar DistancePositive { get; }
                         CMMPASVarsT.TypeMessagesTimeT MessageDelay { get; }
                         IntVar NegativeDifferent { get; }
                         FollowingErrorT GetVar();
@@ -1541,22 +1361,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class FollowingErrorT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT
                     {
-                        public interface IDistanceNegativeT
-                        {
-                            IntVar Validating { get; }
-                            string FullName { get; }
-                            DistanceNegativeT GetVar();
-                        }
-
-                        public interface IDistancePositiveT
-                        {
-                            IntVar Validating { get; }
-                            string FullName { get; }
-                            DistancePositiveT GetVar();
-                        }
-
-                        private DistanceNegativeT distanceNegative;
-                        private DistancePositiveT distancePositive;
+                        private DoubleVar distanceNegative;
+                        private DoubleVar distancePositive;
                         private CMMPASVarsT.TypeMessagesTimeT messageDelay;
                         private IntVar negativeDifferent;
 
@@ -1564,8 +1370,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(distanceNegative = new DistanceNegativeT("DistanceNegative", varFactory));
-                            Add(distancePositive = new DistancePositiveT("DistancePositive", varFactory));
+                            Add(distanceNegative = new DoubleVar("DistanceNegative"));
+                            distanceNegative.DefaultSaveData = true;
+                            Add(distancePositive = new DoubleVar("DistancePositive"));
+                            distancePositive.DefaultSaveData = true;
                             Add(messageDelay = new CMMPASVarsT.TypeMessagesTimeT("MessageDelay", varFactory));
                             Add(negativeDifferent = new IntVar("NegativeDifferent"));
                             negativeDifferent.DefaultSaveData = true;
@@ -1586,18 +1394,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            distanceNegative = (DistanceNegativeT)Members["DistanceNegative"];
-                            distancePositive = (DistancePositiveT)Members["DistancePositive"];
+                            distanceNegative = (DoubleVar)Members["DistanceNegative"];
+                            distancePositive = (DoubleVar)Members["DistancePositive"];
                             messageDelay = (CMMPASVarsT.TypeMessagesTimeT)Members["MessageDelay"];
                             negativeDifferent = (IntVar)Members["NegativeDifferent"];
                         }
 
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistanceNegativeT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT.DistanceNegative
+                        DoubleVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT.DistanceNegative
                         {
                             get { return distanceNegative; }
                         }
 
-                        CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistancePositiveT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT.DistancePositive
+                        DoubleVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IFollowingErrorT.DistancePositive
                         {
                             get { return distancePositive; }
                         }
@@ -1617,87 +1425,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             return this;
                         }
 
-                        public partial class DistanceNegativeT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistanceNegativeT
-                        {
-                            private IntVar validating;
-
-                            public DistanceNegativeT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(validating = new IntVar("Validating"));
-                                validating.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public DistanceNegativeT(DistanceNegativeT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected DistanceNegativeT(DistanceNegativeT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                validating = (IntVar)Members["Validating"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistanceNegativeT.Validating
-                            {
-                                get { return validating; }
-                            }
-
-                            DistanceNegativeT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistanceNegativeT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
-
-                        public partial class DistancePositiveT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistancePositiveT
-                        {
-                            private IntVar validating;
-
-                            public DistancePositiveT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(validating = new IntVar("Validating"));
-                                validating.DefaultSaveData = true;
-                                Fixed = true;
-                            }
-
-                            public DistancePositiveT(DistancePositiveT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected DistancePositiveT(DistancePositiveT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                validating = (IntVar)Members["Validating"];
-                            }
-
-                            IntVar CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistancePositiveT.Validating
-                            {
-                                get { return validating; }
-                            }
-
-                            DistancePositiveT CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.FollowingErrorT.IDistancePositiveT.GetVar()
-                            {
-                                return this;
-                            }
-                        }
                     }
 
                     public partial class MotorVelocityT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ApplicationDataT.MessagesT.IMotorVelocityT
@@ -4428,6 +4155,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IMotorDataT MotorData { get; }
                     StringVar MotorName { get; }
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ITemperatureMonitoringT TemperatureMonitoring { get; }
+                    CMMPASVarsT.TypeUserDefinedMotorParametersT Parameters { get; }
                     UserDefinedMotorT GetVar();
                 }
 
@@ -4443,7 +4171,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private MotorT motor;
                 private CMMPASVarsT.TypeConfigurationOptionSlotT optionSlot1;
                 private CMMPASVarsT.ConfigurationOptionSlotT optionSlot2;
-                private CMMPASVarsT.ConfigurationOptionSlotT optionSlot3;
+                private CMMPASVarsT.TypeConfigurationOptionSlotSafetyT optionSlot3;
                 private PluginT plugin;
                 private UserDefinedMotorT userDefinedMotor;
 
@@ -4466,7 +4194,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     Add(motor = new MotorT("Motor", varFactory));
                     Add(optionSlot1 = new CMMPASVarsT.TypeConfigurationOptionSlotT("OptionSlot1", varFactory));
                     Add(optionSlot2 = new CMMPASVarsT.ConfigurationOptionSlotT("OptionSlot2", varFactory));
-                    Add(optionSlot3 = new CMMPASVarsT.ConfigurationOptionSlotT("OptionSlot3", varFactory));
+                    Add(optionSlot3 = new CMMPASVarsT.TypeConfigurationOptionSlotSafetyT("OptionSlot3", varFactory));
                     Add(plugin = new PluginT("Plugin", varFactory));
                     Add(userDefinedMotor = new UserDefinedMotorT("UserDefinedMotor", varFactory));
                     Fixed = true;
@@ -4498,7 +4226,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     motor = (MotorT)Members["Motor"];
                     optionSlot1 = (CMMPASVarsT.TypeConfigurationOptionSlotT)Members["OptionSlot1"];
                     optionSlot2 = (CMMPASVarsT.ConfigurationOptionSlotT)Members["OptionSlot2"];
-                    optionSlot3 = (CMMPASVarsT.ConfigurationOptionSlotT)Members["OptionSlot3"];
+                    optionSlot3 = (CMMPASVarsT.TypeConfigurationOptionSlotSafetyT)Members["OptionSlot3"];
                     plugin = (PluginT)Members["Plugin"];
                     userDefinedMotor = (UserDefinedMotorT)Members["UserDefinedMotor"];
                 }
@@ -4563,7 +4291,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return optionSlot2; }
                 }
 
-                CMMPASVarsT.ConfigurationOptionSlotT CMMPASVarsT.CmmpAsT.IConfigurationT.OptionSlot3
+                CMMPASVarsT.TypeConfigurationOptionSlotSafetyT CMMPASVarsT.CmmpAsT.IConfigurationT.OptionSlot3
                 {
                     get { return optionSlot3; }
                 }
@@ -4573,7 +4301,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return plugin; }
                 }
 
-                CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT CMMPASVarsT.CmmpAsT.IConfigurationT.UserDefinedMotor
+                CMMPASVarsT.IUserDefinedMotorTypeT CMMPASVarsT.CmmpAsT.IConfigurationT.UserDefinedMotor
                 {
                     get { return userDefinedMotor; }
                 }
@@ -4810,10 +4538,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(denominator = new LongVar("Denominator"));
                                 denominator.DefaultSaveData = true;
+                                denominator.SetValue("1", (string)null);
                                 Add(numerator = new LongVar("Numerator"));
                                 numerator.DefaultSaveData = true;
+                                numerator.SetValue("1", (string)null);
                                 Add(quotient = new DoubleVar("Quotient"));
                                 quotient.DefaultSaveData = true;
+                                quotient.SetValue("1", (string)null);
                                 Fixed = true;
                             }
 
@@ -4926,10 +4657,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(denominator = new LongVar("Denominator"));
                                 denominator.DefaultSaveData = true;
+                                denominator.SetValue("1", (string)null);
                                 Add(numerator = new LongVar("Numerator"));
                                 numerator.DefaultSaveData = true;
+                                numerator.SetValue("1", (string)null);
                                 Add(quotient = new DoubleVar("Quotient"));
                                 quotient.DefaultSaveData = true;
+                                quotient.SetValue("1", (string)null);
                                 Fixed = true;
                             }
 
@@ -5473,10 +5207,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 DefaultSaveData = true;
                                 Add(denominator = new LongVar("Denominator"));
                                 denominator.DefaultSaveData = true;
+                                denominator.SetValue("1", (string)null);
                                 Add(numerator = new LongVar("Numerator"));
                                 numerator.DefaultSaveData = true;
+                                numerator.SetValue("1", (string)null);
                                 Add(quotient = new DoubleVar("Quotient"));
                                 quotient.DefaultSaveData = true;
+                                quotient.SetValue("1", (string)null);
                                 Fixed = true;
                             }
 
@@ -5624,6 +5361,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private MotorDataT motorData;
                     private StringVar motorName;
                     private TemperatureMonitoringT temperatureMonitoring;
+                    private CMMPASVarsT.TypeUserDefinedMotorParametersT parameters;
 
                     public UserDefinedMotorT(string name, VariantFactory varFactory)
                         : base(name)
@@ -5634,6 +5372,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         Add(motorName = new StringVar("MotorName"));
                         motorName.DefaultSaveData = true;
                         Add(temperatureMonitoring = new TemperatureMonitoringT("TemperatureMonitoring", varFactory));
+                        Add(parameters = new CMMPASVarsT.TypeUserDefinedMotorParametersT("Parameters", varFactory));
                         Fixed = true;
                     }
 
@@ -5655,6 +5394,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         motorData = (MotorDataT)Members["MotorData"];
                         motorName = (StringVar)Members["MotorName"];
                         temperatureMonitoring = (TemperatureMonitoringT)Members["TemperatureMonitoring"];
+                        parameters = (CMMPASVarsT.TypeUserDefinedMotorParametersT)Members["Parameters"];
                     }
 
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.IMeasuringSystemT CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT.MeasuringSystem
@@ -5675,6 +5415,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT.ITemperatureMonitoringT CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT.TemperatureMonitoring
                     {
                         get { return temperatureMonitoring; }
+                    }
+
+                    CMMPASVarsT.TypeUserDefinedMotorParametersT CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT.Parameters
+                    {
+                        get { return parameters; }
                     }
 
                     UserDefinedMotorT CMMPASVarsT.CmmpAsT.ConfigurationT.IUserDefinedMotorT.GetVar()
@@ -6371,7 +6116,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             DefaultSaveData = true;
                             TemplateMember.BeginInit();
-                            for (int i = 0; i < 1; i++)
+                            for (int i = 0; i < 11; i++)
                             {
                                 Add(new ItemsItemT("Item" + i, varFactory));
                             }
@@ -7341,7 +7086,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.EthernetIpAddressModeT AddressMode { get; }
                         UIntVar DefaultGateway { get; }
                         UIntVar IpAddress { get; }
-                        CMMPASVarsT.SimpleVar ParameterisationInterface { get; }
+                        CMMPASVarsT.ParameterisationInterfaceT ParameterisationInterface { get; }
                         CMMPASVarsT.TypeEthernetIpPortConfigurationModeT Port1ConfigMode { get; }
                         CMMPASVarsT.TypeEthernetIpPortDuplexModeT Port1DuplexMode { get; }
                         CMMPASVarsT.TypeEthernetIpPortSpeedT Port1Speed { get; }
@@ -7826,7 +7571,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private CMMPASVarsT.EthernetIpAddressModeT addressMode;
                         private UIntVar defaultGateway;
                         private UIntVar ipAddress;
-                        private CMMPASVarsT.SimpleVar parameterisationInterface;
+                        private CMMPASVarsT.ParameterisationInterfaceT parameterisationInterface;
                         private CMMPASVarsT.TypeEthernetIpPortConfigurationModeT port1ConfigMode;
                         private CMMPASVarsT.TypeEthernetIpPortDuplexModeT port1DuplexMode;
                         private CMMPASVarsT.TypeEthernetIpPortSpeedT port1Speed;
@@ -7844,7 +7589,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             defaultGateway.DefaultSaveData = true;
                             Add(ipAddress = new UIntVar("IpAddress"));
                             ipAddress.DefaultSaveData = true;
-                            Add(parameterisationInterface = new CMMPASVarsT.SimpleVar("ParameterisationInterface", varFactory));
+                            Add(parameterisationInterface = new CMMPASVarsT.ParameterisationInterfaceT("ParameterisationInterface", varFactory));
                             Add(port1ConfigMode = new CMMPASVarsT.TypeEthernetIpPortConfigurationModeT("Port1ConfigMode", varFactory));
                             Add(port1DuplexMode = new CMMPASVarsT.TypeEthernetIpPortDuplexModeT("Port1DuplexMode", varFactory));
                             Add(port1Speed = new CMMPASVarsT.TypeEthernetIpPortSpeedT("Port1Speed", varFactory));
@@ -7873,7 +7618,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             addressMode = (CMMPASVarsT.EthernetIpAddressModeT)Members["AddressMode"];
                             defaultGateway = (UIntVar)Members["DefaultGateway"];
                             ipAddress = (UIntVar)Members["IpAddress"];
-                            parameterisationInterface = (CMMPASVarsT.SimpleVar)Members["ParameterisationInterface"];
+                            parameterisationInterface = (CMMPASVarsT.ParameterisationInterfaceT)Members["ParameterisationInterface"];
                             port1ConfigMode = (CMMPASVarsT.TypeEthernetIpPortConfigurationModeT)Members["Port1ConfigMode"];
                             port1DuplexMode = (CMMPASVarsT.TypeEthernetIpPortDuplexModeT)Members["Port1DuplexMode"];
                             port1Speed = (CMMPASVarsT.TypeEthernetIpPortSpeedT)Members["Port1Speed"];
@@ -7898,7 +7643,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return ipAddress; }
                         }
 
-                        CMMPASVarsT.SimpleVar CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.ParameterisationInterface
+                        CMMPASVarsT.ParameterisationInterfaceT CMMPASVarsT.CmmpAsT.ControllerT.FieldBusT.IEthernetIpT.ParameterisationInterface
                         {
                             get { return parameterisationInterface; }
                         }
@@ -8431,26 +8176,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface IDigitalOutputsT
                     {
-                        IntVar DigitalOutput010 { get; }
-                        IntVar DigitalOutput011 { get; }
-                        IntVar DigitalOutput012 { get; }
-                        IntVar DigitalOutput013 { get; }
-                        IntVar DigitalOutput014 { get; }
-                        IntVar DigitalOutput015 { get; }
-                        IntVar DigitalOutput016 { get; }
-                        IntVar DigitalOutput017 { get; }
-                        IntVar DigitalOutput020 { get; }
-                        IntVar DigitalOutput021 { get; }
-                        IntVar DigitalOutput022 { get; }
-                        IntVar DigitalOutput023 { get; }
-                        IntVar DigitalOutput024 { get; }
-                        IntVar DigitalOutput025 { get; }
-                        IntVar DigitalOutput026 { get; }
-                        IntVar DigitalOutput027 { get; }
-                        IntVar DigitalOutput1 { get; }
-                        CMMPASVarsT.DigitalOutputMappingT DigitalOutput2 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput010 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput011 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput012 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput013 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput014 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput015 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput016 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput017 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput020 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput021 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput022 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput023 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput024 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput025 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput026 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput027 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput1 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput2 { get; }
                         BoolVar DigitalOutput2Enabled { get; }
-                        CMMPASVarsT.DigitalOutputMappingT DigitalOutput3 { get; }
+                        CMMPASVarsT.TypeDigitalOutputMappingT DigitalOutput3 { get; }
                         BoolVar DigitalOutput3Enabled { get; }
                         DigitalOutputsT GetVar();
                     }
@@ -8918,17 +8663,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class DigitalInputsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalInputsT
                     {
-                        public interface ICamSelectorT : IEnumerable<CMMPASVarsT.ICamSelectorItemT>
+                        public interface ICamSelectorT : IEnumerable<CMMPASVarsT.ITypeBitPositionCAMT>
                         {
-                            CMMPASVarsT.ICamSelectorItemT this[int i] { get; }
+                            CMMPASVarsT.ITypeBitPositionCAMT this[int i] { get; }
                             int GetCount();
                             CamSelectorT GetVar();
                         }
 
                         public interface ICommonT
                         {
-                            CMMPASVarsT.DigitalInputsT Brake { get; }
-                            CMMPASVarsT.DigitalInputsT DigitalHalt { get; }
+                            CMMPASVarsT.TypeDigitalInputsT Brake { get; }
+                            CMMPASVarsT.TypeDigitalInputsT DigitalHalt { get; }
                             IntVar DigitalHaltPolarity { get; }
                             IntVar HomingStart { get; }
                             IntVar HomingSwitch { get; }
@@ -8937,10 +8682,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             IntVar JogPositive { get; }
                             CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.CommonT.IPositionSelectorT PositionSelector { get; }
                             IntVar SampleInput { get; }
-                            DoubleVar SavePosition { get; }
+                            IntVar SavePosition { get; }
                             IntVar Start { get; }
-                            CMMPASVarsT.DigitalInputsT Sync { get; }
-                            DoubleVar TeachPosition { get; }
+                            CMMPASVarsT.TypeDigitalInputsT Sync { get; }
+                            IntVar TeachPosition { get; }
                             CommonT GetVar();
                         }
 
@@ -8949,8 +8694,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             IntVar CombinedStartStop { get; }
                             IntVar GoToFollowingPosition1 { get; }
                             IntVar GoToFollowingPosition2 { get; }
-                            DoubleVar GoToHOMEPosition { get; }
-                            DoubleVar GoToSTARTPosition { get; }
+                            IntVar GoToHOMEPosition { get; }
+                            IntVar GoToSTARTPosition { get; }
                             DoubleVar HOMEPosition { get; }
                             DoubleVar STARTPosition { get; }
                             IntVar Stop { get; }
@@ -9013,13 +8758,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public class CamSelectorT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICamSelectorT
                         {
                             public CamSelectorT(string name, VariantFactory varFactory)
-                                : base(name, new CamSelectorItemT("Item", varFactory))
+                                : base(name, new TypeBitPositionCAMT("Item", varFactory))
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                // one selector for each of the 16 cam discs (CamData.MaxNumberOfCams; the input pages show CamSelector[0..15])
+                                for (int i = 0; i < 16; i++)
                                 {
-                                    Add(new CamSelectorItemT("Item" + i, varFactory));
+                                    Add(new TypeBitPositionCAMT("Item" + i, varFactory));
                                 }
                             }
 
@@ -9033,9 +8779,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                             }
 
-                            CMMPASVarsT.ICamSelectorItemT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICamSelectorT.this[int i]
+                            CMMPASVarsT.ITypeBitPositionCAMT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICamSelectorT.this[int i]
                             {
-                                get { return (CMMPASVarsT.ICamSelectorItemT)Members[i]; }
+                                get { return (CMMPASVarsT.ITypeBitPositionCAMT)Members[i]; }
                             }
 
                             int CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICamSelectorT.GetCount()
@@ -9053,23 +8799,23 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 return Members.GetEnumerator();
                             }
 
-                            IEnumerator<CMMPASVarsT.ICamSelectorItemT> IEnumerable<CMMPASVarsT.ICamSelectorItemT>.GetEnumerator()
+                            IEnumerator<CMMPASVarsT.ITypeBitPositionCAMT> IEnumerable<CMMPASVarsT.ITypeBitPositionCAMT>.GetEnumerator()
                             {
-                                foreach (object member in Members) yield return (CMMPASVarsT.ICamSelectorItemT)member;
+                                foreach (object member in Members) yield return (CMMPASVarsT.ITypeBitPositionCAMT)member;
                             }
                         }
 
                         public partial class CommonT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT
                         {
-                            public interface IPositionSelectorT : IEnumerable<CMMPASVarsT.IPositionSelectorItemT>
+                            public interface IPositionSelectorT : IEnumerable<CMMPASVarsT.ITypeBitPositionT>
                             {
-                                CMMPASVarsT.IPositionSelectorItemT this[int i] { get; }
+                                CMMPASVarsT.ITypeBitPositionT this[int i] { get; }
                                 int GetCount();
                                 PositionSelectorT GetVar();
                             }
 
-                            private CMMPASVarsT.DigitalInputsT brake;
-                            private CMMPASVarsT.DigitalInputsT digitalHalt;
+                            private CMMPASVarsT.TypeDigitalInputsT brake;
+                            private CMMPASVarsT.TypeDigitalInputsT digitalHalt;
                             private IntVar digitalHaltPolarity;
                             private IntVar homingStart;
                             private IntVar homingSwitch;
@@ -9078,17 +8824,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private IntVar jogPositive;
                             private PositionSelectorT positionSelector;
                             private IntVar sampleInput;
-                            private DoubleVar savePosition;
+                            private IntVar savePosition;
                             private IntVar start;
-                            private CMMPASVarsT.DigitalInputsT sync;
-                            private DoubleVar teachPosition;
+                            private CMMPASVarsT.TypeDigitalInputsT sync;
+                            private IntVar teachPosition;
 
                             public CommonT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(brake = new CMMPASVarsT.DigitalInputsT("Brake", varFactory));
-                                Add(digitalHalt = new CMMPASVarsT.DigitalInputsT("DigitalHalt", varFactory));
+                                Add(brake = new CMMPASVarsT.TypeDigitalInputsT("Brake", varFactory));
+                                Add(digitalHalt = new CMMPASVarsT.TypeDigitalInputsT("DigitalHalt", varFactory));
                                 Add(digitalHaltPolarity = new IntVar("DigitalHaltPolarity"));
                                 digitalHaltPolarity.DefaultSaveData = true;
                                 Add(homingStart = new IntVar("HomingStart"));
@@ -9104,12 +8850,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 Add(positionSelector = new PositionSelectorT("PositionSelector", varFactory));
                                 Add(sampleInput = new IntVar("SampleInput"));
                                 sampleInput.DefaultSaveData = true;
-                                Add(savePosition = new DoubleVar("SavePosition"));
+                                Add(savePosition = new IntVar("SavePosition"));
                                 savePosition.DefaultSaveData = true;
                                 Add(start = new IntVar("Start"));
                                 start.DefaultSaveData = true;
-                                Add(sync = new CMMPASVarsT.DigitalInputsT("Sync", varFactory));
-                                Add(teachPosition = new DoubleVar("TeachPosition"));
+                                Add(sync = new CMMPASVarsT.TypeDigitalInputsT("Sync", varFactory));
+                                Add(teachPosition = new IntVar("TeachPosition"));
                                 teachPosition.DefaultSaveData = true;
                                 Fixed = true;
                             }
@@ -9128,8 +8874,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                             private void SetFields()
                             {
-                                brake = (CMMPASVarsT.DigitalInputsT)Members["Brake"];
-                                digitalHalt = (CMMPASVarsT.DigitalInputsT)Members["DigitalHalt"];
+                                brake = (CMMPASVarsT.TypeDigitalInputsT)Members["Brake"];
+                                digitalHalt = (CMMPASVarsT.TypeDigitalInputsT)Members["DigitalHalt"];
                                 digitalHaltPolarity = (IntVar)Members["DigitalHaltPolarity"];
                                 homingStart = (IntVar)Members["HomingStart"];
                                 homingSwitch = (IntVar)Members["HomingSwitch"];
@@ -9138,18 +8884,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 jogPositive = (IntVar)Members["JogPositive"];
                                 positionSelector = (PositionSelectorT)Members["PositionSelector"];
                                 sampleInput = (IntVar)Members["SampleInput"];
-                                savePosition = (DoubleVar)Members["SavePosition"];
+                                savePosition = (IntVar)Members["SavePosition"];
                                 start = (IntVar)Members["Start"];
-                                sync = (CMMPASVarsT.DigitalInputsT)Members["Sync"];
-                                teachPosition = (DoubleVar)Members["TeachPosition"];
+                                sync = (CMMPASVarsT.TypeDigitalInputsT)Members["Sync"];
+                                teachPosition = (IntVar)Members["TeachPosition"];
                             }
 
-                            CMMPASVarsT.DigitalInputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.Brake
+                            CMMPASVarsT.TypeDigitalInputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.Brake
                             {
                                 get { return brake; }
                             }
 
-                            CMMPASVarsT.DigitalInputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.DigitalHalt
+                            CMMPASVarsT.TypeDigitalInputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.DigitalHalt
                             {
                                 get { return digitalHalt; }
                             }
@@ -9194,7 +8940,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 get { return sampleInput; }
                             }
 
-                            DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.SavePosition
+                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.SavePosition
                             {
                                 get { return savePosition; }
                             }
@@ -9204,12 +8950,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 get { return start; }
                             }
 
-                            CMMPASVarsT.DigitalInputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.Sync
+                            CMMPASVarsT.TypeDigitalInputsT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.Sync
                             {
                                 get { return sync; }
                             }
 
-                            DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.TeachPosition
+                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.ICommonT.TeachPosition
                             {
                                 get { return teachPosition; }
                             }
@@ -9222,13 +8968,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             public class PositionSelectorT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.CommonT.IPositionSelectorT
                             {
                                 public PositionSelectorT(string name, VariantFactory varFactory)
-                                    : base(name, new PositionSelectorItemT("Item", varFactory))
+                                    : base(name, new TypeBitPositionT("Item", varFactory))
                                 {
                                     DefaultSaveData = true;
                                     TemplateMember.BeginInit();
-                                    for (int i = 0; i < 1; i++)
+                                    for (int i = 0; i < 8; i++)
                                     {
-                                        Add(new PositionSelectorItemT("Item" + i, varFactory));
+                                        Add(new TypeBitPositionT("Item" + i, varFactory));
                                     }
                                 }
 
@@ -9242,9 +8988,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 {
                                 }
 
-                                CMMPASVarsT.IPositionSelectorItemT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.CommonT.IPositionSelectorT.this[int i]
+                                CMMPASVarsT.ITypeBitPositionT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.CommonT.IPositionSelectorT.this[int i]
                                 {
-                                    get { return (CMMPASVarsT.IPositionSelectorItemT)Members[i]; }
+                                    get { return (CMMPASVarsT.ITypeBitPositionT)Members[i]; }
                                 }
 
                                 int CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.CommonT.IPositionSelectorT.GetCount()
@@ -9262,9 +9008,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                     return Members.GetEnumerator();
                                 }
 
-                                IEnumerator<CMMPASVarsT.IPositionSelectorItemT> IEnumerable<CMMPASVarsT.IPositionSelectorItemT>.GetEnumerator()
+                                IEnumerator<CMMPASVarsT.ITypeBitPositionT> IEnumerable<CMMPASVarsT.ITypeBitPositionT>.GetEnumerator()
                                 {
-                                    foreach (object member in Members) yield return (CMMPASVarsT.IPositionSelectorItemT)member;
+                                    foreach (object member in Members) yield return (CMMPASVarsT.ITypeBitPositionT)member;
                                 }
                             }
                         }
@@ -9274,8 +9020,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             private IntVar combinedStartStop;
                             private IntVar goToFollowingPosition1;
                             private IntVar goToFollowingPosition2;
-                            private DoubleVar goToHOMEPosition;
-                            private DoubleVar goToSTARTPosition;
+                            private IntVar goToHOMEPosition;
+                            private IntVar goToSTARTPosition;
                             private DoubleVar hOMEPosition;
                             private DoubleVar sTARTPosition;
                             private IntVar stop;
@@ -9290,9 +9036,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 goToFollowingPosition1.DefaultSaveData = true;
                                 Add(goToFollowingPosition2 = new IntVar("GoToFollowingPosition2"));
                                 goToFollowingPosition2.DefaultSaveData = true;
-                                Add(goToHOMEPosition = new DoubleVar("GoToHOMEPosition"));
+                                Add(goToHOMEPosition = new IntVar("GoToHOMEPosition"));
                                 goToHOMEPosition.DefaultSaveData = true;
-                                Add(goToSTARTPosition = new DoubleVar("GoToSTARTPosition"));
+                                Add(goToSTARTPosition = new IntVar("GoToSTARTPosition"));
                                 goToSTARTPosition.DefaultSaveData = true;
                                 Add(hOMEPosition = new DoubleVar("HOMEPosition"));
                                 hOMEPosition.DefaultSaveData = true;
@@ -9320,8 +9066,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 combinedStartStop = (IntVar)Members["CombinedStartStop"];
                                 goToFollowingPosition1 = (IntVar)Members["GoToFollowingPosition1"];
                                 goToFollowingPosition2 = (IntVar)Members["GoToFollowingPosition2"];
-                                goToHOMEPosition = (DoubleVar)Members["GoToHOMEPosition"];
-                                goToSTARTPosition = (DoubleVar)Members["GoToSTARTPosition"];
+                                goToHOMEPosition = (IntVar)Members["GoToHOMEPosition"];
+                                goToSTARTPosition = (IntVar)Members["GoToSTARTPosition"];
                                 hOMEPosition = (DoubleVar)Members["HOMEPosition"];
                                 sTARTPosition = (DoubleVar)Members["STARTPosition"];
                                 stop = (IntVar)Members["Stop"];
@@ -9342,12 +9088,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 get { return goToFollowingPosition2; }
                             }
 
-                            DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IPathProgramT.GoToHOMEPosition
+                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IPathProgramT.GoToHOMEPosition
                             {
                                 get { return goToHOMEPosition; }
                             }
 
-                            DoubleVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IPathProgramT.GoToSTARTPosition
+                            IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.DigitalInputsT.IPathProgramT.GoToSTARTPosition
                             {
                                 get { return goToSTARTPosition; }
                             }
@@ -9376,70 +9122,53 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class DigitalOutputsT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT
                     {
-                        private IntVar digitalOutput010;
-                        private IntVar digitalOutput011;
-                        private IntVar digitalOutput012;
-                        private IntVar digitalOutput013;
-                        private IntVar digitalOutput014;
-                        private IntVar digitalOutput015;
-                        private IntVar digitalOutput016;
-                        private IntVar digitalOutput017;
-                        private IntVar digitalOutput020;
-                        private IntVar digitalOutput021;
-                        private IntVar digitalOutput022;
-                        private IntVar digitalOutput023;
-                        private IntVar digitalOutput024;
-                        private IntVar digitalOutput025;
-                        private IntVar digitalOutput026;
-                        private IntVar digitalOutput027;
-                        private IntVar digitalOutput1;
-                        private CMMPASVarsT.DigitalOutputMappingT digitalOutput2;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput010;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput011;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput012;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput013;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput014;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput015;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput016;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput017;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput020;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput021;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput022;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput023;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput024;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput025;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput026;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput027;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput1;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput2;
                         private BoolVar digitalOutput2Enabled;
-                        private CMMPASVarsT.DigitalOutputMappingT digitalOutput3;
+                        private CMMPASVarsT.TypeDigitalOutputMappingT digitalOutput3;
                         private BoolVar digitalOutput3Enabled;
 
                         public DigitalOutputsT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(digitalOutput010 = new IntVar("DigitalOutput010"));
-                            digitalOutput010.DefaultSaveData = true;
-                            Add(digitalOutput011 = new IntVar("DigitalOutput011"));
-                            digitalOutput011.DefaultSaveData = true;
-                            Add(digitalOutput012 = new IntVar("DigitalOutput012"));
-                            digitalOutput012.DefaultSaveData = true;
-                            Add(digitalOutput013 = new IntVar("DigitalOutput013"));
-                            digitalOutput013.DefaultSaveData = true;
-                            Add(digitalOutput014 = new IntVar("DigitalOutput014"));
-                            digitalOutput014.DefaultSaveData = true;
-                            Add(digitalOutput015 = new IntVar("DigitalOutput015"));
-                            digitalOutput015.DefaultSaveData = true;
-                            Add(digitalOutput016 = new IntVar("DigitalOutput016"));
-                            digitalOutput016.DefaultSaveData = true;
-                            Add(digitalOutput017 = new IntVar("DigitalOutput017"));
-                            digitalOutput017.DefaultSaveData = true;
-                            Add(digitalOutput020 = new IntVar("DigitalOutput020"));
-                            digitalOutput020.DefaultSaveData = true;
-                            Add(digitalOutput021 = new IntVar("DigitalOutput021"));
-                            digitalOutput021.DefaultSaveData = true;
-                            Add(digitalOutput022 = new IntVar("DigitalOutput022"));
-                            digitalOutput022.DefaultSaveData = true;
-                            Add(digitalOutput023 = new IntVar("DigitalOutput023"));
-                            digitalOutput023.DefaultSaveData = true;
-                            Add(digitalOutput024 = new IntVar("DigitalOutput024"));
-                            digitalOutput024.DefaultSaveData = true;
-                            Add(digitalOutput025 = new IntVar("DigitalOutput025"));
-                            digitalOutput025.DefaultSaveData = true;
-                            Add(digitalOutput026 = new IntVar("DigitalOutput026"));
-                            digitalOutput026.DefaultSaveData = true;
-                            Add(digitalOutput027 = new IntVar("DigitalOutput027"));
-                            digitalOutput027.DefaultSaveData = true;
-                            Add(digitalOutput1 = new IntVar("DigitalOutput1"));
-                            digitalOutput1.DefaultSaveData = true;
-                            Add(digitalOutput2 = new CMMPASVarsT.DigitalOutputMappingT("DigitalOutput2", varFactory));
+                            Add(digitalOutput010 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput010", varFactory));
+                            Add(digitalOutput011 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput011", varFactory));
+                            Add(digitalOutput012 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput012", varFactory));
+                            Add(digitalOutput013 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput013", varFactory));
+                            Add(digitalOutput014 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput014", varFactory));
+                            Add(digitalOutput015 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput015", varFactory));
+                            Add(digitalOutput016 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput016", varFactory));
+                            Add(digitalOutput017 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput017", varFactory));
+                            Add(digitalOutput020 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput020", varFactory));
+                            Add(digitalOutput021 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput021", varFactory));
+                            Add(digitalOutput022 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput022", varFactory));
+                            Add(digitalOutput023 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput023", varFactory));
+                            Add(digitalOutput024 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput024", varFactory));
+                            Add(digitalOutput025 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput025", varFactory));
+                            Add(digitalOutput026 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput026", varFactory));
+                            Add(digitalOutput027 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput027", varFactory));
+                            Add(digitalOutput1 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput1", varFactory));
+                            Add(digitalOutput2 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput2", varFactory));
                             Add(digitalOutput2Enabled = new BoolVar("DigitalOutput2Enabled"));
                             digitalOutput2Enabled.DefaultSaveData = true;
-                            Add(digitalOutput3 = new CMMPASVarsT.DigitalOutputMappingT("DigitalOutput3", varFactory));
+                            Add(digitalOutput3 = new CMMPASVarsT.TypeDigitalOutputMappingT("DigitalOutput3", varFactory));
                             Add(digitalOutput3Enabled = new BoolVar("DigitalOutput3Enabled"));
                             digitalOutput3Enabled.DefaultSaveData = true;
                             Fixed = true;
@@ -9459,115 +9188,115 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            digitalOutput010 = (IntVar)Members["DigitalOutput010"];
-                            digitalOutput011 = (IntVar)Members["DigitalOutput011"];
-                            digitalOutput012 = (IntVar)Members["DigitalOutput012"];
-                            digitalOutput013 = (IntVar)Members["DigitalOutput013"];
-                            digitalOutput014 = (IntVar)Members["DigitalOutput014"];
-                            digitalOutput015 = (IntVar)Members["DigitalOutput015"];
-                            digitalOutput016 = (IntVar)Members["DigitalOutput016"];
-                            digitalOutput017 = (IntVar)Members["DigitalOutput017"];
-                            digitalOutput020 = (IntVar)Members["DigitalOutput020"];
-                            digitalOutput021 = (IntVar)Members["DigitalOutput021"];
-                            digitalOutput022 = (IntVar)Members["DigitalOutput022"];
-                            digitalOutput023 = (IntVar)Members["DigitalOutput023"];
-                            digitalOutput024 = (IntVar)Members["DigitalOutput024"];
-                            digitalOutput025 = (IntVar)Members["DigitalOutput025"];
-                            digitalOutput026 = (IntVar)Members["DigitalOutput026"];
-                            digitalOutput027 = (IntVar)Members["DigitalOutput027"];
-                            digitalOutput1 = (IntVar)Members["DigitalOutput1"];
-                            digitalOutput2 = (CMMPASVarsT.DigitalOutputMappingT)Members["DigitalOutput2"];
+                            digitalOutput010 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput010"];
+                            digitalOutput011 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput011"];
+                            digitalOutput012 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput012"];
+                            digitalOutput013 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput013"];
+                            digitalOutput014 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput014"];
+                            digitalOutput015 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput015"];
+                            digitalOutput016 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput016"];
+                            digitalOutput017 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput017"];
+                            digitalOutput020 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput020"];
+                            digitalOutput021 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput021"];
+                            digitalOutput022 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput022"];
+                            digitalOutput023 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput023"];
+                            digitalOutput024 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput024"];
+                            digitalOutput025 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput025"];
+                            digitalOutput026 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput026"];
+                            digitalOutput027 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput027"];
+                            digitalOutput1 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput1"];
+                            digitalOutput2 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput2"];
                             digitalOutput2Enabled = (BoolVar)Members["DigitalOutput2Enabled"];
-                            digitalOutput3 = (CMMPASVarsT.DigitalOutputMappingT)Members["DigitalOutput3"];
+                            digitalOutput3 = (CMMPASVarsT.TypeDigitalOutputMappingT)Members["DigitalOutput3"];
                             digitalOutput3Enabled = (BoolVar)Members["DigitalOutput3Enabled"];
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput010
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput010
                         {
                             get { return digitalOutput010; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput011
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput011
                         {
                             get { return digitalOutput011; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput012
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput012
                         {
                             get { return digitalOutput012; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput013
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput013
                         {
                             get { return digitalOutput013; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput014
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput014
                         {
                             get { return digitalOutput014; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput015
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput015
                         {
                             get { return digitalOutput015; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput016
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput016
                         {
                             get { return digitalOutput016; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput017
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput017
                         {
                             get { return digitalOutput017; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput020
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput020
                         {
                             get { return digitalOutput020; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput021
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput021
                         {
                             get { return digitalOutput021; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput022
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput022
                         {
                             get { return digitalOutput022; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput023
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput023
                         {
                             get { return digitalOutput023; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput024
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput024
                         {
                             get { return digitalOutput024; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput025
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput025
                         {
                             get { return digitalOutput025; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput026
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput026
                         {
                             get { return digitalOutput026; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput027
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput027
                         {
                             get { return digitalOutput027; }
                         }
 
-                        IntVar CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput1
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput1
                         {
                             get { return digitalOutput1; }
                         }
 
-                        CMMPASVarsT.DigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput2
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput2
                         {
                             get { return digitalOutput2; }
                         }
@@ -9577,7 +9306,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return digitalOutput2Enabled; }
                         }
 
-                        CMMPASVarsT.DigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput3
+                        CMMPASVarsT.TypeDigitalOutputMappingT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IDigitalOutputsT.DigitalOutput3
                         {
                             get { return digitalOutput3; }
                         }
@@ -9595,23 +9324,23 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PositionTriggerT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.IPositionTriggerT
                     {
-                        public interface IPositionSwitchesT : IEnumerable<CMMPASVarsT.IPositionSwitchesItemT>
+                        public interface IPositionSwitchesT : IEnumerable<CMMPASVarsT.ITypePositionSwitchT>
                         {
-                            CMMPASVarsT.IPositionSwitchesItemT this[int i] { get; }
+                            CMMPASVarsT.ITypePositionSwitchT this[int i] { get; }
                             int GetCount();
                             PositionSwitchesT GetVar();
                         }
 
-                        public interface IRotorPositionSwitchesT : IEnumerable<CMMPASVarsT.IRotorPositionSwitchesItemT>
+                        public interface IRotorPositionSwitchesT : IEnumerable<CMMPASVarsT.ITypeRotorPositionSwitchT>
                         {
-                            CMMPASVarsT.IRotorPositionSwitchesItemT this[int i] { get; }
+                            CMMPASVarsT.ITypeRotorPositionSwitchT this[int i] { get; }
                             int GetCount();
                             RotorPositionSwitchesT GetVar();
                         }
 
-                        public interface ITriggersT : IEnumerable<CMMPASVarsT.ITriggersItemT>
+                        public interface ITriggersT : IEnumerable<CMMPASVarsT.ITypePositionTriggerT>
                         {
-                            CMMPASVarsT.ITriggersItemT this[int i] { get; }
+                            CMMPASVarsT.ITypePositionTriggerT this[int i] { get; }
                             int GetCount();
                             TriggersT GetVar();
                         }
@@ -9672,13 +9401,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         public class PositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IPositionSwitchesT
                         {
                             public PositionSwitchesT(string name, VariantFactory varFactory)
-                                : base(name, new PositionSwitchesItemT("Item", varFactory))
+                                : base(name, new TypePositionSwitchT("Item", varFactory))
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 4; i++)
                                 {
-                                    Add(new PositionSwitchesItemT("Item" + i, varFactory));
+                                    Add(new TypePositionSwitchT("Item" + i, varFactory));
                                 }
                             }
 
@@ -9692,9 +9421,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                             }
 
-                            CMMPASVarsT.IPositionSwitchesItemT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IPositionSwitchesT.this[int i]
+                            CMMPASVarsT.ITypePositionSwitchT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IPositionSwitchesT.this[int i]
                             {
-                                get { return (CMMPASVarsT.IPositionSwitchesItemT)Members[i]; }
+                                get { return (CMMPASVarsT.ITypePositionSwitchT)Members[i]; }
                             }
 
                             int CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IPositionSwitchesT.GetCount()
@@ -9712,22 +9441,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 return Members.GetEnumerator();
                             }
 
-                            IEnumerator<CMMPASVarsT.IPositionSwitchesItemT> IEnumerable<CMMPASVarsT.IPositionSwitchesItemT>.GetEnumerator()
+                            IEnumerator<CMMPASVarsT.ITypePositionSwitchT> IEnumerable<CMMPASVarsT.ITypePositionSwitchT>.GetEnumerator()
                             {
-                                foreach (object member in Members) yield return (CMMPASVarsT.IPositionSwitchesItemT)member;
+                                foreach (object member in Members) yield return (CMMPASVarsT.ITypePositionSwitchT)member;
                             }
                         }
 
                         public class RotorPositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IRotorPositionSwitchesT
                         {
                             public RotorPositionSwitchesT(string name, VariantFactory varFactory)
-                                : base(name, new RotorPositionSwitchesItemT("Item", varFactory))
+                                : base(name, new TypeRotorPositionSwitchT("Item", varFactory))
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 4; i++)
                                 {
-                                    Add(new RotorPositionSwitchesItemT("Item" + i, varFactory));
+                                    Add(new TypeRotorPositionSwitchT("Item" + i, varFactory));
                                 }
                             }
 
@@ -9741,9 +9470,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                             }
 
-                            CMMPASVarsT.IRotorPositionSwitchesItemT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IRotorPositionSwitchesT.this[int i]
+                            CMMPASVarsT.ITypeRotorPositionSwitchT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IRotorPositionSwitchesT.this[int i]
                             {
-                                get { return (CMMPASVarsT.IRotorPositionSwitchesItemT)Members[i]; }
+                                get { return (CMMPASVarsT.ITypeRotorPositionSwitchT)Members[i]; }
                             }
 
                             int CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.IRotorPositionSwitchesT.GetCount()
@@ -9761,22 +9490,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 return Members.GetEnumerator();
                             }
 
-                            IEnumerator<CMMPASVarsT.IRotorPositionSwitchesItemT> IEnumerable<CMMPASVarsT.IRotorPositionSwitchesItemT>.GetEnumerator()
+                            IEnumerator<CMMPASVarsT.ITypeRotorPositionSwitchT> IEnumerable<CMMPASVarsT.ITypeRotorPositionSwitchT>.GetEnumerator()
                             {
-                                foreach (object member in Members) yield return (CMMPASVarsT.IRotorPositionSwitchesItemT)member;
+                                foreach (object member in Members) yield return (CMMPASVarsT.ITypeRotorPositionSwitchT)member;
                             }
                         }
 
                         public class TriggersT : GenBaseArrayVar, CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.ITriggersT
                         {
                             public TriggersT(string name, VariantFactory varFactory)
-                                : base(name, new TriggersItemT("Item", varFactory))
+                                : base(name, new TypePositionTriggerT("Item", varFactory))
                             {
                                 DefaultSaveData = true;
                                 TemplateMember.BeginInit();
-                                for (int i = 0; i < 1; i++)
+                                for (int i = 0; i < 4; i++)
                                 {
-                                    Add(new TriggersItemT("Item" + i, varFactory));
+                                    Add(new TypePositionTriggerT("Item" + i, varFactory));
                                 }
                             }
 
@@ -9790,9 +9519,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             {
                             }
 
-                            CMMPASVarsT.ITriggersItemT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.ITriggersT.this[int i]
+                            CMMPASVarsT.ITypePositionTriggerT CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.ITriggersT.this[int i]
                             {
-                                get { return (CMMPASVarsT.ITriggersItemT)Members[i]; }
+                                get { return (CMMPASVarsT.ITypePositionTriggerT)Members[i]; }
                             }
 
                             int CMMPASVarsT.CmmpAsT.ControllerT.IOConfigurationT.PositionTriggerT.ITriggersT.GetCount()
@@ -9810,9 +9539,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 return Members.GetEnumerator();
                             }
 
-                            IEnumerator<CMMPASVarsT.ITriggersItemT> IEnumerable<CMMPASVarsT.ITriggersItemT>.GetEnumerator()
+                            IEnumerator<CMMPASVarsT.ITypePositionTriggerT> IEnumerable<CMMPASVarsT.ITypePositionTriggerT>.GetEnumerator()
                             {
-                                foreach (object member in Members) yield return (CMMPASVarsT.ITriggersItemT)member;
+                                foreach (object member in Members) yield return (CMMPASVarsT.ITypePositionTriggerT)member;
                             }
                         }
                     }
@@ -11308,7 +11037,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         {
                             DefaultSaveData = true;
                             TemplateMember.BeginInit();
-                            for (int i = 0; i < 1; i++)
+                            // 256 records (the pages index up to 255); chosen here: no file names the size
+                            for (int i = 0; i < 256; i++)
                             {
                                 Add(new PositionListItemT("Item" + i, varFactory));
                             }
@@ -12393,7 +12123,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface IEnableLogicT
                     {
-                        BoolVar EnabledBy { get; }
+                        CMMPASVarsT.ControllerEnableLogicT EnabledBy { get; }
                         EnableLogicT GetVar();
                     }
 
@@ -12526,14 +12256,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class EnableLogicT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.ControllerT.SettingsT.IEnableLogicT
                     {
-                        private BoolVar enabledBy;
+                        private CMMPASVarsT.ControllerEnableLogicT enabledBy;
 
                         public EnableLogicT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(enabledBy = new BoolVar("EnabledBy"));
-                            enabledBy.DefaultSaveData = true;
+                            Add(enabledBy = new CMMPASVarsT.ControllerEnableLogicT("EnabledBy", varFactory));
                             Fixed = true;
                         }
 
@@ -12551,10 +12280,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            enabledBy = (BoolVar)Members["EnabledBy"];
+                            enabledBy = (CMMPASVarsT.ControllerEnableLogicT)Members["EnabledBy"];
                         }
 
-                        BoolVar CMMPASVarsT.CmmpAsT.ControllerT.SettingsT.IEnableLogicT.EnabledBy
+                        CMMPASVarsT.ControllerEnableLogicT CMMPASVarsT.CmmpAsT.ControllerT.SettingsT.IEnableLogicT.EnabledBy
                         {
                             get { return enabledBy; }
                         }
@@ -12932,7 +12661,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         DefaultSaveData = true;
                         TemplateMember.BeginInit();
-                        for (int i = 0; i < 1; i++)
+                        for (int i = 0; i < 4; i++)
                         {
                             Add(new TypeDecimalDefinitionItemT("Item" + i, varFactory));
                         }
@@ -13013,8 +12742,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public interface IPositionEncoderT
                 {
                     DoubleVar CheckThreshold { get; }
-                    IntVar CommutationType { get; }
-                    IntVar RotateProtection { get; }
+                    CMMPASVarsT.PositionEncoderCommutationTypeT CommutationType { get; }
+                    DoubleVar RotateProtection { get; }
                     DoubleVar ScalingTestCurrent { get; }
                     DoubleVar SearchRange { get; }
                     DoubleVar SearchSpeed { get; }
@@ -13386,9 +13115,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class PositionEncoderT : GenBaseComplexVar, CMMPASVarsT.CmmpAsT.MotorT.IPositionEncoderT
                 {
+                    public enum CommutationTypeEnum
+                    {
+                        SelfAdjustment = 0,
+                    }
+
                     private DoubleVar checkThreshold;
-                    private IntVar commutationType;
-                    private IntVar rotateProtection;
+                    private CMMPASVarsT.PositionEncoderCommutationTypeT commutationType;
+                    private DoubleVar rotateProtection;
                     private DoubleVar scalingTestCurrent;
                     private DoubleVar searchRange;
                     private DoubleVar searchSpeed;
@@ -13400,9 +13134,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(checkThreshold = new DoubleVar("CheckThreshold"));
                         checkThreshold.DefaultSaveData = true;
-                        Add(commutationType = new IntVar("CommutationType"));
-                        commutationType.DefaultSaveData = true;
-                        Add(rotateProtection = new IntVar("RotateProtection"));
+                        Add(commutationType = new CMMPASVarsT.PositionEncoderCommutationTypeT("CommutationType", varFactory));
+                        Add(rotateProtection = new DoubleVar("RotateProtection"));
                         rotateProtection.DefaultSaveData = true;
                         Add(scalingTestCurrent = new DoubleVar("ScalingTestCurrent"));
                         scalingTestCurrent.DefaultSaveData = true;
@@ -13430,8 +13163,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         checkThreshold = (DoubleVar)Members["CheckThreshold"];
-                        commutationType = (IntVar)Members["CommutationType"];
-                        rotateProtection = (IntVar)Members["RotateProtection"];
+                        commutationType = (CMMPASVarsT.PositionEncoderCommutationTypeT)Members["CommutationType"];
+                        rotateProtection = (DoubleVar)Members["RotateProtection"];
                         scalingTestCurrent = (DoubleVar)Members["ScalingTestCurrent"];
                         searchRange = (DoubleVar)Members["SearchRange"];
                         searchSpeed = (DoubleVar)Members["SearchSpeed"];
@@ -13443,12 +13176,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return checkThreshold; }
                     }
 
-                    IntVar CMMPASVarsT.CmmpAsT.MotorT.IPositionEncoderT.CommutationType
+                    CMMPASVarsT.PositionEncoderCommutationTypeT CMMPASVarsT.CmmpAsT.MotorT.IPositionEncoderT.CommutationType
                     {
                         get { return commutationType; }
                     }
 
-                    IntVar CMMPASVarsT.CmmpAsT.MotorT.IPositionEncoderT.RotateProtection
+                    DoubleVar CMMPASVarsT.CmmpAsT.MotorT.IPositionEncoderT.RotateProtection
                     {
                         get { return rotateProtection; }
                     }
@@ -13499,7 +13232,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public interface ITimeT
                 {
                     CMMPASVarsT.CmmpAsT.TraceConfigurationT.TimeT.IDelayT Delay { get; }
-                    DoubleVar Duration { get; }
+                    CMMPASVarsT.TraceDurationT Duration { get; }
                     TimeT GetVar();
                 }
 
@@ -13635,7 +13368,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         DefaultSaveData = true;
                         TemplateMember.BeginInit();
-                        for (int i = 0; i < 1; i++)
+                        for (int i = 0; i < 4; i++)
                         {
                             Add(new CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.ChannelT("Item" + i, varFactory));
                         }
@@ -13683,6 +13416,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar Filter { get; }
                         CMMPASVarsT.TraceSignalNumericT NumericSignal { get; }
                         CMMPASVarsT.TraceSignalTypeT SignalType { get; }
+                        IntVar FsmDiagChCommandObject { get; }
+                        CMMPASVarsT.TraceUnitTypeT UnitType { get; }
                         ChannelT GetVar();
                     }
 
@@ -13693,6 +13428,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar filter;
                         private CMMPASVarsT.TraceSignalNumericT numericSignal;
                         private CMMPASVarsT.TraceSignalTypeT signalType;
+                        private IntVar fsmDiagChCommandObject;
+                        private CMMPASVarsT.TraceUnitTypeT unitType;
 
                         public ChannelT(string name, VariantFactory varFactory)
                             : base(name)
@@ -13705,6 +13442,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             filter.DefaultSaveData = true;
                             Add(numericSignal = new CMMPASVarsT.TraceSignalNumericT("NumericSignal", varFactory));
                             Add(signalType = new CMMPASVarsT.TraceSignalTypeT("SignalType", varFactory));
+                            Add(fsmDiagChCommandObject = new IntVar("FsmDiagChCommandObject"));
+                            fsmDiagChCommandObject.DefaultSaveData = true;
+                            Add(unitType = new CMMPASVarsT.TraceUnitTypeT("UnitType", varFactory));
                             Fixed = true;
                         }
 
@@ -13727,6 +13467,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             filter = (IntVar)Members["Filter"];
                             numericSignal = (CMMPASVarsT.TraceSignalNumericT)Members["NumericSignal"];
                             signalType = (CMMPASVarsT.TraceSignalTypeT)Members["SignalType"];
+                            fsmDiagChCommandObject = (IntVar)Members["FsmDiagChCommandObject"];
+                            unitType = (CMMPASVarsT.TraceUnitTypeT)Members["UnitType"];
                         }
 
                         IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.CommandObject
@@ -13752,6 +13494,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.TraceSignalTypeT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.SignalType
                         {
                             get { return signalType; }
+                        }
+
+                        IntVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.FsmDiagChCommandObject
+                        {
+                            get { return fsmDiagChCommandObject; }
+                        }
+
+                        CMMPASVarsT.TraceUnitTypeT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.UnitType
+                        {
+                            get { return unitType; }
                         }
 
                         ChannelT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ChannelsT.IChannelT.GetVar()
@@ -13819,15 +13571,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     }
 
                     private DelayT delay;
-                    private DoubleVar duration;
+                    private CMMPASVarsT.TraceDurationT duration;
 
                     public TimeT(string name, VariantFactory varFactory)
                         : base(name)
                     {
                         DefaultSaveData = true;
                         Add(delay = new DelayT("Delay", varFactory));
-                        Add(duration = new DoubleVar("Duration"));
-                        duration.DefaultSaveData = true;
+                        Add(duration = new CMMPASVarsT.TraceDurationT("Duration", varFactory));
                         Fixed = true;
                     }
 
@@ -13846,7 +13597,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         delay = (DelayT)Members["Delay"];
-                        duration = (DoubleVar)Members["Duration"];
+                        duration = (CMMPASVarsT.TraceDurationT)Members["Duration"];
                     }
 
                     CMMPASVarsT.CmmpAsT.TraceConfigurationT.TimeT.IDelayT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ITimeT.Delay
@@ -13854,7 +13605,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return delay; }
                     }
 
-                    DoubleVar CMMPASVarsT.CmmpAsT.TraceConfigurationT.ITimeT.Duration
+                    CMMPASVarsT.TraceDurationT CMMPASVarsT.CmmpAsT.TraceConfigurationT.ITimeT.Duration
                     {
                         get { return duration; }
                     }
@@ -14154,7 +13905,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private DoubleVar camMasterPosition;
             private DoubleVar position;
             private DoubleVar ratio;
-            private IntVar torqueFeedForeward;
+            private DoubleVar torqueFeedForeward;
             private DoubleVar triggerRatio;
             private DoubleVar userDefinedMotorMotorInductance;
             private DoubleVar userDefinedMotorMotorResistance;
@@ -14169,25 +13920,35 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 DefaultSaveData = true;
                 Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                 Add(camMasterPosition = new DoubleVar("CamMasterPosition"));
+                // the factors of the display units to the device units are 1 (the units file's units have the factor 1)
                 camMasterPosition.DefaultSaveData = true;
+                camMasterPosition.SetValue("1", (string)null);
                 Add(position = new DoubleVar("Position"));
                 position.DefaultSaveData = true;
+                position.SetValue("1", (string)null);
                 Add(ratio = new DoubleVar("Ratio"));
                 ratio.DefaultSaveData = true;
-                Add(torqueFeedForeward = new IntVar("TorqueFeedForeward"));
+                ratio.SetValue("1", (string)null);
+                Add(torqueFeedForeward = new DoubleVar("TorqueFeedForeward"));
                 torqueFeedForeward.DefaultSaveData = true;
                 Add(triggerRatio = new DoubleVar("TriggerRatio"));
                 triggerRatio.DefaultSaveData = true;
+                triggerRatio.SetValue("1", (string)null);
                 Add(userDefinedMotorMotorInductance = new DoubleVar("UserDefinedMotorMotorInductance"));
                 userDefinedMotorMotorInductance.DefaultSaveData = true;
+                userDefinedMotorMotorInductance.SetValue("1", (string)null);
                 Add(userDefinedMotorMotorResistance = new DoubleVar("UserDefinedMotorMotorResistance"));
                 userDefinedMotorMotorResistance.DefaultSaveData = true;
+                userDefinedMotorMotorResistance.SetValue("1", (string)null);
                 Add(userDefinedMotorRotorMomentOfInertia = new DoubleVar("UserDefinedMotorRotorMomentOfInertia"));
                 userDefinedMotorRotorMomentOfInertia.DefaultSaveData = true;
+                userDefinedMotorRotorMomentOfInertia.SetValue("1", (string)null);
                 Add(userDefinedMotorSpeedLimit = new DoubleVar("UserDefinedMotorSpeedLimit"));
                 userDefinedMotorSpeedLimit.DefaultSaveData = true;
+                userDefinedMotorSpeedLimit.SetValue("1", (string)null);
                 Add(userDefinedMotorTorque = new DoubleVar("UserDefinedMotorTorque"));
                 userDefinedMotorTorque.DefaultSaveData = true;
+                userDefinedMotorTorque.SetValue("1", (string)null);
                 Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
@@ -14210,7 +13971,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 camMasterPosition = (DoubleVar)Members["CamMasterPosition"];
                 position = (DoubleVar)Members["Position"];
                 ratio = (DoubleVar)Members["Ratio"];
-                torqueFeedForeward = (IntVar)Members["TorqueFeedForeward"];
+                torqueFeedForeward = (DoubleVar)Members["TorqueFeedForeward"];
                 triggerRatio = (DoubleVar)Members["TriggerRatio"];
                 userDefinedMotorMotorInductance = (DoubleVar)Members["UserDefinedMotorMotorInductance"];
                 userDefinedMotorMotorResistance = (DoubleVar)Members["UserDefinedMotorMotorResistance"];
@@ -14240,7 +14001,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return ratio; }
             }
 
-            IntVar CMMPASVarsT.IFactorGroupT.TorqueFeedForeward
+            DoubleVar CMMPASVarsT.IFactorGroupT.TorqueFeedForeward
             {
                 get { return torqueFeedForeward; }
             }
@@ -14381,7 +14142,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public interface IAccelerationT
                 {
                     DoubleVar Maximum { get; }
-                    IntVar MaximumDefault { get; }
+                    DoubleVar MaximumDefault { get; }
                     DoubleVar Minimum { get; }
                     AccelerationT GetVar();
                 }
@@ -14451,7 +14212,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public interface IQuickStopAccelerationT
                 {
                     DoubleVar Maximum { get; }
-                    IntVar MaximumDefault { get; }
+                    DoubleVar MaximumDefault { get; }
                     DoubleVar Minimum { get; }
                     QuickStopAccelerationT GetVar();
                 }
@@ -14797,7 +14558,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public partial class AccelerationT : GenBaseComplexVar, CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT
                 {
                     private DoubleVar maximum;
-                    private IntVar maximumDefault;
+                    private DoubleVar maximumDefault;
                     private DoubleVar minimum;
 
                     public AccelerationT(string name, VariantFactory varFactory)
@@ -14806,7 +14567,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(maximum = new DoubleVar("Maximum"));
                         maximum.DefaultSaveData = true;
-                        Add(maximumDefault = new IntVar("MaximumDefault"));
+                        Add(maximumDefault = new DoubleVar("MaximumDefault"));
                         maximumDefault.DefaultSaveData = true;
                         Add(minimum = new DoubleVar("Minimum"));
                         minimum.DefaultSaveData = true;
@@ -14828,7 +14589,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         maximum = (DoubleVar)Members["Maximum"];
-                        maximumDefault = (IntVar)Members["MaximumDefault"];
+                        maximumDefault = (DoubleVar)Members["MaximumDefault"];
                         minimum = (DoubleVar)Members["Minimum"];
                     }
 
@@ -14837,7 +14598,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return maximum; }
                     }
 
-                    IntVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.MaximumDefault
+                    DoubleVar CMMPASVarsT.LimitsT.ApplicationT.IAccelerationT.MaximumDefault
                     {
                         get { return maximumDefault; }
                     }
@@ -15481,7 +15242,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 public partial class QuickStopAccelerationT : GenBaseComplexVar, CMMPASVarsT.LimitsT.ApplicationT.IQuickStopAccelerationT
                 {
                     private DoubleVar maximum;
-                    private IntVar maximumDefault;
+                    private DoubleVar maximumDefault;
                     private DoubleVar minimum;
 
                     public QuickStopAccelerationT(string name, VariantFactory varFactory)
@@ -15490,7 +15251,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         DefaultSaveData = true;
                         Add(maximum = new DoubleVar("Maximum"));
                         maximum.DefaultSaveData = true;
-                        Add(maximumDefault = new IntVar("MaximumDefault"));
+                        Add(maximumDefault = new DoubleVar("MaximumDefault"));
                         maximumDefault.DefaultSaveData = true;
                         Add(minimum = new DoubleVar("Minimum"));
                         minimum.DefaultSaveData = true;
@@ -15512,7 +15273,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private void SetFields()
                     {
                         maximum = (DoubleVar)Members["Maximum"];
-                        maximumDefault = (IntVar)Members["MaximumDefault"];
+                        maximumDefault = (DoubleVar)Members["MaximumDefault"];
                         minimum = (DoubleVar)Members["Minimum"];
                     }
 
@@ -15521,7 +15282,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return maximum; }
                     }
 
-                    IntVar CMMPASVarsT.LimitsT.ApplicationT.IQuickStopAccelerationT.MaximumDefault
+                    DoubleVar CMMPASVarsT.LimitsT.ApplicationT.IQuickStopAccelerationT.MaximumDefault
                     {
                         get { return maximumDefault; }
                     }
@@ -16442,12 +16203,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     BoolVar CAMActive { get; }
                     BoolVar DipSwitch8WarningEnabled { get; }
-                    IntVar ExternalResistor { get; }
+                    BoolVar ExternalResistor { get; }
                     BoolVar HomingValid { get; }
                     CMMPASVarsT.RuntimeT.DeviceT.StateT.IModeT Mode { get; }
                     BoolVar PowerEnable { get; }
                     BoolVar PowerStageActive { get; }
-                    IntVar SafeHalt { get; }
+                    BoolVar SafeHalt { get; }
                     BoolVar SafeTorqueOff { get; }
                     BoolVar SwitchHigh { get; }
                     BoolVar SwitchLow { get; }
@@ -16624,7 +16385,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar CurrentEntry { get; }
                         CMMPASVarsT.ITypePermanentDiagnosisDataT DiagnosisData { get; }
                         CMMPASVarsT.ITypePermanentDiagnosisListT DiagnosisList { get; }
-                        BoolVar EntriesAlreadyRead { get; }
+                        IntVar EntriesAlreadyRead { get; }
                         IntVar EntriesToBeRead { get; }
                         BoolVar EntryValid { get; }
                         IntVar MaxEntries { get; }
@@ -17266,7 +17027,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private IntVar currentEntry;
                         private TypePermanentDiagnosisDataT diagnosisData;
                         private TypePermanentDiagnosisListT diagnosisList;
-                        private BoolVar entriesAlreadyRead;
+                        private IntVar entriesAlreadyRead;
                         private IntVar entriesToBeRead;
                         private BoolVar entryValid;
                         private IntVar maxEntries;
@@ -17282,7 +17043,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             currentEntry.DefaultSaveData = true;
                             Add(diagnosisData = new TypePermanentDiagnosisDataT("DiagnosisData", varFactory));
                             Add(diagnosisList = new TypePermanentDiagnosisListT("DiagnosisList", varFactory));
-                            Add(entriesAlreadyRead = new BoolVar("EntriesAlreadyRead"));
+                            Add(entriesAlreadyRead = new IntVar("EntriesAlreadyRead"));
                             entriesAlreadyRead.DefaultSaveData = true;
                             Add(entriesToBeRead = new IntVar("EntriesToBeRead"));
                             entriesToBeRead.DefaultSaveData = true;
@@ -17316,7 +17077,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             currentEntry = (IntVar)Members["CurrentEntry"];
                             diagnosisData = (TypePermanentDiagnosisDataT)Members["DiagnosisData"];
                             diagnosisList = (TypePermanentDiagnosisListT)Members["DiagnosisList"];
-                            entriesAlreadyRead = (BoolVar)Members["EntriesAlreadyRead"];
+                            entriesAlreadyRead = (IntVar)Members["EntriesAlreadyRead"];
                             entriesToBeRead = (IntVar)Members["EntriesToBeRead"];
                             entryValid = (BoolVar)Members["EntryValid"];
                             maxEntries = (IntVar)Members["MaxEntries"];
@@ -17340,7 +17101,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             get { return diagnosisList; }
                         }
 
-                        BoolVar CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.EntriesAlreadyRead
+                        IntVar CMMPASVarsT.RuntimeT.DeviceT.DataT.IPersDiagnosisMemoryT.EntriesAlreadyRead
                         {
                             get { return entriesAlreadyRead; }
                         }
@@ -18260,7 +18021,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                                 {
                                     DefaultSaveData = true;
                                     TemplateMember.BeginInit();
-                                    for (int i = 0; i < 1; i++)
+                                    for (int i = 0; i < 8; i++)
                                     {
                                         Add(new SwitchesItemT("Item" + i, varFactory));
                                     }
@@ -18513,12 +18274,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private BoolVar cAMActive;
                     private BoolVar dipSwitch8WarningEnabled;
-                    private IntVar externalResistor;
+                    private BoolVar externalResistor;
                     private BoolVar homingValid;
                     private ModeT mode;
                     private BoolVar powerEnable;
                     private BoolVar powerStageActive;
-                    private IntVar safeHalt;
+                    private BoolVar safeHalt;
                     private BoolVar safeTorqueOff;
                     private BoolVar switchHigh;
                     private BoolVar switchLow;
@@ -18532,7 +18293,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         cAMActive.DefaultSaveData = true;
                         Add(dipSwitch8WarningEnabled = new BoolVar("DipSwitch8WarningEnabled"));
                         dipSwitch8WarningEnabled.DefaultSaveData = true;
-                        Add(externalResistor = new IntVar("ExternalResistor"));
+                        Add(externalResistor = new BoolVar("ExternalResistor"));
                         externalResistor.DefaultSaveData = true;
                         Add(homingValid = new BoolVar("HomingValid"));
                         homingValid.DefaultSaveData = true;
@@ -18541,7 +18302,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         powerEnable.DefaultSaveData = true;
                         Add(powerStageActive = new BoolVar("PowerStageActive"));
                         powerStageActive.DefaultSaveData = true;
-                        Add(safeHalt = new IntVar("SafeHalt"));
+                        Add(safeHalt = new BoolVar("SafeHalt"));
                         safeHalt.DefaultSaveData = true;
                         Add(safeTorqueOff = new BoolVar("SafeTorqueOff"));
                         safeTorqueOff.DefaultSaveData = true;
@@ -18570,12 +18331,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         cAMActive = (BoolVar)Members["CAMActive"];
                         dipSwitch8WarningEnabled = (BoolVar)Members["DipSwitch8WarningEnabled"];
-                        externalResistor = (IntVar)Members["ExternalResistor"];
+                        externalResistor = (BoolVar)Members["ExternalResistor"];
                         homingValid = (BoolVar)Members["HomingValid"];
                         mode = (ModeT)Members["Mode"];
                         powerEnable = (BoolVar)Members["PowerEnable"];
                         powerStageActive = (BoolVar)Members["PowerStageActive"];
-                        safeHalt = (IntVar)Members["SafeHalt"];
+                        safeHalt = (BoolVar)Members["SafeHalt"];
                         safeTorqueOff = (BoolVar)Members["SafeTorqueOff"];
                         switchHigh = (BoolVar)Members["SwitchHigh"];
                         switchLow = (BoolVar)Members["SwitchLow"];
@@ -18592,7 +18353,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return dipSwitch8WarningEnabled; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.ExternalResistor
+                    BoolVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.ExternalResistor
                     {
                         get { return externalResistor; }
                     }
@@ -18617,7 +18378,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return powerStageActive; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.SafeHalt
+                    BoolVar CMMPASVarsT.RuntimeT.DeviceT.IStateT.SafeHalt
                     {
                         get { return safeHalt; }
                     }
@@ -18845,7 +18606,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                     BoolVar ChangingMeasurementSystem { get; }
                     BoolVar ConfigurationChanging { get; }
-                    IntVar ControllerFamilyChanging { get; }
+                    BoolVar ControllerFamilyChanging { get; }
                     BoolVar DirectPositioningMode { get; }
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IManualDataT ManualData { get; }
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IMotorT Motor { get; }
@@ -18858,6 +18619,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT SystemOfMeasurement { get; }
                     BoolVar UserWantsToDeletePositionTable { get; }
                     BoolVar UserWantsToReset { get; }
+                    CMMPASVarsT.IUserDefinedMotorTypeT UserDefinedMotor { get; }
                     ConfigurationT GetVar();
                 }
 
@@ -18870,8 +18632,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public interface IDockingT
                 {
-                    IntVar CamDiscUndocked { get; }
-                    IntVar DiagnosisControlUndocked { get; }
+                    BoolVar CamDiscUndocked { get; }
+                    BoolVar DiagnosisControlUndocked { get; }
                     BoolVar DynamicDataControlUndocked { get; }
                     BoolVar TestModeControlUndocked { get; }
                     DockingT GetVar();
@@ -18924,7 +18686,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     BoolVar ButtonAddEnabled { get; }
                     BoolVar ButtonSequenceEnabled { get; }
                     BoolVar PositionSetFinished { get; }
-                    CMMPASVarsT.RuntimeT.PluginT.TestModeT.ITestModeDataT TestModeData { get; }
+                    DrivesVarsT.ITestModeUserControlDataT TestModeData { get; }
                     BoolVar TestModeRunning { get; }
                     TestModeT GetVar();
                 }
@@ -19047,7 +18809,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public interface IPositionDetailsDataT
                     {
-                        CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT PositionDetailsEntry { get; }
+                        CMMPASVarsT.IPositionListItemT PositionDetailsEntry { get; }
                         PositionDetailsDataT GetVar();
                     }
 
@@ -19061,12 +18823,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         CMMPASVarsT.TypeUnitTypeRotationT UnitTypeRotation { get; }
                         IntVar UserDefinedMotorIndexLinear { get; }
                         IntVar UserDefinedMotorIndexRotation { get; }
+                        IntVar UserDefinedMotorTorqueIndex { get; }
+                        IntVar UserDefinedMotorSpeedIndex { get; }
+                        IntVar UserDefinedMotorRotorMomentOfInertiaIndex { get; }
                         SystemOfMeasurementT GetVar();
                     }
 
                     private BoolVar changingMeasurementSystem;
                     private BoolVar configurationChanging;
-                    private IntVar controllerFamilyChanging;
+                    private BoolVar controllerFamilyChanging;
                     private BoolVar directPositioningMode;
                     private ManualDataT manualData;
                     private MotorT motor;
@@ -19079,6 +18844,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     private SystemOfMeasurementT systemOfMeasurement;
                     private BoolVar userWantsToDeletePositionTable;
                     private BoolVar userWantsToReset;
+                    private CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT userDefinedMotor;
 
                     public ConfigurationT(string name, VariantFactory varFactory)
                         : base(name)
@@ -19088,7 +18854,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         changingMeasurementSystem.DefaultSaveData = true;
                         Add(configurationChanging = new BoolVar("ConfigurationChanging"));
                         configurationChanging.DefaultSaveData = true;
-                        Add(controllerFamilyChanging = new IntVar("ControllerFamilyChanging"));
+                        Add(controllerFamilyChanging = new BoolVar("ControllerFamilyChanging"));
                         controllerFamilyChanging.DefaultSaveData = true;
                         Add(directPositioningMode = new BoolVar("DirectPositioningMode"));
                         directPositioningMode.DefaultSaveData = true;
@@ -19110,6 +18876,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         userWantsToDeletePositionTable.DefaultSaveData = true;
                         Add(userWantsToReset = new BoolVar("UserWantsToReset"));
                         userWantsToReset.DefaultSaveData = true;
+                        Add(userDefinedMotor = new CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT("UserDefinedMotor", varFactory));
                         Fixed = true;
                     }
 
@@ -19129,7 +18896,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     {
                         changingMeasurementSystem = (BoolVar)Members["ChangingMeasurementSystem"];
                         configurationChanging = (BoolVar)Members["ConfigurationChanging"];
-                        controllerFamilyChanging = (IntVar)Members["ControllerFamilyChanging"];
+                        controllerFamilyChanging = (BoolVar)Members["ControllerFamilyChanging"];
                         directPositioningMode = (BoolVar)Members["DirectPositioningMode"];
                         manualData = (ManualDataT)Members["ManualData"];
                         motor = (MotorT)Members["Motor"];
@@ -19142,6 +18909,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         systemOfMeasurement = (SystemOfMeasurementT)Members["SystemOfMeasurement"];
                         userWantsToDeletePositionTable = (BoolVar)Members["UserWantsToDeletePositionTable"];
                         userWantsToReset = (BoolVar)Members["UserWantsToReset"];
+                        userDefinedMotor = (CMMPASVarsT.CmmpAsT.ConfigurationT.UserDefinedMotorT)Members["UserDefinedMotor"];
                     }
 
                     BoolVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.ChangingMeasurementSystem
@@ -19154,7 +18922,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return configurationChanging; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.ControllerFamilyChanging
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.ControllerFamilyChanging
                     {
                         get { return controllerFamilyChanging; }
                     }
@@ -19217,6 +18985,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     BoolVar CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.UserWantsToReset
                     {
                         get { return userWantsToReset; }
+                    }
+
+                    CMMPASVarsT.IUserDefinedMotorTypeT CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.UserDefinedMotor
+                    {
+                        get { return userDefinedMotor; }
                     }
 
                     ConfigurationT CMMPASVarsT.RuntimeT.PluginT.IConfigurationT.GetVar()
@@ -19387,39 +19160,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     public partial class PositionDetailsDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IPositionDetailsDataT
                     {
-                        public interface IPositionDetailsEntryT
-                        {
-                            CMMPASVarsT.TypeAccelerationT Acceleration { get; }
-                            StringVar Comment { get; }
-                            CMMPASVarsT.TypeAccelerationT Deceleration { get; }
-                            CMMPASVarsT.DefaultMaskT DefaultMask { get; }
-                            BoolVar DisplayEnable { get; }
-                            CMMPASVarsT.TypeFieldReductionVelocityT EndVelocity { get; }
-                            IntVar IgnoreStop { get; }
-                            BoolVar Mode { get; }
-                            IntVar Next1 { get; }
-                            IntVar Next2 { get; }
-                            CMMPASVarsT.TypePositionBaseT Position { get; }
-                            CMMPASVarsT.TypeMessagesPositionT RemainingDistance { get; }
-                            IntVar RotatingDirection { get; }
-                            IntVar SequenceControl { get; }
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.PositionDetailsEntryT.ISmoothingT Smoothing { get; }
-                            CMMPASVarsT.TypeStartDelayT StartDelay { get; }
-                            IntVar StartOption { get; }
-                            IntVar SynchronizationMode { get; }
-                            IntVar TorqueFeedForward { get; }
-                            CMMPASVarsT.TypeTorqueT TorqueLimitation { get; }
-                            CMMPASVarsT.TypeVelocityT Velocity { get; }
-                            PositionDetailsEntryT GetVar();
-                        }
-
-                        private PositionDetailsEntryT positionDetailsEntry;
+                        private CMMPASVarsT.PositionListItemT positionDetailsEntry;
 
                         public PositionDetailsDataT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
-                            Add(positionDetailsEntry = new PositionDetailsEntryT("PositionDetailsEntry", varFactory));
+                            Add(positionDetailsEntry = new CMMPASVarsT.PositionListItemT("PositionDetailsEntry", varFactory));
                             Fixed = true;
                         }
 
@@ -19437,10 +19184,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                         private void SetFields()
                         {
-                            positionDetailsEntry = (PositionDetailsEntryT)Members["PositionDetailsEntry"];
+                            positionDetailsEntry = (CMMPASVarsT.PositionListItemT)Members["PositionDetailsEntry"];
                         }
 
-                        CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IPositionDetailsDataT.PositionDetailsEntry
+                        CMMPASVarsT.IPositionListItemT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.IPositionDetailsDataT.PositionDetailsEntry
                         {
                             get { return positionDetailsEntry; }
                         }
@@ -19450,273 +19197,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             return this;
                         }
 
-                        public partial class PositionDetailsEntryT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT
-                        {
-                            public interface ISmoothingT
-                            {
-                                DoubleVar DisplayValue { get; }
-                                IntVar Jerkfree { get; }
-                                SmoothingT GetVar();
-                            }
-
-                            private CMMPASVarsT.TypeAccelerationT acceleration;
-                            private StringVar comment;
-                            private CMMPASVarsT.TypeAccelerationT deceleration;
-                            private CMMPASVarsT.DefaultMaskT defaultMask;
-                            private BoolVar displayEnable;
-                            private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
-                            private IntVar ignoreStop;
-                            private BoolVar mode;
-                            private IntVar next1;
-                            private IntVar next2;
-                            private CMMPASVarsT.TypePositionBaseT position;
-                            private CMMPASVarsT.TypeMessagesPositionT remainingDistance;
-                            private IntVar rotatingDirection;
-                            private IntVar sequenceControl;
-                            private SmoothingT smoothing;
-                            private CMMPASVarsT.TypeStartDelayT startDelay;
-                            private IntVar startOption;
-                            private IntVar synchronizationMode;
-                            private IntVar torqueFeedForward;
-                            private CMMPASVarsT.TypeTorqueT torqueLimitation;
-                            private CMMPASVarsT.TypeVelocityT velocity;
-
-                            public PositionDetailsEntryT(string name, VariantFactory varFactory)
-                                : base(name)
-                            {
-                                DefaultSaveData = true;
-                                Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
-                                Add(comment = new StringVar("Comment"));
-                                comment.DefaultSaveData = true;
-                                Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
-                                Add(defaultMask = new CMMPASVarsT.DefaultMaskT("DefaultMask", varFactory));
-                                Add(displayEnable = new BoolVar("DisplayEnable"));
-                                displayEnable.DefaultSaveData = true;
-                                Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
-                                Add(ignoreStop = new IntVar("IgnoreStop"));
-                                ignoreStop.DefaultSaveData = true;
-                                Add(mode = new BoolVar("Mode"));
-                                mode.DefaultSaveData = true;
-                                Add(next1 = new IntVar("Next1"));
-                                next1.DefaultSaveData = true;
-                                Add(next2 = new IntVar("Next2"));
-                                next2.DefaultSaveData = true;
-                                Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
-                                Add(remainingDistance = new CMMPASVarsT.TypeMessagesPositionT("RemainingDistance", varFactory));
-                                Add(rotatingDirection = new IntVar("RotatingDirection"));
-                                rotatingDirection.DefaultSaveData = true;
-                                Add(sequenceControl = new IntVar("SequenceControl"));
-                                sequenceControl.DefaultSaveData = true;
-                                Add(smoothing = new SmoothingT("Smoothing", varFactory));
-                                Add(startDelay = new CMMPASVarsT.TypeStartDelayT("StartDelay", varFactory));
-                                Add(startOption = new IntVar("StartOption"));
-                                startOption.DefaultSaveData = true;
-                                Add(synchronizationMode = new IntVar("SynchronizationMode"));
-                                synchronizationMode.DefaultSaveData = true;
-                                Add(torqueFeedForward = new IntVar("TorqueFeedForward"));
-                                torqueFeedForward.DefaultSaveData = true;
-                                Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
-                                Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
-                                Fixed = true;
-                            }
-
-                            public PositionDetailsEntryT(PositionDetailsEntryT source)
-                                : base(source)
-                            {
-                                SetFields();
-                            }
-
-                            protected PositionDetailsEntryT(PositionDetailsEntryT source, bool beginInit, bool excludeExpressions)
-                                : base(source, beginInit, excludeExpressions)
-                            {
-                                SetFields();
-                            }
-
-                            private void SetFields()
-                            {
-                                acceleration = (CMMPASVarsT.TypeAccelerationT)Members["Acceleration"];
-                                comment = (StringVar)Members["Comment"];
-                                deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
-                                defaultMask = (CMMPASVarsT.DefaultMaskT)Members["DefaultMask"];
-                                displayEnable = (BoolVar)Members["DisplayEnable"];
-                                endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
-                                ignoreStop = (IntVar)Members["IgnoreStop"];
-                                mode = (BoolVar)Members["Mode"];
-                                next1 = (IntVar)Members["Next1"];
-                                next2 = (IntVar)Members["Next2"];
-                                position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
-                                remainingDistance = (CMMPASVarsT.TypeMessagesPositionT)Members["RemainingDistance"];
-                                rotatingDirection = (IntVar)Members["RotatingDirection"];
-                                sequenceControl = (IntVar)Members["SequenceControl"];
-                                smoothing = (SmoothingT)Members["Smoothing"];
-                                startDelay = (CMMPASVarsT.TypeStartDelayT)Members["StartDelay"];
-                                startOption = (IntVar)Members["StartOption"];
-                                synchronizationMode = (IntVar)Members["SynchronizationMode"];
-                                torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
-                                torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
-                                velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
-                            }
-
-                            CMMPASVarsT.TypeAccelerationT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Acceleration
-                            {
-                                get { return acceleration; }
-                            }
-
-                            StringVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Comment
-                            {
-                                get { return comment; }
-                            }
-
-                            CMMPASVarsT.TypeAccelerationT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Deceleration
-                            {
-                                get { return deceleration; }
-                            }
-
-                            CMMPASVarsT.DefaultMaskT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.DefaultMask
-                            {
-                                get { return defaultMask; }
-                            }
-
-                            BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.DisplayEnable
-                            {
-                                get { return displayEnable; }
-                            }
-
-                            CMMPASVarsT.TypeFieldReductionVelocityT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.EndVelocity
-                            {
-                                get { return endVelocity; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.IgnoreStop
-                            {
-                                get { return ignoreStop; }
-                            }
-
-                            BoolVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Mode
-                            {
-                                get { return mode; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Next1
-                            {
-                                get { return next1; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Next2
-                            {
-                                get { return next2; }
-                            }
-
-                            CMMPASVarsT.TypePositionBaseT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Position
-                            {
-                                get { return position; }
-                            }
-
-                            CMMPASVarsT.TypeMessagesPositionT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.RemainingDistance
-                            {
-                                get { return remainingDistance; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.RotatingDirection
-                            {
-                                get { return rotatingDirection; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.SequenceControl
-                            {
-                                get { return sequenceControl; }
-                            }
-
-                            CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.PositionDetailsEntryT.ISmoothingT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Smoothing
-                            {
-                                get { return smoothing; }
-                            }
-
-                            CMMPASVarsT.TypeStartDelayT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.StartDelay
-                            {
-                                get { return startDelay; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.StartOption
-                            {
-                                get { return startOption; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.SynchronizationMode
-                            {
-                                get { return synchronizationMode; }
-                            }
-
-                            IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.TorqueFeedForward
-                            {
-                                get { return torqueFeedForward; }
-                            }
-
-                            CMMPASVarsT.TypeTorqueT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.TorqueLimitation
-                            {
-                                get { return torqueLimitation; }
-                            }
-
-                            CMMPASVarsT.TypeVelocityT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.Velocity
-                            {
-                                get { return velocity; }
-                            }
-
-                            PositionDetailsEntryT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.IPositionDetailsEntryT.GetVar()
-                            {
-                                return this;
-                            }
-
-                            public partial class SmoothingT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.PositionDetailsEntryT.ISmoothingT
-                            {
-                                private DoubleVar displayValue;
-                                private IntVar jerkfree;
-
-                                public SmoothingT(string name, VariantFactory varFactory)
-                                    : base(name)
-                                {
-                                    DefaultSaveData = true;
-                                    Add(displayValue = new DoubleVar("DisplayValue"));
-                                    displayValue.DefaultSaveData = true;
-                                    Add(jerkfree = new IntVar("Jerkfree"));
-                                    jerkfree.DefaultSaveData = true;
-                                    Fixed = true;
-                                }
-
-                                public SmoothingT(SmoothingT source)
-                                    : base(source)
-                                {
-                                    SetFields();
-                                }
-
-                                protected SmoothingT(SmoothingT source, bool beginInit, bool excludeExpressions)
-                                    : base(source, beginInit, excludeExpressions)
-                                {
-                                    SetFields();
-                                }
-
-                                private void SetFields()
-                                {
-                                    displayValue = (DoubleVar)Members["DisplayValue"];
-                                    jerkfree = (IntVar)Members["Jerkfree"];
-                                }
-
-                                DoubleVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.PositionDetailsEntryT.ISmoothingT.DisplayValue
-                                {
-                                    get { return displayValue; }
-                                }
-
-                                IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.PositionDetailsEntryT.ISmoothingT.Jerkfree
-                                {
-                                    get { return jerkfree; }
-                                }
-
-                                SmoothingT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.PositionDetailsDataT.PositionDetailsEntryT.ISmoothingT.GetVar()
-                                {
-                                    return this;
-                                }
-                            }
-                        }
                     }
 
                     public partial class SystemOfMeasurementT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT
@@ -19729,6 +19209,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         private CMMPASVarsT.TypeUnitTypeRotationT unitTypeRotation;
                         private IntVar userDefinedMotorIndexLinear;
                         private IntVar userDefinedMotorIndexRotation;
+                        private IntVar userDefinedMotorTorqueIndex;
+                        private IntVar userDefinedMotorSpeedIndex;
+                        private IntVar userDefinedMotorRotorMomentOfInertiaIndex;
 
                         public SystemOfMeasurementT(string name, VariantFactory varFactory)
                             : base(name)
@@ -19748,6 +19231,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             userDefinedMotorIndexLinear.DefaultSaveData = true;
                             Add(userDefinedMotorIndexRotation = new IntVar("UserDefinedMotorIndexRotation"));
                             userDefinedMotorIndexRotation.DefaultSaveData = true;
+                            Add(userDefinedMotorTorqueIndex = new IntVar("UserDefinedMotorTorqueIndex"));
+                            userDefinedMotorTorqueIndex.DefaultSaveData = true;
+                            Add(userDefinedMotorSpeedIndex = new IntVar("UserDefinedMotorSpeedIndex"));
+                            userDefinedMotorSpeedIndex.DefaultSaveData = true;
+                            Add(userDefinedMotorRotorMomentOfInertiaIndex = new IntVar("UserDefinedMotorRotorMomentOfInertiaIndex"));
+                            userDefinedMotorRotorMomentOfInertiaIndex.DefaultSaveData = true;
                             Fixed = true;
                         }
 
@@ -19773,6 +19262,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                             unitTypeRotation = (CMMPASVarsT.TypeUnitTypeRotationT)Members["UnitTypeRotation"];
                             userDefinedMotorIndexLinear = (IntVar)Members["UserDefinedMotorIndexLinear"];
                             userDefinedMotorIndexRotation = (IntVar)Members["UserDefinedMotorIndexRotation"];
+                            userDefinedMotorTorqueIndex = (IntVar)Members["UserDefinedMotorTorqueIndex"];
+                            userDefinedMotorSpeedIndex = (IntVar)Members["UserDefinedMotorSpeedIndex"];
+                            userDefinedMotorRotorMomentOfInertiaIndex = (IntVar)Members["UserDefinedMotorRotorMomentOfInertiaIndex"];
                         }
 
                         IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.CamMasterIndex
@@ -19813,6 +19305,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorIndexRotation
                         {
                             get { return userDefinedMotorIndexRotation; }
+                        }
+
+                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorTorqueIndex
+                        {
+                            get { return userDefinedMotorTorqueIndex; }
+                        }
+
+                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorSpeedIndex
+                        {
+                            get { return userDefinedMotorSpeedIndex; }
+                        }
+
+                        IntVar CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.UserDefinedMotorRotorMomentOfInertiaIndex
+                        {
+                            get { return userDefinedMotorRotorMomentOfInertiaIndex; }
                         }
 
                         SystemOfMeasurementT CMMPASVarsT.RuntimeT.PluginT.ConfigurationT.ISystemOfMeasurementT.GetVar()
@@ -19872,8 +19379,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class DockingT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.IDockingT
                 {
-                    private IntVar camDiscUndocked;
-                    private IntVar diagnosisControlUndocked;
+                    private BoolVar camDiscUndocked;
+                    private BoolVar diagnosisControlUndocked;
                     private BoolVar dynamicDataControlUndocked;
                     private BoolVar testModeControlUndocked;
 
@@ -19881,9 +19388,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(camDiscUndocked = new IntVar("CamDiscUndocked"));
+                        Add(camDiscUndocked = new BoolVar("CamDiscUndocked"));
                         camDiscUndocked.DefaultSaveData = true;
-                        Add(diagnosisControlUndocked = new IntVar("DiagnosisControlUndocked"));
+                        Add(diagnosisControlUndocked = new BoolVar("DiagnosisControlUndocked"));
                         diagnosisControlUndocked.DefaultSaveData = true;
                         Add(dynamicDataControlUndocked = new BoolVar("DynamicDataControlUndocked"));
                         dynamicDataControlUndocked.DefaultSaveData = true;
@@ -19906,18 +19413,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                     private void SetFields()
                     {
-                        camDiscUndocked = (IntVar)Members["CamDiscUndocked"];
-                        diagnosisControlUndocked = (IntVar)Members["DiagnosisControlUndocked"];
+                        camDiscUndocked = (BoolVar)Members["CamDiscUndocked"];
+                        diagnosisControlUndocked = (BoolVar)Members["DiagnosisControlUndocked"];
                         dynamicDataControlUndocked = (BoolVar)Members["DynamicDataControlUndocked"];
                         testModeControlUndocked = (BoolVar)Members["TestModeControlUndocked"];
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.PluginT.IDockingT.CamDiscUndocked
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDockingT.CamDiscUndocked
                     {
                         get { return camDiscUndocked; }
                     }
 
-                    IntVar CMMPASVarsT.RuntimeT.PluginT.IDockingT.DiagnosisControlUndocked
+                    BoolVar CMMPASVarsT.RuntimeT.PluginT.IDockingT.DiagnosisControlUndocked
                     {
                         get { return diagnosisControlUndocked; }
                     }
@@ -20828,16 +20335,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
                 public partial class TestModeT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.ITestModeT
                 {
-                    public interface ITestModeDataT
-                    {
-                        DoubleVar DelayTime { get; }
-                        TestModeDataT GetVar();
-                    }
-
                     private BoolVar buttonAddEnabled;
                     private BoolVar buttonSequenceEnabled;
                     private BoolVar positionSetFinished;
-                    private TestModeDataT testModeData;
+                    private DrivesVarsT.TestModeUserControlDataT testModeData;
                     private BoolVar testModeRunning;
 
                     public TestModeT(string name, VariantFactory varFactory)
@@ -20850,7 +20351,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         buttonSequenceEnabled.DefaultSaveData = true;
                         Add(positionSetFinished = new BoolVar("PositionSetFinished"));
                         positionSetFinished.DefaultSaveData = true;
-                        Add(testModeData = new TestModeDataT("TestModeData", varFactory));
+                        Add(testModeData = new DrivesVarsT.TestModeUserControlDataT("TestModeData", varFactory));
                         Add(testModeRunning = new BoolVar("TestModeRunning"));
                         testModeRunning.DefaultSaveData = true;
                         Fixed = true;
@@ -20873,7 +20374,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         buttonAddEnabled = (BoolVar)Members["ButtonAddEnabled"];
                         buttonSequenceEnabled = (BoolVar)Members["ButtonSequenceEnabled"];
                         positionSetFinished = (BoolVar)Members["PositionSetFinished"];
-                        testModeData = (TestModeDataT)Members["TestModeData"];
+                        testModeData = (DrivesVarsT.TestModeUserControlDataT)Members["TestModeData"];
                         testModeRunning = (BoolVar)Members["TestModeRunning"];
                     }
 
@@ -20892,7 +20393,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         get { return positionSetFinished; }
                     }
 
-                    CMMPASVarsT.RuntimeT.PluginT.TestModeT.ITestModeDataT CMMPASVarsT.RuntimeT.PluginT.ITestModeT.TestModeData
+                    DrivesVarsT.ITestModeUserControlDataT CMMPASVarsT.RuntimeT.PluginT.ITestModeT.TestModeData
                     {
                         get { return testModeData; }
                     }
@@ -20907,46 +20408,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                         return this;
                     }
 
-                    public partial class TestModeDataT : GenBaseComplexVar, CMMPASVarsT.RuntimeT.PluginT.TestModeT.ITestModeDataT
-                    {
-                        private DoubleVar delayTime;
-
-                        public TestModeDataT(string name, VariantFactory varFactory)
-                            : base(name)
-                        {
-                            DefaultSaveData = true;
-                            Add(delayTime = new DoubleVar("DelayTime"));
-                            delayTime.DefaultSaveData = true;
-                            Fixed = true;
-                        }
-
-                        public TestModeDataT(TestModeDataT source)
-                            : base(source)
-                        {
-                            SetFields();
-                        }
-
-                        protected TestModeDataT(TestModeDataT source, bool beginInit, bool excludeExpressions)
-                            : base(source, beginInit, excludeExpressions)
-                        {
-                            SetFields();
-                        }
-
-                        private void SetFields()
-                        {
-                            delayTime = (DoubleVar)Members["DelayTime"];
-                        }
-
-                        DoubleVar CMMPASVarsT.RuntimeT.PluginT.TestModeT.ITestModeDataT.DelayTime
-                        {
-                            get { return delayTime; }
-                        }
-
-                        TestModeDataT CMMPASVarsT.RuntimeT.PluginT.TestModeT.ITestModeDataT.GetVar()
-                        {
-                            return this;
-                        }
-                    }
                 }
             }
         }
@@ -20968,17 +20429,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 DefaultSaveData = true;
                 Add(acceleration = new CMMPASVarsT.TypeAccelerationT("Acceleration", varFactory));
                 Add(camMasterPosition = new DoubleVar("CamMasterPosition"));
+                // the factors of the display units to the device units are 1 (the units file's units have the factor 1)
                 camMasterPosition.DefaultSaveData = true;
+                camMasterPosition.SetValue("1", (string)null);
                 Add(position = new DoubleVar("Position"));
                 position.DefaultSaveData = true;
+                position.SetValue("1", (string)null);
                 Add(userDefinedMotorRotorMomentOfInertia = new DoubleVar("UserDefinedMotorRotorMomentOfInertia"));
                 userDefinedMotorRotorMomentOfInertia.DefaultSaveData = true;
+                userDefinedMotorRotorMomentOfInertia.SetValue("1", (string)null);
                 Add(userDefinedMotorSpeedLimit = new DoubleVar("UserDefinedMotorSpeedLimit"));
                 userDefinedMotorSpeedLimit.DefaultSaveData = true;
+                userDefinedMotorSpeedLimit.SetValue("1", (string)null);
                 Add(userDefinedMotorTorque = new DoubleVar("UserDefinedMotorTorque"));
                 userDefinedMotorTorque.DefaultSaveData = true;
+                userDefinedMotorTorque.SetValue("1", (string)null);
                 Add(userDefinedMotorTorqueConstant = new DoubleVar("UserDefinedMotorTorqueConstant"));
                 userDefinedMotorTorqueConstant.DefaultSaveData = true;
+                userDefinedMotorTorqueConstant.SetValue("1", (string)null);
                 Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                 Fixed = true;
             }
@@ -21053,7 +20521,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public partial class CamListItemT : GenBaseComplexVar, CMMPASVarsT.ICamListItemT
+        public partial class TypeCamListItemT : GenBaseComplexVar, CMMPASVarsT.ITypeCamListItemT
         {
             private IntVar aMax;
             private DoubleVar aMin;
@@ -21076,8 +20544,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private IntVar vMax;
             private DoubleVar vMin;
             private IntVar validCourse;
+            private IntVar mode;
 
-            public CamListItemT(string name, VariantFactory varFactory)
+            public TypeCamListItemT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
@@ -21120,16 +20589,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 vMin.DefaultSaveData = true;
                 Add(validCourse = new IntVar("ValidCourse"));
                 validCourse.DefaultSaveData = true;
+                Add(mode = new IntVar("Mode"));
+                mode.DefaultSaveData = true;
                 Fixed = true;
             }
 
-            public CamListItemT(CamListItemT source)
+            public TypeCamListItemT(TypeCamListItemT source)
                 : base(source)
             {
                 SetFields();
             }
 
-            protected CamListItemT(CamListItemT source, bool beginInit, bool excludeExpressions)
+            protected TypeCamListItemT(TypeCamListItemT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
@@ -21158,114 +20629,120 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 vMax = (IntVar)Members["VMax"];
                 vMin = (DoubleVar)Members["VMin"];
                 validCourse = (IntVar)Members["ValidCourse"];
+                mode = (IntVar)Members["Mode"];
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.AMax
+            IntVar CMMPASVarsT.ITypeCamListItemT.AMax
             {
                 get { return aMax; }
             }
 
-            DoubleVar CMMPASVarsT.ICamListItemT.AMin
+            DoubleVar CMMPASVarsT.ITypeCamListItemT.AMin
             {
                 get { return aMin; }
             }
 
-            CMMPASVarsT.CamListMaskT CMMPASVarsT.ICamListItemT.CamListMask
+            CMMPASVarsT.CamListMaskT CMMPASVarsT.ITypeCamListItemT.CamListMask
             {
                 get { return camListMask; }
             }
 
-            StringVar CMMPASVarsT.ICamListItemT.Comment
+            StringVar CMMPASVarsT.ITypeCamListItemT.Comment
             {
                 get { return comment; }
             }
 
-            DoubleVar CMMPASVarsT.ICamListItemT.CycleTime
+            DoubleVar CMMPASVarsT.ITypeCamListItemT.CycleTime
             {
                 get { return cycleTime; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.CyclesPerMinute
+            IntVar CMMPASVarsT.ITypeCamListItemT.CyclesPerMinute
             {
                 get { return cyclesPerMinute; }
             }
 
-            BoolVar CMMPASVarsT.ICamListItemT.DisplayEnable
+            BoolVar CMMPASVarsT.ITypeCamListItemT.DisplayEnable
             {
                 get { return displayEnable; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.Einheit
+            IntVar CMMPASVarsT.ITypeCamListItemT.Einheit
             {
                 get { return einheit; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.MasterNominalValue
+            IntVar CMMPASVarsT.ITypeCamListItemT.MasterNominalValue
             {
                 get { return masterNominalValue; }
             }
 
-            DoubleVar CMMPASVarsT.ICamListItemT.MaxPosition
+            DoubleVar CMMPASVarsT.ITypeCamListItemT.MaxPosition
             {
                 get { return maxPosition; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.MotionLaw
+            IntVar CMMPASVarsT.ITypeCamListItemT.MotionLaw
             {
                 get { return motionLaw; }
             }
 
-            StringVar CMMPASVarsT.ICamListItemT.Name
+            StringVar CMMPASVarsT.ITypeCamListItemT.Name
             {
                 get { return _name; }
             }
 
-            StringVar CMMPASVarsT.ICamListItemT.NolteData
+            StringVar CMMPASVarsT.ITypeCamListItemT.NolteData
             {
                 get { return nolteData; }
             }
 
-            CMMPASVarsT.TypeVoltageLimitedT CMMPASVarsT.ICamListItemT.Offset
+            CMMPASVarsT.TypeVoltageLimitedT CMMPASVarsT.ITypeCamListItemT.Offset
             {
                 get { return offset; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.Points
+            IntVar CMMPASVarsT.ITypeCamListItemT.Points
             {
                 get { return points; }
             }
 
-            CMMPASVarsT.TypePositionBaseT CMMPASVarsT.ICamListItemT.Position
+            CMMPASVarsT.TypePositionBaseT CMMPASVarsT.ITypeCamListItemT.Position
             {
                 get { return position; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.SMax
+            IntVar CMMPASVarsT.ITypeCamListItemT.SMax
             {
                 get { return sMax; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.SMin
+            IntVar CMMPASVarsT.ITypeCamListItemT.SMin
             {
                 get { return sMin; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.VMax
+            IntVar CMMPASVarsT.ITypeCamListItemT.VMax
             {
                 get { return vMax; }
             }
 
-            DoubleVar CMMPASVarsT.ICamListItemT.VMin
+            DoubleVar CMMPASVarsT.ITypeCamListItemT.VMin
             {
                 get { return vMin; }
             }
 
-            IntVar CMMPASVarsT.ICamListItemT.ValidCourse
+            IntVar CMMPASVarsT.ITypeCamListItemT.ValidCourse
             {
                 get { return validCourse; }
             }
 
-            CamListItemT CMMPASVarsT.ICamListItemT.GetVar()
+            IntVar CMMPASVarsT.ITypeCamListItemT.Mode
+            {
+                get { return mode; }
+            }
+
+            TypeCamListItemT CMMPASVarsT.ITypeCamListItemT.GetVar()
             {
                 return this;
             }
@@ -21381,11 +20858,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 CMMPASVarsT.TypePositionBaseT Position { get; }
                 CMMPASVarsT.TypeVelocityT Velocity { get; }
                 CMMPASVarsT.TypeVoltageT Voltage { get; }
-                IntVar VoltageFixed { get; }
+                DoubleVar VoltageFixed { get; }
                 ScalingT GetVar();
             }
 
-            private IntVar analogMonitor;
+            private CMMPASVarsT.AnalogMonitorT analogMonitor;
             private IntVar numericOverflowBound;
             private ScalingT scaling;
 
@@ -21393,8 +20870,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(analogMonitor = new IntVar("AnalogMonitor"));
-                analogMonitor.DefaultSaveData = true;
+                Add(analogMonitor = new CMMPASVarsT.AnalogMonitorT("AnalogMonitor", varFactory));
                 Add(numericOverflowBound = new IntVar("NumericOverflowBound"));
                 numericOverflowBound.DefaultSaveData = true;
                 Add(scaling = new ScalingT("Scaling", varFactory));
@@ -21415,12 +20891,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                analogMonitor = (IntVar)Members["AnalogMonitor"];
+                analogMonitor = (CMMPASVarsT.AnalogMonitorT)Members["AnalogMonitor"];
                 numericOverflowBound = (IntVar)Members["NumericOverflowBound"];
                 scaling = (ScalingT)Members["Scaling"];
             }
 
-            IntVar CMMPASVarsT.ITypeAnalogOutputT.AnalogMonitor
+            CMMPASVarsT.AnalogMonitorT CMMPASVarsT.ITypeAnalogOutputT.AnalogMonitor
             {
                 get { return analogMonitor; }
             }
@@ -21448,7 +20924,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private CMMPASVarsT.TypePositionBaseT position;
                 private CMMPASVarsT.TypeVelocityT velocity;
                 private CMMPASVarsT.TypeVoltageT voltage;
-                private IntVar voltageFixed;
+                private DoubleVar voltageFixed;
 
                 public ScalingT(string name, VariantFactory varFactory)
                     : base(name)
@@ -21461,7 +20937,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     Add(position = new CMMPASVarsT.TypePositionBaseT("Position", varFactory));
                     Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
                     Add(voltage = new CMMPASVarsT.TypeVoltageT("Voltage", varFactory));
-                    Add(voltageFixed = new IntVar("VoltageFixed"));
+                    Add(voltageFixed = new DoubleVar("VoltageFixed"));
                     voltageFixed.DefaultSaveData = true;
                     Fixed = true;
                 }
@@ -21486,7 +20962,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     position = (CMMPASVarsT.TypePositionBaseT)Members["Position"];
                     velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
                     voltage = (CMMPASVarsT.TypeVoltageT)Members["Voltage"];
-                    voltageFixed = (IntVar)Members["VoltageFixed"];
+                    voltageFixed = (DoubleVar)Members["VoltageFixed"];
                 }
 
                 CMMPASVarsT.TypeCurrentUnlimitedT CMMPASVarsT.TypeAnalogOutputT.IScalingT.Current
@@ -21519,7 +20995,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     get { return voltage; }
                 }
 
-                IntVar CMMPASVarsT.TypeAnalogOutputT.IScalingT.VoltageFixed
+                DoubleVar CMMPASVarsT.TypeAnalogOutputT.IScalingT.VoltageFixed
                 {
                     get { return voltageFixed; }
                 }
@@ -21531,25 +21007,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             }
         }
 
-        public partial class CamSelectorItemT : GenBaseComplexVar, CMMPASVarsT.ICamSelectorItemT
+        public partial class TypeBitPositionCAMT : GenBaseComplexVar, CMMPASVarsT.ITypeBitPositionCAMT
         {
-            private CMMPASVarsT.DigitalInputsT mapping;
+            private CMMPASVarsT.TypeDigitalInputsT mapping;
+            private BoolVar isValid;
 
-            public CamSelectorItemT(string name, VariantFactory varFactory)
+            public TypeBitPositionCAMT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(mapping = new CMMPASVarsT.DigitalInputsT("Mapping", varFactory));
+                Add(mapping = new CMMPASVarsT.TypeDigitalInputsT("Mapping", varFactory));
+                Add(isValid = new BoolVar("IsValid"));
+                isValid.DefaultSaveData = true;
                 Fixed = true;
             }
 
-            public CamSelectorItemT(CamSelectorItemT source)
+            public TypeBitPositionCAMT(TypeBitPositionCAMT source)
                 : base(source)
             {
                 SetFields();
             }
 
-            protected CamSelectorItemT(CamSelectorItemT source, bool beginInit, bool excludeExpressions)
+            protected TypeBitPositionCAMT(TypeBitPositionCAMT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
@@ -21557,40 +21036,45 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                mapping = (CMMPASVarsT.DigitalInputsT)Members["Mapping"];
+                mapping = (CMMPASVarsT.TypeDigitalInputsT)Members["Mapping"];
+                isValid = (BoolVar)Members["IsValid"];
             }
 
-            CMMPASVarsT.DigitalInputsT CMMPASVarsT.ICamSelectorItemT.Mapping
+            CMMPASVarsT.TypeDigitalInputsT CMMPASVarsT.ITypeBitPositionCAMT.Mapping
             {
                 get { return mapping; }
             }
 
-            CamSelectorItemT CMMPASVarsT.ICamSelectorItemT.GetVar()
+            BoolVar CMMPASVarsT.ITypeBitPositionCAMT.IsValid
+            {
+                get { return isValid; }
+            }
+
+            TypeBitPositionCAMT CMMPASVarsT.ITypeBitPositionCAMT.GetVar()
             {
                 return this;
             }
         }
 
-        public partial class PositionSelectorItemT : GenBaseComplexVar, CMMPASVarsT.IPositionSelectorItemT
+        public partial class TypeBitPositionT : GenBaseComplexVar, CMMPASVarsT.ITypeBitPositionT
         {
-            private IntVar mapping;
+            private CMMPASVarsT.TypeDigitalInputsT mapping;
 
-            public PositionSelectorItemT(string name, VariantFactory varFactory)
+            public TypeBitPositionT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
-                Add(mapping = new IntVar("Mapping"));
-                mapping.DefaultSaveData = true;
+                Add(mapping = new CMMPASVarsT.TypeDigitalInputsT("Mapping", varFactory));
                 Fixed = true;
             }
 
-            public PositionSelectorItemT(PositionSelectorItemT source)
+            public TypeBitPositionT(TypeBitPositionT source)
                 : base(source)
             {
                 SetFields();
             }
 
-            protected PositionSelectorItemT(PositionSelectorItemT source, bool beginInit, bool excludeExpressions)
+            protected TypeBitPositionT(TypeBitPositionT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
@@ -21598,28 +21082,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
 
             private void SetFields()
             {
-                mapping = (IntVar)Members["Mapping"];
+                mapping = (CMMPASVarsT.TypeDigitalInputsT)Members["Mapping"];
             }
 
-            IntVar CMMPASVarsT.IPositionSelectorItemT.Mapping
+            CMMPASVarsT.TypeDigitalInputsT CMMPASVarsT.ITypeBitPositionT.Mapping
             {
                 get { return mapping; }
             }
 
-            PositionSelectorItemT CMMPASVarsT.IPositionSelectorItemT.GetVar()
+            TypeBitPositionT CMMPASVarsT.ITypeBitPositionT.GetVar()
             {
                 return this;
             }
         }
 
-        public partial class PositionSwitchesItemT : GenBaseComplexVar, CMMPASVarsT.IPositionSwitchesItemT
+        public partial class TypePositionSwitchT : GenBaseComplexVar, CMMPASVarsT.ITypePositionSwitchT
         {
             private BoolVar active;
             private IntVar high;
             private IntVar invertSignal;
             private IntVar low;
 
-            public PositionSwitchesItemT(string name, VariantFactory varFactory)
+            public TypePositionSwitchT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
@@ -21634,13 +21118,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Fixed = true;
             }
 
-            public PositionSwitchesItemT(PositionSwitchesItemT source)
+            public TypePositionSwitchT(TypePositionSwitchT source)
                 : base(source)
             {
                 SetFields();
             }
 
-            protected PositionSwitchesItemT(PositionSwitchesItemT source, bool beginInit, bool excludeExpressions)
+            protected TypePositionSwitchT(TypePositionSwitchT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
@@ -21654,40 +21138,40 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 low = (IntVar)Members["Low"];
             }
 
-            BoolVar CMMPASVarsT.IPositionSwitchesItemT.Active
+            BoolVar CMMPASVarsT.ITypePositionSwitchT.Active
             {
                 get { return active; }
             }
 
-            IntVar CMMPASVarsT.IPositionSwitchesItemT.High
+            IntVar CMMPASVarsT.ITypePositionSwitchT.High
             {
                 get { return high; }
             }
 
-            IntVar CMMPASVarsT.IPositionSwitchesItemT.InvertSignal
+            IntVar CMMPASVarsT.ITypePositionSwitchT.InvertSignal
             {
                 get { return invertSignal; }
             }
 
-            IntVar CMMPASVarsT.IPositionSwitchesItemT.Low
+            IntVar CMMPASVarsT.ITypePositionSwitchT.Low
             {
                 get { return low; }
             }
 
-            PositionSwitchesItemT CMMPASVarsT.IPositionSwitchesItemT.GetVar()
+            TypePositionSwitchT CMMPASVarsT.ITypePositionSwitchT.GetVar()
             {
                 return this;
             }
         }
 
-        public partial class RotorPositionSwitchesItemT : GenBaseComplexVar, CMMPASVarsT.IRotorPositionSwitchesItemT
+        public partial class TypeRotorPositionSwitchT : GenBaseComplexVar, CMMPASVarsT.ITypeRotorPositionSwitchT
         {
             private BoolVar active;
             private IntVar high;
             private IntVar invertSignal;
             private IntVar low;
 
-            public RotorPositionSwitchesItemT(string name, VariantFactory varFactory)
+            public TypeRotorPositionSwitchT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
@@ -21702,13 +21186,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Fixed = true;
             }
 
-            public RotorPositionSwitchesItemT(RotorPositionSwitchesItemT source)
+            public TypeRotorPositionSwitchT(TypeRotorPositionSwitchT source)
                 : base(source)
             {
                 SetFields();
             }
 
-            protected RotorPositionSwitchesItemT(RotorPositionSwitchesItemT source, bool beginInit, bool excludeExpressions)
+            protected TypeRotorPositionSwitchT(TypeRotorPositionSwitchT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
@@ -21722,44 +21206,44 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 low = (IntVar)Members["Low"];
             }
 
-            BoolVar CMMPASVarsT.IRotorPositionSwitchesItemT.Active
+            BoolVar CMMPASVarsT.ITypeRotorPositionSwitchT.Active
             {
                 get { return active; }
             }
 
-            IntVar CMMPASVarsT.IRotorPositionSwitchesItemT.High
+            IntVar CMMPASVarsT.ITypeRotorPositionSwitchT.High
             {
                 get { return high; }
             }
 
-            IntVar CMMPASVarsT.IRotorPositionSwitchesItemT.InvertSignal
+            IntVar CMMPASVarsT.ITypeRotorPositionSwitchT.InvertSignal
             {
                 get { return invertSignal; }
             }
 
-            IntVar CMMPASVarsT.IRotorPositionSwitchesItemT.Low
+            IntVar CMMPASVarsT.ITypeRotorPositionSwitchT.Low
             {
                 get { return low; }
             }
 
-            RotorPositionSwitchesItemT CMMPASVarsT.IRotorPositionSwitchesItemT.GetVar()
+            TypeRotorPositionSwitchT CMMPASVarsT.ITypeRotorPositionSwitchT.GetVar()
             {
                 return this;
             }
         }
 
-        public partial class TriggersItemT : GenBaseComplexVar, CMMPASVarsT.ITriggersItemT
+        public partial class TypePositionTriggerT : GenBaseComplexVar, CMMPASVarsT.ITypePositionTriggerT
         {
-            public interface IPositionSwitchesT : IEnumerable<CMMPASVarsT.IPositionSwitchesItemT>
+            public interface IPositionSwitchesT : IEnumerable<BoolVar>
             {
-                CMMPASVarsT.IPositionSwitchesItemT this[int i] { get; }
+                BoolVar this[int i] { get; }
                 int GetCount();
                 PositionSwitchesT GetVar();
             }
 
-            public interface IRotorPositionSwitchesT : IEnumerable<CMMPASVarsT.IRotorPositionSwitchesItemT>
+            public interface IRotorPositionSwitchesT : IEnumerable<BoolVar>
             {
-                CMMPASVarsT.IRotorPositionSwitchesItemT this[int i] { get; }
+                BoolVar this[int i] { get; }
                 int GetCount();
                 RotorPositionSwitchesT GetVar();
             }
@@ -21767,8 +21251,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private BoolVar camSwitchActive;
             private PositionSwitchesT positionSwitches;
             private RotorPositionSwitchesT rotorPositionSwitches;
+            private IntVar camSwitchActiveValue;
 
-            public TriggersItemT(string name, VariantFactory varFactory)
+            public TypePositionTriggerT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
@@ -21776,16 +21261,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 camSwitchActive.DefaultSaveData = true;
                 Add(positionSwitches = new PositionSwitchesT("PositionSwitches", varFactory));
                 Add(rotorPositionSwitches = new RotorPositionSwitchesT("RotorPositionSwitches", varFactory));
+                Add(camSwitchActiveValue = new IntVar("CamSwitchActiveValue"));
+                camSwitchActiveValue.DefaultSaveData = true;
                 Fixed = true;
             }
 
-            public TriggersItemT(TriggersItemT source)
+            public TypePositionTriggerT(TypePositionTriggerT source)
                 : base(source)
             {
                 SetFields();
             }
 
-            protected TriggersItemT(TriggersItemT source, bool beginInit, bool excludeExpressions)
+            protected TypePositionTriggerT(TypePositionTriggerT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
@@ -21796,38 +21283,64 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 camSwitchActive = (BoolVar)Members["CamSwitchActive"];
                 positionSwitches = (PositionSwitchesT)Members["PositionSwitches"];
                 rotorPositionSwitches = (RotorPositionSwitchesT)Members["RotorPositionSwitches"];
+                camSwitchActiveValue = (IntVar)Members["CamSwitchActiveValue"];
             }
 
-            BoolVar CMMPASVarsT.ITriggersItemT.CamSwitchActive
+            BoolVar CMMPASVarsT.ITypePositionTriggerT.CamSwitchActive
             {
                 get { return camSwitchActive; }
             }
 
-            CMMPASVarsT.TriggersItemT.IPositionSwitchesT CMMPASVarsT.ITriggersItemT.PositionSwitches
+            CMMPASVarsT.TypePositionTriggerT.IPositionSwitchesT CMMPASVarsT.ITypePositionTriggerT.PositionSwitches
             {
                 get { return positionSwitches; }
             }
 
-            CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT CMMPASVarsT.ITriggersItemT.RotorPositionSwitches
+            CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT CMMPASVarsT.ITypePositionTriggerT.RotorPositionSwitches
             {
                 get { return rotorPositionSwitches; }
             }
 
-            TriggersItemT CMMPASVarsT.ITriggersItemT.GetVar()
+            IntVar CMMPASVarsT.ITypePositionTriggerT.CamSwitchActiveValue
+            {
+                get { return camSwitchActiveValue; }
+            }
+
+            TypePositionTriggerT CMMPASVarsT.ITypePositionTriggerT.GetVar()
             {
                 return this;
             }
 
-            public class PositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.TriggersItemT.IPositionSwitchesT
+            public class PositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.TypePositionTriggerT.IPositionSwitchesT
             {
+                /// <summary>A switch of the trigger: whether it is assigned.</summary>
+                public class ItemT : BoolVar
+                {
+                    public ItemT(string name)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                    }
+
+                    public ItemT(ItemT source)
+                        : base(source)
+                    {
+                    }
+
+                    protected ItemT(ItemT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                    }
+                }
+
                 public PositionSwitchesT(string name, VariantFactory varFactory)
-                    : base(name, new PositionSwitchesItemT("Item", varFactory))
+                    : base(name, new ItemT("Item"))
                 {
                     DefaultSaveData = true;
                     TemplateMember.BeginInit();
-                    for (int i = 0; i < 1; i++)
+                    for (int i = 0; i < 4; i++)
                     {
-                        Add(new PositionSwitchesItemT("Item" + i, varFactory));
+                        Add(new ItemT("Item" + i));
                     }
                 }
 
@@ -21841,17 +21354,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                 }
 
-                CMMPASVarsT.IPositionSwitchesItemT CMMPASVarsT.TriggersItemT.IPositionSwitchesT.this[int i]
+                BoolVar CMMPASVarsT.TypePositionTriggerT.IPositionSwitchesT.this[int i]
                 {
-                    get { return (CMMPASVarsT.IPositionSwitchesItemT)Members[i]; }
+                    get { return (BoolVar)Members[i]; }
                 }
 
-                int CMMPASVarsT.TriggersItemT.IPositionSwitchesT.GetCount()
+                int CMMPASVarsT.TypePositionTriggerT.IPositionSwitchesT.GetCount()
                 {
                     return Count;
                 }
 
-                PositionSwitchesT CMMPASVarsT.TriggersItemT.IPositionSwitchesT.GetVar()
+                PositionSwitchesT CMMPASVarsT.TypePositionTriggerT.IPositionSwitchesT.GetVar()
                 {
                     return this;
                 }
@@ -21861,22 +21374,42 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     return Members.GetEnumerator();
                 }
 
-                IEnumerator<CMMPASVarsT.IPositionSwitchesItemT> IEnumerable<CMMPASVarsT.IPositionSwitchesItemT>.GetEnumerator()
+                IEnumerator<BoolVar> IEnumerable<BoolVar>.GetEnumerator()
                 {
-                    foreach (object member in Members) yield return (CMMPASVarsT.IPositionSwitchesItemT)member;
+                    foreach (object member in Members) yield return (BoolVar)member;
                 }
             }
 
-            public class RotorPositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT
+            public class RotorPositionSwitchesT : GenBaseArrayVar, CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT
             {
+                /// <summary>A switch of the trigger: whether it is assigned.</summary>
+                public class ItemT : BoolVar
+                {
+                    public ItemT(string name)
+                        : base(name)
+                    {
+                        DefaultSaveData = true;
+                    }
+
+                    public ItemT(ItemT source)
+                        : base(source)
+                    {
+                    }
+
+                    protected ItemT(ItemT source, bool beginInit, bool excludeExpressions)
+                        : base(source, beginInit, excludeExpressions)
+                    {
+                    }
+                }
+
                 public RotorPositionSwitchesT(string name, VariantFactory varFactory)
-                    : base(name, new RotorPositionSwitchesItemT("Item", varFactory))
+                    : base(name, new ItemT("Item"))
                 {
                     DefaultSaveData = true;
                     TemplateMember.BeginInit();
-                    for (int i = 0; i < 1; i++)
+                    for (int i = 0; i < 4; i++)
                     {
-                        Add(new RotorPositionSwitchesItemT("Item" + i, varFactory));
+                        Add(new ItemT("Item" + i));
                     }
                 }
 
@@ -21890,17 +21423,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 {
                 }
 
-                CMMPASVarsT.IRotorPositionSwitchesItemT CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT.this[int i]
+                BoolVar CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT.this[int i]
                 {
-                    get { return (CMMPASVarsT.IRotorPositionSwitchesItemT)Members[i]; }
+                    get { return (BoolVar)Members[i]; }
                 }
 
-                int CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT.GetCount()
+                int CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT.GetCount()
                 {
                     return Count;
                 }
 
-                RotorPositionSwitchesT CMMPASVarsT.TriggersItemT.IRotorPositionSwitchesT.GetVar()
+                RotorPositionSwitchesT CMMPASVarsT.TypePositionTriggerT.IRotorPositionSwitchesT.GetVar()
                 {
                     return this;
                 }
@@ -21910,9 +21443,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     return Members.GetEnumerator();
                 }
 
-                IEnumerator<CMMPASVarsT.IRotorPositionSwitchesItemT> IEnumerable<CMMPASVarsT.IRotorPositionSwitchesItemT>.GetEnumerator()
+                IEnumerator<BoolVar> IEnumerable<BoolVar>.GetEnumerator()
                 {
-                    foreach (object member in Members) yield return (CMMPASVarsT.IRotorPositionSwitchesItemT)member;
+                    foreach (object member in Members) yield return (BoolVar)member;
                 }
             }
         }
@@ -21989,6 +21522,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public interface ISmoothingT
             {
                 DoubleVar DisplayValue { get; }
+                DoubleVar Jerkfree { get; }
                 SmoothingT GetVar();
             }
 
@@ -22014,6 +21548,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private IntVar torqueFeedForward;
             private CMMPASVarsT.TypeTorqueT torqueLimitation;
             private CMMPASVarsT.TypeVelocityT velocity;
+            private DoubleVar accelerationTime;
+            private DoubleVar decelerationTime;
 
             public PositionListItemT(string name, VariantFactory varFactory)
                 : base(name)
@@ -22052,6 +21588,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 torqueFeedForward.DefaultSaveData = true;
                 Add(torqueLimitation = new CMMPASVarsT.TypeTorqueT("TorqueLimitation", varFactory));
                 Add(velocity = new CMMPASVarsT.TypeVelocityT("Velocity", varFactory));
+                Add(accelerationTime = new DoubleVar("AccelerationTime"));
+                accelerationTime.DefaultSaveData = true;
+                Add(decelerationTime = new DoubleVar("DecelerationTime"));
+                decelerationTime.DefaultSaveData = true;
                 Fixed = true;
             }
 
@@ -22091,6 +21631,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 torqueFeedForward = (IntVar)Members["TorqueFeedForward"];
                 torqueLimitation = (CMMPASVarsT.TypeTorqueT)Members["TorqueLimitation"];
                 velocity = (CMMPASVarsT.TypeVelocityT)Members["Velocity"];
+                accelerationTime = (DoubleVar)Members["AccelerationTime"];
+                decelerationTime = (DoubleVar)Members["DecelerationTime"];
             }
 
             CMMPASVarsT.TypeAccelerationT CMMPASVarsT.IPositionListItemT.Acceleration
@@ -22203,6 +21745,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return velocity; }
             }
 
+            DoubleVar CMMPASVarsT.IPositionListItemT.AccelerationTime
+            {
+                get { return accelerationTime; }
+            }
+
+            DoubleVar CMMPASVarsT.IPositionListItemT.DecelerationTime
+            {
+                get { return decelerationTime; }
+            }
+
             PositionListItemT CMMPASVarsT.IPositionListItemT.GetVar()
             {
                 return this;
@@ -22211,6 +21763,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             public partial class SmoothingT : GenBaseComplexVar, CMMPASVarsT.PositionListItemT.ISmoothingT
             {
                 private DoubleVar displayValue;
+                private DoubleVar jerkfree;
 
                 public SmoothingT(string name, VariantFactory varFactory)
                     : base(name)
@@ -22218,6 +21771,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                     DefaultSaveData = true;
                     Add(displayValue = new DoubleVar("DisplayValue"));
                     displayValue.DefaultSaveData = true;
+                    Add(jerkfree = new DoubleVar("Jerkfree"));
+                    jerkfree.DefaultSaveData = true;
                     Fixed = true;
                 }
 
@@ -22236,11 +21791,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 private void SetFields()
                 {
                     displayValue = (DoubleVar)Members["DisplayValue"];
+                    jerkfree = (DoubleVar)Members["Jerkfree"];
                 }
 
                 DoubleVar CMMPASVarsT.PositionListItemT.ISmoothingT.DisplayValue
                 {
                     get { return displayValue; }
+                }
+
+                DoubleVar CMMPASVarsT.PositionListItemT.ISmoothingT.Jerkfree
+                {
+                    get { return jerkfree; }
                 }
 
                 SmoothingT CMMPASVarsT.PositionListItemT.ISmoothingT.GetVar()
@@ -22560,7 +22121,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
             private DoubleVar accelerationTime;
             private CMMPASVarsT.TypeAccelerationT deceleration;
             private DoubleVar decelerationTime;
-            private IntVar defaultMask;
+            private CMMPASVarsT.DefaultMaskT defaultMask;
             private CMMPASVarsT.TypeFieldReductionVelocityT endVelocity;
             private CMMPASVarsT.TypeMessagesPositionT remainingDistance;
             private SmoothingT smoothing;
@@ -22579,8 +22140,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 Add(deceleration = new CMMPASVarsT.TypeAccelerationT("Deceleration", varFactory));
                 Add(decelerationTime = new DoubleVar("DecelerationTime"));
                 decelerationTime.DefaultSaveData = true;
-                Add(defaultMask = new IntVar("DefaultMask"));
-                defaultMask.DefaultSaveData = true;
+                Add(defaultMask = new CMMPASVarsT.DefaultMaskT("DefaultMask", varFactory));
                 Add(endVelocity = new CMMPASVarsT.TypeFieldReductionVelocityT("EndVelocity", varFactory));
                 Add(remainingDistance = new CMMPASVarsT.TypeMessagesPositionT("RemainingDistance", varFactory));
                 Add(smoothing = new SmoothingT("Smoothing", varFactory));
@@ -22610,7 +22170,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 accelerationTime = (DoubleVar)Members["AccelerationTime"];
                 deceleration = (CMMPASVarsT.TypeAccelerationT)Members["Deceleration"];
                 decelerationTime = (DoubleVar)Members["DecelerationTime"];
-                defaultMask = (IntVar)Members["DefaultMask"];
+                defaultMask = (CMMPASVarsT.DefaultMaskT)Members["DefaultMask"];
                 endVelocity = (CMMPASVarsT.TypeFieldReductionVelocityT)Members["EndVelocity"];
                 remainingDistance = (CMMPASVarsT.TypeMessagesPositionT)Members["RemainingDistance"];
                 smoothing = (SmoothingT)Members["Smoothing"];
@@ -22640,7 +22200,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs
                 get { return decelerationTime; }
             }
 
-            IntVar CMMPASVarsT.ITypeDefaultT.DefaultMask
+            CMMPASVarsT.DefaultMaskT CMMPASVarsT.ITypeDefaultT.DefaultMask
             {
                 get { return defaultMask; }
             }

@@ -1,5 +1,5 @@
-// Written for this build from its callers (the STO module logic and the EtherNet/IP port page extension derive from
-// these; the data manager runs them): the first commit holds no declaration.
+// The pieces of the data manager's logic (the STO module logic and the EtherNet/IP port page extension derive from
+// these; the data manager runs them).
 using Zallevia.EditorSDK;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers.ManagerExtensions
@@ -53,5 +53,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
     /// <summary>The base of the fieldbus parameter pages.</summary>
     public class FieldbusParametersPage : CmmpAsMainPage
     {
+        /// <summary>The plug-in's data manager (the page's service provider).</summary>
+        protected Managers.CmmpAsDataManager DataManager
+        {
+            get { return (Managers.CmmpAsDataManager)ServiceProvider; }
+        }
     }
 }

@@ -281,6 +281,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
             return catalog.GetMotorById(controller, id);
         }
 
+        /// <summary>Whether the gear is made for a customer (not of the standard range).</summary>
+        public bool IsSpecialGear(Gear gear)
+        {
+            return gear != null && gear.IsSpecial;
+        }
+
         public Gear GetGearById(long id)
         {
             return catalog.GetGearById(id);
@@ -295,6 +301,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         /// Whether the controller drives the motor: the motor names the controller (or no controller at all) and its nominal
         /// voltage is not above the controller's load voltage.
         /// </summary>
+        /// <summary>Whether the controller (by id) drives the motor (by id).</summary>
+        public bool IsMotorSupportedByController(int motorId, int controllerId)
+        {
+            Controller controller = catalog.GetControllerById(controllerId);
+            return IsMotorSupportedByController(GetMotorById(controller, motorId), controller);
+        }
+
+        /// <summary>Whether the controller (by id) drives a motor of the nominal voltage (a user-defined motor).</summary>
+        public bool IsMotorSupportedByController(double motorNominalVoltage, int controllerId)
+        {
+            Controller controller = catalog.GetControllerById(controllerId);
+            return controller != null && (!controller.LoadVoltage.HasValue || motorNominalVoltage <= controller.LoadVoltage.Value);
+        }
+
         public bool IsMotorSupportedByController(Motor motor, Controller controller)
         {
             if (motor == null || controller == null) return false;
@@ -391,6 +411,20 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public bool IsDefaultMountingKit(MountingKit mountingKit)
         {
             return mountingKit != null && mountingKit.IsDefault;
+        }
+
+        /// <summary>The kit that joins the motor (with its gear, parallel or not) to the axis; null where the database names none.</summary>
+        public MountingKit GetMountingKit(Motor motor, Axis axis, Gear gear, bool parallelMount)
+        {
+            return mountingKits.FirstOrDefault(k => !k.IsConnectionShaft && motor != null && axis != null
+                                                    && k.MotorId == motor.Id && k.AxisId == axis.Id && k.ParallelMount == parallelMount
+                                                    && (k.GearId == null || (gear != null && k.GearId == gear.Id)));
+        }
+
+        /// <summary>The connection shaft of the axis; null where the database names none.</summary>
+        public MountingKit GetConnectionShaft(Axis axis)
+        {
+            return mountingKits.FirstOrDefault(k => k.IsConnectionShaft && axis != null && k.AxisId == axis.Id);
         }
     }
 

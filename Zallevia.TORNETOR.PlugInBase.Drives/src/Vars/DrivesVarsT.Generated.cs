@@ -24,6 +24,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         public interface IFHPPPlusMessageT
         {
             DrivesVarsT.FHPPPlusMessageT.IFHPPObjectsT FHPPObjects { get; }
+            BoolVar ParameterChannelUsed { get; }
             FHPPPlusMessageT GetVar();
         }
 
@@ -187,6 +188,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     IntVar ErrorCode { get; }
                     IntVar ModeOfOperation { get; }
                     IntVar WarningCode { get; }
+                    UIntVar DigitalInputs { get; }
+                    UIntVar DigitalOutputs { get; }
                     DataT GetVar();
                 }
 
@@ -259,6 +262,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     private IntVar errorCode;
                     private IntVar modeOfOperation;
                     private IntVar warningCode;
+                    private UIntVar digitalInputs;
+                    private UIntVar digitalOutputs;
 
                     public DataT(string name, VariantFactory varFactory)
                         : base(name)
@@ -272,6 +277,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         modeOfOperation.DefaultSaveData = true;
                         Add(warningCode = new IntVar("WarningCode"));
                         warningCode.DefaultSaveData = true;
+                        Add(digitalInputs = new UIntVar("DigitalInputs"));
+                        digitalInputs.DefaultSaveData = true;
+                        Add(digitalOutputs = new UIntVar("DigitalOutputs"));
+                        digitalOutputs.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -293,6 +302,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         errorCode = (IntVar)Members["ErrorCode"];
                         modeOfOperation = (IntVar)Members["ModeOfOperation"];
                         warningCode = (IntVar)Members["WarningCode"];
+                        digitalInputs = (UIntVar)Members["DigitalInputs"];
+                        digitalOutputs = (UIntVar)Members["DigitalOutputs"];
                     }
 
                     StringVar DrivesVarsT.DrivesT.DeviceT.IDataT.DeviceName
@@ -313,6 +324,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     IntVar DrivesVarsT.DrivesT.DeviceT.IDataT.WarningCode
                     {
                         get { return warningCode; }
+                    }
+
+                    UIntVar DrivesVarsT.DrivesT.DeviceT.IDataT.DigitalInputs
+                    {
+                        get { return digitalInputs; }
+                    }
+
+                    UIntVar DrivesVarsT.DrivesT.DeviceT.IDataT.DigitalOutputs
+                    {
+                        get { return digitalOutputs; }
                     }
 
                     DataT DrivesVarsT.DrivesT.DeviceT.IDataT.GetVar()
@@ -649,6 +670,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     BoolVar WriteAccess { get; }
                     BoolVar StoreNecessary { get; }
                     BoolVar TORNETORPasswordEnteredCorrect { get; }
+                    BoolVar Uploading { get; }
+                    BoolVar Syncing { get; }
                     StatusT GetVar();
                 }
 
@@ -905,6 +928,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                     private BoolVar storeNecessary;
 
                     private BoolVar tORNETORPasswordEnteredCorrect;
+                    private BoolVar uploading;
+                    private BoolVar syncing;
 
                     public StatusT(string name, VariantFactory varFactory)
                         : base(name)
@@ -918,6 +943,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         storeNecessary.DefaultSaveData = true;
                         Add(tORNETORPasswordEnteredCorrect = new BoolVar("TORNETORPasswordEnteredCorrect"));
                         tORNETORPasswordEnteredCorrect.DefaultSaveData = true;
+                        Add(uploading = new BoolVar("Uploading"));
+                        uploading.DefaultSaveData = true;
+                        Add(syncing = new BoolVar("Syncing"));
+                        syncing.DefaultSaveData = true;
                         Fixed = true;
                     }
 
@@ -939,6 +968,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         writeAccess = (BoolVar)Members["WriteAccess"];
                         storeNecessary = (BoolVar)Members["StoreNecessary"];
                         tORNETORPasswordEnteredCorrect = (BoolVar)Members["TORNETORPasswordEnteredCorrect"];
+                        uploading = (BoolVar)Members["Uploading"];
+                        syncing = (BoolVar)Members["Syncing"];
                     }
 
                     BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.LastUploadDownloadSyncStoreOperationSucceeded
@@ -961,6 +992,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                         get { return tORNETORPasswordEnteredCorrect; }
                     }
 
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.Uploading
+                    {
+                        get { return uploading; }
+                    }
+
+                    BoolVar DrivesVarsT.DrivesT.PluginT.IStatusT.Syncing
+                    {
+                        get { return syncing; }
+                    }
+
                     StatusT DrivesVarsT.DrivesT.PluginT.IStatusT.GetVar()
                     {
                         return this;
@@ -979,12 +1020,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             }
 
             private FHPPObjectsT fHPPObjects;
+            private BoolVar parameterChannelUsed;
 
             public FHPPPlusMessageT(string name, VariantFactory varFactory)
                 : base(name)
             {
                 DefaultSaveData = true;
                 Add(fHPPObjects = new FHPPObjectsT("FHPPObjects", varFactory));
+                Add(parameterChannelUsed = new BoolVar("ParameterChannelUsed"));
+                parameterChannelUsed.DefaultSaveData = true;
                 Fixed = true;
             }
 
@@ -1003,11 +1047,17 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             private void SetFields()
             {
                 fHPPObjects = (FHPPObjectsT)Members["FHPPObjects"];
+                parameterChannelUsed = (BoolVar)Members["ParameterChannelUsed"];
             }
 
             DrivesVarsT.FHPPPlusMessageT.IFHPPObjectsT DrivesVarsT.IFHPPPlusMessageT.FHPPObjects
             {
                 get { return fHPPObjects; }
+            }
+
+            BoolVar DrivesVarsT.IFHPPPlusMessageT.ParameterChannelUsed
+            {
+                get { return parameterChannelUsed; }
             }
 
             FHPPPlusMessageT DrivesVarsT.IFHPPPlusMessageT.GetVar()

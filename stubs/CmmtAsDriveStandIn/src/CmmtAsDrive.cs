@@ -38,13 +38,15 @@ namespace CmmtAsDriveStandIn
         public const string Protocol = "BIN/1.0";
 
         public const ushort ReturnOk = 0, ReturnDataNotAvailable = 1001, ReturnAccessDenied = 1004, ReturnInvalidValueLength = 1005,
-            ReturnSlotEmpty = 2001, ReturnFileNotValid = 2005;
+            ReturnSlotEmpty = 2001, ReturnFileNotValid = 2005, ReturnInvalidIndexRequest = 3004;
         public const ushort FileParameterSet = 0, FileFirmware = 1, FileDeviceDescription = 2, FileToolData = 5, FileLicense = 6;
         private const byte StateReply = 2, AckOk = 0, AckInvalidLength = 3;
         private const int HeaderSize = 22;
 
         private readonly object sync = new object();
         private readonly Dictionary<Tuple<ushort, uint, ushort, ushort>, byte[]> parameters = new Dictionary<Tuple<ushort, uint, ushort, ushort>, byte[]>();
+        // the text (CHAR array) parameters: read past their end, the drive answers an invalid index, other arrays have no data there
+        private readonly HashSet<Tuple<ushort, uint, ushort>> strings = new HashSet<Tuple<ushort, uint, ushort>>();
         private readonly TcpListener listener;
         private readonly Thread thread;
         private readonly List<TcpClient> clients = new List<TcpClient>();
@@ -123,6 +125,17 @@ namespace CmmtAsDriveStandIn
         public void SetParameter(ushort axis, uint id, ushort indexer, ushort listIndexer, byte[] value)
         {
             lock (sync) Store(Tuple.Create(axis, id, indexer, listIndexer), value);
+        }
+
+        /// <summary>A text parameter of the given length (CHAR array, filled with zeros after the text).</summary>
+        public void SetString(ushort axis, uint id, ushort indexer, string value, ushort length)
+        {
+            lock (sync)
+            {
+                strings.Add(Tuple.Create(axis, id, indexer));
+                for (ushort i = 0; i < length; i++)
+                    Store(Tuple.Create(axis, id, indexer, i), new[] { i < value.Length ? (byte)value[i] : (byte)0 });
+            }
         }
 
         public byte[] GetParameter(ushort axis, uint id, ushort indexer, ushort listIndexer)
@@ -322,15 +335,18 @@ namespace CmmtAsDriveStandIn
                             var start = reader.ReadUInt16();
                             var maxCount = reader.ReadUInt16();
                             var values = new List<byte[]>();
+                            bool known;
                             lock (sync)
                             {
                                 for (var i = start; i < start + maxCount && parameters.TryGetValue(Tuple.Create(axisId, id, indexer, (ushort)i), out var element); i++)
                                 {
                                     values.Add(element);
                                 }
+                                known = strings.Contains(Tuple.Create(axisId, id, indexer));
                             }
 
-                            writer.Write(values.Count > 0 ? ReturnOk : ReturnDataNotAvailable);
+                            // past the end of a text (a string read to its end) the index is out of bounds
+                            writer.Write(values.Count > 0 ? ReturnOk : known ? ReturnInvalidIndexRequest : ReturnDataNotAvailable);
                             writer.Write(axisId);
                             writer.Write(id);
                             writer.Write(indexer);

@@ -5,33 +5,35 @@ using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Cloud.Interfaces;
 using Zallevia.DialogService;
-using Zallevia.MyProjects.Facade.UpdateResult;
+using static Zallevia.MyProjects.Facade.UpdateResult;
 using Zallevia.Suite.Design;
 using Zallevia.ToolManagement;
 using Zallevia.ToolSuite.Core;
 using Zallevia.ToolSuite.Core.Managers.Updating;
 using Zallevia.ToolSuite.Core.Properties;
+using ToolEventArgs = Zallevia.ToolManagement.ToolEventArgs;
+using UpdateInfo = Zallevia.ToolSuite.Core.Managers.Updating.UpdateInfo;
 
 namespace Zallevia.ToolSuite.Managers.FunctionTool
 {
     public static class FunctionToolEnumExtensions
     {
-        private static Guid codesysGuid = Constants.ToolSuiteConstants.ToolGuid.CodeSys;
+        private static Guid codesysGuid = Core.Constants.ToolSuiteConstants.ToolGuid.CodeSys;
         private static string CodeSysName = "CODESYS";
 
         /// <summary>
         /// Unknown enum values throw rather than mapping to an empty Guid.
         /// </summary>
-        public static Guid ToolGuid(this Managers.FunctionTool tool) => tool switch
+        public static Guid ToolGuid(this FunctionTool tool) => tool switch
         {
-            Managers.FunctionTool.NoTool => Guid.Empty,
-            Managers.FunctionTool.Codesys => codesysGuid,
+            FunctionTool.Undefined => Guid.Empty,
+            FunctionTool.Codesys => codesysGuid,
             _ => throw new ArgumentOutOfRangeException(nameof(tool)),
         };
-        public static string Id(this Managers.FunctionTool tool) => tool switch
+        public static string Id(this FunctionTool tool) => tool switch
         {
-            Managers.FunctionTool.NoTool => string.Empty,
-            Managers.FunctionTool.Codesys => CodeSysName,
+            FunctionTool.Undefined => string.Empty,
+            FunctionTool.Codesys => CodeSysName,
             _ => throw new ArgumentOutOfRangeException(nameof(tool)),
         };
     }
@@ -57,7 +59,7 @@ namespace Zallevia.ToolSuite.Managers.FunctionTool
             };
         }
 
-        public Version? GetLocalToolVersion(Managers.FunctionTool functionTool)
+        public Version? GetLocalToolVersion(FunctionTool functionTool)
         {
             string? version = FunctionToolTokens
                 .FirstOrDefault(ft => ft.Manifest.ToolGuid == functionTool.ToolGuid())?
@@ -75,7 +77,7 @@ namespace Zallevia.ToolSuite.Managers.FunctionTool
         /// <summary>
         /// Returns null when the server lists no update for this tool.
         /// </summary>
-        public async Task<UpdateInfo?> GetLatestToolInfo(Managers.FunctionTool functionTool)
+        public async Task<UpdateInfo?> GetLatestToolInfo(FunctionTool functionTool)
         {
             IEnumerable<UpdateInfo> updateInfos = await _updateManager.GetUpdateInfosAsync(FunctionToolsDocumentTypeGuid);
             var guid = functionTool.ToolGuid();
@@ -111,19 +113,19 @@ namespace Zallevia.ToolSuite.Managers.FunctionTool
                     new DocumentInfo[] { functionToolInfo.Info }, 
                     prog, 
                     cancellationToken,
-                    onInstall: null,
-                    afterAllInstalled: null,
-                    silentUpdate: false));
+                    null,
+                    null,
+                    false));
 
             // None means success; every other result closes the progress dialog, and a user abort
             // shows no message.
-            if (result != UpdateConclusion.None)
+            if (result != UpdateConclusion.Success)
             {
                 progress.FireCompleted();
                 switch (result)
                 {
-                    case UpdateConclusion.UserAbort: break;
-                    case UpdateConclusion.DiskSpaceIssue:
+                    case UpdateConclusion.Canceled: break;
+                    case UpdateConclusion.NoDiscSpace:
                         {
                             await _systemInstances.DialogService.ShowMessageDialogAsync(
                                 string.Format(Resources.SuiteCore_DiskSpaceRequirements, message),
@@ -132,7 +134,7 @@ namespace Zallevia.ToolSuite.Managers.FunctionTool
                                 Suite.Design.DialogButtons.Ok);
                         }
                         break;
-                    case UpdateConclusion.ServerMaintenance:
+                    case UpdateConclusion.CloudUnderMaintanance:
                         {
                             await _systemInstances.DialogService.ShowMessageDialogAsync(
                                 string.Format(Resources.SuiteCore_CloudMaintenanceMessage, message),

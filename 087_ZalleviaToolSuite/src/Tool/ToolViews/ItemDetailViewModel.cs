@@ -61,7 +61,7 @@ namespace Zallevia.ToolSuite.Tool.ToolViews
         private static readonly Log Log = new Log("ItemDetailViewModel");
 
         private string _itemTitle;
-        private DeviceServices.View.ViewModels.SidebarFunctionViewModels.Document.SupportListFunctionViewModel _partnumberSupportListFunctionViewModel;
+        private Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Document.SupportListFunctionViewModel _partnumberSupportListFunctionViewModel;
         private ListFunctionViewModel _detailMainList;
         /// <summary>
         /// Capacity 1, so only one import of service data runs at a time and overlapping
@@ -116,7 +116,7 @@ namespace Zallevia.ToolSuite.Tool.ToolViews
 
             // Gets the list created just above and a callback for the title, so it reads the
             // current ItemTitle when asked instead of a copy made now.
-            _partnumberSupportListFunctionViewModel = new DeviceServices.View.ViewModels.SidebarFunctionViewModels.Document.SupportListFunctionViewModel(
+            _partnumberSupportListFunctionViewModel = new Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Document.SupportListFunctionViewModel(
                 ComponentDetailsViewModel,
                 _detailMainList,
                 _systemInstances,

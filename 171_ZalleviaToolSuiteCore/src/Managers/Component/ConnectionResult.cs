@@ -18,6 +18,9 @@ namespace Zallevia.ToolSuite.Core.Managers.Component
         SwapRequired,
         MaxConnectionsReached,
         MaxTargetConnectionsReached,
-        AlreadyOnline
+        AlreadyOnline,
+        // Chosen because no file names their values: after the values above.
+        OverwriteSinkOrSource,
+        UpgradeRequired
     }
 }

@@ -464,7 +464,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
             groupBoxOptions.Visible = (encoderInput != CMMPASVarsT.SecondEncoderInputEnum.Entry2A);
             // A linear construction type has no gear ratio, so the label and gearbox are hidden.
             // X2A has no construction type here and always shows the gear.
-            if ((encoderInput == CMMPASVarsT.SecondEncoderInputEnum.Entry10 && Params.CmmpAs.Controller.Synchronization.ConstructionType.Value == CMMPASVarsT.SynchronizationConstructionTypeEnum.Linear) ||
+            if ((encoderInput == CMMPASVarsT.SecondEncoderInputEnum.Entry10 && Params.CmmpAs.Controller.Synchronization.ConstructionType.Value == CMMPASVarsT.ConstructionTypeEnum.Linear) ||
                 (encoderInput == CMMPASVarsT.SecondEncoderInputEnum.Entry2B && Params.CmmpAs.Controller.SecondEncoder.X2B.Properties.ConstructionType.Value == CMMPASVarsT.ConstructionTypeEnum.Linear))           
             { 
                 labelGear.Visible = false;
@@ -494,20 +494,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
                         switch (mode)
                         {
                             case CMMPASVarsT.EncoderModeX2BEnum.Digital:
-                                encoderOptionsControl.DisplayMode = Controls.EncoderOptionsControl.DisplayModes.X2BDigital;
+                                encoderOptionsControl.DisplayMode = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EncoderOptionsControl.DisplayModes.X2BDigital;
                                 break;
                             case CMMPASVarsT.EncoderModeX2BEnum.Analogue:
-                                encoderOptionsControl.DisplayMode = Controls.EncoderOptionsControl.DisplayModes.X2BAnalog;
+                                encoderOptionsControl.DisplayMode = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EncoderOptionsControl.DisplayModes.X2BAnalog;
                                 break;
                             case CMMPASVarsT.EncoderModeX2BEnum.Serial:
-                                encoderOptionsControl.DisplayMode = Controls.EncoderOptionsControl.DisplayModes.X2BSerial;
+                                encoderOptionsControl.DisplayMode = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EncoderOptionsControl.DisplayModes.X2BSerial;
                                 break;
                         }
                     }
                     break;
 
                 case CMMPASVarsT.SecondEncoderInputEnum.Entry10:
-                    encoderOptionsControl.DisplayMode = Controls.EncoderOptionsControl.DisplayModes.X10;
+                    encoderOptionsControl.DisplayMode = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls.EncoderOptionsControl.DisplayModes.X10;
                     break;
             }
 
