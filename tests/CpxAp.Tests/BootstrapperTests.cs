@@ -57,9 +57,7 @@ namespace CpxAp.Tests
                 Assert.Equal(0, Convert.ToInt32(moduleData.ParameterSet.GetValue<object>("DeviceIndex")));
 
                 // stopped and disposed through the tool management; its domain ends
-                System.IO.File.AppendAllText("/tmp/rcs.txt", "stop " + DateTime.Now.ToString("HH:mm:ss.fff") + "\n");
                 await Task.Run(() => hosted.Manager.StopAndDisposeToolAsync(plugin));
-                System.IO.File.AppendAllText("/tmp/rcs.txt", "stopped " + DateTime.Now.ToString("HH:mm:ss.fff") + "\n");
                 Assert.Equal(new[] { ToolState.Stopped }, states.ToArray());
             }
         }

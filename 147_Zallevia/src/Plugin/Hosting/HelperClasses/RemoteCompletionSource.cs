@@ -64,7 +64,6 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
         protected override void OnFinalRevoke()
         {
             base.OnFinalRevoke();
-            System.IO.File.AppendAllText("/tmp/rcs.txt", typeof(T).FullName + " in " + AppDomain.CurrentDomain.FriendlyName + " " + DateTime.Now.ToString("HH:mm:ss.fff") + "\n");
             // When no lease exists, GetLifetimeService returns null, so there is nothing to
             // release.
             var ourLifetimeService = (ILease) GetLifetimeService();
