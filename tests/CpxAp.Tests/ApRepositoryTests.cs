@@ -5,17 +5,14 @@ using System.Runtime.Remoting;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using Suite.Tests;
 using Xunit;
 using Zallevia.Common.Contract.IO;
 using Zallevia.ComponentData.Contract.Device;
 using Zallevia.ComponentData.Device;
 using Zallevia.FunctionTool.APServices.ApddHandling.IO;
-using Zallevia.FunctionTool.APServices.Manifest;
 using Zallevia.FunctionTool.APServices.Remoting;
 using Zallevia.FunctionTool.APServices.Repository;
 using Zallevia.Tool.Contract;
-using IsolationType = Zallevia.ToolManagement.IsolationType;
 
 namespace CpxAp.Tests
 {
@@ -122,29 +119,25 @@ namespace CpxAp.Tests
         }
 
         [Fact]
-        public async Task TheToolManagementStartsTheApServicesWhichInstallAnApddAndServeItAsTheApRepository()
+        public async Task TheApRepositoryInstallsAnApddAndServesItByModuleCode()
         {
-            // isolated in a domain of its own, as tools asking the host for services run under Mono (see HostedTool); the
-            // suite gives the tool its repository folder
+            // the AP services' repository in the folder the suite gives it (the tool's start through the tool management
+            // runs in BootstrapperTests)
             var folder = new MemoryDirectoryInfo("AP");
-            using (var hosted = await HostedTool.StartAsync(new ApServicesFunctionToolManifest().ToolGuid, IsolationType.AppDomain, new RootService(folder)))
-            {
-                var repository = (IDeviceRepository2)(await hosted.Tool.GetServiceAsync<IDeviceRepositoryService>()).GetRepository("AP");
+            var repositoryService = new ApDeviceRepositoryService(new ApDeviceRepository(folder, null));
+            var repository = (IDeviceRepository2)repositoryService.GetRepository("AP");
 
-                // the device services install a module's APDD as read from the device, named after its order code
-                var apdd = Encoding.UTF8.GetBytes(ApServicesTests.InputModuleWithApPorts);
-                await repository.InstallDeviceFromFileAsync(new MemoryFileInfo("IN-4", apdd), CancellationToken.None, null);
+            // the device services install a module's APDD as read from the device, named after its order code
+            var apdd = Encoding.UTF8.GetBytes(ApServicesTests.InputModuleWithApPorts);
+            await repository.InstallDeviceFromFileAsync(new MemoryFileInfo("IN-4", apdd), CancellationToken.None, null);
 
-                Assert.Equal(new[] { "0001_00000064_3.json" }, folder.GetFiles().Select(f => f.Name).ToArray());
-                // found by the module code of its other variant, as the device services and the plug-in look modules up
-                var id = new DeviceIdentification("APDevice", "0001_00000065", "");
-                Assert.NotNull(repository.GetNode(id));
-                Assert.Equal(apdd.Length, repository.GetFiles(id).Single().Length);
-                Assert.Equal(new[] { "IN-4", "IN-8" }, repository.CatalogItemProvider.GetCatalogItems()
-                    .Select(c => c.MainEngineeringComponent.Product.OrderCode).ToArray());
-                await hosted.StopAsync();
-                Assert.Equal(new[] { ToolState.Started, ToolState.Stopped }, hosted.States.ToArray());
-            }
+            Assert.Equal(new[] { "0001_00000064_3.json" }, folder.GetFiles().Select(f => f.Name).ToArray());
+            // found by the module code of its other variant, as the device services and the plug-in look modules up
+            var id = new DeviceIdentification("APDevice", "0001_00000065", "");
+            Assert.NotNull(repository.GetNode(id));
+            Assert.Equal(apdd.Length, repository.GetFiles(id).Single().Length);
+            Assert.Equal(new[] { "IN-4", "IN-8" }, repository.CatalogItemProvider.GetCatalogItems()
+                .Select(c => c.MainEngineeringComponent.Product.OrderCode).ToArray());
         }
 
         /// <summary>The suite's repository folders: here the AP repository's, in memory.</summary>
