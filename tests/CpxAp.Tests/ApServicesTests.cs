@@ -55,5 +55,19 @@ namespace CpxAp.Tests
                 Assert.NotNull(item.MainEngineeringComponent);
             });
         }
+
+        [Fact]
+        public void TheProductDefinitionsAreThoseOfTheApddFilesOnly()
+        {
+            // a startup parameter file beside the APDD is no device description
+            var apdd = Encoding.UTF8.GetBytes(InputModuleWithApPorts);
+            var device = new Apdd(apdd, "input-module.json");
+            var manager = new DeviceDescriptionInterpreterManager(new[] { device, new Apdd(apdd, "input-module_startup.json") });
+
+            var definitions = manager.GetProductDefinitions(null);
+
+            Assert.Same(device, definitions.Keys.Single());
+            Assert.Same(device.ProductDefinition, definitions[device]);
+        }
     }
 }
