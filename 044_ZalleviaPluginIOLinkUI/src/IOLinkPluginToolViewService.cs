@@ -2,20 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Zallevia.Commissioning.Common.Interfaces.Language;
-using Zallevia.Commissioning.Common.LoggingInterfaces;
-using Zallevia.Commissioning.Common.Messages.LanguageChanged;
-using Zallevia.Commissioning.DataModel.Contract.IO;
-using Zallevia.Commissioning.DataModel.Contract.IO.Watchlists;
-using Zallevia.Commissioning.DataModel.Contract.Parameters;
 using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Contexts;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomSidebars;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomSidebars.WatchList;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Services;
-using Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Contexts;
-using Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.MouseWheel;
-using Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Style;
+using Zallevia.Plugin.IOLink.Common.Navigation;
 using Zallevia.Plugin.IOLink.UI.Workspaces;
 using MessageTypes = Zallevia.Plugin.IOLink.Interfaces.Messenger.MessageTypes;
 using Zallevia.SuiteUI.Contract.ToolView;
@@ -24,9 +16,6 @@ using SciChart.Core;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Plugin.IOLink.Localization;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces.NavigationService;
-using Zallevia.Commissioning.Common.Navigation.Provider;
-using Zallevia.Commissioning.Common.UI.WPF.Services;
-using Zallevia.Plugin.IOLink.UI.Workspaces.ViewModels;
 
 
 namespace Zallevia.Plugin.IOLink.UI
@@ -133,7 +122,31 @@ namespace Zallevia.Plugin.IOLink.UI
 
         private void HandleDebugModeChanged(object sender, DataMessageArgs<bool> boolMessageArgs)
         {
+            if (boolMessageArgs.Data)
+            {
+                AddContext(DebugContext);
+                return;
+            }
 
+            RemoveContext(DebugContext);
+        }
+
+        /// <summary>
+        /// The debug context, created the first time debug mode is on.
+        /// </summary>
+        private ContextViewBase DebugContext
+        {
+            get
+            {
+                if (_debugContext == null)
+                {
+                    var debugWorkspace = new DebugWorkspace(ResolveNeeds, "Debug", NavigationResources.NavigationKeys.DebugNavigationKey);
+                    ResolveNeeds?.Invoke(debugWorkspace);
+                    _debugContext = CreateContextView(debugWorkspace, false);
+                }
+
+                return _debugContext;
+            }
         }
 
         /// <summary>
@@ -183,6 +196,11 @@ namespace Zallevia.Plugin.IOLink.UI
                 DiagnosisWorkspace.ContextKeyName);
             ResolveNeeds?.Invoke(diagnosisWorkspace);
             temp.Add(CreateContextView(diagnosisWorkspace, true));
+
+            if (IsDebugModeEnabled)
+            {
+                temp.Add(DebugContext);
+            }
 
             // Cached before returning so that CreateContexts and later calls reuse the same list.
             _contexts = temp;

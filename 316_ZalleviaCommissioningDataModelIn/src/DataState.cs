@@ -17,8 +17,9 @@ namespace Zallevia.Commissioning.DataModel.Interfaces
 
         // States of an applied text passed to ApplyBindableValueTextToValue (written from its callers): with Ok a text
         // that can't be parsed is reset from the value, otherwise it is kept for the user to correct; MvvmBound is the
-        // state of a value bound to a view.
+        // state of a value bound to a view, User that of a value the user typed (the IO-Link process data page, 044).
         Ok,
         MvvmBound,
+        User,
     }
 }

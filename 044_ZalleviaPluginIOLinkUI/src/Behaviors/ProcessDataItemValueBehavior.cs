@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows;
 using Zallevia.Commissioning.DataModel.Interfaces;
-using Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.ParameterWrapperHandling.ParameterWrappers;
 using Zallevia.Plugin.IOLink.UI.Pages.ViewModels;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Microsoft.Xaml.Behaviors;

@@ -1,11 +1,7 @@
-using Zallevia.Commissioning.Common.Interfaces.Functions;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
-using Zallevia.Commissioning.PlugInEssentials.Interfaces.Common.UserNotification;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.DeviceDescriptionPage;
-using Zallevia.ProductDefinition.Interfaces.IoddHandling;
 using Zallevia.ProductDefinition.IoddHandling;
 using Zallevia.ProductDefinition.UI.WPF.IoddHandling.SubPages;
-using Zallevia.ProductDefinition.UI.WPF.IoddHandling.ViewModels;
 using Zallevia.ProductDefinition.UI.WPF.SubPages;
 
 namespace Zallevia.Plugin.IOLink.UI.DummyPages;

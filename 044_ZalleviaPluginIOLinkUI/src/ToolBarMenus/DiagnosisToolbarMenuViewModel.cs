@@ -43,7 +43,7 @@ namespace Zallevia.Plugin.IOLink.UI.ToolBarMenus
 			_traceRecordingReturnedError = false;
 		}
 
-		public ToolBarControlStatusEnum ShowTraceStatus => ToolBarControlStatusEnum.Visible;
+		public ToolBarControlStatusEnum ShowTraceStatus => ToolBarControlStatusEnum.Info;
 
 		public RelayCommand ResetDeviceCommand { get; private set; }
 
@@ -151,9 +151,9 @@ namespace Zallevia.Plugin.IOLink.UI.ToolBarMenus
 			_traceTimer?.Stop();
 			_traceTimer?.Dispose();
 
-			// Any mode other than Triggered counts as time-based. The mode is read once, so a
+			// Any mode other than Live counts as time-based. The mode is read once, so a
 			// change during recording does not affect this timer.
-			var isTimebased = _currentTraceMode != TraceModeType.Triggered;
+			var isTimebased = _currentTraceMode != TraceModeType.Live;
 			// Captured per timer, so each new recording starts with a fresh auto-stop guard.
 			var autoStopped = false;
 

@@ -1,17 +1,8 @@
 using Zallevia.Commissioning.Common.DataContainers;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
-using Zallevia.Commissioning.Common.IoMapping;
-using Zallevia.Commissioning.Common.ProductHandling;
-using Zallevia.Commissioning.Common.UI.WPF.AutomationSuite.ToolContextMenus;
 using Zallevia.Commissioning.Common.UI.WPF.Helpers;
-using Zallevia.Commissioning.DataModel.Iodd.Interfaces;
-using Zallevia.Commissioning.DataModel.Iodd.PostProcessors;
-using Zallevia.Commissioning.DataModel.Iodd.Util;
 using Zallevia.Commissioning.DataModel.Modules.Interfaces;
-using Zallevia.Commissioning.ModuleHandling;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ToolContextMenus.ViewModels;
-using Zallevia.Plugin.IOLink.Common.DataContainer;
-using Zallevia.Plugin.IOLink.Common.Tools;
 using Zallevia.Plugin.IOLink.Interfaces.BackupRestore;
 using Zallevia.Plugin.IOLink.Interfaces.ProcessData;
 using Zallevia.Plugin.IOLink.Localization;

@@ -64,7 +64,7 @@ namespace Zallevia.Plugin.IOLink.UI.TraceConfigWizard
                 new SignalGroupTreeEntry(
                         LocalizedTexts.ParameterTitle,
                         new SignalGroupList(
-                            isEditable: false,
+                            showComponents: false,
                             signals: new List<ISignal>()
                         ),
                         parameterTopLevelGroups
@@ -82,7 +82,7 @@ namespace Zallevia.Plugin.IOLink.UI.TraceConfigWizard
                 new SignalGroupTreeEntry(
                         LocalizedTexts.ProcessDataInputName,
                         new SignalGroupList(
-                            isEditable: false,
+                            showComponents: false,
                             signals: pdi.InProcessDataItems.Select(x => new ProcessDataSignal(dataModel, x, true, LocalizedTexts.ProcessDataInputName))
                         )
                     )
@@ -99,7 +99,7 @@ namespace Zallevia.Plugin.IOLink.UI.TraceConfigWizard
                     new SignalGroupTreeEntry(
                         LocalizedTexts.ProcessDataOutputName,
                         new SignalGroupList(
-                            isEditable: false,
+                            showComponents: false,
                             signals: pdi.OutProcessDataItems.Select(x => new ProcessDataSignal(dataModel, x, false, LocalizedTexts.ProcessDataOutputName))
                         )
                     )
@@ -144,7 +144,7 @@ namespace Zallevia.Plugin.IOLink.UI.TraceConfigWizard
         /// <summary>
         /// Index 0 as string is the only segment; any other index or type gives default.
         /// </summary>
-        public override T? GetSegmentAs<T>(int index)
+        public override T GetSegmentAs<T>(int index)
         {
             if (typeof(T) == typeof(string) && index == 0)
                 return (T)(object)_type;
@@ -152,7 +152,7 @@ namespace Zallevia.Plugin.IOLink.UI.TraceConfigWizard
             return default;
         }
 
-        public override T? GetSegmentAs<T>(string key)
+        public override T GetSegmentAs<T>(string key)
         {
             if (typeof(T) == typeof(string) && key == "Id")
                 return (T)(object)_type;

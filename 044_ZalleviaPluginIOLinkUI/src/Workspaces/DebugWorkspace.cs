@@ -3,7 +3,7 @@ using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Contexts;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.ParameterListPage;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ToolContextMenus;
-using Zallevia.Plugin.IOLink.Common.Extensions;
+using Zallevia.Plugin.IOLink.UI.DummyPages;
 using Zallevia.Plugin.IOLink.UI.Pages.ViewModels;
 using Zallevia.Plugin.IOLink.UI.ToolBarMenus;
 using Zallevia.SuiteUI.Contract;

@@ -1,6 +1,5 @@
 using System;
 using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
-using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Commands;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Contexts;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages;
@@ -21,6 +20,11 @@ namespace Zallevia.Plugin.IOLink.UI.Workspaces
     /// </summary>
     public class DiagnosisWorkspace : WorkspaceBase
     {
+        /// <summary>
+        /// The key of the workspace's context (the navigation key of its help).
+        /// </summary>
+        public const string ContextKeyName = NavigationResources.NavigationKeys.DiagnosisNavigationKey;
+
         private readonly String HelpFileName = HelpResources.FileName;
         public DiagnosisWorkspace(Action<Object> resolveNeeds, String contextName, String contextKey)
             : base(resolveNeeds, contextName, contextKey)

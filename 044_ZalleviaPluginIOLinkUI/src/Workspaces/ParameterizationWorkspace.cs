@@ -2,7 +2,6 @@ using Zallevia.Commissioning.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Iodd;
 using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
-using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Commands;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Contexts;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages;
@@ -28,6 +27,11 @@ namespace Zallevia.Plugin.IOLink.UI.Workspaces
     /// </summary>
     public class ParameterizationWorkspace : WorkspaceBase, INeedDataModels
     {
+        /// <summary>
+        /// The key of the workspace's context (the navigation key of its help).
+        /// </summary>
+        public const string ContextKeyName = NavigationResources.NavigationKeys.ParameterizationNavigationKey;
+
         private readonly String HelpFileName = HelpResources.FileName;
         /// <summary>
         /// Takes the first data model and uses it only if it is an IoddDataModel; otherwise it is
@@ -94,7 +98,7 @@ namespace Zallevia.Plugin.IOLink.UI.Workspaces
             // The Connection page is left out only when the main data source file reports schema
             // "IODD_1.0.1". If the meta info or the file is missing, the comparison is with null,
             // so the page is still added. A model that is not a DataModel throws here.
-            if ((this.IoddDataModel as DataModel).ProductDefinition.ProductMetaInfos.OfType<ProductMetaInfoDataSourceFiles>().FirstOrDefault()?.MetaInfoMainDataSourceFile?.SchemaVersion != "IODD_1.0.1")
+            if ((this.IoddDataModel as Zallevia.Commissioning.DataModel.DataModel).ProductDefinition.ProductMetaInfos.OfType<ProductMetaInfoDataSourceFiles>().FirstOrDefault()?.MetaInfoMainDataSourceFile?.SchemaVersion != "IODD_1.0.1")
             {
                 var pageConnection = new GenericPluginPage<ConnectionPageView, ConnectionPageViewModel>(LocalizedTexts.ConnectionPageTitle, "Connection", () => HelpFileName, HelpResources.Keys.ConnectionPageHelpKey, resolveNeeds);
                 pageManager.AddPage(pageConnection);
@@ -107,7 +111,7 @@ namespace Zallevia.Plugin.IOLink.UI.Workspaces
 
             // The Device Control page appears only if the model defines at least one method; a
             // null model or a null method list leaves it out.
-            if ((this.IoddDataModel as DataModel)?.GetMethodDefinitions()?.Any() ?? false)
+            if ((this.IoddDataModel as Zallevia.Commissioning.DataModel.DataModel)?.GetMethodDefinitions()?.Any() ?? false)
             {
                 var pageDeviceControl = new GenericPluginPage<DeviceControlPageView, DeviceControlPageViewModel>(LocalizedTexts.DeviceControlPageTitle, "DeviceControl", () => HelpFileName, HelpResources.Keys.DeviceControlPageHelpKey, resolveNeeds);
                 pageManager.AddPage(pageDeviceControl);

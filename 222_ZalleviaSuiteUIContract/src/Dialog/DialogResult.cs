@@ -57,6 +57,12 @@ namespace Zallevia.SuiteUI.Contract.Dialog
         /// <summary>
         /// Style for bigger dialogs that exceed the size of the browser window.
         /// </summary>
-        NotSizeRestricted
+        NotSizeRestricted,
+
+        /// <summary>
+        /// Style of a dialog that shows a message (the IO-Link device mismatch dialog, 044); the host lays it out as the
+        /// default style.
+        /// </summary>
+        Message
     }
 }

@@ -30,6 +30,17 @@ namespace Zallevia.Commissioning.Common.Extensions
         }
 
         /// <summary>
+        /// The value of the key, or null when the key or the dictionary is missing.
+        /// </summary>
+        public static TValue GetValueOrNull<TKey, TValue>(this IReadOnlyDictionary<TKey, TValue> dic, TKey key) where TValue : class
+        {
+            if (key == null || dic == null)
+                return null;
+
+            return dic.TryGetValue(key, out var value) ? value : null;
+        }
+
+        /// <summary>
         /// Adds or updates a key value pair; a null key or dictionary does nothing.
         /// </summary>
         public static void AddOrUpdate<TKey, TValue>(this IDictionary<TKey, TValue> dic, TKey key, TValue value)

@@ -14,18 +14,22 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
         Fatal,
         Silent,
 
-        // Names the commissioning data model and its modules log with; the messenger writes them as Default (its debug
-        // level, the lowest it has).
+        // Names the commissioning data model, its modules and the IO-Link pages log with; the messenger writes them as
+        // Default (its debug level, the lowest it has).
         Debug = Default,
         Standard = Default,
         Trace = Default,
         Verbose = Default,
         Data = Default,
         Tracing = Default,
+        Presentation = Default,
         Off = Silent,
         None = Silent,
         ErrorsOnly = Error,
-        Disabled = Silent
+        Disabled = Silent,
+
+        // The name the IO-Link pages (044) give Info.
+        Informational = Info
     }
 
     public interface IMessageArgs
@@ -64,8 +68,8 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
     /// </summary>
     public class RequestMessageArgs<TReturnType> : MessageArgs, IRequestMessageArgs<TReturnType>
     {
-        public RequestMessageArgs(Action<TReturnType> answerMethod, LoggingLevel loggingLevel = LoggingLevel.Silent, string loggingMessage = null)
-            : base(loggingLevel, loggingMessage)
+        public RequestMessageArgs(Action<TReturnType> answerMethod, LoggingLevel loggingLevel = LoggingLevel.Silent, string message = null)
+            : base(loggingLevel, message)
         {
             AnswerMethod = answerMethod;
         }

@@ -173,6 +173,12 @@ namespace SciChart.Charting.ViewportManagers
         public virtual void InvalidateElement()
         {
         }
+
+        /// <summary>Asks the chart surface the manager belongs to to draw again (the IO-Link trace view, 044).</summary>
+        protected void InvalidateParentSurface()
+        {
+            InvalidateElement();
+        }
     }
 
     /// <summary>Decides the visible ranges of a chart's axes.</summary>

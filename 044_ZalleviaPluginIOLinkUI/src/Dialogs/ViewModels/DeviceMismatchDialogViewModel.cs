@@ -44,9 +44,9 @@ namespace Zallevia.Plugin.IOLink.UI.Dialogs.ViewModels
             });
             StayOfflineCommand = new RelayCommand(o =>
             {
-                // No2 is a separate result so callers can tell staying offline apart from
+                // Abort is a separate result so callers can tell staying offline apart from
                 // connecting without applying.
-                InvokeFinished(new ObjectEventArgs(ButtonState.No2));
+                InvokeFinished(new ObjectEventArgs(ButtonState.Abort));
             });
         }
 

@@ -6,7 +6,6 @@ using Zallevia.Commissioning.DataModel.Iodd;
 using Zallevia.Commissioning.DataModel.Modules;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Base;
 using Zallevia.Plugin.IOLink.Localization;
-using Zallevia.Plugin.IOLink.UI.Pages.Tools;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
 

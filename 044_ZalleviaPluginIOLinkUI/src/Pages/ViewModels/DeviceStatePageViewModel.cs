@@ -5,7 +5,6 @@ using Zallevia.Commissioning.Common.UI.WPF;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Base;
 using Zallevia.Plugin.IOLink.Interfaces.Diagnosis;
 using Zallevia.Plugin.IOLink.Interfaces.Messenger;
-using Zallevia.Plugin.IOLink.UI.Pages.Tools;
 
 namespace Zallevia.Plugin.IOLink.UI.Pages.ViewModels;
 

@@ -4,7 +4,6 @@ using Zallevia.Commissioning.Common.UI.WPF.Interfaces;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Base;
 using Zallevia.Plugin.IOLink.Interfaces;
 using Zallevia.Plugin.IOLink.Interfaces.NeedyStuff;
-using Zallevia.Plugin.IOLink.UI.Pages.Tools;
 using Zallevia.ProductDefinition.UI.WPF.Controls.ProductDescriptionViewerControl.ViewModels;
 using ICSharpCode.AvalonEdit.Utils;
 

@@ -16,7 +16,7 @@ namespace Zallevia.Plugin.IOLink.UI.Pages.ViewModels
     public class IOLinkMethodListPageViewModel : MethodListPageViewModel
     {
         protected override bool ExecuteMethodAsync(MethodWrapper methodWrapper,
-           System.Action<(byte responseCode, IEnumerable<object> additional)> responseCallback)
+           System.Action<(byte returnCode, IEnumerable<object> outputs)> responseCallback)
         {
             // The result callback is empty and responseCallback is never invoked, so the page gets
             // no response code; only the first parameter's container is sent, or null when the

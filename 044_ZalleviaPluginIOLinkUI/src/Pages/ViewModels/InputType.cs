@@ -1,4 +1,3 @@
-using Zallevia.ProductDefinition.Interfaces.ValueDefinitions;
 namespace Zallevia.Plugin.IOLink.UI.Pages.ViewModels;
 
 /// <summary>

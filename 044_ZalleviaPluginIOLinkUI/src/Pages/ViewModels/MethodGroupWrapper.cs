@@ -4,6 +4,7 @@ using Zallevia.Commissioning.Common.UI.WPF.Helpers;
 using Zallevia.Commissioning.DataModel.Interfaces.Parameters.ParameterValueBase;
 using Zallevia.Commissioning.DataModel.Parameters;
 using Zallevia.Plugin.IOLink.Interfaces.Messenger;
+using Zallevia.Plugin.IOLink.Interfaces.Messenger.MessageArgs;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.MethodDefinition;
 using Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.MethodDefinition;
@@ -66,7 +67,7 @@ public class MethodGroupWrapper : ObservableBase
                 {
                     Title = argumentEnumEntry?.Name.Value ?? string.Empty,
                     Description = value.Value ?? Plugin.IOLink.Localization.LocalizedTexts.DeviceControlPageInformationNotAvailableText,
-                    Command = new RelayCommand(o => { Messenger?.SendRequest(MessageTypes.OnlineFeatures.MethodExecutionRequest, this, new RequestMessageWithDataArgs<object, MethodExecutionRequestData>(result => { }, data: new MethodExecutionRequestData(method, GetMethodParameters(argumentEnumEntry)))); },
+                    Command = new RelayCommand(o => { Messenger?.SendRequest(MessageTypes.OnlineFeatures.MethodExecutionRequest, this, new RequestMessageWithDataArgs<object, MethodExecutionRequestData>(result => { }, LoggingLevel.Debug, string.Empty, new MethodExecutionRequestData(method, GetMethodParameters(argumentEnumEntry)))); },
                         () => IsOnline)
                 });
             }

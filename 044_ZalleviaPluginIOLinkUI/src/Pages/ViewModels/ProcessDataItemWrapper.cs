@@ -40,7 +40,7 @@ public class ProcessDataItemWrapper : ObservableBase
     /// The address Id counts from 1 while the channel counts from 0, so Id 1 becomes channel 0; a
     /// missing definition gives 0.
     /// </summary>
-    public uint ChannelId => ProcessDataItemDefinition?.Address.GetSegmentAs<uint>(nameof(IoddAddressableDefinitionType.Id)) - 1 ?? 0;
+    public uint ChannelId => ProcessDataItemDefinition?.Address.GetSegmentAs<uint>(nameof(Zallevia.ProductDefinition.IoddHandling.Addresses.IoddProcessDataItemAddress.Id)) - 1 ?? 0;
 
     public TransientProcessDataParameterWrapper CurrentParameterWrapper { get; }
     public LockableTransientProcessDataParameterWrapper PreparedParameterWrapper { get; }

@@ -26,6 +26,19 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attribu
         /// <summary>
         /// Must be available for the whole view model to be available.
         /// </summary>
-        All = 3
+        All = 3,
+
+        // The kinds the IO-Link pages (044) give their parameters; only Single, Group and All decide what a page
+        // needs before it is shown.
+
+        /// <summary>
+        /// A parameter the device identifies itself with.
+        /// </summary>
+        Essential,
+
+        /// <summary>
+        /// A parameter that is not part of the device's description.
+        /// </summary>
+        External
     }
 }
