@@ -7,6 +7,7 @@ using Zallevia.Commissioning.DataModel.Interfaces;
 using Zallevia.Commissioning.PlugInEssentials.Interfaces.DataModel;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialogs.Base;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialogs.Interfaces;
+using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialogs.ParametersComparisonDialog.Enumerations;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialogs.ParametersComparisonDialog.ViewModels;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomDialogs.ParametersComparisonDialog.Views;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces;
@@ -82,21 +83,21 @@ namespace Zallevia.Plugin.IOLink
                     // The cast throws if the dialog reports anything other than a ButtonState.
                     var dialogButtonClickType = (CommonInterfacesUtility.Enumerations.ButtonState)e.Object;
 
-                    // Any button other than Cancel, Ok or Options aborts the connect.
-                    ConnectActions action = ConnectActions.AbortingConnect;
+                    // Any button other than Abort, No or Yes keeps the device offline.
+                    ConnectActions action = ConnectActions.StayOffline;
 
                     switch (dialogButtonClickType)
                     {
-                        case CommonInterfacesUtility.Enumerations.ButtonState.Cancel:
-                            action = ConnectActions.AbortingConnect;
+                        case CommonInterfacesUtility.Enumerations.ButtonState.Abort:
+                            action = ConnectActions.StayOffline;
                             break;
 
-                        case CommonInterfacesUtility.Enumerations.ButtonState.Ok:
-                            action = ConnectActions.Loading;
+                        case CommonInterfacesUtility.Enumerations.ButtonState.No:
+                            action = ConnectActions.Connect;
                             break;
 
-                        case CommonInterfacesUtility.Enumerations.ButtonState.Options:
-                            action = ConnectActions.ChangingConnectMode;
+                        case CommonInterfacesUtility.Enumerations.ButtonState.Yes:
+                            action = ConnectActions.ApplyAndConnect;
                             break;
                     }
 
@@ -117,8 +118,8 @@ namespace Zallevia.Plugin.IOLink
                 .Where(HasMismatch)
                 .ToArray();
 
-            //App defaults to ProjectValueSelected as Conflict resolution
-            var conflictResolution = ConflictResolution.ProjectValueSelected;
+            //App defaults to WriteToDevice as Conflict resolution
+            var conflictResolution = ConflictResolution.WriteToDevice;
 
             // With no differences the project values are kept without asking.
             if (!mismatchingParameterComparisonData.Any())
@@ -136,19 +137,19 @@ namespace Zallevia.Plugin.IOLink
                 var sendData = inputArguments.SendData;
                 compareDialogViewModel.InitializeData(mismatchingParameterComparisonData, sendData.DeviceName,
                     sendData.DeviceType, sendData.IpAddress, sendData.ProductKey, sendData.FirmwareVersion,
-                    sendData.VersionInfo);
+                    sendData.VersionInfo, null);
                 void CompareDialogViewModelFinished(object s, CommonInterfacesUtility.Base.CustomEventArgs.ObjectEventArgs e)
                 {
                     compareDialogViewModel.Finished -= CompareDialogViewModelFinished;
 
-                    // Ok and any other unlisted button keep the project value; Options picks the
-                    // device value and Cancel aborts.
-                    switch ((CommonInterfacesUtility.Enumerations.ButtonState)e.Object)
+                    // Write and any other unlisted result keep the project value; Read picks the
+                    // device value and Abort aborts.
+                    switch ((ParametersComparisonDialogResultValue)e.Object)
                     {
-                        case CommonInterfacesUtility.Enumerations.ButtonState.Options:
-                            conflictResolution = ConflictResolution.OnlineValueSelected;
+                        case ParametersComparisonDialogResultValue.Read:
+                            conflictResolution = ConflictResolution.ReadFromDevice;
                             break;
-                        case CommonInterfacesUtility.Enumerations.ButtonState.Cancel:
+                        case ParametersComparisonDialogResultValue.Abort:
                             conflictResolution = ConflictResolution.Abort;
                             break;
                     }

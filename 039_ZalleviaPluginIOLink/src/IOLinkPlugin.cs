@@ -65,7 +65,6 @@ using Zallevia.Plugin.IOLink.Logic.StatusBar;
 using Zallevia.Plugin.IOLink.Logic.Watchlist;
 using Zallevia.Plugin.IOLink.UI;
 using Zallevia.Plugin.IOLink.UI.DataModel;
-using Zallevia.Plugin.IOLink.UI.IconManagement;
 using Zallevia.Plugin.IOLink.UI.ItemDetails;
 using Zallevia.Plugin.IOLink.UI.Pages.ViewModels;
 using Zallevia.Plugin.IOLink.UI.TraceConfigWizard;
@@ -127,6 +126,7 @@ namespace Zallevia.Plugin.IOLink
         private IPluginToolViewService _toolViewService;
         private IWpfViewProviderService _wpfViewProviderService;
         private IDiagnosisManager _diagnosisManager;
+        private ParameterComparisonService _parameterComparisonService;
 
         protected IEnumerable<string> ContractDllFilters => new List<string>
         {
@@ -427,7 +427,7 @@ namespace Zallevia.Plugin.IOLink
                     {
                         if (_dataModelManager == null)
                         {
-                            _dataModelManager = new DataModelManager();
+                            _dataModelManager = new DataModelManager(DataModelOrderCriteria.Default);
                             ResolveNeeds(_dataModelManager);
                             var ioDataModel = new IoddDataModel(new[] { (global::Zallevia.Plugin.IOLink.Logic.Logic.ProductDescriptionKey, 0u) });
                             ResolveNeeds(ioDataModel);
@@ -443,6 +443,11 @@ namespace Zallevia.Plugin.IOLink
         private IoddDataModel IoddDataModel
         {
             get { return DataModelManager?.GetDataModel(0) as IoddDataModel; }
+        }
+
+        private ParameterComparisonService ParameterComparisonService
+        {
+            get { return _parameterComparisonService ??= new ParameterComparisonService(() => IoddDataModel); }
         }
 
         private IParameterWrapperManager ParameterWrapperManager
@@ -915,7 +920,7 @@ namespace Zallevia.Plugin.IOLink
                         () => HostDialogService,
                         (IComponentDataManager)ComponentDataManager,
                         () => IOLinkDeviceConnectionManager.DisconnectAsync(),
-                        () => IOLinkDeviceConnectionManager.ConnectAsync());
+                        () => IOLinkDeviceConnectionManager.ConnectAsync(ConflictResolution.Interactive));
                 }
 
                 return _backupRestoreNotificationService;
@@ -1084,7 +1089,7 @@ namespace Zallevia.Plugin.IOLink
 
         public Task StartAsync()
         {
-            OnStateChanged(new ToolStateEventArgs { State = ToolState.Running });
+            OnStateChanged(new ToolStateEventArgs { State = ToolState.Started });
 
             return Task.FromResult(0);
         }
@@ -1301,7 +1306,7 @@ namespace Zallevia.Plugin.IOLink
             _messenger?.CleanUp(this);
             _messenger = null;
 
-            OnStateChanged(new ToolStateEventArgs() { State = ToolState.Disposed });
+            OnStateChanged(new ToolStateEventArgs() { State = ToolState.Unloaded });
         }
 
         protected virtual void OnStateChanged(ToolStateEventArgs e)

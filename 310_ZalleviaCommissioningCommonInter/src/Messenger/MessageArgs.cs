@@ -28,8 +28,11 @@ namespace Zallevia.Commissioning.Common.Interfaces.Messenger
         ErrorsOnly = Error,
         Disabled = Silent,
 
-        // The name the IO-Link pages (044) give Info.
-        Informational = Info
+        // The name the IO-Link pages (044) give Info; the IO-Link plug-in's logger (039) names Warning Warn and marks an
+        // empty read of its queue, which writes nothing, Dequeue.
+        Informational = Info,
+        Warn = Warning,
+        Dequeue = Silent
     }
 
     public interface IMessageArgs
