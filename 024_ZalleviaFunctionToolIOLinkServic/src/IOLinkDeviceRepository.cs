@@ -23,7 +23,7 @@ namespace Zallevia.FunctionTool.IOLinkServices
 {
     // Declared nowhere in the checkout; written from its callers: DeviceRepositoryService creates it from the host
     // services, the nodes, descriptions and install workflow use its tree, folder, mutex, strings and CODESYS installer,
-    // the CODESYS synchroniser saves it. It keeps the installed IODDs under <root>/<id>/<version>/ and the tree in
+    // the CODESYS synchroniser (started with the tool) saves it. It keeps the installed IODDs under <root>/<id>/<version>/ and the tree in
     // repository.json beside them.
 
     /// <summary>
@@ -39,12 +39,14 @@ namespace Zallevia.FunctionTool.IOLinkServices
             new EventSource<ICatalogItemProvider, ItemListEventArgs<CatalogItemData2>>();
         private readonly DeviceRepositoryEventHost _eventHost = new DeviceRepositoryEventHost();
         private readonly CodesysConnectionProvider _codesysConnectionProvider;
+        private readonly CodesysDeviceRepositorySynchronizer _codesysSynchronizer;
 
         public IOLinkDeviceRepository(IHostServices hostServices)
         {
             RootDirectory = hostServices.RepoRootService.GetRootDirectory(RepositoryIdentifier);
             _codesysConnectionProvider = new CodesysConnectionProvider(hostServices);
             CodesysDeviceInstaller = new CodesysIoddInstaller(this, _codesysConnectionProvider);
+            _codesysSynchronizer = new CodesysDeviceRepositorySynchronizer(this, _codesysConnectionProvider);
             SyncRepositoryFile();
         }
 
@@ -116,6 +118,11 @@ namespace Zallevia.FunctionTool.IOLinkServices
             Dirty = false;
             return AllDescriptions.Count(d => d.IsLocal);
         }
+
+        /// <summary>
+        /// Installs the IODDs of the repository that CODESYS does not know yet into CODESYS (false: no CODESYS found).
+        /// </summary>
+        public Task<bool> SynchronizeCodesysAsync() => _codesysSynchronizer.StartSynchronizationAsync();
 
         public void RaiseRefreshed()
         {
@@ -391,6 +398,7 @@ namespace Zallevia.FunctionTool.IOLinkServices
 
         public void Dispose()
         {
+            _codesysSynchronizer.DisposeAsync().Wait();
             _codesysConnectionProvider.DisposeAsync().Wait();
             FileSystemMutex.Dispose();
         }

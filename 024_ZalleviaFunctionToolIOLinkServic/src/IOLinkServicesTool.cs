@@ -3,12 +3,14 @@ namespace Zallevia.FunctionTool.IOLinkServices
     using System;
     using System.Linq;
     using System.Threading.Tasks;
+    using Zallevia.Common.Contract.Log;
     using Zallevia.ComponentData.Contract;
     using Zallevia.ComponentData.Contract.Device;
     using Zallevia.Notifications.Contract;
     using Zallevia.SuiteUI.Contract.Dialog;
     using Zallevia.SuiteUI.Contract.Navigation;
     using Zallevia.Tool.Contract;
+    using Zallevia.ToolSuite.SDK.Threading;
 
     // Declared nowhere in the checkout: the function tool's entry, which the plug-in hosting looks for in the assembly its
     // manifest (IOLinkFunctionToolManifest) names. Written from what the assembly offers: HostServices is built from the
@@ -19,6 +21,7 @@ namespace Zallevia.FunctionTool.IOLinkServices
     /// </summary>
     public sealed class IOLinkServicesTool : ITool
     {
+        private static readonly ILogAdapter Logger = LogInstances.Manager.GetLogger(nameof(IOLinkServicesTool));
         private HostServices _hostServices;
         private DeviceRepositoryService _repositoryService;
 
@@ -43,8 +46,17 @@ namespace Zallevia.FunctionTool.IOLinkServices
             return tokens == null ? default : tokens.Select(t => t.Service).FirstOrDefault();
         }
 
+        /// <summary>
+        /// Starts the synchronisation of the repositories with CODESYS, which goes on in the background (CODESYS may come
+        /// up long after the tool).
+        /// </summary>
         public Task StartAsync()
         {
+            foreach (var repository in _repositoryService.DeviceRepositories.OfType<IOLinkDeviceRepository>())
+            {
+                repository.SynchronizeCodesysAsync().ApplyExceptionHandler(ex => Logger.Error("CODESYS synchronisation failed", ex));
+            }
+
             OnStateChanged(ToolState.Started);
             return Task.CompletedTask;
         }

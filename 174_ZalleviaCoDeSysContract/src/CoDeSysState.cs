@@ -7,11 +7,6 @@ namespace Zallevia.CoDeSys.Contract
     {
         Undefined = 0,
 
-        // States the IO-Link services' CODESYS connection waits through (CODESYS starting, then loading its projects).
-        Starting = 100,
-
-        LoadingProjects,
-
         Idle,
 
         ComponentManagerInitializing,
@@ -30,5 +25,11 @@ namespace Zallevia.CoDeSys.Contract
         // Written for this build: values the suite core (171) uses.
         StartupBeforeProfileLoading,
         Disconnected,
+
+        // States the IO-Link services' CODESYS connection waits through (CODESYS starting, then loading its projects);
+        // they lie above the states of a usable CODESYS (from Idle up to them).
+        Starting = 100,
+
+        LoadingProjects,
     }
 }

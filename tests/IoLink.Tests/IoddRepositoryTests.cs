@@ -185,9 +185,11 @@ namespace IoLink.Tests
 
         // The suite's repository root service: each repository's folder under a fresh temporary folder, seen through the
         // tool's own folder wrapper.
-        private sealed class RootService : IDeviceRepositoryRootService, IDisposable
+        internal sealed class RootService : IDeviceRepositoryRootService, IDisposable
         {
             private readonly string _root = Path.Combine(Path.GetTempPath(), "IoLinkTests-" + Guid.NewGuid().ToString("N"));
+
+            public string Root => _root;
 
             public IDirectoryInfo GetRootDirectory(string repositoryName) =>
                 (IDirectoryInfo)Activator.CreateInstance(typeof(MemoryDirectoryInfo).Assembly.GetType("Zallevia.FunctionTool.IOLinkServices.IO.DirectoryInfoWrapper"),
@@ -215,7 +217,7 @@ namespace IoLink.Tests
             return (tool, host, (IOLinkDeviceRepository)service.GetRepository("IO-Link"));
         }
 
-        private static IFileInfo WriteFile(string name, byte[] content)
+        internal static IFileInfo WriteFile(string name, byte[] content)
         {
             var file = new MemoryDirectoryInfo("in").CreateFile(name);
             using (var stream = file.OpenWrite(false))
