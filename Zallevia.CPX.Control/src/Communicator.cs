@@ -1,4 +1,3 @@
-// Written from its callers (086, 274 and the 003 views' data); the type is missing from the first commit.
 // It joins the CPX model to the CI commands of Zallevia.CPX.CI.
 using System;
 using System.Collections.Generic;
@@ -101,6 +100,7 @@ namespace Zallevia.CPX.Control
 
         public bool ReadSystemSettings(SystemSettings settings)
         {
+            if (settings == null) return Fail(string.Format(CpxStrings._CommunicationError, -1, "PS"));
             foreach (ParameterInstance p in settings.SystemParameters)
             {
                 ulong value;

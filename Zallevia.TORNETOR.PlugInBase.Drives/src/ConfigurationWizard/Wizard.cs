@@ -125,6 +125,22 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI.UserControl
         /// <summary>Whether the panel offers the search by part number (FindDevice).</summary>
         public bool SupportsPartNumber { get; set; }
 
+        private bool nextEnabled = true;
+
+        /// <summary>Whether the panel's values let the wizard go on (its Next button).</summary>
+        public bool NextEnabled
+        {
+            get { return nextEnabled; }
+            set
+            {
+                nextEnabled = value;
+                EventHandler changed = NextEnabledChanged;
+                if (changed != null) changed(this, EventArgs.Empty);
+            }
+        }
+
+        public event EventHandler NextEnabledChanged;
+
         protected virtual void SetupDataBinding()
         {
         }
@@ -189,6 +205,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI.UserControl
 
         protected virtual void ApplySearchResult(IList<ISearchResult<IDevice>> searchResults)
         {
+        }
+
+        /// <summary>The id of the first controller found for the user's input; -1 if none is found.</summary>
+        protected int FindController(string pattern)
+        {
+            using (var deviceBroker = Configuration.DeviceBrokerFactory.GetControllerDeviceBroker())
+            {
+                var searchResults = deviceBroker.GetDevice(pattern);
+                return searchResults != null && searchResults.Count > 0 ? searchResults[0].Device.Id : -1;
+            }
         }
 
         /// <summary>The devices found, as the wizard lists them.</summary>
@@ -271,6 +297,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard
                 ? serviceProvider.TransTable.Translate(step.TitleTranslationKey)
                 : step.TitleTranslationKey;
             stepControl = (ConfigurationWizardUserControl)Activator.CreateInstance(step.WizardControlType);
+            stepControl.NextEnabledChanged += (sender, e) => nextButton.Enabled = ((ConfigurationWizardUserControl)sender).NextEnabled;
+            nextButton.Enabled = stepControl.NextEnabled;
             stepControl.Configuration = Configuration;
             stepControl.Dock = DockStyle.Fill;
             stepPanel.Controls.Add(stepControl);
@@ -338,7 +366,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
 
         public Classes.WizardOptions WizardOptions { get; private set; }
 
-        public Configuration.LinearMeasurementSystems LinearMeasurementSystem { get; set; }
+        public Configuration.LinearMeasurementSystems LinearMeasurementSystem
+        {
+            get { return Configuration.LinearMeasurementSystem; }
+            set { Configuration.LinearMeasurementSystem = value; }
+        }
 
         public Configuration.RotativeMeasurementSystems RotativeMeasurementSystem { get; set; }
 
@@ -403,7 +435,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
         public void ShowConfigurationWizardDialog()
         {
             if (!ConfigurationChangeable || InitialWizardStep == null) return;
-            using (var wizard = new ConfigurationWizardForm(ServiceProvider, Configuration.Clone(), InitialWizardStep))
+            Configuration copy = Configuration.Clone();
+            copy.Uncommitted = true;
+            using (var wizard = new ConfigurationWizardForm(ServiceProvider, copy, InitialWizardStep))
             {
                 if (wizard.ShowDialog(FindForm()) == DialogResult.OK)
                 {
@@ -422,6 +456,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI
             EventHandler<ConfigurationChangingEventArgs> changing = ConfigurationChanging;
             if (changing != null) changing(this, args);
             if (args.Cancel) return false;
+            newConfiguration.Uncommitted = false;
             Configuration = newConfiguration;
             if (summaryPanel != null) summaryPanel.Configuration = newConfiguration;
             EventHandler changed = ConfigurationChanged;

@@ -48,6 +48,12 @@ using log4net;
 using TY = Zallevia.ToolSuite.Properties.Resources;
 using Component = Zallevia.ComponentData.Component;
 using ScrollViewer = System.Windows.Controls.ScrollViewer;
+using Connector = Zallevia.ComponentData.Connector;
+using ProductViewModel = Zallevia.ToolSuite.ViewModels.Catalog.ProductViewModel;
+using DialogButtons = Zallevia.DialogService.DialogButtons;
+using ConnectionResult = Zallevia.ToolSuite.Core.Managers.Component.ConnectionResult;
+using ComponentResult = Zallevia.ToolSuite.Core.Managers.Component.ComponentResult;
+using ParameterSet = Zallevia.ComponentData.ParameterSet;
 
 namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 {
@@ -55,7 +61,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
     {
         private readonly ILog _logger;
         private readonly UIContext _uiContext = UIContext.FromCurrentThread();
-        private readonly SynchronizedTaskRunner _activateComponentRunner = new SynchronizedTaskRunner(additionalTaskOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
+        private readonly SynchronizedTaskRunner _activateComponentRunner = new SynchronizedTaskRunner(defaultContinuationOptions: TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach);
 
         private readonly SystemInstances _systemInstances;
         private readonly IComponentManager _componentManager;
@@ -624,7 +630,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 
             if (parameter is TopologyComponentViewModel component)
             {
-                if (component.IsBusy || _componentManager.CanRemoveComponent(component.Component) != ComponentResult.Success)
+                if (component.IsBusy || _componentManager.CanRemoveComponent(component.Component) != ComponentResult.Ok)
                 {
                     return false;
                 }
@@ -660,14 +666,14 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                 if (selectedItems == 1)
                 {
                     var selectedItem = SelectionManager.Instance.SelectedItems.OfType<TopologyComponentViewModelBase>().First();
-                    if (_systemInstances.DialogService.ShowMessageDialogAsync(string.Format(Resources.Suite_DeleteDeviceMessage, selectedItem.Name), Resources.Suite_DeleteDevice_Caption, DialogIcon.Question, DialogButtons.OkCancelDialogButtons).ResultEx() == 1)
+                    if (_systemInstances.DialogService.ShowMessageDialogAsync(string.Format(Resources.Suite_DeleteDeviceMessage, selectedItem.Name), Resources.Suite_DeleteDevice_Caption, DialogIcon.Question, Zallevia.Suite.Design.DialogButtons.OkCancelDialogButtons).ResultEx() == 1)
                     {
                         return;
                     }
                 }
                 else
                 {
-                    if (_systemInstances.DialogService.ShowMessageDialogAsync(string.Format(Resources.Suite_DeleteDevicesMessage, selectedItems), Resources.Suite_DeleteDevice_Caption, DialogIcon.Question, DialogButtons.OkCancelDialogButtons).ResultEx() == 1)
+                    if (_systemInstances.DialogService.ShowMessageDialogAsync(string.Format(Resources.Suite_DeleteDevicesMessage, selectedItems), Resources.Suite_DeleteDevice_Caption, DialogIcon.Question, Zallevia.Suite.Design.DialogButtons.OkCancelDialogButtons).ResultEx() == 1)
                     {
                         return;
                     }
@@ -1002,7 +1008,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             {
                 var showConfirmMessage = _systemInstances.DialogService.ShowMessageDialogAsync(Resources.Suite_AutoAlignMessage,
                     Resources.Suite_AutoAlignCaption,
-                    DialogIcon.Question, DialogButtons.YesNoDialogButtons);
+                    DialogIcon.Question, Zallevia.Suite.Design.DialogButtons.YesNoDialogButtons);
                 showConfirmMessage.WaitEx();
 
                 if (showConfirmMessage.Result == 4)
@@ -1388,7 +1394,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             var connector = (Connector)((ParameterSet)sender).ParentItem;
 
             // Short circuit when the connector has no actions bound to the ParamaterChanged event
-            if (!connector.Actions.HasFlag(ConnectorActions.OnParamaterChanged))
+            if (!connector.Actions.HasFlag(ConnectorActions.OpenToolOnParameterChanged))
             {
                 return;
             }
@@ -2023,7 +2029,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                                         var result2 =
                                             _systemInstances.DialogService.ShowMessageDialogAsync(
                                                 TY.Suite_AutoConnectDialogTitle, TY.Suite_AutoConnectDialogText, DialogIcon.Warning,
-                                                new Guid("{E135A606-258C-4965-AB7E-DDD514B9863B}"), false, DialogButtons.YesNoDialogButtons).ResultEx();
+                                                new Guid("{E135A606-258C-4965-AB7E-DDD514B9863B}"), false, Zallevia.Suite.Design.DialogButtons.YesNoDialogButtons).ResultEx();
 
                                         // Any other dialog result stops the search for this source
                                         // component. The outer loop then moves on to the next
@@ -2159,11 +2165,11 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             
             switch (e.State)
             {
-                case ProgressState.Initializing:
+                case ProgressState.Start:
                     _toolCreationProgressViewModel = CreateProgress(e);
                     break;
 
-                case ProgressState.InProgress:
+                case ProgressState.DoWork:
                     var viewModel = _toolCreationProgressViewModel ?? (_toolCreationProgressViewModel = CreateProgress(e));
                     viewModel.Caption = e.Component != null
                         ? string.Format(Zallevia.ToolSuite.Core.Properties.Resources.SuiteCore_CaptionInitiatingNamedComponent, e.Component.Name)
@@ -2171,7 +2177,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                     viewModel.Message = e.Message;
                     break;
 
-                case ProgressState.Completed:
+                case ProgressState.End:
                     // The stored dialog is cleared on completion, so the next Initializing state
                     // opens a fresh one.
                     _toolCreationProgressViewModel?.FireCompleted();
@@ -2190,7 +2196,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         {
             var codesys = _systemInstances.CodesysManager.GetCoDeSys();
             // The main form is available only in the SystemInitialized or RecoveryMode states.
-            if ((codesys != null && codesys.State == CoDeSysState.SystemInitialized)
+            if ((codesys != null && codesys.State == CoDeSysState.Ready)
                 || (codesys != null && codesys.State == CoDeSysState.RecoveryMode))
             {
                 return true;

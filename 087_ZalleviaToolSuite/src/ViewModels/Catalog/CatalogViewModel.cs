@@ -20,10 +20,11 @@ using Zallevia.ToolSuite.Core.Managers.Telemetry;
 using Zallevia.MyProjects.Facade.Interfaces;
 using Zallevia.ToolSuite.Properties;
 using Zallevia.ToolSuite.SDK;
-using Zallevia.ToolSuite.SDK.Extensions;
+using static Zallevia.ToolSuite.SDK.Extensions;
 using Zallevia.ToolSuite.SDK.Threading;
 using Zallevia.ToolSuite.TopologyEditor.Helpers;
 using ICommand = System.Windows.Input.ICommand;
+using CatalogPath = Zallevia.ToolSuite.Core.Data.CatalogPath;
 
 namespace Zallevia.ToolSuite.ViewModels.Catalog
 {
@@ -42,7 +43,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 		private static readonly CategoryListViewModel DefaultCategories =
 			new CategoryListViewModel(Array.Empty<CategoryViewModel>(), _ => { })
 			{
-				Title = RootCatalogPath.ToString(skip: 1, take: 0)
+				Title = RootCatalogPath.ToString(RootCatalogPath.Elements.Length - 1)
 			};
 
 		private bool _setFocusToProductList;
@@ -102,6 +103,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 
 		private int _depth;
 		private bool _errorOccurred;
+		private string _errorText;
 		private CategoryViewModel _selectedCategory;
 		private ProductViewModel _selectedProduct;
 		private CatalogPath _selectedPath = RootCatalogPath;
@@ -858,6 +860,12 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 		public bool ErrorOccurred
 		{
 			get { return _errorOccurred && !Searching; }
+		}
+
+		public string ErrorText
+		{
+			get { return _errorText; }
+			private set { SetProperty(ref _errorText, value); }
 		}
 
 		public bool Searching

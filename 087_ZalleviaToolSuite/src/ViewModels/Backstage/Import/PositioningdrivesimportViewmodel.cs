@@ -50,7 +50,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Import
 
             // Show File Dialog and close if it's canceled.
             var result = this.SystemInstances.DialogService.ShowOpenFileDialogAsync(fDialog).ResultEx();
-            if (result == DialogResult.Canceled)
+            if (result == DialogResult.Cancel)
             {
                 return;
             }
@@ -59,7 +59,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Import
             // the bare file name.
             var linkedFileBuffer = new LinkedFileBuffer(new FileInfo(fDialog.FileName), true) { Name = fDialog.FileName };
 
-            var wf = new ImportWorkflow(new XpdImporter(Path.GetFileNameWithoutExtension(fDialog.FileName)), this.SystemInstances.DataModelRunner, this.SystemInstances.ProductInstallationHelper, linkedFileBuffer);
+            var wf = new ImportWorkflow(new Zallevia.ToolSuite.Importer.XpdImporter(Path.GetFileNameWithoutExtension(fDialog.FileName)), this.SystemInstances.DataModelRunner, this.SystemInstances.ProductInstallationHelper, linkedFileBuffer);
             bool success;
             try
             {
