@@ -21,10 +21,9 @@ using Zallevia.ToolSuite.SDK.Threading;
 
 namespace Zallevia.FunctionTool.IOLinkServices
 {
-    // Declared nowhere in the checkout; written from its callers: DeviceRepositoryService creates it from the host
-    // services, the nodes, descriptions and install workflow use its tree, folder, mutex, strings and CODESYS installer,
-    // the CODESYS synchroniser (started with the tool) saves it. It keeps the installed IODDs under <root>/<id>/<version>/ and the tree in
-    // repository.json beside them.
+    // DeviceRepositoryService creates it from the host services; the nodes, descriptions and install workflow use its tree,
+    // folder, mutex, strings and CODESYS installer; the CODESYS synchroniser (started with the tool) saves it. It keeps the
+    // installed IODDs under <root>/<id>/<version>/ and the tree in repository.json beside them.
 
     /// <summary>
     /// The IO-Link device repository: vendor / family / device nodes holding the installed IODD versions.

@@ -12,9 +12,9 @@ namespace Zallevia.FunctionTool.IOLinkServices
     using Zallevia.Tool.Contract;
     using Zallevia.ToolSuite.SDK.Threading;
 
-    // Declared nowhere in the checkout: the function tool's entry, which the plug-in hosting looks for in the assembly its
-    // manifest (IOLinkFunctionToolManifest) names. Written from what the assembly offers: HostServices is built from the
-    // host's services, DeviceRepositoryService from those, and the suite asks the tool for its IDeviceRepositoryService.
+    // The function tool's entry, which the plug-in hosting looks for in the assembly its manifest (IOLinkFunctionToolManifest)
+    // names: HostServices is built from the host's services, DeviceRepositoryService from those, and the suite asks the tool
+    // for its IDeviceRepositoryService.
 
     /// <summary>
     /// The IO-Link services function tool: serves the IO-Link device repository to the suite.
