@@ -31,7 +31,10 @@ namespace IoLink.Tests
     /// </summary>
     public class CodesysTests
     {
-        /// <summary>With the repository root kept for the whole test, the run does not end yet (not yet found where it waits).</summary>
+        /// <summary>
+        /// The device prepared as known and not installed is found installed by the next tool; the failed test then does not
+        /// end (its CODESYS tool is disposed without being stopped and the tool management's Dispose waits).
+        /// </summary>
         private const string Unfinished = "does not end yet: issue 42";
 
         private const string IoddName = "Test-PressureSwitch-20240301-IODD1.1.xml";
@@ -73,7 +76,7 @@ namespace IoLink.Tests
                 .SelectMany(c => c.ParameterSet?.OfType<ParameterData<string[]>>().Where(p => p.Name == ParameterName.CodesysDeviceIdentifications) ?? Enumerable.Empty<ParameterData<string[]>>())
                 .SelectMany(p => p.Value).Distinct().ToArray();
 
-        [Fact(Skip = Unfinished)]
+        [Fact]
         public async Task TheStartedToolInstallsTheIoddsCodesysDoesNotKnowIntoCodesys()
         {
             using (var rootService = new IoddRepositoryTests.RootService())
