@@ -7,11 +7,6 @@ namespace Zallevia.CoDeSys.Contract
     {
         Undefined = 0,
 
-        // States the IO-Link services' CODESYS connection waits through (CODESYS starting, then loading its projects).
-        Starting = 100,
-
-        LoadingProjects,
-
         Idle,
 
         ComponentManagerInitializing,
@@ -33,5 +28,12 @@ namespace Zallevia.CoDeSys.Contract
         // The recovery mode, in which the topology designer still offers the CODESYS main window. Chosen because no
         // file names its value: after the values above.
         RecoveryMode,
+
+        // States the IO-Link services' CODESYS connection waits through (CODESYS starting, then loading its projects).
+        // Their numbers are chosen because no file names them: above the states of a usable CODESYS, which the connection
+        // takes as those from Idle up to Starting.
+        Starting = 100,
+
+        LoadingProjects,
     }
 }

@@ -15,9 +15,11 @@ namespace Zallevia.Commissioning.DataModel.Interfaces
         Saved = SavedData,
         ProjectOnly = ProjectData,
 
-        // States of an applied text passed to ApplyBindableValueTextToValue: with Ok a text that can't be parsed is reset
-        // from the value, otherwise it is kept for the user to correct; MvvmBound is the state of a value bound to a view.
+        // States of an applied text passed to ApplyBindableValueTextToValue: with Ok a text
+        // that can't be parsed is reset from the value, otherwise it is kept for the user to correct; MvvmBound is the
+        // state of a value bound to a view, User that of a value the user typed (the IO-Link process data page, 044).
         Ok,
         MvvmBound,
+        User,
     }
 }
