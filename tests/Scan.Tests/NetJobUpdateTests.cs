@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using DownloadServerStandIn;
@@ -31,6 +33,7 @@ namespace Scan.Tests
         {
             public readonly ManualResetEvent Closing = new ManualResetEvent(false);
             public readonly ManualResetEvent AllDownloaded = new ManualResetEvent(false);
+            public readonly ManualResetEvent Listed = new ManualResetEvent(false);
             public string Header, ReleaseText;
             public bool? DownloadSucceeded;
             public List<InternetDeviceFirmwareUpdateManager.DeviceItem> Items = new List<InternetDeviceFirmwareUpdateManager.DeviceItem>();
@@ -70,7 +73,9 @@ namespace Scan.Tests
             public DialogViewResult ShowMessageBox(string title, string message, MsgBoxButtons buttons, MsgBoxIcon icon) => Answer;
             public void ShowDeviceItems(List<InternetDeviceFirmwareUpdateManager.DeviceItem> deviceItems, bool finalized)
             {
-                if (finalized) Items = new List<InternetDeviceFirmwareUpdateManager.DeviceItem>(deviceItems);
+                if (!finalized) return;
+                Items = new List<InternetDeviceFirmwareUpdateManager.DeviceItem>(deviceItems);
+                Listed.Set();
             }
             public List<IFileInformationBase> GetCheckedFirmwareFiles() =>
                 Items.Where(i => i.FirmwareFiles != null).SelectMany(i => i.FirmwareFiles.GetFirmwareFiles(FileAvailability.UpdateAvailable)).ToList();
@@ -123,10 +128,15 @@ namespace Scan.Tests
                 }
                 File.WriteAllLines(Path.Combine(root, "files.txt"), listing);
                 using (var server = new DownloadServer(root, 0))
+                using (var refusing = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
                 {
                     string url = server.BaseUrl;
                     if (unreachable)
-                        server.Dispose();
+                    {
+                        // A port held without a listener: connections are refused, and no other test process can take it meanwhile.
+                        refusing.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+                        url = "http://127.0.0.1:" + ((IPEndPoint)refusing.LocalEndPoint).Port;
+                    }
                     SetSetting(Definitions.KeyInternetSecureUpdateUrl, url);
                     SystemInstances.ViewFactory = factory;
                     action(server, factory);
@@ -262,6 +272,9 @@ namespace Scan.Tests
                 {
                     using (var manager = new InternetDeviceFirmwareUpdateManager(NewServiceProvider(), devices))
                     {
+                        // The dialog's first list is filled on a thread of its own; the user checks once it is shown (a later
+                        // first fill would replace the rows of the check).
+                        Assert.True(views.View.Listed.WaitOne(30000));
                         // The user marks the device type as favourite: only favourites are checked online.
                         views.View.SetFavorite(type, true);
                         var done = new ManualResetEvent(false);
