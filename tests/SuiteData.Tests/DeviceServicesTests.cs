@@ -45,13 +45,18 @@ namespace SuiteData.Tests
             Way = new WayResponder(WayDevice.Load(ways), 0);
             Node = new CpxProfinetNode("CPX-FB33", NodeProfile.CpxBusNode);
             Environment.SetEnvironmentVariable("WAY_STANDIN_ENDPOINT", "127.0.0.1:" + Way.Port);
-            Zallevia.Scan.Protocol.NFSNetscan.Scanner.Destination = new IPEndPoint(IPAddress.Loopback, FreeUdpPort());
+            Zallevia.Scan.Protocol.NFSNetscan.Scanner.Destination = (IPEndPoint)_silentNetscan.Client.LocalEndPoint;
             Gateway = new EngtGateway(ApSystem.CreateDefault(), 0, ApAddress);
             Gateway.Start();
             Tool = new DeviceServicesFunctionTool();
             Tool.InitializeAsync(new TestHost()).GetAwaiter().GetResult();
             Service = Tool.GetServiceAsync<IDeviceScanService>().GetAwaiter().GetResult();
         }
+
+        // The ports the Talteto and NFS Netscan requests go to: held here without an answer, so that no other test process's
+        // stand-in takes them while the scans run and answers with devices of its own.
+        private readonly UdpClient _silentNetscan = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+        private readonly UdpClient _silentTalteto = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
 
         public DeviceServicesFunctionTool Tool { get; }
 
@@ -72,7 +77,7 @@ namespace SuiteData.Tests
             new KeyValuePair<string, string>(@"\FGMC.ScanAddress", "127.0.0.1"),
             new KeyValuePair<string, string>(@"\SBOx.ScanAddress", "127.0.0.1"),
             new KeyValuePair<string, string>(@"\Talteto.ScanAddress", "127.0.0.1"),
-            new KeyValuePair<string, string>(@"\Talteto.Port", FreeUdpPort().ToString()),
+            new KeyValuePair<string, string>(@"\Talteto.Port", ((IPEndPoint)_silentTalteto.Client.LocalEndPoint).Port.ToString()),
             new KeyValuePair<string, string>(@"\" + ExtensionMethods.EngtPortSetting, Gateway.Port.ToString()),
         };
 
@@ -95,12 +100,6 @@ namespace SuiteData.Tests
             return files.OutputFileName;
         }
 
-        internal static int FreeUdpPort()
-        {
-            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-                return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
-        }
-
         public void Dispose()
         {
             Tool.Dispose();
@@ -109,6 +108,8 @@ namespace SuiteData.Tests
             Environment.SetEnvironmentVariable("FMT_STANDIN_PORT", null);
             Node.Dispose();
             Way.Dispose();
+            _silentNetscan.Dispose();
+            _silentTalteto.Dispose();
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
     }
