@@ -34,6 +34,9 @@ namespace Drives.Tests
                 drive.SetParameter(0, 1235, 0, 0, BitConverter.GetBytes(7u));
                 var messenger = TestLogger.Messenger();
                 var connection = new DrivesTestConnection { Messenger = messenger, ConnectWithDeviceWithoutFileSystemEnabled = true };
+                // the connect waits 2 s for its completion on the thread pool, which also runs the loops of the other tests'
+                // connections: the pool starts with as many threads as the machine has cores
+                System.Threading.ThreadPool.SetMinThreads(16, 16);
 
                 var result = connection.Connect(address, null, null);
                 Assert.True(result.IsOnline);
