@@ -66,14 +66,26 @@ namespace Commissioning.Tests
 
             var stored = Path.Combine(directory, "stored.apdd");
             var watch = Stopwatch.StartNew();
-            while (!File.Exists(stored) && watch.Elapsed < TimeSpan.FromSeconds(10))
+            // the file is written on a thread of its own: waited for until it holds the whole definition
+            while (Stored(stored) != TestData.InputModuleApdd && watch.Elapsed < TimeSpan.FromSeconds(10))
             {
                 Thread.Sleep(20);
             }
 
-            Thread.Sleep(100);
             Assert.Equal(TestData.InputModuleApdd, File.ReadAllText(stored));
             Directory.Delete(directory, true);
+        }
+
+        private static string Stored(string file)
+        {
+            try
+            {
+                return File.Exists(file) ? File.ReadAllText(file) : null;
+            }
+            catch (IOException)
+            {
+                return null;
+            }
         }
     }
 }

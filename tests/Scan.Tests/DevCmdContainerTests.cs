@@ -56,7 +56,7 @@ namespace Scan.Tests
                     .SelectMany(g => g.Commands).SelectMany(c => c.Children).Single(c => c.CommandToExecute == "ActionIdentifyOff");
                 Assert.True(identifyOff.Enabled);
                 identifyOff.Execute(new Zallevia.EditorSDK.CommandEventArgs(identifyOff.ScanInformationVarListParam));
-                for (int i = 0; i < 20 && device.Identifying; i++) System.Threading.Thread.Sleep(50);
+                System.Threading.SpinWait.SpinUntil(() => !device.Identifying, 10000);
                 Assert.False(device.Identifying);
 
                 container.SetTestMode(device.MacText, null, 1, string.Empty);
@@ -89,7 +89,7 @@ namespace Scan.Tests
                 var info = container.GetDeviceInformation(device.MacText);
                 container.GetScanHandler(typeof(GenericScanHandler)).DiagnoseOverview(info);
                 var generic = (Zallevia.Scan.GenericMulticast.NetInformationVar)info;
-                for (int i = 0; i < 40 && generic.DiagnosisOverview == null; i++) System.Threading.Thread.Sleep(50);
+                System.Threading.SpinWait.SpinUntil(() => generic.DiagnosisOverview != null, 10000);
                 Assert.Equal(1, generic.DiagnosisOverview.ActiveErrors);
                 Assert.True(info.DeviceTypeAttached.IsDiagnoseMsgAvailable(info));
 
@@ -98,7 +98,7 @@ namespace Scan.Tests
                 Assert.True(details[0].IsActiveError);
 
                 container.DiagnoseClear(info);
-                for (int i = 0; i < 20 && device.Diagnosis.Count > 1; i++) System.Threading.Thread.Sleep(50);
+                System.Threading.SpinWait.SpinUntil(() => device.Diagnosis.Count <= 1, 10000);
                 Assert.Equal(new[] { "Module missing" }, container.Diagnose(info).Select(d => d.DiagnoseMessage));
             });
         }

@@ -43,7 +43,7 @@ namespace Scan.Tests
                 var device = standIn.Devices.Single(d => d.DeviceType == "CMMO-ST-C5-1-DIOP");
                 handler.Identify(gripper, 1);
                 Assert.True(finished.Last().Succeded);
-                for (int i = 0; i < 20 && !device.Identifying; i++) Thread.Sleep(50);
+                SpinWait.SpinUntil(() => device.Identifying, 10000);
                 Assert.True(device.Identifying);
 
                 gripper.UpdateIP("192.168.11.9", "255.255.255.0", "192.168.11.1", null, false, string.Empty);

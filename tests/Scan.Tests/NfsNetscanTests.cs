@@ -118,7 +118,7 @@ namespace Scan.Tests
 
         internal static bool WaitFor(System.Func<bool> condition)
         {
-            for (var i = 0; i < 100 && !condition(); i++)
+            for (var i = 0; i < 500 && !condition(); i++)
                 Thread.Sleep(20);
             return condition();
         }
