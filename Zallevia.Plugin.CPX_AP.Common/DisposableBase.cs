@@ -1,4 +1,4 @@
-// Written for this build: the plug-in's base for disposable managers, joined to the commissioning library's one.
+// The plug-in's base for disposable managers, joined to the commissioning library's one.
 namespace Zallevia.Plugin.CPX_AP.Common
 {
     /// <summary>

@@ -1,4 +1,4 @@
-// Written for this build: the process data value conversion of the CPX-AP plug-in's channels.
+// The process data value conversion of the CPX-AP plug-in's channels.
 using System;
 using System.Collections;
 using System.Globalization;

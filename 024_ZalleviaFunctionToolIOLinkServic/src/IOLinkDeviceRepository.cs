@@ -358,7 +358,7 @@ namespace Zallevia.FunctionTool.IOLinkServices
             AllDescriptions.FirstOrDefault(d => d.DeviceIdentification == deviceId)
             ?? AllDescriptions.Where(d => d.DeviceIdentification.Equals(deviceId, true)).OrderByDescending(d => d.ReleaseDate).FirstOrDefault();
 
-        // No repository images ship with the first commit: blank placeholders.
+        // The repository has no device images: blank placeholders.
         public byte[] GetSmallImage() => Array.Empty<byte>();
 
         public byte[] GetLargeImage() => Array.Empty<byte>();

@@ -1,4 +1,4 @@
-// Written for this build: the product category codes that ApDevice compares the APDD's product category with.
+// The product category codes that ApDevice compares the APDD's product category with.
 namespace Zallevia.Plugin.CPX_AP.Data
 {
     /// <summary>

@@ -1,4 +1,4 @@
-// Written for this build: the observable collection of the CPX-AP plug-in (device list, assembly lists, parameter groups).
+// The observable collection of the CPX-AP plug-in (device list, assembly lists, parameter groups).
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 

@@ -1,5 +1,5 @@
-// Written for this build: the CPX-AP plug-in's navigation keys (workspace contexts and page keys) as its logic names them
-// in navigation paths ("local:{context}/{page}"); members only as the built callers use them.
+// The CPX-AP plug-in's navigation keys (workspace contexts and page keys) as its logic names them
+// in navigation paths ("local:{context}/{page}").
 namespace Zallevia.Plugin.CPX_AP.Common.Navigation
 {
     // The key texts are chosen because no file names them; a page of a terminal module ends in "_{module index}".

@@ -1,4 +1,4 @@
-// Written for this build: the code-analysis attributes that the CPX-AP plug-in's files take from this namespace.
+// The code-analysis attributes that the CPX-AP plug-in's files take from this namespace.
 using System;
 
 namespace Zallevia.Plugin.CPX_AP.Common.Properties

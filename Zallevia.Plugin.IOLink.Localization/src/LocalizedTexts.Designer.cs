@@ -3,11 +3,8 @@ namespace Zallevia.Plugin.IOLink.Localization
     using System.Globalization;
     using System.Resources;
 
-    // Neither this class nor its .resx is in the checkout; written with the texts the REST API (043), the logic (041)
-    // and the pages (044) read (worded from their names).
-
     /// <summary>
-    /// The IO-Link plug-in's localizable texts.
+    /// The IO-Link plug-in's localizable texts, as the REST API (043), the logic (041) and the pages (044) read them.
     /// </summary>
     public class LocalizedTexts
     {

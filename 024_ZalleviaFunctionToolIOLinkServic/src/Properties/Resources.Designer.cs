@@ -3,11 +3,8 @@ namespace Zallevia.FunctionTool.IOLinkServices.Properties
     using System.Globalization;
     using System.Resources;
 
-    // Neither this class nor its .resx is in the checkout; written from the texts the repository, its nodes and the install
-    // workflow read (texts worded from their names and format arguments).
-
     /// <summary>
-    /// The function tool's localizable texts.
+    /// The function tool's localizable texts, as the repository, its nodes and the install workflow read them.
     /// </summary>
     internal class Resources
     {

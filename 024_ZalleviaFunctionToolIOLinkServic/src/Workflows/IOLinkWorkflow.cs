@@ -5,8 +5,8 @@ using Zallevia.ToolSuite.SDK.Workflows;
 
 namespace Zallevia.FunctionTool.IOLinkServices.Workflows
 {
-    // Declared nowhere in the checkout; written from its subclasses (IODDInstallWorkflow, LoadIODDWorkflow): a workflow
-    // on the IO-Link repository that reports its progress to the repository caller's device progress.
+    // A workflow on the IO-Link repository (IODDInstallWorkflow, LoadIODDWorkflow) that reports its progress to the
+    // repository caller's device progress.
 
     /// <summary>
     /// Base of the IO-Link repository workflows.

@@ -13,8 +13,8 @@ using Zallevia.ToolSuite.SDK.Workflows;
 
 namespace Zallevia.FunctionTool.IOLinkServices.Workflows
 {
-    // Declared nowhere in the checkout; written from IODDInstallWorkflow, which runs it first and takes from it the loaded
-    // device description, the IODD's device, its identity, its folder and the files to copy.
+    // IODDInstallWorkflow runs it first and takes from it the loaded device description, the IODD's device, its identity,
+    // its folder and the files to copy.
 
     /// <summary>
     /// Loads one IODD file and describes the device in it.

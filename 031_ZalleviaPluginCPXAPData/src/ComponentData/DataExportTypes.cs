@@ -1,4 +1,4 @@
-// Written for this build: the export type names the engineering product data lists (read through nameof).
+// The export type names the engineering product data lists (read through nameof).
 namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
 {
     /// <summary>

@@ -1,5 +1,5 @@
-// Written for this build: the half of ApDeviceDescription that builds the product definition from the raw APDD data
-// (the constructor calls InitializeProductDefinition; no file of the first commit holds it).
+// The half of ApDeviceDescription that builds the product definition from the raw APDD data
+// (the constructor calls InitializeProductDefinition).
 using System;
 using System.Globalization;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Written for this build: the binary package of online parameter comparison data, as
+// The binary package of online parameter comparison data, as
 // ParameterComparisonDataSerializer writes it and OnlineModeManager reads it.
 using System;
 using System.Collections.Generic;

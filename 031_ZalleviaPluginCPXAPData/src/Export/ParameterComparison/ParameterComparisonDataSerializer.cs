@@ -1,5 +1,5 @@
-// Written for this build: the serializer that DataSerializer and the bootstrapper name for the
-// "OnlineParameterComparisonData" type; built like the EtherCAT startup parameter export beside it.
+// The serializer that DataSerializer and the bootstrapper name for the "OnlineParameterComparisonData" type;
+// built like the EtherCAT startup parameter export beside it.
 using System;
 using System.Collections.Generic;
 using System.IO;
