@@ -306,7 +306,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             /// </summary>
             Imperial = 1,
 
-            // Written for this build: the CMMS-ST plug-in (194) names them so.
+            // The CMMS-ST plug-in (194) names them so.
             SI = Metric,
             US = Imperial
         }
@@ -331,7 +331,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             /// </summary>
             Degree = 3,
 
-            // Written for this build: the CMMS-ST plug-in (194) takes degrees as the SI unit and revolutions as the US one.
+            // The CMMS-ST plug-in (194) takes degrees as the SI unit and revolutions as the US one.
             SI = Degree,
             US = Revolution
         }

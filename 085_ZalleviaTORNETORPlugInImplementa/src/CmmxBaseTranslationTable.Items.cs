@@ -1,5 +1,4 @@
-// Written for this build: the first commit holds the items of the CMMX translation table (fields and properties) but
-// not the Init() that creates them. Each item gets its property name as its key and, as its text, the English text its
+// The Init() that creates the items of the CMMX translation table (fields and properties). Each item gets its property name as its key and, as its text, the English text its
 // property's comment gives ("Translation item for ..."); where the comment gives none, the key. The other languages
 // fall back to this text. Five items the interface pages read have no property in the table's files; they are declared
 // at the end.

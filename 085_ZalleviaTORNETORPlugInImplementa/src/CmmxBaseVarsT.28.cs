@@ -119,7 +119,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             BlockWithZeroPulseNegative = -1,
             ZeroPulsePositive = 34,
             ZeroPulseNegative = 33,
-            // Written for this build: the names the CMMS-ST plug-in (194) sets; the same codes where the method is the same.
+            // The names the CMMS-ST plug-in (194) sets; the same codes where the method is the same.
             CalibrationTo_0__Neg_End_POS = BlockPositive,
             CalibrationTo_0__Neg_End_NEG = BlockNegative,
             CalibrationTo_0__LimitSwitch_POS = LimitSwitchPositive,
@@ -147,7 +147,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             /// </summary>
             Positive = 0,
             Negative = 1,
-            // Written for this build: the CMMS-ST plug-in (194) names the directions so.
+            // The CMMS-ST plug-in (194) names the directions so.
             HomingThenPos = Positive,
             HomingThenNeg = Negative
         }
@@ -169,7 +169,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             LimitSwitchWithZeroPulse = 3,
             BlockWithZeroPulse = 4,
             ZeroPulse = 5,
-            // Written for this build: the CMMS-ST plug-in (194) names the destinations so; the last two have no counterpart.
+            // The CMMS-ST plug-in (194) names the destinations so; the last two have no counterpart (their values are chosen
+            // because no file names them).
             HomePosition = Block,
             IndexPulse = ZeroPulse,
             CurrentPosition = ActualPosition,
@@ -204,7 +205,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             DriveBus = 0x500, 
             Synchronisation = 0x600,
             AnalogInput = 0x700,
-            // Written for this build: the CMMS-ST plug-in (194) names the interfaces so; EtherCAT takes the next free step.
+            // The CMMS-ST plug-in (194) names the interfaces so; EtherCAT takes the next free step, chosen because no file
+            // names it.
             IO = DigitalIO,
             PROFIBUS = Profibus,
             CANOpen = CanOpen,
@@ -293,7 +295,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             Standard = 0x00,
             Guided = 0x01,
             Synchronized = 0x02,
-            // Written for this build: the CMMS-ST plug-in (194) names the standard axis so, and the axis with connection shaft
+            // The CMMS-ST plug-in (194) names the standard axis so, and the axis with connection shaft
             // (synchronised with its second axis through the shaft).
             STD_AXIS = Standard,
             HorizontalOrVertical = Standard,

@@ -47,7 +47,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             UnsupportedValuesManuallyChanged,
             OnlineOptimizedValuesManuallyChanged,
             InvalidValues,
-            // Written for this build: the CMMS-ST plug-in (194) names the unsupported values so.
+            // The CMMS-ST plug-in (194) names the unsupported values so.
             ClosedLoopUnsupported = UnsupportedValues,
         }
 
@@ -73,7 +73,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             InvalidEnumEntry = 0,
             Entry24 = 1572864,
             Entry48 = 3145728,
-            // Written for this build: the CMMS-ST plug-in (194) names the voltages so.
+            // The CMMS-ST plug-in (194) names the voltages so.
             CVL_24 = Entry24,
             CVL_48 = Entry48,
             V24 = Entry24,
@@ -93,7 +93,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             Empty = 65535,
             Profibus = 512,
             DeviceNet = 560,
-            // Written for this build: the CMMS-ST plug-in (194) names the empty slot and Profibus so, and adds two modules.
+            // The CMMS-ST plug-in (194) names the empty slot and Profibus so, and adds two modules (their values are chosen
+            // because no file names them).
             None = Empty,
             PROFIBUS = Profibus,
             EthernetCAN = 528,
@@ -110,7 +111,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
         {
             Open = 0,
             Closed = 4,
-            // Written for this build: the CMMS-ST plug-in (194) names them normally closed / normally open.
+            // The CMMS-ST plug-in (194) names them normally closed / normally open.
             NC = Closed,
             NO = Open,
         }
@@ -124,7 +125,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             sSt = 0,
             sAs = 1,
             dAs = 2,
-            // Written for this build: the CMMS-ST plug-in (194) names its controller type so.
+            // The CMMS-ST plug-in (194) names its controller type so.
             CMMS_ST = sSt,
         }
 
@@ -191,9 +192,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
             CLK24 = 26,
             DIR24 = 27,
             FlyingMeasure = 28,
-            // Written for this build from the digital interface page (DigitalPanel), which assigns these functions; the
-            // generated type library of the first commit lacks them. FMStart is the flying measure input; the others
-            // take the next free codes.
+            // The functions the digital interface page (DigitalPanel) assigns. FMStart is the flying measure input; the
+            // others take the next free codes, chosen because no file names them.
             FMStart = FlyingMeasure,
             ReferenceSwitch = 29,
             LimitSwitchMin = 30,

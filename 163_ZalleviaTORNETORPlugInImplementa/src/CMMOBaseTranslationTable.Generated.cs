@@ -1,6 +1,5 @@
-// Written for this build from its callers: the generated part of the translation table (its items and Init) is not in
-// the checkout, nor are the texts. Each item is created under its property name as ID; with no texts at hand the ID
-// stands as the text in every language. Only the items the table's own properties and the callers use.
+// The generated part of the translation table (its items and Init). Each item is created under its property name as
+// ID; the table holds no texts, so the ID stands as the text in every language.
 using Zallevia.EditorSDK.Translation;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase

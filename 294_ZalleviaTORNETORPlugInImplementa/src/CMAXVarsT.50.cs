@@ -856,7 +856,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 			ControllerControllerTypeOneAxis = 176,
 			// Names other files use for these entries.
 			OneAxis = ControllerControllerTypeOneAxis,
-			// Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+			// Entries the code names; their numbers are chosen because no file names them, apart from the known ones.
 			BlockTransferAxisX = 177,
 			BlockTransferAxisY = 178,
 			ReferenceTransferAxisX = 179
@@ -950,7 +950,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 			DSMI = 5,
 			DDPC = 6,
 			DDLI = 7,
-			// Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+			// Entries the code names; their numbers are chosen because no file names them, apart from the known ones.
 			HighDynamicsWithForceControl = 8,
 			NotProductive = 255
 		}
@@ -1007,7 +1007,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 			ControllerFirmwareNotFixed = 0,
 			// Names other files use for these entries.
 			NotFixed = ControllerFirmwareNotFixed,
-			// Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+			// Entries the code names; their numbers are chosen because no file names them, apart from the known ones.
 			NotConfigured = -1,
 			Unknown = -2
 		}

@@ -436,7 +436,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             DigitalSensorExternal,
             Potentiometer,
             Encoder,
-            // Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+            // Entries the code names; their numbers are chosen because no file names them, apart from the known ones.
             NotProductive = 255
         }
 
@@ -497,7 +497,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             PoundForceWith0DecimalPlaces,
             NewtonmeterWith0DecimalPlaces,
             PoundForceFootWith0DecimalPlaces,
-            // Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+            // Entries the code names; their numbers are chosen because no file names them, apart from the known ones.
             Illegal = -1
         }
 
@@ -528,7 +528,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             MillimeterWith2DecimalPlaces,
             InchWith3DecimalPlaces,
             DegreeWith1DecimalPlaces,
-            // Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+            // Entries the code names; their numbers are chosen because no file names them, apart from the known ones.
             Illegal = -1
         }
 
@@ -738,7 +738,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             VPWPSP18HF,
             VPWPSP14,
             VPWPSP38,
-            // Entries the code names whose numbers are not in the checkout; they are placed apart from the known ones.
+            // Entries the code names; their numbers are chosen because no file names them, apart from the known ones.
             kCurrentSourceSymmetrical = 6,
             NotProductive = 255
         }

@@ -1,6 +1,6 @@
-// Written for this build: the defaults of the analog measurement list's items 14 to 21 (controller test signals 1 to 8)
-// are not in the checkout; they follow the pattern of items 21 to 28 (reference 100 + signal, ShortName "Test" + signal,
-// numeric display, PairKey "Test", unchecked and not displayed).
+// The defaults of the analog measurement list's items 14 to 21 (controller test signals 1 to 8), chosen because no file
+// names them: they follow the pattern of items 21 to 28 (reference 100 + signal, ShortName "Test" + signal, numeric
+// display, PairKey "Test", unchecked and not displayed).
 using Zallevia.Common.Parameter;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives;

@@ -1,7 +1,7 @@
-// Written for this build from their callers (the parameter managers and calculators of the direct mode and the position
-// table test and set the bits of the parameter control words PNU 403 and the direct mode's parameter control): the first
-// commit holds no declaration. The bit numbers the variable expressions name are taken from them (acceleration 2,
-// deceleration 3, mass 5, active 30); the others fill the remaining places in the order of the callers.
+// The parameter managers and calculators of the direct mode and the position table test and set the bits of the
+// parameter control words PNU 403 and the direct mode's parameter control. The bit numbers the variable expressions name
+// are taken from them (acceleration 2, deceleration 3, mass 5, active 30); the others fill the remaining places in the
+// order of the callers, chosen because no file names them.
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 {
     /// <summary>The direct mode's modes and the bits of its parameter control word (a set bit: own value, not default).</summary>

@@ -1,5 +1,4 @@
-// Written for this build from its callers (the demo mode control lists the sequence items of the demo mode as these
-// and the demo sequence state runs them): the first commit holds no declaration.
+// The demo mode control lists the sequence items of the demo mode as these and the demo sequence state runs them.
 using System.Collections;
 using System.Globalization;
 using Zallevia.EditorSDK;

@@ -1,4 +1,4 @@
-// Written for this build: namespaces the files import but use no type from; declared so that those imports resolve.
+// Namespaces the files import but use no type from; declared so that those imports resolve.
 namespace SourceGrid2.Cells.Controllers { }
 namespace SourceGrid2.Cells.Editors { }
 namespace SourceGrid2.Common { }

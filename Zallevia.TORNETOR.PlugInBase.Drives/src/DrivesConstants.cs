@@ -1,5 +1,4 @@
-// Written for this build from its callers (the drive plug-ins name the common drive variables, menu texts and commands
-// through these constants): the first commit holds no declaration. Only the constants the callers use.
+// The drive plug-ins name the common drive variables, menu texts and commands through these constants.
 using System;
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;

@@ -1,6 +1,5 @@
-// Written for this build from its callers (the drive plug-ins' translation tables derive from it and read the drive items
-// below, the texts of the drive base's controls and messages): the first commit holds no declaration. Each item's key is
-// its property name and its text the key.
+// The drive plug-ins' translation tables derive from it and read the drive items below, the texts of the drive base's
+// controls and messages. Each item's key is its property name and its text the key.
 using Zallevia.EditorSDK.Translation;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives
@@ -650,8 +649,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         }
 
         /// <summary>
-        /// Creates an item for each translation item field of the derived table that is still empty (a table whose generated
-        /// initialisation is not in the checkout): its key and its text are the name of the field's property.
+        /// Creates an item for each translation item field of the derived table that is still empty (a table without a generated
+        /// initialisation): its key and its text are the name of the field's property.
         /// </summary>
         protected void CreateItemsFromFields()
         {

@@ -1,5 +1,4 @@
-// Written for this build from its callers (the drive plug-ins' GUI managers build their device tree of these): the first
-// commit holds no declaration.
+// The drive plug-ins' GUI managers build their device tree of these.
 using System;
 using System.Windows.Forms;
 

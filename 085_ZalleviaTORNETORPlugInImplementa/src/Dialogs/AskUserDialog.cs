@@ -1,5 +1,5 @@
-// Written for this build from its callers (the CMMX ask-user managers show it before a change resets dependent pages and
-// keep its answer): the first commit holds the dialog's translation items (AskUserDialog*) but not the dialog.
+// The CMMX ask-user managers show it before a change resets dependent pages and keep its answer; its texts are the
+// translation items AskUserDialog*.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

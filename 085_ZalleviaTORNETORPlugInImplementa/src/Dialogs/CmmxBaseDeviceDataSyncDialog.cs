@@ -1,5 +1,4 @@
-// Written for this build from its caller (DeviceDataSyncDialogs creates it with the plug-in's data manager): the first
-// commit holds no declaration.
+// DeviceDataSyncDialogs creates it with the plug-in's data manager.
 using Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
 

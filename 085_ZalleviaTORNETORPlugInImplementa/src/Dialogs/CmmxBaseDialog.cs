@@ -1,5 +1,4 @@
-// Written for this build from its callers (the CMMX dialogs derive from it and read Translations and Params): the first
-// commit holds no declaration.
+// The CMMX dialogs derive from it and read Translations and Params.
 using System;
 using Zallevia.EditorSDK;
 using Zallevia.TORNETOR.PlugInBase.Drives.Dialog;

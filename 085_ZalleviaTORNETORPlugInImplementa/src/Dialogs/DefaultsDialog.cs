@@ -1,5 +1,5 @@
-// Written for this build from its caller (the profile list's "Defaults" context menu opens it with the plug-in's service
-// provider): the first commit holds no declaration. The dialog holds the DefaultsControl of the checkout; it edits a
+// The profile list's "Defaults" context menu opens it with the plug-in's service provider. The dialog holds the
+// DefaultsControl; it edits a
 // copy of the defaults (Plugin.Defaults.Temporary) and takes it into the defaults in use (Plugin.Defaults.Current) on OK.
 using System.Drawing;
 using System.Windows.Forms;

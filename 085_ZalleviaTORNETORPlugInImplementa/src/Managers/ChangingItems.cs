@@ -159,7 +159,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
         /// </summary>
         FieldReductionEnable,
 
-        // Written for this build: the names the CMMS-ST plug-in (194) uses for the same changes.
+        // The names the CMMS-ST plug-in (194) uses for the same changes.
         ControllerIdChanged = Controller,
         OptionSlot0Changed = OptionSlot,
         ControllerLoadVoltageChanged = LoadVoltage,

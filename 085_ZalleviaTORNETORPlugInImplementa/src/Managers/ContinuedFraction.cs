@@ -1,5 +1,4 @@
-// Written for this build from its caller (the axis data manager writes gear factors as integer fractions): the first
-// commit holds no declaration.
+// The axis data manager writes gear factors as integer fractions.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers

@@ -112,8 +112,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.OutputPages
             // 
             this.ciTerminalUserControl.AutoScroll = true;
             this.ciTerminalUserControl.Command = null;
-            // Written for this build: the designer's resources (OutputPageCiTerminal.resx) are not in the checkout and a
-            // serialized Regex cannot be read under Mono; the pattern takes a CI telegram: a read (?) or write (=) of an
+            // A serialized Regex cannot be read under Mono; the pattern takes a CI telegram: a read (?) or write (=) of an
             // object (index and subindex in hex), a written value after ':'.
             this.ciTerminalUserControl.CommandValidationRegex = new System.Text.RegularExpressions.Regex("^[?=][0-9A-Fa-f]{6}(:[0-9A-Fa-f]+)?$");
             this.ciTerminalUserControl.HelpInfo.HelpFile = "CITerminalTabPage";

@@ -26,7 +26,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.SyncUnits
             ShowDetails = true;
         }
 
-        /// <summary>The constructor the option card page calls (written for this build: the unit has one axis, AxisIndex 0,
+        /// <summary>The constructor the option card page calls (the unit has one axis, AxisIndex 0,
         /// so the index is not used).</summary>
         public SyncUnitDigitalOutputOptionCard(IEditorServiceProvider serviceProvider, int axisIndex, string translationKey,
             CMMXBaseVarsT.ITypeDigitalOutOptionCardT digitalOutOptionCard)

@@ -31,7 +31,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.SyncUnits
             ShowDetails = true;
         }
 
-        /// <summary>The constructor the motor current page calls (written for this build: the unit has one axis, AxisIndex 0,
+        /// <summary>The constructor the motor current page calls (the unit has one axis, AxisIndex 0,
         /// so the index is not used).</summary>
         public SyncUnitFieldReduction(IEditorServiceProvider serviceProvider, int axisIndex)
             : this(serviceProvider)

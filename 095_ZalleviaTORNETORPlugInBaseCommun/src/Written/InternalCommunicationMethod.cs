@@ -1,4 +1,4 @@
-// The plainest form of a method of the XML channel file (see CommunicationChannelFile).
+// A plain method of the XML channel file (see CommunicationChannelFile).
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;

@@ -1,5 +1,5 @@
-// Written for this build from its callers (AskUserManager takes the answer of the ask-user dialog): the first commit holds
-// no declaration. It stands beside the dialog (UI.Dialogs), where the device plug-ins' configuration pages look for it.
+// AskUserManager takes the answer of the ask-user dialog. It stands beside the dialog (UI.Dialogs), where the device
+// plug-ins' configuration pages look for it.
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.InterfaceObjects
 {
 }

@@ -1,5 +1,5 @@
-// Written for this build from its callers: the CMMO device plug-ins' data managers return it from ExecuteSimulation (the
-// closed-loop simulation of a load case); the first commit holds no declaration. Each plug-in names its outcomes.
+// The CMMO device plug-ins' data managers return it from ExecuteSimulation (the closed-loop simulation of a load case).
+// Each plug-in names its outcomes.
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 {
     /// <summary>The outcome of a closed-loop simulation.</summary>

@@ -1,7 +1,7 @@
-// Written for this build from its callers (163 and the plug-ins on it, 162 and 114, read and set these variables through
-// ICMMOBaseVarsT): the generated device-parameter type library of the CMMO base, in the form of the generated variable
-// sets (typed interfaces over the members of complex variables). Only the called members; enumeration values and the
-// variable types follow the CMMO family's generated sets in 162 and 114.
+// The generated device-parameter type library of the CMMO base, in the form of the generated variable sets (typed
+// interfaces over the members of complex variables). 163 and the plug-ins on it, 162 and 114, read and set these
+// variables through ICMMOBaseVarsT. Enumeration values and the variable types follow the CMMO family's generated sets in
+// 162 and 114.
 using System.Collections;
 using System.Collections.Generic;
 using Zallevia.Common.Parameter;

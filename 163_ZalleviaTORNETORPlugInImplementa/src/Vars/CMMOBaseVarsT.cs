@@ -1,6 +1,6 @@
-// Written for this build from its callers (CmmoBaseDataManager creates it; the plug-in reads it through
-// ICMMOBaseVarsT): the variable set of the CMMO base, the drive variables and the CmmoBase tree. The tree is in
-// CMMOBaseVarsT.Generated.cs, its value types and enumerations in CMMOBaseVarsT.Generated.Types.cs.
+// The variable set of the CMMO base, the drive variables and the CmmoBase tree (CmmoBaseDataManager creates it;
+// the plug-in reads it through ICMMOBaseVarsT). The tree is in CMMOBaseVarsT.Generated.cs, its value types and
+// enumerations in CMMOBaseVarsT.Generated.Types.cs.
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 

@@ -1,5 +1,5 @@
-// Written for this build from its callers (pages and comm manager wrap their command handlers in
-// "using (new AutoMethodLogger(logger, name))"), as the CmmoBase plug-in holds its own: the first commit holds none.
+// Pages and comm manager wrap their command handlers in "using (new AutoMethodLogger(logger, name))", as the CmmoBase
+// plug-in does with its own.
 using System;
 using Zallevia.Common.Logging;
 

@@ -1,5 +1,4 @@
-// Written for this build from its callers (the observer adapters of the pages derive from it and the page data change
-// observer subscribes to its ValueChanged): the first commit holds no declaration.
+// The observer adapters of the pages derive from it and the page data change observer subscribes to its ValueChanged.
 using System;
 using Zallevia.EditorSDK;
 

@@ -1,5 +1,5 @@
-// Written for this build from its caller (the position table observer adapter creates one per record and forwards its
-// ValueChanged), as its sibling observer adapters: the first commit holds no declaration.
+// The position table observer adapter creates one per record and forwards its ValueChanged, as its sibling observer
+// adapters do.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes

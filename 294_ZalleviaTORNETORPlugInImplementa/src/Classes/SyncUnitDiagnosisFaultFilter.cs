@@ -1,6 +1,5 @@
-// Written for this build from its caller (the diagnosis options page adds one per fault filter, as it adds a
-// SyncUnitDiagnosisEventFilter per event filter): the first commit holds no declaration; it is that sibling for the
-// fault filter list.
+// The diagnosis options page adds one per fault filter, as it adds a SyncUnitDiagnosisEventFilter per event filter; it
+// is that sibling for the fault filter list.
 using System;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;

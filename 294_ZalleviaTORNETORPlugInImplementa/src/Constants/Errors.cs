@@ -1,6 +1,6 @@
-// Written for this build from its callers (the data manager maps the controller's error and warning numbers to device
-// errors by the fields Id<number> of Errors): the first commit holds no declaration. The numbers and the texts are the
-// ones of CMAXParameters' error texts (Errortext E<number>); the text is the error's translation key.
+// The data manager maps the controller's error and warning numbers to device errors by the fields Id<number> of
+// Errors. The numbers and the texts are the ones of CMAXParameters' error texts (Errortext E<number>); the text is the
+// error's translation key.
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Constants

@@ -1,6 +1,6 @@
-// Written for this build from its caller (the setpoint column of the position table grids creates its cells with it), as
-// its sibling ToleranceCellStyle: the first commit holds no declaration. The setpoint follows the record's control type
-// (position or force) like the tolerance; it has no default value of its own.
+// The setpoint column of the position table grids creates its cells with it, as with its sibling ToleranceCellStyle.
+// The setpoint follows the record's control type (position or force) like the tolerance; it has no default value of its
+// own.
 using System;
 using System.Data;
 using SourceGrid2.BehaviorModels;

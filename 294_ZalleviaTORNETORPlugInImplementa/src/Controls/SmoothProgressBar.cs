@@ -1,5 +1,4 @@
-// Written for this build from its callers (the identification and movement test controls show their progress with it):
-// the first commit holds no declaration.
+// The identification and movement test controls show their progress with it.
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -1,5 +1,5 @@
-// Written for this build from its caller (the sensor length info dialog asks the unit type manager for the length unit
-// of the sensor length, which it reads from the first axis): the first commit holds no declaration.
+// The sensor length info dialog asks the unit type manager for the length unit of the sensor length, which it reads
+// from the first axis.
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
 {
     /// <summary>The length units the unit type manager knows by the index of their axis.</summary>

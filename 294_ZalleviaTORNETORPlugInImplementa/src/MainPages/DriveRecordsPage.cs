@@ -1,6 +1,5 @@
-// Written for this build from its callers (the X and Y drive records pages derive from it, the GUI manager shows them in
-// the tree, the PNU export lists them as node 5 between measuring and jog mode): the first commit holds no declaration.
-// It shows the drive record tab pages of the Controls folder for its axis.
+// The X and Y drive records pages derive from it, the GUI manager shows them in the tree, the PNU export lists them as
+// node 5 between measuring and jog mode. It shows the drive record tab pages of the Controls folder for its axis.
 using System;
 using System.Collections;
 using System.Windows.Forms;

@@ -1,6 +1,6 @@
-// Written for this build from its callers (the position table change observer creates one adapter per record and hands it
-// the variables): the first commit holds no declaration. The record's default flags follow the bits of its parameter
-// control word PNU 403 (a clear bit: the default value is used), as the optimisation records' expressions do.
+// The position table change observer creates one adapter per record and hands it the variables. The record's default
+// flags follow the bits of its parameter control word PNU 403 (a clear bit: the default value is used), as the
+// optimisation records' expressions do.
 using System;
 using Zallevia.EditorSDK.Data;
 

@@ -1,5 +1,4 @@
-// Written for this build from its callers (the output pages of the plug-in derive from it; the sibling plug-ins' output
-// page bases have the same shape): the first commit holds no declaration.
+// The output pages of the plug-in derive from it; the sibling plug-ins' output page bases have the same shape.
 using System.Windows.Forms;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages

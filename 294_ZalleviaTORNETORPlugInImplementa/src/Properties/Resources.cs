@@ -1,5 +1,5 @@
-// Written for this build: the plug-in's resources (Properties\Resources.resx and its designer class) are not in the
-// checkout. The images the pages show (warning, info and folder icons) are blank placeholders of their sizes.
+// The plug-in's resources. The images the pages show (warning, info and folder icons) are blank placeholders of their
+// sizes.
 using System.Drawing;
 
 namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Properties

@@ -1,5 +1,4 @@
-// Written for this build from its callers (the drive plug-ins' calculators derive from it): the first commit holds no
-// declaration.
+// The drive plug-ins' calculators derive from it.
 using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 

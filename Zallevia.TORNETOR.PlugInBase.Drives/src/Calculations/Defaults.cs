@@ -1,5 +1,5 @@
-// Written for this build from its callers (the drive plug-ins' defaults managers take the default profile velocity and
-// acceleration of an axis from it, given the range the axis allows): the first commit holds no declaration.
+// The drive plug-ins' defaults managers take the default profile velocity and acceleration of an axis from it, given
+// the range the axis allows.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Calculations

@@ -1,6 +1,6 @@
-// Written for this build from their callers (the drive plug-ins' pages describe what their upload and download moves
-// through communication adapters and synchronisation units; the synchronisation compares the plug-in's values with the
-// device's values uploaded into the variable clone): the first commit holds no declaration.
+// The drive plug-ins' pages describe what their upload and download moves through communication adapters and
+// synchronisation units; the synchronisation compares the plug-in's values with the device's values uploaded into the
+// variable clone.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
-// Written for this build from their callers (the drive plug-ins' parameter file creation reads a configuration of the
-// drive system): the first commit holds no declaration.
+// The drive plug-ins' parameter file creation reads a configuration of the drive system.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data

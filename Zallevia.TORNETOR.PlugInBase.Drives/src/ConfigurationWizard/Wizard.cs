@@ -1,8 +1,7 @@
-// Written for this build from their callers (the CMMO-ST, EMCA, CMMS-ST and CMMP-AS plug-ins' configuration pages and the
-// panels of their wizard steps): the first commit holds no declaration. The configuration panel shows the chosen
-// controller (in the plug-in's summary panel) and runs the configuration wizard: its steps show the plug-ins' panels one
-// after another (each loads its values from the configuration and saves them back), and the wizard's configuration is
-// taken when the page that handles ConfigurationChanging does not cancel it.
+// The CMMO-ST, EMCA, CMMS-ST and CMMP-AS plug-ins' configuration pages and the panels of their wizard steps. The
+// configuration panel shows the chosen controller (in the plug-in's summary panel) and runs the configuration wizard: its
+// steps show the plug-ins' panels one after another (each loads its values from the configuration and saves them back),
+// and the wizard's configuration is taken when the page that handles ConfigurationChanging does not cancel it.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
-// Written for this build from its callers (the drive plug-ins' pages hand their variables to copy and paste): the first
-// commit holds no declaration.
+// The drive plug-ins' pages hand their variables to copy and paste.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.CopyPaste

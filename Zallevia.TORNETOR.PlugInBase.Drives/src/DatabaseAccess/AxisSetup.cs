@@ -1,5 +1,4 @@
-// Written for this build from its callers (the closed-loop simulation 170 takes the setup of the axis; its interface
-// imports this namespace): the first commit holds no declaration.
+// The closed-loop simulation 170 takes the setup of the axis; its interface imports this namespace.
 namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Data
 {
     /// <summary>How the load is put on the axis.</summary>

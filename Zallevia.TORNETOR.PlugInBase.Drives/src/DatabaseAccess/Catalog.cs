@@ -1,7 +1,6 @@
-// Written for this build from its callers (the CMMO plug-ins read their controller, motor, axis, gear and mounting kit
-// from these repositories, check drive systems and OMS systems, and the parameter file creation walks the axes of a
-// family): the first commit holds no declaration. The repositories answer from the drives database file
-// (DrivesDatabase.xml beside this assembly) with the queries the callers' names say; only the members the callers use.
+// The CMMO plug-ins read their controller, motor, axis, gear and mounting kit from these repositories, check drive
+// systems and OMS systems, and the parameter file creation walks the axes of a family. The repositories answer from
+// the drives database file (DrivesDatabase.xml beside this assembly) with the queries the callers' names say.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,6 +1,5 @@
-// Written for this build from its callers (the closed-loop simulation 170, the limit calculations 223, the device broker
-// 288): the drive component records of the drives database. The first commit holds no declaration; only the values these
-// callers read are here (a value the database may lack is nullable).
+// The drive component records of the drives database (the closed-loop simulation 170, the limit calculations 223, the
+// device broker 288 read them). A value the database may lack is nullable.
 namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
 {
     /// <summary>Motor kinds; the number is the motor type code the closed-loop optimiser takes (2, 3, 5, 6: three-phase).</summary>

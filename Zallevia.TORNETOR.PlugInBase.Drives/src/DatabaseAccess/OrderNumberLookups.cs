@@ -1,5 +1,5 @@
-// Written for this build from their callers (the device plug-ins map the project generator's drive configuration, which
-// names its components by their order-system numbers, onto the database's records): the first commit holds no declaration.
+// The device plug-ins map the project generator's drive configuration, which names its components by their order-system
+// numbers, onto the database's records.
 using System.Collections.Generic;
 using System.Linq;
 

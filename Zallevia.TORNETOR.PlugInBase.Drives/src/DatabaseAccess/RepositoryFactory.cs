@@ -1,7 +1,6 @@
-// Written for this build from its callers (the closed-loop simulation 170 takes the open-shaft axis from
-// GetAxisRepository().GetAxisById; the device broker 288 is handed a factory): the first commit holds no declaration and
-// no database. The drives database ships with the code in its plainest form, DrivesDatabase.xml beside this assembly,
-// holding the records the code looks up.
+// The closed-loop simulation 170 takes the open-shaft axis from GetAxisRepository().GetAxisById; the device broker 288
+// is handed a factory. The drives database is DrivesDatabase.xml beside this assembly, holding the records the code
+// looks up.
 using System;
 using System.Collections.Generic;
 using System.IO;

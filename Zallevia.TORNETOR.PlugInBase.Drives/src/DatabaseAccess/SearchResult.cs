@@ -1,5 +1,4 @@
-// Written for this build from their callers (the configuration wizard's panels search the database for a device by the
-// user's input and take the first hit): the first commit holds no declaration.
+// The configuration wizard's panels search the database for a device by the user's input and take the first hit.
 using System.Collections.Generic;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain

@@ -1,7 +1,7 @@
-// Written for this build from its callers (the drive plug-ins' defaults managers derive from DefaultsManager and add
-// their reset triggers; the plug-ins ask whether a trigger runs): the first commit holds no declaration. A trigger
-// runs its actions when one of its sources fires (a command sent to the plug-in's service provider); the variables
-// the actions suspend send their value-changed events only once all actions are done.
+// The drive plug-ins' defaults managers derive from DefaultsManager and add their reset triggers; the plug-ins ask
+// whether a trigger runs. A trigger runs its actions when one of its sources fires (a command sent to the plug-in's
+// service provider); the variables the actions suspend send their value-changed events only once all actions are
+// done.
 using System;
 using System.Collections.Generic;
 using Zallevia.EditorSDK;

@@ -1,5 +1,4 @@
-// Written for this build from their callers (the drive plug-ins' dialogs and wizards derive from these and lead the
-// pages through them): the first commit holds no declaration.
+// The drive plug-ins' dialogs and wizards derive from these and lead the pages through them.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

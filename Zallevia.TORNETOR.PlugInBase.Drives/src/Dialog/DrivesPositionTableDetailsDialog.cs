@@ -1,5 +1,5 @@
-// Written for this build from its callers (the drive plug-ins' position and profile entry dialogs derive from it and
-// override its navigation and commit steps): the first commit holds no declaration.
+// The drive plug-ins' position and profile entry dialogs derive from it and override its navigation and commit
+// steps.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

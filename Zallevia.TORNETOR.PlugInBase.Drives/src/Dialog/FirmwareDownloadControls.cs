@@ -1,6 +1,6 @@
-// Written for this build from their callers (the drive plug-ins' firmware import dialog and firmware download wizard
-// pages place these controls): the first commit holds no declaration. The firmware files of a plug-in lie in its
-// firmware folder (DrivesDataManager.FirmwareFilesPath); the list shows the headers of those its plug-in can read.
+// The drive plug-ins' firmware import dialog and firmware download wizard pages place these controls. The firmware
+// files of a plug-in lie in its firmware folder (DrivesDataManager.FirmwareFilesPath); the list shows the headers of
+// those its plug-in can read.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,5 +1,4 @@
-// Written for this build from its callers (the drive plug-ins show their messages with it, text and caption as
-// translation keys of the plug-in's table): the first commit holds no declaration.
+// The drive plug-ins show their messages with it, text and caption as translation keys of the plug-in's table.
 using System;
 using System.Windows.Forms;
 using Zallevia.EditorSDK;

@@ -1,6 +1,6 @@
-// Written for this build from their callers (the drive plug-ins' comm managers run long methods with a progress dialog,
-// show failed calls with the history of the last calls and unexpected errors with their details): the first commit holds
-// no declaration. Where the plug-in's window is not shown (no host form) the method runs without a dialog.
+// The drive plug-ins' comm managers run long methods with a progress dialog, show failed calls with the history of the
+// last calls and unexpected errors with their details. Where the plug-in's window is not shown (no host form) the method
+// runs without a dialog.
 using System;
 using System.Drawing;
 using System.Threading;

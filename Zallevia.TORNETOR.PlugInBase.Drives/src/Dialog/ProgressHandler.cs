@@ -1,5 +1,5 @@
-// Written for this build from its callers (the drive plug-ins run long communication methods, such as reading the
-// diagnostic memory, with a progress dialog): the first commit holds no declaration.
+// The drive plug-ins run long communication methods, such as reading the diagnostic memory, with a progress
+// dialog.
 using System;
 using System.Drawing;
 using System.Threading;

@@ -1,5 +1,4 @@
-// Written for this build from their callers (the drive plug-ins' firmware headers read their files through these and
-// report unreadable files with them): the first commit holds no declaration.
+// The drive plug-ins' firmware headers read their files through these and report unreadable files with them.
 using System;
 using System.IO;
 

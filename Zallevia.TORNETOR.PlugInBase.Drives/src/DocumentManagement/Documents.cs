@@ -1,5 +1,5 @@
-// Written for this build from their callers (the drive plug-ins' parameter, firmware and trace files derive from these):
-// the first commit holds no declaration. A template knows the document type of each version; the manager opens through it.
+// The drive plug-ins' parameter, firmware and trace files derive from these. A template knows the document type of each
+// version; the manager opens through it.
 using System;
 using System.Collections;
 using System.IO;

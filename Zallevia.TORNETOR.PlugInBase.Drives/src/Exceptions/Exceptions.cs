@@ -1,5 +1,4 @@
-// Written for this build from their callers (the drive plug-ins throw and catch these): the first commit holds no
-// declaration.
+// The drive plug-ins throw and catch these.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Exceptions

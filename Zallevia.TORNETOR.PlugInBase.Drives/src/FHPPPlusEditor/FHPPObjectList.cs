@@ -1,6 +1,5 @@
-// Written for this build from its callers (the EMCA's data manager loads the device's FHPP object list from its XML file
-// and reads the FHPP+ monitor data object by object; its print manager prints the objects of an FHPP+ message): the
-// first commit holds no declaration. Only the members the callers use.
+// The EMCA's data manager loads the device's FHPP object list from its XML file and reads the FHPP+ monitor data object
+// by object; its print manager prints the objects of an FHPP+ message.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,7 +1,6 @@
-// Written for this build from their callers (the EMCA's FHPP+ monitor page and FHPP+ editor page): the first commit holds
-// no declaration. The monitor list shows the objects of an FHPP+ message variable and their values; the editor lists the
-// objects of the FHPP+ telegrams the plug-in sends and receives (Drives.FHPPPlusEditor) and whether the parameter channel
-// may be switched.
+// The EMCA's FHPP+ monitor page and FHPP+ editor page. The monitor list shows the objects of an FHPP+ message variable
+// and their values; the editor lists the objects of the FHPP+ telegrams the plug-in sends and receives
+// (Drives.FHPPPlusEditor) and whether the parameter channel may be switched.
 using System.Globalization;
 using System.Windows.Forms;
 using Zallevia.EditorSDK.Data;

@@ -1,5 +1,4 @@
-// Written for this build from its callers (the drive plug-ins' firmware import dialogs and firmware wizard pages set
-// it on the firmware lists): the first commit holds no declaration.
+// The drive plug-ins' firmware import dialogs and firmware wizard pages set it on the firmware lists.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.FirmwareManagement

@@ -1,6 +1,6 @@
-// Written for this build from their callers (the drive plug-ins' firmware headers derive from these; the firmware import
-// and download dialogs list and check them): the first commit holds no declaration. Headers that do not read their own
-// file format (as the CMAX's) start with this build's container, as the checkout holds no firmware file:
+// The drive plug-ins' firmware headers derive from these; the firmware import and download dialogs list and check them.
+// Headers that do not read their own file format (as the CMAX's) start with this container, whose layout is chosen
+// because no file names it:
 //   8 bytes header version (ASCII, zero padded, e.g. "1.09"), 1 byte device identifier, 4 bytes family ID,
 //   4 bytes header length (from the file start, little-endian), then the device's header data up to the header length,
 //   then the firmware data.

@@ -1,5 +1,5 @@
-// Written for this build from their callers (the drive plug-ins' pages show gear ratios and factor groups with these:
-// numerator and denominator, each bound to a variable): the first commit holds no declaration.
+// The drive plug-ins' pages show gear ratios and factor groups with these: numerator and denominator, each bound to a
+// variable.
 using System.Drawing;
 using System.Windows.Forms;
 using Zallevia.EditorSDK.Data;

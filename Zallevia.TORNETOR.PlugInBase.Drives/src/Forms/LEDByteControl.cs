@@ -1,5 +1,5 @@
-// Written for this build from their callers (the drive plug-ins' online pages show digital inputs and outputs as rows of
-// LEDs, each LED one bit of a variable chosen by a mapping adapter): the first commit holds no declaration.
+// The drive plug-ins' online pages show digital inputs and outputs as rows of LEDs, each LED one bit of a variable
+// chosen by a mapping adapter.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

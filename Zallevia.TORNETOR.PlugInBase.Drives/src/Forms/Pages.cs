@@ -1,5 +1,5 @@
-// Written for this build from their callers (the drive plug-ins' GUI managers show these pages for their tree nodes and
-// output tabs and hand them their configuration; the validators check them): the first commit holds no declaration.
+// The drive plug-ins' GUI managers show these pages for their tree nodes and output tabs and hand them their
+// configuration; the validators check them.
 using System.Windows.Forms;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms

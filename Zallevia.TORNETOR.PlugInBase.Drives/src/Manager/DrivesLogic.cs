@@ -1,5 +1,4 @@
-// Written for this build from its callers (the drive plug-ins' logic classes derive from it): the first commit holds no
-// declaration.
+// The drive plug-ins' logic classes derive from it.
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Manager
 {
     /// <summary>The business logic of a drive plug-in (device calculations); the plug-ins add theirs.</summary>

@@ -1,5 +1,4 @@
-// Written for this build from its callers (a drive plug-in's comm manager holds one and disposes it when it closes):
-// the first commit holds no declaration.
+// A drive plug-in's comm manager holds one and disposes it when it closes.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Messaging

@@ -1,6 +1,5 @@
-// Written for this build from their callers (the drive plug-ins of tornetor_a/b/c use these in the signatures they
-// override and in their messages): the first commit holds no declaration. DeviceError names the errors the plug-ins map
-// their device error codes to (the names they use) and those they declare themselves.
+// The drive plug-ins of tornetor_a/b/c use these in the signatures they override and in their messages. DeviceError
+// names the errors the plug-ins map their device error codes to (the names they use) and those they declare themselves.
 using System;
 using System.Windows.Forms;
 

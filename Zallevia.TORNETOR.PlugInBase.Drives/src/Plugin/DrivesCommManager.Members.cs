@@ -1,6 +1,6 @@
-// Written for this build from their callers (the drive plug-ins send CI commands, with the checksum where the device
-// wants one; they run methods on the device's connection by its descriptor, read the history of the calls, hold the
-// cyclic calls and check the device's password): the first commit holds no declaration.
+// The drive plug-ins send CI commands, with the checksum where the device wants one; they run methods on the
+// device's connection by its descriptor, read the history of the calls, hold the cyclic calls and check the device's
+// password.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

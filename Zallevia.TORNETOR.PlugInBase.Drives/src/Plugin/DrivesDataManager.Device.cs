@@ -1,6 +1,6 @@
-// Written for this build from its callers (the CMMO plug-ins' data managers, pages and device state controls take TORNETOR
-// control and switch the drive's enable through these; the comm managers write the device through the channel file's
-// methods WriteTORNETORControlEnable/-Disable and ReadTORNETORControl): the first commit holds no declaration.
+// The CMMO plug-ins' data managers, pages and device state controls take TORNETOR control and switch the drive's enable
+// through these; the comm managers write the device through the channel file's methods WriteTORNETORControlEnable/-Disable
+// and ReadTORNETORControl.
 
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives

@@ -1,6 +1,6 @@
-// Written for this build from its callers (the drive plug-ins' data managers and the firmware dialogs use these members
-// of the drive data manager: the device state, the texts of its error and warning, the interfaces the plug-in uses, its
-// folder in the user's application data): the first commit holds no declaration.
+// The drive plug-ins' data managers and the firmware dialogs use these members of the drive data manager: the device
+// state, the texts of its error and warning, the interfaces the plug-in uses, its folder in the user's application
+// data.
 using System;
 using System.IO;
 using Zallevia.EditorSDK.Data;

@@ -1,7 +1,7 @@
-// Written for this build from its callers (the drive plug-ins' GUI managers build their device tree, online menu and
-// output pages with these members and show messages with ShowMessageBox): the first commit holds no declaration.
-// Selecting a tree node shows its parameter page in the main control (the page is created once, with the node's
-// configuration, and gets the plug-in's service provider); the pages of the device tree give the plug-in's transfers.
+// The drive plug-ins' GUI managers build their device tree, online menu and output pages with these members and show
+// messages with ShowMessageBox. Selecting a tree node shows its parameter page in the main control (the page is
+// created once, with the node's configuration, and gets the plug-in's service provider); the pages of the device tree
+// give the plug-in's transfers.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

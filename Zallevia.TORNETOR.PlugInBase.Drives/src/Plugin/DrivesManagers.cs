@@ -1,5 +1,5 @@
-// Written for this build from their callers (the comm, GUI and data managers of the drive plug-ins of tornetor_a/b/c
-// derive from them; the members are the ones they override or call through base): the first commit holds no declaration.
+// The comm, GUI and data managers of the drive plug-ins of tornetor_a/b/c derive from them; the members are the ones
+// they override or call through base.
 using System;
 using System.Linq;
 using System.Net;

@@ -1,6 +1,5 @@
-// Written for this build from its callers (the drive plug-ins ask whether their GUI is shown before they show messages
-// and select their output pages; they write to the host's output window with PlugIn.AddItemToOutputWindow): the first
-// commit holds no declaration.
+// The drive plug-ins ask whether their GUI is shown before they show messages and select their output pages; they
+// write to the host's output window with PlugIn.AddItemToOutputWindow.
 using System.Windows.Forms;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives

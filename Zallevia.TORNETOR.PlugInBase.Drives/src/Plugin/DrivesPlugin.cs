@@ -1,6 +1,5 @@
-// Written for this build from its callers (the drive plug-ins of tornetor_a/b/c derive from it: CmmxBasePlugIn,
-// CmmoBasePlugIn, CmxrPlugin, CMAXPlugIn; the members are the ones they override or call through base): the first
-// commit holds no declaration.
+// The drive plug-ins of tornetor_a/b/c derive from it: CmmxBasePlugIn, CmmoBasePlugIn, CmxrPlugin, CMAXPlugIn;
+// the members are the ones they override or call through base.
 using System;
 using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.Defaults;

@@ -1,5 +1,4 @@
-// Written for this build from their callers (the drive plug-ins' GUI managers, online pages and filters use them): the
-// first commit holds no declaration.
+// The drive plug-ins' GUI managers, online pages and filters use them.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.Classes

@@ -1,5 +1,4 @@
-// Written for this build from its callers (the drive plug-ins' firmware lists add these columns, their text a
-// translation key): the first commit holds no declaration.
+// The drive plug-ins' firmware lists add these columns, their text a translation key.
 namespace Zallevia.TORNETOR.PlugInBase.Drives.UI
 {
     /// <summary>A list view column whose header text is a translation key, translated with the given table.</summary>

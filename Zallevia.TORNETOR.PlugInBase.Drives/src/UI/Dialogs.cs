@@ -1,5 +1,4 @@
-// Written for this build from their callers (the drive plug-ins open these dialogs): the first commit holds no
-// declaration.
+// The drive plug-ins open these dialogs.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

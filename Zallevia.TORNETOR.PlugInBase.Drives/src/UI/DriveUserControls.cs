@@ -1,6 +1,6 @@
-// Written for this build from their callers (the drive plug-ins' pages and online pages place these controls, bind them to
-// their variables and handle the requests they raise): the first commit holds no declaration. The controls show the
-// variables of the plug-in's service provider and raise events; what a request does is up to the page.
+// The drive plug-ins' pages and online pages place these controls, bind them to their variables and handle the requests
+// they raise. The controls show the variables of the plug-in's service provider and raise events; what a request does is
+// up to the page.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

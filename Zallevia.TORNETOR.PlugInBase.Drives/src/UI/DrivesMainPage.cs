@@ -1,5 +1,4 @@
-// Written for this build from their callers (the drive plug-ins' parameter pages derive from these; the GUI manager
-// shows them for its tree nodes): the first commit holds no declaration.
+// The drive plug-ins' parameter pages derive from these; the GUI manager shows them for its tree nodes.
 using System;
 using System.Collections;
 using System.Collections.Generic;

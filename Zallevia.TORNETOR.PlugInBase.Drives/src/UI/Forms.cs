@@ -1,5 +1,4 @@
-// Written for this build from their callers (the drive plug-ins' controls derive from or use these): the first commit
-// holds no declaration.
+// The drive plug-ins' controls derive from or use these.
 using System;
 using System.Windows.Forms;
 

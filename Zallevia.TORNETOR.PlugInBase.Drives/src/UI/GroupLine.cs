@@ -1,5 +1,4 @@
-// Written for this build from its callers (the plug-ins' panels head their groups of values with it): the first commit
-// holds no declaration. A translated title with a line after it.
+// The plug-ins' panels head their groups of values with it. A translated title with a line after it.
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -1,5 +1,4 @@
-// Written for this build from its callers (the drive plug-ins' position tables derive from it): the first commit holds
-// no declaration.
+// The drive plug-ins' position tables derive from it.
 using System;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms

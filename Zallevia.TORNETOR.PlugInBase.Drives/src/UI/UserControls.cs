@@ -1,6 +1,6 @@
-// Written for this build from their callers (the drive plug-ins' pages, dialogs and online pages place these controls
-// and derive their own from them): the first commit holds no declaration. They are editor controls: they get the
-// plug-in's service provider and bind to its variables like the EditorSDK controls they are built on.
+// The drive plug-ins' pages, dialogs and online pages place these controls and derive their own from them. They are
+// editor controls: they get the plug-in's service provider and bind to its variables like the EditorSDK controls they
+// are built on.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

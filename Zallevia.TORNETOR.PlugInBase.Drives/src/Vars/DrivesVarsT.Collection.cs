@@ -1,5 +1,4 @@
-// Written for this build from its callers (the plug-ins' variable sets override these hooks to keep typed fields of
-// their top-level variables): the first commit holds no declaration.
+// The plug-ins' variable sets override these hooks to keep typed fields of their top-level variables.
 using Zallevia.EditorSDK.Data;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives

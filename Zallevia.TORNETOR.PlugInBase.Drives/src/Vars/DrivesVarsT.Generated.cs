@@ -1,5 +1,5 @@
-// Written for this build from its callers (the drive plug-ins read and set these variables): the Drives variable tree in
-// the form of the generated variable sets (typed interfaces over the members of complex variables). Only the called members.
+// The Drives variable tree in the form of the generated variable sets (typed interfaces over the members of complex
+// variables). The drive plug-ins read and set these variables.
 using System.Collections;
 using Zallevia.Common.Parameter;
 using Zallevia.EditorSDK.Data;

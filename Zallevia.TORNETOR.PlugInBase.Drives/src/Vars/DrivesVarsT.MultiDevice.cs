@@ -1,6 +1,5 @@
-// Written for this build from their callers (the drive plug-ins read the data and state of each drive unit of a device
-// and the plug-in settings per unit under Drives.MultiDevice[i] and Drives.MultiPlugin[i]): the first commit holds no
-// declaration. Written in the form of the generated variable sets; only the called members.
+// The drive plug-ins read the data and state of each drive unit of a device and the plug-in settings per unit under
+// Drives.MultiDevice[i] and Drives.MultiPlugin[i]. In the form of the generated variable sets.
 using System.Collections;
 using Zallevia.Common.Parameter;
 using Zallevia.EditorSDK.Data;

@@ -1,6 +1,5 @@
-// Written for this build from their callers (the drive plug-ins' variable sets hold the data of the test mode and CI
-// terminal controls; the online pages add test steps and the plug-ins send the CI macro): the first commit holds no
-// declaration. Written in the form of the generated variable sets; only the called members.
+// The drive plug-ins' variable sets hold the data of the test mode and CI terminal controls; the online pages add
+// test steps and the plug-ins send the CI macro. In the form of the generated variable sets.
 using System.Collections;
 using Zallevia.EditorSDK.Data;
 

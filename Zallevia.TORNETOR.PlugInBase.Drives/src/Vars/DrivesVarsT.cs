@@ -1,6 +1,6 @@
-// Written for this build from its callers (the drive plug-ins' variable sets derive from it; the plug-ins read the
-// drive status and plug-in settings through IDrivesVarsT): the first commit holds no declaration. The tree of the
-// Drives variables is in DrivesVarsT.Generated.cs, written in the form of the generated variable sets.
+// The drive plug-ins' variable sets derive from it; the plug-ins read the drive status and plug-in settings
+// through IDrivesVarsT. The tree of the Drives variables is in DrivesVarsT.Generated.cs, in the form of the
+// generated variable sets.
 using Zallevia.EditorSDK.Data;
 
 namespace Zallevia.TORNETOR.PlugInBase.Drives

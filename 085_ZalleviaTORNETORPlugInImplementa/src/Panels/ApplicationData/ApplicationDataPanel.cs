@@ -1,5 +1,5 @@
-// Written for this build from its caller (the GUI manager puts it under the tree node "Application data"): the first
-// commit holds no declaration. The page's two parts are in the checkout (OperationModePanel, MessagesPanel); this page
+// The GUI manager puts it under the tree node "Application data". The page's two parts (OperationModePanel,
+// MessagesPanel) are separate panels; this page
 // shows them as tabs, as the motor page shows its parts.
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.ApplicationData
 {

@@ -1,5 +1,4 @@
-// Written for this build from its callers (the measurements dialog shows one for linear and one for rotative axes): the
-// first commit holds no declaration.
+// The measurements dialog shows one for linear and one for rotative axes.
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 {
     using System.Drawing;

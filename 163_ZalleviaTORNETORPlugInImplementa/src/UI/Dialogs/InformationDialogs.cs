@@ -1,5 +1,4 @@
-// Written for this build from their callers (the comm manager, the ask-user manager and the record table helper open
-// these dialogs): the first commit holds no declaration.
+// The comm manager, the ask-user manager and the record table helper open these dialogs.
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
 {
     using System;

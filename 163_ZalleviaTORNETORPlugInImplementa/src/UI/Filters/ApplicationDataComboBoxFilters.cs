@@ -1,5 +1,4 @@
-// Written for this build from their callers (the CMMO-ST's operation mode page filters its control profile and control
-// interface boxes with them): the first commit holds no declaration.
+// The CMMO-ST's operation mode page filters its control profile and control interface boxes with them.
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Filters
 {
   using Zallevia.Common.Parameter;

@@ -1,6 +1,6 @@
-// Written for this build from its callers: the CMMO-ST and EMCA GUI managers put it in an output tab that is shown while an
-// FHPP profile is active; the first commit holds no declaration. It shows the device state (as the terminal page does)
-// and beside it the words of the FHPP+ monitor response (Runtime.FHPPPlusMonitorDataResponse) as the plug-in reads them.
+// The CMMO-ST and EMCA GUI managers put it in an output tab that is shown while an FHPP profile is active. It shows the
+// device state (as the terminal page does) and beside it the words of the FHPP+ monitor response
+// (Runtime.FHPPPlusMonitorDataResponse) as the plug-in reads them.
 using System;
 using System.Globalization;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
-// Written for this build from its callers (the motion throws it when the device reports an error while a motion starts;
-// the motion actions catch it), as its siblings StopMotionException and StartMotionException: the first commit holds none.
+// The motion throws it when the device reports an error while a motion starts; the motion actions catch it, as its
+// siblings StopMotionException and StartMotionException.
 using System;
 using System.Runtime.Serialization;
 

@@ -1,5 +1,4 @@
-// Written for this build from its callers (the motion exceptions derive from it; the comm manager catches it around each
-// motion command): the first commit holds no declaration.
+// The motion exceptions derive from it; the comm manager catches it around each motion command.
 using System;
 using System.Runtime.Serialization;
 

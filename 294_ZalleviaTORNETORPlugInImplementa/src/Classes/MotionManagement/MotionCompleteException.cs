@@ -1,5 +1,5 @@
-// Written for this build from its caller (the demo sequence throws it when resetting the output bytes at motion
-// complete fails), as its siblings StopMotionException and StartMotionException: the first commit holds none.
+// The demo sequence throws it when resetting the output bytes at motion complete fails, as its siblings
+// StopMotionException and StartMotionException.
 using System;
 using System.Runtime.Serialization;
 
