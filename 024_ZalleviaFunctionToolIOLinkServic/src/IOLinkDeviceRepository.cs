@@ -138,14 +138,14 @@ namespace Zallevia.FunctionTool.IOLinkServices
             var deviceNode = GetOrAddNode(familyNode.Children, dd.Name);
             var existing = deviceNode.DeviceDescriptions.Cast<IOLinkDeviceDescription>()
                 .FirstOrDefault(d => d.DeviceIdentification == dd.DeviceIdentification);
-            if (existing != null)
-            {
-                deviceNode.DeviceDescriptions.Remove(existing);
-            }
-
             dd.IsLocal = true;
             dd.GetRepository = () => this;
             added = deviceNode.DeviceDescriptions.Add(dd);
+            // removed after the add: a node left without descriptions takes itself out of the tree
+            if (existing != null && existing != dd)
+            {
+                deviceNode.DeviceDescriptions.Remove(existing);
+            }
             Dirty = true;
             if (dd.CatalogItems != null)
             {

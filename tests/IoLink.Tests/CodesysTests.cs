@@ -31,12 +31,6 @@ namespace IoLink.Tests
     /// </summary>
     public class CodesysTests
     {
-        /// <summary>
-        /// The device prepared as known and not installed is found installed by the next tool; the failed test then does not
-        /// end (its CODESYS tool is disposed without being stopped and the tool management's Dispose waits).
-        /// </summary>
-        private const string Unfinished = "does not end yet: issue 42";
-
         private const string IoddName = "Test-PressureSwitch-20240301-IODD1.1.xml";
         private static readonly DeviceIdentification Device = new DeviceIdentification("IOLinkDevice", "04D2_00001267", "V1.2");
         private static readonly Zallevia.CoDeSys.Contract.DeviceIdentification CodesysDevice =
@@ -44,10 +38,10 @@ namespace IoLink.Tests
 
         /// <summary>
         /// The IO-Link services tool on a suite host without CODESYS installs the IODD into its repository and saves it
-        /// (its CODESYS installation finds no CODESYS); <paramref name="installed"/> false leaves it known, not installed.
-        /// The host is not destroyed: it would dispose the root service, whose folder the test goes on with.
+        /// (its CODESYS installation finds no CODESYS). The host is not destroyed: it would dispose the root service, whose
+        /// folder the test goes on with.
         /// </summary>
-        private static async Task PrepareRepositoryAsync(IoddRepositoryTests.RootService rootService, bool installed)
+        private static async Task PrepareRepositoryAsync(IoddRepositoryTests.RootService rootService)
         {
             var host = new Host(new ToolServiceLocator(new ToolManager()));
             host.RegisterHostService(rootService);
@@ -55,7 +49,6 @@ namespace IoLink.Tests
             await tool.InitializeAsync(host);
             var repository = (IOLinkDeviceRepository)(await tool.GetServiceAsync<IDeviceRepositoryService>()).GetRepository("IO-Link");
             await repository.InstallDeviceFromFileAsync(IoddRepositoryTests.WriteFile(IoddName, Encoding.UTF8.GetBytes(IoddRepositoryTests.PressureSwitchIodd)), CancellationToken.None, null);
-            ((IOLinkDeviceDescription)repository.GetDeviceDescription(Device)).IsLocal = installed;
             await repository.SaveAsync();
             tool.Dispose();
         }
@@ -82,7 +75,7 @@ namespace IoLink.Tests
             using (var rootService = new IoddRepositoryTests.RootService())
             {
                 var codesysFolder = Path.Combine(rootService.Root, "codesys");
-                await PrepareRepositoryAsync(rootService, true);
+                await PrepareRepositoryAsync(rootService);
                 using (var codesys = await StartCodesysAsync(codesysFolder))
                 {
                     var host = new Host(new ToolServiceLocator(codesys.Manager));
@@ -112,40 +105,49 @@ namespace IoLink.Tests
             }
         }
 
-        [Fact(Skip = Unfinished)]
+        [Fact]
         public async Task ThePluginsInstallCommandInstallsTheProjectsDeviceIntoTheRepositoryAndCodesys()
         {
             using (var rootService = new IoddRepositoryTests.RootService())
             {
                 var codesysFolder = Path.Combine(rootService.Root, "codesys");
-                await PrepareRepositoryAsync(rootService, false);
+                await PrepareRepositoryAsync(rootService);
                 using (var codesys = await StartCodesysAsync(codesysFolder))
                 {
-                    var host = new Host(new ToolServiceLocator(codesys.Manager));
-                    host.RegisterHostService(rootService);
-                    var tool = new IOLinkServicesTool();
-                    await tool.InitializeAsync(host);
-                    var repository = (IOLinkDeviceRepository)(await tool.GetServiceAsync<IDeviceRepositoryService>()).GetRepository("IO-Link");
-                    Assert.False(repository.GetDeviceDescription(Device).IsLocal);
-
-                    // the plug-in's device description manager with the needs the plug-in hands it (IOLinkPlugin.ResolveNeeds)
-                    var dialogs = new HostDialogs();
-                    var manager = new DeviceDescriptionManager
+                    try
                     {
-                        ComponentDataManager = () => new ProjectDevice(Device),
-                        HostDialogService = () => dialogs,
-                        IOLinkRepository = () => repository
-                    };
-                    await manager.InstallDeviceAsync();
+                        var host = new Host(new ToolServiceLocator(codesys.Manager));
+                        host.RegisterHostService(rootService);
+                        var tool = new IOLinkServicesTool();
+                        await tool.InitializeAsync(host);
+                        var repository = (IOLinkDeviceRepository)(await tool.GetServiceAsync<IDeviceRepositoryService>()).GetRepository("IO-Link");
 
-                    Assert.True(repository.GetDeviceDescription(Device).IsLocal);
-                    Assert.Single(dialogs.ProgressDialogs);
-                    Assert.NotNull((await CodesysRepositoryAsync(host)).GetDeviceDescription(CodesysDevice));
-                    Assert.True(File.Exists(Path.Combine(codesysFolder, "04D2_00001267", "V1.2", IoddName)));
-                    Assert.Equal(new[] { "162;04D2_00001267;V1.2" }, CodesysIdentifications(repository.GetDeviceDescription(Device)));
-                    tool.Dispose();
-                    host.DestroyHost();
-                    await codesys.StopAsync();
+                        // the repository reads only installed descriptions from its file: the device becomes known, not
+                        // installed, in this tool (its IODD stays in the repository folder)
+                        ((IOLinkDeviceDescription)repository.GetDeviceDescription(Device)).IsLocal = false;
+
+                        // the plug-in's device description manager with the needs the plug-in hands it (IOLinkPlugin.ResolveNeeds)
+                        var dialogs = new HostDialogs();
+                        var manager = new DeviceDescriptionManager
+                        {
+                            ComponentDataManager = () => new ProjectDevice(Device),
+                            HostDialogService = () => dialogs,
+                            IOLinkRepository = () => repository
+                        };
+                        await manager.InstallDeviceAsync();
+
+                        Assert.True(repository.GetDeviceDescription(Device).IsLocal);
+                        Assert.Single(dialogs.ProgressDialogs);
+                        Assert.NotNull((await CodesysRepositoryAsync(host)).GetDeviceDescription(CodesysDevice));
+                        Assert.True(File.Exists(Path.Combine(codesysFolder, "04D2_00001267", "V1.2", IoddName)));
+                        Assert.Equal(new[] { "162;04D2_00001267;V1.2" }, CodesysIdentifications(repository.GetDeviceDescription(Device)));
+                        tool.Dispose();
+                    }
+                    finally
+                    {
+                        // a CODESYS tool disposed without being stopped keeps the tool management's Dispose waiting
+                        await codesys.StopAsync();
+                    }
                 }
             }
         }
