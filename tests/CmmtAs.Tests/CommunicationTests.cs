@@ -32,15 +32,16 @@ namespace CmmtAs.Tests
             public Online(string address)
             {
                 // the connect waits 2 s for its completion on the thread pool (see LogicTests.Connected)
-                System.Threading.ThreadPool.SetMinThreads(16, 16);
+                System.Threading.ThreadPool.SetMinThreads(64, 64);
                 Drive = new CmmtAsDrive(IPAddress.Parse(address));
                 CmmtAsDescription.LoadDefaults(Drive);
-                var messenger = Messenger();
+                var logger = new TestLogger();
+                var messenger = new Zallevia.Tool.Sdk.Messenger.Messenger(logger);
                 Model = DataModelTests.LoadedModel(messenger);
                 var architecture = new Zallevia.Tool.CmmtAs.CmmtAsArchitectureSpecific();
                 Communication = new CmmtAsCommunication { Messenger = messenger, ArchitectureSpecificRequestDelegate = () => architecture };
                 var result = Communication.Connection.Connect(address, null, null);
-                Assert.True(result.IsOnline);
+                Assert.True(result.IsOnline, string.Join(Environment.NewLine, logger.Lines));
                 Communication.Connection.StartJobServer();
                 var login = new TaskCompletionSource<MethodReturnCode>();
                 Communication.Connection.LoginAsync(0x1234u, Encoding.UTF8.GetBytes("Admin"), (code, role) => login.TrySetResult(code));

@@ -47,7 +47,7 @@ namespace CmmtAs.Tests
         {
             // the connect waits 2 s for its completion on the thread pool, which also runs this test's task and the loops of
             // the earlier tests' connections: the pool starts with as many threads as the machine has cores
-            System.Threading.ThreadPool.SetMinThreads(16, 16);
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
             var logic = Compose();
             Assert.True(logic.SetConnectionAddress(address));
             logic.GetToolValue(InternalParameterAddresses.I28).ObjectValue = "Admin";

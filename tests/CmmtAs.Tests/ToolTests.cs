@@ -81,7 +81,7 @@ namespace CmmtAs.Tests
                 // architecture-specific services support
                 var communication = tool.GetCommunication();
                 // the connect waits 2 s for its completion on the thread pool (see LogicTests.Connected)
-                System.Threading.ThreadPool.SetMinThreads(16, 16);
+                System.Threading.ThreadPool.SetMinThreads(64, 64);
                 Assert.True(communication.Connection.Connect(address, null, null).IsOnline);
                 communication.Connection.Disconnect();
                 host.DestroyHost();

@@ -36,7 +36,7 @@ namespace Drives.Tests
                 var connection = new DrivesTestConnection { Messenger = messenger, ConnectWithDeviceWithoutFileSystemEnabled = true };
                 // the connect waits 2 s for its completion on the thread pool, which also runs the loops of the other tests'
                 // connections: the pool starts with as many threads as the machine has cores
-                System.Threading.ThreadPool.SetMinThreads(16, 16);
+                System.Threading.ThreadPool.SetMinThreads(64, 64);
 
                 var result = connection.Connect(address, null, null);
                 Assert.True(result.IsOnline);

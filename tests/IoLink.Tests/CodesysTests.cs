@@ -78,29 +78,41 @@ namespace IoLink.Tests
                 await PrepareRepositoryAsync(rootService);
                 using (var codesys = await StartCodesysAsync(codesysFolder))
                 {
-                    var host = new Host(new ToolServiceLocator(codesys.Manager));
-                    host.RegisterHostService(rootService);
-                    var tool = new IOLinkServicesTool();
-                    await tool.InitializeAsync(host);
-                    var repository = (IOLinkDeviceRepository)(await tool.GetServiceAsync<IDeviceRepositoryService>()).GetRepository("IO-Link");
+                    try
+                    {
+                        var host = new Host(new ToolServiceLocator(codesys.Manager));
+                        host.RegisterHostService(rootService);
+                        var tool = new IOLinkServicesTool();
+                        await tool.InitializeAsync(host);
+                        var repository = (IOLinkDeviceRepository)(await tool.GetServiceAsync<IDeviceRepositoryService>()).GetRepository("IO-Link");
 
-                    // the tool's start synchronises the repository with CODESYS; asked again, the running synchronisation answers
-                    await tool.StartAsync();
-                    Assert.True(await repository.SynchronizeCodesysAsync());
+                        // the tool's start synchronises the repository with CODESYS; asked again, the running synchronisation answers
+                        await tool.StartAsync();
+                        Assert.True(await repository.SynchronizeCodesysAsync());
 
-                    Assert.NotNull((await CodesysRepositoryAsync(host)).GetDeviceDescription(CodesysDevice));
-                    Assert.True(File.Exists(Path.Combine(codesysFolder, "04D2_00001267", "V1.2", IoddName)));
-                    Assert.Equal(new[] { "162;04D2_00001267;V1.2" }, CodesysIdentifications(repository.GetDeviceDescription(Device)));
-                    tool.Dispose();
-                    await codesys.StopAsync();
+                        Assert.NotNull((await CodesysRepositoryAsync(host)).GetDeviceDescription(CodesysDevice));
+                        Assert.True(File.Exists(Path.Combine(codesysFolder, "04D2_00001267", "V1.2", IoddName)));
+                        Assert.Equal(new[] { "162;04D2_00001267;V1.2" }, CodesysIdentifications(repository.GetDeviceDescription(Device)));
+                        tool.Dispose();
+                    }
+                    finally
+                    {
+                        await codesys.StopAsync();
+                    }
                 }
 
                 // CODESYS started again lists what its folder holds
                 using (var codesys = await StartCodesysAsync(codesysFolder))
                 {
-                    var host = new Host(new ToolServiceLocator(codesys.Manager));
-                    Assert.Equal("Pressure switch", (await CodesysRepositoryAsync(host)).GetAllDevices(true).Single().DeviceInfo.Name);
-                    await codesys.StopAsync();
+                    try
+                    {
+                        var host = new Host(new ToolServiceLocator(codesys.Manager));
+                        Assert.Equal("Pressure switch", (await CodesysRepositoryAsync(host)).GetAllDevices(true).Single().DeviceInfo.Name);
+                    }
+                    finally
+                    {
+                        await codesys.StopAsync();
+                    }
                 }
             }
         }

@@ -28,7 +28,8 @@ namespace Scan.Tests
 
         private void WithContainer(Action<ScanHandlerContainer> action)
         {
-            var container = new ScanHandlerContainer(true, new ArrayVar("DeviceData", new ScanInformationVar(), true)) { ConsoleMode = true, SearchTime = 1 };
+            // a lookup ends at its device's answer; the search time only bounds it (a loaded machine answers late)
+            var container = new ScanHandlerContainer(true, new ArrayVar("DeviceData", new ScanInformationVar(), true)) { ConsoleMode = true, SearchTime = 3 };
             try
             {
                 container.AddControl(new TaltetoScanHandler());
