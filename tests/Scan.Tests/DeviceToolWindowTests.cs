@@ -21,6 +21,14 @@ namespace Scan.Tests
         [DllImport("libX11.so.6")] private static extern int XFree(IntPtr data);
         [DllImport("libX11.so.6")] private static extern int XGrabServer(IntPtr display);
         [DllImport("libX11.so.6")] private static extern int XUngrabServer(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern IntPtr XSetErrorHandler(XErrorHandler handler);
+        [DllImport("libX11.so.6")] private static extern IntPtr XSetErrorHandler(IntPtr handler);
+
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        private delegate int XErrorHandler(IntPtr display, IntPtr errorEvent);
+
+        /// <summary>Ignores the error of a window that went away before its name was fetched.</summary>
+        private static readonly XErrorHandler IgnoreError = (display, errorEvent) => 0;
 
         /// <summary>True when a top-level window of the display has the given title.</summary>
         private static bool TopLevelWindowExists(string title)
@@ -28,7 +36,10 @@ namespace Scan.Tests
             IntPtr display = XOpenDisplay(IntPtr.Zero);
             if (display == IntPtr.Zero)
                 return false;
-            // no client destroys a window between the query and the name fetch (a gone window is an X error)
+            // no client destroys a window between the query and the name fetch; a client that ends meanwhile still takes its
+            // windows with it, and fetching a gone window's name is an X error, which the process's handler (Windows Forms',
+            // when a test has loaded it) would not take
+            IntPtr previousHandler = XSetErrorHandler(IgnoreError);
             XGrabServer(display);
             try
             {
@@ -51,6 +62,7 @@ namespace Scan.Tests
             {
                 XUngrabServer(display);
                 XCloseDisplay(display);
+                XSetErrorHandler(previousHandler);
             }
         }
 

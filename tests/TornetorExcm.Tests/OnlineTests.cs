@@ -178,13 +178,14 @@ namespace TornetorExcm.Tests
             drive.SetObject(0x2005, 0, FedpDrive.String16, firmware);
             answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Download;
             Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
-            drive.TraceData = new byte[] { 9, 8, 7, 6, 5 };
+            var recorded = new byte[] { 9, 8, 7, 6, 5 };
+            drive.TraceData = recorded;
             object shown = null;
             Zallevia.EditorSDK.CommandEventHandler show = (command, e) => shown = e.Parameter;
             plugin.DataManager.RegCommandHandler("ShowTrace", show);
             plugin.DataManager.SendCommand("UploadTrace", Zallevia.EditorSDK.CommandEventArgs.Empty);
             plugin.DataManager.UnregCommandHandler("ShowTrace", show);
-            Assert.Equal(drive.TraceData, Assert.IsType<byte[]>(shown));
+            Assert.Equal(recorded, Assert.IsType<byte[]>(shown));
         }
 
         [Fact]
