@@ -92,6 +92,11 @@ namespace TornetorCmmpAs.Tests
                 Assert.True(finished == true);
                 Assert.Equal(20, drive.Device.FlashedRecords);
                 Assert.Equal("4.1.1501.1.3", drive.Device.FirmwareVersion);
+                // going online again, the plug-in reads the new version
+                open.Comm().GoOffline();
+                Assert.True(open.GoOnline(drive));
+                open.Data.SendCommand(Commands.ReadDeviceData, null);
+                Assert.Equal("4.1.1501.1.3", open.Params.Runtime.Device.Data.FirmwareVersionText.Value);
                 open.Data.UnregCommandHandler(Commands.WizardDownloadFirmwareFinished, done);
             }
         }

@@ -67,6 +67,7 @@ namespace TornetorCmmsSt.Tests
         public void Dispose()
         {
             MessageBox.Showing -= Answer;
+            if (plugin.CommManager.Online) plugin.CommManager.GoOffline();
             plugin.Exit();
             par.Dispose();
             drive.Dispose();
@@ -75,6 +76,7 @@ namespace TornetorCmmsSt.Tests
         [Fact]
         public void TheFirmwareDialogDownloadsTheFirmwareIntoTheBootLoader()
         {
+            drive.LoadCanObjects(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cmmx-objects.txt"));
             using (var dialog = new FirmwareDialog((IEditorServiceProvider)plugin.DataManager))
             {
                 dialog.Show();
@@ -85,6 +87,9 @@ namespace TornetorCmmsSt.Tests
             Assert.Equal(new[] { "MessageDialogProceedFirmwareDownload", "MessageDialogFinishedFirmwareDownload" }, messages);
             Assert.Equal("2.5.7.1.3", drive.FirmwareVersion);
             Assert.Equal(3, drive.FlashedRecords);
+            // going online again, the plug-in reads the new version
+            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+            Assert.Equal("2.5.7.1.3", plugin.DataManager.Params.Runtime.Device.Data.FirmwareVersionText.Value);
         }
 
         [Fact]

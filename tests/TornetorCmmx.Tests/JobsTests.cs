@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using Zallevia.EditorSDK;
+using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers;
@@ -52,6 +53,27 @@ namespace TornetorCmmx.Tests
                 Pump(() => digital.Input8.Value == CMMXBaseVarsT.DigitalInputFunctionEnum.StartCourseProgram);
                 Assert.Equal(CMMXBaseVarsT.DigitalInputFunctionEnum.StartCourseProgram, digital.Input8.Value);
                 Assert.Equal(CMMXBaseVarsT.DigitalInputFunctionEnum.EnablePower, digital.Input4.Value);
+            }
+        }
+
+        [Fact]
+        public void TheDigitalIoPageShowsTheOptionCardTabWhileTheSlotHoldsAnIoExtension()
+        {
+            using (var open = new OpenPlugIn(show: true))
+            {
+                var node = open.TreeNodes().First(n => n.DrivesMainPageType == typeof(DigitalIOPanel));
+                open.Gui.MainControl.DeviceTree.SelectedNode = node;
+                Application.DoEvents();
+                var tabs = Find<TabControl>(node.DrivesMainPage);
+                Func<bool> optionCardShown = () => tabs.TabPages.Cast<TabPage>().Any(tab => ((TabableDrivesMainPage.TabablePage)tab.Tag).Page is DigitalOptionCardPanel);
+                Assert.False(optionCardShown());
+                var slot = open.Params.Cmmx.Configuration.OptionSlot0;
+                slot.Value = CMMXBaseVarsT.ConfigurationOptionSlotEnum.IOExtension;
+                Pump(optionCardShown);
+                Assert.True(optionCardShown());
+                slot.Value = CMMXBaseVarsT.ConfigurationOptionSlotEnum.Empty;
+                Pump(() => !optionCardShown());
+                Assert.False(optionCardShown());
             }
         }
 

@@ -590,7 +590,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
 
             _axisTreeNode.SetpointSelectionNode = AddAxisTreeNode(interfaceNode, Translations.InterfaceSetpointSelection.ID, "Zallevia.TORNETOR.PlugInImplementation.CmmxBase.EmbeddedResources.TreeView.Interface.bmp", typeof(SetpointPanel), GetAxisPageConfiguration(), afterSelectHandler);
 
-            AddAxisTreeNode(interfaceNode, Translations.InterfaceDigital.ID, "Zallevia.TORNETOR.PlugInImplementation.CmmxBase.EmbeddedResources.TreeView.Interface.bmp", typeof(DigitalIoPanel), GetAxisPageConfiguration(), afterSelectHandler);
+            AddAxisTreeNode(interfaceNode, Translations.InterfaceDigital.ID, "Zallevia.TORNETOR.PlugInImplementation.CmmxBase.EmbeddedResources.TreeView.Interface.bmp", typeof(DigitalIOPanel), GetAxisPageConfiguration(), afterSelectHandler);
             AddAxisTreeNode(interfaceNode, Translations.InterfaceAnalog.ID, "Zallevia.TORNETOR.PlugInImplementation.CmmxBase.EmbeddedResources.TreeView.Interface.bmp", typeof(AnalogPanel), GetAxisPageConfiguration(), afterSelectHandler);
             // All five fieldbus nodes share one caption. UpdateTabPages keeps at most one of them
             // visible.

@@ -515,14 +515,7 @@ namespace CmmpAsDriveStandIn
                 case "FWDE":
                     if (_state != "BOOT")
                         return "FWDERR:0002";
-                    // "Flashing": the new firmware identity comes from the S0 header fields.
-                    _values[734] = long.Parse(_downloadS0.Substring(52, 8), NumberStyles.AllowHexSpecifier);
-                    _values[733] = long.Parse(_downloadS0.Substring(60, 8), NumberStyles.AllowHexSpecifier);
-                    _values[732] = long.Parse(_downloadS0.Substring(68, 8), NumberStyles.AllowHexSpecifier);
-                    _saved[734] = _values[734];
-                    _saved[733] = _values[733];
-                    _saved[732] = _values[732];
-                    FlashedRecords = _downloadRecords.Count;
+                    Flash();
                     Restart();
                     return "OK!";
                 case "FWDC":
@@ -532,6 +525,31 @@ namespace CmmpAsDriveStandIn
                 default:
                     return "FWDERR:00FF";
             }
+        }
+
+        /// <summary>
+        /// "Flashing": the new firmware identity comes from the S0 header fields (version, application number, release).
+        /// It goes into the version objects 734, 733, 732 and into the CAN objects the plug-ins read it from, where the
+        /// drive holds them: the identity object 100A (text, as FirmwareVersion) and the CMMX objects 2F21 (version),
+        /// 2F22 (release), 2F23 (application number).
+        /// </summary>
+        private void Flash()
+        {
+            long version = long.Parse(_downloadS0.Substring(52, 8), NumberStyles.AllowHexSpecifier);
+            long application = long.Parse(_downloadS0.Substring(60, 8), NumberStyles.AllowHexSpecifier);
+            long release = long.Parse(_downloadS0.Substring(68, 8), NumberStyles.AllowHexSpecifier);
+            _values[734] = _saved[734] = version;
+            _values[733] = _saved[733] = application;
+            _values[732] = _saved[732] = release;
+            foreach (var cmmx in new[] { Tuple.Create(0x2F21, version), Tuple.Create(0x2F22, release), Tuple.Create(0x2F23, application) })
+            {
+                long key = Key(0, cmmx.Item1) << 8;
+                if (_values.ContainsKey(key))
+                    _values[key] = _saved[key] = cmmx.Item2;
+            }
+            if (_canStrings.ContainsKey("100A00"))
+                _canStrings["100A00"] = FirmwareVersion;
+            FlashedRecords = _downloadRecords.Count;
         }
 
         // The boot loader on the parameter text channel: null (the application answers), WAITING after RESET!, SERVICE.
@@ -579,10 +597,7 @@ namespace CmmpAsDriveStandIn
                     _downloadRecords.Add(line);
                 if (line[1] == '7' || line[1] == '8' || line[1] == '9')
                 {
-                    _values[734] = _saved[734] = long.Parse(_downloadS0.Substring(52, 8), NumberStyles.AllowHexSpecifier);
-                    _values[733] = _saved[733] = long.Parse(_downloadS0.Substring(60, 8), NumberStyles.AllowHexSpecifier);
-                    _values[732] = _saved[732] = long.Parse(_downloadS0.Substring(68, 8), NumberStyles.AllowHexSpecifier);
-                    FlashedRecords = _downloadRecords.Count;
+                    Flash();
                     _parBootLoader = null;
                 }
                 return "*";
