@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
+using Zallevia.Common.Contract;
 using Zallevia.Common.Contract.IO;
 using Zallevia.ComponentData.Contract.Device;
 using Zallevia.ComponentData.Device;
@@ -138,6 +139,36 @@ namespace CpxAp.Tests
             Assert.Equal(apdd.Length, repository.GetFiles(id).Single().Length);
             Assert.Equal(new[] { "IN-4", "IN-8" }, repository.CatalogItemProvider.GetCatalogItems()
                 .Select(c => c.MainEngineeringComponent.Product.OrderCode).ToArray());
+        }
+
+        [Fact]
+        public async Task SearchingAnOrderCodePrefixFindsTheInstalledDevice()
+        {
+            var repository = (IDeviceRepository2)new ApDeviceRepositoryService(new ApDeviceRepository(new MemoryDirectoryInfo("AP"), null)).GetRepository("AP");
+            var apdd = Encoding.UTF8.GetBytes(ApServicesTests.InputModuleWithApPorts);
+            await repository.InstallDeviceFromFileAsync(new MemoryFileInfo("IN-4", apdd), CancellationToken.None, null);
+            var found = new Found();
+
+            // the catalog items carry the order code in their product only, as the catalog generation makes them
+            await repository.SearchAsync("in-", found, CancellationToken.None);
+
+            Assert.Equal("0001_00000064", found.Descriptions.Single().DeviceIdentification.Id);
+        }
+
+        /// <summary>The search's result list, as the suite's catalog collects it.</summary>
+        private sealed class Found : IAsyncProgress<IDeviceDescription>
+        {
+            public List<IDeviceDescription> Descriptions { get; } = new List<IDeviceDescription>();
+
+            public Task ReportAsync(IDeviceDescription value)
+            {
+                Descriptions.Add(value);
+                return Task.CompletedTask;
+            }
+
+            public Task SupendAsync() => Task.CompletedTask;
+
+            public Task ResumeAsync() => Task.CompletedTask;
         }
 
         /// <summary>The suite's repository folders: here the AP repository's, in memory.</summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -5,6 +6,8 @@ using Xunit;
 using Zallevia.Commissioning.Common.DataContainers;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.Messenger;
+using Zallevia.Commissioning.DataModel.Interfaces;
+using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
 using Zallevia.Commissioning.DataModel.Iodd;
 using Zallevia.Plugin.IOLink.Interfaces.Messenger;
 using Zallevia.Plugin.IOLink.Logic.Communication.Diagnosis;
@@ -68,11 +71,8 @@ namespace IoLink.Tests
         public void DetailedDeviceStatusEntriesAreTheDiagnosisUntilTheDeviceClearsThem()
         {
             var messenger = new Messenger(new object(), null, null);
-            // the device's Detailed Device Status: two entries of three bytes (qualifier, event code)
-            var dataModel = LoadDataModel(messenger, iodd => iodd
-                .Replace(@"<StdVariableRef id=""V_DeviceStatus"" />", @"<StdVariableRef id=""V_DeviceStatus"" /><StdVariableRef id=""V_DetailedDeviceStatus"" fixedLengthRestriction=""2"" />")
-                .Replace(@"<VariableRef variableId=""V_DeviceStatus"" />", @"<VariableRef variableId=""V_DeviceStatus"" /><VariableRef variableId=""V_DetailedDeviceStatus"" />"));
-            foreach (var entry in dataModel.GetParameters().Where(p => Equals(p.ParameterDefinition.GetArrayDefinition().Item1, new IoddParameterArrayAddress(37))))
+            var dataModel = LoadDataModel(messenger, WithDetailedDeviceStatus);
+            foreach (var entry in DetailedDeviceStatus(dataModel))
                 entry.SetAs(new byte[] { 0xE4, 0x18, 0x00 });
             var diagnosis = new DiagnosisManager(() => dataModel) { Messenger = messenger };
             diagnosis.Initialize();
@@ -82,5 +82,32 @@ namespace IoLink.Tests
             diagnosis.AcknowledgeAll();
             Assert.Equal(2, diagnosis.DiagnosisDataItems.Count(i => i != null));
         }
+
+        [Fact]
+        public void AChangedDetailedDeviceStatusEntryChangesTheDiagnosisWhileOnline()
+        {
+            var messenger = new Messenger(new object(), null, null);
+            var dataModel = LoadDataModel(messenger, WithDetailedDeviceStatus);
+            // online, the entries hold what was read from the device (as the online logic starts and its reader applies)
+            dataModel.SetDataState(DataState.Online);
+            var entries = DetailedDeviceStatus(dataModel);
+            foreach (var entry in entries)
+                entry.OnlineItem.SetAs(new byte[] { 0xE4, 0x18, 0x00 });
+            var diagnosis = new DiagnosisManager(() => dataModel) { Messenger = messenger };
+            diagnosis.Initialize();
+
+            // the device's second entry now reports a temperature fault (appears, error)
+            entries[1].OnlineItem.SetAs(new byte[] { 0xF4, 0x40, 0x00 });
+
+            Assert.Equal(new[] { "Sensor drift", "Temperature fault" }, diagnosis.DiagnosisDataItems.Where(i => i != null).Select(i => i.DiagnosisDefinition.Name.Value));
+        }
+
+        // the device's Detailed Device Status: two entries of three bytes (qualifier, event code)
+        private static string WithDetailedDeviceStatus(string iodd) => iodd
+            .Replace(@"<StdVariableRef id=""V_DeviceStatus"" />", @"<StdVariableRef id=""V_DeviceStatus"" /><StdVariableRef id=""V_DetailedDeviceStatus"" fixedLengthRestriction=""2"" />")
+            .Replace(@"<VariableRef variableId=""V_DeviceStatus"" />", @"<VariableRef variableId=""V_DeviceStatus"" /><VariableRef variableId=""V_DetailedDeviceStatus"" />");
+
+        private static List<IParameter> DetailedDeviceStatus(IoddDataModel dataModel) =>
+            dataModel.GetParameters().Where(p => Equals(p.ParameterDefinition.GetArrayDefinition().Item1, new IoddParameterArrayAddress(37))).OrderBy(p => p.ParameterAddress).ToList();
     }
 }

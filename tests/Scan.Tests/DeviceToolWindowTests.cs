@@ -90,8 +90,9 @@ namespace Scan.Tests
             start.EnvironmentVariables["HOME"] = home;
             start.EnvironmentVariables["http_proxy"] = "http://127.0.0.1:9";
             start.EnvironmentVariables["WAY_STANDIN_ENDPOINT"] = "127.0.0.1:9";
-            // Mono's runtime now and then crashes natively (SIGSEGV while loading types on two threads, exit 134 with its
-            // "Native Crash Reporting"); only that case is started once more.
+            // Mono's runtime now and then crashes natively (a SIGSEGV in the runtime, e.g. while loading types on two threads: its
+            // "Native Crash Reporting", at times "Mono process hang detected" after it, and exit 134 or 139); only that case is
+            // started once more, whatever the exit code.
             for (int attempt = 1; ; attempt++)
             using (var process = Process.Start(start))
             {
@@ -109,7 +110,7 @@ namespace Scan.Tests
                 if (!exited)
                     process.Kill();
                 process.WaitForExit(10000);
-                if (exited && process.ExitCode == 134 && attempt < 5 && (stdout.Result + stderr.Result).Contains("Native Crash Reporting"))
+                if (attempt < 5 && (stdout.Result + stderr.Result).Contains("Native Crash Reporting"))
                     continue;
                 Assert.False(exited, "exit " + (exited ? process.ExitCode : 0) + ": " + stdout.Result + stderr.Result);
                 Assert.True(shown, "no ScanDialog window: " + stdout.Result + stderr.Result);

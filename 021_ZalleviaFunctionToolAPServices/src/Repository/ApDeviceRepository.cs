@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Common.Contract;
 using Zallevia.Common.Contract.IO;
+using Zallevia.ComponentData;
 using Zallevia.ComponentData.Contract;
 using Zallevia.ComponentData.Contract.Device;
 using Zallevia.ComponentData.Device;
@@ -251,7 +252,7 @@ namespace Zallevia.FunctionTool.APServices.Repository
         public Task SearchAsync(string searchText, IAsyncProgress<IDeviceDescription> resultHandler, CancellationToken cancellationToken)
         {
             return ReportAsync(AllDescriptions.Where(dd => dd.Node.ContainsText(searchText, false) || dd.CatalogItems.Safe()
-                .Any(c => c.OrderCode?.IndexOf(searchText, StringComparison.InvariantCultureIgnoreCase) >= 0)), resultHandler);
+                .Any(c => new CatalogItem(c).OrderCode?.IndexOf(searchText, StringComparison.InvariantCultureIgnoreCase) >= 0)), resultHandler);
         }
 
         public Task SearchAsync(DeviceIdentification deviceIdentification, IAsyncProgress<IDeviceDescription> resultHandler, CancellationToken ct)

@@ -129,6 +129,7 @@ namespace Zallevia.Plugin.IOLink.Logic.Communication.Diagnosis
         {
             if (sender is IParameter parameter && _detailedDeviceStatusArrayParameters.Contains(parameter))
             {
+                ParseDetailedDeviceStatusElement(parameter);
             }
         }
 
