@@ -112,6 +112,9 @@ namespace TornetorCmmsSt.Tests
             Assert.Equal(CMMXBaseVarsT.ConfigurationLoadVoltageEnum.Entry24, Params.Cmmx.Configuration.Controller.LoadVoltage.Value);
             Assert.Equal(201, Params.Cmmx.Configuration.Controller.Id.Value);
             Assert.Equal(1003, Params.Cmmx.Axis.Configuration.Axis.Id.Value);
+            // the closed loop of the new configuration is simulated without a warning
+            Assert.Empty(messages);
+            Assert.Equal(CMMXBaseVarsT.ClosedLoopSettingsConditionEnum.CalculatedValues, Params.Cmmx.Axis.Controller.ClosedLoopSettings.ClosedLoopSettingsCondition.Value);
         }
 
         private static IEnumerable<DrivesTreeNode> Nodes(TreeNodeCollection nodes)

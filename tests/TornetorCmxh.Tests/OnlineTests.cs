@@ -201,16 +201,50 @@ namespace TornetorCmxh.Tests
             Assert.Equal(1502L, Convert.ToInt64(plugin.Params.CmmoBase.Data.Controller.Fieldbus.ModbusTCP.Port.Value));
         }
 
-        [Fact]
-        public void ABackupOfTheCmxhsDataIsRestoredIntoTheDevice()
+        /// <summary>Goes online to the CMXH (firmware 1.3, record 1 at X 55) and takes the device's data into the project.</summary>
+        private void GoOnlineTakingTheDevicesData()
         {
             DeviceIsTheProjectsCmxh();
             var firmware = new byte[16];
             System.Text.Encoding.ASCII.GetBytes("1.3.0.0").CopyTo(firmware, 0);
             drive.SetObject(0x2005, 0, FedpDrive.String16, firmware);
-            plugin.Params.CmmoBase.Data.Controller.RecordTable.List[1].TargetX.Value = 55;
-            answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Download;
+            var name = new byte[32];
+            System.Text.Encoding.ASCII.GetBytes("CMXH").CopyTo(name, 0);
+            drive.SetObject(0x2001, 0, FedpDrive.String32, name);
+            drive.SetObject(0x2112, 2, FedpDrive.SInt32, BitConverter.GetBytes(55));   // the record table, record 1
+            answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Upload;
             Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+        }
+
+        [Fact]
+        public void TheUploadedDataAreExportedAsParameterFileAndImportedBack()
+        {
+            GoOnlineTakingTheDevicesData();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".fpf");
+            try
+            {
+                // the export dialog's command, then the import dialog's
+                var information = new Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util.DeviceDataExportInformation { FilePath = file, Comment = "export",
+                    ExportFormat = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums.ExportFormat.ZalleviaParameterFile };
+                plugin.DataManager.SendCommand("ExportDeviceData", new Zallevia.EditorSDK.CommandEventArgs(information));
+                Assert.True(File.Exists(file), string.Join(" | ", messages));
+                plugin.Params.CmmoBase.Data.Controller.RecordTable.List[1].TargetX.Value = 1;
+                var import = new Zallevia.EditorSDK.CommandEventArgs(file);
+                plugin.DataManager.SendCommand("ImportDeviceData", import);
+                Assert.Null(import.ReturnValue);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            Assert.Empty(messages);
+            Assert.Equal(55, plugin.Params.CmmoBase.Data.Controller.RecordTable.List[1].TargetX.Value);
+        }
+
+        [Fact]
+        public void ABackupOfTheCmxhsUploadedDataIsRestoredIntoTheDevice()
+        {
+            GoOnlineTakingTheDevicesData();
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".fpf");
             plugin.DataManager.SendCommand("BackupDeviceData", new Zallevia.EditorSDK.CommandEventArgs(file));
             drive.SetObject(0x2112, 2, FedpDrive.SInt32, BitConverter.GetBytes(1));

@@ -228,14 +228,18 @@ namespace TornetorExcm.Tests
         }
 
         [Fact]
-        public void ABackupOfTheExcmsDataIsRestoredIntoTheDevice()
+        public void ABackupOfTheExcmsUploadedDataIsRestoredIntoTheDevice()
         {
             DeviceIsTheProjectsExcm();
             var firmware = new byte[16];
             System.Text.Encoding.ASCII.GetBytes("1.2.0.0").CopyTo(firmware, 0);
             drive.SetObject(0x2005, 0, FedpDrive.String16, firmware);
-            plugin.Params.CmmoBase.Data.Controller.RecordTable.List[1].TargetX.Value = 55;
-            answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Download;
+            var name = new byte[32];
+            System.Text.Encoding.ASCII.GetBytes("EXCM-30").CopyTo(name, 0);
+            drive.SetObject(0x2001, 0, FedpDrive.String32, name);
+            drive.SetObject(0x2121, 1, FedpDrive.SInt32, BitConverter.GetBytes(55));
+            // the device's data are taken into the project
+            answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Upload;
             Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".fpf");
             plugin.DataManager.SendCommand("BackupDeviceData", new Zallevia.EditorSDK.CommandEventArgs(file));

@@ -1,16 +1,21 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Windows.Forms;
 using Zallevia.Common.Translation;
 using Zallevia.EditorSDK;
 using Zallevia.TORNETOR.Interfaces.PlugInInterface;
+using Zallevia.TORNETOR.PlugInBase.Communication.MultiParameterFedpProtocol;
+using Zallevia.TORNETOR.PlugInBase.Drives.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 using Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain.Enums;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 
 using ProductTypes = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums.DeviceType;
 
@@ -45,6 +50,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.Managers
             this.ServiceProvider.RegCommandHandler("DownloadOptimizeVelocityControl", this.DownloadOptimizeVelocityControl);
             this.ServiceProvider.RegCommandHandler("UploadOptimizePositionControl", this.UploadOptimizePositionControl);
             this.ServiceProvider.RegCommandHandler("DownloadOptimizePositionControl", this.DownloadOptimizePositionControl);
+            this.ServiceProvider.RegCommandHandler("ExportDeviceData", this.ExportDeviceData);
 
             ////For Automation
             this.ServiceProvider.RegCommandHandler("CheckPluginValidity", this.CheckPluginValidity);
@@ -66,6 +72,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.Managers
             this.ServiceProvider.UnregCommandHandler("DownloadOptimizeVelocityControl", this.DownloadOptimizeVelocityControl);
             this.ServiceProvider.UnregCommandHandler("UploadOptimizePositionControl", this.UploadOptimizePositionControl);
             this.ServiceProvider.UnregCommandHandler("DownloadOptimizePositionControl", this.DownloadOptimizePositionControl);
+            this.ServiceProvider.UnregCommandHandler("ExportDeviceData", this.ExportDeviceData);
 
             ////For Automation
             this.ServiceProvider.UnregCommandHandler("CheckPluginValidity", this.CheckPluginValidity);
@@ -410,6 +417,43 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.Managers
         private void DownloadOptimizePositionControl(string sender, CommandEventArgs args)
         {
             this.ExecuteSyncMethod("DownloadOptimizePositionControl");
+        }
+
+        /// <summary>
+        /// "ExportDeviceData" command: writes the project's motor and axis configuration, its hidden motor data and every
+        /// page into the file of the export dialog (the command's parameter), in the format chosen there.
+        /// </summary>
+        private void ExportDeviceData(string command, CommandEventArgs e)
+        {
+            if (!this.Plugin.IsValid())
+            {
+                this.Plugin.DrivesGuiManager.ShowMessageBox(this.Translations.DialogErrorMessagesExportDeviceDataInvalidData.ID, this.Translations.DialogErrorMessagesTitle.ID, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            try
+            {
+                var methods = new List<string> { "DownloadMotorAndAxisConfiguration", "DownloadMotorConfigurationHidden", "DownloadMotorParameterHidden" };
+                foreach (CommunicationAdapter adapter in this.Plugin.DrivesGuiManager.GetCommunicationAdapters())
+                {
+                    methods.AddRange(adapter.GetDownloadMethods() ?? new string[0]);
+                }
+
+                this.MethodList.Merge("DynamicExportMethod", methods.ToArray());
+                var exportMethod = (GenericMultiParameterFedpCommunicationMethod)this.MethodList["DynamicExportMethod"];
+                this.MethodList.Remove("DynamicExportMethod");
+
+                var exportInformation = (DeviceDataExportInformation)e.Parameter;
+                new ExportParameterFactory(this.ServiceProvider).GetExportManager(exportInformation.ExportFormat).Export(exportMethod.Export(), exportInformation.FilePath, exportInformation.Comment);
+            }
+            catch (NotSupportedException)
+            {
+                this.Plugin.DrivesGuiManager.ShowMessageBox(this.Translations.DialogErrorMessagesExportDeviceDataEmptyProject.ID, this.Translations.DialogErrorMessagesTitle.ID, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception)
+            {
+                this.Plugin.DrivesGuiManager.ShowMessageBox(this.Translations.DialogErrorMessagesExportDeviceData.ID, this.Translations.DialogErrorMessagesTitle.ID, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         ////For Automation
