@@ -22,7 +22,14 @@ namespace Zallevia.Plugin.CPX_AP.Common
                 return;
             }
 
-            action();
+            try
+            {
+                action();
+            }
+            catch (NotImplementedException)
+            {
+                // a runtime that cannot launch a debugger (Mono's Debugger.Launch) leaves the check out
+            }
 #endif
         }
 

@@ -31,8 +31,8 @@ namespace Zallevia.ToolSuite.Core
 
     /// <summary>
     /// Reads the suite's command line. Switches start with "-" or "/" and are not
-    /// case sensitive; a value follows its switch as the next argument or after "=" or ":". Switches it does not know are
-    /// kept, in order, for the optional debug parser.
+    /// case sensitive; a value follows its switch as the next argument or after "=" or ":" (a switch there is a missing
+    /// value). Switches it does not know are kept, in order, for the optional debug parser.
     /// </summary>
     public class CommandLineParser
     {
@@ -49,7 +49,7 @@ namespace Zallevia.ToolSuite.Core
             for (var i = 0; i < args.Length; i++)
             {
                 var arg = args[i];
-                if (arg.Length < 2 || (arg[0] != '-' && arg[0] != '/'))
+                if (!IsSwitch(arg))
                 {
                     if (CommandLineArguments.FileToOpen == null && !string.IsNullOrWhiteSpace(arg))
                         CommandLineArguments.FileToOpen = arg;
@@ -71,7 +71,7 @@ namespace Zallevia.ToolSuite.Core
                 {
                     if (value != null)
                         return value;
-                    if (i + 1 < args.Length)
+                    if (i + 1 < args.Length && !IsSwitch(args[i + 1]))
                         return args[++i];
                     ok = false;
                     return null;
@@ -111,5 +111,7 @@ namespace Zallevia.ToolSuite.Core
             UnknownCommandLineArguments = unknown.ToArray();
             return ok;
         }
+
+        private static bool IsSwitch(string arg) => arg.Length >= 2 && (arg[0] == '-' || arg[0] == '/');
     }
 }

@@ -2,8 +2,10 @@
    mapped under Mono by Zallevia.Ethercat.DotNet.dll.config. No network is touched: Init accepts only the
    adapter name "standin" (or "standin:<n>" for n slaves, 1..8) and simulates that many slaves, each with
    an EtherCAT state machine and a small CoE object dictionary (SDO write stores, SDO read returns it): identity
-   (0x1008, 0x1018), device name (0x6503, 128 bytes), part number and device type (0x2103 sub 1 and 2, 50 bytes)
-   and MAC address (0x2203 sub 0..5, a byte each). */
+   (0x1008, 0x1018), device name (0x6503, 128 bytes), part number and device type (0x2103 sub 1 and 2, 50 bytes),
+   MAC address (0x2203 sub 0..5, a byte each), the parameter set save (0x2005: control sub 1, status sub 2, return
+   value sub 4) and the device reset (0x2000 sub 1). The slaves are devices on the adapter's bus: opening the same
+   adapter again finds them in Init with what they hold, another adapter name gives a bus of new slaves. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -24,11 +26,18 @@ typedef struct {
 #define MAX_DATA 128
 
 typedef struct { uint16_t index; uint8_t sub; int size; uint8_t data[MAX_DATA]; } SdoObject;
-typedef struct { SlaveInfo info; SdoObject objects[MAX_OBJECTS]; int objectCount; } Slave;
+typedef struct {
+    SlaveInfo info;
+    SdoObject objects[MAX_OBJECTS];
+    int objectCount;
+    SdoObject saved[MAX_OBJECTS]; /* the saved parameter set, which a reset restores */
+    int savedCount;
+} Slave;
 
 static Slave slaves[MAX_SLAVES];
 static int slaveCount = 0;
 static int opened = 0;
+static char adapter[32];
 
 enum { ST_INIT = 1, ST_PREOP = 2, ST_BOOT = 3, ST_SAFEOP = 4, ST_OP = 8 };
 
@@ -62,6 +71,13 @@ int Init(const char *device)
         n = atoi(device + 8);
     if (n < 1 || n > MAX_SLAVES)
         return 0;
+    if (strncmp(adapter, device, sizeof adapter) == 0) {
+        for (int i = 0; i < slaveCount; i++)
+            slaves[i].info.state = ST_INIT;
+        opened = 1;
+        return 1;
+    }
+    snprintf(adapter, sizeof adapter, "%s", device);
     memset(slaves, 0, sizeof slaves);
     slaveCount = n;
     for (int i = 0; i < n; i++) {
@@ -88,6 +104,12 @@ int Init(const char *device)
         put(s, 0x2103, 2, type, sizeof type);
         for (int b = 0; b < 6; b++)
             put(s, 0x2203, (uint8_t)b, &mac[b], 1);
+        uint8_t status = 0;
+        uint16_t result = 0;
+        put(s, 0x2005, 2, &status, 1);
+        put(s, 0x2005, 4, &result, 2);
+        memcpy(s->saved, s->objects, sizeof s->saved);
+        s->savedCount = s->objectCount;
     }
     opened = 1;
     return 1;
@@ -96,7 +118,6 @@ int Init(const char *device)
 void Close(void)
 {
     opened = 0;
-    slaveCount = 0;
 }
 
 int GetSlaveCount(void)
@@ -176,5 +197,24 @@ int SdoWrite(uint16_t slaveNr, uint16_t index, uint8_t subIndex, int pSize, cons
         return -5;
     o->size = pSize;
     memcpy(o->data, p, pSize);
+    uint8_t value = pSize > 0 ? *(const uint8_t *)p : 0, idle = 0;
+    if (index == 0x2005 && subIndex == 1) {
+        /* control 1 saves the parameter set (status 2 done, return value 0), control 0 returns the status to idle */
+        uint8_t status = value == 1 ? 2 : 0;
+        uint16_t result = 0;
+        if (value == 1) {
+            memcpy(s->saved, s->objects, sizeof s->saved);
+            s->savedCount = s->objectCount;
+        }
+        put(s, 0x2005, 2, &status, 1);
+        put(s, 0x2005, 4, &result, 2);
+    } else if (index == 0x2000 && subIndex == 1 && value == 1) {
+        /* the reset restarts the slave in Init with its saved parameter set, the save idle */
+        memcpy(s->objects, s->saved, sizeof s->objects);
+        s->objectCount = s->savedCount;
+        s->info.state = ST_INIT;
+        put(s, 0x2005, 1, &idle, 1);
+        put(s, 0x2005, 2, &idle, 1);
+    }
     return 1;
 }

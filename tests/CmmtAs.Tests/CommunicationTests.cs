@@ -29,12 +29,12 @@ namespace CmmtAs.Tests
             public readonly CmmtAsDataModel Model;
             public readonly CmmtAsCommunication Communication;
 
-            public Online(string address)
+            public Online(string address, Action<CmmtAsDrive> load = null)
             {
                 // the connect waits 2 s for its completion on the thread pool (see LogicTests.Connected)
                 System.Threading.ThreadPool.SetMinThreads(64, 64);
                 Drive = new CmmtAsDrive(IPAddress.Parse(address));
-                CmmtAsDescription.LoadDefaults(Drive);
+                (load ?? CmmtAsDescription.LoadDefaults)(Drive);
                 var logger = new TestLogger();
                 var messenger = new Zallevia.Tool.Sdk.Messenger.Messenger(logger);
                 Model = DataModelTests.LoadedModel(messenger);
@@ -120,14 +120,28 @@ namespace CmmtAs.Tests
         }
 
         [Fact]
-        public void ReadsAStringParameterToItsEnd()
+        public void ReadsAStringParameterOfTheDrivesTableToItsEnd()
         {
-            using (var online = new Online(CmmtAsDrive.LoopbackAddress(9)))
+            // the drive takes its parameters from a table file and its description, as its start command does
+            var table = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(table, $"0.71.0.0 char[{CmmtAsDescription.NocCodeLength}] {CmmtAsDescription.NocCode}\n");
+            try
             {
-                var nocCode = online.Parameter(0, 71);
-                var read = new TaskCompletionSource<IParameterisationResult>();
-                online.Communication.Parameterisation.ReadParametersAsync(new[] { nocCode }, r => read.TrySetResult(r));
-                Assert.Equal(CmmtAsDescription.NocCode, Wait(read).Parameters[nocCode].ElementValue);
+                using (var online = new Online(CmmtAsDrive.LoopbackAddress(9), drive =>
+                {
+                    drive.LoadTable(table);
+                    drive.DeviceDescription = CmmtAsDescription.XmlBytes();
+                }))
+                {
+                    var nocCode = online.Parameter(0, 71);
+                    var read = new TaskCompletionSource<IParameterisationResult>();
+                    online.Communication.Parameterisation.ReadParametersAsync(new[] { nocCode }, r => read.TrySetResult(r));
+                    Assert.Equal(CmmtAsDescription.NocCode, Wait(read).Parameters[nocCode].ElementValue);
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(table);
             }
         }
 

@@ -39,6 +39,14 @@ namespace CmxrComm.Tests
         }
 
         [Fact]
+        public void Connect_ToAnAddressWhereNothingListens_ReportsTheRefusal()
+        {
+            // The stand-in's port stays closed on an address of 127.0.0.0/8 that no fixture takes (they take 127.77.x.x)
+            var e = Assert.Throws<System.Net.Sockets.SocketException>(() => ControlInterface.ControlInterface.GetDefault().Connect("127.78.0.1", 5));
+            Assert.Equal(System.Net.Sockets.SocketError.ConnectionRefused, e.SocketErrorCode);
+        }
+
+        [Fact]
         public void ClosingAConnectionFromTwoThreadsAtOnceThrowsOnNeither()
         {
             // Disconnect closes the connection while its receive thread, woken by the shutdown, closes it once more

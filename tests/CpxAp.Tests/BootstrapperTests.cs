@@ -62,6 +62,27 @@ namespace CpxAp.Tests
             }
         }
 
+        [Fact]
+        public async Task TheToolManagementCreatesThePluginInAPluginProcess()
+        {
+            // outside a test host the debug build's developer aid asks for a debugger, which Mono cannot launch
+            var manager = new Zallevia.ToolManagement.ToolManager();
+            var errors = new List<Exception>();
+            manager.Initialize(null, null, null, ex => { errors.Add(ex); return true; });
+            try
+            {
+                var plugin = await manager.CreateToolAsync(new Manifest().ToolGuid, IsolationType.ProcessAny);
+                Assert.NotNull(manager.GetToolMonitor(plugin));
+                await Task.Run(() => manager.StopAndDisposeToolAsync(plugin));
+            }
+            finally
+            {
+                await Task.Run(manager.Dispose);
+            }
+
+            Assert.Empty(errors);
+        }
+
         /// <summary>The project's component data: the suite's component graph and the plug-in's component in it.</summary>
         private sealed class GraphComponentDataService : IComponentDataService
         {

@@ -70,6 +70,30 @@ namespace SuiteData.Tests
         [Fact]
         public async Task EthercatScanReportsEachSlaveWithTheNameTypePartNumberAndMacItHolds()
         {
+            var found = await ScanEthercatAsync("standin:2");
+            Assert.Equal(new[] { "StandIn-IO-1 StandIn-IO", "StandIn-IO-2 StandIn-IO" }, found.Select(d => d.Name + " " + d.Type));
+            var second = found[1].ConnectionStrings.Single().Parameters;
+            Assert.Contains(second, p => p.Key == "MAC" && p.Value == "00-0E-F0-EC-00-02");
+            Assert.Contains(second, p => p.Key == "Partnumber" && p.Value == "8000002");
+        }
+
+        [Fact]
+        public async Task AnEthercatSlaveIsRenamedAndKeepsItsSavedNameForTheNextScan()
+        {
+            // a bus of its own (three slaves), so the other scan's slaves keep their names
+            var slave = (await ScanEthercatAsync("standin:3")).Single(d => d.Name == "StandIn-IO-1");
+
+            // the device's settings with the new name, as the suite's name workflow (171) builds them
+            var settings = slave.ConnectionStrings.Single();
+            var parameters = settings.Parameters.Where(p => p.Key != "DeviceName").Concat(new[] { new KeyValuePair<string, string>("DeviceName", "feeder-left") });
+            await slave.GetAllDeviceFunctions().OfType<IChangeCommunicationSettings>().Single()
+                .WriteCommunicationSettingsAsync(new ConnectionString(settings.Name, settings.Type, settings.Value, parameters.ToArray()));
+
+            Assert.Equal(new[] { "feeder-left", "StandIn-IO-2", "StandIn-IO-3" }, (await ScanEthercatAsync("standin:3")).Select(d => d.Name).OrderBy(n => n));
+        }
+
+        private async Task<List<IDevice>> ScanEthercatAsync(string adapter)
+        {
             var found = new List<IDevice>();
             void OnFound(object sender, DeviceEventArgs e)
             {
@@ -80,19 +104,13 @@ namespace SuiteData.Tests
             try
             {
                 using (var source = new CancellationTokenSource())
-                    await _standIn.Service.ScanDevicesAsync(new[] { new KeyValuePair<string, string>(@"\Ethercat", "standin:2") }, source);
+                    await _standIn.Service.ScanDevicesAsync(new[] { new KeyValuePair<string, string>(@"\Ethercat", adapter) }, source);
             }
             finally
             {
                 _standIn.Service.DeviceFound -= OnFound;
             }
-            lock (found)
-            {
-                Assert.Equal(new[] { "StandIn-IO-1 StandIn-IO", "StandIn-IO-2 StandIn-IO" }, found.Select(d => d.Name + " " + d.Type));
-                var second = found[1].ConnectionStrings.Single().Parameters;
-                Assert.Contains(second, p => p.Key == "MAC" && p.Value == "00-0E-F0-EC-00-02");
-                Assert.Contains(second, p => p.Key == "Partnumber" && p.Value == "8000002");
-            }
+            lock (found) return found.ToList();
         }
 
         [Fact]

@@ -53,5 +53,16 @@ namespace SuitePrograms.Tests
 
             Assert.False(parser.Parse(value == null ? new[] { name } : new[] { name, value }));
         }
+
+        [Fact]
+        public void ASwitchInThePlaceOfAValueIsAMissingValueAndStaysASwitch()
+        {
+            var parser = new CommandLineParser();
+
+            Assert.False(parser.Parse(new[] { "-open", "-devdeploy" }));
+
+            Assert.Null(parser.CommandLineArguments.FileToOpen);
+            Assert.True(parser.CommandLineArguments.DevDeploy);
+        }
     }
 }

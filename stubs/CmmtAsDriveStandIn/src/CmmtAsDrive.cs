@@ -145,13 +145,17 @@ namespace CmmtAsDriveStandIn
 
         /// <summary>
         /// Reads a parameter table: one parameter a line, "axis.id.indexer.listIndexer type value" with the types
-        /// u8 s8 u16 s16 u32 s32 u64 s64 f32 f64 bool hex; '#' starts a comment.
+        /// u8 s8 u16 s16 u32 s32 u64 s64 f32 f64 bool hex, and char[N] for a text parameter of N characters (one a list
+        /// indexer from the line's on, filled with zeros after the text); '#' starts a comment.
         /// </summary>
         public void LoadTable(string path)
         {
-            foreach (var entry in ParseTable(File.ReadAllText(path)))
+            lock (sync)
             {
-                SetParameter(entry.Key.Item1, entry.Key.Item2, entry.Key.Item3, entry.Key.Item4, entry.Value);
+                foreach (var entry in ParseTable(File.ReadAllText(path), strings))
+                {
+                    Store(entry.Key, entry.Value);
+                }
             }
         }
 
@@ -537,7 +541,7 @@ namespace CmmtAsDriveStandIn
                     case FileParameterSet:
                         try
                         {
-                            foreach (var entry in ParseTable(Encoding.ASCII.GetString(data)))
+                            foreach (var entry in ParseTable(Encoding.ASCII.GetString(data), strings))
                             {
                                 Store(entry.Key, entry.Value);
                             }
@@ -571,7 +575,8 @@ namespace CmmtAsDriveStandIn
             return text.ToString();
         }
 
-        private static IEnumerable<KeyValuePair<Tuple<ushort, uint, ushort, ushort>, byte[]>> ParseTable(string text)
+        /// <summary>The table's parameters; the addresses of its text parameters go to texts.</summary>
+        private static IEnumerable<KeyValuePair<Tuple<ushort, uint, ushort, ushort>, byte[]>> ParseTable(string text, ICollection<Tuple<ushort, uint, ushort>> texts)
         {
             foreach (var raw in text.Split('\n'))
             {
@@ -580,8 +585,20 @@ namespace CmmtAsDriveStandIn
                 var parts = line.Split(new[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
                 var address = parts[0].Split('.');
                 if (parts.Length < 3 || address.Length != 4) throw new FormatException("Not a parameter line: " + line);
-                yield return new KeyValuePair<Tuple<ushort, uint, ushort, ushort>, byte[]>(
-                    Tuple.Create(ushort.Parse(address[0]), uint.Parse(address[1]), ushort.Parse(address[2]), ushort.Parse(address[3])), Encode(parts[1], parts[2]));
+                var key = Tuple.Create(ushort.Parse(address[0]), uint.Parse(address[1]), ushort.Parse(address[2]), ushort.Parse(address[3]));
+                if (!parts[1].StartsWith("char[", StringComparison.Ordinal) || !parts[1].EndsWith("]", StringComparison.Ordinal))
+                {
+                    yield return new KeyValuePair<Tuple<ushort, uint, ushort, ushort>, byte[]>(key, Encode(parts[1], parts[2]));
+                    continue;
+                }
+
+                var length = ushort.Parse(parts[1].Substring(5, parts[1].Length - 6), CultureInfo.InvariantCulture);
+                texts.Add(Tuple.Create(key.Item1, key.Item2, key.Item3));
+                for (var i = 0; i < length; i++)
+                {
+                    yield return new KeyValuePair<Tuple<ushort, uint, ushort, ushort>, byte[]>(
+                        Tuple.Create(key.Item1, key.Item2, key.Item3, (ushort)(key.Item4 + i)), new[] { i < parts[2].Length ? (byte)parts[2][i] : (byte)0 });
+                }
             }
         }
 

@@ -82,6 +82,13 @@ namespace ControlInterface.Internal
                         {
                             throw new Evvario.Communication.TimeoutException();
                         }
+                        // A refused connect ends the wait too and leaves its error on the socket.
+                        int error = (int)socket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Error);
+                        if (error != 0)
+                        {
+                            socket.Close();
+                            throw new SocketException(error);
+                        }
                     }
                     else
                     {
