@@ -67,19 +67,24 @@ namespace TornetorA.Tests
             window.Dispose();
         }
 
-        /// <summary>A CMMO-ST of firmware 1.8 with its type and feed constants (numerator, denominator of motor 1 and 2).</summary>
+        /// <summary>
+        /// The device's values of a file as the README starts the stand-in with them (--values: one assignment a line, # a comment).
+        /// </summary>
+        internal static void SetValues(FedpDrive drive, string file)
+        {
+            foreach (string line in File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file)).Where(l => l.Trim().Length > 0 && !l.TrimStart().StartsWith("#")))
+            {
+                Assert.True(drive.SetValue(line), line);
+            }
+        }
+
+        /// <summary>
+        /// The CMMO-ST of the README's stand-in (cmmo-st.txt): firmware 1.8, its type, the stepper motor and toothed belt axis
+        /// (gear ratios 1:1, digital I/O control), its name, system of measurement and feed constants.
+        /// </summary>
         private void SetUpDevice()
         {
-            drive.SetObject(0x2030, 1, FedpDrive.UInt32, BitConverter.GetBytes(CmmoStProductType));
-            // its type: stepper motor, 5 A, 24 V, digital I/O (bus protocol 0), PNP: CMMO-ST-C5-1-DIOP
-            foreach (var field in new[] { new[] { 3, 2 }, new[] { 4, 1 }, new[] { 5, 1 }, new[] { 6, 1 } })
-            {
-                drive.SetObject(0x2030, field[0], FedpDrive.UInt32, BitConverter.GetBytes(field[1]));
-            }
-            var firmware = new byte[16];
-            System.Text.Encoding.ASCII.GetBytes("1.8.0.0").CopyTo(firmware, 0);
-            drive.SetObject(0x2005, 0, FedpDrive.String16, firmware);
-            for (int sub = 1; sub <= 4; sub++) drive.SetObject(0x2104, sub, FedpDrive.SInt32, BitConverter.GetBytes(1));
+            SetValues(drive, "cmmo-st.txt");
         }
 
         [Fact]
@@ -93,9 +98,9 @@ namespace TornetorA.Tests
             Assert.False(plugin.CommManager.Online);
         }
 
-        // objects of the CMMO base's object list: configuration, closed loop, the records' target positions (subindex: record
-        // number + 1) and the digital inputs' image
-        private const int Configuration = 8256, ClosedLoop = 8458, RecordTargetX = 8466, IOBusInputs = 8263, DiagnosisFaultNumber = 8496;
+        // objects of the CMMO base's object list: closed loop, the records' target positions (subindex: record number + 1), the
+        // digital inputs' image and the diagnostic memory
+        private const int ClosedLoop = 8458, RecordTargetX = 8466, IOBusInputs = 8263, DiagnosisFaultNumber = 8496;
 
         private void Set(int index, int subindex, int value)
         {
@@ -109,13 +114,6 @@ namespace TornetorA.Tests
         private void GoOnlineWithTheDevicesData()
         {
             SetUpDevice();
-            drive.SetObject("MotorId", 701);
-            drive.SetObject("AxisId", 1001);
-            for (int sub = 7; sub <= 10; sub++) Set(Configuration, sub, 1);
-            Set(Configuration, 1, (int)CMMOBaseVarsT.ControlInterfacesEnum.DigitalIo);
-            var name = new byte[32];
-            System.Text.Encoding.ASCII.GetBytes("Axis1").CopyTo(name, 0);
-            drive.SetObject(0x2001, 0, FedpDrive.String32, name);
             answer = DeviceDataSyncDialog.DialogAction.Upload;
             Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
         }
@@ -220,6 +218,11 @@ namespace TornetorA.Tests
 
         /// <summary>Sends the start command and waits until the motion it started has ended; returns the drive's mode of operation.</summary>
         private long RunMotion(string startCommand, string stopCommand = null)
+        {
+            return RunMotion(plugin, drive, messages, startCommand, stopCommand);
+        }
+
+        internal static long RunMotion(CmmoBasePlugIn plugin, FedpDrive drive, List<string> messages, string startCommand, string stopCommand)
         {
             var moving = plugin.Params.CmmoBase.Plugin.Status.Motion.Moving;
             using (var stopped = new System.Threading.ManualResetEventSlim())
@@ -376,11 +379,13 @@ namespace TornetorA.Tests
         }
 
         [Fact]
-        public void TheTraceRecordedInTheDeviceIsUploadedOntoTheTracePage()
+        public void TheTraceRecordedInTheDeviceAfterADownloadIsUploadedOntoTheTracePage()
         {
             GoOnlineWithTheDevicesData();
             const int ActualValues = 8224;
-            drive.SetObject("SystemOfMeasurement", 1);
+            // a project in millimetres (system of measurement index 0) downloaded: the trace keeps the device's system of
+            // measurement (as the device stores it, index + 1)
+            plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Set(ActualValues, 1, 250);
             var configuration = plugin.Params.CmmoBase.Data.Trace.Configuration;
             configuration.Channel[0].DataType.Value = CMMOBaseVarsT.TraceDataTypesEnum.Numeric;
@@ -401,7 +406,7 @@ namespace TornetorA.Tests
             Assert.Equal(250.0, position.Values[0]);
         }
 
-        private static IEnumerable<DrivesTreeNode> AllNodes(System.Windows.Forms.TreeNodeCollection nodes)
+        internal static IEnumerable<DrivesTreeNode> AllNodes(System.Windows.Forms.TreeNodeCollection nodes)
         {
             foreach (DrivesTreeNode node in nodes.OfType<DrivesTreeNode>())
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using FedpDriveStandIn;
 using Xunit;
@@ -18,10 +19,8 @@ namespace TornetorA.Tests
     /// <summary>The EMCA plug-in goes online to the FEDP drive stand-in that holds the objects of the CMMO base's and the EMCA's channel files.</summary>
     public class EmcaOnlineTests : IDisposable
     {
-        private const uint EmcaProductType = 34079233;
-        // objects of the CMMO base's and the EMCA's object lists: identification, firmware, name, configuration, closed loop, CANopen
-        private const int FhppPlusMonitor = 8488, Identification = 0x2030, FirmwareVersion = 0x2005, DeviceName = 0x2001, Configuration = 8256, Axis = 8452,
-                          ClosedLoop = 8458, CanOpen = 8480;
+        // objects of the CMMO base's and the EMCA's object lists: FHPP+ monitor, identification, closed loop, CANopen, actual values
+        private const int FhppPlusMonitor = 8488, Identification = 0x2030, ClosedLoop = 8458, CanOpen = 8480, ActualValues = 8224;
         private readonly EmcaPlugIn plugin = new EmcaPlugIn();
         private readonly FedpDrive drive = new FedpDrive(IPAddress.Loopback, 0);
         private readonly List<string> messages = new List<string>();
@@ -73,28 +72,12 @@ namespace TornetorA.Tests
             drive.SetObject(index, subindex, type, BitConverter.GetBytes(value));
         }
 
-        private static byte[] Text(int size, string text)
-        {
-            var field = new byte[size];
-            System.Text.Encoding.ASCII.GetBytes(text).CopyTo(field, 0);
-            return field;
-        }
-
         private void GoOnline(CMMOBaseVarsT.BusProtocolsEnum protocol = CMMOBaseVarsT.BusProtocolsEnum.ProfiNet)
         {
-            // an EMCA of firmware 1.3, its type (EC motor, flange 67, size M, 24 V, connection T, encoder E, no brake, PROFINET:
-            // EMCA-EC-67-M-1TE-PN, the integrated motor 703), 1:1 feed constants and gear ratios, its name and digital I/O
-            Set(Identification, 1, FedpDrive.UInt32, unchecked((int)EmcaProductType));
+            // the EMCA of the README's stand-in (emca.txt: firmware 1.3, EMCA-EC-67-M-1TE-PN (the integrated motor 703) on
+            // the toothed belt axis, 1:1 feed constants and gear ratios, its name and digital I/O), with the bus protocol given
+            CmmoStOnlineTests.SetValues(drive, "emca.txt");
             Set(Identification, 2, FedpDrive.UInt32, (int)protocol);
-            int[] type = { 1, 0, 1, 0, 67, 1, 1, 2, 1 }; // subindex 3 to 11: technology, -, voltage, -, flange, size, connection, encoder, brake
-            for (int i = 0; i < type.Length; i++) Set(Identification, 3 + i, FedpDrive.UInt32, type[i]);
-            drive.SetObject(FirmwareVersion, 0, FedpDrive.String16, Text(16, "1.3.0.0"));
-            drive.SetObject(DeviceName, 0, FedpDrive.String32, Text(32, "Axis1"));
-            drive.SetObject("MotorId", 703);
-            drive.SetObject("AxisId", 1001);
-            for (int sub = 1; sub <= 4; sub++) Set(Axis, sub, FedpDrive.SInt32, 1);
-            for (int sub = 7; sub <= 10; sub++) Set(Configuration, sub, FedpDrive.SInt32, 1);
-            Set(Configuration, 1, FedpDrive.SInt32, (int)CMMOBaseVarsT.ControlInterfacesEnum.DigitalIo);
             Set(ClosedLoop, 1, FedpDrive.SInt32, 3);
             Set(CanOpen, 2, FedpDrive.SInt32, 12);
             // the project has the EMCA's controller, no motor and axis yet
@@ -117,6 +100,62 @@ namespace TornetorA.Tests
             Set(CanOpen, 2, FedpDrive.SInt32, 30);
             plugin.DataManager.SendCommand("UploadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(30, (int)plugin.Params.CmmoBase.Data.Controller.Fieldbus.CanOpen.CanID.Value);
+        }
+
+        /// <summary>
+        /// Online with the device's data, downloaded again (the motions start on a project that is up to date with the device):
+        /// the tool takes control of the drive and enables its operation.
+        /// </summary>
+        private void GoOnlineAndEnableTheDrive()
+        {
+            GoOnline();
+            plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            var data = (DrivesDataManager)plugin.DataManager;
+            data.SetTORNETORControlInDevice(true);
+            data.SetEnableOperationInDevice(true);
+            Assert.True(plugin.Params.Drives.Device.Status.EnableOperation.Value, string.Join(" | ", messages));
+        }
+
+        [Fact]
+        public void HomingRunsUntilTheDriveReportsTheAxisReferenced()
+        {
+            GoOnlineAndEnableTheDrive();
+            Assert.Equal((long)CMMOBaseVarsT.ModeOfOperationEnum.Homing, CmmoStOnlineTests.RunMotion(plugin, drive, messages, "StartHoming", null));
+            // the status that reports the axis referenced may come with the cycle after the motion's end
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => plugin.Params.CmmoBase.Device.Status.HomingValid.Value, 5000));
+        }
+
+        [Fact]
+        public void AJogRunsUntilItIsStopped()
+        {
+            GoOnlineAndEnableTheDrive();
+            Assert.Equal((long)CMMOBaseVarsT.ModeOfOperationEnum.JoggingPositiveX,
+                         CmmoStOnlineTests.RunMotion(plugin, drive, messages, "StartJogRightX", "StopCommand"));
+        }
+
+        [Fact]
+        public void TheTraceRecordedInTheDeviceIsUploadedOntoTheTracePage()
+        {
+            GoOnline();
+            Set(ActualValues, 1, FedpDrive.SInt32, 250);
+            var configuration = plugin.Params.CmmoBase.Data.Trace.Configuration;
+            configuration.Channel[0].DataType.Value = CMMOBaseVarsT.TraceDataTypesEnum.Numeric;
+            configuration.Channel[0].NumericData.Value = CMMOBaseVarsT.TraceNumericDataEnum.PositionActual;
+            configuration.TraceSettings.ValueCount.Value = 100;
+            // the EMCA's trace page, shown from its device tree
+            var gui = (DrivesGuiManager)plugin.GUIManager;
+            window.Controls.Add(gui.MainControl);
+            window.Show();
+            var node = CmmoStOnlineTests.AllNodes(gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.TracePage));
+            gui.MainControlPanel.DeviceTree.SelectedNode = node;
+            var page = gui.GetPage(node);
+
+            plugin.DataManager.SendCommand("StartTrace", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            plugin.DataManager.SendCommand("UploadTrace", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            var trace = page.Controls.OfType<Zallevia.EditorSDK.Forms.Trace.TraceControl>().Single().TraceManager.Current;
+            var position = Assert.Single(trace.Containers);
+            Assert.Equal(100, position.Values.Length);
+            Assert.Equal(250.0, position.Values[0]);
         }
 
         [Fact]
