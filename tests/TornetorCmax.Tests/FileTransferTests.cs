@@ -142,12 +142,9 @@ namespace TornetorCmax.Tests
             var checkedIds = new List<int>();
             foreach (CMAXVarsT.ITraceVariableT variable in trace.TraceVariableList)
             {
-                // the nominal and the actual position (sint16 both)
-                if (variable.Id.Value == 2 || variable.Id.Value == 3)
-                {
-                    variable.IsChecked.Value = true;
-                    checkedIds.Add(variable.Id.Value);
-                }
+                // the nominal and the actual position (sint16 both), not the others the page's defaults check
+                variable.IsChecked.Value = variable.Id.Value == 2 || variable.Id.Value == 3;
+                if (variable.IsChecked.Value) checkedIds.Add(variable.Id.Value);
             }
             Assert.Equal(2, checkedIds.Count);
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CpxTerminalStandIn;
 using Xunit;
@@ -8,6 +9,7 @@ using Zallevia.EditorSDK;
 using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX;
+using Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages.AxisX;
 using MessageBox = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox;
 using MessageShowingEventArgs = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageShowingEventArgs;
@@ -42,7 +44,7 @@ namespace TornetorCmax.Tests
             p.Drives.Plugin.Configuration.ActiveComport.Value = "COM1";
             p.CMAX.Configuration.ModulPosition.Value = CmaxModule;
             p.CMAX.Axis[0].IsUsed.Value = true;
-            // (as a loaded project holds them: the recalculations of a changed value need the units, which are not in the checkout)
+            // (as a loaded project holds them)
             var configuration = p.CMAX.Axis[0].Configuration;
             configuration.GetVar().SuspendValueChangedEvents();
             configuration.Cylinder.Type.Value = CMAXVarsT.CylinderTypeEnum.DSMI;
@@ -100,6 +102,43 @@ namespace TornetorCmax.Tests
         }
 
         [Fact]
+        public void AnotherDeviceNameIsReplacedByTheProjectsOnlyWithTheRightPassword()
+        {
+            Cmax.PnuTexts[(121 << 8) | 1] = "Gripper";
+            Cmax.Password = "4711";
+            cmax.Params.Password.TORNETORPassword.Value = "0815";
+            Assert.False(GoOnlineTakingTheProjectsName());
+            Assert.Equal("Gripper", Cmax.PnuTexts[(121 << 8) | 1]);
+
+            cmax.Params.Password.TORNETORPassword.Value = "4711";
+            Assert.True(GoOnlineTakingTheProjectsName(), string.Join(" | ", messages));
+            Assert.Equal("Lift1", Cmax.PnuTexts[(121 << 8) | 1]);
+        }
+
+        /// <summary>Goes online; the name dialog is answered "From Project" where that button is enabled, else closed (cancel).</summary>
+        private bool GoOnlineTakingTheProjectsName()
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                NameSynchronizationDialog dialog = Application.OpenForms.OfType<NameSynchronizationDialog>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                var fromProject = (Button)typeof(NameSynchronizationDialog).GetField("btnFromProject", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                if (fromProject.Enabled) fromProject.PerformClick();
+                else dialog.Close();
+            };
+            timer.Start();
+            try
+            {
+                return cmax.PlugIn.CommManager.GoOnline();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        [Fact]
         public void ThePagesOfBothAxesAreDownloadedAndUploaded()
         {
             // the module has every parameter the plug-in's PNU list names
@@ -109,9 +148,9 @@ namespace TornetorCmax.Tests
             // axis X's homing page: the velocity goes to the module in the device's unit (times the velocity's device factor)
             var x = cmax.Params.CMAX.Axis[0];
             int factor = x.SystemOfMeasurement.Velocity.Factor.DeviceFactor.Value;
-            x.HomingData.Velocity.Value = x.Limits.Application.VelocityHoming.Maximum.Value;
+            x.HomingData.Velocity.Value = 0.15;
             cmax.ServiceProvider.SendCommand("DownloadSinglePageCommand", new CommandEventArgs(new HomingXPage { ServiceProvider = cmax.ServiceProvider }));
-            Assert.Equal((uint)(x.HomingData.Velocity.Value * factor), Cmax.PnuValues[CpxTerminal.PnuKey(1, 1132, 1)]);
+            Assert.Equal((uint)Math.Round(0.15 * factor), Cmax.PnuValues[CpxTerminal.PnuKey(1, 1132, 1)]);
 
             // axis Y's jog page (the module's second axis): the module's values come back in the project's units
             Cmax.PnuValues[CpxTerminal.PnuKey(2, 532, 1)] = 3u * (uint)cmax.Params.CMAX.Axis[1].SystemOfMeasurement.Acceleration.Factor.DeviceFactor.Value;

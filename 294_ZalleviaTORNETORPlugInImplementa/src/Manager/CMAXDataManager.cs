@@ -223,6 +223,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
         {
             base.AfterOpen();
 
+            Plugin.DefaultsManager.EnableTriggers();
+
             // Hides/shows Ethernet port selection controls on GUI, depending on driver box index.
             // DA-1224 #2: not changeable in a CMAX device, because no mulitple ethernet port is supported. Driver box index can't be selected.
             Params.Drives.Plugin.Configuration.EthernetPortChangeSupported.Value = false;

@@ -101,12 +101,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         /// <summary>
         /// Goes online: opens the channel, checks the device (IsValidDeviceConnected, IsDeviceConfigurationValid,
         /// IsDeviceConnected: the device plug-ins read the device's information there, IsPluginVersionCompatible) and sets
-        /// the device status variables; a device that fails a check is left.
+        /// the device status variables; a device that fails a check is left. A plug-in on the standard password
+        /// (UsesStandardPassword) has it checked (CheckPassword) once the device is found, before its configuration.
         /// </summary>
         public override bool GoOnline()
         {
             if (!base.GoOnline()) return false;
-            if (!IsValidDeviceConnected() || !IsDeviceConfigurationValid() || !IsDeviceConnected() || !IsPluginVersionCompatible())
+            bool valid = IsValidDeviceConnected();
+            if (valid && DrivesVars != null && DrivesVars.Drives.Plugin.Configuration.UsesStandardPassword.Value) CheckPassword();
+            if (!valid || !IsDeviceConfigurationValid() || !IsDeviceConnected() || !IsPluginVersionCompatible())
             {
                 if (Online) base.GoOffline();
                 SetOnlineStatus(false);

@@ -508,7 +508,8 @@ namespace CpxTerminalStandIn
         /// A CMAX command: "S" (status) leaves the pending answer (or answers a file transfer's status, ending it after
         /// its last block), "C" (cancel) makes the module ready with no value (and cancels a file transfer),
         /// "<type>PC<index>6<pnu>" reads and "<type>PC<index>8<pnu><value>" writes a parameter (answer R<index>5<pnu><value>,
-        /// or R<index>7<pnu><error code> for an unknown parameter); anything else ends in the error state E10.01.
+        /// or R<index>7<pnu><error code> for an unknown parameter; the user password's from its state, <see cref="CmaxPassword"/>);
+        /// anything else ends in the error state E10.01.
         /// </summary>
         string CmaxCommand(int number, StandInModule m, string payload)
         {
@@ -543,7 +544,12 @@ namespace CpxTerminalStandIn
             string index = match.Groups["index"].Value.ToUpperInvariant(), pnu = match.Groups["pnu"].Value.ToUpperInvariant();
             int key = PnuKey(match.Groups["type"].Value == "2" ? 2 : 1, int.Parse(pnu, NumberStyles.HexNumber), int.Parse(index, NumberStyles.HexNumber));
             uint value;
-            string text;
+            string text = CmaxPassword(m, key & 0xFFFFFF, index, pnu, match.Groups["request"].Value == "8" ? match.Groups["value"].Value : null);
+            if (text != null)
+            {
+                pendingBr2 = string.Format("0,{0},{1}", number, text);
+                return "OK";
+            }
             if (m.PnuTexts.TryGetValue(key, out text))
             {
                 // a char parameter: the text travels as it is
@@ -567,6 +573,32 @@ namespace CpxTerminalStandIn
             }
             pendingBr2 = string.Format("0,{0},R{1}5{2}{3:X8}", number, index, pnu, value);
             return "OK";
+        }
+
+        /// <summary>
+        /// The CMAX's user password, the module's own: PNU 1192.4 reads its status (0 none, 1 entered, 2 not entered); a text
+        /// written to PNU 130.1 is compared with the password (a wrong one leaves or makes the status 2: refused) or, while
+        /// the module has none, becomes its password (entered); 0 written to PNU 1192.4 deletes the password. Another value
+        /// written there, or a deletion while the password is not entered, is refused with error 12 (the number chosen
+        /// because no file names it). PNU 130.1 reads empty, not the password. The answer (R&lt;index&gt;5&lt;pnu&gt;&lt;value&gt; or
+        /// R&lt;index&gt;7&lt;pnu&gt;&lt;error&gt;), null for another parameter.
+        /// </summary>
+        static string CmaxPassword(StandInModule m, int key, string index, string pnu, string written)
+        {
+            if (key == PnuKey(1, 130, 1))
+            {
+                if (written != null)
+                {
+                    if (m.Password.Length == 0) m.Password = written;
+                    m.PasswordEntered = m.Password.Length > 0 && written == m.Password;
+                }
+                return string.Format("R{0}5{1}", index, pnu);
+            }
+            if (key != PnuKey(1, 1192, 4)) return null;
+            if (written != null && (written.TrimStart('0') != string.Empty || (m.Password.Length > 0 && !m.PasswordEntered)))
+                return string.Format("R{0}7{1}{2:X8}", index, pnu, 12);
+            if (written != null) m.Password = string.Empty;
+            return string.Format("R{0}5{1}{2:X8}", index, pnu, m.Password.Length == 0 ? 0 : m.PasswordEntered ? 1 : 2);
         }
 
         /// <summary>

@@ -8,11 +8,12 @@ namespace CpxTerminalStandIn
     {
         /// <summary>
         /// CpxTerminalStandIn.exe --address 127.0.0.1 [--port 991] [--error module:number]... [--console-port N] [--online-port N] [--cmax]
-        /// [--cmax-parameters file]
+        /// [--cmax-parameters file] [--cmax-name name] [--cmax-password password]
         /// The address is required and must be a loopback address. --console-port also serves the CI console over TCP;
         /// --online-port serves the CODESYS controller's online services (CI pass-through, diagnosis log) over TCP;
         /// --cmax adds an axis controller module (CMAX) after the default modules; --cmax-parameters gives it the parameters of a
-        /// PNU object list (the CMAX plug-in's) it lacks.
+        /// PNU object list (the CMAX plug-in's) it lacks; --cmax-name gives it its device name (PNU 121, empty without),
+        /// --cmax-password its user password (none without).
         /// </summary>
         public static int Main(string[] args)
         {
@@ -30,6 +31,8 @@ namespace CpxTerminalStandIn
                     case "--address": address = args[i + 1]; break;
                     case "--port": port = int.Parse(args[i + 1]); break;
                     case "--cmax-parameters": terminal.LoadCmaxParameters(args[i + 1]); break;
+                    case "--cmax-name": terminal.Modules.Find(m => m.IsCmax).PnuTexts[CpxTerminal.PnuKey(1, 121, 1)] = args[i + 1]; break;
+                    case "--cmax-password": terminal.Modules.Find(m => m.IsCmax).Password = args[i + 1]; break;
                     case "--error":
                         var p = args[i + 1].Split(':');
                         terminal.SetModuleError(int.Parse(p[0]), int.Parse(p[1]));

@@ -101,6 +101,12 @@ namespace CpxTerminalStandIn
         public const string BootLoaderName = "CMAXBOOT100";
         /// <summary>The application's name while the boot loader runs (JO jumps back to it).</summary>
         public string ApplicationNameBeforeBoot;
+        /// <summary>
+        /// The CMAX's user password (empty: none) and whether it was entered since the terminal's start (a password set
+        /// counts as entered).
+        /// </summary>
+        public string Password = string.Empty;
+        public bool PasswordEntered;
         /// <summary>Number of BR2 polls the CMAX module answers "busy" before its answer is ready.</summary>
         public int BusyPolls;
         public int BusyPollsLeft;
@@ -131,6 +137,7 @@ namespace CpxTerminalStandIn
             ConditionCounters = ConditionCounters ?? new ulong[OutputCount];
             InputErrors = InputErrors ?? new int[InputCount];
             OutputErrors = OutputErrors ?? new int[OutputCount];
+            PasswordEntered = false;
         }
     }
 }
