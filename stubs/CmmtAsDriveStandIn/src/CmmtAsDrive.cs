@@ -145,8 +145,8 @@ namespace CmmtAsDriveStandIn
 
         /// <summary>
         /// Reads a parameter table: one parameter a line, "axis.id.indexer.listIndexer type value" with the types
-        /// u8 s8 u16 s16 u32 s32 u64 s64 f32 f64 bool hex, and char[N] for a text parameter of N characters (one a list
-        /// indexer from the line's on, filled with zeros after the text); '#' starts a comment.
+        /// u8 s8 u16 s16 u32 s32 u64 s64 f32 f64 bool hex, and char[N] for a text parameter of N characters (a character
+        /// per list index from the line's on, zeros after the text); '#' starts a comment.
         /// </summary>
         public void LoadTable(string path)
         {
