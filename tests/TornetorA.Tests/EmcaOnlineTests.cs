@@ -89,7 +89,7 @@ namespace TornetorA.Tests
         public void TheEmcaGoesOnlineUploadsItsPagesAndDownloadsAChangedValue()
         {
             GoOnline();
-            Assert.Equal("EMCA-EC-67-M-1TE", plugin.Params.CmmoBase.Runtime.Configuration.MotorDescription.Value);
+            Assert.Equal("EMCA-EC-67-M-1TE-PN", plugin.Params.CmmoBase.Runtime.Configuration.MotorDescription.Value);
             Assert.Equal(3.0, plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value);
             Assert.Equal(12, (int)plugin.Params.CmmoBase.Data.Controller.Fieldbus.CanOpen.CanID.Value);
 
@@ -156,6 +156,25 @@ namespace TornetorA.Tests
             var position = Assert.Single(trace.Containers);
             Assert.Equal(100, position.Values.Length);
             Assert.Equal(250.0, position.Values[0]);
+        }
+
+        [Fact]
+        public void AfterTheUploadTheExportAndTheBackupWriteTheirFiles()
+        {
+            GoOnline();
+            string export = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".fpf");
+            string backup = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".fpf");
+            // the uploaded motor's type code names the EMCA's size and bus, which the parameter file is typed by
+            var information = new Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util.DeviceDataExportInformation
+            {
+                ExportFormat = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums.ExportFormat.ZalleviaParameterFile,
+                FilePath = export
+            };
+            plugin.DataManager.SendCommand("ExportDeviceData", new Zallevia.EditorSDK.CommandEventArgs(information));
+            plugin.DataManager.SendCommand("BackupDeviceData", new Zallevia.EditorSDK.CommandEventArgs(backup));
+            Assert.True(File.Exists(export) && File.Exists(backup), string.Join(" | ", messages));
+            File.Delete(export);
+            File.Delete(backup);
         }
 
         [Fact]

@@ -94,7 +94,7 @@ namespace TornetorA.Tests
             Assert.Equal(Size.Medium, result.Document.Size);
             Assert.Equal(Protocol.ProfiNet, result.Document.Protocol);
             Assert.Equal("controller EMCA-EC-1 integrated", result.Controller);
-            Assert.Equal("EMCA-EC-67-M-1TE", result.Motor);
+            Assert.Equal("EMCA-EC-67-M-1TE-PN", result.Motor);
             Assert.Equal("EMCA", result.Comment);
         }
 
