@@ -263,6 +263,17 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void ADownloadWhileTheOperationIsEnabledDisablesItWhenConfirmedAndRunsToItsEnd()
+        {
+            GoOnlineAndEnableTheDrive();
+            plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value = 5;
+            // the question whether to disable the operation is answered OK
+            plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.False(plugin.Params.Drives.Device.Status.EnableOperation.Value);
+            Assert.Equal(5, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
+        }
+
+        [Fact]
         public void APasswordSetInTheDeviceRefusesAWrongOneAndAcceptsTheRightOne()
         {
             GoOnlineWithTheDevicesData();
