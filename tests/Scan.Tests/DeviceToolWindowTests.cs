@@ -90,10 +90,9 @@ namespace Scan.Tests
             start.EnvironmentVariables["HOME"] = home;
             start.EnvironmentVariables["http_proxy"] = "http://127.0.0.1:9";
             start.EnvironmentVariables["WAY_STANDIN_ENDPOINT"] = "127.0.0.1:9";
-            // Mono's runtime now and then crashes natively (a SIGSEGV in the runtime, e.g. while loading types on two threads: its
-            // "Native Crash Reporting", at times "Mono process hang detected" after it, and exit 134 or 139); only that case is
-            // started once more, whatever the exit code.
-            for (int attempt = 1; ; attempt++)
+            // the README's command has no MONO_IOMAP (.ci/run exports it); with it Mono's path mapping crashes natively now and then
+            // while the firmware thread probes for absent assemblies
+            start.EnvironmentVariables.Remove("MONO_IOMAP");
             using (var process = Process.Start(start))
             {
                 var stdout = process.StandardOutput.ReadToEndAsync();
@@ -110,11 +109,8 @@ namespace Scan.Tests
                 if (!exited)
                     process.Kill();
                 process.WaitForExit(10000);
-                if (attempt < 5 && (stdout.Result + stderr.Result).Contains("Native Crash Reporting"))
-                    continue;
                 Assert.False(exited, "exit " + (exited ? process.ExitCode : 0) + ": " + stdout.Result + stderr.Result);
                 Assert.True(shown, "no ScanDialog window: " + stdout.Result + stderr.Result);
-                break;
             }
             Directory.Delete(home, true);
         }
