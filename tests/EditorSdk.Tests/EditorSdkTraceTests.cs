@@ -1,8 +1,10 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.Forms.Trace;
 using Zallevia.EditorSDK.Forms.Trace.Model;
 using Zallevia.EditorSDK.Forms.Trace.View;
 
@@ -13,6 +15,42 @@ namespace EditorSdk.Tests
         static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        [Fact]
+        public void TraceControlDrawsTheSpanOfItsTimeBase()
+        {
+            TraceControl control = new TraceControl { Dock = DockStyle.Fill };
+            control.ServiceProvider = new EditorServiceProvider();
+            TraceContainer channel = new TraceContainer { Name = "Speed", XMin = -100, SampleInterval = 10 };
+            channel.SetPhysicalBasis(control.PhysicalSet.ValueSet.ActualVelocity, control.PhysicalSet.UnitSet.MillimetersPerSecond,
+                control.PhysicalSet.TypeSet.Time, control.PhysicalSet.UnitSet.Millisecond, "Velocity");
+            channel.SetValues(new double[51]);   // -100 ms .. 400 ms
+            using (Form form = new Form())
+            {
+                form.Controls.Add(control);
+                form.Show();
+                control.TraceManager.DeliverTrace(new[] { channel }, new TraceParameters(DateTime.Now, "Drive", "Trace", TraceParameters.ViewMode.NewWindow));
+                Diagram time = control.Controls.OfType<Diagram>().Single();
+                object plot = Field(control, "plot");
+                Assert.Equal(-0.1, time.Pane.XAxis.Min, 6);
+                Assert.Equal(0.4, time.Pane.XAxis.Max, 6);
+                Assert.Equal(-0.1, (double)Field(plot, "xMin"), 6);
+
+                HScrollBar bar = time.Controls.OfType<HScrollBar>().Single();
+                bar.Value += bar.SmallChange;            // a tenth of the span on
+                Assert.Equal(-0.05, (double)Field(plot, "xMin"), 3);
+                Assert.Equal(0.45, (double)Field(plot, "xMax"), 3);
+
+                Call(time, "horizontalZoom", -1, 0.0);   // zoom out: 10 % more on each side
+                Assert.Equal(-0.1, (double)Field(plot, "xMin"), 3);
+                Assert.Equal(0.5, (double)Field(plot, "xMax"), 3);
+            }
         }
 
         [Fact]

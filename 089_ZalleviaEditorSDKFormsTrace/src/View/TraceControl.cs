@@ -7,6 +7,8 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
+using Zallevia.EditorSDK.Forms.Trace.Model;
+using Zallevia.EditorSDK.Forms.Trace.View;
 
 namespace Zallevia.EditorSDK.Forms.Trace
 {
@@ -505,8 +507,8 @@ namespace Zallevia.EditorSDK.Forms.Trace
     }
 
     /// <summary>
-    /// The trace control: a tool bar (upload the device's trace, choose the shown trace) and the plot of the shown
-    /// trace's channels over time.
+    /// The trace control: a tool bar (upload the device's trace, choose the shown trace), the plot of the shown
+    /// trace's channels over time and below it the time base (TimeDiagram) giving the span the plot draws.
     /// </summary>
     public class TraceControl : Zallevia.EditorSDK.Forms.UserControl
     {
@@ -541,13 +543,15 @@ namespace Zallevia.EditorSDK.Forms.Trace
         private readonly System.Windows.Forms.Button buttonOpenTrace;
         private readonly System.Windows.Forms.ComboBox comboTraces;
         private readonly TracePlot plot;
+        private readonly DataAgent timeData = new DataAgent();
+        private TimeDiagram timeBase;
 
         public TraceControl()
         {
             buttonOpenTrace = new System.Windows.Forms.Button { Text = "Upload", Dock = DockStyle.Left, Width = 90, Enabled = false };
             buttonOpenTrace.Click += (sender, e) => UploadTrace();
             comboTraces = new System.Windows.Forms.ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList };
-            comboTraces.SelectedIndexChanged += (sender, e) => plot.Trace = comboTraces.SelectedIndex >= 0 ? traceManager.Traces[comboTraces.SelectedIndex] : null;
+            comboTraces.SelectedIndexChanged += (sender, e) => ShowTrace(comboTraces.SelectedIndex >= 0 ? traceManager.Traces[comboTraces.SelectedIndex] : null);
             var bar = new System.Windows.Forms.Panel { Dock = DockStyle.Top, Height = 26 };
             bar.Controls.Add(comboTraces);
             bar.Controls.Add(buttonOpenTrace);
@@ -634,6 +638,34 @@ namespace Zallevia.EditorSDK.Forms.Trace
             return Directory.Exists(path) ? Path.Combine(path, PersistenceFileName) : path;
         }
 
+        protected override void InitSP()
+        {
+            base.InitSP();
+            if (timeBase != null) return;
+            // the time axis title's translation key is this build's choice
+            timeBase = new TimeDiagram("Trace", "Time", timeData, new TraceView(ServiceProvider, physicalSet), ServiceProvider) { Dock = DockStyle.Bottom, Height = TimeDiagram.Default.idealHeight };
+            Controls.Add(timeBase);
+            ShowTrace(plot.Trace);
+            timeBase.registerBaseChangedEvent();
+            timeBase.BaseChanged += (sender, e) => plot.SetSpan(timeBase.BaseUnit.ToSI(e.Min), timeBase.BaseUnit.ToSI(e.Max));
+        }
+
+        /// <summary>Shows a trace: the plot draws it, the time base's span becomes its time range.</summary>
+        private void ShowTrace(DeliveredTrace trace)
+        {
+            plot.Trace = trace;
+            if (timeBase == null) return;
+            timeData.Signals.Clear();
+            if (trace != null)
+                foreach (TraceContainer c in trace.Containers)
+                {
+                    var signal = new SignalData(c.Name);
+                    for (int i = 0; i < c.Values.Length; i++) signal.Points.Add(c.XUnit.ToSI(c.X(i)), c.Values[i]);
+                    timeData.Add(signal);
+                }
+            timeBase.setSpan(timeData.XMinValue(timeBase.BaseUnit), timeData.XMaxValue(timeBase.BaseUnit));
+        }
+
         private void ShowTraces()
         {
             comboTraces.Items.Clear();
@@ -644,10 +676,11 @@ namespace Zallevia.EditorSDK.Forms.Trace
             comboTraces.SelectedIndex = comboTraces.Items.Count - 1;
         }
 
-        /// <summary>Draws the channels of a trace: each as a curve over the time axis, scaled to its own range.</summary>
+        /// <summary>Draws the channels of a trace: each as a curve over the time base's span, scaled to its own range.</summary>
         private class TracePlot : Control
         {
             private DeliveredTrace trace;
+            private double xMin, xMax; // the span in seconds
 
             public TracePlot()
             {
@@ -661,21 +694,21 @@ namespace Zallevia.EditorSDK.Forms.Trace
                 set { trace = value; Invalidate(); }
             }
 
+            public void SetSpan(double min, double max)
+            {
+                xMin = min;
+                xMax = max;
+                Invalidate();
+            }
+
             protected override void OnPaint(PaintEventArgs e)
             {
                 base.OnPaint(e);
-                if (trace == null || trace.Containers.Count == 0) return;
+                if (trace == null || trace.Containers.Count == 0 || xMin >= xMax) return;
                 Rectangle area = Rectangle.Inflate(ClientRectangle, -30, -20);
                 if (area.Width <= 0 || area.Height <= 0) return;
-                double xMin = double.MaxValue, xMax = double.MinValue;
-                foreach (TraceContainer c in trace.Containers)
-                {
-                    if (c.Values.Length == 0) continue;
-                    xMin = Math.Min(xMin, c.X(0));
-                    xMax = Math.Max(xMax, c.X(c.Values.Length - 1));
-                }
-                if (xMin >= xMax) return;
                 e.Graphics.DrawRectangle(Pens.Gray, area);
+                e.Graphics.SetClip(new Rectangle(area.Left, 0, area.Width + 1, Height));
                 int line = 0;
                 foreach (TraceContainer c in trace.Containers)
                 {
@@ -686,7 +719,7 @@ namespace Zallevia.EditorSDK.Forms.Trace
                     var points = new PointF[c.Values.Length];
                     for (int i = 0; i < points.Length; i++)
                     {
-                        points[i] = new PointF((float)(area.Left + (c.X(i) - xMin) / (xMax - xMin) * area.Width),
+                        points[i] = new PointF((float)(area.Left + (c.XUnit.ToSI(c.X(i)) - xMin) / (xMax - xMin) * area.Width),
                                                (float)(area.Bottom - (c.Values[i] - yMin) / (yMax - yMin) * area.Height));
                     }
                     Color color = c.PhysicalValue != null ? c.PhysicalValue.Color : Color.Black;
