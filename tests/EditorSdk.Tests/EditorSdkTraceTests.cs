@@ -54,6 +54,28 @@ namespace EditorSdk.Tests
         }
 
         [Fact]
+        public void TraceControlDrawsACamDiscOverItsOwnXWithoutTheTimeBase()
+        {
+            TraceControl control = new TraceControl { Dock = DockStyle.Fill };
+            control.ServiceProvider = new EditorServiceProvider();
+            TraceContainer curve = new TraceContainer { Name = "Kurve 1", XMin = 0, SampleInterval = 1 };
+            curve.SetPhysicalBasis(new PhysicalValue("Position", control.PhysicalSet.TypeSet.PositionRotative, ColorPair.DefaultColors[0].DefaultColor),
+                control.PhysicalSet.UnitSet.Degree, control.PhysicalSet.TypeSet.PositionRotative, control.PhysicalSet.UnitSet.Degree, "1");
+            curve.SetValues(new double[361]);   // 0° .. 360° of the cam master
+            using (Form form = new Form())
+            {
+                form.Controls.Add(control);
+                form.Show();
+                control.TraceManager.DeliverCamDiscData(new[] { curve }, new TraceParameters(DateTime.Now, "CMMP-AS", "Cam curve 1", TraceParameters.ViewMode.New),
+                    new double[0], new double[0], Guid.NewGuid());
+                object plot = Field(control, "plot");
+                Assert.False(control.Controls.OfType<Diagram>().Single().Visible);
+                Assert.Equal(control.PhysicalSet.UnitSet.Degree.ToSI(0), (double)Field(plot, "xMin"), 6);
+                Assert.Equal(control.PhysicalSet.UnitSet.Degree.ToSI(360), (double)Field(plot, "xMax"), 6);
+            }
+        }
+
+        [Fact]
         public void TimeAxisFollowsSpanZoomAndUnit()
         {
             EditorServiceProvider sp = new EditorServiceProvider();

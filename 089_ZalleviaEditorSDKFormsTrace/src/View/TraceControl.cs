@@ -663,7 +663,11 @@ namespace Zallevia.EditorSDK.Forms.Trace
                     for (int i = 0; i < c.Values.Length; i++) signal.Points.Add(c.XUnit.ToSI(c.X(i)), c.Values[i]);
                     timeData.Add(signal);
                 }
-            timeBase.setSpan(timeData.XMinValue(timeBase.BaseUnit), timeData.XMaxValue(timeBase.BaseUnit));
+            // a view over another x than time (a cam disc over the master's position) is drawn over its own x range (in SI), without the time base
+            bool overTime = trace == null || trace.Containers.TrueForAll(c => c.XType.Name == physicalSet.TypeSet.Time.Name);
+            timeBase.Visible = overTime;
+            if (overTime) timeBase.setSpan(timeData.XMinValue(timeBase.BaseUnit), timeData.XMaxValue(timeBase.BaseUnit));
+            else plot.SetSpan(timeData.XMinValue(physicalSet.UnitSet.Second), timeData.XMaxValue(physicalSet.UnitSet.Second));
         }
 
         private void ShowTraces()
