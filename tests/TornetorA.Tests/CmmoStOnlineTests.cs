@@ -274,6 +274,18 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void TheCommandBarsStoreDisablesTheOperationWhenConfirmedAndStoresTheDataInTheDevice()
+        {
+            GoOnlineAndEnableTheDrive();
+            const int Commands = 8704;
+            // the question whether to disable the operation is answered OK
+            plugin.DataManager.SendCommand("SaveCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.False(plugin.Params.Drives.Device.Status.EnableOperation.Value);
+            // the channel file's StoreDataInDevice: the store command (subindex 1) set
+            Assert.Equal(1, drive.GetObject(Commands, 1)[0]);
+        }
+
+        [Fact]
         public void APasswordSetInTheDeviceRefusesAWrongOneAndAcceptsTheRightOne()
         {
             GoOnlineWithTheDevicesData();

@@ -391,7 +391,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             if (MethodList["WriteTORNETORControlDisable"] != null) ExecuteSyncMethod("WriteTORNETORControlDisable");
             if (DrivesVars != null) DrivesVars.Drives.Device.Status.TORNETORControl.Value = false;
         }
-        protected virtual void StoreDataInDevice() { }
+        protected internal virtual void StoreDataInDevice() { }
 
         protected virtual HistoryLogList GetFormattedHistory(object[] historyItems)
         {

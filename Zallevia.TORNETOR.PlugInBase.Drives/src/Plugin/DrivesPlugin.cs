@@ -204,6 +204,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
             if (askUser) AskForStore();
             if (CheckIfStoreIsAllowed() && DataManager != null)
             {
+                DrivesCommManager.StoreDataInDevice();
                 DataManager.StoreChanges();
             }
         }
