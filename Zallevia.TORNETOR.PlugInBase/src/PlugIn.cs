@@ -239,6 +239,8 @@ namespace Zallevia.TORNETOR.PlugInBase
                 manager.Attach(this);
             }
             DataManager.Initialize();
+            if (devicePath != null) SetSystemVariable("DevicePath", devicePath);
+            if (pluginName != null) SetSystemVariable("DeviceInstanceName", pluginName);
             // the plug-in's own managers are services of its service provider (its pages and managers ask for them by type)
             foreach (ManagerBase manager in CustomManagers)
             {

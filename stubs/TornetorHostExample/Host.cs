@@ -28,8 +28,6 @@ namespace TornetorHostExample
         public int Run()
         {
             plugin.OutputMessage += (sender, e) => Console.WriteLine("output: {0}: {1}", e.Type, e.Message);
-            plugin.Initialize(HostServices());
-            Console.WriteLine("initialized: " + plugin.GetType().FullName);
             if (options.DevicePath != null)
             {
                 string devicePath = Path.GetFullPath(options.DevicePath);
@@ -38,6 +36,8 @@ namespace TornetorHostExample
                 plugin.DevicePath = devicePath;
                 Console.WriteLine("device path: " + devicePath);
             }
+            plugin.Initialize(HostServices());
+            Console.WriteLine("initialized: " + plugin.GetType().FullName);
             // The plug-in's dialogs and message boxes open over the host's window, from the start on.
             window = new Form { Text = "TORNETOR host example - " + plugin.GetType().Name, Size = new Size(1024, 768) };
             var drivesGui = plugin.GUIManager as DrivesGuiManager;
