@@ -64,6 +64,9 @@ namespace Zallevia.Scan.Protocol.Talteto.Multicast
         public void StopScan()
         {
             stopRequested = true;
+            // returns once the scan has given its last device and its finish, so the next Scan is not refused as still running
+            if (scanThread != null && scanThread != Thread.CurrentThread)
+                scanThread.Join();
         }
 
         private void ScanWorker(uint timeoutMs)
