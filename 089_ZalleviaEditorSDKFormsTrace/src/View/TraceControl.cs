@@ -650,7 +650,7 @@ namespace Zallevia.EditorSDK.Forms.Trace
             timeBase.BaseChanged += (sender, e) => plot.SetSpan(timeBase.BaseUnit.ToSI(e.Min), timeBase.BaseUnit.ToSI(e.Max));
         }
 
-        /// <summary>Shows a trace: the plot draws it, the time base's span becomes its time range.</summary>
+        /// <summary>Shows a trace: the plot draws it, the time base's span becomes its time range (a view over another x is drawn over its own x range).</summary>
         private void ShowTrace(DeliveredTrace trace)
         {
             plot.Trace = trace;
@@ -680,7 +680,7 @@ namespace Zallevia.EditorSDK.Forms.Trace
             comboTraces.SelectedIndex = comboTraces.Items.Count - 1;
         }
 
-        /// <summary>Draws the channels of a trace: each as a curve over the time base's span, scaled to its own range.</summary>
+        /// <summary>Draws the channels of a trace: each as a curve over the span it is given, scaled to its own range.</summary>
         private class TracePlot : Control
         {
             private DeliveredTrace trace;
