@@ -341,7 +341,7 @@ namespace Zallevia.Scan.DeviceTool
             Console.WriteLine("  /FileDownload <address> <file list> [/User <user>] [/Password <pwd>] [/DeviceType <type>] [/Reboot]");
             Console.WriteLine("  /Backup <address> <backup file> [RemData+BootApp+CfgFile+Files+WebVisu] [/FileList <file>] [/User <user>] [/Password <pwd>] [/DeviceType <type>]");
             Console.WriteLine("  /Restore <address> <backup file> [RemData+BootApp+CfgFile+Files+WebVisu] [/User <user>] [/Password <pwd>] [/DeviceType <type>] [/Reboot]");
-            Console.WriteLine("Options: /SearchTime <ms>  /DisableWAY  /DisableFirmwareCheck  /StartupStateCheck <state>");
+            Console.WriteLine("Options: /SearchTime <s>  /DisableWAY  /DisableFirmwareCheck  /StartupStateCheck <state>");
         }
     }
 }

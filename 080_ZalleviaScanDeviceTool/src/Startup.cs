@@ -253,7 +253,8 @@ namespace Zallevia.Scan.DeviceTool
 					PersistSettings();
 					// This runs only after the dialog closes normally. An exception from
 					// Application.Run skips it, and so does the message path below.
-					appMutex.ReleaseMutex();
+					if (!MultipleInstancesAllowed())
+						appMutex.ReleaseMutex();
 				}
 				else
 				{

@@ -90,6 +90,19 @@ namespace Scan.Tests
         }
 
         [Fact]
+        public void NetworkSettingsTheControllerRefusesFailTheUpdate()
+        {
+            WithContainer(container =>
+            {
+                // the stand-in refuses an address off loopback
+                var cecx = responder.Devices[0];
+                var error = Assert.Throws<ScanHandlerContainerException>(() => container.SetIPAddress(cecx.Mac, "10.65.0.81", "255.0.0.0", "10.65.0.1", null, false, true, null));
+                Assert.Equal(ScanHandlerContainerException.Errors.IPAddressSettingFailed, error.Error);
+                Assert.Null(cecx.NewIp);
+            });
+        }
+
+        [Fact]
         public void BackupOfACecxControllerSavesItsBootProjectFromItsFtpServer()
         {
             using (var standIn = new StandIn())

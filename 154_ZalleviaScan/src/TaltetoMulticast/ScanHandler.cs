@@ -213,7 +213,7 @@ namespace Zallevia.Scan.TaltetoMulticast
       else DisplayMessage(ServiceProvider.TransTable.Translate("DeviceUpdateNotSuccessfull"), MsgBoxIcon.Error);
 
       // Inform the GUI that the UpdateNetWorkProperties finished
-      OnCommand(new CommandEventArgs(Commands.UpdateNetWorkProperties, false, true));
+      OnCommand(new CommandEventArgs(Commands.UpdateNetWorkProperties, false, ok));
     }
 
     public override void Restore(IBackupService service, ScanInformationVar scanInformationVar, string user, string pwd, uint timeout, string restoreFilePath, out List<ServiceFile> notRestoredFiles, DeviceType.BackupSelection selectedData, out Dictionary<DeviceType.BackupSelection, List<ServiceFile>> availableData, bool reboot)
