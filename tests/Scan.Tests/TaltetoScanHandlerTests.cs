@@ -1,11 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using ScanDeviceStandIn;
 using Xunit;
 using Zallevia.EditorSDK.Data;
 using Zallevia.Scan;
+using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.Net.Utils;
 using Zallevia.Scan.Services;
 using Zallevia.Sys.Persistance;
@@ -100,6 +103,58 @@ namespace Scan.Tests
                 Assert.Equal(ScanHandlerContainerException.Errors.IPAddressSettingFailed, error.Error);
                 Assert.Null(cecx.NewIp);
             });
+        }
+
+        [Fact]
+        public void NetworkOfTheWindowShowsTheControllersSettingsRefusesAnInvalidAddressAndSetsAValidOne()
+        {
+            var views = SystemInstances.ViewFactory;
+            var stderr = Console.Error;
+            var messages = new StringWriter();
+            string[] shown = null;
+            bool refused = false;
+            EventHandler onIdle = null;
+            // the window's Network button on the selected CECX-X-C1; its dialog is filled in and confirmed as a user does
+            onIdle = (sender, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<Zallevia.Scan.Forms.TaltetoMulticast.NetworkPropertiesDialog>().SingleOrDefault();
+                if (dialog == null || !dialog.Visible) return;
+                Application.Idle -= onIdle;
+                Control Field(string name) => dialog.Controls.Find(name, true).Single();
+                shown = new[] { "textboxDeviceName", "textboxIPAddressStatic", "textboxNetmaskStatic", "textboxGatewayStatic" }.Select(n => Field(n).Text).ToArray();
+                Console.SetError(messages);
+                Field("textboxIPAddressStatic").Text = "127.0.0.300";
+                ((IButtonControl)Field("buttonOK")).PerformClick();
+                refused = dialog.Visible && responder.Devices[0].NewIp == null;
+                Field("textboxIPAddressStatic").Text = "127.0.0.6";
+                ((IButtonControl)Field("buttonOK")).PerformClick();
+                if (dialog.Visible) dialog.Close(); // a failed update keeps it open for another try
+            };
+            SystemInstances.ViewFactory = new Zallevia.Scan.ModelView.GenericViewFactory(typeof(Zallevia.Scan.Forms.View.ViewBase).Assembly);
+            Application.Idle += onIdle;
+            try
+            {
+                WithContainer(container =>
+                {
+                    var cecx = responder.Devices[0];
+                    var network = new CommandHandler(container.ServiceProvider, false).GetCommands(new List<ScanInformationVar> { container.GetDeviceInformation(cecx.Mac) })
+                        .SelectMany(g => g.Commands).Single(c => c.CommandToExecute == "ActionDeviceNetworkProperties");
+                    Assert.True(network.Enabled);
+                    network.Execute(new Zallevia.EditorSDK.CommandEventArgs(network.ScanInformationVarListParam));
+
+                    Assert.Equal(new[] { "cecx-line-1", "127.0.0.1", "255.0.0.0", "127.0.0.254" }, shown);
+                    Assert.True(refused);
+                    Assert.Contains("The IP address or subnet mask is not valid.", messages.ToString());
+                    SpinWait.SpinUntil(() => cecx.Reboots == 1, 10000);
+                    Assert.Equal("127.0.0.6", container.GetDeviceInformation(cecx.Mac).Address);
+                });
+            }
+            finally
+            {
+                Application.Idle -= onIdle;
+                Console.SetError(stderr);
+                SystemInstances.ViewFactory = views;
+            }
         }
 
         [Fact]

@@ -32,7 +32,7 @@ namespace Zallevia.Scan.Forms.TaltetoMulticast
 			// the mode back to the model, so it runs before the text fields are filled.
 			IPConfigStatus = ScanInfoVar.AddressType;
 
-			textboxDeviceName.Text = ScanInfoVar.DeviceName;
+			textboxDeviceName.Text = ScanInfoVar.IPConfiguration.Name;
 			textboxIPAddressStatic.Text = ScanInfoVar.IPConfiguration.IP;
 			textboxGatewayStatic.Text = ScanInfoVar.IPConfiguration.Gateway;
 			textboxNetmaskStatic.Text = ScanInfoVar.IPConfiguration.Subnet;

@@ -45,6 +45,12 @@ namespace Zallevia.Scan.TaltetoMulticast.Devices
             return true;
         }
 
+        /// <summary>A controller takes new network settings at its reboot, so the network dialog's OK reboots it too.</summary>
+        public override bool NeedsToRebootAfterIPAddressSetting(ScanInformationVar device)
+        {
+            return true;
+        }
+
         public override object CreateDevice(string address)
         {
             if (AddressValidation.IsValidIPAddress(address))
@@ -52,6 +58,11 @@ namespace Zallevia.Scan.TaltetoMulticast.Devices
             if (!string.IsNullOrEmpty(AddressValidation.IsValidMAC(address)))
                 return new TaltetoInformationVar(string.Empty, address, this);
             return null;
+        }
+
+        public override INetworkPropertiesManager GetNetworkPropertiesManager(ScanInformationVar scanInformationVar, IEditorServiceProvider serviceProvider)
+        {
+            return new NetworkPropertiesManager(scanInformationVar, serviceProvider);
         }
     }
 
