@@ -69,6 +69,7 @@ namespace Zallevia.Scan.Protocol.WAY
         private readonly IWhereAreYouWrapper wrapper;
         private readonly object syncRoot = new object();
         private Timer scanTimer;
+        private bool scanning;
 
         public WhereAreYou(bool disableWinPCap)
             : this(disableWinPCap, new WhereAreYouWrapper())
@@ -89,7 +90,8 @@ namespace Zallevia.Scan.Protocol.WAY
 
         public event EventHandler<ScanFinishedEventArgs> ScanFinished;
 
-        public bool Scanning { get; private set; }
+        /// <summary>Read under the lock: while a search is being ended, it answers once its ScanFinished has been raised.</summary>
+        public bool Scanning { get { lock (syncRoot) return scanning; } private set { scanning = value; } }
 
         public bool WinPCapInstalled { get; private set; }
 
@@ -138,8 +140,9 @@ namespace Zallevia.Scan.Protocol.WAY
                 scanTimer?.Dispose();
                 scanTimer = null;
                 wrapper.Stop();
+                // raised under the lock, so Scanning and StopScan wait for a finish the timer has begun
+                ScanFinished?.Invoke(this, new ScanFinishedEventArgs(cancelled));
             }
-            ScanFinished?.Invoke(this, new ScanFinishedEventArgs(cancelled));
         }
 
         public void SetDeviceIPAddress(string macAddress, string ipAddress, string netMask)

@@ -5,7 +5,11 @@ using System.Linq;
 using System.Threading;
 using ScanDeviceStandIn;
 using Xunit;
+using Zallevia.Scan;
+using Zallevia.Scan.DeviceTool;
 using Zallevia.Scan.Protocol.WAY;
+using Zallevia.Sys.Persistance;
+using TaltetoScanHandler = Zallevia.Scan.TaltetoMulticast.ScanHandler;
 
 namespace Scan.Tests
 {
@@ -69,6 +73,33 @@ namespace Scan.Tests
             way.StopScan();
             Assert.True(finished.Cancelled);
             Assert.False(way.Scanning);
+        }
+
+        [Fact]
+        public void A_lookup_right_after_another_finds_its_talteto_controller_beside_the_search()
+        {
+            // the device tool's command line on one container: the search (its stand-in answering) and the Talteto scan, whose
+            // controllers answer at its end, finish together; a lookup's search finish must not end the next lookup
+            using (var way = new WayResponder(WayDevice.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "way-devices.txt")), 0))
+            using (var talteto = new TaltetoResponder(TaltetoDevice.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "talteto-devices.txt")), 0))
+            {
+                Environment.SetEnvironmentVariable("WAY_STANDIN_ENDPOINT", "127.0.0.1:" + way.Port);
+                var container = new ScanHandlerContainer(true, false) { ConsoleMode = true, SearchTime = 1 };
+                container.AddControl(new Zallevia.Scan.WhereAreYou.ScanHandler());
+                container.AddControl(new TaltetoScanHandler());
+                Settings.Get(TaltetoScanHandler.ScanAddressSetting).SetValue("127.0.0.1");
+                Settings.Get(TaltetoScanHandler.PortSetting).SetValue(talteto.Port);
+                try
+                {
+                    foreach (var address in new[] { "127.0.0.2", "127.0.0.1", "127.0.0.2" })
+                        Assert.Equal(0, CommandLineHandler.DisplayDeviceInfo(container, address));
+                }
+                finally
+                {
+                    container.Dispose();
+                    Environment.SetEnvironmentVariable("WAY_STANDIN_ENDPOINT", null);
+                }
+            }
         }
     }
 }
