@@ -146,6 +146,44 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void AProjectSavedWithItsMotorOpensWithIt()
+        {
+            // the project generator's device: controller 501, stepper motor 701, toothed belt axis 1001, its variables saved
+            var creator = (Zallevia.TornetorProjectGenerator.Contracts.ITornetorPlugInComponentDataCreator)new CmmoStPlugIn();
+            creator.Initialize(Path.Combine(dir, "generated"), "CMMO-ST");
+            string file = Path.Combine(dir, "cmmo-st.xml");
+            try
+            {
+                creator.SetConfiguration(new DriveConfiguration
+                {
+                    Controller = new Zallevia.TornetorProjectGenerator.Contracts.DriveController { SapCacosId = 9000501 },
+                    Motor = new Zallevia.TornetorProjectGenerator.Contracts.DriveMotor { SapCacosId = 9000701 },
+                    Axis = new Zallevia.TornetorProjectGenerator.Contracts.DriveAxis { SapCacosId = 9001001 }
+                });
+                ((CmmoStPlugIn)creator).DataManager.GlobalVariables.SaveData(file);
+            }
+            finally
+            {
+                ((CmmoStPlugIn)creator).Dispose();
+            }
+
+            // the saved project loaded and opened as the host does it: the motor's values set the limits
+            var saved = new CmmoStPlugIn();
+            try
+            {
+                saved.Initialize(null);
+                saved.DataManager.LoadProjectData(file, new System.Collections.ArrayList());
+                saved.Open();
+                Assert.Equal(701, saved.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value);
+                Assert.Equal(0.09, saved.Params.CmmoBase.Runtime.Limits.Torque.Maximum.Value);
+            }
+            finally
+            {
+                saved.Dispose();
+            }
+        }
+
+        [Fact]
         public void TheExampleHostOpensTheCmmoStPlugIn()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
