@@ -59,7 +59,7 @@ namespace ScanDeviceStandIn
         public TaltetoResponder(List<TaltetoDevice> devices, int port)
         {
             this.devices = devices;
-            var first = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
+            var first = Open(new IPEndPoint(IPAddress.Loopback, port));
             Port = ((IPEndPoint)first.Client.LocalEndPoint).Port;
             Listen(first);
             foreach (var device in devices)
@@ -76,7 +76,19 @@ namespace ScanDeviceStandIn
         private void Bind(IPAddress ip)
         {
             if (sockets.Any(s => ((IPEndPoint)s.Client.LocalEndPoint).Address.Equals(ip))) return;
-            Listen(new UdpClient(new IPEndPoint(ip, Port)));
+            Listen(Open(new IPEndPoint(ip, Port)));
+        }
+
+        /// <summary>
+        /// Binds without SO_REUSEADDR (Mono sets it on every socket): with it, another process's socket bound to port 0 on the
+        /// same address may be given this port and then takes the requests sent to it.
+        /// </summary>
+        private static UdpClient Open(IPEndPoint local)
+        {
+            var udp = new UdpClient(AddressFamily.InterNetwork);
+            udp.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
+            udp.Client.Bind(local);
+            return udp;
         }
 
         public int Port { get; private set; }
