@@ -7418,6 +7418,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageMotorDataMotorOperationMotorCurrent = CreateItem("ParameterPageMotorDataMotorOperationMotorCurrent");
             parameterPageMotorDataMotorOperationUnderVoltage = CreateItem("ParameterPageMotorDataMotorOperationUnderVoltage");
             parameterPageMotorDataMotorOperationWarning = CreateItem("ParameterPageMotorDataMotorOperationWarning");
+            // the device errors' texts (the error management page reads them by the errors' keys)
+            foreach (System.Type errors in new[] { typeof(Constants.Errors), typeof(Constants.Warnings) })
+            {
+                foreach (System.Reflection.FieldInfo field in errors.GetFields())
+                {
+                    CreateItem(((Zallevia.TORNETOR.PlugInBase.Drives.Manager.DeviceError)field.GetValue(null)).TranslationKey);
+                }
+            }
         }
 
         /// <summary>Creates and adds the item of an ID; its text in each language is the ID.</summary>

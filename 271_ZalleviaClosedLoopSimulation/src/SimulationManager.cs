@@ -76,7 +76,7 @@ namespace Zallevia.ClosedLoopSimulation
         public IClosedLoopData SimulateOpenShaft(IController controller, IMotor motor, double filterTime, double motorCableLength = 0,
             double motorCableCrossSection = 0, double motorCableSpecificResistance = 0)
         {
-            return Calculate(controller, motor, motor?.RotorMomentOfInertia ?? 0, filterTime, 100, true,
+            return Calculate(controller, motor, motor?.RotorMomentOfInertia ?? 0, filterTime, 50, true,
                 CableResistance(motorCableLength, motorCableCrossSection, motorCableSpecificResistance), null);
         }
 
@@ -94,7 +94,7 @@ namespace Zallevia.ClosedLoopSimulation
             return SimulateOpenShaft(controller, motor, filterTime, motorCableLength, motorCableCrossSection, motorCableSpecificResistance);
         }
 
-        /// <summary>The drive train with its load; percent (1..200) scales the velocity loop from soft to stiff.</summary>
+        /// <summary>The drive train with its load; percent (0..100, 50 the neutral point) scales the velocity loop from soft to stiff.</summary>
         public IClosedLoopData SimulateClosedLoop(IController controller, IMotor motor, IAxis axis, IClutch clutch, IGear gear1, IGear gear2, IGear gear3,
             double workingStroke, double weight, double filterTime, int percent, AxisSetup axisSetup, IMountingKit connectionShaft, double? connectionShaftLength,
             bool calculateFrequency, ICustomAbtrieb customAbtrieb, double motorCableLength, double motorCableCrossSection, double motorCableSpecificResistance)
@@ -169,18 +169,19 @@ namespace Zallevia.ClosedLoopSimulation
 
             // Velocity loop: symmetric optimum on the current loop's equivalent time constant and the actual value filter.
             var velocitySmall = 2.0 * smallTimeConstant + velocitySampling + Math.Max(0, filterTime);
-            var scale = Math.Max(1, Math.Min(200, percent)) / 100.0;
+            var scale = Math.Pow(2.0, (Math.Max(0, Math.Min(100, percent)) - 50) / 50.0);
             var speedGain = scale * inertia / (2.0 * torqueConstant * velocitySmall);
             var speedTime = 4.0 * velocitySmall / scale;
             var positionGain = 1.0 / (4.0 * velocitySmall / scale);
 
+            // The time constants are given in milliseconds (the filter time comes in seconds), as the plug-ins store them.
             var data = new ClosedLoopData
             {
                 CurrentControlGain = currentGain,
-                CurrentControlTime = currentTime,
+                CurrentControlTime = currentTime * 1000.0,
                 SpeedControlGain = speedGain,
-                SpeedControlTime = speedTime,
-                SpeedControlFilter = Math.Max(0, filterTime),
+                SpeedControlTime = speedTime * 1000.0,
+                SpeedControlFilter = Math.Max(0, filterTime) * 1000.0,
                 PositionControlGain = positionGain,
                 PositionControlCorrectionVelocity = 0,
                 PositionControlDeadRange = 0,

@@ -90,6 +90,27 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void TheUserVelocityLimitsFollowTheAxisAndARecordsDecelerationItsAcceleration()
+        {
+            // the axis limits page sets the axis's common velocity restriction: the user limits run from the technical minimum to it
+            var velocity = plugin.Params.CmmoBase.Runtime.Limits.Velocity;
+            plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value = 300;
+            Assert.True(velocity.Technical.Minimum.Value > 0);
+            Assert.Equal(velocity.Technical.Minimum.Value, velocity.User.Minimum.Value);
+            Assert.Equal(300, velocity.User.Maximum.Value);
+            Assert.Equal(-300, velocity.UserNegative.Minimum.Value);
+
+            // the record table's default record decelerates as it accelerates unless the asymmetric ramp generator is used
+            var record = plugin.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData;
+            record.Acceleration.Value = 7;
+            Assert.Equal(7, record.Deceleration.Value);
+            plugin.Params.CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator.Value = true;
+            record.Deceleration.Value = 4;
+            record.Acceleration.Value = 8;
+            Assert.Equal(4, record.Deceleration.Value);
+        }
+
+        [Fact]
         public void AParameterFileIsWrittenForTheCurrentFirmwareAndReadBack()
         {
             plugin.Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value = "CMMO-ST-C5-1-DION";
@@ -184,6 +205,49 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void TheClosedLoopPagesCalculationGivesStifferGainsAtAHarderStep()
+        {
+            // the project generator's device (501/701/1001) saved and opened with its motor, in closed-loop operation
+            var creator = (Zallevia.TornetorProjectGenerator.Contracts.ITornetorPlugInComponentDataCreator)new CmmoStPlugIn();
+            creator.Initialize(Path.Combine(dir, "generated"), "CMMO-ST");
+            string file = Path.Combine(dir, "closed-loop.xml");
+            try
+            {
+                creator.SetConfiguration(new DriveConfiguration
+                {
+                    Controller = new Zallevia.TornetorProjectGenerator.Contracts.DriveController { SapCacosId = 9000501 },
+                    Motor = new Zallevia.TornetorProjectGenerator.Contracts.DriveMotor { SapCacosId = 9000701 },
+                    Axis = new Zallevia.TornetorProjectGenerator.Contracts.DriveAxis { SapCacosId = 9001001 }
+                });
+                ((CmmoStPlugIn)creator).DataManager.GlobalVariables.SaveData(file);
+            }
+            finally
+            {
+                ((CmmoStPlugIn)creator).Dispose();
+            }
+            var saved = new CmmoStPlugIn();
+            try
+            {
+                saved.Initialize(null);
+                saved.DataManager.LoadProjectData(file, new System.Collections.ArrayList());
+                saved.Open();
+                saved.Params.CmmoBase.Data.Motor.Operation.OperationMode.Value = CMMOBaseVarsT.MotorOperationModesEnum.eMOM_Closed_loop;
+
+                // the page's Calculate sends the track bar's step: 0 the soft end, 4 the hard end
+                var closedLoop = saved.Params.CmmoBase.Data.Controller.ClosedLoop;
+                saved.DataManager.SendCommand("SimulateClosedLoopSettings", new Zallevia.EditorSDK.CommandEventArgs(0));
+                double softVelocityGain = closedLoop.VelocityControl.Gain.Value, softPositionGain = closedLoop.PositionControl.Gain.Value;
+                saved.DataManager.SendCommand("SimulateClosedLoopSettings", new Zallevia.EditorSDK.CommandEventArgs(4));
+                Assert.True(closedLoop.VelocityControl.Gain.Value > softVelocityGain, softVelocityGain + " " + closedLoop.VelocityControl.Gain.Value);
+                Assert.True(closedLoop.PositionControl.Gain.Value > softPositionGain, softPositionGain + " " + closedLoop.PositionControl.Gain.Value);
+            }
+            finally
+            {
+                saved.Dispose();
+            }
+        }
+
+        [Fact]
         public void TheExampleHostOpensTheCmmoStPlugIn()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
@@ -249,6 +313,63 @@ namespace TornetorA.Tests
             {
                 generated.Dispose();
             }
+        }
+
+        [Fact]
+        public void TheTechnicalVelocityMaximumIsTheMotorsOnItsAxisAndTheGeneratorRefusesAnAxisAboveIt()
+        {
+            var creator = (Zallevia.TornetorProjectGenerator.Contracts.ITornetorPlugInComponentDataCreator)new CmmoStPlugIn();
+            creator.Initialize(Path.Combine(dir, "generated"), "CMMO-ST");
+            var generated = (CmmoStPlugIn)creator;
+            Func<double, DriveConfiguration> drive = velocity => new DriveConfiguration
+            {
+                Controller = new Zallevia.TornetorProjectGenerator.Contracts.DriveController { SapCacosId = 9000501 },
+                Motor = new Zallevia.TornetorProjectGenerator.Contracts.DriveMotor { SapCacosId = 9000701 },
+                Axis = new Zallevia.TornetorProjectGenerator.Contracts.DriveAxis { SapCacosId = 9001001, MaximumVelocity = velocity }
+            };
+            try
+            {
+                // stepper 701's 1500 1/min on the 90 mm feed of axis 1001: 2250 mm/s, and the axis's 500 mm/s is taken
+                creator.SetConfiguration(drive(500));
+                Assert.Equal(2250, generated.Params.CmmoBase.Runtime.Limits.Velocity.Technical.Maximum.Value, 6);
+                Assert.Equal(500, generated.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value);
+                Assert.Throws<ArgumentOutOfRangeException>(() => creator.SetConfiguration(drive(2300)));
+            }
+            finally
+            {
+                generated.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AConfigurationChangeTakesTheNewMotorsLimitsAndCurrentAndTheNewAxissFeed()
+        {
+            // the configuration page (its changing items reset the pages) applies a new device's configuration, then another
+            Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ConfigurationPage", true)));
+            var repositories = plugin.DataManager.RepositoryFactory;
+            Action<int, int, int> apply = (controllerId, motorId, axisId) =>
+            {
+                var controller = repositories.GetControllerRepository().GetControllerById(controllerId);
+                plugin.Params.CmmoBase.Plugin.Configuration.UserWantsToReset.Value = true;
+                plugin.DataManager.SendCommand("ApplyConfigurationChanges", new Zallevia.EditorSDK.CommandEventArgs(new Configuration
+                {
+                    Controller = controller,
+                    Motor = repositories.GetMotorRepository().GetMotorById(controller, motorId),
+                    Axis = repositories.GetAxisRepository().GetAxisById(axisId),
+                    MountingKit = repositories.GetMountingKitRepository().GetDefaultMountingKit()
+                }));
+            };
+            apply(501, 24860, 1002);
+            apply(502, 701, 1001);
+
+            // motor 701 (1.4 A rated, 0.09 Nm) on the 5 A controller, axis 1001's feed 90 with the measured feed's 2 %
+            Assert.Equal(0.09, plugin.Params.CmmoBase.Runtime.Limits.Torque.Maximum.Value);
+            Assert.Equal(2.8, plugin.Params.CmmoBase.Runtime.Limits.Current.Maximum.Value);
+            Assert.Equal(1.4, plugin.Params.CmmoBase.Data.Motor.Operation.MotorCurrent.MaximumCurrent.Value);
+            Assert.Equal(90, plugin.Params.CmmoBase.Data.Configuration.Axis.Feed.Value);
+            Assert.Equal(90, plugin.Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.Value);
+            Assert.Equal(88.2, plugin.Params.CmmoBase.Runtime.Limits.FeedConstant.Measured.Minimum.Value, 6);
+            Assert.Equal(91.8, plugin.Params.CmmoBase.Runtime.Limits.FeedConstant.Measured.Maximum.Value, 6);
         }
 
         public static IEnumerable<object[]> ParameterFileFamilies()

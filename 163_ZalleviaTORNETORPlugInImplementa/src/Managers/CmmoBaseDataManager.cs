@@ -82,10 +82,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             return null;
         }
 
-        /// <summary>The highest velocity of controller, motor and axis (the device plug-ins know theirs).</summary>
+        /// <summary>The highest motor speed (1/min) of controller, motor and axis (the device plug-ins know theirs).</summary>
         protected virtual double GetMaximumVelocity()
         {
-            return Params.CmmoBase.Runtime.Limits.Velocity.Technical.Maximum.Value;
+            return 0.0;
         }
 
         /// <summary>Runs the closed-loop simulation with the given load (percent) and takes its gains over.</summary>
@@ -263,9 +263,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             Params.CmmoBase.Data.Trace.Configuration.TraceSettings.Resolution.ValueChanged += TraceResolution_ValueChanged;
 
             RegCommandHandler("UpdateConfiguration", UpdateConfiguration);
+            RegCommandHandler("UpdateOnConfigurationChanged", UpdateOnConfigurationChanged);
             RegCommandHandler("ResetPages", OnResetPages);
             RegCommandHandler("ResetErrorManagement", ResetErrorManagement);
             RegCommandHandler("UpdateStrokeLimits", UpdateStrokeLimits);
+            RegCommandHandler("SimulateClosedLoopSettings", SimulateClosedLoopSettings);
+            RegCommandHandler("SimulateClosedLoopSettingsSilently", SimulateClosedLoopSettingsSilently);
 
             // A new project resets configuration and all pages, including the record table, before
             // the derived values below are computed.
@@ -325,9 +328,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             Params.CmmoBase.Data.Trace.Configuration.TraceSettings.Resolution.ValueChanged -= TraceResolution_ValueChanged;
 
             UnregCommandHandler("UpdateConfiguration", UpdateConfiguration);
+            UnregCommandHandler("UpdateOnConfigurationChanged", UpdateOnConfigurationChanged);
             UnregCommandHandler("ResetPages", OnResetPages);
             UnregCommandHandler("ResetErrorManagement", ResetErrorManagement);
             UnregCommandHandler("UpdateStrokeLimits", UpdateStrokeLimits);
+            UnregCommandHandler("SimulateClosedLoopSettings", SimulateClosedLoopSettings);
+            UnregCommandHandler("SimulateClosedLoopSettingsSilently", SimulateClosedLoopSettingsSilently);
 
             // The base class is closed last, after this class has detached from its variables.
             base.BeforeClose();
@@ -720,6 +726,46 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         }
 
         /// <summary>
+        /// The closed-loop page's calculation: its track bar's step (0 soft to 4 hard, a boxed int) gives the simulation's
+        /// percent 0 to 100, the start step 2 its neutral 50.
+        /// </summary>
+        private void SimulateClosedLoopSettings(string command, CommandEventArgs e)
+        {
+            SimulateClosedLoop((int)e.Parameter * 25);
+        }
+
+        /// <summary>After a configuration change the simulation runs with the neutral 50.</summary>
+        private void SimulateClosedLoopSettingsSilently(string command, CommandEventArgs e)
+        {
+            SimulateClosedLoop(50);
+        }
+
+        /// <summary>
+        /// The device's simulation writes its gains; a result other than success puts back the values they had (the device's
+        /// simulation reports it).
+        /// </summary>
+        private void SimulateClosedLoop(int percent)
+        {
+            CMMOBaseVarsT.IClosedLoopT closedLoop = Params.CmmoBase.Data.Controller.ClosedLoop;
+            double currentGain = closedLoop.CurrentControl.Gain.Value;
+            double currentTimeConstant = closedLoop.CurrentControl.TimeConstant.Value;
+            double velocityGain = closedLoop.VelocityControl.Gain.Value;
+            double velocityTimeConstant = closedLoop.VelocityControl.TimeConstant.Value;
+            double actualVelocityFilter = closedLoop.VelocityControl.ActualVelocityFilter.Value;
+            double positionGain = closedLoop.PositionControl.Gain.Value;
+
+            if (ExecuteSimulation(percent) != SimulationResult.Successful)
+            {
+                closedLoop.CurrentControl.Gain.Value = currentGain;
+                closedLoop.CurrentControl.TimeConstant.Value = currentTimeConstant;
+                closedLoop.VelocityControl.Gain.Value = velocityGain;
+                closedLoop.VelocityControl.TimeConstant.Value = velocityTimeConstant;
+                closedLoop.VelocityControl.ActualVelocityFilter.Value = actualVelocityFilter;
+                closedLoop.PositionControl.Gain.Value = positionGain;
+            }
+        }
+
+        /// <summary>
         /// The parameter must be a boxed bool, otherwise the cast throws. The motor type ID is set
         /// before the motor lookup and the axis type ID before the axis lookup, because each lookup
         /// reads the ID just set.
@@ -749,6 +795,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             ResetPages(resetRecordTable);
             UpdatePolarityInverse();
             UpdatePositionLimits();
+        }
+
+        /// <summary>
+        /// The resets of a configuration change read the motor and axis loaded before it. Both are loaded for the new
+        /// configuration and the values that follow from them are set again: the feed first, because the limits read the
+        /// measured feed constant's range from it, and the motor's maximum current after the limits.
+        /// </summary>
+        private void UpdateOnConfigurationChanged(string command, CommandEventArgs e)
+        {
+            UpdateMotorDataFromDatabase();
+            UpdateAxisDataFromDatabase();
+
+            if (Axis != null)
+            {
+                Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.Value = (double)Axis.FeedConstant;
+                Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM2.Value = (double)Axis.FeedConstant;
+                Params.CmmoBase.Data.Configuration.Axis.Feed.Value = (double)Axis.FeedConstant;
+            }
+            SendCommand("ResetLimits", CommandEventArgs.Empty);
+            SendCommand("ResetMotorData", CommandEventArgs.Empty);
         }
 
         private void ResetPages(bool resetRecordTable)
@@ -1139,6 +1205,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
                 case CMMOBaseVarsT.ExcmSizesEnum.Entry40:
                     velocityMaximum = loadvoltage24 ? 600 : 1000;
                     accelerationMaximum = 10.0;
+                    break;
+                default:
+                    // A device without a size: the highest motor speed (1/min) its controller, motor and axis allow,
+                    // through the gears and the feed in the velocity unit of the system of measurement.
+                    if (Controller != null && Motor != null)
+                    {
+                        var configuration = Params.CmmoBase.Data.Configuration;
+                        int system = Params.CmmoBase.Plugin.SystemOfMeasurements.Index.Value;
+                        double gearRatio = (double)configuration.Motor.GearRatio.Numerator.Value / configuration.Motor.GearRatio.Denominator.Value *
+                                           configuration.Axis.ExternalGearRatio.Numerator.Value / configuration.Axis.ExternalGearRatio.Denominator.Value;
+                        velocityMaximum = GetMaximumVelocity() / 60.0 / gearRatio * configuration.Axis.Feed.Value *
+                                          Util.SystemOfMeasurements.SystemOfMeasurementsTransformer.GetUnitFactor(new Util.SystemOfMeasurements.FeedFactors(), system) /
+                                          Util.SystemOfMeasurements.SystemOfMeasurementsTransformer.GetUnitFactor(new Util.SystemOfMeasurements.VelocityFactors(), system);
+                    }
                     break;
             }
 

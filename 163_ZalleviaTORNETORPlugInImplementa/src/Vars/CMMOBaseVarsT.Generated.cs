@@ -1,7 +1,8 @@
 // The generated device-parameter type library of the CMMO base, in the form of the generated variable sets (typed
 // interfaces over the members of complex variables). 163 and the plug-ins on it, 162 and 114, read and set these
 // variables through ICMMOBaseVarsT. Enumeration values and the variable types follow the CMMO family's generated sets in
-// 162 and 114.
+// 162 and 114; the expressions the containers add to their members in DoInit are those of the family's generated sets
+// (162's and 114's first, else 200's and 221's).
 using System.Collections;
 using System.Collections.Generic;
 using Zallevia.Common.Parameter;
@@ -1612,6 +1613,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             : base(source, beginInit, excludeExpressions)
                         {
                             SetFields();
+                        }
+
+                        protected override void DoInit(CalculatorFactory calcFactory)
+                        {
+                            base.DoInit(calcFactory);
+                            switchConfiguration.AddExpression("ConvertToSwitchConfiguration({CmmoBase.Data.Axis.Options.Input1.Type}, {CmmoBase.Data.Axis.Options.Input1.TypeSpecial}, {CmmoBase.Data.Axis.Options.Input2.Type}, {CmmoBase.Data.Axis.Options.Input2.TypeSpecial})", calcFactory);
                         }
 
                         private void SetFields()
@@ -3392,6 +3399,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                     SetFields();
                                 }
 
+                                protected override void DoInit(CalculatorFactory calcFactory)
+                                {
+                                    base.DoInit(calcFactory);
+                                    smoothingDeceleration.AddExpression("this * ToInt({CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator}) + {SmoothingAcceleration} * ToInt(!{CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator})", calcFactory);
+                                }
+
                                 private void SetFields()
                                 {
                                     maximumForce = (TypeForceTechnicalLimitedT)Members["MaximumForce"];
@@ -3500,6 +3513,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                     : base(source, beginInit, excludeExpressions)
                                 {
                                     SetFields();
+                                }
+
+                                protected override void DoInit(CalculatorFactory calcFactory)
+                                {
+                                    base.DoInit(calcFactory);
+                                    deceleration.AddExpression("this * ToInt({CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator}) + {Acceleration} * ToInt(!{CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator})", calcFactory);
                                 }
 
                                 private void SetFields()
@@ -4086,6 +4105,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                     SetFields();
                                 }
 
+                                protected override void DoInit(CalculatorFactory calcFactory)
+                                {
+                                    base.DoInit(calcFactory);
+                                    deceleration.AddExpression("this * ToInt({CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator}) + {Acceleration} * ToInt(!{CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator})", calcFactory);
+                                    smoothingDeceleration.AddExpression("this * ToInt({CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator}) + {SmoothingAcceleration} * ToInt(!{CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator})", calcFactory);
+                                }
+
                                 private void SetFields()
                                 {
                                     acceleration = (TypeAccelerationRecordLimitedT)Members["Acceleration"];
@@ -4445,6 +4471,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                     : base(source, beginInit, excludeExpressions)
                                 {
                                     SetFields();
+                                }
+
+                                protected override void DoInit(CalculatorFactory calcFactory)
+                                {
+                                    base.DoInit(calcFactory);
+                                    faultNumberHex.AddExpression("GetFaultNumberHex({FaultNumber})", calcFactory);
+                                    outputStageAllowed.AddExpression("OutputStageActive({parent.ErrorReactionSum})", calcFactory);
                                 }
 
                                 private void SetFields()
@@ -6167,6 +6200,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                     : base(source, beginInit, excludeExpressions)
                                 {
                                     SetFields();
+                                }
+
+                                protected override void DoInit(CalculatorFactory calcFactory)
+                                {
+                                    base.DoInit(calcFactory);
+                                    deceleration.AddExpression("this * ToInt({CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator}) + {Acceleration} * ToInt(!{CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator})", calcFactory);
+                                    smoothingDeceleration.AddExpression("this * ToInt({CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator}) + {SmoothingAcceleration} * ToInt(!{CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator})", calcFactory);
                                 }
 
                                 private void SetFields()
@@ -13805,6 +13845,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         SetFields();
                     }
 
+                    protected override void DoInit(CalculatorFactory calcFactory)
+                    {
+                        base.DoInit(calcFactory);
+                        brakeControlEnabled.AddExpression("{Drives.Device.Status.TORNETORControl} & !{Drives.Device.Status.EnableOperation} & !{Drives.Plugin.Configuration.EnableOperationDesired}", calcFactory);
+                    }
+
                     private void SetFields()
                     {
                         brakeActivated = (BoolVar)Members["BrakeActivated"];
@@ -13941,6 +13987,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         SetFields();
                     }
 
+                    protected override void DoInit(CalculatorFactory calcFactory)
+                    {
+                        base.DoInit(calcFactory);
+                        present.AddExpression("{CmmoBase.Data.Configuration.Motor.TypeID} != -1 & {CmmoBase.Data.Configuration.Axis.TypeID} != -1", calcFactory);
+                    }
+
                     private void SetFields()
                     {
                         controllerTypeCode = (StringVar)Members["ControllerTypeCode"];
@@ -14036,6 +14088,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             : base(source, beginInit, excludeExpressions)
                         {
                             SetFields();
+                        }
+
+                        protected override void DoInit(CalculatorFactory calcFactory)
+                        {
+                            base.DoInit(calcFactory);
+                            numerator.AddExpression("{CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Numerator} * {CmmoBase.Data.Configuration.Motor.GearRatio.Numerator}", calcFactory);
+                            denominator.AddExpression("{CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Denominator} * {CmmoBase.Data.Configuration.Motor.GearRatio.Denominator}", calcFactory);
                         }
 
                         private void SetFields()
@@ -15569,6 +15628,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Acceleration}", calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
+                            }
+
                             private void SetFields()
                             {
                                 maximum = (TypeAccelerationT)Members["Maximum"];
@@ -15615,6 +15681,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(source, beginInit, excludeExpressions)
                             {
                                 SetFields();
+                            }
+
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                minimum.AddExpression("-{parent.parent.User.Maximum}", calcFactory);
+                                maximum.AddExpression("{parent.parent.User.Maximum}", calcFactory);
                             }
 
                             private void SetFields()
@@ -15934,6 +16007,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{CmmoBase.Data.Configuration.Axis.Feed} * 1.01", calcFactory);
+                                minimum.AddExpression("{CmmoBase.Data.Configuration.Axis.Feed} * 0.99", calcFactory);
+                            }
+
                             private void SetFields()
                             {
                                 maximum = (TypeFeedConstantT)Members["Maximum"];
@@ -16029,6 +16109,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             : base(source, beginInit, excludeExpressions)
                         {
                             SetFields();
+                        }
+
+                        protected override void DoInit(CalculatorFactory calcFactory)
+                        {
+                            base.DoInit(calcFactory);
+                            maximum.AddExpression("{CmmoBase.Data.Controller.RecordTable.Count}", calcFactory);
                         }
 
                         private void SetFields()
@@ -16920,6 +17006,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
+                            }
+
                             private void SetFields()
                             {
                                 maximum = (TypePositionT)Members["Maximum"];
@@ -16966,6 +17059,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(source, beginInit, excludeExpressions)
                             {
                                 SetFields();
+                            }
+
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
                             }
 
                             private void SetFields()
@@ -17016,6 +17116,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
+                            }
+
                             private void SetFields()
                             {
                                 maximum = (TypeVelocityT)Members["Maximum"];
@@ -17062,6 +17169,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(source, beginInit, excludeExpressions)
                             {
                                 SetFields();
+                            }
+
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
                             }
 
                             private void SetFields()
@@ -17112,6 +17226,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
+                                minimum.AddExpression("0", calcFactory);
+                            }
+
                             private void SetFields()
                             {
                                 maximum = (TypePositionT)Members["Maximum"];
@@ -17158,6 +17279,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(source, beginInit, excludeExpressions)
                             {
                                 SetFields();
+                            }
+
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
                             }
 
                             private void SetFields()
@@ -17306,6 +17433,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
+                            }
+
                             private void SetFields()
                             {
                                 maximum = (TypePositionT)Members["Maximum"];
@@ -17354,6 +17488,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
+                            }
+
                             private void SetFields()
                             {
                                 maximum = (TypeVelocityT)Members["Maximum"];
@@ -17400,6 +17541,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(source, beginInit, excludeExpressions)
                             {
                                 SetFields();
+                            }
+
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
                             }
 
                             private void SetFields()
@@ -17451,6 +17599,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
+                            }
+
                             private void SetFields()
                             {
                                 maximum = (TypeVelocityT)Members["Maximum"];
@@ -17498,6 +17653,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(source, beginInit, excludeExpressions)
                             {
                                 SetFields();
+                            }
+
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
                             }
 
                             private void SetFields()
@@ -17549,6 +17711,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
+                            }
+
                             private void SetFields()
                             {
                                 maximum = (TypeVelocityT)Members["Maximum"];
@@ -17596,6 +17765,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(source, beginInit, excludeExpressions)
                             {
                                 SetFields();
+                            }
+
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
                             }
 
                             private void SetFields()
@@ -17692,6 +17868,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(source, beginInit, excludeExpressions)
                             {
                                 SetFields();
+                            }
+
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
                             }
 
                             private void SetFields()
@@ -17841,6 +18024,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             : base(source, beginInit, excludeExpressions)
                         {
                             SetFields();
+                        }
+
+                        protected override void DoInit(CalculatorFactory calcFactory)
+                        {
+                            base.DoInit(calcFactory);
+                            maximum.AddExpression("{CmmoBase.Data.Controller.RecordTable.Count}", calcFactory);
                         }
 
                         private void SetFields()
@@ -18558,6 +18747,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                maximum.AddExpression("{parent.parent.User.Maximum}", calcFactory);
+                            }
+
                             private void SetFields()
                             {
                                 maximum = (TypeVelocityT)Members["Maximum"];
@@ -18654,6 +18849,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                minimum.AddExpression("-{parent.parent.User.Maximum}", calcFactory);
+                                maximum.AddExpression("{parent.parent.User.Maximum}", calcFactory);
+                            }
+
                             private void SetFields()
                             {
                                 maximum = (TypeVelocityT)Members["Maximum"];
@@ -18702,6 +18904,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
+                                maximum.AddExpression("{CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity}", calcFactory);
+                            }
+
                             private void SetFields()
                             {
                                 maximum = (TypeVelocityT)Members["Maximum"];
@@ -18748,6 +18957,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(source, beginInit, excludeExpressions)
                             {
                                 SetFields();
+                            }
+
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                minimum.AddExpression("-{parent.parent.User.Maximum}", calcFactory);
+                                maximum.AddExpression("{parent.parent.User.Maximum}", calcFactory);
                             }
 
                             private void SetFields()
@@ -19010,6 +19226,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         : base(source, beginInit, excludeExpressions)
                     {
                         SetFields();
+                    }
+
+                    protected override void DoInit(CalculatorFactory calcFactory)
+                    {
+                        base.DoInit(calcFactory);
+                        usableStroke.AddExpression("{CmmoBase.Data.Axis.Measurements.SoftwareLimitPositive} - {CmmoBase.Data.Axis.Measurements.SoftwareLimitNegative}", calcFactory);
+                        usableStrokeX.AddExpression("{CmmoBase.Data.Axis.Measurements.SoftwareLimitPositiveX} - {CmmoBase.Data.Axis.Measurements.SoftwareLimitNegativeX}", calcFactory);
+                        usableStrokeY.AddExpression("{CmmoBase.Data.Axis.Measurements.SoftwareLimitPositiveY} - {CmmoBase.Data.Axis.Measurements.SoftwareLimitNegativeY}", calcFactory);
                     }
 
                     private void SetFields()
@@ -19965,6 +20189,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         SetFields();
                     }
 
+                    protected override void DoInit(CalculatorFactory calcFactory)
+                    {
+                        base.DoInit(calcFactory);
+                        positionSetFinished.AddExpression("!{CmmoBase.Plugin.Status.Motion.Moving}", calcFactory);
+                        buttonSequenceEnabled.AddExpression("{Drives.Device.Status.TORNETORControlAndEnableOperation} & {CmmoBase.Device.Status.HomingValid} & ({Drives.Device.Status.Stop} | {CmmoBase.Runtime.TestMode.TestModeStarted})", calcFactory);
+                    }
+
                     private void SetFields()
                     {
                         buttonAddEnabled = (BoolVar)Members["ButtonAddEnabled"];
@@ -20545,6 +20776,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 SetFields();
             }
 
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                visible.AddExpression("{Type} > 0", calcFactory);
+            }
+
             private void SetFields()
             {
                 acceleration = (TypeAccelerationRecordLimitedT)Members["Acceleration"];
@@ -20657,6 +20894,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     : base(source, beginInit, excludeExpressions)
                 {
                     SetFields();
+                }
+
+                protected override void DoInit(CalculatorFactory calcFactory)
+                {
+                    base.DoInit(calcFactory);
+                    smoothingDeceleration.AddExpression("this * ToInt({CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator}) + {SmoothingAcceleration} * ToInt(!{CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator})", calcFactory);
                 }
 
                 private void SetFields()
@@ -21183,6 +21426,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                displayEnable.AddExpression("({FaultNumber}!=0xFFFF)&({FaultNumber}!=0)", calcFactory);
             }
 
             private void SetFields()
