@@ -372,6 +372,32 @@ namespace TornetorA.Tests
             Assert.Equal(91.8, plugin.Params.CmmoBase.Runtime.Limits.FeedConstant.Measured.Maximum.Value, 6);
         }
 
+        [Fact]
+        public void AConfigurationChangeGivesTheAxisLimitsOfTheNewMotorAndAxisAndKeepsAUsersWithTheSame()
+        {
+            Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ConfigurationPage", true)));
+            var repositories = plugin.DataManager.RepositoryFactory;
+            var controller = repositories.GetControllerRepository().GetControllerById(502);
+            Action apply = () => plugin.DataManager.SendCommand("ApplyConfigurationChanges", new Zallevia.EditorSDK.CommandEventArgs(new Configuration
+            {
+                Controller = controller,
+                Motor = repositories.GetMotorRepository().GetMotorById(controller, 701),
+                Axis = repositories.GetAxisRepository().GetAxisById(1001),
+                MountingKit = repositories.GetMountingKitRepository().GetDefaultMountingKit()
+            }));
+            plugin.Params.CmmoBase.Plugin.Configuration.UserWantsToReset.Value = true;
+            apply();
+
+            // stepper 701's 1500 1/min on the 90 mm feed of axis 1001: the axis limit velocity and the user maximum 2250 mm/s
+            Assert.Equal(2250, plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value, 6);
+            Assert.Equal(2250, plugin.Params.CmmoBase.Runtime.Limits.Velocity.User.Maximum.Value, 6);
+
+            // the same motor and axis again: the user's limit stays
+            plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value = 300;
+            apply();
+            Assert.Equal(300, plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value);
+        }
+
         public static IEnumerable<object[]> ParameterFileFamilies()
         {
             yield return new object[] { "Epco", typeof(EpcoParameterFileCreationDialog), (Func<string, object>)(path => new EpcoParameterFileGenerationInformation { Dialog = new EpcoParameterFileCreationDialog(), ExportPath = path }) };

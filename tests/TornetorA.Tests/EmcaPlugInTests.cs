@@ -156,6 +156,32 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void TheClosedLoopPagesCalculationGivesStifferGainsForAnEmcaWithoutAMotorGear()
+        {
+            // the configuration page applies 46812/703/1001 without a motor gear, the motor then runs closed loop
+            Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(EmcaPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.ConfigurationPage", true)));
+            var repositories = plugin.DataManager.RepositoryFactory;
+            var controller = repositories.GetControllerRepository().GetControllerById(46812);
+            plugin.Params.CmmoBase.Plugin.Configuration.UserWantsToReset.Value = true;
+            plugin.DataManager.SendCommand("ApplyConfigurationChanges", new CommandEventArgs(new Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.Data.Configuration
+            {
+                Controller = controller,
+                Motor = repositories.GetMotorRepository().GetMotorById(controller, 703),
+                Axis = repositories.GetAxisRepository().GetAxisById(1001),
+                MountingKit = repositories.GetMountingKitRepository().GetDefaultMountingKit()
+            }));
+            plugin.Params.CmmoBase.Data.Motor.Operation.OperationMode.Value = CMMOBaseVarsT.MotorOperationModesEnum.ClosedLoop;
+
+            // the page's Calculate sends the track bar's step: 0 the soft end, 4 the hard end
+            var closedLoop = plugin.Params.CmmoBase.Data.Controller.ClosedLoop;
+            plugin.DataManager.SendCommand("SimulateClosedLoopSettings", new CommandEventArgs(0));
+            double softVelocityGain = closedLoop.VelocityControl.Gain.Value, softPositionGain = closedLoop.PositionControl.Gain.Value;
+            plugin.DataManager.SendCommand("SimulateClosedLoopSettings", new CommandEventArgs(4));
+            Assert.True(closedLoop.VelocityControl.Gain.Value > softVelocityGain, softVelocityGain + " " + closedLoop.VelocityControl.Gain.Value);
+            Assert.True(closedLoop.PositionControl.Gain.Value > softPositionGain, softPositionGain + " " + closedLoop.PositionControl.Gain.Value);
+        }
+
+        [Fact]
         public void TheExampleHostOpensTheEmcaPlugIn()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;

@@ -57,6 +57,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
             AddTrigger("ResetConfiguration", ResetConfiguration);
             AddTrigger("ResetAxis", ResetAxis);
+            AddTrigger("ResetAxisLimits", ResetAxisLimits);
             AddTrigger("ResetMotor", ResetMotor);
             AddTrigger("ResetMotorData", ResetMotorData);
             AddTrigger("ResetFieldbus", ResetFieldbus);
@@ -190,6 +191,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         private void ResetAxis(SuspendedVariableTable suspendedvariables)
         {
             ResetAxisSetpoints(suspendedvariables);
+            ResetAxisLimits(suspendedvariables);
             ResetAxisOptions(suspendedvariables);
             ResetHoming(suspendedvariables);
             ResetMeasurements(suspendedvariables);
@@ -261,6 +263,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             }
         }
         
+        /// <summary>
+        /// The axis limits are the technical maxima of controller, motor and axis, so ResetLimits should have run
+        /// before. Quick stop decelerates with 70 % of the acceleration, as the project generator sets it.
+        /// </summary>
+        private void ResetAxisLimits(SuspendedVariableTable suspendedVariables)
+        {
+            suspendedVariables.SuspendVariable((Variable)Params.CmmoBase.Data.Axis.AxisLimits.GetVar());
+            Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value =
+                Math.Round(Params.CmmoBase.Runtime.Limits.Velocity.Technical.Maximum.Value, DataManager.UnitTable["Velocity"].EditPrecision);
+            Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Acceleration.Value =
+                Params.CmmoBase.Runtime.Limits.Acceleration.Technical.Maximum.Value;
+            Params.CmmoBase.Data.Axis.AxisLimits.StopDelays.QuickStop.Value =
+                0.7 * Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Acceleration.Value;
+        }
+
         private void ResetAxisOptions(SuspendedVariableTable suspendedVariables)
         {
             suspendedVariables.SuspendVariable((Variable)Params.CmmoBase.Data.Axis.Options.GetVar());

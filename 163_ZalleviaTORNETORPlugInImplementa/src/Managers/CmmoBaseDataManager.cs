@@ -727,42 +727,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
         /// <summary>
         /// The closed-loop page's calculation: its track bar's step (0 soft to 4 hard, a boxed int) gives the simulation's
-        /// percent 0 to 100, the start step 2 its neutral 50.
+        /// percent 0 to 100, the start step 2 its neutral 50; the device's simulation writes the gains.
         /// </summary>
         private void SimulateClosedLoopSettings(string command, CommandEventArgs e)
         {
-            SimulateClosedLoop((int)e.Parameter * 25);
+            ExecuteSimulation((int)e.Parameter * 25);
         }
 
         /// <summary>After a configuration change the simulation runs with the neutral 50.</summary>
         private void SimulateClosedLoopSettingsSilently(string command, CommandEventArgs e)
         {
-            SimulateClosedLoop(50);
-        }
-
-        /// <summary>
-        /// The device's simulation writes its gains; a result other than success puts back the values they had (the device's
-        /// simulation reports it).
-        /// </summary>
-        private void SimulateClosedLoop(int percent)
-        {
-            CMMOBaseVarsT.IClosedLoopT closedLoop = Params.CmmoBase.Data.Controller.ClosedLoop;
-            double currentGain = closedLoop.CurrentControl.Gain.Value;
-            double currentTimeConstant = closedLoop.CurrentControl.TimeConstant.Value;
-            double velocityGain = closedLoop.VelocityControl.Gain.Value;
-            double velocityTimeConstant = closedLoop.VelocityControl.TimeConstant.Value;
-            double actualVelocityFilter = closedLoop.VelocityControl.ActualVelocityFilter.Value;
-            double positionGain = closedLoop.PositionControl.Gain.Value;
-
-            if (ExecuteSimulation(percent) != SimulationResult.Successful)
-            {
-                closedLoop.CurrentControl.Gain.Value = currentGain;
-                closedLoop.CurrentControl.TimeConstant.Value = currentTimeConstant;
-                closedLoop.VelocityControl.Gain.Value = velocityGain;
-                closedLoop.VelocityControl.TimeConstant.Value = velocityTimeConstant;
-                closedLoop.VelocityControl.ActualVelocityFilter.Value = actualVelocityFilter;
-                closedLoop.PositionControl.Gain.Value = positionGain;
-            }
+            ExecuteSimulation(50);
         }
 
         /// <summary>
@@ -804,6 +779,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         /// </summary>
         private void UpdateOnConfigurationChanged(string command, CommandEventArgs e)
         {
+            int? motorId = Motor?.Id;
+            int? axisId = Axis?.Id;
             UpdateMotorDataFromDatabase();
             UpdateAxisDataFromDatabase();
 
@@ -815,6 +792,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             }
             SendCommand("ResetLimits", CommandEventArgs.Empty);
             SendCommand("ResetMotorData", CommandEventArgs.Empty);
+            // a new motor or axis gives the axis limits (a user's stay while both are the same)
+            if (Motor?.Id != motorId || Axis?.Id != axisId)
+            {
+                SendCommand("ResetAxisLimits", CommandEventArgs.Empty);
+            }
         }
 
         private void ResetPages(bool resetRecordTable)
