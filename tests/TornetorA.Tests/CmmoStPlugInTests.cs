@@ -321,19 +321,23 @@ namespace TornetorA.Tests
             var creator = (Zallevia.TornetorProjectGenerator.Contracts.ITornetorPlugInComponentDataCreator)new CmmoStPlugIn();
             creator.Initialize(Path.Combine(dir, "generated"), "CMMO-ST");
             var generated = (CmmoStPlugIn)creator;
-            Func<double, DriveConfiguration> drive = velocity => new DriveConfiguration
+            Func<double, double, DriveConfiguration> drive = (velocity, acceleration) => new DriveConfiguration
             {
                 Controller = new Zallevia.TornetorProjectGenerator.Contracts.DriveController { SapCacosId = 9000501 },
                 Motor = new Zallevia.TornetorProjectGenerator.Contracts.DriveMotor { SapCacosId = 9000701 },
-                Axis = new Zallevia.TornetorProjectGenerator.Contracts.DriveAxis { SapCacosId = 9001001, MaximumVelocity = velocity }
+                Axis = new Zallevia.TornetorProjectGenerator.Contracts.DriveAxis { SapCacosId = 9001001, MaximumVelocity = velocity, MaximumAcceleration = acceleration }
             };
             try
             {
-                // stepper 701's 1500 1/min on the 90 mm feed of axis 1001: 2250 mm/s, and the axis's 500 mm/s is taken
-                creator.SetConfiguration(drive(500));
+                // stepper 701's 1500 1/min on the 90 mm feed of axis 1001: 2250 mm/s, and the axis's 500 mm/s is taken;
+                // the acceleration is axis 1001's 50 m/s² (below the motor's), and the axis's 5 m/s² is taken
+                creator.SetConfiguration(drive(500, 5));
                 Assert.Equal(2250, generated.Params.CmmoBase.Runtime.Limits.Velocity.Technical.Maximum.Value, 6);
                 Assert.Equal(500, generated.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value);
-                Assert.Throws<ArgumentOutOfRangeException>(() => creator.SetConfiguration(drive(2300)));
+                Assert.Equal(50, generated.Params.CmmoBase.Runtime.Limits.Acceleration.Technical.Maximum.Value, 6);
+                Assert.Equal(5, generated.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Acceleration.Value);
+                Assert.Throws<ArgumentOutOfRangeException>(() => creator.SetConfiguration(drive(2300, 5)));
+                Assert.Throws<ArgumentOutOfRangeException>(() => creator.SetConfiguration(drive(500, 60)));
             }
             finally
             {
@@ -391,11 +395,59 @@ namespace TornetorA.Tests
             // stepper 701's 1500 1/min on the 90 mm feed of axis 1001: the axis limit velocity and the user maximum 2250 mm/s
             Assert.Equal(2250, plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value, 6);
             Assert.Equal(2250, plugin.Params.CmmoBase.Runtime.Limits.Velocity.User.Maximum.Value, 6);
+            // axis 1001's 50 m/s² (below the motor's), quick stop 70 % of it
+            Assert.Equal(50, plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Acceleration.Value, 6);
+            Assert.Equal(35, plugin.Params.CmmoBase.Data.Axis.AxisLimits.StopDelays.QuickStop.Value, 6);
 
             // the same motor and axis again: the user's limit stays
             plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value = 300;
             apply();
             Assert.Equal(300, plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value);
+        }
+
+        [Fact]
+        public void ARecordValueOutsideItsLimitsIsInvalidAndTheRecordTableNodeShowsTheError()
+        {
+            // the configuration page applies controller 502, motor 701 and axis 1001, whose axis limits the user velocity to 750
+            Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ConfigurationPage", true)));
+            var repositories = plugin.DataManager.RepositoryFactory;
+            var controller = repositories.GetControllerRepository().GetControllerById(502);
+            plugin.Params.CmmoBase.Plugin.Configuration.UserWantsToReset.Value = true;
+            plugin.DataManager.SendCommand("ApplyConfigurationChanges", new Zallevia.EditorSDK.CommandEventArgs(new Configuration
+            {
+                Controller = controller,
+                Motor = repositories.GetMotorRepository().GetMotorById(controller, 701),
+                Axis = repositories.GetAxisRepository().GetAxisById(1001),
+                MountingKit = repositories.GetMountingKitRepository().GetDefaultMountingKit()
+            }));
+            plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value = 750;
+            DrivesTreeNode node = Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.RecordTable.RecordTablePage));
+            var records = plugin.Params.CmmoBase.Data.Controller.RecordTable.List;
+
+            // a positioning record's velocity: the record and the record table's node are marked while it is above the maximum
+            records[3].Type.Value = CMMOBaseVarsT.RecordTypesEnum.PosAbsolute;
+            records[3].Velocity.Value = 850;
+            Assert.False(records[3].Velocity.Valid);
+            Assert.False(records[3].GetVar().Valid);
+            Assert.Equal(plugin.GetTreeViewImageIndex("TreeView.PositionTable.Error"), node.ImageIndex);
+            plugin.Params.CmmoBase.Plugin.Configuration.DeactivateValidator.Value = true;
+            Assert.True(records[3].Velocity.Valid);
+            plugin.Params.CmmoBase.Plugin.Configuration.DeactivateValidator.Value = false;
+
+            records[3].Velocity.Value = 700;
+            Assert.True(records[3].Velocity.Valid);
+            Assert.True(records[3].GetVar().Valid);
+            Assert.Equal(plugin.GetTreeViewImageIndex("TreeView.PositionTable"), node.ImageIndex);
+
+            // its maximum offset is a following error, up to the axis's technical position maximum (100, chosen here)
+            plugin.Params.CmmoBase.Runtime.Limits.Position.Technical.Maximum.Value = 100;
+            records[3].BasicData.MaximumOffset.Value = 150;
+            Assert.False(records[3].BasicData.MaximumOffset.Valid);
+            Assert.Equal(plugin.GetTreeViewImageIndex("TreeView.PositionTable.Error"), node.ImageIndex);
+
+            records[3].BasicData.MaximumOffset.Value = 50;
+            Assert.True(records[3].GetVar().Valid);
+            Assert.Equal(plugin.GetTreeViewImageIndex("TreeView.PositionTable"), node.ImageIndex);
         }
 
         public static IEnumerable<object[]> ParameterFileFamilies()

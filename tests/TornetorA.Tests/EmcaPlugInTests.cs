@@ -170,6 +170,8 @@ namespace TornetorA.Tests
                 Axis = repositories.GetAxisRepository().GetAxisById(1001),
                 MountingKit = repositories.GetMountingKitRepository().GetDefaultMountingKit()
             }));
+            // the motor's 2.8 A, which the toothed belt axis's load current does not lower (not the minimum current)
+            Assert.Equal(2.8, ((Zallevia.EditorSDK.Data.DoubleVar)plugin.Params.CmmoBase.Data.Motor.Operation.MotorCurrent.MaximumCurrent).Value);
             plugin.Params.CmmoBase.Data.Motor.Operation.OperationMode.Value = CMMOBaseVarsT.MotorOperationModesEnum.ClosedLoop;
 
             // the page's Calculate sends the track bar's step: 0 the soft end, 4 the hard end

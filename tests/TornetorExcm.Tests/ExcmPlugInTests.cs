@@ -70,6 +70,49 @@ namespace TornetorExcm.Tests
         }
 
         [Fact]
+        public void TheAxisLimitsFollowEachGantrySizeAtOnce()
+        {
+            Page<ConfigurationPage>().OnSelection();
+            var limits = Params.CmmoBase.Runtime.Limits;
+            // each size's technical maxima (e.g. 300 mm/s for size 10, 1000 for 30) are its axis limits at once, not the size's before
+            foreach (var size in new[] { CMMOBaseVarsT.ExcmSizesEnum.EXCM_10, CMMOBaseVarsT.ExcmSizesEnum.EXCM_30, CMMOBaseVarsT.ExcmSizesEnum.EXCM_40, CMMOBaseVarsT.ExcmSizesEnum.EXCM_10 })
+            {
+                Params.CmmoBase.Data.Configuration.Excm.Size.Value = size;
+                Assert.Equal(limits.Velocity.Technical.Maximum.Value, limits.Velocity.User.Maximum.Value);
+                Assert.Equal(limits.Acceleration.Technical.Maximum.Value, limits.Acceleration.User.Maximum.Value);
+            }
+        }
+
+        [Fact]
+        public void AProjectOfTheGantrysControllerMotorAndAxisWithoutASizeIsSavedAndOpens()
+        {
+            // controller 601, motor 702 and axis 1002 with the size left not defined (the reset value)
+            var configuration = Params.CmmoBase.Data.Configuration;
+            configuration.Controller.TypeID.Value = 601;
+            configuration.Motor.TypeID.Value = 702;
+            configuration.Axis.TypeID.Value = 1002;
+            configuration.Excm.Size.Value = CMMOBaseVarsT.ExcmSizesEnum.NotDefined;
+            string file = Path.Combine(Path.GetTempPath(), "excm-" + Guid.NewGuid().ToString("N") + ".xml");
+            plugin.DataManager.GlobalVariables.SaveData(file);
+
+            // opened as the host's --project opens it: the motor's highest speed gives the technical velocity maximum
+            var saved = new ExcmPlugIn();
+            try
+            {
+                saved.Initialize(null);
+                saved.DataManager.LoadProjectData(file, new System.Collections.ArrayList());
+                saved.Open();
+                Assert.Equal(702, saved.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value);
+                Assert.True(saved.Params.CmmoBase.Runtime.Limits.Velocity.Technical.Maximum.Value > 0);
+            }
+            finally
+            {
+                saved.Exit();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void TheMeasurementsAreWrittenToAndReadFromTheController()
         {
             var page = Page<MeasurementsPage>();

@@ -264,11 +264,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         }
         
         /// <summary>
-        /// The axis limits are the technical maxima of controller, motor and axis, so ResetLimits should have run
-        /// before. Quick stop decelerates with 70 % of the acceleration, as the project generator sets it.
+        /// The axis limits are the technical maxima of controller, motor and axis (and the EXCM's size), set again
+        /// first. Quick stop decelerates with 70 % of the acceleration, as the project generator sets it.
         /// </summary>
         private void ResetAxisLimits(SuspendedVariableTable suspendedVariables)
         {
+            DataManager.UpdateVelocityAccelerationLimits();
             suspendedVariables.SuspendVariable((Variable)Params.CmmoBase.Data.Axis.AxisLimits.GetVar());
             Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value =
                 Math.Round(Params.CmmoBase.Runtime.Limits.Velocity.Technical.Maximum.Value, DataManager.UnitTable["Velocity"].EditPrecision);

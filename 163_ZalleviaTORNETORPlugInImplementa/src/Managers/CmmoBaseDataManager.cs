@@ -10,6 +10,7 @@ using Zallevia.EditorSDK.Unit;
 using Zallevia.TORNETOR.PlugInBase;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Calculations.Calculators;
+using Zallevia.TORNETOR.PlugInBase.Drives.Limits;
 using Zallevia.TORNETOR.PlugInBase.Drives.Manager;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Calculators;
@@ -1189,17 +1190,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
                     accelerationMaximum = 10.0;
                     break;
                 default:
-                    // A device without a size: the highest motor speed (1/min) its controller, motor and axis allow,
-                    // through the gears and the feed in the velocity unit of the system of measurement.
+                    // A device without a size: the highest motor speed (1/min) its controller, motor and axis allow, and the
+                    // highest acceleration (1/min per s) of motor and axis, the smaller of the two, through the gears and the
+                    // feed in the velocity and acceleration units of the system of measurement.
                     if (Controller != null && Motor != null)
                     {
                         var configuration = Params.CmmoBase.Data.Configuration;
                         int system = Params.CmmoBase.Plugin.SystemOfMeasurements.Index.Value;
                         double gearRatio = (double)configuration.Motor.GearRatio.Numerator.Value / configuration.Motor.GearRatio.Denominator.Value *
                                            configuration.Axis.ExternalGearRatio.Numerator.Value / configuration.Axis.ExternalGearRatio.Denominator.Value;
-                        velocityMaximum = GetMaximumVelocity() / 60.0 / gearRatio * configuration.Axis.Feed.Value *
-                                          Util.SystemOfMeasurements.SystemOfMeasurementsTransformer.GetUnitFactor(new Util.SystemOfMeasurements.FeedFactors(), system) /
+                        double feedFactor = Util.SystemOfMeasurements.SystemOfMeasurementsTransformer.GetUnitFactor(new Util.SystemOfMeasurements.FeedFactors(), system);
+                        velocityMaximum = GetMaximumVelocity() / 60.0 / gearRatio * configuration.Axis.Feed.Value * feedFactor /
                                           Util.SystemOfMeasurements.SystemOfMeasurementsTransformer.GetUnitFactor(new Util.SystemOfMeasurements.VelocityFactors(), system);
+                        double motorAcceleration = AccelerationLimits.GetMaximumAcceleration(Motor);
+                        if (Axis != null && Axis.MaximumAcceleration != null)
+                        {
+                            // The axis's own maximum (no load): the motor turns per mm of a linear axis, per turn of a rotary one.
+                            double ratio = Axis.Linear ? gearRatio / (configuration.Axis.Feed.Value * feedFactor * 1000.0) : gearRatio;
+                            motorAcceleration = Math.Min(motorAcceleration, AccelerationLimits.GetMaximumAcceleration(Axis, 0.0, 1.0, ratio, 0.0));
+                        }
+                        accelerationMaximum = motorAcceleration / 60.0 / gearRatio * configuration.Axis.Feed.Value * feedFactor /
+                                              Util.SystemOfMeasurements.SystemOfMeasurementsTransformer.GetUnitFactor(new Util.SystemOfMeasurements.AccelerationFactors(), system);
                     }
                     break;
             }

@@ -1,7 +1,8 @@
 // The generated device-parameter type library of the CMMO base, in the form of the generated variable sets (typed
 // interfaces over the members of complex variables). 163 and the plug-ins on it, 162 and 114, read and set these
 // variables through ICMMOBaseVarsT. Enumeration values and the variable types follow the CMMO family's generated sets in
-// 162 and 114.
+// 162 and 114; the validators the value types add in DoInit are those of the sets' types of the same name (162's and 114's
+// first, else 200's and 221's), where the limits they name are in this library.
 using Zallevia.Common.Parameter;
 using Zallevia.EditorSDK.Data;
 
@@ -1047,6 +1048,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Mass.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Mass.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
         }
 
         public class TypeAccelerationT : DoubleVar
@@ -1084,6 +1091,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeAccelerationTechnicalLimitedT(TypeAccelerationTechnicalLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Acceleration.Technical.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Acceleration.Technical.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -1123,6 +1136,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.Technical.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.Technical.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
         }
 
         public class TypeAccelerationUserLimitedT : TypeAccelerationT
@@ -1141,6 +1160,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeAccelerationUserLimitedT(TypeAccelerationUserLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Acceleration.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Acceleration.User.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -1161,6 +1186,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.User.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & !({CmmoBase.Data.Axis.Homing.Method.Target} == 0 | {CmmoBase.Data.Axis.Homing.Method.Target} == 3)", true, calcFactory));
+            }
         }
 
         public class TypeVelocityUserLimitedT : TypeVelocityT
@@ -1179,6 +1210,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeVelocityUserLimitedT(TypeVelocityUserLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.User.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -1218,6 +1255,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Time.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Time.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {CmmoBase.Data.Motor.Operation.OperationMode} == 0", true, calcFactory));
+            }
         }
 
         public class TypeTimeLimitedT : TypeTimeT
@@ -1236,6 +1279,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeTimeLimitedT(TypeTimeLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Time.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Time.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -1378,6 +1427,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Time.Timeout.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Time.Timeout.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {CmmoBase.Data.Motor.Operation.OperationMode} == 1 & {CmmoBase.Data.Axis.Homing.Method.Target} == 5", true, calcFactory));
+            }
         }
 
         public class TypePositionT : DoubleVar
@@ -1415,6 +1470,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypePositionAxisZeroPointLimitedT(TypePositionAxisZeroPointLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.AxisZeroPoint.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.AxisZeroPoint.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -1454,6 +1515,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Force.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Force.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {CmmoBase.Data.Motor.Operation.OperationMode} == 0", true, calcFactory));
+            }
         }
 
         public class TypeSearchVelocityUserLimitedT : TypeVelocityT
@@ -1472,6 +1539,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeSearchVelocityUserLimitedT(TypeSearchVelocityUserLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.User.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & !({CmmoBase.Data.Axis.Homing.Method.Target} == 3)", true, calcFactory));
             }
         }
 
@@ -1510,6 +1583,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeFeedConstantMeasuredLimitedT(TypeFeedConstantMeasuredLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.FeedConstant.Measured.Minimum} & {this} <= {CmmoBase.Runtime.Limits.FeedConstant.Measured.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {CmmoBase.Data.Configuration.Axis.Linear}", true, calcFactory));
             }
         }
 
@@ -1566,6 +1645,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypePositionTechnicalLimitedT(TypePositionTechnicalLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Technical.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Technical.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -2110,6 +2195,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Force.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Force.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {CmmoBase.Data.Motor.Operation.OperationMode} == 0", true, calcFactory));
+            }
         }
 
         public class TypeSmoothingT : DoubleVar
@@ -2222,6 +2313,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.TorqueFeedForward.Minimum} & {this} <= {CmmoBase.Runtime.Limits.TorqueFeedForward.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
         }
 
         public class TypeAccelerationDirectModeLimitedT : TypeAccelerationT
@@ -2240,6 +2337,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeAccelerationDirectModeLimitedT(TypeAccelerationDirectModeLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Acceleration.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Acceleration.User.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
             }
         }
 
@@ -2298,6 +2401,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.FollowingError.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.FollowingError.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.ApplicationData.ControlProfile} != 1)", true, calcFactory));
+            }
         }
 
         public class TypeForceDirectRecordMessageLimitedT : TypeForceT
@@ -2354,6 +2463,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeVelocityMaximumOffsetLimitedT(TypeVelocityMaximumOffsetLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.User.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.ApplicationData.ControlProfile} != 1)", true, calcFactory));
             }
         }
 
@@ -2507,6 +2622,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeCanOpenNodeIdLimitedT(TypeCanOpenNodeIdLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.CanOpenNodeId.Minimum} & {this} <= {CmmoBase.Runtime.Limits.CanOpenNodeId.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -2812,6 +2933,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.NetworkPort.Minimum} & {this} <= {CmmoBase.Runtime.Limits.NetworkPort.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+                AddValidator(new Validator("{this} != 7508", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
         }
 
         public class TypeTimeCommunicationTimeoutLimitedT : TypeTimeT
@@ -2904,6 +3032,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Time.Trace.Delay.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Time.Trace.Delay.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
         }
 
         public class TypeConnectionTimeoutT : IntVar
@@ -2941,6 +3075,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeConnectionTimeoutLimitedT(TypeConnectionTimeoutLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.ConnectionTimeout.Minimum} & {this} <= {CmmoBase.Runtime.Limits.ConnectionTimeout.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -3244,6 +3384,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Voltage.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Voltage.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
         }
 
         public class TypeHoldForceUserLimitedT : TypeForceT
@@ -3263,6 +3409,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Force.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Force.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {CmmoBase.Data.Motor.Operation.OperationMode} == 1", true, calcFactory));
+            }
         }
 
         public class TypeCurrentLimitedT : TypeCurrentT
@@ -3281,6 +3433,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeCurrentLimitedT(TypeCurrentLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Current.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Current.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -3376,6 +3534,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Time.Trace.Duration.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Time.Trace.Duration.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
         }
 
         public class TypeTimeTraceResolutionLimitedT : TypeTimeT
@@ -3394,6 +3558,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeTimeTraceResolutionLimitedT(TypeTimeTraceResolutionLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Time.Trace.Resolution.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Time.Trace.Resolution.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -3732,6 +3902,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Relative.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Relative.Maximum}", "ErrorProvider_ValidPositionManualMove", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
         }
 
         public class TypeVelocityManualMoveLimitedT : TypeVelocityT
@@ -3750,6 +3926,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeVelocityManualMoveLimitedT(TypeVelocityManualMoveLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.User.Maximum}", "ErrorProvider_ValidVelocityManualMove", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -4142,6 +4324,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Gain.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Gain.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {CmmoBase.Data.Motor.Operation.OperationMode} == 0", true, calcFactory));
+            }
         }
 
         public class TypeTimeFineT : DoubleVar
@@ -4179,6 +4367,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeTimeFineLimitedT(TypeTimeFineLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Time.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Time.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {CmmoBase.Data.Motor.Operation.OperationMode} == 0", true, calcFactory));
             }
         }
 
@@ -4238,6 +4432,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.User.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {CmmoBase.Data.Motor.Operation.OperationMode} == 0", true, calcFactory));
+            }
         }
 
         public class TypeTimeFineActualVelocityFilterLimitedT : TypeTimeFineT
@@ -4256,6 +4456,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeTimeFineActualVelocityFilterLimitedT(TypeTimeFineActualVelocityFilterLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Time.ActualVelocityFilter.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Time.ActualVelocityFilter.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {CmmoBase.Data.Motor.Operation.OperationMode} == 0", true, calcFactory));
             }
         }
 
@@ -4358,6 +4564,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Messages.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Messages.Maximum}", "", "CmmoBase.Runtime.Configuration.Present & {parent.parent.Visible}", true, calcFactory));
+            }
         }
 
         public class TypeForceRecordLimitedT : TypeForceT
@@ -4376,6 +4588,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeForceRecordLimitedT(TypeForceRecordLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Force.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Force.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.parent.Visible} & ({parent.parent.Type} != 0x30) & ({parent.parent.Type} != 0x38)", true, calcFactory));
             }
         }
 
@@ -4396,6 +4614,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Force.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Force.Maximum}", "", "CmmoBase.Runtime.Configuration.Present & {parent.parent.parent.Visible}", true, calcFactory));
+            }
         }
 
         public class TypeTimeRecordMessageLimitedT : TypeTimeT
@@ -4414,6 +4638,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeTimeRecordMessageLimitedT(TypeTimeRecordMessageLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Time.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Time.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.parent.parent.Visible}", true, calcFactory));
             }
         }
 
@@ -4434,6 +4664,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Technical.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Technical.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.parent.parent.Visible}", true, calcFactory));
+            }
         }
 
         public class TypeVelocityRecordMessageLimitedT : TypeVelocityT
@@ -4452,6 +4688,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeVelocityRecordMessageLimitedT(TypeVelocityRecordMessageLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.UserNegative.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.UserNegative.Maximum}", "", "CmmoBase.Runtime.Configuration.Present & {parent.parent.parent.Visible}", true, calcFactory));
             }
         }
 
@@ -4531,6 +4773,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.FollowingSet.Minimum} & {this} <= {CmmoBase.Runtime.Limits.FollowingSet.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.parent.Visible} & {parent.Condition} > 0", true, calcFactory));
+            }
         }
 
         public class TypeTimeRecordLimitedT : TypeTimeT
@@ -4550,6 +4798,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Time.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Time.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.parent.Visible}", true, calcFactory));
+            }
         }
 
         public class TypeJerkRecordLimitedT : DoubleVar
@@ -4568,6 +4822,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeJerkRecordLimitedT(TypeJerkRecordLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Jerk.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Jerk.Maximum}", "", "CmmoBase.Runtime.Configuration.Present & {parent.Visible}", true, calcFactory));
             }
         }
 
@@ -4626,6 +4886,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.AbsoluteX.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.AbsoluteX.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
+            }
         }
 
         public class TypePositionAbsoluteYLimitedT : TypePositionT
@@ -4644,6 +4910,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypePositionAbsoluteYLimitedT(TypePositionAbsoluteYLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.AbsoluteY.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.AbsoluteY.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
             }
         }
 
@@ -4664,6 +4936,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.FollowingError.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.FollowingError.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
         }
 
         public class TypePositionMessagesLimitedT : TypePositionT
@@ -4682,6 +4960,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypePositionMessagesLimitedT(TypePositionMessagesLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Messages.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Messages.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
             }
         }
 
@@ -4702,6 +4986,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Messages.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Messages.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
+            }
         }
 
         public class TypePositionTraceLimitedT : TypePositionT
@@ -4720,6 +5010,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypePositionTraceLimitedT(TypePositionTraceLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Trace.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Trace.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -4740,6 +5036,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                // 162's validator, on the velocity of the record itself (162's stands in the record's basic data)
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.User.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.Visible} & ({parent.Type} != 0x20) & ({parent.Type} != 0x28)", true, calcFactory));
+            }
         }
 
         public class TypeVelocityTraceLimitedT : TypeVelocityT
@@ -4759,6 +5062,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.User.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
         }
 
         public class TypeVelocityUserNegativeLimitedT : TypeVelocityT
@@ -4777,6 +5086,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeVelocityUserNegativeLimitedT(TypeVelocityUserNegativeLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.UserNegative.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.UserNegative.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
             }
         }
 

@@ -1,8 +1,8 @@
 // The generated device-parameter type library of the CMMO base, in the form of the generated variable sets (typed
 // interfaces over the members of complex variables). 163 and the plug-ins on it, 162 and 114, read and set these
 // variables through ICMMOBaseVarsT. Enumeration values and the variable types follow the CMMO family's generated sets in
-// 162 and 114; the expressions the containers add to their members in DoInit are those of the family's generated sets
-// (162's and 114's first, else 200's and 221's).
+// 162 and 114; the expressions and validators the containers add to their members in DoInit are those of the family's
+// generated sets (162's and 114's first, else 200's and 221's).
 using System.Collections;
 using System.Collections.Generic;
 using Zallevia.Common.Parameter;
@@ -49,7 +49,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             DoubleVar TargetX { get; }
             DoubleVar TargetY { get; }
             CMMOBaseVarsT.RecordTypesT Type { get; }
-            CMMOBaseVarsT.TypeVelocityUserLimitedT Velocity { get; }
+            CMMOBaseVarsT.TypeVelocityRecordLimitedT Velocity { get; }
             BoolVar Visible { get; }
             RecordT GetVar();
         }
@@ -1049,7 +1049,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             CMMOBaseVarsT.TypeVelocityUserLimitedT DriveVelocity { get; }
                             BoolVar GoToAxisZeroPoint { get; }
                             CMMOBaseVarsT.TypeTimeHomingLimitedT MessageDelay { get; }
-                            CMMOBaseVarsT.TypeTimeLimitedT Timeout { get; }
+                            CMMOBaseVarsT.TypeTimeTimeoutLimitedT Timeout { get; }
                             CMMOBaseVarsT.TypeVelocityT VelocityLimit { get; }
                             ExtraParametersT GetVar();
                         }
@@ -1148,7 +1148,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private TypeVelocityUserLimitedT driveVelocity;
                             private BoolVar goToAxisZeroPoint;
                             private TypeTimeHomingLimitedT messageDelay;
-                            private TypeTimeLimitedT timeout;
+                            private TypeTimeTimeoutLimitedT timeout;
                             private TypeVelocityT velocityLimit;
 
                             public ExtraParametersT(string name, VariantFactory varFactory)
@@ -1162,7 +1162,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 Add(goToAxisZeroPoint = new BoolVar("GoToAxisZeroPoint"));
                                 goToAxisZeroPoint.DefaultSaveData = true;
                                 Add(messageDelay = new TypeTimeHomingLimitedT("MessageDelay", varFactory));
-                                Add(timeout = new TypeTimeLimitedT("Timeout", varFactory));
+                                Add(timeout = new TypeTimeTimeoutLimitedT("Timeout", varFactory));
                                 Add(velocityLimit = new TypeVelocityT("VelocityLimit", varFactory));
                                 Fixed = true;
                             }
@@ -1186,7 +1186,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 driveVelocity = (TypeVelocityUserLimitedT)Members["DriveVelocity"];
                                 goToAxisZeroPoint = (BoolVar)Members["GoToAxisZeroPoint"];
                                 messageDelay = (TypeTimeHomingLimitedT)Members["MessageDelay"];
-                                timeout = (TypeTimeLimitedT)Members["Timeout"];
+                                timeout = (TypeTimeTimeoutLimitedT)Members["Timeout"];
                                 velocityLimit = (TypeVelocityT)Members["VelocityLimit"];
                             }
 
@@ -1215,7 +1215,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return messageDelay; }
                             }
 
-                            CMMOBaseVarsT.TypeTimeLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.HomingT.IExtraParametersT.Timeout
+                            CMMOBaseVarsT.TypeTimeTimeoutLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.HomingT.IExtraParametersT.Timeout
                             {
                                 get { return timeout; }
                             }
@@ -1257,6 +1257,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(source, beginInit, excludeExpressions)
                             {
                                 SetFields();
+                            }
+
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                target.AddValidator(new Validator("{this} != 2 & {this} != 5", "ErrorProvider_ValidHomingMethod", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Data.Axis.Options.Input1.Type} != 3 & {CmmoBase.Data.Axis.Options.Input2.Type} != 3", true, calcFactory));
+                                target.AddValidator(new Validator("{this} != 1", "ErrorProvider_ValidHomingMethod", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Data.Axis.Options.Input1.Type} != 1 & {CmmoBase.Data.Axis.Options.Input2.Type} != 1 & {CmmoBase.Data.Axis.Options.Input1.Type} == 2 & {CmmoBase.Data.Axis.Options.Input2.Type} == 2", true, calcFactory));
                             }
 
                             private void SetFields()
@@ -1774,7 +1781,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         {
                             CMMOBaseVarsT.TypeAccelerationRecordLimitedT Acceleration { get; }
                             DoubleVar Jerk { get; }
-                            CMMOBaseVarsT.TypeVelocityUserLimitedT Velocity { get; }
+                            CMMOBaseVarsT.TypeVelocityTechnicalLimitedT Velocity { get; }
                             DirectModeT GetVar();
                         }
 
@@ -1891,7 +1898,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         {
                             private TypeAccelerationRecordLimitedT acceleration;
                             private DoubleVar jerk;
-                            private TypeVelocityUserLimitedT velocity;
+                            private TypeVelocityTechnicalLimitedT velocity;
 
                             public DirectModeT(string name, VariantFactory varFactory)
                                 : base(name)
@@ -1900,7 +1907,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 Add(acceleration = new TypeAccelerationRecordLimitedT("Acceleration", varFactory));
                                 Add(jerk = new DoubleVar("Jerk"));
                                 jerk.DefaultSaveData = true;
-                                Add(velocity = new TypeVelocityUserLimitedT("Velocity", varFactory));
+                                Add(velocity = new TypeVelocityTechnicalLimitedT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -1920,7 +1927,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             {
                                 acceleration = (TypeAccelerationRecordLimitedT)Members["Acceleration"];
                                 jerk = (DoubleVar)Members["Jerk"];
-                                velocity = (TypeVelocityUserLimitedT)Members["Velocity"];
+                                velocity = (TypeVelocityTechnicalLimitedT)Members["Velocity"];
                             }
 
                             CMMOBaseVarsT.TypeAccelerationRecordLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.SetpointsT.IDirectModeT.Acceleration
@@ -1933,7 +1940,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return jerk; }
                             }
 
-                            CMMOBaseVarsT.TypeVelocityUserLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.SetpointsT.IDirectModeT.Velocity
+                            CMMOBaseVarsT.TypeVelocityTechnicalLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.SetpointsT.IDirectModeT.Velocity
                             {
                                 get { return velocity; }
                             }
@@ -3943,7 +3950,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 CMMOBaseVarsT.TypeDecelerationRecordLimitedT Deceleration { get; }
                                 BoolVar DisableOperation { get; }
                                 IntVar HaltBehaviour { get; }
-                                CMMOBaseVarsT.TypeAccelerationUserLimitedT QuickStop { get; }
+                                IntVar QuickStop { get; }
                                 IntVar Shutdown { get; }
                                 CMMOBaseVarsT.TypeSmoothingRecordLimitedT SmoothingAcceleration { get; }
                                 CMMOBaseVarsT.TypeSmoothingRecordLimitedT SmoothingDeceleration { get; }
@@ -4070,7 +4077,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 private TypeDecelerationRecordLimitedT deceleration;
                                 private BoolVar disableOperation;
                                 private IntVar haltBehaviour;
-                                private TypeAccelerationUserLimitedT quickStop;
+                                private IntVar quickStop;
                                 private IntVar shutdown;
                                 private TypeSmoothingRecordLimitedT smoothingAcceleration;
                                 private TypeSmoothingRecordLimitedT smoothingDeceleration;
@@ -4085,7 +4092,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                     disableOperation.DefaultSaveData = true;
                                     Add(haltBehaviour = new IntVar("HaltBehaviour"));
                                     haltBehaviour.DefaultSaveData = true;
-                                    Add(quickStop = new TypeAccelerationUserLimitedT("QuickStop", varFactory));
+                                    Add(quickStop = new IntVar("QuickStop"));
+                                    quickStop.DefaultSaveData = true;
                                     Add(shutdown = new IntVar("Shutdown"));
                                     shutdown.DefaultSaveData = true;
                                     Add(smoothingAcceleration = new TypeSmoothingRecordLimitedT("SmoothingAcceleration", varFactory));
@@ -4118,7 +4126,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                     deceleration = (TypeDecelerationRecordLimitedT)Members["Deceleration"];
                                     disableOperation = (BoolVar)Members["DisableOperation"];
                                     haltBehaviour = (IntVar)Members["HaltBehaviour"];
-                                    quickStop = (TypeAccelerationUserLimitedT)Members["QuickStop"];
+                                    quickStop = (IntVar)Members["QuickStop"];
                                     shutdown = (IntVar)Members["Shutdown"];
                                     smoothingAcceleration = (TypeSmoothingRecordLimitedT)Members["SmoothingAcceleration"];
                                     smoothingDeceleration = (TypeSmoothingRecordLimitedT)Members["SmoothingDeceleration"];
@@ -4144,7 +4152,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                     get { return haltBehaviour; }
                                 }
 
-                                CMMOBaseVarsT.TypeAccelerationUserLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IGeneralT.QuickStop
+                                IntVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IGeneralT.QuickStop
                                 {
                                     get { return quickStop; }
                                 }
@@ -4478,6 +4486,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                     base.DoInit(calcFactory);
                                     faultNumberHex.AddExpression("GetFaultNumberHex({FaultNumber})", calcFactory);
                                     outputStageAllowed.AddExpression("OutputStageActive({parent.ErrorReactionSum})", calcFactory);
+                                    errorType.AddValidator(new Validator("{this} != 0", "ErrorProvider_ValidErrorDefinition", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & !{parent.ErrorAllowed} ", true, calcFactory));
+                                    errorType.AddValidator(new Validator("{this} != 1", "ErrorProvider_ValidErrorDefinition", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & !{parent.WarningAllowed} ", true, calcFactory));
+                                    errorType.AddValidator(new Validator("{this} != 2", "ErrorProvider_ValidErrorDefinition", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & !{parent.IgnoreAllowed} ", true, calcFactory));
+                                    outputStage.AddValidator(new Validator("(ConvertToErrorReaction({parent.MotionEnd}, {this}) | parent.ErrorReactionSum) == parent.ErrorReactionSum", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator}", true, calcFactory));
                                 }
 
                                 private void SetFields()
@@ -4951,6 +4963,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                subnetMask.AddValidator(new Validator("IsValidSubnetmask(this)", "ErrorProvider_SubnetmaskValidator", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Identification.BusProtocol} == 8) & ({AddressMode} == 1)", true, calcFactory));
+                            }
+
                             private void SetFields()
                             {
                                 addressMode = (TypeEthernetIpAddressModeT)Members["AddressMode"];
@@ -5389,6 +5407,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(source, beginInit, excludeExpressions)
                             {
                                 SetFields();
+                            }
+
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                subnetMask.AddValidator(new Validator("IsValidSubnetmask(this)", "ErrorProvider_SubnetmaskValidator", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} &  {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Identification.BusProtocol} == 6) & (this != 0)", true, calcFactory));
+                                deviceName.AddValidator(new Validator("IsValidProfinetDeviceName(this)", "ErrorProvider_ProfiNetDeviceNameValidator", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Identification.BusProtocol} == 6)", true, calcFactory));
                             }
 
                             private void SetFields()
@@ -7099,6 +7124,38 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(source, beginInit, excludeExpressions)
                             {
                                 SetFields();
+                            }
+
+                            protected override void DoInit(CalculatorFactory calcFactory)
+                            {
+                                base.DoInit(calcFactory);
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Trace.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Trace.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1003800)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Trace.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Trace.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1003C00)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Trace.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Trace.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1006000)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.Trace.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.Trace.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1003900)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.Trace.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.Trace.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1003D00)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.Trace.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.Trace.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1006100)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.UserNegative.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.UserNegative.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1016E00)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Acceleration.UserNegative.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Acceleration.UserNegative.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1004800)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Current.Trace.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Current.Trace.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1003A00)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Current.Trace.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Current.Trace.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1003E00)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Current.Trace.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Current.Trace.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1006200)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Force.Trace.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Force.Trace.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1003B00)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Force.ForceRecord.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Force.ForceRecord.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1003F00)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Force.Trace.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Force.Trace.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1006300)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Voltage.IntermediateCircuit.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Voltage.IntermediateCircuit.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1004100)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Temperature.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Temperature.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1004200)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.RecordNumber.Minimum} & {this} <= {CmmoBase.Runtime.Limits.RecordNumber.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1008D00)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.RecordNumber.Minimum} & {this} <= {CmmoBase.Runtime.Limits.RecordNumber.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1001F00)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.WarningError.Minimum} & {this} <= {CmmoBase.Runtime.Limits.WarningError.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x100BF00)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.WarningError.Minimum} & {this} <= {CmmoBase.Runtime.Limits.WarningError.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x100D500)", true, calcFactory));
+                                threshold.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.I2TLevel.Minimum} & {this} <= {CmmoBase.Runtime.Limits.I2TLevel.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1011F00)", true, calcFactory));
+                                threshold.AddValidator(new Validator("IsValidOperationMode(this)", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({CmmoBase.Data.Trace.Configuration.Trigger.NumericData} == 0x1007900)", true, calcFactory));
+                                numericData.AddValidator(new Validator("{this} != 0x1003800 & {this} != 0x1006000 & {this} != 0x1003900 & {this} != 0x1006100 & {this} != 0x1003B00 & {this} != 0x1003F00 & {this} != 0x1006300", "ErrorProvider_ValidTraceConfiguration", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {parent.DataType} == 0 & {CmmoBase.Data.Motor.Operation.OperationMode} == 1", true, calcFactory));
+                                digitalData.AddValidator(new Validator("{this} != 0x2000001", "ErrorProvider_ValidTraceConfiguration", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {parent.DataType} == 1", true, calcFactory));
+                                digitalData.AddValidator(new Validator("{this} != 0x3000000", "ErrorProvider_ValidTraceConfiguration", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {parent.DataType} == 1 & ({CmmoBase.Data.Axis.Options.Input1.Type} != 1 & {CmmoBase.Data.Axis.Options.Input2.Type} != 1)", true, calcFactory));
+                                digitalData.AddValidator(new Validator("{this} != 0x3000001", "ErrorProvider_ValidTraceConfiguration", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {parent.DataType} == 1 & ({CmmoBase.Data.Axis.Options.Input1.Type} != 2 & {CmmoBase.Data.Axis.Options.Input2.Type} != 2)", true, calcFactory));
+                                digitalData.AddValidator(new Validator("{this} != 0x3000002", "ErrorProvider_ValidTraceConfiguration", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {parent.DataType} == 1 & ({CmmoBase.Data.Axis.Options.Input1.Type} != 3 & {CmmoBase.Data.Axis.Options.Input2.Type} != 3)", true, calcFactory));
                             }
 
                             private void SetFields()
@@ -20736,7 +20793,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             private DoubleVar targetX;
             private DoubleVar targetY;
             private RecordTypesT type;
-            private TypeVelocityUserLimitedT velocity;
+            private TypeVelocityRecordLimitedT velocity;
             private BoolVar visible;
 
             public RecordT(string name, VariantFactory varFactory)
@@ -20758,7 +20815,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 Add(targetY = new DoubleVar("TargetY"));
                 targetY.DefaultSaveData = true;
                 Add(type = new RecordTypesT("Type", varFactory));
-                Add(velocity = new TypeVelocityUserLimitedT("Velocity", varFactory));
+                Add(velocity = new TypeVelocityRecordLimitedT("Velocity", varFactory));
                 Add(visible = new BoolVar("Visible"));
                 visible.DefaultSaveData = true;
                 Fixed = true;
@@ -20780,6 +20837,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             {
                 base.DoInit(calcFactory);
                 visible.AddExpression("{Type} > 0", calcFactory);
+                comment.AddValidator(new Validator("StrLen({this})<=32", "ErrorProvider_ValidRecordComment", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({parent.Visible})", true, calcFactory));
+                comment.AddValidator(new Validator("!ContainsInvalidCharacters({this})", "ErrorProvider_InvalidCharactersRecordComment", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({parent.Visible})", true, calcFactory));
+                target.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Absolute.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Absolute.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({parent.Type} == 0x10)", true, calcFactory));
+                target.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Relative.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Relative.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & (({parent.Type} == 0x11) | ({parent.Type} == 0x12 ))", true, calcFactory));
+                target.AddValidator(new Validator("{this} >= -{CmmoBase.Runtime.Limits.Velocity.User.Maximum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.User.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & (({parent.Type} == 0x20) | ({parent.Type} == 0x28 ))", true, calcFactory));
+                target.AddValidator(new Validator("{this} >= -{CmmoBase.Runtime.Limits.Force.Maximum} & {this} <= {CmmoBase.Runtime.Limits.Force.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & (({parent.Type} == 0x30) | ({parent.Type} == 0x38 ))", true, calcFactory));
             }
 
             private void SetFields()
@@ -20794,7 +20857,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 targetX = (DoubleVar)Members["TargetX"];
                 targetY = (DoubleVar)Members["TargetY"];
                 type = (RecordTypesT)Members["Type"];
-                velocity = (TypeVelocityUserLimitedT)Members["Velocity"];
+                velocity = (TypeVelocityRecordLimitedT)Members["Velocity"];
                 visible = (BoolVar)Members["Visible"];
             }
 
@@ -20848,7 +20911,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 get { return type; }
             }
 
-            CMMOBaseVarsT.TypeVelocityUserLimitedT CMMOBaseVarsT.IRecordT.Velocity
+            CMMOBaseVarsT.TypeVelocityRecordLimitedT CMMOBaseVarsT.IRecordT.Velocity
             {
                 get { return velocity; }
             }
@@ -20900,6 +20963,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 {
                     base.DoInit(calcFactory);
                     smoothingDeceleration.AddExpression("this * ToInt({CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator}) + {SmoothingAcceleration} * ToInt(!{CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator})", calcFactory);
+                    maximumOffset.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.FollowingError.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.FollowingError.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({parent.parent.Type} == 0x10)", true, calcFactory));
+                    maximumOffset.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.FollowingError.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.FollowingError.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & (({parent.parent.Type} == 0x11) | ({parent.parent.Type} == 0x12 ))", true, calcFactory));
+                    maximumOffset.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.User.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & (({parent.parent.Type} == 0x20) | ({parent.parent.Type} == 0x28 ))", true, calcFactory));
+                    maximumOffset.AddValidator(new Validator("{this} >= 0 & {this} <= {CmmoBase.Runtime.Limits.Force.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & (({parent.parent.Type} == 0x30) | ({parent.parent.Type} == 0x38 ))", true, calcFactory));
                 }
 
                 private void SetFields()
@@ -21353,6 +21420,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
                 SetFields();
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                digitalData.AddValidator(new Validator("{this} != 0x2000001", "ErrorProvider_ValidTraceConfiguration", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {parent.DataType} == 1", true, calcFactory));
+                digitalData.AddValidator(new Validator("{this} != 0x3000000", "ErrorProvider_ValidTraceConfiguration", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {parent.DataType} == 1 & ({CmmoBase.Data.Axis.Options.Input1.Type} != 1 & {CmmoBase.Data.Axis.Options.Input2.Type} != 1)", true, calcFactory));
+                digitalData.AddValidator(new Validator("{this} != 0x3000001", "ErrorProvider_ValidTraceConfiguration", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {parent.DataType} == 1 & ({CmmoBase.Data.Axis.Options.Input1.Type} != 2 & {CmmoBase.Data.Axis.Options.Input2.Type} != 2)", true, calcFactory));
+                digitalData.AddValidator(new Validator("{this} != 0x3000002", "ErrorProvider_ValidTraceConfiguration", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {parent.DataType} == 1 & ({CmmoBase.Data.Axis.Options.Input1.Type} != 3 & {CmmoBase.Data.Axis.Options.Input2.Type} != 3)", true, calcFactory));
+                numericData.AddValidator(new Validator("{this} != 0x1003800 & {this} != 0x1006000 & {this} != 0x1003900 & {this} != 0x1006100 & {this} != 0x1003B00 & {this} != 0x1003F00 & {this} != 0x1006300", "ErrorProvider_ValidTraceConfiguration", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {parent.DataType} == 0 & {CmmoBase.Data.Motor.Operation.OperationMode} == 1", true, calcFactory));
             }
 
             private void SetFields()

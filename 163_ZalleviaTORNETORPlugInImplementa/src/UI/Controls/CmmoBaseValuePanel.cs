@@ -7,8 +7,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 {
     /// <summary>
     /// A value panel of a limited variable: it edits the variable and shows the limits of its value type. The limits are
-    /// the runtime limits the type names, as the record table does: a TypeVelocityUserLimitedT value has
-    /// CmmoBase.Runtime.Limits.Velocity.User.Minimum and .Maximum (else the limits of the quantity, Velocity).
+    /// the runtime limits its validator checks it against, else those the type names, as the record table does: a
+    /// TypeVelocityUserLimitedT value has CmmoBase.Runtime.Limits.Velocity.User.Minimum and .Maximum (else the limits of the
+    /// quantity, Velocity).
     /// </summary>
     public class CmmoBaseValuePanel : LimitToolTipValuePanel
     {
@@ -30,6 +31,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         private SimpleVar Limit(Variable variable, string bound)
         {
             if (variable == null || ServiceProvider == null) return null;
+            // the limit the variable's validator checks it against, e.g. CmmoBase.Runtime.Limits.Position.Relative.Minimum
+            ValidatorCollection validators = variable is SimpleVar ? ((SimpleVar)variable).Validators : null;
+            for (int i = 0; validators != null && i < validators.Count; i++)
+            {
+                var validator = validators[i] as Validator;
+                Match reference = validator != null ? Regex.Match(validator.Expression, @"\{(?<path>CmmoBase\.Runtime\.Limits\.[A-Za-z0-9.]+\." + bound + @")\}") : Match.Empty;
+                var limit = reference.Success ? ServiceProvider.GlobalVariables.TryGetVariable(reference.Groups["path"].Value) as SimpleVar : null;
+                if (limit != null) return limit;
+            }
             for (System.Type type = variable.GetType(); type != null; type = type.BaseType)
             {
                 Match match = Regex.Match(type.Name, "^Type(?<words>[A-Z][A-Za-z0-9]*?)LimitedT$");
