@@ -84,6 +84,38 @@ namespace TornetorExcm.Tests
         }
 
         [Fact]
+        public void ARecordPositionOutsideTheSoftwareLimitsIsInvalid()
+        {
+            // controller 601, motor 702 and axis 1002 of size 30
+            var configuration = Params.CmmoBase.Data.Configuration;
+            configuration.Controller.TypeID.Value = 601;
+            configuration.Motor.TypeID.Value = 702;
+            configuration.Axis.TypeID.Value = 1002;
+            configuration.Excm.Size.Value = CMMOBaseVarsT.ExcmSizesEnum.EXCM_30;
+            plugin.DataManager.SendCommand("UpdateOnConfigurationChanged", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            var measurements = Params.CmmoBase.Data.Axis.Measurements;
+            // software limits 0..80 and project zero point 0 (chosen here) give absolute X 0..80
+            measurements.ProjectZeroPointX.Value = 0;
+            measurements.SoftwareLimitNegativeX.Value = 0;
+            measurements.SoftwareLimitPositiveX.Value = 80;
+            var record = Params.CmmoBase.Data.Controller.RecordTable.List[3];
+            record.Type.Value = CMMOBaseVarsT.RecordTypesEnum.PosAbsolute;
+            record.Velocity.Value = 100;
+            record.TargetX.Value = 90;
+            Assert.False(record.TargetX.Valid);
+            Assert.False(record.GetVar().Valid);
+            record.TargetX.Value = 50;
+            Assert.True(record.TargetX.Valid);
+            Assert.True(record.GetVar().Valid);
+
+            // a positive software limit beyond the workspace X
+            measurements.SoftwareLimitPositiveX.Value = configuration.Excm.WorkspaceX.Value + 10;
+            Assert.False(measurements.SoftwareLimitPositiveX.Valid);
+            measurements.SoftwareLimitPositiveX.Value = 80;
+            Assert.True(measurements.SoftwareLimitPositiveX.Valid);
+        }
+
+        [Fact]
         public void AProjectOfTheGantrysControllerMotorAndAxisWithoutASizeIsSavedAndOpens()
         {
             // controller 601, motor 702 and axis 1002 with the size left not defined (the reset value)

@@ -1692,6 +1692,106 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             }
         }
 
+        public class TypePositionSoftwareLimitNegativeLimitedXT : TypePositionT
+        {
+            public TypePositionSoftwareLimitNegativeLimitedXT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypePositionSoftwareLimitNegativeLimitedXT(TypePositionSoftwareLimitNegativeLimitedXT source)
+                : base(source)
+            {
+            }
+
+            protected TypePositionSoftwareLimitNegativeLimitedXT(TypePositionSoftwareLimitNegativeLimitedXT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.SoftwareLimitNegativeX.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.SoftwareLimitNegativeX.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
+            }
+        }
+
+        public class TypePositionSoftwareLimitNegativeLimitedYT : TypePositionT
+        {
+            public TypePositionSoftwareLimitNegativeLimitedYT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypePositionSoftwareLimitNegativeLimitedYT(TypePositionSoftwareLimitNegativeLimitedYT source)
+                : base(source)
+            {
+            }
+
+            protected TypePositionSoftwareLimitNegativeLimitedYT(TypePositionSoftwareLimitNegativeLimitedYT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.SoftwareLimitNegativeY.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.SoftwareLimitNegativeY.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
+            }
+        }
+
+        public class TypePositionSoftwareLimitPositiveLimitedXT : TypePositionT
+        {
+            public TypePositionSoftwareLimitPositiveLimitedXT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypePositionSoftwareLimitPositiveLimitedXT(TypePositionSoftwareLimitPositiveLimitedXT source)
+                : base(source)
+            {
+            }
+
+            protected TypePositionSoftwareLimitPositiveLimitedXT(TypePositionSoftwareLimitPositiveLimitedXT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.SoftwareLimitPositiveX.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.SoftwareLimitPositiveX.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
+            }
+        }
+
+        public class TypePositionSoftwareLimitPositiveLimitedYT : TypePositionT
+        {
+            public TypePositionSoftwareLimitPositiveLimitedYT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypePositionSoftwareLimitPositiveLimitedYT(TypePositionSoftwareLimitPositiveLimitedYT source)
+                : base(source)
+            {
+            }
+
+            protected TypePositionSoftwareLimitPositiveLimitedYT(TypePositionSoftwareLimitPositiveLimitedYT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.SoftwareLimitPositiveY.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.SoftwareLimitPositiveY.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
+            }
+        }
+
         public class AxisOptionsInputSelectedTypeT : IntVar
         {
             public AxisOptionsInputSelectedTypeT(string name, VariantFactory varFactory)
@@ -4866,6 +4966,58 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeMassRecordLimitedT(TypeMassRecordLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+        }
+
+        public class TypePositionXRecordLimitedT : TypePositionT
+        {
+            public TypePositionXRecordLimitedT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypePositionXRecordLimitedT(TypePositionXRecordLimitedT source)
+                : base(source)
+            {
+            }
+
+            protected TypePositionXRecordLimitedT(TypePositionXRecordLimitedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.AbsoluteX.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.AbsoluteX.Maximum}", "", "CmmoBase.Runtime.Configuration.Present & ({parent.Type} == 0x10)", true, calcFactory));
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.RelativeX.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.RelativeX.Maximum}", "", "CmmoBase.Runtime.Configuration.Present & (({parent.Type} == 0x11) | ({parent.Type} == 0x12 ))", true, calcFactory));
+            }
+        }
+
+        public class TypePositionYRecordLimitedT : TypePositionT
+        {
+            public TypePositionYRecordLimitedT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypePositionYRecordLimitedT(TypePositionYRecordLimitedT source)
+                : base(source)
+            {
+            }
+
+            protected TypePositionYRecordLimitedT(TypePositionYRecordLimitedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.AbsoluteY.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.AbsoluteY.Maximum}", "", "CmmoBase.Runtime.Configuration.Present & ({parent.Type} == 0x10)", true, calcFactory));
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.RelativeY.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.RelativeY.Maximum}", "", "CmmoBase.Runtime.Configuration.Present & (({parent.Type} == 0x11) | ({parent.Type} == 0x12 ))", true, calcFactory));
             }
         }
 

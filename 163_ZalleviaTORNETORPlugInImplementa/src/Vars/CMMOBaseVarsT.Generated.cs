@@ -46,8 +46,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             CMMOBaseVarsT.RecordT.ISetMessagesT SetMessages { get; }
             CMMOBaseVarsT.RecordT.ISetSequenceT SetSequence { get; }
             DoubleVar Target { get; }
-            DoubleVar TargetX { get; }
-            DoubleVar TargetY { get; }
+            CMMOBaseVarsT.TypePositionXRecordLimitedT TargetX { get; }
+            CMMOBaseVarsT.TypePositionYRecordLimitedT TargetY { get; }
             CMMOBaseVarsT.RecordTypesT Type { get; }
             CMMOBaseVarsT.TypeVelocityRecordLimitedT Velocity { get; }
             BoolVar Visible { get; }
@@ -789,11 +789,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         DoubleVar ProjectZeroPointX { get; }
                         DoubleVar ProjectZeroPointY { get; }
                         CMMOBaseVarsT.TypePositionSoftwareLimitNegativeLimitedT SoftwareLimitNegative { get; }
-                        DoubleVar SoftwareLimitNegativeX { get; }
-                        DoubleVar SoftwareLimitNegativeY { get; }
+                        CMMOBaseVarsT.TypePositionSoftwareLimitNegativeLimitedXT SoftwareLimitNegativeX { get; }
+                        CMMOBaseVarsT.TypePositionSoftwareLimitNegativeLimitedYT SoftwareLimitNegativeY { get; }
                         CMMOBaseVarsT.TypePositionSoftwareLimitPositiveLimitedT SoftwareLimitPositive { get; }
-                        DoubleVar SoftwareLimitPositiveX { get; }
-                        DoubleVar SoftwareLimitPositiveY { get; }
+                        CMMOBaseVarsT.TypePositionSoftwareLimitPositiveLimitedXT SoftwareLimitPositiveX { get; }
+                        CMMOBaseVarsT.TypePositionSoftwareLimitPositiveLimitedYT SoftwareLimitPositiveY { get; }
                         MeasurementsT GetVar();
                     }
 
@@ -1436,11 +1436,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         private DoubleVar projectZeroPointX;
                         private DoubleVar projectZeroPointY;
                         private TypePositionSoftwareLimitNegativeLimitedT softwareLimitNegative;
-                        private DoubleVar softwareLimitNegativeX;
-                        private DoubleVar softwareLimitNegativeY;
+                        private TypePositionSoftwareLimitNegativeLimitedXT softwareLimitNegativeX;
+                        private TypePositionSoftwareLimitNegativeLimitedYT softwareLimitNegativeY;
                         private TypePositionSoftwareLimitPositiveLimitedT softwareLimitPositive;
-                        private DoubleVar softwareLimitPositiveX;
-                        private DoubleVar softwareLimitPositiveY;
+                        private TypePositionSoftwareLimitPositiveLimitedXT softwareLimitPositiveX;
+                        private TypePositionSoftwareLimitPositiveLimitedYT softwareLimitPositiveY;
 
                         public MeasurementsT(string name, VariantFactory varFactory)
                             : base(name)
@@ -1459,15 +1459,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             Add(projectZeroPointY = new DoubleVar("ProjectZeroPointY"));
                             projectZeroPointY.DefaultSaveData = true;
                             Add(softwareLimitNegative = new TypePositionSoftwareLimitNegativeLimitedT("SoftwareLimitNegative", varFactory));
-                            Add(softwareLimitNegativeX = new DoubleVar("SoftwareLimitNegativeX"));
-                            softwareLimitNegativeX.DefaultSaveData = true;
-                            Add(softwareLimitNegativeY = new DoubleVar("SoftwareLimitNegativeY"));
-                            softwareLimitNegativeY.DefaultSaveData = true;
+                            Add(softwareLimitNegativeX = new TypePositionSoftwareLimitNegativeLimitedXT("SoftwareLimitNegativeX", varFactory));
+                            Add(softwareLimitNegativeY = new TypePositionSoftwareLimitNegativeLimitedYT("SoftwareLimitNegativeY", varFactory));
                             Add(softwareLimitPositive = new TypePositionSoftwareLimitPositiveLimitedT("SoftwareLimitPositive", varFactory));
-                            Add(softwareLimitPositiveX = new DoubleVar("SoftwareLimitPositiveX"));
-                            softwareLimitPositiveX.DefaultSaveData = true;
-                            Add(softwareLimitPositiveY = new DoubleVar("SoftwareLimitPositiveY"));
-                            softwareLimitPositiveY.DefaultSaveData = true;
+                            Add(softwareLimitPositiveX = new TypePositionSoftwareLimitPositiveLimitedXT("SoftwareLimitPositiveX", varFactory));
+                            Add(softwareLimitPositiveY = new TypePositionSoftwareLimitPositiveLimitedYT("SoftwareLimitPositiveY", varFactory));
                             Fixed = true;
                         }
 
@@ -1494,11 +1490,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             projectZeroPointX = (DoubleVar)Members["ProjectZeroPointX"];
                             projectZeroPointY = (DoubleVar)Members["ProjectZeroPointY"];
                             softwareLimitNegative = (TypePositionSoftwareLimitNegativeLimitedT)Members["SoftwareLimitNegative"];
-                            softwareLimitNegativeX = (DoubleVar)Members["SoftwareLimitNegativeX"];
-                            softwareLimitNegativeY = (DoubleVar)Members["SoftwareLimitNegativeY"];
+                            softwareLimitNegativeX = (TypePositionSoftwareLimitNegativeLimitedXT)Members["SoftwareLimitNegativeX"];
+                            softwareLimitNegativeY = (TypePositionSoftwareLimitNegativeLimitedYT)Members["SoftwareLimitNegativeY"];
                             softwareLimitPositive = (TypePositionSoftwareLimitPositiveLimitedT)Members["SoftwareLimitPositive"];
-                            softwareLimitPositiveX = (DoubleVar)Members["SoftwareLimitPositiveX"];
-                            softwareLimitPositiveY = (DoubleVar)Members["SoftwareLimitPositiveY"];
+                            softwareLimitPositiveX = (TypePositionSoftwareLimitPositiveLimitedXT)Members["SoftwareLimitPositiveX"];
+                            softwareLimitPositiveY = (TypePositionSoftwareLimitPositiveLimitedYT)Members["SoftwareLimitPositiveY"];
                         }
 
                         CMMOBaseVarsT.TypePositionAxisZeroPointLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.AxisZeroPoint
@@ -1546,12 +1542,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             get { return softwareLimitNegative; }
                         }
 
-                        DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.SoftwareLimitNegativeX
+                        CMMOBaseVarsT.TypePositionSoftwareLimitNegativeLimitedXT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.SoftwareLimitNegativeX
                         {
                             get { return softwareLimitNegativeX; }
                         }
 
-                        DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.SoftwareLimitNegativeY
+                        CMMOBaseVarsT.TypePositionSoftwareLimitNegativeLimitedYT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.SoftwareLimitNegativeY
                         {
                             get { return softwareLimitNegativeY; }
                         }
@@ -1561,12 +1557,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             get { return softwareLimitPositive; }
                         }
 
-                        DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.SoftwareLimitPositiveX
+                        CMMOBaseVarsT.TypePositionSoftwareLimitPositiveLimitedXT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.SoftwareLimitPositiveX
                         {
                             get { return softwareLimitPositiveX; }
                         }
 
-                        DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.SoftwareLimitPositiveY
+                        CMMOBaseVarsT.TypePositionSoftwareLimitPositiveLimitedYT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.SoftwareLimitPositiveY
                         {
                             get { return softwareLimitPositiveY; }
                         }
@@ -20790,8 +20786,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             private SetMessagesT setMessages;
             private SetSequenceT setSequence;
             private DoubleVar target;
-            private DoubleVar targetX;
-            private DoubleVar targetY;
+            private TypePositionXRecordLimitedT targetX;
+            private TypePositionYRecordLimitedT targetY;
             private RecordTypesT type;
             private TypeVelocityRecordLimitedT velocity;
             private BoolVar visible;
@@ -20810,10 +20806,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 Add(setSequence = new SetSequenceT("SetSequence", varFactory));
                 Add(target = new DoubleVar("Target"));
                 target.DefaultSaveData = true;
-                Add(targetX = new DoubleVar("TargetX"));
-                targetX.DefaultSaveData = true;
-                Add(targetY = new DoubleVar("TargetY"));
-                targetY.DefaultSaveData = true;
+                Add(targetX = new TypePositionXRecordLimitedT("TargetX", varFactory));
+                Add(targetY = new TypePositionYRecordLimitedT("TargetY", varFactory));
                 Add(type = new RecordTypesT("Type", varFactory));
                 Add(velocity = new TypeVelocityRecordLimitedT("Velocity", varFactory));
                 Add(visible = new BoolVar("Visible"));
@@ -20854,8 +20848,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 setMessages = (SetMessagesT)Members["SetMessages"];
                 setSequence = (SetSequenceT)Members["SetSequence"];
                 target = (DoubleVar)Members["Target"];
-                targetX = (DoubleVar)Members["TargetX"];
-                targetY = (DoubleVar)Members["TargetY"];
+                targetX = (TypePositionXRecordLimitedT)Members["TargetX"];
+                targetY = (TypePositionYRecordLimitedT)Members["TargetY"];
                 type = (RecordTypesT)Members["Type"];
                 velocity = (TypeVelocityRecordLimitedT)Members["Velocity"];
                 visible = (BoolVar)Members["Visible"];
@@ -20896,12 +20890,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 get { return target; }
             }
 
-            DoubleVar CMMOBaseVarsT.IRecordT.TargetX
+            CMMOBaseVarsT.TypePositionXRecordLimitedT CMMOBaseVarsT.IRecordT.TargetX
             {
                 get { return targetX; }
             }
 
-            DoubleVar CMMOBaseVarsT.IRecordT.TargetY
+            CMMOBaseVarsT.TypePositionYRecordLimitedT CMMOBaseVarsT.IRecordT.TargetY
             {
                 get { return targetY; }
             }
