@@ -3003,6 +3003,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(name)
             {
                 DefaultSaveData = true;
+                SetValue("49700", null);
             }
 
             public TypeNetworkPortT(TypeNetworkPortT source)
@@ -3146,6 +3147,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(name)
             {
                 DefaultSaveData = true;
+                SetValue("1000", null);
             }
 
             public TypeConnectionTimeoutT(TypeConnectionTimeoutT source)

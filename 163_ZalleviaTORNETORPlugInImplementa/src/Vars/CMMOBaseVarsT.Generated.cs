@@ -9284,6 +9284,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 DefaultSaveData = true;
                                 Add(baudrate = new CanOpenBaudratesT("Baudrate", varFactory));
                                 Add(canID = new TypeCanOpenNodeIdLimitedT("CanID", varFactory));
+                                canID.SetValue("0x1", (string)null);
                                 Fixed = true;
                             }
 
