@@ -277,7 +277,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh
                 // Homing search, record default and manual-move speeds are 5 % of the maximum, for
                 // example 2.0 gives 0.1; the correction speed is 30 %, giving 0.6.
                 Params.CmmoBase.Data.Axis.Homing.Parameters.SearchVelocity.Value = driveConfiguration.Axis.MaximumVelocity.Value * 0.05;
-                Params.CmmoBase.Data.Controller.RecordTable.Defaults.Velocity.Value = driveConfiguration.Axis.MaximumVelocity.Value * 0.05;
+                Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value = driveConfiguration.Axis.MaximumVelocity.Value * 0.05;
                 // This correction speed is overwritten below when a complete set of control-loop
                 // values is supplied together with a maximum acceleration.
                 Params.CmmoBase.Data.Controller.ClosedLoop.PositionControl.CorrectionVelocity.Value = 0.3 * driveConfiguration.Axis.MaximumVelocity.Value;
@@ -301,7 +301,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh
                 double max = driveConfiguration.Axis.MaximumAcceleration.Value;
                 double defaultValue = Acceleration.GetDefault(decimals, min, max);
 
-                Params.CmmoBase.Data.Controller.RecordTable.Defaults.Acceleration.Value = defaultValue;
+                Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.Value = defaultValue;
 
                 // The control-loop values are applied only as a complete set; if any one of the
                 // seven is missing, none of them is changed.

@@ -137,6 +137,22 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void AnUploadTakesTheDevicesHomingValues()
+        {
+            // the homing object: search velocity, go to the axis zero point, timeout
+            const int Homing = 8453;
+            Set(Homing, 2, 50000);
+            Set(Homing, 6, 1);
+            Set(Homing, 8, 600);
+            GoOnlineWithTheDevicesData();
+            var homing = plugin.Params.CmmoBase.Data.Axis.Homing;
+            Assert.True(homing.ExtraParameters.GoToAxisZeroPoint.Value);
+            Assert.NotEqual(0.0, homing.ExtraParameters.Timeout.Value);
+            Assert.NotEqual(0.0, homing.ExtraParameters.DriveVelocity.Value);
+            Assert.Equal(homing.Parameters.SearchVelocity.Value, homing.ExtraParameters.DriveVelocity.Value);
+        }
+
+        [Fact]
         public void OnlineTheCmmoStWatchesItsDigitalInputs()
         {
             GoOnlineWithTheDevicesData();
@@ -253,6 +269,22 @@ namespace TornetorA.Tests
         {
             GoOnlineAndEnableTheDrive();
             Assert.Equal((long)CMMOBaseVarsT.ModeOfOperationEnum.JoggingPositiveX, RunMotion("StartJogRightX", "StopCommand"));
+        }
+
+        [Fact]
+        public void TheJogPagesMaximumVelocityIsWhatTheDownloadWritesAndTheUploadReadsBack()
+        {
+            GoOnlineWithTheDevicesData();
+            var gui = (DrivesGuiManager)plugin.GUIManager;
+            var page = gui.GetPage(AllNodes(gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.JogModePage)));
+            // the variable the page's maximum velocity panel edits
+            var velocity = (DoubleVar)((Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls.CmmoBaseValuePanel)page.Controls.Find("valuePanelMaximumVelocity", true).Single()).LimitedValueVarLink;
+            velocity.Value = 123;
+            plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            // the upload reads the device's jog object (as the download wrote it) back onto the page
+            velocity.Value = 1;
+            plugin.DataManager.SendCommand("UploadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(123.0, velocity.Value);
         }
 
         [Fact]

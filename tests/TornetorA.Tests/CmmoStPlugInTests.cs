@@ -406,6 +406,29 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void AConfigurationChangeToAnotherAxisWithTheSameMotorGivesTheNewAxissAccelerationLimit()
+        {
+            Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ConfigurationPage", true)));
+            var repositories = plugin.DataManager.RepositoryFactory;
+            var controller = repositories.GetControllerRepository().GetControllerById(502);
+            Action<int> apply = axisId => plugin.DataManager.SendCommand("ApplyConfigurationChanges", new Zallevia.EditorSDK.CommandEventArgs(new Configuration
+            {
+                Controller = controller,
+                Motor = repositories.GetMotorRepository().GetMotorById(controller, 701),
+                Axis = repositories.GetAxisRepository().GetAxisById(axisId),
+                MountingKit = repositories.GetMountingKitRepository().GetDefaultMountingKit()
+            }));
+            plugin.Params.CmmoBase.Plugin.Configuration.UserWantsToReset.Value = true;
+            apply(1001);
+            plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value = 1000;
+
+            // axis 1002 with the same motor: its 20 m/s², quick stop 70 % of it
+            apply(1002);
+            Assert.Equal(20, plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Acceleration.Value, 6);
+            Assert.Equal(14, plugin.Params.CmmoBase.Data.Axis.AxisLimits.StopDelays.QuickStop.Value, 6);
+        }
+
+        [Fact]
         public void ARecordValueOutsideItsLimitsIsInvalidAndTheRecordTableNodeShowsTheError()
         {
             // the configuration page applies controller 502, motor 701 and axis 1001, whose axis limits the user velocity to 750

@@ -523,9 +523,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
                 CMMOBaseVarsT.RecordTypesEnum.PosAbsolute;
             Params.CmmoBase.Data.Controller.RecordTable.Defaults.TargetX.Value = 0;
             Params.CmmoBase.Data.Controller.RecordTable.Defaults.TargetY.Value = 0;
-            Params.CmmoBase.Data.Controller.RecordTable.Defaults.Velocity.Value =
+            Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value =
                 Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Velocity.Value;
-            Params.CmmoBase.Data.Controller.RecordTable.Defaults.Acceleration.Value =
+            Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.Value =
                 Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value;
             // Jerk stays 0 except on size 40, where 24 V gives 250 and any other voltage gives 50.
             // This differs from the direct-mode jerk of 100 used for the other voltages.
@@ -583,22 +583,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             // Index 0 gets the metric jog values, and any other index gets the imperial values.
             if ((int)Params.CmmoBase.Plugin.SystemOfMeasurements.Index.Value == 0)
             {
-                Params.CmmoBase.Data.Controller.JogMode.CrawlingVelocity.Value = 10;
-                Params.CmmoBase.Data.Controller.JogMode.MaximumVelocity.Value = 100;
-                Params.CmmoBase.Data.Controller.JogMode.Acceleration.Value = 1;
+                Params.CmmoBase.Data.Controller.JogMode.Crawling.Velocity.Value = 10;
+                Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 100;
+                Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration.Value = 1;
             }
             else
             {
-                Params.CmmoBase.Data.Controller.JogMode.CrawlingVelocity.Value = 0.4;
-                Params.CmmoBase.Data.Controller.JogMode.MaximumVelocity.Value = 4;
-                Params.CmmoBase.Data.Controller.JogMode.Acceleration.Value = 40;
+                Params.CmmoBase.Data.Controller.JogMode.Crawling.Velocity.Value = 0.4;
+                Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 4;
+                Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration.Value = 40;
             }
 
             // Prevent maximum exceeding possible limits
-            if (Params.CmmoBase.Data.Controller.JogMode.Acceleration.Value >
+            if (Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration.Value >
                 Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value)
             {
-                Params.CmmoBase.Data.Controller.JogMode.Acceleration.Value =
+                Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration.Value =
                     Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value;
             }
 
@@ -771,7 +771,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             suspendedVariables.SuspendVariable((Variable) Params.CmmoBase.Plugin.ManualMove.GetVar());
             // A record default velocity below 0.0001 counts as zero. The defaults are rebuilt only
             // when the setpoint velocity is positive, so that the manual move does not start at 0.
-            if (Params.CmmoBase.Data.Controller.RecordTable.Defaults.Velocity.Value < 0.0001 &&
+            if (Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value < 0.0001 &&
                 Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Velocity.Value > 0.0001)
             {
                 //A wizard may have limited the velocity of the record table defaults if it had a larger limitation at first
@@ -781,7 +781,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             // The manual move velocity follows the record default velocity, which may have just
             // been rebuilt above.
             Params.CmmoBase.Plugin.ManualMove.Velocity.Value =
-                Params.CmmoBase.Data.Controller.RecordTable.Defaults.Velocity.Value;
+                Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value;
 
             // Only index 0 and index 1 set an increment. Any other index keeps the previous
             // increment, and both deltas copy it.

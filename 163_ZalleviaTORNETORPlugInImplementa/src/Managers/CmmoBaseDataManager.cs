@@ -23,6 +23,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
     public abstract class CmmoBaseDataManager : DrivesDataManager
     {
         private PlugInBase.Drives.DatabaseAccess.Domain.Controller _controller;
+        private int? _motorIdBeforeChange, _axisIdBeforeChange;
 
         public abstract void InitializeErrorGroups();
 
@@ -252,6 +253,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             Params.CmmoBase.Runtime.Measurements.UsableStrokeX.ValueChanged += UsableStroke_ValueChanged;
             Params.CmmoBase.Runtime.Measurements.UsableStrokeY.ValueChanged += UsableStroke_ValueChanged;
             Params.CmmoBase.Data.Motor.Operation.MotorCurrent.MaximumCurrent.ValueChanged += MaximumCurrent_ValueChanged;
+            Params.CmmoBase.Plugin.Configuration.ChangingConfiguration.ValueChanged += ChangingConfiguration_ValueChanged;
 
             Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.ValueChanged += TraceChannelConfiguration_ValueChanged;
             Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.ValueChanged += TraceChannelConfiguration_ValueChanged;
@@ -317,6 +319,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             Params.CmmoBase.Runtime.Measurements.UsableStrokeX.ValueChanged -= UsableStroke_ValueChanged;
             Params.CmmoBase.Runtime.Measurements.UsableStrokeY.ValueChanged -= UsableStroke_ValueChanged;
             Params.CmmoBase.Data.Motor.Operation.MotorCurrent.MaximumCurrent.ValueChanged -= MaximumCurrent_ValueChanged;
+            Params.CmmoBase.Plugin.Configuration.ChangingConfiguration.ValueChanged -= ChangingConfiguration_ValueChanged;
 
             Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.ValueChanged -= TraceChannelConfiguration_ValueChanged;
             Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.ValueChanged -= TraceChannelConfiguration_ValueChanged;
@@ -621,6 +624,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             }
         }
 
+        /// <summary>
+        /// The motor and axis ids before a configuration change: its page resets may load the new axis (with its feed).
+        /// </summary>
+        private void ChangingConfiguration_ValueChanged(object sender, EventArgs e)
+        {
+            if (Params.CmmoBase.Plugin.Configuration.ChangingConfiguration.Value)
+            {
+                _motorIdBeforeChange = Motor?.Id;
+                _axisIdBeforeChange = Axis?.Id;
+            }
+        }
+
         private void PointOfOrigin_ValueChanged(object sender, EventArgs e)
         {
             UpdateHoming();
@@ -780,8 +795,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         /// </summary>
         private void UpdateOnConfigurationChanged(string command, CommandEventArgs e)
         {
-            int? motorId = Motor?.Id;
-            int? axisId = Axis?.Id;
             UpdateMotorDataFromDatabase();
             UpdateAxisDataFromDatabase();
 
@@ -794,7 +807,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             SendCommand("ResetLimits", CommandEventArgs.Empty);
             SendCommand("ResetMotorData", CommandEventArgs.Empty);
             // a new motor or axis gives the axis limits (a user's stay while both are the same)
-            if (Motor?.Id != motorId || Axis?.Id != axisId)
+            if (Motor?.Id != _motorIdBeforeChange || Axis?.Id != _axisIdBeforeChange)
             {
                 SendCommand("ResetAxisLimits", CommandEventArgs.Empty);
             }

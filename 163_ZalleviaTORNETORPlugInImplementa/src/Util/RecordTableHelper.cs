@@ -336,8 +336,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util
             recordVar.Type.Value = parameters.CmmoBase.Data.Controller.RecordTable.Defaults.Type.Value;
             recordVar.TargetX.Value = parameters.CmmoBase.Data.Controller.RecordTable.Defaults.TargetX.Value;
             recordVar.TargetY.Value = parameters.CmmoBase.Data.Controller.RecordTable.Defaults.TargetY.Value;
-            recordVar.Velocity.Value = parameters.CmmoBase.Data.Controller.RecordTable.Defaults.Velocity.Value;
-            recordVar.Acceleration.Value = parameters.CmmoBase.Data.Controller.RecordTable.Defaults.Acceleration.Value;
+            recordVar.Velocity.Value = parameters.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value;
+            recordVar.Acceleration.Value = parameters.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.Value;
             recordVar.Jerk.Value = parameters.CmmoBase.Data.Controller.RecordTable.Defaults.Jerk.Value;
         }
 

@@ -2442,7 +2442,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected override void DoInit(CalculatorFactory calcFactory)
             {
                 base.DoInit(calcFactory);
-                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Acceleration.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Acceleration.User.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Acceleration.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Acceleration.User.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 

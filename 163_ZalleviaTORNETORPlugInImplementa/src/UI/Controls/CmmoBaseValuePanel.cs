@@ -21,11 +21,36 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             get { return limitedValueVarLink; }
             set
             {
+                if (MinimumVar != null && MaximumVar != null)
+                {
+                    limitedValueVarLink.ValidChanged -= Value_Changed;
+                    MinimumVar.ValueChanged -= Value_Changed;
+                    MaximumVar.ValueChanged -= Value_Changed;
+                }
                 limitedValueVarLink = value;
                 TextBoxValueVarLink = value;
                 MinimumVar = Limit(value, "Minimum");
                 MaximumVar = Limit(value, "Maximum");
+                // the error mark with the limits follows the variable's validity and its limits
+                if (MinimumVar != null && MaximumVar != null)
+                {
+                    value.ValidChanged += Value_Changed;
+                    MinimumVar.ValueChanged += Value_Changed;
+                    MaximumVar.ValueChanged += Value_Changed;
+                    UpdateErrorText();
+                }
             }
+        }
+
+        protected override void CleanupSP()
+        {
+            LimitedValueVarLink = null;
+            base.CleanupSP();
+        }
+
+        private void Value_Changed(object sender, System.EventArgs e)
+        {
+            UpdateErrorText();
         }
 
         private SimpleVar Limit(Variable variable, string bound)

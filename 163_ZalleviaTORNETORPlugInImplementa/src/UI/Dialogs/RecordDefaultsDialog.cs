@@ -28,9 +28,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
         {
             // Each panel edits the matching default variable. This runs after InitializeComponent,
             // which creates the panels.
-            valuePanelVelocity.LimitedValueVarLink = Params.CmmoBase.Data.Controller.RecordTable.Defaults.Velocity;
+            valuePanelVelocity.LimitedValueVarLink = Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity;
 
-            valuePanelAcceleration.LimitedValueVarLink = Params.CmmoBase.Data.Controller.RecordTable.Defaults.Acceleration;
+            valuePanelAcceleration.LimitedValueVarLink = Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration;
 
             valuePanelJerk.LimitedValueVarLink = Params.CmmoBase.Data.Controller.RecordTable.Defaults.Jerk;
         }
@@ -89,8 +89,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
         {
             base.InitSP();
 
-            Params.CmmoBase.Data.Controller.RecordTable.Defaults.Velocity.ValidChanged += DefaultsVarValueChanged;
-            Params.CmmoBase.Data.Controller.RecordTable.Defaults.Acceleration.ValidChanged += DefaultsVarValueChanged;
+            Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.ValidChanged += DefaultsVarValueChanged;
+            Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.ValidChanged += DefaultsVarValueChanged;
             Params.CmmoBase.Data.Controller.RecordTable.Defaults.Jerk.ValidChanged += DefaultsVarValueChanged;
             UpdateOkButton();
         }
@@ -102,8 +102,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
         /// </summary>
         protected override void CleanupSP()
         {
-            Params.CmmoBase.Data.Controller.RecordTable.Defaults.Velocity.ValidChanged -= DefaultsVarValueChanged;
-            Params.CmmoBase.Data.Controller.RecordTable.Defaults.Acceleration.ValidChanged -= DefaultsVarValueChanged;
+            Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.ValidChanged -= DefaultsVarValueChanged;
+            Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.ValidChanged -= DefaultsVarValueChanged;
             Params.CmmoBase.Data.Controller.RecordTable.Defaults.Jerk.ValidChanged -= DefaultsVarValueChanged;
 
             base.CleanupSP();
@@ -130,8 +130,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
         {
             // OK is enabled only while all three defaults are valid. Cancel is always enabled, so
             // the dialog can still be left with invalid values.
-            buttonOK.Enabled = Params.CmmoBase.Data.Controller.RecordTable.Defaults.Acceleration.Valid &&
-                                Params.CmmoBase.Data.Controller.RecordTable.Defaults.Velocity.Valid &&
+            buttonOK.Enabled = Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.Valid &&
+                                Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Valid &&
                                 Params.CmmoBase.Data.Controller.RecordTable.Defaults.Jerk.Valid;
         }
     }

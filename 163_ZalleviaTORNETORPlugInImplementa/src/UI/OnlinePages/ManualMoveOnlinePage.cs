@@ -383,8 +383,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages
                         this.Params.CmmoBase.Data.Controller.RecordTable.List[index].Type.Value = CMMOBaseVarsT.RecordTypesEnum.PosAbsolute;
                         this.Params.CmmoBase.Data.Controller.RecordTable.List[index].TargetX.Value = this.Params.CmmoBase.Device.Data.ActualPositionX.Value;
                         this.Params.CmmoBase.Data.Controller.RecordTable.List[index].TargetY.Value = this.Params.CmmoBase.Device.Data.ActualPositionY.Value;
-                        this.Params.CmmoBase.Data.Controller.RecordTable.List[index].Velocity.Value = this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.Velocity.Value;
-                        this.Params.CmmoBase.Data.Controller.RecordTable.List[index].Acceleration.Value = this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.Acceleration.Value;
+                        this.Params.CmmoBase.Data.Controller.RecordTable.List[index].Velocity.Value = this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value;
+                        this.Params.CmmoBase.Data.Controller.RecordTable.List[index].Acceleration.Value = this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.Value;
                         this.Params.CmmoBase.Data.Controller.RecordTable.List[index].Jerk.Value = this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.Jerk.Value;
                     }
                     break;
@@ -531,13 +531,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages
         private void UpdateDefaults()
         {
             // Velocity/Acceleration of RecordTable nicht größer als Max Value
-            if (this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.Acceleration.Value > this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value)
+            if (this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.Value > this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value)
             {
-                this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.Acceleration.Value = this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value;
+                this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.Value = this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value;
             }
-            if (this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.Velocity.Value > this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Velocity.Value)
+            if (this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value > this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Velocity.Value)
             {
-                this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.Velocity.Value = this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Velocity.Value;
+                this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value = this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Velocity.Value;
                 // The manual move velocity is only reset when the default velocity has to be
                 // clamped; otherwise it is left unchanged.
                 this.Params.CmmoBase.Plugin.ManualMove.Velocity.Value = this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Velocity.Value;

@@ -57,10 +57,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
             // Each panel is bound to its own JogMode variable. The panel names and the variable
             // names differ (SlowMovingTime shows CrawlingTime), so keep the pairs as they are when
             // editing.
-            valuePanelCrawlingVelocity.LimitedValueVarLink = Params.CmmoBase.Data.Controller.JogMode.CrawlingVelocity;
+            valuePanelCrawlingVelocity.LimitedValueVarLink = Params.CmmoBase.Data.Controller.JogMode.Crawling.Velocity;
             valuePanelSlowMovingTime.LimitedValueVarLink = Params.CmmoBase.Data.Controller.JogMode.CrawlingTime;
-            valuePanelMaximumVelocity.LimitedValueVarLink = Params.CmmoBase.Data.Controller.JogMode.MaximumVelocity;
-            valuePanelAcceleration.LimitedValueVarLink = Params.CmmoBase.Data.Controller.JogMode.Acceleration;
+            valuePanelMaximumVelocity.LimitedValueVarLink = Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity;
+            valuePanelAcceleration.LimitedValueVarLink = Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration;
         }
 
         /// <summary>   Setup unit types.   </summary>

@@ -67,8 +67,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Homing
     #region SetupDataBinding+Translations+Help
     protected override void SetupDataBinding()
     {
-      checkBoxGoToAxisZeroPoint.CheckedVarLink = Params.CmmoBase.Data.Axis.Homing.Options.GoToAxisZeroPoint;
-      valuePanelTimeout.LimitedValueVarLink    = Params.CmmoBase.Data.Axis.Homing.Options.Timeout;
+      checkBoxGoToAxisZeroPoint.CheckedVarLink = Params.CmmoBase.Data.Axis.Homing.ExtraParameters.GoToAxisZeroPoint;
+      valuePanelTimeout.LimitedValueVarLink    = Params.CmmoBase.Data.Axis.Homing.ExtraParameters.Timeout;
     }
 
     protected override void SetupTranslations()

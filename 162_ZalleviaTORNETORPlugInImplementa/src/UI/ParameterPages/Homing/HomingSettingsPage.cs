@@ -81,9 +81,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.Homing
 		/// </summary>
 		protected override void SetupDataBinding()
 		{
-			checkBoxGoToAxisZeroPoint.CheckedVarLink = Params.CmmoBase.Data.Axis.Homing.Options.GoToAxisZeroPoint;
-			checkBoxAutomaticHoming.CheckedVarLink = Params.CmmoBase.Data.Axis.Homing.Options.AutomaticHoming;
-			valuePanelTimeout.LimitedValueVarLink = Params.CmmoBase.Data.Axis.Homing.Options.Timeout;
+			checkBoxGoToAxisZeroPoint.CheckedVarLink = Params.CmmoBase.Data.Axis.Homing.ExtraParameters.GoToAxisZeroPoint;
+			checkBoxAutomaticHoming.CheckedVarLink = Params.CmmoBase.Data.Axis.Homing.ExtraParameters.AutomaticHoming;
+			valuePanelTimeout.LimitedValueVarLink = Params.CmmoBase.Data.Axis.Homing.ExtraParameters.Timeout;
 		}
 
 

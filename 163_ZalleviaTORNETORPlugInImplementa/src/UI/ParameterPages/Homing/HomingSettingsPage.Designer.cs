@@ -23,9 +23,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Homi
 
         protected override void SetupDataBinding()
         {
-            checkBoxGoToAxisZeroPoint.CheckedVarLink    = Params.CmmoBase.Data.Axis.Homing.Options.GoToAxisZeroPoint;
-            checkBoxAutomaticHoming.CheckedVarLink      = Params.CmmoBase.Data.Axis.Homing.Options.AutomaticHoming;
-            valuePanelTimeout.LimitedValueVarLink       = Params.CmmoBase.Data.Axis.Homing.Options.Timeout;
+            checkBoxGoToAxisZeroPoint.CheckedVarLink    = Params.CmmoBase.Data.Axis.Homing.ExtraParameters.GoToAxisZeroPoint;
+            checkBoxAutomaticHoming.CheckedVarLink      = Params.CmmoBase.Data.Axis.Homing.ExtraParameters.AutomaticHoming;
+            valuePanelTimeout.LimitedValueVarLink       = Params.CmmoBase.Data.Axis.Homing.ExtraParameters.Timeout;
         }
 
         protected override void SetupTranslations()
