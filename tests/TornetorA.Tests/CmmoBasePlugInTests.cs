@@ -131,9 +131,13 @@ namespace TornetorA.Tests
             plugin.Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value = "CMMO-ST-C5-1-DIOP";
             plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 701;
             plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1001;
+            // the project's controller and configuration (its limits give the decimal places -8, which carry
+            // up to 21.47 inch/s)
+            plugin.Params.CmmoBase.Data.Configuration.Controller.TypeID.Value = 502;
+            plugin.DataManager.SendCommand("UpdateOnConfigurationChanged", Zallevia.EditorSDK.CommandEventArgs.Empty);
             plugin.Params.CmmoBase.Plugin.SystemOfMeasurements.Index.Value = 1;
-            plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 250;
-            plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration.Value = 900;
+            plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 12.5;
+            plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration.Value = 20;
             string file = Path.Combine(dir, "device.zpf");
             var manager = new ExportParameterFactory(plugin.DataManager).GetExportManager(ExportFormat.ZalleviaParameterFile);
             manager.Export(DeviceData(), file, "saved by the test");
@@ -147,8 +151,8 @@ namespace TornetorA.Tests
             Assert.StartsWith("ELGR-TB-45", result.Axis);
             Assert.Equal(1, plugin.Params.CmmoBase.Device.SystemOfMeasurements.Index.Value);
             Method("UploadJogMode").Import(result.Document.ExportEntries);
-            Assert.Equal(250, plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value);
-            Assert.Equal(900, plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration.Value);
+            Assert.Equal(12.5, plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value);
+            Assert.Equal(20, plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration.Value);
         }
 
         [Fact]

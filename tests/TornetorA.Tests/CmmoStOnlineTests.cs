@@ -121,8 +121,9 @@ namespace TornetorA.Tests
         [Fact]
         public void TheCmmoStGoesOnlineUploadsItsPagesAndDownloadsAChangedValue()
         {
-            Set(ClosedLoop, 1, 3);
-            Set(RecordTargetX, 1, 120);
+            Set(ClosedLoop, 1, 3000);
+            // 120 mm in the device's decimal places (-8)
+            Set(RecordTargetX, 1, 12000000);
             GoOnlineWithTheDevicesData();
             Assert.Equal(3.0, plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value);
             Assert.Equal(120.0, plugin.Params.CmmoBase.Data.Controller.RecordTable.List[0].TargetX.Value);
@@ -130,8 +131,8 @@ namespace TornetorA.Tests
             // a value changed in the project goes to the device with the download and comes back with the next upload
             plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value = 5;
             plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
-            Assert.Equal(5, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
-            Set(ClosedLoop, 1, 7);
+            Assert.Equal(5000, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
+            Set(ClosedLoop, 1, 7000);
             plugin.DataManager.SendCommand("UploadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(7.0, plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value);
         }
@@ -153,6 +154,24 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void AMaximumCurrentAndARecordVelocityWithFractionsComeBackUnchangedFromTheDevice()
+        {
+            GoOnlineWithTheDevicesData();
+            // the tool controls the drive: a download writes the project's decimal places too
+            ((DrivesDataManager)plugin.DataManager).SetTORNETORControlInDevice(true);
+            var current = plugin.Params.CmmoBase.Data.Motor.Operation.MotorCurrent.MaximumCurrent;
+            var velocity = plugin.Params.CmmoBase.Data.Controller.RecordTable.List[0].Velocity;
+            current.Value = 1.4;
+            velocity.Value = 37.5;
+            plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            current.Value = 1;
+            velocity.Value = 10;
+            plugin.DataManager.SendCommand("UploadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(1.4, current.Value);
+            Assert.Equal(37.5, velocity.Value);
+        }
+
+        [Fact]
         public void OnlineTheCmmoStWatchesItsDigitalInputs()
         {
             GoOnlineWithTheDevicesData();
@@ -170,11 +189,11 @@ namespace TornetorA.Tests
         [Fact]
         public void TheSynchronisationWritesThePageThatDiffersFromTheDevice()
         {
-            Set(ClosedLoop, 1, 3);
+            Set(ClosedLoop, 1, 3000);
             GoOnlineWithTheDevicesData();
             plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value = 5;
             plugin.DataManager.SendCommand("SyncCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
-            Assert.Equal(5, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
+            Assert.Equal(5000, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
             Assert.Equal(5.0, plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value);
         }
 
@@ -280,6 +299,7 @@ namespace TornetorA.Tests
             // the variable the page's maximum velocity panel edits
             var velocity = (DoubleVar)((Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls.CmmoBaseValuePanel)page.Controls.Find("valuePanelMaximumVelocity", true).Single()).LimitedValueVarLink;
             velocity.Value = 123;
+            ((DrivesDataManager)plugin.DataManager).SetTORNETORControlInDevice(true);
             plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
             // the upload reads the device's jog object (as the download wrote it) back onto the page
             velocity.Value = 1;
@@ -302,7 +322,7 @@ namespace TornetorA.Tests
             // the question whether to disable the operation is answered OK
             plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.False(plugin.Params.Drives.Device.Status.EnableOperation.Value);
-            Assert.Equal(5, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
+            Assert.Equal(5000, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
         }
 
         [Fact]
@@ -390,7 +410,8 @@ namespace TornetorA.Tests
             plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 701;
             const int Jog = 8448;
             double projectVelocity = plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value;
-            Set(Jog, 1, 4321);
+            // 43 mm/s in the device's decimal places (-8; a backup keeps the page's two decimal places)
+            Set(Jog, 1, 4300000);
             // the online menu's command shows the backup dialog
             Assert.True(CloseWhenShown<Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.BackupRecoveryDialog>("BackupRecovery", null));
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".fpf");
@@ -403,7 +424,7 @@ namespace TornetorA.Tests
             Set(Jog, 1, 1);
             Assert.True(CloseWhenShown<Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs.RecoverySuccessDialog>("RestoreDeviceData", file), string.Join(" | ", messages));
             File.Delete(file);
-            Assert.Equal(4321, BitConverter.ToInt32(drive.GetObject(Jog, 1), 0));
+            Assert.Equal(4300000, BitConverter.ToInt32(drive.GetObject(Jog, 1), 0));
         }
 
         [Fact]
@@ -412,8 +433,8 @@ namespace TornetorA.Tests
             GoOnlineWithTheDevicesData();
             plugin.Params.CmmoBase.Data.Controller.ClosedLoop.CurrentControl.Gain.Value = 5;
             plugin.DataManager.SendCommand("DownloadOptimizeCurrentControl", Zallevia.EditorSDK.CommandEventArgs.Empty);
-            Assert.Equal(5, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
-            Set(ClosedLoop, 2, 8);
+            Assert.Equal(5000, BitConverter.ToInt32(drive.GetObject(ClosedLoop, 1), 0));
+            Set(ClosedLoop, 2, 8000);
             plugin.DataManager.SendCommand("UploadOptimizeCurrentControl", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(8.0, plugin.Params.CmmoBase.Device.ClosedLoop.CurrentControl.TimeConstant.Value);
         }
@@ -441,7 +462,8 @@ namespace TornetorA.Tests
             // a project in millimetres (system of measurement index 0) downloaded: the trace keeps the device's system of
             // measurement (as the device stores it, index + 1)
             plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
-            Set(ActualValues, 1, 250);
+            // 250 mm in the device's decimal places (-8)
+            Set(ActualValues, 1, 25000000);
             var configuration = plugin.Params.CmmoBase.Data.Trace.Configuration;
             configuration.Channel[0].DataType.Value = CMMOBaseVarsT.TraceDataTypesEnum.Numeric;
             configuration.Channel[0].NumericData.Value = CMMOBaseVarsT.TraceNumericDataEnum.PositionActual;

@@ -140,6 +140,9 @@ namespace TornetorA.Tests
             plugin.Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value = "CMMO-ST-C5-1-DION";
             plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 701;
             plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1001;
+            // the project's controller and configuration (its limits give the decimal places)
+            plugin.Params.CmmoBase.Data.Configuration.Controller.TypeID.Value = 502;
+            plugin.DataManager.SendCommand("UpdateOnConfigurationChanged", Zallevia.EditorSDK.CommandEventArgs.Empty);
             plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 250;
             string file = Path.Combine(dir, "export.fpf");
             var messages = new List<string>();

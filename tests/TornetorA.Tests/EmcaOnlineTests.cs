@@ -75,10 +75,11 @@ namespace TornetorA.Tests
         private void GoOnline(CMMOBaseVarsT.BusProtocolsEnum protocol = CMMOBaseVarsT.BusProtocolsEnum.ProfiNet)
         {
             // the EMCA of the README's stand-in (emca.txt: firmware 1.3, EMCA-EC-67-M-1TE-PN (the integrated motor 703) on
-            // the toothed belt axis, 1:1 feed constants and gear ratios, its name and digital I/O), with the bus protocol given
+            // the toothed belt axis, its decimal places and feed constants, 1:1 gear ratios, its name and digital I/O), with
+            // the bus protocol given
             CmmoStOnlineTests.SetValues(drive, "emca.txt");
             Set(Identification, 2, FedpDrive.UInt32, (int)protocol);
-            Set(ClosedLoop, 1, FedpDrive.SInt32, 3);
+            Set(ClosedLoop, 1, FedpDrive.SInt32, 3000);
             Set(CanOpen, 2, FedpDrive.SInt32, 12);
             // the project has the EMCA's controller, no motor and axis yet
             plugin.Params.CmmoBase.Data.Configuration.Controller.TypeID.Value = 46812;
@@ -137,7 +138,8 @@ namespace TornetorA.Tests
         public void TheTraceRecordedInTheDeviceIsUploadedOntoTheTracePage()
         {
             GoOnline();
-            Set(ActualValues, 1, FedpDrive.SInt32, 250);
+            // 250 mm in the device's decimal places (-8)
+            Set(ActualValues, 1, FedpDrive.SInt32, 25000000);
             var configuration = plugin.Params.CmmoBase.Data.Trace.Configuration;
             configuration.Channel[0].DataType.Value = CMMOBaseVarsT.TraceDataTypesEnum.Numeric;
             configuration.Channel[0].NumericData.Value = CMMOBaseVarsT.TraceNumericDataEnum.PositionActual;

@@ -104,6 +104,10 @@ namespace TornetorA.Tests
             plugin.Params.CmmoBase.Runtime.Configuration.MotorDescription.Value = "EMCA-EC-67-M-1TE-PN";
             plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 703;
             plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1001;
+            // the project's controller and configuration (its limits give the decimal places)
+            plugin.Params.CmmoBase.Data.Configuration.Controller.TypeID.Value = 46812;
+            plugin.Params.CmmoBase.Data.Configuration.MountingKit.TypeID.Value = plugin.DataManager.RepositoryFactory.GetMountingKitRepository().GetDefaultMountingKit().Id;
+            plugin.DataManager.SendCommand("UpdateOnConfigurationChanged", Zallevia.EditorSDK.CommandEventArgs.Empty);
             plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value = 250;
             string file = Path.Combine(dir, "export.fpf");
             var messages = new List<string>();

@@ -32,6 +32,13 @@ namespace TornetorA.Tests
 
     public class TestCmmoDataManager : CmmoBaseDataManager
     {
+        public TestCmmoDataManager()
+        {
+            // the channel file's conversions, as a device plug-in registers its own (here the CMMO-ST's)
+            CalculatorFactory.AddFunction("MapToDeviceValue", typeof(Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Calculators.MapToDeviceValue));
+            CalculatorFactory.AddFunction("MapToDisplayValue", typeof(Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Calculators.MapToDisplayValue));
+        }
+
         public override void InitializeErrorGroups()
         {
         }

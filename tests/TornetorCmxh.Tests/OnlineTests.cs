@@ -79,15 +79,18 @@ namespace TornetorCmxh.Tests
             plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1002;
             var configuration = plugin.Params.CmmoBase.Data.Configuration.Excm;
             configuration.Size.Value = CMMOBaseVarsT.ExcmSizesEnum.EXCM_30;
+            // the project's configuration (its limits give the decimal places -9, which the device holds too)
+            plugin.DataManager.SendCommand("UpdateOnConfigurationChanged", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            drive.SetObject(0xD9, 0, FedpDrive.SInt08, new byte[] { unchecked((byte)-9) });
             int[] gantry = { (int)configuration.Size.Value, (int)configuration.WorkspaceX.Value, (int)configuration.WorkspaceY.Value, (int)configuration.MotorPosition.Value, (int)configuration.BrakeAvailable.Value };
             for (int sub = 1; sub <= gantry.Length; sub++) drive.SetObject(0x2041, sub, FedpDrive.SInt32, BitConverter.GetBytes(gantry[sub - 1]));
             // controlled through its digital I/O
             plugin.Params.CmmoBase.Data.Configuration.Controller.ControlInterface.Value = CMMOBaseVarsT.ControlInterfacesEnum.DigitalIo;
             drive.SetObject(0x2040, 1, FedpDrive.SInt32, BitConverter.GetBytes((int)CMMOBaseVarsT.ControlInterfacesEnum.DigitalIo));
-            // the feed constants of the gantry's motors (numerator, denominator)
+            // the feed constants of the gantry's motors (numerator, denominator; 30 mm in the decimal places)
             foreach (int index in new[] { 0x2104, 0x2044 })
             {
-                drive.SetObject(index, 1, FedpDrive.SInt32, BitConverter.GetBytes(30));
+                drive.SetObject(index, 1, FedpDrive.SInt32, BitConverter.GetBytes(30000000));
                 drive.SetObject(index, 2, FedpDrive.SInt32, BitConverter.GetBytes(1));
             }
         }
@@ -102,7 +105,7 @@ namespace TornetorCmxh.Tests
             plugin.Params.CmmoBase.Data.Controller.RecordTable.List[1].TargetX.Value = 55;
             answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Download;
             Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
-            Assert.Equal(55, BitConverter.ToInt32(drive.GetObject(0x2112, 2), 0));   // the CMMO base's record table, record 1
+            Assert.Equal(55000000, BitConverter.ToInt32(drive.GetObject(0x2112, 2), 0));   // the CMMO base's record table, record 1
             Assert.Equal("1.3.0.0", plugin.Params.CmmoBase.Device.Information.FirmwareVersion.Value);
             // the I/O image is read while online
             drive.SetObject(0x2047, 2, FedpDrive.UInt08, new byte[] { 1 });
@@ -161,9 +164,9 @@ namespace TornetorCmxh.Tests
             // the velocity control tab's download writes the project's gain into the closed loop object (0x210A, sub-index 3)
             plugin.Params.CmmoBase.Data.Controller.ClosedLoop.VelocityControl.Gain.Value = 5;
             plugin.DataManager.SendCommand("DownloadOptimizeVelocityControl", Zallevia.EditorSDK.CommandEventArgs.Empty);
-            Assert.Equal(5, BitConverter.ToInt32(drive.GetObject(0x210A, 3), 0));
+            Assert.Equal(5000, BitConverter.ToInt32(drive.GetObject(0x210A, 3), 0));
             // the position control tab's upload shows the device's gain (sub-index 6) beside the project's
-            drive.SetObject(0x210A, 6, FedpDrive.SInt32, BitConverter.GetBytes(7));
+            drive.SetObject(0x210A, 6, FedpDrive.SInt32, BitConverter.GetBytes(7000));
             plugin.DataManager.SendCommand("UploadOptimizePositionControl", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(7.0, plugin.Params.CmmoBase.Device.ClosedLoop.PositionControl.Gain.Value);
         }
@@ -211,7 +214,7 @@ namespace TornetorCmxh.Tests
             var name = new byte[32];
             System.Text.Encoding.ASCII.GetBytes("CMXH").CopyTo(name, 0);
             drive.SetObject(0x2001, 0, FedpDrive.String32, name);
-            drive.SetObject(0x2112, 2, FedpDrive.SInt32, BitConverter.GetBytes(55));   // the record table, record 1
+            drive.SetObject(0x2112, 2, FedpDrive.SInt32, BitConverter.GetBytes(55000000));   // the record table, record 1
             answer = Zallevia.TORNETOR.PlugInBase.Drives.UI.Dialogs.DeviceDataSyncDialog.DialogAction.Upload;
             Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
         }
@@ -264,7 +267,7 @@ namespace TornetorCmxh.Tests
                 File.Delete(file);
             }
             Assert.Empty(messages);
-            Assert.Equal(55, BitConverter.ToInt32(drive.GetObject(0x2112, 2), 0));
+            Assert.Equal(55000000, BitConverter.ToInt32(drive.GetObject(0x2112, 2), 0));
         }
     }
 }

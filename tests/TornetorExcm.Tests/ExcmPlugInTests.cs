@@ -147,6 +147,13 @@ namespace TornetorExcm.Tests
         [Fact]
         public void TheMeasurementsAreWrittenToAndReadFromTheController()
         {
+            // controller 601, motor 702 and axis 1002 of size 30: its limits give the decimal places -8
+            var configuration = Params.CmmoBase.Data.Configuration;
+            configuration.Controller.TypeID.Value = 601;
+            configuration.Motor.TypeID.Value = 702;
+            configuration.Axis.TypeID.Value = 1002;
+            configuration.Excm.Size.Value = CMMOBaseVarsT.ExcmSizesEnum.EXCM_30;
+            plugin.DataManager.SendCommand("UpdateOnConfigurationChanged", Zallevia.EditorSDK.CommandEventArgs.Empty);
             var page = Page<MeasurementsPage>();
             page.OnSelection();
             var measurements = Params.CmmoBase.Data.Axis.Measurements;
@@ -161,7 +168,7 @@ namespace TornetorExcm.Tests
                 string[] download = page.CommunicationAdapter.DownloadMethods;
                 Assert.Null(Run(drive, download.Single()));
                 Assert.Equal(12, BitConverter.ToInt32(drive.GetObject(0x2101, 2), 0));
-                Assert.Equal(300, BitConverter.ToInt32(drive.GetObject(0x2101, 7), 0));
+                Assert.Equal(30000000, BitConverter.ToInt32(drive.GetObject(0x2101, 7), 0));
 
                 drive.SetObject(0x2101, 3, FedpDrive.SInt32, BitConverter.GetBytes(-7));
                 Assert.Null(Run(drive, page.CommunicationAdapter.UploadMethods.Single()));

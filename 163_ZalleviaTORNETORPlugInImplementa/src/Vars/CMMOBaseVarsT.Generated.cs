@@ -17542,13 +17542,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 SetFields();
                             }
 
-                            protected override void DoInit(CalculatorFactory calcFactory)
-                            {
-                                base.DoInit(calcFactory);
-                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
-                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
-                            }
-
                             private void SetFields()
                             {
                                 maximum = (TypeVelocityT)Members["Maximum"];
@@ -17595,13 +17588,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(source, beginInit, excludeExpressions)
                             {
                                 SetFields();
-                            }
-
-                            protected override void DoInit(CalculatorFactory calcFactory)
-                            {
-                                base.DoInit(calcFactory);
-                                maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
-                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
                             }
 
                             private void SetFields()
