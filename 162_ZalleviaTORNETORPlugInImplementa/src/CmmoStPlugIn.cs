@@ -334,7 +334,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt
                 // Homing, direct-mode positioning, record-table default, jog and manual-move
                 // speeds all start at 5% of the axis maximum, so a 200 mm/s axis gives 10 mm/s for
                 // each.
-                this.Params.CmmoBase.Data.Axis.Homing.ExtraParameters.DriveVelocity.Value = (driveConfiguration.Axis.MaximumVelocity.Value * 0.05);
+                this.Params.CmmoBase.Data.Axis.Homing.Parameters.SearchVelocity.Value = (driveConfiguration.Axis.MaximumVelocity.Value * 0.05);
                 this.Params.CmmoBase.Data.Controller.DirectMode.Record.PositioningMode.Velocity.Value = (driveConfiguration.Axis.MaximumVelocity.Value * 0.05);
                 // Velocity-mode and record-table offsets are allowed 10% of the axis maximum: 200
                 // mm/s gives 20 mm/s.

@@ -339,6 +339,9 @@ namespace TornetorA.Tests
                 Assert.Equal(500, generated.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value);
                 Assert.Equal(50, generated.Params.CmmoBase.Runtime.Limits.Acceleration.Technical.Maximum.Value, 6);
                 Assert.Equal(5, generated.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Acceleration.Value);
+                // the homing velocity, 5 % of the axis's 500 mm/s, is the homing method page's search velocity (8453.2), which the drive velocity follows
+                Assert.Equal(25, generated.Params.CmmoBase.Data.Axis.Homing.Parameters.SearchVelocity.Value, 6);
+                Assert.Equal(25, generated.Params.CmmoBase.Data.Axis.Homing.ExtraParameters.DriveVelocity.Value, 6);
                 Assert.Throws<ArgumentOutOfRangeException>(() => creator.SetConfiguration(drive(2300, 5)));
                 Assert.Throws<ArgumentOutOfRangeException>(() => creator.SetConfiguration(drive(500, 60)));
             }
