@@ -29,6 +29,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca
             get { return 4096; }
         }
 
+        /// <summary>
+        /// The EMCA's are those of its axis limits page, its user limits.
+        /// </summary>
+        public override (Zallevia.EditorSDK.Data.DoubleVar Velocity, Zallevia.EditorSDK.Data.DoubleVar Acceleration) CommonRestrictions
+        {
+            get { return (Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity, Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Acceleration); }
+        }
+
         protected override GUIManager CreateGuiManager()
         {
             return new EmcaGuiManager();

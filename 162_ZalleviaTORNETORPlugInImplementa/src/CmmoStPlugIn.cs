@@ -86,6 +86,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt
 			get { return 2000; }
 		}
 
+        /// <summary>
+        /// The CMMO-ST's are those of its axis limits page, its user limits.
+        /// </summary>
+        public override (Zallevia.EditorSDK.Data.DoubleVar Velocity, Zallevia.EditorSDK.Data.DoubleVar Acceleration) CommonRestrictions
+        {
+            get { return (Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity, Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Acceleration); }
+        }
+
 		#endregion
 
 		#region Methods

@@ -884,6 +884,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageNetworkSettingsTitle;
         private TranslationItem parameterPageRecordTable;
         private TranslationItem parameterPageRecordTableAcceleration;
+        private TranslationItem parameterPageRecordTableBasicData;
+        private TranslationItem parameterPageRecordTableBasicDataLimits;
         private TranslationItem parameterPageRecordTableBasicDataMaximumDistance;
         private TranslationItem parameterPageRecordTableBasicDataMaximumForce;
         private TranslationItem parameterPageRecordTableBasicDataMaximumOffset;
@@ -893,6 +895,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageRecordTableComment;
         private TranslationItem parameterPageRecordTableHeaderNumber;
         private TranslationItem parameterPageRecordTableJerk;
+        private TranslationItem parameterPageRecordTableSetMessages;
         private TranslationItem parameterPageRecordTableSetMessagesForceComparator;
         private TranslationItem parameterPageRecordTableSetMessagesMaximum;
         private TranslationItem parameterPageRecordTableSetMessagesMinimum;
@@ -900,6 +903,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem parameterPageRecordTableSetMessagesTimeComparator;
         private TranslationItem parameterPageRecordTableSetMessagesVelocityComparator;
         private TranslationItem parameterPageRecordTableSetMessagesWindowTime;
+        private TranslationItem parameterPageRecordTableSetSequence;
         private TranslationItem parameterPageRecordTableSetSequenceCondition;
         private TranslationItem parameterPageRecordTableSetSequenceFinalVelocity;
         private TranslationItem parameterPageRecordTableSetSequenceFollowingSet;
@@ -5034,6 +5038,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageRecordTableAcceleration; }
         }
 
+        public TranslationItem ParameterPageRecordTableBasicData
+        {
+            get { return parameterPageRecordTableBasicData; }
+        }
+
+        public TranslationItem ParameterPageRecordTableBasicDataLimits
+        {
+            get { return parameterPageRecordTableBasicDataLimits; }
+        }
+
         public TranslationItem ParameterPageRecordTableBasicDataMaximumDistance
         {
             get { return parameterPageRecordTableBasicDataMaximumDistance; }
@@ -5079,6 +5093,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             get { return parameterPageRecordTableJerk; }
         }
 
+        public TranslationItem ParameterPageRecordTableSetMessages
+        {
+            get { return parameterPageRecordTableSetMessages; }
+        }
+
         public TranslationItem ParameterPageRecordTableSetMessagesForceComparator
         {
             get { return parameterPageRecordTableSetMessagesForceComparator; }
@@ -5112,6 +5131,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem ParameterPageRecordTableSetMessagesWindowTime
         {
             get { return parameterPageRecordTableSetMessagesWindowTime; }
+        }
+
+        public TranslationItem ParameterPageRecordTableSetSequence
+        {
+            get { return parameterPageRecordTableSetSequence; }
         }
 
         public TranslationItem ParameterPageRecordTableSetSequenceCondition
@@ -6989,6 +7013,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageNetworkSettingsTitle = CreateItem("ParameterPageNetworkSettingsTitle");
             parameterPageRecordTable = CreateItem("ParameterPageRecordTable");
             parameterPageRecordTableAcceleration = CreateItem("ParameterPageRecordTableAcceleration");
+            parameterPageRecordTableBasicData = CreateItem("ParameterPageRecordTableBasicData");
+            parameterPageRecordTableBasicDataLimits = CreateItem("ParameterPageRecordTableBasicDataLimits");
             parameterPageRecordTableBasicDataMaximumDistance = CreateItem("ParameterPageRecordTableBasicDataMaximumDistance");
             parameterPageRecordTableBasicDataMaximumForce = CreateItem("ParameterPageRecordTableBasicDataMaximumForce");
             parameterPageRecordTableBasicDataMaximumOffset = CreateItem("ParameterPageRecordTableBasicDataMaximumOffset");
@@ -6998,6 +7024,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageRecordTableComment = CreateItem("ParameterPageRecordTableComment");
             parameterPageRecordTableHeaderNumber = CreateItem("ParameterPageRecordTableHeaderNumber");
             parameterPageRecordTableJerk = CreateItem("ParameterPageRecordTableJerk");
+            parameterPageRecordTableSetMessages = CreateItem("ParameterPageRecordTableSetMessages");
             parameterPageRecordTableSetMessagesForceComparator = CreateItem("ParameterPageRecordTableSetMessagesForceComparator");
             parameterPageRecordTableSetMessagesMaximum = CreateItem("ParameterPageRecordTableSetMessagesMaximum");
             parameterPageRecordTableSetMessagesMinimum = CreateItem("ParameterPageRecordTableSetMessagesMinimum");
@@ -7005,6 +7032,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             parameterPageRecordTableSetMessagesTimeComparator = CreateItem("ParameterPageRecordTableSetMessagesTimeComparator");
             parameterPageRecordTableSetMessagesVelocityComparator = CreateItem("ParameterPageRecordTableSetMessagesVelocityComparator");
             parameterPageRecordTableSetMessagesWindowTime = CreateItem("ParameterPageRecordTableSetMessagesWindowTime");
+            parameterPageRecordTableSetSequence = CreateItem("ParameterPageRecordTableSetSequence");
             parameterPageRecordTableSetSequenceCondition = CreateItem("ParameterPageRecordTableSetSequenceCondition");
             parameterPageRecordTableSetSequenceFinalVelocity = CreateItem("ParameterPageRecordTableSetSequenceFinalVelocity");
             parameterPageRecordTableSetSequenceFollowingSet = CreateItem("ParameterPageRecordTableSetSequenceFollowingSet");

@@ -92,6 +92,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             }
 
             /// <summary>
+            /// The axis's common restrictions, which cap the record defaults, the manual move and the jog acceleration:
+            /// those of the setpoints page (EXCM, CMXH); a device whose axis limits page holds them (CMMO-ST, EMCA) gives those.
+            /// </summary>
+            public virtual (EditorSDK.Data.DoubleVar Velocity, EditorSDK.Data.DoubleVar Acceleration) CommonRestrictions
+            {
+                get { return (Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Velocity, Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration); }
+            }
+
+            /// <summary>
             /// TreeView Image shown if the tree is offline
             /// </summary>
             public virtual Image TreeViewOfflineImage

@@ -138,6 +138,28 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void ANewProjectThatUploadsTheDevicesDataDownloadsTheDevicesIntegersUnchanged()
+        {
+            // in the device's decimal places (-8): record 1 velocity 37.5 mm/s and target 12.345 mm, record 2 target 300 mm,
+            // jog acceleration 0.5 m/s²
+            const int RecordVelocity = 8468, Jog = 8448;
+            Set(RecordVelocity, 1, 3750000);
+            Set(RecordTargetX, 1, 1234500);
+            Set(RecordTargetX, 2, 30000000);
+            Set(Jog, 2, 50000);
+            GoOnlineWithTheDevicesData();
+            // the device's motor 701 and axis 1001: its measured feed constant 90 mm, the motor's 1500 1/min on it
+            Assert.Equal(90, plugin.Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.Value);
+            Assert.Equal(2250, plugin.Params.CmmoBase.Runtime.Limits.Velocity.Technical.Maximum.Value, 6);
+            Set(RecordTargetX, 2, 0);
+            plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.Equal(3750000, BitConverter.ToInt32(drive.GetObject(RecordVelocity, 1), 0));
+            Assert.Equal(1234500, BitConverter.ToInt32(drive.GetObject(RecordTargetX, 1), 0));
+            Assert.Equal(30000000, BitConverter.ToInt32(drive.GetObject(RecordTargetX, 2), 0));
+            Assert.Equal(50000, BitConverter.ToInt32(drive.GetObject(Jog, 2), 0));
+        }
+
+        [Fact]
         public void AnUploadTakesTheDevicesHomingValues()
         {
             // the homing object: search velocity, go to the axis zero point, timeout
@@ -406,8 +428,6 @@ namespace TornetorA.Tests
             GoOnlineWithTheDevicesData();
             // the upload names the device's full controller type, which the parameter file is typed by
             Assert.Equal("CMMO-ST-C5-1-DIOP", plugin.Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value);
-            // the project's motor, as its configuration names it (the upload leaves the CMMO-ST's motor id -1)
-            plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 701;
             const int Jog = 8448;
             double projectVelocity = plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity.Value;
             // 43 mm/s in the device's decimal places (-8; a backup keeps the page's two decimal places)

@@ -208,6 +208,45 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void AProjectReopensWithItsRecordDefaults()
+        {
+            // the project generator's device (501/701/1001, axis limits 750 / 5): record defaults 5 % of the velocity (37.5) and 0.5, saved
+            var creator = (Zallevia.TornetorProjectGenerator.Contracts.ITornetorPlugInComponentDataCreator)new CmmoStPlugIn();
+            creator.Initialize(Path.Combine(dir, "generated"), "CMMO-ST");
+            string file = Path.Combine(dir, "defaults.xml");
+            try
+            {
+                creator.SetConfiguration(new DriveConfiguration
+                {
+                    Controller = new Zallevia.TornetorProjectGenerator.Contracts.DriveController { SapCacosId = 9000501 },
+                    Motor = new Zallevia.TornetorProjectGenerator.Contracts.DriveMotor { SapCacosId = 9000701 },
+                    Axis = new Zallevia.TornetorProjectGenerator.Contracts.DriveAxis { SapCacosId = 9001001, MaximumVelocity = 750, MaximumAcceleration = 5 }
+                });
+                ((CmmoStPlugIn)creator).DataManager.GlobalVariables.SaveData(file);
+            }
+            finally
+            {
+                ((CmmoStPlugIn)creator).Dispose();
+            }
+
+            // opened as the host opens it, its online pages set up: the defaults stay within the axis limits, and the manual move takes them
+            var saved = new CmmoStPlugIn();
+            try
+            {
+                saved.Initialize(null);
+                saved.DataManager.LoadProjectData(file, new System.Collections.ArrayList());
+                saved.Open();
+                Assert.Equal(37.5, saved.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value);
+                Assert.Equal(0.5, saved.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.Value);
+                Assert.Equal(37.5, saved.Params.CmmoBase.Plugin.ManualMove.Velocity.Value);
+            }
+            finally
+            {
+                saved.Dispose();
+            }
+        }
+
+        [Fact]
         public void TheClosedLoopPagesCalculationGivesStifferGainsAtAHarderStep()
         {
             // the project generator's device (501/701/1001) saved and opened with its motor, in closed-loop operation

@@ -157,8 +157,8 @@ namespace TornetorExcm.Tests
             var page = Page<MeasurementsPage>();
             page.OnSelection();
             var measurements = Params.CmmoBase.Data.Axis.Measurements;
-            measurements.FeedConstantMeasuredM1.Value = 42;
-            Assert.Equal(42, (double)measurements.FeedConstantMeasuredM2.Value);
+            measurements.FeedConstantMeasuredM1.Value = 30.3;
+            Assert.Equal(30.3, (double)measurements.FeedConstantMeasuredM2.Value);
 
             using (var drive = new FedpDrive(IPAddress.Loopback, 0))
             {
@@ -167,10 +167,10 @@ namespace TornetorExcm.Tests
                 measurements.SoftwareLimitPositiveY.Value = 300;
                 string[] download = page.CommunicationAdapter.DownloadMethods;
                 Assert.Null(Run(drive, download.Single()));
-                Assert.Equal(12, BitConverter.ToInt32(drive.GetObject(0x2101, 2), 0));
+                Assert.Equal(1200000, BitConverter.ToInt32(drive.GetObject(0x2101, 2), 0));
                 Assert.Equal(30000000, BitConverter.ToInt32(drive.GetObject(0x2101, 7), 0));
 
-                drive.SetObject(0x2101, 3, FedpDrive.SInt32, BitConverter.GetBytes(-7));
+                drive.SetObject(0x2101, 3, FedpDrive.SInt32, BitConverter.GetBytes(-700000));
                 Assert.Null(Run(drive, page.CommunicationAdapter.UploadMethods.Single()));
                 Assert.Equal(-7, (double)measurements.ProjectZeroPointY.Value);
             }

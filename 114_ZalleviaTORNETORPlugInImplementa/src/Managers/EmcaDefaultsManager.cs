@@ -88,7 +88,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
             {
                 //get mountingKit
                 var mountingKit = RepositoryFactory.GetMountingKitRepository().GetMountingKitById(Params.CmmoBase.Data.Configuration.MountingKit.TypeID.Value);
-                Clutch clutch = mountingKit.Clutch;
+                // a project without a mounting kit (the configuration an upload takes from the device) has no clutch
+                Clutch clutch = mountingKit?.Clutch;
 
                 // If either maximum current is unknown, MaximumCurrent is not touched on this path
                 // and keeps its prior value.

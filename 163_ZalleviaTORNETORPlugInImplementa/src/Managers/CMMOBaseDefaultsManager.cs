@@ -327,9 +327,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             }
 
             // Prevent maximum exceeding possible limits
-            if (a > Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value)
+            if (a > _plugin.CommonRestrictions.Acceleration.Value)
             {
-                a = Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value;
+                a = _plugin.CommonRestrictions.Acceleration.Value;
             }
 
             Params.CmmoBase.Data.Axis.Homing.Parameters.SearchVelocity.Value = v;
@@ -477,8 +477,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
         #region Defaults for Controller (RecordTable.Defaults, RecordTable, Fieldbus, JogMode, ClosedLoop, Messages)
         /// <summary>
-        /// Record table defaults copy the setpoint velocity and acceleration, and jog mode caps to
-        /// them, so the axis setpoints should already be reset. Error management is reset last,
+        /// Record table defaults copy the common restrictions' velocity and acceleration, and jog mode caps to
+        /// them, so the axis (setpoints or limits) should already be reset. Error management is reset last,
         /// through a command to the service provider.
         /// </summary>
         private void ResetController(SuspendedVariableTable suspendedVariables)
@@ -513,8 +513,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         }
 
         /// <summary>
-        /// Velocity and acceleration come from the common restrictions as they are now. If the
-        /// setpoints are 0, for example because the size is unknown, the defaults are 0 too.
+        /// Velocity and acceleration come from the plug-in's common restrictions as they are now. If
+        /// they are 0, for example because an EXCM's size is unknown, the defaults are 0 too.
         /// </summary>
         private void ResetRecordTableDefaults(SuspendedVariableTable suspendedVariables)
         {
@@ -524,9 +524,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             Params.CmmoBase.Data.Controller.RecordTable.Defaults.TargetX.Value = 0;
             Params.CmmoBase.Data.Controller.RecordTable.Defaults.TargetY.Value = 0;
             Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value =
-                Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Velocity.Value;
+                _plugin.CommonRestrictions.Velocity.Value;
             Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.Value =
-                Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value;
+                _plugin.CommonRestrictions.Acceleration.Value;
             // Jerk stays 0 except on size 40, where 24 V gives 250 and any other voltage gives 50.
             // This differs from the direct-mode jerk of 100 used for the other voltages.
             if (Params.CmmoBase.Data.Configuration.Excm.Size.Value != CMMOBaseVarsT.ExcmSizesEnum.Entry40)
@@ -596,10 +596,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
             // Prevent maximum exceeding possible limits
             if (Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration.Value >
-                Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value)
+                _plugin.CommonRestrictions.Acceleration.Value)
             {
                 Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration.Value =
-                    Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value;
+                    _plugin.CommonRestrictions.Acceleration.Value;
             }
 
             Params.CmmoBase.Data.Controller.JogMode.CrawlingTime.Value = 1000;
@@ -770,9 +770,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         {
             suspendedVariables.SuspendVariable((Variable) Params.CmmoBase.Plugin.ManualMove.GetVar());
             // A record default velocity below 0.0001 counts as zero. The defaults are rebuilt only
-            // when the setpoint velocity is positive, so that the manual move does not start at 0.
+            // when the common restrictions' velocity is positive, so that the manual move does not start at 0.
             if (Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value < 0.0001 &&
-                Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Velocity.Value > 0.0001)
+                _plugin.CommonRestrictions.Velocity.Value > 0.0001)
             {
                 //A wizard may have limited the velocity of the record table defaults if it had a larger limitation at first
                 // we have to correct this mistake

@@ -848,7 +848,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 			bool isHiddenValid = this.IsHiddenConfigurationValid(out objName, out pluginValue, out deviceValue);
 
 			// This is integer or rational division of the device feed constant, and it assumes the
-			// denominator read from the device is nonzero.
+			// denominator read from the device is nonzero. The device's feed constants are in its decimal places.
+			this.ExecuteSyncMethod("ReadDeviceAccuracy");
 			Params.CmmoBase.Device.Configuration.Axis.FeedM1.Value = MapToDisplayValue.CalculatePositionDeviceDisplayValue(base.ServiceProvider, Params.CmmoBase.Device.ValueMapping.FeedConstantM1.Numerator.Value / Params.CmmoBase.Device.ValueMapping.FeedConstantM1.Denominator.Value);
 			Params.CmmoBase.Device.Configuration.Axis.FeedM2.Value = MapToDisplayValue.CalculatePositionDeviceDisplayValue(base.ServiceProvider, Params.CmmoBase.Device.ValueMapping.FeedConstantM2.Numerator.Value / Params.CmmoBase.Device.ValueMapping.FeedConstantM2.Denominator.Value);
 			Params.CmmoBase.Device.Configuration.Axis.ExternalGear.Value = Params.CmmoBase.Device.Configuration.Axis.ExternalGearRatio.Numerator.Value != 1 || Params.CmmoBase.Device.Configuration.Axis.ExternalGearRatio.Denominator.Value != 1;
@@ -1070,6 +1071,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 						Params.CmmoBase.Data.Configuration.Axis.ParallelMount.Value = parallelMountDevice;
 						Params.CmmoBase.Data.Configuration.Axis.ParallelMountRatio.Numerator.Value = 1;
 						Params.CmmoBase.Data.Configuration.Axis.ParallelMountRatio.Denominator.Value = 1;
+						// the data manager loads this motor and axis and sets what follows from them, as after a configuration change
+						base.ServiceProvider.SendCommand("UpdateOnConfigurationChanged", CommandEventArgs.Empty);
 
 						// read accuracy and feed constant from device
 						this.ExecuteSyncMethod("ReadDeviceAccuracy");

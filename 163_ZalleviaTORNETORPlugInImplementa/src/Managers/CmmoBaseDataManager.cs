@@ -423,9 +423,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
                 UpdateAxisDataFromDatabase();
             }
 
-            // The feed constant is set by size here: 87 for Entry40 and 38 otherwise, replacing
-            // the value from the database.
-            if (Axis != null)
+            // A gantry's feed constant is set by its size here: 87 for Entry40 and 38 otherwise,
+            // replacing the value from the database; a device without a size keeps its axis's.
+            if (Axis != null && Params.CmmoBase.Data.Configuration.Excm.Size.Value != CMMOBaseVarsT.ExcmSizesEnum.NotDefined)
             {
                 if (Params.CmmoBase.Data.Configuration.Excm.Size.Value == CMMOBaseVarsT.ExcmSizesEnum.Entry40)
                 {

@@ -392,10 +392,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util
             var scrollPosition = Params.CmmoBase.Runtime.RecordTable.ScrollPosition.Vertical.Value;
 
             // A stored position outside the current scroll bar range would make setting Value
-            // throw, so it falls back to 0.
+            // throw, so it falls back to the bar's minimum (not always 0: the grid takes the fixed
+            // rows' heights off the range).
             if (scrollPosition < recordTable.VScrollBar.Minimum || scrollPosition > recordTable.VScrollBar.Maximum)
             {
-                scrollPosition = 0;
+                scrollPosition = recordTable.VScrollBar.Minimum;
             }
             recordTable.VScrollBar.Value = scrollPosition;
         }

@@ -2,7 +2,10 @@
 // interfaces over the members of complex variables). 163 and the plug-ins on it, 162 and 114, read and set these
 // variables through ICMMOBaseVarsT. Enumeration values and the variable types follow the CMMO family's generated sets in
 // 162 and 114; the validators the value types add in DoInit are those of the sets' types of the same name (162's and 114's
-// first, else 200's and 221's), where the limits they name are in this library.
+// first, else 200's and 221's), where the limits they name are in this library; the other types take 162's and 114's, with
+// what those name that this library does not hold written as the sets define it: fixed limits by their values (the
+// fieldbus timeout's 1 to 5000, not the homing timeout that this library's Time.CommunicationTimeout gives), the others by
+// the variables they follow, and the Visible of the record defaults by their Type > 0.
 using Zallevia.Common.Parameter;
 using Zallevia.EditorSDK.Data;
 
@@ -1671,6 +1674,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Technical.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Technical.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
         }
 
         public class TypePositionSoftwareLimitPositiveLimitedT : TypePositionT
@@ -1689,6 +1698,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypePositionSoftwareLimitPositiveLimitedT(TypePositionSoftwareLimitPositiveLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Technical.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Technical.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -1789,6 +1804,56 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             {
                 base.DoInit(calcFactory);
                 AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.SoftwareLimitPositiveY.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.SoftwareLimitPositiveY.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
+            }
+        }
+
+        public class TypeProjectZeroPointLimitedXT : TypePositionT
+        {
+            public TypeProjectZeroPointLimitedXT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeProjectZeroPointLimitedXT(TypeProjectZeroPointLimitedXT source)
+                : base(source)
+            {
+            }
+
+            protected TypeProjectZeroPointLimitedXT(TypeProjectZeroPointLimitedXT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.ProjectZeroPointX.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.ProjectZeroPointX.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
+            }
+        }
+
+        public class TypeProjectZeroPointLimitedYT : TypePositionT
+        {
+            public TypeProjectZeroPointLimitedYT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeProjectZeroPointLimitedYT(TypeProjectZeroPointLimitedYT source)
+                : base(source)
+            {
+            }
+
+            protected TypeProjectZeroPointLimitedYT(TypeProjectZeroPointLimitedYT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.ProjectZeroPointY.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.ProjectZeroPointY.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
             }
         }
 
@@ -2339,6 +2404,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= 0 & {this} <= 10000", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
         }
 
         public class RecordStartConditionsT : IntVar
@@ -2463,6 +2534,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= -2147483647 & {this} <= 2147483647", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator}", true, calcFactory));
+            }
         }
 
         public class TypeEndVelocityDirectModeLimitedT : TypeVelocityT
@@ -2481,6 +2558,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeEndVelocityDirectModeLimitedT(TypeEndVelocityDirectModeLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= 0 & {this} <= {parent.Velocity}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -2526,6 +2609,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= -32768 & {this} <= 32767", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
         }
 
         public class TypeVelocityDirectRecordMessageLimitedT : TypeVelocityT
@@ -2544,6 +2633,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeVelocityDirectRecordMessageLimitedT(TypeVelocityDirectRecordMessageLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= -2147483647 & {this} <= 2147483647", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -2589,6 +2684,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= -2147483647 & {this} <= 2147483647", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.parent.Visible} & {CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator}", true, calcFactory));
+            }
         }
 
         public class TypeSmoothingRecordLimitedT : TypeSmoothingT
@@ -2607,6 +2708,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeSmoothingRecordLimitedT(TypeSmoothingRecordLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= 0 & {this} <= 10000", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.parent.Visible} & ({parent.parent.Type} != 0x30) & ({parent.parent.Type} != 0x38)", true, calcFactory));
             }
         }
 
@@ -3060,6 +3167,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= 1 & {this} <= 5000", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {TimeoutActive}", true, calcFactory));
+            }
         }
 
         public class TypeParameterisationInterfaceT : IntVar
@@ -3113,6 +3226,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeVelocityJogModeLimitedT(TypeVelocityJogModeLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.Technical.Minimum} & {this} <= {CmmoBase.Data.Controller.JogMode.Parameters.MaximumVelocity}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -3203,6 +3322,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= -2147483647 & {this} <= 2147483647", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({parent.parent.Type} > 0)", true, calcFactory));
+            }
         }
 
         public class TypeDecelerationDefaultRecordLimitedT : TypeAccelerationT
@@ -3221,6 +3346,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeDecelerationDefaultRecordLimitedT(TypeDecelerationDefaultRecordLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= -2147483647 & {this} <= 2147483647", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({parent.parent.Type} > 0) & {CmmoBase.Data.ApplicationData.UsedFunctions.AsymmetricRampGenerator}", true, calcFactory));
             }
         }
 
@@ -3241,6 +3372,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Technical.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Technical.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({parent.parent.Type} > 0)", true, calcFactory));
+            }
         }
 
         public class TypeForceDefaultRecordLimitedT : TypeForceT
@@ -3259,6 +3396,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeForceDefaultRecordLimitedT(TypeForceDefaultRecordLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Force.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Force.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({parent.parent.Type} > 0)", true, calcFactory));
             }
         }
 
@@ -3279,6 +3422,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= 0 & {this} <= 10000", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({parent.parent.Type} > 0)", true, calcFactory));
+            }
         }
 
         public class TypeTorqueFeedForwardRecordLimitedT : TypeTorqueFeedForwardT
@@ -3298,6 +3447,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.TorqueFeedForward.Minimum} & {this} <= {CmmoBase.Runtime.Limits.TorqueFeedForward.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({parent.parent.Type} > 0)", true, calcFactory));
+            }
         }
 
         public class TypeVelocityDefaultRecordLimitedT : TypeVelocityT
@@ -3316,6 +3471,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeVelocityDefaultRecordLimitedT(TypeVelocityDefaultRecordLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Velocity.User.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.User.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & ({parent.parent.Type} > 0)", true, calcFactory));
             }
         }
 
@@ -3541,6 +3702,31 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             {
                 base.DoInit(calcFactory);
                 AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Current.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Current.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
+        }
+
+        public class TypeCurrentUserLimitedT : TypeCurrentT
+        {
+            public TypeCurrentUserLimitedT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeCurrentUserLimitedT(TypeCurrentUserLimitedT source)
+                : base(source)
+            {
+            }
+
+            protected TypeCurrentUserLimitedT(TypeCurrentUserLimitedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Current.Minimum} & {this} <= {CmmoBase.Data.Motor.Operation.MotorCurrent.MaximumCurrent}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
             }
         }
 
@@ -4009,6 +4195,56 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             {
                 base.DoInit(calcFactory);
                 AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Relative.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Relative.Maximum}", "ErrorProvider_ValidPositionManualMove", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present}", true, calcFactory));
+            }
+        }
+
+        public class TypePositionXManualMoveLimitedT : TypePositionT
+        {
+            public TypePositionXManualMoveLimitedT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypePositionXManualMoveLimitedT(TypePositionXManualMoveLimitedT source)
+                : base(source)
+            {
+            }
+
+            protected TypePositionXManualMoveLimitedT(TypePositionXManualMoveLimitedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.RelativeX.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.RelativeX.Maximum}", "ErrorProvider_ValidPositionManualMove", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
+            }
+        }
+
+        public class TypePositionYManualMoveLimitedT : TypePositionT
+        {
+            public TypePositionYManualMoveLimitedT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypePositionYManualMoveLimitedT(TypePositionYManualMoveLimitedT source)
+                : base(source)
+            {
+            }
+
+            protected TypePositionYManualMoveLimitedT(TypePositionYManualMoveLimitedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.RelativeY.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.RelativeY.Maximum}", "ErrorProvider_ValidPositionManualMove", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
             }
         }
 
@@ -4856,6 +5092,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 : base(source, beginInit, excludeExpressions)
             {
             }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= 0 & {this} <= {parent.parent.Velocity}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.parent.Visible} & (({parent.parent.Type} == 0x10)|({parent.parent.Type} == 0x11) | ({parent.parent.Type} == 0x12 ))", true, calcFactory));
+            }
         }
 
         public class TypeFollowingSetLimitedT : TypeFollowingSetT
@@ -4908,10 +5150,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             }
         }
 
-        public class TypeJerkRecordLimitedT : DoubleVar
+        public class TypeJerkRecordLimitedT : TypeJerkT
         {
             public TypeJerkRecordLimitedT(string name, VariantFactory varFactory)
-                : base(name)
+                : base(name, varFactory)
             {
                 DefaultSaveData = true;
             }
@@ -4952,6 +5194,31 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             }
         }
 
+        public class TypeJerkLimitedT : TypeJerkT
+        {
+            public TypeJerkLimitedT(string name, VariantFactory varFactory)
+                : base(name, varFactory)
+            {
+                DefaultSaveData = true;
+            }
+
+            public TypeJerkLimitedT(TypeJerkLimitedT source)
+                : base(source)
+            {
+            }
+
+            protected TypeJerkLimitedT(TypeJerkLimitedT source, bool beginInit, bool excludeExpressions)
+                : base(source, beginInit, excludeExpressions)
+            {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Jerk.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Jerk.Maximum}", "", "CmmoBase.Runtime.Configuration.Present", true, calcFactory));
+            }
+        }
+
         public class TypeMassRecordLimitedT : TypeMassT
         {
             public TypeMassRecordLimitedT(string name, VariantFactory varFactory)
@@ -4968,6 +5235,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             protected TypeMassRecordLimitedT(TypeMassRecordLimitedT source, bool beginInit, bool excludeExpressions)
                 : base(source, beginInit, excludeExpressions)
             {
+            }
+
+            protected override void DoInit(CalculatorFactory calcFactory)
+            {
+                base.DoInit(calcFactory);
+                AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Mass.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Mass.Maximum}", string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.parent.Visible}", true, calcFactory));
             }
         }
 

@@ -42,7 +42,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             CMMOBaseVarsT.TypeAccelerationRecordLimitedT Acceleration { get; }
             CMMOBaseVarsT.RecordT.IBasicDataT BasicData { get; }
             StringVar Comment { get; }
-            DoubleVar Jerk { get; }
+            CMMOBaseVarsT.TypeJerkRecordLimitedT Jerk { get; }
             CMMOBaseVarsT.RecordT.ISetMessagesT SetMessages { get; }
             CMMOBaseVarsT.RecordT.ISetSequenceT SetSequence { get; }
             DoubleVar Target { get; }
@@ -782,12 +782,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     {
                         CMMOBaseVarsT.TypePositionAxisZeroPointLimitedT AxisZeroPoint { get; }
                         CMMOBaseVarsT.TypeFeedConstantMeasuredLimitedT FeedConstantMeasured { get; }
-                        DoubleVar FeedConstantMeasuredM1 { get; }
-                        DoubleVar FeedConstantMeasuredM2 { get; }
+                        CMMOBaseVarsT.TypeFeedConstantMeasuredLimitedT FeedConstantMeasuredM1 { get; }
+                        CMMOBaseVarsT.TypeFeedConstantMeasuredLimitedT FeedConstantMeasuredM2 { get; }
                         CMMOBaseVarsT.PointOfOriginT PointOfOrigin { get; }
                         CMMOBaseVarsT.TypePositionTechnicalLimitedT ProjectZeroPoint { get; }
-                        DoubleVar ProjectZeroPointX { get; }
-                        DoubleVar ProjectZeroPointY { get; }
+                        CMMOBaseVarsT.TypeProjectZeroPointLimitedXT ProjectZeroPointX { get; }
+                        CMMOBaseVarsT.TypeProjectZeroPointLimitedYT ProjectZeroPointY { get; }
                         CMMOBaseVarsT.TypePositionSoftwareLimitNegativeLimitedT SoftwareLimitNegative { get; }
                         CMMOBaseVarsT.TypePositionSoftwareLimitNegativeLimitedXT SoftwareLimitNegativeX { get; }
                         CMMOBaseVarsT.TypePositionSoftwareLimitNegativeLimitedYT SoftwareLimitNegativeY { get; }
@@ -1429,12 +1429,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     {
                         private TypePositionAxisZeroPointLimitedT axisZeroPoint;
                         private TypeFeedConstantMeasuredLimitedT feedConstantMeasured;
-                        private DoubleVar feedConstantMeasuredM1;
-                        private DoubleVar feedConstantMeasuredM2;
+                        private TypeFeedConstantMeasuredLimitedT feedConstantMeasuredM1;
+                        private TypeFeedConstantMeasuredLimitedT feedConstantMeasuredM2;
                         private PointOfOriginT pointOfOrigin;
                         private TypePositionTechnicalLimitedT projectZeroPoint;
-                        private DoubleVar projectZeroPointX;
-                        private DoubleVar projectZeroPointY;
+                        private TypeProjectZeroPointLimitedXT projectZeroPointX;
+                        private TypeProjectZeroPointLimitedYT projectZeroPointY;
                         private TypePositionSoftwareLimitNegativeLimitedT softwareLimitNegative;
                         private TypePositionSoftwareLimitNegativeLimitedXT softwareLimitNegativeX;
                         private TypePositionSoftwareLimitNegativeLimitedYT softwareLimitNegativeY;
@@ -1448,16 +1448,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             DefaultSaveData = true;
                             Add(axisZeroPoint = new TypePositionAxisZeroPointLimitedT("AxisZeroPoint", varFactory));
                             Add(feedConstantMeasured = new TypeFeedConstantMeasuredLimitedT("FeedConstantMeasured", varFactory));
-                            Add(feedConstantMeasuredM1 = new DoubleVar("FeedConstantMeasuredM1"));
-                            feedConstantMeasuredM1.DefaultSaveData = true;
-                            Add(feedConstantMeasuredM2 = new DoubleVar("FeedConstantMeasuredM2"));
-                            feedConstantMeasuredM2.DefaultSaveData = true;
+                            Add(feedConstantMeasuredM1 = new TypeFeedConstantMeasuredLimitedT("FeedConstantMeasuredM1", varFactory));
+                            Add(feedConstantMeasuredM2 = new TypeFeedConstantMeasuredLimitedT("FeedConstantMeasuredM2", varFactory));
                             Add(pointOfOrigin = new PointOfOriginT("PointOfOrigin", varFactory));
                             Add(projectZeroPoint = new TypePositionTechnicalLimitedT("ProjectZeroPoint", varFactory));
-                            Add(projectZeroPointX = new DoubleVar("ProjectZeroPointX"));
-                            projectZeroPointX.DefaultSaveData = true;
-                            Add(projectZeroPointY = new DoubleVar("ProjectZeroPointY"));
-                            projectZeroPointY.DefaultSaveData = true;
+                            Add(projectZeroPointX = new TypeProjectZeroPointLimitedXT("ProjectZeroPointX", varFactory));
+                            Add(projectZeroPointY = new TypeProjectZeroPointLimitedYT("ProjectZeroPointY", varFactory));
                             Add(softwareLimitNegative = new TypePositionSoftwareLimitNegativeLimitedT("SoftwareLimitNegative", varFactory));
                             Add(softwareLimitNegativeX = new TypePositionSoftwareLimitNegativeLimitedXT("SoftwareLimitNegativeX", varFactory));
                             Add(softwareLimitNegativeY = new TypePositionSoftwareLimitNegativeLimitedYT("SoftwareLimitNegativeY", varFactory));
@@ -1483,12 +1479,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         {
                             axisZeroPoint = (TypePositionAxisZeroPointLimitedT)Members["AxisZeroPoint"];
                             feedConstantMeasured = (TypeFeedConstantMeasuredLimitedT)Members["FeedConstantMeasured"];
-                            feedConstantMeasuredM1 = (DoubleVar)Members["FeedConstantMeasuredM1"];
-                            feedConstantMeasuredM2 = (DoubleVar)Members["FeedConstantMeasuredM2"];
+                            feedConstantMeasuredM1 = (TypeFeedConstantMeasuredLimitedT)Members["FeedConstantMeasuredM1"];
+                            feedConstantMeasuredM2 = (TypeFeedConstantMeasuredLimitedT)Members["FeedConstantMeasuredM2"];
                             pointOfOrigin = (PointOfOriginT)Members["PointOfOrigin"];
                             projectZeroPoint = (TypePositionTechnicalLimitedT)Members["ProjectZeroPoint"];
-                            projectZeroPointX = (DoubleVar)Members["ProjectZeroPointX"];
-                            projectZeroPointY = (DoubleVar)Members["ProjectZeroPointY"];
+                            projectZeroPointX = (TypeProjectZeroPointLimitedXT)Members["ProjectZeroPointX"];
+                            projectZeroPointY = (TypeProjectZeroPointLimitedYT)Members["ProjectZeroPointY"];
                             softwareLimitNegative = (TypePositionSoftwareLimitNegativeLimitedT)Members["SoftwareLimitNegative"];
                             softwareLimitNegativeX = (TypePositionSoftwareLimitNegativeLimitedXT)Members["SoftwareLimitNegativeX"];
                             softwareLimitNegativeY = (TypePositionSoftwareLimitNegativeLimitedYT)Members["SoftwareLimitNegativeY"];
@@ -1507,12 +1503,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             get { return feedConstantMeasured; }
                         }
 
-                        DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.FeedConstantMeasuredM1
+                        CMMOBaseVarsT.TypeFeedConstantMeasuredLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.FeedConstantMeasuredM1
                         {
                             get { return feedConstantMeasuredM1; }
                         }
 
-                        DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.FeedConstantMeasuredM2
+                        CMMOBaseVarsT.TypeFeedConstantMeasuredLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.FeedConstantMeasuredM2
                         {
                             get { return feedConstantMeasuredM2; }
                         }
@@ -1527,12 +1523,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             get { return projectZeroPoint; }
                         }
 
-                        DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.ProjectZeroPointX
+                        CMMOBaseVarsT.TypeProjectZeroPointLimitedXT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.ProjectZeroPointX
                         {
                             get { return projectZeroPointX; }
                         }
 
-                        DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.ProjectZeroPointY
+                        CMMOBaseVarsT.TypeProjectZeroPointLimitedYT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.ProjectZeroPointY
                         {
                             get { return projectZeroPointY; }
                         }
@@ -1768,15 +1764,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     {
                         public interface ICommonRestrictionsT
                         {
-                            DoubleVar Acceleration { get; }
-                            DoubleVar Velocity { get; }
+                            CMMOBaseVarsT.TypeAccelerationTechnicalLimitedT Acceleration { get; }
+                            CMMOBaseVarsT.TypeVelocityTechnicalLimitedT Velocity { get; }
                             CommonRestrictionsT GetVar();
                         }
 
                         public interface IDirectModeT
                         {
                             CMMOBaseVarsT.TypeAccelerationRecordLimitedT Acceleration { get; }
-                            DoubleVar Jerk { get; }
+                            CMMOBaseVarsT.TypeJerkLimitedT Jerk { get; }
                             CMMOBaseVarsT.TypeVelocityTechnicalLimitedT Velocity { get; }
                             DirectModeT GetVar();
                         }
@@ -1842,17 +1838,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         public partial class CommonRestrictionsT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.SetpointsT.ICommonRestrictionsT
                         {
-                            private DoubleVar acceleration;
-                            private DoubleVar velocity;
+                            private TypeAccelerationTechnicalLimitedT acceleration;
+                            private TypeVelocityTechnicalLimitedT velocity;
 
                             public CommonRestrictionsT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(acceleration = new DoubleVar("Acceleration"));
-                                acceleration.DefaultSaveData = true;
-                                Add(velocity = new DoubleVar("Velocity"));
-                                velocity.DefaultSaveData = true;
+                                Add(acceleration = new TypeAccelerationTechnicalLimitedT("Acceleration", varFactory));
+                                Add(velocity = new TypeVelocityTechnicalLimitedT("Velocity", varFactory));
                                 Fixed = true;
                             }
 
@@ -1870,16 +1864,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                             private void SetFields()
                             {
-                                acceleration = (DoubleVar)Members["Acceleration"];
-                                velocity = (DoubleVar)Members["Velocity"];
+                                acceleration = (TypeAccelerationTechnicalLimitedT)Members["Acceleration"];
+                                velocity = (TypeVelocityTechnicalLimitedT)Members["Velocity"];
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.SetpointsT.ICommonRestrictionsT.Acceleration
+                            CMMOBaseVarsT.TypeAccelerationTechnicalLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.SetpointsT.ICommonRestrictionsT.Acceleration
                             {
                                 get { return acceleration; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.SetpointsT.ICommonRestrictionsT.Velocity
+                            CMMOBaseVarsT.TypeVelocityTechnicalLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.SetpointsT.ICommonRestrictionsT.Velocity
                             {
                                 get { return velocity; }
                             }
@@ -1893,7 +1887,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public partial class DirectModeT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.SetpointsT.IDirectModeT
                         {
                             private TypeAccelerationRecordLimitedT acceleration;
-                            private DoubleVar jerk;
+                            private TypeJerkLimitedT jerk;
                             private TypeVelocityTechnicalLimitedT velocity;
 
                             public DirectModeT(string name, VariantFactory varFactory)
@@ -1901,8 +1895,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             {
                                 DefaultSaveData = true;
                                 Add(acceleration = new TypeAccelerationRecordLimitedT("Acceleration", varFactory));
-                                Add(jerk = new DoubleVar("Jerk"));
-                                jerk.DefaultSaveData = true;
+                                Add(jerk = new TypeJerkLimitedT("Jerk", varFactory));
                                 Add(velocity = new TypeVelocityTechnicalLimitedT("Velocity", varFactory));
                                 Fixed = true;
                             }
@@ -1922,7 +1915,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private void SetFields()
                             {
                                 acceleration = (TypeAccelerationRecordLimitedT)Members["Acceleration"];
-                                jerk = (DoubleVar)Members["Jerk"];
+                                jerk = (TypeJerkLimitedT)Members["Jerk"];
                                 velocity = (TypeVelocityTechnicalLimitedT)Members["Velocity"];
                             }
 
@@ -1931,7 +1924,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return acceleration; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.SetpointsT.IDirectModeT.Jerk
+                            CMMOBaseVarsT.TypeJerkLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.SetpointsT.IDirectModeT.Jerk
                             {
                                 get { return jerk; }
                             }
@@ -2925,8 +2918,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     {
                         CMMOBaseVarsT.TypeAccelerationRecordLimitedT Acceleration { get; }
                         CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.JogModeT.ICrawlingT Crawling { get; }
-                        DoubleVar CrawlingTime { get; }
-                        DoubleVar CrawlingVelocity { get; }
+                        CMMOBaseVarsT.TypeTimeLimitedT CrawlingTime { get; }
+                        CMMOBaseVarsT.TypeVelocityUserLimitedT CrawlingVelocity { get; }
                         CMMOBaseVarsT.TypeVelocityUserLimitedT MaximumVelocity { get; }
                         CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.JogModeT.IParametersT Parameters { get; }
                         JogModeT GetVar();
@@ -3943,26 +3936,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             public interface IGeneralT
                             {
                                 CMMOBaseVarsT.TypeAccelerationRecordLimitedT Acceleration { get; }
-                                CMMOBaseVarsT.TypeDecelerationRecordLimitedT Deceleration { get; }
+                                CMMOBaseVarsT.TypeDecelerationDirectModeLimitedT Deceleration { get; }
                                 BoolVar DisableOperation { get; }
                                 IntVar HaltBehaviour { get; }
                                 IntVar QuickStop { get; }
                                 IntVar Shutdown { get; }
-                                CMMOBaseVarsT.TypeSmoothingRecordLimitedT SmoothingAcceleration { get; }
-                                CMMOBaseVarsT.TypeSmoothingRecordLimitedT SmoothingDeceleration { get; }
+                                CMMOBaseVarsT.TypeSmoothingLimitedT SmoothingAcceleration { get; }
+                                CMMOBaseVarsT.TypeSmoothingLimitedT SmoothingDeceleration { get; }
                                 GeneralT GetVar();
                             }
 
                             public interface IPositioningModeT
                             {
-                                IntVar MaxVelocity { get; }
-                                DoubleVar MaximumOffset { get; }
+                                CMMOBaseVarsT.TypeVelocityUserLimitedT MaxVelocity { get; }
+                                CMMOBaseVarsT.TypePositionFollowingErrorLimitedT MaximumOffset { get; }
                                 PositioningModeT GetVar();
                             }
 
                             public interface IVelocityModeT
                             {
-                                DoubleVar MaximumOffset { get; }
+                                CMMOBaseVarsT.TypeVelocityUserLimitedT MaximumOffset { get; }
                                 VelocityModeT GetVar();
                             }
 
@@ -4070,20 +4063,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             public partial class GeneralT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IGeneralT
                             {
                                 private TypeAccelerationRecordLimitedT acceleration;
-                                private TypeDecelerationRecordLimitedT deceleration;
+                                private TypeDecelerationDirectModeLimitedT deceleration;
                                 private BoolVar disableOperation;
                                 private IntVar haltBehaviour;
                                 private IntVar quickStop;
                                 private IntVar shutdown;
-                                private TypeSmoothingRecordLimitedT smoothingAcceleration;
-                                private TypeSmoothingRecordLimitedT smoothingDeceleration;
+                                private TypeSmoothingLimitedT smoothingAcceleration;
+                                private TypeSmoothingLimitedT smoothingDeceleration;
 
                                 public GeneralT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
                                     Add(acceleration = new TypeAccelerationRecordLimitedT("Acceleration", varFactory));
-                                    Add(deceleration = new TypeDecelerationRecordLimitedT("Deceleration", varFactory));
+                                    Add(deceleration = new TypeDecelerationDirectModeLimitedT("Deceleration", varFactory));
                                     Add(disableOperation = new BoolVar("DisableOperation"));
                                     disableOperation.DefaultSaveData = true;
                                     Add(haltBehaviour = new IntVar("HaltBehaviour"));
@@ -4092,8 +4085,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                     quickStop.DefaultSaveData = true;
                                     Add(shutdown = new IntVar("Shutdown"));
                                     shutdown.DefaultSaveData = true;
-                                    Add(smoothingAcceleration = new TypeSmoothingRecordLimitedT("SmoothingAcceleration", varFactory));
-                                    Add(smoothingDeceleration = new TypeSmoothingRecordLimitedT("SmoothingDeceleration", varFactory));
+                                    Add(smoothingAcceleration = new TypeSmoothingLimitedT("SmoothingAcceleration", varFactory));
+                                    Add(smoothingDeceleration = new TypeSmoothingLimitedT("SmoothingDeceleration", varFactory));
                                     Fixed = true;
                                 }
 
@@ -4119,13 +4112,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 private void SetFields()
                                 {
                                     acceleration = (TypeAccelerationRecordLimitedT)Members["Acceleration"];
-                                    deceleration = (TypeDecelerationRecordLimitedT)Members["Deceleration"];
+                                    deceleration = (TypeDecelerationDirectModeLimitedT)Members["Deceleration"];
                                     disableOperation = (BoolVar)Members["DisableOperation"];
                                     haltBehaviour = (IntVar)Members["HaltBehaviour"];
                                     quickStop = (IntVar)Members["QuickStop"];
                                     shutdown = (IntVar)Members["Shutdown"];
-                                    smoothingAcceleration = (TypeSmoothingRecordLimitedT)Members["SmoothingAcceleration"];
-                                    smoothingDeceleration = (TypeSmoothingRecordLimitedT)Members["SmoothingDeceleration"];
+                                    smoothingAcceleration = (TypeSmoothingLimitedT)Members["SmoothingAcceleration"];
+                                    smoothingDeceleration = (TypeSmoothingLimitedT)Members["SmoothingDeceleration"];
                                 }
 
                                 CMMOBaseVarsT.TypeAccelerationRecordLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IGeneralT.Acceleration
@@ -4133,7 +4126,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                     get { return acceleration; }
                                 }
 
-                                CMMOBaseVarsT.TypeDecelerationRecordLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IGeneralT.Deceleration
+                                CMMOBaseVarsT.TypeDecelerationDirectModeLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IGeneralT.Deceleration
                                 {
                                     get { return deceleration; }
                                 }
@@ -4158,12 +4151,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                     get { return shutdown; }
                                 }
 
-                                CMMOBaseVarsT.TypeSmoothingRecordLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IGeneralT.SmoothingAcceleration
+                                CMMOBaseVarsT.TypeSmoothingLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IGeneralT.SmoothingAcceleration
                                 {
                                     get { return smoothingAcceleration; }
                                 }
 
-                                CMMOBaseVarsT.TypeSmoothingRecordLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IGeneralT.SmoothingDeceleration
+                                CMMOBaseVarsT.TypeSmoothingLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IGeneralT.SmoothingDeceleration
                                 {
                                     get { return smoothingDeceleration; }
                                 }
@@ -4176,17 +4169,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                             public partial class PositioningModeT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IPositioningModeT
                             {
-                                private IntVar maxVelocity;
-                                private DoubleVar maximumOffset;
+                                private TypeVelocityUserLimitedT maxVelocity;
+                                private TypePositionFollowingErrorLimitedT maximumOffset;
 
                                 public PositioningModeT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(maxVelocity = new IntVar("MaxVelocity"));
-                                    maxVelocity.DefaultSaveData = true;
-                                    Add(maximumOffset = new DoubleVar("MaximumOffset"));
-                                    maximumOffset.DefaultSaveData = true;
+                                    Add(maxVelocity = new TypeVelocityUserLimitedT("MaxVelocity", varFactory));
+                                    Add(maximumOffset = new TypePositionFollowingErrorLimitedT("MaximumOffset", varFactory));
                                     Fixed = true;
                                 }
 
@@ -4204,16 +4195,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                                 private void SetFields()
                                 {
-                                    maxVelocity = (IntVar)Members["MaxVelocity"];
-                                    maximumOffset = (DoubleVar)Members["MaximumOffset"];
+                                    maxVelocity = (TypeVelocityUserLimitedT)Members["MaxVelocity"];
+                                    maximumOffset = (TypePositionFollowingErrorLimitedT)Members["MaximumOffset"];
                                 }
 
-                                IntVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IPositioningModeT.MaxVelocity
+                                CMMOBaseVarsT.TypeVelocityUserLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IPositioningModeT.MaxVelocity
                                 {
                                     get { return maxVelocity; }
                                 }
 
-                                DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IPositioningModeT.MaximumOffset
+                                CMMOBaseVarsT.TypePositionFollowingErrorLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IPositioningModeT.MaximumOffset
                                 {
                                     get { return maximumOffset; }
                                 }
@@ -4226,14 +4217,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                             public partial class VelocityModeT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IVelocityModeT
                             {
-                                private DoubleVar maximumOffset;
+                                private TypeVelocityUserLimitedT maximumOffset;
 
                                 public VelocityModeT(string name, VariantFactory varFactory)
                                     : base(name)
                                 {
                                     DefaultSaveData = true;
-                                    Add(maximumOffset = new DoubleVar("MaximumOffset"));
-                                    maximumOffset.DefaultSaveData = true;
+                                    Add(maximumOffset = new TypeVelocityUserLimitedT("MaximumOffset", varFactory));
                                     Fixed = true;
                                 }
 
@@ -4251,10 +4241,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                                 private void SetFields()
                                 {
-                                    maximumOffset = (DoubleVar)Members["MaximumOffset"];
+                                    maximumOffset = (TypeVelocityUserLimitedT)Members["MaximumOffset"];
                                 }
 
-                                DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IVelocityModeT.MaximumOffset
+                                CMMOBaseVarsT.TypeVelocityUserLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.DirectModeT.RecordCiA402T.IVelocityModeT.MaximumOffset
                                 {
                                     get { return maximumOffset; }
                                 }
@@ -4690,9 +4680,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public interface IModbusTCPT
                         {
                             CMMOBaseVarsT.TypeNetworkPortLimitedT Port { get; }
-                            DoubleVar Timeout { get; }
+                            CMMOBaseVarsT.TypeTimeCommunicationTimeoutLimitedT Timeout { get; }
                             BoolVar TimeoutActive { get; }
-                            DoubleVar TimeoutBackup { get; }
+                            CMMOBaseVarsT.TypeTimeCommunicationTimeoutLimitedT TimeoutBackup { get; }
                             ModbusTCPT GetVar();
                         }
 
@@ -5305,21 +5295,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public partial class ModbusTCPT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.FieldbusT.IModbusTCPT
                         {
                             private TypeNetworkPortLimitedT port;
-                            private DoubleVar timeout;
+                            private TypeTimeCommunicationTimeoutLimitedT timeout;
                             private BoolVar timeoutActive;
-                            private DoubleVar timeoutBackup;
+                            private TypeTimeCommunicationTimeoutLimitedT timeoutBackup;
 
                             public ModbusTCPT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
                                 Add(port = new TypeNetworkPortLimitedT("Port", varFactory));
-                                Add(timeout = new DoubleVar("Timeout"));
-                                timeout.DefaultSaveData = true;
+                                Add(timeout = new TypeTimeCommunicationTimeoutLimitedT("Timeout", varFactory));
                                 Add(timeoutActive = new BoolVar("TimeoutActive"));
                                 timeoutActive.DefaultSaveData = true;
-                                Add(timeoutBackup = new DoubleVar("TimeoutBackup"));
-                                timeoutBackup.DefaultSaveData = true;
+                                Add(timeoutBackup = new TypeTimeCommunicationTimeoutLimitedT("TimeoutBackup", varFactory));
                                 Fixed = true;
                             }
 
@@ -5338,9 +5326,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private void SetFields()
                             {
                                 port = (TypeNetworkPortLimitedT)Members["Port"];
-                                timeout = (DoubleVar)Members["Timeout"];
+                                timeout = (TypeTimeCommunicationTimeoutLimitedT)Members["Timeout"];
                                 timeoutActive = (BoolVar)Members["TimeoutActive"];
-                                timeoutBackup = (DoubleVar)Members["TimeoutBackup"];
+                                timeoutBackup = (TypeTimeCommunicationTimeoutLimitedT)Members["TimeoutBackup"];
                             }
 
                             CMMOBaseVarsT.TypeNetworkPortLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.FieldbusT.IModbusTCPT.Port
@@ -5348,7 +5336,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return port; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.FieldbusT.IModbusTCPT.Timeout
+                            CMMOBaseVarsT.TypeTimeCommunicationTimeoutLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.FieldbusT.IModbusTCPT.Timeout
                             {
                                 get { return timeout; }
                             }
@@ -5358,7 +5346,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return timeoutActive; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.FieldbusT.IModbusTCPT.TimeoutBackup
+                            CMMOBaseVarsT.TypeTimeCommunicationTimeoutLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.FieldbusT.IModbusTCPT.TimeoutBackup
                             {
                                 get { return timeoutBackup; }
                             }
@@ -5470,8 +5458,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         private TypeAccelerationRecordLimitedT acceleration;
                         private CrawlingT crawling;
-                        private DoubleVar crawlingTime;
-                        private DoubleVar crawlingVelocity;
+                        private TypeTimeLimitedT crawlingTime;
+                        private TypeVelocityUserLimitedT crawlingVelocity;
                         private TypeVelocityUserLimitedT maximumVelocity;
                         private ParametersT parameters;
 
@@ -5481,10 +5469,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             DefaultSaveData = true;
                             Add(acceleration = new TypeAccelerationRecordLimitedT("Acceleration", varFactory));
                             Add(crawling = new CrawlingT("Crawling", varFactory));
-                            Add(crawlingTime = new DoubleVar("CrawlingTime"));
-                            crawlingTime.DefaultSaveData = true;
-                            Add(crawlingVelocity = new DoubleVar("CrawlingVelocity"));
-                            crawlingVelocity.DefaultSaveData = true;
+                            Add(crawlingTime = new TypeTimeLimitedT("CrawlingTime", varFactory));
+                            Add(crawlingVelocity = new TypeVelocityUserLimitedT("CrawlingVelocity", varFactory));
                             Add(maximumVelocity = new TypeVelocityUserLimitedT("MaximumVelocity", varFactory));
                             Add(parameters = new ParametersT("Parameters", varFactory));
                             Fixed = true;
@@ -5506,8 +5492,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         {
                             acceleration = (TypeAccelerationRecordLimitedT)Members["Acceleration"];
                             crawling = (CrawlingT)Members["Crawling"];
-                            crawlingTime = (DoubleVar)Members["CrawlingTime"];
-                            crawlingVelocity = (DoubleVar)Members["CrawlingVelocity"];
+                            crawlingTime = (TypeTimeLimitedT)Members["CrawlingTime"];
+                            crawlingVelocity = (TypeVelocityUserLimitedT)Members["CrawlingVelocity"];
                             maximumVelocity = (TypeVelocityUserLimitedT)Members["MaximumVelocity"];
                             parameters = (ParametersT)Members["Parameters"];
                         }
@@ -5522,12 +5508,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             get { return crawling; }
                         }
 
-                        DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IJogModeT.CrawlingTime
+                        CMMOBaseVarsT.TypeTimeLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IJogModeT.CrawlingTime
                         {
                             get { return crawlingTime; }
                         }
 
-                        DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IJogModeT.CrawlingVelocity
+                        CMMOBaseVarsT.TypeVelocityUserLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IJogModeT.CrawlingVelocity
                         {
                             get { return crawlingVelocity; }
                         }
@@ -5641,23 +5627,23 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public interface IFollowingErrorT
                         {
                             CMMOBaseVarsT.TypeTimeTraceDelayLimitedT Delay { get; }
-                            DoubleVar Window { get; }
+                            CMMOBaseVarsT.TypePositionFollowingErrorLimitedT Window { get; }
                             FollowingErrorT GetVar();
                         }
 
                         public interface IMotionCompleteT
                         {
                             CMMOBaseVarsT.TypeTimeTraceDelayLimitedT Delay { get; }
-                            DoubleVar ForceWindow { get; }
-                            DoubleVar PositionWindow { get; }
-                            DoubleVar VelocityWindow { get; }
+                            CMMOBaseVarsT.TypeForceTechnicalLimitedT ForceWindow { get; }
+                            CMMOBaseVarsT.TypePositionMessagesLimitedT PositionWindow { get; }
+                            CMMOBaseVarsT.TypeVelocityUserLimitedT VelocityWindow { get; }
                             MotionCompleteT GetVar();
                         }
 
                         public interface IStandstillwarningT
                         {
                             CMMOBaseVarsT.TypeTimeTraceDelayLimitedT Delay { get; }
-                            DoubleVar Window { get; }
+                            CMMOBaseVarsT.TypePositionStandstillWarningLimitedT Window { get; }
                             StandstillwarningT GetVar();
                         }
 
@@ -5717,15 +5703,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public partial class FollowingErrorT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IFollowingErrorT
                         {
                             private TypeTimeTraceDelayLimitedT delay;
-                            private DoubleVar window;
+                            private TypePositionFollowingErrorLimitedT window;
 
                             public FollowingErrorT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
                                 Add(delay = new TypeTimeTraceDelayLimitedT("Delay", varFactory));
-                                Add(window = new DoubleVar("Window"));
-                                window.DefaultSaveData = true;
+                                Add(window = new TypePositionFollowingErrorLimitedT("Window", varFactory));
                                 Fixed = true;
                             }
 
@@ -5744,7 +5729,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private void SetFields()
                             {
                                 delay = (TypeTimeTraceDelayLimitedT)Members["Delay"];
-                                window = (DoubleVar)Members["Window"];
+                                window = (TypePositionFollowingErrorLimitedT)Members["Window"];
                             }
 
                             CMMOBaseVarsT.TypeTimeTraceDelayLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IFollowingErrorT.Delay
@@ -5752,7 +5737,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return delay; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IFollowingErrorT.Window
+                            CMMOBaseVarsT.TypePositionFollowingErrorLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IFollowingErrorT.Window
                             {
                                 get { return window; }
                             }
@@ -5766,21 +5751,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public partial class MotionCompleteT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IMotionCompleteT
                         {
                             private TypeTimeTraceDelayLimitedT delay;
-                            private DoubleVar forceWindow;
-                            private DoubleVar positionWindow;
-                            private DoubleVar velocityWindow;
+                            private TypeForceTechnicalLimitedT forceWindow;
+                            private TypePositionMessagesLimitedT positionWindow;
+                            private TypeVelocityUserLimitedT velocityWindow;
 
                             public MotionCompleteT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
                                 Add(delay = new TypeTimeTraceDelayLimitedT("Delay", varFactory));
-                                Add(forceWindow = new DoubleVar("ForceWindow"));
-                                forceWindow.DefaultSaveData = true;
-                                Add(positionWindow = new DoubleVar("PositionWindow"));
-                                positionWindow.DefaultSaveData = true;
-                                Add(velocityWindow = new DoubleVar("VelocityWindow"));
-                                velocityWindow.DefaultSaveData = true;
+                                Add(forceWindow = new TypeForceTechnicalLimitedT("ForceWindow", varFactory));
+                                Add(positionWindow = new TypePositionMessagesLimitedT("PositionWindow", varFactory));
+                                Add(velocityWindow = new TypeVelocityUserLimitedT("VelocityWindow", varFactory));
                                 Fixed = true;
                             }
 
@@ -5799,9 +5781,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private void SetFields()
                             {
                                 delay = (TypeTimeTraceDelayLimitedT)Members["Delay"];
-                                forceWindow = (DoubleVar)Members["ForceWindow"];
-                                positionWindow = (DoubleVar)Members["PositionWindow"];
-                                velocityWindow = (DoubleVar)Members["VelocityWindow"];
+                                forceWindow = (TypeForceTechnicalLimitedT)Members["ForceWindow"];
+                                positionWindow = (TypePositionMessagesLimitedT)Members["PositionWindow"];
+                                velocityWindow = (TypeVelocityUserLimitedT)Members["VelocityWindow"];
                             }
 
                             CMMOBaseVarsT.TypeTimeTraceDelayLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IMotionCompleteT.Delay
@@ -5809,17 +5791,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return delay; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IMotionCompleteT.ForceWindow
+                            CMMOBaseVarsT.TypeForceTechnicalLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IMotionCompleteT.ForceWindow
                             {
                                 get { return forceWindow; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IMotionCompleteT.PositionWindow
+                            CMMOBaseVarsT.TypePositionMessagesLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IMotionCompleteT.PositionWindow
                             {
                                 get { return positionWindow; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IMotionCompleteT.VelocityWindow
+                            CMMOBaseVarsT.TypeVelocityUserLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IMotionCompleteT.VelocityWindow
                             {
                                 get { return velocityWindow; }
                             }
@@ -5833,15 +5815,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public partial class StandstillwarningT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IStandstillwarningT
                         {
                             private TypeTimeTraceDelayLimitedT delay;
-                            private DoubleVar window;
+                            private TypePositionStandstillWarningLimitedT window;
 
                             public StandstillwarningT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
                                 Add(delay = new TypeTimeTraceDelayLimitedT("Delay", varFactory));
-                                Add(window = new DoubleVar("Window"));
-                                window.DefaultSaveData = true;
+                                Add(window = new TypePositionStandstillWarningLimitedT("Window", varFactory));
                                 Fixed = true;
                             }
 
@@ -5860,7 +5841,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private void SetFields()
                             {
                                 delay = (TypeTimeTraceDelayLimitedT)Members["Delay"];
-                                window = (DoubleVar)Members["Window"];
+                                window = (TypePositionStandstillWarningLimitedT)Members["Window"];
                             }
 
                             CMMOBaseVarsT.TypeTimeTraceDelayLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IStandstillwarningT.Delay
@@ -5868,7 +5849,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return delay; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IStandstillwarningT.Window
+                            CMMOBaseVarsT.TypePositionStandstillWarningLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.MessagesT.IStandstillwarningT.Window
                             {
                                 get { return window; }
                             }
@@ -6621,7 +6602,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         public interface IMotorCurrentT
                         {
-                            DoubleVar BasisCurrent { get; }
+                            CMMOBaseVarsT.TypeCurrentUserLimitedT BasisCurrent { get; }
                             CMMOBaseVarsT.TypeHoldForceUserLimitedT HoldForce { get; }
                             CMMOBaseVarsT.TypeCurrentLimitedT MaximumCurrent { get; }
                             MotorCurrentT GetVar();
@@ -6758,7 +6739,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         public partial class MotorCurrentT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.MotorT.OperationT.IMotorCurrentT
                         {
-                            private DoubleVar basisCurrent;
+                            private TypeCurrentUserLimitedT basisCurrent;
                             private TypeHoldForceUserLimitedT holdForce;
                             private TypeCurrentLimitedT maximumCurrent;
 
@@ -6766,8 +6747,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(basisCurrent = new DoubleVar("BasisCurrent"));
-                                basisCurrent.DefaultSaveData = true;
+                                Add(basisCurrent = new TypeCurrentUserLimitedT("BasisCurrent", varFactory));
                                 Add(holdForce = new TypeHoldForceUserLimitedT("HoldForce", varFactory));
                                 Add(maximumCurrent = new TypeCurrentLimitedT("MaximumCurrent", varFactory));
                                 Fixed = true;
@@ -6787,12 +6767,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                             private void SetFields()
                             {
-                                basisCurrent = (DoubleVar)Members["BasisCurrent"];
+                                basisCurrent = (TypeCurrentUserLimitedT)Members["BasisCurrent"];
                                 holdForce = (TypeHoldForceUserLimitedT)Members["HoldForce"];
                                 maximumCurrent = (TypeCurrentLimitedT)Members["MaximumCurrent"];
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.DataT.MotorT.OperationT.IMotorCurrentT.BasisCurrent
+                            CMMOBaseVarsT.TypeCurrentUserLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.MotorT.OperationT.IMotorCurrentT.BasisCurrent
                             {
                                 get { return basisCurrent; }
                             }
@@ -8438,8 +8418,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     {
                         BoolVar ExternalGear { get; }
                         CMMOBaseVarsT.CmmoBaseT.DeviceT.ConfigurationT.AxisT.IExternalGearRatioT ExternalGearRatio { get; }
-                        DoubleVar FeedM1 { get; }
-                        DoubleVar FeedM2 { get; }
+                        CMMOBaseVarsT.TypeFeedConstantT FeedM1 { get; }
+                        CMMOBaseVarsT.TypeFeedConstantT FeedM2 { get; }
                         BoolVar ParallelMount { get; }
                         IntVar TypeID { get; }
                         BoolVar Unlimited { get; }
@@ -8552,8 +8532,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         private BoolVar externalGear;
                         private ExternalGearRatioT externalGearRatio;
-                        private DoubleVar feedM1;
-                        private DoubleVar feedM2;
+                        private TypeFeedConstantT feedM1;
+                        private TypeFeedConstantT feedM2;
                         private BoolVar parallelMount;
                         private IntVar typeID;
                         private BoolVar unlimited;
@@ -8565,10 +8545,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             Add(externalGear = new BoolVar("ExternalGear"));
                             externalGear.DefaultSaveData = true;
                             Add(externalGearRatio = new ExternalGearRatioT("ExternalGearRatio", varFactory));
-                            Add(feedM1 = new DoubleVar("FeedM1"));
-                            feedM1.DefaultSaveData = true;
-                            Add(feedM2 = new DoubleVar("FeedM2"));
-                            feedM2.DefaultSaveData = true;
+                            Add(feedM1 = new TypeFeedConstantT("FeedM1", varFactory));
+                            Add(feedM2 = new TypeFeedConstantT("FeedM2", varFactory));
                             Add(parallelMount = new BoolVar("ParallelMount"));
                             parallelMount.DefaultSaveData = true;
                             Add(typeID = new IntVar("TypeID"));
@@ -8594,8 +8572,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         {
                             externalGear = (BoolVar)Members["ExternalGear"];
                             externalGearRatio = (ExternalGearRatioT)Members["ExternalGearRatio"];
-                            feedM1 = (DoubleVar)Members["FeedM1"];
-                            feedM2 = (DoubleVar)Members["FeedM2"];
+                            feedM1 = (TypeFeedConstantT)Members["FeedM1"];
+                            feedM2 = (TypeFeedConstantT)Members["FeedM2"];
                             parallelMount = (BoolVar)Members["ParallelMount"];
                             typeID = (IntVar)Members["TypeID"];
                             unlimited = (BoolVar)Members["Unlimited"];
@@ -8611,12 +8589,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             get { return externalGearRatio; }
                         }
 
-                        DoubleVar CMMOBaseVarsT.CmmoBaseT.DeviceT.ConfigurationT.IAxisT.FeedM1
+                        CMMOBaseVarsT.TypeFeedConstantT CMMOBaseVarsT.CmmoBaseT.DeviceT.ConfigurationT.IAxisT.FeedM1
                         {
                             get { return feedM1; }
                         }
 
-                        DoubleVar CMMOBaseVarsT.CmmoBaseT.DeviceT.ConfigurationT.IAxisT.FeedM2
+                        CMMOBaseVarsT.TypeFeedConstantT CMMOBaseVarsT.CmmoBaseT.DeviceT.ConfigurationT.IAxisT.FeedM2
                         {
                             get { return feedM2; }
                         }
@@ -11595,8 +11573,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                 public interface IManualMoveT
                 {
-                    DoubleVar DeltaPosX { get; }
-                    DoubleVar DeltaPosY { get; }
+                    CMMOBaseVarsT.TypePositionXManualMoveLimitedT DeltaPosX { get; }
+                    CMMOBaseVarsT.TypePositionYManualMoveLimitedT DeltaPosY { get; }
                     CMMOBaseVarsT.TypePositionManualMoveLimitedT Increment { get; }
                     CMMOBaseVarsT.TypeVelocityManualMoveLimitedT Velocity { get; }
                     ManualMoveT GetVar();
@@ -12562,8 +12540,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                 public partial class ManualMoveT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.PluginT.IManualMoveT
                 {
-                    private DoubleVar deltaPosX;
-                    private DoubleVar deltaPosY;
+                    private TypePositionXManualMoveLimitedT deltaPosX;
+                    private TypePositionYManualMoveLimitedT deltaPosY;
                     private TypePositionManualMoveLimitedT increment;
                     private TypeVelocityManualMoveLimitedT velocity;
 
@@ -12571,10 +12549,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(deltaPosX = new DoubleVar("DeltaPosX"));
-                        deltaPosX.DefaultSaveData = true;
-                        Add(deltaPosY = new DoubleVar("DeltaPosY"));
-                        deltaPosY.DefaultSaveData = true;
+                        Add(deltaPosX = new TypePositionXManualMoveLimitedT("DeltaPosX", varFactory));
+                        Add(deltaPosY = new TypePositionYManualMoveLimitedT("DeltaPosY", varFactory));
                         Add(increment = new TypePositionManualMoveLimitedT("Increment", varFactory));
                         Add(velocity = new TypeVelocityManualMoveLimitedT("Velocity", varFactory));
                         Fixed = true;
@@ -12594,18 +12570,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                     private void SetFields()
                     {
-                        deltaPosX = (DoubleVar)Members["DeltaPosX"];
-                        deltaPosY = (DoubleVar)Members["DeltaPosY"];
+                        deltaPosX = (TypePositionXManualMoveLimitedT)Members["DeltaPosX"];
+                        deltaPosY = (TypePositionYManualMoveLimitedT)Members["DeltaPosY"];
                         increment = (TypePositionManualMoveLimitedT)Members["Increment"];
                         velocity = (TypeVelocityManualMoveLimitedT)Members["Velocity"];
                     }
 
-                    DoubleVar CMMOBaseVarsT.CmmoBaseT.PluginT.IManualMoveT.DeltaPosX
+                    CMMOBaseVarsT.TypePositionXManualMoveLimitedT CMMOBaseVarsT.CmmoBaseT.PluginT.IManualMoveT.DeltaPosX
                     {
                         get { return deltaPosX; }
                     }
 
-                    DoubleVar CMMOBaseVarsT.CmmoBaseT.PluginT.IManualMoveT.DeltaPosY
+                    CMMOBaseVarsT.TypePositionYManualMoveLimitedT CMMOBaseVarsT.CmmoBaseT.PluginT.IManualMoveT.DeltaPosY
                     {
                         get { return deltaPosY; }
                     }
@@ -13391,7 +13367,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                 public interface IEthernetIpSettingsT
                 {
-                    IntVar AddressMode { get; }
+                    CMMOBaseVarsT.TypeEthernetIpAddressModeT AddressMode { get; }
                     LongVar DefaultGateway { get; }
                     StringVar DeviceName { get; }
                     LongVar IpAddress { get; }
@@ -14234,7 +14210,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                 public partial class EthernetIpSettingsT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.IEthernetIpSettingsT
                 {
-                    private IntVar addressMode;
+                    private TypeEthernetIpAddressModeT addressMode;
                     private LongVar defaultGateway;
                     private StringVar deviceName;
                     private LongVar ipAddress;
@@ -14251,8 +14227,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         : base(name)
                     {
                         DefaultSaveData = true;
-                        Add(addressMode = new IntVar("AddressMode"));
-                        addressMode.DefaultSaveData = true;
+                        Add(addressMode = new TypeEthernetIpAddressModeT("AddressMode", varFactory));
                         Add(defaultGateway = new LongVar("DefaultGateway"));
                         defaultGateway.DefaultSaveData = true;
                         Add(deviceName = new StringVar("DeviceName"));
@@ -14286,7 +14261,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                     private void SetFields()
                     {
-                        addressMode = (IntVar)Members["AddressMode"];
+                        addressMode = (TypeEthernetIpAddressModeT)Members["AddressMode"];
                         defaultGateway = (LongVar)Members["DefaultGateway"];
                         deviceName = (StringVar)Members["DeviceName"];
                         ipAddress = (LongVar)Members["IpAddress"];
@@ -14300,7 +14275,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         subnetMask = (LongVar)Members["SubnetMask"];
                     }
 
-                    IntVar CMMOBaseVarsT.CmmoBaseT.RuntimeT.IEthernetIpSettingsT.AddressMode
+                    CMMOBaseVarsT.TypeEthernetIpAddressModeT CMMOBaseVarsT.CmmoBaseT.RuntimeT.IEthernetIpSettingsT.AddressMode
                     {
                         get { return addressMode; }
                     }
@@ -14533,7 +14508,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     public interface ICanOpenT
                     {
                         CMMOBaseVarsT.CanOpenBaudratesT Baudrate { get; }
-                        UIntVar CanID { get; }
+                        CMMOBaseVarsT.TypeCanOpenNodeIdLimitedT CanID { get; }
                         CanOpenT GetVar();
                     }
 
@@ -14577,15 +14552,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     public partial class CanOpenT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.FieldbusStatusT.ICanOpenT
                     {
                         private CanOpenBaudratesT baudrate;
-                        private UIntVar canID;
+                        private TypeCanOpenNodeIdLimitedT canID;
 
                         public CanOpenT(string name, VariantFactory varFactory)
                             : base(name)
                         {
                             DefaultSaveData = true;
                             Add(baudrate = new CanOpenBaudratesT("Baudrate", varFactory));
-                            Add(canID = new UIntVar("CanID"));
-                            canID.DefaultSaveData = true;
+                            Add(canID = new TypeCanOpenNodeIdLimitedT("CanID", varFactory));
                             Fixed = true;
                         }
 
@@ -14604,7 +14578,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         private void SetFields()
                         {
                             baudrate = (CanOpenBaudratesT)Members["Baudrate"];
-                            canID = (UIntVar)Members["CanID"];
+                            canID = (TypeCanOpenNodeIdLimitedT)Members["CanID"];
                         }
 
                         CMMOBaseVarsT.CanOpenBaudratesT CMMOBaseVarsT.CmmoBaseT.RuntimeT.FieldbusStatusT.ICanOpenT.Baudrate
@@ -14612,7 +14586,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             get { return baudrate; }
                         }
 
-                        UIntVar CMMOBaseVarsT.CmmoBaseT.RuntimeT.FieldbusStatusT.ICanOpenT.CanID
+                        CMMOBaseVarsT.TypeCanOpenNodeIdLimitedT CMMOBaseVarsT.CmmoBaseT.RuntimeT.FieldbusStatusT.ICanOpenT.CanID
                         {
                             get { return canID; }
                         }
@@ -16764,14 +16738,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         public interface IProjectZeroPointXT
                         {
-                            DoubleVar Maximum { get; }
+                            CMMOBaseVarsT.TypePositionT Maximum { get; }
                             CMMOBaseVarsT.TypeVelocityT Minimum { get; }
                             ProjectZeroPointXT GetVar();
                         }
 
                         public interface IProjectZeroPointYT
                         {
-                            DoubleVar Maximum { get; }
+                            CMMOBaseVarsT.TypePositionT Maximum { get; }
                             CMMOBaseVarsT.TypeVelocityT Minimum { get; }
                             ProjectZeroPointYT GetVar();
                         }
@@ -16800,28 +16774,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public interface ISoftwareLimitNegativeXT
                         {
                             CMMOBaseVarsT.TypeVelocityT Maximum { get; }
-                            DoubleVar Minimum { get; }
+                            CMMOBaseVarsT.TypePositionT Minimum { get; }
                             SoftwareLimitNegativeXT GetVar();
                         }
 
                         public interface ISoftwareLimitNegativeYT
                         {
                             CMMOBaseVarsT.TypeVelocityT Maximum { get; }
-                            DoubleVar Minimum { get; }
+                            CMMOBaseVarsT.TypePositionT Minimum { get; }
                             SoftwareLimitNegativeYT GetVar();
                         }
 
                         public interface ISoftwareLimitPositiveXT
                         {
                             CMMOBaseVarsT.TypeVelocityT Maximum { get; }
-                            DoubleVar Minimum { get; }
+                            CMMOBaseVarsT.TypePositionT Minimum { get; }
                             SoftwareLimitPositiveXT GetVar();
                         }
 
                         public interface ISoftwareLimitPositiveYT
                         {
                             CMMOBaseVarsT.TypeVelocityT Maximum { get; }
-                            DoubleVar Minimum { get; }
+                            CMMOBaseVarsT.TypePositionT Minimum { get; }
                             SoftwareLimitPositiveYT GetVar();
                         }
 
@@ -17365,15 +17339,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         public partial class ProjectZeroPointXT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.IProjectZeroPointXT
                         {
-                            private DoubleVar maximum;
+                            private TypePositionT maximum;
                             private TypeVelocityT minimum;
 
                             public ProjectZeroPointXT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(maximum = new DoubleVar("Maximum"));
-                                maximum.DefaultSaveData = true;
+                                Add(maximum = new TypePositionT("Maximum", varFactory));
                                 Add(minimum = new TypeVelocityT("Minimum", varFactory));
                                 Fixed = true;
                             }
@@ -17392,11 +17365,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                             private void SetFields()
                             {
-                                maximum = (DoubleVar)Members["Maximum"];
+                                maximum = (TypePositionT)Members["Maximum"];
                                 minimum = (TypeVelocityT)Members["Minimum"];
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.IProjectZeroPointXT.Maximum
+                            CMMOBaseVarsT.TypePositionT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.IProjectZeroPointXT.Maximum
                             {
                                 get { return maximum; }
                             }
@@ -17414,15 +17387,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                         public partial class ProjectZeroPointYT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.IProjectZeroPointYT
                         {
-                            private DoubleVar maximum;
+                            private TypePositionT maximum;
                             private TypeVelocityT minimum;
 
                             public ProjectZeroPointYT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
-                                Add(maximum = new DoubleVar("Maximum"));
-                                maximum.DefaultSaveData = true;
+                                Add(maximum = new TypePositionT("Maximum", varFactory));
                                 Add(minimum = new TypeVelocityT("Minimum", varFactory));
                                 Fixed = true;
                             }
@@ -17441,11 +17413,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
 
                             private void SetFields()
                             {
-                                maximum = (DoubleVar)Members["Maximum"];
+                                maximum = (TypePositionT)Members["Maximum"];
                                 minimum = (TypeVelocityT)Members["Minimum"];
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.IProjectZeroPointYT.Maximum
+                            CMMOBaseVarsT.TypePositionT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.IProjectZeroPointYT.Maximum
                             {
                                 get { return maximum; }
                             }
@@ -17615,15 +17587,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public partial class SoftwareLimitNegativeXT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitNegativeXT
                         {
                             private TypeVelocityT maximum;
-                            private DoubleVar minimum;
+                            private TypePositionT minimum;
 
                             public SoftwareLimitNegativeXT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
                                 Add(maximum = new TypeVelocityT("Maximum", varFactory));
-                                Add(minimum = new DoubleVar("Minimum"));
-                                minimum.DefaultSaveData = true;
+                                Add(minimum = new TypePositionT("Minimum", varFactory));
                                 Fixed = true;
                             }
 
@@ -17649,7 +17620,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private void SetFields()
                             {
                                 maximum = (TypeVelocityT)Members["Maximum"];
-                                minimum = (DoubleVar)Members["Minimum"];
+                                minimum = (TypePositionT)Members["Minimum"];
                             }
 
                             CMMOBaseVarsT.TypeVelocityT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitNegativeXT.Maximum
@@ -17657,7 +17628,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return maximum; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitNegativeXT.Minimum
+                            CMMOBaseVarsT.TypePositionT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitNegativeXT.Minimum
                             {
                                 get { return minimum; }
                             }
@@ -17671,15 +17642,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public partial class SoftwareLimitNegativeYT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitNegativeYT
                         {
                             private TypeVelocityT maximum;
-                            private DoubleVar minimum;
+                            private TypePositionT minimum;
 
                             public SoftwareLimitNegativeYT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
                                 Add(maximum = new TypeVelocityT("Maximum", varFactory));
-                                Add(minimum = new DoubleVar("Minimum"));
-                                minimum.DefaultSaveData = true;
+                                Add(minimum = new TypePositionT("Minimum", varFactory));
                                 Fixed = true;
                             }
 
@@ -17705,7 +17675,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private void SetFields()
                             {
                                 maximum = (TypeVelocityT)Members["Maximum"];
-                                minimum = (DoubleVar)Members["Minimum"];
+                                minimum = (TypePositionT)Members["Minimum"];
                             }
 
                             CMMOBaseVarsT.TypeVelocityT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitNegativeYT.Maximum
@@ -17713,7 +17683,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return maximum; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitNegativeYT.Minimum
+                            CMMOBaseVarsT.TypePositionT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitNegativeYT.Minimum
                             {
                                 get { return minimum; }
                             }
@@ -17727,15 +17697,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public partial class SoftwareLimitPositiveXT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitPositiveXT
                         {
                             private TypeVelocityT maximum;
-                            private DoubleVar minimum;
+                            private TypePositionT minimum;
 
                             public SoftwareLimitPositiveXT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
                                 Add(maximum = new TypeVelocityT("Maximum", varFactory));
-                                Add(minimum = new DoubleVar("Minimum"));
-                                minimum.DefaultSaveData = true;
+                                Add(minimum = new TypePositionT("Minimum", varFactory));
                                 Fixed = true;
                             }
 
@@ -17761,7 +17730,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private void SetFields()
                             {
                                 maximum = (TypeVelocityT)Members["Maximum"];
-                                minimum = (DoubleVar)Members["Minimum"];
+                                minimum = (TypePositionT)Members["Minimum"];
                             }
 
                             CMMOBaseVarsT.TypeVelocityT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitPositiveXT.Maximum
@@ -17769,7 +17738,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return maximum; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitPositiveXT.Minimum
+                            CMMOBaseVarsT.TypePositionT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitPositiveXT.Minimum
                             {
                                 get { return minimum; }
                             }
@@ -17783,15 +17752,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public partial class SoftwareLimitPositiveYT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitPositiveYT
                         {
                             private TypeVelocityT maximum;
-                            private DoubleVar minimum;
+                            private TypePositionT minimum;
 
                             public SoftwareLimitPositiveYT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
                                 Add(maximum = new TypeVelocityT("Maximum", varFactory));
-                                Add(minimum = new DoubleVar("Minimum"));
-                                minimum.DefaultSaveData = true;
+                                Add(minimum = new TypePositionT("Minimum", varFactory));
                                 Fixed = true;
                             }
 
@@ -17817,7 +17785,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private void SetFields()
                             {
                                 maximum = (TypeVelocityT)Members["Maximum"];
-                                minimum = (DoubleVar)Members["Minimum"];
+                                minimum = (TypePositionT)Members["Minimum"];
                             }
 
                             CMMOBaseVarsT.TypeVelocityT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitPositiveYT.Maximum
@@ -17825,7 +17793,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return maximum; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitPositiveYT.Minimum
+                            CMMOBaseVarsT.TypePositionT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.PositionT.ISoftwareLimitPositiveYT.Minimum
                             {
                                 get { return minimum; }
                             }
@@ -18659,7 +18627,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public interface IHomingT
                         {
                             CMMOBaseVarsT.TypeVelocityT Maximum { get; }
-                            DoubleVar Minimum { get; }
+                            CMMOBaseVarsT.TypeVelocityT Minimum { get; }
                             HomingT GetVar();
                         }
 
@@ -18763,15 +18731,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         public partial class HomingT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.VelocityT.IHomingT
                         {
                             private TypeVelocityT maximum;
-                            private DoubleVar minimum;
+                            private TypeVelocityT minimum;
 
                             public HomingT(string name, VariantFactory varFactory)
                                 : base(name)
                             {
                                 DefaultSaveData = true;
                                 Add(maximum = new TypeVelocityT("Maximum", varFactory));
-                                Add(minimum = new DoubleVar("Minimum"));
-                                minimum.DefaultSaveData = true;
+                                Add(minimum = new TypeVelocityT("Minimum", varFactory));
                                 Fixed = true;
                             }
 
@@ -18796,7 +18763,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             private void SetFields()
                             {
                                 maximum = (TypeVelocityT)Members["Maximum"];
-                                minimum = (DoubleVar)Members["Minimum"];
+                                minimum = (TypeVelocityT)Members["Minimum"];
                             }
 
                             CMMOBaseVarsT.TypeVelocityT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.VelocityT.IHomingT.Maximum
@@ -18804,7 +18771,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                                 get { return maximum; }
                             }
 
-                            DoubleVar CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.VelocityT.IHomingT.Minimum
+                            CMMOBaseVarsT.TypeVelocityT CMMOBaseVarsT.CmmoBaseT.RuntimeT.LimitsT.VelocityT.IHomingT.Minimum
                             {
                                 get { return minimum; }
                             }
@@ -20769,7 +20736,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             private TypeAccelerationRecordLimitedT acceleration;
             private BasicDataT basicData;
             private StringVar comment;
-            private DoubleVar jerk;
+            private TypeJerkRecordLimitedT jerk;
             private SetMessagesT setMessages;
             private SetSequenceT setSequence;
             private DoubleVar target;
@@ -20787,8 +20754,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 Add(basicData = new BasicDataT("BasicData", varFactory));
                 Add(comment = new StringVar("Comment"));
                 comment.DefaultSaveData = true;
-                Add(jerk = new DoubleVar("Jerk"));
-                jerk.DefaultSaveData = true;
+                Add(jerk = new TypeJerkRecordLimitedT("Jerk", varFactory));
                 Add(setMessages = new SetMessagesT("SetMessages", varFactory));
                 Add(setSequence = new SetSequenceT("SetSequence", varFactory));
                 Add(target = new DoubleVar("Target"));
@@ -20824,6 +20790,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 target.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.Relative.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.Relative.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & (({parent.Type} == 0x11) | ({parent.Type} == 0x12 ))", true, calcFactory));
                 target.AddValidator(new Validator("{this} >= -{CmmoBase.Runtime.Limits.Velocity.User.Maximum} & {this} <= {CmmoBase.Runtime.Limits.Velocity.User.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & (({parent.Type} == 0x20) | ({parent.Type} == 0x28 ))", true, calcFactory));
                 target.AddValidator(new Validator("{this} >= -{CmmoBase.Runtime.Limits.Force.Maximum} & {this} <= {CmmoBase.Runtime.Limits.Force.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & (({parent.Type} == 0x30) | ({parent.Type} == 0x38 ))", true, calcFactory));
+                acceleration.AddValidator(new Validator("{this} >= -2147483647 & {this} <= 2147483647", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.Visible}", true, calcFactory));
             }
 
             private void SetFields()
@@ -20831,7 +20798,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 acceleration = (TypeAccelerationRecordLimitedT)Members["Acceleration"];
                 basicData = (BasicDataT)Members["BasicData"];
                 comment = (StringVar)Members["Comment"];
-                jerk = (DoubleVar)Members["Jerk"];
+                jerk = (TypeJerkRecordLimitedT)Members["Jerk"];
                 setMessages = (SetMessagesT)Members["SetMessages"];
                 setSequence = (SetSequenceT)Members["SetSequence"];
                 target = (DoubleVar)Members["Target"];
@@ -20857,7 +20824,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 get { return comment; }
             }
 
-            DoubleVar CMMOBaseVarsT.IRecordT.Jerk
+            CMMOBaseVarsT.TypeJerkRecordLimitedT CMMOBaseVarsT.IRecordT.Jerk
             {
                 get { return jerk; }
             }

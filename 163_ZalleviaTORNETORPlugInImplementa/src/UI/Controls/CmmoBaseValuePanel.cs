@@ -7,7 +7,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 {
     /// <summary>
     /// A value panel of a limited variable: it edits the variable and shows the limits of its value type. The limits are
-    /// the runtime limits its validator checks it against, else those the type names, as the record table does: a
+    /// the runtime limits its validator checks it against, else the other bound its validator compares it with (a variable or
+    /// a number), else those the type names, as the record table does: a
     /// TypeVelocityUserLimitedT value has CmmoBase.Runtime.Limits.Velocity.User.Minimum and .Maximum (else the limits of the
     /// quantity, Velocity).
     /// </summary>
@@ -63,6 +64,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
                 var validator = validators[i] as Validator;
                 Match reference = validator != null ? Regex.Match(validator.Expression, @"\{(?<path>CmmoBase\.Runtime\.Limits\.[A-Za-z0-9.]+\." + bound + @")\}") : Match.Empty;
                 var limit = reference.Success ? ServiceProvider.GlobalVariables.TryGetVariable(reference.Groups["path"].Value) as SimpleVar : null;
+                if (limit != null) return limit;
+            }
+            // else the bound the validator compares it with: another variable, e.g. {parent.Velocity}, or a number
+            for (int i = 0; validators != null && i < validators.Count; i++)
+            {
+                var validator = validators[i] as Validator;
+                Match reference = validator != null ? Regex.Match(validator.Expression, @"\{this\} " + (bound == "Minimum" ? ">=" : "<=") + @" (\{(?<path>[A-Za-z0-9.]+)\}|(?<number>-?[0-9.]+))") : Match.Empty;
+                if (!reference.Success) continue;
+                if (reference.Groups["number"].Success)
+                    return new SimpleVar((object)double.Parse(reference.Groups["number"].Value, System.Globalization.CultureInfo.InvariantCulture), bound);
+                string path = reference.Groups["path"].Value;
+                Variable scope = variable;
+                for (; scope != null && path.StartsWith("parent."); path = path.Substring("parent.".Length)) scope = scope.Parent;
+                var limit = (scope == variable ? ServiceProvider.GlobalVariables.TryGetVariable(path) : scope is ComplexVar ? ((ComplexVar)scope).TryGetVariable(path) : null) as SimpleVar;
                 if (limit != null) return limit;
             }
             for (System.Type type = variable.GetType(); type != null; type = type.BaseType)

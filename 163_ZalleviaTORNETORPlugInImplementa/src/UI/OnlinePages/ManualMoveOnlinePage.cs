@@ -530,17 +530,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages
         /// </summary>
         private void UpdateDefaults()
         {
+            var restrictions = ((Managers.CmmoBaseDataManager)this.ServiceProvider).Plugin.CommonRestrictions;
             // Velocity/Acceleration of RecordTable nicht größer als Max Value
-            if (this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.Value > this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value)
+            if (this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.Value > restrictions.Acceleration.Value)
             {
-                this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.Value = this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Acceleration.Value;
+                this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Acceleration.Value = restrictions.Acceleration.Value;
             }
-            if (this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value > this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Velocity.Value)
+            if (this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value > restrictions.Velocity.Value)
             {
-                this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value = this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Velocity.Value;
+                this.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData.Velocity.Value = restrictions.Velocity.Value;
                 // The manual move velocity is only reset when the default velocity has to be
                 // clamped; otherwise it is left unchanged.
-                this.Params.CmmoBase.Plugin.ManualMove.Velocity.Value = this.Params.CmmoBase.Data.Axis.Setpoints.CommonRestrictions.Velocity.Value;
+                this.Params.CmmoBase.Plugin.ManualMove.Velocity.Value = restrictions.Velocity.Value;
             }
         }
 

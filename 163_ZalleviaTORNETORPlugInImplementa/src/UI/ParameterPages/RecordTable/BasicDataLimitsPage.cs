@@ -325,7 +325,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Reco
         /// </ Call the update button enable method if the event update record table positin ocurs and grid . 
         private void RecordTable_UpdatePositioningButton(object sender, System.EventArgs e)
         {
-            UpdateButtonEnable();
+            // also raised while the page is disposed and its grid unloads, after the provider is gone
+            if (ServiceProvider != null) UpdateButtonEnable();
         }
         /// <summary>
         /// Changing the variable content of TORNETORControlAndEnableoperation and call Update ButtonEnable method 

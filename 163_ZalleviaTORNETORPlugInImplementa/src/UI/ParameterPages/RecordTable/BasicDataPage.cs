@@ -235,7 +235,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Reco
 
         void recordTable_UpdatePositioningButton(object sender, EventArgs e)
         {
-            UpdateButtonEnable();
+            // also raised while the page is disposed and its grid unloads, after the provider is gone
+            if (ServiceProvider != null) UpdateButtonEnable();
         }
 
         void TORNETORControlAndEnableOperation_ValueChanged(object sender, EventArgs e)

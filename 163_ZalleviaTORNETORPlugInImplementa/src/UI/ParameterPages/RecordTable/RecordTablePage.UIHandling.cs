@@ -38,6 +38,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Reco
         protected override void InitSP()
         {
             base.InitSP();
+            AddTabPage(this.Translations.ParameterPageRecordTableBasicData.ID, typeof(BasicDataPage));
+            AddTabPage(this.Translations.ParameterPageRecordTableBasicDataLimits.ID, typeof(BasicDataLimitsPage));
+            AddTabPage(this.Translations.ParameterPageRecordTableSetMessages.ID, typeof(SetMessagesPage));
+            AddTabPage(this.Translations.ParameterPageRecordTableSetSequence.ID, typeof(SetSequencePage));
 
             // Handlers are attached here and detached in CleanupSP, so every InitSP must be paired
             // with a CleanupSP or the page keeps receiving events twice.

@@ -986,7 +986,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Reco
                 /// </summary>
                 private void RecordTable_UpdatePositioningButton(object sender, System.EventArgs e)
                 {
-                    this.UpdateButtonEnable();
+                    // also raised while the page is disposed and its grid unloads, after the provider is gone
+                    if (this.ServiceProvider != null) this.UpdateButtonEnable();
                 }
 
                 private void TORNETORControlAndEnableOperation_ValueChanged(object sender, EventArgs e)

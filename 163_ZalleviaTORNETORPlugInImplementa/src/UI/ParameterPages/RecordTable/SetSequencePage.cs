@@ -713,7 +713,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Reco
 
         private void RecordTable_UpdatePositioningButton(object? sender, EventArgs e)
         {
-            UpdateButtonEnable();
+            // also raised while the page is disposed and its grid unloads, after the provider is gone
+            if (ServiceProvider != null) UpdateButtonEnable();
         }
 
         private void TORNETORControlAndEnableOperation_ValueChanged(object? sender, EventArgs e)
