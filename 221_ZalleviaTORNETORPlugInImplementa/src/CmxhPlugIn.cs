@@ -253,13 +253,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh
 
                 case Fieldbus.EtherCat:
                     {
-                        Params.CmmoBase.Data.Configuration.Controller.ControlInterface.Value = CMMOBaseVarsT.ControlInterfacesEnum.IO;
+                        Params.CmmoBase.Data.Configuration.Controller.ControlInterface.Value = CMMOBaseVarsT.ControlInterfacesEnum.DigitalIo;
                         break;
                     }
 
                 default:
                     {
-                        Params.CmmoBase.Data.Configuration.Controller.ControlInterface.Value = CMMOBaseVarsT.ControlInterfacesEnum.IO;
+                        Params.CmmoBase.Data.Configuration.Controller.ControlInterface.Value = CMMOBaseVarsT.ControlInterfacesEnum.DigitalIo;
                         break;
                     }
             }

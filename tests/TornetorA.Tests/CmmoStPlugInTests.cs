@@ -474,6 +474,33 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void ANewDeviceConfiguredOnTheConfigurationPageGetsRecordDefaultsAndAJogAccelerationWithinItsAxisLimits()
+        {
+            // the configuration page applies 502/701/1001 to a new device and resets every page
+            Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ConfigurationPage", true)));
+            var repositories = plugin.DataManager.RepositoryFactory;
+            var controller = repositories.GetControllerRepository().GetControllerById(502);
+            plugin.Params.CmmoBase.Plugin.Configuration.UserWantsToReset.Value = true;
+            plugin.DataManager.SendCommand("ApplyConfigurationChanges", new Zallevia.EditorSDK.CommandEventArgs(new Configuration
+            {
+                Controller = controller,
+                Motor = repositories.GetMotorRepository().GetMotorById(controller, 701),
+                Axis = repositories.GetAxisRepository().GetAxisById(1001),
+                MountingKit = repositories.GetMountingKitRepository().GetDefaultMountingKit()
+            }));
+
+            // the record defaults are the axis limits of motor 701 on axis 1001 (2250 mm/s, 50 m/s²), the jog its 1 m/s²
+            var defaults = plugin.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData;
+            Assert.Equal(2250, defaults.Velocity.Value, 6);
+            Assert.True(defaults.Velocity.Valid);
+            Assert.Equal(50, defaults.Acceleration.Value, 6);
+            Assert.True(defaults.Acceleration.Valid);
+            var jog = plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration;
+            Assert.Equal(1, jog.Value);
+            Assert.True(jog.Valid);
+        }
+
+        [Fact]
         public void ARecordValueOutsideItsLimitsIsInvalidAndTheRecordTableNodeShowsTheError()
         {
             // the configuration page applies controller 502, motor 701 and axis 1001, whose axis limits the user velocity to 750

@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using Xunit;
 using Zallevia.TornetorProjectGenerator.Contracts;
+using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.Cmxh;
+using Zallevia.TORNETOR.PlugInImplementation.Cmxh.UI.ParameterPages;
 
 namespace TornetorCmxh.Tests
 {
@@ -35,7 +37,8 @@ namespace TornetorCmxh.Tests
         public void TheProjectGeneratorCreatesTheSize30GantryFromItsOrderNumbers()
         {
             var creator = (ITornetorPlugInComponentDataCreator)new CmxhPlugIn();
-            creator.Initialize(Path.Combine(Path.GetTempPath(), "TornetorCmxhTests", Guid.NewGuid().ToString("N")), "CMXH");
+            string path = Path.Combine(Path.GetTempPath(), "TornetorCmxhTests", Guid.NewGuid().ToString("N"));
+            creator.Initialize(path, "CMXH");
             var plugin = (CmxhPlugIn)creator;
             try
             {
@@ -50,6 +53,24 @@ namespace TornetorCmxh.Tests
                     Assert.Equal(CMMOBaseVarsT.ExcmSizesEnum.EXCM_30, configuration.Excm.Size.Value);
                     Assert.Equal(300, configuration.Excm.WorkspaceX.Value);
                     Assert.Equal(200, configuration.Excm.WorkspaceY.Value);
+                }
+                // the created project, saved and opened as the host opens it (--project), shows its configuration page
+                string file = Path.Combine(path, "cmxh.xml");
+                plugin.DataManager.GlobalVariables.SaveData(file);
+                var saved = new CmxhPlugIn();
+                try
+                {
+                    saved.Initialize(null);
+                    saved.DataManager.LoadProjectData(file, new System.Collections.ArrayList());
+                    saved.Open();
+                    using (var page = new ConfigurationPage())
+                    {
+                        page.ServiceProvider = ((DrivesGuiManager)saved.GUIManager).ServiceProvider;
+                    }
+                }
+                finally
+                {
+                    saved.Exit();
                 }
                 // a controller the database lacks keeps its message
                 var unknown = Assert.Throws<NotSupportedException>(() => creator.SetConfiguration(Gantry30(1)));

@@ -368,6 +368,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             Params.CmmoBase.Data.Configuration.Axis.Unlimited.Value = Params.CmmoBase.Device.Configuration.Axis.Unlimited.Value;
             Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Numerator.Value = Params.CmmoBase.Device.Configuration.Axis.ExternalGearRatio.Numerator.Value;
             Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Denominator.Value = Params.CmmoBase.Device.Configuration.Axis.ExternalGearRatio.Denominator.Value;
+            // the page resets that the uploaded values below start read the motor and axis the upload took
+            UpdateMotorDataFromDatabase();
+            UpdateAxisDataFromDatabase();
             Params.CmmoBase.Data.Configuration.Excm.PolarityInverse.Value = Params.CmmoBase.Device.Configuration.Excm.PolarityInverse.Value;
             Params.CmmoBase.Data.ApplicationData.Settings.Load.Value = Params.CmmoBase.Device.ApplicationData.Settings.Load.Value;
             Params.CmmoBase.Data.ApplicationData.UsedFunctions.RecordSequence.Value = Params.CmmoBase.Device.ApplicationData.UsedFunctions.RecordSequence.Value;
@@ -634,6 +637,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
                 _motorIdBeforeChange = Motor?.Id;
                 _axisIdBeforeChange = Axis?.Id;
             }
+            else
+            {
+                // the change's resets cap at the axis limits of the new motor and axis
+                UpdateMotorDataFromDatabase();
+                UpdateAxisDataFromDatabase();
+            }
         }
 
         private void PointOfOrigin_ValueChanged(object sender, EventArgs e)
@@ -789,9 +798,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         }
 
         /// <summary>
-        /// The resets of a configuration change read the motor and axis loaded before it. Both are loaded for the new
-        /// configuration and the values that follow from them are set again: the feed first, because the limits read the
-        /// measured feed constant's range from it, and the motor's maximum current after the limits.
+        /// The resets of a configuration change read the motor and axis loaded as it ends (an upload sends this alone). Both
+        /// are loaded for the new configuration and the values that follow from them are set again: the feed first, because
+        /// the limits read the measured feed constant's range from it, and the motor's maximum current after the limits.
         /// </summary>
         private void UpdateOnConfigurationChanged(string command, CommandEventArgs e)
         {

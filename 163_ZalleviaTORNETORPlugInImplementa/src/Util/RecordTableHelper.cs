@@ -494,14 +494,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util
                 // columns.
                 cell3.Behaviors.Add(SourceGrid2.BehaviorModels.Unselectable.Default);
 
-                // Dynamic units.
-                var cell4 = recordTable[row, 4];
-                var cell5 = recordTable[row, 5];
-                var cellValueVM = new VisualModelDynamicUnit(cell4.VisualModel, GetTargetUnitType, VisualModelDynamicUnit.DisplayOption.Value, true);
-                var cellUnitVM = new VisualModelDynamicUnit(cell5.VisualModel, GetTargetUnitType, VisualModelDynamicUnit.DisplayOption.Unit, true);
-                cell4.VisualModel = cellValueVM;
-                cell5.VisualModel = cellUnitVM;
-                cell5.Behaviors.Add(SourceGrid2.BehaviorModels.Unselectable.Default);
+                // Dynamic units, where columns 4 and 5 are the basic data's TargetY and its unit
+                // (the other tabs have their own columns there, the messages tab maybe fewer).
+                if (recordTable.GetColStyle(4)?.MappingName == "TargetY")
+                {
+                    var cell4 = recordTable[row, 4];
+                    var cell5 = recordTable[row, 5];
+                    var cellValueVM = new VisualModelDynamicUnit(cell4.VisualModel, GetTargetUnitType, VisualModelDynamicUnit.DisplayOption.Value, true);
+                    var cellUnitVM = new VisualModelDynamicUnit(cell5.VisualModel, GetTargetUnitType, VisualModelDynamicUnit.DisplayOption.Unit, true);
+                    cell4.VisualModel = cellValueVM;
+                    cell5.VisualModel = cellUnitVM;
+                    cell5.Behaviors.Add(SourceGrid2.BehaviorModels.Unselectable.Default);
+                }
 
                 // Insert EnableBackgroundColor in last column.
                 var cell72 = recordTable[row, recordTable.Columns.Count - 1];

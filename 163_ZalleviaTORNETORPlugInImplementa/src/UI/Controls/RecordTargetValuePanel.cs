@@ -25,7 +25,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
                 // shows.
                 if (RecordVar != null)
                 {
-                    RecordVar.Target.ValidChanged -= Value_ValidChanged;
+                    RecordVar.TargetX.ValidChanged -= Value_ValidChanged;
                     RecordVar.Type.ValueChanged -= Type_ValueChanged;
                     TextBoxValueVarLink = null;
 
@@ -40,9 +40,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
                 RecordVar = value;
                 if (RecordVar != null)
                 {
-                    RecordVar.Target.ValidChanged += Value_ValidChanged;
+                    RecordVar.TargetX.ValidChanged += Value_ValidChanged;
                     RecordVar.Type.ValueChanged += Type_ValueChanged;
-                    TextBoxValueVarLink = RecordVar.Target;
+                    TextBoxValueVarLink = RecordVar.TargetX;
                 }
 
                 UpdateMinMax();

@@ -113,14 +113,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
         /// </summary>
         public override bool IsValid() =>
             ((Variable)Params.CmmoBase.Data.Axis.Measurements.GetVar()).Valid &&
-            ((Variable)Params.CmmoBase.Data.Axis.Homing.Parameters.AxisZeroPoint).Valid;
+            ((Variable)Params.CmmoBase.Data.Axis.Measurements.AxisZeroPoint).Valid;
 
         protected override void SetupDataBinding()
         {
             // UpdateAxisData and UpdateUsableStroke can later replace or clear some of these
             // bindings depending on the axis type and the validity of the limits.
             roValuePanelWorkingStroke.ValueVarLink = (Variable)Params.CmmoBase.Data.Configuration.Axis.WorkingStroke;
-            roValuePanelAxisZeroPoint.ValueVarLink = Params.CmmoBase.Data.Axis.Homing.Parameters.AxisZeroPoint;
+            roValuePanelAxisZeroPoint.ValueVarLink = Params.CmmoBase.Data.Axis.Measurements.AxisZeroPoint;
             valuePanelProjectZeroPoint.LimitedValueVarLink = Params.CmmoBase.Data.Axis.Measurements.ProjectZeroPoint;
             valuePanelSWLimitNegative.LimitedValueVarLink = Params.CmmoBase.Data.Axis.Measurements.SoftwareLimitNegative;
             valuePanelSWLimitPositive.LimitedValueVarLink = Params.CmmoBase.Data.Axis.Measurements.SoftwareLimitPositive;

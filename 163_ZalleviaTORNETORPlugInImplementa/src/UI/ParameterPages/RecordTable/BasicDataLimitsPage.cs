@@ -921,7 +921,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Reco
             this.textBoxColumnStyleTarget.DataStyle.ToolTipText = null;
             this.textBoxColumnStyleTarget.DisplayEnableMapping = "Visible";
             this.textBoxColumnStyleTarget.HeaderStyle.ToolTipText = null;
-            this.textBoxColumnStyleTarget.MappingName = "Target";
+            this.textBoxColumnStyleTarget.MappingName = "TargetX";
             this.textBoxColumnStyleTarget.Width = 100;
             // 
             // textBoxColumnStyleTargetUnit
@@ -933,7 +933,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Reco
             this.textBoxColumnStyleTargetUnit.DisplayEnableMapping = "Visible";
             this.textBoxColumnStyleTargetUnit.Editable = false;
             this.textBoxColumnStyleTargetUnit.HeaderStyle.ToolTipText = null;
-            this.textBoxColumnStyleTargetUnit.MappingName = "Target";
+            this.textBoxColumnStyleTargetUnit.MappingName = "TargetX";
             this.textBoxColumnStyleTargetUnit.Width = 40;
             // 
             // textBoxColumnStyleSmoothingAcceleration

@@ -283,7 +283,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Reco
             textBoxColumnStyleTarget.DataStyle.ToolTipText = null;
             textBoxColumnStyleTarget.DisplayEnableMapping = "Visible";
             textBoxColumnStyleTarget.HeaderStyle.ToolTipText = null;
-            textBoxColumnStyleTarget.MappingName = "Target";
+            textBoxColumnStyleTarget.MappingName = "TargetX";
             textBoxColumnStyleTarget.Width = 100;
             // 
             // textBoxColumnStyleTargetUnit
@@ -296,7 +296,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Reco
             textBoxColumnStyleTargetUnit.DisplayEnableMapping = "Visible";
             textBoxColumnStyleTargetUnit.Editable = false;
             textBoxColumnStyleTargetUnit.HeaderStyle.ToolTipText = null;
-            textBoxColumnStyleTargetUnit.MappingName = "Target";
+            textBoxColumnStyleTargetUnit.MappingName = "TargetX";
             textBoxColumnStyleTargetUnit.Width = 40;
             // 
             // comboBoxColumnStyleCondition
