@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using Zallevia.EditorSDK.Forms.Grid;
 using Zallevia.TORNETOR.PlugInBase.Communication.MultiParameterFedpProtocol;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
@@ -14,7 +16,9 @@ using Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.WizardSteps;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.RecordTable;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoSt.DocumentManagement;
@@ -52,6 +56,34 @@ namespace TornetorA.Tests
                 yield return node;
                 foreach (DrivesTreeNode child in Nodes(node.Nodes)) yield return child;
             }
+        }
+
+        private static CmmoBasePositionTable Grid(Control control)
+        {
+            return control as CmmoBasePositionTable ?? control.Controls.Cast<Control>().Select(Grid).FirstOrDefault(g => g != null);
+        }
+
+        /// <summary>Types the text into the grid's cell as the user does: the cell's editor takes it and ends the edit.</summary>
+        private static void Type(CmmoBasePositionTable grid, int row, int column, string text)
+        {
+            var cell = (DataCell)grid.GetCell(row, column);
+            Assert.True(cell.StartEdit(new SourceGrid2.Position(row, column), text));
+            cell.EndEdit(false);
+        }
+
+        /// <summary>The configuration page (its changing items reset the pages) applies a device's controller, motor and axis.</summary>
+        private void Configure(int controllerId, int motorId, int axisId)
+        {
+            var repositories = plugin.DataManager.RepositoryFactory;
+            var controller = repositories.GetControllerRepository().GetControllerById(controllerId);
+            plugin.Params.CmmoBase.Plugin.Configuration.UserWantsToReset.Value = true;
+            plugin.DataManager.SendCommand("ApplyConfigurationChanges", new Zallevia.EditorSDK.CommandEventArgs(new Configuration
+            {
+                Controller = controller,
+                Motor = repositories.GetMotorRepository().GetMotorById(controller, motorId),
+                Axis = repositories.GetAxisRepository().GetAxisById(axisId),
+                MountingKit = repositories.GetMountingKitRepository().GetDefaultMountingKit()
+            }));
         }
 
         [Fact]
@@ -395,21 +427,8 @@ namespace TornetorA.Tests
         {
             // the configuration page (its changing items reset the pages) applies a new device's configuration, then another
             Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ConfigurationPage", true)));
-            var repositories = plugin.DataManager.RepositoryFactory;
-            Action<int, int, int> apply = (controllerId, motorId, axisId) =>
-            {
-                var controller = repositories.GetControllerRepository().GetControllerById(controllerId);
-                plugin.Params.CmmoBase.Plugin.Configuration.UserWantsToReset.Value = true;
-                plugin.DataManager.SendCommand("ApplyConfigurationChanges", new Zallevia.EditorSDK.CommandEventArgs(new Configuration
-                {
-                    Controller = controller,
-                    Motor = repositories.GetMotorRepository().GetMotorById(controller, motorId),
-                    Axis = repositories.GetAxisRepository().GetAxisById(axisId),
-                    MountingKit = repositories.GetMountingKitRepository().GetDefaultMountingKit()
-                }));
-            };
-            apply(501, 24860, 1002);
-            apply(502, 701, 1001);
+            Configure(501, 24860, 1002);
+            Configure(502, 701, 1001);
 
             // motor 701 (1.4 A rated, 0.09 Nm) on the 5 A controller, axis 1001's feed 90 with the measured feed's 2 %
             Assert.Equal(0.09, plugin.Params.CmmoBase.Runtime.Limits.Torque.Maximum.Value);
@@ -443,6 +462,15 @@ namespace TornetorA.Tests
             // axis 1001's 50 m/s² (below the motor's), quick stop 70 % of it
             Assert.Equal(50, plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Acceleration.Value, 6);
             Assert.Equal(35, plugin.Params.CmmoBase.Data.Axis.AxisLimits.StopDelays.QuickStop.Value, 6);
+            // the change's resets cap at them: the record defaults 2250 mm/s and 50 m/s², the jog acceleration 1 m/s²
+            var defaults = plugin.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData;
+            Assert.Equal(2250, defaults.Velocity.Value, 6);
+            Assert.True(defaults.Velocity.Valid);
+            Assert.Equal(50, defaults.Acceleration.Value, 6);
+            Assert.True(defaults.Acceleration.Valid);
+            var jog = plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration;
+            Assert.Equal(1, jog.Value);
+            Assert.True(jog.Valid);
 
             // the same motor and axis again: the user's limit stays
             plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value = 300;
@@ -474,47 +502,11 @@ namespace TornetorA.Tests
         }
 
         [Fact]
-        public void ANewDeviceConfiguredOnTheConfigurationPageGetsRecordDefaultsAndAJogAccelerationWithinItsAxisLimits()
-        {
-            // the configuration page applies 502/701/1001 to a new device and resets every page
-            Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ConfigurationPage", true)));
-            var repositories = plugin.DataManager.RepositoryFactory;
-            var controller = repositories.GetControllerRepository().GetControllerById(502);
-            plugin.Params.CmmoBase.Plugin.Configuration.UserWantsToReset.Value = true;
-            plugin.DataManager.SendCommand("ApplyConfigurationChanges", new Zallevia.EditorSDK.CommandEventArgs(new Configuration
-            {
-                Controller = controller,
-                Motor = repositories.GetMotorRepository().GetMotorById(controller, 701),
-                Axis = repositories.GetAxisRepository().GetAxisById(1001),
-                MountingKit = repositories.GetMountingKitRepository().GetDefaultMountingKit()
-            }));
-
-            // the record defaults are the axis limits of motor 701 on axis 1001 (2250 mm/s, 50 m/s²), the jog its 1 m/s²
-            var defaults = plugin.Params.CmmoBase.Data.Controller.RecordTable.Defaults.BasicData;
-            Assert.Equal(2250, defaults.Velocity.Value, 6);
-            Assert.True(defaults.Velocity.Valid);
-            Assert.Equal(50, defaults.Acceleration.Value, 6);
-            Assert.True(defaults.Acceleration.Valid);
-            var jog = plugin.Params.CmmoBase.Data.Controller.JogMode.Parameters.Acceleration;
-            Assert.Equal(1, jog.Value);
-            Assert.True(jog.Valid);
-        }
-
-        [Fact]
         public void ARecordValueOutsideItsLimitsIsInvalidAndTheRecordTableNodeShowsTheError()
         {
             // the configuration page applies controller 502, motor 701 and axis 1001, whose axis limits the user velocity to 750
             Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ConfigurationPage", true)));
-            var repositories = plugin.DataManager.RepositoryFactory;
-            var controller = repositories.GetControllerRepository().GetControllerById(502);
-            plugin.Params.CmmoBase.Plugin.Configuration.UserWantsToReset.Value = true;
-            plugin.DataManager.SendCommand("ApplyConfigurationChanges", new Zallevia.EditorSDK.CommandEventArgs(new Configuration
-            {
-                Controller = controller,
-                Motor = repositories.GetMotorRepository().GetMotorById(controller, 701),
-                Axis = repositories.GetAxisRepository().GetAxisById(1001),
-                MountingKit = repositories.GetMountingKitRepository().GetDefaultMountingKit()
-            }));
+            Configure(502, 701, 1001);
             plugin.Params.CmmoBase.Data.Axis.AxisLimits.CommonRestrictions.Velocity.Value = 750;
             DrivesTreeNode node = Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.RecordTable.RecordTablePage));
             var records = plugin.Params.CmmoBase.Data.Controller.RecordTable.List;
@@ -543,6 +535,43 @@ namespace TornetorA.Tests
             records[3].BasicData.MaximumOffset.Value = 50;
             Assert.True(records[3].GetVar().Valid);
             Assert.Equal(plugin.GetTreeViewImageIndex("TreeView.PositionTable"), node.ImageIndex);
+        }
+
+        [Fact]
+        public void EachRecordTableTabOpensAndATargetTypedOnTheLimitsTabIsTheBasicDataTabs()
+        {
+            // configured on the configuration page: controller 502, motor 701, axis 1001
+            Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ConfigurationPage", true)));
+            Configure(502, 701, 1001);
+            var record = plugin.Params.CmmoBase.Data.Controller.RecordTable.List[1];
+            record.Type.Value = CMMOBaseVarsT.RecordTypesEnum.PosAbsolute;
+
+            using (var window = new Form())
+            {
+                Gui.MainControl.Dock = DockStyle.Fill;
+                window.Controls.Add(Gui.MainControl);
+                window.Show();
+                DrivesTreeNode node = Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(RecordTablePage));
+                Gui.MainControlPanel.DeviceTree.SelectedNode = node;
+                var page = (RecordTablePage)Gui.GetPage(node);
+
+                // each tab in turn, the messages tab with no comparator in use
+                var opened = new List<Type> { page.CurrentPage.GetType() };
+                while (!page.IsLastTab())
+                {
+                    page.NextTab();
+                    opened.Add(page.CurrentPage.GetType());
+                }
+                Assert.Equal(new[] { typeof(BasicDataPage), typeof(BasicDataLimitsPage), typeof(SetMessagesPage), typeof(SetSequencePage) }, opened);
+
+                // record 1 (grid row 2, chosen): a target typed on the limits tab (12.5, chosen) is the basic data tab's
+                page.SelectFirstTab();
+                page.NextTab();
+                Type(Grid(page.CurrentPage), 2, RecordTableHelper.TargetColumn, 12.5.ToString(CultureInfo.CurrentCulture));
+                page.SelectFirstTab();
+                Assert.Equal(12.5, ((DataCell)Grid(page.CurrentPage).GetCell(2, RecordTableHelper.TargetColumn)).Value);
+                Assert.Equal(12.5, record.TargetX.Value);
+            }
         }
 
         public static IEnumerable<object[]> ParameterFileFamilies()
