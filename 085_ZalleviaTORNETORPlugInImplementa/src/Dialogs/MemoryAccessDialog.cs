@@ -78,8 +78,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
         {
             // The delegate's completion callback runs on a thread-pool thread and can fire before
             // ShowDialog has made the form visible; polling every 250 ms until Visible keeps Close
-            // from running on a form not yet shown. Mono sets Visible before it creates the handle (Invoke
-            // then throws and the dialog stays open); InvokeRequired waits for the UI thread's handle.
+            // from running on a form not yet shown. Mono sets Visible before it creates the handle;
+            // InvokeRequired waits until the UI thread holds it.
             while (!Visible || !InvokeRequired)
             {
                 Thread.Sleep(25*10); //better than Application.DoEvents()
