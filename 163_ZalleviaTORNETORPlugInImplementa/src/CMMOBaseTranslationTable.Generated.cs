@@ -7457,7 +7457,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         }
 
         /// <summary>Creates and adds the item of an ID; its text in each language is the ID.</summary>
-        private TranslationItem CreateItem(string id)
+        internal TranslationItem CreateItem(string id)
         {
             // an item the drives table already holds is shared, not added twice
             if (Contains(id)) return (TranslationItem)this[id];

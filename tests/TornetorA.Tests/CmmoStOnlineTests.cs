@@ -141,12 +141,15 @@ namespace TornetorA.Tests
         public void ANewProjectThatUploadsTheDevicesDataDownloadsTheDevicesIntegersUnchanged()
         {
             // in the device's decimal places (-8): record 1 velocity 37.5 mm/s and target 12.345 mm, record 2 target 300 mm,
-            // jog acceleration 0.5 m/s²
-            const int RecordVelocity = 8468, Jog = 8448;
+            // jog acceleration 0.5 m/s²; the motor's rated current 1.2 A, I2T 800 / 900 and 48 pole pairs (loading motor 701
+            // from the drives database gives 1.4 A, 1000 / 1000, 50)
+            const int RecordVelocity = 8468, Jog = 8448, Motor = 8451;
             Set(RecordVelocity, 1, 3750000);
             Set(RecordTargetX, 1, 1234500);
             Set(RecordTargetX, 2, 30000000);
             Set(Jog, 2, 50000);
+            int[] motor = { 1200, 800, 900, 48 };
+            for (int i = 0; i < motor.Length; i++) Set(Motor, i + 1, motor[i]);
             GoOnlineWithTheDevicesData();
             // the device's motor 701 and axis 1001: its measured feed constant 90 mm, the motor's 1500 1/min on it
             Assert.Equal(90, plugin.Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.Value);
@@ -157,6 +160,7 @@ namespace TornetorA.Tests
             Assert.Equal(1234500, BitConverter.ToInt32(drive.GetObject(RecordTargetX, 1), 0));
             Assert.Equal(30000000, BitConverter.ToInt32(drive.GetObject(RecordTargetX, 2), 0));
             Assert.Equal(50000, BitConverter.ToInt32(drive.GetObject(Jog, 2), 0));
+            Assert.Equal(motor, Enumerable.Range(1, motor.Length).Select(i => BitConverter.ToInt32(drive.GetObject(Motor, i), 0)));
         }
 
         [Fact]

@@ -17,6 +17,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.DataGrid;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.RecordTable;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
@@ -441,6 +442,34 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void AConfiguredDevicesMeasurementsPageShowsTheAxissFeedConstantAndItsJogPageIsValid()
+        {
+            Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ConfigurationPage", true)));
+            Configure(502, 701, 1001);
+            using (var window = new Form())
+            {
+                Gui.MainControl.Dock = DockStyle.Fill;
+                window.Controls.Add(Gui.MainControl);
+                window.Show();
+                Func<Type, DrivesMainPage> select = type =>
+                {
+                    DrivesTreeNode node = Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == type);
+                    Gui.MainControlPanel.DeviceTree.SelectedNode = node;
+                    return Gui.GetPage(node);
+                };
+
+                // axis 1001's feed constant 90 mm, within the measured feed constant's limits; the axis zero point (0: no EXCM
+                // size) within the technical position limits
+                var measurements = select(typeof(Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.MeasurementsPage));
+                var feed = (CmmoBaseValuePanel)measurements.Controls.Find("valuePanelFeedConstantMeasured", true).Single();
+                Assert.Equal(90, double.Parse(feed.ValueText, CultureInfo.CurrentCulture));
+                Assert.True(feed.LimitedValueVarLink.Valid);
+                Assert.True(measurements.IsValid());
+                Assert.True(select(typeof(Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.JogModePage)).IsValid());
+            }
+        }
+
+        [Fact]
         public void AConfigurationChangeGivesTheAxisLimitsOfTheNewMotorAndAxisAndKeepsAUsersWithTheSame()
         {
             Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ConfigurationPage", true)));
@@ -502,6 +531,24 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void TheConfigurationPagesPanelFollowsTheLengthUnit()
+        {
+            var page = Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ConfigurationPage", true)));
+            var panel = page.Controls.OfType<Zallevia.TORNETOR.PlugInBase.Drives.ConfigurationWizard.UI.ConfigurationPanel>().Single();
+            Configure(502, 701, 1001);
+            var measurements = plugin.Params.CmmoBase.Plugin.SystemOfMeasurements;
+            // the axis's measured feed constant 90 mm is 3.5433 inch; the decimal places follow the unit's limits
+            measurements.Linear.Value = CMMOBaseVarsT.LinearMeasurementsEnum.Inch;
+            Assert.Equal(Configuration.LinearMeasurementSystems.Inch, panel.LinearMeasurementSystem);
+            Assert.Equal(3.5433, plugin.Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.Value, 4);
+            Assert.Equal(-6, measurements.Accuracy.Value);
+            measurements.Linear.Value = CMMOBaseVarsT.LinearMeasurementsEnum.Metric;
+            Assert.Equal(Configuration.LinearMeasurementSystems.Millimetre, panel.LinearMeasurementSystem);
+            Assert.Equal(90, plugin.Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.Value, 4);
+            Assert.Equal(-8, measurements.Accuracy.Value);
+        }
+
+        [Fact]
         public void ARecordValueOutsideItsLimitsIsInvalidAndTheRecordTableNodeShowsTheError()
         {
             // the configuration page applies controller 502, motor 701 and axis 1001, whose axis limits the user velocity to 750
@@ -545,6 +592,7 @@ namespace TornetorA.Tests
             Configure(502, 701, 1001);
             var record = plugin.Params.CmmoBase.Data.Controller.RecordTable.List[1];
             record.Type.Value = CMMOBaseVarsT.RecordTypesEnum.PosAbsolute;
+            plugin.Params.CmmoBase.Data.Controller.RecordTable.List[2].Type.Value = CMMOBaseVarsT.RecordTypesEnum.PosRelativeN;
 
             using (var window = new Form())
             {
@@ -555,14 +603,20 @@ namespace TornetorA.Tests
                 Gui.MainControlPanel.DeviceTree.SelectedNode = node;
                 var page = (RecordTablePage)Gui.GetPage(node);
 
-                // each tab in turn, the messages tab with no comparator in use
+                // each tab in turn, the messages tab with no comparator in use; the target's unit column gives records 0-2
+                // (grid rows 1-3: inactive, absolute, relative) no unit, mm, mm
+                string TargetUnits() => string.Join("|", Enumerable.Range(1, 3).Select(row =>
+                    ((VisualModelDynamicUnit)Grid(page.CurrentPage).GetCell(row, RecordTableHelper.TargetColumn + 1).VisualModel).GetUnitType(row)?.TranslatedText));
                 var opened = new List<Type> { page.CurrentPage.GetType() };
+                var units = new List<string> { TargetUnits() };
                 while (!page.IsLastTab())
                 {
                     page.NextTab();
                     opened.Add(page.CurrentPage.GetType());
+                    units.Add(TargetUnits());
                 }
                 Assert.Equal(new[] { typeof(BasicDataPage), typeof(BasicDataLimitsPage), typeof(SetMessagesPage), typeof(SetSequencePage) }, opened);
+                Assert.Equal(Enumerable.Repeat("|mm|mm", 4), units);
 
                 // record 1 (grid row 2, chosen): a target typed on the limits tab (12.5, chosen) is the basic data tab's
                 page.SelectFirstTab();

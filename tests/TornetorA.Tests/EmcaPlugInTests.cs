@@ -12,6 +12,7 @@ using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.RecordTable;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
 using Size = Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums.Size;
 using Zallevia.TORNETOR.PlugInImplementation.Emca;
@@ -185,6 +186,38 @@ namespace TornetorA.Tests
             plugin.DataManager.SendCommand("SimulateClosedLoopSettings", new CommandEventArgs(4));
             Assert.True(closedLoop.VelocityControl.Gain.Value > softVelocityGain, softVelocityGain + " " + closedLoop.VelocityControl.Gain.Value);
             Assert.True(closedLoop.PositionControl.Gain.Value > softPositionGain, softPositionGain + " " + closedLoop.PositionControl.Gain.Value);
+        }
+
+        [Fact]
+        public void OnTheSequenceTabARecordsFollowingSetWithAConditionIsOneOfTheRecordTablesRecords()
+        {
+            // motor and axis configured, so the records are checked
+            plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 703;
+            plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1001;
+            using (var window = new Form())
+            {
+                Gui.MainControl.Dock = DockStyle.Fill;
+                window.Controls.Add(Gui.MainControl);
+                window.Show();
+                DrivesTreeNode node = Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(RecordTablePage));
+                Gui.MainControlPanel.DeviceTree.SelectedNode = node;
+                var page = (RecordTablePage)Gui.GetPage(node);
+                while (!page.IsLastTab()) page.NextTab();
+                var sequencePage = Assert.IsType<SetSequencePage>(page.CurrentPage);
+
+                // record 1, a positioning record, continues with MC active at record 2 of the 64 (1-64), not at 99 or 0
+                plugin.Params.CmmoBase.Data.Controller.RecordTable.List[1].Type.Value = CMMOBaseVarsT.RecordTypesEnum.PosAbsolute;
+                var sequence = plugin.Params.CmmoBase.Data.Controller.RecordTable.List[1].SetSequence;
+                sequence.Condition.Value = CMMOBaseVarsT.SetSequenceConditionsEnum.MCActive;
+                sequence.FollowingSet.Value = 2;
+                Assert.True(sequence.FollowingSet.Valid);
+                Assert.True(sequencePage.IsValid());
+                sequence.FollowingSet.Value = 99;
+                Assert.False(sequence.FollowingSet.Valid);
+                Assert.False(sequencePage.IsValid());
+                sequence.FollowingSet.Value = 0;
+                Assert.False(sequence.FollowingSet.Valid);
+            }
         }
 
         [Fact]

@@ -368,6 +368,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
             return simulationResult;
         }
 
+        protected override void AfterInit()
+        {
+            base.AfterInit();
+
+            // Only a fresh project gets its row count, that of the full record table. Loaded
+            // projects keep their stored count.
+            if (Virgin)
+            {
+                Params.CmmoBase.Data.Controller.RecordTable.Count.Value = 64;
+            }
+        }
+
         /// <summary>
         /// After Open
         /// </summary>

@@ -708,7 +708,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
                 Params.CmmoBase.Data.Configuration.Axis.WorkingStroke.Value = 1;
                 Params.CmmoBase.Data.Configuration.Axis.Unlimited.Value = false;
                 Params.CmmoBase.Data.Configuration.Axis.Feed.Value = 1;
-                Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasured.Value = 1;
+                Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.Value = 1;
                 Params.CmmoBase.Data.Configuration.Axis.Linear.Value = false;
                 Params.CmmoBase.Data.Configuration.Axis.ExternalGear.Value = false;
                 Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Numerator.Value = 1;

@@ -123,6 +123,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             ServiceProvider.RegCommandHandler("ShowIpConfiguration", ShowIpConfigurationCommand);
             ServiceProvider.RegCommandHandler("ShowFirmwareDownload", ShowFirmwareDownloadCommand);
             ServiceProvider.RegCommandHandler(CmmoBaseCommands.ShowBackupRecoveryDialog, ShowBackupRecoveryDialogCommand);
+            ServiceProvider.RegCommandHandler("ShowMeasurementsDialog", ShowMeasurementsDialogCommand);
             ServiceProvider.RegCommandHandler("SelectTracePage", SelectTracePage);
             // The trace button is shown only in developer mode; the same rule is applied again on
             // each change of the trace configuration.
@@ -159,6 +160,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             ServiceProvider.UnregCommandHandler("ShowIpConfiguration", ShowIpConfigurationCommand);
             ServiceProvider.UnregCommandHandler("ShowFirmwareDownload", ShowFirmwareDownloadCommand);
             ServiceProvider.UnregCommandHandler(CmmoBaseCommands.ShowBackupRecoveryDialog, ShowBackupRecoveryDialogCommand);
+            ServiceProvider.UnregCommandHandler("ShowMeasurementsDialog", ShowMeasurementsDialogCommand);
             ServiceProvider.UnregCommandHandler("SelectTracePage", SelectTracePage);
             Params.Drives.Device.Status.Online.ValueChanged -= StateOnline_Changed;
             Params.Drives.Plugin.Status.WriteAccess.ValueChanged -= WriteAccess_Changed;
@@ -363,6 +365,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
             SetupOnlineSubmenuCommands();
 
+            AddOnlineMenuCommand("MenuCommandMeasurements", "ShowMeasurementsDialog");
             _menuCommandFirmwareUpdate = AddOnlineMenuCommand(Translations.MenuCommandFirmwareDownload.ID, "FirmwareUpdate");
         }
 
@@ -424,6 +427,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         private void ShowBackupRecoveryDialogCommand(string command, CommandEventArgs e)
         {
             using (UI.Dialogs.BackupRecoveryDialog dialog = new UI.Dialogs.BackupRecoveryDialog())
+            {
+                dialog.ServiceProvider = ServiceProvider;
+                dialog.ShowDialog(FrameworkForm);
+            }
+        }
+
+        private void ShowMeasurementsDialogCommand(string command, CommandEventArgs e)
+        {
+            using (UI.Dialogs.MeasurementsDialog dialog = new UI.Dialogs.MeasurementsDialog())
             {
                 dialog.ServiceProvider = ServiceProvider;
                 dialog.ShowDialog(FrameworkForm);

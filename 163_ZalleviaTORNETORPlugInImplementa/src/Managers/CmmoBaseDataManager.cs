@@ -165,6 +165,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             return new CMMOBaseTranslationTable(new string[] { "EN", "DE" });
         }
 
+        protected override UnitTypeTable CreateUnitTable()
+        {
+            UnitTypeTable units = base.CreateUnitTable();
+            // Each unit text is an item of the translation table, standing as its own text as the
+            // table's IDs do, so the grids' unit columns show it.
+            foreach (UnitType unitType in ((System.Collections.IDictionary)units).Values)
+            {
+                foreach (UnitItem item in unitType)
+                {
+                    Translations.CreateItem(item.Text);
+                }
+            }
+            return units;
+        }
+
         protected override CalculatorFactory GetCalcFactory()
         {
             return CalculatorFactory;
@@ -254,6 +269,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             Params.CmmoBase.Runtime.Measurements.UsableStrokeY.ValueChanged += UsableStroke_ValueChanged;
             Params.CmmoBase.Data.Motor.Operation.MotorCurrent.MaximumCurrent.ValueChanged += MaximumCurrent_ValueChanged;
             Params.CmmoBase.Plugin.Configuration.ChangingConfiguration.ValueChanged += ChangingConfiguration_ValueChanged;
+            Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.ValueChanged += SystemOfMeasurements_ValueChanged;
+            Params.CmmoBase.Plugin.SystemOfMeasurements.Rotative.ValueChanged += SystemOfMeasurements_ValueChanged;
 
             Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.ValueChanged += TraceChannelConfiguration_ValueChanged;
             Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.ValueChanged += TraceChannelConfiguration_ValueChanged;
@@ -320,6 +337,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             Params.CmmoBase.Runtime.Measurements.UsableStrokeY.ValueChanged -= UsableStroke_ValueChanged;
             Params.CmmoBase.Data.Motor.Operation.MotorCurrent.MaximumCurrent.ValueChanged -= MaximumCurrent_ValueChanged;
             Params.CmmoBase.Plugin.Configuration.ChangingConfiguration.ValueChanged -= ChangingConfiguration_ValueChanged;
+            Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.ValueChanged -= SystemOfMeasurements_ValueChanged;
+            Params.CmmoBase.Plugin.SystemOfMeasurements.Rotative.ValueChanged -= SystemOfMeasurements_ValueChanged;
 
             Params.CmmoBase.Data.Trace.Configuration.Channel[0].DigitalData.ValueChanged -= TraceChannelConfiguration_ValueChanged;
             Params.CmmoBase.Data.Trace.Configuration.Channel[0].NumericData.ValueChanged -= TraceChannelConfiguration_ValueChanged;
@@ -352,6 +371,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
             Params.CmmoBase.Data.Configuration.Controller.EncoderResolution.Value = Params.CmmoBase.Device.Configuration.Controller.EncoderResolution.Value;
             Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = Params.CmmoBase.Device.Configuration.Motor.TypeID.Value;
+            Params.CmmoBase.Data.Configuration.Motor.GearID.Value = Params.CmmoBase.Device.Configuration.Motor.GearID.Value;
+            Params.CmmoBase.Data.Configuration.Motor.GearRatio.Numerator.Value = Params.CmmoBase.Device.Configuration.Motor.GearRatio.Numerator.Value;
+            Params.CmmoBase.Data.Configuration.Motor.GearRatio.Denominator.Value = Params.CmmoBase.Device.Configuration.Motor.GearRatio.Denominator.Value;
+            Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = Params.CmmoBase.Device.Configuration.Axis.TypeID.Value;
+            Params.CmmoBase.Data.Configuration.Axis.Unlimited.Value = Params.CmmoBase.Device.Configuration.Axis.Unlimited.Value;
+            Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Numerator.Value = Params.CmmoBase.Device.Configuration.Axis.ExternalGearRatio.Numerator.Value;
+            Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Denominator.Value = Params.CmmoBase.Device.Configuration.Axis.ExternalGearRatio.Denominator.Value;
+            // the page resets that the uploaded values below start read the motor and axis the upload took; the device's motor
+            // values below replace the drives database's
+            UpdateMotorDataFromDatabase();
+            UpdateAxisDataFromDatabase();
             Params.CmmoBase.Data.Configuration.Motor.PolePairs.Value = Params.CmmoBase.Device.Configuration.Motor.PolePairs.Value;
             Params.CmmoBase.Data.Configuration.Motor.I2TUp.Value = Params.CmmoBase.Device.Configuration.Motor.I2TUp.Value;
             Params.CmmoBase.Data.Configuration.Motor.I2TDown.Value = Params.CmmoBase.Device.Configuration.Motor.I2TDown.Value;
@@ -361,16 +391,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             Params.CmmoBase.Data.Configuration.Motor.Commutation.Angle.Value = Params.CmmoBase.Device.Configuration.Motor.Commutation.Angle.Value;
             Params.CmmoBase.Data.Configuration.Motor.Commutation.StartVelocity.Value = Params.CmmoBase.Device.Configuration.Motor.Commutation.StartVelocity.Value;
             Params.CmmoBase.Data.Configuration.Motor.Commutation.MaxVelocity.Value = Params.CmmoBase.Device.Configuration.Motor.Commutation.MaxVelocity.Value;
-            Params.CmmoBase.Data.Configuration.Motor.GearID.Value = Params.CmmoBase.Device.Configuration.Motor.GearID.Value;
-            Params.CmmoBase.Data.Configuration.Motor.GearRatio.Numerator.Value = Params.CmmoBase.Device.Configuration.Motor.GearRatio.Numerator.Value;
-            Params.CmmoBase.Data.Configuration.Motor.GearRatio.Denominator.Value = Params.CmmoBase.Device.Configuration.Motor.GearRatio.Denominator.Value;
-            Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = Params.CmmoBase.Device.Configuration.Axis.TypeID.Value;
-            Params.CmmoBase.Data.Configuration.Axis.Unlimited.Value = Params.CmmoBase.Device.Configuration.Axis.Unlimited.Value;
-            Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Numerator.Value = Params.CmmoBase.Device.Configuration.Axis.ExternalGearRatio.Numerator.Value;
-            Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Denominator.Value = Params.CmmoBase.Device.Configuration.Axis.ExternalGearRatio.Denominator.Value;
-            // the page resets that the uploaded values below start read the motor and axis the upload took
-            UpdateMotorDataFromDatabase();
-            UpdateAxisDataFromDatabase();
             Params.CmmoBase.Data.Configuration.Excm.PolarityInverse.Value = Params.CmmoBase.Device.Configuration.Excm.PolarityInverse.Value;
             Params.CmmoBase.Data.ApplicationData.Settings.Load.Value = Params.CmmoBase.Device.ApplicationData.Settings.Load.Value;
             Params.CmmoBase.Data.ApplicationData.UsedFunctions.RecordSequence.Value = Params.CmmoBase.Device.ApplicationData.UsedFunctions.RecordSequence.Value;
@@ -643,6 +663,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
                 UpdateMotorDataFromDatabase();
                 UpdateAxisDataFromDatabase();
             }
+        }
+
+        private void SystemOfMeasurements_ValueChanged(object sender, EventArgs e)
+        {
+            UpdateSystemOfMeasurementsIndex(true);
+            SendCommand("ResetLimits", CommandEventArgs.Empty);
         }
 
         private void PointOfOrigin_ValueChanged(object sender, EventArgs e)
@@ -1024,6 +1050,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
         private void UpdateAxisZeroPointLimits()
         {
+            // A device without an EXCM size keeps the limits its expressions give: its technical position limits.
+            if (Params.CmmoBase.Data.Configuration.Excm.Size.Value == CMMOBaseVarsT.ExcmSizesEnum.NotDefined)
+            {
+                return;
+            }
             // Negative homing allows only a positive zero-point range and positive homing only a
             // negative range. The inner bound depends on the unit: 1.0 for metric and 0.04 for
             // inch.

@@ -523,9 +523,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util
             CMMOBaseVarsT.RecordTypesEnum type = Params.CmmoBase.Data.Controller.RecordTable.List[tableRow - 1].Type.Value;
             switch (type)
             {
-                case CMMOBaseVarsT.RecordTypesEnum.PositionAbsolute:
-                case CMMOBaseVarsT.RecordTypesEnum.PositionRelativeWithAcknowledge:
-                case CMMOBaseVarsT.RecordTypesEnum.PositionRelativeWithoutAcknowledge:
+                case CMMOBaseVarsT.RecordTypesEnum.PosAbsolute:
+                case CMMOBaseVarsT.RecordTypesEnum.PosRelativeN:
+                case CMMOBaseVarsT.RecordTypesEnum.PosRelativeA:
                     return ServiceProvider.UnitTable["Position"];
                 case CMMOBaseVarsT.RecordTypesEnum.Inactive:
                     break;

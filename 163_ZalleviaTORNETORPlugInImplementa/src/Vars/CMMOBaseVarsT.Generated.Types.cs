@@ -381,9 +381,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             Position = 57,
             GearMaster = 58,
             GearSlave = 59,
-            PositionAbsolute = 60,
-            PositionRelativeWithAcknowledge = 61,
-            PositionRelativeWithoutAcknowledge = 62,
             Off = 63,
             Disabled = 64,
             GotoPosAbs = 65,
@@ -612,8 +609,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         {
             Metric = 0,
             Inch = 1,
-            SI = 3,
-            Imperial = 4,
+            SI = Metric,
+            Imperial = Inch,
             Metrical = Metric,
             // the parameter file creators' name
             Millimeters = Metric,
@@ -3498,9 +3495,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 enumEntries.Add("Enum_RecordTypesEnum_Position", (int)RecordTypesEnum.Position);
                 enumEntries.Add("Enum_RecordTypesEnum_GearMaster", (int)RecordTypesEnum.GearMaster);
                 enumEntries.Add("Enum_RecordTypesEnum_GearSlave", (int)RecordTypesEnum.GearSlave);
-                enumEntries.Add("Enum_RecordTypesEnum_PositionAbsolute", (int)RecordTypesEnum.PositionAbsolute);
-                enumEntries.Add("Enum_RecordTypesEnum_PositionRelativeWithAcknowledge", (int)RecordTypesEnum.PositionRelativeWithAcknowledge);
-                enumEntries.Add("Enum_RecordTypesEnum_PositionRelativeWithoutAcknowledge", (int)RecordTypesEnum.PositionRelativeWithoutAcknowledge);
                 enumEntries.Add("Enum_RecordTypesEnum_Off", (int)RecordTypesEnum.Off);
                 enumEntries.Add("Enum_RecordTypesEnum_Disabled", (int)RecordTypesEnum.Disabled);
                 enumEntries.Add("Enum_RecordTypesEnum_GotoPosAbs", (int)RecordTypesEnum.GotoPosAbs);
@@ -4321,8 +4315,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 ParaEnum enumEntries = new ParaEnum(false);
                 enumEntries.Add("Enum_LinearMeasurementsEnum_Metric", (int)LinearMeasurementsEnum.Metric);
                 enumEntries.Add("Enum_LinearMeasurementsEnum_Inch", (int)LinearMeasurementsEnum.Inch);
-                enumEntries.Add("Enum_LinearMeasurementsEnum_SI", (int)LinearMeasurementsEnum.SI);
-                enumEntries.Add("Enum_LinearMeasurementsEnum_Imperial", (int)LinearMeasurementsEnum.Imperial);
                 EnumEntries = enumEntries;
             }
 

@@ -781,7 +781,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     public interface IMeasurementsT
                     {
                         CMMOBaseVarsT.TypePositionAxisZeroPointLimitedT AxisZeroPoint { get; }
-                        CMMOBaseVarsT.TypeFeedConstantMeasuredLimitedT FeedConstantMeasured { get; }
                         CMMOBaseVarsT.TypeFeedConstantMeasuredLimitedT FeedConstantMeasuredM1 { get; }
                         CMMOBaseVarsT.TypeFeedConstantMeasuredLimitedT FeedConstantMeasuredM2 { get; }
                         CMMOBaseVarsT.PointOfOriginT PointOfOrigin { get; }
@@ -1428,7 +1427,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                     public partial class MeasurementsT : GenBaseComplexVar, CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT
                     {
                         private TypePositionAxisZeroPointLimitedT axisZeroPoint;
-                        private TypeFeedConstantMeasuredLimitedT feedConstantMeasured;
                         private TypeFeedConstantMeasuredLimitedT feedConstantMeasuredM1;
                         private TypeFeedConstantMeasuredLimitedT feedConstantMeasuredM2;
                         private PointOfOriginT pointOfOrigin;
@@ -1447,7 +1445,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         {
                             DefaultSaveData = true;
                             Add(axisZeroPoint = new TypePositionAxisZeroPointLimitedT("AxisZeroPoint", varFactory));
-                            Add(feedConstantMeasured = new TypeFeedConstantMeasuredLimitedT("FeedConstantMeasured", varFactory));
                             Add(feedConstantMeasuredM1 = new TypeFeedConstantMeasuredLimitedT("FeedConstantMeasuredM1", varFactory));
                             Add(feedConstantMeasuredM2 = new TypeFeedConstantMeasuredLimitedT("FeedConstantMeasuredM2", varFactory));
                             Add(pointOfOrigin = new PointOfOriginT("PointOfOrigin", varFactory));
@@ -1478,7 +1475,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         private void SetFields()
                         {
                             axisZeroPoint = (TypePositionAxisZeroPointLimitedT)Members["AxisZeroPoint"];
-                            feedConstantMeasured = (TypeFeedConstantMeasuredLimitedT)Members["FeedConstantMeasured"];
                             feedConstantMeasuredM1 = (TypeFeedConstantMeasuredLimitedT)Members["FeedConstantMeasuredM1"];
                             feedConstantMeasuredM2 = (TypeFeedConstantMeasuredLimitedT)Members["FeedConstantMeasuredM2"];
                             pointOfOrigin = (PointOfOriginT)Members["PointOfOrigin"];
@@ -1496,11 +1492,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.TypePositionAxisZeroPointLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.AxisZeroPoint
                         {
                             get { return axisZeroPoint; }
-                        }
-
-                        CMMOBaseVarsT.TypeFeedConstantMeasuredLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.FeedConstantMeasured
-                        {
-                            get { return feedConstantMeasured; }
                         }
 
                         CMMOBaseVarsT.TypeFeedConstantMeasuredLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.AxisT.IMeasurementsT.FeedConstantMeasuredM1
@@ -2919,8 +2910,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.TypeAccelerationRecordLimitedT Acceleration { get; }
                         CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.JogModeT.ICrawlingT Crawling { get; }
                         CMMOBaseVarsT.TypeTimeLimitedT CrawlingTime { get; }
-                        CMMOBaseVarsT.TypeVelocityUserLimitedT CrawlingVelocity { get; }
-                        CMMOBaseVarsT.TypeVelocityUserLimitedT MaximumVelocity { get; }
                         CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.JogModeT.IParametersT Parameters { get; }
                         JogModeT GetVar();
                     }
@@ -5459,8 +5448,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         private TypeAccelerationRecordLimitedT acceleration;
                         private CrawlingT crawling;
                         private TypeTimeLimitedT crawlingTime;
-                        private TypeVelocityUserLimitedT crawlingVelocity;
-                        private TypeVelocityUserLimitedT maximumVelocity;
                         private ParametersT parameters;
 
                         public JogModeT(string name, VariantFactory varFactory)
@@ -5470,8 +5457,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             Add(acceleration = new TypeAccelerationRecordLimitedT("Acceleration", varFactory));
                             Add(crawling = new CrawlingT("Crawling", varFactory));
                             Add(crawlingTime = new TypeTimeLimitedT("CrawlingTime", varFactory));
-                            Add(crawlingVelocity = new TypeVelocityUserLimitedT("CrawlingVelocity", varFactory));
-                            Add(maximumVelocity = new TypeVelocityUserLimitedT("MaximumVelocity", varFactory));
                             Add(parameters = new ParametersT("Parameters", varFactory));
                             Fixed = true;
                         }
@@ -5493,8 +5478,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             acceleration = (TypeAccelerationRecordLimitedT)Members["Acceleration"];
                             crawling = (CrawlingT)Members["Crawling"];
                             crawlingTime = (TypeTimeLimitedT)Members["CrawlingTime"];
-                            crawlingVelocity = (TypeVelocityUserLimitedT)Members["CrawlingVelocity"];
-                            maximumVelocity = (TypeVelocityUserLimitedT)Members["MaximumVelocity"];
                             parameters = (ParametersT)Members["Parameters"];
                         }
 
@@ -5511,16 +5494,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         CMMOBaseVarsT.TypeTimeLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IJogModeT.CrawlingTime
                         {
                             get { return crawlingTime; }
-                        }
-
-                        CMMOBaseVarsT.TypeVelocityUserLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IJogModeT.CrawlingVelocity
-                        {
-                            get { return crawlingVelocity; }
-                        }
-
-                        CMMOBaseVarsT.TypeVelocityUserLimitedT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IJogModeT.MaximumVelocity
-                        {
-                            get { return maximumVelocity; }
                         }
 
                         CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.JogModeT.IParametersT CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.IJogModeT.Parameters
@@ -16143,6 +16116,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                         {
                             base.DoInit(calcFactory);
                             maximum.AddExpression("{CmmoBase.Data.Controller.RecordTable.Count}", calcFactory);
+                            minimum.AddExpression("1", calcFactory);
                         }
 
                         private void SetFields()

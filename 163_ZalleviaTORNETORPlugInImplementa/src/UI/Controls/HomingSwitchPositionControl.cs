@@ -226,7 +226,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             Params.CmmoBase.Data.Configuration.Motor.GearRatio.Denominator.ValueChanged += MotorGearRatio_ValueChanged;
             Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Numerator.ValueChanged += ExternalGearRatio_ValueChanged;
             Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Denominator.ValueChanged += ExternalGearRatio_ValueChanged;
-            Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasured.ValueChanged += FeedConstantMeasured_ValueChanged;
+            Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.ValueChanged += FeedConstantMeasured_ValueChanged;
             Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.ValueChanged += MeasurementSystem_ValueChanged;
             Params.CmmoBase.Plugin.SystemOfMeasurements.Rotative.ValueChanged += MeasurementSystem_ValueChanged;
 
@@ -247,7 +247,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             Params.CmmoBase.Data.Configuration.Motor.GearRatio.Denominator.ValueChanged -= MotorGearRatio_ValueChanged;
             Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Numerator.ValueChanged -= ExternalGearRatio_ValueChanged;
             Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Denominator.ValueChanged -= ExternalGearRatio_ValueChanged;
-            Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasured.ValueChanged -= FeedConstantMeasured_ValueChanged;
+            Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.ValueChanged -= FeedConstantMeasured_ValueChanged;
             Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.ValueChanged -= MeasurementSystem_ValueChanged;
             Params.CmmoBase.Plugin.SystemOfMeasurements.Rotative.ValueChanged -= MeasurementSystem_ValueChanged;
 
@@ -344,7 +344,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 
                 // A zero denominator produces infinity or NaN here, not an exception, because the
                 // values are doubles.
-                ValueRange = (gear.Numerator / (double)gear.Denominator) * (external.Numerator / (double)external.Denominator) * Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasured.Value;
+                ValueRange = (gear.Numerator / (double)gear.Denominator) * (external.Numerator / (double)external.Denominator) * Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.Value;
             } else {
                 if (Params.CmmoBase.Plugin.SystemOfMeasurements.Rotative.Value == CMMOBaseVarsT.RotativeMeasurementsEnum.Revolutions) {
                     ValueRange = 1;

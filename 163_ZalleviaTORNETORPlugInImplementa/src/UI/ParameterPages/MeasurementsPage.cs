@@ -126,7 +126,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
             valuePanelSWLimitPositive.LimitedValueVarLink = Params.CmmoBase.Data.Axis.Measurements.SoftwareLimitPositive;
             roValuePanelUsableStroke.ValueVarLink = (Variable)Params.CmmoBase.Runtime.Measurements.UsableStroke;
             roValuePanelFeedConstant.ValueVarLink = (Variable)Params.CmmoBase.Data.Configuration.Axis.Feed;
-            valuePanelFeedConstantMeasured.LimitedValueVarLink = Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasured;
+            valuePanelFeedConstantMeasured.LimitedValueVarLink = Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1;
             cbDeactivateSoftwareLimits.CheckedVarLink = (Variable)Params.CmmoBase.Data.Configuration.Axis.Unlimited;
         }
 
