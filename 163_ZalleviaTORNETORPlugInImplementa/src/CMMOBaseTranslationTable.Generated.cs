@@ -526,6 +526,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         private TranslationItem manualMoveUserControlToolTipButtonTeachSoftwareLimitNegative;
         private TranslationItem manualMoveUserControlToolTipButtonTeachSoftwareLimitPositive;
         private TranslationItem menuCommandFirmwareDownload;
+        private TranslationItem menuCommandMeasurements;
         private TranslationItem menuCommandLogin;
         private TranslationItem menuCommandLogout;
         private TranslationItem menuCommandNetworkSettings;
@@ -3246,6 +3247,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
         public TranslationItem MenuCommandFirmwareDownload
         {
             get { return menuCommandFirmwareDownload; }
+        }
+
+        public TranslationItem MenuCommandMeasurements
+        {
+            get { return menuCommandMeasurements; }
         }
 
         public TranslationItem MenuCommandLogin
@@ -6655,6 +6661,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
             manualMoveUserControlToolTipButtonTeachSoftwareLimitNegative = CreateItem("ManualMoveUserControlToolTipButtonTeachSoftwareLimitNegative");
             manualMoveUserControlToolTipButtonTeachSoftwareLimitPositive = CreateItem("ManualMoveUserControlToolTipButtonTeachSoftwareLimitPositive");
             menuCommandFirmwareDownload = CreateItem("MenuCommandFirmwareDownload");
+            menuCommandMeasurements = CreateItem("MenuCommandMeasurements");
             menuCommandLogin = CreateItem("MenuCommandLogin");
             menuCommandLogout = CreateItem("MenuCommandLogout");
             menuCommandNetworkSettings = CreateItem("MenuCommandNetworkSettings");

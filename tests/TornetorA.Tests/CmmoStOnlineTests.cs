@@ -180,9 +180,11 @@ namespace TornetorA.Tests
         }
 
         [Fact]
-        public void AMaximumCurrentAndARecordVelocityWithFractionsComeBackUnchangedFromTheDevice()
+        public void AMaximumCurrentARecordVelocityWithFractionsAndTheFeedConstantInInchComeBackUnchangedFromTheDevice()
         {
             GoOnlineWithTheDevicesData();
+            // the measured feed constant 90 mm is 3.5433 inch (in the decimal places -6)
+            plugin.Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.Value = CMMOBaseVarsT.LinearMeasurementsEnum.Inch;
             // the tool controls the drive: a download writes the project's decimal places too
             ((DrivesDataManager)plugin.DataManager).SetTORNETORControlInDevice(true);
             var current = plugin.Params.CmmoBase.Data.Motor.Operation.MotorCurrent.MaximumCurrent;
@@ -195,6 +197,10 @@ namespace TornetorA.Tests
             plugin.DataManager.SendCommand("UploadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
             Assert.Equal(1.4, current.Value);
             Assert.Equal(37.5, velocity.Value);
+            // going online again reads the feed constant the download wrote
+            plugin.CommManager.GoOffline();
+            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+            Assert.Equal(3.5433, plugin.Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.Value, 4);
         }
 
         [Fact]

@@ -530,6 +530,32 @@ namespace TornetorA.Tests
             Assert.Equal(14, plugin.Params.CmmoBase.Data.Axis.AxisLimits.StopDelays.QuickStop.Value, 6);
         }
 
+        /// <summary>The online menu's Measurements command shows the measurements dialog: the length unit is chosen there and OK pressed.</summary>
+        private void ChooseLengthUnit(CMMOBaseVarsT.LinearMeasurementsEnum unit)
+        {
+            bool shown = false;
+            EventHandler choose = (sender, e) =>
+            {
+                foreach (MeasurementsDialog dialog in Application.OpenForms.OfType<MeasurementsDialog>().ToList())
+                {
+                    shown = true;
+                    var linear = (MeasurementUnitDefinitionUserControl)dialog.Controls.Find("measurementUnitDefinitionUserControlAxisLinear", true).Single();
+                    linear.MeasurementChoicesVar.Value = (Zallevia.EditorSDK.Data.Variant)(int)unit;
+                    ((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
+                }
+            };
+            Application.Idle += choose;
+            try
+            {
+                plugin.DataManager.SendCommand("ShowMeasurementsDialog", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            }
+            finally
+            {
+                Application.Idle -= choose;
+            }
+            Assert.True(shown);
+        }
+
         [Fact]
         public void TheConfigurationPagesPanelFollowsTheLengthUnit()
         {
@@ -538,11 +564,11 @@ namespace TornetorA.Tests
             Configure(502, 701, 1001);
             var measurements = plugin.Params.CmmoBase.Plugin.SystemOfMeasurements;
             // the axis's measured feed constant 90 mm is 3.5433 inch; the decimal places follow the unit's limits
-            measurements.Linear.Value = CMMOBaseVarsT.LinearMeasurementsEnum.Inch;
+            ChooseLengthUnit(CMMOBaseVarsT.LinearMeasurementsEnum.Inch);
             Assert.Equal(Configuration.LinearMeasurementSystems.Inch, panel.LinearMeasurementSystem);
             Assert.Equal(3.5433, plugin.Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.Value, 4);
             Assert.Equal(-6, measurements.Accuracy.Value);
-            measurements.Linear.Value = CMMOBaseVarsT.LinearMeasurementsEnum.Metric;
+            ChooseLengthUnit(CMMOBaseVarsT.LinearMeasurementsEnum.Metric);
             Assert.Equal(Configuration.LinearMeasurementSystems.Millimetre, panel.LinearMeasurementSystem);
             Assert.Equal(90, plugin.Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.Value, 4);
             Assert.Equal(-8, measurements.Accuracy.Value);

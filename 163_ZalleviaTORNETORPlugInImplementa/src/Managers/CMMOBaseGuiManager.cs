@@ -365,7 +365,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
             SetupOnlineSubmenuCommands();
 
-            AddOnlineMenuCommand("MenuCommandMeasurements", "ShowMeasurementsDialog");
+            AddOnlineMenuCommand(Translations.MenuCommandMeasurements.ID, "ShowMeasurementsDialog");
             _menuCommandFirmwareUpdate = AddOnlineMenuCommand(Translations.MenuCommandFirmwareDownload.ID, "FirmwareUpdate");
         }
 

@@ -200,8 +200,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
             this.measurementsVar.DecimalPlaces[(int)this.measurementsVar.Rotative.Value].Velocity.DecimalPlaces.Value = (int)this.measurementUnitDefinitionUserControlAxisRotative.DecimalPlacesVelocityValue;
             this.measurementsVar.DecimalPlaces[(int)this.measurementsVar.Rotative.Value].Acceleration.DecimalPlaces.Value = (int)this.measurementUnitDefinitionUserControlAxisRotative.DecimalPlacesAccelerationValue;
 
-            // apply via reference
-            Params.CmmoBase.Plugin.SystemOfMeasurements.GetVar().GetValueFrom(this.measurementsVar.GetVar(), true);
+            // the decimal places and units chosen; the index, old index and accuracy that follow from them are the data manager's
+            Params.CmmoBase.Plugin.SystemOfMeasurements.DecimalPlaces.GetVar().GetValueFrom(this.measurementsVar.DecimalPlaces.GetVar(), true);
+            Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.Value = this.measurementsVar.Linear.Value;
+            Params.CmmoBase.Plugin.SystemOfMeasurements.Rotative.Value = this.measurementsVar.Rotative.Value;
         }
 
         /// <summary>
