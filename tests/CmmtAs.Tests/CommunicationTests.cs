@@ -31,8 +31,6 @@ namespace CmmtAs.Tests
 
             public Online(string address, Action<CmmtAsDrive> load = null)
             {
-                // the connect waits 2 s for its completion on the thread pool (see LogicTests.Connected)
-                System.Threading.ThreadPool.SetMinThreads(64, 64);
                 Drive = new CmmtAsDrive(IPAddress.Parse(address));
                 (load ?? CmmtAsDescription.LoadDefaults)(Drive);
                 var logger = new TestLogger();
@@ -40,6 +38,7 @@ namespace CmmtAs.Tests
                 Model = DataModelTests.LoadedModel(messenger);
                 var architecture = new Zallevia.Tool.CmmtAs.CmmtAsArchitectureSpecific();
                 Communication = new CmmtAsCommunication { Messenger = messenger, ArchitectureSpecificRequestDelegate = () => architecture };
+                RoomOnThePool();
                 var result = Communication.Connection.Connect(address, null, null);
                 Assert.True(result.IsOnline, string.Join(Environment.NewLine, logger.Lines));
                 Communication.Connection.StartJobServer();

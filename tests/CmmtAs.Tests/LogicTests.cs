@@ -45,13 +45,11 @@ namespace CmmtAs.Tests
         /// <summary>The logic connected to the drive stand-in, logged in with the user's name and password.</summary>
         internal static async Task<CmmtAsLogic> Connected(string address)
         {
-            // the connect waits 2 s for its completion on the thread pool, which also runs this test's task and the loops of
-            // the earlier tests' connections: the pool starts with as many threads as the machine has cores
-            System.Threading.ThreadPool.SetMinThreads(64, 64);
             var logic = Compose();
             Assert.True(logic.SetConnectionAddress(address));
             logic.GetToolValue(InternalParameterAddresses.I28).ObjectValue = "Admin";
             logic.GetToolValue(InternalParameterAddresses.I29).ObjectValue = "secret";
+            RoomOnThePool();
             Assert.True(await Task.Run(() => logic.Connect(true)));
             return logic;
         }

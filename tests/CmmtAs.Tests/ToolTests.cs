@@ -80,8 +80,7 @@ namespace CmmtAs.Tests
                 // the communication the tool composed checks the drive's description against the versions the
                 // architecture-specific services support
                 var communication = tool.GetCommunication();
-                // the connect waits 2 s for its completion on the thread pool (see LogicTests.Connected)
-                System.Threading.ThreadPool.SetMinThreads(64, 64);
+                TestLogger.RoomOnThePool();
                 Assert.True(communication.Connection.Connect(address, null, null).IsOnline);
                 communication.Connection.Disconnect();
                 host.DestroyHost();

@@ -34,19 +34,7 @@ namespace Drives.Tests
                 drive.SetParameter(0, 1235, 0, 0, BitConverter.GetBytes(7u));
                 var messenger = TestLogger.Messenger();
                 var connection = new DrivesTestConnection { Messenger = messenger, ConnectWithDeviceWithoutFileSystemEnabled = true };
-                // the connect waits 2 s for its completion on the thread pool, where the messengers' logging loops and the
-                // clients' job servers hold their threads for good; Mono's pool takes up SetMinThreads only once a work item
-                // ends and meanwhile adds a thread only every half second, so the test first waits until two work items (the
-                // new client's job server and the connect's completion) can run side by side
-                System.Threading.ThreadPool.SetMinThreads(64, 64);
-                var room = new System.Threading.CountdownEvent(2);
-                for (var i = 0; i < 2; i++)
-                {
-                    System.Threading.ThreadPool.QueueUserWorkItem(state => { room.Signal(); room.Wait(TimeSpan.FromSeconds(20)); });
-                }
-
-                Assert.True(room.Wait(TimeSpan.FromSeconds(20)), "no room on the thread pool");
-
+                TestLogger.RoomOnThePool();
                 var result = connection.Connect(address, null, null);
                 Assert.True(result.IsOnline);
                 Assert.Equal("CMMT-AS-C2-3A-PN-S1", result.NocCode);

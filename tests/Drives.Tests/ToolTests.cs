@@ -60,8 +60,7 @@ namespace Drives.Tests
             {
                 var connection = (DrivesTestConnection)communication.Connection;
                 connection.ConnectWithDeviceWithoutFileSystemEnabled = true;
-                // the connect waits 2 s for its completion on the thread pool (see CommunicationTests)
-                System.Threading.ThreadPool.SetMinThreads(64, 64);
+                TestLogger.RoomOnThePool();
                 Assert.True(connection.Connect(address, null, null).IsOnline);
                 connection.StartJobServer();
                 var login = new TaskCompletionSource<MethodReturnCode>();
