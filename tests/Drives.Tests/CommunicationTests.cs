@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
+using CmmtAs.Tests;
 using CmmtAsDriveStandIn;
 using Drives.TestTool;
 using Xunit;

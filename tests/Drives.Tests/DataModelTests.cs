@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using CmmtAs.Tests;
 using Xunit;
 using Zallevia.Tool.Drives.DataModelBase;
 using Zallevia.Tool.XMLHandler.XMLInterpreter;

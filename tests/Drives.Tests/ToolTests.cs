@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 using System.Windows.Threading;
+using CmmtAs.Tests;
 using CmmtAsDriveStandIn;
 using Drives.TestTool;
 using Xunit;

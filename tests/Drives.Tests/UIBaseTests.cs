@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using CmmtAs.Tests;
 using Xunit;
 using Zallevia.Tool.CommonUIComponents.Helpers;
 using Zallevia.Tool.Drives.Localisation;
