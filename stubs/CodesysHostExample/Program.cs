@@ -198,6 +198,7 @@ namespace CodesysHostExample
         {
             var answered = new HashSet<Form>();
             var activated = new Dictionary<Form, DateTime>();
+            var informedBeforeConnecting = new Dictionary<Form, int>();
             var downloading = new Dictionary<Form, int>();
             var ended = new Dictionary<Form, DateTime>();
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
@@ -207,7 +208,10 @@ namespace CodesysHostExample
                 {
                     // the firmware downloader: it connects when it is first activated, which a window manager does (Xvfb has
                     // none); once the device is connected the user picks the firmware file and starts the download, and closes
-                    // the downloader when the download has ended (the scan library's message tells) or when no connection came
+                    // the downloader when the download has ended (the scan library's message tells) or when no connection came.
+                    // The message that the device is connected comes from the connecting thread, possibly after the downloader
+                    // already shows the connection: the user takes note of it before picking the file (its message box would
+                    // stand in front), so that a message after the click is the download's end, not that one.
                     Button download = All(form).OfType<Button>().FirstOrDefault(b => b.Text == "Download Firmware");
                     if (download != null)
                     {
@@ -215,6 +219,7 @@ namespace CodesysHostExample
                         if (!activated.ContainsKey(form))
                         {
                             activated[form] = DateTime.Now;
+                            informedBeforeConnecting[form] = AnsweringMessageService.Informed;
                             typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
                         }
                         else if (downloading.ContainsKey(form))
@@ -229,12 +234,12 @@ namespace CodesysHostExample
                                 form.Close();
                             }
                         }
-                        else if (files.Enabled && files.SelectedItems.Count == 0 && files.Items.Count > 0)
+                        else if (AnsweringMessageService.Informed > informedBeforeConnecting[form] && files.Enabled && files.SelectedItems.Count == 0 && files.Items.Count > 0)
                         {
                             Console.WriteLine("Dialog '{0}': firmware file {1}", form.Text, files.Items[0].SubItems[2].Text);
                             files.Items[0].Selected = true;
                         }
-                        else if (download.Enabled)
+                        else if (AnsweringMessageService.Informed > informedBeforeConnecting[form] && download.Enabled)
                         {
                             downloading[form] = AnsweringMessageService.Informed;
                             Console.WriteLine("Dialog '{0}': {1}", form.Text, download.Text);
