@@ -180,7 +180,7 @@ namespace TornetorA.Tests
         }
 
         [Fact]
-        public void AMaximumCurrentARecordVelocityWithFractionsAndTheFeedConstantInInchComeBackUnchangedFromTheDevice()
+        public void AMaximumCurrentARecordVelocityWithFractionsAndTheFeedConstantInInchThenInMillimetreComeBackUnchangedFromTheDevice()
         {
             GoOnlineWithTheDevicesData();
             // the measured feed constant 90 mm is 3.5433 inch (in the decimal places -6)
@@ -201,6 +201,14 @@ namespace TornetorA.Tests
             plugin.CommManager.GoOffline();
             Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
             Assert.Equal(3.5433, plugin.Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.Value, 4);
+            Assert.Equal(3.5433, plugin.Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM2.Value, 4);
+            // back in millimetre and downloaded again: the axis' feed constant is 90 mm
+            plugin.Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.Value = CMMOBaseVarsT.LinearMeasurementsEnum.Metric;
+            ((DrivesDataManager)plugin.DataManager).SetTORNETORControlInDevice(true);
+            plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            plugin.CommManager.GoOffline();
+            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+            Assert.Equal(90, plugin.Params.CmmoBase.Data.Configuration.Axis.Feed.Value, 4);
         }
 
         [Fact]

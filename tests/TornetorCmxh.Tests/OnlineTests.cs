@@ -120,8 +120,16 @@ namespace TornetorCmxh.Tests
             Assert.True(io.Inputs.ControlEnable.Value);
             Assert.True(io.Inputs.RecordSelection1.Value && io.Inputs.Enable.Value && io.Outputs.Fault.Value && io.Outputs.LoadVoltage.Value);
             Assert.Equal(5, io.Inputs.RecordNumber.Value);
+            // in inch, a download under the tool's control writes the feed constants of both motors (30 mm is 1.1811 inch)
+            plugin.Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.Value = CMMOBaseVarsT.LinearMeasurementsEnum.Inch;
+            ((DrivesDataManager)plugin.DataManager).SetTORNETORControlInDevice(true);
+            plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
             plugin.CommManager.GoOffline();
             Assert.False(plugin.CommManager.Online);
+            // going online again reads them back
+            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+            Assert.Equal(1.1811, plugin.Params.CmmoBase.Device.Configuration.Axis.FeedM2.Value, 4);
+            plugin.CommManager.GoOffline();
         }
 
         [Fact]

@@ -122,6 +122,13 @@ namespace TornetorExcm.Tests
             drive.SetObject(0x2047, 2, FedpDrive.UInt08, new byte[] { 1 });
             plugin.CommManager.ExecuteSyncMethod("ReadIOBusStatus");
             Assert.True(plugin.Params.CmmoBase.Device.Status.IOBus.Inputs.ControlEnable.Value);
+            // in inch, a download under the tool's control writes the second motor's feed constant too (30 mm), which going online again reads back
+            plugin.Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.Value = CMMOBaseVarsT.LinearMeasurementsEnum.Inch;
+            ((DrivesDataManager)plugin.DataManager).SetTORNETORControlInDevice(true);
+            plugin.DataManager.SendCommand("DownloadCommand", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            plugin.CommManager.GoOffline();
+            Assert.True(plugin.CommManager.GoOnline(), string.Join(" | ", messages));
+            Assert.Equal(1.1811, plugin.Params.CmmoBase.Device.Configuration.Axis.FeedM2.Value, 4);
             plugin.CommManager.GoOffline();
             Assert.False(plugin.CommManager.Online);
         }

@@ -200,6 +200,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
     /// <summary>An axis (mechanics) of the drives database.</summary>
     public class Axis
     {
+        internal Axis Copy()
+        {
+            return (Axis)MemberwiseClone();
+        }
+
         public int Id { get; set; }
         /// <summary>The axis' number in the order system.</summary>
         public int? SapCacosId { get; set; }

@@ -172,15 +172,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
             get { return axes; }
         }
 
-        /// <summary>The axis with this id; null if the database has none.</summary>
+        /// <summary>The axis with this id, a record of the caller's own (as a query's); null if the database has none.</summary>
         public Axis GetAxisById(int id)
         {
-            return axes.FirstOrDefault(a => a.Id == id);
+            return GetAxisById((long)id);
         }
 
         public Axis GetAxisById(long id)
         {
-            return axes.FirstOrDefault(a => a.Id == id);
+            Axis axis = axes.FirstOrDefault(a => a.Id == id);
+            return axis != null ? axis.Copy() : null;
         }
 
         /// <summary>The axis' order text: its type code with the stroke (in the display unit, by its factor) or "-unlimited".</summary>
