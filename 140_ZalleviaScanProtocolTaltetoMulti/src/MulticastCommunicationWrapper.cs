@@ -74,7 +74,7 @@ namespace Zallevia.Scan.Protocol.Talteto.Multicast
             List<PLCInfoVersion2> found = new List<PLCInfoVersion2>();
             try
             {
-                using (UdpClient client = new UdpClient(new IPEndPoint(IPAddress.Any, 0)))
+                using (UdpClient client = OpenClient())
                 {
                     byte[] request = Encoding.ASCII.GetBytes(Prefix + "SCAN");
                     client.Send(request, request.Length, new IPEndPoint(IPAddress.Parse(ScanAddress), Port));
@@ -158,7 +158,7 @@ namespace Zallevia.Scan.Protocol.Talteto.Multicast
                 return false;
             try
             {
-                using (UdpClient client = new UdpClient(new IPEndPoint(IPAddress.Any, 0)))
+                using (UdpClient client = OpenClient())
                 {
                     client.Client.ReceiveTimeout = AnswerTimeout;
                     byte[] request = Encoding.ASCII.GetBytes(Prefix + command);
@@ -171,6 +171,18 @@ namespace Zallevia.Scan.Protocol.Talteto.Multicast
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// A client on a port of its own: without SO_REUSEADDR (Mono sets it on every socket), a port 0 bind may be given the port
+        /// of another socket bound with it, which then takes the answers sent to this client.
+        /// </summary>
+        private static UdpClient OpenClient()
+        {
+            UdpClient client = new UdpClient(AddressFamily.InterNetwork);
+            client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
+            client.Client.Bind(new IPEndPoint(IPAddress.Any, 0));
+            return client;
         }
 
         private static bool TryParse(byte[] datagram, string answer, out Dictionary<string, string> values)
