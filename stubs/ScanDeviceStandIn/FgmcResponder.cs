@@ -81,11 +81,23 @@ namespace ScanDeviceStandIn
         public FgmcResponder(List<FgmcDevice> devices, int port)
         {
             this.devices = devices;
-            udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
-            Port = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
+            // port 0: a free UDP port whose number is free for TCP too
+            while (true)
+            {
+                udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
+                Port = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
+                tcp = new TcpListener(IPAddress.Loopback, Port);
+                try
+                {
+                    tcp.Start();
+                    break;
+                }
+                catch (SocketException) when (port == 0)
+                {
+                    udp.Close();
+                }
+            }
             new Thread(Run) { IsBackground = true, Name = "FgmcResponder" }.Start();
-            tcp = new TcpListener(IPAddress.Loopback, Port);
-            tcp.Start();
             new Thread(Accept) { IsBackground = true, Name = "FgmcResponder.Tcp" }.Start();
         }
 

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using ScanDeviceStandIn;
 using Xunit;
 using Zallevia.Scan.DeviceTool;
@@ -26,13 +25,11 @@ namespace Scan.Tests
 
         public DevCmdDeviceToolTests()
         {
-            int port;
-            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-                port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
             var devices = FgmcDevice.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fgmc-devices.txt"));
             devices.ForEach(d => d.Ip = IPAddress.Loopback);
             (cmxx, cec) = (devices[0], devices[1]);
-            fgmc = new FgmcResponder(devices, port);
+            fgmc = new FgmcResponder(devices, 0);
+            int port = fgmc.Port;
             var keyDir = Path.Combine(home, ".mono", "registry", "CurrentUser", "software", "zallevia", "elrono");
             Directory.CreateDirectory(keyDir);
             File.WriteAllText(Path.Combine(keyDir, "values.xml"), "<values>\n" +

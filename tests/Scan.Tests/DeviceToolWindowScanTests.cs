@@ -33,20 +33,17 @@ namespace Scan.Tests
         public void ScanOnStartupFillsTheDeviceListPanel()
         {
             var dir = AppDomain.CurrentDomain.BaseDirectory;
-            int fgmcPort;
-            using (var probe = new System.Net.Sockets.UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-                fgmcPort = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
             var domain = AppDomain.CreateDomain("devicetool-window", null, new AppDomainSetup { ApplicationBase = dir });
             try
             {
                 using (var netscan = new StandIn())
                 using (var way = new WayResponder(WayDevice.Load(Path.Combine(dir, "way-devices.txt")), 0))
-                using (var fgmc = new FgmcResponder(new List<FgmcDevice>(), fgmcPort)
+                using (var fgmc = new FgmcResponder(new List<FgmcDevice>(), 0)
                     { Sbox = new SboxResponder(SboxDevice.Load(Path.Combine(dir, "sbox-devices.txt"))) })
                 {
                     Environment.SetEnvironmentVariable("WAY_STANDIN_ENDPOINT", "127.0.0.1:" + way.Port);
                     domain.ExecuteAssembly(typeof(CommandLineHandler).Assembly.Location, new[] { "/Version" }); // the tool becomes the entry assembly
-                    domain.SetData("FGMC.Port", fgmcPort);
+                    domain.SetData("FGMC.Port", fgmc.Port);
                     domain.SetData("Netscan", netscan.Netscan.Port);
                     domain.DoCallBack(ScanInWindow);
                 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using ScanDeviceStandIn;
 using Xunit;
@@ -17,26 +16,34 @@ using Zallevia.Sys.Persistance;
 namespace Scan.Tests
 {
     /// <summary>
-    /// The generic protocol stand-in on a loopback port; the protocol port setting (FGMC.Port) points the commands at it.
+    /// The generic protocol stand-in on a loopback port; the protocol port setting (FGMC.Port) points the commands at it. The
+    /// protocol reads that setting once per process, so one responder serves every fixture (a port let go between two of them
+    /// may be taken by another process meanwhile); each fixture gives it the devices of the list afresh.
     /// </summary>
-    public sealed class FgmcStandIn : IDisposable
+    public sealed class FgmcStandIn
     {
+        private static readonly List<FgmcDevice> devices = new List<FgmcDevice>();
+        private static FgmcResponder responder;
+
         public FgmcStandIn()
         {
-            int port;
-            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-                port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
-            if (!Settings.Contains("FGMC.Port"))
-                Settings.Add(new Setting("FGMC.Port", typeof(int), false) { DefaultValue = port });
-            Devices = FgmcDevice.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fgmc-devices.txt"));
-            Responder = new FgmcResponder(Devices, Settings.Get("FGMC.Port").GetIntValue());
+            lock (devices)
+            {
+                devices.Clear();
+                devices.AddRange(FgmcDevice.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fgmc-devices.txt")));
+                if (responder == null)
+                {
+                    responder = new FgmcResponder(devices, Settings.Contains("FGMC.Port") ? Settings.Get("FGMC.Port").GetIntValue() : 0);
+                    if (!Settings.Contains("FGMC.Port"))
+                        Settings.Add(new Setting("FGMC.Port", typeof(int), false) { DefaultValue = responder.Port });
+                }
+                responder.Sbox = null;
+            }
         }
 
-        public List<FgmcDevice> Devices { get; }
+        public List<FgmcDevice> Devices => devices;
 
-        public FgmcResponder Responder { get; }
-
-        public void Dispose() => Responder.Dispose();
+        public FgmcResponder Responder => responder;
     }
 
     [Collection("standin")]
