@@ -68,15 +68,12 @@ namespace Scan.Tests
             var keyDir = Path.Combine(home, ".mono", "registry", "CurrentUser", "software", "zallevia", "elrono");
             Directory.CreateDirectory(keyDir);
             var dir = AppDomain.CurrentDomain.BaseDirectory;
-            int fgmcPort;
-            using (var probe = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
-                fgmcPort = ((System.Net.IPEndPoint)probe.Client.LocalEndPoint).Port;
             var wayDevices = ScanDeviceStandIn.WayDevice.Load(Path.Combine(dir, "way-devices.txt"));
             var fgmcDevices = ScanDeviceStandIn.FgmcDevice.Load(Path.Combine(dir, "fgmc-devices.txt"));
             fgmcDevices.ForEach(d => d.Ip = System.Net.IPAddress.Loopback);
             using (var standIn = new StandIn())
             using (var way = new ScanDeviceStandIn.WayResponder(wayDevices, 0))
-            using (var fgmc = new ScanDeviceStandIn.FgmcResponder(fgmcDevices, fgmcPort)
+            using (var fgmc = new ScanDeviceStandIn.FgmcResponder(fgmcDevices, 0)
                 { Sbox = new ScanDeviceStandIn.SboxResponder(ScanDeviceStandIn.SboxDevice.Load(Path.Combine(dir, "sbox-devices.txt"))) })
             using (var talteto = new ScanDeviceStandIn.TaltetoResponder(ScanDeviceStandIn.TaltetoDevice.Load(Path.Combine(dir, "talteto-devices.txt")), 0))
             {
@@ -86,7 +83,7 @@ namespace Scan.Tests
                     "<value name=\"FGMC.ScanAddress\" type=\"string\">127.0.0.1</value>\n" +
                     "<value name=\"Talteto.ScanAddress\" type=\"string\">127.0.0.1</value>\n" +
                     "<value name=\"Talteto.Port\" type=\"string\">" + talteto.Port + "</value>\n" +
-                    "<value name=\"FGMC.Port\" type=\"string\">" + fgmcPort + "</value>\n</values>\n");
+                    "<value name=\"FGMC.Port\" type=\"string\">" + fgmc.Port + "</value>\n</values>\n");
                 int exit = Run("/ConsoleScan ALL /SearchTime 3", out string output,
                     new KeyValuePair<string, string>("HOME", home),
                     new KeyValuePair<string, string>("WAY_STANDIN_ENDPOINT", "127.0.0.1:" + way.Port));
