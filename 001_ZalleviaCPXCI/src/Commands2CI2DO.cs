@@ -39,9 +39,9 @@ namespace Zallevia.CPX.CI {
                 // BR2 is polled at most 5 more times with 50 ms between tries, so the wait is
                 // bounded at about 300 ms including the first sleep.
                 int i = 5;
-                // Send is called before the counter is checked, so one extra BR2 is sent when the
+                // The counter is checked before Send is called, so no BR2 is sent once the
                 // counter runs out.
-                while (c.Send("BR2", out result) && i-- > 0) {
+                while (i-- > 0 && c.Send("BR2", out result)) {
                     string[] res = result.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                     // A reply counts as ready only with exactly three fields and a first field of
                     // "0". Anything else is retried.
