@@ -119,9 +119,7 @@ namespace Zallevia.CPX.CI
         public static bool IsInputChannelForced(this ICIConnection c, int moduleNumber, int channelNumber)
         {
             string result;
-            // The early return happens only if the send failed and the reply is not "OK" or empty;
-            // a failed send with an empty reply still goes on.
-            if (!c.Send(string.Format("FE{0}.{1}", moduleNumber, channelNumber), out result) && !CITools.CheckResult(result))
+            if (!c.Send(string.Format("FE{0}.{1}", moduleNumber, channelNumber), out result) || result == null)
                 return false;
 
             // Any reply other than "d", in any case, counts as forced, including "OK" or an empty
@@ -132,7 +130,7 @@ namespace Zallevia.CPX.CI
         public static bool IsOutputChannelForced(this ICIConnection c, int moduleNumber, int channelNumber)
         {
             string result;
-            if (!c.Send(string.Format("FA{0}.{1}", moduleNumber, channelNumber), out result) && !CITools.CheckResult(result))
+            if (!c.Send(string.Format("FA{0}.{1}", moduleNumber, channelNumber), out result) || result == null)
                 return false;
 
             return !result.Equals("d", StringComparison.OrdinalIgnoreCase);
