@@ -150,8 +150,8 @@ namespace Zallevia.CPX.CI {
                 return true;
             } catch {
             }
-            // This path is reached only through an exception, and it also returns true.
-            return true;
+            // This path is reached only through an exception, and it returns false.
+            return false;
         }
 
         #endregion
