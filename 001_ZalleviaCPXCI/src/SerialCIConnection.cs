@@ -24,6 +24,7 @@ namespace Zallevia.CPX.CI {
             return Open(portName, 100);
         }
         public bool Open(String portName, int timeout) {
+            Close();
             try {
                 port = new SerialPort(portName) {
                     ReadTimeout = timeout,
