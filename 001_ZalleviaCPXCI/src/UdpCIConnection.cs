@@ -83,8 +83,12 @@ namespace Zallevia.CPX.CI {
             set
             {
                 // Setting the address replaces the client and connects to port 991 on that host.
-                // The old client is not closed.
+                // The old client is closed once the new one has been created.
+                UdpClient oldClient = udpClient;
                 udpClient = new UdpClient(value, 991);
+                if (oldClient != null) {
+                    oldClient.Close();
+                }
                 udpClient.Client.SendTimeout = 1000;
                 udpClient.Client.ReceiveTimeout = 1000;
             }
