@@ -57,12 +57,14 @@ namespace Zallevia.CPX.Control.View
         }
 
         /// <summary>
-        /// Clearing the items fires this with no selection, so the cast yields null and the
-        /// dictionary lookup throws; this depends on the order in which items are cleared and
+        /// Clearing the items fires this with no selection, so the cast yields null; that case is
+        /// skipped and the list is taken once an item is selected again after the items are
         /// refilled.
         /// </summary>
         private void comboBoxFilter_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (comboBoxFilter.SelectedItem == null)
+                return;
             CurrentList = this.Catalog.ModulLists[(String)comboBoxFilter.SelectedItem];
         }
 
