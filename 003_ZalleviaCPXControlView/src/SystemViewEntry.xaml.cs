@@ -28,6 +28,11 @@ namespace Zallevia.CPX.Control.View
 
         void SystemViewEntry_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
+            SystemViewEntryViewModel oldVm = e.OldValue as SystemViewEntryViewModel;
+            if (oldVm != null)
+            {
+                oldVm.Module.ChannelChanged -= new EventHandler(module_ChannelChanged);
+            }
 
             SystemViewEntryViewModel vm = this.DataContext as SystemViewEntryViewModel;
             if (vm == null)
@@ -35,9 +40,8 @@ namespace Zallevia.CPX.Control.View
                 return;
             }
 
-            // The handler is added on every DataContext change and never removed from an earlier
-            // module; the old module can still fire it, but it always reads the current
-            // DataContext.
+            // The handler is added on every DataContext change and removed from the earlier
+            // module above; it always reads the current DataContext.
             vm.Module.ChannelChanged += new EventHandler(module_ChannelChanged);
             // Draws the image once at once, since no ChannelChanged event may follow the new
             // DataContext.
