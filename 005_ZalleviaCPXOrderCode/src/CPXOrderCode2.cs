@@ -105,7 +105,7 @@ namespace Zallevia.CPX.OrderCode
 
                 // Options are consumed until the remaining text starts with something that is not
                 // an option, which is where the next module or quantity begins.
-                while(options.Exists(x=>rest.StartsWith(x))){
+                while(options.Exists(x=>rest.StartsWith(x)) && !moduleCodes.Keys.Any(k => rest.StartsWith(k) && k.Length > options.First(x=>rest.StartsWith(x)).Length)){
                     var tmpOption = options.First(x=>rest.StartsWith(x));
                     if (moduleTmp != null)
                     {
@@ -511,10 +511,9 @@ namespace Zallevia.CPX.OrderCode
 
             while (rest.Length > 0)
             {
-                multiplier = getMultiplier(code);
-                // Types are not ordered by length, so the first listed match wins: "JO" is read as
-                // "J" and "MS" as "M", leaving the rest for the next scan.
-                var valveCode = Valve.Types.FirstOrDefault(x => rest.StartsWith(x));
+                multiplier = getValveMultiplier(code);
+                // Types are tried longest first, so "JO" wins over "J" and "MS" over "M".
+                var valveCode = Valve.Types.OrderByDescending(x => x.Length).FirstOrDefault(x => rest.StartsWith(x));
                 rest = rest.Substring(valveCode.Length);
                 Valve valve = null;
                 for (int i = 0; i < multiplier; i++)
@@ -528,8 +527,10 @@ namespace Zallevia.CPX.OrderCode
                 code = "";
                 while (!Valve.Types.Exists(x=>rest.StartsWith(x)) && rest.Length > 0)
                 {
-                    code += rest.Substring(0, 1);
-                    rest = rest.Substring(1);
+                    var optionKey = valve.Options.Select(o => o.Key).OrderByDescending(k => k.Length).FirstOrDefault(k => rest.StartsWith(k));
+                    var take = optionKey != null ? optionKey.Length : 1;
+                    code += rest.Substring(0, take);
+                    rest = rest.Substring(take);
                     
                 }
 
@@ -622,6 +623,15 @@ namespace Zallevia.CPX.OrderCode
                 }
             }
             return multiplier;
+        }
+
+        private int getValveMultiplier(string text)
+        {
+            foreach (var key in new Valve("").Options.Select(o => o.Key).OrderByDescending(k => k.Length))
+            {
+                text = text.Replace(key, "");
+            }
+            return getMultiplier(text);
         }
     }
 
