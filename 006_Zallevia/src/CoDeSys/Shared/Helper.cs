@@ -421,7 +421,7 @@ namespace Zallevia.CoDeSys.Shared
             {
                 if (description.DeviceIdentification.Type == type && description.DeviceIdentification.Id == id)
                 {
-                    if (version == null || description.DeviceIdentification.Version.StartsWith(version))
+                    if (version == null || description.DeviceIdentification.Version == version || description.DeviceIdentification.Version.StartsWith(version + "."))
                     {
                         if (retDescription == null || new Version(description.DeviceIdentification.Version) > new Version(retDescription.DeviceIdentification.Version))
                             retDescription = description;
