@@ -103,10 +103,12 @@ namespace Zallevia.Cloud.Client
                 // Returns a result with neither Data nor ResponseInfo set, so callers cannot tell
                 // this case from other failures by status code.
                 Log.Warn($"No redirection location ({fileLocation}) or x-api-key found");
+                message.Dispose();
 
                 return serviceResult;
             }
 
+            message.Dispose();
              Log.Debug($"Try to acquire file from redirected location: {fileLocation}");
 
             // The second request goes through SecondaryClient, so that client must be set before
@@ -116,7 +118,7 @@ namespace Zallevia.Cloud.Client
                 // Every X-API-KEY value returned by the first response is copied onto the
                 // redirected request.
                 requestMessage.Headers.Add("X-API-KEY", apiKeyValues);
-                // This response is not disposed, because the stream handed to the caller reads
+                // On success this response is not disposed, because the stream handed to the caller reads
                 // from it; the caller owns RemoteStream and must dispose it.
                 var response = await SecondaryClient.SendAsync(requestMessage, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
 
@@ -136,6 +138,7 @@ namespace Zallevia.Cloud.Client
                 else
                 {
                     Log.Warn($"Fail to download file from location {fileLocation}");
+                    response.Dispose();
                     serviceResult.ResponseInfo = new HttpResponseInfo(
                         uri,
                         response.StatusCode, HttpRequestStatusType.Error);
