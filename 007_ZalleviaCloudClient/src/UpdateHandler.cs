@@ -63,9 +63,11 @@ namespace Zallevia.Cloud.Client
 
         public async Task DeleteJobAsync(long id, CancellationToken cancellationToken)
         {
-            // The status and body are ignored here, so a failed delete does not raise an
-            // exception.
-            await HttpAction(cancellationToken, id.ToString(), ActionMode.Delete);
+            // Any status outside 2xx is thrown, with the response body as the exception
+            // message.
+            var (content, httpStatus) = await HttpAction(cancellationToken, id.ToString(), ActionMode.Delete);
+            if ((int)httpStatus < 200 || (int)httpStatus > 299)
+                throw new HttpRequestException(content);
         }
 
         private static Content ProxyContent(string content)
