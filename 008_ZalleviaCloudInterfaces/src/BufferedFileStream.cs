@@ -48,9 +48,8 @@ namespace Zallevia.Cloud.Interfaces
 		}
 
 		/// <summary>
-		/// Hides Stream.Dispose rather than overriding it, so this body runs only when the
-		/// variable's static type is BufferedFileStream; a using block or a call through Stream
-		/// skips the file deletion.
+		/// Hides Stream.Dispose rather than overriding it; a using block or a call through Stream
+		/// reaches this body through Close and Dispose(bool).
 		/// </summary>
 		public new void Dispose()
 		{
@@ -146,11 +145,23 @@ namespace Zallevia.Cloud.Interfaces
 			{
 				// in event that the stream is closed
 			}
+
+			base.Close();
 		}
 
-		public override Task CopyToAsync(Stream destination, int bufferSize, CancellationToken cancellationToken)
+		protected override void Dispose(bool disposing)
 		{
-			return _internalStream.CopyToAsync(destination, bufferSize, cancellationToken);
+			if (disposing) Dispose();
+		}
+
+		public override async Task CopyToAsync(Stream destination, int bufferSize, CancellationToken cancellationToken)
+		{
+			_internalStream.Close();
+
+			using (FileStream tempStream = new FileStream(_tempFile.ToString(), FileMode.Open, FileAccess.Read))
+			{
+				await tempStream.CopyToAsync(destination, bufferSize, cancellationToken);
+			}
 		}
 
 		public override IAsyncResult BeginRead(byte[] buffer, int offset, int count, AsyncCallback callback, object state)
