@@ -31,10 +31,10 @@ namespace Zallevia.Cloud.Interfaces
         public string OriginalName { get; set; }
         public bool IsDisposed { get; private set; }
         /// <summary>
-        /// Reads the buffer's array size while a stream exists, else the array given to the
-        /// constructor, else 0.
+        /// Reads the number of bytes stored in the stream while one exists, else the array given
+        /// to the constructor, else 0.
         /// </summary>
-        public long Length => _stream?.GetBuffer().Length ?? _data?.Length ?? 0;
+        public long Length => _stream?.ToArray().Length ?? _data?.Length ?? 0;
 
         public Stream Open()
         {
@@ -49,9 +49,9 @@ namespace Zallevia.Cloud.Interfaces
             }
             else if (_stream.IsDisposed)
             {
-                // GetBuffer still returns the array after disposal, so the same bytes carry over
+                // ToArray still returns the stored bytes after disposal, so the same bytes carry over
                 // into the new stream.
-                _stream = new InternalMemoryStream(_stream.GetBuffer());
+                _stream = new InternalMemoryStream(_stream.ToArray());
             }
             else
             {
@@ -77,7 +77,7 @@ namespace Zallevia.Cloud.Interfaces
             }
 
             /// <summary>
-            /// publiclyVisible is true so GetBuffer works for Length and for reopening. The stream
+            /// publiclyVisible is true so GetBuffer works on the stream. The stream
             /// wraps the given array without growing it, so writes cannot go past its length.
             /// </summary>
             public InternalMemoryStream(byte[] data)
