@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 
 namespace Zallevia.Cloud.Interfaces
 {
@@ -22,9 +23,8 @@ namespace Zallevia.Cloud.Interfaces
             {
                 throw new ArgumentNullException(nameof(model));
             }
-            // Throws when ProductIdentifiers is empty, since index zero is read before the null
-            // check.
-            PartNumber = model.ProductIdentifiers[0]?.PartNumber;
+            // Takes the part number of the first identifier, or null when there is none.
+            PartNumber = model.ProductIdentifiers.FirstOrDefault()?.PartNumber;
             DocumentTypeId = model.TypeId;
             Language = model.Language;
             Id = model.Id;
