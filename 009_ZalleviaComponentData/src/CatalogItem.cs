@@ -248,7 +248,7 @@ namespace Zallevia.ComponentData
             var allEcs = ecs.Safe().Flatten(item => item.Children.Safe()).ToList();
             // The main component is added only when the list does not already hold it, so its
             // connectors are not counted twice.
-            if (mainEC != null && (ecs == null || !ecs.Contains(mainEC)))
+            if (mainEC != null && !allEcs.Contains(mainEC))
             {
                 allEcs.Add(mainEC);
             }
