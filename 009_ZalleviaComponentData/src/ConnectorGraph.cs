@@ -91,9 +91,8 @@ namespace Zallevia.ComponentData
         /// <inheritdoc />
         public Connection OutEdge(Connector v, int index)
         {
-            // Unlike OutEdges, this scans every edge of the graph, so index positions follow the
-            // order of Edges and each call costs a full enumeration.
-            return Edges.Where(e => e.SourceConnector == v).ElementAt(index);
+            // Index positions follow the order of OutEdges.
+            return OutEdges(v).ElementAt(index);
         }
 
         #endregion
@@ -164,12 +163,11 @@ namespace Zallevia.ComponentData
                 // re-enumerated for each of the four sums.
                 var components = _componentGraph.Vertices.ToList();
                 var allEngineeringComponents = components.SelectMany(c => c.EngineeringComponents.Flatten(ec => ec.Children)).ToList();
-                // Backplane links are counted from the flattened list across all components, so
-                // the last module of one component pairs with the first of the next, unlike
-                // GetBackplaneEdges(component).
+                // Backplane links are counted per component, as in GetBackplaneEdges(component),
+                // so no link crosses two components.
                 return _componentGraph.EdgeCount
                        + components.Sum(c => c.Connections.Count)
-                       + GetBackplaneEdges(allEngineeringComponents).Count()
+                       + GetBackplaneEdges().Count()
                        + allEngineeringComponents.Sum(ec => ec.Connections.Count);
             }
         }
@@ -185,7 +183,7 @@ namespace Zallevia.ComponentData
                 // EdgeCount as long as the sources do not change between calls.
                 return _componentGraph.Edges
                                       .Concat(components.SelectMany(c => c.Connections))
-                                      .Concat(GetBackplaneEdges(allEngineeringComponents))
+                                      .Concat(GetBackplaneEdges())
                                       .Concat(allEngineeringComponents.SelectMany(ec => ec.Connections));
             }
         }
