@@ -45,14 +45,13 @@ namespace Zallevia.ComponentData
         /// <inheritdoc />
         public IConnector Add(Guid connectorId, LocalizedString connectorName, ConnectorRole role, Guid connectionType, ConnectorConstraintList constraints = null, ConnectorActions actions = ConnectorActions.None)
         {
-            // The constraints argument is not applied; the new connector's Constraints is set to
-            // null.
+            // The constraints argument is applied to the new connector as given.
             var item = new Connector(connectorId)
                        {
                            Name = connectorName,
                            Role = role,
                            ConnectionType = connectionType,
-                           Constraints = null,
+                           Constraints = constraints,
                            Actions = actions
                        };
             // Returns null when the base list rejects the item, for example a duplicate.
