@@ -37,10 +37,10 @@ namespace Zallevia.ComponentData
         {
             unchecked
             {
-                // Throws if any of the three members is null, which the second constructor allows;
+                // A null member, which the second constructor allows, hashes as zero;
                 // XOR means equal members in swapped roles hash alike, while Equals still tells
                 // them apart.
-                return Component.GetHashCode() ^ EngineeringComponent.GetHashCode() ^ Connector.GetHashCode();
+                return (Component?.GetHashCode() ?? 0) ^ (EngineeringComponent?.GetHashCode() ?? 0) ^ (Connector?.GetHashCode() ?? 0);
             }
         }
 
