@@ -135,31 +135,29 @@ namespace Zallevia.ComponentData
 			get { return _product; }
 			set
 			{
-				SetProperty(ref _product, value);
-
 				// Only registration in the lookup is skipped here; the product itself is still
 				// assigned.
-				if (_product == null || _productLookup == null)
+				if (value != null && _productLookup != null)
 				{
-					return;
+					// Find and add run in one upgradeable read so two components cannot register the
+					// same id twice between the check and the add.
+					_productLookup.DoUpgradeableRead(() =>
+					{
+						EngineeringProduct found;
+						if (!_productLookup.FindItem(value.Id, out found))
+						{
+							_productLookup.Add(value);
+						}
+						else if (!ReferenceEquals(found, value))
+						{
+							// Another instance with the same id is already registered; this throws
+							// before the field is set, so Product keeps its previous instance.
+							throw new InvalidOperationException("Product ID already exists");
+						}
+					});
 				}
 
-				// Find and add run in one upgradeable read so two components cannot register the
-				// same id twice between the check and the add.
-				_productLookup.DoUpgradeableRead(() =>
-				{
-					EngineeringProduct found;
-					if (!_productLookup.FindItem(_product.Id, out found))
-					{
-						_productLookup.Add(_product);
-					}
-					else if (!ReferenceEquals(found, _product))
-					{
-						// Another instance with the same id is already registered; this throws
-						// after the field has been set, so Product keeps the rejected instance.
-						throw new InvalidOperationException("Product ID already exists");
-					}
-				});
+				SetProperty(ref _product, value);
 			}
 		}
 
@@ -303,13 +301,6 @@ namespace Zallevia.ComponentData
 			//Apply new Icon (can be null if a product is set)
 			_iconMarkup = data.IconMarkup;
 
-			//Check if icon changed
-			if (IconMarkup != iconMarkup)
-			{
-				// => image changed
-				RaisePropertyChanged(nameof(IconMarkup));
-			}
-
 			// Connectors come before connections, which refer to them.
 			Connectors.ImportData(data.Connectors, importCache, idOverrideFunc);
 			Connections.ImportData(data.Connections, importCache, idOverrideFunc);
@@ -353,6 +344,13 @@ namespace Zallevia.ComponentData
 			else
 			{
 				Product = null;
+			}
+
+			//Check if icon changed
+			if (IconMarkup != iconMarkup)
+			{
+				// => image changed
+				RaisePropertyChanged(nameof(IconMarkup));
 			}
 
 			// Base import runs last, after product and connectors are set up, so children are
