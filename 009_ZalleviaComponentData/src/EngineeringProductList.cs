@@ -96,15 +96,16 @@ namespace Zallevia.ComponentData
             {
                 // An invalid pattern throws here, before any product is examined.
                 var partNumberRegexTmp = new Regex(partNumberRegex);
-                // A product whose part number is null makes IsMatch throw when the result is
-                // enumerated.
-                foundProducts = foundProducts.Where(product => partNumberRegexTmp.IsMatch(product.PartNumber));
+                // A product whose part number is null never matches a part number pattern.
+                foundProducts = foundProducts.Where(product =>
+                    product.PartNumber != null && partNumberRegexTmp.IsMatch(product.PartNumber));
             }
 
             if (orderCodeRegex != null)
             {
                 var orderCodeRegexTmp = new Regex(orderCodeRegex);
-                foundProducts = foundProducts.Where(product => orderCodeRegexTmp.IsMatch(product.OrderCode));
+                foundProducts = foundProducts.Where(product =>
+                    product.OrderCode != null && orderCodeRegexTmp.IsMatch(product.OrderCode));
             }
 
             return foundProducts;
