@@ -354,7 +354,7 @@ namespace Zallevia.ComponentData
                     Monitor.PulseAll(_readLock);
                 }
             }
-            else if (currentThreadId != _upgradeableReadThreadId)
+            if (currentThreadId != _upgradeableReadThreadId)
             {
                 // Write exit of upgradeable write, let upgradeable read exit take care of waiting threads (deadlock prevention)
                 if (_upgradeableReadWaitingCount > 0)
