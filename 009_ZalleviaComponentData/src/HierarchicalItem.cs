@@ -83,16 +83,15 @@ namespace Zallevia.ComponentData
 
                 // The collection is created lazily; several threads may race to build it.
                 var children = CreateChildren(this);
+                children.Changing += Children_Changing;
+                children.Changed += Children_Changed;
 
-                // Only the winning collection gets the event handlers, so parents are assigned
-                // through one collection only.
-                if (Interlocked.CompareExchange(ref _children, children, null) == null)
+                // Handlers are attached before the collection is published; only the winning collection
+                // keeps them, so parents are assigned through one collection only.
+                if (Interlocked.CompareExchange(ref _children, children, null) != null)
                 {
-                    _children.Changing += Children_Changing;
-                    _children.Changed += Children_Changed;
-                }
-                else
-                {
+                    children.Changing -= Children_Changing;
+                    children.Changed -= Children_Changed;
                     // One thread has won, some other thread's created child collection is not attached to us
                     children.Parent = null;
                 }
