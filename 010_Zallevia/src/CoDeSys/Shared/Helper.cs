@@ -221,7 +221,7 @@ namespace Zallevia.CoDeSys.Shared
             {
                 if (dd.DeviceIdentification.Type == type && dd.DeviceIdentification.Id == id)
                 {
-                    if (version == null || dd.DeviceIdentification.Version.StartsWith(version))
+                    if (version == null || dd.DeviceIdentification.Version == version || dd.DeviceIdentification.Version.StartsWith(version + "."))
                     {
                         // System.Version throws on a version string it cannot parse, so one
                         // malformed repository entry with this type and id aborts the whole
