@@ -150,10 +150,13 @@ namespace Zallevia.CoDeSys.Shared
         // An Id without a space yields 0, the same result as a null device.
         if (result.Length > 1)
         {
-          // Parsing throws FormatException for non-hex text, including the empty token left by two
-          // consecutive spaces, and OverflowException beyond eight hex digits; eight digits with
+          // Parsing yields 0 for non-hex text, including the empty token left by two
+          // consecutive spaces, and beyond eight hex digits; eight digits with
           // the top bit set come out negative, e.g. FFFFFFFF gives -1.
-          ret = int.Parse(result[1], System.Globalization.NumberStyles.HexNumber);
+          if (!int.TryParse(result[1], System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out ret))
+          {
+            ret = 0;
+          }
         }
       }
       return ret;
