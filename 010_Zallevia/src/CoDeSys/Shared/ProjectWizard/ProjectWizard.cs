@@ -276,7 +276,7 @@ namespace Zallevia.CoDeSys.Shared.ProjectWizard
 				// Sorting ascending by version is what lets Array.FindLast below pick the newest
 				// matching library; with several "Standard" entries from "System", the last one
 				// after the sort has the highest version.
-				Array.Sort(installedLibs, delegate(IManagedLibrary libA, IManagedLibrary libB) { return libA.Version.CompareTo(libB.Version); });
+				Array.Sort(installedLibs, delegate(IManagedLibrary libA, IManagedLibrary libB) { if (libA.Version == null) return libB.Version == null ? 0 : -1; if (libB.Version == null) return 1; return libA.Version.CompareTo(libB.Version); });
 
 				ILibraryLoader libraryLoader = (ILibraryLoader)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(ILibraryLoader).FullName);
 
