@@ -35,6 +35,11 @@ namespace Zallevia.CustomControls
             {
                 _templateRoot = Template.FindName("PART_templateRoot", this) as Border;
             }
+
+            if (_templateRoot != null && IsCollapsed)
+            {
+                ExpandCollapseAnimation.Collapse(_templateRoot);
+            }
         }
 
         void CloseButtonClick(object sender, RoutedEventArgs e)
@@ -65,8 +70,7 @@ namespace Zallevia.CustomControls
             if (!(source is InfoBox infoBox))
                 return;
 
-            // Changes before the template is applied are ignored, so a box set collapsed early is
-            // not collapsed visually.
+            // Changes before the template is applied are picked up in OnApplyTemplate.
             if (infoBox._templateRoot == null)
                 return;
 
