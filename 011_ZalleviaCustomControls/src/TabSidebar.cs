@@ -50,7 +50,7 @@ namespace Zallevia.CustomControls
             }
 
             var contentPresenter = FindVisualChild<ContentPresenter>(_selectedListBoxItem);
-            if (contentPresenter == null)
+            if (contentPresenter == null || VisualTreeHelper.GetChildrenCount(contentPresenter) == 0)
             {
                 Dispatcher.CurrentDispatcher.BeginInvoke(new System.Action(UpdateSelectedItem), DispatcherPriority.ApplicationIdle);
                 return;
