@@ -76,7 +76,7 @@ namespace Zallevia.CustomControls
 
             // Handled mouse-down events still reach this handler, so a click inside the content
             // host can move focus into the box.
-            _contentHost?.AddHandler(MouseLeftButtonDownEvent, new RoutedEventHandler(ContentHostOnMouseLeftButtonDown));
+            _contentHost?.AddHandler(MouseLeftButtonDownEvent, new RoutedEventHandler(ContentHostOnMouseLeftButtonDown), true);
         }
 
         private void ContentHostOnMouseLeftButtonDown(object sender, RoutedEventArgs routedEventArgs)
