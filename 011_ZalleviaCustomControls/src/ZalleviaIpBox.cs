@@ -24,6 +24,8 @@ namespace Zallevia.CustomControls
         public static readonly DependencyProperty IpAddressProperty;
         public static readonly DependencyProperty IsReadOnlyProperty;
 
+        private bool _settingOctets;
+
 
         static ZalleviaIpBox()
         {
@@ -64,6 +66,10 @@ namespace Zallevia.CustomControls
 
             // Handlers sit on the control, so they catch events bubbling up from every octet box,
             // and OriginalSource tells which box sent them.
+            RemoveHandler(GotFocusEvent, new RoutedEventHandler(OctetGotFocusEvent));
+            RemoveHandler(PreviewKeyDownEvent, new RoutedEventHandler(OctetPreviewKeyDownEvent));
+            RemoveHandler(PreviewKeyUpEvent, new RoutedEventHandler(OctetPreviewKeyUpEvent));
+            DataObject.RemovePastingHandler(this, OnPasteIp);
             AddHandler(GotFocusEvent, new RoutedEventHandler(OctetGotFocusEvent));
             AddHandler(PreviewKeyDownEvent, new RoutedEventHandler(OctetPreviewKeyDownEvent));
             AddHandler(PreviewKeyUpEvent, new RoutedEventHandler(OctetPreviewKeyUpEvent));
@@ -207,15 +213,19 @@ namespace Zallevia.CustomControls
                 return;
             }
 
-            me.CheckAndSetIpAddress();
+            if (!me._settingOctets)
+                me.CheckAndSetIpAddress();
         }
 
         private void CheckAndSetIpAddress()
         {
-            // A set of empty octets gives "..." which fails to parse, so a partly filled box
-            // clears IpAddress.
-            if (IPAddress.TryParse($"{Octet0}.{Octet1}.{Octet2}.{Octet3}", out var ip))
+            // An empty octet fails to parse, so a partly filled box clears IpAddress.
+            if (byte.TryParse(Octet0, NumberStyles.None, CultureInfo.InvariantCulture, out var b0) &&
+                byte.TryParse(Octet1, NumberStyles.None, CultureInfo.InvariantCulture, out var b1) &&
+                byte.TryParse(Octet2, NumberStyles.None, CultureInfo.InvariantCulture, out var b2) &&
+                byte.TryParse(Octet3, NumberStyles.None, CultureInfo.InvariantCulture, out var b3))
             {
+                var ip = new IPAddress(new[] { b0, b1, b2, b3 });
                 // Skipping an equal address avoids a pointless write back to the two-way binding.
                 if (!ip.Equals(IpAddress))
                     IpAddress = ip;
@@ -241,10 +251,21 @@ namespace Zallevia.CustomControls
 
             // Invariant culture keeps digits plain so the octet callback parses them back the same
             // way.
-            dependencyObject.SetValue(Octet0Property, bytes[0].ToString(CultureInfo.InvariantCulture));
-            dependencyObject.SetValue(Octet1Property, bytes[1].ToString(CultureInfo.InvariantCulture));
-            dependencyObject.SetValue(Octet2Property, bytes[2].ToString(CultureInfo.InvariantCulture));
-            dependencyObject.SetValue(Octet3Property, bytes[3].ToString(CultureInfo.InvariantCulture));
+            var box = dependencyObject as ZalleviaIpBox;
+            if (box != null)
+                box._settingOctets = true;
+            try
+            {
+                dependencyObject.SetValue(Octet0Property, bytes[0].ToString(CultureInfo.InvariantCulture));
+                dependencyObject.SetValue(Octet1Property, bytes[1].ToString(CultureInfo.InvariantCulture));
+                dependencyObject.SetValue(Octet2Property, bytes[2].ToString(CultureInfo.InvariantCulture));
+                dependencyObject.SetValue(Octet3Property, bytes[3].ToString(CultureInfo.InvariantCulture));
+            }
+            finally
+            {
+                if (box != null)
+                    box._settingOctets = false;
+            }
         }
 
         private void OnPasteIp(object sender, DataObjectPastingEventArgs e)
@@ -259,9 +280,12 @@ namespace Zallevia.CustomControls
             if (!pasteTxt.Contains("."))
                 return;
 
-            if (IPAddress.TryParse(pasteTxt, out var newIp))
+            // Each part is read as a decimal byte, so leading zeros are not taken as octal.
+            var parts = pasteTxt.Trim().Split('.');
+            var bytes = new byte[4];
+            if (parts.Length == 4 && Array.TrueForAll(new[] { 0, 1, 2, 3 }, i => byte.TryParse(parts[i], NumberStyles.None, CultureInfo.InvariantCulture, out bytes[i])))
             {
-                IpAddress = newIp;
+                IpAddress = new IPAddress(bytes);
                 // A full address fills all four octets through IpAddress, and cancelling stops the
                 // raw text landing in one box.
                 e.CancelCommand();
