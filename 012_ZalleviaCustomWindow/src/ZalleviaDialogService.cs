@@ -219,28 +219,30 @@ namespace Zallevia.CustomWindow
                 Window activeWindow = GetOwnerWindow(out _);
 
                 // Create the dialog
-                CommonOpenFileDialog dialog = new CommonOpenFileDialog();
-                dialog.IsFolderPicker = true;
-                dialog.Title = folderBrowserDialog.Title;
-                dialog.InitialDirectory = folderBrowserDialog.InitialDirectory;
-
-                // Open the dialog
-                switch (dialog.ShowDialog(activeWindow))
+                using (CommonOpenFileDialog dialog = new CommonOpenFileDialog())
                 {
-                    case CommonFileDialogResult.Cancel:
-                        dialogResult = DialogResult.Cancel;
-                        break;
+                    dialog.IsFolderPicker = true;
+                    dialog.Title = folderBrowserDialog.Title;
+                    dialog.InitialDirectory = folderBrowserDialog.InitialDirectory;
 
-                    case CommonFileDialogResult.None:
-                        dialogResult = DialogResult.None;
-                        break;
+                    // Open the dialog
+                    switch (dialog.ShowDialog(activeWindow))
+                    {
+                        case CommonFileDialogResult.Cancel:
+                            dialogResult = DialogResult.Cancel;
+                            break;
 
-                    case CommonFileDialogResult.Ok:
-                        // Only Ok writes SelectedPath; on Cancel or None the caller's previous
-                        // value is left unchanged.
-                        folderBrowserDialog.SelectedPath = dialog.FileName;
-                        dialogResult = DialogResult.Ok;
-                        break;
+                        case CommonFileDialogResult.None:
+                            dialogResult = DialogResult.None;
+                            break;
+
+                        case CommonFileDialogResult.Ok:
+                            // Only Ok writes SelectedPath; on Cancel or None the caller's previous
+                            // value is left unchanged.
+                            folderBrowserDialog.SelectedPath = dialog.FileName;
+                            dialogResult = DialogResult.Ok;
+                            break;
+                    }
                 }
 
                 return dialogResult;
@@ -915,7 +917,7 @@ namespace Zallevia.CustomWindow
         private Window GetOwnerWindow(out bool isMultiWindow)
         {
             // More than one window counts as multi-window even when none is active; the code then
-            // falls through and returns the first window.
+            // returns the first window.
             if (Application.Current.Windows.Count > 1)
             {
                 isMultiWindow = true;
@@ -925,6 +927,8 @@ namespace Zallevia.CustomWindow
                 {
                     return window;
                 }
+
+                return Application.Current.Windows[0];
             }
 
             if (Application.Current.Windows.Count > 0)
