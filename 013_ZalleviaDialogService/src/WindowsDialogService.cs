@@ -19,7 +19,9 @@ namespace Zallevia.DialogService
             // Stores the window that hosts the view, not the view itself, so every view in one
             // window maps to a single entry and repeat registrations are ignored by the set. The
             // view must be a FrameworkElement or the cast throws.
-            _registeredParents.Add((FrameworkElement)Window.GetWindow((FrameworkElement)view));
+            var window = Window.GetWindow((FrameworkElement)view);
+            if (window != null)
+                _registeredParents.Add(window);
         }
 
         public virtual void UnregisterPotentialOwner(object view)
@@ -168,6 +170,7 @@ namespace Zallevia.DialogService
                     resultDialog = DialogResult.Ok;
                     break;
             }
+            dialog.Dispose();
 
             return Task.Run(() => resultDialog);
         }
