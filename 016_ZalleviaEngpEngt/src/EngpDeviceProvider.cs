@@ -80,6 +80,12 @@ namespace Zallevia.Engp.Engt
                             }
                             else
                             {
+                                if (!getBufferSizeResult.Successful)
+                                {
+                                    // Return null engp device to indicate need for retry
+                                    return null;
+                                }
+
                                 engpDevice.EngpDeviceInfo.SupportedBufferSize = getBufferSizeResult.Data.BufferSize;
                                 break;
                             }
