@@ -72,6 +72,7 @@ namespace Zallevia.Engp.Engt
             IResult<EngtDevice> scanDeviceResult = null;
             IPEndPoint endPoint = null;          
             var cancelled = false;
+            var rootRescan = false;
             try
             {
                 _logger.Debug(() => $"ScanDeviceAsync({addressPath}) enter");
@@ -107,6 +108,7 @@ namespace Zallevia.Engp.Engt
                     // into the existing topology.
                     if (addressPath == topologyData.RootDevice.LogicAddressPath)
                     {
+                        rootRescan = true;
                         var rootScanResult = await ScanRootGatewayDeviceAsync(endPoint, depth, scanProgress, token);
                         if (!rootScanResult.Successful)
                         {
@@ -152,12 +154,12 @@ namespace Zallevia.Engp.Engt
             finally
             {
                 // On failure this drops the endpoint's topology data. If the scan was cancelled,
-                // it also restores the topology data saved before the rescan. When the inner scan
-                // throws, scanDeviceResult stays null, so the data is neither dropped nor
-                // restored. A cancellation therefore only reaches the restore path when a failed
-                // result was already assigned.
-                var msg = "Scan successful";
-                if (scanDeviceResult != null && !scanDeviceResult.Successful)
+                // it also restores the topology data saved before the rescan. A cancelled root
+                // rescan is handled as a failure although scanDeviceResult stays null; other
+                // exceptions leave the data neither dropped nor restored. Any cancelled scan is
+                // reported as failed.
+                var msg = cancelled ? "Scan failed" : "Scan successful";
+                if ((cancelled && rootRescan) || (scanDeviceResult != null && !scanDeviceResult.Successful))
                 {
                     msg = "Scan failed";
 
@@ -582,12 +584,12 @@ namespace Zallevia.Engp.Engt
                         if (subDevice.IsEngtGateway)
                         {
                             var subSubLevelDepth = (ushort)(currentScanDepth + 1);
-                            // break leaves only the device loop of the current interface, so later
-                            // devices of that interface are not added. The remaining interfaces
+                            // continue skips only the recursion into this sub-gateway, so later
+                            // devices of that interface are still added. The remaining interfaces
                             // are still processed.
                             if (subSubLevelDepth == requestedScanDepth)
                             {
-                                break;
+                                continue;
                             }
 
                             var subGatewayAddressPath = createNewTopologyDevice(subDevice, deviceToScanLogicAddressPath);
