@@ -64,13 +64,14 @@ namespace Zallevia.Engp.Engt
             EngtComChannelProvider = new EngtComChannelProvider(LibEngt);
 
             // A nonzero return aborts construction before DeviceManager is set; the library
-            // created above is not disposed on that path.
+            // created above is disposed on that path.
             var initLibEngtReturnCode = LibEngt.Initialize(_instanceId);
             _logger.Info(() => $"LibEngt init: {initLibEngtReturnCode}");
 
             // 0: OK
             if (initLibEngtReturnCode != 0)
             {
+                LibEngt.Dispose();
                 throw new Exception("Initialization of ENGT library failed.");
             }
 
