@@ -78,8 +78,9 @@ namespace Zallevia.Engp.Parser.Interface
             {
                 // Unchecked lets the cast and the multiplication wrap instead of throwing in a
                 // checked build. The multiplication binds before the XOR, so MethodId 3
-                // contributes 1191, which is then XORed with the target's hash.
-                return (int)this.MethodId * 397 ^ this.Target.GetHashCode();
+                // contributes 1191, which is then XORed with the target's hash, or with 0 when
+                // there is no target.
+                return (int)this.MethodId * 397 ^ (this.Target?.GetHashCode() ?? 0);
             }
         }
 
