@@ -186,9 +186,9 @@ namespace Zallevia.Engt
         {
             unchecked
             {
-                var hashCode = (this._devices != null ? this._devices.GetHashCode() : 0);
+                var hashCode = (this._devices != null ? this._devices.Count : 0);
                 hashCode = (hashCode * 397) ^ (this.EndPoint != null ? this.EndPoint.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (this.RootDevice != null ? this.RootDevice.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (this.RootDevice != null ? this.RootDevice.LogicAddressPath.GetHashCode() : 0);
                 return hashCode;
             }
         }
@@ -249,7 +249,7 @@ namespace Zallevia.Engt
         {
             if (other == null) return false;
             if (ReferenceEquals(this, other)) return true;
-            return Equals(this._logicAddressPath, other._logicAddressPath) && Equals(this.Device, other.Device) &&
+            return Equals(this.LogicAddressPath, other.LogicAddressPath) && Equals(this.Device, other.Device) &&
                    Equals(this.Parent, other.Parent);
         }
 
@@ -259,6 +259,11 @@ namespace Zallevia.Engt
             if (ReferenceEquals(this, obj)) return true;
             if (obj.GetType() != GetType()) return false;
             return Equals((EngtTopologyDevice)obj);
+        }
+
+        public override int GetHashCode()
+        {
+            return this.LogicAddressPath.GetHashCode();
         }
 
         public static bool operator ==(EngtTopologyDevice left, EngtTopologyDevice right)
