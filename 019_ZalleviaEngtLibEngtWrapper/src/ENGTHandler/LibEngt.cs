@@ -244,7 +244,10 @@ namespace Zallevia.Engt.LibEngtWrapper.ENGTHandler
                     _networkInterfaceProvider.TechnologySpecificScanner, 1);
                 // The receive handler is registered only after the technology has been set up in
                 // the router.
-                _networkInterfaceProvider.RegisterDataReceivedHandler(DataReceivedHandlerCb);
+                if (ret == 0)
+                {
+                    _networkInterfaceProvider.RegisterDataReceivedHandler(DataReceivedHandlerCb);
+                }
             }
 
             if (ret == 0)
@@ -271,7 +274,10 @@ namespace Zallevia.Engt.LibEngtWrapper.ENGTHandler
             }
             else
             {
+                _networkInterfaceProvider.DeRegisterDataReceivedHandler();
                 DllStaticAccess.engt_lib_deinit(_libEngtdriver);
+                Marshal.FreeCoTaskMem(_uidPtr);
+                _uidPtr = IntPtr.Zero;
             }
             return ret;
         }
@@ -478,6 +484,11 @@ namespace Zallevia.Engt.LibEngtWrapper.ENGTHandler
         /// </summary>
         public int DeInitialize()
         {
+            if (!_initialized)
+            {
+                return 0;
+            }
+
             _processQueue = false;
             _runLib = false;
 
@@ -519,8 +530,10 @@ namespace Zallevia.Engt.LibEngtWrapper.ENGTHandler
             }
 
             // The library is deinitialized only after the workers have stopped or been aborted.
+            _networkInterfaceProvider.DeRegisterDataReceivedHandler();
             int returnCode = DllStaticAccess.engt_lib_deinit(_libEngtdriver);
             Marshal.FreeCoTaskMem(_uidPtr);
+            _uidPtr = IntPtr.Zero;
             _initialized = false;
 
             _logger.Info(() => $"{nameof(LibEngt)}.{nameof(DeInitialize)}() returned {returnCode}");
@@ -661,11 +674,15 @@ namespace Zallevia.Engt.LibEngtWrapper.ENGTHandler
                 RequestQueueBlock.EnterWriteLock();
                 try
                 {
-                    // A path longer than the 8 hop slots of the native structure throws on the
-                    // queue worker thread.
+                    // A path longer than the 8 hop slots of the native structure is completed as
+                    // failed without being sent.
                     if (requestItem.LogicAddressPath.Value.Count > _maxEngtAddressHops)
                     {
-                        throw new Exception($"Logic address path exceeds the currently supported maximum hierarchy level of: {_maxEngtAddressHops}");
+                        _logger.Error(() => $"Logic address path exceeds the currently supported maximum hierarchy level of: {_maxEngtAddressHops}");
+                        requestItem.StatusCode = -4097;
+                        requestItem.SessionId = 0;
+                        requestItem.ProcessedEvent.Set();
+                        continue;
                     }
                     var logicalAddressPath = new EngtStructEngtPath
                     {
