@@ -150,9 +150,8 @@ namespace Zallevia.Engt.LibEngtWrapper.Network
 			catch (Exception e)
 			{
 				_logger.Error(() => $"{e}");
-				// A send failure is reported as a positive state code, not as a negative error
-				// code.
-				return 28688;
+				// A send failure is reported as a negative error code.
+				return -28688;
 			}
 		}
 
@@ -273,9 +272,9 @@ namespace Zallevia.Engt.LibEngtWrapper.Network
 					// unregistered connection stays in the list.
 					if(endPoint == null)
 					{
-						// This call runs inside the connect runner's own task, so it relies on
-						// that runner allowing a nested Run.
-						var disconnectResult = await DisconnectAsync(connectResult.Data.Id);
+						// This call runs inside the connect runner's own task, so it is queued and
+						// not awaited; it runs once this task has finished.
+						var disconnectResult = DisconnectAsync(connectResult.Data.Id);
 
 						return new Result<IIpConnection>
 						{
