@@ -161,8 +161,8 @@ namespace Zallevia.Engt.LibEngtWrapper.Tcp
 
                     // The linked token fires on the connect timeout or on caller cancellation,
                     // whichever comes first.
-                    var endpointTimeoutCts = new CancellationTokenSource(TimeSpan.FromMilliseconds(EstablishConnection_TimeoutMillis));
-                    var cts = CancellationTokenSource.CreateLinkedTokenSource(endpointTimeoutCts.Token, ct);
+                    using (var endpointTimeoutCts = new CancellationTokenSource(TimeSpan.FromMilliseconds(EstablishConnection_TimeoutMillis)))
+                    using (var cts = CancellationTokenSource.CreateLinkedTokenSource(endpointTimeoutCts.Token, ct))
 
                     try
                     {
@@ -313,6 +313,10 @@ namespace Zallevia.Engt.LibEngtWrapper.Tcp
                         ReceiveHandler?.Invoke(new IpNetworkDataReceive(result, bytes));
                     }
                 }
+                catch (Exception e)
+                {
+                    _logger.Error(() => "Error in receive handler: " + e.Message, e);
+                }
                 finally
                 {
                     // Re-armed in finally so an exception from the handler does not stop
@@ -362,7 +366,7 @@ namespace Zallevia.Engt.LibEngtWrapper.Tcp
                                     // Any successful check resets the count, so only consecutive
                                     // failures lead to disconnect.
                                     disconnectedCounter = 0;
-                                    if (_client.Connected)
+                                    if (_client.Connected && ConnectionState != ConnectionState.Disconnecting)
                                     {
                                         ConnectionState = ConnectionState.Connected;
                                     }
@@ -382,13 +386,13 @@ namespace Zallevia.Engt.LibEngtWrapper.Tcp
 
                             // With defaults 2000 / 500 = 4 failed checks, about 2 s, trigger a
                             // disconnect; a tolerance below the interval gives 0, so the first
-                            // check disconnects.
+                            // failed check disconnects.
                             var maxIterations = ConnectionCheckInterval_Millis > 0 ?
                                 (uint)(ConnectionLossToleranceTime_Millis / ConnectionCheckInterval_Millis) :
                                 0;
 
                             // .. and if not, cancel all transactions
-                            if (disconnectedCounter >= maxIterations)
+                            if (disconnectedCounter > 0 && disconnectedCounter >= maxIterations)
                             {
                                 // Not awaited: DisconnectAsync waits for this task, so the loop
                                 // must return right after.
