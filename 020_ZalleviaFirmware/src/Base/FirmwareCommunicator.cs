@@ -265,8 +265,8 @@ namespace Zallevia.Firmware.Base
 
                     OnSequenceInformation(SDKInterfaces.ItemTypes.LoadingDeviceInfo, "LoadingDeviceInfo", string.Format("Successfully read the block: '{0}'.", blockName), stepStart, stepStop, 1);
 
-                    deviceDataBlocks.Add(Enum.GetName(typeof(FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_0), Zallevia.Scan.Net.Data.Base.GetObject(data, typeof(ZalleviaConfig0)));
-                    deviceDataBlocks.Add(Enum.GetName(typeof(FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_1), Zallevia.Scan.Net.Data.Base.GetObject(data1, typeof(ZalleviaConfig1)));
+                    deviceDataBlocks[Enum.GetName(typeof(FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_0)] = Zallevia.Scan.Net.Data.Base.GetObject(data, typeof(ZalleviaConfig0));
+                    deviceDataBlocks[Enum.GetName(typeof(FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_1)] = Zallevia.Scan.Net.Data.Base.GetObject(data1, typeof(ZalleviaConfig1));
 
                     succeeded = true;
                 }
@@ -1161,7 +1161,8 @@ namespace Zallevia.Firmware.Base
         /// <returns>Returns the requested block or null (e.g. if the identifier is unknown)</returns>
         public object GetDeviceDataBlock(string identifier)
         {
-            return deviceDataBlocks[identifier];
+            object block;
+            return deviceDataBlocks.TryGetValue(identifier, out block) ? block : null;
         }
 
         /// <summary>
@@ -1225,6 +1226,9 @@ namespace Zallevia.Firmware.Base
         /// <param name="connectionTimeout">The timeout of the connection attempt in millisenconds</param>
         public void ConnectDevice(IPAddress[] localAdapters, int connectionTimeout)
         {
+            if (connectionWorker != null)
+                return;
+
             if (shell != null && shell.Online)
                 shell.Disconnect();
 
