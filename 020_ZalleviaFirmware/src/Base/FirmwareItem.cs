@@ -214,7 +214,7 @@ namespace Zallevia.Firmware.Base
             uint hwId = ((ZalleviaConfig1)configBlocks[Enum.GetName(typeof(FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_1)]).HardwareTypeId;
 
             uint uSupportedVersion;
-            foreach (uint uSupportedVersion1 in this.SupportedHardwareVersions)
+            foreach (uint uSupportedVersion1 in this.SupportedHardwareVersions ?? new uint[0])
             {
                 uSupportedVersion = uSupportedVersion1;
                 if (uSupportedVersion == hwId || uSupportedVersion == FirmwareItem.VersionToForce) return true;
