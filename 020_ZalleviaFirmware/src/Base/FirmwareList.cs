@@ -187,7 +187,7 @@ namespace Zallevia.Firmware.Base
 
         public object Clone()
         {
-            return this.firmwareItems.Clone();
+            return new FirmwareList((ArrayList)this.firmwareItems.Clone());
         }
 
         #endregion
@@ -251,7 +251,7 @@ namespace Zallevia.Firmware.Base
             
             if (copy != null)
             {                
-                copy.ShortInfoTextDE = "Kopie von " + item.ShortInfoTextEN;
+                copy.ShortInfoTextDE = "Kopie von " + item.ShortInfoTextDE;
                 copy.ShortInfoTextEN = "Copy of " + item.ShortInfoTextEN;
                 this.Add(copy);
             }
