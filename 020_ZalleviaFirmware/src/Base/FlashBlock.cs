@@ -228,7 +228,7 @@ namespace Zallevia.Firmware.Base
 				if (arg != null)
 				{
 					if (currentDeviceData.Length >= arg.StartAddressFrom + arg.Length &&
-						data.Length >= arg.StartAddressTo + arg.Length)
+						this.data.Length >= arg.StartAddressTo + arg.Length)
 					{
 						if (data.Length < arg.Length)
 						{
