@@ -181,7 +181,12 @@ namespace Zallevia.Firmware.Base
 		#region ICloneable Interface
 		public object Clone()
 		{
-			return flashblockList.Clone();
+			FlashBlockList clone = new FlashBlockList();
+			foreach (FlashBlock flashblock in flashblockList)
+			{
+				clone.Add(flashblock);
+			}
+			return clone;
 		}
 		#endregion
 	}
