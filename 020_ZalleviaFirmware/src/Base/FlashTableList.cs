@@ -187,7 +187,9 @@ namespace Zallevia.Firmware.Base
 		#region ICloneable Member	
 		public object Clone()
 		{
-			return this.flashTableListEntries.Clone();
+			FlashTableList clone = new FlashTableList();
+			clone.flashTableListEntries = (ArrayList) this.flashTableListEntries.Clone();
+			return clone;
 		}
 		#endregion
 		#endregion
@@ -233,7 +235,7 @@ namespace Zallevia.Firmware.Base
 			{
 				endpos = flashtable.IndexOf("\r\n", startpos);
 				if (endpos < 0)
-					endpos = flashtable.Length - 1;
+					endpos = flashtable.Length;
 					
 				if (endpos > startpos)
 				{
