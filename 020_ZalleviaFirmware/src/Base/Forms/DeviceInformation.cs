@@ -222,8 +222,11 @@ namespace Zallevia.Firmware.Base.Forms
             {
                 if (clear)
                 {
+                    Helper.SetText(device, "");
                     Helper.SetText(applicationType, "");
+                    Helper.SetText(hwVersion, "");
                     Helper.SetText(hwType, "");
+                    Helper.SetText(firmware, "");
                 }
             }
         }
