@@ -255,12 +255,15 @@ namespace Zallevia.Firmware.Base.Shell
 				try
 				{
 					exception = null;
+					m_baTransferData_Response = new byte[0];
+					responseExpected = true;
+					m_oResponseReceived_Event.Reset();
 					TraceMessage(Zallevia.Scan.Net.Message.Types.Information, string.Format("Sending data via 'DI' to the deviceId={0} (command= {1}, timeout={2}, length={3})", Zallevia.Scan.Net.Data.Base.Convert(deviceId, "X2", " "), command, timeout, preparedSendData.Length), preparedSendData, 0, null);
 					SendPacket(new Packet("DI", deviceId, preparedSendData));
 				}
 				catch (Exception e)
 				{
-					TraceMessage(Zallevia.Scan.Net.Message.Types.Error, "Exception when sending the data packet 'DI' to the deviceId=" + deviceId, null, ProtocolDefinitions.Errors.ExceptionOccurred, e);
+					TraceMessage(Zallevia.Scan.Net.Message.Types.Error, "Exception when sending the data packet 'DI' to the deviceId=" + Packet.GetDeviceId(deviceId), null, ProtocolDefinitions.Errors.ExceptionOccurred, e);
 					exception = e;
 				}
 				// If nothing wrong - waith for the response now up to the timeout specified...
@@ -280,7 +283,7 @@ namespace Zallevia.Firmware.Base.Shell
 								if (receivedData == null)
 								{
 									exception = new EShellException("CRC check failed");
-									TraceMessage(Zallevia.Scan.Net.Message.Types.Error, "Exception occured (CRC check failed - deviceId=" + deviceId + ")", null, ProtocolDefinitions.Errors.ExceptionOccurred, exception);
+									TraceMessage(Zallevia.Scan.Net.Message.Types.Error, "Exception occured (CRC check failed - deviceId=" + Packet.GetDeviceId(deviceId) + ")", null, ProtocolDefinitions.Errors.ExceptionOccurred, exception);
 								}
 							}
 						}
@@ -289,7 +292,7 @@ namespace Zallevia.Firmware.Base.Shell
 					{
 						// Timeout!
 						exception = new EShellException("SendPacket (wait replies) failed");
-						TraceMessage(Zallevia.Scan.Net.Message.Types.Error, "Exception occured (wait replies failed - deviceId=" + deviceId + ")", null, ProtocolDefinitions.Errors.ExceptionOccurred, exception);
+						TraceMessage(Zallevia.Scan.Net.Message.Types.Error, "Exception occured (wait replies failed - deviceId=" + Packet.GetDeviceId(deviceId) + ")", null, ProtocolDefinitions.Errors.ExceptionOccurred, exception);
 					}
 				}
 
