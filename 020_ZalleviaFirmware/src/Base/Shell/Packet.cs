@@ -109,7 +109,7 @@ namespace Zallevia.Firmware.Base.Shell
 				throw new PacketException("Data must not be less than "+(4+idLength).ToString()+".");
 			if (data[0]==(byte)'B' && data[1]==(byte)'D') //Bootloader Device
 				throw new PacketException("Command must not be 'BD'.");
-            if ('Q' == (char)data[1] && 'Y' == (char)data[2] && 'C' == (char)data[3] && 'O' == (char)data[4] && 'I' == (char)data[5])
+            if ('Q' == (char)data[0] && 'Y' == (char)data[1] && 'C' == (char)data[2] && 'O' == (char)data[3] && 'I' == (char)data[4])
 				throw new PacketException("Command must not be QYCOI");
 			int packetLength=data[2+idLength]<<8;
 			packetLength+=data[3+idLength];
