@@ -91,7 +91,10 @@ namespace Zallevia.Firmware.CECC.Forms
             ClearFields();
 
             if (firmwareItem == null)
+            {
+                this.firmwareItem = null;
                 return;
+            }
 
 
             ArrayList HardwareTypesStrings = new ArrayList();
@@ -133,8 +136,8 @@ namespace Zallevia.Firmware.CECC.Forms
             Helper.SetText(release, firmwareItem.ReleaseDate.ToString(CultureInfo.InvariantCulture));
             Helper.SetText(firmwareInfo, firmwareItem.LongInfoTextEN);
 
-            // The item is stored last, so a call that returns early or throws keeps the previous
-            // item for the next reload.
+            // The item is stored last, so a call that throws keeps the previous item for the next
+            // reload.
             this.firmwareItem = firmwareItem;
         }
         #endregion
