@@ -69,17 +69,21 @@ namespace Zallevia.FunctionTool.APServices.Repository
         {
             base.OnDeviceDescriptionsChanged(e);
             CheckRemoveMe(e.Action);
-            // New and old descriptions are both pointed back at this node.
-            if (e.NewItems != null)
-            {
-                foreach (var item in e.NewItems.OfType<ApDeviceDescription>())
-                {
-                    item.Node = this;
-                }
-            }
+            // Old descriptions still owned by this node are detached first, then new ones are
+            // pointed back at it, so a description that is moved within the list keeps its node.
             if (e.OldItems != null)
             {
                 foreach (var item in e.OldItems.OfType<ApDeviceDescription>())
+                {
+                    if (item.Node == this)
+                    {
+                        item.Node = null;
+                    }
+                }
+            }
+            if (e.NewItems != null)
+            {
+                foreach (var item in e.NewItems.OfType<ApDeviceDescription>())
                 {
                     item.Node = this;
                 }
