@@ -51,6 +51,7 @@ namespace Zallevia.FunctionTool.APServices.Repository
                     if (syncList.All(n => n.Name.Id != node.Name.Id))
                     {
                         this.Remove(node);
+                        refreshCatalog = true;
                     }
                 }
             }
@@ -73,11 +74,14 @@ namespace Zallevia.FunctionTool.APServices.Repository
                             if(nodeParent.IsNotificationEnabled == true) node.IsNotificationEnabled = true;
                         }
                         this.Add(node);
+                        refreshCatalog = true;
                     }
                     else
                     {
+                        var descriptionsBefore = parent.DeviceDescriptions.ToArray();
                         parent.DeviceDescriptions.Synchronize(node.DeviceDescriptions, 
                             true, removeMissing, ddFilter);
+                        refreshCatalog |= !descriptionsBefore.SequenceEqual(parent.DeviceDescriptions);
                         parent.Children.Synchronize(node.Children, ref refreshCatalog, 
                             true, removeMissing, nodeFilter, ddFilter);
                     }
