@@ -31,6 +31,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
         private readonly IXamlMarkupProvider _xamlMarkupProvider;
         private readonly ICodesysDeviceIdentificationFactory _codesysDeviceIdentificationFactory;
         private readonly Dictionary<string, EngineeringProductData> _engineeringProducts;
+        private readonly Dictionary<string, IEngineeringProductDataResult> _engineeringProductResults = new Dictionary<string, IEngineeringProductDataResult>();
 
         /// <inheritdoc />
         public ConnectorDataFactory ConnectorDataFactory { get; set; }
@@ -67,16 +68,19 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Catalog
                 // access across threads.
                 if (_engineeringProducts.TryGetValue(orderCode, out var engineeringProductData))
                 {
-                    return EngineeringProductDataResult.Success(engineeringProductData);
+                    return _engineeringProductResults.TryGetValue(orderCode, out var cachedResult)
+                        ? cachedResult
+                        : EngineeringProductDataResult.Success(engineeringProductData);
                 }
 
                 // Only results that complete without throwing are cached. A result whose data
                 // carries a warning or an error set by SetWarning or SetError is still stored, and
-                // later calls return it as Success with the message gone.
+                // later calls return the same result with its message.
                 engineeringProductDataResult = CreateEngineeringProductData(orderCode, productDefinition);
                 // Add throws on a null order code (TryGetValue above throws first). That exception
                 // is caught below and reported as an error result rather than rethrown.
                 _engineeringProducts.Add(orderCode, engineeringProductDataResult.EngineeringProductData);
+                _engineeringProductResults.Add(orderCode, engineeringProductDataResult);
             }
             catch (Exception ex)
             {
