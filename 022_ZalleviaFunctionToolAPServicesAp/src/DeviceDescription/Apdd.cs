@@ -91,7 +91,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.DeviceDescription
             {
                 // fallback in case release date can't be retrieved
                 using var memoryStream = new MemoryStream(data);
-                var jsonReader = new JsonTextReader(new StreamReader(memoryStream));
+                var jsonReader = new JsonTextReader(new StreamReader(memoryStream)) { DateParseHandling = DateParseHandling.None };
                 while (jsonReader.Read())
                 {
                     // Only the top-level property at path Description.FileVersionDate is matched;
