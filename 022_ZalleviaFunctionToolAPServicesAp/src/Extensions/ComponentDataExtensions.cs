@@ -350,10 +350,9 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
                         continue;
                     }
 
-                    // The result of the parse is not checked; targetComponentApAddress is zero
-                    // whenever the text does not parse.
-                    ushort.TryParse(tech, out ushort targetComponentApAddress);
-                    if (targetComponentApAddress == apAddress)
+                    // Text that does not parse as a ushort never matches.
+                    if (ushort.TryParse(tech, out ushort targetComponentApAddress)
+                        && targetComponentApAddress == apAddress)
                     {
                         resultComponent = engineeringComponent;
                         return true;
