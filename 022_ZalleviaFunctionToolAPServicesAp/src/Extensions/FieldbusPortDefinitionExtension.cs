@@ -38,7 +38,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
             // A single distinct result, including a lone "none", is returned as it is.
             if (res.Length > 1)
             {
-                if (res.Any(deviceType => BusInterfaceDeviceTypes.Contains(deviceType)))
+                if (res.Any(deviceType => deviceType != DeviceTypeAp && BusInterfaceDeviceTypes.Contains(deviceType)))
                 {
                     // Either bus interface and/or AP are supported. None is obsolete and useless if more types are available.
                     return res.Where(deviceType => deviceType != DeviceTypeNone && deviceType != DeviceTypeAp).ToArray();
