@@ -60,17 +60,21 @@ internal class CodesysDeviceRepositorySynchronizer
             }
 
             _ctsSync = new();
+            var ctsRun = _ctsSync;
             _syncTask = SynchronizeReposAsync(_ctsSync.Token);
             // Clears the fields once the run ends, so a later call starts a fresh run; the lock
             // keeps this from racing with a new start.
             _syncTask.ContinueWith(t =>
             {
-                CancellationTokenSource cts;
+                CancellationTokenSource cts = null;
                 lock (_syncRoot)
                 {
-                    cts = _ctsSync;
-                    _ctsSync = null;
-                    _syncTask = null;
+                    if (_ctsSync == ctsRun)
+                    {
+                        cts = _ctsSync;
+                        _ctsSync = null;
+                        _syncTask = null;
+                    }
                 }
 
                 cts?.Dispose();
