@@ -348,8 +348,8 @@ namespace Zallevia.FunctionTool.IOLinkServices.Helpers
             {
                 sb.Append('*').Append('\t').Append(variant.ProductName).Append('\n');
                 // Each line of a multi-line description is indented under its product bullet; a
-                // null description throws here.
-                foreach (var desc in variant.ProductDescription.Split('\n'))
+                // null description adds no lines.
+                foreach (var desc in variant.ProductDescription?.Split('\n') ?? Array.Empty<string>())
                 {
                     sb.Append('\t').Append(desc).Append('\n');
                 }
