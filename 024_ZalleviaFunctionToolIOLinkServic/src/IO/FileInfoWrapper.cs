@@ -57,14 +57,16 @@ namespace Zallevia.FunctionTool.IOLinkServices.IO
         }
 
         /// <summary>
-        /// OpenWrite writes from the start without truncating, so shorter content leaves old
-        /// trailing bytes; append mode opens with FileShare.None and blocks other readers.
+        /// Overwrite mode truncates any existing content before writing;
+        /// append mode opens with FileShare.None and blocks other readers.
         /// </summary>
         public Stream OpenWrite(bool append)
         {
             if (!append)
             {
-                return _file.OpenWrite();
+                Stream stream = _file.OpenWrite();
+                stream.SetLength(0);
+                return stream;
             }
 
             return new FileStream(_file.FullName, FileMode.Append, FileAccess.Write, FileShare.None);
