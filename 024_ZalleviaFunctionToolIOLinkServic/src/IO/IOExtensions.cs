@@ -73,8 +73,8 @@ namespace Zallevia.FunctionTool.IOLinkServices.IO
                 await fi.SafeDeleteAsync();
             }
             fi = dir.CreateFile(fileName);
-            // Serialization errors are swallowed inside SaveJson, so a failed save still returns
-            // the created file, possibly empty or partial.
+            // Serialization errors inside SaveJson are passed on to the caller; the created file
+            // may then be empty or partial.
             fi.SaveJson(data, settings, useMemoryBuffer);
             return fi;
         }
@@ -131,6 +131,7 @@ namespace Zallevia.FunctionTool.IOLinkServices.IO
             }
             catch
             {
+                throw;
             }
         }
         //
@@ -222,13 +223,13 @@ namespace Zallevia.FunctionTool.IOLinkServices.IO
             {
                 using (var outputStream = file.OpenWrite(false))
                 {
-                    // A null buffer throws inside the try and is swallowed like any write error,
+                    // A null buffer throws inside the try and is passed on like any write error,
                     // leaving an empty file behind.
                     outputStream.Write(buffer, 0, buffer.Length);
                     outputStream.Flush();
                 }
             }
-            catch { }
+            catch { throw; }
         }
         //
         // Summary:
@@ -308,7 +309,7 @@ namespace Zallevia.FunctionTool.IOLinkServices.IO
             fi = dir.CreateFile(targetFileName);
             // The source stream is copied from its current position, not from its start, so a
             // caller usually needs to rewind it first.
-            fi.CopyTo(data);
+            data.CopyTo(fi);
             return fi;
         }
         //
