@@ -20,7 +20,7 @@ namespace Zallevia.FunctionTool.IOLinkServices
             // products yields nothing.
             foreach (CatalogItemData2 catalogItem in dd.CatalogItems.Safe())
             {
-                foreach (ConnectorData connectorData in catalogItem.MainEngineeringComponent?.Product?.Connectors.Safe())
+                foreach (ConnectorData connectorData in (catalogItem.MainEngineeringComponent?.Product?.Connectors).Safe())
                 {
                     // Both type and role must match; other roles on the same connection type are
                     // skipped.
