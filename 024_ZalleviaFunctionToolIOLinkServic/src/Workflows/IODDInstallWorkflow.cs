@@ -249,9 +249,9 @@ namespace Zallevia.FunctionTool.IOLinkServices.Workflows
                 {
                     try
                     {
-                        // On failure the whole device id folder is removed, not just the version
-                        // folder, and the exception is rethrown to the caller.
-                        var targetDirPath = _rootDirectory.GetDirectory(InstalledDevice.DeviceIdentification.Id);
+                        // On failure only the version folder is removed, and the exception is
+                        // rethrown to the caller.
+                        var targetDirPath = _rootDirectory.GetDirectory(Path.GetDirectoryName(InstalledDevice.Path));
                         targetDirPath?.Delete(true);
                     }
                     catch
