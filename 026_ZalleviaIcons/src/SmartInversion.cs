@@ -75,8 +75,15 @@ namespace Zallevia.Icons
 				objectAnimation.KeyFrames.Add(frame);
 			}
 			
+			// stop any storyboard previously stored under the supplied name
+			var previousStoryboard = this.Resources[storyboardName] as Storyboard;
+			if (previousStoryboard != null)
+			{
+				previousStoryboard.Stop();
+			}
+
 			// add the storyboard to resources with the supplied name
-			this.Resources.Add(storyboardName, storyboard);
+			this.Resources[storyboardName] = storyboard;
 
 			// begin the animation immediately
 			storyboard.Begin();
