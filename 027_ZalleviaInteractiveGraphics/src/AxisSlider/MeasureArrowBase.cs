@@ -19,7 +19,13 @@ namespace Zallevia.InteractiveGraphics.AxisSlider
         private static double _defaultLongStrokeSize = 25;
 
         public static readonly DependencyProperty ShortStrokeSizeProperty = DependencyProperty.Register(
-            "ShortStrokeSize", typeof(double), typeof(MeasureArrowBase), new PropertyMetadata(_defaultShortStrokeSize));
+            "ShortStrokeSize", typeof(double), typeof(MeasureArrowBase), new PropertyMetadata(_defaultShortStrokeSize, (o, args) =>
+            {
+                ((MeasureArrowBase)o).OnPropertyChanged("LeftStrokeSize");
+                ((MeasureArrowBase)o).OnPropertyChanged("RightStrokeSize");
+                ((MeasureArrowBase)o).OnPropertyChanged("NegativeLeftStrokeSize");
+                ((MeasureArrowBase)o).OnPropertyChanged("NegativeRightStrokeSize");
+            }));
 
         public double ShortStrokeSize
         {
@@ -225,8 +231,8 @@ namespace Zallevia.InteractiveGraphics.AxisSlider
 
         protected void CalcText()
         {
-            int digitlength = this.TickFrequency.ToString(System.Globalization.NumberFormatInfo.InvariantInfo)
-                .Length - 2;
+            string tickText = this.TickFrequency.ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
+            int digitlength = tickText.IndexOf('.') < 0 ? 0 : tickText.Length - tickText.IndexOf('.') - 1;
             if (digitlength < 0) digitlength = 0;
 
             if (string.IsNullOrWhiteSpace(this.PostText))
@@ -274,6 +280,7 @@ namespace Zallevia.InteractiveGraphics.AxisSlider
        "Maximum", typeof(double), typeof(MeasureArrowBase), new PropertyMetadata(0.0, (o, args) =>
        {
            ((MeasureArrowBase)o).MaximumChanged();
+           ((MeasureArrowBase)o).CalcText();
        }));
 
         public double Maximum
