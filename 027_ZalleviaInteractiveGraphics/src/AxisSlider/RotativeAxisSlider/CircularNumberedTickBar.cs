@@ -88,14 +88,14 @@ namespace Zallevia.InteractiveGraphics.AxisSlider.RotativeAxisSlider
                 // When the range divides evenly, drop one tick so the last mark does not land on
                 // top of the first at the same angle. Example: range 360, frequency 30 gives 12
                 // ticks, not 13.
-                if ((Maximum - Minimum) % TickFrequency == 0) loops--;
+                if ((Maximum - Minimum) / TickFrequency == loops - 1) loops--;
                 // The loop stops one step early through the i != loops check, so ticks are drawn
-                // for i from 0 to loops - 1, counted from zero rather than from Minimum.
+                // for i from 0 to loops - 1, counted from Minimum.
                 for (int i = 0; i <= loops; i++)
                 {
                     if (i != loops)
                     {
-                        DrawTick(dc, i * TickFrequency);
+                        DrawTick(dc, Minimum + i * TickFrequency);
                     }
                 }
             }
