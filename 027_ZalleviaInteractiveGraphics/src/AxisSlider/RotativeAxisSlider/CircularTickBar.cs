@@ -65,12 +65,12 @@ namespace Zallevia.InteractiveGraphics.AxisSlider.RotativeAxisSlider
                 int loops = (int)((Maximum - Minimum) / TickFrequency) + 1;
                 // The tick count follows the same rule as the labelled bar, so the lines and the
                 // labels stay in step when both are used on the same dial.
-                if ((Maximum - Minimum) % TickFrequency == 0) loops--;
+                if ((Maximum - Minimum) / TickFrequency == loops - 1) loops--;
                 for (int i = 0; i <= loops; i++)
                 {
                     if (i != loops)
                     {
-                        DrawTick(dc, i * TickFrequency);
+                        DrawTick(dc, Minimum + i * TickFrequency);
                     }
                 }
             }
