@@ -126,6 +126,8 @@ namespace Zallevia.InteractiveGraphics.AxisSlider.RotativeAxisSlider
         {
             double centerX = ActualWidth / 2;
             double centerY = ActualHeight / 2;
+            if (pos.X == centerX && pos.Y == centerY)
+                return;
 
             // 例えばCircularRange=360、Offset=90 なら、
             // 指定する value は、1周して360を超過しても値を返し続ける。
