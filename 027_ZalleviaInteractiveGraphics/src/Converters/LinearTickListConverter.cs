@@ -52,9 +52,9 @@ namespace Zallevia.InteractiveGraphics.Converters
             double firstArg = 1;
             double lastArg = 0;
             if (commaSeparated != null && commaSeparated.Length != 0)
-                firstArg = System.Convert.ToDouble(commaSeparated[0].ToString());
+                firstArg = System.Convert.ToDouble(commaSeparated[0].ToString(), System.Globalization.CultureInfo.InvariantCulture);
             if (commaSeparated != null && commaSeparated.Length > 1)
-                lastArg = System.Convert.ToDouble(commaSeparated[1].ToString());
+                lastArg = System.Convert.ToDouble(commaSeparated[1].ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
             // Widens the step as the visible range grows relative to the canvas: range 400 on
             // width 200 gives round(8) = 8, so step 5 becomes 40. The multiplier never falls below
