@@ -58,7 +58,7 @@ namespace Zallevia.InteractiveGraphics.Converters
             }
             double lastArg = 0;
             if (commaSeparated != null && commaSeparated.Length > 1)
-                lastArg = System.Convert.ToDouble(commaSeparated[1].ToString());
+                lastArg = System.Convert.ToDouble(commaSeparated[1].ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
             double factor = 1;          
 
