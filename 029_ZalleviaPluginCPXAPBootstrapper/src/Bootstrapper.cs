@@ -122,9 +122,13 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
         public static async Task<ITool> GetToolInstance(IHost host, Guid componentId)
         {
             // Fast path for a component whose tool has already finished InitializeAsync.
-            if (InstanceMap.TryGetValue(componentId, out ITool tool))
+            ITool tool;
+            lock (InstanceMap)
             {
-                return tool;
+                if (InstanceMap.TryGetValue(componentId, out tool))
+                {
+                    return tool;
+                }
             }
 
             // Asking the host for the ITool service of this component makes the host produce that
@@ -132,9 +136,12 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
             // checked a second time after the request. A null token, or a token whose tool has not
             // yet registered, falls through to the exception.
             var token = (await host.GetServicesAsync<ITool>(componentId))?.FirstOrDefault()?.Service;
-            if (token != null && InstanceMap.TryGetValue(componentId, out tool))
+            lock (InstanceMap)
             {
-                return tool;
+                if (token != null && InstanceMap.TryGetValue(componentId, out tool))
+                {
+                    return tool;
+                }
             }
 
             // Reached when the host has no tool for the id, or when the tool it returned has not
@@ -143,6 +150,7 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
         }
 
         private readonly string _pluginVersion;
+        private readonly Dispatcher _dispatcher;
         private readonly object _onlineDeviceManagerLock = new object();
         private readonly object _messengerLock = new object();
         private readonly object _hostDialogServiceLock = new object();
@@ -307,6 +315,7 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
             // Unhandled exceptions on this dispatcher are logged and marked handled in
             // Dispatcher_UnhandledException, so they do not end the dispatcher loop.
             dispatcher.UnhandledException += Dispatcher_UnhandledException;
+            _dispatcher = dispatcher;
 
             var pluginVersion = new AssemblyName(BootstrapperAssembly.FullName);
             _pluginVersion = pluginVersion.Version.ToString();
@@ -322,6 +331,14 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
             // Every member is nullable here because each is created only on first request.
             // Anything that was never requested is skipped. Views and UI services go first, ahead
             // of the managers they use.
+            _dispatcher.UnhandledException -= Dispatcher_UnhandledException;
+            lock (InstanceMap)
+            {
+                foreach (var key in InstanceMap.Where(p => ReferenceEquals(p.Value, this)).Select(p => p.Key).ToList())
+                {
+                    InstanceMap.Remove(key);
+                }
+            }
             _toolViewService?.Dispose();
             _wpfViewProviderService?.Dispose();
             _toolDataService?.Dispose();
@@ -429,7 +446,11 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
                 // Dictionary.Add throws ArgumentException if a tool for the same component id is
                 // already registered, so initializing a second tool for one component fails here.
                 // GetToolInstance depends on this line to find the tool.
-                InstanceMap.Add(ComponentDataService.Component.Id, this);
+                var componentId = ComponentDataService.Component.Id;
+                lock (InstanceMap)
+                {
+                    InstanceMap.Add(componentId, this);
+                }
                 await _suiteLogger.DebugAsync("Initialized CPX-AP Plug-in");
             });
         }
@@ -811,7 +832,7 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
                     // the serializer therefore does not create the online mode manager.
                     _parameterComparisonDataSerializer = new ParameterComparisonDataSerializer(
                         (device, ct) => OnlineModeManager.ReadInitialParametersAsync(device,
-                            () => OnlineDeviceManager, Messenger, default),
+                            () => OnlineDeviceManager, Messenger, ct),
                         OnlineModeManager.CreateParameterComparisonData);
                     ResolveNeeds(_parameterComparisonDataSerializer);
                 }
@@ -2371,7 +2392,6 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
 
                     _parameterWrapperManager = new ParameterWrapperManager();
                     ResolveNeeds(_parameterWrapperManager);
-                    ((INeedInitialization)_parameterWrapperManager).Initialize();
                 }
 
                 return _parameterWrapperManager;
