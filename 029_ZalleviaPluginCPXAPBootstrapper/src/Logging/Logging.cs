@@ -5,6 +5,7 @@ using System.ComponentModel.Composition;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Diagnostics;
 
 using log4net.Config;
 
@@ -58,8 +59,13 @@ using Zallevia.Plugin.CPX_AP.Common;
         /// </summary>
         /// <param name="declaringTypeName">declaring type name</param>
         /// <returns>logger impl</returns>
-        public ILogAdapter GetLogger([CallerMemberName] string declaringTypeName = null)
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ILogAdapter GetLogger(string declaringTypeName = null)
         {
+            if (declaringTypeName == null)
+            {
+                declaringTypeName = new StackFrame(1, false).GetMethod()?.DeclaringType?.FullName;
+            }
             // Calls are serialised so logger lookup happens one at a time.
             lock (_lock)
             {
