@@ -120,9 +120,8 @@ namespace Zallevia.Plugin.CPX_AP.Bootstrapper
 
         private string ReadXamlMarkupFromFile(FileWrapper file)
         {
-            // Disposing the reader also closes the file's stream, so one wrapper can be read only
-            // once.
-            using (var streamReader = new StreamReader(file.Stream, Encoding.UTF8))
+            // The reader leaves the file's stream open, so one wrapper can be read more than once.
+            using (var streamReader = new StreamReader(file.Stream, Encoding.UTF8, true, 1024, true))
             {
                 // Rewinds before reading so the whole file is returned whatever the stream's
                 // previous position.
