@@ -594,6 +594,7 @@ namespace Zallevia.Plugin.CPX_AP.Data
             // Deregistering stops the messenger from keeping this device alive and calling it
             // after disposal.
             _messenger?.Value.Deregister<DataModelLoadedMessageArgs>(DataModelMessageTypeDefines.DataModelLoaded, OnDataModelLoaded);
+            _processDataChannels?.ForEach(x => x.Dispose());
         }
 
         /// <summary>
