@@ -122,14 +122,14 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
 
         public IReadOnlyList<ConnectorData> GetConnectorData(string orderCode)
         {
-            // GetEngineeringProductData can return null data after a failed build, so reading
-            // Connectors then throws.
+            // GetEngineeringProductData can return null data after a failed build, so an empty
+            // list is returned then.
             if (!_engineeringProducts.TryGetValue(orderCode, out var engineeringProductData))
             {
                 engineeringProductData = GetEngineeringProductData(orderCode);
             }
 
-            return engineeringProductData.Connectors;
+            return engineeringProductData?.Connectors ?? new List<ConnectorData>();
         }
 
         public IReadOnlyList<string> GetSupportedExportFormats(string orderCode)
@@ -138,6 +138,12 @@ namespace Zallevia.Plugin.CPX_AP.Data.ComponentData
             // product definition, which the cached data does not keep.
             var apDeviceDescription = _apDeviceDescriptionProxy.Value.GetLatestApDeviceDescriptionForCulture(orderCode, CultureInfo.CurrentUICulture, true);
             var productData = GetEngineeringProductData(orderCode);
+            if (apDeviceDescription == null || productData == null)
+            {
+                Logger?.Warn($"Could not determine supported export formats for order code: {orderCode}");
+                return Array.Empty<string>();
+            }
+
             return GetSupportedExportFormats(productData, apDeviceDescription.ProductDefinition);
         }
 
