@@ -286,10 +286,13 @@ namespace Zallevia.Plugin.CPX_AP.Data.DataStore
                 CultureInfo.CurrentCulture);
 
             // Set value
-            parameter.SavedValue = value;
-            // Even when parsing fails, the value (default(TType) if not parsed) and the raw text
-            // are still written. Only the return value reports the failure.
-            parameter.BindableValueText = oldParameterData.Value;
+            if (valueApplied)
+            {
+                parameter.SavedValue = value;
+                // When parsing fails, neither the value nor the raw text is written, so the
+                // previous value stays. Only the return value reports the failure.
+                parameter.BindableValueText = oldParameterData.Value;
+            }
             return valueApplied;
         }
 
