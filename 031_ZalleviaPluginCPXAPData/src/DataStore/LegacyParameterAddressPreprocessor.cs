@@ -59,9 +59,9 @@ internal static class LegacyParameterAddressPreprocessor
 
     private static void UpdateParameterAddress(IParameterSaveLoadData parameter, uint id, uint instance, uint arrayIndex, uint arraySize)
     {
-        // Integer division maps a saved instance back to a zero-based one: with array size 10,
+        // Subtracting the array size maps a saved instance back to a zero-based one: with array size 10,
         // P123.11.4 becomes P123.1.4.
-        var updatedInstance = instance / arraySize;
+        var updatedInstance = instance >= arraySize ? instance - arraySize : instance;
         parameter.Address = $"P{id}.{updatedInstance}.{arrayIndex}";
     }
 
