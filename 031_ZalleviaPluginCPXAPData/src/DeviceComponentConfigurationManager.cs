@@ -355,11 +355,25 @@ namespace Zallevia.Plugin.CPX_AP.Data
             if (applicationTagParameter == null)
                 return;
 
+            applicationTagParameter.ProjectValueChanged -= OnParameterValueContainerPropertyChanged;
+            applicationTagParameter.OnlineValueChanged -= OnParameterValueContainerPropertyChanged;
+            applicationTagParameter.PropertyChanged -= OnParameterPropertyChanged;
             applicationTagParameter.ProjectValueChanged += OnParameterValueContainerPropertyChanged;
             applicationTagParameter.OnlineValueChanged += OnParameterValueContainerPropertyChanged;
             // ReSharper disable once PossibleNullReferenceException
             applicationTagParameter.PropertyChanged += OnParameterPropertyChanged;
 
+        }
+
+        private void DeregisterApplicationTagHandler(IApDeviceDataModel deviceDataModel)
+        {
+            var applicationTagParameter = deviceDataModel?.GetDeviceParameters(p => p.GetId() == ApplicationTagParameterId)?.FirstOrDefault();
+            if (applicationTagParameter == null)
+                return;
+
+            applicationTagParameter.ProjectValueChanged -= OnParameterValueContainerPropertyChanged;
+            applicationTagParameter.OnlineValueChanged -= OnParameterValueContainerPropertyChanged;
+            applicationTagParameter.PropertyChanged -= OnParameterPropertyChanged;
         }
 
         /// <summary>
@@ -403,7 +417,7 @@ namespace Zallevia.Plugin.CPX_AP.Data
         {
             // An empty property name counts too, since PropertyChanged with an empty name signals
             // that all properties changed.
-            return (args is PropertyChangedEventArgs changedEventHandler) && (changedEventHandler.PropertyName.Equals("Value") || changedEventHandler.PropertyName == string.Empty);
+            return (args is PropertyChangedEventArgs changedEventHandler) && (changedEventHandler.PropertyName == "Value" || string.IsNullOrEmpty(changedEventHandler.PropertyName));
         }
 
         private void ApplicationTagParameterChanged(IParameter parameter)
@@ -492,11 +506,12 @@ namespace Zallevia.Plugin.CPX_AP.Data
                 var errMsg = "Failed to remove component for device: " + device.DisplayName;
                 Logger?.Debug(errMsg);
                 DebugHelper.IfDebugAndNotBuildServerOrUnitTest(() => { throw new Exception(errMsg); });
+                return false;
             }
 
-            // Deregistration, main component update and events still run when removal failed; the
-            // caller then throws on the false result.
+            // Deregistration, main component update and events run only when removal succeeded.
             DeregisterApAddressChanges(engineeringComponent);
+            DeregisterApplicationTagHandler(device.DeviceDataModel);
             
             UpdateMainEngineeringComponent();
 
@@ -664,7 +679,7 @@ namespace Zallevia.Plugin.CPX_AP.Data
             if (epliEngineeringComponent.HasConnections)
             {
                 var graphManager = (IComponentDataService2) ComponentManager.Value.ComponentDataService;
-                foreach (var connection in graphManager.ComponentGraph.Connections)
+                foreach (var connection in graphManager.ComponentGraph.Connections.ToList())
                 {
                     if ((connection.SourceConnector.Role == ConnectorRole.Ap
                          && connection.SourceEngineeringComponent.Id == epliEngineeringComponent.Id)
@@ -673,7 +688,7 @@ namespace Zallevia.Plugin.CPX_AP.Data
                     {
                         // The removal is started without being awaited, so connections may still
                         // exist after this method returns.
-                        graphManager.RemoveConnectionAsync(connection.Id);
+                        graphManager.RemoveConnectionAsync(connection.Id).ContinueWith(t => Logger?.Error($"Failed to remove EPLI AP connection: {t.Exception}"), TaskContinuationOptions.OnlyOnFaulted);
                     }
                 }
             }
@@ -699,8 +714,8 @@ namespace Zallevia.Plugin.CPX_AP.Data
         
         /// <summary>
         /// Runs an action with the device manager's ConfigurationChanged handler detached and
-        /// always reattaches it in finally. Exceptions from the action are logged and swallowed, so
-        /// callers carry on as if it had succeeded.
+        /// always reattaches it in finally. Exceptions from the action are logged and rethrown to
+        /// the caller.
         /// </summary>
         private void IgnoreDeviceConfigurationChanges(Action action)
         {
@@ -714,6 +729,7 @@ namespace Zallevia.Plugin.CPX_AP.Data
             {
                 var errMsg = $"An error occurred while ignoring device configuration changes: {ex}";
                 Logger?.Error(errMsg);
+                throw;
             }
             finally
             {
