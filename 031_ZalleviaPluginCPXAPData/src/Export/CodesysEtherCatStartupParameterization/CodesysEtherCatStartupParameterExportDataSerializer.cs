@@ -286,7 +286,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.Export.CodesysEtherCatStartupParameterizat
             // The size of the array must be an absolute value for IEC (e.g. "10")
             // [0..20] = 21 elements, starting from 0 to 20
             // Yes, this is different from the usual descriptions of the ARRAY index
-            return $"ARRAY [0..{arraySize}] OF {dataType}";
+            return $"ARRAY [0..{arraySize - 1}] OF {dataType}";
         }
 
         private static int GetArraySize(IParameter parameter)
@@ -327,7 +327,7 @@ namespace Zallevia.Plugin.CPX_AP.Data.Export.CodesysEtherCatStartupParameterizat
             }
 
             if (parameter.IsArrayParameter())
-                return (uint)(parameter.DataTypeDefinition.ByteCount * GetArraySize(parameter));
+                return (uint)(parameter.DataTypeDefinition.ByteCount * 8 * GetArraySize(parameter));
 
             if (parameter.DataTypeDefinition is IEnumDataTypeDefinition dataTypeDefinition)
                 return dataTypeDefinition.ByteCount * 8;
