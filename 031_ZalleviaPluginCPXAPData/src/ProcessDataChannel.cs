@@ -70,7 +70,7 @@ namespace Zallevia.Plugin.CPX_AP.Data
         public byte[] GetEffectiveValueOut()
         {
             // A forced value is ignored when forcing is not allowed, even if one is stored.
-            return IsForcingAllowed && ForcedValue != null
+            return IsForcingAllowed && IsForced
                 ? ForcedValue
                 : ValueOut;
         }
