@@ -56,13 +56,13 @@ namespace Zallevia.Plugin.CPX_AP.Data.Serialization
                 watchlist = _persistentWatchlist;
             }
 
-            // ASCII encoding turns any non-ASCII character in a signal name into '?', so such
-            // names do not round-trip.
+            // UTF-8 encoding keeps any non-ASCII character in a signal name, so such names
+            // round-trip.
             string json = JsonConvert.SerializeObject(watchlist);
 
             return new DataSet<byte[]>(WatchlistConfigurationIdentifier, "json", Guid.Empty, DataScope.Global)
             {
-                Content = Encoding.ASCII.GetBytes(json)
+                Content = Encoding.UTF8.GetBytes(json)
             };
         }
 
