@@ -378,11 +378,13 @@ namespace Zallevia.Plugin.CPX_AP.Export
             var apddData = _apddServices.Values.FirstOrDefault(x => x.DeviceIdentification == apAddress)
                 ?.GetProductDefinitionRawData();
 
-            // Unlike the parameter callback, this one throws; missing data for a module code is
-            // treated as a fatal condition.
+            // Like the parameter callback, this one must not throw into native code; missing data
+            // for a module code is logged and reported as a zero length.
             if (apddData == null || apddData.Length == 0)
             {
-                throw new Exception("No APDD data found for module code " + moduleCode);
+                Logger.Error("No APDD data found for module code " + moduleCode);
+                dataLength = 0;
+                return;
             }
 
             // No buffer size is passed in, so the native side must supply a buffer large enough
