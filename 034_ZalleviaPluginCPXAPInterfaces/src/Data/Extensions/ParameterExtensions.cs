@@ -256,9 +256,8 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions
 
             if (parameterValueType == typeof(string))
             {
-                // A string-typed parameter is set from the first decoded character only; an empty
-                // buffer gives the default char.
-                return parameter.SetAs<char>(Encoding.UTF8.GetChars(valueBytes).FirstOrDefault());
+                // A string-typed parameter is set from the whole decoded text, without trailing 0.
+                return parameter.SetAs<string>(Encoding.UTF8.GetString(valueBytes).TrimEnd('\0'));
             }
 
             if (parameterValueType == typeof(byte))
@@ -416,8 +415,8 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions
                 return Encoding.UTF8.GetBytes(parameterValueString);
             }
 
-            // Union bytes are taken from the online item whatever the data state chosen above.
-            if (parameter.OnlineItem is IUnionDefinitionParameterValueContainer unionContainer)
+            // Union bytes are taken from the container chosen by the data state above.
+            if (parameterContainer is IUnionDefinitionParameterValueContainer unionContainer)
             {
                 return unionContainer.ValueBytes;
             }
