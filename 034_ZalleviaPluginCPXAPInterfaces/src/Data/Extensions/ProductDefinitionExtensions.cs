@@ -334,7 +334,7 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions
       /// </returns>
       public static IVariantDefinition GetMatchingVariantDefinition(this IProductDefinition productDefinition, string orderCode)
       {
-         foreach (var variantDefinition in productDefinition.GetVariantDefinitions())
+         foreach (var variantDefinition in productDefinition.GetVariantDefinitions() ?? Enumerable.Empty<IVariantDefinition>())
          {
             // Main order code is checked before the alternatives, case-insensitively. Variants are
             // scanned in order and the first hit wins. A null main order code throws here.
