@@ -199,7 +199,10 @@ namespace Zallevia.Plugin.CPX_AP.Logic
 
             IConnector connector = GetGatewayConnector(master);
             // The connector may be null when the master has no AP connectors.
-            MarkAsGatewayConnector(connector, markAsGateway);
+            if (connector != null)
+            {
+                MarkAsGatewayConnector(connector, markAsGateway);
+            }
         }
 
         /// <summary>
@@ -300,9 +303,13 @@ namespace Zallevia.Plugin.CPX_AP.Logic
             base.DisposeManaged();
 
             // The request handler is deregistered with the same message type and delegate used in
-            // Initialize. Handlers on engineering component lists are not removed here.
+            // Initialize. Handlers on engineering component lists are removed for the components
+            // currently in the AP network.
             this.Messenger?.DeregisterRequest<IEngineeringComponent>(MessageTypes.ApMasterEngineeringComponentRequest, OnApMasterEngineeringComponentRequest);
             DeregisterComponentManagerEvents();
+
+            Guid id = this.ComponentManager.Value.ComponentDataService.Component.Id;
+            DeregisterEngineeringComponentsListChanged(this.ComponentManager.Value.GetNetworkComponents(id, ConnectionTypes.ApConnectionTypeId, true));
         }
 
         /// <inheritdoc />
