@@ -67,8 +67,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.AssemblyView
                 sb.Append("\"").Append(entry.BitLength).Append("\",");
                 sb.Append("\"").Append(entry.ApAddress).Append("\",");
                 sb.Append("\"").Append(entry.ChannelId).Append("\",");
-                sb.Append("\"").Append(entry.DataType).Append("\",");
-                sb.Append("\"").Append(entry.Name).Append("\"");
+                sb.Append("\"").Append($"{entry.DataType}".Replace("\"", "\"\"")).Append("\",");
+                sb.Append("\"").Append($"{entry.Name}".Replace("\"", "\"\"")).Append("\"");
             }
 
             return sb.ToString();
