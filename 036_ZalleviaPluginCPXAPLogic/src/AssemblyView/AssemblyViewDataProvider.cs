@@ -82,7 +82,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.AssemblyView
         private bool _isDirty = true;
 
         /// <summary>
-        /// The dirty flag is reset to false only after the member has been populated,
+        /// The dirty flag is reset to false when the members are repopulated,
         /// hence to make sure we don't concurrently populate the members we need a semaphore.
         /// </summary>
         private readonly SemaphoreSlim _semaphore;
@@ -105,29 +105,28 @@ namespace Zallevia.Plugin.CPX_AP.Logic.AssemblyView
         /// <inheritdoc cref="IAssemblyViewDataProvider.GetAssemblyListAsync" />
         public async Task<IEnumerable<IAssemblyData>> GetAssemblyListAsync()
         {
-            // The dirty flag is read outside the semaphore, and the rebuild runs under it so two
-            // rebuilds never interleave on the shared dictionaries.
-            if (_isDirty)
+            // The dirty flag is read and the entries are built under the semaphore, so a rebuild
+            // never interleaves with reading the shared dictionaries.
+            await _semaphore.WaitAsync();
+            try
             {
-                await _semaphore.WaitAsync();
-                try
+                if (_isDirty)
                 {
                     await UpdateModuleChannelsAsync();
                 }
-                finally
-                {
-                    _semaphore.Release();
-                }
-            }
 
-            // Entries are built lazily, per enumeration of the result, from the maps as they are
-            // at that time.
-            return AssemblyType.Values().Select(
-                type =>
-                {
-                    var entries = ListAssemblyEntries(type, out var size);
-                    return new AssemblyData(type, entries, size);
-                });
+                // Entries are built once, from the maps as they are at that time.
+                return AssemblyType.Values().Select(
+                    type =>
+                    {
+                        var entries = ListAssemblyEntries(type, out var size);
+                        return new AssemblyData(type, entries, size);
+                    }).ToList();
+            }
+            finally
+            {
+                _semaphore.Release();
+            }
         }
 
         /// <inheritdoc cref="IAssemblyViewDataProvider.FilterAssemblyEntries(IEnumerable{IAssemblyEntry},string)" />
@@ -284,6 +283,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.AssemblyView
                 // Parameter BitOffset values are relative to the start of the module's parameter
                 // data, which begins after the 48-bit code and length header.
                 var channelOffset = offset;
+                var endOffset = offset;
                 // Parameters sharing an Id (one per channel instance) form one group. Each group
                 // restarts at the BitOffset of its lowest entry and then packs its instances
                 // consecutively.
@@ -300,12 +300,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.AssemblyView
                             parameter.ChannelData?.ChannelInstance,
                             TypeName(parameter.DataType),
                             CreateAssemblyName(parameter, apAddress)));
-                        // The returned offset is the end of the last group processed, which is the
-                        // group whose first entry came first in Id grouping order. It is not
-                        // necessarily the highest end offset.
+                        // The returned offset is the highest end offset of all groups.
                         offset = instanceOffset + bits;
+                        endOffset = Max(endOffset, offset);
                     }
                 }
+                offset = endOffset;
 
                 // Groups can interleave in bit position, so entries are sorted by offset before
                 // being appended.
@@ -504,6 +504,10 @@ namespace Zallevia.Plugin.CPX_AP.Logic.AssemblyView
             _moduleParameterMap.Clear();
             _moduleNameMap.Clear();
 
+            // The dirty flag is cleared before the graph is read. A change raised meanwhile marks
+            // it dirty again.
+            _isDirty = false;
+
             var components = _componentDataService.Value.ComponentGraph
                 .GetFilteredGraph(_componentDataService.Value.Component.Id, ConnectionTypes.ApConnectionTypeId).Components;
             foreach (var component in components)
@@ -511,9 +515,6 @@ namespace Zallevia.Plugin.CPX_AP.Logic.AssemblyView
                 await UpdateModuleChannelsAsync(component);
             }
 
-            // The dirty flag is cleared only after all components were processed. A change raised
-            // meanwhile may be overwritten here.
-            _isDirty = false;
         }
 
         private async Task UpdateModuleChannelsAsync(IComponent component)
