@@ -180,8 +180,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Codesys
             // index 2. An address of 0 gives -1 and the move is skipped.
             var targetIndex = engineeringComponentApAddress.Value - 1;
             // The move runs only when a different node sits at the target position, which avoids
-            // needless tree edits. An address beyond the child count makes the indexer throw.
-            if (targetIndex >= 0 && moduleToMove.ObjectGuid != ecSlaveDevices[targetIndex].ObjectGuid)
+            // needless tree edits. An address beyond the child count skips the move.
+            if (targetIndex >= 0 && targetIndex < ecSlaveDevices.Count && moduleToMove.ObjectGuid != ecSlaveDevices[targetIndex].ObjectGuid)
                 ProjectStructure.MoveNode(moduleToMove.ObjectGuid, moduleToMove.Parent.ObjectGuid, targetIndex);
         }
 
@@ -195,8 +195,9 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Codesys
 
             // The connector value is read last, so when it is present it overrides the value taken
             // from the master's own parameter set; when absent the earlier value stays, since
-            // TryGetValue on failure leaves the Guid at default.
-            engineeringComponent.GetApInConnector().ParameterSet.TryGetValue(Commissioning.PlugIn.ComponentData.Shared.Connector.ParameterName.CoDeSys.DeviceObjectId, out deviceObjectId);
+            // the connector value is assigned only when TryGetValue succeeds.
+            if (engineeringComponent.GetApInConnector().ParameterSet.TryGetValue(Commissioning.PlugIn.ComponentData.Shared.Connector.ParameterName.CoDeSys.DeviceObjectId, out Guid connectorDeviceObjectId))
+                deviceObjectId = connectorDeviceObjectId;
         }
 
         private void UpdateEcSlaveData()
