@@ -57,7 +57,15 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis
 
                 _updateDiagnosisJob?.Invalidate();
                 _updateDiagnosisJob = null;
-                _devicesToDiagnose.Clear();
+                _diagnosisLock.Wait();
+                try
+                {
+                    _devicesToDiagnose.Clear();
+                }
+                finally
+                {
+                    _diagnosisLock.SafeRelease();
+                }
 
                 return;
             }
@@ -81,7 +89,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis
                 var onlineDeviceResult = this.OnlineDeviceManager.Value.GetOnlineDeviceAsync(apDevice, ct).ResultEx(OnlineModeManager.DeviceCommunicationTimeoutMillis);
                 // A device that is unreachable here is left out until the next offline to online
                 // change.
-                if (!onlineDeviceResult.Value.Successful)
+                if (onlineDeviceResult.Value == null || !onlineDeviceResult.Value.Successful)
                 {
                     this.Messenger?.Logger?.Info($"Failed to get online device for: {apDevice.DisplayName}. Skipping diagnosis check.");
                     continue;
