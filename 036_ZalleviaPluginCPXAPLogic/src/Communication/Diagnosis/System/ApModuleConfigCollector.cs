@@ -106,21 +106,31 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
                 return new Dictionary<IParameterDefinition, byte[]>();
             }
 
-            // Takes the first description for the order code; if none is found, the next line
-            // throws NullReferenceException.
+            // Takes the first description for the order code; if none is found, no parameters
+            // are read.
             var apDeviceDescription = _apDeviceDescriptionProxy.GetApDeviceDescriptionsByOrderCode(component.Product.OrderCode).FirstOrDefault<IApDeviceDescription>();
+            if (apDeviceDescription == null)
+            {
+                return new Dictionary<IParameterDefinition, byte[]>();
+            }
             var parameterDefinitions = (from p in apDeviceDescription.ProductDefinition.GetParameters(null)
                                         where p.IsFirmwareVersionParameter() || p.IsHardwareVersionParameter() || p.IsLibApVersionParameter() || p.IsProductKeyParameter()
                                         select p).ToDictionary(p => p.Address, p => p);
             var loadParametersTask = _parameterReaderFactory.CreateDeviceParameterReader(result.Data).MultiReadDeviceParameterValuesAsync(parameterDefinitions.Keys.ToList(), _cancellationToken);
-            // Only a task that has already faulted is caught here; any other state falls through
-            // to .Result, which blocks and rethrows a later fault as AggregateException.
+            // A task that has already faulted, or faults while .Result blocks, yields an empty set.
             if (loadParametersTask.Status == global::System.Threading.Tasks.TaskStatus.Faulted)
             {
                 return new Dictionary<IParameterDefinition, byte[]>();
             }
-            return loadParametersTask.Result.Where((r) => r.Successful)
-                .ToDictionary(r => parameterDefinitions[r.Data.Item1], r => r.Data.Item2);
+            try
+            {
+                return loadParametersTask.Result.Where((r) => r.Successful)
+                    .ToDictionary(r => parameterDefinitions[r.Data.Item1], r => r.Data.Item2);
+            }
+            catch (global::System.AggregateException) when (loadParametersTask.IsFaulted)
+            {
+                return new Dictionary<IParameterDefinition, byte[]>();
+            }
         }
 
         /// <summary>
