@@ -133,16 +133,17 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System.CableQuali
 
             IModuleCableQualityDataSnapshots<ushort> crcDataSnapshots = moduleCableQualityEvaluation.ModuleCableQualityData.CrcErrorDataSnapshots;
 
-            if (moduleCableQualityEvaluation.InPortCableQualityAnalysis != null && IsAnalysisNeeded(moduleCableQualityEvaluation.InPortCableQualityAnalysis.CableQuality))
+            if (moduleCableQualityEvaluation.InPortCableQualityAnalysis != null && IsAnalysisNeeded(moduleCableQualityEvaluation.InPortCableQualityAnalysis.CableQuality) &&
+                crcDataSnapshots.InPortSnapshots.Count >= CableQualityDataSnapshotAnalysisBoundary)
             {
-                // Takes the last 12 CRC readings; this throws if the port has fewer than 12, which
+                // Takes the last 12 CRC readings; a port with fewer than 12 is skipped, which
                 // can happen when analysis was triggered by another port or by the status flag.
                 var boundedCrcDataSnapshots = crcDataSnapshots.InPortSnapshots.GetRange(crcDataSnapshots.InPortSnapshots.Count - CableQualityDataSnapshotAnalysisBoundary, CableQualityDataSnapshotAnalysisBoundary);
                 CableQuality currentCableQuality = moduleCableQualityEvaluation.InPortCableQualityAnalysis.CableQuality;
-                // The EVM window uses the CRC count as its offset, so the EVM and CRC lists of a
-                // port must stay the same length.
+                // The EVM window takes the last 12 EVM readings of the port, counted on the EVM
+                // list itself.
                 CableQuality cableQuality = AnalyzePort([.. boundedCrcDataSnapshots.Select(x => x.Value)],
-                                                       () => [.. moduleCableQualityEvaluation.ModuleCableQualityData.EvmDataSnapshots.InPortSnapshots.GetRange(crcDataSnapshots.InPortSnapshots.Count - CableQualityDataSnapshotAnalysisBoundary, CableQualityDataSnapshotAnalysisBoundary).Select(x => x.Value)]);
+                                                       () => [.. TakeLast(moduleCableQualityEvaluation.ModuleCableQualityData.EvmDataSnapshots.InPortSnapshots, CableQualityDataSnapshotAnalysisBoundary).Select(x => x.Value)]);
 
                 if (cableQuality != currentCableQuality)
                 {
@@ -154,12 +155,13 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System.CableQuali
                 moduleCableQualityEvaluation.InPortCableQualityAnalysis.CableQualityAnalyses.Add(cableQuality);
             }
 
-            if (moduleCableQualityEvaluation.OutPortCableQualityAnalysis != null && IsAnalysisNeeded(moduleCableQualityEvaluation.OutPortCableQualityAnalysis.CableQuality))
+            if (moduleCableQualityEvaluation.OutPortCableQualityAnalysis != null && IsAnalysisNeeded(moduleCableQualityEvaluation.OutPortCableQualityAnalysis.CableQuality) &&
+                crcDataSnapshots.OutPortSnapshots.Count >= CableQualityDataSnapshotAnalysisBoundary)
             {
                 var boundedCrcDataSnapshots = crcDataSnapshots.OutPortSnapshots.GetRange(crcDataSnapshots.OutPortSnapshots.Count - CableQualityDataSnapshotAnalysisBoundary, CableQualityDataSnapshotAnalysisBoundary);
                 CableQuality currentCableQuality = moduleCableQualityEvaluation.OutPortCableQualityAnalysis.CableQuality;
                 CableQuality cableQuality = AnalyzePort([.. boundedCrcDataSnapshots.Select(x => x.Value)],
-                                                       () => [.. moduleCableQualityEvaluation.ModuleCableQualityData.EvmDataSnapshots.OutPortSnapshots.GetRange(crcDataSnapshots.OutPortSnapshots.Count - CableQualityDataSnapshotAnalysisBoundary, CableQualityDataSnapshotAnalysisBoundary).Select(x => x.Value)]);
+                                                       () => [.. TakeLast(moduleCableQualityEvaluation.ModuleCableQualityData.EvmDataSnapshots.OutPortSnapshots, CableQualityDataSnapshotAnalysisBoundary).Select(x => x.Value)]);
 
                 if (cableQuality != currentCableQuality)
                 {
@@ -169,12 +171,13 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System.CableQuali
                 moduleCableQualityEvaluation.OutPortCableQualityAnalysis.CableQualityAnalyses.Add(cableQuality);
             }
 
-            if (moduleCableQualityEvaluation.TPortCableQualityAnalysis != null && IsAnalysisNeeded(moduleCableQualityEvaluation.TPortCableQualityAnalysis.CableQuality))
+            if (moduleCableQualityEvaluation.TPortCableQualityAnalysis != null && IsAnalysisNeeded(moduleCableQualityEvaluation.TPortCableQualityAnalysis.CableQuality) &&
+                crcDataSnapshots.TPortSnapshots.Count >= CableQualityDataSnapshotAnalysisBoundary)
             {
                 var boundedCrcDataSnapshots = crcDataSnapshots.TPortSnapshots.GetRange(crcDataSnapshots.TPortSnapshots.Count - CableQualityDataSnapshotAnalysisBoundary, CableQualityDataSnapshotAnalysisBoundary);
                 CableQuality currentCableQuality = moduleCableQualityEvaluation.TPortCableQualityAnalysis.CableQuality;
                 CableQuality cableQuality = AnalyzePort([.. boundedCrcDataSnapshots.Select(x => x.Value)],
-                                                       () => [.. moduleCableQualityEvaluation.ModuleCableQualityData.EvmDataSnapshots.TPortSnapshots.GetRange(crcDataSnapshots.TPortSnapshots.Count - CableQualityDataSnapshotAnalysisBoundary, CableQualityDataSnapshotAnalysisBoundary).Select(x => x.Value)]);
+                                                       () => [.. TakeLast(moduleCableQualityEvaluation.ModuleCableQualityData.EvmDataSnapshots.TPortSnapshots, CableQualityDataSnapshotAnalysisBoundary).Select(x => x.Value)]);
 
                 if (cableQuality != currentCableQuality)
                 {
@@ -183,6 +186,11 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System.CableQuali
 
                 moduleCableQualityEvaluation.TPortCableQualityAnalysis.CableQualityAnalyses.Add(cableQuality);
             }
+        }
+
+        private static IEnumerable<T> TakeLast<T>(List<T> snapshots, int count)
+        {
+            return snapshots.Skip(Math.Max(0, snapshots.Count - count));
         }
 
         /// <summary>
