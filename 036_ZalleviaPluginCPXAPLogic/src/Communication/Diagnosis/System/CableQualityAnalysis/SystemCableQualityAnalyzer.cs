@@ -113,6 +113,7 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
             if (_messenger != null)
             {
                 DeregisterMessengerEvents();
+                _messenger.Deregister<DataChangedMessageArgs<OperatingMode>>(MessageTypes.OperatingModeChanged, OnOperatingModeChanged);
             }
 
             _messenger = value;
@@ -121,7 +122,11 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
             // Initialize or on a mode change.
             if (_messenger != null && _isInitialized)
             {
-                RegisterMessengerEvents();
+                _messenger.Register<DataChangedMessageArgs<OperatingMode>>(MessageTypes.OperatingModeChanged, OnOperatingModeChanged);
+                if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
+                {
+                    RegisterMessengerEvents();
+                }
             }
         }
     }
@@ -175,7 +180,7 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
                 {
                     ct.ThrowIfCancellationRequested();
 
-                    if (!engComp.TryGetApAddress(out var terminalEngineeringComponentApAddress))
+                    if (!engComp.TryGetApAddress(out var terminalEngineeringComponentApAddress) || !terminalEngineeringComponentApAddress.HasValue)
                     {
                         Logger.Error($"Failed to setup cable quality evaluation data for module: {engComp.Name}");
                         continue;
@@ -223,7 +228,7 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
         ushort? leftNeighbourApAddress, ushort? rightNeighbourApAddress, List<ModuleCableQualityEvaluation> moduleCableQualityDataCollection, IEngineeringComponent apMasterEngComp, CancellationToken ct)
     {
         // A module with no AP address is mapped to -1, which never matches, so it is always
-        // treated as a new entry. Calling .Value further down then throws.
+        // treated as a new entry. The caller skips such modules before they reach this point.
         var moduleCableQualityEvaluation = moduleCableQualityDataCollection.FirstOrDefault(x => x.ApAddress == (terminalEngineeringComponentApAddress ?? -1));
 
         if (moduleCableQualityEvaluation == null)
@@ -725,6 +730,9 @@ internal class SystemCableQualityAnalyzer : DisposableBase, ISystemCableQualityP
     protected override void DisposeManaged()
     {
         base.DisposeManaged();
+        _checkCableQualityJob?.Invalidate();
+        _checkCableQualityJob = null;
+        Messenger?.Deregister<DataChangedMessageArgs<OperatingMode>>(MessageTypes.OperatingModeChanged, OnOperatingModeChanged);
         DeregisterMessengerEvents();
     }
 
