@@ -58,6 +58,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
                 // deregistering later goes through the new messenger only.
                 if (_messenger != null)
                 {
+                    _messenger.Deregister<DataChangedMessageArgs<OperatingMode>>(MessageTypes.OperatingModeChanged,
+                        OnOperatingModeChanged);
                     DeregisterMessengerEvents();
                 }
 
@@ -67,7 +69,13 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
                 // detached.
                 if (_messenger != null && _isInitialized)
                 {
-                    RegisterMessengerEvents();
+                    _messenger.Register<DataChangedMessageArgs<OperatingMode>>(MessageTypes.OperatingModeChanged,
+                        OnOperatingModeChanged);
+
+                    if (OperatingModeManager.Value.Mode == OperatingMode.APMaster)
+                    {
+                        RegisterMessengerEvents();
+                    }
                 }
             }
         }
@@ -80,6 +88,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
 
             // Events are detached before cleanup so no message can repopulate handlers while they
             // are being cleared.
+            Messenger?.Deregister<DataChangedMessageArgs<OperatingMode>>(MessageTypes.OperatingModeChanged,
+                OnOperatingModeChanged);
             DeregisterMessengerEvents();
 
             CleanUp();
@@ -187,16 +197,24 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
             var handler = _apSlaveComponentsStatusOverrideHandler?.FirstOrDefault(x =>
                 x.ComponentId == args.Data.component.Id);
 
-            // The lookup happens outside the lock; UpdateApSlaveComponentsData also changes the
-            // list without taking the lock.
+            // The lookup happens outside the lock; the list update below takes the lock.
             if (handler == null)
             {
                 // It could be possible that the live check of the online state resulted in new slave components
                 // which then are not tracked yet in this method
                 // so we need to update the ap slave components for which the statues overrides are managed
-                UpdateApSlaveComponentsData();
-                handler = _apSlaveComponentsStatusOverrideHandler?.FirstOrDefault(x =>
-                    x.ComponentId == args.Data.component.Id);
+                _statusOverridesUpdateLock.EnterWriteLock();
+
+                try
+                {
+                    UpdateApSlaveComponentsData();
+                    handler = _apSlaveComponentsStatusOverrideHandler?.FirstOrDefault(x =>
+                        x.ComponentId == args.Data.component.Id);
+                }
+                finally
+                {
+                    _statusOverridesUpdateLock.ExitWriteLock();
+                }
                 
                 if (handler == null)
                 {
@@ -224,7 +242,16 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
 
             if (_isApSystemOnline)
             {
-                UpdateApSlaveComponentsData();
+                _statusOverridesUpdateLock.EnterWriteLock();
+
+                try
+                {
+                    UpdateApSlaveComponentsData();
+                }
+                finally
+                {
+                    _statusOverridesUpdateLock.ExitWriteLock();
+                }
 
                 // RegisterMessengerEvents will deactivate the event for IsApSystemOnlineChanged, means to prevent that this
                 // method is executed twice when state changes
@@ -272,15 +299,15 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
 
         private void UpdateDeviceStatusOverrides(ISystemState systemState)
         {
-            if (_apSlaveComponentsStatusOverrideHandler == null || systemState == null)
-            {
-                return;
-            }
-            
             _statusOverridesUpdateLock.EnterWriteLock();
 
             try
             {
+                if (_apSlaveComponentsStatusOverrideHandler == null || systemState == null)
+                {
+                    return;
+                }
+
                 foreach (var handler in _apSlaveComponentsStatusOverrideHandler)
                 {
                     // A device without an entry in the system state yields null here, which then
