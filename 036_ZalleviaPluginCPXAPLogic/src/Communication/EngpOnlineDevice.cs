@@ -274,9 +274,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             IResult<ApSystemDiagnosisResult> result = null;
             await CommunicationHelper.ExecuteSafeAsync(() =>
             {
-                // The workflow is cached on the first call together with its device list. Later
-                // calls reuse it and ignore any new devicesToDiagnose.
-                _getApSystemDiagnosisWorkflow ??= new GetApSystemDiagnosisWorkflow(
+                // The workflow is built anew on each call, because it carries the device list.
+                _getApSystemDiagnosisWorkflow = new GetApSystemDiagnosisWorkflow(
                     EngpPackageIdProvider.Value,
                     true,
                     devicesToDiagnose
@@ -404,12 +403,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
 
             // The double cast through object converts the concrete tuple result to the generic
             // TScanData result, which is valid only because of the type check above. A null
-            // result, after an exception, makes this throw a NullReferenceException.
+            // result, after an exception, becomes a failure.
             return (IResult<TScanData>) (object) new Result<(ApTopology, byte[])>
             {
-                Successful = result.Successful,
-                Data = result.Data,
-                Message = result.Message,
+                Successful = result?.Successful ?? false,
+                Data = result?.Data ?? default,
+                Message = result?.Message ?? "Result is Null",
             };
         }
 
@@ -606,6 +605,16 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                 }
             }, Messenger, nameof(ForceImplAsync));
 
+            if (getForceMaskResults.Count < ForceMaskParameterInstanceCount
+                || getForceValueResults.Count < ForceMaskParameterInstanceCount)
+            {
+                return new Result
+                {
+                    Successful = false,
+                    Message = "Failed to read current force state.",
+                };
+            }
+
             // get current force masks and values and combine all the tags
             BitArray combinedForceMask = null;
             BitArray combinedForceValue = null;
@@ -732,9 +741,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                     // tags. For example, 8 entries over 2 tags gives 4 entries per tag: tag 0 gets
                     // entries 0 to 3 and tag 1 gets entries 4 to 7.
                     var numEntriesPerTag = ForceMaskParameters.Count / ForceMaskParameterInstanceCount;
-                    // Each tag pass overwrites both result variables. Only the last tag's outcome
-                    // is checked after the loop, and a tag whose first write fails leaves the
-                    // other variable holding the previous tag's result.
+                    // The loop stops at the first tag with a failed write, so that failure is the
+                    // one checked after the loop.
                     for (var tag = 0; tag < ForceMaskParameterInstanceCount; tag++)
                     {
                         var maskTagChunk = ForceMaskParameters.GetRange(tag * numEntriesPerTag, numEntriesPerTag);
@@ -771,14 +779,26 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                                     .Value;
                             }
                         }
+
+                        if (writeForceValueResult is not {Successful: true}
+                            || writeForceMaskResult is not {Successful: true})
+                        {
+                            break;
+                        }
                     }
                 }
 
                 return Task.CompletedTask;
             }, Messenger, nameof(ForceImplAsync));
 
-            // The value result is checked first. A null result, meaning the write never ran or
-            // threw inside ExecuteSafeAsync, is returned as is rather than wrapped in a failure.
+            // The result of the first write is checked first. A null result, meaning the write
+            // never ran or threw inside ExecuteSafeAsync, is returned as is rather than wrapped in
+            // a failure.
+            if (swapMaskValueForceOrder && writeForceMaskResult is not {Successful: true})
+            {
+                return writeForceMaskResult;
+            }
+
             if (writeForceValueResult is not {Successful: true})
             {
                 return writeForceValueResult;
@@ -889,11 +909,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                 // Write logic in case there are more channel forces than possible on a single Tag
                 else
                 {
-                    // Here the full parameter lists, not per-tag slices, are passed for every tag.
+                    // Each tag gets its own slice of the parameter lists, as in ForceImplAsync.
+                    var numEntriesPerTag = ForceMaskParameters.Count / ForceMaskParameterInstanceCount;
                     for (var tag = 0; tag < ForceMaskParameterInstanceCount; tag++)
                     {
                         writeForceValueResult = WriteDeviceArrayParameterValueAsync(
-                                ForceValueParameters,
+                                ForceValueParameters.GetRange(tag * numEntriesPerTag, numEntriesPerTag),
                                 (ushort) tag,
                                 ct
                             )
@@ -902,12 +923,18 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                         if (writeForceValueResult != null && writeForceValueResult.Successful)
                         {
                             writeForceMaskResult = WriteDeviceArrayParameterValueAsync(
-                                    ForceMaskParameters,
+                                    ForceMaskParameters.GetRange(tag * numEntriesPerTag, numEntriesPerTag),
                                     (ushort) tag,
                                     ct
                                 )
                                 .ResultEx(OnlineModeManager.DeviceCommunicationTimeoutMillis)
                                 .Value;
+                        }
+
+                        if (writeForceValueResult is not {Successful: true}
+                            || writeForceMaskResult is not {Successful: true})
+                        {
+                            break;
                         }
                     }
                 }
