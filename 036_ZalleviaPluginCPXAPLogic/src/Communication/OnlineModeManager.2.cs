@@ -65,8 +65,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                 ct.ThrowIfCancellationRequested();
                 var onlineDevice = OnlineDeviceManager.Value.GetOnlineDeviceAsync(device, ct)
                     .ResultEx(DeviceCommunicationTimeoutMillis);
-                // Only a lookup that completed and reported failure skips the device.
-                if (onlineDevice.Completed && !onlineDevice.Value.Successful)
+                // A lookup that did not complete or reported failure skips the device.
+                if (!onlineDevice.Completed || !onlineDevice.Value.Successful)
                 {
                     Messenger?.Logger?.Info(
                         $"Failed to get online device for: {device.DisplayName}. Skipping parameter update.");
@@ -94,7 +94,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                     {
                         // Cancellation ends this run with false. Suspended or Ended only stops the
                         // loop, and the run still returns true below.
-                        if (ct.IsCancellationRequested) return Task.FromResult(false);
+                        if (ct.IsCancellationRequested) return false;
                         if (j.State == AsyncJobState.Abort) break;
                         if (j.State == AsyncJobState.Succeeded) break;
                         var device = entry.Key.Item1;
@@ -313,7 +313,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                         Messenger?.Send(MessageTypes.FailedToWriteParameter, this,
                             new DataMessageArgs<IParameterAddress>(parameter.ParameterAddress, LoggingLevel.Error,
                                 $"Failed to write parameter: {parameter.ParameterAddress}"));
-                        var readResult = onlineDevice.Data
+                        var readResult = onlineDevice.Data?
                             .ReadAndApplyDeviceParameterValueAsync(parameter.ParameterAddress,
                                 DeviceCommunicationCancellationTokenSource.Token).ResultEx();
                         if (readResult == null || !readResult.Successful)
