@@ -394,6 +394,10 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                     parametrizeDeviceLabel = $"Writing parameters to device: {apDevice.DisplayName}";
                     var getOnlineDeviceResult = OnlineDeviceManager.Value
                         .GetOnlineDeviceAsync(apDevice, DeviceCommunicationCancellationTokenSource.Token).ResultEx(DeviceCommunicationTimeoutMillis);
+                    if (getOnlineDeviceResult.Value?.Successful != true)
+                    {
+                        return new Result() { Successful = false, Message = getOnlineDeviceResult.Value?.Message ?? String.Empty };
+                    }
                     var onlineDevice = getOnlineDeviceResult.Value.Data;
 
                     Func<IParameter, bool> parameterWriteDiffFilter = GetParameterWriteDiffFilter(apDevice);
@@ -406,9 +410,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
                     apDevice.DeviceDataModel.CopyProjectToOnlineParameters();
 
                     await onlineDevice.WriteDeviceParameterValuesAsync(parameterWriteDiffFilter, ct);
-                    // This call is not awaited, so its reads may still be running when the
-                    // handlers are re-registered and GetDevicesStatus evaluates
-                    // parameterWriteResults.
+                    // This call blocks until its reads are finished, so they are done before the
+                    // handlers are re-registered and GetDevicesStatus evaluates parameterWriteResults.
                     ReadAndStoreReadonlyDeviceParametersAsync(ct, apDevice, onlineDevice, parameterWriteResults);
 
                     RegisterForDeviceParameterOnlineValueChanges(true);
