@@ -85,7 +85,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication {
             // The read results are stored in the same map that GetDevicesStatus scans for failed
             // writes. Dictionary.Add throws if the same device is added twice, so each device may
             // be handled only once per map.
-            parameterWriteResults.Add(apDevice, readResult.Value.Data);
+            parameterWriteResults.Add(apDevice, readResult.Value?.Data);
         }
 
         private async Task<IResult> HandlePrepareFailureAsync(bool isSubsequentConnect, IResult prepareResult) {
@@ -201,8 +201,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication {
             }
             var onlineDeviceResult = onGetOnlineDeviceManager().GetOnlineDeviceAsync(device, ct).ResultEx(DeviceCommunicationTimeoutMillis);
 
-            // This uses the value of the blocking wait without checking whether it completed.
-            if (!onlineDeviceResult.Value.Successful) {
+            // An uncompleted blocking wait, or one without a value, counts as failed.
+            if (!onlineDeviceResult.Completed || onlineDeviceResult.Value == null || !onlineDeviceResult.Value.Successful) {
                 messenger?.Logger?.Error($"Failed to collect comparison data for engineering component: {device.DisplayName}");
             } else {
                 var onlineDevice = onlineDeviceResult.Value.Data;
