@@ -95,17 +95,17 @@ public partial class OnlineModeManager : DisposableBase, IOnlineModeManager
             }
 
             // The continuation runs whether DisconnectAsync completes, faults or is cancelled, and
-            // it always records success. A faulted disconnect therefore never surfaces through
-            // WhenAll.
+            // it records success only if the disconnect ran to completion. A faulted disconnect
+            // therefore surfaces as a failed result rather than through WhenAll.
             disconnectTasks.Add(
-                deviceConnectionService.DisconnectAsync().ContinueWith(_ =>
+                deviceConnectionService.DisconnectAsync().ContinueWith(t =>
                 {
                     disconnectSlaveDevicesProgress?.Report(progressUpdateData);
                     // The lock is needed because continuations run on pool threads and can add
                     // results at the same time as each other.
                     lock (disconnectResult)
                     {
-                        disconnectResult.Add(new Result<IComponent> { Successful = true, Data = apNetworkComponent });
+                        disconnectResult.Add(new Result<IComponent> { Successful = t.Status == TaskStatus.RanToCompletion, Data = apNetworkComponent });
                     }
                 }));
         }
