@@ -47,7 +47,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
                 Func<Commissioning.DataModel.Interfaces.Parameters.Parameter.IParameter, bool> condition = null,
                 CancellationToken ct = default)
         {
-            return await ReadAndApplyDeviceParameterValuesAsync(apDevice.GetDeviceParameters(condition));
+            return await ReadAndApplyDeviceParameterValuesAsync(apDevice.GetDeviceParameters(condition), ct);
         }
 
         public async Task<IReadOnlyList<IResult<IParameterAddress>>>
@@ -116,6 +116,15 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
                 {
                     ct.ThrowIfCancellationRequested();
                     var readRes = await this.ReadDeviceParameterValueAsync<byte[]>(paramAddress.GetId(), paramAddress.GetInstanceNumber(), ct);
+                    if (readRes == null)
+                    {
+                        results.Add(new EngpWorkflowResult<(IParameterAddress, byte[])>()
+                        {
+                            Successful = false,
+                            Data = (paramAddress, default)
+                        });
+                        continue;
+                    }
 
                     var res = new EngpWorkflowResult<(IParameterAddress, byte[])>()
                     {
@@ -153,18 +162,18 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
 
             ct.ThrowIfCancellationRequested();
 
-            // Responses are matched to requests purely by position, so a batch whose response
-            // count differs cannot be attributed and every requested address is reported as
-            // failed.
-            if (prepareResults.Count != readResults.Length)
+            // Responses are matched to requests purely by position, so a batch that timed out or
+            // whose response count differs cannot be attributed and every requested address is
+            // reported as failed.
+            if (readResults == null || prepareResults.Count != readResults.Length)
             {
                 var allNotsuccessfulResult = new List<IEngpWorkflowResult<(IParameterAddress, byte[])>>();
-                // These failure results leave Data at its default, so the address is not carried
-                // back to the caller on a count mismatch.
+                // These failure results carry each requested address back to the caller on a
+                // count mismatch.
                 allNotsuccessfulResult.AddRange(parametersToRead.Select(x => new EngpWorkflowResult<(IParameterAddress, byte[])>()
                 {
                     Successful = false,
-                    Data = (default),
+                    Data = (x, default),
                 }));
                 return allNotsuccessfulResult;
             }
