@@ -69,7 +69,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
                     var singleParameterResult = await WriteDeviceParameterValueAsync(deviceParameter, ct);
                     parametrizationResults.Add(new Result<IParameterAddress>
                     {
-                        Successful = singleParameterResult.Successful,
+                        Successful = singleParameterResult?.Successful == true,
                         Data = deviceParameter.ParameterAddress,
                     });
                 }
@@ -103,7 +103,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
                 // branch.
                 return new Result
                 {
-                    Successful = singleParameterResult.Successful,
+                    Successful = singleParameterResult?.Successful == true,
                 };
             }
         }
