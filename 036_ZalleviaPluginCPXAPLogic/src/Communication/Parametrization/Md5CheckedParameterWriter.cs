@@ -121,7 +121,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
             }
 
             Logger.Debug("Writing non-safety parameters.");
-            var result2 = _wrapped.WriteDeviceParameterValueAsync(parameterAddress, ct).Result;
+            var result2 = await _wrapped.WriteDeviceParameterValueAsync(parameterAddress, ct);
             Logger.Debug($"Completed {nameof(WriteDeviceParameterValueAsync)}. Result: {result2.Successful}");
             return result2;
         }
@@ -137,7 +137,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
             if (!IsMD5Parameter(deviceParameter))
             {
                 Logger.Debug("Writing non-safety parameters.");
-                result = _wrapped.WriteDeviceParameterValueAsync(deviceParameter, ct).Result;
+                result = await _wrapped.WriteDeviceParameterValueAsync(deviceParameter, ct);
                 Logger.Debug($"Completed {nameof(WriteDeviceParameterValueAsync)}. Result: {result?.Successful}");
 
                 return result;
@@ -154,12 +154,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
         /// <summary>
         ///  Writes Array parameter values of a single instance. Instance number is sent as instance number segment.
         /// </summary>
-        public Task<IResult> WriteArrayDeviceParameterValuesAsync(IReadOnlyList<IParameter> arrayParameterInstances, ushort instanceNumber, CancellationToken ct = default(CancellationToken))
+        public async Task<IResult> WriteArrayDeviceParameterValuesAsync(IReadOnlyList<IParameter> arrayParameterInstances, ushort instanceNumber, CancellationToken ct = default(CancellationToken))
         {
             Logger.Debug($"Starting {nameof(WriteArrayDeviceParameterValuesAsync)}");
 
-            Task<IResult> taskResult = _wrapped.WriteArrayDeviceParameterValuesAsync(arrayParameterInstances, instanceNumber, ct);
-            Logger.Debug($"Completed {nameof(WriteDeviceParameterValueAsync)}. Result: {taskResult.Result.Successful}");
+            IResult taskResult = await _wrapped.WriteArrayDeviceParameterValuesAsync(arrayParameterInstances, instanceNumber, ct);
+            Logger.Debug($"Completed {nameof(WriteDeviceParameterValueAsync)}. Result: {taskResult.Successful}");
             return taskResult;
         }
 
