@@ -240,17 +240,17 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
                 (parameter.DataTypeDefinition as IEnumDataTypeDefinition).EnumEntries.First(
                     e => e.Index == ParameterValue_Saved);
 
-            await WaitForParameterValueAsync(reader, parameter, successValue);
+            var polledValue = await WaitForParameterValueAsync(reader, parameter, successValue);
 
             // Reached both on success and on timeout, because the wait loop only exits and never
             // throws.
             await dialog.FireCompletedAsync();
-            // Returns the value held in the local parameter model, not the last value polled from
-            // the device. This only reflects the device if the reader also updates that model.
-            return parameter.GetAs<EnumEntry>();
+            // Returns the Saved or Error state polled from the device. After a timeout it falls
+            // back to the value held in the local parameter model.
+            return polledValue ?? parameter.GetAs<EnumEntry>();
         }
 
-        private static async Task WaitForParameterValueAsync(
+        private static async Task<EnumEntry> WaitForParameterValueAsync(
             Interfaces.Communication.IDeviceParameterReader reader,
             IParameter parameter,
             EnumEntry successValue)
@@ -270,9 +270,9 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
                 if (result.Successful)
                 {
                     var enumEntry = typeDefinition.GetParameterValue(result.Data) as EnumEntry;
-                    if (successValue.Equals(enumEntry))
+                    if (successValue.Equals(enumEntry) || enumEntry?.Index == ParameterValue_Error)
                     {
-                        return;
+                        return enumEntry;
                     }
                 }
 
@@ -280,6 +280,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Parametrization
                 // that is still in progress.
                 await Task.Delay(Delay);
             }
+
+            return null;
         }
 
         private async Task<Interfaces.Communication.IOnlineDevice> GetOnlineDeviceAsync()
