@@ -54,9 +54,9 @@ internal class ProcessDataManager : DisposableBase, INeedMessenger, INeedOnlineD
             return;
         }
 
-        // Only one cyclic job may exist; a repeated enable while one is queued keeps the existing
-        // device list instead of rebuilding it.
-        if (_updateProcessDataJob is not null) return;
+        // Only one cyclic job may exist; a repeated enable while one is queued stops it first so
+        // the device list is rebuilt.
+        if (_updateProcessDataJob is not null) DisableCyclicProcessDataUpdate();
 
         // The map is rebuilt from the current configuration on every enable, which is how device
         // add, remove and move events reach the job, provided it was disabled in between.
@@ -111,8 +111,16 @@ internal class ProcessDataManager : DisposableBase, INeedMessenger, INeedOnlineD
         // the devices lose their stale process data.
         _updateProcessDataJob?.Invalidate();
         _updateProcessDataJob = null;
-        foreach (var device in _devicesToUpdateProcessData) device.Key.ClearProcessData();
-        _devicesToUpdateProcessData.Clear();
+        _processDataLock.Wait();
+        try
+        {
+            foreach (var device in _devicesToUpdateProcessData) device.Key.ClearProcessData();
+            _devicesToUpdateProcessData.Clear();
+        }
+        finally
+        {
+            _processDataLock.SafeRelease();
+        }
     }
 
     /// <summary>
@@ -138,7 +146,7 @@ internal class ProcessDataManager : DisposableBase, INeedMessenger, INeedOnlineD
                 .Value;
             // A device that cannot be reached online is left out of the cycle but does not stop
             // the others from being set up.
-            if (!onlineDeviceResult.Successful)
+            if (onlineDeviceResult is null || !onlineDeviceResult.Successful)
             {
                 Messenger?.Logger?.Info("Failed to get online device for: " + apDevice.DisplayName +
                                         ". Skipping process data update.");
@@ -175,6 +183,13 @@ internal class ProcessDataManager : DisposableBase, INeedMessenger, INeedOnlineD
     {
         base.DisposeManaged();
         DeregisterMessengerEvents();
+        if (_isInitialized)
+        {
+            DeviceComponentConfigurationManager.Value.DeviceAdded -= OnDeviceAdded;
+            DeviceComponentConfigurationManager.Value.DeviceRemoved -= OnDeviceRemoved;
+            DeviceComponentConfigurationManager.Value.DeviceMoved -= OnDeviceMoved;
+        }
+        DisableCyclicProcessDataUpdate();
     }
 
     /// <summary>
@@ -345,9 +360,9 @@ internal class ProcessDataManager : DisposableBase, INeedMessenger, INeedOnlineD
 
     private void DeregisterMessengerEvents()
     {
-        Messenger.Deregister<DataMessageArgs<bool>>(MessageTypes.IsApSystemOnlineChanged,
+        Messenger?.Deregister<DataMessageArgs<bool>>(MessageTypes.IsApSystemOnlineChanged,
             OnIsApSystemOnlineChanged);
-        Messenger.DeregisterRequest<IEnumerable<KeyValuePair<IApDevice, IOData>>>(MessageTypes.ProcessDataRequest,
+        Messenger?.DeregisterRequest<IEnumerable<KeyValuePair<IApDevice, IOData>>>(MessageTypes.ProcessDataRequest,
             OnProcessDataRequest);
         Messenger?.Deregister<DataMessageArgs<bool>>(MessageTypes.ApSystemSupportsProcessDataChanged,
             OnApSystemSupportsProcessDataChanged);
