@@ -122,6 +122,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.ProcessData
             var result = await _onlineDeviceManager.GetOnlineDeviceAsync(_apDevice);
             if (result.Successful && result.Data != null)
             {
+                DisposeOnlineDevice();
                 _wrapped = result.Data;
                 _wrapped.PropertyChanged += WrappedOnPropertyChanged;
             }
