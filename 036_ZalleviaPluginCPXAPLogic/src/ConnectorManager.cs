@@ -67,7 +67,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic
             _messenger?.Value?.Register<DataChangedMessageArgs<ConnectionState2>>(MessageTypes.ConnectionStateChanged, OnConnectionStateChanged);
             DeviceComponentConfigurationManager.Value.DeviceAdded += DeviceAdded;
             DeviceComponentConfigurationManager.Value.DeviceRemoved += DeviceRemoved;
-            _messenger.Value.Register<DataChangedMessageArgs<OperatingMode>>(MessageTypes.OperatingModeChanged, OnOperatingModeChanged);
+            _messenger?.Value?.Register<DataChangedMessageArgs<OperatingMode>>(MessageTypes.OperatingModeChanged, OnOperatingModeChanged);
 
             // Open-tool actions are set for devices that already exist; later devices are handled
             // by DeviceAdded.
@@ -205,7 +205,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic
         {
             base.DisposeManaged();
             _messenger?.Value?.Deregister<DataChangedMessageArgs<ConnectionState2>>(MessageTypes.ConnectionStateChanged, OnConnectionStateChanged);
-            _messenger.Value.Deregister<DataChangedMessageArgs<OperatingMode>>(MessageTypes.OperatingModeChanged, OnOperatingModeChanged);
+            _messenger?.Value?.Deregister<DataChangedMessageArgs<OperatingMode>>(MessageTypes.OperatingModeChanged, OnOperatingModeChanged);
             DeviceComponentConfigurationManager.Value.DeviceAdded -= DeviceAdded;
             DeviceComponentConfigurationManager.Value.DeviceRemoved -= DeviceRemoved;
         }
