@@ -165,6 +165,10 @@ class ApMasterDeviceConnectionService : InternalDeviceConnectionServiceBase, INe
         if (_currentProgressDialog == null && _deviceIpConnection != null)
         {
             _currentProgressDialog = new ProgressDialog { IsProgressVisible = true };
+            if (HostDialogServiceInstance is not null)
+            {
+                await HostDialogServiceInstance.ShowProgressDialogAsync(_currentProgressDialog);
+            }
         }
 
         if (_currentProgressDialog != null)
@@ -245,11 +249,12 @@ class ApMasterDeviceConnectionService : InternalDeviceConnectionServiceBase, INe
             new DataMessageArgs<bool>(false));
 
         var disconnectResult = await _deviceIpConnectionService.Value.DisconnectAsync(_deviceIpConnection!.Id);
+        var closedConnection = _deviceIpConnection;
         _deviceIpConnection = null;
 
         _currentProgressDialog.ProgressPercent = 100;
 
-        if (_deviceIpConnection?.GetState() is null or ConnectionState.Disconnected || disconnectResult.Successful)
+        if (closedConnection?.GetState() is null or ConnectionState.Disconnected || disconnectResult.Successful)
         {
             return new Result { Successful = true };
         }
