@@ -211,13 +211,13 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
                 {
                     var notificationTypeString = args[0];
                     args.RemoveAt(0);
-                    // An unknown type is logged and skipped, but its message is not removed from
-                    // the list, so the remaining pairs shift by one and the message text is read
-                    // as the next type.
+                    // An unknown type is logged and skipped, and its message is removed from the
+                    // list so the remaining pairs keep their positions.
                     if (!TryParseNotificationType(notificationTypeString, out var notificationType))
                     {
                         var errorMessage = $"Invalid notification type provided: {notificationTypeString}";
                         Messenger?.Logger?.Error(errorMessage);
+                        args.RemoveAt(0);
                     }
                     else
                     {
@@ -459,11 +459,13 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
                 return new PluginDevice(connectionString);
             }
 
+            var lockTaken = false;
             if (State2 != ConnectionState2.Connecting)
             {
                 // The lock is skipped while already Connecting, so a re-entrant connect during an
                 // in-progress connect does not wait on the semaphore it would itself be holding.
                 await _stateChangeLock.WaitAsync(cancellationTokenSource.Token);
+                lockTaken = true;
             }
 
             try
@@ -561,23 +563,29 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
                 await OnConnectFinishedAsync();
                 _isConnecting = false;
 
+                if (lockTaken && State2 == ConnectionState2.Connecting)
+                {
+                    ChangeState(connectionString, State2, ConnectionState2.Disconnected, false, import);
+                }
+
                 if (State2 == ConnectionState2.Connected)
                 {
                     var isForceModeActive = false;
                     // The answer is taken synchronously from the callback, so the value is only
                     // seen if the messenger answers before SendRequest returns; otherwise force
                     // mode is treated as inactive.
-                    Messenger.SendRequest<bool>(MessageTypes.IsForceModeActiveRequest, this, new RequestMessageArgs<bool>(forceModeActive =>
+                    Messenger?.SendRequest<bool>(MessageTypes.IsForceModeActiveRequest, this, new RequestMessageArgs<bool>(forceModeActive =>
                     {
                         isForceModeActive = forceModeActive;
                     }));
                     ManageForceModeNotification(isForceModeActive);
                     ManageActiveNotifications();
                 }
-                // Also runs on the early-return path where the lock was never taken (already
-                // Connecting); SafeRelease is relied on not to exceed the semaphore's maximum of
-                // one.
-                _stateChangeLock.SafeRelease();
+                // Released only when this call acquired the lock.
+                if (lockTaken)
+                {
+                    _stateChangeLock.SafeRelease();
+                }
             }
         }
 
@@ -607,10 +615,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
 
             // The lock is taken only for a standalone disconnect; when called from connect the
             // caller already holds it, and waiting again on a one-slot semaphore would deadlock.
+            var lockTaken = false;
             if (!calledFromConnect && State2 != ConnectionState2.Disconnecting &&
                 State2 != ConnectionState2.Connecting)
             {
                 await _stateChangeLock.WaitAsync();
+                lockTaken = true;
             }
 
             _isDisconnecting = true;
@@ -642,7 +652,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             {
                 // Releases only what this method acquired; the connect path releases its own lock
                 // in its finally block.
-                if (!calledFromConnect)
+                if (lockTaken)
                 {
                     _stateChangeLock.SafeRelease();
                 }
