@@ -26,6 +26,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Diagnosis
 		private readonly SemaphoreSlim _updateLock = new SemaphoreSlim( 1, 1 );
 
 		private bool _isCacheValid;
+		private int _cacheVersion;
 		private ILookup<IDiagnosisAddress, IDiagnosisDefinition> _diagnosisDefinitionLookup;
 
 		public DiagnosisDefinitionProvider( IComponentManager componentManager, IApDeviceDescriptionProxy apDeviceDescriptionProxy )
@@ -53,9 +54,13 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Diagnosis
 		}
 
 		/// <summary>
-		/// Only clears the flag; the old lookup stays in use until the next request rebuilds it.
+		/// Only bumps the version and clears the flag; the old lookup stays in use until the next request rebuilds it.
 		/// </summary>
-		public void InvalidateDiagnosisDefinitions() => _isCacheValid = false;
+		public void InvalidateDiagnosisDefinitions()
+		{
+			Interlocked.Increment( ref _cacheVersion );
+			_isCacheValid = false;
+		}
 
 		#endregion
 
@@ -71,6 +76,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Diagnosis
 				if ( _isCacheValid )
 					return;
 
+				var version = Volatile.Read( ref _cacheVersion );
+
 				// A failed build returns null, so the previous lookup is kept.
 				var newLookup = await FetchAndCreateLookupAsync( );
 
@@ -79,8 +86,9 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Diagnosis
 					_diagnosisDefinitionLookup = newLookup;
 
 				// Set even after a failed build, so a failure is not retried until the next
-				// invalidation.
-				_isCacheValid = true;
+				// invalidation. An invalidation during the build keeps the flag cleared.
+				if ( version == Volatile.Read( ref _cacheVersion ) )
+					_isCacheValid = true;
 			}
 			finally
 			{
