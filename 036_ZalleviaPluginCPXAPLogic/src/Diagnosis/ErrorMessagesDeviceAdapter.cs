@@ -33,6 +33,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Diagnosis
 		/// </summary>
 		private IReadOnlyList<ApErrorLogEntry> _errorLogEntries = Array.Empty<ApErrorLogEntry>( );
 		private bool _isCacheValid;
+		private int _cacheGeneration;
 
 		public ErrorMessagesDeviceAdapter( IOnlineDeviceManager onlineDeviceManager,
 		                                   IApMasterComponentManager apMasterComponentManager,
@@ -91,6 +92,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Diagnosis
 			lock (_stateLock)
 			{
 				_isCacheValid = false;
+				_cacheGeneration++;
 			}
 		}
 
@@ -127,10 +129,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Diagnosis
 			{
 				// Re-checked after taking the semaphore so callers queued behind a running update
 				// skip a second device read.
+				int generation;
 				lock (_stateLock)
 				{
 					if ( _isCacheValid )
 						return;
+					generation = _cacheGeneration;
 				}
 				
 				Logger.Info( "Updating ErrorLog cache from device..." );
@@ -144,7 +148,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Diagnosis
 					if ( success )
 						_errorLogEntries = newEntries;
 				
-					_isCacheValid = true;
+					_isCacheValid = generation == _cacheGeneration;
 				}
 				
 				Logger.Info( $"ErrorLog cache update complete. Success: {success}. Found {newEntries.Count} entries." );
