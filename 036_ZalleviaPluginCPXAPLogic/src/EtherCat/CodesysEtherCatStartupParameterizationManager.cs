@@ -32,6 +32,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
         private readonly ILazyRequest<IOperatingModeManager> _operatingModeManager;
         private ILogAdapter _logger;
         private bool _isInitialized;
+        private bool _areEventsRegistered;
 
         public CodesysEtherCatStartupParameterizationManager(ILazyRequest<Commissioning.Common.Interfaces.Messenger.IMessenger> messenger,
             ILazyRequest<IComponentManager> componentManager, ILazyRequest<IServiceProvider> serviceProvider,
@@ -102,7 +103,9 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
             ecBusInterfaceComponent.Notify.RemoveHandler(OnEcSlaveNotification);
             ecBusInterfaceComponent.Notify.AddHandler(OnEcSlaveNotification);
 
+            _messenger?.Value.Deregister(Interfaces.Messenger.MessageTypes.TriggerCodesysEtherCatStartupParameterization, OnTriggerCodesysEtherCatStartupParameterization);
             _messenger?.Value.Register(Interfaces.Messenger.MessageTypes.TriggerCodesysEtherCatStartupParameterization, OnTriggerCodesysEtherCatStartupParameterization);
+            _areEventsRegistered = true;
         }
 
         private void OnTriggerCodesysEtherCatStartupParameterization(object sender, Commissioning.Common.Interfaces.Messenger.IMessageArgs messageArgs)
@@ -116,7 +119,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
         /// </summary>
         private void UnregisterEvents()
         {
-            if (!IsConnectedToEcMaster())
+            if (!_areEventsRegistered)
             {
                 return;
             }
@@ -128,6 +131,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
 
             _messenger?.Value.Deregister(Interfaces.Messenger.MessageTypes.TriggerCodesysEtherCatStartupParameterization,
                 OnTriggerCodesysEtherCatStartupParameterization);
+            _areEventsRegistered = false;
         }
 
         /// <summary>
@@ -286,9 +290,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
             var exportData = new Dictionary<IComponent, EcStartupParameterDataExport>();
 
             // The result may be null when a component lacks the serializer service or the needed
-            // format. It is stored under its component either way.
+            // format. Such a component is left out.
             var apMasterStartupParameterDataExport = await GetEtherCatStartupParameterDataExport(apMaster, ct);
-            exportData.Add(apMaster, apMasterStartupParameterDataExport);
+            if (apMasterStartupParameterDataExport != null)
+            {
+                exportData.Add(apMaster, apMasterStartupParameterDataExport);
+            }
 
             var slaveComponents = _componentManager.Value.GetNetworkComponents(apMaster.Id,
                 Commissioning.PlugIn.ComponentData.Shared.ConnectionTypes.ApConnectionTypeId);
@@ -299,7 +306,10 @@ namespace Zallevia.Plugin.CPX_AP.Logic.EtherCat
                     break;
                 }
                 var ecStartupParameterizationDataExport = await GetEtherCatStartupParameterDataExport(slaveComponent, ct);
-                exportData.Add(slaveComponent, ecStartupParameterizationDataExport);
+                if (ecStartupParameterizationDataExport != null)
+                {
+                    exportData.Add(slaveComponent, ecStartupParameterizationDataExport);
+                }
             }
             return exportData;
         }
