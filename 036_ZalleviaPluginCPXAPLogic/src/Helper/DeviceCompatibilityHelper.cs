@@ -26,8 +26,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Helper
             foreach (ConnectorData rightDeviceInConnector in rightDeviceBackPlaneInConnectors)
             {
                 // Skips in connectors whose connection type no left out connector shares. The type
-                // check that follows scans every left out connector, not only those that matched
-                // here.
+                // check that follows considers only the left out connectors that share the
+                // connection type.
                 if (!DoConnectionTypesMatch(leftDeviceBackPlaneOutConnectors, rightDeviceInConnector))
                 {
                     continue;
@@ -40,6 +40,11 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Helper
 
                 foreach (ConnectorData connectorData in leftDeviceBackPlaneOutConnectors)
                 {
+                    if (!Equals(connectorData.ConnectionType, rightDeviceInConnector.ConnectionType))
+                    {
+                        continue;
+                    }
+
                     ushort? leftDeviceOutConnectorType = GetConnectorType(connectorData);
                     // Out connectors without a type parameter yield null, which
                     // CheckConnectorTypes treats as incompatible.
