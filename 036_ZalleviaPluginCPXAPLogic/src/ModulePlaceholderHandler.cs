@@ -70,10 +70,9 @@ namespace Zallevia.Plugin.CPX_AP.Logic
                    continue;
                 }
 
-                if (modules[i].SlotIn != null)
+                if (modules[i].SlotIn != null && i > 0)
                 {
-                    // A module with a slot-in at index 0 would read engComponents[-1] and throw
-                    // here.
+                    // A module at index 0 has no predecessor, so it falls through to clearing.
                     SetSlotInIdForPlaceholder(engComponents[i], engComponents[i - 1].Id.ToString());
                 }
                 else
