@@ -120,6 +120,10 @@ namespace Zallevia.Plugin.CPX_AP.Logic.ToolOptionsHandler
 
         protected override void DisposeManaged()
         {
+            _messenger?.DeregisterRequest<bool>(
+                MessageTypes.IsDebugModeEnabledRequest,
+                IsDebugModeEnabledRequestMethod);
+
             var toolOptionService = ToolOptionService?.Value;
             if (toolOptionService == null)
             {
