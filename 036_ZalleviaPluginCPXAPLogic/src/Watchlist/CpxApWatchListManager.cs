@@ -69,8 +69,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Watchlist
         public override IEnumerable<IAddress> BitFormatValuesAddresses { get; }
 
         /// <summary>
-        /// Computed once from the device selected at first access and then kept, even when the
-        /// selection changes later.
+        /// Computed once from the device selected at first access and then kept until the
+        /// selection changes or a data model is loaded.
         /// </summary>
         protected override IEnumerable<(IDataModel, IAddress)> DefaultWatchListParameterAddresses =>
             _defaultWatchListSignalAddresses ?? (_defaultWatchListSignalAddresses = DefaultWatchlistSignalProvider.GetDefaultWatchlistAddresses(_selectedDeviceProvider.GetSelectedDevice()));
@@ -186,6 +186,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Watchlist
             // Cleared first so GetSelectedParametersForDevice rebuilds the tree for the new
             // device.
             _signalGroupTreeCache = null;
+            _defaultWatchListSignalAddresses = null;
 
             // The current selection is stored under the old module address before the watch list
             // is replaced with the new device's signals.
@@ -237,6 +238,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Watchlist
             // A reloaded data model makes the cached signals stale, so the tree is rebuilt and the
             // watch list resolved again.
             _signalGroupTreeCache = null;
+            _defaultWatchListSignalAddresses = null;
             UpdateWatchedSignals(GetSelectedParametersForDevice(_selectedDeviceProvider.GetSelectedDevice()));
         }
 
