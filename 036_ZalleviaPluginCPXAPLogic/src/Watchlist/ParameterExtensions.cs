@@ -37,10 +37,10 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Watchlist
             }
             switch (functionalDescriptionAttribute.TypeId)
             {
-                // TypeId 5 groups by valve index as is, for example Index 2 gives "Valve 2" using
+                // TypeId 5 groups by valve index as is, for example Index 2 gives "Valve  2" using
                 // the localized valve text.
                 case 5:
-                    return $"{LocalizedTexts.ParametersPage_Valve} {functionalDescriptionAttribute.Index}";
+                    return $"{LocalizedTexts.ParametersPage_Valve}  {functionalDescriptionAttribute.Index}";
                 case 6:
                     return $"{LocalizedTexts.ParametersPage_Coil}  {functionalDescriptionAttribute.Index}";
                 // TypeId 7 uses a shifted index: Index 3 gives valve 2. Index 0 has no valve and
