@@ -110,9 +110,10 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Watchlist
 
         private void OnChannelValueChanged(object sender, PropertyChangedEventArgs e)
         {
-            // ValueOut is watched as well, unlike in ParsedProcessDataSignal. Equals throws if the
-            // event carries a null property name.
-            if (e.PropertyName.Equals("ValueIn") ||
+            // ValueOut is watched as well, unlike in ParsedProcessDataSignal. A null or empty
+            // property name means that all properties changed.
+            if (String.IsNullOrEmpty(e.PropertyName) ||
+                e.PropertyName.Equals("ValueIn") ||
                 e.PropertyName.Equals("ValueOut") ||
                 e.PropertyName.Equals("ForcedValue")
             )
