@@ -65,6 +65,8 @@ namespace Zallevia.Plugin.CPX_AP.UI
         protected override void DeregisterMessenger(IMessenger messenger)
         {
             messenger.Deregister<DataChangedMessageArgs<IApDevice>>(MessageTypes.ParamContextSelectedModuleChanged, this.OnParamContextSelectedModuleChanged);
+            messenger.Deregister<DataChangedMessageArgs<IApDevice>>(MessageTypes.DiagContextSelectedModuleChanged, this.OnDiagContextSelectedModuleChanged);
+            messenger.Deregister<DataChangedMessageArgs<IApDevice>>(MessageTypes.DebugContextSelectedModuleChanged, this.OnDebugContextSelectedModuleChanged);
             messenger.Deregister<DataMessageArgs<string>>(PlugInEssentialsMessageTypeDefines.CurrentPageKeyChanged, OnCurrentPageKeyChanged);
 
             base.DeregisterMessenger(messenger);
@@ -81,8 +83,8 @@ namespace Zallevia.Plugin.CPX_AP.UI
         }
 
         /// <summary>
-        /// Runs on page changes: it unhooks the address listener of the device kept for the new
-        /// context and shows that device only if the context really changed.
+        /// Runs on page changes: when the context really changed, it unhooks the address listener
+        /// of the device kept for the old context and shows the device of the new context.
         /// </summary>
         private void OnCurrentPageKeyChanged(object sender, DataMessageArgs<string> args)
         {
@@ -92,7 +94,8 @@ namespace Zallevia.Plugin.CPX_AP.UI
             // Skipped on the first page change, while no context has been set yet.
             if (
                 !string.IsNullOrWhiteSpace(oldContext) &&
-                _currentlyShownDevicePerContext.TryGetValue(_currentContext, out var oldSelectedDevice) &&
+                oldContext != _currentContext &&
+                _currentlyShownDevicePerContext.TryGetValue(oldContext, out var oldSelectedDevice) &&
                 oldSelectedDevice != null
                )
             {
@@ -116,6 +119,7 @@ namespace Zallevia.Plugin.CPX_AP.UI
         {
             var parameterizationPage = "local:" + NavigationKeys.Contexts.Parameterization;
             var diagnosisPage = "local:" + NavigationKeys.Contexts.Diagnosis;
+            var debugPage = "local:" + NavigationKeys.Contexts.Debug;
 
             if (pageKey != null)
             {
@@ -127,6 +131,11 @@ namespace Zallevia.Plugin.CPX_AP.UI
                 if (pageKey.StartsWith(diagnosisPage))
                 {
                     return NavigationKeys.Contexts.Diagnosis;
+                }
+
+                if (pageKey.StartsWith(debugPage))
+                {
+                    return NavigationKeys.Contexts.Debug;
                 }
             }
 
