@@ -113,6 +113,11 @@ namespace Zallevia.Plugin.CPX_AP.UI.PageLinks
                 _linkListPageLink.PageLinkRemoved -= OnPageLinkRemoved;
                 _linkListPageLink.PageLinkMoved -= OnPageLinkMoved;
                 _linkListPageLink.PageLinkInserted -= OnPageLinkInserted;
+
+                foreach (var pageLink in _linkListPageLink.Children.OfType<PluginPageLink>().ToList())
+                {
+                    DeregisterSubLinkEvents(pageLink);
+                }
             }
         }
 
