@@ -64,7 +64,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.Base
 
 			if ((_onlineDevice == null) && IsOnline)
 			{
-				UpdateOnlineDeviceAsync().Wait();
+				UpdateOnlineDeviceAsync().WaitEx();
 			}
 			else if (!IsOnline)
 			{
