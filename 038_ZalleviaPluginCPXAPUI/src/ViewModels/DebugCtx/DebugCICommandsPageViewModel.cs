@@ -194,9 +194,9 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DebugCtx
                     CiHistoryCollection = new ObservableCollection<string>();
                 }
                 // At 20 entries the oldest entry, at the end, is dropped before the insert, so the
-                // history never exceeds 20. The drop happens even when the new command matches the
-                // newest entry and is not inserted, leaving 19.
-                if (CiHistoryCollection.Count >= 20)
+                // history never exceeds 20. No entry is dropped when the new command matches the
+                // newest entry and is not inserted.
+                if (CiHistoryCollection.Count >= 20 && !CICommand.Equals(CiHistoryCollection.ElementAt(0)))
                 {
                     CiHistoryCollection.RemoveAt(CiHistoryCollection.Count - 1);
                 }
@@ -248,7 +248,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DebugCtx
                 var x = CICommand.Contains("SR") || CICommand.Contains("sr") ? Encoding.ASCII.GetBytes("\x01"+CICommand): Encoding.ASCII.GetBytes(CICommand);
                 // The command is written to parameter 20197, index 0, and the reply is then read
                 // back from that same parameter. The write must come before the read. A failed
-                // write is only logged, and the read still runs.
+                // write is logged and ends the send without a read.
                 var r1 = await new Zallevia.Engp.Workflows.ParameterOperations.WriteParameterValueWorkflow(EngpPackageIdProvider.Value,20197, 0, x)
                     .ExecuteAsync(getEngpDeviceResult.Result.Data, null, GetCancellationToken?.Invoke() ?? CancellationToken.None);
                 if(r1==null ||!r1.Successful)
@@ -260,6 +260,8 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DebugCtx
                             Messenger?.Logger?.Debug($"{r1.Message}");
                         }
                     }
+                    CIResponse = "Failed to write CI cmd.";
+                    return;
                 }
                 var r = await new Zallevia.Engp.Workflows.ParameterOperations.ReadParameterValueBytesWorkflow(EngpPackageIdProvider.Value,20197, 0)
                     .ExecuteAsync(getEngpDeviceResult.Result.Data, null, GetCancellationToken?.Invoke() ?? CancellationToken.None);
@@ -272,6 +274,8 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DebugCtx
                             Messenger?.Logger?.Debug($"{r.Message}");
                         }
                     }
+                    CIResponse = "Failed to read CI response.";
+                    return;
                 }
                 // NUL padding at the end of the read bytes is stripped before the text is shown.
                 CIResponse = Encoding.ASCII.GetString(r.Data).TrimEnd('\0');
@@ -291,6 +295,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DebugCtx
                 ConnectionString cs = DeviceConnectionServiceManager.Value.DeviceConnectionService.ConnectionString;
                 // The connection is built from the current connection string on every send, so a
                 // changed device address takes effect on the next command.
+                _ciConnection?.Dispose();
                 _ciConnection = new Zallevia.Plugin.CPX_AP.Logic.Communication.UdpCIConnection(cs.Value);
 
                 string res = "";
