@@ -53,25 +53,34 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DebugCtx
             };
 
             await HostDialogService?.Invoke()?.ShowProgressDialogAsync(progressDialog);
+            string failure = null;
 
             // Deletes only when the side-loading folder is ready. The completion message below is
-            // shown either way.
+            // shown unless the deletion fails.
             if (ApddFileConfiguration.IsReadyForSideLoading)
             {
                 var di = new System.IO.DirectoryInfo(ApddFileConfiguration.SideLoadingPath);
                 // Subdirectories are removed recursively, and files one by one. Only the folder's
-                // contents are deleted, and the folder itself stays. An IO failure here escapes
-                // the async void method.
-                foreach (var fsInfo in di.GetFileSystemInfos())
+                // contents are deleted, and the folder itself stays. An IO failure here stops
+                // the deletion and is shown instead of the success message.
+                try
                 {
-                    if (fsInfo is System.IO.DirectoryInfo)
+                    foreach (var fsInfo in di.GetFileSystemInfos())
                     {
-                        ((System.IO.DirectoryInfo)fsInfo).Delete(true);
+                        if (fsInfo is System.IO.DirectoryInfo)
+                        {
+                            ((System.IO.DirectoryInfo)fsInfo).Delete(true);
+                        }
+                        else
+                        {
+                            fsInfo.Delete();
+                        }
                     }
-                    else
-                    {
-                        fsInfo.Delete();
-                    }
+                }
+                catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException)
+                {
+                    Debug.WriteLine(ex.Message);
+                    failure = ex.Message;
                 }
 
             }
@@ -80,13 +89,20 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DebugCtx
             progressDialog.HasCompleted = true;
             await progressDialog.FireCompletedAsync();
 
+            if (failure != null)
+            {
+                HostDialogService?.Invoke()?.ShowMessageDialogAsync(failure,
+                    LocalizedTexts.CPX_AP_Sideloading, DialogIcon.Error, DialogButtons.Ok);
+                return;
+            }
+
             // Not awaited, so the property updates below run while the message is still open.
             HostDialogService?.Invoke()?.ShowMessageDialogAsync(LocalizedTexts.CPX_AP_SideLoadingCleared,
                 LocalizedTexts.CPX_AP_Sideloading, DialogIcon.Success, DialogButtons.Ok);
             SuccessMessage = LocalizedTexts.CPX_AP_SideLoadingCleared;
-            // Log is cleared without a change notification, so bound views keep the old entries
-            // until they refresh.
+            // Log is cleared and bound views are notified.
             Log = null;
+            OnPropertyChanged(nameof(Log));
             OnPropertyChanged(nameof(SuccessMessage));
         }
 
