@@ -14,6 +14,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.Charts
     public class StackedColumnChartViewModel : Commissioning.Common.ObservableBase
     {
         private readonly ushort _masterApAddress;
+        private readonly Dictionary<ushort, int> _columnIndexByAddress = new Dictionary<ushort, int>();
         public StackedColumnChartViewModel(ApAnalysisData data)
         {
             // Uniform series with start 1 and step 1, so the X of index i is i + 1; this lines
@@ -47,6 +48,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.Charts
                     // The column is appended before values are set, so SetCrcValues can always
                     // update the index it targets even when the module has no cable-quality data
                     // and returns early.
+                    _columnIndexByAddress[device.ApAddress] = InPortSeries.Count;
                     AddColumn();
                     SetCrcValues(deviceData);
                 }
@@ -110,9 +112,9 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.Charts
 
             if (ShouldRenderValue(crc))
             {
-                // Index is address minus 1, so address 3 updates index 2. Address 0 would give -1,
-                // and an address above the number of appended columns falls outside the series.
-                targetDataSeries.Update(apAddress - 1, crc.Value);
+                // Index is the column appended for the address; an address without a column
+                // falls back to address minus 1, so address 3 updates index 2.
+                targetDataSeries.Update(GetColumnIndex(apAddress), crc.Value);
             }
             else
             {
@@ -122,6 +124,9 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.Charts
 
         private bool IsMaster(ushort apAddress) => apAddress == _masterApAddress;
 
+        private int GetColumnIndex(ushort apAddress) =>
+            _columnIndexByAddress.TryGetValue(apAddress, out var index) ? index : apAddress - 1;
+
         /// <summary>
         /// A count of 0 is drawn as NaN rather than a zero-height column, the same as having no
         /// snapshot.
@@ -130,7 +135,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.Charts
 
         private void AddPlaceholder(ushort apAddress, UniformXyDataSeries<double> targetDataSeries)
         {
-            targetDataSeries.Update(apAddress - 1, double.NaN);
+            targetDataSeries.Update(GetColumnIndex(apAddress), double.NaN);
         }
     }
 }
