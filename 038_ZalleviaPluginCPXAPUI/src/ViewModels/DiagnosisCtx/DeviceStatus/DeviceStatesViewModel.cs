@@ -144,7 +144,9 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.DeviceStatus
                     // can run in either order relative to other queued updates.
                     if (diagnosis == null)
                     {
+                        var removed = this.DiagnosisMessageWrappers?.ToList();
                         this.DiagnosisMessageWrappers?.Clear();
+                        removed?.ForEach(x => x?.Dispose());
                     }
 
                     return Task.CompletedTask;
@@ -182,7 +184,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.DeviceStatus
                     {
                         // Remove faults that are no longer active
                         this.DiagnosisMessageWrappers.Where(x => resultList.All(y => !Equals(x?.DiagnosisAddress, y?.DiagnosisAddress))).ToList()
-                            .ForEach(x => this.DiagnosisMessageWrappers?.Remove(x));
+                            .ForEach(x => { this.DiagnosisMessageWrappers?.Remove(x); x?.Dispose(); });
 
                         // Add new faults that are present in the new list but not in the current model.
                         foreach (var result in resultList)
@@ -192,6 +194,10 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.DeviceStatus
                                 // New entries are appended at the end, so only the first list is
                                 // sorted by severity; later additions are not placed in order.
                                 this.DiagnosisMessageWrappers.Add(result);
+                            }
+                            else
+                            {
+                                result?.Dispose();
                             }
                         }
 
