@@ -131,13 +131,17 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.OfflineDiagnosis
             {
                 Logger.Error("Error loading diagnosis file", ex);
                 // Any other failure, including a missing dialog service or an unreadable file, is
-                // shown to the user after it is logged.
-                await HostDialogService()
-                    .ShowMessageDialogAsync(
-                        LocalizedTexts.CPX_AP_Diagnosis_LoadFile_ErrorMessage,
-                        LocalizedTexts.CPX_AP_Diagnosis_LoadFile_ErrorTitle,
-                        SuiteUI.Contract.Dialog.DialogIcon.Error,
-                        new SuiteUI.Contract.Dialog.DialogButton("OK", 1));
+                // logged, and shown to the user when a dialog service is available.
+                var errorDialogService = HostDialogService?.Invoke();
+                if (errorDialogService != null)
+                {
+                    await errorDialogService
+                        .ShowMessageDialogAsync(
+                            LocalizedTexts.CPX_AP_Diagnosis_LoadFile_ErrorMessage,
+                            LocalizedTexts.CPX_AP_Diagnosis_LoadFile_ErrorTitle,
+                            SuiteUI.Contract.Dialog.DialogIcon.Error,
+                            new SuiteUI.Contract.Dialog.DialogButton("OK", 1));
+                }
             }
         }
 
@@ -277,7 +281,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.OfflineDiagnosis
                     .Where(x => x.ApAddress == device.ApAddress)
                     .ToList().AsReadOnly();
 
-            var deviceData = EngineeringProductDataProvider?.Value.GetEngineeringProductData(device.ModuleCode, null);
+            var deviceData = EngineeringProductDataProvider?.Value?.GetEngineeringProductData(device.ModuleCode, null);
 
             // The navigation key takes a zero-based index, so the device at AP address 1 gets key
             // index 0. An address of 0 would wrap around, since the subtraction of 1 is on an
