@@ -83,6 +83,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.SystemState
 
             // The table is built from the topology at the time of the call, so it is rebuilt on
             // every switch to online.
+            TableViewModel?.Dispose();
             TableViewModel = new SystemStateTableViewModel(ApTopology, SystemCableQualityProvider);
             // Needs must be resolved before Initialise, which may depend on them.
             ResolveNeeds(TableViewModel);
@@ -126,7 +127,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.SystemState
             Action<object> resolveNeeds)
         {
             var (crcData, evmData, moduleData) = GetDataForDevice(device, data);
-            var engineeringProductData = EngineeringProductDataProvider?.Value.GetEngineeringProductData(device.ModuleCode, null);
+            var engineeringProductData = EngineeringProductDataProvider?.Value?.GetEngineeringProductData(device.ModuleCode, null);
 
             // The navigation key is built from a zero-based index, while the device address here
             // starts at one, for example address 3 gives the key for index 2.
