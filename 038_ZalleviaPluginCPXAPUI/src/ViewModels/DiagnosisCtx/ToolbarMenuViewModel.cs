@@ -204,7 +204,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx
             // skips the restart.
             if (dialogResult == 4 /*Yes*/)
             {
-                await args.RestartMaster?.Invoke();
+                await (args.RestartMaster?.Invoke() ?? Task.CompletedTask);
             }
         }
 
@@ -291,9 +291,9 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx
             IReadOnlyList<IModuleCableQualityDataSnapshots<byte>> evmData,
             IReadOnlyList<List<ApModuleData>> apData)
         {
-            // "hh" is the 12-hour clock with no AM/PM, so recordings taken twelve hours apart get
-            // the same time part in the name.
-            var name = $"{DateTime.Now:yyyyMMdd-hhmmss}_{ComponentManager.Value.ComponentDataService.Component.Name.Value}_connection_diagnosis";
+            // "HH" is the 24-hour clock, so recordings taken twelve hours apart get different
+            // time parts in the name.
+            var name = $"{DateTime.Now:yyyyMMdd-HHmmss}_{ComponentManager.Value.ComponentDataService.Component.Name.Value}_connection_diagnosis";
             var saveDialog = new SuiteUI.PlugInSide.Dialog.FileDialog
             {
                 Filter = $"{name} | *.aptlz",
