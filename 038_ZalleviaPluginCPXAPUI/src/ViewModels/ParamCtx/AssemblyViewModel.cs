@@ -31,10 +31,7 @@ internal class AssemblyViewModel : DataPageViewModelBase
             // cleared inside the request, so a binding read alone triggers it only once.
             if (_updateNeeded)
             {
-                RequestNewAssemblyEntriesAsync().ContinueWith(task =>
-                {
-                    UpdateViewableEntries();
-                });
+                ReloadAssemblyEntries();
             }
             return _selectedAssembly;
         }
@@ -74,10 +71,7 @@ internal class AssemblyViewModel : DataPageViewModelBase
         {
             if (_updateNeeded)
             {
-                RequestNewAssemblyEntriesAsync().ContinueWith(task =>
-                {
-                    UpdateViewableEntries();
-                });
+                ReloadAssemblyEntries();
             }
             return _assemblyEntries;
         }
@@ -154,15 +148,19 @@ internal class AssemblyViewModel : DataPageViewModelBase
 
             if (selectedAssemblyType != null)
             {
-                // First throws if the refreshed list no longer holds an assembly of the previously
+                // Falls back to the first assembly if the refreshed list no longer holds an assembly of the previously
                 // selected type.
-                _selectedAssembly =  AssemblyList.First(assembly => assembly.Type == selectedAssemblyType);
+                _selectedAssembly =  AssemblyList.FirstOrDefault(assembly => assembly.Type == selectedAssemblyType) ?? AssemblyList.FirstOrDefault();
             }
             else
             {
-                // Throws when the provider returns an empty list, since First needs at least one
-                // element.
-                _selectedAssembly = AssemblyList.First();
+                // Null when the provider returns an empty list.
+                _selectedAssembly = AssemblyList.FirstOrDefault();
+            }
+
+            if (_selectedAssembly == null)
+            {
+                _assemblyEntries.Clear();
             }
 
             OnPropertyChanged(nameof(SelectedAssembly));
@@ -232,11 +230,22 @@ internal class AssemblyViewModel : DataPageViewModelBase
         // fetched for a page that was never shown.
         if (_viewInitialized)
         {
-            RequestNewAssemblyEntriesAsync().ContinueWith(task =>
-            {
-                UpdateViewableEntries();
-            });
+            ReloadAssemblyEntries();
         }
+    }
+
+    private void ReloadAssemblyEntries()
+    {
+        RequestNewAssemblyEntriesAsync().ContinueWith(task =>
+        {
+            if (task.IsFaulted)
+            {
+                Logger.Error("Loading the assembly list failed: " + task.Exception?.GetBaseException().Message);
+                _updateNeeded = true;
+                return;
+            }
+            UpdateViewableEntries();
+        });
     }
 
     protected override void DisposeManaged()
