@@ -242,11 +242,12 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.ParamCtx.ProcessData
 
             // Runs off the calling thread and is not awaited, so the handler returns before the
             // device has applied the force values; a failure is only logged, never rethrown.
+            // Only entries with a prepared force value are sent; an empty list still goes to
+            // ForceAsync.
+            var getPreparedData = PrepareForceData(_processDataEntries).ToList();
+
             _ = Task.Run(async () =>
             {
-                // Only entries with a prepared force value are sent; an empty list still goes to
-                // ForceAsync.
-                var getPreparedData = PrepareForceData(_processDataEntries).ToList();
 
                 var result =
                      await _trackableOnlineDevice.ForceAsync(getPreparedData, CancellationToken.None);
@@ -312,6 +313,10 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.ParamCtx.ProcessData
             DeregisterMessenger(Messenger);
             Rebuild();
             RegisterMessenger(Messenger);
+            if (IsOnline == false)
+            {
+                DeregisterOnlineEvents();
+            }
         }
 
         protected override void Initialize()
@@ -381,10 +386,11 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.ParamCtx.ProcessData
             ApplicationDispatcher.InvokeAsyncOnMainThread(() =>
             {
                 // Free memory: Clear old view models
-                ProcessDataEntries?.Clear();
+                var oldEntries = ProcessDataEntries;
                 // Going through null makes the setter dispose every old entry and raise a change
                 // before the new collection is set.
                 ProcessDataEntries = null;
+                oldEntries?.Clear();
 
                 ProcessDataEntries = new ObservableCollection<ProcessDataEntryViewModel>(entries);
 
@@ -394,6 +400,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.ParamCtx.ProcessData
                 {
                     ProcessDataTableFormatVm = ProcessDataFormat.Boolean;
                 }
+                UpdateProcessDataEntries(ProcessDataTableFormatVm);
 
                 return Task.CompletedTask;
             }).WaitEx();
