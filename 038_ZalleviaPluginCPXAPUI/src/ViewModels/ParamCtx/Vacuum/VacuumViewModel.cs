@@ -86,6 +86,9 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.ParamCtx.Vacuum
             base.DisposeManaged();
             this.DeregisterMessenger(Messenger);
             DeregisterEvents();
+            _actualPressure?.Dispose();
+            _processQuality?.Dispose();
+            _valveStatus?.Dispose();
         }
 
         /// <summary>
@@ -166,9 +169,10 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.ParamCtx.Vacuum
 
         private void OnCommandChannelPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Reacts to ValueIn and ForcedValue only, and then reads the effective output value
+            // Reacts to ValueIn, ValueOut and ForcedValue only, and then reads the effective output value
             // rather than the input.
-            if (e.PropertyName != nameof(Channel.ValueIn) && e.PropertyName != nameof(Channel.ForcedValue))
+            if (e.PropertyName != nameof(Channel.ValueIn) && e.PropertyName != nameof(Channel.ValueOut) &&
+                e.PropertyName != nameof(Channel.ForcedValue))
             {
                 return;
             }
