@@ -499,13 +499,13 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels
             // modules that CreateModule produced.
             var device = _deviceModules.First(x => x.Value == module).Key;
 
-            // The rename is written to the device on a separate thread, so the caller returns
-            // before the device name changes. A null, empty or whitespace-only name restores the
-            // device's DefaultName. Any other name is stored as entered, without trimming.
-            new Thread(_ =>
+            // The rename is written to the device on the main thread. A null, empty or
+            // whitespace-only name restores the device's DefaultName. Any other name is stored as
+            // entered, without trimming.
+            ApplicationDispatcher.InvokeOnMainThread(() =>
             {
                 device.Name = string.IsNullOrWhiteSpace(name?.Trim()) ? device.DefaultName : name;
-            }).Start();
+            });
         }
 
         private bool CanManipulateTerminalConfiguration()
@@ -570,7 +570,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels
         {
             try
             {
-                var moduleToExportDataModel = GetDeviceFromModule(SelectedModule).DeviceDataModel;
+                var moduleToExportDataModel = GetDeviceFromModule(GetSelectedModule()).DeviceDataModel;
                 await ModuleConfigurationSerializer.SaveModuleConfigurationAsync(moduleToExportDataModel);
             }
             catch (Exception ex)
@@ -597,7 +597,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels
 
         private void CopyModuleConfiguration(object obj)
         {
-            var device = GetDeviceFromModule(SelectedModule);
+            var device = GetDeviceFromModule(GetSelectedModule());
             ModuleConfigurationSerializer.CopyModuleParameters(device.DeviceDataModel);
         }
 
@@ -741,7 +741,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels
 
         protected override void DeregisterMessenger(IMessenger messenger)
         {
-            base.Messenger.Register<MessageArgs>(PlugInEssentialsMessageTypeDefines.ClipboardChanged, HandleClipboardChanged);
+            base.Messenger.Deregister<MessageArgs>(PlugInEssentialsMessageTypeDefines.ClipboardChanged, HandleClipboardChanged);
         }
 
         /// <summary>
