@@ -493,6 +493,16 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces.ParamWorkspace
                 _etherCatSlaveInConnector = null;
             }
 
+            if (DeviceManager?.Value != null)
+            {
+                DeviceManager.Value.ConfigurationChanged -= DeviceManagerOnConfigurationChanged;
+            }
+
+            if (_ecMasterManager?.Value != null)
+            {
+                _ecMasterManager.Value.PropertyChanged -= EcMasterManagerOnPropertyChanged;
+            }
+
             if (ParamRightSidebarArea != null)
             {
                 ParamRightSidebarArea.ModuleSelected -= OnModuleSelected;
