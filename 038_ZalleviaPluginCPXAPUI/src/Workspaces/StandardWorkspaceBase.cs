@@ -506,6 +506,11 @@ namespace Zallevia.Plugin.CPX_AP.UI.Workspaces
                 }
             }
             
+            if (_deviceManager?.Value != null)
+            {
+                _deviceManager.Value.ConfigurationChanged -= DeviceManagerOnConfigurationChanged;
+            }
+
             PageNavigation.SelectedLinkChanged -= NavigationSelectedLinkChangedBase;
         }
         
