@@ -99,8 +99,8 @@ namespace Zallevia.Plugin.IOLink
                 {
                     if (_setComponentIdToThreadContextRequest)
                     {
-                        SetComponentIdToThreadContext();
                         _setComponentIdToThreadContextRequest = false;
+                        SetComponentIdToThreadContext();
                     }
 
                     // Blocks until a message arrives or a pulse wakes it; a Dequeue result writes
@@ -222,7 +222,7 @@ namespace Zallevia.Plugin.IOLink
                         return new KeyValuePair<LoggingLevel, string>(LoggingLevel.Dequeue, null);
 
                     //If there is no element in Queue, wait until there is something to lock it again
-                    if (internalqueue?.Count <= 0)
+                    if (internalqueue?.Count <= 0 && _logger != null)
                         Monitor.Wait(_lockObject);
 
                     //If the queue is still empty, return a Dequeue message
@@ -262,8 +262,9 @@ namespace Zallevia.Plugin.IOLink
 
         #endregion Queue
 
-        protected virtual void Dispose(bool ignore)
+        protected override void DisposeManaged()
         {
+            base.DisposeManaged();
             // Messages still queued are not written once the logger is cleared.
             _logger = null;
             PulseQueue();
