@@ -861,7 +861,7 @@ namespace Zallevia.Plugin.IOLink
                         if (_pluginOptionsManager == null)
                         {
                             var toolOptionsService = _host?.GetServicesAsync<IToolOptionService>(_host.InstanceGuid)
-                                .ResultEx()?.FirstOrDefault().Service;
+                                .ResultEx()?.FirstOrDefault()?.Service;
 
                             _pluginOptionsManager = new PluginOptionsManager(() => toolOptionsService);
 
@@ -971,7 +971,7 @@ namespace Zallevia.Plugin.IOLink
                 var conventions = new ConventionBuilder();
                 conventions.ForTypesMatching(t =>
                     t.GetTypeInfo().CustomAttributes.Any(a =>
-                        a.Equals(typeof(ServiceAttribute)) || a.Equals(typeof(UIServiceAttribute))));
+                        a.AttributeType == typeof(ServiceAttribute) || a.AttributeType == typeof(UIServiceAttribute)));
                 _messenger?.Logger?.Debug("After matching Types for ConventionBuilder");
 
                 var directoryName = new FileInfo(new Uri(GetType().Assembly.CodeBase).LocalPath).DirectoryName;
@@ -1036,7 +1036,7 @@ namespace Zallevia.Plugin.IOLink
                                 stringBuilder.AppendLine();
                             }
 
-                            stringBuilder.ToString();
+                            _messenger?.Logger?.Debug(stringBuilder.ToString());
                         }
                         catch (Exception e)
                         {
@@ -1285,6 +1285,8 @@ namespace Zallevia.Plugin.IOLink
 
         protected override void DisposeManaged()
         {
+            AppDomain.CurrentDomain.UnhandledException -= CurrentDomain_UnhandledException;
+            AppDomain.CurrentDomain.FirstChanceException -= CurrentDomainOnFirstChanceException;
             Messenger?.Logger?.Info($" Disposing plug-in...", "", "DisposeManaged");
 
             _ioLinkDeviceConnectionManager?.Dispose();
@@ -1300,6 +1302,7 @@ namespace Zallevia.Plugin.IOLink
             _processDataManager?.Dispose();
             _logic?.Dispose();
             _toolDataService?.Dispose();
+            _container?.Dispose();
 
             Messenger?.Logger?.Info($" Plug-in disposed!", "", "DisposeManaged");
 
@@ -1378,7 +1381,7 @@ namespace Zallevia.Plugin.IOLink
             }
 
             TService service;
-            if (_container.TryGetExport(out service))
+            if (_container != null && _container.TryGetExport(out service))
             {
                 _container.SatisfyImports(service);
 
