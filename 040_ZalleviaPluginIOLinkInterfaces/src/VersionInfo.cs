@@ -49,9 +49,9 @@ namespace Zallevia.Plugin.IOLink.Interfaces
 
         public override int GetHashCode()
         {
-            // The list is hashed by reference while Equals compares it element by element, so two
-            // equal records can hash differently.
-            return HashCode.Combine(ReleaseDate, Version, SupportedVariants);
+            // The variant list is left out of the hash so that records Equals treats as equal
+            // always hash alike.
+            return HashCode.Combine(ReleaseDate, Version);
         }
 
         private bool Equals(VersionInfo versionInfo)
