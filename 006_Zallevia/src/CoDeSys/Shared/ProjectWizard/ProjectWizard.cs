@@ -195,7 +195,7 @@ namespace Zallevia.CoDeSys.Shared.ProjectWizard
 
                 ILibraryLoader libraryLoader = null;
                 _3S.CoDeSys.LibManObject.IManagedLibrary[] allLibraries = (ComponentManager.Singleton.CreateInstance(GUID_MANAGEDLIBRARYMANAGER) as _3S.CoDeSys.LibManObject.IManagedLibraryManager).GetAllLibraries(true);
-                System.Array.Sort(allLibraries, delegate (_3S.CoDeSys.LibManObject.IManagedLibrary libA, _3S.CoDeSys.LibManObject.IManagedLibrary libB) { return libA.Version.CompareTo(libB.Version); });
+                System.Array.Sort(allLibraries, delegate (_3S.CoDeSys.LibManObject.IManagedLibrary libA, _3S.CoDeSys.LibManObject.IManagedLibrary libB) { if (libA.Version == null) return libB.Version == null ? 0 : -1; if (libB.Version == null) return 1; return libA.Version.CompareTo(libB.Version); });
                 libraryLoader = ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(ILibraryLoader).FullName) as ILibraryLoader;
                 LoadStandardLibraries(libraryLoader, allLibraries, iprModel.Handle, guidAppl);
                 if (wzr.CANopenOption || wzr.CANLocalDeviceOption)

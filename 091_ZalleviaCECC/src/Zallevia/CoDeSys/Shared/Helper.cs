@@ -183,7 +183,7 @@ namespace Zallevia.CoDeSys.Shared
                 if (deviceDescription.DeviceIdentification.Type == type &&
                     deviceDescription.DeviceIdentification.Id == id)
                 {
-                    if (version == null || deviceDescription.DeviceIdentification.Version.StartsWith(version))
+                    if (version == null || deviceDescription.DeviceIdentification.Version == version || deviceDescription.DeviceIdentification.Version.StartsWith(version + "."))
                     { 
                         if (toReturn == null ||
                             new Version(deviceDescription.DeviceIdentification.Version) >

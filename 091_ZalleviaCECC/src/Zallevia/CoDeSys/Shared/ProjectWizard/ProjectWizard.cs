@@ -299,6 +299,8 @@ namespace Zallevia.CoDeSys.Shared.ProjectWizard
                     // sort installed libraries ascending by version:
                     Array.Sort(allLibraries, delegate(IManagedLibrary libA, IManagedLibrary libB)
                     {
+                        if (libA.Version == null) return libB.Version == null ? 0 : -1;
+                        if (libB.Version == null) return 1;
                         return libA.Version.CompareTo(libB.Version);
                     });
 
