@@ -61,7 +61,9 @@ namespace Zallevia.Cloud.Client
 
         public async Task DeleteJobAsync(long id, CancellationToken cancellationToken)
         {
-            await HttpAction(cancellationToken, id.ToString(), ActionMode.Delete);
+            var (content, httpStatus) = await HttpAction(cancellationToken, id.ToString(), ActionMode.Delete);
+            if ((int)httpStatus < 200 || (int)httpStatus > 299)
+                throw new HttpRequestException(content);
         }
 
         public async Task<string> GetReleaseDateAsync(string toolGuid, string versionNumber)

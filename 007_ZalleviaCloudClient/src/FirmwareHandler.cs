@@ -59,7 +59,9 @@ namespace Zallevia.Cloud.Client
 
         public async Task DeleteJobAsync(long id, CancellationToken cancellationToken)
         {
-            await HttpAction(cancellationToken, id.ToString(), ActionMode.Delete);
+            var (content, httpStatus) = await HttpAction(cancellationToken, id.ToString(), ActionMode.Delete);
+            if ((int)httpStatus < 200 || (int)httpStatus > 299)
+                throw new HttpRequestException(content);
         }
 
         public async Task<bool> CheckCloudAvailability()

@@ -52,11 +52,13 @@ namespace Zallevia.ID.ClientLib
 		}
 
 		/// <summary>
-		/// The status code is ignored, so a failed delete does not throw.
+		/// Any status outside 2xx is thrown, with the response body as the exception message.
 		/// </summary>
 		public async Task DeleteJobAsync(long id, CancellationToken cancellationToken)
 		{
 			(string content, HttpStatusCode statusCode) = await HttpAction(cancellationToken, $"{id}", ActionMode.Delete);
+			if ((int)statusCode < 200 || (int)statusCode > 299)
+				throw new HttpRequestException(content);
 		}
 
 		static Content ProxyContent(string content)
