@@ -33,8 +33,8 @@ namespace Zallevia.ComponentData
 
     public override int GetHashCode()
     {
-      // Throws on a default instance, since all three references are null.
-      return Component.GetHashCode() ^ EngineeringComponent.GetHashCode() ^ Connector.GetHashCode();
+      // A null reference, as in a default instance, hashes as zero.
+      return (Component?.GetHashCode() ?? 0) ^ (EngineeringComponent?.GetHashCode() ?? 0) ^ (Connector?.GetHashCode() ?? 0);
     }
 
     public override bool Equals(object obj)
