@@ -79,9 +79,8 @@ namespace Zallevia.ToolSuite.Core.Data
 
 		public SuiteConnectionBase OutEdge(Connector v, int index)
 		{
-			// Walks all edges in the graph, not just this connector's out edges, so ordering can
-			// differ from OutEdges.
-			return Edges.Where(e => e.SourceConnector == v).ElementAt(index);
+			// Index positions follow the order of OutEdges.
+			return OutEdges(v).ElementAt(index);
 		}
 
 		public bool ContainsEdge(Connector source, Connector target)
@@ -141,7 +140,7 @@ namespace Zallevia.ToolSuite.Core.Data
 				// Edges disagree.
 				return _componentGraph.EdgeCount
 				       + vertices.Select(c => c.Connections.Count).Sum()
-				       + GetBackplaneEdges(engineeringComponents).Count()
+				       + GetBackplaneEdges().Count()
 				       + engineeringComponents.Select(ec => ec.Connections.Count).Sum();
 			}
 		}
@@ -156,7 +155,7 @@ namespace Zallevia.ToolSuite.Core.Data
 					.ToList();
 				return _componentGraph.Edges
 					.Concat(vertices.SelectMany(c => c.Connections.Cast<SuiteConnectionBase>()))
-					.Concat(GetBackplaneEdges(engineeringComponents))
+					.Concat(GetBackplaneEdges())
 					.Concat(engineeringComponents.SelectMany(ec => ec.Connections.Cast<SuiteConnectionBase>()));
 			}
 		}
