@@ -22,12 +22,13 @@ namespace Zallevia.Icons.ControlIcons
             // The handler is attached to the inner Image rather than the UserControl, so the
             // bitmap is chosen from the width the image is actually laid out at.
             VacuumIcon.SizeChanged += new System.Windows.SizeChangedEventHandler(Image_SizeChanged);
+            VacuumIcon.Source = ImageSourceSmall;
         }
         #region Updating image based on size
         private void Image_SizeChanged(object sender, EventArgs e)
         {
             // Widths below 32 use the small bitmap and 32 or more use the medium one. For example,
-            // 31.9 gives small and 32 gives medium. Until the first layout pass no source is set.
+            // 31.9 gives small and 32 gives medium. Until the first layout pass the small source is set.
             if (VacuumIcon.ActualWidth < 32)
             {
                 VacuumIcon.Source = ImageSourceSmall;
