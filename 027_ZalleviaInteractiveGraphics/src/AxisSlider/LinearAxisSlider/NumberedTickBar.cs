@@ -73,7 +73,7 @@ namespace Zallevia.InteractiveGraphics.AxisSlider.LinearAxisSlider
 
                 // When the range divides evenly the count drops by one, so 10 over 2 labels 0 to 8
                 // and leaves Maximum unlabelled.
-                if (Math.Abs((Maximum - Minimum) % TickFrequency) < double.Epsilon)
+                if ((Maximum - Minimum) / TickFrequency == gap - 1)
                     gap--;
 
                 double stepSize = (size.Width * TickFrequency) / (Maximum - Minimum);
