@@ -335,11 +335,9 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces.Data.Extensions {
                         continue;
                     }
 
-                    // The TryParse result is ignored, so a non-numeric address leaves address at 0
-                    // and matches when apAddress is 0. For example, "abc" and "0" both match an
-                    // apAddress of 0.
-                    ushort.TryParse(techAddress, out ushort address);
-                    if (address == apAddress) {
+                    // A non-numeric address never matches, so "abc" does not match an apAddress
+                    // of 0 while "0" does.
+                    if (ushort.TryParse(techAddress, out ushort address) && address == apAddress) {
                         resultComponent = engineeringComponent;
                         return true;
                     }
