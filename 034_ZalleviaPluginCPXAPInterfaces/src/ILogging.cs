@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Zallevia.Common.Contract.Log;
 
 namespace Zallevia.Plugin.CPX_AP.Interfaces
@@ -7,9 +6,8 @@ namespace Zallevia.Plugin.CPX_AP.Interfaces
     public interface ILogging : IDisposable
     {
         /// <summary>
-        /// CallerMemberName fills in the calling member's name, not its type name, unless the
-        /// caller passes one.
+        /// Without a name, the logger is named after the calling member's declaring type.
         /// </summary>
-        ILogAdapter GetLogger([CallerMemberName] string declaringTypeName = null);
+        ILogAdapter GetLogger(string declaringTypeName = null);
     }
 }
