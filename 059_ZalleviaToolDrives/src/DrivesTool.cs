@@ -383,7 +383,7 @@ namespace Zallevia.Tool.Drives
                         //Filter for determine export parts
                         var conventions = new ConventionBuilder();
                         conventions.ForTypesMatching(t =>
-                            t.GetTypeInfo().CustomAttributes.Any(a => a.Equals(typeof(ServiceAttribute)) || a.Equals(typeof(UIServiceAttribute))));
+                            t.GetTypeInfo().CustomAttributes.Any(a => a.AttributeType == typeof(ServiceAttribute) || a.AttributeType == typeof(UIServiceAttribute)));
                         _logger.Debug("After matching Types for ConventionBuilder");
 
                         var dir = new FileInfo(new Uri(GetType().Assembly.CodeBase).LocalPath).DirectoryName;
