@@ -348,6 +348,11 @@ namespace Zallevia.Tool.Drives.UIBase.Controls
         {
             base.OnApplyTemplate();
 
+            this.RemoveHandler(GotFocusEvent, new RoutedEventHandler(OctetGotFocusEvent));
+            this.RemoveHandler(LostFocusEvent, new RoutedEventHandler(OctetLostFocusEvent));
+            this.RemoveHandler(PreviewKeyDownEvent, new RoutedEventHandler(OctetPreviewKeyDownEvent));
+            this.RemoveHandler(PreviewKeyUpEvent, new RoutedEventHandler(OctetPreviewKeyUpEvent));
+            DataObject.RemovePastingHandler(this, OnPasteIp);
             this.AddHandler(GotFocusEvent, new RoutedEventHandler(OctetGotFocusEvent));
             this.AddHandler(LostFocusEvent, new RoutedEventHandler(OctetLostFocusEvent));
             this.AddHandler(PreviewKeyDownEvent, new RoutedEventHandler(OctetPreviewKeyDownEvent));
