@@ -358,13 +358,11 @@ namespace Zallevia.Firmware.Base
 
                     // Both blocks are stored only after both reads succeeded, so the dictionary
                     // holds either both blocks or neither.
-                    this.deviceDataBlocks.Add(
-                        Enum.GetName(typeof(FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_0),
-                        Sys.Runtime.InteropServices.Marshal.ToObject(zalleviaConfig0, typeof(ZalleviaConfig0)));
+                    this.deviceDataBlocks[Enum.GetName(typeof(FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_0)] =
+                        Sys.Runtime.InteropServices.Marshal.ToObject(zalleviaConfig0, typeof(ZalleviaConfig0));
 
-                    this.deviceDataBlocks.Add(
-                        Enum.GetName(typeof(FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_1),
-                        Sys.Runtime.InteropServices.Marshal.ToObject(zalleviaConfig1, typeof(ZalleviaConfig1)));
+                    this.deviceDataBlocks[Enum.GetName(typeof(FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_1)] =
+                        Sys.Runtime.InteropServices.Marshal.ToObject(zalleviaConfig1, typeof(ZalleviaConfig1));
 
                     success = true;
                 }
@@ -1684,6 +1682,10 @@ namespace Zallevia.Firmware.Base
         /// <param name="connectionTimeout">The connection timeout.</param>
         public void ConnectDevice(IPAddress[] localAdapters, int connectionTimeout)
         {
+            // While a connection worker runs, its shell is kept and the call is ignored.
+            if (this.connectionWorker != null)
+                return;
+
             // An earlier shell is disconnected before being replaced, so two shells never run at
             // once.
             if (this.shell != null && shell.Online == true)
@@ -1699,8 +1701,7 @@ namespace Zallevia.Firmware.Base
             if (this.deviceID != null)
                 this.shell.DeviceID = this.deviceID;
 
-            // Only one connection worker runs at a time. While one is running, a second call
-            // replaces the shell but starts no new worker.
+            // Only one connection worker runs at a time.
             if (this.connectionWorker == null)
             {
                 this.connectionTimeout = connectionTimeout;

@@ -152,7 +152,7 @@ namespace Zallevia.Firmware.Base
 		{
 			uint hardwaretype		= ((ZalleviaConfig1) configBlocks[Enum.GetName(typeof(FlashTableList.FlashBlocks), FlashTableList.FlashBlocks.ZALLEVIA_CONFIG_1)]).HardwareTypeId;
 			
-			foreach (uint supportedHardwareVersion in SupportedHardwareVersions)
+			foreach (uint supportedHardwareVersion in SupportedHardwareVersions ?? new uint[0])
 			{
 				if ((supportedHardwareVersion == hardwaretype) || (supportedHardwareVersion == VersionToForce))
 					return true;

@@ -266,7 +266,7 @@ namespace Zallevia.Firmware.Base
 
 		public object Clone()
 		{
-			return firmwareItems.Clone();
+			return new FirmwareList((ArrayList)firmwareItems.Clone());
 		}
 
 		#endregion

@@ -309,7 +309,7 @@ namespace Zallevia.Firmware.Base.Shell
                 }
                 catch (Exception ex)
                 {
-                    TraceMessage(MessageType.Error, "Exception when sending the data packet 'DI' to the deviceId=" + deviceId, null, ProtocolDefinitions.Error.Other, ex);
+                    TraceMessage(MessageType.Error, "Exception when sending the data packet 'DI' to the deviceId=" + Packet.GetDeviceId(deviceId), null, ProtocolDefinitions.Error.Other, ex);
                     exception = ex;
                 }
 
@@ -337,7 +337,7 @@ namespace Zallevia.Firmware.Base.Shell
                                 if (receivedData == null)
                                 {
                                     exception = new EShellException("CRC check failed");
-                                    TraceMessage(MessageType.Error, "Exception occured (CRC check failed - deviceId=" + deviceId + ")", null, ProtocolDefinitions.Error.Other, exception);
+                                    TraceMessage(MessageType.Error, "Exception occured (CRC check failed - deviceId=" + Packet.GetDeviceId(deviceId) + ")", null, ProtocolDefinitions.Error.Other, exception);
                                 }
                             }
                         }
@@ -345,7 +345,7 @@ namespace Zallevia.Firmware.Base.Shell
                     else
                     {
                         exception = new EShellException("SendPacket (wait replies) failed");
-                        TraceMessage(MessageType.Error, "Exception occured (wait replies failed - deviceId=" + deviceId + ")", null, ProtocolDefinitions.Error.Other, exception);
+                        TraceMessage(MessageType.Error, "Exception occured (wait replies failed - deviceId=" + Packet.GetDeviceId(deviceId) + ")", null, ProtocolDefinitions.Error.Other, exception);
                     }
                     timer.Enabled = false;
                 }

@@ -163,10 +163,9 @@ namespace Zallevia.Firmware.Base.Shell
             if (data[0] == 0x42 && data[1] == 0x44) // BD
                 throw new PacketException("Command must not be 'BD'.");
 
-            // Checks bytes 1 to 5, so it matches the sequence starting one byte into the packet,
-            // not at the command position.
-            if (0x51 == data[1] && 0x59 == data[2] && 0x43 == data[3]
-                && 0x4F == data[4] && 0x49 == data[5])  //"QYCOI"
+            // Checks bytes 0 to 4, the sequence starting at the command position.
+            if (0x51 == data[0] && 0x59 == data[1] && 0x43 == data[2]
+                && 0x4F == data[3] && 0x49 == data[4])  //"QYCOI"
                 throw new PacketException("Command must not be QYCOI");
 
             var payloadLength = (data[2 + idLength] << 8) + data[3 + idLength];
