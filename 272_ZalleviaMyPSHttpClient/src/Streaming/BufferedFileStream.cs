@@ -241,9 +241,14 @@ namespace Zallevia.MyPS.HttpClient.Streaming
 		/// <param name="bufferSize">Buffer size of amount of bytes to copy per loop run.</param>
 		/// <param name="cancellationToken">The token to monitor for cancellation requests.</param>
 		/// <returns>A task that represents the asynchronous copy operation.</returns>
-		public override Task CopyToAsync( Stream destination, int bufferSize, CancellationToken cancellationToken )
+		public override async Task CopyToAsync( Stream destination, int bufferSize, CancellationToken cancellationToken )
 		{
-			return this.internalStream.CopyToAsync( destination, bufferSize, cancellationToken );
+			this.internalStream.Close();
+
+			using (FileStream tempStream = new FileStream( tempFile.ToString(), FileMode.Open, FileAccess.Read ))
+			{
+				await tempStream.CopyToAsync( destination, bufferSize, cancellationToken );
+			}
 		}
 
 		/// <summary>
