@@ -61,6 +61,15 @@ namespace Cloud.Tests
         }
 
         [Fact]
+        public async Task Job_DeletingAnUnknownJobThrows()
+        {
+            using (var client = NewClient())
+            {
+                await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => client.UpdateHandler.DeleteJobAsync(987654, CancellationToken.None));
+            }
+        }
+
+        [Fact]
         public async Task Job_FindsDocumentAndDownloadsItsContentWithProgress()
         {
             using (var client = NewClient())

@@ -338,5 +338,37 @@ namespace Cpx.Tests
             int n;
             Assert.Throws<CITimeoutException>(() => orphan.GetModuleCount(out n));
         }
+
+        [Fact]
+        public void AFailedForceQueryReportsNoForce()
+        {
+            var c = new ScriptedConnection(cmd => null);
+            Assert.False(c.IsOutputChannelForced(2, 5));
+            Assert.False(c.IsInputChannelForced(5, 1));
+        }
+
+        [Fact]
+        public void AShortTraceDataReplyFailsTheBlockRead()
+        {
+            var c = new ScriptedConnection(cmd => cmd == "TD" ? "7=8" : "1");
+            byte[] block;
+            Assert.False(c.GetTraceParameterBlock(out block));
+        }
+
+        /// <summary>Answers each command with the given reply; a null reply is a failed send.</summary>
+        private sealed class ScriptedConnection : ICIConnection
+        {
+            private readonly Func<string, string> reply;
+            public ScriptedConnection(Func<string, string> reply) { this.reply = reply; }
+            public event CommandSentEventHandler CommandSent { add { } remove { } }
+
+            public bool Send(string command, out string result)
+            {
+                result = reply(command);
+                if (result != null) return true;
+                result = string.Empty;
+                return false;
+            }
+        }
     }
 }

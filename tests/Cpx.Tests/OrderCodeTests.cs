@@ -44,5 +44,18 @@ namespace Cpx.Tests
 
             Assert.Throws<InvalidOperationException>(() => new CPXTerminal().Init("50E-F13Q-Z", null));
         }
+
+        [Fact]
+        public void ReadsTwoLetterModulesValveTypesAndValveOptions()
+        {
+            var terminal = new CPXTerminal();
+            terminal.Init("50E-F13DBW-D", "MPA-S-D2-MPE2AB-MV05JOVEM");
+
+            Assert.Equal(new[] { "F13", "D", "BW" }, terminal.ElectricPart.Modules.Select(m => m.OrderCode));
+            var mpa = Assert.IsType<MPA>(terminal.PneumaticPart);
+            Assert.Equal(new[] { "M", "JO", "M" }, mpa.Valves.Select(v => v.Type));
+            Assert.True(mpa.Valves[0].Options.Single(o => o.Key == "V05").Value);
+            Assert.True(mpa.Valves[1].Options.Single(o => o.Key == "VE").Value);
+        }
     }
 }

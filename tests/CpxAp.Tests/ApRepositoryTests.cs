@@ -78,6 +78,20 @@ namespace CpxAp.Tests
         }
 
         [Fact]
+        public void ADescriptionKeepsItsNodeWhileMovedInItAndLosesItWhenTakenOut()
+        {
+            var first = Description("Z_64", true, 100);
+            var second = Description("Z_65", true, 101);
+            var (_, _, family) = Tree(first, second);
+
+            family.DeviceDescriptions.Move(0, 1);
+            family.DeviceDescriptions.Remove(second);
+
+            Assert.Same(family, first.Node);
+            Assert.Null(second.Node);
+        }
+
+        [Fact]
         public void ADescriptionThatCameWithTheSuiteMakesItsNodesUndeletable()
         {
             var (_, vendor, family) = Tree(Description("Z_64", true, 100), Description("Z_65", false, 101));

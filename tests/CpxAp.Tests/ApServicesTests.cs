@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -7,7 +8,11 @@ using Zallevia.Common.Contract.IO;
 using Zallevia.ComponentData.Contract;
 using Zallevia.FunctionTool.APServices.ApddHandling.Catalog;
 using Zallevia.FunctionTool.APServices.ApddHandling.DeviceDescription;
+using Zallevia.FunctionTool.APServices.ApddHandling.Extensions;
 using Zallevia.FunctionTool.APServices.ApddHandling.IO;
+using Zallevia.FunctionTool.APServices.ApddHandling.XamlMarkup;
+using Zallevia.ComponentData;
+using ConnectionTypes = Zallevia.Tool.ToolToToolContractAgreements.ConnectionTypes;
 
 namespace CpxAp.Tests
 {
@@ -54,6 +59,60 @@ namespace CpxAp.Tests
                 Assert.Equal(CatalogItemState.Active, item.State);
                 Assert.NotNull(item.MainEngineeringComponent);
             });
+        }
+
+        [Fact]
+        public void TheReleaseDateIsReadFromTheFileVersionDate()
+        {
+            var apdd = new Apdd(Encoding.UTF8.GetBytes(InputModuleWithApPorts.Replace(@"""2024-01-01""", @"""2024-01-01T08:30:00""")),
+                "input-module.json");
+
+            Assert.Equal(new DateTime(2024, 1, 1, 8, 30, 0), apdd.ReleaseDate);
+        }
+
+        [Fact]
+        public void AProductBuiltWithAWarningStaysAWarningWhenAskedForAgain()
+        {
+            var apdd = new Apdd(Encoding.UTF8.GetBytes(InputModuleWithApPorts), "input-module.json");
+            var provider = new EngineeringProductDataProvider(new DeviceDescriptionInterpreterManager(new[] { apdd }),
+                XamlMarkupManager.Default.MarkupProvider, new CodesysDeviceIdentificationFactory());
+
+            // an order code none of the variants has: no part number is found
+            var first = provider.GetEngineeringProductDataResult("IN-99", apdd.ProductDefinition);
+            var again = provider.GetEngineeringProductDataResult("IN-99", apdd.ProductDefinition);
+
+            Assert.NotNull(first.EngineeringProductData);
+            Assert.False(first.Succeeded);
+            Assert.Equal(first.Type, again.Type);
+            Assert.Equal(first.Message, again.Message);
+        }
+
+        [Fact]
+        public async Task AnApDeviceWithAnRj45PortBesideAnUnknownFieldbusIsOfferedAsAp()
+        {
+            // XF20 becomes an RJ45 port, and the ports also form a CANopen fieldbus, which has no device type
+            var apdd = InputModuleWithApPorts
+                .Replace(@"""Latency"": 10, ""ConnectorType"": 1 } ],", @"""Latency"": 10, ""ConnectorType"": 107 } ],")
+                .Replace(@"{ ""$ref"": ""2"" } ] } ]", @"{ ""$ref"": ""2"" } ] }, { ""FieldbusType"": 7, ""Role"": 1, ""FieldbusPortList"": [ { ""$ref"": ""1"" } ] } ]");
+            Assert.Contains(@"""FieldbusType"": 7", apdd);
+            Assert.Contains(@"""ConnectorType"": 107", apdd);
+
+            var result = await GenerationHelper.GenerateCatalogAsync(new[] { new Apdd(Encoding.UTF8.GetBytes(apdd), "input-module.json") });
+
+            Assert.Equal(2, result.CatalogData.CatalogItems.Count);
+            Assert.All(result.CatalogData.CatalogItems, item => Assert.Equal("Zallevia AP", item.DeviceTypes.Single().Id));
+        }
+
+        [Fact]
+        public void AnApAddressThatIsNoNumberMatchesNoAddress()
+        {
+            var component = new Component();
+            var module = (EngineeringComponent)component.EngineeringComponents.Add(Guid.NewGuid());
+            var connector = module.Connectors.Add("XF10", ConnectorRole.In, ConnectionTypes.ApConnectionTypeId, null);
+            connector.ParameterSet.SetValue(Zallevia.Commissioning.PlugIn.ComponentData.Shared.Connector.ParameterName.TechAddress, "abc");
+
+            Assert.False(component.TryGetEngineeringComponentByApAddress(0, out var found));
+            Assert.Null(found);
         }
 
         [Fact]

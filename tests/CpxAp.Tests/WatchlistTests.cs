@@ -29,5 +29,19 @@ namespace CpxAp.Tests
 
             Assert.Equal(new[] { "P1", "P7" }, watchlist.Data[3]);
         }
+
+        [Fact]
+        public void SavedWatchlist_KeepsSignalNamesWithNonAsciiCharacters()
+        {
+            var saving = new WatchlistConfigurationSerializer { WatchlistManager = new Watchlist { Data = { [1] = new[] { "Drücken_1" } } } };
+            var dataSet = saving.Serialize();
+
+            var loading = new WatchlistConfigurationSerializer();
+            var watchlist = new Watchlist();
+            loading.WatchlistManager = watchlist;
+            loading.Deserialize(dataSet);
+
+            Assert.Equal(new[] { "Drücken_1" }, watchlist.Data[1]);
+        }
     }
 }
