@@ -36,7 +36,7 @@ namespace Zallevia.CPX.CI {
                 // added per object request, moved outside the loop.
                 Thread.Sleep(50);
 
-                // BR2 is polled at most 5 more times with 50 ms between tries, so the wait is
+                // BR2 is polled at most 5 times with 50 ms between tries, so the wait is
                 // bounded at about 300 ms including the first sleep.
                 int i = 5;
                 // The counter is checked before Send is called, so no BR2 is sent once the

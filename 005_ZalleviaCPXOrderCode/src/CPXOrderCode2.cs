@@ -104,7 +104,8 @@ namespace Zallevia.CPX.OrderCode
                 }
 
                 // Options are consumed until the remaining text starts with something that is not
-                // an option, which is where the next module or quantity begins.
+                // an option, or with a module code longer than that option, which is where the
+                // next module or quantity begins.
                 while(options.Exists(x=>rest.StartsWith(x)) && !moduleCodes.Keys.Any(k => rest.StartsWith(k) && k.Length > options.First(x=>rest.StartsWith(x)).Length)){
                     var tmpOption = options.First(x=>rest.StartsWith(x));
                     if (moduleTmp != null)

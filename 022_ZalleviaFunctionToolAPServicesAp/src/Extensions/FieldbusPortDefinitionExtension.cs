@@ -40,7 +40,7 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
             {
                 if (res.Any(deviceType => deviceType != DeviceTypeAp && BusInterfaceDeviceTypes.Contains(deviceType)))
                 {
-                    // Either bus interface and/or AP are supported. None is obsolete and useless if more types are available.
+                    // A bus interface other than AP is supported, maybe with AP. None is obsolete and useless if more types are available.
                     return res.Where(deviceType => deviceType != DeviceTypeNone && deviceType != DeviceTypeAp).ToArray();
                 }
 

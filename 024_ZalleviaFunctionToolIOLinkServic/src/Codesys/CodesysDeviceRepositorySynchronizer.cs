@@ -62,8 +62,8 @@ internal class CodesysDeviceRepositorySynchronizer
             _ctsSync = new();
             var ctsRun = _ctsSync;
             _syncTask = SynchronizeReposAsync(_ctsSync.Token);
-            // Clears the fields once the run ends, so a later call starts a fresh run; the lock
-            // keeps this from racing with a new start.
+            // Clears the fields once the run ends, unless a newer run owns them, so a later call
+            // starts a fresh run; the lock keeps this from racing with a new start.
             _syncTask.ContinueWith(t =>
             {
                 CancellationTokenSource cts = null;

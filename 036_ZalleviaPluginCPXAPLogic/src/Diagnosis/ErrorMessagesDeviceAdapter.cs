@@ -144,7 +144,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Diagnosis
 				lock (_stateLock)
 				{
 					// On failure the previous entries are kept, but the cache is still marked
-					// valid until the next invalidation.
+					// valid unless it was invalidated during the read.
 					if ( success )
 						_errorLogEntries = newEntries;
 				

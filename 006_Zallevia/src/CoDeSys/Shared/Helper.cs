@@ -873,10 +873,10 @@ namespace Zallevia.CoDeSys.Shared
                                     DeviceIdentification deviceidentificationModbusMaster = new DeviceIdentification((IDeviceIdentification)ComponentManager.Singleton.CreateInstance(new Guid(DEVICEIDENTIFICATION_GUID)));
                                     {
                                         // The Modbus TCP master version is the highest one whose
-                                        // text starts with the runtime's major.minor.build. If
-                                        // none matches, or the runtime version is null, the
-                                        // version stays unset (or the newest is taken for a null
-                                        // prefix).
+                                        // text is the runtime's major.minor.build or starts with
+                                        // it and a dot. If none matches, or the runtime version is
+                                        // null, the version stays unset (or the newest is taken for
+                                        // a null prefix).
                                         IDeviceDescription modbusUdpMasterDefinition = GetDeviceDescription(MODBUS_TCPMASTER_TYPE, MODBUS_TCPMASTER_ID, GetMajorMinorPatchRuntimeVersion(rootDevice));
                                         if (modbusUdpMasterDefinition != null)
                                         {

@@ -618,7 +618,8 @@ namespace Zallevia.CoDeSys.Shared
                                             // Add ethernet-default devices
                                             DeviceIdentification did = new DeviceIdentification((IDeviceIdentification)ComponentManager.Singleton.CreateInstance(new Guid(Shared.Helper.DEVICEIDENTIFICATION_GUID)));
                                             // The Modbus version is the highest one whose version
-                                            // starts with the root runtime's major.minor.patch.
+                                            // is the root runtime's major.minor.patch or starts
+                                            // with it and a dot.
                                             // When none matches, or the runtime version is
                                             // unknown, the version stays unset while type and id
                                             // are still set.

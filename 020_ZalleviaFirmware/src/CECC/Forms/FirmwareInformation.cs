@@ -155,8 +155,8 @@ namespace Zallevia.Firmware.CECC.Forms
                 base.ServiceProvider = value;
 
                 // Setting the provider reloads the stored item so the labels pick up the new
-                // translation table. The item is only stored after a successful load, so before
-                // that this call passes null and just clears the fields.
+                // translation table. The item is only stored after a successful load and reset by
+                // a null item, so otherwise this call passes null and just clears the fields.
                 if (ServiceProvider != null)
                     SetFirmwareItem(firmwareItem);
             }

@@ -59,7 +59,7 @@ internal class ProcessDataManager : DisposableBase, INeedMessenger, INeedOnlineD
         if (_updateProcessDataJob is not null) DisableCyclicProcessDataUpdate();
 
         // The map is rebuilt from the current configuration on every enable, which is how device
-        // add, remove and move events reach the job, provided it was disabled in between.
+        // add, remove and move events reach the job.
         _devicesToUpdateProcessData.Clear();
         var ct = GetCancellationToken();
         // An empty configuration enqueues no job, and a later device event retries the whole

@@ -481,8 +481,8 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
                 return;
             }
 
-            // The operating mode subscription is made only here and is never deregistered by
-            // DeregisterMessengerEvents, so it stays active across online and offline changes.
+            // The operating mode subscription is never deregistered by DeregisterMessengerEvents,
+            // so it stays active across online and offline changes.
             Messenger?.Register<DataChangedMessageArgs<OperatingMode>>(MessageTypes.OperatingModeChanged,
                 OnOperatingModeChanged);
 

@@ -113,8 +113,9 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DiagnosisCtx.DeviceStatus
             {
                 if (!IsOnline)
                 {
-                    // Clear does not dispose the removed items, unlike replacing the collection.
+                    var removed = DiagnosisMessageWrappers?.ToList();
                     DiagnosisMessageWrappers?.Clear();
+                    removed?.ForEach(x => x?.Dispose());
                 }
 
                 return Task.CompletedTask;
