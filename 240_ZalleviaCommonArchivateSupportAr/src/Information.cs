@@ -181,7 +181,7 @@ namespace Zallevia.Common.ArchivateSupport.Archivate
 				{						
 					// damit das Form wirklich geschlossen wird!!!
 					this.Close();
-					System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
+					System.Windows.Forms.Cursor.Current = Cursors.Default;
 				}
 			}
 		}
@@ -203,6 +203,10 @@ namespace Zallevia.Common.ArchivateSupport.Archivate
 			{
 				SetControlProperty(lblFile, "Text", ItemName);
 				SetControlProperty(progressBarCurrentFile, "Value", Percent);
+				if (Percent == 100)
+					SetControlProperty(progressBarOverallProcess, "Value", progressBarOverallProcess.Value + 1);
+				bCancel = 0;
+				return;
 			}
 
 			lblFile.Text = ItemName;		// display the name of the current file to zip
