@@ -50,9 +50,11 @@ namespace Zallevia.Common.Contract.Net
                 }
                 return remoteCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                var failedSource = new TaskCompletionSource<Zallevia.Common.Contract.IResult<System.Byte[]>>();
+                failedSource.SetException(ex);
+                return failedSource.Task;
             }
         }
 
