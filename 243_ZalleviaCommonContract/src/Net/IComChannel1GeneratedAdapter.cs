@@ -67,8 +67,12 @@ namespace Zallevia.Common.Contract.Net {
                 }
                 return returnedCompletionSource.Task;            
             }
-            catch(NullReferenceException)
-            {return null;}
+            catch(NullReferenceException ex)
+            {
+                var faulted = new TaskCompletionSource<Zallevia.Common.Contract.Result<Byte[]>[]>();
+                faulted.SetException(ex);
+                return faulted.Task;
+            }
         }
 
         /// <summary>
@@ -92,8 +96,12 @@ namespace Zallevia.Common.Contract.Net {
                 }
                 return returnedCompletionSource.Task;            
             }
-            catch(NullReferenceException)
-            {return null;}
+            catch(NullReferenceException ex)
+            {
+                var faulted = new TaskCompletionSource<IResult<Byte[]>>();
+                faulted.SetException(ex);
+                return faulted.Task;
+            }
         }
 
 
