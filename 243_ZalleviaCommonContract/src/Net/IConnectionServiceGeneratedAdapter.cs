@@ -50,8 +50,12 @@ namespace Zallevia.Common.Contract.Net {
                 }
                 return returnedCompletionSource.Task;            
             }
-            catch(NullReferenceException)
-            {return null;}
+            catch(NullReferenceException ex)
+            {
+                var faulted = new TaskCompletionSource<Zallevia.Common.Contract.IResult<TConnection>>();
+                faulted.SetException(ex);
+                return faulted.Task;
+            }
         }
 
         /// <summary>
@@ -68,8 +72,12 @@ namespace Zallevia.Common.Contract.Net {
 
                 return returnedCompletionSource.Task;            
             }
-            catch(NullReferenceException)
-            {return null;}
+            catch(NullReferenceException ex)
+            {
+                var faulted = new TaskCompletionSource<IResult>();
+                faulted.SetException(ex);
+                return faulted.Task;
+            }
         }
 
         /// <summary>
