@@ -148,9 +148,11 @@ namespace Zallevia.Common.Contract
                 }
                 return remoteCompletionSource.Task;
             }
-            catch (global::System.NullReferenceException)
+            catch (global::System.NullReferenceException ex)
             {
-                return null;
+                global::System.Threading.Tasks.TaskCompletionSource<TResult> faultedSource = new global::System.Threading.Tasks.TaskCompletionSource<TResult>();
+                faultedSource.SetException(ex);
+                return faultedSource.Task;
             }
         }
         
@@ -303,9 +305,11 @@ namespace Zallevia.Common.Contract
                 this._remoteObject.ReportAsync(this._serviceLibrary.CreateRemoteObject<T>(value), remoteCompletionSource);
                 return remoteCompletionSource.Task;
             }
-            catch (global::System.NullReferenceException)
+            catch (global::System.NullReferenceException ex)
             {
-                return null;
+                global::System.Threading.Tasks.TaskCompletionSource<bool> faultedSource = new global::System.Threading.Tasks.TaskCompletionSource<bool>();
+                faultedSource.SetException(ex);
+                return faultedSource.Task;
             }
         }
         
@@ -318,9 +322,11 @@ namespace Zallevia.Common.Contract
                 this._remoteObject.SupendAsync(remoteCompletionSource);
                 return remoteCompletionSource.Task;
             }
-            catch (global::System.NullReferenceException)
+            catch (global::System.NullReferenceException ex)
             {
-                return null;
+                global::System.Threading.Tasks.TaskCompletionSource<bool> faultedSource = new global::System.Threading.Tasks.TaskCompletionSource<bool>();
+                faultedSource.SetException(ex);
+                return faultedSource.Task;
             }
         }
         
@@ -333,9 +339,11 @@ namespace Zallevia.Common.Contract
                 this._remoteObject.ResumeAsync(remoteCompletionSource);
                 return remoteCompletionSource.Task;
             }
-            catch (global::System.NullReferenceException)
+            catch (global::System.NullReferenceException ex)
             {
-                return null;
+                global::System.Threading.Tasks.TaskCompletionSource<bool> faultedSource = new global::System.Threading.Tasks.TaskCompletionSource<bool>();
+                faultedSource.SetException(ex);
+                return faultedSource.Task;
             }
         }
         
