@@ -62,6 +62,9 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
             }
             
             TimeToLive = ttl;
+            // Clears a Cancel signal left from an earlier run, which would otherwise end this
+            // scan at once.
+            _wait.Reset();
             _multiScanThread = new Thread(Scan);
             _multiScanThread.Start(timeout);
         }
@@ -74,9 +77,10 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
             // Setting the event first wakes the worker's wait, so the Join below returns without
             // waiting out the full timeout.
             _wait.Set();
-            if(_multiScanThread != null)
+            Thread thread = _multiScanThread;
+            if(thread != null)
             {
-                _multiScanThread.Join();
+                thread.Join();
                 _multiScanThread = null;
             }
         }
@@ -90,9 +94,6 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
             try
             {
                 int timeout = (int)parameter;
-                // Clears a Cancel signal left from an earlier run, which would otherwise end this
-                // scan at once.
-                _wait.Reset();
 
                 List<Scanner> scanners = new List<Scanner>();
 
