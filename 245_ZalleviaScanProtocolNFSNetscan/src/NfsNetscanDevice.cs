@@ -145,11 +145,12 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
             {
                 throw new ArgumentException("NFS Netscan Version is not supported", NFSNetscanVersion.ToString());
             }
+            UdpClient client = null;
             try
             {
                 // Binds to the same local address the device was found through, so the broadcast
                 // leaves on the adapter that reached it.
-                UdpClient client = new UdpClient(LocalEndPoint);
+                client = new UdpClient(LocalEndPoint);
                 client.Ttl = Convert.ToInt16(ttl);
                 client.EnableBroadcast = true;
                 client.MulticastLoopback = false;
@@ -174,6 +175,10 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
             catch
             {
             }
+            finally
+            {
+                if (client != null) client.Close();
+            }
 
             // Acknowledge stays null when nothing was parsed, which gives false rather than an
             // exception.
@@ -194,11 +199,12 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
         /// </summary>
         public void ActivateIdentification()
         {
+            UdpClient client = null;
             try
             {
                 // Sent from the adapter the device was found on; every failure is swallowed, so
                 // the caller gets no sign the flash request did not go out.
-                UdpClient client = new UdpClient(LocalEndPoint);
+                client = new UdpClient(LocalEndPoint);
                 client.EnableBroadcast = true;
                 client.MulticastLoopback = false;
 
@@ -214,6 +220,10 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
             catch (Exception)
             {
             }
+            finally
+            {
+                if (client != null) client.Close();
+            }
         }
 
         /// <summary>
@@ -221,9 +231,10 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
         /// </summary>
         public void DeactivateIdentification()
         {
+            UdpClient client = null;
             try
             {
-                UdpClient client = new UdpClient(LocalEndPoint);
+                client = new UdpClient(LocalEndPoint);
                 client.EnableBroadcast = true;
                 client.MulticastLoopback = false;
 
@@ -238,6 +249,10 @@ namespace Zallevia.Scan.Protocol.NFSNetscan
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                if (client != null) client.Close();
             }
         }
 
