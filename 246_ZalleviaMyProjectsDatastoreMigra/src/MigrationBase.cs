@@ -344,7 +344,8 @@ namespace Zallevia.MyProjects.Datastore.Migration.Migrations {
             ddlPath += ".sql";
 
             using (Stream stream = GetType().Assembly.GetManifestResourceStream(ddlPath)) {
-                // A missing resource is not an error: the script stays empty and is still run.
+                // A missing resource is an error, so the step fails rather than running an empty script.
+                if (stream == null) throw new FileNotFoundException($"Unable to locate the embedded DDL script '{ddlPath}'. Aborting!");
                 if (stream != null)
                     using (StreamReader reader = new StreamReader(stream)) {
                         ddl = reader.ReadToEnd();
