@@ -58,6 +58,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
 
 			this.AllowResizeHeight = source.allowResizeHeight;
 			this.AllowResizeWidth = source.allowResizeWidth;
+			this.toolTipText = source.toolTipText;
 		}
 
 		public CellStyle(SourceGrid2.VisualModels.Common visualModel, Type dataModelType)
@@ -504,19 +505,20 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		}
 
 		/// <summary>
-		/// Removing any component on the design surface disposes this style, because the handler
-		/// does not check e.Component.
+		/// Removing this style from the design surface disposes it; other components are ignored.
 		/// </summary>
 		private void Component_Removing(object sender, System.ComponentModel.Design.ComponentEventArgs e)
 		{
-			cellStyle.Dispose();
+			if (e.Component == cellStyle)
+				cellStyle.Dispose();
 		}
 
 		protected override void Dispose(bool disposing)
 		{
 			System.ComponentModel.Design.IComponentChangeService service = (System.ComponentModel.Design.IComponentChangeService)
 				this.GetService(typeof(System.ComponentModel.Design.IComponentChangeService));
-			service.ComponentRemoving -= new System.ComponentModel.Design.ComponentEventHandler(Component_Removing);
+			if (service != null)
+				service.ComponentRemoving -= new System.ComponentModel.Design.ComponentEventHandler(Component_Removing);
 
 			base.Dispose(disposing);
 		}
@@ -680,6 +682,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		public ComboBoxCellStyle(ComboBoxCellStyle source)
 			: base(source)
 		{
+			this.mode = source.mode;
 		}
 
 		#region overrides
@@ -816,7 +819,9 @@ namespace Zallevia.EditorSDK.Forms.Grid
 				if (value != null && value.Length == 0)
 					value = null;
 
+				UnlinkUnitType();
 				this.unitTypeName = value;
+				LinkUnitType();
 			}
 		}
 
@@ -922,6 +927,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		public GenericCellStyle(GenericCellStyle source)
 			: base(source)
 		{
+			this.comboBoxMode = source.comboBoxMode;
 		}
 
 
