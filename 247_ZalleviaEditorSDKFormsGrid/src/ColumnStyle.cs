@@ -95,6 +95,8 @@ namespace Zallevia.EditorSDK.Forms.Grid
 			varMappingName = source.varMappingName;
 			isRowHeader = source.isRowHeader;
 			translate = source.translate;
+			caption = source.caption;
+			displayEnableMapping = source.displayEnableMapping;
 
             Editable = source.Editable;
 		}
@@ -618,6 +620,13 @@ namespace Zallevia.EditorSDK.Forms.Grid
 				SDataGrid.DisposeCells(savedCells);
 				savedCells = null;
 			}
+			if (captionTransItem != null)
+			{
+				captionTransItem.TextChanged -= new EventHandler(this.CaptionTransItem_TextChanged);
+				captionTransItem = null;
+			}
+			SetHeaderStyle(null);
+			SetDataStyle(null);
 
 			OnDisposed();
 		}
