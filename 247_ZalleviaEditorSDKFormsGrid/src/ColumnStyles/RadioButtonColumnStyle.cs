@@ -18,6 +18,7 @@ namespace Zallevia.EditorSDK.Forms.Grid.ColumnStyles
 
 		public RadioButtonColumnStyle(RadioButtonColumnStyle source) : base(source)
 		{
+			groupIndex = source.groupIndex;
 		}
 
       [DesignerSerializationVisibility(DesignerSerializationVisibility.Content),
