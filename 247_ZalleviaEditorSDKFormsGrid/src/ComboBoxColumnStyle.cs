@@ -17,6 +17,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
 
 		public ComboBoxColumnStyle(ComboBoxColumnStyle source) : base(source)
 		{
+			dropDownStyle = source.dropDownStyle;
 		}
 
 		#endregion members
