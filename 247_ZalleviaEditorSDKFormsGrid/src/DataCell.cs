@@ -511,6 +511,8 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		public object Clone()
 		{
 			DataCell clone = (DataCell) MemberwiseClone();
+			// the cloned cell creates its own tooltip translator when needed
+			clone.toolTipTranslator = null;
 			// add event handlers for cloned cell
 			if (variable != null)
 			{
