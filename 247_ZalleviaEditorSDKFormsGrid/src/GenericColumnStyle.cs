@@ -19,6 +19,8 @@ namespace Zallevia.EditorSDK.Forms.Grid
 
 		public GenericColumnStyle(GenericColumnStyle source) : base(source)
 		{
+			displayFormatMapping = source.displayFormatMapping;
+			editFormatMapping = source.editFormatMapping;
 		}
 
 		#endregion members
