@@ -20,6 +20,8 @@ namespace Zallevia.EditorSDK.Forms.Grid
 
 		public HeaderColumnStyle(HeaderColumnStyle source) : base(source)
 		{
+			headerHeight = source.headerHeight;
+			dataHeight = source.dataHeight;
 		}
 
 		#endregion members
