@@ -14,6 +14,9 @@ namespace Zallevia.EditorSDK.Forms.Grid
 		public LabelColumnStyle(LabelColumnStyle source) : base(source)
 		{
 			Init();
+			base.Caption = source.Caption;
+			base.MappingName = source.MappingName;
+			base.Width = source.Width;
 		}
 
 		private void Init()
