@@ -50,6 +50,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
             valueVar = (SimpleVar) this["Value"];
             displayFormatVar = (SimpleVar) this["DisplayFormat"];
             editFormatVar = (SimpleVar) this["EditFormat"];
+            flags = source.flags;
 
             if (source.enumEntries != null)
                 enumEntries = (ParaEnum) source.enumEntries.Clone();
