@@ -621,7 +621,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
 				ctrl.Bounds = r;
 				// When a linked control cannot grow to the cell height, it is placed to match the
 				// cell's vertical text alignment.
-				if(r.Height > ctrl.Bounds.Height)
+				if(cell != null && r.Height > ctrl.Bounds.Height)
 				{
 					SourceLibrary.Drawing.ContentAlignment a = cell.VisualModel.TextAlignment;
 					if (SourceGrid2.Utility.IsMiddle(a))
@@ -786,7 +786,8 @@ namespace Zallevia.EditorSDK.Forms.Grid
 				// header again restores it.
 				if(!value)
 				{
-					colHeaderHeight = this.Rows[0].Height;
+					if(this.Rows[0].Height > 0)
+						colHeaderHeight = this.Rows[0].Height;
 					this.Rows[0].Height = 0;
 				}
 				else
@@ -1161,7 +1162,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
 
 			int sRow = rRow;
 			int i = 0;
-			while(rRow - i > 0 || rRow + i < RowsCount)
+			while(sRow - i > 0 || sRow + i < RowsCount)
 			{
 				rRow = sRow - i;
 				if(rRow > 0)
