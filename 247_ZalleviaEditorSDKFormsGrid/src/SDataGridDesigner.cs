@@ -65,7 +65,10 @@ namespace Zallevia.EditorSDK.Forms.Grid
         {
             IComponentChangeService cc =
                 (IComponentChangeService)this.GetService(typeof(IComponentChangeService));
-            cc.ComponentRemoving -= new ComponentEventHandler(this.Component_Removing);
+            if (cc != null)
+            {
+                cc.ComponentRemoving -= new ComponentEventHandler(this.Component_Removing);
+            }
 
             base.Dispose(disposing);
         }
