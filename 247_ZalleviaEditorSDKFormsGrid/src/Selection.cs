@@ -337,7 +337,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
 
             try
             {
-                e.Graphics.Clip = new Region(e.ClipRectangle);
+                e.Graphics.SetClip(e.ClipRectangle);
 
                 // fokussierte Zelle darf keine Hintergrundfarbe besitzen.
                 Rectangle focus = Rectangle.Empty;
@@ -384,10 +384,11 @@ namespace Zallevia.EditorSDK.Forms.Grid
 
                             if (selectionRange.Contains(base.FocusPosition))
                             {
-                                Region reg = new Region(displayRectangle);
-
-                                reg.Exclude(focus);
-                                e.Graphics.FillRegion(brush, reg);
+                                using (Region reg = new Region(displayRectangle))
+                                {
+                                    reg.Exclude(focus);
+                                    e.Graphics.FillRegion(brush, reg);
+                                }
                             }
                             else
                             {
@@ -488,6 +489,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
             {
                 brush.Dispose();
                 e.Graphics.Clip = oldRegion;
+                oldRegion.Dispose();
             }
         }
 
