@@ -17,7 +17,12 @@ namespace Zallevia.EditorSDK.Forms.Grid
 
         public VModelComboBox() {}
 
-        public VModelComboBox(VModelText source, bool readOnly) : base(source, readOnly) {}
+        public VModelComboBox(VModelText source, bool readOnly) : base(source, readOnly)
+        {
+            VModelComboBox comboSource = source as VModelComboBox;
+            if (comboSource != null)
+                drawComboBox = comboSource.drawComboBox;
+        }
 
         public VModelComboBox Copy()
         {
