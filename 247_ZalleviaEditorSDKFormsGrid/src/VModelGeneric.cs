@@ -17,7 +17,12 @@ namespace Zallevia.EditorSDK.Forms.Grid
 
         public VModelGeneric() { }
 
-        public VModelGeneric(VModelText source, bool readOnly) : base(source, readOnly) { }
+        public VModelGeneric(VModelText source, bool readOnly) : base(source, readOnly)
+        {
+            VModelGeneric generic = source as VModelGeneric;
+            if (generic != null)
+                drawComboBox = generic.drawComboBox;
+        }
 
         public VModelGeneric Copy()
         {
@@ -52,13 +57,16 @@ namespace Zallevia.EditorSDK.Forms.Grid
 
                     ControlPaint.DrawBorder3D(e.Graphics, r, Border3DStyle.Sunken);
 
-                    // Unlike the combo painter, no minimum size is checked here, so a very small
-                    // cell can get a button with zero or negative height.
-                    if (cell.DataModel == null || cell.DataModel.EnableEdit)
-                        ControlPaint.DrawComboButton(e.Graphics, r.Right - 18, r.Top + 2, 16, r.Height - 4, ButtonState.Normal);
+                    // Like the combo painter, a minimum size is checked here, so a very small
+                    // cell gets no button.
+                    if (r.Width > 18 && r.Height > 4)
+                    {
+                        if (cell.DataModel == null || cell.DataModel.EnableEdit)
+                            ControlPaint.DrawComboButton(e.Graphics, r.Right - 18, r.Top + 2, 16, r.Height - 4, ButtonState.Normal);
 
-                    else
-                        ControlPaint.DrawComboButton(e.Graphics, r.Right - 18, r.Top + 2, 16, r.Height - 4, ButtonState.Inactive);
+                        else
+                            ControlPaint.DrawComboButton(e.Graphics, r.Right - 18, r.Top + 2, 16, r.Height - 4, ButtonState.Inactive);
+                    }
                 }
             }
             else
