@@ -89,7 +89,8 @@ namespace Zallevia.EditorSDK.Forms.Grid
                     var pen = Pens.Gray;
                     // Unchecked cells fill the inner dot with the cell background, so it looks
                     // empty.
-                    Brush brush = new SolidBrush(dc.BackColor);
+                    var backBrush = new SolidBrush(dc.BackColor);
+                    Brush brush = backBrush;
 
                     if (editable)
                     {
@@ -113,6 +114,7 @@ namespace Zallevia.EditorSDK.Forms.Grid
 
                     // Inner dot
                     e.Graphics.FillEllipse(brush, x + 2, y + 2, circleSize - 4, circleSize - 4);
+                    backBrush.Dispose();
                 }
             }
         }
