@@ -19,11 +19,13 @@ namespace Zallevia.FunctionTool.DeviceServices
 
         /// <summary>
         /// Runs synchronously and returns an already completed task. A package loaded earlier is
-        /// replaced here without being disposed.
+        /// disposed and replaced here.
         /// </summary>
         public Task LoadDataAsync(Stream firmware, string name)
         {
-            Data = Zallevia.DeviceServices.DeviceFunctions.DataLoader.Load(firmware, name);
+            var data = Zallevia.DeviceServices.DeviceFunctions.DataLoader.Load(firmware, name);
+            Data?.Dispose();
+            Data = data;
             return Task.CompletedTask;
         }
 
