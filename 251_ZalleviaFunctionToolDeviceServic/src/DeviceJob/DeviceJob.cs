@@ -84,9 +84,9 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                 }
             } while (Interlocked.CompareExchange(ref _state, (int)state, (int)oldState) != (int)oldState);
 
-            // Reads the state again after the swap, so a concurrent later change may decide which
-            // completion is applied; TrySet calls ignore a second completion.
-            switch (State)
+            // Applies the completion for the state this call set; TrySet calls ignore a second
+            // completion.
+            switch (state)
             {
                 case DeviceJobStateType.Finished:
                     _taskCompletionSource.TrySetResult(true);
