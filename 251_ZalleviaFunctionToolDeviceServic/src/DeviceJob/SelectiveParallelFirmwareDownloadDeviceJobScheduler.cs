@@ -216,6 +216,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 		private async Task Worker()
 		{
 			DeviceJob lastFinishedJob = null;
+			var parallelRunJobs = new List<DeviceJob>();
 			var run = true;
 			while (run)
 			{
@@ -245,7 +246,10 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 									_parallelWorkerStarted = true;
 								}
 								if(!_parallelJobs.Contains(job))
+								{
 									_parallelJobs.Add(job);
+									parallelRunJobs.Add(job);
+								}
 
 								Monitor.Pulse(_parallelJobs);
 								continue;
@@ -272,6 +276,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 							{
 								_logger.Info($"New parallel job for {newJob.Device.Name} with Type {GetHardwareType(newJob.Device)}");
 								_parallelJobs.Add(newJob);
+								parallelRunJobs.Add(newJob);
 							}
 
 							Monitor.Pulse(_parallelJobs);
@@ -365,6 +370,11 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 			}
 			// JobsFinished is raised once per worker run, for the last job that reached a final
 			// state.
+			if (lastFinishedJob == null)
+			{
+				lastFinishedJob = parallelRunJobs.LastOrDefault(j => j.State == DeviceJobStateType.Finished ||
+					j.State == DeviceJobStateType.Warning || j.State == DeviceJobStateType.Error);
+			}
 			if (lastFinishedJob != null)
 			{
 				JobsFinished?.Invoke(this, new DeviceJobEventArgs { Job = lastFinishedJob.Id });
@@ -432,7 +442,12 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 				_logger.Info("In finally");
 				// Waits at most ten seconds for running jobs before the batch state is reset.
 				var source = new CancellationTokenSource();
-				var allTasksFinishedTask = Task.WhenAll(_parallelJobs.Select(t => t.GetTask()).ToArray());
+				Task[] parallelTasks;
+				lock (_parallelJobs)
+				{
+					parallelTasks = _parallelJobs.Select(t => t.GetTask()).ToArray();
+				}
+				var allTasksFinishedTask = Task.WhenAll(parallelTasks);
 				var winner = Task.WhenAny(allTasksFinishedTask, Task.Delay(TimeSpan.FromSeconds(10), source.Token)).Result;
 				if (!allTasksFinishedTask.IsCompleted)
 				{
@@ -510,11 +525,14 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 					}
 				}
 				int indexInSequence;
+				lock (_sequence)
+				{
+					// Index is read under the sequence lock before removal; it may be stale by the
+					// time the event is raised.
+					indexInSequence = _sequence.IndexOf(job);
+				}
 				lock (_parallelJobs)
 				{
-					// Index is read before removal; the sequence itself is not locked here, so the
-					// index may be stale by the time the event is raised.
-					indexInSequence = _sequence.IndexOf(job);
 					_parallelJobs.Remove(job);
 					Monitor.Pulse(_parallelJobs);
 				}
@@ -533,6 +551,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 			var jobDeviceName = jobFunction.Device.Name;
 			var jobDeviceType = jobFunction.Device.Type;
 			var jobFunctionName = jobFunction.Function.Name;
+			var jobMacAddress = GetMAC(jobFunction.Device);
 
 			DeviceJob job;
 			int index;
@@ -561,11 +580,12 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 							jobId);
 				}
 
-				// Unlike AddJob, the MAC is not part of this duplicate check.
+				// As in AddJob, the MAC is part of this duplicate check, compared ignoring case.
 				var identDeviceWithFunction = _sequence.FirstOrDefault(
 					currentJob => currentJob != job &&
 								  currentJob.Device.Name == jobDeviceName &&
 								  currentJob.Device.Type == jobDeviceType &&
+								  String.Equals(GetMAC(currentJob.Device), jobMacAddress, StringComparison.InvariantCultureIgnoreCase) &&
 								  currentJob.Function.Name == jobFunctionName);
 				if (identDeviceWithFunction != null)
 				{
@@ -681,6 +701,10 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 				// Non-active jobs of any other state may be removed, including Planned ones the
 				// worker has not reached.
 				_sequence.RemoveAt(index);
+				lock (_parallelJobs)
+				{
+					_parallelJobs.Remove(job);
+				}
 			}
 
 			JobsChanged?.Invoke(this, new DeviceJobEventArgs { Action = DeviceJobEventType.Removed, Job = jobId, Index = index });
@@ -703,6 +727,11 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 						running.First().Id);
 				}
 
+				lock (_parallelJobs)
+				{
+					foreach (var sequenceJob in _sequence)
+						_parallelJobs.Remove(sequenceJob);
+				}
 				_sequence.Clear();
 			}
 
