@@ -149,14 +149,20 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
                             continue;
                         }
 
-                        // Per the code, the loop ends here when work remains, and waits only when
-                        // no job is pending, scheduled or running.
+                        // Per the code, the loop ends here when no work remains, and waits while
+                        // a job is still pending, scheduled or running.
                         var hasMoreWork = _sequence.Any(j => j.State == DeviceJobStateType.Pending || j.State == DeviceJobStateType.Pending || j.State == DeviceJobStateType.Running);
 
-                        if (hasMoreWork)
+                        if (!hasMoreWork)
                         {
                             _worker = null;
                             workerStopped = true;
+
+                            // restore global concurrency to 0
+                            while (GlobalConcurrencies["FirmwarePending"] != 0)
+                            {
+                                GlobalConcurrencies.Decrement("FirmwarePending");
+                            }
                             break;
                         }
 
@@ -168,6 +174,7 @@ namespace Zallevia.FunctionTool.DeviceServices.DeviceJob
 
                 if (workerStopped)
                 {
+                    await GlobalConcurrencies.RaiseChangedAsync();
                     break;
                 }
 
