@@ -176,6 +176,7 @@ namespace Zallevia.FunctionTool.DeviceServices
 
         public void Dispose()
         {
+            _innerDeviceScan.DiagnosisStateChanged -= InnerDeviceScanOnDiagnosisStateChanged;
         }
     }
 }
