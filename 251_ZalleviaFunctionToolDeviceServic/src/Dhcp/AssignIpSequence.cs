@@ -106,24 +106,26 @@ public class AssignIpSequence
     private void OnDhcpDataReceived(object s, DhcpDataEventArgs args)
     {
         // Packets arriving before the offer is built, or after the run ends, are dropped.
-        if (_offer == null) 
+        var offer = _offer;
+        var completionSource = _offerCompletionSource;
+        if (offer == null || completionSource == null) 
             return;
 
         var message = args.Message;
         if (message.Options.MessageType == DhcpMessageType.Request
             && message.ClientHardwareAddress.SequenceEqual(_discover.ClientHardwareAddress)
-            && message.TransactionId == _offer.TransactionId)
+            && message.TransactionId == offer.TransactionId)
         {
             // A matching request naming another server identifier means the client chose someone
             // else's offer.
-            if (Equals(message.Options.ServerIdentifier,_offer.Options.ServerIdentifier))
+            if (Equals(message.Options.ServerIdentifier,offer.Options.ServerIdentifier))
             {
                 _request = message;
-                _offerCompletionSource.TrySetResult(true);
+                completionSource.TrySetResult(true);
             }
             else
             {
-                _offerCompletionSource.TrySetResult(false);
+                completionSource.TrySetResult(false);
             }
         }
     }
