@@ -54,7 +54,10 @@ namespace Zallevia.FunctionTool.DeviceServices.Dhcp
             var options = Message.Options;
             keyValuePairs.Add(new KeyValuePair<string, string>("DHCPMessageType", options.MessageType.ToString()));
             keyValuePairs.Add(new KeyValuePair<string, string>("ClientIpAddress", Message.ClientIpAddress.ToString()));
-            keyValuePairs.Add(new KeyValuePair<string, string>("ServerIdentifier", Message.Options.ServerIdentifier.ToString()));
+            if (Message.Options.ServerIdentifier != null)
+            {
+                keyValuePairs.Add(new KeyValuePair<string, string>("ServerIdentifier", Message.Options.ServerIdentifier.ToString()));
+            }
             keyValuePairs.Add(new KeyValuePair<string, string>("LocalIpAddress", LocalEndPoint.Address.ToString()));
             keyValuePairs.Add(new KeyValuePair<string, string>("RemoteIpAddress", RemoteEndPoint.Address.ToString()));
             keyValuePairs.Add(new KeyValuePair<string, string>("TransactionId", Message.TransactionId.ToString()));
