@@ -39,7 +39,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
             return TaskRunner.Run(async () =>
             {
                 // No null check here; a missing DeviceName reaches the write function as is, and
-                // the error message below then reads its length.
+                // the error message below then gives no length.
                 var name = settings.GetParameterOrDefault("DeviceName");
                 var (writeSuccessful, resultName) = await _writeFunction(_deviceNameParameter, name, true);
                 if (writeSuccessful)
@@ -50,7 +50,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                 }
                 else
                 {
-                    throw new InvalidOperationException($"Unable to write \"{name}\" (length: {name.Length}) to {Device.OrderCode}. Possible reason: name too long.");
+                    throw new InvalidOperationException($"Unable to write \"{name}\" (length: {name?.Length}) to {Device.OrderCode}. Possible reason: name too long.");
                 }
             });
         }
