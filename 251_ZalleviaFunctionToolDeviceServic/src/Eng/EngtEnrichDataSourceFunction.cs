@@ -82,8 +82,13 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                             await repository.InstallDeviceIfNotExistsAsync(deviceIdentification, ct, null);
                         }
                     }
-                    catch
+                    catch (OperationCanceledException) when (ct.IsCancellationRequested)
                     {
+                        return false;
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Warn(ex.Message);
                     }
 
                     if (repository.GetNode(deviceIdentification) != null)
