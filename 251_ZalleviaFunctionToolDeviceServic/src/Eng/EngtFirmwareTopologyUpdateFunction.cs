@@ -62,8 +62,8 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
 
         public async Task ScanDeviceTypesAsync(CancellationToken ct)
         {
-            // The token passed in is not forwarded, so a scan cannot be cancelled through it.
-            var (rootDevice, subDevices) = await EngtGateway.GetDeviceFunction<EngpEngtSubScanFunction>().ScanDevicesAsync(CancellationToken.None, false);
+            // The token passed in is forwarded, so a scan can be cancelled through it.
+            var (rootDevice, subDevices) = await EngtGateway.GetDeviceFunction<EngpEngtSubScanFunction>().ScanDevicesAsync(ct, false);
             RootDevice = rootDevice;
             // Modules that cannot be flashed are dropped here, so they appear neither in the
             // update nor in SubDeviceTypes.
@@ -159,10 +159,11 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                 try
                 {
                     var subDeviceProgress = new Progress<int>();
-                    // Sub-device progress is scaled into the first n/(n+1) of the overall bar,
-                    // counting the gateway as one more slot. Example: with 3 modules, a sub report
-                    // of 100 maps to 100*3/4 = 75.
-                    EventHandler<int> subProgressHandler = (sender, value) => progress.Report(value * subDeviceCount / (subDeviceCount + 1));
+                    // Sub-device progress is scaled into the first n/(n+1) of the overall bar when
+                    // the gateway is also updated, counting it as one more slot; otherwise it fills
+                    // the whole bar. Example: with 3 modules and the gateway, a sub report of 100
+                    // maps to 100*3/4 = 75.
+                    EventHandler<int> subProgressHandler = (sender, value) => progress.Report(value * subDeviceCount / (subDeviceCount + (updateRootDevice ? 1 : 0)));
                     try
                     {
                         subDeviceProgress.ProgressChanged += subProgressHandler;
@@ -202,9 +203,9 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                 }
             }
 
-            // This also returns when only modules were updated, so the overall progress is left at
-            // the module share and never reaches 100.
-            if (!updateRootDevice) { return; }
+            // This also returns when only modules were updated, after the overall progress is set
+            // to 100.
+            if (!updateRootDevice) { progress.Report(100); return; }
 
             var rootUpdateSucceeded = false;
             try
