@@ -49,7 +49,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                 catch (Exception ex)
                 {
                     Logger.Error("Firmware check channel could not be created.", ex);
-                    return null;
+                    throw;
                 }
             }, ct);
         }
