@@ -44,7 +44,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                 {
                     var gatewayLogicAddressPath = LibEngpEngt.AddressResolver.GetLogicAddressPath(connection.Address);
                     var gatewayDeviceResult = await TaskRunner.Run(() => LibEngpEngt.DeviceManager.ScanDeviceAsync(gatewayLogicAddressPath));
-                    // A failed gateway scan ends the update silently without throwing.
+                    // A failed gateway scan aborts the update with an exception.
                     if (gatewayDeviceResult.Successful)
                     {
                         var gatewayDevice = gatewayDeviceResult.Data;
@@ -55,6 +55,10 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                         var engtFirmwareUpdateFunction1 = new EngtFirmwareUpdateFunction(EngtGateway, engpGateway, LibEngpEngt);
 
                         await engtFirmwareUpdateFunction1.UpdateFirmwareAsync(firmware, progress);
+                    }
+                    else
+                    {
+                        throw new InvalidOperationException("Gateway device scan failed.");
                     }
                 }
                 finally
@@ -96,13 +100,15 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
         public Task<string> GetFirmwareVersionAsync()
         {
             // Without a delegate the version is read from the gateway's "AppVersion" connection
-            // parameter, or empty if absent. ToDictionary throws if two connection strings repeat
-            // a parameter key.
+            // parameter, or empty if absent. The first occurrence is used if several connection
+            // strings carry it.
             return _defaultFirmwareUpdateFunction?.GetFirmwareVersionAsync()
                 ?? Task.FromResult(EngtGateway.ConnectionStrings
                 .SelectMany(cs => cs.Parameters ?? [])
-                .ToDictionary(kv => kv.Key, kv => kv.Value)
-                .TryGetValue("AppVersion", out var appVersion) ? appVersion : string.Empty);
+                .Where(kv => kv.Key == "AppVersion")
+                .Select(kv => kv.Value)
+                .DefaultIfEmpty(string.Empty)
+                .First());
         }
 
         public Task<bool> CheckFirmwareAsync(Stream firmware, IProgress<int> progress)
