@@ -164,11 +164,11 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
 
             if (_addressToUpdateInfoDictionary.TryGetValue(address, out var existingInfo))
             {
-                // Compares the newly read version with the stored one; a missing requested entry
-                // passes null.
+                // Compares the newly read version with the one recorded before updating; a missing
+                // requested entry passes null.
                 var state = GetFirmwareUpdateDeviceState(
                     device.FirmwareVersion,
-                    existingInfo.CurrentFirmwareVersion,
+                    existingInfo.PreviousFirmwareVersion,
                     _addressToRequestedFirmwareVersionDictionary.TryGetValue(address, out var requestedVersion) ? requestedVersion : null);
 
                 // Only the current version and state change; identity fields keep their
@@ -199,6 +199,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
             string currentFirmwareVersion, string previousFirmwareVersion, string requestedFirmwareVersion)
         {
             var updateState = FirmwareUpdateDeviceState.Unknown;
+            requestedFirmwareVersion ??= string.Empty;
 
             if (!string.IsNullOrEmpty(currentFirmwareVersion))
             {
