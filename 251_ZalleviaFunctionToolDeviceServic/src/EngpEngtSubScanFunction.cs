@@ -41,7 +41,7 @@ namespace Zallevia.FunctionTool.DeviceServices
         public void Connect()
         {
             // Blocks the calling thread until the connection attempt finishes.
-            TaskRunner.Run(() => ConnectAsync().Wait());
+            TaskRunner.Run(() => ConnectAsync().Wait()).Wait();
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace Zallevia.FunctionTool.DeviceServices
         /// </summary>
         public void Disconnect()
         {
-            TaskRunner.Run(() => DisconnectAsync().Wait());
+            TaskRunner.Run(() => DisconnectAsync().Wait()).Wait();
         }
 
         public Task<IEnumerable<IDevice>> ScanDevicesAsync(CancellationToken cancellationToken)
