@@ -30,16 +30,18 @@ namespace Zallevia.FunctionTool.DeviceServices
         }
 
         /// <summary>
-        /// Always disconnects afterwards, even when the connection was already open before the
-        /// call.
+        /// Connects and disconnects afterwards only when the connection was not already open
+        /// before the call.
         /// </summary>
         protected virtual Task<T> GetTopologyImplAsync<T>()
         {
             return TaskRunner.Run(async () =>
             {
+                var wasConnected = IsConnected;
                 try
                 {
-                    await ConnectAsync();
+                    if (!wasConnected)
+                        await ConnectAsync();
                     if (IsConnected)
                     {
                         // Determine logic address
@@ -62,7 +64,8 @@ namespace Zallevia.FunctionTool.DeviceServices
                 }
                 finally
                 {
-                    await DisconnectAsync();
+                    if (!wasConnected)
+                        await DisconnectAsync();
                 }
 
                 // Reached only when the connect attempt leaves the function unconnected.
