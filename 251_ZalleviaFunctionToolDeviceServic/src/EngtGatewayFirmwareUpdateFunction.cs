@@ -51,8 +51,12 @@ namespace Zallevia.FunctionTool.DeviceServices
                     var address = LibEngpEngt.AddressResolver.GetLogicAddressPath(Connection.Address);
                     var result = await LibEngpEngt.DeviceManager.ScanDeviceAsync(address);
 
-                    // A failed scan ends silently without installing anything or reporting an
-                    // error.
+                    // A failed scan ends the update with an error before anything is installed.
+                    if (!result.Successful)
+                    {
+                        throw new InvalidOperationException("Device scan failed; firmware was not installed.");
+                    }
+
                     if (result.Successful)
                     {
                         var device = result.Data;
