@@ -167,7 +167,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Ethercat
         /// <summary>
         /// Runs the save handshake: status must be 0 to start, control 1 starts it, status 2 means
         /// done, then the return value is checked. Returns 0 on success, -1 for a nonzero device
-        /// result, or the status seen otherwise.
+        /// result or no reaction, or the status seen otherwise.
         /// </summary>
         public async Task<int> SaveParametersAsync(ushort slaveNr)
         {
@@ -182,11 +182,11 @@ namespace Zallevia.FunctionTool.DeviceServices.Ethercat
                     return currentState;
 
                 // Polls up to 20 times at 250 ms, about 5 s; on timeout the last status seen is
-                // returned.
+                // returned, or -1 if the status is still 0.
                 currentState = await WaitForStatusAsync(slaveNr, 2, ReadParameterSetStatus);
 
                 if (currentState != 2)
-                    return currentState;
+                    return currentState == 0 ? -1 : currentState;
 
                 var result = ReadParameterSetReturnValue(slaveNr);
                 if (result != 0)
@@ -254,6 +254,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Ethercat
         private string GetNullTerminatedString(byte[] buffer, int size, Encoding encoding = null)
         {
             encoding ??= Encoding.ASCII;
+            size = System.Math.Min(size, buffer.Length);
             
             int idxNullTerminator = System.Array.IndexOf(buffer, (byte)0, 0, size);
             int stringLength = (idxNullTerminator >= 0) ? idxNullTerminator : size;
