@@ -15,6 +15,7 @@ namespace Zallevia.FunctionTool.DeviceServices.EthernetIp
         private static readonly ILog _logger = LogManager.GetLogger(typeof(EthernetIpCommunicationSettingsFunction));
         private readonly IDevice _device;
         private readonly IEthernetIpServiceWrapper _ethernetIpServiceWrapper;
+        private string _currentSessionKey;
 
         public EthernetIpCommunicationSettingsFunction(
             IEthernetIpServiceWrapper ethernetIpServiceWrapper,
@@ -62,6 +63,7 @@ namespace Zallevia.FunctionTool.DeviceServices.EthernetIp
                 // The session is opened on the address the device was found at, not the new
                 // address in settings.Value.
                 string sessionKey = await _ethernetIpServiceWrapper.RegisterSessionAsync(_device.ConnectionStrings[0].Value);
+                _currentSessionKey = sessionKey;
                 try
                 {
                     // The key can change because the network step re-registers at the new address;
@@ -78,7 +80,7 @@ namespace Zallevia.FunctionTool.DeviceServices.EthernetIp
                 }
                 finally
                 {
-                    await _ethernetIpServiceWrapper.UnregisterSessionAsync(sessionKey);
+                    await _ethernetIpServiceWrapper.UnregisterSessionAsync(_currentSessionKey);
                 }
             }
             catch (Exception exception)
@@ -126,6 +128,7 @@ namespace Zallevia.FunctionTool.DeviceServices.EthernetIp
                     );
 
                 sessionKey = keyAfterProcessingNetworkDevice;
+                _currentSessionKey = sessionKey;
                 resetDevice = shouldResetDevice;
             }
 
