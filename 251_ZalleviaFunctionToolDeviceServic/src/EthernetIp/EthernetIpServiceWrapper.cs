@@ -195,8 +195,8 @@ namespace Zallevia.FunctionTool.DeviceServices.EthernetIp
 		}
 
 		/// <summary>
-		/// Returns 0 on success, the status if the device was busy or never reached state 2, and -1
-		/// if the save reported a non-zero result.
+		/// Returns 0 on success, the status if the device was busy or never reached state 2 (-1 if
+		/// that status is 0), and -1 if the save reported a non-zero result.
 		/// </summary>
 		public async Task<int> SaveParametersAsync(string sessionKey)
 		{
@@ -218,7 +218,7 @@ namespace Zallevia.FunctionTool.DeviceServices.EthernetIp
 					ReadParameterSetStatusAsync, 20, 250);
 				if (parameterSetStatus != 2)
 				{
-					return parameterSetStatus;
+					return parameterSetStatus == 0 ? -1 : parameterSetStatus;
 				}
 
 				var returnValue = await ReadParameterSetReturnValueAsync(sessionKey);
