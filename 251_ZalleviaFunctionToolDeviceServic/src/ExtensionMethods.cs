@@ -147,7 +147,7 @@ namespace Zallevia.FunctionTool.DeviceServices
             builder.Append("BufferSize").Append('\t').Append(engtDevice.BufferSize).Append('\n');
             if (engtGateway != null && engtIface != null)
             {
-                builder.Append("Address").Append('\t').Append(engtGateway.ConnectionStrings.FirstOrDefault(cs => cs.Name.Equals("eth0")).Value + "/" + engtIface.TechAddress).Append('\n');
+                builder.Append("Address").Append('\t').Append(engtGateway.ConnectionStrings.FirstOrDefault(cs => string.Equals(cs.Name, "eth0")).Value + "/" + engtIface.TechAddress).Append('\n');
             }
 
             return builder.ToString();
@@ -251,7 +251,7 @@ namespace Zallevia.FunctionTool.DeviceServices
         public static Task<IEngpDevice> GetGatewayEngpDeviceAsync(this LibEngpEngt libEngpEngt, IDevice engtGateway, System.Threading.CancellationToken ct = default)
         {
             // The type match here ignores case, unlike GetIpAddress. If no entry matches, reading
-            // Value throws before TryParse runs.
+            // Value is null and TryParse fails.
             if (!IPAddress.TryParse(engtGateway.ConnectionStrings.FirstOrDefault(cs => string.Equals(cs.Type, "ipv4", StringComparison.OrdinalIgnoreCase)).Value, out var ip))
             {
                 throw new Exception(Properties.Resources.DeviceServices_CannotDetermineBusnodeAddress);
