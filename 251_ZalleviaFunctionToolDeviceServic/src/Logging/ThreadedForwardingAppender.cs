@@ -248,14 +248,15 @@ namespace Zallevia.FunctionTool.DeviceServices.Logging
             // sees _run false and skips stopping and joining it.
             _run = true;
 
-            while (_run)
+            bool draining = true;
+            while (draining)
             {
                 LoggingEvent[] messagesArray;
                 lock (_messageQueue)
                 {
                     // One Wait per loop; a wake-up with an empty queue just produces an empty
                     // batch and the loop checks again.
-                    if (_messageQueue.Count == 0)
+                    if (_messageQueue.Count == 0 && _run)
                     {
                         Monitor.Wait(_messageQueue);
                     }
@@ -264,10 +265,11 @@ namespace Zallevia.FunctionTool.DeviceServices.Logging
                     // are not blocked while appenders write.
                     messagesArray = _messageQueue.ToArray();
                     _messageQueue.Clear();
+                    draining = _run;
                 }
 
-                // Events already taken in this batch are dropped when the appender is closing.
-                if (!_run) continue;
+                // Events already taken in this batch are still forwarded when the appender is closing.
+                if (messagesArray.Length == 0) continue;
 
                 // Holding _syncRoot while forwarding keeps the attached list from changing
                 // mid-batch; with no attached appenders the batch is discarded.
