@@ -84,12 +84,12 @@ namespace Zallevia.FunctionTool.DeviceServices.Mockup
             var MACConcurrencyName = "error";
             try
             {
-                if (ScannedDevice.ConnectionStrings.Length < 0)
+                if (ScannedDevice.ConnectionStrings.Length == 0)
                 {
                     return null;
                 }
 
-                // An empty connection string list throws here and the catch returns "error"; a
+                // An empty connection string list returns null above; a
                 // missing MAC returns null.
                 MACConcurrencyName = ScannedDevice.ConnectionStrings[0].Parameters.Safe().FirstOrDefault(k => k.Key == "MAC").Value;
                 if (!string.IsNullOrWhiteSpace(MACConcurrencyName))
