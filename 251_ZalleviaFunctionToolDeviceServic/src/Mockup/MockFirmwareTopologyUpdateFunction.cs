@@ -50,8 +50,9 @@ namespace Zallevia.FunctionTool.DeviceServices.Mockup
                     @"Firmware transfer not allowed during already running transfer to the same device!");
             }
 
-            // StartConcurrency is never called, yet StopConcurrency runs in finally, so the
-            // counters drop on every call.
+            // StartConcurrency is called before the transfer and StopConcurrency runs in finally,
+            // so the counters stay balanced.
+            StartConcurrency();
             return Task.Run(() =>
                 {
                     // The first collection records the current versions as the baseline; the
@@ -94,6 +95,17 @@ namespace Zallevia.FunctionTool.DeviceServices.Mockup
                     }
                 }
             );
+        }
+
+        /// <summary>
+        /// Transfers are blocked while any scan is counted or while a transfer to this device is
+        /// counted, so two runs do not share the report dictionaries.
+        /// </summary>
+        protected override void OnGlobalConcurrenciesChanged()
+        {
+            var MACConcurrencyName = GetMACConcurrencyName();
+            CanExecute = GlobalConcurrencies["Scan"] == 0 &&
+                         (string.IsNullOrWhiteSpace(MACConcurrencyName) || GlobalConcurrencies[MACConcurrencyName] == 0);
         }
 
         public IDeviceType RootDeviceType => ScannedDevice;
