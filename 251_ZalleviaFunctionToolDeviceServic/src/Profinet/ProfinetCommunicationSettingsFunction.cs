@@ -55,10 +55,14 @@ namespace Zallevia.FunctionTool.DeviceServices.Profinet
                     ? parsedFieldBusType
                     : FieldbusType.Unknown;
                 
+                // Name and IP are written permanently when the fieldbus mode change below resets
+                // the device, so they survive the reset.
+                var permanent = fieldBusType != FieldbusType.Unknown;
+
                 // An empty name is skipped rather than sent, so the device keeps its current name.
                 if (!string.IsNullOrWhiteSpace(deviceName))
                 {
-                    await _profinetServiceWrapper.SetNameAsync(_device, deviceName, false, 5000);
+                    await _profinetServiceWrapper.SetNameAsync(_device, deviceName, permanent, 5000);
                 }
 
                 // The IP goes from the connection string value, mask and gateway from parameters;
@@ -68,7 +72,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Profinet
                     IPAddress.Parse(ipAddress),
                     IPAddress.Parse(subnetMask),
                     IPAddress.Parse(gateway),
-                    false,
+                    permanent,
                     5000);
 
                 // Run last because SetEngPDataAsync ends by resetting the device, which would cut
