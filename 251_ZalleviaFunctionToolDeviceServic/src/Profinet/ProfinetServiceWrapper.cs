@@ -207,10 +207,27 @@ namespace Zallevia.FunctionTool.DeviceServices.Profinet
         {
             await stream.WriteAsync(frame.ToArray(), 0, frame.Count, cancellationToken);
             var receiveBuffer = new byte[1024];
-            // A single read of up to 1024 bytes is taken as the whole reply; a reply split across
-            // reads or longer is cut short.
-            var received = await stream.ReadAsync(receiveBuffer, 0, receiveBuffer.Length, cancellationToken);
-            return new List<byte>(receiveBuffer.Take(received));
+            // The reply carries the same 30-byte header as the request; the block length at
+            // offset 14 gives the body size still to read. A closed connection ends the read early.
+            var reply = new List<byte>();
+            var expected = 30;
+            var headerRead = false;
+            while (reply.Count < expected)
+            {
+                var received = await stream.ReadAsync(receiveBuffer, 0,
+                    Math.Min(receiveBuffer.Length, expected - reply.Count), cancellationToken);
+                if (received == 0)
+                {
+                    break;
+                }
+                reply.AddRange(receiveBuffer.Take(received));
+                if (!headerRead && reply.Count >= 30)
+                {
+                    headerRead = true;
+                    expected = 30 + (int)BitConverter.ToUInt32(reply.ToArray(), 14);
+                }
+            }
+            return reply;
         }
         
         private static void AddLoginCredentials(List<byte> buffer, string username)
