@@ -173,7 +173,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
             // stays null when none matches.
             foreach (var ci in catalogItems)
             {
-                if (ci.MainEngineeringComponent.Product.PartNumber.Equals(_productId))
+                if (ci.MainEngineeringComponent?.Product?.PartNumber?.Equals(_productId) == true)
                 {
                     CatalogItem = ci;
                     break;
