@@ -93,7 +93,10 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
                 // nothing.
                 if (_connectionCount == 1)
                 {
-                    await Connection.CloseAsync().ConfigureAwait(false);
+                    if (Connection != null)
+                    {
+                        await Connection.CloseAsync().ConfigureAwait(false);
+                    }
                     Connection = null;
                     _connectionCount = 0;
                 }
