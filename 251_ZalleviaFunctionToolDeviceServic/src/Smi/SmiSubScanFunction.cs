@@ -71,8 +71,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
                 ct);
 
                 // Clears the shared task when the scan ends so the next call starts a fresh scan.
-                // The continuation is tied to ct, so if ct is cancelled it does not run and the
-                // field keeps the finished task.
+                // The continuation is not tied to ct, so it also runs when ct is cancelled.
                 _scanTask.ContinueWith(_ =>
                 {
                     lock (_syncRoot)
@@ -80,7 +79,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
                         _scanTask = null;
                     }
                     return;
-                }, ct);
+                }, CancellationToken.None);
 
                 return _scanTask;
             }
@@ -173,12 +172,13 @@ namespace Zallevia.FunctionTool.DeviceServices.Smi
                 // reconfigure deactivated ports 
                 if (reconfigPorts.Count > 0)
                 {
+                    var portsToConfigure = reconfigPorts.ToArray();
                     // register state change event
                     Connection.Unsolicited += Sc;
                     try
                     {
                         // configure ios ports
-                        foreach (var subIndex in reconfigPorts)
+                        foreach (var subIndex in portsToConfigure)
                         {
                             // Relies on portInfos holding one entry per port in port order,
                             // starting at port 1.
