@@ -35,7 +35,7 @@ namespace Zallevia.FunctionTool.DeviceServices
         /// Establishes the connection to the IO-Link master.
         /// This function needs to be called before using the GetData function.
         /// </summary>
-        public async void Connect()
+        public void Connect()
         {
             try
             {
@@ -43,7 +43,7 @@ namespace Zallevia.FunctionTool.DeviceServices
                 // the failure only appears later when SendReceiveAsync throws.
                 if (IPAddress.TryParse(_gatewayAddress, out IPAddress ipAddress))
                 {
-                    var connection = await _smiTcpService.ConnectionManager.ConnectAsync(ipAddress);
+                    var connection = Task.Run(() => _smiTcpService.ConnectionManager.ConnectAsync(ipAddress)).GetAwaiter().GetResult();
                     _connection = connection;
                 }
             }
