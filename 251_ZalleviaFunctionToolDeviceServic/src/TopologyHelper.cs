@@ -34,7 +34,8 @@ namespace Zallevia.FunctionTool.DeviceServices
 
             if (typeof(T).IsAssignableFrom(typeof(ComponentGraphData)))
             {
-                return (T)(object)CreateApTopologyGraph(apTopology).ExportData();
+                var graph = CreateApTopologyGraph(apTopology);
+                return graph == null ? default(T) : (T)(object)graph.ExportData();
             }
 
             return default(T);
