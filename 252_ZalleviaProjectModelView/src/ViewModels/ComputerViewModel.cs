@@ -82,7 +82,7 @@ namespace Zallevia.ProjectModelView.ViewModels
                 Title = Resource.ProjectModelView_SaveAs,
                 CheckFileExists = false,
                 FileName = projectController.CurrentProject.Name,
-                OverwritePrompt = false
+                OverwritePrompt = !isFolderBased
             };
             _logger.Info("Filefilter: " + projectFileFilter);
             var result = await dialogService.ShowSaveFileDialogAsync(bfd);
@@ -204,7 +204,7 @@ namespace Zallevia.ProjectModelView.ViewModels
                 }
                 catch (AggregateException exc)
                 {
-                    // This branch does not call FireCompleted before showing its message.
+                    dlg.FireCompleted();
                     if ((exc.InnerException is PathTooLongException))
                     {
                         await dialogService.ShowMessageDialogAsync(Resource.ProjectModelView_ProjectSaveAsPathToLong,
@@ -229,9 +229,9 @@ namespace Zallevia.ProjectModelView.ViewModels
 
 
                 // A failed save-as removes the folder it may have partly written, and a plain save
-                // onto the existing project keeps its files. The same folder-removal routine also
-                // runs here for non-folder projects.
-                if (!successful && useSaveInsteadOfSaveAs == false)
+                // onto the existing project keeps its files. Non-folder projects are left as they
+                // are.
+                if (!successful && useSaveInsteadOfSaveAs == false && isFolderBased)
                     await RemoveProjectFolderProcedure(targetFileName, dialogService);
 
                 return successful;
@@ -241,11 +241,11 @@ namespace Zallevia.ProjectModelView.ViewModels
 
         private static async Task<bool> RemoveProjectFolderProcedure(string targetFileName, IDialogService dialogService)
         {
-            if (!File.Exists(targetFileName))
+            if (!Directory.Exists(Path.GetDirectoryName(targetFileName)))
                 return false;
 
             // The folder is moved aside first and then deleted, so a failed rename leaves the
-            // original folder as it was. Returns false when the target file is absent, and nothing
+            // original folder as it was. Returns false when the target folder is absent, and nothing
             // is removed then.
             if (!(CheckPossibleRemoval(Path.GetDirectoryName(targetFileName), out string newPath) && RemoveDirectory(newPath)))
             {
