@@ -56,9 +56,9 @@ namespace Zallevia.ProjectModelView.ViewModels
             {
                 Caption = Resource.ProjectModelView_ClosingProject
             };
-            await DialogService.ShowProgressDialogAsync(closeProgress);
             try
             {
+                await DialogService.ShowProgressDialogAsync(closeProgress);
                 // A new project is created only if closing the current one succeeds, for example
                 // not cancelled by the user.
                 if(await _projectBackstageViewModel.CloseProjectProcedure())
@@ -70,11 +70,9 @@ namespace Zallevia.ProjectModelView.ViewModels
             }
             finally
             {
+                _isCreatingNewProject = false;
                 closeProgress.FireCompleted();
             }
-            // Reset outside finally, so if an exception escapes the try, the flag stays set and
-            // later clicks are ignored.
-            _isCreatingNewProject = false;
         }
     }
 }
