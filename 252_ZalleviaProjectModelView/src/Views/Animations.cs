@@ -40,7 +40,7 @@ namespace Zallevia.ProjectModelView.Views
             opAnimation.EasingFunction = new QuinticEase();
             // Collapse only after the fade ends so the element stays visible while it fades and
             // then stops taking layout space and input.
-            opAnimation.Completed += (s, a) => { element.Visibility = Visibility.Collapsed; };
+            opAnimation.Completed += (s, a) => { if (element.Opacity == 0) element.Visibility = Visibility.Collapsed; };
             element.BeginAnimation(UIElement.OpacityProperty, opAnimation);
         }
         #endregion
