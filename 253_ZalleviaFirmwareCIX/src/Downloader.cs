@@ -141,10 +141,17 @@ namespace Zallevia.Firmware.CIX
                 {
                     str = Encoding.ASCII.GetString(buffer, 0, receivedLength);
                     // The answer is expected as "BR3=code,module,frame". A reply without '=' or
-                    // with fewer fields throws here, and nothing in this method catches it.
-                    string[] msg = str.Split('=')[1].Split(',');
+                    // an ok reply with fewer fields is treated as a failed response.
+                    string[] parts = str.Split('=');
+                    if (parts.Length < 2)
+                    {
+                        OnTextOut("CBUS answer wrong beginning");
+                        repeat = 0;
+                        continue;
+                    }
+                    string[] msg = parts[1].Split(',');
                     int responseCode = Convert.ToInt32(msg[0], 10);
-                    if (responseCode == 0) // query ok
+                    if (responseCode == 0 && msg.Length >= 3) // query ok
                     {
                         responseCode = Convert.ToInt32(msg[1], 10);
                         if (responseCode == cpxModuleNo) // CPX modul no. match
@@ -478,9 +485,8 @@ namespace Zallevia.Firmware.CIX
                                     record.Append(strings[i++]).Append("\n");
 
                                 // Progress is worked out from the index after the lines are taken,
-                                // so it can go past 1.0. For example, 9 lines give 10/9 on the
-                                // last block.
-                                updateProgress?.Invoke((i + 1) / len);
+                                // so the last block reports 1.0.
+                                updateProgress?.Invoke(i / len);
 
                                 var srec = record.ToString();
                                 // The CRC returned for the last block is the one later sent with
@@ -648,7 +654,7 @@ namespace Zallevia.Firmware.CIX
                     int cc = CPXSendReceive(buffer, data.Length + 1);
 
                     OnTextOut("Data Received: {0}",
-                        CIConnection.TrimAnswer(Encoding.ASCII.GetString(buffer, 0, cc)));
+                        CIConnection.TrimAnswer(Encoding.ASCII.GetString(buffer, 0, Math.Max(cc, 0))));
                     OnTextOut("Waiting for Bootloader...");
                     Thread.Sleep(150);
                     OnTextOut("Bootloader should be ready");
@@ -683,7 +689,7 @@ namespace Zallevia.Firmware.CIX
                 transmitReceive = true;
                 buffer[0] = 0x14;
                 int length = CPXSendReceive(buffer, 1);
-                OnTextOut("Data Received: {0}", Encoding.ASCII.GetString(buffer, 0, length));
+                OnTextOut("Data Received: {0}", Encoding.ASCII.GetString(buffer, 0, Math.Max(length, 0)));
 
                 data = "DM\n";
                 Encoding.ASCII.GetBytes(data, 0, data.Length, buffer, 0);
@@ -691,6 +697,7 @@ namespace Zallevia.Firmware.CIX
                 if (length < 0)
                 {
                     OnTextOut("Error '{0}' occurred!", length);
+                    OnFinished(-1);
                     return;
                 }
 
@@ -707,6 +714,12 @@ namespace Zallevia.Firmware.CIX
                     data = "DM" + i + "\n";
                     Encoding.ASCII.GetBytes(data, 0, data.Length, buffer, 0);
                     length = CPXSendReceive(buffer, data.Length);
+                    if (length < 0)
+                    {
+                        OnTextOut("Error '{0}' occurred!", length);
+                        OnFinished(-1);
+                        return;
+                    }
 
                     master = Encoding.ASCII.GetString(buffer, 0, length);
                     OnTextOut("Data Received: {0}", master);
@@ -728,6 +741,7 @@ namespace Zallevia.Firmware.CIX
                 if (cpxModuleNo == 255)
                 {
                     OnTextOut("Unable to evaluate cpx module number");
+                    OnFinished(-1);
                     return;
                 }
 
@@ -735,7 +749,7 @@ namespace Zallevia.Firmware.CIX
                 data = "MC=0\n";
                 Encoding.ASCII.GetBytes(data, 0, data.Length, buffer, 0);
                 length = CPXSendReceive(buffer, data.Length);
-                OnTextOut("Data Received: {0}", Encoding.ASCII.GetString(buffer, 0, length));
+                OnTextOut("Data Received: {0}", Encoding.ASCII.GetString(buffer, 0, Math.Max(length, 0)));
 
                 update_status = RunUpdate();
                 if (update_status)
@@ -768,8 +782,8 @@ namespace Zallevia.Firmware.CIX
             if (serialPort.IsOpen)
                 serialPort.Close();
 
-            // OnFinished is reached on every path except the early returns when module lookup
-            // fails. Those leave isRunning set and the port open.
+            // OnFinished is reached on every path; the early returns when module lookup fails
+            // call it themselves.
             OnFinished(update_status == true ? 0 : -1);
         }
 
