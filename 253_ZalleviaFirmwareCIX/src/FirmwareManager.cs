@@ -65,7 +65,7 @@ namespace Zallevia.Firmware.CIX
 		public bool LoadFirmware(DataReader fwData, bool headerOnly) {
 			return LoadFirmware(
 				errors => firmwareContainer.LoadHeader(fwData),
-				errors => firmwareContainer.LoadData(fwData.CreateStream(),errors,Zallevia.Common.Xml.Uri.Empty),
+				errors => { using (var stream = fwData.CreateStream()) firmwareContainer.LoadData(stream,errors,Zallevia.Common.Xml.Uri.Empty); },
 				headerOnly);
 		}
  
@@ -144,7 +144,7 @@ namespace Zallevia.Firmware.CIX
 		public void GetFirmwareInformation(Dictionary<string,object> informations,out DateTime releaseDate,out string shortReleaseInformation,out string longReleaseInformation,string language) {
 			// An empty restoreLanguage means the requested language is already current, compared
 			// case-insensitively, so nothing is switched or restored.
-			string restoreLanguage = Language.ToUpperInvariant() == language.ToUpperInvariant() ? string.Empty : language;
+			string restoreLanguage = Language.ToUpperInvariant() == language.ToUpperInvariant() ? string.Empty : Language;
 			if(restoreLanguage != string.Empty)
 				Language = language;
 			releaseDate = GetReleaseDate();
@@ -294,7 +294,9 @@ namespace Zallevia.Firmware.CIX
 				LastError = "Download already running";
 				return false;
 			}
-			messages.Clear();
+			lock(messages) {
+				messages.Clear();
+			}
 			// Callbacks may arrive from the downloader's own thread; the finish callback disposes
 			// the downloader under the lock.
 			downloader = new Downloader(downloader_TextOut, downloader_UpdateFinished, downloader_Progress);
@@ -317,10 +319,14 @@ namespace Zallevia.Firmware.CIX
 			return true;
 		}
 		void downloader_TextOut(string text) {
-			messages.Add(text);
+			lock(messages) {
+				messages.Add(text);
+			}
 		}
 		public string[] GetLogMessages() {
-			return messages.ToArray();
+			lock(messages) {
+				return messages.ToArray();
+			}
 		}
 		void downloader_UpdateFinished(int error) {
 			// Error code 0 means success; any other value is reported as a failed download.
