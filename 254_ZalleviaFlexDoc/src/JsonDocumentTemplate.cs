@@ -70,8 +70,12 @@ namespace Zallevia.FlexDoc
                         if (reader.Value != null && reader.Value.Equals(FormatVersionPropertyName))
                         {
                             reader.Read();
-                            // The following token must be a string; a number or other type throws
-                            // InvalidCastException.
+                            // The following token must be a string; a number or other type is
+                            // rejected as a document error.
+                            if (reader.TokenType != JsonToken.String)
+                            {
+                                throw new DocumentException("Format version is not a string.");
+                            }
                             string formatVersion = (string)reader.Value;
                             stream.Position = 0;
                             return formatVersion;
