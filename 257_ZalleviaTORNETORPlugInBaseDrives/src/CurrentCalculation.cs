@@ -64,7 +64,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DataAccess
                     break;
                 case 2:
                 case 7:
-                    maxmomentLoad = (J_m + J_achse) * maxAcceleration;
+                    maxmomentLoad = (J_m + J_achse) * gearRatio * maxAcceleration;
                     break;
                 default:
                     break;
