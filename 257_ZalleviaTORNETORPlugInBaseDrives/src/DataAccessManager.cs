@@ -260,12 +260,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DataAccess
 					
 					
 					double n_Ind = (loadVoltage * 60.0) / (2.0 * Math.PI * returnValue.Emk);
-					returnValue.MaximumVelocity = Math.Min(n_Ind, Convert.ToDouble(dbData["DREH_MAX"]));
+					returnValue.MaximumVelocity = (loadVoltage == 0.0) ? Convert.ToDouble(dbData["DREH_MAX"]) : Math.Min(n_Ind, Convert.ToDouble(dbData["DREH_MAX"]));
 				}
 				else if (returnValue.Motortype == 2)
 				{	// Calculation for EMK dependent velocity of a synchronous motor
 					double n_Ind = 0.5 * efficiencyLoadVoltage * loadVoltage * 60.0 * Math.Sqrt(2.0) * 1.5 / (2.0 * Math.PI * returnValue.TorqueConstant);
-					returnValue.MaximumVelocity = Math.Min(n_Ind, Convert.ToDouble(dbData["DREH_MAX"]));
+					returnValue.MaximumVelocity = (loadVoltage == 0.0) ? Convert.ToDouble(dbData["DREH_MAX"]) : Math.Min(n_Ind, Convert.ToDouble(dbData["DREH_MAX"]));
 				}
 				else
 				{
@@ -397,7 +397,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DataAccess
 						"zyldat.MEC_TYP",
 						"zyldat.ZYL_DURCH",
 						"zyldat.DRV_TYP",
-						"zyldat.MIN_HUB"
+						"zyldat.MIN_HUB",
+						"zyldat.L_STP_AD"
 					};
 				Hashtable dbdat_zyl = this.GetData(tablePath, sqlWhere, fields);
 				int achsNummer = Convert.ToInt32(dbdat_zyl["ACHS_DB"]);
@@ -707,11 +708,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DataAccess
 				{
 				// Open database 
 				int instance = OpenDb(databasePath);
-				dataInstance = instance;
 				if (instance < 0)
 				{
 					throw new DataAccessException("Database open failed. Error code: " + instance);
 				}
+				dataInstance = instance;
 			}
 
 		}
