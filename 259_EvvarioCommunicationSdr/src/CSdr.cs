@@ -98,8 +98,8 @@ namespace Evvario.Communication.Sdr
 				case SDRSovType.eSV_ENUM:
 					aWriter.WriteUInt((uint)__mElem);
 					break;
-				// For eSV_INVALID the stored object must be a TSdrVoid, which Read creates but the
-				// setter never supplies.
+				// For eSV_INVALID the stored object must be a TSdrVoid, which both Read and the
+				// setter supply.
 				case SDRSovType.eSV_INVALID:
 					((TSdrVoid)__mElem).Write(aWriter);
 					break;
@@ -329,8 +329,9 @@ namespace Evvario.Communication.Sdr
 					case SDRSovType.eSV_OPENARRAY:
 					default:
 						throw new System.ArgumentOutOfRangeException("atype");
-					// For eSV_INVALID the previous payload is kept and only the tag changes.
+					// For eSV_INVALID the previous payload is replaced by an empty TSdrVoid.
 					case SDRSovType.eSV_INVALID:
+						__mElem = new TSdrVoid();
 						break;
 				}
 				// The tag is updated only after the cast succeeds, so a failed set leaves both the
@@ -555,8 +556,9 @@ namespace Evvario.Communication.Sdr
 						break;
 					default:
 						throw new System.ArgumentOutOfRangeException("atype");
-					// Sets the tag to eSV_INVALID without replacing the stored payload.
+					// Sets the tag to eSV_INVALID and replaces the stored payload with an empty TSdrVoid.
 					case SDRSovType.eSV_INVALID:
+						__mElem = new TSdrVoid();
 						break;
 				}
 				// Reached only when the cast above succeeded.
