@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 
 namespace Evvario.Communication.Sdr
 {
@@ -29,14 +30,15 @@ namespace Evvario.Communication.Sdr
         {
             result = (SDRCatResult)aReader.ReadEnum(typeof(SDRCatResult));
             uint len = aReader.ReadUInt();
-            // Any count up to int.MaxValue passes, so the array is sized by whatever length the
-            // peer sends.
+            // Any count up to int.MaxValue passes; storage grows only as elements actually
+            // arrive from the peer.
             SdrBase.CheckLength(len, int.MaxValue);
-            data = new int[len];
+            List<int> items = new List<int>();
             for (uint i = 0; i < len; i++)
             {
-              ((int[])data)[i] = aReader.ReadInt();
+              items.Add(aReader.ReadInt());
             }
+            data = items.ToArray();
         }
     }
 
