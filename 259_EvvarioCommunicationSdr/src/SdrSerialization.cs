@@ -940,9 +940,9 @@ namespace Evvario.Communication.Sdr
                               __mElem=(UInt32)value;
                               break;
                       case(SDRSovType.eSV_INVALID):
-                              // Setting eSV_INVALID leaves the previous element in place and only
-                              // changes the tag, so Write would then cast that element to
-                              // TSdrVoid.
+                              // Setting eSV_INVALID stores an empty TSdrVoid element, which Write
+                              // then encodes.
+                              __mElem = new TSdrVoid();
                               break;
                       default:
                               throw new System.ArgumentOutOfRangeException("atype");
