@@ -602,7 +602,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
     /// <summary>
     /// Wraps a remote callback as a local EventHandler. The handle keeps the remote callback alive
-    /// for as long as this adapter exists.
+    /// until the subscription is unregistered, which releases it.
     /// </summary>
     public class CanExecuteChangedIFirmwareCheckFunctionEventGeneratedAdapter
     {
@@ -626,6 +626,12 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             // The sender is dropped. The host-side callback supplies its own adapter as the
             // sender.
             _wrappedObject.Invoke(args);
+        }
+
+        internal void ReleaseHandle()
+        {
+            _handle?.Dispose();
+            _handle = null;
         }
     }
 

@@ -81,7 +81,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions{
 
 		/// <summary>
 		/// An unknown remote object is a no-op. The handler is detached before the map entry is
-		/// dropped.
+		/// dropped, and the adapter's handle on the remote object is then released.
 		/// </summary>
 		public void UnregisterCanExecuteChangedIFirmwareCheckFunctionEvent(CanExecuteChangedIFirmwareCheckFunctionEventGeneratedRemoteObject eventGeneratedRemoteObject)
 		{
@@ -89,6 +89,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions{
 			if(adapter == null) return;
 			this._baseObject.CanExecuteChanged -= adapter.Handler;
 			_CanExecuteChangedIFirmwareCheckFunctionDictionary.Remove(eventGeneratedRemoteObject);
+			adapter.ReleaseHandle();
 		}
 
 		#endregion
@@ -192,6 +193,12 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions{
 		public void Handler(object sender, EventArgs args)
 		{
 			_wrappedObject.Invoke(args);
+		}
+
+		internal void ReleaseHandle()
+		{
+			_handle?.Dispose();
+			_handle = null;
 		}
 	}
 #endif
