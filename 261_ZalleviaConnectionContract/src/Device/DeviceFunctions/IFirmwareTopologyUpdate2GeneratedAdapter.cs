@@ -74,7 +74,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (System.NullReferenceException ex)
             {
-                return null;
+                System.Threading.Tasks.TaskCompletionSource<bool> faulted = new System.Threading.Tasks.TaskCompletionSource<bool>();
+                faulted.SetException(ex);
+                return faulted.Task;
             }
         }
         
@@ -110,7 +112,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (System.NullReferenceException ex)
             {
-                return null;
+                System.Threading.Tasks.TaskCompletionSource<bool> faulted = new System.Threading.Tasks.TaskCompletionSource<bool>();
+                faulted.SetException(ex);
+                return faulted.Task;
             }
         }
         
