@@ -38,9 +38,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 			{
 					// After Dispose clears the handler, late remote invocations are dropped
 					// instead of calling a removed subscriber.
-					if ((_eventHandler != null))
+					System.EventHandler handler = _eventHandler;
+					if ((handler != null))
 					{
-						_eventHandler(_wrappedObject, args);
+						handler(_wrappedObject, args);
 					}
 			}
         
