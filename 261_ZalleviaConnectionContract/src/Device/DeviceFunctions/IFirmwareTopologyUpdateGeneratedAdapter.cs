@@ -59,9 +59,11 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions{
 				returnValue = toplevelCompletionSource.Task;
 				return returnValue;
 			}
-			catch(NullReferenceException)
+			catch(NullReferenceException ex)
 			{
-				return null;
+				var failedSource = new TaskCompletionSource<bool>();
+				failedSource.SetException(ex);
+				return failedSource.Task;
 			}
 		}
 		#endregion
@@ -90,9 +92,11 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions{
 				returnValue = toplevelCompletionSource.Task;
 				return returnValue;
 			}
-			catch(NullReferenceException)
+			catch(NullReferenceException ex)
 			{
-				return null;
+				var failedSource = new TaskCompletionSource<bool>();
+				failedSource.SetException(ex);
+				return failedSource.Task;
 			}
 		}
 		#endregion
