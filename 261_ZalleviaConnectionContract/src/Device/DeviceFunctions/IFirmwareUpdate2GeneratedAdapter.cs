@@ -227,9 +227,10 @@ public class CanExecuteChangedIFirmwareUpdate2EventGeneratedRemoteObject : Contr
 	}
 	public void Invoke(EventArgs args)
 	{
-		if (_eventHandler != null)
+		var handler = _eventHandler;
+		if (handler != null)
 		{            
-			_eventHandler(_wrappedObject, args);
+			handler(_wrappedObject, args);
 		}
 	}
 	
