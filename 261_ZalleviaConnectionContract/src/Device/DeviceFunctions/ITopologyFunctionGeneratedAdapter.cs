@@ -80,14 +80,16 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
                 }
 
                 // If the remote object is already destroyed, this throws NullReferenceException.
-                // The catch below then returns null in place of a task.
+                // The catch below then returns a faulted task carrying that exception.
                 _remoteObject.GetTopologyAsync(remoteCompletionSource);
                 return remoteCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
                 // No implementing class
-                return null;
+                var failedCompletionSource = new TaskCompletionSource<T>();
+                failedCompletionSource.SetException(ex);
+                return failedCompletionSource.Task;
             }
         }
 
