@@ -41,9 +41,11 @@ namespace Zallevia.Connection.Contract.Device.DeviceJob
 				this._remoteObject.ExecuteAsync(id, remoteCompletionSource);
 				return remoteCompletionSource.Task;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				var failed = new System.Threading.Tasks.TaskCompletionSource<DeviceJobManipulationResult>();
+				failed.SetException(ex);
+				return failed.Task;
 			}
 		}
 		
