@@ -59,7 +59,7 @@ namespace Zallevia.Connection.Contract.DeviceConnection
 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException) when (_remoteObject == null)
             {
                 return null;
             }
