@@ -117,6 +117,8 @@ namespace Zallevia.Connection.Contract.DeviceConnection {
 
             add
             {
+                if (value == null || _PropertyChangedIDeviceConnectionServiceDictionary.ContainsKey(value))
+                    return;
                 var eventGeneratedRemoteObject = new PropertyChangedIDeviceConnectionServiceEventGeneratedRemoteObject(this, value,  _serviceLibrary);
                 _PropertyChangedIDeviceConnectionServiceDictionary.Add(value, eventGeneratedRemoteObject);
                 // Remote failures during registration go through Env.SafeInvoke. The local entry
