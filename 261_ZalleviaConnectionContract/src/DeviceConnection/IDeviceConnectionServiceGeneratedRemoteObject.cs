@@ -368,6 +368,9 @@ namespace Zallevia.Connection.Contract.DeviceConnection {
 
             add
             {
+                // A handler that is already subscribed keeps its existing registration.
+                if (value == null || _PropertyChangedIDeviceConnectionService2Dictionary.ContainsKey(value))
+                    return;
                 var eventGeneratedRemoteObject = new PropertyChangedIDeviceConnectionService2EventGeneratedRemoteObject(this, value,  _serviceLibrary);
                 _PropertyChangedIDeviceConnectionService2Dictionary.Add(value, eventGeneratedRemoteObject);
                 // Remote failures during registration go through SafeInvoke. The local entry stays
