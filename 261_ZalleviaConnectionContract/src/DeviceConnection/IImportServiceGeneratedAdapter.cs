@@ -47,9 +47,11 @@ namespace Zallevia.Connection.Contract.DeviceConnection
 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                var failedSource = new TaskCompletionSource<Zallevia.Connection.Contract.Device.IDevice>();
+                failedSource.SetException(ex);
+                return failedSource.Task;
             }
         }
 
