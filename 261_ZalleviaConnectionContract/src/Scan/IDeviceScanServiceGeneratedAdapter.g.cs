@@ -41,6 +41,8 @@ namespace Zallevia.Connection.Contract.Scan
         {
             add
             {
+                if (value == null || _DeviceFoundIDeviceScanServiceDictionary.ContainsKey(value))
+                    return;
                 DeviceFoundIDeviceScanServiceEventGeneratedRemoteObject eventGeneratedRemoteObject = new DeviceFoundIDeviceScanServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _DeviceFoundIDeviceScanServiceDictionary.Add(value, eventGeneratedRemoteObject);
                 Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => _remoteObject.RegisterDeviceFoundIDeviceScanServiceEvent(eventGeneratedRemoteObject));
