@@ -70,8 +70,10 @@ namespace Zallevia.Connection.Contract.Scan {
                 }
                 return completionSource.Task;
             }
-            catch (System.NullReferenceException ) {
-                return null;
+            catch (System.NullReferenceException ex) {
+                System.Threading.Tasks.TaskCompletionSource<System.Collections.Generic.IEnumerable<Zallevia.Connection.Contract.Device.IDevice>> faultedSource = new System.Threading.Tasks.TaskCompletionSource<System.Collections.Generic.IEnumerable<Zallevia.Connection.Contract.Device.IDevice>>();
+                faultedSource.SetException(ex);
+                return faultedSource.Task;
             }
         }
         
