@@ -595,10 +595,13 @@ namespace Syritia.CommonRemoting
         /// </summary>
         public void ClearAuthentication()
         {
-            // Resets to an empty token rather than null; done without the lock.
-            if (this.IsAuthenticated)
+            // Resets to an empty token rather than null; done under the lock.
+            lock (this.syncRoot)
             {
-                this.transport.RemotingStream.AuthenticationToken = new SecurityToken();
+                if (this.IsAuthenticated)
+                {
+                    this.transport.RemotingStream.AuthenticationToken = new SecurityToken();
+                }
             }
         }
 
@@ -670,9 +673,9 @@ namespace Syritia.CommonRemoting
             {
                 // Reconnecting drops the current connection first, which also clears the cached
                 // provider handles.
-                if (this.IsConnected)
+                if (this.transport != null)
                 {
-                    this.Disconnect();
+                    this.Disconnect(this.IsConnected);
                 }
 
                 // The transport shares this provider's lock object.
