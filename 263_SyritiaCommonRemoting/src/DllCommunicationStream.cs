@@ -77,6 +77,7 @@ namespace Syritia.CommonRemoting
                     return false;
                 }
 
+                this.isComCom = false;
                 if (this.dllName.EndsWith("COMCOM.DLL", StringComparison.OrdinalIgnoreCase))
                 {
                     this.isComCom = true;
@@ -199,6 +200,7 @@ namespace Syritia.CommonRemoting
                     if (!this.PlcComLinkReceive(this.channel, pointerBuffer + offset, count, out read) && this.isComCom)
                     {
                         // the COMCOM.dll closes the channel if read failed
+                        this.channel = IntPtr.Zero;
                         this.Disconnect();
                         throw new CommonRemotingFatalException("Cannot read data from communication DLL.");
                     }
@@ -390,6 +392,7 @@ namespace Syritia.CommonRemoting
                 if (!this.PlcComLinkReceive(this.channel, &buffer, 1, out read) && this.isComCom)
                 {
                     // the COMCOM.dll closes the channel if read failed
+                    this.channel = IntPtr.Zero;
                     this.Disconnect();
                     throw new CommonRemotingFatalException("Cannot read data from communication DLL.");
                 }
