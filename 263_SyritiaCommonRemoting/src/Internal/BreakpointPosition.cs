@@ -28,10 +28,10 @@ namespace Syritia.CommonRemoting.Internal
 
 		public override int GetHashCode()
 		{
-			// AssembylName is hashed case-sensitively, but Equals compares it ignoring case.
+			// AssembylName is hashed ignoring case, matching Equals.
 			int result = this.MethodHandle.GetHashCode() ^ this.OffsetNative.GetHashCode();
 			if (this.AssembylName != null)
-				result ^= this.AssembylName.GetHashCode();
+				result ^= StringComparer.OrdinalIgnoreCase.GetHashCode(this.AssembylName);
 
 			return result;
 		}
