@@ -209,7 +209,7 @@ namespace Syritia.CommonRemoting.Internal
         public override void Close()
         {
             if (this.wrappedStream == null)
-                throw new ObjectDisposedException("wrappedStream");
+                return;
 
             this.wrappedStream.Flush();
             this.wrappedStream.Close();
