@@ -158,7 +158,7 @@ namespace Syritia.CommonRemoting.Internal {
 				}
 
 				// Reduce the net buffer size by the header, encryption IV, and the ICV. Furthermore, the net size must be a multiple of the block size (using CBC style; no phantom CTS for now).
-				this.netBufferSize = bufferSize - this.constantHeaderLength - this.encryptionHeaderLength - this.icvBytes;
+				this.netBufferSize = Math.Min(bufferSize, 65535) - this.constantHeaderLength - this.encryptionHeaderLength - this.icvBytes;
 				if (this.netBufferSize < 1 || this.netBufferSize > 65535)
 					throw new System.ArgumentOutOfRangeException("bufferSize");
 				if (this.netBufferSize < this.blockSize - this.encryptedHeaderPortionLength)
@@ -200,6 +200,11 @@ namespace Syritia.CommonRemoting.Internal {
 
 				this.inBuf = null;
 				this.outBuf = null;
+				this.outBacklog = 0;
+				this.inAvailSecured = 0;
+				this.inPosSecured = 0;
+				this.inAvailInsecure = 0;
+				this.inReadPosInsecure = 0;
 
 				this.netBufferSize = 0;
 				this.icvBytes = 0;
