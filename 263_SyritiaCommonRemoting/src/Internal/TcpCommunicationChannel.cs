@@ -92,6 +92,7 @@ namespace Syritia.CommonRemoting.Internal {
 			}
 			catch (Exception ex) {
 				exception = ex;
+				tcpClient.Close();
 			}
 			finally {
 				waitHandle.Close();
