@@ -97,6 +97,7 @@ namespace Syritia.CommonRemoting.Internal {
 					this.remotingStream.Dispose();
 					this.remotingStream = null;
 				}
+				this.secureStream = null;
 
 				if (communicationChannel != null) {
 					communicationChannel.Disconnect();
