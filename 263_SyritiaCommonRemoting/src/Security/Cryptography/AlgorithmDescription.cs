@@ -43,7 +43,7 @@ namespace Syritia.CommonRemoting.Security.Cryptography
             // instead.
             if (value == DataProtectionTargets.None) 
               throw new ArgumentOutOfRangeException(
-                "value", target,
+                "value", value,
                 "The value None is not accepted. This is represented with the null value for the complete object.");
 
             target = value;
