@@ -4,7 +4,7 @@ using System.Security.Cryptography;
 namespace Syritia.CommonRemoting.Security.Cryptography
 {
     [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-    public class HmacPlus
+    public class HmacPlus : IDisposable
     {
         private HMAC hmac;
         private byte count;
@@ -77,6 +77,11 @@ namespace Syritia.CommonRemoting.Security.Cryptography
             material = hmac.ComputeHash(Combine(material, seed, new byte[] { count }));
             unusedMaterial = material.Length;
             return true;
+        }
+
+        public void Dispose()
+        {
+            ((IDisposable)hmac).Dispose();
         }
 
         private static byte[] Combine(params byte[][] arrays)
