@@ -241,7 +241,7 @@ namespace Zallevia.ToolSuite.SDK.Collections
                     var sortOption = SortOption;
                     var comparer = Comparer;
 
-                    foreach (var item in e.NewItems.Cast<T>().Where(IsItemAllowed))
+                    foreach (var item in e.NewItems.Cast<T>().Where(IsItemAllowed).Where(added => !_innerCollection.Contains(added)))
                         InsertItem(item, _innerCollection, sortOption, comparer);
 
                     break;
