@@ -32,7 +32,7 @@ namespace Zallevia.ToolSuite.SDK
                 // Yes -> use it to test for equivalence
                 return o.IsEquivalentTo(target);
             }
-            else if (source is System.Collections.IEnumerable && target is System.Collections.IEnumerable)
+            else if (source is System.Collections.IEnumerable && target is System.Collections.IEnumerable && !(source is string))
             {
                 return IsEquivalentTo((System.Collections.IEnumerable)source, (System.Collections.IEnumerable)target);
             }
@@ -52,7 +52,7 @@ namespace Zallevia.ToolSuite.SDK
             if (object.Equals(source, target)) return true;
             Debug.Assert(source != null && target != null);
 
-            var targetList = new HashSet<object>(target.Cast<object>());
+            var targetList = new List<object>(target.Cast<object>());
             var expectedItemCount = targetList.Count;
             var receivedItemCount = 0;
 
