@@ -24,7 +24,7 @@ namespace Zallevia.ToolSuite.SDK
             var b = new StringBuilder();
             var sourceArray = source.ToArray();
 
-            if (toStringFunc == null) toStringFunc = arg => arg.ToString();
+            if (toStringFunc == null) toStringFunc = arg => arg == null ? string.Empty : arg.ToString();
 
             for (var i = 0; i < sourceArray.Length; i++)
             {
