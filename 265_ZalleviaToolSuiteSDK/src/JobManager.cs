@@ -144,7 +144,7 @@ namespace Zallevia.ToolSuite.SDK
             var triggeredJobs = JobsInIdle.Where(job =>
                 sourceId == job.SourceId
                 && sourceEvent == job.SourceEvent
-                && ((sourceParams == null && job.EventParams == null) || (sourceParams != null && job.EventParams != null && sourceParams.SequenceEqual(job.EventParams)))
+                && (((sourceParams == null || sourceParams.Length == 0) && (job.EventParams == null || job.EventParams.Length == 0)) || (sourceParams != null && job.EventParams != null && sourceParams.SequenceEqual(job.EventParams)))
                 ).ToArray();
 
             if (triggeredJobs.Length == 0)
