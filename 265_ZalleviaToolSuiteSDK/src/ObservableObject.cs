@@ -270,7 +270,7 @@ namespace Zallevia.ToolSuite.SDK
                     var target = current._target.Target;
                     var next = current._next;
 
-                    if (target == null)
+                    if (target == null && !current._method.IsStatic)
                     {
                         if (prev != null)
                             prev._next = next;
@@ -278,9 +278,9 @@ namespace Zallevia.ToolSuite.SDK
                     else
                     {
                         current._method.Invoke(target, args);
+                        prev = current;
                     }
 
-                    prev = current;
                     current = next;
                 }
             }
@@ -304,7 +304,7 @@ namespace Zallevia.ToolSuite.SDK
                 var target = current._target.Target;
                 var next = current._next;
 
-                if (target == null)
+                if (target == null && !current._method.IsStatic)
                 {
                     if (prev != null)
                         prev._next = next;
@@ -319,9 +319,9 @@ namespace Zallevia.ToolSuite.SDK
                     {
                         // ignore
                     }
+                    prev = current;
                 }
 
-                prev = current;
                 current = next;
             }
         }
@@ -362,7 +362,7 @@ namespace Zallevia.ToolSuite.SDK
             {
                 var next = current._next;
                 var currentTarget = current._target.Target;
-                if (currentTarget == null || currentTarget == target && current._method == method)
+                if (currentTarget == null && !current._method.IsStatic || currentTarget == target && current._method == method)
                 {
                     if (prev != null)
                     {
@@ -372,7 +372,7 @@ namespace Zallevia.ToolSuite.SDK
                     {
                         head = next;
                     }
-                    if (currentTarget != null)
+                    if (currentTarget != null || current._method.IsStatic)
                         break;
                 }
                 else
