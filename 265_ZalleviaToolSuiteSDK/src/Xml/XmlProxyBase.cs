@@ -52,7 +52,7 @@ namespace Zallevia.ToolSuite.SDK.Xml
         /// <summary>
         /// XmlSerializer omits the attribute when the matching *Specified property is false.
         /// </summary>
-        public bool StoredTypeSpecified => !string.IsNullOrEmpty(Type);
+        public bool StoredTypeSpecified => !string.IsNullOrEmpty(StoredType);
 
         public bool StoredVersionSpecified =>
             !string.IsNullOrEmpty(StoredVersion); 
