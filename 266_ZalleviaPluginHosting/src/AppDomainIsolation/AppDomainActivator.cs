@@ -47,10 +47,13 @@ namespace Zallevia.Plugin.Hosting.AppDomainIsolation
       };
       // ApplicationBase is the plug-in's own folder, so its dependencies resolve from there.
       AppDomain appDomain = AppDomain.CreateDomain("PluginDomain_", null, appDomainSetup);
+      AppDomainPluginLoader pluginLoader = null;
+      try
+      {
 
       var remotePluginLoaderUri = new Uri(typeof(AppDomainPluginLoader).Assembly.CodeBase);
       // Passes true only for AppDomainWithNewThread, which gives the loader its own STA thread.
-      AppDomainPluginLoader pluginLoader = DispatcherService.Invoke(() =>
+      pluginLoader = DispatcherService.Invoke(() =>
         (AppDomainPluginLoader)appDomain.CreateInstanceFromAndUnwrap(remotePluginLoaderUri.LocalPath, typeof(AppDomainPluginLoader).FullName, false, System.Reflection.BindingFlags.CreateInstance | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new object[] { startupInfo.IsolationType == IsolationType.AppDomainWithOwnMainThread }, CultureInfo.CurrentCulture, null)
       );
       pluginLoader.InitProcess(currentCultureString, currentUiCultureString);
@@ -96,6 +99,27 @@ namespace Zallevia.Plugin.Hosting.AppDomainIsolation
       // again.
       appDomain.DomainUnload += _domainUnloadForwarder.OnEvent;
       return wrapper;
+      }
+      catch
+      {
+        try
+        {
+          pluginLoader?.CleanUp();
+        }
+        catch (Exception)
+        {
+          // ignore error, the original failure is rethrown below
+        }
+        try
+        {
+          AppDomain.Unload(appDomain);
+        }
+        catch (Exception)
+        {
+          // ignore error, the original failure is rethrown below
+        }
+        throw;
+      }
     }
 
     /// <summary>
