@@ -89,7 +89,8 @@ namespace Zallevia.Plugin.Hosting
                 var name = assemblyName.Name;
 
                 if (name.EndsWith(".resources", StringComparison.OrdinalIgnoreCase) &&
-                    !assemblyName.CultureName.EndsWith("neutral", StringComparison.OrdinalIgnoreCase))
+                    !(string.IsNullOrEmpty(assemblyName.CultureName) ||
+                      assemblyName.CultureName.EndsWith("neutral", StringComparison.OrdinalIgnoreCase)))
                 {
                     _unresolvedAssemblies.Add(args.Name);
                     return null;
