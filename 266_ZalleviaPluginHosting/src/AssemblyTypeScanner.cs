@@ -52,7 +52,7 @@ namespace Zallevia.Plugin.Hosting
                 assemblys = assemblyLoader.LoadMultipleFrom(searchPattern.BasePath, searchPattern.SearchPattern, searchPattern.SearchRecursive);
 
                 lock (_searchPatternAssemblysCacheLock)
-                    _searchPatternAssemblysCache.Add(searchPattern, assemblys);
+                    _searchPatternAssemblysCache[searchPattern] = assemblys;
             }
 
             return assemblys;
