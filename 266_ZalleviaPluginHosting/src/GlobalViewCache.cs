@@ -269,7 +269,11 @@ namespace Zallevia.Plugin.Hosting
                 var child = VisualTreeHelper.GetChild(element, i) as FrameworkElement;
 
                 if (child != null && child.Focusable) return child;
-                else if (child != null) return FindFirstFocusableVisualChild(child);
+                else if (child != null)
+                {
+                    var found = FindFirstFocusableVisualChild(child);
+                    if (found != null) return found;
+                }
             }
 
             return null;
@@ -348,7 +352,8 @@ namespace Zallevia.Plugin.Hosting
                 FrameworkElement value;
                 if (!item.Value.TryGetTarget(out value))
                 {
-                    return;
+                    _remoteViews.Remove(handle);
+                    continue;
                 }
 
                 if (IsDisposed(value))
