@@ -33,6 +33,11 @@ namespace Zallevia.Plugin.Hosting
                 throw new ArgumentException("Unable to instantiate service type library to resolve generated classes. Pass pipe element loader.");
             }
 
+            if (serviceTypeLibrary == null)
+            {
+                throw new InvalidOperationException("Could not find service type library in assembly " + assemblyPathFullName);
+            }
+
             var arguments1 = new[] { arguments[0], serviceTypeLibrary };
             var types = arguments1.Select(argument => argument.GetType()).ToArray();
             var constructorInfo = type.GetConstructor(types);
