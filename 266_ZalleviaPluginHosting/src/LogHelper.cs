@@ -62,7 +62,7 @@ namespace Zallevia.Plugin.Hosting
             {
                 // Set before configuring so that patterns using %property{ComponentName} resolve
                 // to the folder name of the domain base directory.
-                GlobalContext.Properties["ComponentName"] = Path.GetFileName(AppDomain.CurrentDomain.BaseDirectory);
+                GlobalContext.Properties["ComponentName"] = Path.GetFileName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
 
                 var components = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
                 if (string.IsNullOrEmpty(components)) throw new FileNotFoundException("Could not determine the local path for the application.");
