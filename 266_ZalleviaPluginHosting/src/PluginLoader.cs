@@ -193,9 +193,10 @@ namespace Zallevia.Plugin.Hosting
                 }
                 catch
                 {
+                    throw;
                 }
 
-                // Any construction failure is swallowed above and shows up here as a missing
+                // A construction that yields no instance shows up here as a missing
                 // implementation.
                 if (localPlugin == null)
                 {
