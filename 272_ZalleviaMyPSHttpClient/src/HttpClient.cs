@@ -173,6 +173,8 @@ namespace Zallevia.MyPS.HttpClient
 
             stopTimeoutTimer();
 
+            decrementRequestCount(nameof(onError), args.ResponseInfo);
+
             if (Error == null)
             {
                 // With no Error handler the response info is disposed here; ResponseInfo is
@@ -268,6 +270,8 @@ namespace Zallevia.MyPS.HttpClient
                 Log.Debug("Delete(IHttpRequestConfig, IHttpClientListener): void - Entered method.");
             }
 
+            this.isDownload = false;
+
             this.RequestConfig = config;
             this.RequestConfig.Method = HttpMethodType.Delete;
 
@@ -312,6 +316,8 @@ namespace Zallevia.MyPS.HttpClient
             {
                 Log.Debug("Post(object, IHttpRequestConfig, IHttpClientListener): void - Entered method.");
             }
+
+            this.isDownload = false;
 
             this.RequestConfig = config;
             this.RequestConfig.Method = HttpMethodType.Post;
@@ -358,6 +364,8 @@ namespace Zallevia.MyPS.HttpClient
             {
                 Log.Debug("Put(object, IHttpRequestConfig, IHttpClientListener): void - Entered method.");
             }
+
+            this.isDownload = false;
 
             this.RequestConfig = config;
             this.RequestConfig.Method = HttpMethodType.Put;
@@ -447,9 +455,8 @@ namespace Zallevia.MyPS.HttpClient
             // Restarts the byte count for this request; readCallBack adds to it on every chunk.
             cumulatedBytes = 0;
 
-            // Start without Reset, so on a reused client the elapsed time keeps adding on from
-            // earlier requests.
-            stopwatch.Start();
+            // Restart so each request on a reused client measures only its own elapsed time.
+            stopwatch.Restart();
 
             request = (HttpWebRequest)WebRequest.CreateHttp(Url);
             request.Method = this.RequestConfig.Method.DisplayName();
@@ -806,7 +813,7 @@ namespace Zallevia.MyPS.HttpClient
                 // Dispose(WaitHandle) signals once any timer callback already running has
                 // finished; the wait is capped at one second so a long-running timeout callback
                 // cannot block completion indefinitely.
-                if (timeoutTimer.Dispose(disposeWaitHandle))
+                if (timeoutTimer != null && timeoutTimer.Dispose(disposeWaitHandle))
                 {
                     if (disposeWaitHandle.WaitOne(1000))
                     {
@@ -826,7 +833,7 @@ namespace Zallevia.MyPS.HttpClient
         /// </summary>
         private void resetTimeoutTimer()
         {
-            lock (resetLock)
+            lock (disposeLock)
             {
                 if (!this.isTimeoutTimerDisposed)
                 {
@@ -848,6 +855,15 @@ namespace Zallevia.MyPS.HttpClient
 
             // Probably means the connection/request timed out.
             stopwatch.Stop();
+
+            // The single-shot timer has fired; release it here without waiting on this callback,
+            // so onError finds no timer left to stop.
+            lock (disposeLock)
+            {
+                this.isTimeoutTimerDisposed = true;
+                timeoutTimer?.Dispose();
+                timeoutTimer = null;
+            }
 
             // A new response info is built here, separate from the one handed to BeginGetResponse,
             // so the timeout error carries its own object.
@@ -975,6 +991,8 @@ namespace Zallevia.MyPS.HttpClient
                     {
                         responseInfo.Response = wex.Response;
                         responseInfo.StatusText = (wex.Response as HttpWebResponse).StatusDescription;
+                        responseInfo.Headers = transformHeaders(wex.Response.Headers);
+                        responseInfo.ResponseStatus = (int)(wex.Response as HttpWebResponse).StatusCode;
 
                         // A status arriving after the configured Timeout is reported as 408.
                         if (responseInfo.RequestDuration > RequestConfig.Timeout)
@@ -986,9 +1004,6 @@ namespace Zallevia.MyPS.HttpClient
                         {
                             responseInfo.ResponseStatus = (int)(wex.Response as HttpWebResponse).StatusCode;
                         }
-
-                        responseInfo.Headers = transformHeaders(wex.Response.Headers);
-                        responseInfo.ResponseStatus = (int)(wex.Response as HttpWebResponse).StatusCode;
                     }
 
                     if (Log.IsErrorEnabled)
