@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Runtime.CompilerServices;
 
 namespace Zallevia.MyPS.HttpClient
 {
@@ -21,11 +22,15 @@ namespace Zallevia.MyPS.HttpClient
         }
 
         /// <summary>
-        /// These fields are static, so the rate baseline is shared by every instance and every
-        /// request, not kept per transfer.
+        /// The rate baseline is kept per request; without a request it is kept per instance.
         /// </summary>
-        private static DateTime timeStamp = DateTime.Now;
-        private static Int64 lastBytes = 0;
+        private sealed class RateBaseline
+        {
+            public DateTime TimeStamp = DateTime.Now;
+            public Int64 LastBytes = 0;
+        }
+        private static readonly ConditionalWeakTable<HttpWebRequest, RateBaseline> rateBaselines = new ConditionalWeakTable<HttpWebRequest, RateBaseline>();
+        private readonly RateBaseline ownBaseline = new RateBaseline();
 
         /// <summary>
         /// Anzahl der bis dato erhaltenen Bytes
@@ -49,25 +54,30 @@ namespace Zallevia.MyPS.HttpClient
         }
 
         /// <summary>
-        /// Bytes per second since the last read of Rate on any instance; each read moves the
-        /// baseline, so two readers split the samples between them.
+        /// Bytes per second since the last read of Rate for the same request (the first read for a
+        /// request sets the baseline and gives 0); each read moves the baseline, so two readers
+        /// split the samples between them.
         /// </summary>
         public double Rate {
             get
             {
-                var timeDelta = DateTime.Now.Subtract( timeStamp );
-                if (Math.Abs(timeDelta.TotalSeconds) > 0)
+                var baseline = ( Request != null )
+                    ? rateBaselines.GetValue( Request, r => new RateBaseline { LastBytes = CurrentBytes } )
+                    : ownBaseline;
+                lock (baseline)
                 {
-                    // A new transfer starting from a small CurrentBytes after a larger lastBytes
-                    // gives a negative rate.
-                    var rate = (CurrentBytes - lastBytes) / timeDelta.TotalSeconds;
-                    timeStamp = DateTime.Now;
-                    lastBytes = CurrentBytes;
+                    var timeDelta = DateTime.Now.Subtract( baseline.TimeStamp );
+                    if (Math.Abs(timeDelta.TotalSeconds) > 0)
+                    {
+                        var rate = (CurrentBytes - baseline.LastBytes) / timeDelta.TotalSeconds;
+                        baseline.TimeStamp = DateTime.Now;
+                        baseline.LastBytes = CurrentBytes;
 
 
-                    return rate;
+                        return rate;
+                    }
+                    return 0;
                 }
-                return 0;
             }
         }
 
