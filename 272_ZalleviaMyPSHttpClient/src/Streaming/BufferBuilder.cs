@@ -206,8 +206,11 @@ namespace Zallevia.MyPS.HttpClient.Streaming
             // The flush is needed so bytes still held by the BufferedStream appear in the array;
             // ToArray copies the whole stream whatever its Position.
             bs.Flush();
+            long position = ms.Position;
             ms.Position = 0;
-            return ms.ToArray();
+            byte[] result = ms.ToArray();
+            ms.Position = position;
+            return result;
         }
 
         /// <summary>
