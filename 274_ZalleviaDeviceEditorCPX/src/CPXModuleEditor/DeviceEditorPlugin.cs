@@ -344,21 +344,28 @@ namespace Zallevia.DeviceEditorCPX.CPXModuleEditor
 
             if (CIConnection.Connect())
             {
-                // Parameters are read only when the module found at the slot matches the
-                // configured one; otherwise only a warning is posted.
-                if (Communicator.CheckModuleIdentical(index, ModuleInstance))
+                try
                 {
-                    Communicator.ReadModuleParameters(index, ModuleInstance);
-                    Communicator.ScanCIModules(index, ModuleInstance); // must be done after ChannelType parameter
-                    Communicator.UpdateConditionCounter(index, ModuleInstance);
+                    // Parameters are read only when the module found at the slot matches the
+                    // configured one; otherwise only a warning is posted.
+                    if (Communicator.CheckModuleIdentical(index, ModuleInstance))
+                    {
+                        Communicator.ReadModuleParameters(index, ModuleInstance);
+                        Communicator.ScanCIModules(index, ModuleInstance); // must be done after ChannelType parameter
+                        Communicator.UpdateConditionCounter(index, ModuleInstance);
+                    }
+                    else
+                    {
+                        CPXMessage.PostMessage(Severity.Warning, PluginStrings.ModuleMismatch);
+                    }
                 }
-                else
+                finally
                 {
-                    CPXMessage.PostMessage(Severity.Warning, PluginStrings.ModuleMismatch);
+                    // Disconnect runs only after a successful Connect; a failed Connect skips the
+                    // transfer.
+                    CIConnection.Disconnect();
+                    global::System.Windows.Input.Mouse.OverrideCursor = null;
                 }
-                // Disconnect runs only after a successful Connect; a failed Connect skips the
-                // transfer.
-                CIConnection.Disconnect();
             }
 
             // This is reached whether or not the connection succeeded, so the project is marked
@@ -379,15 +386,22 @@ namespace Zallevia.DeviceEditorCPX.CPXModuleEditor
 
             if (CIConnection.Connect())
             {
-                if (Communicator.CheckModuleIdentical(index, ModuleInstance))
+                try
                 {
-                    Communicator.WriteModuleParameters(index, ModuleInstance);
+                    if (Communicator.CheckModuleIdentical(index, ModuleInstance))
+                    {
+                        Communicator.WriteModuleParameters(index, ModuleInstance);
+                    }
+                    else
+                    {
+                        CPXMessage.PostMessage(Severity.Warning, PluginStrings.ModuleMismatch);
+                    }
                 }
-                else
+                finally
                 {
-                    CPXMessage.PostMessage(Severity.Warning, PluginStrings.ModuleMismatch);
+                    CIConnection.Disconnect();
+                    global::System.Windows.Input.Mouse.OverrideCursor = null;
                 }
-                CIConnection.Disconnect();
             }
 
             global::System.Windows.Input.Mouse.OverrideCursor = null;
