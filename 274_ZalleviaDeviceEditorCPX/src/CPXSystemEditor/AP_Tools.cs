@@ -349,6 +349,7 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
             try
             {
                 int projectHandle = Engine.Projects.PrimaryProject.Handle;
+                if ( device.MetaObject.Name == newName ) return;
                 ObjectMgr.RenameObject( projectHandle, device.MetaObject.ObjectGuid, ValidatedName( newName ) );
             }
             catch ( Exception ex )
