@@ -202,12 +202,18 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
                 {
                     return false;
                 }
-                return Boolean.Parse(parameter.Value);
+                bool boolResult;
+                if (Boolean.TryParse(parameter.Value, out boolResult))
+                {
+                    return boolResult;
+                }
+                return Convert.ToBoolean(int.Parse(parameter.Value));
             }
             set
             {
                 if (CBusSyncActive != value)
                 {
+                    SetDirty();
                     writableConnector.HostParameterSet.GetParameter(CBUSSYNC_PARAM_ENABLED_ID).Value = Convert.ToString(value);
                 }
             }
