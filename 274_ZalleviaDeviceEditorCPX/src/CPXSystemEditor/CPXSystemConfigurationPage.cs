@@ -66,6 +66,13 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                foreach (var entry in Instances.Where(p => p.Value == this).ToList())
+                {
+                    Instances.Remove(entry.Key);
+                }
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
