@@ -161,8 +161,14 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
       {
          bool buf = AutoApplyAfterScan;
          AutoApplyAfterScan = autoApplyAfterScan;
-         StartScan();
-         AutoApplyAfterScan = buf;
+         try
+         {
+            StartScan();
+         }
+         finally
+         {
+            AutoApplyAfterScan = buf;
+         }
       }
 
       private void StartScan()
@@ -172,12 +178,15 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
          CanApply = false;
          try
          {
+            HasScanInfo = false;
             _cpxSystemScan.Modules.Clear();
 
             CanConnectToDevice = _ciConnectionService.Connect();
 
             if (CanConnectToDevice)
             {
+               try
+               {
                Communicator communicator = new Communicator(_cpxSystemScan.IniParser,
                   _ciConnectionService);
                communicator.ErrorMessageEvent += communicator_ErrorMessageEvent;
@@ -192,7 +201,11 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
                }
                communicator.ReadSystemSettings(_cpxSystemScan.SystemSettings);
                communicator.UpdateDiagnosis(_cpxSystemScan);
-               _ciConnectionService.Disconnect();
+               }
+               finally
+               {
+                  _ciConnectionService.Disconnect();
+               }
                HasScanInfo = true;
 
                if (AutoApplyAfterScan)
