@@ -36,7 +36,11 @@ namespace Zallevia.DeviceEditorCPX
             {
                 var childNodeDi = (childNode.GetObject(false) as IDeviceObject).DeviceIdentification;
                 var allAllowedDevices = GetAllowedDevices(cpxSystem, "Zallevia.CPX", childNodeDi.Type, childNodeDi.Id);
-                var newDi = allAllowedDevices.LastOrDefault();
+                if (allAllowedDevices.Count == 0)
+                {
+                    continue;
+                }
+                var newDi = allAllowedDevices.Last();
                 UpdateDevice(projectHandle, childNode.ObjectGuid, newDi);
             }
         }
