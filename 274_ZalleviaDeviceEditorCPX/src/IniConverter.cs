@@ -64,10 +64,12 @@ namespace Zallevia.DeviceEditorCPX
         /// </summary>
         private void SaveFileToTemp(string fileName)
         {
-            Stream fileStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.DeviceEditorCPX.Resources." + fileName);
-            string path = Path.Combine(Path.GetTempPath(), fileName);
+            using (Stream fileStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.DeviceEditorCPX.Resources." + fileName))
+            {
+                string path = Path.Combine(Path.GetTempPath(), fileName);
 
-            WriteStreamToFile(fileStream, path);
+                WriteStreamToFile(fileStream, path);
+            }
         }
 
         /// <summary>
