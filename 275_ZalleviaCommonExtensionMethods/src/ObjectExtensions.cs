@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 
@@ -28,14 +29,16 @@ namespace Zallevia.Common.ExtensionMethods
 
         public static bool SerialiseToXmlFile(this object obj, string path)
         {
-            // Serialisation runs outside the try, but it already returns null on failure, so a
-            // null text can still be written.
+            // Serialisation runs outside the try, but it already returns null on failure, and a
+            // null text is reported as false.
             var xml = SerialiseToXml(obj);
+            if (xml == null)
+                return false;
             try
             {
                 // Any extension on path is replaced, so "data.txt" is written as "data.xml".
                 path = Path.ChangeExtension(path, ".xml");
-                File.WriteAllText(path, xml);
+                File.WriteAllText(path, xml, Encoding.Unicode);
                 return true;
             }
             catch
@@ -60,6 +63,8 @@ namespace Zallevia.Common.ExtensionMethods
         public static bool SerialiseToJsonFile(this object obj, string path)
         {
             var json = SerialiseToJson(obj);
+            if (json == null)
+                return false;
             try
             {
                 // Any extension is replaced, so "out.dat" becomes "out.json".
