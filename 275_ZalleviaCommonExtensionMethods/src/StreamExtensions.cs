@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text;
 
 namespace Zallevia.Common.ExtensionMethods
 {
@@ -7,8 +8,8 @@ namespace Zallevia.Common.ExtensionMethods
         public static byte[] ToBytes(this Stream stream)
         {
             byte[] bytes;
-            // Disposing the reader also closes the passed-in stream.
-            using (var br = new BinaryReader(stream))
+            // The reader leaves the passed-in stream open when it is disposed.
+            using (var br = new BinaryReader(stream, Encoding.UTF8, true))
             {
                 // Reads from the current position, so a stream not at zero yields fewer bytes.
                 bytes = br.ReadBytes(stream.GetLength());
