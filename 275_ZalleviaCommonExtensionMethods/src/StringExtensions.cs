@@ -46,8 +46,9 @@ namespace Zallevia.Common.ExtensionMethods
 
         public static double ToDouble(this string str)
         {
-            // Only whole unsigned numbers pass, so "1.5" is rejected here.
-            if (!str.IsNumeric())
+            // Signed and fractional numbers such as "-1.5" pass here.
+            double d;
+            if (!double.TryParse(str, out d))
             {
                 throw new FormatException("String must contain a valid double value.");
             }
@@ -57,7 +58,8 @@ namespace Zallevia.Common.ExtensionMethods
 
         public static decimal ToDecimal(this string str)
         {
-            if (!str.IsNumeric())
+            decimal m;
+            if (!decimal.TryParse(str, out m))
             {
                 throw new FormatException("String must contain a valid decimal value.");
             }
