@@ -16,9 +16,9 @@ namespace Zallevia.Common.ExtensionMethods
 
         public static Uri ToUri(this string url)
         {
-            // Encoding the whole string also encodes "://" and "/", so a full address no longer
-            // forms an absolute URI.
-            return new Uri(HttpUtility.UrlEncode(url));
+            // The string is used as given; encoding the whole string would also encode "://" and "/",
+            // so a full address would no longer form an absolute URI.
+            return new Uri(url);
         }
     }
 }
