@@ -178,9 +178,9 @@ namespace Zallevia.Firmware.CPX
           }
           catch (Exception exception)
           {
-            // A parse failure only sets LastError and the loop goes on, so the result can be true
-            // with fewer than four bytes shifted in.
+            // A parse failure sets LastError and ends the read with false.
             LastError = exception.Message;
+            return false;
           }
         }
         else
