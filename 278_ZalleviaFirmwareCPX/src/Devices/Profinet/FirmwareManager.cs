@@ -392,7 +392,8 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet
                 try
                 {
                     // Each step reports failure through LastError, which is checked after every
-                    // call. Any LastError value left from earlier also makes these checks fail.
+                    // call. LastError is cleared first so earlier values do not affect these checks.
+                    LastError = string.Empty;
                     GetRevisionInfoFromDevice();
                     if (!string.IsNullOrEmpty(LastError))
                         return int.MinValue;
@@ -662,9 +663,9 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet
             if (error != 0)
                 LastError = CPX_FBx.GetError(error);
 
-            // The device is disconnected after every download, but DeviceIsConnected still reads
-            // true afterwards.
+            // The device is disconnected after every download, and DeviceIsConnected is cleared.
             _firmwareWrapper.Disconnect(_deviceId);
+            DeviceIsConnected = false;
 
             State = FmtCPXDllWrapperState.Idle;
             // The final event is always sent as finished, with 100%.
