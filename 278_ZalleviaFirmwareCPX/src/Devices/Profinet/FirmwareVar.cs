@@ -29,12 +29,12 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet
         }
 
         /// <summary>
-        /// Copies only the base fields. dataVar stays null here, so ClearData does nothing and
-        /// AddDataItem or Data would fail on this instance.
+        /// Copies only the base fields and starts with an empty data array.
         /// </summary>
         public FirmwareVar(Firmware.CPX.FirmwareVar source)
             : base(source.StructVersion)
         {
+            Add(dataVar = new ArrayVar(DATA, new StringVar("Line")));
             StructVersion = source.StructVersion;
             DeviceName = source.DeviceName;
             DeviceType = source.DeviceType;
