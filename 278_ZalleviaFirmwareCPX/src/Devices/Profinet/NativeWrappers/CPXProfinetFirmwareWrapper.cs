@@ -47,8 +47,7 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet.NativeWrappers
                 case ProfinetDeviceType.CPX_E_PN: return CPX_E_PN.FMT_DLL_Connect(communicationParameters, ciLogon, ref revision, ref moduleCode, ref subModuleCode);
                 case ProfinetDeviceType.CTEU_PN: return CTEU_PN.FMT_DLL_Connect(communicationParameters, ciLogon, ref revision, ref moduleCode, ref subModuleCode);
                 case ProfinetDeviceType.CPX_AP_I_PN: return CPX_AP_I_PN.FMT_DLL_Connect(communicationParameters, ciLogon, ref revision, ref moduleCode, ref subModuleCode);
-                // Do not pass this value to CPX_FBx.GetError, because Math.Abs(int.MinValue)
-                // throws.
+                // CPX_FBx.GetError gives its default message for this value.
                 default: return int.MinValue;
             }
         }

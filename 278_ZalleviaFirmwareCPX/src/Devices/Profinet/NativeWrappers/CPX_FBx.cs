@@ -52,8 +52,9 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet.NativeWrappers
         {
             // Error codes come back negative (below zero counts as an error), and the table is
             // keyed by the absolute value. Math.Abs throws OverflowException for int.MinValue,
-            // which is the value the dispatcher returns for an unknown device type.
-            code = Math.Abs(code);
+            // which is the value the dispatcher returns for an unknown device type, so that value
+            // goes to the default entry.
+            code = code == int.MinValue ? 0 : Math.Abs(code);
 
             switch (code)
             {
