@@ -43,9 +43,9 @@ namespace Zallevia.Firmware.CPX
 
     public void LoadHeader(DataReader file)
     {
-      // The stream is not disposed here; only the XmlReader is.
+      // The XmlReader closes the stream when it is disposed.
       var fileStream = file.CreateStream();
-      var readerSettings = new XmlReaderSettings { IgnoreWhitespace = true, IgnoreComments = true };
+      var readerSettings = new XmlReaderSettings { IgnoreWhitespace = true, IgnoreComments = true, CloseInput = true };
       using (var reader = XmlReader.Create(fileStream, readerSettings))
       {
         this.LoadHeader(reader);
@@ -123,7 +123,9 @@ namespace Zallevia.Firmware.CPX
                 default:
                   // Unknown arrays are skipped whole so their S children aren't taken as firmware
                   // fields.
-                  reader.Skip();
+                  using (reader.ReadSubtree())
+                  {
+                  }
                   break;
               }
               break; ;
