@@ -35,12 +35,12 @@ namespace Arp.Base.Rsc.Commons.Services
 
             var p = (RscPtr) obj;
             // Boxed Equals also compares types, so a uint 5 never equals a ulong 5.
-            return Ptr.Equals(p.Ptr);
+            return object.Equals(Ptr, p.Ptr);
         }
 
         public override int GetHashCode()
         {
-            return Ptr.GetHashCode();
+            return Ptr?.GetHashCode() ?? 0;
         }
 
         public object Ptr => value;
