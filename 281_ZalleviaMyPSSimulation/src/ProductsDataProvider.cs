@@ -42,7 +42,7 @@ namespace Zallevia.MyPS.Simulation
                 }
             }
 
-            Task.Delay(2500);
+            Task.Delay(2500).Wait();
 
             return result;
         }
@@ -61,7 +61,7 @@ namespace Zallevia.MyPS.Simulation
                 }
             }
 
-            Task.Delay(2500);
+            Task.Delay(2500).Wait();
 
             return result;
         }
@@ -75,7 +75,7 @@ namespace Zallevia.MyPS.Simulation
             foreach (var product in products)
             {
                 result.Add(product);
-                Task.Delay(50);
+                Task.Delay(50).Wait();
             }
 
             return result;
@@ -112,7 +112,7 @@ namespace Zallevia.MyPS.Simulation
 
         public static int GetProductCount()
         {
-            Task.Delay(2500);
+            Task.Delay(2500).Wait();
 
             return products.Count;
         }
