@@ -497,7 +497,7 @@ namespace Zallevia.Common.AboutSupport.Scroller
 			if (tempDrawing != null)
 				tempDrawing.Dispose();
 
-            tempDrawing = new Bitmap(this.Width - 2 * xMargin, this.Height - 2 * yMargin, PixelFormat.Format24bppRgb);
+            tempDrawing = new Bitmap(Math.Max(1, this.Width - 2 * xMargin), Math.Max(1, this.Height - 2 * yMargin), PixelFormat.Format24bppRgb);
 			tmeScrolling.Enabled = wasEnabled;
 		}
 
@@ -512,8 +512,8 @@ namespace Zallevia.Common.AboutSupport.Scroller
 
 			if (backgroundImage != null)
 			{
-				float yPos = Height / 2 - backgroundImage.Height / 2;
-				xPos = Width / 2 - backgroundImage.Width / 2;
+				float yPos = tempDrawing.Height / 2 - backgroundImage.Height / 2;
+				xPos = tempDrawing.Width / 2 - backgroundImage.Width / 2;
 				graphics.DrawImage(backgroundImage, xPos, yPos,
 					backgroundImage.Width, backgroundImage.Height);
 			}
@@ -539,11 +539,11 @@ namespace Zallevia.Common.AboutSupport.Scroller
 									break;
 
 								case HorizontalAlignment.Center:
-									xPos = Width / 2 - displayObject[i].Bitmap.Width / 2;
+									xPos = tempDrawing.Width / 2 - displayObject[i].Bitmap.Width / 2;
 									break;
 
 								case HorizontalAlignment.Right:
-									xPos = Width - displayObject[i].Bitmap.Width;
+									xPos = tempDrawing.Width - displayObject[i].Bitmap.Width;
 									break;
 							}
 
@@ -570,8 +570,9 @@ namespace Zallevia.Common.AboutSupport.Scroller
 							}
 
 							rect.Location = new Point(0, newYPos);
-							rect.Size = new Size(Width, displayObject[i].DisplayHeight);
+							rect.Size = new Size(tempDrawing.Width, displayObject[i].DisplayHeight);
 							graphics.DrawString(displayObject[i].Text, displayObject[i].DisplayFont, displayObject[i].TextColor, rect, formatFlags);
+							formatFlags.Dispose();
 						}
 					}
 
@@ -595,7 +596,8 @@ namespace Zallevia.Common.AboutSupport.Scroller
 
 		private void Draw_ScrollingBitMap()
 		{
-			CreateGraphics().DrawImage(tempDrawing, xMargin, yMargin, tempDrawing.Width, tempDrawing.Height);
+			using (Graphics g = CreateGraphics())
+				g.DrawImage(tempDrawing, xMargin, yMargin, tempDrawing.Width, tempDrawing.Height);
 		}
 
 		private void ScrollAbout_Load(object sender, EventArgs e)
