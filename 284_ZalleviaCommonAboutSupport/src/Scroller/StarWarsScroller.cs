@@ -63,7 +63,7 @@ namespace Zallevia.Common.AboutSupport.Scroller
         /// Gets or sets the scrolling time (how many milliseconds to pause between scrolls).
         /// </summary>
         /// <value>The scrolling time.</value>
-        [Bindable(true), Category("Scrolling"), DefaultValue(30), Description("Specifies the scrolling speed of the control")]
+        [Bindable(true), Category("Scrolling"), DefaultValue(50), Description("Specifies the scrolling speed of the control")]
         public int ScrollingTime
         {
             get
@@ -88,7 +88,7 @@ namespace Zallevia.Common.AboutSupport.Scroller
         /// </summary>
         /// <value>The percentage of the control width each line should be scaled to.</value>
         /// <exception cref="ArgumentException">If not greater than zero and less than 100</exception>
-        [Bindable(true), Category("Scrolling"), DefaultValue(100), Description("Specifies the percentage for 'warping'")]
+        [Bindable(true), Category("Scrolling"), DefaultValue(50), Description("Specifies the percentage for 'warping'")]
         public int TopPartSizePercent
         {
             get
@@ -111,7 +111,7 @@ namespace Zallevia.Common.AboutSupport.Scroller
         /// Gets or sets whether to run this scroller in warping mode.
         /// </summary>
         /// <value><c>true</c> to put this control into warping mode.</value>
-        [Bindable(true), Category("Scrolling"), DefaultValue(true), Description("Specifies whether 'warping' is enabled")]
+        [Bindable(true), Category("Scrolling"), DefaultValue(false), Description("Specifies whether 'warping' is enabled")]
         public bool Warp
         {
             get
@@ -204,7 +204,8 @@ namespace Zallevia.Common.AboutSupport.Scroller
             // Clear the control first.
             //
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), this.ClientRectangle);
+            using (SolidBrush backBrush = new SolidBrush(this.BackColor))
+                e.Graphics.FillRectangle(backBrush, this.ClientRectangle);
 
 
             //
@@ -254,7 +255,8 @@ namespace Zallevia.Common.AboutSupport.Scroller
             //
             // Draw the path
             //
-            e.Graphics.FillPath(new SolidBrush(this.ForeColor), gp);
+            using (SolidBrush foreBrush = new SolidBrush(this.ForeColor))
+                e.Graphics.FillPath(foreBrush, gp);
             gp.Dispose();
 
             //
