@@ -97,9 +97,11 @@ CreateGeneratedRemoteObject(args, _serviceLibrary));
                 _remoteObject.InitializeAsync(host == null ? null : Zallevia.Tool.Contract.IHostObjectCreator0.
 CreateGeneratedRemoteObject(host, _serviceLibrary), taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<bool>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
         
@@ -115,9 +117,11 @@ CreateGeneratedRemoteObject(host, _serviceLibrary), taskCompletionSource);
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.StartAsync(taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<bool>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
         
@@ -133,9 +137,11 @@ CreateGeneratedRemoteObject(host, _serviceLibrary), taskCompletionSource);
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.StopAsync(taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<bool>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
         
@@ -162,9 +168,11 @@ CreateGeneratedRemoteObject(host, _serviceLibrary), taskCompletionSource);
                 }
                 _remoteObject.GetServiceAsync<TService>(taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<TService>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
         /// <summary>
