@@ -261,6 +261,7 @@ namespace Zallevia.Tool.Contract
             RegisterType(typeof(IServiceToken<>), new Zallevia.Plugin.Contract.Services.PipeElementsMapper(typeof(IServiceToken<>), typeof(IServiceTokenGeneratedRemoteObject<>), typeof(IServiceTokenGeneratedAdapter<>), typeof(IServiceTokenObjectCreator1)));
             RegisterType(typeof(ITool), new Zallevia.Plugin.Contract.Services.PipeElementsMapper(typeof(ITool), typeof(IToolGeneratedRemoteObject), typeof(IToolGeneratedAdapter), typeof(IToolObjectCreator0)));
             RegisterType(typeof(IToolActivationService), new Zallevia.Plugin.Contract.Services.PipeElementsMapper(typeof(IToolActivationService), typeof(IToolActivationServiceGeneratedRemoteObject), typeof(IToolActivationServiceGeneratedAdapter), typeof(IToolActivationServiceObjectCreator0)));
+            RegisterType(typeof(ToolStateEventArgs), new Zallevia.Plugin.Contract.Services.PipeElementsMapper(typeof(ToolStateEventArgs), typeof(ToolStateEventArgsGeneratedRemoteObject), typeof(ToolStateEventArgsGeneratedAdapter), typeof(ToolStateEventArgsObjectCreator0)));
         }
         
         /// <summary>
