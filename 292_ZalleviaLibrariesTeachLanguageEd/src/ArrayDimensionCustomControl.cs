@@ -45,11 +45,10 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
 		/// </summary>
         	public int BaseValue
         	{
-            		// Casting the decimal to int throws OverflowException if the value is outside
-            		// the int range.
+            		// Values above the int range are read as int.MaxValue.
             		get
             		{
-                		return (int)this.numUDBase.Value;
+                		return (int)System.Math.Min(this.numUDBase.Value, int.MaxValue);
             		}
             		// NumericUpDown throws ArgumentOutOfRangeException outside Minimum..Maximum.
             		// Minimum keeps its default of 0, so a negative base index is rejected.
@@ -65,7 +64,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
         	{
             		get
             		{
-                		return (int)this.numUDFields.Value;
+                		return (int)System.Math.Min(this.numUDFields.Value, int.MaxValue);
             		}
             		// The same range rule as BaseValue applies. The designer sets the initial
             		// count to 1.
