@@ -255,6 +255,10 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
                 {
                     components.Dispose();
                 }
+                if (toolTip != null)
+                {
+                    toolTip.Dispose();
+                }
             }
             base.Dispose(disposing);
         }
@@ -693,7 +697,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
                 {
                     initValue = "MAP(" + initValue + ")";
                 }
-                else if (((ITreeCustomControl)memberTreeView.Nodes[0].CustomControl).Format.Equals(ValueFormat.STRING))
+                else if (!chkboxVarRef.Checked && ((ITreeCustomControl)memberTreeView.Nodes[0].CustomControl).Format.Equals(ValueFormat.STRING))
                 {
                     initValue = "\"" + initValue + "\"";
                 }
@@ -921,6 +925,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
                 if (!(control is VScrollBar))
                 {
                     arrayDimScrollList.Controls.Remove(control);
+                    control.Dispose();
                 }
                 checkValid();
             }
@@ -1008,7 +1013,10 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
             resizeTreeNodeWidth();
             // The scale is the ratio of the auto-scale size for this font to the designer base
             // size 5x13 set in AutoScaleBaseSize; at the design font both factors are about 1.
-            dialogScale = GetAutoScaleSize(new Font("Microsoft Sans Serif", 7.753679F));
+            using (Font scaleFont = new Font("Microsoft Sans Serif", 7.753679F))
+            {
+                dialogScale = GetAutoScaleSize(scaleFont);
+            }
             dialogScale = new SizeF(dialogScale.Width / 5, dialogScale.Height / 13);
             resizeTreeNodeHeight();
 
@@ -1166,6 +1174,10 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
         {
             // The dialog is disposed before the owner form is activated; nothing on this instance
             // may be used after this call except the editor field.
+            if (!this.ok && this.originalVariable != null && this.originalInitialisation != null)
+            {
+                this.originalVariable.InitializationValue = this.originalInitialisation;
+            }
             this.Dispose(true);
             Form parentForm = this.editor.FindForm();
             if (parentForm != null)
@@ -1426,10 +1438,11 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
 
             // The drop-down is widened only at 96 DPI; 25 pixels leave room for the drop-down
             // button. At other DPI the designer width is kept.
-            if (maxWidth + 25 > this.typeComboBox.Size.Width && this.CreateGraphics().DpiX == 96)
+            if (maxWidth + 25 > this.typeComboBox.Size.Width && grpftl.DpiX == 96)
             {
                 this.typeComboBox.DropDownWidth = maxWidth + 25;
             }
+            grpftl.Dispose();
         }
 
         private void resizeTreeNodeWidth()
@@ -1508,10 +1521,11 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
            
             foreach (TreeNodeAdv masterNoe in this.memberTreeView.Nodes)
             {
-                // Only the first two tree levels have their custom controls disposed here; deeper
-                // levels are dropped with Nodes.Clear.
+                // The custom controls of all tree levels are disposed here before the nodes are
+                // dropped with Nodes.Clear.
                 foreach (TreeNodeAdv node in masterNoe.Nodes)
                 {
+                    disposeSubNodeControls(node.Nodes);
                     if (node.CustomControl != null)
                     {
                         ((ITreeCustomControl)node.CustomControl).EnablePainting = false;
@@ -1528,6 +1542,19 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
                 }
             }
             this.memberTreeView.Nodes.Clear();
+        }
+
+        private void disposeSubNodeControls(TreeNodeAdvCollection nodes)
+        {
+            foreach (TreeNodeAdv node in nodes)
+            {
+                disposeSubNodeControls(node.Nodes);
+                if (node.CustomControl != null)
+                {
+                    ((ITreeCustomControl)node.CustomControl).EnablePainting = false;
+                    node.CustomControl.Dispose();
+                }
+            }
         }
 
         /// <summary>
