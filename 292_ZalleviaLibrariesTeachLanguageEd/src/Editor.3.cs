@@ -609,14 +609,16 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
     {
       int curColumn = currColumn;
 
-      // Only tabs within the first currColumn characters are counted, and each one takes one
+      // Only tabs that start before display column currColumn are counted, and each one takes one
       // column off the result. Example: "\tA" at column 4 gives 3.
+      int displayPos = 0;
       for (int i = 0; i < lineText.Length; i++)
       {
-        if (i >= currColumn)
+        if (displayPos >= currColumn - 1)
           break;
         if (lineText[i] == '\t')
           curColumn -= 1;
+        displayPos += (lineText[i] == '\t') ? 2 : 1;
       }
 
       // The result is kept at 1 or more, because editor positions start at 1.
