@@ -636,13 +636,14 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor {
 			// five failures the method returns false and the file state is left unchanged.
 			while (tries < 5) {
 				try {
-					StreamWriter theFile = new StreamWriter(fileKeyString,false,System.Text.Encoding.Default);
+					using (StreamWriter theFile = new StreamWriter(fileKeyString,false,System.Text.Encoding.Default)) {
 					// Tabs become two spaces and every "\n" becomes "\r\n", so the file on disk
 					// always has CRLF line ends whatever the editor buffer holds. A buffer that
 					// already holds "\r\n" would be written as "\r\r\n".
 					theFile.Write(elem.SourceCode.Replace("\t","  ").Replace("\n","\r\n"));
 					theFile.Flush();
 					theFile.Close();
+					}
 					elem.StateMachine.SetSaved();
 					
 					saved=true;
