@@ -40,7 +40,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
             spaces = 0;
 
             // After the loop this holds the index one past the first non-blank character, or the
-            // full length if the line is all blanks; the scan stops on the first visible character
+            // full length plus one if the line is all blanks; the scan stops on the first visible character
             // but still counts it.
             int currentTabCount = 0;    // counts the tabs und spaces in the current line
             // Stays 1 for an empty line, so the space insert below then places the cursor at
@@ -57,6 +57,10 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
                     c = line[currentTabCount++];
                 }
                 while ((currentTabCount < line.Length) && (c == '\t' || c == ' ')); // count spaces and tabs in the begin of the lien
+                if (c == '\t' || c == ' ')
+                {
+                    currentTabCount++;
+                }
 
                 // The column is captured before the delete because deleting leading blanks shifts
                 // every later column on the line to the left.
