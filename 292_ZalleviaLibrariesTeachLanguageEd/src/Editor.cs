@@ -707,6 +707,9 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
                 {
                     components.Dispose();
                 }
+                this.compileTimer.Stop();
+                this.compileTimer.Tick -= new EventHandler(this.compileTimer_Tick);
+                this.compileTimer.Dispose();
                 // The hint tooltip is closed before it is disposed, so a visible hint does not
                 // stay on screen.
                 this.hintToolTip.Close();
