@@ -242,8 +242,9 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
             if (this.editorFileState != FileState.CLOSED)
             {
                 this.editorFileState = FileState.CLOSED;
-                // textSelected is not cleared here, so an old selection state is carried over to
+                // textSelected is cleared as well, so no old selection state is carried over to
                 // the next opened file.
+                this.textSelected = false;
                 this.saveEnabled = false;
                 this.cutEnabled = false;
                 this.copyEnabled = false;
@@ -298,9 +299,10 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
         {
             if (this.editorFileState != FileState.OPENED_ALTERED)
             {
-                // Unlike the other setters this raises no toolbar update, so the caller has to
-                // request one.
+                // Like the other setters this raises a toolbar update.
                 this.editorFileState = FileState.OPENED_ALTERED;
+                this.saveEnabled = true;
+                this.UpdateToolbarState();
             }
         }
 
