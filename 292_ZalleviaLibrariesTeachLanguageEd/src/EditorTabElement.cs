@@ -541,15 +541,14 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
             set
             {
                 this.sourceCode = value;
-                char[] delimiter = new char[]{'\n'};
+                string[] delimiter = new string[]{"\n"};
                 if (this.control != null)
                 {
                     // Once a control is attached, lines are split on the parser's newline
-                    // characters, each treated as its own separator. With "\r\n" this gives empty
-                    // strings between lines, which then count as lines.
-                    delimiter = ((LexemParser)this.control.Parser).BaseStream.NewLineStr.ToCharArray();
+                    // string, taken as one whole separator.
+                    delimiter = new string[]{((LexemParser)this.control.Parser).BaseStream.NewLineStr};
                 }
-                this.sourceCodeLines = this.sourceCode.Split(delimiter);
+                this.sourceCodeLines = this.sourceCode.Split(delimiter, StringSplitOptions.None);
 
                 // The bracket cache is rebuilt in full on every source change, so it always
                 // matches the current text.
@@ -815,7 +814,14 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
                     // stack, so nesting is tracked.
                     if (curBracket.OpenColumn > -1)
                     {
-                        stack.Push(curBracket);
+                        if (curBracket.CloseColumn > -1)
+                        {
+                            bracketList.Add(curBracket);
+                        }
+                        else
+                        {
+                            stack.Push(curBracket);
+                        }
                         curBracket = new BracketPair();
                     }
 
