@@ -333,12 +333,13 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor{
 			}
 		}
 		#endregion WindowProzess
+		protected override void OnHandleDestroyed(EventArgs e){
+			//aus der Clipboardchain entfernen, solange das Handle noch gilt
+			WinAPI.ChangeClipboardChain(this.Handle, m_NextClipboardViewer);
+			base.OnHandleDestroyed(e);
+		}
+
 		protected override void Dispose( bool disposing ){
-			//aus der Clipboardchain entfernen
-			if (m_NextClipboardViewer != IntPtr.Zero){
-				WinAPI.ChangeClipboardChain(this.Handle, m_NextClipboardViewer);
-			}
-			
 			if( disposing ){
 				if(components != null){
 					components.Dispose();
