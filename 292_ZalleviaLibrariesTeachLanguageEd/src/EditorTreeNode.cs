@@ -674,14 +674,14 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
             }
             ((IdentifierBoxTreeCustomControl)CustomControl).ArraySuffix = valueStr;
             // The parent recomputes the combined text that includes this suffix. A root node
-            // recomputes its own.
+            // reports its own validity.
             if (parent != null)
             {
                 parent.CheckSubNodes();
             }
             else
             {
-                CheckSubNodes();
+                Valid = customControl.Valid;
             }
         }
 
