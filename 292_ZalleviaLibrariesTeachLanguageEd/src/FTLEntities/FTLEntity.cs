@@ -8,7 +8,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
 {
     /// <summary>
     /// Entities are ordered by ordinal name first and then by scope; equality and hashing use only
-    /// the hash of name plus scope, so two entities with the same name in the same scope count as
+    /// name and scope, so two entities with the same name in the same scope count as
     /// equal even if their type, line or attributes differ.
     /// </summary>
     public abstract class FTLEntity : IComparable
@@ -63,7 +63,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
 
             // The scope enum is concatenated by its name, so "x" in Local hashes as "xLocal".
             // Different pairs can produce the same string, such as "aBlock" with System against
-            // "aBlockS" with a different split, and Equals trusts this hash alone.
+            // "aBlockS" with a different split, so Equals also compares name and scope.
             hashcode = (name + scope).GetHashCode();
         }
         #endregion
@@ -88,9 +88,9 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
             var e = obj as FTLEntity;
             if (e != null)
             {
-                // Compares only cached hashes, so two distinct entities whose strings collide also
-                // compare equal.
-                return e.hashcode == hashcode;
+                // Compares cached hashes first, then name and scope, so colliding strings of
+                // distinct entities do not compare equal.
+                return e.hashcode == hashcode && e.scope == scope && string.Equals(e.name, name);
             }
             return false;
         }
