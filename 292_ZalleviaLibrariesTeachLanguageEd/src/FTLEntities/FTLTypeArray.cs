@@ -164,7 +164,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
 
                     name += arType.Name;
                 }
-                array = new FTLTypeArray(name, Scopes.None, lexer.LineNo, arType, dimensions, holdsReferences, unnamed);
+                array = new FTLTypeArray(name, scope, lexer.LineNo, arType, dimensions, holdsReferences, unnamed);
                 // The array is enlisted for an unknown element type so the element type can be
                 // swapped in later through the indexer.
                 if (arType is FTLTypeUnknown)
