@@ -33,7 +33,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
 
         /// <summary>
         /// Members marked noinit are left out. A value is built only while initalisationValue is
-        /// null; once that field is set this property returns null.
+        /// null; once that field is set this property returns the stored value.
         /// </summary>
         public override FTLInitialisationElement InitializationValue
         {
@@ -58,7 +58,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
                     }
                     return e;
                 }
-                return null;
+                return initalisationValue;
             }
         }
 
