@@ -185,8 +185,10 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
                     return parcelle;
                 }
                 // Always created with System scope and an empty prefix, whatever scope was passed
-                // in. Bounds where minimum is greater than maximum make this constructor throw
-                // instead of returning an error entry.
+                // in. Bounds where minimum is greater than maximum are reported as a syntax error
+                // instead of reaching this constructor.
+                if (minimum > maximum)
+                    return fTLLexer.CreateSyntaxError();
                 subType = new FTLTypeDIntSubType(token, FTLEntity.Scopes.System, fTLLexer.LineNo, minimum, maximum,"");
 
                 parcelle = FTLEntity.CheckAttributes(fTLLexer, subType);
