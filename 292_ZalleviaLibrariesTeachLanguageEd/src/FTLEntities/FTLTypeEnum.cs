@@ -52,9 +52,11 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
                 {
                     return parcelle;
                 }
-                // The result of this match is ignored, so a missing opening parenthesis is not
-                // reported here.
-                fTLLexer.Match(FTLLexer.Symbol.LPARAN);
+                // A missing opening parenthesis is reported here.
+                if ((parcelle = fTLLexer.Match(FTLLexer.Symbol.LPARAN)) != null)
+                {
+                    return parcelle;
+                }
                 FTLTypeEnum fTLTypeEnum = new FTLTypeEnum(token, scope, fTLLexer.LineNo, new List<FTLInstance>());
                 if ((parcelle = Enumeration(fTLLexer, surroundingType, fTLTypeEnum)) != null)
                 {
