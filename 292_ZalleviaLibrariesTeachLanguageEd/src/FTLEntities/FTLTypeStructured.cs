@@ -133,7 +133,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
                     return parcelle;
                 }
                 struc = new FTLTypeStructured(token, surroundingType, scope, fTLLexer.LineNo, new List<FTLInstance>(), new Dictionary<FTLInstance, object>());
-                while (!(fTLLexer.Token.Equals("END_STRUCT")) || fTLLexer.Lookahead == FTLLexer.Symbol.DONE)
+                while (!(fTLLexer.Token.Equals("END_STRUCT")) && fTLLexer.Lookahead != FTLLexer.Symbol.DONE)
                 {
                     // A member error is recorded and the rest of that line is skipped, so one bad
                     // line does not stop parsing of later members.
