@@ -183,6 +183,10 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
         {
 			// This assumes a structured type has a complex initialisation and an array type has
 			// array fields; any other value makes the cast throw.
+			if (this.Variable == null)
+			{
+				return -1;
+			}
 			if (this.Variable.Type is FTLEntities.FTLTypeStructured)
 			{
 				return this.internalGetParameterIndexByColumn(cursorPos, (FTLEntities.FTLInitialisationComplex)this.Variable.InitializationValue);
