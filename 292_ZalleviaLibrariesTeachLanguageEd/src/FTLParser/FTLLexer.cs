@@ -333,7 +333,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
                     // "e".
                     if (this.followDot | this.followExponentE)
                     {
-                        this.numericDot = false;
+                        this.numericDot = this.numericDot && !this.followDot;
                         this.ungetChar(t);
                         t = this.lexbuf[i = i - 1];
                     }
