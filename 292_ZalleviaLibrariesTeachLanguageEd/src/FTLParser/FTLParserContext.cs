@@ -134,8 +134,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
 
 		public static void CheckModifier( FTLLexer lexer, Dictionary<string, String> attributes )
 		{
-			// Collects leading modifier keywords. Repeating one throws from Dictionary.Add,
-			// because the attribute key already exists.
+			// Collects leading modifier keywords. A repeated one is stored once.
 			while(
 				lexer.Lookahead == FTLLexer.Symbol.ID
 				&&
@@ -152,7 +151,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
 					||
 					lexer.Token.Equals( "PROJECT" ) ) )
 			{
-				attributes.Add( lexer.Token, null );
+				attributes[ lexer.Token ] = null;
 				lexer.Match( FTLLexer.Symbol.ID );
 			}
 		}
@@ -695,11 +694,10 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
 		{
 			ErrorEntry error = null;
 			lexer.Match( FTLLexer.Symbol.ID);// const
-			// Loops until END_CONSTANT with no check for DONE, so input ending without
-			// END_CONSTANT keeps looping as long as the lexer stays at the end. Per-entry errors
+			// Loops until END_CONSTANT or the end of input. Per-entry errors
 			// are recorded and the line is skipped; a missing semicolon after a good entry aborts
 			// the whole block.
-			while( !lexer.Token.Equals( "END_CONSTANT" ) )
+			while( !lexer.Token.Equals( "END_CONSTANT" ) && lexer.Lookahead != FTLLexer.Symbol.DONE )
 			{
 				error = Constant( lexer, context, blockType, scope, true );
 				if( error != null )
@@ -731,8 +729,8 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
 			ErrorEntry error = null;
 			lexer.Match( FTLLexer.Symbol.ID);// var
 			// Same recovery rules as constBlock: errors per declaration are recorded and the line
-			// skipped, and the loop only ends on END_VAR.
-			while( !lexer.Token.Equals( "END_VAR" ) )
+			// skipped, and the loop only ends on END_VAR or the end of input.
+			while( !lexer.Token.Equals( "END_VAR" ) && lexer.Lookahead != FTLLexer.Symbol.DONE )
 			{
 				error = Variable( lexer, context, blockType, scope, true );
 				if( error != null )
@@ -774,15 +772,15 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
 				// The placeholder type takes the name of the new definition, not the name of the
 				// unknown referenced token.
 				type = new FTLTypeUnknown( bezeichner, lexer.LineNo );
-				// newType is still null here, so the entry enlisted for the unknown name carries a
-				// null reference; RefinishUnknownTypes later writes through that reference.
-				context.EnlistUnkownType( lexer.Token, newType, lexer.LineNo, begincolumn );
 
 				/* 
 				 * could break compilresultsentities due to enlistment of the instance,
 				 * alias and instance creation have norefinish functions as of writing this code!
 				 */
 				newType = new FTLTypeAlias( bezeichner, scope, type, lexer.LineNo );
+				// The entry enlisted for the unknown name refers to the new alias;
+				// RefinishUnknownTypes later writes through that reference.
+				context.EnlistUnkownType( lexer.Token, newType, lexer.LineNo, begincolumn );
 				lexer.Match( FTLLexer.Symbol.ID ); // consume the token, the symboltable lookup didn't
 			}
 			else
@@ -943,7 +941,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
 			lexer.Match( FTLLexer.Symbol.ID);
 			// Each failed typeDef is recorded and its line skipped. Successful definitions consume
 			// their own semicolon, so no match is needed here.
-			while( !lexer.Token.Equals( "END_TYPE" ) )
+			while( !lexer.Token.Equals( "END_TYPE" ) && lexer.Lookahead != FTLLexer.Symbol.DONE )
 			{
 				error = typeDef( lexer, context, blockType, scope );
 				if( error != null )
@@ -1415,8 +1413,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
 		}
 
 		/// <summary>
-		/// Same scheme as MatchBlockValues but without a parent chain. A primitive member does not
-		/// set hadElements here; only a nested block member updates hadSomething from it.
+		/// Same scheme as MatchBlockValues but without a parent chain.
 		/// </summary>
 		public static ErrorEntry MatchStructValues( FTLLexer lexer,
 		                                            FTLParserContext context,
@@ -1469,6 +1466,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
 						if( error != null )
 							return error;
 						hadSomething = true;
+						hadElements = true;
 
 						#endregion Primitives
 					}
@@ -1501,6 +1499,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
 							( (FTLInitialisationComplex)initValue ).AddMemberElement( member );
 							if( error != null )
 								return error;
+							hadSomething = hadElements;
 							if( !v.IsReference )
 							{
 								if( member != null )
