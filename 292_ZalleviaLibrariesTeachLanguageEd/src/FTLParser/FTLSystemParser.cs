@@ -128,7 +128,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
 			// Consumes the GLOBAL keyword.
 			lexer.Match(FTLLexer.Symbol.ID);
 
-			while (!(lexer.Token.Equals("END_GLOBAL") || lexer.Lookahead == FTLLexer.Symbol.DONE))
+			while (err == null && !(lexer.Token.Equals("END_GLOBAL") || lexer.Lookahead == FTLLexer.Symbol.DONE))
 				err = FTLParserContext.BlockContents(lexer, Context, Context.SymbolTree,
 					FTLEntity.Scopes.System, ref cvaUsed, ref nrfUsed, ref isRedefinable);
 
@@ -190,6 +190,10 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
 				{
 					Console.Write("The file could not be read: ");
 					Console.WriteLine(e.Message);
+					// The parse stopped early; an error entry keeps the partial context from
+					// passing as complete.
+					if (lexer != null)
+						context.Errors.Add(lexer.CreateErrorEntry(ErrorState.SyntaxError, e.Message));
 				}
 			}
 			else
