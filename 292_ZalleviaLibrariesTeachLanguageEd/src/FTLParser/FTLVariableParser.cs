@@ -105,6 +105,12 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLParser
                 {
                     System.Console.Write("The file could not be read: ");
                     System.Console.WriteLine(e.Message);
+                    // The parse stopped early; an error entry keeps the partial context from
+                    // passing as complete.
+                    if (this.lexer != null)
+                    {
+                        this.context.Errors.Add(this.lexer.CreateErrorEntry(Zallevia.Libraries.TeachLanguageEditor.Editor.Utilities.ErrorState.SyntaxError, e.Message));
+                    }
                 }
             }
             else
