@@ -254,12 +254,16 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
             this.preventDoublicateNamesInItems(items);
 
 			// A count of 1 means only the placeholder passed the filter. It is replaced by the
-			// no-items warning and the box is disabled; nothing in this method enables it again.
+			// no-items warning and the box is disabled; otherwise the box is enabled again.
 			if (items.Count == 1)
 			{
 				items.Clear();
 				items.Add(new IdentifierBoxItem("", this.noItemsWarning, new FTLEntities.FTLTypeAny(), FTLEntities.FTLEntity.Scopes.None, false, false));
 				this.customValueBox.Enabled = false;
+			}
+			else
+			{
+				this.customValueBox.Enabled = true;
 			}
 
             foreach (IdentifierBoxItem item in items)
@@ -352,10 +356,11 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
             }
             // The 40 pixels leave room for the scope icon and margins. Widening happens only at 96
             // DPI, so at other scalings the default drop-down width stays in place.
-            if (maxEntryWidth + 40 > customValueBox.Size.Width && this.CreateGraphics().DpiX == 96)
+            if (maxEntryWidth + 40 > customValueBox.Size.Width && graphics.DpiX == 96)
             {
                 customValueBox.DropDownWidth = (int)(maxEntryWidth + 40);
             }
+            graphics.Dispose();
         }
 
 		private void addScopeImages()
