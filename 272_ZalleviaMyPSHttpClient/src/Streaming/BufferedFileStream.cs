@@ -10,7 +10,7 @@ namespace Zallevia.MyPS.HttpClient.Streaming
 	/// <summary>
 	/// Provides a file buffered based access to specified stream.
 	/// </summary>
-	public sealed class BufferedFileStream : Stream
+	public sealed class BufferedFileStream : Stream, IDisposable
 	{
 		
 		#region Variables
@@ -81,9 +81,11 @@ namespace Zallevia.MyPS.HttpClient.Streaming
 		public BufferedFileStream( Stream streamToBuffer, Int32 bufferSize = 1024  ) : this(bufferSize)
 		{
 			// Checked after the base constructor has already created and opened the temporary
-			// file, so a throw here leaves that file behind.
+			// file, so that file is closed and removed before the throw.
 			if ( !streamToBuffer.CanRead )
 			{
+				this.internalStream.Dispose();
+				tempFile.Delete();
 				throw new ArgumentException( "Not a readable stream!", nameof( streamToBuffer ) );
 			}
 
@@ -135,9 +137,9 @@ namespace Zallevia.MyPS.HttpClient.Streaming
 				}
 			} );
 
-			// This method hides Stream.Dispose with new rather than overriding it; a call through
-			// a Stream or IDisposable reference, such as a using block typed as Stream, skips the
-			// file deletion.
+			// This method hides Stream.Dispose with new rather than overriding it; the class
+			// re-declares IDisposable so that a call through an IDisposable reference, such as a
+			// using block typed as Stream, reaches the file deletion.
 			base.Dispose( true );
 		}
 
