@@ -22,7 +22,7 @@ namespace Zallevia.ToolSuite.SDK
             // enumerables - if recognized as same or equivalent, then stop
             var sourceEnumerable = source as IEnumerable;
             var targetEnumerable = target as IEnumerable;
-            if (sourceEnumerable != null && targetEnumerable != null)
+            if (sourceEnumerable != null && targetEnumerable != null && !(source is string))
                 if (IsEquivalentTo(sourceEnumerable, targetEnumerable))
                     return true;
 
@@ -35,7 +35,7 @@ namespace Zallevia.ToolSuite.SDK
             if (Equals(source, target))
                 return true;
 
-            var otherItemsLeft = new HashSet<Object>(target.Cast<object>());
+            var otherItemsLeft = new List<Object>(target.Cast<object>());
             var otherItemsCount = otherItemsLeft.Count;
 
             var myItemsMatchedCount = 0;

@@ -136,7 +136,7 @@ namespace Zallevia.ToolSuite.SDK
             var affectedJobs = JobsInIdle.Where(job =>
                     (sourceId == job.SourceId) &&
                     (sourceEvent == job.SourceEvent) &&
-                    ((sourceParams == null && job.EventParams == null) || (sourceParams != null && job.EventParams != null && sourceParams.SequenceEqual(job.EventParams)))
+                    (((sourceParams == null || sourceParams.Length == 0) && (job.EventParams == null || job.EventParams.Length == 0)) || (sourceParams != null && job.EventParams != null && sourceParams.SequenceEqual(job.EventParams)))
                 ).ToArray();
 
             if (affectedJobs.Length == 0)
