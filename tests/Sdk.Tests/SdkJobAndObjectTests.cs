@@ -62,6 +62,21 @@ namespace Sdk.Tests
             manager.Unsubscribe(target, action);
             Assert.False(manager.IsSubscribed(target));
         }
+
+        [Fact]
+        public void JobWithoutEventParamsRunsWhenTriggeredWithoutParams()
+        {
+            var source = Guid.NewGuid();
+            var target = Guid.NewGuid();
+            var manager = new JobManager();
+            var calls = new List<string>();
+            Action<string, string[]> action = (name, args) => calls.Add(name);
+            manager.Subscribe(target, action);
+            manager.AddJob(source, "Ev", target, "Act");
+
+            manager.TriggerJobs(source, "Ev");
+            Assert.Equal(new[] { "Act" }, calls);
+        }
     }
 
     public class ObjectManagerTests
