@@ -295,6 +295,8 @@ namespace Zallevia.DeviceEditorHMI.DeviceEditor
             try
             {
                 int hdl = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+                if (device.MetaObject.Name == newName)
+                    return;
                 SystemInstances.ObjectMgr.RenameObject(hdl, device.MetaObject.ObjectGuid, ValidatedName(newName));
             }
             catch (Exception ex)

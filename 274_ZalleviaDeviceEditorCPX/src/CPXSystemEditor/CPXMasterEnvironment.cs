@@ -120,8 +120,15 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
          Mouse.OverrideCursor = Cursors.Wait;
          if (CIConnection.Connect())
          {
-            Communicator.ReadSystemSettings(SystemSettings);
-            CIConnection.Disconnect();
+            try
+            {
+               Communicator.ReadSystemSettings(SystemSettings);
+            }
+            finally
+            {
+               CIConnection.Disconnect();
+               Mouse.OverrideCursor = null;
+            }
          }
          Mouse.OverrideCursor = null;
       }
@@ -131,8 +138,15 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
          Mouse.OverrideCursor = Cursors.Wait;
          if (CIConnection.Connect())
          {
-            Communicator.WriteSystemSettings(SystemSettings);
-            CIConnection.Disconnect();
+            try
+            {
+               Communicator.WriteSystemSettings(SystemSettings);
+            }
+            finally
+            {
+               CIConnection.Disconnect();
+               Mouse.OverrideCursor = null;
+            }
          }
          Mouse.OverrideCursor = null;
       }
@@ -162,7 +176,10 @@ namespace Zallevia.DeviceEditorCPX.CPXSystemEditor
             IParameter parameter = connector.HostParameterSet.GetParameter(CBUSSYNC_PARAM_ENABLED_ID);
             if (parameter == null)
                return false;
-            return bool.Parse(parameter.Value);
+            bool value;
+            if (bool.TryParse(parameter.Value, out value))
+               return value;
+            return Convert.ToBoolean(int.Parse(parameter.Value));
          }
          set
          {
