@@ -126,7 +126,6 @@ namespace Zallevia.Cloud.Interfaces
             // Flush first, otherwise bytes still held in the buffered stream would be missing from
             // the array.
             _stream.Flush();
-            _memory.Position = 0;
             // ToArray copies the whole memory stream whatever its position, so later appends do
             // not change the returned array.
             return _memory.ToArray();

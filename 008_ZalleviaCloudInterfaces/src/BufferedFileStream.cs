@@ -34,8 +34,17 @@ namespace Zallevia.Cloud.Interfaces
 		public BufferedFileStream(Stream streamToBuffer, int bufferSize = 1024) : this(bufferSize)
 		{
 			// Blocks until the whole source has been written to disk; the source stays owned by
-			// the caller.
-			CopyFromAsync(streamToBuffer).Wait();
+			// the caller. A source that can't be read leaves no temporary file behind.
+			try
+			{
+				CopyFromAsync(streamToBuffer).Wait();
+			}
+			catch (ArgumentException)
+			{
+				_internalStream.Dispose();
+				_tempFile.Delete();
+				throw;
+			}
 		}
 
 		public Task CopyFromAsync(Stream streamToBuffer, CancellationToken cancellationToken = default(CancellationToken))
