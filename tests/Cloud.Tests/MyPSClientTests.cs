@@ -118,6 +118,40 @@ namespace Cloud.Tests
         }
 
         [Fact]
+        public void HttpClient_AfterAFileDownload_KeepsThePostedResponseInData()
+        {
+            var client = new HttpClient();
+            var put = new Callback<IHttpResponseInfo>();
+            client.Put("downloaded once", new HttpRequestConfig { Host = _fx.BaseUri, PathComponents = { "blobs", "reused-client" } }, put.Completed, null, put.Failed);
+            Assert.Equal(201, put.Result.ResponseStatus);
+            var download = new Callback<IHttpResponseInfo>();
+            client.Get(new HttpRequestConfig { Host = _fx.BaseUri, PathComponents = { "blobs", "reused-client" } }, download.Completed, null, download.Failed, true);
+            Assert.Equal(200, download.Result.ResponseStatus);
+
+            var post = new Callback<IHttpResponseInfo>();
+            client.Post("{\"label\":\"after download\"}", new HttpRequestConfig { Host = _fx.BaseUri, PathComponents = { "system", "errors" } }, post.Completed, null, post.Failed);
+
+            Assert.Equal(201, post.Result.ResponseStatus);
+            Assert.Contains("resourceUrl", post.Result.Data.ToString(Encoding.UTF8));
+        }
+
+        [Fact]
+        public void HttpClient_FailedRequest_IsNoLongerCountedAsRunning()
+        {
+            var done = new Callback<IHttpResponseInfo>();
+            var doneConfig = new HttpRequestConfig { Host = _fx.BaseUri, PathComponents = { "version" } };
+            new HttpClient().Get(doneConfig, done.Completed, null, done.Failed);
+            Assert.Equal(200, done.Result.ResponseStatus);
+
+            var failed = new Callback<IHttpResponseInfo>();
+            var failedConfig = new HttpRequestConfig { Host = _fx.BaseUri, PathComponents = { "blobs", "never-stored" } };
+            new HttpClient().Get(failedConfig, failed.Completed, null, failed.Failed);
+
+            Assert.Equal(404, failed.Error.ResponseInfo.ResponseStatus);
+            Assert.Equal(doneConfig.ConcurrentRequestCount, failedConfig.ConcurrentRequestCount);
+        }
+
+        [Fact]
         public async System.Threading.Tasks.Task UploadedReportContent_CanBeReadBackFromBlobStorage()
         {
             var content = new ContentService(_fx.BaseUri)
