@@ -61,7 +61,8 @@ namespace Zallevia.EditorSDK.Data
 		protected override void Dispose(bool disposing)
 		{
 			IComponentChangeService cs = (IComponentChangeService)this.GetService(typeof(IComponentChangeService));
-			cs.ComponentRemoving -= new ComponentEventHandler(this.Component_Removing);
+			if(cs != null)
+				cs.ComponentRemoving -= new ComponentEventHandler(this.Component_Removing);
 			base.Dispose(disposing);
 		}
 		
