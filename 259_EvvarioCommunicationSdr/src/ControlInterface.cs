@@ -191,8 +191,8 @@ namespace Evvario.Communication.Sdr {
                 }
                 return this.__mElem;
             }
-            // The kind is always updated. The element is replaced only for the float and int kinds
-            // and is left as is otherwise.
+            // The kind is always updated. The float and int kinds store the value; every other kind
+            // stores an empty TSdrVoid, which Write then encodes.
             set {
                 switch (amKind) {
                     case TRepSysMsgParamKind.eRepSysFloatParam:
@@ -206,6 +206,9 @@ namespace Evvario.Communication.Sdr {
                     case TRepSysMsgParamKind.eRepSysRealParam:
                     case TRepSysMsgParamKind.eRepSysUINT64Param:
                         this.__mElem = ((int)(value));
+                        break;
+                    default:
+                        this.__mElem = (new TSdrVoid());
                         break;
                 }
                 this.mKind = amKind;

@@ -199,8 +199,8 @@ namespace Evvario.Communication.Sdr
 		}
 		                                       
 		/// <summary>
-		/// The setter stores the payload only for the stack and register kinds. For any other kind
-		/// it changes just the tag and leaves the previous payload in place.
+		/// The setter stores the payload for the stack and register kinds. For any other kind
+		/// it stores an empty TSdrVoid, which Write then encodes.
 		/// </summary>
 		public object this [TIecRtVarLocationEnum alocation]  
 		{                                     
@@ -227,6 +227,9 @@ namespace Evvario.Communication.Sdr
 				        break;
 				    case TIecRtVarLocationEnum.eIecRtLocRegister:
 				        __mElem = (TIecRtRegisterVarInfo) value;
+				        break;
+				    default:
+				        __mElem = new TSdrVoid ();
 				        break;
 				}                                   
 				// The tag is set after the payload, so an InvalidCastException above leaves both
@@ -293,12 +296,15 @@ namespace Evvario.Communication.Sdr
 			}                                   
 			set
 			{                                   
-				// Only size 0 stores the value, so assigning with a nonzero size keeps the old
-				// payload and changes just the size.
+				// Only size 0 stores the value; a nonzero size stores an empty TSdrVoid, which
+				// Write then encodes.
 				switch (asize)
 				{                                   
 				    case 0:
 				        __mElem = (string) value;
+				        break;
+				    default:
+				        __mElem = new TSdrVoid ();
 				        break;
 				}                                   
 				size = asize;
@@ -394,11 +400,14 @@ namespace Evvario.Communication.Sdr
 			}                                   
 			set
 			{                                   
-				// As with the other unions, an unmatched kind updates only the tag.
+				// As with the other unions, an unmatched kind stores an empty TSdrVoid.
 				switch (aderefKind)
 				{                                   
 				    case TIecRtDerefKindEnum.eIecRtOpenArrayDeref:
 				        __mElem = (TIecRtOpenArray) value;
+				        break;
+				    default:
+				        __mElem = new TSdrVoid ();
 				        break;
 				}                                   
 				derefKind = aderefKind;
