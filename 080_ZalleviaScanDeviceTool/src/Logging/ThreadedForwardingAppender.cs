@@ -69,20 +69,22 @@ namespace Zallevia.Scan.DeviceTool.Logging
         {
             _run = true;
 
-            while (_run)
+            bool draining = true;
+            while (draining)
             {
                 LoggingEvent[] toProcess;
 
                 lock (_messageQueue)
                 {
-                    if (_messageQueue.Count == 0)
+                    if (_messageQueue.Count == 0 && _run)
                         Monitor.Wait(_messageQueue);
                     toProcess = _messageQueue.ToArray();
                     _messageQueue.Clear();
+                    draining = _run;
                 }
 
-                if (!_run)
-                    return;
+                if (toProcess.Length == 0)
+                    continue;
 
                 lock (_syncRoot)
                 {

@@ -27,9 +27,9 @@ namespace Zallevia.FunctionTool.DeviceServices.Eng
                 return (T)(object)apTopology;
 
             // Supports ComponentGraphData or any base type of it; other unrelated T yields
-            // default.
+            // default, as does a topology without devices.
             if (typeof(T).IsAssignableFrom(typeof(ComponentGraphData)))
-                return (T)(object)CreateApTopologyGraph(apTopology).ExportData();
+                return (T)(object)CreateApTopologyGraph(apTopology)?.ExportData();
 
             return default(T);
         }

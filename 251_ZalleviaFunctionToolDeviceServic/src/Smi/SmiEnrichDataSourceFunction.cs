@@ -97,7 +97,7 @@ public class SmiEnrichDataSourceFunction : SmiFunction, IEnrichDataSource2
                 // match.
                 var catalogItem = descriptionNode.DeviceDescriptions.Items
                     .OrderByDescending(dd => dd.ReleaseDate).SelectMany(dd => dd.CatalogItems.Safe())
-                    .FirstOrDefault(catalogItem => catalogItem.MainEngineeringComponent.Product.PartNumber.Equals(_device.ProductId));
+                    .FirstOrDefault(catalogItem => catalogItem.MainEngineeringComponent?.Product?.PartNumber?.Equals(_device.ProductId) == true);
                 // Name and Type get the same fallback chain as in IOLinkDevice.
                 _device.Name = _device.Type = catalogItem?.MainEngineeringComponent.Product.OrderCode ?? descriptionNode.Name.Text.UIValue ?? Resources.DeviceServices_Unknown;
                 return true;
