@@ -14,6 +14,7 @@ using Zallevia.Connection.Contract.Scan;
 using Zallevia.DeviceServices;
 using Zallevia.FunctionTool.DeviceServices.Eng;
 using Zallevia.FunctionTool.DeviceServices.Manifest;
+using Zallevia.FunctionTool.DeviceServices.Smi;
 
 namespace SuiteData.Tests
 {
@@ -111,6 +112,26 @@ namespace SuiteData.Tests
                 _standIn.Service.DeviceFound -= OnFound;
             }
             lock (found) return found.ToList();
+        }
+
+        [Fact]
+        public async Task AnIoLinkMasterIsScannedAgainAfterACancelledScan()
+        {
+            // a master address that is no IP address: the scan does not connect and ends as not connected
+            var scan = new SmiSubScanFunction("io-master", "0");
+            Task<IEnumerable<IDevice>> cancelled;
+            using (var source = new CancellationTokenSource())
+            {
+                source.Cancel();
+                cancelled = scan.ScanDevicesAsync(source.Token);
+                await Assert.ThrowsAnyAsync<OperationCanceledException>(() => cancelled);
+            }
+
+            // once the cancelled scan is cleared, the next call starts a scan of its own
+            Task<IEnumerable<IDevice>> next = null;
+            Assert.True(SpinWait.SpinUntil(() => (next = scan.ScanDevicesAsync(CancellationToken.None)) != cancelled, 10000));
+            var refused = await Assert.ThrowsAsync<InvalidOperationException>(() => next);
+            Assert.Equal(Zallevia.FunctionTool.DeviceServices.Properties.Resources.DeviceServices_SmiNotConnected, refused.Message);
         }
 
         [Fact]
