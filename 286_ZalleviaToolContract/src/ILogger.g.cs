@@ -37,9 +37,11 @@ namespace Zallevia.Tool.Contract
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.DebugAsync(message, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<bool>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
         
@@ -57,9 +59,11 @@ namespace Zallevia.Tool.Contract
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.DebugAsync(message, exception, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<bool>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
         
@@ -76,9 +80,11 @@ namespace Zallevia.Tool.Contract
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.InfoAsync(message, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<bool>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
         
@@ -96,9 +102,11 @@ namespace Zallevia.Tool.Contract
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.InfoAsync(message, exception, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<bool>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
         
@@ -115,9 +123,11 @@ namespace Zallevia.Tool.Contract
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.WarnAsync(message, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<bool>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
         
@@ -135,9 +145,11 @@ namespace Zallevia.Tool.Contract
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.WarnAsync(message, exception, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<bool>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
         
@@ -154,9 +166,11 @@ namespace Zallevia.Tool.Contract
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.ErrorAsync(message, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<bool>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
         
@@ -174,9 +188,11 @@ namespace Zallevia.Tool.Contract
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.ErrorAsync(message, exception, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<bool>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
         
@@ -193,9 +209,11 @@ namespace Zallevia.Tool.Contract
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.FatalAsync(message, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<bool>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
         
@@ -213,9 +231,11 @@ namespace Zallevia.Tool.Contract
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.FatalAsync(message, exception, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
-              return null;
+              var failedSource = new System.Threading.Tasks.TaskCompletionSource<bool>();
+              failedSource.SetException(ex);
+              return failedSource.Task;
             }
         }
 

@@ -41,7 +41,7 @@ namespace Zallevia.ToolSuite.MyPSToRemove
                 }
             }
 
-            Task.Delay(2500);
+            Task.Delay(2500).Wait();
 
             return pi;
         }
@@ -61,7 +61,7 @@ namespace Zallevia.ToolSuite.MyPSToRemove
                 }
             }
 
-            Task.Delay(2500);
+            Task.Delay(2500).Wait();
 
             return pi;
         }
@@ -75,14 +75,14 @@ namespace Zallevia.ToolSuite.MyPSToRemove
             foreach (var product in products)
             {
                 ret.Add(product);
-                Task.Delay(50);
+                Task.Delay(50).Wait();
             }
             return ret;
         }
 
         public static int GetProductCount()
         {
-            Task.Delay(2500);
+            Task.Delay(2500).Wait();
 
             return products.Count;
         }

@@ -129,7 +129,8 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet
             CurrentFWVar.ClearReleaseNotes();
             CurrentFWVar.ClearModuleCodes();
             var fc = new FirmwareContainer(0, CurrentFWVar);
-            fc.LoadData(file.CreateStream(), null, Zallevia.Common.Xml.Uri.Empty);
+            using (var stream = file.CreateStream())
+                fc.LoadData(stream, null, Zallevia.Common.Xml.Uri.Empty);
             CurrentFWVar = (FirmwareVar)fc.FirmwareVars[0];
         }
 
