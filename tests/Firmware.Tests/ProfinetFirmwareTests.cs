@@ -132,5 +132,66 @@ namespace Firmware.Tests
                 Assert.False(manager.BeginDownload());
             }
         }
+
+        [Fact]
+        public void A_failed_load_does_not_fail_the_connect_and_a_download_ends_the_connection()
+        {
+            var (container, image) = MakeContainer(new Zallevia.Firmware.CPX_FB33.FirmwareFileManager(), "CPX-FB33", "2,3");
+            var notAContainer = Path.Combine(Path.GetDirectoryName(container), "notes.txt");
+            File.WriteAllText(notAContainer, "no firmware here");
+            using (var node = new CpxProfinetNode("CPX-FB33", NodeProfile.CpxBusNode))
+            using (var manager = new Zallevia.Firmware.CPX_FB33.FirmwareManager())
+            {
+                Assert.False(manager.LoadFirmware(new FileDataReader(notAContainer), true));
+                Assert.Equal(0, manager.Connect("127.0.0.1", false, out var device));
+                Assert.Equal("1A2B3C4D", device.SerialNumber);
+
+                Assert.True(manager.LoadFirmware(new FileDataReader(container), false));
+                Assert.Equal(0, Download(manager).Error);
+                // the library closes the device after the download; a next one needs a new connect
+                Assert.False(manager.DeviceIsConnected);
+                Assert.False(manager.BeginDownload());
+                Assert.Equal(0, manager.Connect("127.0.0.1", false, out _));
+                Assert.Equal(0, Download(manager).Error);
+                Assert.Equal(image, node.FlashedImage);
+            }
+        }
+
+        private sealed class RecordingReader : FileDataReader
+        {
+            public readonly System.Collections.Generic.List<Stream> Opened = new System.Collections.Generic.List<Stream>();
+
+            public RecordingReader(string path) : base(path)
+            {
+            }
+
+            public override Stream CreateStream()
+            {
+                var stream = base.CreateStream();
+                Opened.Add(stream);
+                return stream;
+            }
+        }
+
+        [Fact]
+        public void Container_header_skips_unknown_arrays_and_loading_closes_the_file()
+        {
+            var (container, _) = MakeContainer(new Zallevia.Firmware.CPX_FB33.FirmwareFileManager(), "CPX-FB33", "2,3");
+            using (var manager = new Zallevia.Firmware.CPX_FB33.FirmwareManager())
+            {
+                var reader = new RecordingReader(container);
+                Assert.True(manager.LoadFirmware(reader, true), manager.LastError);
+                Assert.True(manager.LoadFirmware(reader, false), manager.LastError);
+                Assert.Equal(2, reader.Opened.Count);
+                Assert.All(reader.Opened, stream => Assert.False(stream.CanRead));
+
+                // a header with an array this version does not know, before the fields it does know
+                var xml = File.ReadAllText(container);
+                File.WriteAllText(container, xml.Replace("<S N=\"SWRevision\" V=\"V2.1.0\"",
+                    "<A N=\"Variants\"><C N=\"Variant0\"><S N=\"Name\" V=\"B\" /></C></A><S N=\"SWRevision\" V=\"V2.2.0\""));
+                Assert.True(manager.LoadFirmware(new FileDataReader(container), true), manager.LastError);
+                Assert.Equal("V2.2.0", manager.GetReleaseSWRevision());
+            }
+        }
     }
 }
