@@ -68,6 +68,8 @@ namespace Zallevia.ToolSuite.Core.FlexDoc
                         {
                             reader.Read();
                             string value = reader.Value as string;
+                            if (value == null)
+                                throw new DocumentException("Format version is not a string.");
                             stream.Position = 0; // After this we dont need the stream, but if we add logic around this method later it should load from the beginning
                             return value;
                         }

@@ -29,8 +29,10 @@ namespace Zallevia.Common.Contract.Net {
 			remoteCompletionSource.Task.ContinueWith ((System.Threading.Tasks.Task<Zallevia.Common.Contract.IResult<Zallevia.Common.Contract.Net.IIpConnection>> t) => cancellationTokenRegistration.Dispose ());
 			}
 			return remoteCompletionSource.Task;
-		} catch (NullReferenceException) {
-		return null;
+		} catch (NullReferenceException ex) {
+		TaskCompletionSource<Zallevia.Common.Contract.IResult<Zallevia.Common.Contract.Net.IIpConnection>> faultedSource = new TaskCompletionSource<Zallevia.Common.Contract.IResult<Zallevia.Common.Contract.Net.IIpConnection>> ();
+		faultedSource.SetException (ex);
+		return faultedSource.Task;
 	}
 	}
 	public System.Threading.Tasks.Task<Zallevia.Common.Contract.IResult> DisconnectAsync (System.Guid connectionId)
@@ -40,8 +42,10 @@ namespace Zallevia.Common.Contract.Net {
 			remoteCompletionSource = new GeneratedTypesCompletionSource<Zallevia.Common.Contract.IResult> (_serviceLibrary);
 			_remoteObject.DisconnectAsync (connectionId, remoteCompletionSource);
 			return remoteCompletionSource.Task;
-		} catch (NullReferenceException) {
-		return null;
+		} catch (NullReferenceException ex) {
+		TaskCompletionSource<Zallevia.Common.Contract.IResult> faultedSource = new TaskCompletionSource<Zallevia.Common.Contract.IResult> ();
+		faultedSource.SetException (ex);
+		return faultedSource.Task;
 	}
 	}
 	public Zallevia.Common.Contract.Net.ConnectionState GetState (System.Net.IPEndPoint address)

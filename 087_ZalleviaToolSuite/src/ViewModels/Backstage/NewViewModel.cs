@@ -83,21 +83,18 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage {
 			ProgressDialogViewModel closeProgress = new ProgressDialogViewModel {
 				Caption = Resources.Suite_ClosingProject,
 			};
-			await DialogService.ShowProgressDialogAsync(closeProgress);
-			// The progress dialog is closed even if closing the project throws; a refused close
-			// leaves the current project open.
+			// The progress dialog is closed and the flag reset even if closing the project throws;
+			// a refused close leaves the current project open.
 			try {
+				await DialogService.ShowProgressDialogAsync(closeProgress);
 				if (await _projectBackstageViewModel.CloseProjectProcedure()) {
 					ProjectManager.CreateNewCurrentProject();
 					BackstageViewModel.IsBackstageVisible = false;
 				}
 			} finally {
+				_isCreatingNewProject = false;
 				closeProgress.FireCompleted();
 			}
-
-			// Not reset when the close procedure throws, so after such a failure further
-			// new-project requests return early.
-			_isCreatingNewProject = false;
 		}
 
 		public override void OnNavigateToItem() {
