@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 using Zallevia.Data;
@@ -37,6 +38,31 @@ namespace Firmware.Tests
             }
             using (var empty = new FirmwareManager())
                 Assert.Equal(ConnectError.NoFirmwareLoaded, empty.Connect("/dev/ttyS0", false, "CPX-FB13", 202, 0, out _, out _));
+        }
+
+        [Fact]
+        public void Firmware_information_in_another_language_keeps_the_current_language()
+        {
+            var file = Path.Combine(PackageFiles.Folder(), "fb13-notes.fww");
+            var firmware = FirmwareVar.CreateFB13ApplicationTemplate();
+            firmware.AddReleaseNote("EN", "Profibus start-up fixed");
+            firmware.AddReleaseNote("DE", "Profibus-Anlauf behoben");
+            firmware.AddDataItem("S00F000068656C6C6F202020202000003C");
+            var container = new FirmwareContainer();
+            container.AddFirmwareVar(firmware);
+            container.SaveCompactData(file);
+
+            using (var manager = new FirmwareManager())
+            {
+                Assert.True(manager.LoadFirmware(new FileDataReader(file), false), manager.LastError);
+                manager.Language = "EN";
+
+                manager.GetFirmwareInformation(new Dictionary<string, object>(), out _, out var shortInformation, out _, "DE");
+
+                Assert.Equal("Profibus-Anlauf behoben", shortInformation);
+                Assert.Equal("EN", manager.Language);
+                Assert.Equal("Profibus start-up fixed", manager.GetReleaseDescription());
+            }
         }
     }
 }

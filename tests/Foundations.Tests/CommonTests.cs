@@ -140,6 +140,13 @@ namespace Foundations.Tests
             Assert.ThrowsAny<DocumentException>(() => manager.OpenDocument(Json("{\"Name\":")));
             Assert.Throws<CorruptDocumentException>(() => manager.OpenDocument(Json("{\"Name\" 1")));
         }
+
+        [Fact]
+        public void RejectsANumericFormatVersionAsADocumentError()
+        {
+            var manager = new ProjectManager();
+            Assert.Throws<DocumentException>(() => manager.OpenDocument(Json("{\"FormatVersion\":1.0,\"Name\":\"x\"}")));
+        }
     }
 
     public class DeviceSettings : XmlDocumentSerializer<DeviceSettings>

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Xunit;
 using Zallevia.Scan.Protocol.NFSNetscan;
@@ -85,6 +87,32 @@ namespace Scan.Tests
                 var ex = Assert.Throws<BroadcastMessageException>(() => devices[0].UpdateNetworkProperties(wrong, 2, 1));
                 Assert.Equal(1, ex.ErrorCode);
                 Assert.Equal(IpMode.Dchp, (IpMode)standIn.Devices[0].IpMode);
+            }
+        }
+
+        [Fact]
+        public void Network_settings_update_releases_its_socket_when_the_reply_does_not_parse()
+        {
+            using (var standIn = new StandIn())
+            using (var other = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                var device = Scan(standIn)[0];
+                // Another UDP service answers the request with a datagram that is no NFS Netscan reply.
+                Scanner.Destination = (IPEndPoint)other.Client.LocalEndPoint;
+                IPEndPoint sender = null;
+                var answered = other.ReceiveAsync().ContinueWith(t =>
+                {
+                    sender = t.Result.RemoteEndPoint;
+                    var reply = Encoding.ASCII.GetBytes("no netscan reply");
+                    other.Send(reply, reply.Length, sender);
+                });
+
+                Assert.False(device.UpdateNetworkProperties(new IpConfiguration(device) { IpMode = IpMode.Dchp }, 2, 1));
+                answered.Wait();
+
+                // The request's socket is closed, so the adapter address it was bound to can be bound again exclusively.
+                using (var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp) { ExclusiveAddressUse = true })
+                    socket.Bind(sender);
             }
         }
 

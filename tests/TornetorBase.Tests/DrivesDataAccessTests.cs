@@ -67,6 +67,45 @@ namespace TornetorBase.Tests
         }
 
         [Fact]
+        public void WithoutALoadVoltageTheMotorSpeedComesFromTheDatabase()
+        {
+            Row("motdat", new Dictionary<string, object>
+            {
+                { "MOT_NAME", "DC-1" }, { "NUMMER", 18 }, { "MOT_TYP", 1 }, { "POL_PAAR", 1 }, { "INDUKTION", 0.002 }, { "WIDERSTAND", 1.0 },
+                { "NENNSTROM", 3.0 }, { "DREH_MAX", 4000 }, { "SPITZ_MOM", 0.4 }, { "TRAEG_ROTO", 1.0 }, { "K_EMK", 0.02 }, { "DREHM_KONS", 0.08 },
+                { "STROM_MAX", 9.0 }, { "P_CUR", 1.0 }, { "T_CUR", 1.0 }, { "T_MES", 0.25 }, { "MRO", 0.01 }, { "MRN", 0.001 }
+            });
+            using (var access = new DataAccessManager(database))
+            {
+                access.OpenDatabase();
+                Assert.Equal(6000, access.QueryMotor("SERVO-1", 0, 0.9).MaximumVelocity);
+                Assert.Equal(4000, access.QueryMotor("DC-1", 0, 0).MaximumVelocity);
+            }
+        }
+
+        [Fact]
+        public void ZeroLengthOfABeltAxisCountsTheStrokeReserveOfBothEnds()
+        {
+            Filled("sap_cacos", new Dictionary<string, object> { { "TYPECODE", "ELGR-TB-35-%%" }, { "CACOS_DB", 301 } });
+            Filled("zyldat", new Dictionary<string, object> { { "NUMMER", 301 }, { "ACHS_DB", 31 }, { "MEC_TYP", 4 }, { "HUB_RES_AD", 10 }, { "L_STP_AD", 5 } });
+            Filled("achdat", new Dictionary<string, object> { { "NUMMER", 31 }, { "WIRK_DURCH", 40 }, { "LAENG_L13", 20 }, { "LAENG_L14", 30 } });
+            using (var access = new DataAccessManager(database))
+            {
+                access.OpenDatabase();
+                AxisData axis = access.QueryAxis("ELGR-TB", "", 35);
+                Assert.Equal(301, axis.AxisNumber);
+                Assert.Equal((4 * (20 + 30 + 10 + 5) + Math.PI * 40) / 1000, axis.ZeroLength, 9);
+            }
+        }
+
+        /// <summary>A row with the given values, every other field 0.</summary>
+        private void Filled(string table, IDictionary<string, object> values)
+        {
+            string[] header = File.ReadAllLines(Path.Combine(database, table + ".csv"))[0].Split(';');
+            Row(table, header.ToDictionary(h => h, h => values.TryGetValue(h, out object value) ? value : 0));
+        }
+
+        [Fact]
         public void CurrentControllerIsTunedFromTheQueriedData()
         {
             using (var access = new DataAccessManager(database))
