@@ -108,6 +108,26 @@ namespace CmxrComm.Tests
         }
 
         [Fact]
+        public void ProgramEditor_IndentsABlankLineAfterAnOpeningKeyword()
+        {
+            EditControl program = OpenProgram();
+            program.InsertText(3, 1, "\t\t\n");
+            program.GoTo(3, 3);
+            Raise(program.EdtCode, "OnKeyUp", new KeyEventArgs(Keys.Enter));
+            Assert.Equal("\t", program.GetLineText(3));
+        }
+
+        [Fact]
+        public void VariableEditor_OpensAFileWithADeclarationItCannotRead()
+        {
+            folders.Write(folders.ProjectsPath, "Demo.tt", "Main.tid", "i : DINT\r\nj DINT\r\n");
+            editor.LoadVariableFile(new FileInfo(Path.Combine(folders.ProjectsPath, "Demo.tt", "Main.tid")));
+            // The declarations are parsed when the compile timer's results come in.
+            System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return ((Editor)editor).CurrentElement.UserVariables.Count > 0; }, 30000);
+            Assert.Equal(new[] { "i" }, ((Editor)editor).CurrentElement.UserVariables.Select(v => v.Name));
+        }
+
+        [Fact]
         public void CopyPasteAxesAndReservedNames_GoThroughTheEditorInterface()
         {
             OpenProgram();
