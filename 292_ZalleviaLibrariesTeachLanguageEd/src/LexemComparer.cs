@@ -171,8 +171,12 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
 						    return 0;
 						}
 					}
-				    // Reached when x is VariableLocal or another variable kind. It returns 0 for
-				    // any y, even a system or global variable with the same start token.
+				    // Reached when x is VariableLocal or another variable kind. It ranks after
+				    // system and global variables, a local one also after project variables.
+				    if(ly.FormatName.StartsWith("VariableSystem") || ly.FormatName.StartsWith("VariableGlobal"))
+				        return 1;
+				    if(lx.FormatName.StartsWith("VariableLocal") && ly.FormatName.StartsWith("VariableProject"))
+				        return 1;
 				    return 0;
 				}
                 else if (ly.FormatName.StartsWith("Callable"))
