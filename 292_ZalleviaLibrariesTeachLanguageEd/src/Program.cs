@@ -403,7 +403,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
 
 				// The "_global" scope is offered everywhere except in the variable editor of the
 				// global project itself.
-				if (!projectName.Equals("_global.tt") || editorState == Editor.EditorState.PROGRAM)
+				if (!projectName.Equals("_global.tt") || element == LexemManager.Element.ProgElement)
 				{
 					parentedEntity = new FTLParsedEntity(null, "_global", STR_KEY_SCOPE, STR_KEY_SCOPE, this.Translate("Editor_Project"));
 					globalLex = createRootLexem("_global", String.Empty, FormatType.Custom, true);
