@@ -159,9 +159,8 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
 
 
 			int cpIndex = text.IndexOf("$$cp$$");
-			// A $$cp$$ at index 0 is not treated as a cursor mark; that snippet takes the else
-			// branch and keeps the marker text.
-			if (cpIndex > 0) {
+			// A $$cp$$ anywhere in the snippet, including index 0, marks the cursor.
+			if (cpIndex >= 0) {
 				string beforeCPText = text.Substring(0, cpIndex);
 				text = prefixBreaks + text.Remove(cpIndex, 6) + postfixBreaks;
 
@@ -174,10 +173,14 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
 					}
 				}
 				// The column becomes the distance from the last line break before the marker, plus
-				// the indentation that line will get.
+				// the indentation that line will get, or plus the current column on the same line.
 				cpIndex -= lastbreak;
 
-				cpIndex += leadingTabs + leadingSpaces;
+				if (lines == 0) {
+					cpIndex += offset;
+				} else {
+					cpIndex += leadingTabs + leadingSpaces;
+				}
 				pasteCursorLocation = new Point(cpIndex + 1, CurrentLine + lines);
 			} else {
 				int lastbreak = 0;
