@@ -56,22 +56,22 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
             foreach (XmlNode item in itemElements)
             {
                 // The array is sized by the child count of the item, not by the number of
-                // languages. An item with fewer children than the language index can throw
-                // IndexOutOfRangeException, and text nodes or comments add to the count.
+                // languages. The array grows when a language index is past its end, and text
+                // nodes or comments add to the count.
                 string[] arr = new string[item.ChildNodes.Count];
 
                 foreach (XmlNode child in item.ChildNodes)
                 {
                     // Only children with exactly two attributes are read; all others leave their
                     // slot null, and Translate then falls back to EN.
-                    if (child.Attributes.Count == 2)
+                    if (child.Attributes != null && child.Attributes.Count == 2)
                     {
                         // check if first attribute is a language name
                         string lang;
                         string langText;
 
                         // make sure file can contain translations in different orders
-                        if (child.Attributes[0].Name.Equals("Language"))
+                        if (child.Attributes[0].Name.Equals("Name") || child.Attributes[0].Name.Equals("Language"))
                         {
                             // Language codes are upper-cased here and in SetLanguage, so "de" and
                             // "DE" match.
@@ -100,6 +100,10 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
                         }
 
                         // create translation array
+                        if (index >= arr.Length)
+                        {
+                            Array.Resize(ref arr, index + 1);
+                        }
                         arr[index] = langText;
                     }
                 }
