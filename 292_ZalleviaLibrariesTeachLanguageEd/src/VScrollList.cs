@@ -239,8 +239,10 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
                 this.vScrollBar.ValueChanged -= new EventHandler(vScrollBar_ValueChanged);
 
                 this.vScrollBar.Visible = false;
-                this.Controls.Remove(this.vScrollBar);
+                VScrollBar removedScrollBar = this.vScrollBar;
+                this.Controls.Remove(removedScrollBar);
                 this.vScrollBar = null;
+                removedScrollBar.Dispose();
             }
         }
 
