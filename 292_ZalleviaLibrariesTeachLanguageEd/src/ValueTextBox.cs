@@ -414,7 +414,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
                         return true;
                 }
             }
-            else if(this.usedRegexExpressions.Contains(this.integerExpr))
+            else if(this.usedRegexExpressions.Contains(this.integerExpr) || this.usedRegexExpressions.Contains(this.hexaExpr) || this.usedRegexExpressions.Contains(this.binaryExpr))
             {
                 if(val > absoluteMaxInt || val < absoluteMinInt)
                 {
