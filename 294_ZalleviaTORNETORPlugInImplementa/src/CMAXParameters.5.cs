@@ -373,7 +373,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 
             public class RotativeImperial
             {
-                public const Int32 Default = 1;
+                public const Int32 Default = 0;
                 public const Int32 Minimum = -73756;
                 public const Int32 Maximum = 73756;
             }
