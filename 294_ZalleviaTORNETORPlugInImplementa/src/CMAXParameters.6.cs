@@ -1406,7 +1406,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 
             public class RotativeImperial
             {
-                public const int Default = 0;
+                public const int Default = 4;
 
                 public const int Minimum = 4;
 
