@@ -56,7 +56,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 					"{MassWithoutWorkPiece}" + ", " +
 					"{CMAX.Axis[GetAxisIndex(this)].ApplicationData.Defaults.WorkPieceMass}" + ", " +
 					"{CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}" + ", " +
-					"{CMAX.Axis[{Runtime.OnlineAxisIndex}].ApplicationData.SupplyPressure}" + ")"
+					"{CMAX.Axis[GetAxisIndex(this)].ApplicationData.SupplyPressure}" + ")"
 					, calcFactory);
        		}
 
