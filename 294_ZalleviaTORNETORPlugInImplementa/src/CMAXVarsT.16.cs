@@ -203,11 +203,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX {
                 base.DoInit(calcFactory);
 
                 // MassInfo is recomputed from the axis settings of this record's axis, its own
-                // AuxiliaryMass and IsDefaultMass; the supply pressure is taken from the online
-                // axis index rather than from GetAxisIndex(this), so it follows whichever axis is
-                // online. Because it is always derived, it is never saved (see its SaveMode in the
+                // AuxiliaryMass and IsDefaultMass; the supply pressure is taken from the same
+                // axis through GetAxisIndex(this), like the other axis settings.
+                // Because it is always derived, it is never saved (see its SaveMode in the
                 // constructor).
-                this.massInfo.AddExpression("GetMassInfoDefault({CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.SystemOfUnitsTable}, {CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Diameter}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.FittingPosition}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.MassWithoutWorkPiece}, {AuxiliaryMass}, {CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}, {CMAX.Axis[{Runtime.OnlineAxisIndex}].ApplicationData.SupplyPressure}, {IsDefaultMass})", calcFactory);
+                this.massInfo.AddExpression("GetMassInfoDefault({CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.SystemOfUnitsTable}, {CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Diameter}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.FittingPosition}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.MassWithoutWorkPiece}, {AuxiliaryMass}, {CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.SupplyPressure}, {IsDefaultMass})", calcFactory);
                 // Number must stay at or below 64 only when the device lacks the drive-records
                 // extension and the record is initialized; an uninitialized record passes whatever
                 // its number. The check runs only while the firmware compatibility check is
