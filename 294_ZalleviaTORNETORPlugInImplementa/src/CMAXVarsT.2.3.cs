@@ -128,7 +128,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
 					"{CMAX.Axis[GetAxisIndex(this)].ApplicationData.MassWithoutWorkPiece}" + ", " +
 					"{AuxiliaryMass}" + ", " +
 					"{CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}" + ", " +
-					"{CMAX.Axis[{Runtime.OnlineAxisIndex}].ApplicationData.SupplyPressure}" + ", " +
+					"{CMAX.Axis[GetAxisIndex(this)].ApplicationData.SupplyPressure}" + ", " +
 					"{IsDefaultAuxiliaryMass}" + ")"
 					, calcFactory);
 			}
