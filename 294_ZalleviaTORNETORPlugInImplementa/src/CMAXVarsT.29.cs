@@ -77,8 +77,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
                     public class Item32InitData : ctComplexData
                     {
                         /// <summary>
-                        /// In this entry the display text and the PairKey come from different
-                        /// fields. Anything that matches entries should use the PairKey field.
+                        /// The display text (ShortName) and the PairKey come from different
+                        /// fields, though both read SPOS.HALT here. Anything that matches entries
+                        /// should use the PairKey field.
                         /// </summary>
                         public Item32InitData()
                         {
@@ -96,7 +97,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
                             ((ctSimpleData) base.Items[2]).Name = "IsChecked";
                             ((ctSimpleData) base.Items[2]).Value = "false";
                             ((ctSimpleData) base.Items[3]).Name = "ShortName";
-                            ((ctSimpleData) base.Items[3]).Value = "SPOS.LIFE";
+                            ((ctSimpleData) base.Items[3]).Value = "SPOS.HALT";
                             ((ctSimpleData) base.Items[4]).Name = "PhysicalValue";
                             ((ctSimpleData) base.Items[4]).Value = "Trace.Parameter.StatusSignal.SPOS.HALT";
                             ((ctSimpleData) base.Items[5]).Name = "PhysicalType";
