@@ -36,9 +36,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Comm
             try
             {
                 fileReader = new IO::StreamReader(file);
-                // The reader is closed in finally, which also closes this base stream, so the
-                // stream kept here is already closed.
-                m_FileStream = fileReader.BaseStream;
+                // The reader is closed in finally, which also closes its base stream, so the
+                // file content is kept in a separate stream.
+                m_FileStream = new IO::MemoryStream(IO::File.ReadAllBytes(file));
             }
             finally
             {
@@ -137,6 +137,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Comm
 						throw new ArgumentException("Wrong next block number!");
 					}
 				}
+			}
+			catch (ArgumentException) 
+			{
+				throw;
 			}
 			catch (Exception ex) 
 			{
