@@ -22,8 +22,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Comm
         private FileNumber m_FileNumber;
         private IO::Stream m_FileStream;
         /// <summary>
-        /// Set to false only in OnRunWorkerCompleted, and never reset, so a failed download makes
-        /// later Download calls on this instance return false too.
+        /// Set to false in OnRunWorkerCompleted and reset to true at the start of each download,
+        /// so every Download call reports only its own outcome.
         /// </summary>
         private bool result = true;
 
@@ -152,6 +152,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Comm
             m_FileNumber = fileNumber;
 			m_FileStream = stream;
         	
+            result = true;
             Execute();
             // Execute runs the worker and completion handler before returning, so result already
             // holds the outcome.
