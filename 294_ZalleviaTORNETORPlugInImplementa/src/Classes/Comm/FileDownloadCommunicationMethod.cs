@@ -148,7 +148,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Comm
             int retryCount = 0;
             // S finishes the transfer and can take long, for example while firmware is written. On
             // failure, F queries the status and S is retried up to RetryCount times, but only
-            // while a firmware download is still reported; other failures end the loop silently.
+            // while a firmware download is still reported. A firmware download no longer reported
+            // has ended (FlashFirmware then checks that the new firmware runs); other failures end
+            // the transfer with an error.
             do {
                 retry = false;
                 try {
@@ -164,6 +166,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Comm
                             retry = true; 
                             retryCount++;
                         }
+                    }
+                    if (!retry && (this.FileNumber != FileNumber.Firmware || statusResponse.IsFileTransferRunning)) {
+                        Worker.StopUndefinedDuration();
+                        throw new OpenCommException("Error during finish file transfer.", DriverErrorClassification.Internal);
                     }
                 }
             } while (retry);
@@ -203,6 +209,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Comm
                         // Continues from the block the controller reports as next; the loop's ++i
                         // brings i back to that number.
                         i = statusResponse.NextBlockNumber - 1;
+                        memStream.Position = (long)statusResponse.NextBlockNumber * PackageSize;
                         continue;
                     } catch (Exception ex1) {
                         logger.Error("Error during gettting file transfer status.", ex1);
