@@ -199,6 +199,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Comm
                     throw new OpenCommException("Transmission failure occurred!");            
             }
 
+          if (retryCount == FileUploadCommunicationMethod.MaxUploadPackageRetryCount)
+            throw new OpenCommException("Transmission failure occurred!");
+          retryCount++;
+
           // j is not advanced, so the same package is requested again.
           continue;
         }
