@@ -201,6 +201,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Comm
             }
             else
             {
+                this.SuspendAsyncCalls();
+                this.CMAXCommManager.GlobalVariables.SuspendValueChangedEvents();
+
                 // On resume the table is loaded from the saved substitution file instead of being
                 // tested again, so that file must exist.
                 ProgressedFileTransfer.ReplacementTable = GenerateReplacementTableWorker.GetExistingReplacmentTable(
