@@ -51,6 +51,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Comm
         {
             int i = 0;
             CBUScontrolChars = controlChars;
+            Array.Resize(ref inData, size);
             gvCI_ReStuff(inData, out outData);
             i = outData.Length;
             return i;
@@ -68,6 +69,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Comm
             int n = 0;
             int j = 0;
             byte[] tmpData = new byte[(size * 2)];
+            inData = (byte[])inData.Clone();
             for (i = 0; i < size; i++)
             {
                 inData[i] = (byte)(255 - inData[i]);
