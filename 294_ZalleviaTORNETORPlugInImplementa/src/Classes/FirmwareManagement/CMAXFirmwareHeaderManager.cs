@@ -135,8 +135,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.FirmwareManagement
             {
                 try
                 {                            
-                    // Every file in the source folder is verified and copied; the first failure
-                    // stops the loop and any remaining files are skipped.
+                    // Every file in the source folder is verified and copied; a file of wrong format
+                    // is skipped, any other failure stops the loop and is passed on to the caller.
                     string[] fileNames = Directory.GetFiles(sourcePath);
 
                     foreach (string fileName in fileNames) 
@@ -146,7 +146,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.FirmwareManagement
                         {
                             // OpenDocument throws on an invalid file, so an invalid file is never
                             // copied.
-                            this.OpenDocument(fileName);
+                            try
+                            {
+                                this.OpenDocument(fileName);
+                            }
+                            catch (DocumentException de)
+                            {
+                                DocumentManager.logger.ErrorFormat("Project firmware file has wrong format because of '{0}'.", de, de.Message);
+                                continue;
+                            }
                             
                             if (!Directory.Exists(destinationPath)) Directory.CreateDirectory(destinationPath);
                             
@@ -158,7 +166,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.FirmwareManagement
                 }
                 catch (Exception e) 
                 {
-                    DocumentManager.logger.ErrorFormat("Project firmware file has wrong format because of '{0}'.", e, e.Message);
+                    DocumentManager.logger.ErrorFormat("Project firmware files are not restored because of '{0}'.", e, e.Message);
+                    throw;
                 }
             }
         }
@@ -191,8 +200,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.FirmwareManagement
                 }
                 catch (Exception e) 
                 {
-                    // A failure stops further deletions and is only logged; callers are not told.
+                    // A failure stops further deletions, is logged and is passed on to the caller.
                     DocumentManager.logger.ErrorFormat("Files are not deleted because of '{0}'.", e, e.Message);
+                    throw;
                 }
             }
         }
