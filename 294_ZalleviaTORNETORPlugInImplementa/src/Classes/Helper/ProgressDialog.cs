@@ -37,11 +37,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Helper {
 
 			this.progressDescriptionLabel.Translate = false;
 			this.lblTime.Translate = false;
+			startTime = DateTime.Now;
 			
 		}
 
 		protected override void Dispose(bool disposing) {
 			base.Hide();
+			if (disposing && components != null) {
+				components.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
@@ -216,7 +220,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Helper {
 		private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
 			log.Log(LogLevel.Verbose, "Calling RunWorkerCompleted.");
 			if (RunWorkerCompletedMethod != null) {
-				RunWorkerCompletedMethod(sender, new RunWorkerCompletedEventArgs(null, doWorkException, e.Cancelled));
+				RunWorkerCompletedMethod(sender, new RunWorkerCompletedEventArgs(null, e.Error ?? doWorkException, e.Cancelled));
 			}
 			log.Log(LogLevel.Verbose, "Closing progess dialog.");
 			ThreadSaveQueuedClose(DialogResult.OK);
