@@ -252,8 +252,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.MotionManagement
                         }
 
                         // Cyclic polling is suspended only after the flag is changed locally, and
-                        // resumed after read-back; if a communication call throws, the resume is
-                        // skipped.
+                        // resumed after read-back, also when a communication call throws.
                         SuspendCyclicAsyncCalls();
 
                         logger.Debug("Write output data");
@@ -268,6 +267,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.MotionManagement
                     catch (CommunicationMethodExecutionException e)
                     {
                         //do not throw this exception for reset ENABLE flag
+                        ResumeCyclicAsyncCalls();
                     }
                 }
                 // Disabling also aborts the current motion state outside communicationLock; Abort
@@ -333,6 +333,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.MotionManagement
                     catch (CommunicationMethodExecutionException e)
                     {
                         //do not throw this exception for acknowledge faults
+                        ResumeCyclicAsyncCalls();
                     }
                 }
             }
