@@ -59,8 +59,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.PNU
             using (StreamReader sr = new StreamReader(importFilePath, Encoding.UTF8))
             {
                 // Only the header line is used to detect the separator. An empty file gives null
-                // here, and the Split call then throws.
+                // here, and an empty list is returned.
                 string value = sr.ReadLine();
+                if (value == null)
+                {
+                    return importList;
+                }
                 // Used when no candidate splits the header into exactly four fields.
                 char currentSeparator = ';';
                 foreach (char currentSep in PNUExportManager.GetSeparators())
