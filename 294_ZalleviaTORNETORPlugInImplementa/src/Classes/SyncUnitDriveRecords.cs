@@ -340,7 +340,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes
 					if ( !iCMAX.CMAX.Axis[this.axisIndex].PositionTable[this.row].IsDefaultForceTolerance.Value )
 						svs.Add( new SynchronizedVariable( translations.DriveRecordsToleranceCaption.ID, iCMAX.CMAX.Axis[this.axisIndex].PositionTable[this.row].Tolerance.Force.FullName, UnitTypeManager.GetForceUnitType( this.axisIndex ), SyncAction.Write ) );
 					else if ( compareVariableCollection != null && !iCMAXCompare.CMAX.Axis[this.axisIndex].PositionTable[this.row].IsDefaultForceTolerance.Value )
-						svs.Add( new SynchronizedVariable( translations.DriveRecordsToleranceCaption.ID, iCMAX.CMAX.Axis[this.axisIndex].ApplicationData.Defaults.PositionControl.Tolerance.FullName, UnitTypeManager.GetForceUnitType( this.axisIndex ), SyncAction.Write ) );
+						svs.Add( new SynchronizedVariable( translations.DriveRecordsToleranceCaption.ID, iCMAX.CMAX.Axis[this.axisIndex].ApplicationData.Defaults.ForceControl.Tolerance.FullName, UnitTypeManager.GetForceUnitType( this.axisIndex ), SyncAction.Write ) );
 					break;
 			}
 			svs.Add( new SynchronizedVariable( translations.DriveRecordsVelocityMonitoringCaption.ID, iCMAX.CMAX.Axis[this.axisIndex].PositionTable[this.row].VelocityMonitoring.FullName, null, SyncAction.Write ) );
