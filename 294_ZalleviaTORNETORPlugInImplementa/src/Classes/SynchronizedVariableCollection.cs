@@ -44,6 +44,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes
 		}
 		
 		/// <summary>
+		/// Drops the name of a removed variable from the list of names
+		/// </summary>
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			base.OnRemoveComplete(index, value);
+			this.variableNames.Remove(((SynchronizedVariable)value).VariableName);
+		}
+
+		/// <summary>
+		/// Empties the list of names when the collection is cleared
+		/// </summary>
+		protected override void OnClearComplete()
+		{
+			base.OnClearComplete();
+			this.variableNames.Clear();
+		}
+
+		/// <summary>
 		/// Holds the array of variable names
 		/// </summary>
 		private readonly ArrayList variableNames = new ArrayList();
