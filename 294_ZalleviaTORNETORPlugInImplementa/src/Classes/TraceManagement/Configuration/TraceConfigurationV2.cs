@@ -71,7 +71,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.TraceManagement.Co
                 var traceVariables = new TraceVariableCollection();
                 // Each entry is a 16-bit id only, without TORNETORInfo. Unknown ids are added as null
                 // entries, which makes Add throw.
-                for (byte i = 1; i <= numberOfTraceVariables; i++)
+                for (int i = 1; i <= numberOfTraceVariables; i++)
                 {
                     traceVariables.Add(TraceVariableLibrary.GetTraceVariableById(reader.ReadUInt16BE()));
                 }
