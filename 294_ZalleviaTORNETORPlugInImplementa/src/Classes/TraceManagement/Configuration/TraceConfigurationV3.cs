@@ -69,9 +69,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.TraceManagement.Co
  
                 stream.Position = HeaderLength;
                 var traceVariables = new TraceVariableCollection();
-                // A byte loop counter is safe here because the count is itself a byte, so i never
-                // needs to exceed 255.
-                for (byte i = 1; i <= numberOfTraceVariables; i++)
+                // An int loop counter is used so that i can exceed 255 and the loop ends
+                // even when the count is 255.
+                for (int i = 1; i <= numberOfTraceVariables; i++)
                 {
                     var traceVariable = TraceVariableLibrary.GetTraceVariableById(reader.ReadUInt16BE());
                     // An id missing from the library yields null, and this line then throws.
