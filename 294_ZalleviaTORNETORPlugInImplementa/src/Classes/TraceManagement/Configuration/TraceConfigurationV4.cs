@@ -108,14 +108,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.TraceManagement.Co
                 SetLeadTime(reader.ReadUInt32BE());
                 SetFollowUpTime(reader.ReadUInt32BE());
                 SetDownSampleMultiplier(reader.ReadByte());
+                // This count byte is read right after DownSampleMultiplier, where Save writes it;
+                // both methods must be changed together.
+                var numberOfTraceVariables = reader.ReadByte();
                 SetAutostart(reader.ReadByte());
                 ParameterRecordingOptions = reader.ReadByte();
                 MaskSpsInputData = reader.ReadUInt64BE();
                 MaskSpsOutputData = reader.ReadUInt64BE();
-                // This count byte is read after the masks, but Save writes it right after
-                // DownSampleMultiplier. The offsets therefore differ between reading and writing;
-                // both methods must be changed together.
-                var numberOfTraceVariables = reader.ReadByte();
  
                 // Jumps to the stored header length so that any padding or extra header bytes are
                 // skipped before the variable list.
@@ -123,7 +122,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.TraceManagement.Co
                 var traceVariables = new TraceVariableCollection();
                 // Each entry is a 16-bit id plus 32-bit TORNETORInfo, 6 bytes. An id missing from the
                 // library gives null, and setting TORNETORInfo on it then throws.
-                for (byte i = 1; i <= numberOfTraceVariables; i++)
+                for (int i = 1; i <= numberOfTraceVariables; i++)
                 {
                     var traceVariable = TraceVariableLibrary.GetTraceVariableById(reader.ReadUInt16BE());
                     // The returned library object itself is changed here, so TORNETORInfo is shared
