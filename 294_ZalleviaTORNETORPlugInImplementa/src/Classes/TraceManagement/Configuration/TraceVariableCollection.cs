@@ -51,9 +51,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.TraceManagement.Co
         public void Add(TraceVariable variable)
         {
             List.Add(variable);
-            // Hashtable.Add throws on a duplicate id or a null variable. In that case the item is
-            // already in List, and the two get out of step.
-            m_traceVariables.Add(variable.Id, variable);
+            // Hashtable.Add throws on a duplicate id. In that case the item is taken out of List
+            // again, so the two stay in step.
+            try
+            {
+                m_traceVariables.Add(variable.Id, variable);
+            }
+            catch
+            {
+                InnerList.RemoveAt(InnerList.Count - 1);
+                throw;
+            }
         }
  
         /// <summary>
