@@ -197,7 +197,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.TraceManagement.Da
                                     value = 0;
                                 }
 
-                                values.Add(value);
+                                if (values.Count > index) values[values.Count - 1] = value;
+                                else values.Add(value);
                             }
                         }
                         // Holds the last value up to blocks times recording rate plus one samples;
@@ -221,7 +222,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.TraceManagement.Da
                                     value = 0;
                                 }
 
-                                values.Add(value);
+                                if (values.Count > index) values[values.Count - 1] = value;
+                                else values.Add(value);
                             }
                         }
                         FillValuesTillIndex(d4.TraceBlocksCount * traceData.RecordingRate + 1, values);
@@ -418,11 +420,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.TraceManagement.Da
         /// </summary>
         public static int GenerateRandomNumber(int maxValue)
         {
-            RandomNumberGenerator generator = RandomNumberGenerator.Create();
-            byte[] bytes = new byte[4];
-            generator.GetBytes(bytes);
-            int random = BitConverter.ToInt32(bytes, 0);
-            return Math.Abs(random % maxValue);
+            using (RandomNumberGenerator generator = RandomNumberGenerator.Create())
+            {
+                byte[] bytes = new byte[4];
+                generator.GetBytes(bytes);
+                int random = BitConverter.ToInt32(bytes, 0);
+                return Math.Abs(random % maxValue);
+            }
         }
     }
 }
