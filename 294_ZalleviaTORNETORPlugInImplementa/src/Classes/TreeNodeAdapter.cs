@@ -103,6 +103,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes
             }
         }
 
+        private void UnregisterMassInfoParameter(ComplexVar parameter)
+        {
+            if (parameter == null)
+                return;
+            foreach (Variable var in parameter)
+            {
+                if (var.GetType() == typeof(CMAXVarsT.TypeMassInfoT))
+                {
+                    var.ValueChanged -= this.parameter_ValueChanged;
+                }
+                else
+                    this.UnregisterMassInfoParameter(var as ComplexVar);
+            }
+        }
+
         private void parameter_ValueChanged(object sender, EventArgs e)
         {
             this.UpdateTreeNodeImage();
@@ -187,14 +202,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes
         /// </summary>
         public void Dispose()
         {
-            // Only the handlers added in the constructor are removed; the nested mass-info
-            // handlers stay attached.
+            // The handlers added in the constructor, including the nested mass-info handlers,
+            // are removed.
             if ((pageParameters != null) && (pageParameters.Length != 0))
             {
                 foreach (var par in pageParameters)
                 {
                     par.ValidChanged -= OnValidChanged;
                     par.ValueChanged -= OnValueChanged;
+                    this.UnregisterMassInfoParameter(par as ComplexVar);
                 }
             }
             if (afterSelect != null)
