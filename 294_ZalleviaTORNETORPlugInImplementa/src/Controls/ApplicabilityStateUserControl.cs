@@ -76,10 +76,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls {
 		protected override void OnPaint(PaintEventArgs e) {
 			base.OnPaint(e);
 			switch (State) {
-				case ApplicabilityState.Optimal   : DrawIcon(e.Graphics, new Icon(Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.TORNETOR.PlugInImplementation.CMAX.EmbeddedResources.Optimal.ico")    , 16, 16)); break;
-				case ApplicabilityState.Usable	  : DrawIcon(e.Graphics, new Icon(Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.TORNETOR.PlugInImplementation.CMAX.EmbeddedResources.Usable.ico")    , 16, 16)); break;
-				case ApplicabilityState.Incompatible:	DrawIcon(e.Graphics, new Icon(Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.TORNETOR.PlugInImplementation.CMAX.EmbeddedResources.Incompatible.ico"), 16, 16)); break;
-				case ApplicabilityState.Unknown	  : DrawIcon(e.Graphics, new Icon(Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.TORNETOR.PlugInImplementation.CMAX.EmbeddedResources.Unknown.ico")  , 16, 16)); break;
+				case ApplicabilityState.Optimal   : DrawResourceIcon(e.Graphics, "Zallevia.TORNETOR.PlugInImplementation.CMAX.EmbeddedResources.Optimal.ico"); break;
+				case ApplicabilityState.Usable	  : DrawResourceIcon(e.Graphics, "Zallevia.TORNETOR.PlugInImplementation.CMAX.EmbeddedResources.Usable.ico"); break;
+				case ApplicabilityState.Incompatible:	DrawResourceIcon(e.Graphics, "Zallevia.TORNETOR.PlugInImplementation.CMAX.EmbeddedResources.Incompatible.ico"); break;
+				case ApplicabilityState.Unknown	  : DrawResourceIcon(e.Graphics, "Zallevia.TORNETOR.PlugInImplementation.CMAX.EmbeddedResources.Unknown.ico"); break;
+			}
+		}
+		
+		private void DrawResourceIcon(Graphics g, string resourceName) {
+			using (System.IO.Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName))
+			using (Icon icon = new Icon(stream, 16, 16)) {
+				DrawIcon(g, icon);
 			}
 		}
 		
