@@ -28,9 +28,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
         public CMAXColumnStyle(CMAXColumnStyle source)
             : base(source)
         {
-            // The copy constructor also calls Init, so caption, mapping name and width copied from
-            // source are reset to the defaults; callers must set them again after copying.
+            // The copy constructor also calls Init, then restores caption, mapping name and width
+            // from source so the copy matches its source.
             Init();
+            base.Caption = source.Caption;
+            base.MappingName = source.MappingName;
+            base.Width = source.Width;
         }
 
         /// <summary>
