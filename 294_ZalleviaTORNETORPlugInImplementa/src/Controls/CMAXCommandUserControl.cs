@@ -747,8 +747,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
                 // The write-access links are cleared before forcing the buttons off, so the linked
                 // variable cannot re-enable download or sync while the drive is offline. They are
                 // set again on the next online update.
-                this.downloadButton.EnabledVar = null;
-                this.syncButton.EnabledVar = null;
+                this.downloadButton.EnabledVarLink = null;
+                this.syncButton.EnabledVarLink = null;
                 this.downloadButton.Enabled = false;
                 this.uploadButton.Enabled = false;
                 this.syncButton.Enabled = false;
