@@ -206,11 +206,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
             try
             {
                 // single parameter
-                String name = ((DataCell)grid[this.FocusPosition.Row, this.FocusPosition.Column]).Variable.Name;
-                if (name == "Position" || name == "Force")
+                DataCell dataCell = grid[this.FocusPosition.Row, this.FocusPosition.Column] as DataCell;
+                if (dataCell == null || dataCell.Variable == null)
+                {
+                    return false;
+                }
+                String name = dataCell.Variable.Name;
+                if ((name == "Position" || name == "Force") && dataCell.Variable.Parent != null)
                 {
                     // subvariable
-                    name = ((DataCell)grid[base.FocusPosition.Row, base.FocusPosition.Column]).Variable.Parent.Name;
+                    name = dataCell.Variable.Parent.Name;
                     if (name == "Velocity" || name == "Tolerance")
                     {
                         return true;
@@ -248,11 +253,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
         {     
             Assembly asm = Assembly.GetExecutingAssembly();
 
-            System.IO.Stream stream = asm.GetManifestResourceStream(name);         
-            Icon imageIcon = new Icon(stream);
-            Bitmap bitmap = imageIcon.ToBitmap();
+            using (System.IO.Stream stream = asm.GetManifestResourceStream(name))
+            using (Icon imageIcon = new Icon(stream))
+            {
+                Bitmap bitmap = imageIcon.ToBitmap();
 
-            return bitmap;
+                return bitmap;
+            }
         }
 
         private void Selection_InsertRow(object sender, EventArgs e)
