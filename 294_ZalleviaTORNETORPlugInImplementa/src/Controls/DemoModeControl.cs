@@ -66,11 +66,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 			get { return demoModeParameter; }
 			set
 			{
+				if(demoModeParameter != null)
+				{
+					TypeDemoModeT.SequenceListT oldList = demoModeParameter.SequenceList.GetVar();
+					if(oldList != null)
+						oldList.ValueChanged -= DemoModeSequenceList_ValueChanged;
+				}
 				demoModeParameter = value;
 
 				// Replaces the repeat link that InitSP sets to axis 0, so the check box follows
 				// whichever demo mode parameter was assigned last.
 				cbxRepeat.CheckedVarLink = (Variable)demoModeParameter.RepeatSequence;
+
+				TypeDemoModeT.SequenceListT newList = demoModeParameter.SequenceList.GetVar();
+				if(newList != null)
+				{
+					newList.ValueChanged -= DemoModeSequenceList_ValueChanged;
+					newList.ValueChanged += DemoModeSequenceList_ValueChanged;
+				}
 
 				LoadSequenceItems();
 			}
@@ -409,6 +422,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 			if(selectedPositionTableEntry != null)
 				((Variable)selectedPositionTableEntry.GetVar()).ValueChanged -=
 					new EventHandler(SelectedPositionTableEntry_ValueChanged);
+			if(demoModeParameter != null)
+			{
+				TypeDemoModeT.SequenceListT sequenceList = demoModeParameter.SequenceList.GetVar();
+				if(sequenceList != null)
+					sequenceList.ValueChanged -= DemoModeSequenceList_ValueChanged;
+			}
 
             // Handlers are detached before the base cleanup, while Params can still be reached.
             base.CleanupSP();
@@ -438,6 +457,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 			ServiceProvider.RegCommandHandler("SetPositionFocusCommand",
 				new CommandEventHandler(SetPositionFocus));
 
+			TypeDemoModeT.SequenceListT sequenceList = demoModeParameter.SequenceList.GetVar();
+			if(sequenceList != null)
+			{
+				sequenceList.ValueChanged -= DemoModeSequenceList_ValueChanged;
+				sequenceList.ValueChanged += DemoModeSequenceList_ValueChanged;
+			}
+
 			// load sequence items from parameters
 			LoadSequenceItems();
 			// update controls state
@@ -463,6 +489,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 
 			ServiceProvider.UnregCommandHandler("SetPositionFocusCommand",
 				new CommandEventHandler(SetPositionFocus));
+
+			if(demoModeParameter != null)
+			{
+				TypeDemoModeT.SequenceListT sequenceList = demoModeParameter.SequenceList.GetVar();
+				if(sequenceList != null)
+					sequenceList.ValueChanged -= DemoModeSequenceList_ValueChanged;
+			}
 		}
 
 		//*********************************************************************
@@ -861,8 +894,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 		{
 			// Entry names are translated text, so the entries are rebuilt to show the new
 			// language.
+			int index = lbxSequenceList.SelectedIndex;
 			lbxSequenceList.Items.Clear();
 			LoadSequenceItems();
+			if(index >= 0 && index < lbxSequenceList.Items.Count)
+				lbxSequenceList.SelectedIndex = index;
 		}
 
 		//*********************************************************************
@@ -970,10 +1006,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 					new EventHandler(SelectedPositionTableEntry_ValueChanged);
 
 			// attach handler for new selected position talbe item
-			selectedPositionTableEntry = Params.CMAX.Axis[0].PositionTable
-				[Params.CMAX.Axis[0].Plugin.IndexPositionTable.Value];
-			((Variable)selectedPositionTableEntry.GetVar()).ValueChanged +=
-				new EventHandler(SelectedPositionTableEntry_ValueChanged);
+			selectedPositionTableEntry = null;
+			int positionIndex = Params.CMAX.Axis[0].Plugin.IndexPositionTable.Value;
+			if(positionIndex >= 0)
+			{
+				selectedPositionTableEntry = Params.CMAX.Axis[0].PositionTable[positionIndex];
+				((Variable)selectedPositionTableEntry.GetVar()).ValueChanged +=
+					new EventHandler(SelectedPositionTableEntry_ValueChanged);
+			}
 		}
 
 		//*********************************************************************
