@@ -130,6 +130,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
             Params.Drives.Device.Status.WarningDescription.ValueChanged -= this.WarningDescription_ValueChanged;
             this.ServiceProvider.TransTable.LanguageChanged -= this.TransTable_LanguageChanged;
             this.deviceStateUserControl.ControllerEnabledChanged -= this.deviceStateUserControl_ControllerEnabledChanged;
+            this.deviceStateUserControl.OptionalCheckBoxChangeRequested -= this.deviceStateUserControl_OptionalCheckBoxChangeRequested;
 
             // Complement
             base.CleanupSP();
