@@ -117,7 +117,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
             }
             else
             {
-                Clipboard.SetDataObject(null);
+                Clipboard.Clear();
             }
         }
 
