@@ -344,15 +344,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
           // column order matches the one InitializeColumns builds.
           InsertColumnStyle(9, textBoxColumnStyleForceRamp);
           InsertColumnStyle(10, unitColumnStyleForceRampUnit);
-          // This loop goes from 0 to RowsCount - 2. Row 0 is skipped by the range check, and the
-          // last grid row is never updated here. The same bounds are used in InitializeGrid.
-          for (int row = 0; row < RowsCount -1; row++)
+          // This loop goes from 0 to RowsCount - 1. Row 0 is skipped by the range check. The same
+          // bounds are used in InitializeGrid.
+          for (int row = 0; row < RowsCount; row++)
           {
             UpdateForceColumns(row);
           }
         }
         else
-        if (ColumnsCount == 13)
+        if (Params.CMAX.Axis[AxisIndex].DisableForce.Value && ColumnsCount == 13)
         {
           RemoveColumnStyle(textBoxColumnStyleForceRamp);
           RemoveColumnStyle(unitColumnStyleForceRampUnit);
@@ -449,7 +449,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
           SetCustomUnitVModel(5, 7, 9, 11);
 
           // Update the grid
-          for (int row = 0; row < RowsCount - 1; row++)
+          for (int row = 0; row < RowsCount; row++)
           {
             UpdateDriveProfileColumns(row);
             UpdateForceColumns(row);
