@@ -194,7 +194,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
                 //
                 // Condition locked depending on step condition
                 //
-                this.LockCell(row, 7, stepConditionIsNo);
+                this.LockCell(row, 4, stepConditionIsNo);
             }
         }
         #endregion
