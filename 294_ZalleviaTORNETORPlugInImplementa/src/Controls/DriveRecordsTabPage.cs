@@ -42,6 +42,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 
 		private CMAXTable grid;
 		private int axisIndex = 0;
+		private bool positionTableHandlersAttached = false;
 
 		private System.ComponentModel.IContainer components;
 
@@ -179,7 +180,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 		{
 			get { return axisIndex; }
 			set {
+				if (positionTableHandlersAttached)
+				{
+					SetPositionTableHandlers(false);
+					CleanupGrid();
+				}
 				axisIndex = value;
+				if (positionTableHandlersAttached)
+				{
+					positionTableParameterManager = new PositionTableParameterManager(ServiceProvider, AxisIndex);
+					SetPositionTableHandlers(true);
+				}
 
 				//init grid
 				if (ServiceProvider != null)
@@ -270,8 +281,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 		{
 			base.InitSP();
 
-			// The manager is bound to the axis at this moment and is not rebuilt when AxisIndex
-			// changes later.
+			// The manager is bound to the axis at this moment; the AxisIndex setter rebuilds it for
+			// a later axis.
 			positionTableParameterManager = new PositionTableParameterManager(ServiceProvider, AxisIndex);
 
 			//init grid
@@ -290,6 +301,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 				Params.CMAX.Axis[AxisIndex].PositionTable[i].GetVar().ValueChanged += PositionTableEntry_ValueChanged;
 				Params.CMAX.Axis[AxisIndex].PositionTable[i].GetVar().ValidChanged += PositionTableEntry_ValidChanged;
 			}
+			positionTableHandlersAttached = true;
 
 			this.grid.VScrollPositionChanged += OnGridVScrollPositionChanged;
 			this.grid.Columns.ColumnWidthChanged += OnColumnWidthChanged;
@@ -322,6 +334,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 				Params.CMAX.Axis[AxisIndex].PositionTable[i].GetVar().ValueChanged -= PositionTableEntry_ValueChanged;
 				Params.CMAX.Axis[AxisIndex].PositionTable[i].GetVar().ValidChanged -= PositionTableEntry_ValidChanged;
 			}
+			positionTableHandlersAttached = false;
 			
 			this.grid.VScrollPositionChanged -= OnGridVScrollPositionChanged;
 			this.grid.Columns.ColumnWidthChanged -= OnColumnWidthChanged;
@@ -334,6 +347,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 			ServiceProvider.TransTable.LanguageChanged -= TransTableLanguageChanged;
 						
 			base.CleanupSP();
+		}
+
+		private void SetPositionTableHandlers(bool attach)
+		{
+			for (int i = 0; i < Params.CMAX.Axis[AxisIndex].PositionTable.GetCount(); i++)
+			{
+				CMAXVarsT.ITypePositionTableItemT item = Params.CMAX.Axis[AxisIndex].PositionTable[i];
+				if (attach)
+				{
+					item.Number.ValueChanged += Number_ValueChanged;
+					item.StepCondition.ValueChanged += StepCondition_ValueChanged;
+					item.GetVar().ValueChanged += PositionTableEntry_ValueChanged;
+					item.GetVar().ValidChanged += PositionTableEntry_ValidChanged;
+				}
+				else
+				{
+					item.Number.ValueChanged -= Number_ValueChanged;
+					item.StepCondition.ValueChanged -= StepCondition_ValueChanged;
+					item.GetVar().ValueChanged -= PositionTableEntry_ValueChanged;
+					item.GetVar().ValidChanged -= PositionTableEntry_ValidChanged;
+				}
+			}
 		}
 
 		public void SelectRow(int index)
@@ -790,9 +825,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 
 		private void DataModelCell_Clearing(object sender, CellEventArgs e)
 		{
-			// SelectedRow counts the header row, so grid row 1 maps to position table item 0. With
-			// no selection SelectedRow is -1 and the index becomes -2.
-			Zallevia.EditorSDK.Data.Variable v = Params.CMAX.Axis[AxisIndex].PositionTable[SelectedRow - 1].GetVar();
+			// The cell's grid row counts the header row, so grid row 1 maps to position table item 0.
+			Zallevia.EditorSDK.Data.Variable v = Params.CMAX.Axis[AxisIndex].PositionTable[((SourceGrid2.Cells.Real.Cell)e.Cell).Row - 1].GetVar();
 
 			// ensure that ValueChanged events does not occur until both cells have been cleared.  If not
 			// both cells are cleared, there is a problem validating min and max.
@@ -803,8 +837,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 		{
 			SourceGrid2.Cells.Real.Cell cell = (SourceGrid2.Cells.Real.Cell)e.Cell;
 			
-			Variable displayEnable = Params.CMAX.Axis[AxisIndex].PositionTable[SelectedRow - 1].DisplayEnable;
-			Variable v = Params.CMAX.Axis[AxisIndex].PositionTable[SelectedRow - 1].GetVar();
+			Variable displayEnable = Params.CMAX.Axis[AxisIndex].PositionTable[cell.Row - 1].DisplayEnable;
+			Variable v = Params.CMAX.Axis[AxisIndex].PositionTable[cell.Row - 1].GetVar();
 			
 			// test if last column
 			if (cell.Column == cell.Grid.ColumnsCount - 1
@@ -815,7 +849,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 			{
 				// Clearing the last column while more than one column is selected, on an active
 				// item, deletes the whole position table item rather than leaving it half cleared.
-				positionTableParameterManager.DeletePositionTableItem(SelectedRow - 1);
+				positionTableParameterManager.DeletePositionTableItem(cell.Row - 1);
 			}
 			
 			// causes validation of all job variables
