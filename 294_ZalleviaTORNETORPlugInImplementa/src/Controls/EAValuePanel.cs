@@ -256,6 +256,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
             set
             {
                 txtByte1.Enabled = value;
+                txtByte2.Enabled = value;
+                txtByte3.Enabled = value;
+                txtByte4.Enabled = value;
+                txtByte5_8.Enabled = value;
                 UpdateLayout();
             }
         }
