@@ -197,7 +197,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
         /// </summary>
         private void UpdateInfoVisibility()
         {
-            this.linkLabelInfo.Visible = (m_info != string.Empty) && this.applicabilityState.Visible;
+            this.linkLabelInfo.Visible = !string.IsNullOrEmpty(m_info) && this.applicabilityState.Visible;
         }
         #endregion
 
