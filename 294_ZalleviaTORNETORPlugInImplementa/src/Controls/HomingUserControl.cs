@@ -344,7 +344,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
         // enable operation events
         private void EnableOperation_ValueChanged(object sender, EventArgs e)
         {
-            UpdateButton();
+            if (this.InvokeRequired)
+                this.Invoke((MethodInvoker)this.UpdateButton);
+            else
+                this.UpdateButton();
         }
 
         // motion events
