@@ -33,8 +33,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
             set
             {
                 icon = value;
-                bitmap.Dispose();
-                bitmap = icon.ToBitmap();
+                if (bitmap != null)
+                {
+                    bitmap.Dispose();
+                }
+                bitmap = icon != null ? icon.ToBitmap() : null;
                 this.Refresh();
             }
         }
@@ -79,6 +82,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
         {
             base.OnPaint(e);
 
+            if (icon == null)
+            {
+                return;
+            }
+
             Graphics g = e.Graphics;
 
             if (Enabled)
@@ -109,7 +117,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 
                 // The bitmap is owned by this control, so it is released here, alongside the
                 // designer components.
-                bitmap.Dispose();
+                if (bitmap != null)
+                {
+                    bitmap.Dispose();
+                }
             }
 
             base.Dispose(disposing);
