@@ -514,6 +514,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 		private void MassValidChanged(object sender, EventArgs e)
 		{
 			UpdateButtons();
+			OnMassInfoChanged();
 		}
 
 		private void MotionModeValueChanged(object sender, EventArgs e)
@@ -585,7 +586,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 					if (motionMode == CMAXVarsT.MotionModeEnum.Identifying)
 					{
 						btnStartIdentification.ImageIndex = 1;
-						btnStartIdentification.Enabled = isMassValid;
+						btnStartIdentification.Enabled = true;
 					}
 					else
 					{
