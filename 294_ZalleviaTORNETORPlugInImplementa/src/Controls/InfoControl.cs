@@ -29,6 +29,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 
         #region Original
         private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
         #endregion
 
         public InfoControl()
