@@ -142,11 +142,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
             {
                 // The bitmap only gives a Graphics to measure with, and its size does not limit
                 // the result.
-                Bitmap b = new Bitmap(175, 175);
-                Graphics g = Graphics.FromImage(b);
                 SizeF retSize = new SizeF();
-
-                retSize = MeasureStringExtended(g, Text, Font, Width);
+                using (Bitmap b = new Bitmap(175, 175))
+                using (Graphics g = Graphics.FromImage(b))
+                {
+                    retSize = MeasureStringExtended(g, Text, Font, Width);
+                }
                 // Only Height is changed, and Width stays fixed as the wrap limit.
                 Height = (int)retSize.Height;
 
