@@ -494,7 +494,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
                     }
                     else if (mode == CMAXVarsT.MotionModeEnum.MovingManual)
                     {
-                        btnStart.Enabled = true;
+                        btnStart.Enabled = Params.Runtime.ManualMoveData.Position.Valid;
                         btnStop.Enabled = true;
                         btnSingleStepLeft.Enabled = false;
                         btnSingleStepRight.Enabled = false;
