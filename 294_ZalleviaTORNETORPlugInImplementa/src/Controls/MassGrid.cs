@@ -27,8 +27,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
     }
 
     /// <summary>
-    /// Visual model that draws an orange border and sets a hint tooltip on mass cells whose mass
-    /// info is not Green.
+    /// Visual model that draws an orange border on mass cells whose mass info is not Green, and
+    /// sets a hint tooltip on every valid mass cell.
     /// </summary>
     public class MassVModel : CustomVModel {
         static readonly RectangleBorder MassInfoBorder = new RectangleBorder(new Border(System.Drawing.Color.Orange, 2));
@@ -57,14 +57,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
                 {
                     GridPaint.DrawBorder(e.Graphics, clientRectangle, MassInfoBorder);
 
-                    // The tooltip is only assigned on non-Green cells, so a cell that turns Green
-                    // keeps its previous tooltip text.
+                    // The tooltip is assigned on Green cells too, so a cell that turns Green
+                    // does not keep its previous tooltip text.
                     massCell.ToolTipText = toolTipText;
                 }
                 else
                 {
                     base.DrawCell_Border(cell, cellPosition, e, clientRectangle);
-
+                    massCell.ToolTipText = toolTipText;
                 }
             }
             else
