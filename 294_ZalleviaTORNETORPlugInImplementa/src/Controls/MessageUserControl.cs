@@ -38,6 +38,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
         private Panel panelContent;	
         private MessageTypes messageType;
         private float messageTextFontSize;
+        private Font messageFont;
 
         /// <summary>
         /// Construct a MessageUserControl.
@@ -137,6 +138,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
             // Every call builds a new Font from the stored size. Because of this, a change of
             // either MessageType or MessageTextFontSize also keeps the other one shown. A value
             // outside the enum matches no case and leaves the icon and font as they are.
+            Font font = null;
             switch (messageType)
             {
                 case MessageTypes.Information:
@@ -144,33 +146,44 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
                     // Information, Warning, Error and Question use a regular face; only
                     // CriticalWarning and CriticalError use bold. The icon and the weight of the
                     // text together mark the severity.
-                    this.labelMessage.Font = new Font("Microsoft Sans Serif", this.messageTextFontSize, FontStyle.Regular);
+                    font = new Font("Microsoft Sans Serif", this.messageTextFontSize, FontStyle.Regular);
                     break;
 
                 case MessageTypes.Warning:
                     this.iconbox.Icon = SystemIcons.Warning;
-                    this.labelMessage.Font = new Font("Microsoft Sans Serif", this.messageTextFontSize, FontStyle.Regular);
+                    font = new Font("Microsoft Sans Serif", this.messageTextFontSize, FontStyle.Regular);
                     break;
 
                 case MessageTypes.CriticalWarning:
                     this.iconbox.Icon = SystemIcons.Warning;
-                    this.labelMessage.Font = new Font("Microsoft Sans Serif", this.messageTextFontSize, FontStyle.Bold);
+                    font = new Font("Microsoft Sans Serif", this.messageTextFontSize, FontStyle.Bold);
                     break;
 
                 case MessageTypes.Error:
                     this.iconbox.Icon = SystemIcons.Error;
-                    this.labelMessage.Font = new Font("Microsoft Sans Serif", this.messageTextFontSize, FontStyle.Regular);
+                    font = new Font("Microsoft Sans Serif", this.messageTextFontSize, FontStyle.Regular);
                     break;
 
                 case MessageTypes.CriticalError:
                     this.iconbox.Icon = SystemIcons.Error;
-                    this.labelMessage.Font = new Font("Microsoft Sans Serif", this.messageTextFontSize, FontStyle.Bold);
+                    font = new Font("Microsoft Sans Serif", this.messageTextFontSize, FontStyle.Bold);
                     break;
 
                 case MessageTypes.Question:
                     this.iconbox.Icon = SystemIcons.Question;
-                    this.labelMessage.Font = new Font("Microsoft Sans Serif", this.messageTextFontSize, FontStyle.Regular);
+                    font = new Font("Microsoft Sans Serif", this.messageTextFontSize, FontStyle.Regular);
                     break;
+            }
+
+            if (font != null)
+            {
+                this.labelMessage.Font = font;
+                // A label that already has an equal font keeps it, so the font it no longer
+                // shows is disposed: the previous one, or else the new one.
+                Font unusedFont = (this.labelMessage.Font == font) ? this.messageFont : font;
+                if (unusedFont != null)
+                    unusedFont.Dispose();
+                this.messageFont = this.labelMessage.Font;
             }
         }
 		/// <summary>
@@ -291,7 +304,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
         /// The colour lives on the panel that fills the control, so it shows behind both the icon
         /// and the text.
         /// </summary>
-        [System.ComponentModel.DefaultValue(typeof(Color), "ControlLight")]
+        [System.ComponentModel.DefaultValue(typeof(Color), "Window")]
         [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Visible)]
         public override Color BackColor
         {
