@@ -216,8 +216,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 
         private void Progress_ValueChanged(object sender, System.EventArgs e)
         {
-            // This runs on whatever thread raises Progress.ValueChanged. It is not marshalled like
-            // the motion-mode handler.
+            // This runs on whatever thread raises Progress.ValueChanged, so it is marshalled to the
+            // UI thread like the motion-mode handler.
+            if (InvokeRequired)
+            {
+                this.Invoke(new System.EventHandler(Progress_ValueChanged), sender, e);
+                return;
+            }
             progressBarMovementTestStatus.Value = Params.Runtime.MovementTestData.Progress.Value;
         }
 
