@@ -65,7 +65,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
         /// </summary>
         public Notice Notice
         {
-            set { m_notice = value; }
+            set { m_notice = value; Invalidate(); }
             get { return m_notice; }
         }
 
