@@ -96,9 +96,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
                         // events leave the panel alone.
                         base.ValueVar = null;
                         // Perform cross-thread invoke if needed to ensure the UI update occurs in the right thread
-                        if (!this.IsHandleCreated)
+                        if (!this.IsHandleCreated && Application.MessageLoop)
                         {
-                            // Reading Handle forces the window handle to be created, so the
+                            // On a thread with a message loop, reading Handle forces the window handle to be created, so the
                             // BeginInvoke below can normally be used.
                             IntPtr handle = this.Handle;
                         }
