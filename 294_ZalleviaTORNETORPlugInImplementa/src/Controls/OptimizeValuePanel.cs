@@ -98,7 +98,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
         public string ValueVar
         {
             get { return textBox.ValueVar; }
-            set { textBox.ValueVar = value; }
+            set
+            {
+                UnregisterEvents();
+                textBox.ValueVar = value;
+                RegisterEvents();
+                UpdateButtons();
+            }
         }
 
         public string UnitType
