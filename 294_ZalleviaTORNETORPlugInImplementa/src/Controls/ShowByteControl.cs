@@ -126,6 +126,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
             } 
             set
             {                
+                unLinkEvents();
                 byteVarName = value;
                 if (value == null)
                 {
