@@ -27,7 +27,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
         public UnitColumnStyle(UnitColumnStyle source)
             : base(source)
         {
-
+            m_unitType = source.m_unitType;
         }
         
         /// <summary>
