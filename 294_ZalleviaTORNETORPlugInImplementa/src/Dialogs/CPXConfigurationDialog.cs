@@ -242,8 +242,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
         private void UpdateOkButton()
         {
             //--- ok button only if selected module is CMAX
-            string longName = sCPXConfigurationGrid[selectedModul + 1, 1].DisplayText;
-            if (longName.IndexOf("CMAX") < 0)
+            string shortName = sCPXConfigurationGrid[selectedModul + 1, 1].DisplayText;
+            if (shortName.IndexOf("CMAX") < 0)
             {
                 okayButton.Enabled = false;
             }
