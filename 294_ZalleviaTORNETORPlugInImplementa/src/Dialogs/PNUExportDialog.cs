@@ -229,7 +229,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
             // 
             this.buttonExport.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.buttonExport.Command = null;
-            this.buttonExport.DialogResult = DialogResult.OK;
+            this.buttonExport.DialogResult = DialogResult.None;
             this.buttonExport.Enabled = false;
             this.buttonExport.HelpInfo.Bookmark = "ButtonExport";
             this.buttonExport.Location = new System.Drawing.Point(232, 393);
@@ -313,12 +313,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
             string exportFileName = Params.System.DeviceInstanceName.Value.StringValue;
             sfd.FileName = exportFileName;
 
-            DialogResult result = sfd.ShowDialog();
+            DialogResult result;
+            string selectedFileName;
+            try
+            {
+                result = sfd.ShowDialog();
+                selectedFileName = sfd.FileName;
+            }
+            finally
+            {
+                sfd.Dispose();
+            }
 
             if (result == DialogResult.OK)
             {
                 // Stored in a field because CreateExportConfiguration reads the path from here.
-                this.exportFilePath = sfd.FileName;
+                this.exportFilePath = selectedFileName;
 
                 // Exportiere und zeige Fehler ggf.
                 bool exportResult = false;
@@ -354,6 +364,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
 
                     // The dialog closes after the report, whatever the result. If the user cancels
                     // the file dialog, this dialog stays open.
+                    this.DialogResult = DialogResult.OK;
                     Close();
                 }
             }
