@@ -456,10 +456,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
                 Hashtable childNodes = nodes[node] as Hashtable;
                 bool hasChildren = childNodes != null;
 
-                // The recursive result is assigned, not OR-ed, so a later sibling subtree without
-                // matches resets the flag; the return value then reflects the last subtree visited
-                // plus any page mapped afterwards.
-                if (hasChildren) importAble = this.MapImportItems(childNodes, importItems);
+                // The recursive result is kept per page, so a sibling subtree without matches
+                // does not affect whether an earlier page counts as mapped.
+                bool childrenImportAble = hasChildren && this.MapImportItems(childNodes, importItems);
 
                 IPNUExportable importable = node.DrivesMainPage as IPNUExportable;
                                
@@ -477,7 +476,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
                 // A page is mapped when it has matching items of its own or any mapped descendant;
                 // the mapping then holds only the page's own matches, which can be empty for a
                 // pure parent page.
-                if ((hasChildren && importAble) || items.Count > 0)
+                if (childrenImportAble || items.Count > 0)
                 {
                     this.importItemMapping.Add(importable, items);
                     importAble = true;
