@@ -38,6 +38,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
 		/// </summary>
 		private bool m_defaultHandlingSuspended;
 
+		/// <summary>
+		/// Stores the bitmap shared by the reset buttons and the stream it was read from.
+		/// </summary>
+		private Bitmap m_resetImage;
+		private System.IO.Stream m_resetImageStream;
+
 		private Zallevia.EditorSDK.Forms.CheckBox cbxActive;
 		private ValuePanel vpTolerance;
 		private ValuePanel vpPreselection;
@@ -85,7 +91,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
 
 			// One bitmap is shared by all six reset buttons, and magenta in it becomes
 			// transparent.
-			Bitmap bmpResetImage = (Bitmap)Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.TORNETOR.PlugInImplementation.CMAX.EmbeddedResources.ResetArrow.bmp"));
+			m_resetImageStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.TORNETOR.PlugInImplementation.CMAX.EmbeddedResources.ResetArrow.bmp");
+			Bitmap bmpResetImage = (Bitmap)Image.FromStream(m_resetImageStream);
+			m_resetImage = bmpResetImage;
 			bmpResetImage.MakeTransparent(Color.Magenta);
 			btnResetVelocity.Image = bmpResetImage;
 			btnResetAuxiliaryMass.Image = bmpResetImage;
@@ -109,6 +117,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
 				}
 			}
 			base.Dispose(disposing);
+			if (disposing)
+			{
+				if (m_resetImage != null)
+					m_resetImage.Dispose();
+				if (m_resetImageStream != null)
+					m_resetImageStream.Dispose();
+			}
 		}
 		#endregion
 		#region Designer generated code
@@ -1020,9 +1035,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
 		/// </summary>
 		protected override void OnGotoButton()
 		{
-			// The GoTo button toggles: while positioning it stops, otherwise it commits and
-			// starts.
-			if (Params.Runtime.DeviceStatus.Motion.Mode.Value == CMAXVarsT.MotionModeEnum.Positioning)
+			// The GoTo button toggles: while a positioning run moves it stops, otherwise it
+			// commits and starts.
+			if (Params.Runtime.DeviceStatus.Motion.Mode.Value == CMAXVarsT.MotionModeEnum.Positioning && Params.Runtime.DeviceStatus.Motion.Moving.Value)
 			{
 				StopPositioning();
 			}
@@ -1120,6 +1135,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
 		private void UpdateProfileControls()
 		{
 			// sleep the default handling
+			bool wasSuspended = m_defaultHandlingSuspended;
 			SuspendDefaultHandling();
 
 			// In position mode, setpoint, velocity and tolerance bind to the position variants;
@@ -1224,9 +1240,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
 
 			}
 
-			// Resumed before the colour refresh, so the colours reflect the bits of the new
-			// binding.
-			ResumeDefaultHandling();
+			// Resumed before the colour refresh, unless a caller had suspended it, so the colours
+			// reflect the bits of the new binding.
+			if (!wasSuspended)
+				ResumeDefaultHandling();
 
 			UpdateDefaultColors();
 		}
