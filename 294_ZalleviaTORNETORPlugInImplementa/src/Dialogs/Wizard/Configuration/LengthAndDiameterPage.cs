@@ -440,6 +440,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configurati
             // KS and KSL use plain panels for diameter and lengths. DGCI and DDLI use lists for
             // all three. DNCI, DDPC and DSMI use lists for diameter and sensor but a plain
             // cylinder length. Types not listed keep their current panels.
+            vpCylinderLength.LabelTranslationKey = Translations.ConfigurationCylinderLengthValuePanel.ID;
+            vpSensorLength.LabelTranslationKey = Translations.ConfigurationSensorLengthValuePanel.ID;
             switch (Params.CMAX.Axis[AxisIndex].Device.DeviceHardwareConfiguration.Cylinder.Type.Value)
             {
                 case CMAXVarsT.CylinderTypeEnum.KSL:
@@ -470,7 +472,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configurati
                     break;
                 case CMAXVarsT.CylinderTypeEnum.DSMI:
                     // For DSMI, the length fields are relabelled as swivel angle and sensor
-                    // radius. Those labels are not reset here when the type changes again.
+                    // radius. The default labels are restored before the switch for other types.
                     vpCylinderLength.LabelTranslationKey = Translations.ConfigurationSwivelAngleValuePanel.ID;
                     vpSensorLength.LabelTranslationKey = Translations.ConfigurationSensorRadiusValuePanel.ID;
                     UpdateCustomCylinderDiameter(false);
@@ -751,7 +753,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configurati
             // Only KS lets the user type the rod diameter. DNCI and DDPC show it enabled but
             // read-only here, except where UpdateCustomCylinderDiameter allows editing on a custom
             // diameter.
-            vpPistonRodDiameter.Editable = type == CMAXVarsT.CylinderTypeEnum.KS;
+            var diameterFixed = Params.CMAX.Axis[AxisIndex].Device.DeviceHardwareConfiguration.Cylinder.DiameterFixed.Value;
+            vpPistonRodDiameter.Editable = type == CMAXVarsT.CylinderTypeEnum.KS ||
+                ((type == CMAXVarsT.CylinderTypeEnum.DNCI || type == CMAXVarsT.CylinderTypeEnum.DDPC) &&
+                 diameterFixed == CMAXVarsT.CylinderDiameterFixedEnum.Custom &&
+                 CMAXLogic.IsValidCylinderDiameterFixed(type, diameterFixed));
             vpPistonRodDiameter.Enabled = visible;
             lblPistonRodDiameterImperial.Enabled = visible;
         }
@@ -839,7 +845,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configurati
                           Params.CMAX.Axis[AxisIndex].Device.DeviceHardwareConfiguration.Cylinder.PistonRodDiameter.Value =
                               0;
                           Params.CMAX.Axis[AxisIndex].Device.DeviceHardwareConfiguration.Sensor.Length.Value =
-                              100;
+                              225;
                           break;
                       case CMAXVarsT.CylinderTypeEnum.DNCI:
                           Params.CMAX.Axis[AxisIndex].Device.DeviceHardwareConfiguration.Cylinder.Length.Value =
@@ -984,6 +990,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configurati
             // sensor lengths were both measured.
             var isLinear = Params.CMAX.Axis[AxisIndex].Device.AutoHardwareIdentification.Cylinder.UsableLength.Value > 0;
 
+            cpCylinderLength.Enabled = true;
+            cpSensorLength.Enabled = true;
+
             if (Params.CMAX.Axis[AxisIndex].Device.AutoHardwareIdentification.Cylinder.Diameter.Value > 0)
             {
                 // With a detected diameter, the plain value panel replaces the combo, so the
@@ -1021,9 +1030,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configurati
             {
                 vpPistonRodDiameter.Editable = false;
             }
-
-            cpCylinderLength.Enabled = true;
-            cpSensorLength.Enabled = true;
         }
 
 		#region Event Handling
