@@ -492,7 +492,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configurati
             Params.CMAX.Axis[AxisIndex].Device.DeviceHardwareConfiguration.IntegratedClampingUnit.Value                = Params.CMAX.Axis[AxisIndex].Configuration.IntegratedClampingUnit.Value;
             Params.CMAX.Axis[AxisIndex].Device.DeviceHardwareConfiguration.AdditionalSlideOnLeft.Value                 = Params.CMAX.Axis[AxisIndex].Configuration.AdditionalSlideOnLeft.Value;
             Params.CMAX.Axis[AxisIndex].Device.DeviceHardwareConfiguration.AdditionalSlideOnRight.Value                = Params.CMAX.Axis[AxisIndex].Configuration.AdditionalSlideOnRight.Value;
-            Params.CMAX.Axis[AxisIndex].Device.DeviceHardwareConfiguration.LubricationAdapter.Value                    = Params.CMAX.Axis[AxisIndex].Configuration.ProtectedRecirculatingBallBearingGuide.Value;
+            Params.CMAX.Axis[AxisIndex].Device.DeviceHardwareConfiguration.LubricationAdapter.Value                    = Params.CMAX.Axis[AxisIndex].Configuration.LubricationAdapter.Value;
+            Params.CMAX.Axis[AxisIndex].Device.DeviceHardwareConfiguration.ProtectedRecirculatingBallBearingGuide.Value = Params.CMAX.Axis[AxisIndex].Configuration.ProtectedRecirculatingBallBearingGuide.Value;
           }
         }
 
