@@ -218,7 +218,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.Configurati
                 }
                 else if ((detectedCylinder != CMAXVarsT.CylinderTypeEnum.NotConfigured) && (detectedSensor == CMAXVarsT.SensorTypeEnum.NotConfigured))
                 {
-                    Params.CMAX.Axis[this.AxisIndex].Device.DeviceHardwareConfiguration.Cylinder.Type.Value = Params.CMAX.Axis[this.AxisIndex].Configuration.Cylinder.Type.Value;
+                    Params.CMAX.Axis[this.AxisIndex].Device.DeviceHardwareConfiguration.Sensor.Type.Value = Params.CMAX.Axis[this.AxisIndex].Configuration.Sensor.Type.Value;
                 }
                 else if ((detectedCylinder == CMAXVarsT.CylinderTypeEnum.NotConfigured) && (detectedSensor != CMAXVarsT.SensorTypeEnum.NotConfigured))
                 {
