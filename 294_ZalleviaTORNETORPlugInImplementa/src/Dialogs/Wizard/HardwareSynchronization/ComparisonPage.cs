@@ -215,6 +215,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.HardwareSyn
             FillGrid();
 
             ConfigurationComparer comparer = new ConfigurationComparer(this.ServiceProvider, AxisIndex);
+            labelMessage.Visible = true;
+            this.buttonUploadProject.Enabled = true;
 
             // Branch order matters. The serial-number case is tested first because it also
             // satisfies the later "configurations equal" branch. The nothing-detected case must
@@ -263,8 +265,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.HardwareSyn
         private void ComparisonPageWizardNext(object sender, WizardPageEventArgs e)
         {
 
-            // This comparer is built for axis index 0, not for AxisIndex.
-            ConfigurationComparer comparer = new ConfigurationComparer(this.ServiceProvider, 0);
+            // This comparer is built for the current axis, AxisIndex.
+            ConfigurationComparer comparer = new ConfigurationComparer(this.ServiceProvider, AxisIndex);
 
             // When no components were replaced, the wizard skips ahead to the action choice page.
             // Otherwise the default next page is kept.
