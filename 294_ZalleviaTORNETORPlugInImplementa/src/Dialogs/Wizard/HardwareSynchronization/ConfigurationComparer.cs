@@ -380,7 +380,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs.Wizard.HardwareSyn
             if (detectedCylinderLength > 0 && detectedCylinderLength != CMAXLogic.GetSmoothedLength(Params.CMAX.Axis[axisIndex].Configuration.Cylinder.Type.Value, Params.CMAX.Axis[axisIndex].Configuration.Sensor.Length.Value))
                 return false;
 
-            if (device.DeviceHardwareConfiguration.Cylinder.Type.Value == CMAXVarsT.CylinderTypeEnum.KS || Params.CMAX.Axis[axisIndex].Configuration.Cylinder.Type.Value == CMAXVarsT.CylinderTypeEnum.DNCI)
+            if (Params.CMAX.Axis[axisIndex].Configuration.Cylinder.Type.Value == CMAXVarsT.CylinderTypeEnum.KS || Params.CMAX.Axis[axisIndex].Configuration.Cylinder.Type.Value == CMAXVarsT.CylinderTypeEnum.DNCI)
             {
                 if (IsCylinderPistonRodDiameterDetected &&
                     device.AutoHardwareIdentification.Cylinder.PistonRodDiameter.Value != Params.CMAX.Axis[axisIndex].Configuration.Cylinder.PistonRodDiameter.Value)
