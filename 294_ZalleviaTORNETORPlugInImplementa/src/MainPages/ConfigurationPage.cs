@@ -700,6 +700,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages {
                     custom = true;
                 }
                 cpSensorLength.Visible = true;
+                vpSensorLength.Visible = false;
                 vpSensorLengthCustom.Visible = custom;
                 cpSensorLength.ValueVarLink = Params.CMAX.Axis[AxisIndex].Configuration.Sensor.LengthFixed;
                 if (custom) {
@@ -779,9 +780,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages {
             }
             bool online = Params.Drives.Device.Status.Online.Value;
             vpPistonRodDiameter.Enabled = enable && !online;
-            // KS always allows typing the rod diameter. DNCI allows it only for a Custom diameter.
-            // DDPC never allows it here.
-            vpPistonRodDiameter.Editable = (cylinderType == CMAXVarsT.CylinderTypeEnum.KS) || ((cylinderType == CMAXVarsT.CylinderTypeEnum.DNCI) && custom);
+            // KS always allows typing the rod diameter. DNCI and DDPC allow it only for a Custom
+            // diameter.
+            vpPistonRodDiameter.Editable = (cylinderType == CMAXVarsT.CylinderTypeEnum.KS) || (((cylinderType == CMAXVarsT.CylinderTypeEnum.DNCI) || (cylinderType == CMAXVarsT.CylinderTypeEnum.DDPC)) && custom);
             cbxThroughPistonRod.Enabled = enable && !online;
             this.lblPistonRodDiameterImperial.Enabled = enable && !online;
         }
