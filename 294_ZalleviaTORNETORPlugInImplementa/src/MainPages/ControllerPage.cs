@@ -337,7 +337,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages
             rbUnspecificVersion.Enabled = !Params.Drives.Device.Status.Online.Value;
             rbSpecificVersion.Enabled = !Params.Drives.Device.Status.Online.Value;
             vpModulPosition.Enabled = !Params.Drives.Device.Status.Online.Value;
-            cpFirmware.Enabled = !Params.Drives.Device.Status.Online.Value;
+            cpFirmware.Enabled = rbSpecificVersion.Checked && !Params.Drives.Device.Status.Online.Value;
             btnImportFirmwareFiles.Enabled = !Params.Drives.Device.Status.Online.Value;
         }
 
