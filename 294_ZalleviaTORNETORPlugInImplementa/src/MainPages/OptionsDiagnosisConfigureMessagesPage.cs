@@ -239,7 +239,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages
 
     private void DrawLines(Graphics graphics)
     {
-      // The pen is created on every paint and never disposed.
+      // The pen is created on every paint and disposed after drawing.
       var pen = new Pen(Color.Black);
       // Line runs from just right of the trackbar, 10 px below its top, to a vertical trunk 25 px
       // right of gbT1. Every point is taken from live control bounds, so moving or resizing gbT1,
@@ -265,6 +265,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages
       pen.EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor;
       graphics.DrawLine(pen, p3, p4);
       graphics.DrawLine(pen, p5, p6);
+      pen.Dispose();
     }
 
     private void BtnDefaultClick(object sender, EventArgs e)
