@@ -131,7 +131,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages
             // These steps run after all handlers are attached. Changes arriving during them are
             // therefore also handled.
             UpdateControls();
-            UpdateDigitalTabPage(false);
+            UpdateDigitalTabPage(Params.CMAX.DeveloperMode.Value);
             UpdateParameterTabPage();
             HideRows();
 
