@@ -369,41 +369,42 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages
 			// Proposes the "Upload" subfolder of the trace data path as the starting folder.
 			string traceDataPath = Path.Combine(Params.Trace.TraceDataPath.Value, "Upload");
 
-			OpenFileDialog dlgOpenFile = new OpenFileDialog();
-
-			dlgOpenFile.InitialDirectory = traceDataPath;
-			dlgOpenFile.ValidateNames = true;
-			// RestoreDirectory puts the process working directory back after the dialog closes.
-			dlgOpenFile.RestoreDirectory = true;
-			dlgOpenFile.CheckPathExists = true;
-			dlgOpenFile.CheckFileExists = true;
-			dlgOpenFile.Multiselect = false;
-			dlgOpenFile.Filter = "CMAX Binary Trace Data (traceData*.bin)|traceData*.bin";
-			dlgOpenFile.DefaultExt = "CMAX Binary Trace Data (traceData*.bin)|traceData*.bin";
-
-			DialogResult result = dlgOpenFile.ShowDialog(this);
-
-			if (result == DialogResult.OK)
+			using (OpenFileDialog dlgOpenFile = new OpenFileDialog())
 			{
-				try
-				{
-					// Read document
-					TraceData traceData = manager.OpenDocument(dlgOpenFile.FileName);
+				dlgOpenFile.InitialDirectory = traceDataPath;
+				dlgOpenFile.ValidateNames = true;
+				// RestoreDirectory puts the process working directory back after the dialog closes.
+				dlgOpenFile.RestoreDirectory = true;
+				dlgOpenFile.CheckPathExists = true;
+				dlgOpenFile.CheckFileExists = true;
+				dlgOpenFile.Multiselect = false;
+				dlgOpenFile.Filter = "CMAX Binary Trace Data (traceData*.bin)|traceData*.bin";
+				dlgOpenFile.DefaultExt = "bin";
 
-					// Show trace data
-					this.ServiceProvider.SendCommand(
-                        "ShowTraceDataCommand",
-						new CommandEventArgs(
-						new TraceInfo(dlgOpenFile.FileName, traceData)));
-				}
-				catch (DocumentException ex)
+				DialogResult result = dlgOpenFile.ShowDialog(this);
+
+				if (result == DialogResult.OK)
 				{
-					logger.Log(LogLevel.Error, "Error while processing trace data!", ex);
-					MessageBox.Show(
-						Translations.MessageBoxTraceDataProcessingError.TranslatedMsg,
-						Translations.MessageBoxTraceDataErrorTitle.TranslatedMsg,
-						MessageBoxButtons.OK,
-						MessageBoxIcon.Error);
+					try
+					{
+						// Read document
+						TraceData traceData = manager.OpenDocument(dlgOpenFile.FileName);
+
+						// Show trace data
+						this.ServiceProvider.SendCommand(
+							"ShowTraceDataCommand",
+							new CommandEventArgs(
+							new TraceInfo(dlgOpenFile.FileName, traceData)));
+					}
+					catch (DocumentException ex)
+					{
+						logger.Log(LogLevel.Error, "Error while processing trace data!", ex);
+						MessageBox.Show(
+							Translations.MessageBoxTraceDataProcessingError.TranslatedMsg,
+							Translations.MessageBoxTraceDataErrorTitle.TranslatedMsg,
+							MessageBoxButtons.OK,
+							MessageBoxIcon.Error);
+					}
 				}
 			}
 		}
