@@ -85,11 +85,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
             // count goes back right after.
             SetTimeout(sendTimeout, receiveTimeout, streamTimeout, c_historyQueueSize);
 
-            // If StartCITerminalMode throws, the timeouts stay as set above, with the history
-            // queue size in place of the retry count.
-            this.ExecuteSyncMethodExtended("StartCITerminalMode");
-
-            SetTimeout(sendTimeout, receiveTimeout, streamTimeout, retryCount);
+            // The timeouts and the real retry count go back even if StartCITerminalMode throws.
+            try
+            {
+                this.ExecuteSyncMethodExtended("StartCITerminalMode");
+            }
+            finally
+            {
+                SetTimeout(sendTimeout, receiveTimeout, streamTimeout, retryCount);
+            }
         }
         
         protected override void CloseInterface()
@@ -216,14 +220,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
 
                 //Suspend cyclic calls to avoid message frag errors
                 SuspendCyclicAsyncCalls();
-                ioBytes.ResetStop();
-                // Output data is written after the stop reset and again after the mode change, so
-                // the device sees each step on its own.
-                ExecuteSyncMethod("WriteOutputData");
-                ioBytes.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.Commissioning);
-                ExecuteSyncMethod("WriteOutputData");
-                //Resume cyclic calls
-                ResumeCyclicAsyncCalls();
+                try
+                {
+                    ioBytes.ResetStop();
+                    // Output data is written after the stop reset and again after the mode change, so
+                    // the device sees each step on its own.
+                    ExecuteSyncMethod("WriteOutputData");
+                    ioBytes.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.Commissioning);
+                    ExecuteSyncMethod("WriteOutputData");
+                }
+                finally
+                {
+                    //Resume cyclic calls
+                    ResumeCyclicAsyncCalls();
+                }
                 // The block download is enabled only after the device is in commissioning mode.
                 ExecuteSyncMethodExtended("EnableBlockDownload");
             }
@@ -298,10 +308,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
 
                 //Suspend cyclic calls to avoid message frag errors
                 SuspendCyclicAsyncCalls();
-                ioBytes.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.RecordSelection);
-                ExecuteSyncMethod("WriteOutputData");
-                //Resume cyclic calls
-                ResumeCyclicAsyncCalls();
+                try
+                {
+                    ioBytes.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.RecordSelection);
+                    ExecuteSyncMethod("WriteOutputData");
+                }
+                finally
+                {
+                    //Resume cyclic calls
+                    ResumeCyclicAsyncCalls();
+                }
             }
             catch (CommunicationMethodExecutionException cmee)
             {
