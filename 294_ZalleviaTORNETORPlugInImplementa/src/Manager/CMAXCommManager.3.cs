@@ -121,6 +121,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
                                     }
                                 }
                             }
+                            catch (StopMotionException ex)
+                            {
+                                ShowErrorDialog(ex);
+                            }
+                            catch (ExecuteMotionException ex)
+                            {
+                                ShowErrorDialog(ex);
+                            }
                             catch (CommunicationMethodExecutionException ex)
                             {
                                 // The Downloading flag is cleared in the finally block on every
@@ -179,10 +187,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
                     // Cyclic calls are suspended while the mode of operation is switched, so they
                     // do not overwrite the output data in the meantime.
                     SuspendCyclicAsyncCalls();
-                    var iOBytesParameterManager = new IOBytesParameterManager(ServiceProvider, 0);
-                    iOBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.RecordSelection);
-                    ExecuteSyncMethod("WriteOutputData");
-                    ResumeCyclicAsyncCalls();
+                    try
+                    {
+                        var iOBytesParameterManager = new IOBytesParameterManager(ServiceProvider, 0);
+                        iOBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.RecordSelection);
+                        ExecuteSyncMethod("WriteOutputData");
+                    }
+                    finally
+                    {
+                        ResumeCyclicAsyncCalls();
+                    }
                 }
             }
             catch (CommunicationMethodExecutionException ex)
@@ -202,12 +216,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
                     // Stop is reset and written before commissioning mode is set, and each state
                     // is sent with its own WriteOutputData.
                     SuspendCyclicAsyncCalls();
-                    var iOBytesParameterManager = new IOBytesParameterManager(ServiceProvider, 0);
-                    iOBytesParameterManager.ResetStop();
-                    ExecuteSyncMethod("WriteOutputData");
-                    iOBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.Commissioning);
-                    ExecuteSyncMethod("WriteOutputData");
-                    ResumeCyclicAsyncCalls();
+                    try
+                    {
+                        var iOBytesParameterManager = new IOBytesParameterManager(ServiceProvider, 0);
+                        iOBytesParameterManager.ResetStop();
+                        ExecuteSyncMethod("WriteOutputData");
+                        iOBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.Commissioning);
+                        ExecuteSyncMethod("WriteOutputData");
+                    }
+                    finally
+                    {
+                        ResumeCyclicAsyncCalls();
+                    }
                 }
 
                 // Block download is enabled last, after the device is in the required mode.
@@ -699,16 +719,26 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
                     {
                         // node guard must be stopped because changing of operation mode is done here
                         SuspendCyclicAsyncCalls();
-
                         //intermediate solution: reset identification is synchron Sdo
                         var iOBytesParameterManager = new IOBytesParameterManager(ServiceProvider, 0);  // Address will not be used
-                        iOBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.Commissioning);
-                        ExecuteSyncMethodExtended("WriteOutputData");
-                        ExecuteSyncMethodExtended("ResetIdentification");
-                        iOBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.RecordSelection);
-                        ExecuteSyncMethodExtended("WriteOutputData");
-
-                        ResumeCyclicAsyncCalls();
+                        try
+                        {
+                            iOBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.Commissioning);
+                            ExecuteSyncMethodExtended("WriteOutputData");
+                            ExecuteSyncMethodExtended("ResetIdentification");
+                        }
+                        finally
+                        {
+                            try
+                            {
+                                iOBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.RecordSelection);
+                                ExecuteSyncMethodExtended("WriteOutputData");
+                            }
+                            finally
+                            {
+                                ResumeCyclicAsyncCalls();
+                            }
+                        }
 
                         // ReturnValue becomes true only when every step succeeded; any exception
                         // or a refused check leaves it false.
@@ -819,16 +849,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
 
                         // Intermediate solution: skip movement test is Sync Sdo
                         var iOBytesParameterManager = new IOBytesParameterManager(ServiceProvider, 0);  // Address will not be used
-                        iOBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.Commissioning); 
-                        ExecuteSyncMethodExtended("WriteOutputData");
-                        ExecuteSyncMethodExtended("SkipMovementTest");
-                        iOBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.RecordSelection);
-                        ExecuteSyncMethodExtended("WriteOutputData");
-                        // After the skip the project identifier is written again, so the device
-                        // keeps the identifier the tool holds.
-                        ExecuteSyncMethodExtended("WriteProjectIdentifier");
-
-                        ResumeCyclicAsyncCalls();
+                        try
+                        {
+                            iOBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.Commissioning); 
+                            ExecuteSyncMethodExtended("WriteOutputData");
+                            ExecuteSyncMethodExtended("SkipMovementTest");
+                        }
+                        finally
+                        {
+                            try
+                            {
+                                iOBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.RecordSelection);
+                                ExecuteSyncMethodExtended("WriteOutputData");
+                                // After the skip the project identifier is written again, so the device
+                                // keeps the identifier the tool holds.
+                                ExecuteSyncMethodExtended("WriteProjectIdentifier");
+                            }
+                            finally
+                            {
+                                ResumeCyclicAsyncCalls();
+                            }
+                        }
                     }
                 }
                 catch (StopMotionException ex)
