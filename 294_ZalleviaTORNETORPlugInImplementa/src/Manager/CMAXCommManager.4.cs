@@ -50,16 +50,28 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
                     {
                         SuspendCyclicAsyncCalls();
                         IOBytesParameterManager ioBytesParameterManager = new IOBytesParameterManager(ServiceProvider, 0);
-                        // IO bytes must be set to either commissioning mode or record selection mode before any control data setting!
-                        ioBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.Commissioning);
-                        ExecuteSyncMethodExtended("WriteOutputData");
+                        try
+                        {
+                            // IO bytes must be set to either commissioning mode or record selection mode before any control data setting!
+                            ioBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.Commissioning);
+                            ExecuteSyncMethodExtended("WriteOutputData");
 
-                        ExecuteSyncMethodExtended("ResetMovementTest");
-                        // Restore former IO bytes selection
-                        ioBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.RecordSelection);
-                        ExecuteSyncMethodExtended("WriteOutputData");
-                        ExecuteSyncMethodExtended("WriteProjectIdentifier");
-                        ResumeCyclicAsyncCalls();
+                            ExecuteSyncMethodExtended("ResetMovementTest");
+                        }
+                        finally
+                        {
+                            try
+                            {
+                                // Restore former IO bytes selection
+                                ioBytesParameterManager.SetModeOfOperation(IOBytesParameterManager.ModeOfOperation.RecordSelection);
+                                ExecuteSyncMethodExtended("WriteOutputData");
+                                ExecuteSyncMethodExtended("WriteProjectIdentifier");
+                            }
+                            finally
+                            {
+                                ResumeCyclicAsyncCalls();
+                            }
+                        }
                     }
                 }
                 catch (StopMotionException mex)
