@@ -65,6 +65,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
                 // Row changes are made with value-changed events held back; they are resumed after
                 // the read, whether it was cancelled or not.
                 Params.CMAX.Diagnosis.DiagnosisBuffer.GetVar().SuspendValueChangedEvents();
+                try
+                {
 
                 // Insert one blank row at the top per error to read, so existing entries move down
                 // before the device fills the new slots.
@@ -88,7 +90,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
                     Params.Runtime.DiagnosisMemory.NumberOfErrorsToRead.Value = 0;
                 }
 
-                Params.CMAX.Diagnosis.DiagnosisBuffer.GetVar().ResumeValueChangedEvents();
+                }
+                finally
+                {
+                    Params.CMAX.Diagnosis.DiagnosisBuffer.GetVar().ResumeValueChangedEvents();
+                }
             }
         }
 
