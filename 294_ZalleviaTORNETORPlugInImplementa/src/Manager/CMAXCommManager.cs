@@ -151,14 +151,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
 
           ExecuteSyncMethodExtended("ReadRevision");
           ExecuteSyncMethodExtended("DisableEcho");
-          // An unknown method name is expected to raise ArgumentException, which the first catch
-          // below treats as a bootloader without this command.
-          var availableMethods = (CommunicationMethod)MethodList["ReadFileTransferStatus"];
-
           // Check if any file transfer was not successfully completed
           // In this case perform AP Abort Download
           try
           {
+            // An unknown method name is expected to raise ArgumentException, which the first catch
+            // below treats as a bootloader without this command.
+            var availableMethods = (CommunicationMethod)MethodList["ReadFileTransferStatus"];
             // Cleared before the request because both error handlers are empty. If the read fails
             // silently, the status is parsed from an empty string, not from an old value.
             Params.Runtime.FileTransferStatus.Value = string.Empty;
