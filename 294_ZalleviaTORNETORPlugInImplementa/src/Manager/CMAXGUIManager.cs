@@ -268,6 +268,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
                         this.ServiceProvider.GlobalVariables[Plugin.DrivesCommManager.ComSettingsVariableName + ".Port"].Value = uc.PortVariable.Value;
                     }
                 }
+                dialog.Dispose();
             }
         }
 
@@ -836,7 +837,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
                 // node belongs to the axis only.
                 this.ShowOutputTabPageWithOnlineMenuCommand(Translations.Homing.ID);
                 if (this.tnHomings[axisIndex] != null)
-                    this.tnHomings[axisIndex].Visible = true;
+                    this.tnHomings[axisIndex].Visible = Params.CMAX.Axis[axisIndex].IsUsed.Value;
             }
             else
             {
