@@ -233,9 +233,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
         {
             CheckAcknowledgment(OutputByte1, InputByte1, ENABLE, ENABLE, Translations.MotionExceptionENABLENotAccepted.ID);
             CheckAcknowledgment(OutputByte1, InputByte1, STOP, STOP, Translations.MotionExceptionSTOPNotAccepted.ID);
-            // For OPM only "any bit set" is compared. Modes 1, 2 and 3 all count as set, so a
-            // mismatch between two nonzero modes is not detected.
-            CheckAcknowledgment(OutputByte1, InputByte1, OPM, Translations.MotionExceptionOPMNotAccepted.ID);
+            // For OPM both mode bits are compared, so any mismatch between the requested and the
+            // reported mode is detected.
+            if ((OutputByte1 & OPM) != (InputByte1 & OPM))
+                throw new CheckAcknowledgmentException(ServiceProvider.TransTable[Translations.MotionExceptionOPMNotAccepted.ID].TranslatedMsg);
             CheckStartAcknowledgment();
         }
 
