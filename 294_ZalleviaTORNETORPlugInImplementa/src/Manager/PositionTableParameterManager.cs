@@ -242,8 +242,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
 
                 list.GetVar().ResumeValueChangedEvents();
 
-                // Clears the moved flags that the shift loop set. The loop stops before the last
-                // row.
+                // Clears the moved flags that the shift loop set. The loop covers every row,
+                // the last one included.
                 ResetMovedFlag(list);
 
                 return true;
@@ -259,7 +259,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
 
         private void ResetMovedFlag(CMAXVarsT.ITypePositionTableT list)
         {
-            for (int i = 0; i < list.GetCount() - 1; i++)
+            for (int i = 0; i < list.GetCount(); i++)
             {
                 // Set the moved flag to false.
                 list[i].Moved.Value = false;
