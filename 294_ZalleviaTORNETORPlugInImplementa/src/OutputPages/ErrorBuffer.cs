@@ -107,7 +107,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
 		    InitGrid(grdFaults);
 
             // register eventhandlers
-            Params.CMAX.Axis[0].SystemOfMeasurement.SystemOfUnitsTable.ValueChanged += new EventHandler(this.SystemOfUnitsTableChanged);
+            Params.CMAX.Axis[onlineAxisIndex].SystemOfMeasurement.SystemOfUnitsTable.ValueChanged += new EventHandler(this.SystemOfUnitsTableChanged);
             Params.Drives.Device.Status.Online.AsyncValueChanged += Online_ValueChanged;
             Params.CMAX.Diagnosis.DaysSinceSwitchOn.AsyncValueChanged += this.OperationHours_Changed;
             Params.CMAX.Diagnosis.Maintenance.StrokeLengthSum.DeviceValue.ValueChanged += this.StrokeLengthSum_Changed;
@@ -160,8 +160,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
 
 		protected override void CleanupSP()
 		{
-			// Handlers are detached from axis 0 here, matching the attachment in InitSP.
-			Params.CMAX.Axis[0].SystemOfMeasurement.SystemOfUnitsTable.ValueChanged -= new EventHandler(this.SystemOfUnitsTableChanged);
+			// Handlers are detached from the tracked axis here, matching the attachment in InitSP.
+			Params.CMAX.Axis[onlineAxisIndex].SystemOfMeasurement.SystemOfUnitsTable.ValueChanged -= new EventHandler(this.SystemOfUnitsTableChanged);
 			Params.Drives.Device.Status.Online.AsyncValueChanged -= Online_ValueChanged;
 			Params.CMAX.Diagnosis.DaysSinceSwitchOn.AsyncValueChanged -= this.OperationHours_Changed;
 			Params.CMAX.Diagnosis.Maintenance.StrokeLengthSum.DeviceValue.ValueChanged -= this.StrokeLengthSum_Changed;
