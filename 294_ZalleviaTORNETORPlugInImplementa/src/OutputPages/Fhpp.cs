@@ -1309,8 +1309,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
             this.toolTipProvider.SetToolTip(this.buttonIODirect, Translations.FHPPIODataDirectMode.ID);
             this.toolTipProvider.SetToolTip(this.buttonNameSwitch, Translations.FHPPShortLongNameTipText.ID);
 
-            // Some handlers are raised asynchronously and others synchronously. Only
-            // MotionModeValueChanged switches to the UI thread.
+            // Some handlers are raised asynchronously and others synchronously. The handlers of
+            // asynchronous events switch to the UI thread.
             this.Params.Drives.Device.Status.Online.ValueChanged += this.OnlineValueChanged;
             this.Params.Drives.Device.Data.ModeOfOperation.AsyncValueChanged += this.ModeOfOperationValueChanged;
             this.Params.Drives.Device.Status.TORNETORControl.AsyncValueChanged += this.TornetorControlValueChanged;
@@ -1324,9 +1324,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
 
             // The views are filled once here, because the handlers only react to later changes.
             UpdateIODataNames();
+            UpdateControls();
             UpdateIoDataVisibity();
             UpdateButton();
-            UpdateControls();
             UpdateCpxDataFormatInfo();
             Update2ByteVariableBinding();
         }
@@ -1654,19 +1654,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
                this.ServiceProvider.SendCommand("StopCommand", CommandEventArgs.Empty);
            }
            this.UpdateIODataNames();
-           this.UpdateIoDataVisibity();
            this.UpdateControls();
+           this.UpdateIoDataVisibity();
            this.UpdateCpxDataFormatInfo();
         }
 
         private void ModeOfOperationValueChanged(object sender, EventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new EventHandler(this.ModeOfOperationValueChanged), sender, e);
+                return;
+            }
             this.UpdateIODataNames();
             this.UpdateIoDataVisibity();
         }
 
         private void TornetorControlValueChanged(object sender, EventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new EventHandler(this.TornetorControlValueChanged), sender, e);
+                return;
+            }
             if (this.Params != null)
             {
                 this.UpdateButton();
@@ -1675,11 +1685,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
 
         private void MotionModeValueChanged(object sender, EventArgs e)
         {
-            // When called from another thread, only the button state is updated, through Invoke.
-            // The other views are refreshed on the UI thread only.
+            // When called from another thread, the handler is run again on the UI thread through
+            // Invoke, where all views are refreshed.
             if(this.InvokeRequired)
             {
-                this.Invoke(new MethodInvoker(this.UpdateButton));
+                this.Invoke(new EventHandler(this.MotionModeValueChanged), sender, e);
             }
             else
             {
@@ -1692,6 +1702,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
 
         private void MovingValueChanged(object sender, EventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new EventHandler(this.MovingValueChanged), sender, e);
+                return;
+            }
             this.UpdateButton();
         }
 
