@@ -201,7 +201,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
             {
                 // When there is no vertical scrollbar, the grid's client width marks the right
                 // edge.
-                int borderWidth = sGrid.VScrollBar != null ? sGrid.VScrollBar.Left : sGrid.Left + sGrid.DisplayRectangle.Width;
+                int borderWidth = sGrid.VScrollBar != null ? sGrid.VScrollBar.Left : sGrid.DisplayRectangle.Width;
                 sGrid.Columns[sGrid.ColumnsCount - 1].Width = borderWidth - sGrid.Columns[sGrid.ColumnsCount - 1].Left;
                 //minimum width
                 if (sGrid.Columns[sGrid.ColumnsCount - 1].Width < sGrid.AutoSizeMinWidth)
@@ -893,9 +893,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
                 string path = exportSaveFileDialog.FileName;
 
                 //export the parameter table
-                using (FileStream fileStream = File.Open(path, FileMode.Create))
+                try
                 {
-                    try
+                    using (FileStream fileStream = File.Open(path, FileMode.Create))
                     {
                         VariableTableItemCollection vtItems = new VariableTableItemCollection();
 
@@ -909,14 +909,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
                         XmlSerializer xmlWriter = new XmlSerializer(typeof(VariableTableItemCollection));
                         xmlWriter.Serialize(fileStream, vtItems);
                     }
-                    catch (IOException ex)
-                    {
-                        this.ServiceProvider.SendCommand("ShowMessageBoxCommand", new MessageBoxCommandEventArgs("ExportFileError:\n" + ex.Message, "ErrorTitle", MessageBoxButtons.OK, MessageBoxIcon.Error));
-                    }
-                    catch (ArgumentException ex)
-                    {
-                        this.ServiceProvider.SendCommand("ShowMessageBoxCommand", new MessageBoxCommandEventArgs(ex.Message, "ErrorTitle", MessageBoxButtons.OK, MessageBoxIcon.Error));
-                    }
+                }
+                catch (IOException ex)
+                {
+                    this.ServiceProvider.SendCommand("ShowMessageBoxCommand", new MessageBoxCommandEventArgs("ExportFileError:\n" + ex.Message, "ErrorTitle", MessageBoxButtons.OK, MessageBoxIcon.Error));
+                }
+                catch (ArgumentException ex)
+                {
+                    this.ServiceProvider.SendCommand("ShowMessageBoxCommand", new MessageBoxCommandEventArgs(ex.Message, "ErrorTitle", MessageBoxButtons.OK, MessageBoxIcon.Error));
                 }
             }
         }
@@ -945,13 +945,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
                     {
                         XmlSerializer xmlReader = new XmlSerializer(typeof(VariableTableItemCollection));
 
-                        // Clearing runs before events are suspended, so its own handler
-                        // bookkeeping still applies. Only as many rows as both the file and the
-                        // fixed-size table hold are filled. Extra file entries are ignored, and
-                        // surplus table rows stay cleared.
-                        ClearVariableTable();
-                        Params.CMAX.VariableTable.GetVar().SuspendValueChangedEvents();
-
                         XmlReaderSettings readerSettings = new XmlReaderSettings();
                         // DTD processing is off and there is no resolver, so the file cannot pull
                         // in external entities.
@@ -960,6 +953,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
                         XmlReader xmlInput = XmlReader.Create(fileStream, readerSettings);
 
                         VariableTableItemCollection importItems = (VariableTableItemCollection)xmlReader.Deserialize(xmlInput);
+
+                        // Clearing runs before events are suspended, so its own handler
+                        // bookkeeping still applies. Only as many rows as both the file and the
+                        // fixed-size table hold are filled. Extra file entries are ignored, and
+                        // surplus table rows stay cleared.
+                        ClearVariableTable();
+                        Params.CMAX.VariableTable.GetVar().SuspendValueChangedEvents();
 
                         for (int i = 0; i < importItems.Count && i < Params.CMAX.VariableTable.GetCount(); i++)
                         {
@@ -978,8 +978,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
                     }
                     finally
                     {
-                        // Events are resumed even when deserialisation fails. Otherwise the table
-                        // would stop reporting changes.
+                        // Events are resumed even when filling the table fails. Otherwise the
+                        // table would stop reporting changes.
                         Params.CMAX.VariableTable.GetVar().ResumeValueChangedEvents();
                     }
                 }
@@ -1106,7 +1106,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.OutputPages
             item.Comment.Value = string.Empty;
             item.DisplayEnable.Value = false;
 
-            for (int i = 0; i < Params.CMAX.VariableTable.GetCount() - 1; i++)
+            for (int i = 0; i < Params.CMAX.VariableTable.GetCount(); i++)
             {
                 SetCellColor((DataCell)this.sDataGrid[i + 1, 4], Params.CMAX.VariableTable[i].PNUReadValue.Value);
                 SetCellColor((DataCell)this.sDataGrid[i + 1, 5], Params.CMAX.VariableTable[i].PNUWriteError.Value);
