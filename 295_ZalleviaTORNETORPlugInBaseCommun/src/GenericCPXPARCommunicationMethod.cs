@@ -124,13 +124,16 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
                                 }
                                 else
                                 {
-                                    ch = (char)P_Decoder.Dequeue();
-                                    strRecvBuffer.Append(ch);
-                                    // The counter is decremented after each append, so the loop
-                                    // stops once the announced number of characters has been
-                                    // buffered.
-                                    if (--noOfCharsInPacket > 0)
+                                    if (noOfCharsInPacket > 0)
+                                    {
+                                        ch = (char)P_Decoder.Dequeue();
+                                        strRecvBuffer.Append(ch);
+                                        // The counter is decremented after each append, so payload
+                                        // reading stops once the announced number of characters has
+                                        // been buffered.
+                                        --noOfCharsInPacket;
                                         continue;
+                                    }
                                     // all characters of the packet are received
                                     if (strRecvBuffer.ToString().StartsWith(Prefix))
                                         strRecvBuffer.Remove(0, Prefix.Length);
