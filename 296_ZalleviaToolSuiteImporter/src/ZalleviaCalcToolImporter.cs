@@ -162,7 +162,7 @@ namespace Zallevia.ToolSuite.Importer
                                         // The ListName is composed like: "ListCateg:Value1:~:ListName" e.g. "Working_pressure:6e5:~:6 bar"
                                         // Drive -> 'sDriveName'
                                         engineeringData.Name =
-                                            info.Value?.Split(new[] { ":~:" }, StringSplitOptions.None).FirstOrDefault();
+                                            info.Value?.Split(new[] { ":~:" }, StringSplitOptions.None).LastOrDefault();
                                     }
                                     else
                                     {
@@ -324,6 +324,11 @@ namespace Zallevia.ToolSuite.Importer
                                     break;
                                 }
                             }
+
+                            if (isChildInserted)
+                            {
+                                break;
+                            }
                         }
 
                         // There is no main component with the type and id of the child
@@ -408,12 +413,15 @@ namespace Zallevia.ToolSuite.Importer
 
                                 // Add components that are no Layer and no Controller
                                 entry.Value.Remove(controller);
-                                // Children receive whatever is still in the list at this moment.
-                                // Components after the controller in list order that are Layers
-                                // are still present here, because removal happens only when the
-                                // loop reaches them; since Children holds a reference to the same
+                                // Children receive whatever is still in the list at this moment,
+                                // except Layers and Controllers that come after the controller in
+                                // list order; since Children holds a reference to the same
                                 // items copied now, later removals do not affect it.
-                                controller.Children.AddRange(entry.Value);
+                                controller.Children.AddRange(entry.Value.Where(c =>
+                                {
+                                    var t = c.ParameterSet?.FirstOrDefault(param => param.Name == "ComponentType")?.GetValue<string>();
+                                    return t != "Layer" && t != "Controller";
+                                }));
 
                                 // Guards against the same controller appearing through more than
                                 // one group.
