@@ -60,10 +60,12 @@ namespace Zallevia.CoDeSys.Management
 
         private void selectFontButton_Click(object sender, EventArgs e)
         {
-            var fontDialog = new FontDialog {Font = UIFont};
-            if (fontDialog.ShowDialog() == DialogResult.OK)
+            using (var fontDialog = new FontDialog {Font = UIFont})
             {
-                UIFont = fontDialog.Font;
+                if (fontDialog.ShowDialog() == DialogResult.OK)
+                {
+                    UIFont = fontDialog.Font;
+                }
             }
         }
 
