@@ -214,8 +214,8 @@ namespace Zallevia.CoDeSys.Management
 
                     if(cmdList.Count > 0)
                     {
-                        BeginShellRequest(shellRequest, shellRequest.OnlineDevice, cmdList, SetData_Finished);
-                        return;
+                        if(BeginShellRequest(shellRequest, shellRequest.OnlineDevice, cmdList, SetData_Finished) == PLCShellError.NoError)
+                            return;
                     }
                 }
             }
@@ -255,8 +255,8 @@ namespace Zallevia.CoDeSys.Management
                 cmdList.Add(new PLCShellRequest.Data("reboot"));
                 reboot = false;
 
-                BeginShellRequest(shellRequest, shellRequest.OnlineDevice, cmdList, SetData_Finished);
-                return;
+                if(BeginShellRequest(shellRequest, shellRequest.OnlineDevice, cmdList, SetData_Finished) == PLCShellError.NoError)
+                    return;
             }
 
             Finished(shellRequest);
