@@ -30,6 +30,10 @@ namespace Zallevia.ToolSuite.SDK.Collections
 
     public void Dispose()
     {
+      if (_disposed)
+      {
+        return;
+      }
       _innerEnumerator.Dispose();
       _disposed = true;
       // Keeps the finalizer from releasing the read lock a second time.
