@@ -92,7 +92,7 @@ namespace Zallevia.ToolSuite.SDK.Data
             {
                 lock (_openStreams)
                 {
-                    foreach (var stream in _openStreams)
+                    foreach (var stream in new List<Stream>(_openStreams))
                     {
                         stream.Dispose();
                     }
