@@ -27,7 +27,14 @@ namespace Zallevia.ToolSuite.SDK.Data
                     {
                         foreach (MetaDataItem removedItem in e.OldItems)
                         {
-                            _itemsByName.Remove(removedItem.Name);
+                            if (_itemsByName.TryGetValue(removedItem.Name, out List<MetaDataItem> nameList))
+                            {
+                                nameList.Remove(removedItem);
+                                if (nameList.Count == 0)
+                                {
+                                    _itemsByName.Remove(removedItem.Name);
+                                }
+                            }
                             removedItem.ValueChanged -= MetaDataItem_ValueChanged;
                             OnPropertyChanged(string.IsNullOrEmpty(removedItem.Name) ? removedItem.ValueType.Name : removedItem.Name);
                         }
