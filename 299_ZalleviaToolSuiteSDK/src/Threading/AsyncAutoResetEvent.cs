@@ -50,15 +50,17 @@ namespace Zallevia.ToolSuite.SDK.Threading
                 // register the current task
                 var tcs = new TaskCompletionSource<bool>();
                 // The registration is stored with the waiter so Set and Cancel can dispose it; it
-                // is created under the lock, so a token cancelled meanwhile runs Cancel only after
-                // this entry has been added.
+                // is created under the lock, so a token cancelled on another thread runs Cancel only
+                // after this entry has been added, and a token cancelled before that is handled here.
                 var dct = ct.Register(Cancel, tcs);
+                if (ct.IsCancellationRequested)
+                    return Task.FromCanceled(ct);
                 _waitingTasks.Add((tcs, dct));
                 task = tcs.Task;
             }
 
             // apply timeout if any
-            return timeout <= Timeout.Infinite ? task : task.ApplyTimeout(TimeSpan.FromMilliseconds(timeout), ct);
+            return timeout <= Timeout.Infinite ? task : WaitWithTimeoutAsync(task, timeout, ct);
         }
 
         /// <summary>
@@ -115,6 +117,39 @@ namespace Zallevia.ToolSuite.SDK.Threading
                 ct.Dispose();
                 tcs.TrySetCanceled();
             }
+        }
+
+        // waits with a timeout and removes the waiter from the queue when the timeout is reached
+        private async Task WaitWithTimeoutAsync(Task task, int timeout, CancellationToken ct)
+        {
+            try
+            {
+                await task.ApplyTimeout(TimeSpan.FromMilliseconds(timeout), ct).ConfigureAwait(false);
+            }
+            catch (TimeoutException)
+            {
+                var registration = default(CancellationTokenRegistration);
+                var removed = false;
+                lock (_waitingTasks)
+                {
+                    var index = _waitingTasks.FindIndex(w => w.Tcs.Task == task);
+                    if (index >= 0)
+                    {
+                        registration = _waitingTasks[index].DisposableCt;
+                        _waitingTasks.RemoveAt(index);
+                        removed = true;
+                    }
+                }
+
+                if (removed)
+                {
+                    registration.Dispose();
+                    throw;
+                }
+            }
+
+            // the entry was already taken by Set or Cancel, which complete the task
+            await task.ConfigureAwait(false);
         }
     }
 }
