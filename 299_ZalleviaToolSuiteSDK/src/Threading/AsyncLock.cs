@@ -75,19 +75,29 @@ namespace Zallevia.ToolSuite.SDK.Threading
             {
                 // Check if we can re-enter the lock (the current execution context gets the lock from another scope)
                 var handle = _handle.Value;
-                // A handle marked failed belongs to an attempt that never got the semaphore, so a
+                // A handle marked failed never got the semaphore or has already released it, so a
                 // new acquisition is started instead of re-entering.
                 if (handle is not { IsFailed: false })
                 {
                     // the past async local value is disposed (isFailed), or not initialized
                     handle = new LockHandle(this);
-                    return InternalEnterAsync(timeout, handle, ct);
+                    handle.Acquisition = InternalEnterAsync(timeout, handle, ct);
+                    return handle.Acquisition;
                 }
 
                 // re-enter the lock and get the handle
                 handle.IncReEntrant();
+                if (handle.Acquisition is { IsCompleted: false })
+                    return ReEnterAsync(handle);
                 return Task.FromResult((IDisposable) handle);
             }
+        }
+
+        // waits until the pending acquisition of the re-entered handle has completed
+        private static async Task<IDisposable> ReEnterAsync(LockHandle handle)
+        {
+            await handle.Acquisition;
+            return handle;
         }
 
         // internal method to asynchronously acquire the lock. On Critical Errors the given lock handle will be disposed
@@ -139,38 +149,39 @@ namespace Zallevia.ToolSuite.SDK.Threading
             if (_disposed)
                 throw new ObjectDisposedException(nameof(AsyncLock));
 
-            // The blocking wait runs while _syncRoot is held, so other Lock and LockAsync callers
-            // also block on entry until this wait ends.
+            // The blocking wait runs after _syncRoot is left, so other Lock and LockAsync callers
+            // are not blocked on entry by this wait.
+            LockHandle handle;
             lock (_syncRoot)
             {
                 // Check if we can re-enter the lock (the current execution context gets the lock from another scope)
-                var handle = _handle.Value;
-                if (handle is not { IsFailed: false })
-                {
-                    // the past async local value is disposed (isFailed), or not initialized
-                    // and the semaphore timeout is exceeded
-                    handle = new LockHandle(this);
-                    try
-                    {
-                        if (!_semaphore.Wait(timeout ?? DefaultTimeOut, ct))
-                            throw new TimeoutException("Semaphore Timeout");
-                    }
-                    catch
-                    {
-                        handle.FailFast();
-                        throw;
-                    }
-                }
-                else
+                handle = _handle.Value;
+                if (handle is { IsFailed: false })
                 {
                     // re-enter the lock and get the handle
                     handle.IncReEntrant();
+                    return handle;
                 }
 
-                // The same handle is returned on re-entry, so each Lock or LockAsync call must be
-                // matched by exactly one Dispose.
-                return handle;
+                // the past async local value is disposed (isFailed), or not initialized
+                // and the semaphore timeout is exceeded
+                handle = new LockHandle(this);
             }
+
+            try
+            {
+                if (!_semaphore.Wait(timeout ?? DefaultTimeOut, ct))
+                    throw new TimeoutException("Semaphore Timeout");
+            }
+            catch
+            {
+                handle.FailFast();
+                throw;
+            }
+
+            // The same handle is returned on re-entry, so each Lock or LockAsync call must be
+            // matched by exactly one Dispose.
+            return handle;
         }
 
         #endregion
@@ -299,6 +310,8 @@ namespace Zallevia.ToolSuite.SDK.Threading
 
             public bool IsFailed { get; private set; }
 
+            internal Task<IDisposable> Acquisition { get; set; }
+
             public LockHandle(AsyncLock source)
             {
                 _source = source;
@@ -347,6 +360,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
                     }
 
                     // release the lock
+                    IsFailed = true;
                     _source._handle.Value = null;
                     _source._semaphore.Release();
                 }
