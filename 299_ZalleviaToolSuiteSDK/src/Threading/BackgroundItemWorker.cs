@@ -226,6 +226,8 @@ namespace Zallevia.ToolSuite.SDK.Threading
             // Completing adding lets the loop drain the remaining items and exit; later Add calls
             // fail silently through TryAdd.
             _waitingItems.CompleteAdding();
+            if (_thread == null)
+                return;
             if(!_thread.Join(timeout))
             {
                 // After the timeout, cancellation stops the wait for the next item, but an item
