@@ -208,6 +208,8 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// </summary>
         public void Dispose()
         {
+            _state.Dispose();
+            _enteredCount.Dispose();
             try
             {
                 _mutex?.Dispose();
