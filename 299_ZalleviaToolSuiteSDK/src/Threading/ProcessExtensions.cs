@@ -13,11 +13,15 @@ namespace Zallevia.ToolSuite.SDK.Threading
             try
             {
                 using var searcher = new ManagementObjectSearcher($"SELECT CommandLine FROM Win32_Process WHERE ProcessId = {process.Id}");
-                foreach (var obj in searcher.Get())
+                using var results = searcher.Get();
+                foreach (var obj in results)
                 {
                     // Null when WMI returns no CommandLine value; empty string when there is no
                     // matching row or the query fails.
-                    return obj["CommandLine"]?.ToString();
+                    using (obj)
+                    {
+                        return obj["CommandLine"]?.ToString();
+                    }
                 }
 
             }
