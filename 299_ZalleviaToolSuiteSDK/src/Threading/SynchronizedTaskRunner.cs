@@ -17,7 +17,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// DenyChildAttach keeps tasks started inside a job from attaching to it, so a job's task
         /// completes when its own delegate returns.
         /// </summary>
-        public const TaskContinuationOptions DefaultContinuationOptions = TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach;
+        public const TaskContinuationOptions DefaultContinuationOptions = TaskContinuationOptions.PreferFairness | TaskContinuationOptions.DenyChildAttach | TaskContinuationOptions.LazyCancellation;
         readonly object _syncRoot = new object();
         readonly Action<Exception> _unhandledExceptionLogAction;
         readonly TaskContinuationOptions _defaultContinuationOptions;
