@@ -89,7 +89,8 @@ namespace Zallevia.ToolSuite.SDK.Threading
                 // FromCurrentSynchronizationContext captures the context of the calling thread.
                 // Off the worker thread, the call is run on the worker through Invoke so the
                 // scheduler posts work to the worker's dispatcher and not to the caller's context.
-                return _dispatcher.CheckAccess() ? TaskScheduler.FromCurrentSynchronizationContext() : _dispatcher.Invoke(TaskScheduler.FromCurrentSynchronizationContext);
+                var dispatcher = GetDispatcher();
+                return dispatcher.CheckAccess() ? TaskScheduler.FromCurrentSynchronizationContext() : dispatcher.Invoke(TaskScheduler.FromCurrentSynchronizationContext);
             }
         }
 
@@ -100,8 +101,9 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <returns>True whether the calling thread is the worker thread, otherwise false.</returns>
         public bool CheckAccess()
         {
-            // After shutdown _dispatcher is null and this throws instead of returning false.
-            return _dispatcher.CheckAccess();
+            // After shutdown _dispatcher is null and this returns false.
+            var dispatcher = _dispatcher;
+            return dispatcher != null && dispatcher.CheckAccess();
         }
 
         /// <summary>
@@ -111,10 +113,21 @@ namespace Zallevia.ToolSuite.SDK.Threading
         {
             // This check is not taken under _syncRoot, so shutdown can still begin between this
             // check and the following dispatch.
-            if (_dispatcher == null || _dispatcher.HasShutdownStarted || _dispatcher.HasShutdownFinished)
+            var dispatcher = _dispatcher;
+            if (dispatcher == null || dispatcher.HasShutdownStarted || dispatcher.HasShutdownFinished)
             {
                 throw new InvalidOperationException("Synchronized worker is shut down or shutdown is in progress!");
             }
+        }
+
+        private Dispatcher GetDispatcher()
+        {
+            var dispatcher = _dispatcher;
+            if (dispatcher == null)
+            {
+                throw new InvalidOperationException("Synchronized worker is shut down or shutdown is in progress!");
+            }
+            return dispatcher;
         }
 
         /// <summary>
@@ -406,9 +419,9 @@ namespace Zallevia.ToolSuite.SDK.Threading
             {
                 if (HasShutdownStarted || HasShutdownCompleted)
                 {
-                    // A second call returns an already completed task instead of the running one,
-                    // so awaiting it does not wait for the first shutdown to finish.
-                    return Task.CompletedTask;
+                    // A second call returns the running shutdown task, or a completed task once
+                    // the worker has stopped.
+                    return _shutdownTask ?? Task.CompletedTask;
                 }
 
                 return _shutdownTask = Task.Run(() =>
@@ -483,7 +496,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <see cref="Dispatcher"/> event queue.</param>
         protected virtual void DoInvoke(Action action)
         {
-            _dispatcher.Invoke(action);
+            GetDispatcher().Invoke(action);
         }
 
         /// <summary>
@@ -496,7 +509,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// event queue of the Dispatcher.</param>
         protected virtual void DoInvoke(Action action, DispatcherPriority priority)
         {
-            _dispatcher.Invoke(action, priority);
+            GetDispatcher().Invoke(action, priority);
         }
 
         /// <summary>
@@ -510,7 +523,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <param name="token">The CancellationToken to associate with this operation.</param>
         protected virtual void DoInvoke(Action action, DispatcherPriority priority, CancellationToken token)
         {
-            _dispatcher.Invoke(action, priority, token);
+            GetDispatcher().Invoke(action, priority, token);
         }
 
         /// <summary>
@@ -525,7 +538,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <param name="timeout">The amount of time to wait for the operation to complete.</param>
         protected virtual void DoInvoke(Action action, DispatcherPriority priority, CancellationToken token, TimeSpan timeout)
         {
-            _dispatcher.Invoke(action, priority, token, timeout);
+            GetDispatcher().Invoke(action, priority, token, timeout);
         }
 
         /// <summary>
@@ -537,7 +550,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <returns>The return value from the delegate being invoked or null if the delegate has no return value.</returns>
         protected virtual object DoInvoke(Delegate method, params object[] args)
         {
-            return _dispatcher.Invoke(method, args);
+            return GetDispatcher().Invoke(method, args);
         }
 
         /// <summary>
@@ -549,7 +562,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <returns>The return value from the delegate being invoked or null if the delegate has no return value.</returns>
         protected virtual TResult DoInvoke<TResult>(Func<TResult> func)
         {
-            return _dispatcher.Invoke(func);
+            return GetDispatcher().Invoke(func);
         }
 
         /// <summary>
@@ -564,7 +577,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <returns>The return value from the delegate being invoked or null if the delegate has no return value.</returns>
         protected virtual TResult DoInvoke<TResult>(Func<TResult> func, DispatcherPriority priority)
         {
-            return _dispatcher.Invoke(func, priority);
+            return GetDispatcher().Invoke(func, priority);
         }
 
         /// <summary>
@@ -581,7 +594,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <returns>The return value from the delegate being invoked or null if the delegate has no return value.</returns>
         protected virtual TResult DoInvoke<TResult>(Func<TResult> func, DispatcherPriority priority, CancellationToken cancellationToken)
         {
-            return _dispatcher.Invoke(func, priority, cancellationToken);
+            return GetDispatcher().Invoke(func, priority, cancellationToken);
         }
 
         /// <summary>
@@ -599,7 +612,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <returns>The return value from the delegate being invoked or null if the delegate has no return value.</returns>
         protected virtual TResult DoInvoke<TResult>(Func<TResult> func, DispatcherPriority priority, CancellationToken cancellationToken, TimeSpan timeout)
         {
-            return _dispatcher.Invoke(func, priority, cancellationToken, timeout);
+            return GetDispatcher().Invoke(func, priority, cancellationToken, timeout);
         }
 
         /// <summary>
@@ -610,7 +623,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <returns>A DispatcherOperation that represents the result of the Invoke.</returns>
         protected virtual DispatcherOperation DoInvokeAsync(Action action)
         {
-            return _dispatcher.InvokeAsync(action);
+            return GetDispatcher().InvokeAsync(action);
         }
 
         /// <summary>
@@ -624,7 +637,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <returns>A DispatcherOperation that represents the result of the Invoke.</returns>
         protected virtual DispatcherOperation DoInvokeAsync(Action action, DispatcherPriority priority)
         {
-            return _dispatcher.InvokeAsync(action, priority);
+            return GetDispatcher().InvokeAsync(action, priority);
         }
 
         /// <summary>
@@ -640,7 +653,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <returns>A DispatcherOperation that represents the result of the Invoke.</returns>
         protected virtual DispatcherOperation DoInvokeAsync(Action action, DispatcherPriority priority, CancellationToken cancellationToken)
         {
-            return _dispatcher.InvokeAsync(action, priority, cancellationToken);
+            return GetDispatcher().InvokeAsync(action, priority, cancellationToken);
         }
 
         /// <summary>
@@ -652,7 +665,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <returns>A DispatcherOperation that represents the result of the Invoke.</returns>
         protected virtual DispatcherOperation<TResult> DoInvokeAsync<TResult>(Func<TResult> func)
         {
-            return _dispatcher.InvokeAsync(func);
+            return GetDispatcher().InvokeAsync(func);
         }
 
         /// <summary>
@@ -667,7 +680,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <returns>A DispatcherOperation that represents the result of the Invoke.</returns>
         protected virtual DispatcherOperation<TResult> DoInvokeAsync<TResult>(Func<TResult> func, DispatcherPriority priority)
         {
-            return _dispatcher.InvokeAsync(func, priority);
+            return GetDispatcher().InvokeAsync(func, priority);
         }
 
         /// <summary>
@@ -684,7 +697,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         /// <returns>A DispatcherOperation that represents the result of the Invoke.</returns>
         protected virtual DispatcherOperation<TResult> DoInvokeAsync<TResult>(Func<TResult> func, DispatcherPriority priority, CancellationToken cancellationToken)
         {
-            return _dispatcher.InvokeAsync(func, priority, cancellationToken);
+            return GetDispatcher().InvokeAsync(func, priority, cancellationToken);
         }
     }
 }
