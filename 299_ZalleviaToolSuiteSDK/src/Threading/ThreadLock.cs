@@ -66,10 +66,10 @@ namespace Zallevia.ToolSuite.SDK.Threading
 
                 // The semaphore is released only when this thread has no handles left, or all
                 // remaining ones failed, so nested handles release once.
+                _isDisposed = true;
                 if (!_source.AnyHandles() || _source.AllHandlesFailed())
                 {
                     _source._semaphore.Release();
-                    _isDisposed = true;
                 }
             }
         }
@@ -189,6 +189,11 @@ namespace Zallevia.ToolSuite.SDK.Threading
                 // on; a resume on another thread is refused.
                 if (Thread.CurrentThread.ManagedThreadId != entryThreadId)
                 {
+                    if (wait)
+                    {
+                        _semaphore.Release();
+                    }
+
                     throw new InvalidOperationException("ThreadLock: Invalid thread !!");
                 }
 
@@ -340,6 +345,7 @@ namespace Zallevia.ToolSuite.SDK.Threading
         public void Dispose()
         {
             _semaphore.Dispose();
+            _lockHandles.Dispose();
         }
     }
 }
