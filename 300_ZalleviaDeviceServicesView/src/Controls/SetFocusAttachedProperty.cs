@@ -62,9 +62,9 @@ namespace Zallevia.DeviceServices.View.Controls
       // Loaded event.
       if (!element.IsLoaded)
       {
-        // This handler is never removed, so each later Loaded event, for example after the element
-        // is reloaded into the tree, focuses it again, and every call made before loading adds
-        // another subscription.
+        // The handler removes itself when it runs, and removing it before adding keeps at most one
+        // subscription however often this is called before loading.
+        element.Loaded -= ElementOnLoaded;
         element.Loaded += ElementOnLoaded;
       }
       else
@@ -77,6 +77,7 @@ namespace Zallevia.DeviceServices.View.Controls
     private static void ElementOnLoaded(object sender, RoutedEventArgs routedEventArgs)
     {
       // Retries through FocusElement, which now finds the element loaded and focuses it.
+      if (sender is FrameworkElement loadedElement) loadedElement.Loaded -= ElementOnLoaded;
       FocusElement(sender as FrameworkElement);
     }
   }
