@@ -68,6 +68,7 @@ namespace Zallevia.DeviceServices.View.Controls
             // FinishTransition later collapses every child except the next one.
             _prevChild.Visibility = Visibility.Visible;
             _nextChild.Visibility = Visibility.Visible;
+            UpdateLayout();
 
 
             // This sets _isPlaying before the storyboard starts, so a reentrant call during Setup
