@@ -48,6 +48,7 @@ namespace Zallevia.DeviceServices.View.ViewModels
         private Thread _updateWorker;
         private readonly string _defaultTitle = Properties.Resources.Suite_DeviceServicesView_TitleDefault;
         private bool _scanning;
+        private bool _scanInProgress;
         private ListItemDeviceViewModel _selectedItem;
         private bool _isPopupOpen;
         private IPAddress _newIpAddress;
@@ -235,7 +236,7 @@ namespace Zallevia.DeviceServices.View.ViewModels
                 {
                     if (SelectedItem?.Address != null)
                     {
-                        var itemAddr = IPAddress.TryParse(SelectedItem.Address, out IPAddress addr);
+                        var itemAddr = IPAddress.TryParse(SelectedItem.Address.RemoveWhitespace().Split(',')[0], out IPAddress addr);
                         if (!itemAddr || !Equals(_newIpAddress, addr))
                         {
                             SelectedItem = null;
@@ -657,9 +658,11 @@ namespace Zallevia.DeviceServices.View.ViewModels
                 if (item.ShowMessage)
                 {
                     RemoveContextMenuInfo(item);
+                    item.PropertyChanged += this.ItemVmOnPropertyChanged;
                 } 
                 else
                 {
+                    item.PropertyChanged -= this.ItemVmOnPropertyChanged;
                     CreateContextMenuInfo(item);
                 }
             }
@@ -700,8 +703,8 @@ namespace Zallevia.DeviceServices.View.ViewModels
 
             ISayHelloDevice sayHelloDevice = viewModel.Desc.GetDeviceFunction<ISayHelloDevice>();
             // This runs synchronously on the calling thread and waits for the device. If the
-            // device call throws, the toggle is unchecked, but IdentifyEnabled keeps the value set
-            // here.
+            // device call throws, the error is logged and both the toggle and IdentifyEnabled are
+            // reset.
             viewModel.IdentifyEnabled = vm.IsChecked;
 
             try
@@ -716,9 +719,11 @@ namespace Zallevia.DeviceServices.View.ViewModels
                 }
                 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logger.Error("Identify failed", ex);
                 vm.IsChecked = false;
+                viewModel.IdentifyEnabled = false;
             }
         }
 
@@ -903,12 +908,13 @@ namespace Zallevia.DeviceServices.View.ViewModels
             {
                 return;
             }
-            if (Scanning)
+            if (Scanning || _scanInProgress)
             {
                 return;
             }
 
             Scanning = true;
+            _scanInProgress = true;
             try
             {
                 // The list and all context menu entries are cleared before scanning. SelectedItem
@@ -995,6 +1001,7 @@ namespace Zallevia.DeviceServices.View.ViewModels
             finally
             {
                 Scanning = false;
+                _scanInProgress = false;
             }
         }
 
