@@ -17,7 +17,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
             _command = command;
             // Re-raises IsEnabled whenever the command's executability changes. A null command
             // throws here. Replacing Command later leaves this subscription on the old command.
-            _command.CanExecuteChanged += _command_CanExecuteChanged;
+            CanExecuteChangedEventManager.AddHandler(_command, _command_CanExecuteChanged);
             AutomationId = automationId;
         }
 
@@ -54,7 +54,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
     {
         public ToggleButtonViewModel(string name, ToggleCommand command, string automationId) : base(name, command, automationId)
         {
-            command.PropertyChanged += CommandOnPropertyChanged;
+            PropertyChangedEventManager.AddHandler(command, CommandOnPropertyChanged, string.Empty);
             // Assigning the value the command already holds returns at the equality check, so this
             // raises nothing.
             IsChecked = command.IsChecked;
