@@ -406,10 +406,6 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
             if (existingVm == null)
             {
                 _logger.Info($"Add device with partnumber {device?.Name}!");
-                // Clears the scanning flag as soon as the first device is listed, before the scan
-                // call returns. This also allows ScanDevicesAsync to be started again during a
-                // scan.
-                IsIpScanning = false;
                 IPScanDevices.Add(ivm);
             }
             else
