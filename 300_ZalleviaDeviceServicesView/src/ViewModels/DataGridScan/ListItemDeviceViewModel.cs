@@ -232,11 +232,11 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
                             break;
                         }
 
-                        // On an empty list an update is treated as an add, for example after a
+                        // An update for an unknown item is treated as an add, for example after a
                         // cache clear, but only for a matching part number. No event is raised
                         // then, because action stays Add while helper is set, and the Add event is
                         // raised below.
-                        if (!_firmwareDownloadHelpers.Any())
+                        if (helper == null)
                         {
                             var helperCorrespondingPi = e.FirmwareInfo.SupportedProducts.Select(pi => pi.PartNumber).Contains(Device.PartNumber);
                             if (!helperCorrespondingPi)
@@ -600,7 +600,11 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
         {
             get
             {
-                var bytes = SubnetMask.GetAddressBytes();
+                var bytes = SubnetMask?.GetAddressBytes();
+                if (bytes == null)
+                {
+                    return 0;
+                }
                 Array.Reverse(bytes);
                 return BitConverter.ToUInt32(bytes, 0);
             }
