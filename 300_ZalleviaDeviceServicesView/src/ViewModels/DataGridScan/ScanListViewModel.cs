@@ -223,6 +223,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
             {
                 _updateWorker.Abort();
             }
+            _updateResetEvent.Dispose();
             _updateWorker = null;
         }
 
@@ -346,6 +347,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
                     {
                         found.Desc = device.Desc; // Update which Device is selected, if device already find but apear now at new network interface.
                         _deviceVmDict[device.Mac].ActualDevice = device.Desc;
+                        device.Dispose();
                     }
                 }
 
@@ -458,6 +460,15 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
 
                 _selectedDevice?.Dispose();
                 _selectedDevice = null;
+
+                foreach (var detailsViewModel in _deviceVmDict.Values)
+                {
+                    if (!ReferenceEquals(detailsViewModel, _detailsViewModel))
+                    {
+                        detailsViewModel?.Dispose();
+                    }
+                }
+                _deviceVmDict.Clear();
 
                 _detailsViewModel?.Dispose();
                 _detailsViewModel = null;
