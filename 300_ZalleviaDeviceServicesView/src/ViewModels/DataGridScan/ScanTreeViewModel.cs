@@ -1531,7 +1531,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
                 try
                 {
                     var devices = items.Cast<ListItemDeviceViewModel>().Select(v => v.Device.Type);
-                    var deviceTypes = devices.ToDictionary(deviceType => "DeviceType");
+                    var deviceTypes = devices.Take(1).ToDictionary(deviceType => "DeviceType", deviceType => string.Join(", ", devices));
                     deviceTypes.Add("SelectionCount", devices.Count().ToString());
                     _systemInstances.TelemetryManager.TrackEvent(TelemetryNames.DeviceScanSelection, deviceTypes);
                 }
@@ -1579,6 +1579,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
             Logger.Info("Disposing");
             _periodicItemDeviceViewModelUpdateService?.Dispose();
             _systemInstances.DeviceServicesManager.PropertyChanged -= DeviceServicesManager_PropertyChanged;
+            _deviceServicesManager.GetDhcpServiceAsync().ContinueWith(t => { if (t.Result != null) t.Result.Listener.DeviceDataReceived -= OnDhcpDeviceDataReceived; });
             SelectedItems.CollectionChanged -= SelectedItemsOnCollectionChanged;
             SelectedItems.Clear();
 
