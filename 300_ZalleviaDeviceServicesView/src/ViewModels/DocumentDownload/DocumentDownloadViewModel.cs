@@ -316,6 +316,10 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
                             }
                             // The temporary copy is moved, not copied, so it no longer exists in
                             // the temporary folder after a successful save.
+                            if (File.Exists(fd.FileName))
+                            {
+                                File.Delete(fd.FileName);
+                            }
                             File.Move(tempFileName, fd.FileName);
                         }
                     }
@@ -334,6 +338,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
                 // Status 0 is used when no result arrived; it matches no case in GetResponseText,
                 // so the response text is empty.
                 var responseText = GetResponseText(result?.ResponseInfo.ResponseStatus ?? 0, 0, true);
+                result?.Dispose();
                 await _dialogService.ShowMessageDialogAsync(string.Format(Resources.Suite_DeviceServicesView_DownloadFailed, Item.Name, responseText), Resources.Suite_DeviceServicesView_TitleDownloadFailed, DialogIcon.Warning, DialogButtons.Ok);
                 IsDownloading = false;
                 IsDownloading = false;
@@ -347,6 +352,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
             catch (Exception exception)
             {
                 var responseText = GetResponseText(result?.ResponseInfo.ResponseStatus ?? 0, 0, true);
+                result?.Dispose();
 
                 await _dialogService.ShowMessageDialogAsync(string.Format(Resources.Suite_DeviceServicesView_DownloadFailed, Item.Name, responseText), Resources.Suite_DeviceServicesView_TitleDownloadFailed, DialogIcon.Warning, DialogButtons.Ok);
                 IsDownloading = false;
