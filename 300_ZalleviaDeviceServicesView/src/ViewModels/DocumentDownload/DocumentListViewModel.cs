@@ -300,8 +300,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
                 }
                 IsDownloadingAllDocs = true;
             }
-            // With an empty list the flag is reset here; otherwise it is reset only when the
-            // remaining count reaches zero in CompletedHandler or ErrorHandler.
+            // With an empty list the flag is reset here; otherwise it is reset when nothing needs
+            // downloading or when the remaining count reaches zero in CompletedHandler or ErrorHandler.
             if (!Items.Any())
             {
                 IsDownloadingAllDocs = false;
@@ -325,6 +325,10 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
                 SetEnabled(false);
                 ToolTip = CoreResources.SuiteCore_AllDocumentsDownloadingInProgress;
                 AdditionalCommandToolTipChanged?.Invoke(this, new ToolTipChangedEventArgs(ToolTip));
+            }
+            else
+            {
+                IsDownloadingAllDocs = false;
             }
 
             foreach (DocumentDownloadViewModel doc in docs)
@@ -495,8 +499,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
             string partNr = Partnumber;
 
             // With a missing or blank part number no request starts, the returned task completes
-            // at once and IsSearching stays true, so later calls return early until something else
-            // resets it.
+            // at once and the search ends here.
             if (!string.IsNullOrWhiteSpace(partNr))
             {
                 _log.Info($"Start getting documenttypes for part number {partNr}!");
@@ -529,6 +532,10 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
                             }
                         }
                     }));
+            }
+            else
+            {
+                IsSearching = false;
             }
 
             var task = Task.WhenAll(tasks);
@@ -602,7 +609,24 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
 
             if (serviceResult?.ResponseInfo == null)
             {
-                IsSearching = false;
+                _docTypeCnt--;
+                if (_docTypeCnt == 0)
+                {
+                    if (Items.Count == 0)
+                    {
+                        NoDocsAvailable = true;
+                    }
+                    else if (Items.OfType<DocumentDownloadViewModel>().All(i => (int)DocumentLocation.Local == ((int)i.DocumentLocation & 1)))
+                    {
+                        SetEnabled(false);
+                    }
+                    else
+                    {
+                        SetEnabled(true);
+                    }
+
+                    IsSearching = false;
+                }
                 return Task.CompletedTask;
             } 
             
@@ -680,7 +704,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
                     }
                     else
                     {
-                        groupedDocInfos.Clear();
+                        continue;
                     }
                 }
 
