@@ -208,72 +208,77 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
 
             IsSearching = true;
 
-            // The part number comes from the device's additional information under the key
-            // "Partnumber". If it is missing or blank, no request is made, the list stays empty,
-            // and NoDocsAvailable stays false.
-            var partnumber = this._actualDevice.AdditionalInformation.FirstOrDefault(o => o.Key == "Partnumber").Value;
-            if (!string.IsNullOrWhiteSpace(partnumber))
+            try
             {
-                var stopwatch = new Stopwatch();
-                stopwatch.Start();
-
-                if (_log.IsInfoEnabled)
+                // The part number comes from the device's additional information under the key
+                // "Partnumber". If it is missing or blank, no request is made, the list stays empty,
+                // and NoDocsAvailable stays false.
+                var partnumber = this._actualDevice.AdditionalInformation.FirstOrDefault(o => o.Key == "Partnumber").Value;
+                if (!string.IsNullOrWhiteSpace(partnumber))
                 {
-                    _log.Info($"Initialize(): void - Start getting documenttypes!");
-                }
+                    var stopwatch = new Stopwatch();
+                    stopwatch.Start();
 
-                var documentsResult = await this._dataApiHandler.GetDocumentInfosAsync(partnumber, this._documentTypeId, System.Globalization.CultureInfo.CurrentUICulture);
-                // A null result or null ResponseInfo ends the search silently with no items and no
-                // message.
-                if (documentsResult?.ResponseInfo == null)
-                {
-                    this.IsSearching = false;
-                    documentsResult?.Dispose();
-                    return;
-                }
-
-                // A non-success status only clears the searching flag. Any data that came back is
-                // still listed below.
-                if (documentsResult.ResponseInfo.RequestStatus != HttpRequestStatusType.Success || documentsResult.ResponseInfo.ResponseStatus != 200)
-                {
-                    this.IsSearching = false;
-                }
-
-                if (_log.IsInfoEnabled)
-                {
-                    _log.Info($"Initialize(): void - Got {documentsResult.Data?.Count} DocumentInfo records.");
-                }
-
-                // no productInfos found with query => this is ok.
-                if (documentsResult.Data != null)
-                {
-                    var typeList = documentsResult.Data.Select(documentInfo => new FirmwareItemViewModel(documentInfo)).ToList();
-
-                    var itemList = new List<IFunctionViewModel>();
-
-                    // NoDocsAvailable is set only when the service returned an empty list, not
-                    // when Data is null.
-                    if (typeList.Count == 0)
+                    if (_log.IsInfoEnabled)
                     {
-                        this.NoDocsAvailable = true;
+                        _log.Info($"Initialize(): void - Start getting documenttypes!");
                     }
-                    else
+
+                    var documentsResult = await this._dataApiHandler.GetDocumentInfosAsync(partnumber, this._documentTypeId, System.Globalization.CultureInfo.CurrentUICulture);
+                    // A null result or null ResponseInfo ends the search silently with no items and no
+                    // message.
+                    if (documentsResult?.ResponseInfo == null)
                     {
-                        foreach (var item in typeList)
+                        this.IsSearching = false;
+                        documentsResult?.Dispose();
+                        return;
+                    }
+
+                    // A non-success status only clears the searching flag. Any data that came back is
+                    // still listed below.
+                    if (documentsResult.ResponseInfo.RequestStatus != HttpRequestStatusType.Success || documentsResult.ResponseInfo.ResponseStatus != 200)
+                    {
+                        this.IsSearching = false;
+                    }
+
+                    if (_log.IsInfoEnabled)
+                    {
+                        _log.Info($"Initialize(): void - Got {documentsResult.Data?.Count} DocumentInfo records.");
+                    }
+
+                    // no productInfos found with query => this is ok.
+                    if (documentsResult.Data != null)
+                    {
+                        var typeList = documentsResult.Data.Select(documentInfo => new FirmwareItemViewModel(documentInfo)).ToList();
+
+                        var itemList = new List<IFunctionViewModel>();
+
+                        // NoDocsAvailable is set only when the service returned an empty list, not
+                        // when Data is null.
+                        if (typeList.Count == 0)
                         {
-                            itemList.Add(item);
+                            this.NoDocsAvailable = true;
                         }
+                        else
+                        {
+                            foreach (var item in typeList)
+                            {
+                                itemList.Add(item);
+                            }
 
-                        this.AddItemsToList(itemList);
+                            this.AddItemsToList(itemList);
+                        }
                     }
+
+                    this.IsSearching = false;
+                    documentsResult.Dispose();
+                    ((IDisposable)documentsResult.ResponseInfo).Dispose();
                 }
-
-                this.IsSearching = false;
-                documentsResult.Dispose();
-                ((IDisposable)documentsResult.ResponseInfo).Dispose();
             }
-
-            this.IsSearching = false;
+            finally
+            {
+                this.IsSearching = false;
+            }
 
             if (_log.IsDebugEnabled)
             {
@@ -597,6 +602,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
                             await _dialogService.ShowMessageDialogAsync(text, title, DialogIcon.Error, DialogButtons.Ok);
                             this._jobStore.RemoveJob(job);
                             this.ConcludeDownload(downloadVm);
+                            return;
                         }
                         catch (Exception ex)
                         {
@@ -607,6 +613,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
                             await _dialogService.ShowMessageDialogAsync(ex.Message, Resources.Suite_DeviceServicesView_TitleDownloadFailed, DialogIcon.Error, DialogButtons.Ok);
                             this._jobStore.RemoveJob(job);
                             this.ConcludeDownload(downloadVm);
+                            return;
 
                         }
                     }
@@ -616,6 +623,9 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
                     this._jobStore.RemoveJob(job);
                     this.ConcludeDownload(downloadVm);
                 }
+
+                result.Dispose();
+                result.ResponseInfo.Dispose();
             }
             catch (AggregateException ae)
             {
