@@ -153,7 +153,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.FunctionViewModels
         {
             // Cancel throws away the edit by reloading the stored values from the device's eth0
             // description.
-            UpdateDeviceDescription(_desc, _desc.Unpack("eth0", "DeviceName", "IsPwdRequired"));
+            UpdateDeviceDescription(_desc, _desc.Unpack("eth0", "DeviceName", "IsPwdRequired"), true);
             _parent.GoBack(this);
         }
 
@@ -168,6 +168,11 @@ namespace Zallevia.DeviceServices.View.ViewModels.FunctionViewModels
             {
                 // Secured devices route through the login view; the rename resumes in
                 // LoginFinished.
+                if (LoginViewModel == null)
+                {
+                    LoginViewModel = new LoginViewModel(_parent);
+                    LoginViewModel.Finished += LoginFinished;
+                }
                 _parent.SetFunctionViewModel(LoginViewModel);
                 LoginVisible = true;
                 return;
@@ -203,8 +208,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.FunctionViewModels
         {
             LoginVisible = false;
             // Each LoginViewModel is used once: the handler is detached and the instance dropped;
-            // ApplyDeviceName uses LoginViewModel again after this, and the constructor is the
-            // only place shown that creates one.
+            // ApplyDeviceName creates a new one when it is needed again.
             LoginViewModel.Finished -= LoginFinished;
 
             if (cancelEventArgs.Cancel)
@@ -324,7 +328,9 @@ namespace Zallevia.DeviceServices.View.ViewModels.FunctionViewModels
             }
             catch (Exception ex)
             {
+#if DEBUG
                 Debugger.Launch();
+#endif
 
                 // Update failed, give error to user
                 var text = ex.Message;
