@@ -207,8 +207,9 @@ namespace Zallevia.DeviceServices.View.ViewModels.FunctionViewModels
 
             var reader = new StringReader(info);
             // The first line holds the device name after its tab; a first line without a tab
-            // throws, and an empty info string leaves DeviceName null.
-            DeviceName = reader.ReadLine()?.Split('\t')[1];
+            // gives an empty name, and an empty info string leaves DeviceName null.
+            var firstLineSplit = reader.ReadLine()?.Split('\t');
+            DeviceName = firstLineSplit == null ? null : firstLineSplit.Length > 1 ? firstLineSplit[1] : string.Empty;
 
             var propertyList = FirstPartProperties;
             string currentLine;
