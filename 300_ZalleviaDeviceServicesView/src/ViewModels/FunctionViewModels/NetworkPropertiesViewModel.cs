@@ -156,7 +156,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.FunctionViewModels
 
         private void Cancel(object o)
         {
-            RestoreDeviceDescription();
+            RestoreDeviceDescription(true);
 
             _parent.GoBack(this);
         }
@@ -192,9 +192,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.FunctionViewModels
         /// </summary>
         private async void UpdateNetworkSettings(string pwd)
         {
-            // The flag is set before the null checks. An early return leaves it set, and later
-            // view changes are then ignored by _parent_PropertyChanged.
-            _updatingNetworkSettings = true;
+            // The flag is set only after the null checks, so an early return does not leave later
+            // view changes ignored by _parent_PropertyChanged.
             var device = _desc.GetDeviceFunction<IChangeCommunicationSettings>();
             var dict = new List<KeyValuePair<string, string>>();
 
@@ -227,6 +226,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.FunctionViewModels
             }
 
             var settings = CommunicationSettingsHelper.CommunicationSettings(IpAddress, dict);
+            _updatingNetworkSettings = true;
             try
             {
                 // The route popup is closed so the reboot confirmation dialog is not hidden behind
