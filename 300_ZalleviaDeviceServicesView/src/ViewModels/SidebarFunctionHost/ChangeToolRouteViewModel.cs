@@ -87,9 +87,9 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionHost
         public IList<ChangeToolRouteContextBarViewModel> ContextBarElements { get; }
 
         /// <summary>
-        /// Assumes SelectedItem is set whenever the scan view model exists; otherwise this throws.
+        /// Null when there is no scan view model or no item is selected yet.
         /// </summary>
-        public Device? SelectedDevice => DeviceConnectionScanViewModel?.SelectedItem.Device;
+        public Device? SelectedDevice => DeviceConnectionScanViewModel?.SelectedItem?.Device;
 
         /// <summary>
         /// All Devices need to pass this filter.
