@@ -376,7 +376,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionHost
                 if (CurrentFunctionViewModel != null)
                 {
                     CurrentFunctionViewModel.IsActive = false;
-                    this.UnsubscribeFromAdditionalCommandEvents(newContent);
+                    this.UnsubscribeFromAdditionalCommandEvents(CurrentFunctionViewModel);
                 }
                 else
                 {
