@@ -172,6 +172,11 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
 
             try
             {
+                if (_ctSource.IsCancellationRequested)
+                {
+                    return;
+                }
+
                 var associatedDownloadHelper = item.AppDownloadHelpers.FirstOrDefault(dh => dh.Device == currentDevice);
                 if (associatedDownloadHelper == null)
                 {
@@ -227,10 +232,15 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
                     associatedDownloadHelper.AppIsCompatible = compatible;
                 }
 
+                if (_ctSource.IsCancellationRequested)
+                {
+                    return;
+                }
+
                 // Status and tooltip are bound to the view, so the rest runs on the UI thread.
                 await _uiContext.SwitchToAsync(DispatcherPriority.Normal);
 
-                if (compatible.Value)
+                if (compatible.Value && !item.AppDownloadHelpers.Any(dh => dh.Device.InstallAppFunction != null && dh.AppIsCompatible == false))
                 {
                     // Example: a helper that is remote only, with the app installed, yields
                     // RemoteOnly | InstalledOnDevice.
@@ -255,8 +265,9 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
             }
             catch (Exception e)
             {
-                // Any failure, including cancellation or a parse error, marks the app incompatible
-                // while keeping the installed bit.
+                // Any failure, such as a parse error, marks the app incompatible while keeping the
+                // installed bit.
+                await _uiContext.SwitchToAsync(DispatcherPriority.Normal);
                 item.Status = AppFileStatus.Incompatible | installedFlag;
                 item.StatusToolTip = ToolSuiteResources.AppCompatibilityCheckResultedInError;
                 Log.Error($"Error during app compatibility check for app {appModel.Name} on device {currentDevice.Name}: {e.Message}", e);
