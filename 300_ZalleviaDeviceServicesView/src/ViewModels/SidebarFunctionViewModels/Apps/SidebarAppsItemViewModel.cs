@@ -134,8 +134,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
 
         private bool GetCommandEnabled()
         {
-            // Assumes _function is not null; a device without IAppInstall would throw here.
-            return _function.CanExecute && !AppDownloadHelper.IsDownloadingOrTransferring &&
+            // A device without IAppInstall cannot transfer, so the command stays disabled.
+            return _function != null && _function.CanExecute && !AppDownloadHelper.IsDownloadingOrTransferring &&
                    (Status & AppFileStatus.CompatibilityCheckPending) != AppFileStatus.CompatibilityCheckPending &&
                    !((Status & AppFileStatus.Incompatible) == AppFileStatus.Incompatible);
         }
