@@ -49,7 +49,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Apps
                 Title = Resources.Suite_DeviceServicesView_UninstallApp,
                 IsHeroStyle = true,
                 IsVisible = true,
-                ActivateCommand = new RelayCommand(_ => UninstallAppAsync())
+                ActivateCommand = new RelayCommand(_ => UninstallAppAsync().ApplyExceptionHandler(ex =>
+                    _notificationService.AddSuiteNotification(Resources.Suite_DeviceServicesView_UninstallApp, ex.Message)))
             };
 
             // Unsubscribed in Dispose; without that the provider would keep this view model alive.
