@@ -115,11 +115,16 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Devi
                     // Runs the device description action on the thread pool so the UI thread stays
                     // free while the progress dialog updates.
                     await TaskContext.ToThreadPool();
-                    await _deviceDescription.Action.ExecuteAsync(System.Threading.CancellationToken.None, progress);
-
-                    // Returns to the captured UI context before closing the dialog, because the
-                    // dialog and the button settings are UI-bound.
-                    await TaskContext.ToSyncContext(syncContext);
+                    try
+                    {
+                        await _deviceDescription.Action.ExecuteAsync(System.Threading.CancellationToken.None, progress);
+                    }
+                    finally
+                    {
+                        // Returns to the captured UI context before closing the dialog, because the
+                        // dialog and the button settings are UI-bound.
+                        await TaskContext.ToSyncContext(syncContext);
+                    }
                     // Keeps the progress dialog on screen for 2000 ms after completion before the
                     // using block disposes it.
                     await lazyProgress.KeepVisibleFor(2000);
