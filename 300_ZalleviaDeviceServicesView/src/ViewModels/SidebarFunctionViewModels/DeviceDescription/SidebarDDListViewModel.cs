@@ -75,7 +75,11 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Devi
             CommandButtonSettings.IsVisible = true;
             CommandButtonSettings.IsHeroStyle = false;
 
-            CommandButtonSettings.ActivateCommand = new RelayCommand(o => InstallLocalFileAsync());
+            CommandButtonSettings.ActivateCommand = new RelayCommand(o => InstallLocalFileAsync().ApplyExceptionHandler(ex =>
+            {
+                _dialogService.ShowMessageDialogAsync(ex.Message,
+                    Resources.Suite_DeviceServicesView_InstallError, DialogIcon.Warning);
+            }));
 
             FilteredItems.CustomSort = DDItemComparer.Inverted;
         }
@@ -213,9 +217,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Devi
             try
             {
                 // Move to own task, else GUI freezes during workflow.
-                await TaskContext.ToThreadPool();
                 // The list refreshes through the repository change events, not here.
-                await new InstallDeviceDescriptionFromFileWorkflow(_repository, _device.DeviceIdentification).ExecuteAsync();
+                await Task.Run(() => new InstallDeviceDescriptionFromFileWorkflow(_repository, _device.DeviceIdentification).ExecuteAsync());
             }
             finally
             {
