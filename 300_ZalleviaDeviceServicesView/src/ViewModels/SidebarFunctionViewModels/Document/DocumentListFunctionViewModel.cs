@@ -273,7 +273,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Docu
                         // English is the fallback only when no version matches the UI language. A
                         // group with neither language is logged and left out of the list.
                         lastVersion =
-                            groupInfos.FirstOrDefault(info => info.Language.Equals(new CultureInfo("en-US")));
+                            groupInfos.FirstOrDefault(info => info.Language.Equals(new CultureInfo("en-US")))
+                            ?? groupInfos.FirstOrDefault(info => info.Language.TwoLetterISOLanguageName.Equals("en"));
                         if (lastVersion == null)
                         {
                             Log.Error(
