@@ -76,16 +76,18 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Docu
                     return 1;
                 }
 
-                // An unparsable date on the first item sorts it lower; parsing uses the current
-                // culture. Two unparsable dates give -1 both ways, so their order is not stable.
-                if (!DateTime.TryParse(first.Date, out DateTime start))
+                // An unparsable date sorts its item lower; parsing uses the current
+                // culture. Two unparsable dates are ordered by version string.
+                bool firstParsed = DateTime.TryParse(first.Date, out DateTime start);
+                bool secondParsed = DateTime.TryParse(second.Date, out DateTime end);
+                if (!firstParsed || !secondParsed)
                 {
-                    return -1;
-                }
+                    if (firstParsed == secondParsed)
+                    {
+                        return string.CompareOrdinal(first.Version, second.Version);
+                    }
 
-                if (!DateTime.TryParse(second.Date, out DateTime end))
-                {
-                    return 1;
+                    return firstParsed ? 1 : -1;
                 }
 
                 var dateCompare = start.CompareTo(end);
