@@ -156,16 +156,19 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
                         {
                             IFirmwareRepositoryManager           firmwareRepositoryManager = _systemInstances.FirmwareRepositoryManager;
                             ServiceResult<IBuffer>               res;
+                            bool                                 readFailed = false;
 
                             try
                             {
                                 res = await firmwareRepositoryManager.GetFirmwareLocallyAsync(firmwareModel);
                             }
-                            catch
+                            catch (Exception ex)
                             {
-                                // An empty result takes the removal path below instead of failing
-                                // the whole check.
+                                // An empty result skips the check for this file instead of failing
+                                // the whole check; the local copy is kept.
+                                Log.Error($"Reading the local firmware copy failed: {ex.Message}");
                                 res = new ServiceResult<IBuffer>();
+                                readFailed = true;
                             }
 
                             if (res.Data is not null)
@@ -271,10 +274,10 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
                                     task.ApplyExceptionHandler((ex) => { });
                                 }
                             }
-                            else
+                            else if (!readFailed)
                             {
-                                // When the local copy cannot be read (exception or no data), it is
-                                // removed from the local store and no check runs for this file.
+                                // When the local copy returns no data, it is removed from the
+                                // local store and no check runs for this file.
                                 await firmwareRepositoryManager.RemoveFirmwareLocallyAsync(firmwareModel);
                             }
                         }
@@ -377,6 +380,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
             private readonly FirmwareCheckMode            _mode;
             private readonly bool                         _cancelRunningChecks;
             private IFirmwareCheckChannel?                _checkChannel;
+            private readonly SemaphoreSlim                _channelLock = new SemaphoreSlim(1, 1);
 
             public ChannelManager(Device device, FirmwareCheckMode mode, bool cancelRunningChecks)
             {
@@ -390,7 +394,15 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
             {
                 // The channel is created at most once per device on success and reused for later
                 // files; a null result is retried on the next call.
-                return _checkChannel ??= await Device.CheckFirmwareFunction!.CreateChannelAsync(_mode, _cancelRunningChecks, ct);
+                await _channelLock.WaitAsync(ct);
+                try
+                {
+                    return _checkChannel ??= await Device.CheckFirmwareFunction!.CreateChannelAsync(_mode, _cancelRunningChecks, ct);
+                }
+                finally
+                {
+                    _channelLock.Release();
+                }
             }
 
             public Task DisposeAsync()
