@@ -122,11 +122,11 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
 
         /// <summary>
         /// Enabled only if the device function can run, nothing is in progress, and the firmware is
-        /// neither pending a check nor incompatible. Requires a non-null _function.
+        /// neither pending a check nor incompatible. Disabled when there is no _function.
         /// </summary>
         private bool GetCommandEnabled()
         {
-            return _function.CanExecute && !FirmwareDownloadHelper.IsDownloadingOrTransferring &&
+            return _function != null && _function.CanExecute && !FirmwareDownloadHelper.IsDownloadingOrTransferring &&
                    Status != FirmwareFileStatus.CompatibilityCheckPending &&
                    Status != FirmwareFileStatus.Incompatible;
         }
