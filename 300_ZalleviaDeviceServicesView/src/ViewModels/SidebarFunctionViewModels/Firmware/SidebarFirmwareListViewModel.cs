@@ -120,7 +120,11 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
                 IsHeroStyle = false,
                 ActivateCommand = new Theme.Infrastructure.RelayCommand(o =>
                 {
-                    InstallLocalFileAsync();
+                    InstallLocalFileAsync().ApplyExceptionHandler(ex =>
+                    {
+                        _dialogService.ShowMessageDialogAsync(ex.Message,
+                            Resources.Suite_DeviceServicesView_InstallError, DialogIcon.Warning);
+                    });
                 })
             };
 
@@ -719,6 +723,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Firm
                 itemViewModel.FirmwareHelperCollectionChanged -= ItemViewModelOnFirmwareHelperCollectionChanged;
             }
             Items.CollectionChanged -= Items_CollectionChanged;
+            _systemInstances.SettingsManager.OnSettingChanged -= SettingsManager_OnSettingChanged;
             Items.DisposeMany();
 
             base.Dispose(disposing);
