@@ -259,6 +259,11 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
                 _fieldBusSettingsVm.ActionTriggered -= TrackAction;
                 _fieldBusSettingsVm.Dispose();
             }
+            if(_actualDevice != null)
+            {
+                _actualDevice.DeviceFunctionAdded -= OnDeviceFunctionAdded;
+                _actualDevice.DeviceIdentifyFunction?.Do(_ => _.CanExecuteChanged -= OnDeviceCanExecuteChanged);
+            }
             if(_listItem != null)
             {
                 _listItem.PropertyChanged -= ListItemOnPropertyChanged;
@@ -726,7 +731,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
             {
                 if(ex.ErrorCode == -2147467259)
                 {
-                    _dialogService.ShowMessageDialogAsync(Resources.Suite_DeviceServicesView_NoDefaultBrowserFoundCaption, Resources.Suite_DeviceServicesView_NoDefaultBrowserFound, DialogIcon.Error, DialogButtons.Ok);
+                    _dialogService.ShowMessageDialogAsync(Resources.Suite_DeviceServicesView_NoDefaultBrowserFound, Resources.Suite_DeviceServicesView_NoDefaultBrowserFoundCaption, DialogIcon.Error, DialogButtons.Ok);
                 }
                 Logger.Error("(Win32Exception) Error while trying to open device homepage of device " + ActualDevice.Name + "\nMessage:\n" + ex.Message, ex);
             }
