@@ -189,6 +189,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
             string st1 = ActualDevice.DeviceDescription;
 
             AlternativeText = null;
+            DeviceName = null;
+            IpAddress = null;
             FirstPartProperties.Clear();
             SecondPartProperties.Clear();
 
