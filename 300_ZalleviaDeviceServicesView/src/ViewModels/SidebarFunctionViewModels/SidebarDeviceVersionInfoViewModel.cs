@@ -84,9 +84,9 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
             }
             catch (System.Exception ex)
             {
-                // A failed query is only logged; the panel still opens with no version and no
-                // alternative text.
+                // A failed query is logged and the panel opens with the "no answer" text.
                 _log.Error($"{nameof(SidebarDeviceVersionInfoViewModel)} - Version Information of {Device.Name} failed", ex);
+                AlternativeText = Resources.SuiteDeviceServicesView_NoAnswer;
             }
             finally
             {
