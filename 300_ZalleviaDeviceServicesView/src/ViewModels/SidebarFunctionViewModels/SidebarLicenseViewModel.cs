@@ -82,8 +82,12 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
             Title = license.Name;
 
             // Not awaited: the constructor returns at once and the status fills in when the cloud
-            // call completes.
-            UpdateStatusAsync();
+            // call completes. A failure is logged and ends the checking state.
+            UpdateStatusAsync().ApplyExceptionHandler(ex =>
+            {
+                _log.Error("Updating the license status of " + _licenseStatus.Device.Name + " failed", ex);
+                _licenseStatus.IsStatusChecking = false;
+            });
 
             // Runs after the status check starts, so the button may briefly show the initial state
             // until UpdateStatusAsync changes the status and the handler refreshes it.
