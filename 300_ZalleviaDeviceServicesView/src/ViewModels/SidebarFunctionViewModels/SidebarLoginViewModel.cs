@@ -59,6 +59,9 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
         {
             if (goBack)
             {
+                // Set before navigation so the deactivation from SetContent is not treated as a
+                // second cancel.
+                _isFinished = true;
                 _functionHost.SetContent(PreviousFunctionViewModel, true);
             }
 
