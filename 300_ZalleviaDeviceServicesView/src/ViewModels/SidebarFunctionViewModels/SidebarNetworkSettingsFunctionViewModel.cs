@@ -97,6 +97,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels
 
             catch
             {
+                throw;
             }
             finally
             {
