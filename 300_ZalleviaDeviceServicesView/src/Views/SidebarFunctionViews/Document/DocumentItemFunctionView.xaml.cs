@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
@@ -22,9 +23,8 @@ namespace Zallevia.DeviceServices.View.Views.SidebarFunctionViews.Document
             if (DataContext is DocumentItemFunctionViewModel model)
             {
                 // The description is treated as markup text and shown in the browser control;
-                // Encoding.Default is the system ANSI code page, so characters outside it are
-                // lost.
-                Stream stream = new MemoryStream(Encoding.Default.GetBytes(model.Description));
+                // it is encoded as UTF-8 with a byte order mark so every character is kept.
+                Stream stream = new MemoryStream(Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes(model.Description)).ToArray());
                 // Nothing happens when the data context is not a DocumentItemFunctionViewModel, so
                 // the browser keeps its previous content.
                 DescriptionBrowser.NavigateToStream(stream);
