@@ -64,13 +64,13 @@ namespace Zallevia.DeviceServices.View.Workflows
             var baseMain = await base.MainExecuteAsync(ct);
             if (baseMain)
             {
-                await _dialogService.ShowMessageDialogAsync(Resources.Suite_DeviceServicesView_WF_ExportMessage, Resources.Suite_DeviceServicesView_WF_ExportCaption, DialogIcon.Warning, DialogButtons.Ok);
+                await _dialogService.ShowMessageDialogAsync(Resources.Suite_DeviceServicesView_WF_ExportMessage, Resources.Suite_DeviceServicesView_WF_ExportCaption, DialogIcon.Information, DialogButtons.Ok);
             }
             else
             {
                 // The failure text is the resource message followed directly by the base error
                 // text, with no separator added.
-                await _dialogService.ShowMessageDialogAsync(Resources.Suite_DeviceServicesView_WF_FailedExportMessage + _error, Resources.Suite_DeviceServicesView_WF_ExportCaption, DialogIcon.Information, DialogButtons.Ok);
+                await _dialogService.ShowMessageDialogAsync(Resources.Suite_DeviceServicesView_WF_FailedExportMessage + _error, Resources.Suite_DeviceServicesView_WF_ExportCaption, DialogIcon.Warning, DialogButtons.Ok);
             }
 
             return baseMain;
