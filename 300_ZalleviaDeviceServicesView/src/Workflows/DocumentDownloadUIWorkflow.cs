@@ -53,8 +53,14 @@ namespace Zallevia.DeviceServices.View.Workflows
                 var serviceResult = await DownloadFileAsync();
                 // Handling of the result runs before disposal, because it reads Data and
                 // ResponseInfo from serviceResult.
-                CompletedHandler(serviceResult);
-                serviceResult?.Dispose();
+                try
+                {
+                    CompletedHandler(serviceResult);
+                }
+                finally
+                {
+                    serviceResult?.Dispose();
+                }
 
                 // adapter os download successful
                 if (serviceResult != null && 
