@@ -331,7 +331,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.FedpRules
                     break;
 
                 case DataType.UInt64:
-                    parameter.UInt64 = valueVariable.Value.UIntValue;
+                    parameter.UInt64 = valueVariable.Value.ULongValue;
                     break;
 
                 case DataType.SInt08:
@@ -698,7 +698,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.FedpRules
                     if (writeSingle.DataType == DataType.Raw16 || writeSingle.DataType == DataType.Raw32 || writeSingle.DataType == DataType.Raw64)
                     {
                         var svar = e.ValueVariable as SimpleVar;
-                        svar.Value = "Raw-Types not writeable";
+                        if (svar != null)
+                            svar.Value = "Raw-Types not writeable";
+                        else
+                            e.Result = "Raw-Types not writeable";
                         return RuleResult.Ok;
                     }
 
