@@ -347,10 +347,12 @@ namespace Zallevia.CoDeSys.Contract
                 
                 return serviceCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
+                var failed = new TaskCompletionSource<CoDeSysState>();
+                failed.SetException(ex);
+                return failed.Task;
             }
-            return null;
         }
         
         public Zallevia.CoDeSys.Contract.CoDeSysState State
