@@ -44,6 +44,10 @@ namespace Zallevia.CoDeSys.Contract
         {
             add
             {
+                if (_PropertyChangedICdsEditorDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var eventGeneratedRemoteObject = new PropertyChangedICdsEditorEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedICdsEditorDictionary.Add(value, eventGeneratedRemoteObject);
     
