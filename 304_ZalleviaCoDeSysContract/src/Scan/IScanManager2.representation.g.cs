@@ -60,7 +60,9 @@ namespace Zallevia.CoDeSys.Contract.Scan
             }
             catch (NullReferenceException e)
             {
-                return null;
+                var failed = new TaskCompletionSource<Zallevia.CoDeSys.Contract.Scan.IScanResult>();
+                failed.SetException(e);
+                return failed.Task;
             }
         }
 
@@ -85,7 +87,9 @@ namespace Zallevia.CoDeSys.Contract.Scan
             }
             catch (NullReferenceException e)
             {
-                return null;
+                var failed = new TaskCompletionSource<IEnumerable<Zallevia.CoDeSys.Contract.Scan.IScanResult>>();
+                failed.SetException(e);
+                return failed.Task;
             }
         }
 
