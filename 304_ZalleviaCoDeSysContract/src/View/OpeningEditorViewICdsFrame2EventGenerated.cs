@@ -39,8 +39,9 @@ namespace Zallevia.CoDeSys.Contract.View {
         /// Once disposed, the handler is null and incoming events are ignored.
         /// </summary>
         public void Invoke(Zallevia.CoDeSys.Contract.Events.OpeningEditorViewEventArgs args) {
-            if ((this._eventHandler != null)) {
-                this._eventHandler(this._wrappedObject, args);
+            System.EventHandler<Zallevia.CoDeSys.Contract.Events.OpeningEditorViewEventArgs> eventHandler = this._eventHandler;
+            if ((eventHandler != null)) {
+                eventHandler(this._wrappedObject, args);
             }
         }
         public void Dispose() {
