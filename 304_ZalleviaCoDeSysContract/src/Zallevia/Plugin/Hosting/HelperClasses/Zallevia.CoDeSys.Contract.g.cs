@@ -35,6 +35,8 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
         {
             add
             {
+                if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+                    return;
                 PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject remoteObjectEvent = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedINotifyPropertyChangedDictionary.Add(value, remoteObjectEvent);
 
