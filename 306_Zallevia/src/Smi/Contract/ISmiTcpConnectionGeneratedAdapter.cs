@@ -69,7 +69,7 @@ namespace Zallevia.Smi.Contract
         {
           // The registration is created after the remote call. A Cancel that arrives before the
           // remote side has stored its source therefore cannot be lost.
-          CancellationTokenRegistration registration = ct.Register(() => _remoteObject.Cancel(cancellationTokenGuid));
+          CancellationTokenRegistration registration = ct.Register(() => { ISmiTcpConnectionGeneratedRemoteObject remote = _remoteObject; if (remote != null) remote.Cancel(cancellationTokenGuid); });
           // The registration is disposed once the task finishes in any way, so the token stops
           // holding a reference to this adapter.
           remoteCompletionSource.Task.ContinueWith(t => registration.Dispose());
@@ -92,7 +92,7 @@ namespace Zallevia.Smi.Contract
         _remoteObject.SendReceiveMultiAsync(reqFrames, remoteCompletionSource, cancellationTokenGuid, alreadyCancelled);
         if (!alreadyCancelled)
         {
-          CancellationTokenRegistration registration = ct.Register(() => _remoteObject.Cancel(cancellationTokenGuid));
+          CancellationTokenRegistration registration = ct.Register(() => { ISmiTcpConnectionGeneratedRemoteObject remote = _remoteObject; if (remote != null) remote.Cancel(cancellationTokenGuid); });
           remoteCompletionSource.Task.ContinueWith(t => registration.Dispose());
         }
         return remoteCompletionSource.Task;
