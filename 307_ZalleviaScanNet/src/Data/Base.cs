@@ -99,7 +99,7 @@ namespace Zallevia.Scan.Net.Data
                 IntPtr p = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(size);
                 // The unmanaged block must be freed after the copy. If StructureToPtr or Copy
                 // throws, the FreeCoTaskMem below is not reached.
-                System.Runtime.InteropServices.Marshal.StructureToPtr(data, p, true);
+                System.Runtime.InteropServices.Marshal.StructureToPtr(data, p, false);
 
                 byte[] buf = new byte[size];
                 System.Runtime.InteropServices.Marshal.Copy(p, buf, 0, size);
@@ -131,11 +131,11 @@ namespace Zallevia.Scan.Net.Data
                 int size = System.Runtime.InteropServices.Marshal.SizeOf(dataType);
 
                 // A short buffer is clamped so that Marshal.Copy never reads past the end of data.
-                if (data.Length < size)
-                    size = data.Length;
+                int count = data.Length < size ? data.Length : size;
 
                 IntPtr p = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(size);
-                System.Runtime.InteropServices.Marshal.Copy(data, 0, p, size);
+                System.Runtime.InteropServices.Marshal.Copy(new byte[size], 0, p, size);
+                System.Runtime.InteropServices.Marshal.Copy(data, 0, p, count);
 
                 object result = System.Runtime.InteropServices.Marshal.PtrToStructure(p, dataType);
 
@@ -371,7 +371,7 @@ namespace Zallevia.Scan.Net.Data
                 }
 
                 // The trailing CR LF of the last row is removed.
-                return result.ToString().Substring(0, result.ToString().Length - 2);
+                return result.ToString().Substring(0, Math.Max(0, result.ToString().Length - 2));
             }
         }
     }
