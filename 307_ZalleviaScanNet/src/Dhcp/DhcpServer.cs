@@ -29,6 +29,7 @@ namespace Zallevia.Scan.Net.Dhcp
                 HardwareType = discover.HardwareType,
                 TransactionId = discover.TransactionId,
                 YourIpAddress = offerAddress,
+                RelayAgentIpAddress = discover.RelayAgentIpAddress,
                 ClientIpAddress = discover.ClientIpAddress,
                 ClientHardwareAddress = discover.ClientHardwareAddress.ToArray(),
                 Options = options
@@ -58,6 +59,7 @@ namespace Zallevia.Scan.Net.Dhcp
                 HardwareType = request.HardwareType,
                 TransactionId = request.TransactionId,
                 YourIpAddress = offer.YourIpAddress,
+                RelayAgentIpAddress = request.RelayAgentIpAddress,
                 ClientIpAddress = request.ClientIpAddress,
                 ClientHardwareAddress = request.ClientHardwareAddress.ToArray(),
                 Options = options
