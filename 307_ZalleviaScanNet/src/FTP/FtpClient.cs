@@ -69,7 +69,8 @@ namespace Zallevia.Scan.Net.FTP {
 
     protected void RegisterKnownPath(string path)
     {
-      knownPaths [path] = 0;
+      lock (knownPaths)
+        knownPaths [path] = 0;
     }
 
     /// <summary>
@@ -160,7 +161,8 @@ namespace Zallevia.Scan.Net.FTP {
       this.connectionParameters.Timeout = timeout;
 
       // Remote folder knowledge is dropped because the new host may differ.
-      this.knownPaths.Clear ();
+      lock (this.knownPaths)
+        this.knownPaths.Clear ();
       if (sync == false)
         this.connectionThread = new Thread (ConnectionWorker) { IsBackground = true };
       else
@@ -399,14 +401,14 @@ namespace Zallevia.Scan.Net.FTP {
 
     /// <summary>
     /// Returns "&lt;name&gt;.bck", or "&lt;name&gt;(1).bck", "&lt;name&gt;(2).bck" and so on, for
-    /// the first name not present in the local working folder.
+    /// the first name not present on the server.
     /// </summary>
     private string GetNotExistingBackupFile (string rootedFileName)
     {
       string backupFileName = String.Format ("{0}.bck", rootedFileName);
       int i = 0;
       for (;;) {
-        if (File.Exists (backupFileName) == false)
+        if (this.client.GetFileSize (backupFileName) == -1)
           return backupFileName;
         i++;
         backupFileName = String.Format ("{0}({1}).bck", rootedFileName, i);
@@ -430,16 +432,18 @@ namespace Zallevia.Scan.Net.FTP {
           var uploadFileInfo = new FileInfo (file);
           fs = uploadFileInfo.OpenRead ();
           var remotePath = GetRemotePathFromURI (uri);
-          if (backup == true)
+          if (backup == true && this.client.GetFileSize (remotePath) != -1)
             this.client.Rename (remotePath, GetNotExistingBackupFile (uploadFileInfo.Name));
 
           var idx = remotePath.LastIndexOfAny(new[]{'/','\\'});
           // An index of 0 means the path is at the remote root, so no folder is needed.
           if (idx > 0) {
             var directory = remotePath.Substring (0, idx);
-            if (knownPaths.ContainsKey (directory) == false && client.DirectoryExists (directory) == false)
-              this.client.CreateDirectory (directory, true);
-            this.knownPaths[directory] = 0;
+            lock (knownPaths) {
+              if (knownPaths.ContainsKey (directory) == false && client.DirectoryExists (directory) == false)
+                this.client.CreateDirectory (directory, true);
+              this.knownPaths[directory] = 0;
+            }
           }
 
           remoteOut = this.client.OpenWrite (remotePath, Zallevia.Sys.Net.FtpClient.FtpDataType.Binary);
@@ -463,9 +467,9 @@ namespace Zallevia.Scan.Net.FTP {
           isSuccessful = progress.Successful;
         } catch (Exception ex) {
           Thread.Sleep (SleepTime);
-          // retry is decremented only in finally, so inside catch it is still at least 1 and this
-          // branch does not run; failures are retried rather than rethrown.
-          if (retry == 0) {
+          // retry is decremented only in finally, so on the last attempt it is still 1 here and
+          // the failure is rethrown.
+          if (retry == 1) {
             Console.WriteLine();
             Console.WriteLine(ex);
             throw;
@@ -493,7 +497,7 @@ namespace Zallevia.Scan.Net.FTP {
           }
           // Repeats the last progress event after every attempt except for the last file of a
           // batch.
-          if (this.Progress != null && !(fileCount == currentFile))
+          if (this.Progress != null && progress != null && !(fileCount == currentFile))
             this.Progress (this, progress);
         }
       }
@@ -573,7 +577,7 @@ namespace Zallevia.Scan.Net.FTP {
           isSuccessful = progress.Successful;
         } catch (Exception ex) {
           Thread.Sleep (SleepTime);
-          if (retry == 0) {
+          if (retry == 1) {
             Console.WriteLine();
             Console.WriteLine(ex);
             throw;
