@@ -405,12 +405,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
       /// </summary>
       protected override void CleanupSP()
       {
-          // Table handlers are removed before the axis-level handlers and before the base cleanup,
-          // while AxisIndex and Params are still valid.
+          // Table and axis-level handlers are removed before the base cleanup, while AxisIndex and
+          // Params are still valid.
           CleanupGrid();
-
-          Params.CMAX.Axis[AxisIndex].Configuration.Cylinder.IsLinear.ValueChanged -= IsLinear_ValueChanged;
-          Params.CMAX.Axis[AxisIndex].DisableForce.ValueChanged -= DisableForce_ValueChanged;
 
           base.CleanupSP();
       } // CleanupSP()
@@ -431,6 +428,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
               Params.CMAX.Axis[AxisIndex].PositionTable[i].DriveProfile.ValueChanged -= DriveProfile_ValueChanged;
               Params.CMAX.Axis[AxisIndex].PositionTable[i].StepCondition.ValueChanged -= StepCondition_ValueChanged;
           }
+
+          Params.CMAX.Axis[AxisIndex].Configuration.Cylinder.IsLinear.ValueChanged -= IsLinear_ValueChanged;
+          Params.CMAX.Axis[AxisIndex].DisableForce.ValueChanged -= DisableForce_ValueChanged;
       } // CleanupGrid()
 
       /// <summary>
