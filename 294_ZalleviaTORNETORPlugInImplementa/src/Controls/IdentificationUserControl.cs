@@ -544,6 +544,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
 
 		private void ProgressValueChanged(object sender, EventArgs e)
 		{
+			// Progress changes can arrive off the UI thread like motion mode changes, so the
+			// update is marshalled to it with Invoke.
+			if (InvokeRequired)
+			{
+				Invoke(new EventHandler(ProgressValueChanged), sender, e);
+				return;
+			}
 			// Update progress bar
 			prbIdentificationStatus.Value = Params.Runtime.IdentificationData.Progress.Value;
 		}
