@@ -935,6 +935,11 @@ namespace Zallevia.DeviceServices.View.ViewModels.DataGridScan
             IdentifyCommand?.Dispose();
             RebootCommand?.Dispose();
             FwDownloadCommand?.Dispose();
+            var device = _actualDevice as IDevice2;
+            if (device != null)
+            {
+                device.DeviceFunctionAdded -= OnDeviceFunctionAdded;
+            }
         }
 
         public string Title { get; } = Properties.Resources.Suite_DeviceServicesView_ActionsActions;

@@ -308,7 +308,7 @@ namespace Zallevia.DeviceServices.View.ViewModels.SidebarFunctionViewModels.Docu
                 // errors are only logged.
                 if (ex.ErrorCode == -2147467259)
                 {
-                    _dialogService.ShowMessageDialogAsync(Resources.Suite_DeviceServicesView_NoDefaultBrowserFoundCaption, Resources.Suite_DeviceServicesView_NoDefaultBrowserFound, 
+                    _dialogService.ShowMessageDialogAsync(Resources.Suite_DeviceServicesView_NoDefaultBrowserFound, Resources.Suite_DeviceServicesView_NoDefaultBrowserFoundCaption, 
                         DialogIcon.Error, DialogButtons.Ok);
                 }
 
