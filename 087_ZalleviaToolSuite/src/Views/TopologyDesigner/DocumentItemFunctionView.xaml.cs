@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
@@ -23,7 +24,7 @@ namespace Zallevia.ToolSuite.Views.TopologyDesigner
             var vm = this.DataContext as ViewModels.TopologyDesigner.FunctionViewModels.DocumentItemFunctionViewModel;
             if (vm != null)
             {
-                var stream = new MemoryStream(Encoding.Default.GetBytes(vm.Description));
+                var stream = new MemoryStream(Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes(vm.Description)).ToArray());
                 DescriptionBrowser.NavigateToStream(stream);
             }
         }

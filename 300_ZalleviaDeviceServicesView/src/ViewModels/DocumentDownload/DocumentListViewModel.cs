@@ -669,8 +669,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
                     currentInfos.Sort((first, second) => DateTime.Compare(second.DateTime, first.DateTime));
 
                     // The main entry is the newest one in the current UI culture, falling back to
-                    // the newest in en-US; every other document in the group is listed under its
-                    // own language.
+                    // the newest in English, en-US first; every other document in the group is
+                    // listed under its own language.
                     DocumentInfo mainDoc = currentInfos.FirstOrDefault(info =>
                         info.Language.Equals(CultureInfo.CurrentUICulture));
                     Dictionary<CultureInfo, List<DocumentInfo>> englishDocs = new Dictionary<CultureInfo, List<DocumentInfo>>();
@@ -678,7 +678,8 @@ namespace Zallevia.DeviceServices.View.ViewModels.DocumentDownload
                     if (mainDoc == null)
                     {
                         mainDoc = currentInfos.FirstOrDefault(info =>
-                            info.Language.Equals(new CultureInfo("en-US")));
+                            info.Language.Equals(new CultureInfo("en-US")))
+                            ?? currentInfos.FirstOrDefault(info => info.Language.TwoLetterISOLanguageName.Equals("en"));
                         if (mainDoc == null)
                         {
                             _log.Error("The loaded documentInfos neither contain infos with a language that is equal to the current ui culture, nor with language that equals the default culture.");

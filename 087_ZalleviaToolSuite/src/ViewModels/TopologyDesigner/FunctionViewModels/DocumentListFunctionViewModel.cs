@@ -507,12 +507,13 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner.FunctionViewModels
                     IDictionary<CultureInfo, IList<DocumentInfo>> additionalItems =
                         new Dictionary<CultureInfo, IList<DocumentInfo>>();
 
-                    // Falls back to en-US when nothing matches the current UI culture.
+                    // Falls back to en-US, then to any English, when nothing matches the current UI culture.
                     if (primaryItem == null)
                     {
                         primaryItem =
                             documentLanguageBuffer.FirstOrDefault(info =>
-                                info.Language.Equals(new CultureInfo("en-US")));
+                                info.Language.Equals(new CultureInfo("en-US")))
+                            ?? documentLanguageBuffer.FirstOrDefault(info => info.Language.TwoLetterISOLanguageName.Equals("en"));
                         if (primaryItem == null)
                         {
                             Log.Error("The loaded documentInfos neither contain infos with language that equal current ui culture, nor with language that equal default culture");
