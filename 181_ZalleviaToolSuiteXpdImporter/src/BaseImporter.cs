@@ -142,8 +142,8 @@ public abstract class BaseImporter : IImporter
                                 else if (subNameString.Contains("Name"))
                                 {
                                     // The name value may hold several parts joined by ":~:"; only
-                                    // the first part is kept, so "Axis1:~:Extra" gives "Axis1".
-                                    engineeringData.Name = parameter.Value?.Split(new[] { ":~:" }, StringSplitOptions.None).FirstOrDefault();
+                                    // the last part is kept, so "Category:Value:~:Axis1" gives "Axis1".
+                                    engineeringData.Name = parameter.Value?.Split(new[] { ":~:" }, StringSplitOptions.None).LastOrDefault();
                                 }
                                 else
                                 {
@@ -268,6 +268,11 @@ public abstract class BaseImporter : IImporter
                                     break;
                                 }
                             }
+
+                            if (componentFound)
+                            {
+                                break;
+                            }
                         }
                     }
 
@@ -342,10 +347,14 @@ public abstract class BaseImporter : IImporter
                             }
 
                             // The controller is removed before its group members are attached as
-                            // its children, so it does not end up as its own child; Layer entries
-                            // removed earlier are never attached.
+                            // its children, so it does not end up as its own child; Layer and
+                            // Controller entries are never attached.
                             mainComponentDictionary.Value.Remove(mainComponent);
-                            mainComponent.Children.AddRange(mainComponentDictionary.Value);
+                            mainComponent.Children.AddRange(mainComponentDictionary.Value.Where(c =>
+                            {
+                                var t = c.ParameterSet?.FirstOrDefault(param => param.Name == "ComponentType")?.GetValue<string>();
+                                return t != "Layer" && t != "Controller";
+                            }));
 
                             // A controller reached through more than one group is added to the
                             // result only once, but it collects the children of each group.

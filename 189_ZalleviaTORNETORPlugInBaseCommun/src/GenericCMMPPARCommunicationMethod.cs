@@ -143,8 +143,15 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
                                     // at index 4.
                                     P_ReceivedData = decodedData.ToString(prefix.Length, decodedData.Length - prefix.Length - 1);
                                     // One more character after the counted body is discarded so it
-                                    // isn't read as the start of the next reply.
-                                    P_Decoder.Dequeue();
+                                    // isn't read as the start of the next reply; it is waited for
+                                    // when it has not arrived yet.
+                                    while (P_Decoder.Count == 0 && P_CharReceived.WaitOne(StreamReceiveTimeout, false))
+                                    {
+                                    }
+                                    if (P_Decoder.Count > 0)
+                                    {
+                                        P_Decoder.Dequeue();
+                                    }
                                     break;
                                 }
                             }
