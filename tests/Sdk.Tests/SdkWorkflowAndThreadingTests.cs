@@ -192,6 +192,53 @@ namespace Sdk.Tests
             await Task.WhenAll(tasks);
             Assert.Equal(1, maxInside);
         }
+
+        [Fact]
+        public async Task AsyncLockHandleInheritedByATaskIsNotReenteredAfterItsRelease()
+        {
+            var gate = new AsyncLock();
+            var go = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            var enteredAtOnce = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            var first = await gate.LockAsync();
+            var child = Task.Run(async () =>
+            {
+                await go.Task;
+                var pending = gate.LockAsync();
+                enteredAtOnce.SetResult(pending.IsCompleted);
+                (await pending).Dispose();
+            });
+            first.Dispose();
+            var second = await gate.LockAsync();
+            go.SetResult(true);
+            Assert.False(await enteredAtOnce.Task);
+            second.Dispose();
+            await child;
+        }
+
+        [Fact]
+        public async Task AsyncAutoResetEventKeepsASetThatFollowsATimedOutWait()
+        {
+            var ev = new AsyncAutoResetEvent();
+            await Assert.ThrowsAsync<TimeoutException>(() => ev.WaitAsync(timeout: 10));
+            ev.Set();
+            Assert.True(ev.WaitAsync().IsCompleted);
+        }
+
+        [Fact]
+        public async Task SynchronizedTaskRunnerKeepsACancelledJobInLineUntilThePreviousJobEnds()
+        {
+            var runner = new SynchronizedTaskRunner();
+            var gate = new ManualResetEventSlim();
+            var first = runner.Run(() => gate.Wait());
+            var cts = new CancellationTokenSource();
+            var cancelled = runner.Run(() => { }, cts.Token);
+            var next = runner.Run(() => first.IsCompleted);
+            cts.Cancel();
+            Assert.False(cancelled.IsCompleted);
+            gate.Set();
+            Assert.True(await next);
+            Assert.True(cancelled.IsCanceled);
+        }
     }
 
     public class WorkerTests

@@ -71,6 +71,31 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void ALayerListedAfterTheControllerIsNoChildAndTheDriveKeepsItsDisplayName()
+        {
+            var ems = new XDocument(new XElement(Ns + "Project",
+                new XElement(Ns + "ProgramInformation",
+                    new XElement(Ns + "ProgramInformationGroup", new XAttribute("TypeOfGroup", "Settings"), new XAttribute("Id", "1"), Parameter("sKeyWord", "ElectromechanicalDrives"))),
+                new XElement(Ns + "SystemStructure", Parameter("bActive", "True"),
+                    new XElement(Ns + "SystemBlock",
+                        new XElement(Ns + "Component", new XAttribute("TypeOfComponent", "Drive"), new XAttribute("Id", "1"),
+                            Group("Info", Parameter("sOrderCode", "ELGC-TB-KF-45"), Parameter("sName", "Axis_type:2:~:Gantry axis")),
+                            Group("Parameter", Parameter("dStartPosition", "0.1")),
+                            Group("Port", Parameter("sComponentType", "Controller"), Parameter("iComponentId", "1"))),
+                        new XElement(Ns + "Component", new XAttribute("TypeOfComponent", "Controller"), new XAttribute("Id", "1"),
+                            Group("Info", Parameter("sOrderCode", "CMMT-AS-C2"))),
+                        new XElement(Ns + "Component", new XAttribute("TypeOfComponent", "Layer"), new XAttribute("Id", "1"),
+                            Group("Port", Parameter("sComponentType", "Controller"), Parameter("iComponentId", "1"))))))).ToString();
+            using (var buffer = Buffer("axis.ems", ems))
+            {
+                Assert.True(new EmsImporter("Axis 1").TryCreateComponentInformation(buffer, out var graph, out var exception), exception?.ToString());
+                var drive = Assert.Single(graph.Components.Single().MainEngineeringComponent.Children);
+                Assert.Equal("ELGC-TB-KF-45", drive.Product.OrderCode);
+                Assert.Equal("Gantry axis", drive.Name.DefaultValue);
+            }
+        }
+
+        [Fact]
         public void ImportsAPositioningDrivesFileWithEachPositionOfItsController()
         {
             XElement Position(string id) => new XElement(Ns + "Control", new XAttribute("TypeOfControl", "ControllerPosition"), new XAttribute("Id", id),

@@ -95,6 +95,25 @@ namespace TornetorBase.Tests
         }
 
         [Fact]
+        public void AUInt64ValueBeyondThe32BitRangeIsWrittenWhole()
+        {
+            string types = Fixtures.Write(dir, "fedptypes.xml",
+                "<ParameterDefList xmlns='" + Fixtures.ParameterNs + "'><ComplexType Name='ctFedpObject'>" +
+                "<SimpleType Name='Index' Type='int' Value='0'/><SimpleType Name='Type' Type='string' Value='UInt32'/>" +
+                "</ComplexType></ParameterDefList>");
+            var objects = Fixtures.Objects(dir, types, "<TypeRef Name='Counter' Type='ctFedpObject'><ComplexData><SimpleData Name='Index' Value='8200'/>" +
+                                                       "<SimpleData Name='Type' Value='UInt64'/></ComplexData></TypeRef>");
+            var globals = Fixtures.Variables(new ULongVar("Counter"));
+            globals["Counter"].Value = (Variant)0x123456789UL;
+            var file = Fixtures.ChannelFile(dir, "Id='Fedp' Class='GenericMultiParameterFedpCommunicationMethod' RuleSet='Zallevia.TORNETOR.PlugInBase.Communication.FedpRules.FedpRuleSet'",
+                                            Ctc("WriteParameter", "Counter", "Counter", 1));
+            var method = (GenericMultiParameterFedpCommunicationMethod)CommunicationChannelFile.CreateMethod(file.Methods[0], globals, objects, new CalculatorFactory());
+            var exported = method.Export();
+            Assert.Equal(DataType.UInt64, exported[0].DataType);
+            Assert.Equal(0x123456789UL, exported[0].ObjectData.UInt64);
+        }
+
+        [Fact]
         public void AnObjectTheDriveRefusesEndsTheMethodWithItsParameterError()
         {
             var globals = Fixtures.Variables(new UIntVar("Value"));
