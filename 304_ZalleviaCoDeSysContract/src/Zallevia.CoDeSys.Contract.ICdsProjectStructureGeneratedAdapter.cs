@@ -94,9 +94,11 @@ namespace Zallevia.CoDeSys.Contract
                 _remoteObject.AddDeviceAsync(di, parentObjectGuid, name, typeDisplayName, index, taskCompletionSource);
                 return taskCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                var failed = new TaskCompletionSource<Zallevia.CoDeSys.Contract.IResult<Zallevia.CoDeSys.Contract.IDevicePSNode>>();
+                failed.SetException(ex);
+                return failed.Task;
             }
         }
     

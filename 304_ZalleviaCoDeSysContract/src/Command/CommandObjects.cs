@@ -327,6 +327,8 @@ namespace Zallevia.CoDeSys.Contract.Command
         {
             add
             {
+                if (this._PropertyChangedICdsToggleCommandDictionary.ContainsKey(value))
+                    return;
                 var eventGeneratedRemoteObject = new PropertyChangedICdsToggleCommandEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 this._PropertyChangedICdsToggleCommandDictionary.Add(value, eventGeneratedRemoteObject);
                 // SafeInvoke wraps the cross-domain call. The dictionary entry is made before that

@@ -258,6 +258,8 @@ namespace Zallevia.CoDeSys.Contract.Command
         {
             add
             {
+                if (_PropertyChangedICdsStandardCommandDictionary.ContainsKey(value))
+                    return;
                 var generatedHandler = new Zallevia.CoDeSys.Contract.Command.PropertyChangedICdsStandardCommandEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedICdsStandardCommandDictionary.Add(value, generatedHandler);
                 Env.SafeInvoke(() => _remoteObject.RegisterPropertyChangedICdsStandardCommandEvent(generatedHandler));
@@ -656,6 +658,8 @@ namespace Zallevia.CoDeSys.Contract.Command
         {
             add
             {
+                if (_PropertyChangedICdsTextCommandDictionary.ContainsKey(value))
+                    return;
                 var generatedHandler = new Zallevia.CoDeSys.Contract.Command.PropertyChangedICdsTextCommandEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedICdsTextCommandDictionary.Add(value, generatedHandler);
                 Env.SafeInvoke(() => _remoteObject.RegisterPropertyChangedICdsTextCommandEvent(generatedHandler));

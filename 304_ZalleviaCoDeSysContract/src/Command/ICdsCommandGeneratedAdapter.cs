@@ -71,6 +71,8 @@ namespace Zallevia.CoDeSys.Contract.Command
         {
             add
             {
+                if (_PropertyChangedICdsCommandDictionary.ContainsKey(value))
+                    return;
                 var remoteObject = new PropertyChangedICdsCommandEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedICdsCommandDictionary.Add(value, remoteObject);
                 // ReSharper disable once AccessToDisposedClosure

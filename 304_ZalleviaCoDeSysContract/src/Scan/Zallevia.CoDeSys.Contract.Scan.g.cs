@@ -383,9 +383,11 @@ namespace Zallevia.CoDeSys.Contract.Scan
                _remoteObject.ScanAsync(plcIpAddress, rootDeviceType, moduleInstance, completionSource);
                return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                var failed = new TaskCompletionSource<IScanResult>();
+                failed.SetException(ex);
+                return failed.Task;
             }
          }
          public Task<IEnumerable<IScanResult>> ScanAsync(string plcIpAddress, ScanRoot[] rootDevices)
@@ -397,9 +399,11 @@ namespace Zallevia.CoDeSys.Contract.Scan
                _remoteObject.ScanAsync(plcIpAddress, rootDevices, completionSource);
                return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                var failed = new TaskCompletionSource<IEnumerable<IScanResult>>();
+                failed.SetException(ex);
+                return failed.Task;
             }
          }
       public bool IsGeneratedPipeElementValid()

@@ -32,9 +32,11 @@ namespace Zallevia.CoDeSys.Contract.View
 					_remoteObject.ShowAsync(remoteCompletionSource);
 					return remoteCompletionSource.Task;
 				}
-				catch (NullReferenceException)
+				catch (NullReferenceException ex)
 				{
-					return null;
+					var failed = new TaskCompletionSource<bool>();
+					failed.SetException(ex);
+					return failed.Task;
 				}
 				
 			}
@@ -47,9 +49,11 @@ namespace Zallevia.CoDeSys.Contract.View
 					_remoteObject.ActivateAsync(remoteCompletionSource);
 					return remoteCompletionSource.Task;
 				}
-				catch (NullReferenceException)
+				catch (NullReferenceException ex)
 				{
-					return null;
+					var failed = new TaskCompletionSource<bool>();
+					failed.SetException(ex);
+					return failed.Task;
 				}
 				
 			}
@@ -62,9 +66,11 @@ namespace Zallevia.CoDeSys.Contract.View
 					_remoteObject.BringToFrontAsync(remoteCompletionSource);
 					return remoteCompletionSource.Task;
 				}
-				catch (NullReferenceException)
+				catch (NullReferenceException ex)
 				{
-					return null;
+					var failed = new TaskCompletionSource<bool>();
+					failed.SetException(ex);
+					return failed.Task;
 				}
 				
 			}
@@ -77,9 +83,11 @@ namespace Zallevia.CoDeSys.Contract.View
 					_remoteObject.HideAsync(remoteCompletionSource);
 					return remoteCompletionSource.Task;
 				}
-				catch (NullReferenceException)
+				catch (NullReferenceException ex)
 				{
-					return null;
+					var failed = new TaskCompletionSource<bool>();
+					failed.SetException(ex);
+					return failed.Task;
 				}
 				
 			}
@@ -92,9 +100,11 @@ namespace Zallevia.CoDeSys.Contract.View
 					_remoteObject.OpenDevicesViewAsync(guidsToSelect, remoteCompletionSource);
 					return remoteCompletionSource.Task;
 				}
-				catch (NullReferenceException)
+				catch (NullReferenceException ex)
 				{
-					return null;
+					var failed = new TaskCompletionSource<bool>();
+					failed.SetException(ex);
+					return failed.Task;
 				}
 				
 			}
