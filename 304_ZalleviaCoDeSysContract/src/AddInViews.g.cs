@@ -341,7 +341,7 @@ namespace Zallevia.CoDeSys.Contract
                 _remoteObject.WaitStateAsync(minState, serviceCompletionSource, cancellationTokenGuid, alreadyCancelled);
                 if (!alreadyCancelled)
                 {
-                    CancellationTokenRegistration registration = ct.Register(() =>  _remoteObject.Cancel(cancellationTokenGuid));
+                    CancellationTokenRegistration registration = ct.Register(() => { ICdsStateServiceGeneratedRemoteObject remote = _remoteObject; if (remote != null) remote.Cancel(cancellationTokenGuid); });
                     serviceCompletionSource.Task.ContinueWith((Task<CoDeSysState> t) => registration.Dispose());
                 }
                 

@@ -53,7 +53,7 @@ namespace Zallevia.CoDeSys.Contract.Scan
                 _remoteObject.ScanAsync(plcIpAddress, rootDeviceType, moduleInstance, completionSource, cancellationTokenGuid, alreadyCancelled);
                 if (!alreadyCancelled)
                 {
-                    var registration = cancellationTokenSource.Token.Register(() => _remoteObject.Cancel(cancellationTokenGuid));
+                    var registration = cancellationTokenSource.Token.Register(() => { IScanManager2GeneratedRemoteObject remote = _remoteObject; if (remote != null) remote.Cancel(cancellationTokenGuid); });
                     completionSource.Task.ContinueWith((t) => registration.Dispose());
                 }
                 return completionSource.Task;
@@ -80,7 +80,7 @@ namespace Zallevia.CoDeSys.Contract.Scan
                 _remoteObject.ScanAsync(plcIpAddress, rootDevices, completionSource, cancellationTokenGuid, alreadyCancelled);
                 if (!alreadyCancelled)
                 {
-                    var registration = cancellationTokenSource.Token.Register(() => _remoteObject.Cancel(cancellationTokenGuid));
+                    var registration = cancellationTokenSource.Token.Register(() => { IScanManager2GeneratedRemoteObject remote = _remoteObject; if (remote != null) remote.Cancel(cancellationTokenGuid); });
                     completionSource.Task.ContinueWith((t) => registration.Dispose());
                 }
                 return completionSource.Task;

@@ -47,7 +47,7 @@ namespace Zallevia.Smi.Contract
         _remoteObject.ConnectAsync(address, new ISmiTcpServiceinitConnectionGeneratedRemoteObject0(initConnection, _serviceLibrary), remoteCompletionSource, cancellationTokenGuid, alreadyCancelled);
         if (!alreadyCancelled)
         {
-          CancellationTokenRegistration registration = ct.Register(() => _remoteObject.Cancel(cancellationTokenGuid));
+          CancellationTokenRegistration registration = ct.Register(() => { ISmiTcpServiceGeneratedRemoteObject remote = _remoteObject; if (remote != null) remote.Cancel(cancellationTokenGuid); });
           remoteCompletionSource.Task.ContinueWith(t => registration.Dispose());
         }
         return remoteCompletionSource.Task;
