@@ -45,6 +45,28 @@ namespace Scan.Tests
         }
 
         [Fact]
+        public void Upload_with_backup_of_a_file_the_server_does_not_hold_yet_stores_it()
+        {
+            using (var standIn = new StandIn())
+            {
+                var local = standIn.FtpRoot + "-local";
+                Directory.CreateDirectory(local);
+                var source = Path.Combine(local, "new.bin");
+                File.WriteAllBytes(source, new byte[] { 1, 2, 3 });
+
+                var client = new FtpClient();
+                var events = new List<FtpClientUpDownloadEventArgs>();
+                client.Progress += (s, e) => events.Add(e);
+                client.Connect(standIn.FtpHost, "admin", "secret", 5, true);
+                client.Upload(source, standIn.FtpHost + "/new.bin", "admin", "secret", true, true);
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(standIn.FtpRoot, "new.bin")));
+                Assert.True(events.Last().Successful);
+                client.Disconnect();
+                Directory.Delete(local, true);
+            }
+        }
+
+        [Fact]
         public void Connect_with_a_wrong_password_fails_and_reports_the_server_error()
         {
             using (var standIn = new StandIn())

@@ -21,6 +21,7 @@ namespace Scan.Tests
             Assert.Contains("41 42 43", lines[0]);
             Assert.Contains("ABCDEFGHIJKLMNOP", lines[0]);
             Assert.Equal("<null>", Base.HexDump(null));
+            Assert.Equal("", Base.HexDump(new byte[0]));
         }
     }
 }
