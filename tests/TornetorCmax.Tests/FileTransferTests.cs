@@ -204,6 +204,24 @@ namespace TornetorCmax.Tests
             Assert.Contains(messages, m => m.Contains(Translations(cmax).MessageBoxFirmwareDownloadSuccess.TranslatedMsg));
         }
 
+        [Fact]
+        public void ADownloadFailsWhileTheModuleRunsATransferAndALaterOneSucceeds()
+        {
+            byte[] data = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat("trace configuration; ", 4)));
+            // a download the module still runs (announced, no block sent)
+            Assert.Equal("R", Cmax.FileTransfer.Answer("0FD09000100001000000000"));
+            var download = new FileDownload(cmax.ServiceProvider, cmax.Window, (CMAXCommManager)cmax.PlugIn.CommManager);
+            bool done = true;
+            RunAnswering(() => done = download.Download(FileNumber.TraceConfiguration, new MemoryStream(data)));
+            Assert.False(done, string.Join(" | ", messages));
+            Assert.False(Cmax.FileTransfer.Files.ContainsKey(CmaxFileTransfer.TraceConfigurationFile));
+
+            Cmax.FileTransfer.Cancel();
+            RunAnswering(() => done = download.Download(FileNumber.TraceConfiguration, new MemoryStream(data)));
+            Assert.True(done, string.Join(" | ", messages));
+            Assert.Equal(data, Cmax.FileTransfer.Files[CmaxFileTransfer.TraceConfigurationFile]);
+        }
+
         private static CMAXTranslationTable Translations(OpenedCmax cmax)
         {
             return (CMAXTranslationTable)cmax.ServiceProvider.TransTable;

@@ -64,5 +64,17 @@ namespace TornetorCmax.Tests
                 Assert.True(failed.Count == 0, string.Join("\n", failed));
             }
         }
+
+        [Fact]
+        public void AClosedPlugInsTreeNoLongerFollowsTheMassInfo()
+        {
+            using (var cmax = new OpenedCmax())
+            {
+                cmax.PlugIn.Close();
+                // the jog page's node followed the mass info of its jog data; closed, the variable changes without it
+                var massInfo = cmax.Params.CMAX.Axis[0].JogData.MassInfo;
+                massInfo.Value = massInfo.Value == CMAXVarsT.MassInfoEnum.UpperRed ? CMAXVarsT.MassInfoEnum.LowerRed : CMAXVarsT.MassInfoEnum.UpperRed;
+            }
+        }
     }
 }

@@ -96,5 +96,19 @@ namespace TornetorCmax.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void AnEmptyImportFileGivesNoItems()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                Assert.Empty(PNUImportManager.ParseImportFile(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
