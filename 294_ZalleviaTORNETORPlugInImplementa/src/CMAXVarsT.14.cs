@@ -38,10 +38,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
                     // The mass info is computed from the axis unit system, cylinder diameter,
                     // fitting position, mass without workpiece, this mode's effective
                     // AuxiliaryMass and default flag, the double-axis setting and the supply
-                    // pressure. The supply pressure is read from the axis at
-                    // Runtime.OnlineAxisIndex, while every other input is read from the axis at
-                    // GetAxisIndex(this).
-                    massInfo.AddExpression("GetMassInfoDefault({CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.SystemOfUnitsTable}, {CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Diameter}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.FittingPosition}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.MassWithoutWorkPiece}, {AuxiliaryMass}, {CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}, {CMAX.Axis[{Runtime.OnlineAxisIndex}].ApplicationData.SupplyPressure}, {IsDefaultAuxiliaryMass})", calcFactory);
+                    // pressure. Every input, the supply pressure included, is read from the axis
+                    // at GetAxisIndex(this).
+                    massInfo.AddExpression("GetMassInfoDefault({CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.SystemOfUnitsTable}, {CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Diameter}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.FittingPosition}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.MassWithoutWorkPiece}, {AuxiliaryMass}, {CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.SupplyPressure}, {IsDefaultAuxiliaryMass})", calcFactory);
                     // The axis default is used when the flag is set, and the member's own value
                     // otherwise. ToInt gives 1 or 0, so exactly one term survives. For example,
                     // with the flag set the sum is 1 * ValidWorkPieceMass + 0 * this, which is the
@@ -262,7 +261,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
                     // This is the same mass info calculation as the force mode. It reads this
                     // mode's AuxiliaryMass, which is already resolved to either the default or the
                     // user's value.
-                    massInfo.AddExpression("GetMassInfoDefault({CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.SystemOfUnitsTable}, {CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Diameter}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.FittingPosition}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.MassWithoutWorkPiece}, {AuxiliaryMass}, {CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}, {CMAX.Axis[{Runtime.OnlineAxisIndex}].ApplicationData.SupplyPressure}, {IsDefaultAuxiliaryMass})", calcFactory);
+                    massInfo.AddExpression("GetMassInfoDefault({CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.SystemOfUnitsTable}, {CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Diameter}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.FittingPosition}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.MassWithoutWorkPiece}, {AuxiliaryMass}, {CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.SupplyPressure}, {IsDefaultAuxiliaryMass})", calcFactory);
                 }
 
                 /// <summary>

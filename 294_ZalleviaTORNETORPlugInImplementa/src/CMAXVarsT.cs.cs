@@ -505,8 +505,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
             /// Exactly one of the two ToInt terms in the AuxiliaryMass expression is 1. The result
             /// is therefore either the axis default ValidWorkPieceMass or the commanded value
             /// itself, never a sum. IsDefaultAuxiliaryMass uses the same test, so the flag and the
-            /// chosen mass stay consistent. MassInfo reads SupplyPressure from the axis at
-            /// Runtime.OnlineAxisIndex, while every other input comes from GetAxisIndex(this).
+            /// chosen mass stay consistent. MassInfo reads every input, SupplyPressure included,
+            /// from the axis at GetAxisIndex(this).
             /// </summary>
             protected override void DoInit(CalculatorFactory calcFactory)
             {
@@ -514,7 +514,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
                 base.DoInit(calcFactory);
 
                 // mass info
-                m_massInfo.AddExpression("GetMassInfoDefault({CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.SystemOfUnitsTable}, {CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Diameter}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.FittingPosition}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.MassWithoutWorkPiece}, {AuxiliaryMass}, {CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}, {CMAX.Axis[{Runtime.OnlineAxisIndex}].ApplicationData.SupplyPressure}, {IsDefaultAuxiliaryMass})", calcFactory);
+                m_massInfo.AddExpression("GetMassInfoDefault({CMAX.Axis[GetAxisIndex(this)].SystemOfMeasurement.SystemOfUnitsTable}, {CMAX.Axis[GetAxisIndex(this)].Configuration.Cylinder.Diameter}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.FittingPosition}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.MassWithoutWorkPiece}, {AuxiliaryMass}, {CMAX.Axis[GetAxisIndex(this)].Configuration.DoubleAxis}, {CMAX.Axis[GetAxisIndex(this)].ApplicationData.SupplyPressure}, {IsDefaultAuxiliaryMass})", calcFactory);
                 // auxiliary mass: default or commanded value
                 m_AuxiliaryMass.AddExpression("ToInt(IsDefaultAuxiliaryMass({DirectModeParameterControl})) * {CMAX.Axis[GetAxisIndex(this)].ApplicationData.Defaults.ValidWorkPieceMass} + ToInt(!IsDefaultAuxiliaryMass({DirectModeParameterControl})) * this", calcFactory);
                 // flag for the default auxiliary mass
