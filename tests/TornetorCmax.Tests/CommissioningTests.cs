@@ -197,6 +197,17 @@ namespace TornetorCmax.Tests
         }
 
         [Fact]
+        public void AFailedIdentificationResetLeavesCommissioningModeAndResumesThePolling()
+        {
+            Cmax.PnuValues.Remove(CpxTerminal.PnuKey(1, 1171, 1));   // the module refuses the reset
+            var reset = new CommandEventArgs(null);
+            cmax.ServiceProvider.SendCommand("ResetIdentificationCommand", reset);
+            Assert.Equal(false, reset.ReturnValue);
+            Assert.False(((DrivesCommManager)cmax.PlugIn.CommManager).CyclicAsyncCallsSuspended);
+            Assert.Equal(0, cmax.Params.Runtime.DeviceStatus.OutputData.Byte1.Value.Value & 0xC0);   // mode of operation: record selection
+        }
+
+        [Fact]
         public void TheOptimisationReadsAndWritesTheControllerAndTheRecord()
         {
             var x = cmax.Params.CMAX.Axis[0];
