@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using Zallevia.EditorSDK;
 using Zallevia.TORNETOR.PlugInBase.Drives;
@@ -16,6 +17,8 @@ namespace TornetorCmax.Tests
             PlugIn = new CMAXPlugIn();
             PlugIn.OutputMessage += (sender, e) => Console.WriteLine("output: {0}: {1}", e.Type, e.Message);
             PlugIn.Initialize(null);
+            // a folder of its own: the trace page keeps its traces in the device folder, and other test runs use the temp folder at the same time
+            PlugIn.DevicePath = Path.Combine(Path.GetTempPath(), "TornetorCmaxTests", Guid.NewGuid().ToString("N"));
             PlugIn.Open();
             Gui = (DrivesGuiManager)PlugIn.GUIManager;
             Window = new Form { Width = 1024, Height = 768 };
