@@ -320,8 +320,8 @@ namespace Zallevia.CoDeSys.Contract.Command
 
         /// <summary>
         /// Each local handler gets its own remote subscriber object, which is registered on the
-        /// other side. The dictionary is keyed by the delegate, so adding the same handler twice
-        /// throws on Add.
+        /// other side. The dictionary is keyed by the delegate, so a second add of the same handler
+        /// is ignored.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged
         {
