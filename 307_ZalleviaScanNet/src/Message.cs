@@ -307,7 +307,7 @@ namespace Zallevia.Scan.Net
                 // At 1000 entries the oldest message is dropped before the new one is added. The
                 // Count check and the Dequeue are separate calls, so concurrent adders can race
                 // between them.
-                if (messages.Count == MaxQueueCapacity)
+                while (messages.Count >= MaxQueueCapacity)
                     messages.Dequeue();
 
                 messages.Enqueue(newMessage);
@@ -327,7 +327,7 @@ namespace Zallevia.Scan.Net
 
             if (messages != null)
             {
-                if (messages.Count == MaxQueueCapacity)
+                while (messages.Count >= MaxQueueCapacity)
                     messages.Dequeue();
 
                 messages.Enqueue(newMessage);
@@ -351,9 +351,12 @@ namespace Zallevia.Scan.Net
             ArrayList array = new ArrayList();
 
             // The queue is drained completely, so each message is returned only once.
-            while (messages.Count != 0)
+            lock (messages.SyncRoot)
             {
-                array.Add(messages.Dequeue());
+                while (messages.Count != 0)
+                {
+                    array.Add(messages.Dequeue());
+                }
             }
 
             return (Message[])array.ToArray(typeof(Message));
@@ -363,13 +366,16 @@ namespace Zallevia.Scan.Net
         public Message GetMessage()
         {
             // The result is null both when there is no queue and when the queue is empty.
-            if (messages == null || messages.Count == 0)
+            if (messages == null)
                 return null;
 
-            if (messages != null)
-                return (Message)messages.Dequeue();
+            lock (messages.SyncRoot)
+            {
+                if (messages.Count == 0)
+                    return null;
 
-            return null;
+                return (Message)messages.Dequeue();
+            }
         }
     }
 }
