@@ -138,6 +138,7 @@ namespace Zallevia.Scan.Net
             // Only wireless, Ethernet and PPP adapters are considered; all others are never
             // recorded as up or down.
             NetworkInterface[] networkInterfaces = NetworkInterface.GetAllNetworkInterfaces();
+            HashSet<string> seenIds = new HashSet<string>();
 
             foreach (NetworkInterface networkInterface in networkInterfaces)
             {
@@ -145,6 +146,8 @@ namespace Zallevia.Scan.Net
                     networkInterface.NetworkInterfaceType != NetworkInterfaceType.Ethernet &&
                     networkInterface.NetworkInterfaceType != NetworkInterfaceType.Ppp)
                     continue;
+
+                seenIds.Add(networkInterface.Id);
 
                 string logString = networkInterface.Name + " (" + networkInterface.Description + "), type: " +
                                    Enum.GetName(typeof(NetworkInterfaceType), networkInterface.NetworkInterfaceType) + " is ";
@@ -189,6 +192,15 @@ namespace Zallevia.Scan.Net
                         if (UpNetworkInterfaces.ContainsKey(networkInterface.Id))
                             UpNetworkInterfaces.Remove(networkInterface.Id);
                         break;
+                }
+            }
+
+            foreach (string id in new List<string>(UpNetworkInterfaces.Keys))
+            {
+                if (!seenIds.Contains(id))
+                {
+                    UpNetworkInterfaces.Remove(id);
+                    hasChanged = true;
                 }
             }
 
