@@ -126,7 +126,14 @@ namespace Zallevia.Scan.Net.Udp
         /// </summary>
         protected void Send(IPEndPoint localEndPoint, IPEndPoint remoteEndpoint, byte[] data)
         {
-            if (_sockets.TryGetValue(localEndPoint, out var socket))
+            Socket socket;
+            bool found;
+            lock (_sockets)
+            {
+                found = _sockets.TryGetValue(localEndPoint, out socket);
+            }
+
+            if (found)
             {
                 socket.SendTo(data, remoteEndpoint);
             }
@@ -217,7 +224,7 @@ namespace Zallevia.Scan.Net.Udp
                 {
                     // Only one Wait with no loop; a wake-up with nothing queued just moves an
                     // empty batch and goes round again.
-                    if (_receivedData.Count == 0)
+                    if (_receivedData.Count == 0 && Running)
                     {
                         Monitor.Wait(_receivedData);
                     }
@@ -269,9 +276,17 @@ namespace Zallevia.Scan.Net.Udp
                     if (!_sockets.TryGetValue(localEndPoint, out var socket))
                     {
                         socket = new Socket(localEndPoint.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
-                        socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-                        socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, true);
-                        socket.Bind(localEndPoint);
+                        try
+                        {
+                            socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                            socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, true);
+                            socket.Bind(localEndPoint);
+                        }
+                        catch
+                        {
+                            socket.Close();
+                            throw;
+                        }
 
                         // Keyed by a fresh copy, so a caller who later changes its endpoint object
                         // does not corrupt the dictionary key.
