@@ -30,6 +30,7 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
             this.PulseAndReleaseDequeue();
             this._asyncSortedDictionary = null;
             this.IsDisposed = true;
+            this._queueAccessLockEvent.Dispose();
         }
 
         public void Enqueue(TPriority priority, TValue value)
@@ -128,9 +129,12 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
                 return retVal;
             }
 
-            foreach (var queue in this._asyncSortedDictionary)
+            lock (this._queueAccessLock)
             {
-                retVal.AddRange(queue.Value);
+                foreach (var queue in this._asyncSortedDictionary)
+                {
+                    retVal.AddRange(queue.Value);
+                }
             }
 
             return retVal;
@@ -140,9 +144,12 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
         {
             var totalQueueItems = 0;
 
-            if (this._asyncSortedDictionary != null)
+            lock (this._queueAccessLock)
             {
-                totalQueueItems += this._asyncSortedDictionary.Sum(listEntry => listEntry.Value.Count);
+                if (this._asyncSortedDictionary != null)
+                {
+                    totalQueueItems += this._asyncSortedDictionary.Sum(listEntry => listEntry.Value.Count);
+                }
             }
 
             return totalQueueItems;
