@@ -78,6 +78,11 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
                         // Waits until any earlier transition has finished, so only one request is
                         // ever in flight; the lock makes a second caller queue up behind this one.
                         _stateTransitionResetEvent.WaitOne();
+                        if (State == AsyncWorkerState.Suspended || State == AsyncWorkerState.Terminated)
+                        {
+                            _suspendCallbackAction?.Invoke();
+                            break;
+                        }
                         _stateTransitionResetEvent.Reset();
                         // The short delay lets the loop finish its current pass before it sees the
                         // new flag.
@@ -117,6 +122,11 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
                         break;
                     case AsyncWorkerState.Suspended:
                         _stateTransitionResetEvent.WaitOne();
+                        if (State != AsyncWorkerState.Suspended)
+                        {
+                            _resumeCallbackAction?.Invoke();
+                            break;
+                        }
                         _stateTransitionResetEvent.Reset();
                         Task.Delay(TaskDelay).Wait();
                         ResumePending = true;
@@ -166,13 +176,14 @@ namespace Zallevia.Commissioning.Common.AsyncJobServer
         public void Dispose()
         {
             // While the loop still runs, cleanup is deferred until the loop terminates; the flag
-            // is set after the shutdown request, so a loop that ends very quickly may never see
-            // it.
+            // is set before the shutdown request, and cleanup also runs here if the loop has
+            // already terminated.
             if (State != AsyncWorkerState.Terminated)
             {
-                ShutdownWorker(null);
                 CleanupPending = true;
-                return;
+                ShutdownWorker(null);
+                if (State != AsyncWorkerState.Terminated)
+                    return;
             }
 
             Cleanup();
