@@ -137,7 +137,7 @@ namespace Zallevia.Commissioning.Common.Messenger
         {
             get
             {
-                lock (_callbacksLock)
+                lock (_requestCallbacksLock)
                 {
                     return new ReadOnlyCollection<KeyValuePair<IMessageType, IEnumerable<object>>>(
                         _requestCallbacks.Select(x => new KeyValuePair<IMessageType, IEnumerable<object>>(x.Key, x.Value))
@@ -472,23 +472,32 @@ namespace Zallevia.Commissioning.Common.Messenger
         {
             if (_parent != parent) return false;
 
-            if (_callbacks != null)
+            lock (_callbacksLock)
             {
-                foreach (var callback in _callbacks)
+                if (_callbacks != null)
                 {
-                    callback.Value?.Clear();
+                    foreach (var callback in _callbacks)
+                    {
+                        callback.Value?.Clear();
+                    }
+                    _callbacks.Clear();
                 }
-                _callbacks.Clear();
             }
-            if (_requestCallbacks != null)
+            lock (_requestCallbacksLock)
             {
-                foreach (var callback in _requestCallbacks)
+                if (_requestCallbacks != null)
                 {
-                    callback.Value?.Clear();
+                    foreach (var callback in _requestCallbacks)
+                    {
+                        callback.Value?.Clear();
+                    }
+                    _requestCallbacks.Clear();
                 }
-                _requestCallbacks.Clear();
             }
-            _loggingQueue?.Clear();
+            lock (_lockObject)
+            {
+                _loggingQueue?.Clear();
+            }
 
             return true;
         }
@@ -593,6 +602,11 @@ namespace Zallevia.Commissioning.Common.Messenger
 
         private void EnqueueLogItem(LogItem logItem, [CallerMemberName] string parentName = "")
         {
+            if (Logger == null && _localLogger == null)
+            {
+                return;
+            }
+
             lock (_lockObject)
             {
                 logItem.ParentName = parentName;
@@ -605,7 +619,7 @@ namespace Zallevia.Commissioning.Common.Messenger
         {
             lock (_lockObject)
             {
-                if (_loggingQueue.Count <= 0)
+                if (!_disposed && _loggingQueue.Count <= 0)
                 {
                     Monitor.Wait(_lockObject);
                 }
