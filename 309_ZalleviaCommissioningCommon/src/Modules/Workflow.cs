@@ -17,7 +17,7 @@ namespace Zallevia.Commissioning.Common.Modules
     {
         public static readonly uint? InvalidProgressValue = null;
 
-        private readonly IList<string> _exclusiveExecutionList = new List<string>();
+        private static readonly IList<string> _exclusiveExecutionList = new List<string>();
         private readonly bool _multiExecutionAllowed;
 
         protected Workflow(bool multiExecutionAllowed = true)
@@ -207,15 +207,18 @@ namespace Zallevia.Commissioning.Common.Modules
         {
             if (!_multiExecutionAllowed)
             {
-                if (_exclusiveExecutionList.Contains(GetType().FullName))
+                lock (_exclusiveExecutionList)
                 {
-                    return new Result(false, null)
+                    if (_exclusiveExecutionList.Contains(GetType().FullName))
                     {
-                        Message =
-                            string.Format(LocalizedTexts.WorkflowAllreadyExecutingText, GetType().Name)
-                    };
+                        return new Result(false, null)
+                        {
+                            Message =
+                                string.Format(LocalizedTexts.WorkflowAllreadyExecutingText, GetType().Name)
+                        };
+                    }
+                    _exclusiveExecutionList.Add(GetType().FullName);
                 }
-                _exclusiveExecutionList.Add(GetType().FullName);
             }
             IResult userCancelResult = null;
             try
@@ -323,7 +326,10 @@ namespace Zallevia.Commissioning.Common.Modules
             {
                 if (!_multiExecutionAllowed)
                 {
-                    _exclusiveExecutionList.Remove(GetType().FullName);
+                    lock (_exclusiveExecutionList)
+                    {
+                        _exclusiveExecutionList.Remove(GetType().FullName);
+                    }
                 }
             }
         }
