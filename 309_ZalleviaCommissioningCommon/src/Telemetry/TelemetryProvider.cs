@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Text;
 using Zallevia.Commissioning.Common.Extensions;
@@ -46,6 +47,7 @@ namespace Zallevia.Commissioning.Common.Telemetry
                         dump.Append($"\n");
                     }
                 }
+                Debug.WriteLine(dump.ToString());
             }
 
 
