@@ -38,14 +38,14 @@ namespace Zallevia.Commissioning.Common.TimeMeasurement
             }
         }
         /// <summary>
-        /// ReadOnlyCollection is a view over the live list, not a copy.
+        /// ReadOnlyCollection wraps a snapshot copy of the list taken under the lock.
         /// </summary>
         public IReadOnlyCollection<ITimeMeasureInformation> TimeMeasureInformationList
         {
             get
             {
                 lock (_timeMeasureInformationListLock)
-                    return new ReadOnlyCollection<TimeMeasureInformation>(_timeMeasureInformationList);
+                    return new ReadOnlyCollection<TimeMeasureInformation>(new List<TimeMeasureInformation>(_timeMeasureInformationList));
             }
         }
 
