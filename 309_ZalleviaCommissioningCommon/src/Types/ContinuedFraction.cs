@@ -60,7 +60,7 @@ namespace Zallevia.Commissioning.Common.Types
 
             var sequence = new List<long>();
 
-            var quotient = num / denom;
+            var quotient = num / denom - (num % denom < 0 ? 1 : 0);
 
             while (denom > 0)
             {
@@ -70,7 +70,7 @@ namespace Zallevia.Commissioning.Common.Types
 
                 num = denom;
 
-                denom = tmp % denom;
+                denom = tmp % denom < 0 ? tmp % denom + denom : tmp % denom;
 
                 quotient = denom > 0 ? num / denom : 0;
             }
@@ -110,10 +110,10 @@ namespace Zallevia.Commissioning.Common.Types
 
             if (ValueToString(dValue, false, true, CultureInfo.InvariantCulture).Contains(CultureInfo.InvariantCulture
                 .NumberFormat.NumberDecimalSeparator)) intLength--;
-            // Lowers the exponent until the floored, scaled value parses as a uint.
+            // Lowers the exponent until the floored, scaled magnitude parses as a uint.
             while (intLength > 0)
             {
-                var splittedValues = ValueToString(Math.Floor(Math.Pow(10, intLength) * dValue), false, true,
+                var splittedValues = ValueToString(Math.Floor(Math.Pow(10, intLength) * Math.Abs(dValue)), false, true,
                         CultureInfo.InvariantCulture)
                     .Split(new[] {CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator},
                         StringSplitOptions.None);
