@@ -204,7 +204,7 @@ namespace Zallevia.Commissioning.Common.ValueHandling
             }
 
             //Remove trailing zero digits
-            var index = text.Length - 1;
+            var index = 0;
             for (var i = text.Length - 1; i >= 0; i--)
             {
                 if (text[i] != '0')
