@@ -233,17 +233,10 @@ namespace Zallevia.Commissioning.Common.ZipContainerHandler
             using (var output = new MemoryStream())
             {
                 var buffer = new byte[81920];
-                var remaining = size;
-                while (remaining > 0)
+                int read;
+                while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
                 {
-                    var read = stream.Read(buffer, 0, (int) Math.Min(buffer.Length, remaining));
-                    if (read <= 0)
-                    {
-                        break;
-                    }
-
                     output.Write(buffer, 0, read);
-                    remaining -= read;
                 }
 
                 return output.ToArray();
