@@ -228,15 +228,20 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Assistant.ViewModels
 
             _inProgress = true;
 
-            await ResumeViewModelAsync().ConfigureAwait(false);
+            try
+            {
+                await ResumeViewModelAsync().ConfigureAwait(false);
 
-            // Cleared only after ResumeViewModelAsync finishes, so the view stays hidden while the
-            // override runs.
-            IsSuspended = false;
+                // Cleared only after ResumeViewModelAsync finishes, so the view stays hidden while the
+                // override runs.
+                IsSuspended = false;
+            }
+            finally
+            {
+                await ResetIsLoadingAsync(AssistantSubPageViewModelBaseKey).ConfigureAwait(false);
 
-            await ResetIsLoadingAsync(AssistantSubPageViewModelBaseKey).ConfigureAwait(false);
-
-            _inProgress = false;
+                _inProgress = false;
+            }
         }
 
         public async Task SuspendAsync()
@@ -248,11 +253,16 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Assistant.ViewModels
 
             _inProgress = true;
 
-            await SuspendViewModelAsync().ConfigureAwait(false);
+            try
+            {
+                await SuspendViewModelAsync().ConfigureAwait(false);
 
-            IsSuspended = true;
-
-            _inProgress = false;
+                IsSuspended = true;
+            }
+            finally
+            {
+                _inProgress = false;
+            }
         }
 
         /// <summary>
