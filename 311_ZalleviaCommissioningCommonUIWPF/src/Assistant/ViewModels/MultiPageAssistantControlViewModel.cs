@@ -95,6 +95,7 @@ public abstract class MultiPageAssistantControlViewModel : ViewModelBase, ISuspe
 
             _canApplyOverride = value;
             OnPropertyChanged();
+            ApplyCommand?.InvalidateCanExecuteAsync();
         }
     }
 
@@ -317,8 +318,8 @@ public abstract class MultiPageAssistantControlViewModel : ViewModelBase, ISuspe
             // losing one continuation.
             lock (this)
             {
-                // ContinueWith with an async lambda hands back a Task<Task>, so the chain only
-                // waits until the lambda reaches its first await and not for the whole transition.
+                // ContinueWith with an async lambda hands back a Task<Task>; Unwrap makes the chain
+                // wait for the whole transition.
                 this._runnerTask = this._runnerTask.ContinueWith(async (d) =>
                 {
                     if (oldCurrentAssistantSubPageViewModel != null)
@@ -330,14 +331,17 @@ public abstract class MultiPageAssistantControlViewModel : ViewModelBase, ISuspe
                     // initialized and resumed later by ResumeAsync.
                     if (this.IsSuspended == false)
                     {
-                        await this.InitializePageViewModelIfNeededAsync(value)
-                            .ContinueWith(_ => value?.ResumeAsync()).ConfigureAwait(false);
+                        await this.InitializePageViewModelIfNeededAsync(value).ConfigureAwait(false);
+                        if (value != null)
+                        {
+                            await value.ResumeAsync().ConfigureAwait(false);
+                        }
                     }
 
                     OnPropertyChanged(nameof(IsApplyHero));
                     OnPropertyChanged(nameof(IsNavigateNextHero));
                     Invalidate();
-                });
+                }).Unwrap();
             }
 
             // The field is set at once, before the queued transition runs, so bindings and
@@ -422,7 +426,7 @@ public abstract class MultiPageAssistantControlViewModel : ViewModelBase, ISuspe
         this.IsSuspended = false;
 
         // Restoring the messenger pushes it to every page again through the Messenger setter.
-        this.Messenger = this._messengerTemp;
+        this.Messenger = this._messengerTemp ?? this.Messenger;
 
         await this.InitializePageViewModelIfNeededAsync(this.CurrentAssistantSubPageViewModel).ConfigureAwait(false);
 
@@ -906,10 +910,13 @@ public abstract class MultiPageAssistantControlViewModel : ViewModelBase, ISuspe
             return;
         }
 
-        foreach (var assistantSubPageViewModel in this.AssistantPageViewModels)
+        this._runnerTask.ContinueWith(_ =>
         {
-            assistantSubPageViewModel.Dispose();
-        }
+            foreach (var assistantSubPageViewModel in this.AssistantPageViewModels)
+            {
+                assistantSubPageViewModel.Dispose();
+            }
+        });
     }
 
     #endregion IDispose
