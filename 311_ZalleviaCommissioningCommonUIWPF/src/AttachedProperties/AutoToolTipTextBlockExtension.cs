@@ -100,7 +100,7 @@ namespace Zallevia.Commissioning.Common.UI.WPF.AttachedProperties
                 {
                     // With a fixed Width, measuring the TextBlock itself would be capped at that
                     // width, so an unconstrained copy gives the natural text width.
-                    var test = new TextBlock() {Text = textBlock.Text};
+                    var test = new TextBlock() {Text = textBlock.Text, FontFamily = textBlock.FontFamily, FontSize = textBlock.FontSize, FontStyle = textBlock.FontStyle, FontWeight = textBlock.FontWeight, FontStretch = textBlock.FontStretch};
                     test.Measure(new Size(double.MaxValue, textBlock.ActualHeight));
                     t = test.DesiredSize.Width > textBlock.ActualWidth; //Check the test textblock desired width is bigger than source textblock actual width
                 }
@@ -121,7 +121,7 @@ namespace Zallevia.Commissioning.Common.UI.WPF.AttachedProperties
                     //Determine if source text overflows horizontally
                     if (!double.IsNaN(textBlock.Width))
                     {
-                        var test = new TextBlock() {Text = textBlock.Text, TextWrapping = textBlock.TextWrapping};
+                        var test = new TextBlock() {Text = textBlock.Text, TextWrapping = textBlock.TextWrapping, FontFamily = textBlock.FontFamily, FontSize = textBlock.FontSize, FontStyle = textBlock.FontStyle, FontWeight = textBlock.FontWeight, FontStretch = textBlock.FontStretch};
                         test.Measure(new Size(double.MaxValue, textBlock.ActualHeight));
                         t = test.DesiredSize.Width > textBlock.ActualWidth; //Check the test textblock desired width is bigger than source textblock actual width
                     }
@@ -135,7 +135,7 @@ namespace Zallevia.Commissioning.Common.UI.WPF.AttachedProperties
                 //Determine if source text overflows vertically
                 if (!double.IsNaN(textBlock.Height))
                 {
-                    var test1 = new TextBlock() {Text = textBlock.Text, TextWrapping = textBlock.TextWrapping};
+                    var test1 = new TextBlock() {Text = textBlock.Text, TextWrapping = textBlock.TextWrapping, FontFamily = textBlock.FontFamily, FontSize = textBlock.FontSize, FontStyle = textBlock.FontStyle, FontWeight = textBlock.FontWeight, FontStretch = textBlock.FontStretch};
                     // The width is held at the real width, so the measured height is the height
                     // the wrapped text needs.
                     test1.Measure(new Size(textBlock.ActualWidth, double.MaxValue));
