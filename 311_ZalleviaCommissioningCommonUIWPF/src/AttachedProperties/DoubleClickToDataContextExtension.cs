@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using Zallevia.Commissioning.Common.UI.WPF.Interfaces;
 
 namespace Zallevia.Commissioning.Common.UI.WPF.AttachedProperties
@@ -33,30 +34,40 @@ namespace Zallevia.Commissioning.Common.UI.WPF.AttachedProperties
                 return;
             }
 
+            listView.MouseDoubleClick -= OnListViewMouseDoubleClick;
+            listView.DataContextChanged -= OnListViewDataContextChanged;
+            if (!(bool)e.NewValue)
+            {
+                return;
+            }
+
             if (listView.DataContext != null)
             {
-                // The context is read once, when the handler is attached. The handler keeps using
-                // that instance.
-                var context = listView.DataContext as ISupportsDoubleClick;
-                listView.MouseDoubleClick += (_, __) =>
-                {
-                    // If the DataContext doesn't implement the interface or has no command, the
-                    // double-click does nothing.
-                    context?.DoubleClickCommand?.Execute(null);
-                };
+                // The context is read on each double-click, so the current DataContext is used.
+                listView.MouseDoubleClick += OnListViewMouseDoubleClick;
             }
             else
             {
                 // With no DataContext yet, the handler is attached once a DataContext is set.
-                listView.DataContextChanged += (sender, args) =>
-                {
-                    var context = listView.DataContext as ISupportsDoubleClick;
-                    listView.MouseDoubleClick += (_, __) =>
-                    {
-                        context?.DoubleClickCommand?.Execute(null);
-                    };
-                };
+                listView.DataContextChanged += OnListViewDataContextChanged;
             }
+        }
+
+        private static void OnListViewDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            if (sender is ListView listView)
+            {
+                listView.MouseDoubleClick -= OnListViewMouseDoubleClick;
+                listView.MouseDoubleClick += OnListViewMouseDoubleClick;
+            }
+        }
+
+        private static void OnListViewMouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            // If the DataContext doesn't implement the interface or has no command, the
+            // double-click does nothing.
+            var context = (sender as ListView)?.DataContext as ISupportsDoubleClick;
+            context?.DoubleClickCommand?.Execute(null);
         }
     }
 }
