@@ -1,3 +1,4 @@
+using System.Collections.Specialized;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
@@ -33,6 +34,9 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Behaviors
         protected override void OnDetaching()
         {
             base.OnDetaching();
+            System.ComponentModel.TypeDescriptor.GetProperties(AssociatedObject)["ItemsSource"]
+                .RemoveValueChanged(AssociatedObject, CollectionChanged);
+            ((INotifyCollectionChanged)AssociatedObject.Items).CollectionChanged -= CollectionChanged;
             var scrollViewer = GetScrollViewerFromListView(AssociatedObject);
             if (scrollViewer != null)
                 scrollViewer.ScrollChanged -= ScrollViewer_ScrollChanged;
@@ -53,7 +57,11 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Behaviors
             var dpd = System.ComponentModel.TypeDescriptor.GetProperties(AssociatedObject)["ItemsSource"];
             // When ItemsSource is replaced the inner ScrollViewer may be created or replaced, so
             // the handler is wired again.
+            dpd.RemoveValueChanged(AssociatedObject, CollectionChanged);
             dpd.AddValueChanged(AssociatedObject, CollectionChanged);
+            var items = (INotifyCollectionChanged)AssociatedObject.Items;
+            items.CollectionChanged -= CollectionChanged;
+            items.CollectionChanged += CollectionChanged;
             InitScrollViewer();
         }
 
