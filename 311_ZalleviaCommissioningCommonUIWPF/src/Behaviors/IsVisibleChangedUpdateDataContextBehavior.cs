@@ -31,8 +31,10 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Behaviors
             // Setting null and then the old value raises DataContextChanged twice, which forces
             // the bindings to re-evaluate even though the object is the same.
             var tmp = frameworkElement.DataContext;
+            var hasLocalValue = frameworkElement.ReadLocalValue(FrameworkElement.DataContextProperty) != DependencyProperty.UnsetValue;
             frameworkElement.DataContext = null;
-            frameworkElement.DataContext = tmp;
+            if (hasLocalValue) frameworkElement.DataContext = tmp;
+            else frameworkElement.ClearValue(FrameworkElement.DataContextProperty);
         }
     }
 }
