@@ -25,6 +25,7 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Behaviors {
         private bool _isUpdating1 = false;
         private bool _isUpdating2 = false;
         private bool _isUpdating3 = false;
+        private EventHandler _selectionModeChangedHandler;
 
         public bool IsActive {
             get { return (bool)GetValue(IsActiveProperty); }
@@ -39,11 +40,16 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Behaviors {
 
         protected override void OnAttached() {
             base.OnAttached();
+            this._selectionModeChangedHandler = (s, e) => {
+                                                    this.SelectionModeSetup();
+                                                };
             DependencyPropertyDescriptor.FromProperty(ListBox.SelectionModeProperty,
-                                                      typeof(RadioButton))
-                                        .AddValueChanged(this.AssociatedObject, (s, e) => {
-                                                             this.SelectionModeSetup();
-                                                         });
+                                                      typeof(ListBox))
+                                        .AddValueChanged(this.AssociatedObject, this._selectionModeChangedHandler);
+            if (this.SelectedItems is INotifyCollectionChanged collection) {
+                collection.CollectionChanged -= this.SourceCollectionChanged;
+                collection.CollectionChanged += this.SourceCollectionChanged;
+            }
             this.SelectionModeSetup();
         }
 
@@ -66,6 +72,15 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Behaviors {
         protected override void OnDetaching() {
             base.OnDetaching();
             this.AssociatedObject.SelectionChanged -= this.ListBoxSelectionChanged;
+            if (this._selectionModeChangedHandler != null) {
+                DependencyPropertyDescriptor.FromProperty(ListBox.SelectionModeProperty,
+                                                          typeof(ListBox))
+                                            .RemoveValueChanged(this.AssociatedObject, this._selectionModeChangedHandler);
+                this._selectionModeChangedHandler = null;
+            }
+            if (this.SelectedItems is INotifyCollectionChanged collection) {
+                collection.CollectionChanged -= this.SourceCollectionChanged;
+            }
         }
 
         private static void SelectedItemsChanged(DependencyObject o, DependencyPropertyChangedEventArgs e) {
