@@ -82,6 +82,7 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Behaviors
 
             // A fresh collection is assigned each time, so the control and the view model never
             // share one instance.
+            if (viewModel.SelectedItems == null) return;
             AssociatedObject.SelectedItems = new ObservableCollection<object>(viewModel.SelectedItems.Cast<object>());
         }
 
@@ -98,6 +99,7 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Behaviors
             }
             else
             {
+                if (viewModel.SelectedItems == null) return;
                 // avoid setting of viewModel.SelectedItems in combination with updating of AssociatedObject.SelectedItems
                 _isUpdating = true;
                 AssociatedObject.SelectedItems = new ObservableCollection<object>(viewModel.SelectedItems.Cast<object>());
