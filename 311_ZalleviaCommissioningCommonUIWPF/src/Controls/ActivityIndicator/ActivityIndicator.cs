@@ -39,6 +39,24 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Controls.ActivityIndicator
                 .AddValueChanged(this, OnVisibilityChanged);
             DependencyPropertyDescriptor.FromProperty(IsEnabledProperty, typeof(ActivityIndicator))
                 .AddValueChanged(this, OnIsEnabledChanged);
+            Loaded += (s, e) => { WatchAll(true); AnimateOnPurpose(); };
+            Unloaded += (s, e) => WatchAll(false);
+        }
+
+        private void WatchAll(bool on)
+        {
+            Watch(IsVisibleProperty, OnIsVisibleChanged, on);
+            Watch(OpacityProperty, OnOpacityChanged, on);
+            Watch(VisibilityProperty, OnVisibilityChanged, on);
+            Watch(IsEnabledProperty, OnIsEnabledChanged, on);
+        }
+
+        private void Watch(DependencyProperty property, System.EventHandler handler, bool on)
+        {
+            var descriptor = DependencyPropertyDescriptor.FromProperty(property, typeof(ActivityIndicator));
+            descriptor.RemoveValueChanged(this, handler);
+            if (on)
+                descriptor.AddValueChanged(this, handler);
         }
 
         public bool IsPaused
