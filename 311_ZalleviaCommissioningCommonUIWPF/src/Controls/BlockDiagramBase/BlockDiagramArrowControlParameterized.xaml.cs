@@ -92,6 +92,7 @@ public partial class BlockDiagramArrowControlParameterized : UserControl
             return;
         }
 
+        canvas.Children.Clear();
         var points = ParsePoints(text);
         if (points.Count < 2)
         {
