@@ -63,6 +63,12 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Controls.DisablableStateControl
 
                 if (list == null) return;
 
+                if (ListCollectionView == null)
+                {
+                    ListCollectionView = new ListCollectionView(list);
+                    return;
+                }
+
                 foreach (DisableToken item in list)
                 {
                     // Only tokens not yet in the view are added, so repeated refreshes leave no
@@ -70,6 +76,7 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Controls.DisablableStateControl
                     if (!ListCollectionView.Contains(item))
                     {
                         ListCollectionView.AddNewItem(item);
+                        ListCollectionView.CommitNew();
                     }
                 }
             });
@@ -114,6 +121,7 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Controls.DisablableStateControl
                 if (IsInitialized == true && IsSuspended == false)
                 {
                     DisablableItemInstance = DisablableItem;
+                    HandleDisableStateHoldersCacheHistoryChanged(this, EventArgs.Empty);
                 }
 
                 OnPropertyChanged("DisablableItem");
