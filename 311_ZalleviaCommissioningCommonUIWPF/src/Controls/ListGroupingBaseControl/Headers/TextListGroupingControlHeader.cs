@@ -23,7 +23,7 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Controls.ListGroupingBaseControl.
         protected override int SpecificGetHashCode()
         {
             // Hashes only Text, matching SpecificEquals, so equal texts always give equal hashes.
-            return Text.GetHashCode();
+            return Text != null ? Text.GetHashCode() : 0;
         }
 
         /// <inheritdoc />
@@ -41,8 +41,9 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Controls.ListGroupingBaseControl.
             var thisText = Text;
             var otherText = other != null ? other.Text : null;
 
-            // A null own text sorts first and is checked before the other's text, so the result is
-            // -1 even when the other text is also null.
+            // Two null texts are equal; otherwise a null own text sorts first and a null other
+            // text sorts last.
+            if (thisText == null && otherText == null) return 0;
             if (thisText == null) return -1;
             if (otherText == null) return 1;
 
