@@ -699,12 +699,19 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Controls.ListGroupingBaseControl
                 allItems.AddRange(additionalItems);
             }
 
-            if (this.ShowHeaders && this.Headers != null)
+            if (this.ShowHeaders)
             {
-                // UpdateHeaders runs again over all items, including the extra markers, so the
-                // headers match the current contents before they are added.
-                this.UpdateHeaders(allItems);
-                allItems.AddRange(this.Headers);
+                // When headers are created here, UpdateHeaders runs again over all items, including
+                // the extra markers, so the headers match the current contents before they are added.
+                if (this.CreateHeaders)
+                {
+                    this.UpdateHeaders(allItems);
+                }
+
+                if (this.Headers != null)
+                {
+                    allItems.AddRange(this.Headers);
+                }
             }
 
             this.InternalListCollectionView = new ListCollectionView(allItems) { Filter = this.FilterHandler };
@@ -751,6 +758,20 @@ namespace Zallevia.Commissioning.Common.UI.WPF.Controls.ListGroupingBaseControl
             // Setting Headers to null fires the change callback, which removes the ExpandedChanged
             // and CollectionChanged handlers from the current headers.
             this.Headers = null;
+
+            if (this.ItemsSource is INotifyCollectionChanged itemsCollection)
+            {
+                itemsCollection.CollectionChanged -= this.HeaderCollectionChangedOnCollectionChanged;
+            }
+
+            if (this._parametersObserver != null)
+            {
+                this._parametersObserver.CollectionChanged -= this.CollectionChanged;
+                foreach (var item in this._parametersObserver.OfType<INotifyPropertyChanged>())
+                {
+                    item.PropertyChanged -= this.ItemInListChanged;
+                }
+            }
         }
     }
 }
