@@ -471,7 +471,7 @@ namespace Zallevia.Commissioning.DataModel.DataIssues
                 // state send nothing.
                 if (obj?.Data != null && WarningParameters != null)
                 {
-                    if (obj.Data.HasWarnings)
+                    if (obj.Data.HasWarnings && obj.Data.IsUserWritable)
                     {
                         if (WarningParameters?.Contains(obj.Data) == false)
                         {
@@ -511,7 +511,7 @@ namespace Zallevia.Commissioning.DataModel.DataIssues
                 // at most once.
                 if (obj?.Data != null && ErrorParameters != null)
                 {
-                    if (!obj.Data.IsValid)
+                    if (!obj.Data.IsValid && obj.Data.IsUserWritable)
                     {
                         if (ErrorParameters?.Contains(obj.Data) == false)
                         {
