@@ -104,8 +104,8 @@ namespace Zallevia.Commissioning.DataModel.DataIssues
                 }
             }
             _dataIssueManagers = null;
-            // Sent before the messenger is cleared; with no messenger set, this call throws.
-            Messenger.Send(DataModelMessageTypeDefines.DataIssueManagersChanged, this,
+            // Sent before the messenger is cleared; with no messenger set, nothing is sent.
+            Messenger?.Send(DataModelMessageTypeDefines.DataIssueManagersChanged, this,
                            new DataMessageArgs<IEnumerable<IDataIssueManager>>(DataIssueManagers, LoggingLevel.Debug,
                                                                                "DataIssueManagersChanged"));
             Messenger = null;
