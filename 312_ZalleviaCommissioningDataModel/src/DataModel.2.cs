@@ -185,10 +185,12 @@ namespace Zallevia.Commissioning.DataModel
             Messenger?.Send<IMessageArgs>(DataModelMessageTypeDefines.DataModelLoadStarted, this,
                 new MessageArgs(LoggingLevel.Info, "DataModelLoadStarted"));
 
-            // An unknown key returns false after LoadStarted has been sent, so no LoadFinished
-            // follows for that call.
+            // An unknown key returns false after LoadStarted has been sent, and LoadFinished
+            // is sent before returning.
             if (ProductDescriptionInitInfo.All(x => x.Key != productDescriptionKey))
             {
+                Messenger?.Send<IMessageArgs>(DataModelMessageTypeDefines.DataModelLoadFinished, this,
+                    new MessageArgs(LoggingLevel.Info, "DataModelLoadFinished"));
                 return false;
             }
 
@@ -211,9 +213,9 @@ namespace Zallevia.Commissioning.DataModel
             //dataContainer can be null on purpose in order to reset mapping
             if (dataContainer == null)
             {
-                // A null container clears the mapping and returns false without rebuilding the
-                // merged definition.
-                return false;
+                // A null container clears the mapping; the merged definition is still rebuilt
+                // below and false is returned.
+                creationFailed = true;
             }
 
             // Before Initialize only the mapping is recorded; Initialize later replays all stored
@@ -265,6 +267,8 @@ namespace Zallevia.Commissioning.DataModel
             // entries go on to be processed.
             if (mappedDataContainers.All(mdc => ProductDescriptionInitInfo.All(x => x.Key != mdc.productDescriptionKey)))
             {
+                Messenger?.Send<IMessageArgs>(DataModelMessageTypeDefines.DataModelLoadFinished, this,
+                    new MessageArgs(LoggingLevel.Info, "DataModelLoadFinished"));
                 return false;
             }
 
@@ -449,8 +453,8 @@ namespace Zallevia.Commissioning.DataModel
         public IProductDefinition GetProductDefinitionById(Guid id)
         {
             // Checks the merged definition itself first, then its sources; a null
-            // ProductDefinition is not guarded here.
-            if (ProductDefinition.Id == id)
+            // ProductDefinition yields null.
+            if (ProductDefinition?.Id == id)
             {
                 return ProductDefinition;
             }
