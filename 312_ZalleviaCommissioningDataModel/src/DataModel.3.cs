@@ -100,6 +100,7 @@ namespace Zallevia.Commissioning.DataModel
                                     var currentProjectAddresses = ReadOnlyParameterAddressesNeededInProjectDataModel;
                                     if (currentProjectAddresses != null && currentProjectAddresses.Contains(oldDynamicParameterCreator.ParameterBaseAddress) == false)
                                     {
+                                        oldDynamicParameterCreator.Dispose();
                                         oldDynamicParameterCreator = null;
                                     }
                                 }
