@@ -326,10 +326,10 @@ namespace Zallevia.Commissioning.DataModel
         protected IEnumerable<IParameter> GetParameters(IParameterAddress parameterAddress, bool filteredByRole = true)
         {
             // Indexing an ILookup with a missing address yields an empty sequence, not null, so
-            // the dynamic fallback below runs only when the lookup itself is null.
+            // the dynamic fallback below also runs when that sequence is empty.
             var parameterList = GetParametersLookup(filteredByRole)?[parameterAddress];
 
-            if (parameterList == null)
+            if (parameterList == null || !parameterList.Any())
             {
                 if (_dynamicCreatedParametersList != null && _dynamicCreatedParametersList.Any())
                 {
