@@ -364,7 +364,7 @@ namespace Zallevia.Commissioning.DataModel
             }
 
             Messenger?.Send(DataModelMessageTypeDefines.DataModelMoved,
-                            this, new DataMessageArgs<IDataModel>(GetDataModel(newIndex), LoggingLevel.Debug, "DataModelMoved"));
+                            this, new DataMessageArgs<IDataModel>(dataModel, LoggingLevel.Debug, "DataModelMoved"));
             return true;
         }
 
