@@ -1513,11 +1513,11 @@ namespace Zallevia.Commissioning.DataModel.Helpers
                 }
                 else if (iCalculable.ValueType == typeof(sbyte))
                 {
-                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! + (byte)(sbyte)iCalculable.ObjectValue!);
+                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! + (ulong)(sbyte)iCalculable.ObjectValue!);
                 }
                 else if (iCalculable.ValueType == typeof(int))
                 {
-                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! + (uint)(int)iCalculable.ObjectValue!);
+                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! + (ulong)(int)iCalculable.ObjectValue!);
                 }
                 else if (iCalculable.ValueType == typeof(uint))
                 {
@@ -1533,7 +1533,7 @@ namespace Zallevia.Commissioning.DataModel.Helpers
                 }
                 else if (iCalculable.ValueType == typeof(short))
                 {
-                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! + (ushort)(short)iCalculable.ObjectValue!);
+                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! + (ulong)(short)iCalculable.ObjectValue!);
                 }
                 else if (iCalculable.ValueType == typeof(ushort))
                 {
@@ -2054,11 +2054,11 @@ namespace Zallevia.Commissioning.DataModel.Helpers
                 }
                 else if (iCalculable.ValueType == typeof(sbyte))
                 {
-                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! - (byte)(sbyte)iCalculable.ObjectValue!);
+                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! - (ulong)(sbyte)iCalculable.ObjectValue!);
                 }
                 else if (iCalculable.ValueType == typeof(int))
                 {
-                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! - (uint)(int)iCalculable.ObjectValue!);
+                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! - (ulong)(int)iCalculable.ObjectValue!);
                 }
                 else if (iCalculable.ValueType == typeof(uint))
                 {
@@ -2074,7 +2074,7 @@ namespace Zallevia.Commissioning.DataModel.Helpers
                 }
                 else if (iCalculable.ValueType == typeof(short))
                 {
-                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! - (ushort)(short)iCalculable.ObjectValue!);
+                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! - (ulong)(short)iCalculable.ObjectValue!);
                 }
                 else if (iCalculable.ValueType == typeof(ushort))
                 {
@@ -2588,11 +2588,11 @@ namespace Zallevia.Commissioning.DataModel.Helpers
                 }
                 else if (iCalculable.ValueType == typeof(sbyte))
                 {
-                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! * (byte)(sbyte)iCalculable.ObjectValue!);
+                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! * (ulong)(sbyte)iCalculable.ObjectValue!);
                 }
                 else if (iCalculable.ValueType == typeof(int))
                 {
-                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! * (uint)(int)iCalculable.ObjectValue!);
+                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! * (ulong)(int)iCalculable.ObjectValue!);
                 }
                 else if (iCalculable.ValueType == typeof(uint))
                 {
@@ -2608,7 +2608,7 @@ namespace Zallevia.Commissioning.DataModel.Helpers
                 }
                 else if (iCalculable.ValueType == typeof(short))
                 {
-                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! * (ushort)(short)iCalculable.ObjectValue!);
+                    iCalculableOne.ObjectValue = (ulong)((ulong)iCalculableOne.ObjectValue! * (ulong)(short)iCalculable.ObjectValue!);
                 }
                 else if (iCalculable.ValueType == typeof(ushort))
                 {
