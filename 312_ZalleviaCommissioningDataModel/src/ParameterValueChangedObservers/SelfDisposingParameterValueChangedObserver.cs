@@ -79,9 +79,9 @@ namespace Zallevia.Commissioning.DataModel.ParameterValueChangedObservers
 
         protected override void DisposeManaged()
         {
+            _handlingAction = null;
             Messenger = null;
             Parameter = null;
-            _handlingAction = null;
             OnSelfDisposed?.Invoke(this, System.EventArgs.Empty);
         }
 
@@ -95,7 +95,7 @@ namespace Zallevia.Commissioning.DataModel.ParameterValueChangedObservers
 
         private void DoHandledCheck()
         {
-            if (_handlingAction(Parameter?.ObjectValue))
+            if (_handlingAction?.Invoke(Parameter?.ObjectValue) == true)
             {
                 this.Dispose();
             }
