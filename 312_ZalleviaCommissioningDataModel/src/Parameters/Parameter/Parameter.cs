@@ -1371,8 +1371,14 @@ namespace Zallevia.Commissioning.DataModel.Parameters.Parameter
             set
             {
                 _projectItem.UnitConverter = value;
-                _onlineItem.UnitConverter = value;
-                _savedItem.UnitConverter = value;
+                if (_onlineItem != null)
+                {
+                    _onlineItem.UnitConverter = value;
+                }
+                if (_savedItem != null)
+                {
+                    _savedItem.UnitConverter = value;
+                }
             }
         }
 
