@@ -1099,7 +1099,8 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase
 
             // Pads to full width and inserts a space every 4 bits. Example: a byte with value 5
             // gives "0000 0101".
-            var charArray = currentValueAsBitString.PadLeft(totalStringLength, '0').ToCharArray();
+            var paddedBitString = currentValueAsBitString.PadLeft(totalStringLength, '0');
+            var charArray = paddedBitString.Substring(paddedBitString.Length - totalStringLength).ToCharArray();
             var bitStringWithSpaces = string.Empty;
             for (var index = 0; index < totalStringLength; index++)
             {
@@ -2010,6 +2011,8 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase
             ParseWarnings.RemoveAll(x => Equals(x, IssueCause.ValueForMaximumWarning));
             ParseWarnings.RemoveAll(x => Equals(x?.IssueCauseKey, "PossibilityWarning"));
             ParseWarnings.RemoveAll(x => Equals(x?.IssueCauseKey, "NoTextPossibilityWarning"));
+            ParseErrors.RemoveAll(x => Equals(x?.IssueCauseKey, "CheckRegexError"));
+            ParseWarnings.RemoveAll(x => Equals(x?.IssueCauseKey, "CheckRegexWarning"));
 
             // Issues were removed above, so disabled validation always ends with no internal
             // issues.
@@ -2189,7 +2192,7 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase
                 // Breaking the additional limits gives warnings, not errors.
                 if (AdditionalMinimumExists)
                 {
-                    if (HasTextNumberSmallerThanMinimum(ClearText(bindableValueText), AdditionalMinimum) || !BindableValueTextChanged && HasTextNumberSmallerThanMinimum(valueText, Minimum))
+                    if (HasTextNumberSmallerThanMinimum(ClearText(bindableValueText), AdditionalMinimum) || !BindableValueTextChanged && HasTextNumberSmallerThanMinimum(valueText, AdditionalMinimum))
                     {
                         ParseWarnings.Add(IssueCause.ValueForMinimumWarning);
                         hasWarnings = true;
@@ -2198,7 +2201,7 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase
 
                 if (AdditionalMaximumExists)
                 {
-                    if (HasTextNumberBiggerThanMaximum(ClearText(bindableValueText), AdditionalMaximum) || !BindableValueTextChanged && HasTextNumberBiggerThanMaximum(valueText, Maximum))
+                    if (HasTextNumberBiggerThanMaximum(ClearText(bindableValueText), AdditionalMaximum) || !BindableValueTextChanged && HasTextNumberBiggerThanMaximum(valueText, AdditionalMaximum))
                     {
                         ParseWarnings.Add(IssueCause.ValueForMaximumWarning);
                         hasWarnings = true;
@@ -2516,6 +2519,7 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase
             }
 
             bool anyUpdates = false;
+            bool isDuplicate = false;
 
             lock (_commonValuesLock)
             {
@@ -2525,12 +2529,13 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase
                 {
                     var newCommonValue = CreateCommonValue(owner, (commonValue, descriptionValue, physicalUnitDefinition));
 
-                    // On a repeated value the method returns false at once. Entries added before
-                    // it stay, and no change events are raised.
+                    // On a repeated value the loop stops and the method returns false. Entries
+                    // added before it stay, and the change events are still raised.
                     if (_commonValues?.Any(x => x.commonValueOwner == newCommonValue.commonValueOwner && Equals(x.commonValue, newCommonValue.commonValue)) == true)
                     {
                         // Common Value is already added.
-                        return false;
+                        isDuplicate = true;
+                        break;
                     }
 
                     _commonValues?.Add(newCommonValue);
@@ -2541,7 +2546,7 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase
             OnPropertyChanged(nameof(CommonValues));
             OnPropertyChanged(nameof(HasCommonBindableValues));
             OnPropertyChanged(nameof(CommonBindableValues));
-            return anyUpdates;
+            return anyUpdates && !isDuplicate;
         }
 
         /// <summary>
