@@ -63,18 +63,18 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase
 				}
 			}
 			// comparing after-decimal separator number string if pre-decimal separator number are the same
-			if (bindableValueTextParts.Length > 1 && minimumStringParts.Length > 1 &&  minimumStringParts[0] == bindableValueTextParts[0])
+			if ((bindableValueTextParts.Length > 1 || minimumStringParts.Length > 1) &&  minimumStringParts[0] == bindableValueTextParts[0])
 			{
 				// Fractions are only compared when the integer parts, sign included, are textually
 				// equal; for negatives the arguments are swapped again so a larger fraction counts
 				// as smaller.
 				if(isSigned)
 				{
-					fractionalWillBeSmallerThanMinimum = CharacterWiseFractionalPartCompare(minimumStringParts[1],bindableValueTextParts[1]);
+					fractionalWillBeSmallerThanMinimum = CharacterWiseFractionalPartCompare(GetFractionalPart(minimumStringParts),GetFractionalPart(bindableValueTextParts));
 				}
 				else
 				{
-					fractionalWillBeSmallerThanMinimum = CharacterWiseFractionalPartCompare(bindableValueTextParts[1],minimumStringParts[1]);
+					fractionalWillBeSmallerThanMinimum = CharacterWiseFractionalPartCompare(GetFractionalPart(bindableValueTextParts),GetFractionalPart(minimumStringParts));
 				}
 			}
 			// Either part alone being smaller is enough to report the value below the minimum.
@@ -116,7 +116,7 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase
 
 			// When the shared digits match, the longer fraction returns true, e.g. bigger "5",
 			// bindable "51" gives true.
-			if (bindableValueText.Length > i)
+			if (bindableValueText.Length > i && bindableValueText.Substring(i).TrimEnd('0').Length > 0)
 			{
 				// if everything is still the same but this number is longer its smaller
 				return true;
@@ -220,20 +220,25 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase
 				}
 			}
 			// comparing after-decimal separator number string if pre-decimal separator number are the same
-			if (bindableValueTextParts.Length > 1 && maximumStringParts.Length > 1 && maximumStringParts[0] == bindableValueTextParts[0])
+			if ((bindableValueTextParts.Length > 1 || maximumStringParts.Length > 1) && maximumStringParts[0] == bindableValueTextParts[0])
 			{
 				// Only reached when the integer texts match exactly; negatives swap arguments so a
 				// smaller fraction counts as bigger.
 				if(isSigned)
 				{
-					fractionalWillBeBiggerThanMaximum = CharacterWiseFractionalPartCompare(bindableValueTextParts[1],maximumStringParts[1]);
+					fractionalWillBeBiggerThanMaximum = CharacterWiseFractionalPartCompare(GetFractionalPart(bindableValueTextParts),GetFractionalPart(maximumStringParts));
 				}
 				else
 				{
-					fractionalWillBeBiggerThanMaximum = CharacterWiseFractionalPartCompare(maximumStringParts[1],bindableValueTextParts[1]);
+					fractionalWillBeBiggerThanMaximum = CharacterWiseFractionalPartCompare(GetFractionalPart(maximumStringParts),GetFractionalPart(bindableValueTextParts));
 				}
 			}
 			return willBeBiggerThanMaximum || fractionalWillBeBiggerThanMaximum;
+		}
+
+		private static string GetFractionalPart(string[] parts)
+		{
+			return parts.Length > 1 ? parts[1] : string.Empty;
 		}
 	}
 }
