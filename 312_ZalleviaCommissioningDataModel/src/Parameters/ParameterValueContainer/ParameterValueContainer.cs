@@ -719,12 +719,14 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueContainer
                 return ((EnumEntry)(object)tuple.Item2);
             }
 
-            BigInteger[] numbers = LegalPossibilities?.Cast<EnumEntry>().Select(x => x.Index).ToArray();
+            BigInteger[] numbers = LegalPossibilities?.Cast<EnumEntry>()
+                .Concat(AllPossibilities?.Cast<EnumEntry>() ?? Enumerable.Empty<EnumEntry>())
+                .Select(x => x.Index).ToArray();
 
-            if (numbers != null)
+            if (numbers != null && numbers.Length > 0)
             {
                 // A missing or taken index is replaced with the first free index counting up from
-                // the smallest one in use. For example, legal indexes {0, 1, 3} give 2, and {0, 1,
+                // the smallest one in use. For example, indexes in use {0, 1, 3} give 2, and {0, 1,
                 // 2} give 3.
                 if (entryIndex is null || numbers.Any(x => Equals(x, entryIndex.Value)))
                 {
