@@ -131,10 +131,10 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueContainer
                 {
                     return;
                 }
-                // A write whose bytes match the start of the buffer is ignored, so a shorter value
-                // equal to the current prefix does not clear the remaining bytes; e.g. writing {1}
-                // over {1,2,0,0} leaves {1,2,0,0}.
-                if (value.ToList().SequenceEqual(_valueBytes.Take(value.Length)))
+                // A write is ignored only when it matches the start of the buffer and the remaining
+                // bytes are already zero; e.g. writing {1} over {1,2,0,0} still clears the rest.
+                if (value.ToList().SequenceEqual(_valueBytes.Take(value.Length)) &&
+                    _valueBytes.Skip(value.Length).All(b => b == 0))
                 {
                     return;
                 }
@@ -174,8 +174,8 @@ namespace Zallevia.Commissioning.DataModel.Parameters.ParameterValueContainer
             }
             if (type == typeof(string))
             {
-                // Only the first decoded character is returned, not the whole text.
-                return Encoding.UTF8.GetChars(byteArray).FirstOrDefault();
+                // The whole decoded text is returned without the zero padding of the buffer.
+                return Encoding.UTF8.GetString(byteArray).TrimEnd('\0');
             }
             if (type == typeof(byte))
             {
