@@ -587,11 +587,11 @@ namespace Zallevia.Commissioning.DataModel.Parameters.TransientParameter
                 return uint.MaxValue;
             }
 
-            // A string parameter without a defined maximum length yields 0 here, so any non-empty
-            // text is longer than the allowance when callers compare.
+            // A string parameter without a defined maximum length is not limited, so it reports
+            // uint.MaxValue as well.
             if (maxStringLength == null)
             {
-                return 0;
+                return uint.MaxValue;
             }
 
             // With no text yet, the full byte maximum is returned as the character allowance.
