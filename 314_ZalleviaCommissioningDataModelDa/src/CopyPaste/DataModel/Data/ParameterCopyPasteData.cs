@@ -304,7 +304,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.DataModel
             // DataType later. For other types the stored text only has to start with the target's
             // type name, so an enum copy such as "<enum type>:<enum name>" still matches a target
             // whose ValueType is the enum entry type.
-            if ((parameter.ValueType != typeof(IUnionDataTypeDefinition)) && (!DataType.StartsWith(parameter.ValueType.ToString())))
+            if ((parameter.ValueType != typeof(IUnionDataTypeDefinition)) && (DataType != parameter.ValueType.ToString()) && (!DataType.StartsWith(parameter.ValueType.ToString() + TypeInfoSplit)))
             {
                 Messenger?.Logger?.Error($"Failed to apply stored parameter: Mismatching data types");
                 // false means nothing was written to the parameter. The throws below, by contrast,
@@ -599,7 +599,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.DataModel
         {
             // The type text has the form "<type>:<enum name>", as built in GetDataTypeString. A
             // text without ":" gives a single element and takes the else branch below.
-            var typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray());
+            var typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray(), 2);
             // Fetch matching definitions
 
             IDataTypeDefinition targetType;
@@ -621,8 +621,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.DataModel
                                 (x => { foundDefinitions = x?.ToList(); }, LoggingLevel.Off, nameof(DataModelMessageTypeDefines.EnumDefinitionsRequest)),
                             nameof(SetEnumEntryForUnion));
 
-                    // Only the part after the first ":" is compared. An enum name that itself
-                    // contains ":" is split and would not match.
+                    // The whole text after the first ":" is compared.
                     targetType = foundDefinitions?.FirstOrDefault(x => x.Name.DefaultValue == typeStringSplits[1]);
                 }
             }
