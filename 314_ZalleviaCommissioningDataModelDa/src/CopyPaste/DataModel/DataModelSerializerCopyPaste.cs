@@ -192,8 +192,9 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.DataModel
                 usedDeviceDescriptions = usedDescriptionFileNames;
                 return dataModelManager.AddDataModel(dataModel, deserializedData.DataModelIndex, true);
             }
-            catch
+            catch (Exception ex)
             {
+                this.Messenger?.Logger?.Error($"Failed to apply copied data model: {ex}");
             }
 
             return false;
