@@ -426,7 +426,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated
             // separator is "." becomes "1.5". Bool, string and enum text is left as copied.
             if (valueIsNumber && !string.IsNullOrWhiteSpace(oldNumberDecimalSeparator))
             {
-                uiValueText = uiValueText.Replace(oldNumberDecimalSeparator, newNumberDecimalSeparator);
+                uiValueText = uiValueText?.Replace(oldNumberDecimalSeparator, newNumberDecimalSeparator);
             }
             // Written after ObjectValue so that the copied display text replaces whatever text the
             // value assignment produced.
@@ -458,7 +458,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated
         {
             // Without a ":" the split yields a single element, and the else branch takes the first
             // enum member of the union regardless of its name.
-            string[] typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray());
+            string[] typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray(), 2);
 
             IDataTypeDefinition entryType;
             // A name is present, so a union enum member with the same default name is preferred.
