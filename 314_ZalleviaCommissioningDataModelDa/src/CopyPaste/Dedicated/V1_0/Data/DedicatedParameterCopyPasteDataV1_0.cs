@@ -551,9 +551,9 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated
             // use at copy time. Otherwise UiValueText is used unchanged.
             if (replaceDecimalSeparator && !string.IsNullOrWhiteSpace(oldNumberDecimalSeparator))
             {
-                // This throws if UiValueText is null. Example: copied "1,5" with old "," and new
+                // A null UiValueText stays null. Example: copied "1,5" with old "," and new
                 // "." becomes "1.5".
-                bindableValueText = bindableValueText.Replace(oldNumberDecimalSeparator, newNumberDecimalSeparator);
+                bindableValueText = bindableValueText?.Replace(oldNumberDecimalSeparator, newNumberDecimalSeparator);
             }
 
             // The display text is only written back when the units match. Otherwise the
@@ -623,7 +623,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated
             IParameter dataModelParameter = null)
         {
             // DataType must not be null here, or Split throws.
-            var typeStringSplits = DataType.Split(TypeInfoSplit.ToCharArray());
+            var typeStringSplits = DataType.Split(TypeInfoSplit.ToCharArray(), 2);
 
             IDataTypeDefinition dataTypeDefinition;
             // More than one part means an enum written as "EnumEntry:Name". The name is matched
@@ -676,7 +676,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated
         {
             // This single-model overload resolves DataType in the same order as the overload
             // above.
-            var typeStringSplits = DataType.Split(TypeInfoSplit.ToCharArray());
+            var typeStringSplits = DataType.Split(TypeInfoSplit.ToCharArray(), 2);
 
             IDataTypeDefinition dataTypeDefinition;
             if (typeStringSplits.Length > 1)
@@ -713,7 +713,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated
 
         private static void SetEnumEntryForUnion(IDataModel dataModel, string dataTypeText, string valueText, IParameter parameter)
         {
-            var typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray());
+            var typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray(), 2);
 
             IDataTypeDefinition dataTypeDefinition;
             if (typeStringSplits.Length > 1)
