@@ -270,7 +270,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated
 
                 var baseAddressLength = baseAddressString.Length;
                 var addressSubstring = address.Substring(0, baseAddressLength);
-                if (baseAddressString != addressSubstring || char.IsDigit(address[baseAddressLength]))
+                if (baseAddressString != addressSubstring || address.Length <= baseAddressLength || char.IsDigit(address[baseAddressLength]))
                 {
                     continue;
                 }
