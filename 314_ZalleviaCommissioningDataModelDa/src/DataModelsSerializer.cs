@@ -289,12 +289,31 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
         }
 
         /// <summary>
-        /// When no entry matches, FirstOrDefault gives a default pair whose Key is the default of
-        /// the key type, not null. Null comes only from a null manager or dictionary.
+        /// Returns the key of the matching entry. Null comes from no matching entry or from a null
+        /// manager or dictionary.
         /// </summary>
         private int? GetIndexOf(IDataModelManager dataModelManager, IDataModel dataModel)
         {
-            return dataModelManager?.DataModels?.FirstOrDefault(x => x.Value == dataModel).Key;
+            return dataModelManager?.DataModels?.Where(x => x.Value == dataModel).Select(x => (int?)x.Key).FirstOrDefault();
+        }
+
+        private static List<T> OrderBaseFirst<T>(List<T> items, Func<T, int?> index, Func<T, int?> baseIndex)
+        {
+            var ordered = new List<T>();
+            var pending = new List<T>(items);
+            while (pending.Any())
+            {
+                var ready = pending.Where(x => baseIndex(x) == null || !pending.Any(y => index(y) == baseIndex(x))).ToList();
+                if (!ready.Any())
+                {
+                    ready = pending.ToList();
+                }
+
+                ordered.AddRange(ready);
+                pending.RemoveAll(ready.Contains);
+            }
+
+            return ordered;
         }
 
         private IReadOnlyDictionary<string, DataContainer> GetProductDefinitionFilesToStore(IDataModel dataModel,
@@ -383,10 +402,8 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
                             else
                             {
                                 // A derived device goes right after its base if that base has
-                                // already been read. If not, it is appended to the end. The order
-                                // therefore depends on the order of the input files. A derived
-                                // file read before its base can end up ahead of it, because the
-                                // base is later inserted at the front.
+                                // already been read. If not, it is appended to the end, and
+                                // OrderBaseFirst below moves it behind its base.
                                 var indexOfBase = parextSerData.FindIndex(x =>
                                     x.Item3.DataModelIndex == deserializedData.BaseDataModelIndex);
 
@@ -414,6 +431,8 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
                     failedToLoadFiles.Add(parametersSaveDataItem?.Name);
                 }
             }
+
+            parextSerData = OrderBaseFirst(parextSerData, x => x.Item3.DataModelIndex, x => x.Item3.BaseDataModelIndex);
 
             foreach (var deserializedDataTuple in parextSerData)
             {
@@ -496,8 +515,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
 
                 if (deserializedData.BaseDataModelIndex == null)
                 {
-                    // The same base-first ordering as in LoadAndApplySavedData, with the same
-                    // dependence on input order.
+                    // The same base-first ordering as in LoadAndApplySavedData.
                     parextSerData.Insert(0, (parametersCopyDataItem, deserializedData));
                 }
                 else
@@ -515,6 +533,8 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization
                     }
                 }
             }
+
+            parextSerData = OrderBaseFirst(parextSerData, x => x.Item2.DataModelIndex, x => x.Item2.BaseDataModelIndex);
 
             foreach (var deserializedDataTuple in parextSerData)
             {
