@@ -362,7 +362,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.OnlineFile.V1_0.Dat
                parameter.OnlineValue = Value.ParseNumericDoubleTextValue();
                needOfConversionToDifferentDecimalSeparator = true;
             }
-            else if (DataType?.StartsWith(typeof(EnumEntry).ToString()) ?? false)
+            else if (DataType?.StartsWith(nameof(EnumEntry)) ?? false)
             {
                SetEnumEntryForUnion(Messenger, DataType, Value, parameter);
             }
@@ -419,7 +419,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.OnlineFile.V1_0.Dat
          IParameter parameter)
       {
          // Without a ":" there is only one piece, and the first enum member of the union is used.
-         var typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray());
+         var typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray(), 2);
          IDataTypeDefinition selectedDataTypeDefinition = null;
          if (typeStringSplits.Length > 1)
          {
