@@ -182,8 +182,9 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.SaveLoad.DataModel.
                 return result;
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Messenger?.Logger?.Warn("Failed to apply saved data model: " + ex);
             }
 
             return false;
