@@ -219,8 +219,9 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.SaveLoad.DataModel.
                 // this point leave it as collected.
                 return applyResult;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Messenger?.Logger?.Warn("Failed to apply saved data model data: " + ex.Message);
             }
 
             return false;
