@@ -350,7 +350,7 @@ namespace Zallevia.Commissioning.DataModel.EngpXml
         /// </summary>
         private ILookup<IToolGroupDefinition, IToolGroup> GetToolGroupsLookup()
         {
-            if (_toolGroups == null)
+            if (_toolGroups == null || _creatingToolGroupList)
             {
                 lock (DeviceDataLock)
                 {
