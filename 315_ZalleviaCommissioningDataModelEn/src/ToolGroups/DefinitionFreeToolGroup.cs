@@ -70,7 +70,7 @@ namespace Zallevia.Commissioning.DataModel.EngpXml.ToolGroups
         {
             // Two groups with the same identifier are equal regardless of name or explicit lists;
             // an instance of another class never is.
-            return Equals(Identifier, (obj as DefinitionFreeToolGroup)?.Identifier);
+            return obj?.GetType() == GetType() && Equals(Identifier, ((DefinitionFreeToolGroup)obj).Identifier);
         }
 
         /// <inheritdoc />
