@@ -149,12 +149,11 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataModel
         /// </summary>
         public static void ResumeAddDictionaryParameterReporting(this INeedDataModelManager? needDataModelManager, IEnumerable<(IDataModel dataModel, DisableToken disableToken)>? disableTokens)
         {
-            var dataModels = needDataModelManager?.DataModelManager?.Invoke()?.DataModels;
             var tuples = disableTokens?.ToList();
 
-            // When the manager has no models, nothing is resumed even if tokens were given, so
-            // those models stay suspended.
-            if (dataModels == null || tuples == null)
+            // Each token carries its own model, so resuming does not depend on the manager still
+            // having models.
+            if (tuples == null)
             {
                 return;
             }
