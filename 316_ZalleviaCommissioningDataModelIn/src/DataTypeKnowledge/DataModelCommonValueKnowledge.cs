@@ -120,20 +120,38 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
             if (splittedValue?.Length > 1 && splittedValue[1].Length > GetPointShifting(unitConverter, selectedPhysicalUnitDefinition, dataTypeDefinition, list))
             {
                 string remainingDecimals = splittedValue[1].Substring((int)GetPointShifting(unitConverter, selectedPhysicalUnitDefinition, dataTypeDefinition, list) - 1);
+                var roundedUp = false;
 
-                if (double.TryParse(remainingDecimals, NumberStyles.Any, ni, out double overSizedDecimals))
+                if (double.TryParse(remainingDecimals.Insert(1, ni.NumberDecimalSeparator), NumberStyles.Any, ni, out double overSizedDecimals))
                 {
-                    // Scales the surplus digits down until a single digit is left before rounding.
-                    while (overSizedDecimals > 10)
-                        overSizedDecimals /= 10;
-
-                    remainingDecimals = ((uint)Math.Round(overSizedDecimals)).ToString(NumberFormatInfo.InvariantInfo);
+                    var rounded = (uint)Math.Round(overSizedDecimals);
+                    roundedUp = rounded == 10;
+                    remainingDecimals = (rounded % 10).ToString(NumberFormatInfo.InvariantInfo);
                 }
 
-                text = splittedValue[0] + ni.NumberDecimalSeparator + splittedValue[1].Substring(0, (int)GetPointShifting(unitConverter, selectedPhysicalUnitDefinition, dataTypeDefinition, list) - 1) + remainingDecimals;
+                var keptText = splittedValue[0] + ni.NumberDecimalSeparator + splittedValue[1].Substring(0, (int)GetPointShifting(unitConverter, selectedPhysicalUnitDefinition, dataTypeDefinition, list) - 1);
+                text = (roundedUp ? AddCarry(keptText, ni) : keptText) + remainingDecimals;
             }
 
             return text;
+        }
+
+        private static string AddCarry(string text, NumberFormatInfo ni)
+        {
+            var chars = text.ToCharArray();
+            for (var i = chars.Length - 1; i >= 0; i--)
+            {
+                if (chars[i] < '0' || chars[i] > '9')
+                    continue;
+                if (chars[i] != '9')
+                {
+                    chars[i]++;
+                    return new string(chars);
+                }
+                chars[i] = '0';
+            }
+
+            return new string(chars).Insert(text.StartsWith(ni.NegativeSign) ? ni.NegativeSign.Length : 0, "1");
         }
     }
 }
