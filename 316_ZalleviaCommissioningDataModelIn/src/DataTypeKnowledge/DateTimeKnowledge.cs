@@ -52,9 +52,8 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
                 return false;
             }
 
-            // Without a unit converter the result stays the default stamp, yet the method still
-            // returns true.
-            returnValue = (UtcDateTimeStamp)(unitConverter?.ProcessValueForDataModel((UtcDateTimeStamp)dateTime.Ticks, selectedPhysicalUnitDefinition, dataTypeDefinition, propertyDefinitionAttributesList) ?? returnValue);
+            // Without a unit converter the parsed stamp is used as it is.
+            returnValue = (UtcDateTimeStamp)(unitConverter?.ProcessValueForDataModel((UtcDateTimeStamp)dateTime.Ticks, selectedPhysicalUnitDefinition, dataTypeDefinition, propertyDefinitionAttributesList) ?? (UtcDateTimeStamp)dateTime.Ticks);
 
             return true;
         }
@@ -65,8 +64,8 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
             ci = ci.GetNonConflictingCultureInfoInNumberFormatInfo();
 
             var propertyDefinitionAttributesList = propertyDefinitionAttributes?.ToList();
-            // Without a unit converter an empty stamp is formatted instead of the value.
-            var convertedValue = unitConverter?.ProcessValueForUserInterface(value, selectedPhysicalUnitDefinition, dataTypeDefinition, propertyDefinitionAttributesList) ?? new UtcDateTimeStamp();
+            // Without a unit converter the value is formatted as it is.
+            var convertedValue = unitConverter?.ProcessValueForUserInterface(value, selectedPhysicalUnitDefinition, dataTypeDefinition, propertyDefinitionAttributesList) ?? value;
             // The ticks are formatted as they are, with no time zone conversion, using the
             // culture's default date and time pattern.
             string text = new DateTime((long)convertedValue.Value).ToString(ci);
