@@ -292,7 +292,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
 
             // Values with a non-zero integer part already show enough digits with the plain
             // format, so no extension is needed.
-            if (parts[0].Any(x => !Equals(x, '0')))
+            if (parts[0].Any(x => char.IsDigit(x) && !Equals(x, '0')))
             {
                 return value.ToString(formatString, ci);
             }
