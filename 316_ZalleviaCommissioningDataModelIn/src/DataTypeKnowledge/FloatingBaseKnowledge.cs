@@ -169,7 +169,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
             TType result;
             // This is the mirror of BindableValueTextToRawValueText: the raw text is parsed with
             // the adjusted user culture and converted toward display.
-            if (DataModelCommonValueKnowledge.GetPointShifting(unitConverter, selectedPhysicalUnitDefinition, dataTypeDefinition, propda) > 0 && RawTryParse(rawValueText, ci, out result))
+            if (DataModelCommonValueKnowledge.GetPointShifting(unitConverter, selectedPhysicalUnitDefinition, dataTypeDefinition, propda) > 0 && RawTryParse(rawValueText, CultureInfo.InvariantCulture, out result))
             {
                 var processedValue = ProcessValueForUserInterface(result, unitConverter, selectedPhysicalUnitDefinition, dataTypeDefinition, propda);
                 // Formatted invariant here, unlike the opposite direction, because the replacement
@@ -216,17 +216,16 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
         {
             var propda = propertyDefinitionAttributes?.ToList();
 
-            // The unit conversion runs before the shift is removed. This is the reverse of
-            // ProcessValueForUserInterface, so a value going there and back returns to where it
-            // started.
-            if (unitConverter != null)
-                value = unitConverter.ProcessValueForDataModel(value, selectedPhysicalUnitDefinition, dataTypeDefinition, propda);
-
             uint pointShifting = DataModelCommonValueKnowledge.GetPointShifting(unitConverter, selectedPhysicalUnitDefinition, dataTypeDefinition, propda);
 
-            // A shift of zero leaves the value untouched after unit conversion.
+            // The shift is removed before the unit conversion runs. This is the reverse of
+            // ProcessValueForUserInterface, so a value going there and back returns to where it
+            // started. A shift of zero leaves the value untouched before unit conversion.
             if (pointShifting != 0)
-                return RemovePointShifting(value, pointShifting);
+                value = RemovePointShifting(value, pointShifting);
+
+            if (unitConverter != null)
+                value = unitConverter.ProcessValueForDataModel(value, selectedPhysicalUnitDefinition, dataTypeDefinition, propda);
 
             return value;
         }
