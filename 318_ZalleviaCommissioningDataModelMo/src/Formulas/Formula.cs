@@ -323,10 +323,16 @@ namespace Zallevia.Commissioning.DataModel.Modules.Formulas
             // IsCalculating is raised before CalculationStarted and cleared after
             // CalculationStopped, so handlers of both events see it as true.
             IsCalculating = true;
-            OnCalculationStartedChanged();
-            Calculate(_parameterInputs, _parameterTargets, addressString, propertyName);
-            OnCalculationStoppedChanged();
-            IsCalculating = false;
+            try
+            {
+                OnCalculationStartedChanged();
+                Calculate(_parameterInputs, _parameterTargets, addressString, propertyName);
+            }
+            finally
+            {
+                OnCalculationStoppedChanged();
+                IsCalculating = false;
+            }
         }
 
         #region DataModelsChanges
