@@ -47,18 +47,18 @@ namespace Zallevia.Commissioning.DataModel.Modules.Formulas
         /// </summary>
         public void ExecuteWhenFormulasAreEnabled(Action action)
         {
-            // The state is read outside the lock, so an Enable running at the same moment may
-            // drain the queue before this action is added. The action then waits for the next
-            // Enable.
-            if (IsDisabled)
+            // The state is read under the same lock that Enable holds while it drains the queue.
+            bool queued;
+            lock (_postEnabledExecuteActionsLock)
             {
-                lock (_postEnabledExecuteActionsLock)
+                queued = IsDisabled;
+                if (queued)
                 {
                     // Null actions are queued as well; they are skipped when run.
                     _postEnabledExecuteActions.Add(action);
                 }
             }
-            else
+            if (!queued)
             {
                 action?.Invoke();
             }
@@ -249,6 +249,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.Formulas
         protected override void DisposeManaged()
         {
             base.DisposeManaged();
+
+            Messenger = null;
 
             foreach (var formula in FormulaList)
             {
