@@ -78,14 +78,19 @@ namespace Zallevia.Commissioning.DataModel.Modules.IssueCorrection
             // input returns before touching it.
             var disableToken = this.DisableIssueReporting();
 
-            foreach (var issueCorrection in issueCorrections)
+            try
             {
-                (issueCorrection as ParameterIssueCorrection)?.ApplyCorrection();
+                foreach (var issueCorrection in issueCorrections)
+                {
+                    (issueCorrection as ParameterIssueCorrection)?.ApplyCorrection();
+                }
             }
-
-            // This runs only if every ApplyCorrection returns normally; an exception leaves
-            // reporting disabled.
-            this.EnableIssueReporting(disableToken);
+            finally
+            {
+                // This runs whether every ApplyCorrection returns normally or one throws, so
+                // reporting is always re-enabled.
+                this.EnableIssueReporting(disableToken);
+            }
         }
 
         public void ApplyAllPreSelectedIssueCorrections()
