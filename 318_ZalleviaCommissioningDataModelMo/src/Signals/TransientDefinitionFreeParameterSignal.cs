@@ -75,8 +75,11 @@ namespace Zallevia.Commissioning.DataModel.Modules.Signals
 
                 OnPropertyChanged(nameof(TransientDefinitionFreeParameter));
                 // Sending an empty property name makes listeners reread every forwarded value from
-                // the new parameter, or from none when it is cleared.
-                ParameterOnPropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
+                // the new parameter; nothing is sent when it is cleared.
+                if (_transientDefinitionFreeParameter != null)
+                {
+                    ParameterOnPropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
+                }
             }
         }
 
@@ -209,7 +212,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.Signals
             base.DisposeManaged();
 
             // Going through the setter detaches the event handler and raises a final
-            // all-properties change.
+            // change of the parameter property.
             TransientDefinitionFreeParameter = null;
         }
 
