@@ -258,6 +258,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.TraceConfiguration
 
                 OnTraceChannelsListChanged();
                 OnPropertyChanged(nameof(TraceChannelsList));
+                OnPropertyChanged(nameof(IsTraceSignalConfigurationValid));
 
                 return true;
             }
