@@ -101,11 +101,20 @@ namespace Zallevia.Commissioning.DataModel.Modules.TraceConfigurationProfiles.Se
                 return false;
             }
 
-            var exportContainer = JsonConvert.DeserializeObject<TraceConfigurationProfilesExportContainerVS1_1>(Encoding.UTF8.GetString(serializedDataBytes));
+            TraceConfigurationProfilesExportContainerVS1_1 exportContainer;
 
-            // A null list returns false. An empty list passes, and the method then returns true
+            try
+            {
+                exportContainer = JsonConvert.DeserializeObject<TraceConfigurationProfilesExportContainerVS1_1>(Encoding.UTF8.GetString(serializedDataBytes));
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+
+            // A null container or list returns false. An empty list passes, and the method then returns true
             // with nothing added.
-            if (exportContainer.Items == null)
+            if (exportContainer?.Items == null)
             {
                 return false;
             }
