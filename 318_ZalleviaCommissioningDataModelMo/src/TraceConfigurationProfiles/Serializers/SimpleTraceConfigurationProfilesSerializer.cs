@@ -86,9 +86,9 @@ namespace Zallevia.Commissioning.DataModel.Modules.TraceConfigurationProfiles.Se
             switch (traceConfigurationProfilesFileVersion)
             {
                 case TraceConfigurationProfilesFileVersion.VS1_0:
-                    // This is the only version accepted here, and the profile type passed down is
-                    // always User.
-                    return _traceConfigurationProfilesSerializerVS1_0.SerializeManager(dataModelManager, traceConfigurationProfilesManager, TraceConfigurationProfileType.User);
+                    // This is the only version accepted here, and the requested profile type is
+                    // passed down.
+                    return _traceConfigurationProfilesSerializerVS1_0.SerializeManager(dataModelManager, traceConfigurationProfilesManager, traceConfigurationProfileType);
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(traceConfigurationProfilesFileVersion), traceConfigurationProfilesFileVersion, null);
