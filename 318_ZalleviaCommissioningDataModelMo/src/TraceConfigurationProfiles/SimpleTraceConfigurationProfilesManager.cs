@@ -263,9 +263,13 @@ namespace Zallevia.Commissioning.DataModel.Modules.TraceConfigurationProfiles
 
             // A pending general change is sent with null added and removed lists. It also stands
             // in for a pending predefined change, so that flag is cleared without a separate send.
-            // In that case the predefined cache is not reset.
+            // In that case the predefined cache is reset here before the send.
             if (_traceConfigurationProfilesChangedNotSend)
             {
+                if (_predefinedTraceConfigurationProfilesChangedNotSend)
+                {
+                    _predefinedTemplates = null;
+                }
                 SendTraceConfigurationProfilesChanged(null, null);
                 _traceConfigurationProfilesChangedNotSend = false;
                 _predefinedTraceConfigurationProfilesChangedNotSend = false;
@@ -656,6 +660,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.TraceConfigurationProfiles
             // Setting the instance to null unsubscribes both manager events and calls
             // DeregisterTraceConfigurationManager.
             TraceConfigurationManagerInstance = null;
+            Messenger = null;
         }
     }
 }
