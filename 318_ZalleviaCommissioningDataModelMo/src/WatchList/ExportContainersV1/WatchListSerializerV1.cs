@@ -27,11 +27,11 @@ namespace Zallevia.Commissioning.DataModel.Modules.WatchList.ExportContainersV1
                     .Select(dm =>
                     {
                         var parameter = dm.Value.GetParameter(x.AddressString, true);
-                        // An unknown address still produces a signal with a null parameter and a
-                        // null path rather than a null element.
-                        return new ParameterSignal(dm.Value, parameter, parameter?.ComponentAddress?.GetPath().Value);
+                        // An unknown address produces a null element, which is skipped below.
+                        return parameter == null ? null : new ParameterSignal(dm.Value, parameter, parameter.ComponentAddress?.GetPath().Value);
                     })
-                    .FirstOrDefault())
+                    .FirstOrDefault(s => s != null))
+                .Where(s => s != null)
                 .ToList();
 
             watchListManager.UpdateWatchedSignals(parameterSignals);
