@@ -108,7 +108,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.WatchList
                 // Order is ignored when comparing, so a reordered list with the same signals keeps
                 // the urgent set registered. The check looks at the list as passed in, before it
                 // is capped and nulls are removed.
-                equal = temporaryNewList != null && oldList.OrderBy(x => x.Address).SequenceEqual(temporaryNewList.OrderBy(x => x.Address));
+                equal = temporaryNewList != null && oldList.OrderBy(x => x.Address).SequenceEqual(temporaryNewList.OrderBy(x => x?.Address));
             }
 
             if (!equal)
@@ -242,14 +242,14 @@ namespace Zallevia.Commissioning.DataModel.Modules.WatchList
         {
             // A signal already in the list is ignored. So is any signal once the cap is reached.
             // Both cases return with no notification.
-            if (IsMaxReached || _selectedSignals.Contains(signal))
+            if (IsMaxReached || _selectedSignals?.Contains(signal) == true)
             {
                 return;
             }
 
             // The change goes through a copy and UpdateWatchedSignals, so the cap, the urgent-set
             // handling and the notifications all apply.
-            var list = _selectedSignals.ToList();
+            var list = _selectedSignals?.ToList() ?? new List<IValueSignal>();
             list.Add(signal);
 
             UpdateWatchedSignals(list);
@@ -261,7 +261,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.WatchList
             var casted = signal;
 
             // A signal that is not in the list is ignored, with no notification.
-            if (!_selectedSignals.Contains(casted))
+            if (_selectedSignals?.Contains(casted) != true)
             {
                 return;
             }
