@@ -535,6 +535,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
             // and is resumed with the same token at the end of the method, including when nothing
             // is pasted or the dialog is not applied.
             var suspendToken = needDataModelsObject.SuspendAddDictionaryParameterReporting();
+            try
+            {
 
             // Only entries whose new value differs are offered, so an empty list means every
             // pasted value already matches and the user is told there is nothing to paste.
@@ -580,6 +582,13 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
                             failedParameters.Add(parameterComparisonEntry.Address.ToString());
                         }
                     }
+
+                    if (failedParameters.Any())
+                    {
+                        ShowMessageDialog(
+                            string.Join(Environment.NewLine, failedParameters),
+                            LocalizedTexts.DedicatedParameterListCopyPasteManagerMessageBoxHeader);
+                    }
                 }
             }
             else
@@ -589,7 +598,11 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
                     LocalizedTexts.DedicatedParameterListCopyPasteManagerMessageBoxHeader);
             }
 
-            needDataModelsObject.ResumeAddDictionaryParameterReporting(suspendToken);
+            }
+            finally
+            {
+                needDataModelsObject.ResumeAddDictionaryParameterReporting(suspendToken);
+            }
         }
 
         protected virtual void BeforeApplySelectedPastedParameterData(IEnumerable<IImportOrPasteParameterComparisonEntry> resultCheckedComparisonEntries)
