@@ -257,7 +257,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
         {
             if (item is IsSecondHeaderMarker header)
             {
-                return header.IsExpanded && header.ContentList.Any(CheckParameterWrapperFilterConditions);
+                return header.IsExpanded &&
+                       header.ContentList.Any(x => !(x is IsThirdHeaderMarker) && CheckParameterWrapperFilterConditions(x));
             }
 
             if (item is IsThirdHeaderMarker subHeader)
@@ -396,7 +397,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
                 foreach (var newSecondHeader in newHeaderItems)
                 {
                     var markedOldHeader = CurrentSecondHeaders
-                        .FirstOrDefault(x => Equals(((IsSecondHeaderContentMarker)x).SecondHeader, newSecondHeader.Header));
+                        .FirstOrDefault(x => Equals(((IsSecondHeaderContentMarker)x).SecondHeader,
+                            ((IsSecondHeaderContentMarker)newSecondHeader).SecondHeader));
                     if (markedOldHeader != null)
                     {
                         newSecondHeader.IsSecondExpanded = ((IsSecondHeaderContentMarker)markedOldHeader).IsSecondExpanded;
@@ -409,7 +411,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
                 foreach (var newThirdHeader in newHeaderItemsThird)
                 {
                     var markedOldHeaderInternal = CurrentThirdHeaders
-                        .FirstOrDefault(x => Equals(((IsThirdHeaderContentMarker)x).ThirdHeader, newThirdHeader.Header));
+                        .FirstOrDefault(x => Equals(((IsThirdHeaderContentMarker)x).ThirdHeader,
+                            ((IsThirdHeaderContentMarker)newThirdHeader).ThirdHeader));
 
                     if (markedOldHeaderInternal != null)
                     {
