@@ -140,9 +140,10 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
                         }
                     }
 
-                    // Recompute from the new entries so the header box matches them at once.
-                    UpdateAreAllChecked();
                 }
+
+                // Recompute from the new entries so the header box matches them at once.
+                UpdateAreAllChecked();
 
                 OnPropertyChanged();
             }
@@ -195,10 +196,11 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
         private void UpdateAreAllChecked()
         {
             // An empty or missing list shows the header box as unset (null), and IsAnyChecked is
-            // left unchanged.
+            // cleared.
             if (ParameterComparisonEntries == null || !ParameterComparisonEntries.Any())
             {
                 AreAllChecked = null;
+                IsAnyChecked = false;
                 return;
             }
 
