@@ -137,7 +137,10 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.IssueCorrection
             ListCollectionView listCollectionView = InternalListCollectionView;
             if (listCollectionView != null)
             {
-                if (!listCollectionView.SortDescriptions.Contains(_sortDescriptionId))
+                if (!listCollectionView.SortDescriptions.Contains(_sortDescriptionId)
+                    || listCollectionView.SortDescriptions.Contains(_sortDescriptionCurrentValueAdornerOrderCriterion)
+                    || listCollectionView.SortDescriptions.Contains(_sortDescriptionCurrentValueAdornerOrderCriterionDescending)
+                    || listCollectionView.SortDescriptions.Contains(_sortDescriptionCheckBox))
                 {
                     listCollectionView.SortDescriptions.Clear();
                     BaseSortingApply();
