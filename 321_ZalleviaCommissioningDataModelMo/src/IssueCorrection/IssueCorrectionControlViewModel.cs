@@ -161,7 +161,22 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.IssueCorrection
                 // always see a collection; ClearCollections nulls the view afterwards.
                 var list = _parametersWithIssueWrappers?.ToList() ?? new();
 
-                ItemsListCollectionView = new ListCollectionView(list);
+                var dispatcher = System.Windows.Application.Current?.Dispatcher;
+                if (dispatcher != null && !dispatcher.CheckAccess())
+                {
+                    var wrappers = _parametersWithIssueWrappers;
+                    dispatcher.BeginInvoke(new Action(() =>
+                    {
+                        if (ReferenceEquals(_parametersWithIssueWrappers, wrappers))
+                        {
+                            ItemsListCollectionView = new ListCollectionView(list);
+                        }
+                    }));
+                }
+                else
+                {
+                    ItemsListCollectionView = new ListCollectionView(list);
+                }
                 OnPropertyChanged(nameof(ParametersWithIssueWrappers));
             }
         }
@@ -268,11 +283,17 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.IssueCorrection
                 {
                     // The old wrappers are disposed before new ones are built from the manager,
                     // which also detaches their handlers through the setter.
-                    DisposeContent();
-                    InitContent();
-                    // Cleared inside the lock so a waiting task cannot observe the old flag after
-                    // this one finishes.
-                    IsInUpdate = false;
+                    try
+                    {
+                        DisposeContent();
+                        InitContent();
+                    }
+                    finally
+                    {
+                        // Cleared inside the lock so a waiting task cannot observe the old flag after
+                        // this one finishes.
+                        IsInUpdate = false;
+                    }
                 }
             }
             );
@@ -291,14 +312,20 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.IssueCorrection
             {
                 lock (_updateLock)
                 {
-                    if (ParametersWithIssueWrappers != null)
+                    try
                     {
-                        // Only checked rows are passed on; disabled rows can never be checked, so
-                        // they never reach the manager.
-                        var checkedIssues = ParametersWithIssueWrappers?.Where(x => x.IsChecked).Select(x => x.IssueCorrection).ToList();
-                        IssueCorrectionManager?.Invoke()?.ApplyIssueCorrections(checkedIssues);
+                        if (ParametersWithIssueWrappers != null)
+                        {
+                            // Only checked rows are passed on; disabled rows can never be checked, so
+                            // they never reach the manager.
+                            var checkedIssues = ParametersWithIssueWrappers?.Where(x => x.IsChecked).Select(x => x.IssueCorrection).ToList();
+                            IssueCorrectionManager?.Invoke()?.ApplyIssueCorrections(checkedIssues);
+                        }
                     }
-                    IsInUpdate = false;
+                    finally
+                    {
+                        IsInUpdate = false;
+                    }
                 }
 
                 // Raised outside the lock, after IsInUpdate is cleared, on the background thread
@@ -319,8 +346,11 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.IssueCorrection
 
             // Wrappers are disposed before the collections are dropped, since the setter only
             // detaches handlers and does not dispose.
-            DisposeContent();
-            ClearCollections();
+            lock (_updateLock)
+            {
+                DisposeContent();
+                ClearCollections();
+            }
             return Task.CompletedTask;
         }
 
@@ -353,8 +383,11 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.IssueCorrection
 
             // Any wrappers left over are disposed before fresh corrections are generated, so a
             // resume always shows the current issues.
-            DisposeContent();
-            InitContent();
+            lock (_updateLock)
+            {
+                DisposeContent();
+                InitContent();
+            }
 
             IsSuspended = false;
             return Task.CompletedTask;
