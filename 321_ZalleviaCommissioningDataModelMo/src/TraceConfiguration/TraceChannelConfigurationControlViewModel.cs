@@ -390,7 +390,13 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfiguration
                 }
 
                 if (result == YesButtonId)
-                    ItemOnDeleteDataSetPressedOk(sender);
+                {
+                    var dispatcher = ApplicationDispatcher.Current;
+                    if (dispatcher != null)
+                        dispatcher.InvokeAsync(() => ItemOnDeleteDataSetPressedOk(sender));
+                    else
+                        ItemOnDeleteDataSetPressedOk(sender);
+                }
 
                 OnPropertyChanged(nameof(NoTraceChannels));
                 OnPropertyChanged(nameof(IsAnyChannelConfigured));
@@ -406,7 +412,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfiguration
         {
             // A sender that is no longer in the collection, for example after a rebuild or a
             // suspend, is ignored.
-            if (!TraceChannelConfigRowsObservableCollection.Contains(sender))
+            if (TraceChannelConfigRowsObservableCollection == null ||
+                !TraceChannelConfigRowsObservableCollection.Contains(sender))
                 return;
 
             if (sender is TraceChannelRowViewModel viewModel)
