@@ -199,7 +199,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfiguration.Wiz
 
             // The recording-type and bits steps exist only if at least one group offers
             // bit-capable signals. Otherwise the wizard runs as a plain signal selection.
-            if (_bitSignalTree.Any(x => x.ItemsList.Any()))
+            if (_bitSignalTree?.Any(x => x.ItemsList.Any()) == true)
             {
                 SelectRecordingTypeStep = new WizardListViewModel()
                 {
@@ -251,7 +251,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfiguration.Wiz
             // handlers below use, so it must run between the two bit-tree blocks.
             base.InitWizardSteps(list, oldTraceChannelRow);
 
-            if (_bitSignalTree.Any(x => x.ItemsList.Any()))
+            if (_bitSignalTree?.Any(x => x.ItemsList.Any()) == true)
             {
                 SelectRecordingTypeStep?.Initialize(model =>
                 {
