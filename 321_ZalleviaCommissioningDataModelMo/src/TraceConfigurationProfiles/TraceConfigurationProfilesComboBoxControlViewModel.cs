@@ -68,7 +68,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfigurationProf
 
          _ = Task.Run(async () =>
          {
-            var hostDialogService = HostDialogService.Invoke();
+            var hostDialogService = HostDialogService?.Invoke();
             int? dialogResult = null;
             if (hostDialogService != null)
             {
@@ -131,7 +131,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfigurationProf
             {
                _ = Task.Run(async () =>
                {
-                  var hostDialogService = HostDialogService.Invoke();
+                  var hostDialogService = HostDialogService?.Invoke();
                   int? dialogResult = null;
                   // Confirmation is asked only when nothing was selected before. Switching from
                   // one selected profile to another applies it without a dialog.
