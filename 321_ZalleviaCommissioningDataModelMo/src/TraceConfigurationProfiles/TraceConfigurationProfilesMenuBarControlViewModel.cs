@@ -73,14 +73,15 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfigurationProf
 
                 // Set to null first so the view always sees a change, even if a wizard from an
                 // earlier rename is still assigned.
+                var selectedProfileViewModel = this.SelectedTraceConfigurationProfileViewModel;
                 RenameCurrentSelectedProfileWizard = null;
                 RenameCurrentSelectedProfileWizard = new AddActiveTraceConfigurationAsProfileWizard(
                     (category, name) =>
                     {
-                        // Runs when the wizard applies; it writes to whatever profile is selected
-                        // at that moment, not necessarily the one the wizard opened with.
-                        this.SelectedTraceConfigurationProfileViewModel.Category = (LocalizedString)category;
-                        this.SelectedTraceConfigurationProfileViewModel.Name = (LocalizedString)name;
+                        // Runs when the wizard applies; it writes to the profile that was selected
+                        // when the wizard opened.
+                        selectedProfileViewModel.Category = (LocalizedString)category;
+                        selectedProfileViewModel.Name = (LocalizedString)name;
                     },
                     this.TraceConfigurationProfileViewModels?.Select(x => x.Category.Value)?.Distinct(),
                     this.SelectedTraceConfigurationProfileViewModel.Category.Value,
@@ -165,7 +166,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfigurationProf
             // caller.
             Task.Run(async () =>
             {
-                var hostDialogService = HostDialogService.Invoke();
+                var hostDialogService = HostDialogService?.Invoke();
                 DialogResult? result = null;
                 if (hostDialogService != null)
                 {
