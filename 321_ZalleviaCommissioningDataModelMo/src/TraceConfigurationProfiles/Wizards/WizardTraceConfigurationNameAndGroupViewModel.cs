@@ -73,9 +73,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfigurationProf
             set
             {
                 _hasNameError = value;
-                // IsValid follows whichever of the two error flags was set last, so a valid name
-                // can clear IsValid while the group is still in error.
-                this.IsValid = !HasNameError;
+                // IsValid holds only while neither the name nor the group is in error.
+                this.IsValid = !HasNameError && !HasCategoryError;
                 OnPropertyChanged(nameof(HasNameError));
             }
         }
@@ -144,8 +143,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfigurationProf
             set
             {
                 _hasCategoryError = value;
-                // Overwrites whatever the name check left in IsValid.
-                this.IsValid = !HasCategoryError;
+                // Takes the name check into account as well.
+                this.IsValid = !HasNameError && !HasCategoryError;
                 OnPropertyChanged(nameof(HasCategoryError));
             }
         }
