@@ -65,7 +65,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList.DragAndDrop
                 }
 
                 bool removedItem = false;
-                if (dropInfo.DragInfo.VisualSource == dropInfo.VisualTarget)
+                if (collectionList.Count > 0 && dropInfo.DragInfo.VisualSource == dropInfo.VisualTarget)
                 {
                     // Hovering over the dragged item itself counts as no move, so the destination
                     // list is not recorded.
