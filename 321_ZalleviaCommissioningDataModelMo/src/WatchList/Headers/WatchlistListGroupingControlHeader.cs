@@ -35,11 +35,11 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList.Headers
             string thisText = Text;
             string otherText = other?.Text;
 
-            if (thisText == null)
+            if (thisText == null && otherText != null)
             {
                 return -1;
             }
-            if (otherText == null)
+            if (otherText == null && thisText != null)
             {
                 return 1;
             }
