@@ -130,7 +130,8 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.Wizards.SignalSelectio
             {
                 if (model is WizardTreeViewModel wizardTreeViewModel)
                 {
-                    SelectSignalParameterStep.AllowSafetySignals = AllowSafetySignals;
+                    SelectSignalParameterStep.AllowSafetySignals = AllowSafetySignals ||
+                        (SelectSignalParameterStep.IsInEdit && SelectSignalParameterStep.AllowSafetySignals);
                     SelectSignalParameterStep.SignalWrappers = wizardTreeViewModel.SelectedItem?.ItemsList;
                     SelectSignalParameterStep.Title = wizardTreeViewModel.SelectedItem?.Name;
                     SelectSignalParameterStep.ShowHeaders = wizardTreeViewModel.SelectedItem?.ShowComponents ?? true;
