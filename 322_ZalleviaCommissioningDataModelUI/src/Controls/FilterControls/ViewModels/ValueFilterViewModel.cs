@@ -475,12 +475,13 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.FilterControls.ViewMo
                 // Both bounds are inclusive. For min 2 and max 5, the values 2 and 5 pass while
                 // 1.9 and 5.1 are hidden. The value text is parsed with the current culture, the
                 // same culture used to format the bounds.
+                double numericValue;
                 if (_filterByNumericMinValue)
-                    if (double.Parse(filteredItem.BindableValueText) < NumericMinValue)
+                    if (double.TryParse(filteredItem.BindableValueText, out numericValue) && numericValue < NumericMinValue)
                         return false;
 
                 if (_filterByNumericMaxValue)
-                    if (double.Parse(filteredItem.BindableValueText) > NumericMaxValue)
+                    if (double.TryParse(filteredItem.BindableValueText, out numericValue) && numericValue > NumericMaxValue)
                         return false;
                 return true;
             }
