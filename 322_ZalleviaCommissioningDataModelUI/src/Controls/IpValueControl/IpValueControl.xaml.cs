@@ -169,6 +169,11 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.IpValueControl
 
             // The handlers are attached to the control itself and filter on e.OriginalSource, so
             // they apply to whatever TextBoxes the template contains.
+            RemoveHandler(GotFocusEvent, new RoutedEventHandler(OctetGotFocusEvent));
+            RemoveHandler(LostFocusEvent, new RoutedEventHandler(OctetLostFocusEvent));
+            RemoveHandler(PreviewKeyDownEvent, new RoutedEventHandler(OctetPreviewKeyDownEvent));
+            RemoveHandler(PreviewKeyUpEvent, new RoutedEventHandler(OctetPreviewKeyUpEvent));
+            DataObject.RemovePastingHandler(this, OnPasteIp);
             AddHandler(GotFocusEvent, new RoutedEventHandler(OctetGotFocusEvent));
             AddHandler(LostFocusEvent, new RoutedEventHandler(OctetLostFocusEvent));
             AddHandler(PreviewKeyDownEvent, new RoutedEventHandler(OctetPreviewKeyDownEvent));
