@@ -48,7 +48,8 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.LedControl
         ///     Identifies the BitMask dependency property.
         /// </summary>
         public static readonly DependencyProperty BitMaskProperty = DependencyProperty.Register(nameof(BitMask), typeof(ulong),
-            typeof(ValueTemplateUserLedControl), new PropertyMetadata(ulong.MaxValue));
+            typeof(ValueTemplateUserLedControl), new PropertyMetadata(ulong.MaxValue,
+                (d, e) => (d as ValueTemplateUserLedControl)?.ValueTemplateUserOnPropertyChanged(d, new PropertyChangedEventArgs(""))));
         #endregion DependentProperties
 
         #region Properties
@@ -144,7 +145,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.LedControl
                 }
 
                 // The lamp lights when any masked bit is set, for example mask 0x04 with value
-                // 0x06 gives true. Changing BitMask on its own does not recompute the state.
+                // 0x06 gives true. Changing BitMask also recomputes the state.
                 IsStateIndicatorSet = (BitMask & calculableValueTemplateUser.GetAs<ulong>()) != 0;
             });
         }
