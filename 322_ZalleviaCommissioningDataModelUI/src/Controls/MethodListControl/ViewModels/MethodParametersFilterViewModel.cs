@@ -204,6 +204,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.MethodListControl.Vie
                 _compareFilterMode = value;
                 OnPropertyChanged();
                 _isAndCompare = value.Key;
+                OnPropertyChanged(nameof(IsAddButtonActive));
                 // With AND every filter row must match a different parameter, so the required
                 // count is raised to at least the number of rows; for example, 3 rows and a count
                 // of 1 gives a count of 3. It is never lowered here.
@@ -311,6 +312,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.MethodListControl.Vie
             if (index >= 0)
             {
                 SearchedMethodParameterList.RemoveAt(index);
+                OnPropertyChanged(nameof(IsAddButtonActive));
             }
         }
 
@@ -332,6 +334,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.MethodListControl.Vie
 
             MethodParametersFilterElement methodParametersFilterElement = new MethodParametersFilterElement();
             SearchedMethodParameterList.Add(methodParametersFilterElement);
+            OnPropertyChanged(nameof(IsAddButtonActive));
             // Same AND rule as in CompareFilterMode: the required parameter count always keeps up
             // with the number of rows.
             if (_isAndCompare && SearchedMethodParameterList.Count > MethodParameterFilterElementCount)
@@ -347,6 +350,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.MethodListControl.Vie
         {
             base.ResetFilter();
             SearchedMethodParameterList.Clear();
+            OnPropertyChanged(nameof(IsAddButtonActive));
         }
 
         /// <summary>
@@ -421,7 +425,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.MethodListControl.Vie
             else
             {
                 // at least one of the searched parameter names has to match
-                if (SearchedMethodParameterList.Any() && !SearchedMethodParameterList.Any(x => !string.IsNullOrEmpty(x.ParameterName) && wrapper.Parameters.Any(c => Equals(c.Name, x.ParameterName))))
+                if (SearchedMethodParameterList.Any(x => !string.IsNullOrEmpty(x.ParameterName)) && !SearchedMethodParameterList.Any(x => !string.IsNullOrEmpty(x.ParameterName) && wrapper.Parameters.Any(c => Equals(c.Name, x.ParameterName))))
                 {
                     return false;
                 }
