@@ -706,10 +706,10 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterAndMethodLis
         {
             // The array address is sorted in the same direction as the groups. Members of the same
             // array become adjacent, and parameters that belong to no array share one key.
-            InternalListCollectionView.SortDescriptions.Add(new SortDescription(ParameterArrayName, GroupListSortDirection));
+            InternalListCollectionView?.SortDescriptions.Add(new SortDescription(ParameterArrayName, GroupListSortDirection));
             // IsArrayHeader sorted descending puts true before false, so the header row comes
             // directly above the members of its array.
-            InternalListCollectionView.SortDescriptions.Add(_sortDescriptionArrayHeader);
+            InternalListCollectionView?.SortDescriptions.Add(_sortDescriptionArrayHeader);
         }
 
         protected override void ItemInListChanged(object item, PropertyChangedEventArgs propertyChangedEventArgs)
@@ -747,6 +747,15 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterAndMethodLis
                 {
                     ValueRefreshNeeded |= (ValueFilterViewModel?.IsFilterActive).GetValueOrDefault();
                     AdornerRefreshNeeded |= (AdornerFilterViewModel?.IsFilterActive).GetValueOrDefault();
+                });
+                return;
+            }
+
+            if (Equals(propertyChangedEventArgs.PropertyName, UnitText)) // if property is 'Unit'
+            {
+                Dispatcher?.InvokeAsync(() =>
+                {
+                    UnitRefreshNeeded |= (UnitFilterViewModel?.IsFilterActive).GetValueOrDefault();
                 });
                 return;
             }
@@ -860,6 +869,15 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterAndMethodLis
             // The array headers are detached on disposal so they no longer call back into this
             // control.
             CurrentArrayHeaders = null;
+            if (AdornerFilterViewModel != null)
+            {
+                AdornerFilterViewModel.PropertyChanged -= HandleAdornerFilterViewModelPropertyChanged;
+            }
+
+            if (AdditionalParameterFilterCriteria != null)
+            {
+                AdditionalParameterFilterCriteria.FilterCriteriaChanged -= AdditionalParameterFilterCriteriaOnFilterCriteriaChanged;
+            }
         }
 
 
