@@ -65,7 +65,7 @@ public class ParameterUnitFilterViewModel : BaseFilterViewModel
                 foreach (var unit in _unitsList)
                 {
                     //check for old values
-                    var oldValue = _unitsCollection?.FirstOrDefault(x => x.Unit == unit);
+                    var oldValue = _unitsCollection?.FirstOrDefault(x => Equals(x.Unit, unit));
                     if (oldValue is not null)
                     {
                         helpList.Add(new UnitSelectionWrapper(unit, oldValue.Selected));
