@@ -53,7 +53,8 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterListControl.
         {
             if ((sender as FrameworkElement)?.DataContext is BaseFilterViewModel filterViewModel)
             {
-                filterViewModel.ResetFilter();
+                base.OnApplyClicked(new BaseFilterViewModelEventArgs(filterViewModel));
+                filterViewModel.SaveData();
             }
             else if ((sender as FrameworkElement)?.DataContext is IEnumerable<BaseFilterViewModel> filterViewModels)
             {
