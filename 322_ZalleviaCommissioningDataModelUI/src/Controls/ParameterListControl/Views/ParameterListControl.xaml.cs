@@ -554,8 +554,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterListControl.
 
             LocalBaseSortingApply();
 
-            // A null view skips the identifier sort, but LocalBaseSortingApply reads
-            // InternalListCollectionView directly and needs it set by the base call.
+            // A null view skips the identifier sort, as LocalBaseSortingApply skips its sorts.
             internalListCollectionView?.SortDescriptions.Add(_sortDescriptionParameterIdentifier);
 
             SelectFirstInVisual();
@@ -567,8 +566,8 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterListControl.
         /// </summary>
         private void LocalBaseSortingApply()
         {
-            InternalListCollectionView.SortDescriptions.Add(new SortDescription(ParameterArrayName, GroupListSortDirection));
-            InternalListCollectionView.SortDescriptions.Add(_sortDescriptionArrayHeader);
+            InternalListCollectionView?.SortDescriptions.Add(new SortDescription(ParameterArrayName, GroupListSortDirection));
+            InternalListCollectionView?.SortDescriptions.Add(_sortDescriptionArrayHeader);
         }
 
         /// <summary>
@@ -606,6 +605,10 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterListControl.
             else if (Equals(propertyChangedEventArgs.PropertyName, AdornerText))
             {
                 Dispatcher?.InvokeAsync(() => { AdornerRefreshNeeded |= AdornerFilterViewModel is not null && AdornerFilterViewModel.IsFilterActive; });
+            }
+            else if (Equals(propertyChangedEventArgs.PropertyName, UnitText))
+            {
+                Dispatcher?.InvokeAsync(() => { UnitRefreshNeeded |= UnitFilterViewModel is not null && UnitFilterViewModel.IsFilterActive; });
             }
         }
 
