@@ -79,6 +79,8 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.ProductDefinitionFile
 
                 if (result == SuiteUI.Contract.Dialog.DialogResult.OK)
                 {
+                    try
+                    {
                     // Only the name part of the chosen path is passed to the compositor; the
                     // directory is kept separately as the target for every file written.
                     var filename = System.IO.Path.GetFileName(fileDialog.FileName) ?? string.Empty;
@@ -96,6 +98,12 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.ProductDefinitionFile
                         // WriteAllBytes overwrites existing files of the same name, and the first
                         // failure aborts the loop, leaving earlier files written.
                         System.IO.File.WriteAllBytes(System.IO.Path.Combine(dir, file.Name), file.GetContent());
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        hostDialogService.ShowMessageDialogAsync(ex.Message, "Error", SuiteUI.Contract.Dialog.DialogIcon.Error,
+                            SuiteUI.PlugInSide.Dialog.DialogButtons.Ok);
                     }
                 }
             }));
