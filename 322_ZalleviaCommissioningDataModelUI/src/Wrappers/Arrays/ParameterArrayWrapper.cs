@@ -295,6 +295,11 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Wrappers.Arrays
 
         private void CollectionOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            if (e.OldItems != null)
+            {
+                DeregisterItems(e.OldItems.Cast<object>());
+            }
+
             DeregisterItems(_lastRegisteredItems);
             RegisterItems(Items);
 
