@@ -219,9 +219,9 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Wrappers
                     result.Add(parameter);
                     var boundArraySizeParameter = _arraySizeBindingMapping.FirstOrDefault(x => x.Item1 == parameter.Container?.Name.DefaultValue);
                     if (boundArraySizeParameter.Item1 is null) continue;
-                    // The loop runs from 0 to the count inclusive and stops at 32. So a count of 3
-                    // gives 4 entries, and any count above 32 gives 33.
-                    for (int i = 0; i <= parameter.GetAs<int>() && i <= 32; i++)
+                    // The loop runs from 0 up to, but not including, the count and stops before 32.
+                    // So a count of 3 gives 3 entries, and any count above 32 gives 32.
+                    for (int i = 0; i < parameter.GetAs<int>() && i < 32; i++)
                     {
                         // The index is appended to the size parameter's address. This makes each
                         // generated entry addressable for the value carry-over below.
@@ -260,7 +260,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Wrappers
                 {
                     var arraySize = methodParameter.GetArraySize();
                     // A fixed array size adds that many separate copies of the same definition.
-                    // The output can then still be added once more below if it has no binding.
+                    // The output is added once more below only if it has no binding and no fixed size.
                     if (arraySize.HasValue)
                         for (var _ = 0; _ < arraySize.Value; _++)
                             result.Add(new TransientMethodParameterWrapper(TransientMethodParameterFactory.Create(DataModel.DataModelId, DiagnosisDefinition.ComponentAddress, methodParameter, unitConverter, DataModel.GetCurrentPhysicalUnitDefinitionForPhysicalQuantity(methodParameter.GetPhysicalQuantityDefinition()))));
@@ -268,7 +268,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Wrappers
                     var arrayParameterBindingData = methodParameter.GetArrayBindingDataName();
                     if (arrayParameterBindingData != null)
                         _arraySizeBindingMapping.Add((arrayParameterBindingData, methodParameter));
-                    else
+                    else if (!arraySize.HasValue)
                         result.Add(new TransientMethodParameterWrapper(TransientMethodParameterFactory.Create(DataModel.DataModelId, DiagnosisDefinition.ComponentAddress, methodParameter, unitConverter, DataModel.GetCurrentPhysicalUnitDefinitionForPhysicalQuantity(methodParameter.GetPhysicalQuantityDefinition()))));
                 }
             }
