@@ -123,6 +123,12 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Wrappers
             if (e.PropertyName == nameof(AppendixParameterWrapper.Name))
             {
                 OnPropertyChanged(nameof(Name));
+                return;
+            }
+
+            if (e.PropertyName == nameof(AppendixParameterWrapper.BindableValueText))
+            {
+                OnPropertyChanged(nameof(BindableValueText));
             }
         }
     }
