@@ -104,7 +104,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Wrappers
                 // Builds one extra entry per element of the bound array argument, as many as the
                 // size parameter's current integer value and capped by
                 // VisualizedArrayParameterLimit. A size of zero or less adds none.
-                for (var i = 0; i < parameter.GetAs<int>() && i <= VisualizedArrayParameterLimit; i++)
+                for (var i = 0; i < parameter.GetAs<int>() && i < VisualizedArrayParameterLimit; i++)
                 {
                     var physicalQuantityDefinition = mappingTuple.Item2.GetPhysicalQuantityDefinition();
 
@@ -257,7 +257,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Wrappers
                 // UpdateParameters from the size argument's value.
                 if (arrayBindingDataName != null)
                     _arraySizeBindingMapping.Add((arrayBindingDataName, argument));
-                else
+                else if (arraySize == null)
                 {
                     var physicalQuantityDefinition = argument.GetPhysicalQuantityDefinition();
 
@@ -282,7 +282,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Wrappers
                         // changed.
                         parameter.PropertyChanged += (_, args) =>
                         {
-                            if (args.PropertyName == nameof(ITransientMethodParameter.ObjectValue))
+                            if (args.PropertyName != nameof(ITransientMethodParameter.ObjectValue))
                                 return;
 
                             UpdateParameters();
