@@ -892,7 +892,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Wrappers
                 var newWarningList = Warnings?.ToList();
                 // If the container has no warnings list, the cached list is left unchanged and no
                 // notification is raised.
-                if (newWarningList != null && newWarningList.SequenceEqual(_previousWarnings) == false)
+                if (newWarningList != null && (_previousWarnings == null || newWarningList.SequenceEqual(_previousWarnings) == false))
                 {
                     OnPropertyChanged(nameof(Warnings));
                     _previousWarnings = newWarningList;
