@@ -470,6 +470,10 @@ namespace Zallevia.Commissioning.Modules.Trace
                         bytes = BitConverter.GetBytes(us);
                         break;
 
+                    case char c:
+                        bytes = BitConverter.GetBytes(c);
+                        break;
+
                     // BitArray numbers bits from the least significant bit of the first byte. On
                     // little-endian platforms, bit n is therefore the numeric bit n of the value.
                     // For example, bit 2 of int 4 is set.
