@@ -180,9 +180,9 @@ namespace Zallevia.Commissioning.Modules.Trace
 			}
 
 			multiTraceRecordsCustomView.Name = newName;
-			// This adds to the selected record, not to the record passed in whose names were
-			// checked, so both should be the same record.
-			AddCustomView(multiTraceRecordsCustomView);
+			// This adds to the record passed in, whose names were checked.
+			multiTraceRecord.Views.Add(multiTraceRecordsCustomView);
+			OnMultiTraceRecordCustomViewAdded(multiTraceRecordsCustomView);
 		}
 
 		public void AddGraphInCustomView(IMultiTraceRecordCustomView multiTraceRecordCustomView)
