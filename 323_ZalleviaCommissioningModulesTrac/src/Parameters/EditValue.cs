@@ -50,8 +50,8 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters
             // This constructor treats the given limits as real bounds.
             HasMinimum = true;
             HasMaximum = true;
-            Value = value;
             IsWritable = isWritable;
+            Value = value;
             ApplyValueToBindableValueText();
         }
 
@@ -329,6 +329,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters
             {
                 HasInternalErrors = hasError;
                 HasInternalWarnings = hasWarning;
+                NotifyIssueListsChanged();
                 return;
             }
 
@@ -340,6 +341,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters
                 hasError = true;
                 HasInternalErrors = hasError;
                 HasInternalWarnings = hasWarning;
+                NotifyIssueListsChanged();
                 return;
             }
 
@@ -347,6 +349,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters
             {
                 HasInternalErrors = hasError;
                 HasInternalWarnings = hasWarning;
+                NotifyIssueListsChanged();
                 return;
             }
 
@@ -362,6 +365,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters
 
                 HasInternalErrors = hasError;
                 HasInternalWarnings = hasWarning;
+                NotifyIssueListsChanged();
                 return;
             }
 
@@ -375,6 +379,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters
 
                 HasInternalErrors = hasError;
                 HasInternalWarnings = hasWarning;
+                NotifyIssueListsChanged();
                 return;
             }
 
@@ -384,6 +389,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters
                 hasError = true;
                 HasInternalErrors = hasError;
                 HasInternalWarnings = hasWarning;
+                NotifyIssueListsChanged();
                 return;
             }
 
@@ -423,6 +429,14 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters
             HasInternalWarnings = hasWarning;
 
             // The lists change in place, so their bindings are told explicitly.
+            OnPropertyChanged(nameof(ParseErrors));
+            OnPropertyChanged(nameof(ParseWarnings));
+            OnPropertyChanged(nameof(Errors));
+            OnPropertyChanged(nameof(Warnings));
+        }
+
+        private void NotifyIssueListsChanged()
+        {
             OnPropertyChanged(nameof(ParseErrors));
             OnPropertyChanged(nameof(ParseWarnings));
             OnPropertyChanged(nameof(Errors));
@@ -488,7 +502,7 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters
         /// </summary>
         private bool IsEmptyBindableValueTextAllowed()
         {
-            return Value is string;
+            return typeof(TType) == typeof(string);
         }
 
         private bool HasNoSign(string bindableValueText)
