@@ -48,12 +48,14 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters.Helpers
 
             // Fractional parts count only when the integer parts match exactly; example: 1.25
             // against minimum 1.3 compares 25 with 3 and is smaller.
-            if ((rightSideParts.Length > 1) && (leftSideParts.Length > 1) && leftSideParts[0] == rightSideParts[0])
+            if (((rightSideParts.Length > 1) || (leftSideParts.Length > 1)) && leftSideParts[0] == rightSideParts[0])
             {
+                var leftFraction = leftSideParts.Length > 1 ? leftSideParts[1] : "0";
+                var rightFraction = rightSideParts.Length > 1 ? rightSideParts[1] : "0";
                 if (isNegative)
-                    hasSmallerFractionalPart = CharacterWiseFractionalPartCompare(leftSideParts[1], rightSideParts[1]);
+                    hasSmallerFractionalPart = CharacterWiseFractionalPartCompare(leftFraction, rightFraction);
                 else
-                    hasSmallerFractionalPart = CharacterWiseFractionalPartCompare(rightSideParts[1], leftSideParts[1]);
+                    hasSmallerFractionalPart = CharacterWiseFractionalPartCompare(rightFraction, leftFraction);
             }
 
             return hasSmallerIntegerPart || hasSmallerFractionalPart;
@@ -95,12 +97,14 @@ namespace Zallevia.Commissioning.Modules.Trace.Parameters.Helpers
 
             // Example: 2.35 against maximum 2.3 compares 35 with 3; the extra digit after an equal
             // prefix makes it bigger.
-            if ((rightSideParts.Length > 1) && (leftSideParts.Length > 1) && leftSideParts[0] == rightSideParts[0])
+            if (((rightSideParts.Length > 1) || (leftSideParts.Length > 1)) && leftSideParts[0] == rightSideParts[0])
             {
+                var leftFraction = leftSideParts.Length > 1 ? leftSideParts[1] : "0";
+                var rightFraction = rightSideParts.Length > 1 ? rightSideParts[1] : "0";
                 if (isNegative)
-                    hasBiggerFractionalPart = CharacterWiseFractionalPartCompare(rightSideParts[1], leftSideParts[1]);
+                    hasBiggerFractionalPart = CharacterWiseFractionalPartCompare(rightFraction, leftFraction);
                 else
-                    hasBiggerFractionalPart = CharacterWiseFractionalPartCompare(leftSideParts[1], rightSideParts[1]);
+                    hasBiggerFractionalPart = CharacterWiseFractionalPartCompare(leftFraction, rightFraction);
             }
 
             return hasBiggerIntegerPart || hasBiggerFractionalPart;
