@@ -76,7 +76,7 @@ public static class FloatingPointToStringHelper
 
         // Any nonzero integer digit keeps the default seven decimals. The extra decimals below are
         // only for values between -1 and 1.
-        if (parts[0].Any(x => !Equals(x, '0')))
+        if (parts[0].Any(x => char.IsDigit(x) && !Equals(x, '0')))
         {
             return "#0.00#####";
         }
@@ -149,7 +149,7 @@ public static class FloatingPointToStringHelper
             return "#0.#######";
         }
 
-        if (parts[0].Any(x => !Equals(x, '0')))
+        if (parts[0].Any(x => char.IsDigit(x) && !Equals(x, '0')))
         {
             return "#0.#######";
         }
