@@ -108,6 +108,7 @@ public static class TryParseHelper
                                                 {
                                                     if (typeof(TType) == typeof(string))
                                                     {
+                                                        rv = true;
                                                         returnValue = (TType)(object)text;
                                                     }
                                                 }
