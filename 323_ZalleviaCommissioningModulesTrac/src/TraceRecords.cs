@@ -317,10 +317,8 @@ namespace Zallevia.Commissioning.Modules.Trace
                 return false;
             }
 
-            // The record is disposed before it is taken out of the list and before the removed
-            // message is sent, so receivers get an already disposed record.
-            traceRecord.Dispose();
-
+            // The record is disposed only after it is taken out of the list and after the removed
+            // and selection messages are sent, so receivers get a live record.
             _traceRecordList.Remove(traceRecord);
 
             OnPropertyChanged(nameof(TraceRecordList));
@@ -333,6 +331,13 @@ namespace Zallevia.Commissioning.Modules.Trace
             {
                 SelectedTraceRecord = TraceRecordList?.LastOrDefault();
             }
+
+            if (Equals(LastOverPlotTraceRecord, traceRecord))
+            {
+                LastOverPlotTraceRecord = null;
+            }
+
+            traceRecord.Dispose();
 
             return true;
         }
