@@ -148,11 +148,12 @@ namespace Zallevia.Commissioning.Modules.Trace.Serialization
             var channels = new System.Collections.Generic.List<ITraceRecordChannel>();
             var index = 0;
             var allChannelsExport = traceRecordExport.TraceRecordChannels.ToList();
+            var skippedInARow = 0;
             // Computed channels need their source channel built first, so the loop keeps cycling
             // over the remaining exports until every one is placed. Plain channels are taken at
             // once; a computed channel whose source is not yet in the list is skipped and retried
-            // on a later pass. The loop only ends when the count matches, so a computed channel
-            // whose source id never appears keeps it running.
+            // on a later pass. If every remaining export is skipped without any being placed, no
+            // source can ever appear and the data is rejected.
             while (traceRecordExport.TraceRecordChannels.Count > channels.Count)
             {
                 var channel = allChannelsExport[index];
@@ -165,15 +166,23 @@ namespace Zallevia.Commissioning.Modules.Trace.Serialization
                         // Removing the placed channel shifts later entries down, so the same index
                         // now points at the next unplaced export and is left unchanged.
                         allChannelsExport.Remove(channel);
+                        skippedInARow = 0;
                     }
                     else
+                    {
                         index++;
+                        skippedInARow++;
+                    }
                 }
                 else
                 {
                     channels.Add(CreateTraceRecordChannel(channel));
                     allChannelsExport.Remove(channel);
+                    skippedInARow = 0;
                 }
+
+                if (allChannelsExport.Count > 0 && skippedInARow >= allChannelsExport.Count)
+                    throw new JsonSerializationException("Computed trace record channel references a source channel that cannot be resolved.");
 
                 // Wraps back to the first remaining export after a skip or removal runs past the
                 // end. Example: with exports [computed C from B, computed B from A, plain A], the
