@@ -19,12 +19,11 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Behaviors
         #region Fields
 
         /// <summary>
-        /// The default collection instance is shared by every behaviour that does not set
-        /// SelectedItems; the changed callback does not run for a default value, so the ListBox is
-        /// not kept in step with it.
+        /// Each behaviour is given its own collection in the constructor, so the ListBox is kept in
+        /// step with it even when SelectedItems is not set.
         /// </summary>
         public static readonly DependencyProperty SelectedItemsProperty =
-            DependencyProperty.Register("SelectedItems", typeof(ObservableCollection<object>), typeof(TraceRecordsMultiSelectListBoxBehaviour), new PropertyMetadata(new ObservableCollection<object>(), SelectedItemsChangedCallback));
+            DependencyProperty.Register("SelectedItems", typeof(ObservableCollection<object>), typeof(TraceRecordsMultiSelectListBoxBehaviour), new PropertyMetadata(null, SelectedItemsChangedCallback));
 
         public static readonly DependencyProperty SelectedParentItemProperty =
             DependencyProperty.Register("SelectedParentItem", typeof(object), typeof(TraceRecordsMultiSelectListBoxBehaviour), new PropertyMetadata(null, SelectedParentItemChangedCallback));
@@ -32,6 +31,8 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Behaviors
         public event EventHandler SelectedItemsChanged;
 
         private bool _selectionChangedInProgress;
+
+        private NotifyCollectionChangedEventHandler _collectionChangedHandler;
 
         #endregion Fields
 
@@ -54,6 +55,11 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Behaviors
         #endregion Properties
 
         #region Methods
+
+        public TraceRecordsMultiSelectListBoxBehaviour()
+        {
+            SetCurrentValue(SelectedItemsProperty, new ObservableCollection<object>());
+        }
 
         /// <summary>
         /// Lets callers push a selection change through the same rules as a user change.
@@ -169,7 +175,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Behaviors
                         }
                         else if (!Equals(SelectedParentItem, addedParents.FirstOrDefault()))
                         {
-                            listBox.SelectedItems.Remove(addedParents.FirstOrDefault());
+                            listBox.SelectedItems.Remove(listBox.SelectedItems.OfType<ListGroupingControlHeaderRowViewModel>().FirstOrDefault(x => Equals((x.Header as TraceRecordViewModelHeader)?.TraceRecordViewModel, addedParents.FirstOrDefault())));
                         }
 
                         if (SelectedParentItem != null)
@@ -294,12 +300,13 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Behaviors
                         }
 
 
-                        // These channels are added without a contains check; the ListBox does not
-                        // select the same item twice, so OnSelectedItemsChanged leaves it
-                        // unchanged.
+                        // Channels already in SelectedItems are not added again.
                         foreach (var item in childItemsStayingInChild)
                         {
-                            SelectedItems.Add(item);
+                            if (!SelectedItems.Contains(item))
+                            {
+                                SelectedItems.Add(item);
+                            }
                         }
                     }
                     else
@@ -399,18 +406,21 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Behaviors
 
         private static void SelectedItemsChangedCallback(DependencyObject sender, DependencyPropertyChangedEventArgs args)
         {
-            // The local function is a new delegate on each callback run, so the unsubscribe from
-            // the old collection does not match the handler added earlier.
+            // The handler delegate is kept on the behaviour, so the unsubscribe from the old
+            // collection matches the handler added earlier.
             void CollectionChangedHandler(object s, NotifyCollectionChangedEventArgs e) => OnSelectedItemsChanged(sender, e);
+
+            var behaviour = (TraceRecordsMultiSelectListBoxBehaviour)sender;
+            var handler = behaviour._collectionChangedHandler ??= CollectionChangedHandler;
 
             if (args.OldValue is ObservableCollection<object> oldItems)
             {
-                oldItems.CollectionChanged -= CollectionChangedHandler;
+                oldItems.CollectionChanged -= handler;
             }
 
             if (args.NewValue is ObservableCollection<object> newItems)
             {
-                newItems.CollectionChanged += CollectionChangedHandler;
+                newItems.CollectionChanged += handler;
             }
         }
 
