@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -14,7 +15,12 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls
         {
             InitializeComponent();
 
-            DataContextChanged += (s, e) => AttachCollectionChanged();
+            DataContextChanged += (s, e) =>
+            {
+                if (e.OldValue is MultiTraceRecordViewModel oldVm)
+                    oldVm.PropertyChanged -= OnViewModelPropertyChanged;
+                AttachCollectionChanged();
+            };
         }
 
         private void AttachCollectionChanged()
@@ -22,43 +28,45 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls
             if (!(DataContext is MultiTraceRecordViewModel vm))
                 return;
 
-            // One handler is added each time the data context becomes a MultiTraceRecordViewModel
-            // and none is removed, so the old view model keeps its handler after a change.
-            vm.PropertyChanged += (s, e) =>
+            // Removing before adding keeps exactly one handler on this view model; the handler on
+            // the previous view model is removed when the data context changes.
+            vm.PropertyChanged -= OnViewModelPropertyChanged;
+            vm.PropertyChanged += OnViewModelPropertyChanged;
+        }
+
+        private void OnViewModelPropertyChanged(object s, PropertyChangedEventArgs e)
+        {
+            if (!(s is MultiTraceRecordViewModel vm))
+                return;
+
+            if (e.PropertyName == nameof(MultiTraceRecordViewModel.SelectedCustomView))
             {
-                if (e.PropertyName == nameof(MultiTraceRecordViewModel.SelectedCustomView))
+                var selectedCustomView = vm.SelectedCustomView;
+                if (selectedCustomView != null)
                 {
-                    var selectedCustomView = vm.SelectedCustomView;
-                    if (selectedCustomView != null)
-                    {
-                        // This removes a newly created lambda that was never added, so it detaches
-                        // nothing, and handlers build up when a view is selected again.
-                        selectedCustomView.PropertyChanged -= (sender, eventArgs) =>
-                        {
-                            if(eventArgs.PropertyName == nameof(MultiTraceRecordCustomViewViewModel.TraceRecordViewModels))
-                            {
-                                selectedCustomView.SetMultiChartControl(MultiTraceMultiChartGraphGrid);
-                            }
-                        };
-                        // When the custom view replaces its trace list, the chart grid has to be
-                        // attached again so the charts show the new recordings.
-                        selectedCustomView.PropertyChanged += (sender, eventArgs) =>
-                        {
-                            if (eventArgs.PropertyName == nameof(MultiTraceRecordCustomViewViewModel.TraceRecordViewModels))
-                            {
-                                selectedCustomView.SetMultiChartControl(MultiTraceMultiChartGraphGrid);
-                            }
-                        };
-                        // Removing before adding keeps exactly one reset handler on this view even
-                        // when it is selected several times.
-                        selectedCustomView.ResetGridRequested -= ResetGridSplitterRowDefinitionsToDefault;
-                        selectedCustomView.ResetGridRequested += ResetGridSplitterRowDefinitionsToDefault;
-                        // The grid is attached right away, because the current trace list does not
-                        // raise a change of its own.
-                        selectedCustomView.SetMultiChartControl(MultiTraceMultiChartGraphGrid);
-                    }
+                    // When the custom view replaces its trace list, the chart grid has to be
+                    // attached again so the charts show the new recordings. Removing before adding
+                    // keeps exactly one such handler when a view is selected again.
+                    selectedCustomView.PropertyChanged -= OnCustomViewPropertyChanged;
+                    selectedCustomView.PropertyChanged += OnCustomViewPropertyChanged;
+                    // Removing before adding keeps exactly one reset handler on this view even
+                    // when it is selected several times.
+                    selectedCustomView.ResetGridRequested -= ResetGridSplitterRowDefinitionsToDefault;
+                    selectedCustomView.ResetGridRequested += ResetGridSplitterRowDefinitionsToDefault;
+                    // The grid is attached right away, because the current trace list does not
+                    // raise a change of its own.
+                    selectedCustomView.SetMultiChartControl(MultiTraceMultiChartGraphGrid);
                 }
-            };
+            }
+        }
+
+        private void OnCustomViewPropertyChanged(object sender, PropertyChangedEventArgs eventArgs)
+        {
+            if (eventArgs.PropertyName == nameof(MultiTraceRecordCustomViewViewModel.TraceRecordViewModels)
+                && sender is MultiTraceRecordCustomViewViewModel selectedCustomView)
+            {
+                selectedCustomView.SetMultiChartControl(MultiTraceMultiChartGraphGrid);
+            }
         }
 
         private void ResetGridSplitterRowDefinitionsToDefault()
