@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -14,34 +15,47 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls
         public TraceRecordCustomViewControl()
         {
             this.InitializeComponent();
-            this.DataContextChanged += (s, e) => AttachCollectionChanged();
+            this.DataContextChanged += (s, e) =>
+            {
+                if (e.OldValue is TraceRecordViewModel oldVm)
+                {
+                    oldVm.PropertyChanged -= OnViewModelPropertyChanged;
+                }
+
+                AttachCollectionChanged();
+            };
         }
 
         private void AttachCollectionChanged()
         {
             if (this.DataContext is TraceRecordViewModel vm)
             {
-                vm.PropertyChanged += (s, e) =>
+                vm.PropertyChanged -= OnViewModelPropertyChanged;
+                vm.PropertyChanged += OnViewModelPropertyChanged;
+            }
+        }
+
+        private void OnSelectedCustomViewPropertyChanged(object sender, PropertyChangedEventArgs eventArgs)
+        {
+            if (eventArgs.PropertyName == nameof(TraceRecordCustomViewViewModel.TraceRecordViewModels)
+                && sender is TraceRecordCustomViewViewModel selectedCustomView)
+            {
+                selectedCustomView.SetMultiChartControl(TraceMultiChartGraphGrid);
+            }
+        }
+
+        private void OnViewModelPropertyChanged(object s, PropertyChangedEventArgs e)
+        {
+            if (s is TraceRecordViewModel vm)
+            {
                 {
                     if (e.PropertyName == nameof(vm.SelectedCustomView))
                     {
                         var selectedCustomView = vm.SelectedCustomView;
                         if (selectedCustomView != null)
                         {
-                            selectedCustomView.PropertyChanged -= (sender, eventArgs) =>
-                            {
-                                if (eventArgs.PropertyName == nameof(selectedCustomView.TraceRecordViewModels))
-                                {
-                                    selectedCustomView.SetMultiChartControl(TraceMultiChartGraphGrid);
-                                }
-                            };
-                            selectedCustomView.PropertyChanged += (sender, eventArgs) =>
-                            {
-                                if (eventArgs.PropertyName == nameof(selectedCustomView.TraceRecordViewModels))
-                                {
-                                    selectedCustomView.SetMultiChartControl(TraceMultiChartGraphGrid);
-                                }
-                            };
+                            selectedCustomView.PropertyChanged -= OnSelectedCustomViewPropertyChanged;
+                            selectedCustomView.PropertyChanged += OnSelectedCustomViewPropertyChanged;
 
                             // Removing before adding keeps one reset subscription per view, even
                             // when the same view is selected again.
@@ -52,7 +66,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls
                             selectedCustomView.SetMultiChartControl(TraceMultiChartGraphGrid);
                         }
                     }
-                };
+                }
             }
         }
 
