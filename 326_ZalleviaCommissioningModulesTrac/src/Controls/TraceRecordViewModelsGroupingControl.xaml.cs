@@ -400,7 +400,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls
                 contextMenu = Resources[TraceRecordViewModelContextMenuResourceKey] as ContextMenu;
                 var availableHeaders =
                     ListView?.Items.SourceCollection.OfType<ListGroupingControlHeaderRowViewModel>()
-                        .Select(x => ((TraceRecordViewModelHeader)x.Header).TraceRecordViewModel)
+                        .Select(x => (x.Header as TraceRecordViewModelHeader)?.TraceRecordViewModel)
                         .ToList();
                 
                 var allHeaders = ListView?.Items.SourceCollection.OfType<ListGroupingControlHeaderRowViewModel>()
