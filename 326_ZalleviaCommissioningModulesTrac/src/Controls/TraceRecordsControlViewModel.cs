@@ -211,7 +211,8 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls
                             traceManager.TraceMode = value;
                         }
                     }
-                    else if (value == TraceMode.Default && !IsOverPlotTraceRecordInList)
+                    else if (value == TraceMode.Default && oldValue == TraceMode.OverPlot && _selectedTraceRecordViewModel != null &&
+                             TraceRecordViewModels?.Any(x => Equals(x.TraceRecord, _selectedTraceRecordViewModel.TraceRecord)) != true)
                     {
                         var result = await dlgService.ShowMessageDialogAsync(
                             LocalizedTexts.TraceVisualizationTraceModeChangedToDefaultModeUnstoredResultMessageText,
@@ -317,9 +318,9 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls
                             .ToList();
                     oldXAxisViewModels = _selectedTraceRecordViewModel.XAxis;
                     oldYAxisViewModels = _selectedTraceRecordViewModel.YAxes?.ToList();
-
-                    (_selectedTraceRecordViewModel as OverPlotTraceRecordViewModel)?.Dispose();
                 }
+
+                (_selectedTraceRecordViewModel as OverPlotTraceRecordViewModel)?.Dispose();
 
 
                 _selectedTraceRecordViewModel = value;
@@ -500,7 +501,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls
             set
             {
                 _isLiveTraceActive = value;
-                TraceRecordViewModels.All(x => x.IsLiveTraceActive = true);
+                TraceRecordViewModels.ToList().ForEach(x => x.IsLiveTraceActive = value);
                 OnPropertyChanged(nameof(IsLiveTraceActive));
             }
         }
@@ -1248,14 +1249,15 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls
             ApplicationDispatcher.Current?.InvokeAsync(() =>
             {
                 var traceResult = TraceRecordViewModels?.FirstOrDefault(x => Equals(x.TraceRecord, traceResultData.Data));
-                CleanupTraceRecord(traceResult);
 
                 // When the selected record is removed, selection falls back to the last remaining
                 // record, or null.
                 if (Equals(SelectedTraceRecordViewModel, traceResult))
                 {
-                    SelectedTraceRecordViewModel = TraceRecordViewModels?.LastOrDefault();
+                    SelectedTraceRecordViewModel = TraceRecordViewModels?.LastOrDefault(x => !Equals(x, traceResult));
                 }
+
+                CleanupTraceRecord(traceResult);
 
                 OnPropertyChanged(nameof(TraceRecordViewModels));
                 OnPropertyChanged(nameof(AreTraceRecordingsAvailable));
@@ -1277,8 +1279,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Controls
                     if (obj.Data != null)
                     {
                         // Each new last over-plot record gets a fresh view model whose needs are
-                        // resolved after it is assigned. The setter disposes the previous one only
-                        // when the viewport is being copied.
+                        // resolved after it is assigned. The setter disposes the previous one.
                         SelectedTraceRecordViewModel = new OverPlotTraceRecordViewModel(obj.Data, this.ResolveNeeds, _traceRecordSerializer);
                         ResolveNeeds.Invoke(SelectedTraceRecordViewModel);
                     }
