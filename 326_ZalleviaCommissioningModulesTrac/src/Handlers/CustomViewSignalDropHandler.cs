@@ -161,8 +161,8 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Handlers
             var key = channel.ChannelKey.ToString();
             var channelId = channel.Channel.ChannelId;
 
-            // Find the graph view that has the key
-            var selectedTraceRecordViewModel = _multiTraceRecordsGraph.GraphData.FirstOrDefault( x => x.TraceRecordChannelInfo.ContainsKey( key ) );
+            // Find the graph view that lists the channel under the key
+            var selectedTraceRecordViewModel = _multiTraceRecordsGraph.GraphData.FirstOrDefault( x => x.TraceRecordChannelInfo.TryGetValue( key, out var ids ) && ids != null && ids.Contains( channelId ) );
             // Adds the channel only if no graph already lists this id under the key, so repeated
             // drops do not duplicate it.
             if( selectedTraceRecordViewModel != null )
@@ -208,6 +208,11 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Handlers
 
             // Find the key for the found channel ID
             var selectedKey = selectedTraceRecordViewModel.TraceRecordChannelInfo.FirstOrDefault( kvp => kvp.Value.Contains( channelId ) ).Key;
+            if( _multiTraceRecordsGraph == null )
+            {
+                return;
+            }
+
             _multiTraceRecordsGraph.AddTraceRecordChannel( selectedKey,
                                                            new[] { channelId } );
             // Move (Shift held in SetDragEnterEffects) removes the channel from the source graph
