@@ -45,6 +45,12 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Helpers
         public static void UpdateMultiChartGroup( IEnumerable<TraceRecordViewModel> traceRecordViewModels, bool syncMultiCharts, string groupName )
 
         {
+            // Axes of the previous group are detached before the group is replaced.
+            if( _traceRecordViewModels != null )
+            {
+                UnsubscribeXAxisSyncEvents();
+            }
+
             // Stored before the null check, so a null group also clears the set the event handler
             // iterates.
             _traceRecordViewModels = traceRecordViewModels;
@@ -86,9 +92,9 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Helpers
 
                 if( _syncMultiCharts )
                 {
-                    // Subscribes every axis in the group on each pass of the outer loop, so with N
-                    // charts each axis gets the handler N times. Unsubscribing likewise runs N
-                    // times per call.
+                    // Subscribes every axis in the group on each pass of the outer loop; each pass
+                    // removes the handler before adding it, so an axis holds it only once.
+                    // Unsubscribing runs N times per call.
                     SubscribeXAxisSyncEvents();
                 }
                 else
@@ -111,6 +117,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Helpers
                            ?.XAxis;
                 if( axis != null )
                 {
+                    axis.VisibleRangeChanged -= Chart_XAxis_VisibleRangeChanged;
                     axis.VisibleRangeChanged += Chart_XAxis_VisibleRangeChanged;
                 }
             }
