@@ -55,22 +55,30 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.SciChartImplementations.Mo
             base.OnAttached();
 
             // Catch mouse down events
-            ParentSurface.PreviewMouseDown += (s, e) =>
-            {
-                if (IsOnlyXMeasurementActive || IsMeasurementActive)
-                {
-                    UpdateLastPoint(e.GetPosition(ParentSurface));
-                }
-            };
+            ParentSurface.PreviewMouseDown += OnParentSurfacePreviewMouse;
 
             // Catch mouse moved events
-            ParentSurface.PreviewMouseMove += (s, e) =>
+            ParentSurface.PreviewMouseMove += OnParentSurfacePreviewMouse;
+        }
+
+        /// <inheritdoc />
+        public override void OnDetached()
+        {
+            if (ParentSurface != null)
             {
-                if (IsOnlyXMeasurementActive || IsMeasurementActive)
-                {
-                    UpdateLastPoint(e.GetPosition(ParentSurface));
-                }
-            };
+                ParentSurface.PreviewMouseDown -= OnParentSurfacePreviewMouse;
+                ParentSurface.PreviewMouseMove -= OnParentSurfacePreviewMouse;
+            }
+
+            base.OnDetached();
+        }
+
+        private void OnParentSurfacePreviewMouse(object sender, MouseEventArgs e)
+        {
+            if (IsOnlyXMeasurementActive || IsMeasurementActive)
+            {
+                UpdateLastPoint(e.GetPosition(ParentSurface));
+            }
         }
 
         /// <inheritdoc />
