@@ -150,7 +150,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.SciChartImplementations
                     // adapt min with measure time before varying max
                     if (result.Max > measureRangeMax)
                     {
-                        result.Min = measureRangeMax;
+                        result.Min = result.Min - (result.Max - measureRangeMax);
                     }
                     // Sometimes even without change to the result class, the measure time jumps back to the previous maximum. This hack keeps track of that by checking if after a new measure range it just resets back to the old one
                     IsXRangeShiftValid = false;
