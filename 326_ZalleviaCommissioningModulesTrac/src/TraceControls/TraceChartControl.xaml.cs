@@ -90,7 +90,10 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.TraceControls
                 infoText += $" -- UseAlternativeFillSource = {DX.UseAlternativeFillSource}";
             }
 
-            ((TraceRecordViewModel)this.DataContext).PageInitialisationMessage = infoText;
+            if (this.DataContext is TraceRecordViewModel trvm)
+            {
+                trvm.PageInitialisationMessage = infoText;
+            }
         }
 
         private void ChartSurface_OnMouseMove(object sender, MouseEventArgs e)
