@@ -190,6 +190,11 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                 NameErrorMessage = Common.UI.WPF.Localization.LocalizedTexts.EnteredTextIsTooLongText;
             }
 
+            else if (string.IsNullOrEmpty(value))
+            {
+                NameError = true;
+                NameErrorMessage = LocalizedTexts.StringEmpty;
+            }
             else if (!IsValidFileName(value))
             {
                 NameError = true;
