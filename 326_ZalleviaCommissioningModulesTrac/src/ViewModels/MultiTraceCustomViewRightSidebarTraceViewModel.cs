@@ -47,7 +47,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
         public int CompareTo(object obj)
         {
             // Arguments of any other type sort after this entry.
-            if (obj is not TraceRecordChannelSelectionViewModel that) return 1;
+            if (obj is not MultiTraceCustomViewRightSidebarTraceViewModel that) return 1;
 
             // The argument's date is compared against this entry's, reversing the order so the
             // newest records come first; ties fall through to recording time, then the record id
