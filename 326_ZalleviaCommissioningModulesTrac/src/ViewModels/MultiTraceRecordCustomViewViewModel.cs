@@ -686,10 +686,12 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
         }
 
         /// <summary>
-        /// The change notifications are raised before the chart list is rebuilt in UpdateCharts.
+        /// The chart list is rebuilt in UpdateCharts before the change notifications are raised.
         /// </summary>
         private void RefreshProperties()
         {
+            UpdateCharts();
+
             OnPropertyChanged(nameof(Graphs));
             OnPropertyChanged(nameof(Name));
             OnPropertyChanged(nameof(CanSyncMultiChart));
@@ -697,8 +699,6 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
             OnPropertyChanged(nameof(ShowTooltip));
             OnPropertyChanged(nameof(CopyAndBlockViewPortEdit));
             OnPropertyChanged(nameof(AreMultiTraceRecordingsAvailable));
-
-            UpdateCharts();
         }
 
         /// <summary>
@@ -886,22 +886,25 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                     if (result == DialogResult.Ok)
                         try
                         {
-                            using (var fileStream = File.Create(saveFileDialog.FileName))
-                            {
-                                var pngBitmapEncoder = new System.Windows.Media.Imaging.PngBitmapEncoder();
-                                System.Windows.Media.Imaging.RenderTargetBitmap myRenderBitmap =
-                                    GetMultiTraceRecordMultiChartControlImage();
-                                pngBitmapEncoder.Frames.Add(
-                                    System.Windows.Media.Imaging.BitmapFrame.Create(myRenderBitmap));
-                                pngBitmapEncoder.Save(fileStream);
-                            }
+                            System.Windows.Media.Imaging.RenderTargetBitmap myRenderBitmap =
+                                GetMultiTraceRecordMultiChartControlImage();
+                            if (myRenderBitmap == null)
+                                Messenger?.Logger.Error($"Multi chart control is not available, cannot export Multi Trace as PNG...");
+                            else
+                                using (var fileStream = File.Create(saveFileDialog.FileName))
+                                {
+                                    var pngBitmapEncoder = new System.Windows.Media.Imaging.PngBitmapEncoder();
+                                    pngBitmapEncoder.Frames.Add(
+                                        System.Windows.Media.Imaging.BitmapFrame.Create(myRenderBitmap));
+                                    pngBitmapEncoder.Save(fileStream);
+                                }
                         }
                         catch (IOException)
                         {
-                            info.ShowMessageDialogAsync(
+                            await info.ShowMessageDialogAsync(
                                 string.Format(LocalizedTexts.FileBlockedByOtherProcessText, saveFileDialog.FileName),
                                 LocalizedTexts.FileBlockedByOtherProcessTitle,
-                                DialogIcon.Error, DialogButtons.Ok).Wait();
+                                DialogIcon.Error, DialogButtons.Ok);
                         }
 
                     saveFileDialog.Dispose();
@@ -930,6 +933,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
             if (info == null)
             {
                 Messenger.Logger.Error($"HostDialogService is NULL, cannot export Multi trace as MFMD...");
+                saveFileDialog.Dispose();
                 return;
             }
 
@@ -973,7 +977,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                         info.ShowMessageDialogAsync(exception.Message, "Error...", DialogIcon.Error,
                             DialogButtons.Ok);
                     }
-            });
+            }).ContinueWith(_ => saveFileDialog.Dispose());
         }
 
         /// <summary>
