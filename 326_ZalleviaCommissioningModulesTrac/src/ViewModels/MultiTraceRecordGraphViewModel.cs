@@ -197,19 +197,19 @@ public class MultiTraceRecordGraphViewModel : ViewModelBase, ITraceRecordGraphVi
     }
 
     /// <summary>
-    /// Every channel whose recording name contains the old name takes the full new name.
+    /// Every channel whose recording name equals the old name takes the new name.
     /// </summary>
     private void OnTraceRecordNameUpdated(object arg1, DataMessageArgs<(string, string)> arg2)
     {
         var oldName = arg2.Data.Item1;
         var newName = arg2.Data.Item2;
 
-        // Find and update channels that contain the old TraceRecord name
+        // Find and update channels that carry the old TraceRecord name
         foreach (var viewModel in AllTraceRecordChannelViewModels)
         {
             if (viewModel is TraceRecordChannelViewModel channelViewModel &&
                 !string.IsNullOrWhiteSpace(channelViewModel.TraceRecordName) &&
-                channelViewModel.TraceRecordName.Contains(oldName))
+                channelViewModel.TraceRecordName == oldName)
             {
                 channelViewModel.TraceRecordName = newName;
             }
@@ -332,6 +332,7 @@ public class MultiTraceRecordGraphViewModel : ViewModelBase, ITraceRecordGraphVi
                     };
                 }
 
+                if (traceRecordViewGraphChannel is null) continue;
                 lock (_traceResultsLock)
                 {
                     TraceRecordChannelInfo.Add(traceRecordViewGraphChannel);
@@ -427,15 +428,20 @@ public class MultiTraceRecordGraphViewModel : ViewModelBase, ITraceRecordGraphVi
 
         var channelId = channelViewModel.ChannelId;
     
-        // Only the channel id is matched here. When two recordings share a channel id, the first
-        // graph-data entry that holds it is used.
+        // The channel id is matched within the recording that owns this channel, so a shared
+        // channel id in another recording is not touched.
+        var recordKey = TraceRecordChannelInfo
+            .FirstOrDefault(o => o.TraceRecordChannels.Contains(channelViewModel.TraceRecordChannel))
+            ?.TraceRecord?.Id.ToString();
         var traceRecordViewGraphChannels = TraceRecordGraph.GraphData.FirstOrDefault(o =>
-            o.TraceRecordChannelInfo.Values.Any(list => list.Contains(channelId)));
+            o.TraceRecordChannelInfo.Any(kvp =>
+                (recordKey is null || kvp.Key == recordKey) && kvp.Value.Contains(channelId)));
 
         if (traceRecordViewGraphChannels != null)
         {
             var recordName = traceRecordViewGraphChannels.TraceRecordChannelInfo
-                .FirstOrDefault(kvp => kvp.Value.Contains(channelId)).Key;
+                .FirstOrDefault(kvp =>
+                    (recordKey is null || kvp.Key == recordKey) && kvp.Value.Contains(channelId)).Key;
 
             TraceRecordGraph.RemoveTraceRecordChannel(recordName, channelId);
         }
@@ -529,8 +535,7 @@ public class MultiTraceRecordGraphViewModel : ViewModelBase, ITraceRecordGraphVi
 
     /// <summary>
     /// Each channel id is removed from the entry for its recording. An entry left with no channels
-    /// is dropped. The computed-channel events are unsubscribed only when the source recording
-    /// itself has no channels left.
+    /// is dropped. The computed-channel events are unsubscribed when the entry is dropped.
     /// </summary>
     private void RemoveChannel(ITraceRecordViewGraphChannels channelGroup)
     {
@@ -554,7 +559,7 @@ public class MultiTraceRecordGraphViewModel : ViewModelBase, ITraceRecordGraphVi
                     }
                 }
 
-                if (!channelViewModel.TraceRecord.TraceRecordChannels.Any())
+                if (!channelViewModel.TraceRecordChannels.Any())
                 {
                     channelViewModel.TraceRecord.ComputedChannelRemoved -= TraceRecord_ComputedChannelRemoved;
                     channelViewModel.TraceRecord.ComputedChannelEdited -= TraceRecord_ComputedChannelEdited;
@@ -674,6 +679,16 @@ public class MultiTraceRecordGraphViewModel : ViewModelBase, ITraceRecordGraphVi
         {
             TraceRecordViewModel.Removed -= InvokeRemove;
             TraceRecordViewModel.AddChannelEvent -= OnInitMultiTraceChannelGraphWizard;
+            TraceRecordViewModel.ChangeChartTypeEvent -= OnChartTypeChanged;
+            TraceRecordViewModel.ContentViewModels.CollectionChanged -= ContentItemsOnCollectionChanged;
+            foreach (var info in TraceRecordChannelInfo)
+            {
+                if (info.TraceRecord is null) continue;
+                info.TraceRecord.ComputedChannelRemoved -= TraceRecord_ComputedChannelRemoved;
+                info.TraceRecord.ComputedChannelEdited -= TraceRecord_ComputedChannelEdited;
+            }
+
+            Messenger = null;
             TraceRecordViewModel.Dispose();
         }
     }
