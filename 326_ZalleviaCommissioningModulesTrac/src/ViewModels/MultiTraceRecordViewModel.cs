@@ -624,20 +624,26 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 
                         if (await toolHostDialogService.ShowSaveFileDialogAsync(saveFileDialog) == DialogResult.OK)
                         {
+                            RenderTargetBitmap renderBitmap = GetMultiTraceRecordMultiChartControlImage();
+                            if (renderBitmap == null)
+                            {
+                                Messenger?.Logger.Error("Chart control is not available, cannot export Multi Trace as PNG...");
+                                return;
+                            }
+
                             try
                             {
                                 using (Stream fileStream = File.Create(saveFileDialog.FileName))
                                 {
                                     PngBitmapEncoder pngEncoder = new PngBitmapEncoder();
-                                    RenderTargetBitmap renderBitmap = GetMultiTraceRecordMultiChartControlImage();
                                     pngEncoder.Frames.Add(BitmapFrame.Create(renderBitmap));
                                     pngEncoder.Save(fileStream);
                                 }
                             }
                             catch (IOException)
                             {
-                                toolHostDialogService.ShowMessageDialogAsync(string.Format(LocalizedTexts.FileBlockedByOtherProcessText, saveFileDialog.FileName),
-                                    LocalizedTexts.FileBlockedByOtherProcessTitle, DialogIcon.Error, DialogButtons.Ok).Wait();
+                                await toolHostDialogService.ShowMessageDialogAsync(string.Format(LocalizedTexts.FileBlockedByOtherProcessText, saveFileDialog.FileName),
+                                    LocalizedTexts.FileBlockedByOtherProcessTitle, DialogIcon.Error, DialogButtons.Ok);
                             }
                         }
                     }
