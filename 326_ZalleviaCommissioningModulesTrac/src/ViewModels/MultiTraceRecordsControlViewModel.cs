@@ -662,7 +662,6 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
             // Each subscription here must match an unsubscription in CleanupMultiTraceRecord.
             // Without that match, a removed group would keep this view model alive and go on
             // firing its handlers.
-            SubscribeZoomStateChangedEvents(multiTraceRecordViewModel);
 
             multiTraceRecordViewModel.Removed += OnRemovedMultiTraceRecordWrapper;
             multiTraceRecordViewModel.PropertyChanged += MultiTraceRecordViewModel_PropertyChanged;
