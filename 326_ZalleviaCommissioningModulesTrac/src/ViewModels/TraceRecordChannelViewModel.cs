@@ -84,6 +84,8 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 
                 _isLiveTraceModeActive = value;
                 OnPropertyChanged(nameof(IsLiveTraceModeActive));
+                OnPropertyChanged(nameof(IsSetPrimaryAxisCommandVisible));
+                SetAsXAxisCommand?.InvalidateCanExecuteAsync();
             }
         }
 
