@@ -296,6 +296,11 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 
                 // ChangeChartTypeEvent and the content collection hook are not detached here.
                 TraceRecordViewModel.AddChannelEvent -= OnInitTraceChannelGraphWizard;
+                if (_traceRecord != null)
+                {
+                    _traceRecord.ComputedChannelRemoved -= TraceRecord_ComputedChannelRemoved;
+                    _traceRecord.ComputedChannelEdited -= TraceRecord_ComputedChannelEdited;
+                }
                 TraceRecordViewModel.Dispose();
             }
         }
@@ -443,6 +448,9 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                         }
                     }
 
+                    if (traceRecordViewGraphChannel == null)
+                        continue;
+
                     lock (_traceResultsLock)
                     {
                         TraceRecordChannelInfo.Add(traceRecordViewGraphChannel);
@@ -487,7 +495,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                     if (!TraceRecordChannelInfo.SelectMany(o => o.TraceRecordChannels).Any(c => c.ChannelId == firstTraceRecord.TimeChannelId))
                     {
                         var timeChannel = firstTraceRecord.TraceRecordChannels
-                            .FirstOrDefault(o => o.ChannelId == firstTraceRecord.TimeChannelId);
+                            .FirstOrDefault(o => o.ChannelId == firstTraceRecord.TimeChannelId)?.Clone() as ITraceRecordChannel;
                         if (timeChannel != null)
                         {
                             traceRecordViewGraphChannel.TraceRecordChannels.Add(timeChannel);
@@ -524,9 +532,8 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                         }
                     }
 
-                    // The computed channel hooks are only released once the source record itself
-                    // has no channels.
-                    if (!foundItem.TraceRecord.TraceRecordChannels.Any())
+                    // The computed channel hooks are released together with the emptied wrapper.
+                    if (!foundItem.TraceRecordChannels.Any())
                     {
                         foundItem.TraceRecord.ComputedChannelRemoved -= TraceRecord_ComputedChannelRemoved;
                         foundItem.TraceRecord.ComputedChannelEdited -= TraceRecord_ComputedChannelEdited;
