@@ -28,7 +28,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 
         public TriggerLineAnnotationViewModel LineAnnotationViewModel { get; set; }
 
-        public TriggerEvent EventType => TraceRecordTrigger.TriggerEvent;
+        public TriggerEvent EventType => TraceRecordTrigger?.TriggerEvent ?? default(TriggerEvent);
         public override object Container => TraceRecordTrigger;
         /// <summary>
         /// Sorts triggers after every channel item.
@@ -36,7 +36,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
         public override int OrderIndex => int.MaxValue;
         public override int ChannelId => 0;
      
-        public TriggerType TriggerType => TraceRecordTrigger.TriggerType;
+        public TriggerType TriggerType => TraceRecordTrigger?.TriggerType ?? default(TriggerType);
 
         public virtual bool IsDataTrigger { get; } = false;
 
@@ -134,7 +134,10 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
             // again; that loop only settles if the trigger raises nothing when the value is
             // unchanged.
             if (LineAnnotationViewModel != null)
+            {
                 LineAnnotationViewModel.Stroke = Color;
+                LineAnnotationViewModel.Foreground = new SolidColorBrush(Color);
+            }
             if (TraceRecordTrigger != null)
                 TraceRecordTrigger.ColorRgb = Color.ToInt();
         }
