@@ -164,7 +164,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 
             uint axisGroupId = axisGroupIdSource.Value;
 
-            if (!AxisGroups.TryGetValue(axisGroupId, out IEnumerable<TraceRecordChannelViewModel> axisGroup))
+            if (!AxisGroups.TryGetValue(targetChannelWrapper.AxisGroupId.Value, out IEnumerable<TraceRecordChannelViewModel> axisGroup))
             {
                 return;
             }
@@ -513,7 +513,13 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                                     timeMeasureInformation.DisplayText),
                                 "ExportTraceAsync");
 
-                            File.WriteAllBytes(saveFileDialog.FileName, clipboardBytes);
+                            string filePath = saveFileDialog.FileName;
+                            if (!filePath.EndsWith(".csv"))
+                            {
+                                filePath += ".csv";
+                            }
+
+                            File.WriteAllBytes(filePath, clipboardBytes);
                         }
                         catch (Exception exception)
                         {
@@ -578,7 +584,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                 channelViewModel.UpdateDataPoints();
 
                 TraceRecordChannelViewModel xAxisViewModel =
-                    ContentViewModels.FirstOrDefault(x => (x as TraceRecordChannelViewModel)?.AxisViewModel.Id ==
+                    ContentViewModels.FirstOrDefault(x => (x as TraceRecordChannelViewModel)?.AxisViewModel?.Id ==
                                                           XAxisId) as TraceRecordChannelViewModel;
 
                 if (xAxisViewModel == null)
