@@ -497,6 +497,9 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
         {
             get
             {
+                if (_traceChartControl == null && ApplicationDispatcher.Current?.CheckAccess() == false)
+                    ApplicationDispatcher.Current.Invoke(() => { _ = TraceChartControl; });
+
                 if (_traceChartControl == null)
                 {
                     lock (_traceChartControlCreationLock)
