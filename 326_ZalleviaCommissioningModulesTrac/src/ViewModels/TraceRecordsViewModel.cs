@@ -221,9 +221,17 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                     return;
                 }
 
-                // No change notification is raised here. The value only reaches a recording when
-                // the selection changes.
+                // The value is pushed to the selected recording, and dependent bindings are notified.
                 _traceMode = value;
+
+                if (SelectedTraceRecordViewModel is not null)
+                {
+                    SelectedTraceRecordViewModel.TraceMode = _traceMode;
+                }
+
+                OnPropertyChanged(nameof(TraceMode));
+                OnPropertyChanged(nameof(AreTraceRecordingsAvailable));
+                OnPropertyChanged(nameof(IsChartVisible));
             }
         }
 
@@ -966,7 +974,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                 // take all elements and delete
                 else if (e.RemoveTraceMode == RemoveTraceMode.All)
                 {
-                    foreach (var traceResultWrapper in snapshot.ToArray())
+                    foreach (var traceResultWrapper in snapshot?.ToArray() ?? Array.Empty<TraceRecordViewModel>())
                     {
                         DeleteTraceRecordWrapper(traceResultWrapper);
                     }
