@@ -133,10 +133,11 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Wizards
 
             foreach (var graphData in graph.GraphData)
             {
-                // The record-id key is not checked here; any entry listing this channel id counts,
-                // provided the channel belongs to this wizard's record.
+                // Only the entry keyed by this wizard's record id counts, provided the channel
+                // belongs to this wizard's record.
                 foreach (var _ in graphData.TraceRecordChannelInfo.Where(channelInfo =>
                                                                              _traceRecord != null &&
+                                                                             channelInfo.Key == _traceRecord.Id.ToString() &&
                                                                              channelInfo.Value.Contains(channel.ChannelId) &&
                                                                              _traceRecord.TraceRecordChannels.Contains(channel)))
                 {
