@@ -276,10 +276,6 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Wizards.WizardPages
 
         protected override void Reset()
         {
-            // Setting the fields to null through the setters also detaches their change handlers.
-            R = null;
-            G = null;
-            B = null;
             DefaultColors = null;
 
             ColorEnterMode = ColorEnterMode.Rgb;
