@@ -117,13 +117,15 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attribu
                             // whole page at once, regardless of which data model reports it.
                             foreach (IDataModel dataModel in dataModels)
                             {
-                                parameter = GetParameter(dataModel, representsParameter.AddressString);
+                                parameter = GetParameter(dataModel, representsParameter.AddressString) ?? parameter;
                                 if (parameter != null && parameter.IsNotInHighestPriorityDefinition)
                                 {
                                     return false;
                                 }
 
-                                arrayParameters = GetArrayParameters(dataModel, representsParameter.AddressString);
+                                IReadOnlyList<IParameter>? foundArrayParameters = GetArrayParameters(dataModel, representsParameter.AddressString);
+                                if (foundArrayParameters != null && foundArrayParameters.Any())
+                                    arrayParameters = foundArrayParameters;
                                 if (arrayParameters != null)
                                 {
                                     if (arrayParameters.Any(x => x.IsNotInHighestPriorityDefinition))
@@ -133,10 +135,8 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attribu
                                 }
                             }
 
-                            // Only the parameter and array list from the last data model in the
-                            // loop reach this point, since each iteration overwrites both
-                            // variables. Presence in an earlier model alone does not satisfy this
-                            // check.
+                            // A hit from any data model is kept rather than overwritten, so
+                            // presence in an earlier model satisfies this check.
                             if (parameter == null)
                             {
                                 if (arrayParameters == null)
@@ -170,7 +170,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attribu
                     IMethodDefinition? methodDefinition = null;
                     IDiagnosisDefinition? diagnosisDefinition = null;
 
-                    // Unlike the attribute loop above, a hit from any data model is kept rather
+                    // As in the attribute loop above, a hit from any data model is kept rather
                     // than overwritten. The address counts as present if any model has it as a
                     // parameter, array, method or diagnosis.
                     foreach (IDataModel dataModel in dataModels)
@@ -187,7 +187,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attribu
                         }
 
                         IReadOnlyList<IParameter>? arrayParamsToEvaluate = GetArrayParameters(dataModel, manuallyAddedAddressString);
-                        if (arrayParamsToEvaluate != null)
+                        if (arrayParamsToEvaluate != null && arrayParamsToEvaluate.Any())
                         {
                             if (arrayParamsToEvaluate.Any(x => x.IsNotInHighestPriorityDefinition))
                             {
