@@ -61,7 +61,7 @@ public static class EventHandlersByAttributeHelper
             List<EventHandlerAttribute> eventHandlerAttributes = propertyInfo?.GetCustomAttributes(typeof(EventHandlerAttribute), false).Cast<EventHandlerAttribute>().ToList();
             if (eventHandlerAttributes is not null && eventHandlerAttributes.Any())
             {
-                Type propertyType = propertyInfo.DeclaringType;
+                Type propertyType = target.GetType();
                 // The getter runs on target here. A null property value skips all its attributes
                 // and reports nothing.
                 object propertyInstance = propertyInfo.GetValue(target);
@@ -72,8 +72,8 @@ public static class EventHandlersByAttributeHelper
                 // adds at most one error entry.
                 foreach (var eventHandlerAttribute in eventHandlerAttributes)
                 {
-                    // The method is looked up on the property's declaring type, while the delegate
-                    // below is bound to target by name.
+                    // The method is looked up on the runtime type of target, to which the delegate
+                    // below is bound by name.
                     var method = GetMethodInfoByName(propertyType, eventHandlerAttribute.HandlerMethodName);
                     if (method is null)
                         erroneousHandlers.Add((propertyInfo.Name, eventHandlerAttribute.EventName, eventHandlerAttribute.HandlerMethodName, EventHandlersAttributeErrorType.MethodNotFound));
@@ -140,7 +140,7 @@ public static class EventHandlersByAttributeHelper
             List<EventHandlerAttribute> eventHandlerAttributes = propertyInfo?.GetCustomAttributes(typeof(EventHandlerAttribute), false).Cast<EventHandlerAttribute>().ToList();
             if (eventHandlerAttributes is not null && eventHandlerAttributes.Any())
             {
-                Type propertyType = propertyInfo.DeclaringType;
+                Type propertyType = target.GetType();
                 object propertyInstance = propertyInfo.GetValue(target);
                 if (propertyInstance is null)
                     continue;
