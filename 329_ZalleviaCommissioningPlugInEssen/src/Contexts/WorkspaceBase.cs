@@ -595,14 +595,14 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Context
             this.Messenger = null;
             this.CurrentActivePage = null;
             PageNavigation.Dispose();
-            ((IDisposable)this.PageManager).Dispose();
+            ((IDisposable)this.PageManager)?.Dispose();
             // Nulling the manager through the setter also removes its event handlers.
             this.PageManager = null;
 
-            ((IDisposable)this.LeftSidebarManager).Dispose();
+            ((IDisposable)this.LeftSidebarManager)?.Dispose();
             this.LeftSidebarManager = null;
 
-            ((IDisposable)this.RightSidebarManager).Dispose();
+            ((IDisposable)this.RightSidebarManager)?.Dispose();
             this.RightSidebarManager = null;
 
             ((IDisposable)this.Menu)?.Dispose();
