@@ -67,7 +67,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Control
         /// </summary>
         protected UserControlWithDisabledInfoTextControlBase()
         {
-
+            Loaded += (sender, args) => SetDisableInfoTextControls();
         }
     }
 }
