@@ -259,6 +259,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomD
                     (NewConfirmPasswordWrapper?.Container as ITransientDefinitionFreeParameter)?.AddErrorRegex(result);
                 }
 
+                OnPropertyChanged(nameof(PasswordsHaveMismatch));
                 ChangePasswordCommand?.InvalidateCanExecuteAsync();
             }
         }
@@ -266,7 +267,10 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomD
         private void NewConfirmPasswordWrapperOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (string.IsNullOrEmpty(e?.PropertyName) || e?.PropertyName == nameof(NewPasswordWrapper.BindableValueText))
+            {
+                OnPropertyChanged(nameof(PasswordsHaveMismatch));
                 ChangePasswordCommand?.InvalidateCanExecuteAsync();
+            }
         }
 
         private void OnChangePassword()
