@@ -312,8 +312,9 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomD
             // Setting this before filling the lists updates Text and the command states first.
             HasParameterThatAreNotPresentInFirmware = entriesWithMissingParameters.Any();
 
-            // This list holds all entries, including those that are missing in firmware.
-            DifferencesBetweenProjectAndOnline = new ObservableCollection<IParameterComparisonEntry>(parameterComparisonEntries);
+            // This list holds the entries that are present in firmware; missing ones are listed separately.
+            DifferencesBetweenProjectAndOnline = new ObservableCollection<IParameterComparisonEntry>(
+                parameterComparisonEntries.Where(x => !x.IsNotInHighestPriorityDefinition));
 
             if (HasParameterThatAreNotPresentInFirmware)
             {
