@@ -298,10 +298,12 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomS
         protected override void DisposeManaged()
         {
             base.DisposeManaged();
+            Messenger = null;
             // Each RemoveSidebar call takes the same lock again. That works because Monitor locks
             // are re-entrant, and the ToList copy keeps the loop valid while items are removed.
             lock (_sidebarListLock)
             {
+                _selectedSidebar = null;
                 foreach (var sidebar in _sidebarList.ToList())
                 {
                     RemoveSidebar(sidebar);
@@ -412,6 +414,13 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomS
             if (sidebar is IPluginSidebar pluginSidebar && suspend)
                 pluginSidebar.SuspendAsync();
             SidebarsChanged?.Invoke(this, EventArgs.Empty);
+            if (Equals(_selectedSidebar, sidebar))
+            {
+                _selectedSidebar = null;
+                SelectedSidebar = SidebarList.FirstOrDefault();
+                if (_selectedSidebar == null)
+                    SelectedSidebarChanged?.Invoke(this, EventArgs.Empty);
+            }
             return ret;
         }
 
@@ -473,8 +482,9 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomS
 
             if (sidebar is IPluginSidebar pluginSidebar)
             {
-                // Unlike AddSidebar, ResolveNeeds is not invoked for inserted sidebars.
+                // As in AddSidebar, ResolveNeeds is invoked for inserted sidebars.
                 pluginSidebar.IsOnline = IsOnline;
+                ResolveNeeds?.Invoke(pluginSidebar);
                 if (forceResume)
                     pluginSidebar.ResumeAsync();
             }
