@@ -51,10 +51,11 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Helpers
         {
             if (_propertyInfos == null)
             {
-                _propertyInfos = Type.GetProperties(BindingFlags.Instance | BindingFlags.Public).ToList();
+                var propertyInfos = Type.GetProperties(BindingFlags.Instance | BindingFlags.Public).ToList();
                 // Public and non-public lookups run separately; the combined list holds each
                 // property once, public ones first.
-                _propertyInfos.AddRange(Type.GetProperties(BindingFlags.Instance | BindingFlags.NonPublic));
+                propertyInfos.AddRange(Type.GetProperties(BindingFlags.Instance | BindingFlags.NonPublic));
+                _propertyInfos = propertyInfos;
             }
             return _propertyInfos;
         }
@@ -68,14 +69,15 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Helpers
         {
             if (_hierarchicalPropertyInfos == null)
             {
-                _hierarchicalPropertyInfos = new List<PropertyInfo>();
+                var hierarchicalPropertyInfos = new List<PropertyInfo>();
                 var classType = Type;
                 while (classType != null)
                 {
-                    _hierarchicalPropertyInfos.AddRange(classType.GetProperties(BindingFlags.Instance | BindingFlags.Public));
-                    _hierarchicalPropertyInfos.AddRange(classType.GetProperties(BindingFlags.Instance | BindingFlags.NonPublic));
+                    hierarchicalPropertyInfos.AddRange(classType.GetProperties(BindingFlags.Instance | BindingFlags.Public));
+                    hierarchicalPropertyInfos.AddRange(classType.GetProperties(BindingFlags.Instance | BindingFlags.NonPublic));
                     classType = classType.BaseType;
                 }
+                _hierarchicalPropertyInfos = hierarchicalPropertyInfos;
             }
             return _hierarchicalPropertyInfos;
         }
