@@ -17,9 +17,9 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Overlay
         {
             // Closing suspends the page before Finished is raised, so listeners see a page that is
             // already suspended.
-            CloseCommand = new RelayCommand(o =>
+            CloseCommand = new RelayCommand(async o =>
             {
-                SuspendAsync();
+                await SuspendAsync();
                 Finished?.Invoke(this, EventArgs.Empty);
             });
         }
