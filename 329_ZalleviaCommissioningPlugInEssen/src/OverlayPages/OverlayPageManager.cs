@@ -413,9 +413,9 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Overlay
 			private set
 			{
 				// Replacing the current page removes the previous one from the list, and disposes
-				// it if it is self-disposing, even when the new value is the same page.
+				// it if it is self-disposing, unless the new value is the same page.
 				var overlayPage = _currentOverlayPage;
-				if( overlayPage != null )
+				if( overlayPage != null && !ReferenceEquals( overlayPage, value ) )
 				{
 					RemoveOverlayPage( overlayPage );
 				}
