@@ -114,6 +114,25 @@ namespace ProductDef.Tests
             }
         }
 
+        [Fact]
+        public void Worker_ASecondSuspendOrResumeRequestLeavesTheNextTransitionFree()
+        {
+            var queue = new AsyncPriorityQueue<QueuePriority, IAsyncJob<int>>();
+            var worker = new AsyncWorker<int>(queue, false);
+
+            worker.SuspendWorker(null);
+            var secondSuspend = Task.Run(() => worker.SuspendWorker(null));
+            SpinWait.SpinUntil(() => secondSuspend.Status == TaskStatus.Running);
+            queue.PulseAndReleaseDequeue();
+            Assert.True(secondSuspend.Wait(TimeSpan.FromSeconds(5)));
+            Assert.True(Task.Run(() => worker.ResumeWorker(null)).Wait(TimeSpan.FromSeconds(5)));
+            Assert.True(Task.Run(() => worker.ResumeWorker(null)).Wait(TimeSpan.FromSeconds(5)));
+            Assert.True(Task.Run(() => worker.SuspendWorker(null)).Wait(TimeSpan.FromSeconds(5)));
+
+            queue.PulseAndReleaseDequeue();
+            worker.Dispose();
+        }
+
         private static readonly IMessageType<DataMessageArgs<string>> TextMessage = new MessageType<DataMessageArgs<string>>("Text");
 
         [Fact]
@@ -254,6 +273,8 @@ namespace ProductDef.Tests
             var approximation = new ContinuedFraction(1.0 / 7).GetBestApproximation(10, 10);
             Assert.Equal((1L, 7L), (approximation.Numerator, approximation.Denominator));
             Assert.Throws<Exception>(() => new ContinuedFraction(5.5).GetBestApproximation(2, 1));
+            fraction = new ContinuedFraction(-0.75);
+            Assert.Equal((-3L, 4L), (fraction.GetOriginalFraction().Numerator, fraction.GetOriginalFraction().Denominator));
         }
 
         [Fact]
