@@ -61,7 +61,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 								// channel cannot be found.
 								if (this.IsXUnsorted)
 								{
-									TraceRecordChannelViewModel xAxisChannelViewModel = this.ContentViewModels.FirstOrDefault((TraceRecordContentItemViewModel x) => object.Equals((x as TraceRecordChannelViewModel)?.AxisViewModel.Id, this.XAxisId)) as TraceRecordChannelViewModel;
+									TraceRecordChannelViewModel xAxisChannelViewModel = this.ContentViewModels.FirstOrDefault((TraceRecordContentItemViewModel x) => object.Equals((x as TraceRecordChannelViewModel)?.AxisViewModel?.Id, this.XAxisId)) as TraceRecordChannelViewModel;
 									bool noXAxisChannel = xAxisChannelViewModel == null;
 									if (noXAxisChannel)
 									{
