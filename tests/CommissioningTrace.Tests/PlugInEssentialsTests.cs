@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -14,6 +15,8 @@ using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes.Enumerations;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes.Helpers;
+using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomSidebars;
+using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Helpers;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ImportExportDataSerialization;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ImportExportDataSerialization.Exceptions;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ImportExportDataSerialization.Interfaces;
@@ -28,6 +31,7 @@ using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.RoleDefinition;
 using Zallevia.SuiteUI.Contract;
 using Zallevia.SuiteUI.Contract.Dialog;
 using Zallevia.SuiteUI.Contract.Navigation;
+using Zallevia.SuiteUI.Contract.ToolView;
 
 namespace CommissioningTrace.Tests
 {
@@ -233,6 +237,72 @@ namespace CommissioningTrace.Tests
             Assert.True(CheckAttributeEssentialsHelper.HasAllEssentialInformation(typeof(DebouncePage), null, dataModels, null));
             Assert.False(CheckAttributeEssentialsHelper.HasAllEssentialInformation(typeof(ExtendedPage), null, dataModels, null));
             Assert.False(CheckAttributeEssentialsHelper.HasAllEssentialInformation(typeof(DebouncePage), null, null, null));
+        }
+
+        [Fact]
+        public void PageEssentials_AreMetWhenAnEarlierDataModelHoldsTheParameter()
+        {
+            // The second module has no debounce time (its parameter 2 is numbered 6).
+            var withoutDebounce = TestData.InputModuleApdd.Replace("\"ParameterId\": 2,", "\"ParameterId\": 6,").Replace("[ 1, 2, 3, 4, 5 ]", "[ 1, 6, 3, 4, 5 ]");
+            var dataModels = new IDataModel[] { TestData.InputModule(), TestData.InputModule(apdd: withoutDebounce) };
+
+            Assert.True(CheckAttributeEssentialsHelper.HasAllEssentialInformation(typeof(DebouncePage), null, dataModels, null));
+        }
+
+        private sealed class Sensor
+        {
+            public event EventHandler Triggered;
+            public void Trigger() => Triggered?.Invoke(this, EventArgs.Empty);
+        }
+
+        private class SensorPageBase
+        {
+            [EventHandler(nameof(Sensor.Triggered), "OnTriggered")]
+            public Sensor Sensor { get; } = new Sensor();
+        }
+
+        private sealed class SensorPage : SensorPageBase
+        {
+            public bool Triggered { get; private set; }
+            private void OnTriggered(object sender, EventArgs e) => Triggered = true;
+        }
+
+        [Fact]
+        public void EventHandlerAttributes_SubscribeTheHandlerOfThePageToAPropertyOfItsBaseClass()
+        {
+            var page = new SensorPage();
+
+            var errors = EventHandlersByAttributeHelper.RegisterEventHandlersByAttributes(page, new StaticClassAnalysis(typeof(SensorPage)));
+            page.Sensor.Trigger();
+
+            Assert.Empty(errors);
+            Assert.True(page.Triggered);
+        }
+
+        private sealed class PlainSidebar : ISidebar
+        {
+            public Guid Id { get; } = Guid.NewGuid();
+            public string Name => "Watch list";
+            public string IconKey => null;
+            public string ToolTip => null;
+            public bool IsVisible => true;
+            public ViewReference Content { get; } = new ViewReference(Guid.NewGuid(), Guid.Empty);
+            public event PropertyChangedEventHandler PropertyChanged { add { } remove { } }
+            public void Dispose() { }
+        }
+
+        [Fact]
+        public void Sidebars_RemovingTheSelectedSidebarSelectsARemainingOne()
+        {
+            var manager = new SidebarManager(null);
+            var first = new PlainSidebar();
+            var second = new PlainSidebar();
+            manager.AddSidebar(first);
+            manager.AddSidebar(second);
+
+            manager.RemoveSidebar(first);
+
+            Assert.Same(second, manager.SelectedSidebar);
         }
 
         [Fact]
