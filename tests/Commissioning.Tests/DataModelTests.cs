@@ -2,10 +2,17 @@ using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using Zallevia.Commissioning.Common.Interfaces.Messenger;
+using Zallevia.Commissioning.Common.ValueHandling;
 using Zallevia.Commissioning.DataModel;
+using Zallevia.Commissioning.DataModel.Apdd;
 using Zallevia.Commissioning.DataModel.DataIssues;
 using Zallevia.Commissioning.DataModel.Helpers;
+using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
+using Zallevia.Commissioning.DataModel.Interfaces.Messenger;
+using Zallevia.Commissioning.DataModel.ParameterValueChangedObservers;
 using Zallevia.Commissioning.DataModel.Parameters;
+using Zallevia.Commissioning.DataModel.Parameters.ParameterValueBase;
 using Zallevia.Commissioning.DataModel.Parameters.TransientParameter;
 
 namespace Commissioning.Tests
@@ -126,6 +133,86 @@ namespace Commissioning.Tests
             // Narrowing integer conversions wrap.
             Assert.Equal(((byte)44, true), Calculator.ConvertTo<byte>((object)300));
             Assert.Equal((0, false), Calculator.ConvertTo<int>((object)null));
+        }
+
+        [Fact]
+        public void DataModelManager_AnnouncesTheModelThatWasMoved()
+        {
+            var messenger = TestData.NewMessenger();
+            var manager = new DataModelManager(DataModelOrderCriteria.CloseGaps) { Messenger = messenger };
+            var first = TestData.InputModule(messenger);
+            Assert.True(manager.AddDataModel(first));
+            Assert.True(manager.AddDataModel(TestData.InputModule(messenger)));
+            Assert.True(manager.AddDataModel(TestData.InputModule(messenger)));
+            IDataModel moved = null;
+            messenger.Register<DataMessageArgs<IDataModel>>(DataModelMessageTypeDefines.DataModelMoved, (_, e) => moved = e.Data);
+
+            Assert.True(manager.MoveDataModel(first, 2));
+
+            Assert.Equal(2, manager.IndexOf(first));
+            Assert.Same(first, moved);
+        }
+
+        [Fact]
+        public void DataIssueManagersManager_DisposesWithoutMessenger()
+        {
+            var issueManagers = new DataIssueManagersManager(null);
+
+            issueManagers.Dispose();
+
+            Assert.True(issueManagers.IsDisposed);
+        }
+
+        [Fact]
+        public void DataModel_WithoutProductDefinition_FindsNoDefinitionById()
+        {
+            var dataModel = new ApddDataModel(new[] { (TestData.ApddKey, 1u) });
+
+            Assert.Null(dataModel.GetProductDefinitionById(Guid.NewGuid()));
+        }
+
+        [Fact]
+        public void SelfDisposingObserver_DoesNotRunTheActionWhenDisposed()
+        {
+            var address = TestData.Param(TestData.InputModule(), "P2.0.0").ParameterAddress;
+            var calls = 0;
+            var observer = new SelfDisposingParameterValueChangedObserver(address, _ => { calls++; return false; });
+
+            observer.Dispose();
+
+            Assert.Equal(0, calls);
+        }
+
+        [Fact]
+        public void TextNumberLimits_CompareTheFractionWhenOnlyOneSideHasIt()
+        {
+            var separator = CommonValueKnowledge.GetCleanCurrentCultureInfo().NumberFormat.NumberDecimalSeparator;
+
+            Assert.True(ParameterValueBaseHelper.HasTextNumberBiggerThanMaximumText("8" + separator + "5", "8"));
+            Assert.True(ParameterValueBaseHelper.HasTextNumberSmallerThanMinimumText("2", "2" + separator + "5"));
+            Assert.False(ParameterValueBaseHelper.HasTextNumberBiggerThanMaximumText("8" + separator + "50", "8" + separator + "5"));
+        }
+
+        [Fact]
+        public void BitString_OfANegativeValueShowsItsOwnBits()
+        {
+            var value = new BasicParameterValue<sbyte>(null, null, -2, 0, "Offset", "Offset");
+
+            Assert.Equal("1111 1110", value.GetObjectValueAsBitString());
+        }
+
+        [Fact]
+        public void Calculator_AddsSubtractsAndMultipliesNegativeOperandsToUlong()
+        {
+            var sum = new BasicParameterValue<ulong>(null, null, 10, 0, "Sum", "Sum");
+            Assert.True(Calculator.Add(sum, new BasicParameterValue<int>(null, null, -1, 0, "Step", "Step")));
+            Assert.Equal(9ul, sum.ObjectValue);
+
+            Assert.True(Calculator.Subtract(sum, new BasicParameterValue<sbyte>(null, null, -2, 0, "Step", "Step")));
+            Assert.Equal(11ul, sum.ObjectValue);
+
+            Assert.True(Calculator.Multiply(sum, new BasicParameterValue<short>(null, null, -1, 0, "Factor", "Factor")));
+            Assert.Equal(unchecked((ulong)-11L), sum.ObjectValue);
         }
     }
 }
