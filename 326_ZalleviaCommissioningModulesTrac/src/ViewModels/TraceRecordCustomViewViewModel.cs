@@ -285,6 +285,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 
         private void RefreshProperties()
         {
+            UpdateCharts();
             OnPropertyChanged(nameof(Graphs));
             OnPropertyChanged(nameof(Name));
             OnPropertyChanged(nameof(CanSyncMultiChart));
@@ -292,7 +293,6 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
             OnPropertyChanged(nameof(ShowTooltip));
             OnPropertyChanged(nameof(CopyAndBlockViewPortEdit));
             OnPropertyChanged(nameof(AreMultiTraceRecordingsAvailable));
-            UpdateCharts();
         }
 
         private void UpdateCharts()
@@ -636,7 +636,13 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                                 throw new Exception("No trace data available.");
                             }
 
-                            File.WriteAllBytes(saveFileDialog.FileName, savedData);
+                            string fileName = saveFileDialog.FileName;
+                            if (!fileName.EndsWith(".csv"))
+                            {
+                                fileName += ".csv";
+                            }
+
+                            File.WriteAllBytes(fileName, savedData);
                         }
                         catch (Exception ex)
                         {
@@ -674,17 +680,22 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
 
                 var result = await hostDialogService.ShowSaveFileDialogAsync(saveFileDialog);
 
+                // If the chart control is not set, is not a FrameworkElement or has zero size, the
+                // image is null and no file is written.
+                var image = result == DialogResult.OK ? GetMultiTraceRecordMultiChartControlImage() : null;
+                if (result == DialogResult.OK && image == null)
+                {
+                    Messenger?.Logger.Error("Chart control is not available, cannot export Multi Trace as PNG...");
+                }
+
                 //Save Image
-                if (result == DialogResult.OK)
+                if (image != null)
                 {
                     try
                     {
                         using (Stream fileStream = File.Create(saveFileDialog.FileName))
                         {
                             var encoder = new PngBitmapEncoder();
-                            // If the chart control is not set, is not a FrameworkElement or has
-                            // zero size, the image is null.
-                            var image = GetMultiTraceRecordMultiChartControlImage();
                             encoder.Frames.Add(BitmapFrame.Create(image));
                             encoder.Save(fileStream);
                         }
@@ -693,7 +704,7 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                     {
                         // An IOException is assumed to mean the target file is locked, and the
                         // user is told the file is blocked. Other exceptions are not caught here.
-                        hostDialogService.ShowMessageDialogAsync(string.Format(LocalizedTexts.FileBlockedByOtherProcessText, saveFileDialog.FileName), LocalizedTexts.FileBlockedByOtherProcessTitle, DialogIcon.Error, DialogButtons.Ok).Wait();
+                        await hostDialogService.ShowMessageDialogAsync(string.Format(LocalizedTexts.FileBlockedByOtherProcessText, saveFileDialog.FileName), LocalizedTexts.FileBlockedByOtherProcessTitle, DialogIcon.Error, DialogButtons.Ok);
                     }
                 }
 

@@ -125,21 +125,28 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.ViewModels
                 };
 
                 var result = await hostDialogService.ShowSaveFileDialogAsync(saveFileDialog);
-                if (result == DialogResult.OK)
+                // Without a rendered chart the image is null and no file is written.
+                var image = result == DialogResult.OK ? GetChartImage() : null;
+                if (result == DialogResult.OK && image == null)
+                {
+                    Messenger?.Logger?.Error("Chart control is not available, cannot export trace as PNG...");
+                }
+
+                if (image != null)
                 {
                     try
                     {
                         using (Stream fileStream = File.Create(saveFileDialog.FileName))
                         {
                             var encoder = new PngBitmapEncoder();
-                            encoder.Frames.Add(BitmapFrame.Create(GetChartImage()));
+                            encoder.Frames.Add(BitmapFrame.Create(image));
                             encoder.Save(fileStream);
                         }
                     }
                     catch (IOException)
                     {
-                        hostDialogService.ShowMessageDialogAsync(string.Format(LocalizedTexts.FileBlockedByOtherProcessText, saveFileDialog.FileName),
-                            LocalizedTexts.FileBlockedByOtherProcessTitle, DialogIcon.Error, DialogButtons.Ok).Wait();
+                        await hostDialogService.ShowMessageDialogAsync(string.Format(LocalizedTexts.FileBlockedByOtherProcessText, saveFileDialog.FileName),
+                            LocalizedTexts.FileBlockedByOtherProcessTitle, DialogIcon.Error, DialogButtons.Ok);
                     }
                 }
 
