@@ -14,6 +14,7 @@ using Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopy
 using Zallevia.Commissioning.DataModel.Modules.UI.WPF.Extensions;
 using Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfigurationProfiles.Wizards;
 using Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList;
+using Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList.Headers;
 
 namespace Commissioning.Tests
 {
@@ -44,9 +45,16 @@ namespace Commissioning.Tests
 
             public List<IImportOrPasteParameterComparisonEntry> Compared { get; private set; }
 
+            public bool DialogFails { get; set; }
+
             protected override Task<ImportOrPasteParametersCompareResult> ShowCompareDialog(IDedicatedParameterListCopyPasteData data,
                 IEnumerable<IImportOrPasteParameterComparisonEntry> comparisonEntries, bool dataIsImportedFromFile)
             {
+                if (DialogFails)
+                {
+                    throw new InvalidOperationException("The compare dialog could not be shown.");
+                }
+
                 Compared = comparisonEntries.ToList();
                 return Task.FromResult(new ImportOrPasteParametersCompareResult(Answer, data.GetParameters(), Compared.Where(x => x.IsChecked).ToList()));
             }
@@ -166,6 +174,70 @@ namespace Commissioning.Tests
             await manager.ImportParametersFromFileAsync(new Page(target), "Module");
             Assert.Equal(new[] { "Unable to paste parameters. Clipboard content does not contain valid data" }, dialogs.Messages);
             File.Delete(file);
+        }
+
+        [Fact]
+        public async Task DedicatedListManager_ResumesDictionaryParameterReporting_WhenTheComparisonFails()
+        {
+            var file = Path.Combine(Path.GetTempPath(), $"commissioning-{Guid.NewGuid():N}.json");
+            var dialogs = new HostDialogs { FileName = file };
+            var manager = new InputModuleCopyPaste(dialogs) { DialogFails = true };
+            var source = TestData.InputModule();
+            Set(source, "P2.0.0", "9");
+            await manager.ExportParametersToFileAsync(new Page(source), new[] { "P2.0.0" }, "Module");
+
+            var target = TestData.InputModule();
+            await manager.ImportParametersFromFileAsync(new Page(target), "Module");
+
+            Assert.False(target.DictionaryParameterMessengerEventDisabler.IsDisabled);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void ProfileWizard_StaysInvalidWhileTheCategoryIsEmpty_AfterAValidName()
+        {
+            var wizard = new AddActiveTraceConfigurationAsProfileWizard((category, name) => { }, new[] { "Inputs" });
+            wizard.ShowWizard = true;
+            var step = wizard.WizardViewModels.OfType<WizardTraceConfigurationNameAndGroupViewModel>().Single();
+
+            step.CategoryText = string.Empty;
+            step.NameText = "Debounce";
+
+            Assert.True(step.HasCategoryError);
+            Assert.False(step.IsValid);
+            Assert.False(wizard.ApplyButtonEnabled);
+        }
+
+        [Fact]
+        public void CompareView_ClearsTheHeaderBoxAndAnyChecked_WhenTheEntriesAreRemoved()
+        {
+            var source = TestData.InputModule();
+            Set(source, "P2.0.0", "9");
+            var manager = new InputModuleCopyPaste(new HostDialogs());
+            var serializer = new Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated.DedicatedParameterListCopyPasteSerializer(TestData.NewMessenger(), "InputModulePlugin", "1.0");
+            var data = serializer.LoadData(serializer.CreateData(new[] { source }, new[] { "P2.0.0" }, "IN-4", "5001", _ => null));
+            var viewModel = new ImportOrPasteParametersCompareControlViewModel
+            {
+                ParameterComparisonEntries = new System.Collections.ObjectModel.ObservableCollection<IImportOrPasteParameterComparisonEntry>(
+                    manager.GetPasteClipboardParameterComparisonEntriesFromData(data, new[] { TestData.InputModule() }))
+            };
+            Assert.True(viewModel.IsAnyChecked);
+
+            viewModel.ParameterComparisonEntries = null;
+
+            Assert.Null(viewModel.AreAllChecked);
+            Assert.False(viewModel.IsAnyChecked);
+        }
+
+        [Fact]
+        public void WatchListHeaders_WithoutText_AreOrderedByTheirDataModel()
+        {
+            var first = new WatchlistListGroupingControlHeader(null, 0);
+            var second = new WatchlistListGroupingControlHeader(null, 1);
+
+            Assert.Equal(-1, first.CompareTo(second));
+            Assert.Equal(1, second.CompareTo(first));
+            Assert.Equal(0, first.CompareTo(new WatchlistListGroupingControlHeader(null, 0)));
         }
 
         [Fact]

@@ -148,5 +148,21 @@ namespace CommissioningTrace.Tests
             json["TraceRecordChannels"][3]["ComputationSourceChannelId"] = 99;
             Assert.Throws<FormatException>(() => serializer.Deserialize(Encoding.UTF8.GetBytes(json.ToString()), false));
         }
+
+        [Fact]
+        public void Mfmd_RefusesAComputedChannelWhoseSourceIsMissing_InsteadOfHanging()
+        {
+            var serializer = new MultiTraceRecordSerializer("Drive", "1.2.3");
+            var multi = new MultiTraceRecord("Axis", "one", new DateTime(2024, 3, 2), new ITraceRecord[] { RecordWithComputedChannelTriggerAndView() },
+                new ITraceRecordCustomView[0]);
+            var json = Newtonsoft.Json.Linq.JObject.Parse(Encoding.UTF8.GetString(serializer.Serialize(multi, FileFormat.MFMD_V1_0)));
+            json["TraceRecords"][0]["TraceRecordChannels"][3]["ComputationSourceChannelId"] = 99;
+            var bytes = Encoding.UTF8.GetBytes(json.ToString());
+
+            var reading = System.Threading.Tasks.Task.Run(() => serializer.Deserialize(bytes, false));
+
+            Assert.True(reading.ContinueWith(_ => { }).Wait(TimeSpan.FromSeconds(20)), "Deserialize did not return.");
+            Assert.IsType<Newtonsoft.Json.JsonSerializationException>(reading.Exception?.InnerException);
+        }
     }
 }
