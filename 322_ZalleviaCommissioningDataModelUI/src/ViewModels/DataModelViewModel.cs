@@ -238,7 +238,14 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.ViewModels
                     var dataModelOnlineData = onlineFileSerializer.CreateData(DataModel);
 
                     // WriteAllBytes creates the file or overwrites an existing one.
-                    File.WriteAllBytes(saveFileDialog.FileName, dataModelOnlineData);
+                    try
+                    {
+                        File.WriteAllBytes(saveFileDialog.FileName, dataModelOnlineData);
+                    }
+                    catch (Exception ex)
+                    {
+                        hostDialogService.ShowMessageDialogAsync(ex.Message, "Error", Zallevia.SuiteUI.Contract.Dialog.DialogIcon.Error);
+                    }
                 });
             });
 

@@ -267,14 +267,12 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterListControl.
                 {
                     // The displayed value text is parsed with the current culture, the same
                     // culture used to format the bound text.
-                    var bindableValue = double.Parse(filteredItem.BindableValueText);
-                    if(bindableValue < this.NumericMinValue)
+                    if (double.TryParse(filteredItem.BindableValueText, out var bindableValue) && bindableValue < this.NumericMinValue)
                         return false;
                 }
                 if (this._filterByNumericMaxValue)
                 {
-                    var bindableValue = double.Parse(filteredItem.BindableValueText);
-                    if (bindableValue > this.NumericMaxValue)
+                    if (double.TryParse(filteredItem.BindableValueText, out var bindableValue) && bindableValue > this.NumericMaxValue)
                         return false;
                 }
             }
