@@ -448,7 +448,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.SaveLoad.DataModel.
             IDataTypeDefinition dataType;
 
             // Extract name of the enum type and find it in union list.
-            string[] typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray());
+            string[] typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray(), 2);
             // A single part means no enum name was saved, so the first enum-typed union member is
             // taken instead.
             if (typeStringSplits.Length > 1)

@@ -462,7 +462,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.SaveLoad.DataModel.
         {
             // One part means an older file that stored only the index. Two or more parts mean the
             // enum name was saved after the separator.
-            var typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray());
+            var typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray(), 2);
 
             IDataTypeDefinition definition;
 

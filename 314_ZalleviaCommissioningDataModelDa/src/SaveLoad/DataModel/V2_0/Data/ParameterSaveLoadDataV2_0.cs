@@ -403,7 +403,7 @@ namespace Zallevia.Commissioning.DataModel.DataSerialization.SaveLoad.DataModel.
             // DataType for an enum is "EnumEntry:EnumName", as written by GetDataTypeString; a
             // bare "EnumEntry" splits into one part and falls back to the first enum member of the
             // union.
-            var typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray());
+            var typeStringSplits = dataTypeText.Split(TypeInfoSplit.ToCharArray(), 2);
             IDataTypeDefinition unionType;
             if (typeStringSplits.Length > 1)
             {
