@@ -235,9 +235,9 @@ public class DataModelSerializerV1_0 : IDataModelSerializer
             usedDeviceDescriptions = usedDescriptionFileDataKeysWithDataContainers.Select(x => x.Item2.Name).ToList();
             return loadResult;
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-            // ignored
+            Messenger?.Logger?.Warn("Failed to apply saved data model: " + ex);
         }
 
         return false;
