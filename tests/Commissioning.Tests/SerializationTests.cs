@@ -9,6 +9,7 @@ using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel;
 using Zallevia.Commissioning.DataModel.Apdd;
 using Zallevia.Commissioning.DataModel.DataSerialization;
+using Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.DataModel;
 using Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.DataModel.Data;
 using Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated;
 using Zallevia.Commissioning.DataModel.DataSerialization.OnlineFile;
@@ -147,6 +148,65 @@ namespace Commissioning.Tests
             Assert.Equal(42, "0x0000002A".ParseNumericIntTextValue());
             Assert.Equal(1.5f, "0x3FC00000".ParseNumericFloatTextValue());
             Assert.Equal((ushort)7, "7".ParseNumericUShortTextValue());
+        }
+
+        [Fact]
+        public void CopiedByteArray_IsNotAppliedToAByteParameter()
+        {
+            var dataModel = TestData.InputModule(TestData.NewMessenger(), TestData.InputModuleApdd.Replace(@"""DataType"": ""UINT16""", @"""DataType"": ""UINT8"""));
+            var parameter = TestData.Param(dataModel, "P2.0.0");
+            var copied = new ParameterCopyPasteData
+            {
+                Address = "P2.0.0", DataType = typeof(byte[]).ToString(),
+                ProjectValue = "0x0A0B", SavedValue = "0x0A0B", OnlineValue = "0x0A0B",
+                ProjectUiValueText = "0A0B", SavedUiValueText = "0A0B", OnlineUiValueText = "0A0B"
+            };
+
+            Assert.False(copied.ApplyToParameter(parameter, DataState.ProjectOnly));
+            Assert.Equal((byte)3, parameter.ObjectValue);
+        }
+
+        [Fact]
+        public void CopyData_OfADeviceWhoseBaseIsNotInTheManager_HasNoBaseIndex()
+        {
+            var (manager, _, messenger) = ManagerWithInputModule();
+            var derived = new ApddDataModel(new[] { (TestData.ApddKey, 1u) }, TestData.InputModule()) { Messenger = messenger };
+            derived.Initialize();
+            derived.SetProductDescriptionDataContainers((TestData.ApddKey, TestData.Container(TestData.ApddKey, TestData.InputModuleApdd)));
+            manager.AddDataModel(derived);
+
+            var copied = new InputModuleSerializer(messenger).CreateCopyData(manager)[derived].Single(x => x.Name.StartsWith("Parameters_"));
+
+            Assert.Null(new DataModelSerializerCopyPaste(messenger).LoadData(copied.GetContent()).BaseDataModelIndex);
+        }
+
+        [Fact]
+        public void Paste_AppliesABaseChainBaseFirst_WhateverTheOrderOfTheFiles()
+        {
+            var (manager, baseModel, messenger) = ManagerWithInputModule();
+            IDataModel Derive(IDataModel from)
+            {
+                var dataModel = new ApddDataModel(new[] { (TestData.ApddKey, 1u) }, from) { Messenger = messenger };
+                dataModel.Initialize();
+                dataModel.SetProductDescriptionDataContainers((TestData.ApddKey, TestData.Container(TestData.ApddKey, TestData.InputModuleApdd)));
+                dataModel.VariantDefinition = dataModel.GetVariantDefinitions()[0];
+                manager.AddDataModel(dataModel);
+                return dataModel;
+            }
+            var child = Derive(baseModel);
+            var grandchild = Derive(child);
+            var serializer = new InputModuleSerializer(messenger);
+            var copyData = serializer.CreateCopyData(manager);
+            var copied = new[] { grandchild, child, baseModel }.SelectMany(x => copyData[x]).ToList();
+
+            var target = new DataModelManager(DataModelOrderCriteria.Default) { Messenger = messenger };
+            serializer.PasteAndApplyCopiedData(copied, target, out var pasted, out var failed, out _, out _);
+
+            Assert.Equal(3, pasted.Count);
+            Assert.Empty(failed);
+            var pastedChild = target.GetDataModel(manager.DataModels.Single(x => x.Value == child).Key);
+            var pastedGrandchild = target.GetDataModel(manager.DataModels.Single(x => x.Value == grandchild).Key);
+            Assert.Same(pastedChild, pastedGrandchild.BaseDataModel);
         }
     }
 }
