@@ -72,8 +72,12 @@ namespace Zallevia.Commissioning.DataModel.Modules.Signals
 
                 OnPropertyChanged(nameof(Parameter));
                 // An empty property name is relayed as "all properties changed", so bindings
-                // refresh every value that is taken from the new parameter.
-                ParameterOnPropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
+                // refresh every value that is taken from the new parameter; nothing is sent when
+                // it is cleared.
+                if (_parameter != null)
+                {
+                    ParameterOnPropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
+                }
             }
         }
 
@@ -203,7 +207,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.Signals
             base.DisposeManaged();
 
             // Clearing the parameter goes through the setter, which unsubscribes from it and sends
-            // a final all-properties change.
+            // a final change of the parameter property.
             Parameter = null;
         }
 
