@@ -102,11 +102,18 @@ namespace Zallevia.Commissioning.DataModel.Modules.TraceConfigurationProfiles.Se
                 throw new ArgumentNullException(nameof(serializedDataBytes));
             }
 
-            // Missing required fields make this throw outside the try, so the caller receives the
-            // exception rather than false.
-            var savedData = JsonConvert.DeserializeObject<TraceConfigurationProfilesExportContainerVS1_0>(Encoding.UTF8.GetString(serializedDataBytes));
+            TraceConfigurationProfilesExportContainerVS1_0 savedData;
 
-            if (savedData.Items == null)
+            try
+            {
+                savedData = JsonConvert.DeserializeObject<TraceConfigurationProfilesExportContainerVS1_0>(Encoding.UTF8.GetString(serializedDataBytes));
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+
+            if (savedData?.Items == null)
             {
                 return false;
             }
