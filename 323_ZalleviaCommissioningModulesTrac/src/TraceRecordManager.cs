@@ -583,8 +583,8 @@ namespace Zallevia.Commissioning.Modules.Trace
         }
 
         /// <summary>
-        /// The record is disposed before it leaves the list, and listeners of the removal get the
-        /// disposed instance.
+        /// The record is disposed only after it has left the list and the removal and selection
+        /// have been announced, so listeners of the removal get a live instance.
         /// </summary>
         private bool Remove(Interfaces.ITraceRecord traceRecord)
         {
@@ -592,7 +592,6 @@ namespace Zallevia.Commissioning.Modules.Trace
             {
                 return false;
             }
-            traceRecord.Dispose();
             _traceRecordList.Remove(traceRecord);
             OnPropertyChanged(nameof(TraceRecordList));
             OnTraceRecordRemoved(traceRecord);
@@ -603,6 +602,13 @@ namespace Zallevia.Commissioning.Modules.Trace
             {
                 SelectedTraceRecord = TraceRecordList?.LastOrDefault();
             }
+
+            if (Equals(LastOverPlotTraceRecord, traceRecord))
+            {
+                LastOverPlotTraceRecord = null;
+            }
+
+            traceRecord.Dispose();
 
             return true;
         }
