@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using Xunit;
 using Zallevia.Commissioning.Common.Interfaces;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
@@ -90,6 +91,27 @@ namespace Commissioning.Tests
                 if (time != null && factor != null)
                 {
                     time.ObjectValue = (ushort)Math.Round((float)factor.ObjectValue * 4);
+                }
+            }
+        }
+
+        // Pulses per minute from the debounce time: a time of 0 makes the division throw.
+        [ParametersInput("P2.0.0")]
+        [ParametersTarget("P4.0.0")]
+        private sealed class FactorPerTime : Formula
+        {
+            public FactorPerTime(Func<IEnumerable<IDataModel>> dataModels, IMessenger messenger, bool disabled) : base(dataModels, messenger, disabled)
+            {
+            }
+
+            protected override void Calculate(IEnumerable<(IDataModel dataModel, IParameter parameterIn)> parametersInputs,
+                IEnumerable<(IDataModel dataModel, IParameter parameterOut)> parametersTargets, string addressString, string propertyName)
+            {
+                var time = parametersInputs?.FirstOrDefault().parameterIn;
+                var factor = parametersTargets?.FirstOrDefault().parameterOut;
+                if (time != null && factor != null)
+                {
+                    factor.ObjectValue = (float)(60 / (ushort)time.ObjectValue);
                 }
             }
         }
@@ -236,6 +258,76 @@ namespace Commissioning.Tests
             Assert.Equal(3f, factor.ObjectValue);
             formulas.Enable(token);
             Assert.Single(formulas.Formulas);
+        }
+
+        [Fact]
+        public void Formula_CalculatesAgain_AfterACalculationThrew()
+        {
+            var (_, dataModel, messenger) = Setup();
+            var time = TestData.Param(dataModel, "P2.0.0");
+            var factor = TestData.Param(dataModel, "P4.0.0");
+            var formula = new FactorPerTime(() => new[] { dataModel }, messenger, false);
+
+            Assert.Throws<DivideByZeroException>(() => time.ObjectValue = (ushort)0);
+            Assert.False(formula.IsCalculating);
+            time.ObjectValue = (ushort)6;
+            Assert.Equal(10f, factor.ObjectValue);
+        }
+
+        [Fact]
+        public void TraceConfiguration_RemovingAChannel_ReportsTheValidity()
+        {
+            var (_, dataModel, messenger) = Setup();
+            var trace = TraceConfiguration(dataModel, messenger);
+            var channel = trace.CreateNewTraceChannel();
+            trace.AddOrUpdateTraceChannel(channel);
+            Assert.False(trace.IsTraceSignalConfigurationValid);
+
+            var changed = new List<string>();
+            trace.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
+            Assert.True(trace.RemoveTraceChannel(channel));
+            Assert.True(trace.IsTraceSignalConfigurationValid);
+            Assert.Contains(nameof(trace.IsTraceSignalConfigurationValid), changed);
+        }
+
+        [Fact]
+        public void TraceConfigurationProfiles_FileWithoutItems_IsNotImported()
+        {
+            var (manager, dataModel, messenger) = Setup();
+            var trace = TraceConfiguration(dataModel, messenger);
+            var profiles = new SimpleTraceConfigurationProfilesManager("InputModulePlugin") { Messenger = messenger, TraceConfigurationManager = () => trace };
+            profiles.Initialize();
+            var serializer = new SimpleTraceConfigurationProfilesSerializer();
+
+            foreach (var version in new[] { "S1.0", "S1.1" })
+            {
+                var bytes = Encoding.UTF8.GetBytes("{ \"Version\": \"" + version + "\" }");
+                Assert.True(serializer.Supports(bytes));
+                Assert.False(serializer.Deserialize(manager, profiles, bytes));
+            }
+            Assert.Empty(profiles.TraceConfigurationProfiles);
+        }
+
+        [Fact]
+        public void WatchList_TakesASignal_BeforeItIsInitialized()
+        {
+            var (manager, dataModel, messenger) = Setup();
+            var watchList = new InputModuleWatchList(dataModel) { Messenger = messenger, DataModelManager = () => manager };
+            var factor = watchList.GetSignalGroupTree().SelectMany(x => x.SignalGroupList.Items).OfType<IValueSignal>().Single(x => x.Address.ToString() == "P4.0.0");
+
+            watchList.AddWatchedParameter(factor);
+            Assert.Equal(new[] { "P4.0.0" }, watchList.SelectedSignals.Select(x => x.Address.ToString()));
+        }
+
+        [Fact]
+        public void WatchList_ImportOfTheFirstFormat_SkipsUnknownAddresses()
+        {
+            var (manager, dataModel, messenger) = Setup();
+            var watchList = new InputModuleWatchList(dataModel) { Messenger = messenger, DataModelManager = () => manager };
+            var bytes = Encoding.UTF8.GetBytes("[ { \"AddressString\": \"P4.0.0\" }, { \"AddressString\": \"P9.0.0\" } ]");
+
+            Assert.True(new WatchListSerializer().Deserialize(manager, watchList, bytes));
+            Assert.Equal(new[] { "P4.0.0" }, watchList.SelectedSignals.Select(x => x.Address?.ToString()));
         }
 
         [Fact]

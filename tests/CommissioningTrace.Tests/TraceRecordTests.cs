@@ -1,14 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Xunit;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
+using Zallevia.Commissioning.Common.ValueHandling.IssueHandling;
 using Zallevia.Commissioning.Modules.Trace;
 using Zallevia.Commissioning.Modules.Trace.Interfaces;
 using Zallevia.Commissioning.Modules.Trace.Interfaces.Enumerations;
 using Zallevia.Commissioning.Modules.Trace.Interfaces.Messenger;
 using Zallevia.Commissioning.Modules.Trace.MetaInfos;
 using Zallevia.Commissioning.Modules.Trace.Parameters;
+using Zallevia.Commissioning.Modules.Trace.Parameters.Helpers;
 
 namespace CommissioningTrace.Tests
 {
@@ -100,6 +103,30 @@ namespace CommissioningTrace.Tests
         }
 
         [Fact]
+        public void RemovingARecord_AnnouncesItLive_AndDropsItAsOverPlotRecord()
+        {
+            var messenger = TraceData.Messenger();
+            var liveWhenRemoved = new List<bool>();
+            messenger.Register(TraceMessageTypeDefines.TraceRecordRemoved, (s, a) => liveWhenRemoved.Add(!((TraceRecord)a.Data).IsDisposed));
+            var manager = new TraceRecordManager { Messenger = messenger, TraceMode = TraceMode.OverPlot };
+            var records = new TraceRecords(manager) { Messenger = messenger };
+            var inRecords = TraceData.Record("Trace", 3);
+            var inManager = TraceData.Record("Trace", 3);
+
+            records.AddTraceRecord(inRecords);
+            manager.AddTraceRecord(inManager);
+            Assert.Same(inRecords, records.LastOverPlotTraceRecord);
+            Assert.Same(inManager, manager.LastOverPlotTraceRecord);
+
+            Assert.True(records.RemoveTraceRecord(inRecords));
+            Assert.True(manager.RemoveTraceRecord(inManager));
+            Assert.Equal(new[] { true, true }, liveWhenRemoved);
+            Assert.True(inRecords.IsDisposed && inManager.IsDisposed);
+            Assert.Null(records.LastOverPlotTraceRecord);
+            Assert.Null(manager.LastOverPlotTraceRecord);
+        }
+
+        [Fact]
         public void MultiTraceRecordManager_GroupsRecordsWithSharedViews()
         {
             var messenger = TraceData.Messenger();
@@ -177,6 +204,12 @@ namespace CommissioningTrace.Tests
             record.RemoveComputedChannel(scaled);
             Assert.DoesNotContain(scaled, record.TraceRecordChannels);
 
+            // A char source is masked on its code: 'A' is 0x41, 'B' is 0x42.
+            var letters = TraceData.Channel(3, "Letter", null, 0, 'A', 'B');
+            var letterBit0 = new ComputedTraceRecordChannel(3, "Letter bit 0", letters, null,
+                new BitMaskComputationMetaInfo(0), CommonColorPicker.DefaultColor, true, false, false, false, null);
+            Assert.Equal(new[] { true, false }, letterBit0.Values.Select(v => (bool)v.Value));
+
             // Only primitive, non-bool sources can be computed.
             var flags = TraceData.Channel(4, "Ready", null, 0, true, false);
             Assert.Throws<ArgumentException>(() => new ComputedTraceRecordChannel(5, "x", flags, null,
@@ -200,6 +233,19 @@ namespace CommissioningTrace.Tests
             Assert.Equal(5, bit.Value);
             Assert.True(bit.HasErrors);
 
+            // A starting value beyond the limits is flagged at once.
+            var tooHigh = new EditValue<int>("Bit", "bit of the source value", 40, true, 0, 0, 31);
+            Assert.True(tooHigh.HasErrors);
+            Assert.Contains(IssueCause.ValueForMaximumError, tooHigh.Errors);
+
+            // Any text is a valid string, and a string may be left empty.
+            var comment = new EditValue<string>("Comment", "free text", null, true, string.Empty);
+            comment.BindableValueText = string.Empty;
+            Assert.False(comment.HasErrors);
+            comment.BindableValueText = "axis 1";
+            Assert.True(comment.ApplyBindableValueTextToValue());
+            Assert.Equal("axis 1", comment.Value);
+
             var trigger = new TraceRecordDataTrigger(TriggerEvent.RisingEdge, 0.25, 0xFF0000, true, "P0",
                 new DataValue(100, typeof(int), 0, "Speed", "rpm"));
             var changes = new List<string>();
@@ -209,6 +255,24 @@ namespace CommissioningTrace.Tests
             trigger.ColorRgb = 0x00FF00;
             Assert.Equal(new[] { "IsVisible", "ColorRgb" }, changes);
             Assert.Equal(TriggerType.Data, trigger.TriggerType);
+        }
+    
+        [Fact]
+        public void LimitTexts_CompareAWholeNumberWithAFractionalLimit()
+        {
+            var separator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+
+            Assert.True(BindableValueTextLimitsCompareHelper.HasTextNumberSmallerThanMinimumText("1", "1" + separator + "5"));
+            Assert.False(BindableValueTextLimitsCompareHelper.HasTextNumberSmallerThanMinimumText("1" + separator + "5", "1"));
+            Assert.True(BindableValueTextLimitsCompareHelper.HasTextNumberBiggerThanMaximumText("1" + separator + "5", "1"));
+            Assert.False(BindableValueTextLimitsCompareHelper.HasTextNumberBiggerThanMaximumText("1", "1" + separator + "5"));
+        }
+
+        [Fact]
+        public void SmallNegativeNumbers_KeepTheirSignificantDigits()
+        {
+            Assert.Equal("-0.000123456", FloatingPointToStringHelper.RawValueToSimpleString(-0.000123456, CultureInfo.InvariantCulture));
+            Assert.Equal("-0.000123456", FloatingPointToStringHelper.RawValueToShortSimpleString(-0.000123456, CultureInfo.InvariantCulture));
         }
     }
 }
