@@ -165,7 +165,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
         return value.ToString("#0.00#####", ci);
 
       // If the fragment before the decimal point is larger then 0, then display normal without fractal.
-      if (fragmentList[0].Any(x => x.Equals('0') == false))
+      if (fragmentList[0].Any(x => char.IsDigit(x) && x.Equals('0') == false))
         return value.ToString("#0.00#####", ci);
 
       // This is the position of the first nonzero fractional digit; the cases above guarantee one
