@@ -573,11 +573,17 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
                 // The tokens are taken whether or not a manager exists, so the enable call always
                 // has a matching set.
                 IReadOnlyList<(IDataIssueManager, DisableToken)> issueReportingTokens = this.DisableIssueReporting();
-                if (manager != null)
+                try
                 {
-                    DedicatedParameterListCopyPasteManager?.Invoke()?.PasteParametersFromClipboard(this);
+                    if (manager != null)
+                    {
+                        DedicatedParameterListCopyPasteManager?.Invoke()?.PasteParametersFromClipboard(this);
+                    }
                 }
-                this.EnableIssueReporting(issueReportingTokens);
+                finally
+                {
+                    this.EnableIssueReporting(issueReportingTokens);
+                }
             });
         }
 
@@ -604,11 +610,17 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
             {
                 IDedicatedParameterListCopyPasteManager manager = DedicatedParameterListCopyPasteManager?.Invoke();
                 IReadOnlyList<(IDataIssueManager, DisableToken)> issueReportingTokens = this.DisableIssueReporting();
-                if (manager != null)
+                try
                 {
-                    await manager.ImportParametersFromFileAsync(this, LocalizedTexts.DataPageViewModelParametersText).ConfigureAwait(false);
+                    if (manager != null)
+                    {
+                        await manager.ImportParametersFromFileAsync(this, LocalizedTexts.DataPageViewModelParametersText).ConfigureAwait(false);
+                    }
                 }
-                this.EnableIssueReporting(issueReportingTokens);
+                finally
+                {
+                    this.EnableIssueReporting(issueReportingTokens);
+                }
             });
         }
 
