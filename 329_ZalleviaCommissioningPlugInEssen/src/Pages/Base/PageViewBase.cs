@@ -108,8 +108,11 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
         {
             // Taking the content out of the tree stops its elements from rendering while the page
             // is suspended.
-            _contentTemp = Content;
-            Content = null;
+            if (Content != null)
+            {
+                _contentTemp = Content;
+                Content = null;
+            }
         }
 
         /// <summary>
