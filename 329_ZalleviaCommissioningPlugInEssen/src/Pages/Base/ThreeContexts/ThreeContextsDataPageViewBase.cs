@@ -31,7 +31,8 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
 
             // Returns when the content is already the wrapper set at the end of this method, which
             // would otherwise wrap it again and recurse.
-            if (PageContent is DisabledInfoTextControl)
+            // Also returns on the null set below, whose old content is the unwrapped object.
+            if (PageContent is DisabledInfoTextControl || (PageContent == null && !(oldContent is DisabledInfoTextControl)))
             {
                 //already us
                 return;
@@ -80,7 +81,8 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
 
             // Returns when the diagram already holds the wrapper set at the end of this method,
             // which would otherwise wrap it again and recurse.
-            if (DiagramContent is DisabledInfoTextControl)
+            // Also returns on the null set below, whose old content is the unwrapped object.
+            if (DiagramContent is DisabledInfoTextControl || (DiagramContent == null && !(oldContent is DisabledInfoTextControl)))
             {
                 //already us
                 return;
