@@ -537,12 +537,17 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
                     // Issue reporting is off during the paste and is turned back on with the same
                     // tokens afterwards. The tokens are reused even when no manager is present.
                     var issueReportingTokens = this.DisableIssueReporting();
-                    if (dedicatedParameterListCopyPasteManager != null)
+                    try
                     {
-                        dedicatedParameterListCopyPasteManager.PasteParametersFromClipboard(this);
+                        if (dedicatedParameterListCopyPasteManager != null)
+                        {
+                            dedicatedParameterListCopyPasteManager.PasteParametersFromClipboard(this);
+                        }
                     }
-
-                    this.EnableIssueReporting(issueReportingTokens);
+                    finally
+                    {
+                        this.EnableIssueReporting(issueReportingTokens);
+                    }
                 }),
                 () => this.IsPasteFromClipboardPossible()
             );
@@ -566,12 +571,17 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
                 {
                     var dedicatedParameterListCopyPasteManager = DedicatedParameterListCopyPasteManager?.Invoke();
                     var issueReportingTokens = this.DisableIssueReporting();
-                    if (dedicatedParameterListCopyPasteManager != null)
+                    try
                     {
-                        await dedicatedParameterListCopyPasteManager.ImportParametersFromFileAsync(this, LocalizedTexts.DataPageViewModelParametersText).ConfigureAwait(false);
+                        if (dedicatedParameterListCopyPasteManager != null)
+                        {
+                            await dedicatedParameterListCopyPasteManager.ImportParametersFromFileAsync(this, LocalizedTexts.DataPageViewModelParametersText).ConfigureAwait(false);
+                        }
                     }
-
-                    this.EnableIssueReporting(issueReportingTokens);
+                    finally
+                    {
+                        this.EnableIssueReporting(issueReportingTokens);
+                    }
                 }),
                 () => this.IsReadyForMergeParametersList()
             );
