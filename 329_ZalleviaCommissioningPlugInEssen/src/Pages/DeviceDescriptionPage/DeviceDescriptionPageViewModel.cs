@@ -195,6 +195,7 @@ public abstract class DeviceDescriptionPageViewModel : DataPageViewModelBase, IN
         {
             // Replacing the list disposes the old view models, so callers must not keep references
             // to them.
+            SelectedDataModelViewModel = null;
             if (_dataModelViewModels is not null)
             {
                 foreach (var dataModelViewModel in _dataModelViewModels)
@@ -216,8 +217,8 @@ public abstract class DeviceDescriptionPageViewModel : DataPageViewModelBase, IN
                     }
                 }
             }
-            // Selection always resets to the first item, or null for an empty or null list, which
-            // suspends the previous selection.
+            // Selection always resets to the first item, or null for an empty or null list; the
+            // previous selection was suspended above, before its disposal.
             SelectedDataModelViewModel = value?.FirstOrDefault();
         }
     }
@@ -297,6 +298,7 @@ public abstract class DeviceDescriptionPageViewModel : DataPageViewModelBase, IN
     /// <inheritdoc/>
     protected override void DisposeManaged()
     {
+        DataModelViewModels = null;
     }
 
     /// <inheritdoc/>
