@@ -101,14 +101,17 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.D
 
         private void HandleDisablableItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            if (e.OldItems?.Cast<(string,IDisablable)>() is {} oldItems)
+            // A Reset (from Clear) carries no old items, so every current view model is torn down.
+            if ((e.Action == NotifyCollectionChangedAction.Reset
+                     ? DisablableStateControlViewModels.Select(x => (IDisablable)x.DisablableItem).ToList()
+                     : e.OldItems?.Cast<(string,IDisablable)>().Select(x => x.Item2)) is {} oldItems)
             {
 
                 foreach (var oldItem in oldItems)
                 {
                     // View models are matched by item reference, so the display name plays no part
                     // in finding the one to remove.
-                    if (DisablableStateControlViewModels?.FirstOrDefault(x => x.DisablableItem == oldItem.Item2) is {} disablableManagerControlViewModel)
+                    if (DisablableStateControlViewModels?.FirstOrDefault(x => x.DisablableItem == oldItem) is {} disablableManagerControlViewModel)
                     {
                         // A view model is suspended before being disposed unless it is already
                         // suspended.
