@@ -191,15 +191,22 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.I
             // regular expression on DisplayText.
             if (!string.IsNullOrWhiteSpace(SearchText))
             {
-                if (!Regex.IsMatch(item.DisplayText, SearchText))
+                try
                 {
-                    return false;
+                    if (!Regex.IsMatch(item.DisplayText, SearchText))
+                    {
+                        return false;
+                    }
+                }
+                catch (ArgumentException)
+                {
+                    // A pattern that does not parse does not filter.
                 }
             }
 
             if (FilterStartTimeTicks != null)
             {
-                if (item.Start >= FilterStartTimeTicks)
+                if (item.Start < FilterStartTimeTicks)
                 {
                     return false;
                 }
@@ -207,7 +214,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.I
 
             if (FilterEndTimeTicks != null)
             {
-                if (item.End <= FilterEndTimeTicks)
+                if (item.End > FilterEndTimeTicks)
                 {
                     return false;
                 }
