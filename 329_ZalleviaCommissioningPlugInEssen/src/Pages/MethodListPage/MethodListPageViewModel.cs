@@ -39,6 +39,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.M
 	{
 		private ObservableCollection<TransientMethodParameterWrapper> _lastResponse;
 		private Task _loadingTask;
+		private readonly System.Threading.SemaphoreSlim _loadingLock = new System.Threading.SemaphoreSlim(1, 1);
 		private ListCollectionView _methodItems;
 		private string _searchText;
 		private bool _showHeaders;
@@ -185,7 +186,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.M
             // CanExecute depends on IsOnline, so every Execute command is re-queried when the
             // online state flips. Results from the previous state are cleared.
             MethodItems?.SourceCollection?.Cast<MethodWrapper>().ToList().ForEach(x => x?.ExecuteRelayCommand?.InvalidateCanExecuteAsync()?.WaitEx());
-            LastResponse = null;
+            DisposeLastResponse();
             TextualInformation = null;
         }
 
@@ -218,8 +219,12 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.M
 		{
 			// Any running load is stopped and awaited first, so only one load task fills
 			// MethodItems at a time.
-			await StopLoadingTask();
-			_loadingTask = Task.Run(() =>
+			await _loadingLock.WaitAsync();
+			Task loadingTask;
+			try
+			{
+				await StopLoadingTask();
+				_loadingTask = Task.Run(() =>
 			{
 				IEnumerable<IDataModel> localDataModels = DataModels?.Invoke();
 				List<(IDataModel dataModel, IMethodDefinition methodDefinition)> dataModelMethodInformation =
@@ -259,7 +264,15 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.M
 				{
 					if (_stopLoadingTask)
 					{
-						break;
+						foreach (MethodWrapper createdWrapper in methodWrappers)
+						{
+							foreach (TransientMethodParameterWrapper parameterWrapper in createdWrapper.Parameters)
+							{
+								parameterWrapper.Dispose();
+							}
+							createdWrapper.Dispose();
+						}
+						return;
 					}
 
 					MethodWrapper methodWrapper = new MethodWrapper(methodAndData.Item1, methodAndData.Item2,
@@ -276,9 +289,15 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.M
 				// Derived pages extend LoadingFinished. The base implementation configures the id
 				// filter from the loaded wrappers.
 				LoadingFinished(methodWrappers);
-			});
+				});
+				loadingTask = _loadingTask;
+			}
+			finally
+			{
+				_loadingLock.Release();
+			}
 
-			await _loadingTask;
+			await loadingTask;
 		}
 
 		/// <summary>
@@ -368,10 +387,10 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.M
 				List<IMethodParameterDefinition> returnValues = methodWrapper.MethodDefinition.ReturnValues.ToList();
 				List<object> outputs = answer.outputs?.ToList();
 				TextualInformation = string.Format(LocalizedTexts.MethodListViewModelReturnCodeText, answer.returnCode);
-				// This counts the return values that are arrays, either bound or fixed-size. If
-				// there are fewer outputs than that, not even one output per array is available,
-				// so only the mismatch text is shown and LastResponse stays empty.
-				int amountReturnValues = returnValues.Count(x => x.GetArrayBindingDataName() != null || x.GetArraySize() != null); // Variable Anzahl von Werten der OutputParameter (z.B. Formatted Current Task Error)
+				// This counts the minimum number of outputs: one per scalar and size per fixed-size
+				// array. If there are fewer outputs than that, only the mismatch text is shown and
+				// LastResponse stays empty.
+				int amountReturnValues = returnValues.Sum(x => x.GetArraySize() is uint arraySize ? (int)arraySize : (x.GetArrayBindingDataName() != null ? 0 : 1)); // Variable Anzahl von Werten der OutputParameter (z.B. Formatted Current Task Error)
 
 				if (outputs != null && amountReturnValues > outputs.Count)
 				{
@@ -384,8 +403,10 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.M
 					// definition can consume several outputs, so i can run ahead of j.
 					int i = 0;
 					IUnitConverter unitConverter = methodWrapper.DataModel.CreateUnitConverter();
+					List<int> outputPositions = new List<int>();
 					for (int j = 0; j < methodWrapper.MethodDefinition.ReturnValues.Count(); j++)
 					{
+						outputPositions.Add(i);
 						// A fixed-size array consumes exactly size consecutive outputs. With size
 						// 3 and i at 1, outputs 1 to 3 become three entries and i ends at 4.
 						if (returnValues[j]?.GetArraySize() is uint size)
@@ -404,8 +425,8 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.M
 						{
 							// For an array bound to another return value, this walks back from the
 							// current definition to the one whose name matches the binding. Its
-							// output value, read at that definition's index k, is parsed as the
-							// element count. For example, with return values [Count, Items bound
+							// output value, read where that definition's outputs start, is parsed as
+							// the element count. For example, with return values [Count, Items bound
 							// to Count] and outputs [2, a, b], two Items entries are created from
 							// a and b.
 							for (int k = returnValues.ToList().IndexOf(returnValues[j]); k >= 0; k--)
@@ -414,7 +435,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.M
 								{
 									// The count is parsed from the output's invariant-culture
 									// string. A non-numeric output throws a FormatException here.
-									for (int l = 0; l < int.Parse(outputs[k].ToString(), NumberFormatInfo.InvariantInfo); l++)
+									for (int l = 0; l < int.Parse(outputs[outputPositions[k]].ToString(), NumberFormatInfo.InvariantInfo); l++)
 									{
                                         TransientMethodParameterWrapper tmp = new TransientMethodParameterWrapper(TransientMethodParameterFactory.Create(
                                             methodWrapper.DataModel.DataModelId, methodWrapper.ComponentAddress, returnValues[j], unitConverter,
