@@ -588,6 +588,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages
         {
             _viewModel?.SetHasPageError(ErrorKeys?.Any() == true);
             _viewModel?.SetHasPageWarning(WarningKeys?.Any() == true);
+            _viewModel?.SetHasPageActiveValueIsDifferent(ActiveValueIsDifferentKeys?.Any() == true);
         }
 
         /// <summary>
