@@ -420,10 +420,10 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages
                     errors.AddRange(page.ErrorKeys.Where(x => dataModelIds?.Any(y => x?.StartsWith(y) ?? false) ?? true));
 
                 if (page?.WarningKeys is not null)
-                    warnings.AddRange(page.WarningKeys);
+                    warnings.AddRange(page.WarningKeys.Where(x => dataModelIds?.Any(y => x?.StartsWith(y) ?? false) ?? true));
 
                 if (page?.ActiveValueIsDifferentKeys is not null)
-                    activeValueIsDifferent.AddRange(page.ActiveValueIsDifferentKeys);
+                    activeValueIsDifferent.AddRange(page.ActiveValueIsDifferentKeys.Where(x => dataModelIds?.Any(y => x?.StartsWith(y) ?? false) ?? true));
             }
 
             // Get issues for the all parameters page
@@ -826,6 +826,8 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages
         protected override void DisposeManaged()
         {
             base.DisposeManaged();
+
+            Messenger = null!;
 
             lock (_pageListLock)
             {
