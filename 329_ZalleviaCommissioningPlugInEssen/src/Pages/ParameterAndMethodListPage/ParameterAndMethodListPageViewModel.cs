@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Data;
 using System.Windows.Input;
@@ -52,6 +53,10 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.P
         private bool _isFilterOpen;
 
         private Task _loadingTask;
+
+        private readonly SemaphoreSlim _loadingLock = new(1, 1);
+
+        private IEnumerable _loadedWrappers;
 
         private NameFilterViewModel _nameFilterViewModel;
 
@@ -452,8 +457,17 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.P
         {
             // Must come before a new task is stored in _loadingTask, because StopLoadingTask waits
             // on that field and clears it afterwards.
-            await StopLoadingTask().ConfigureAwait(false);
-            await SetIsLoadingAsync(ListKey).ConfigureAwait(false);
+            await _loadingLock.WaitAsync().ConfigureAwait(false);
+            try
+            {
+                await StopLoadingTask().ConfigureAwait(false);
+                await SetIsLoadingAsync(ListKey).ConfigureAwait(false);
+            }
+            catch
+            {
+                _loadingLock.Release();
+                throw;
+            }
 
             _loadingTask = Task.Run(() =>
             {
@@ -511,6 +525,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.P
                         parameterAndMethodWrappers.AddRange(methodWrappers);
                     }
 
+                    _loadedWrappers = parameterAndMethodWrappers;
                     var view = new ListCollectionView(parameterAndMethodWrappers);
                     // The view is created on the worker thread but assigned through the
                     // dispatcher, because the setter raises PropertyChanged and reconfigures the
@@ -536,8 +551,10 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.P
                 // ends without waiting for it.
                 _ = Task.Run(async () => { await ResetIsLoadingAsync(ListKey, 150); });
             });
+            var loadingTask = _loadingTask;
+            _loadingLock.Release();
 
-            await _loadingTask.ConfigureAwait(false);
+            await loadingTask.ConfigureAwait(false);
         }
 
         /// <summary>
@@ -646,10 +663,12 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.P
         /// </summary>
         private void DisposeParameterItems()
         {
-            // The items are captured before the view is cleared on the dispatcher, since that
-            // clear may run later and would otherwise leave nothing to dispose. Every item in the
-            // source collection is expected to implement IDisposable.
-            var list = ParameterAndMethodItems?.SourceCollection?.Cast<IDisposable>().ToList();
+            // The items of the last built list (or of the view) are captured before the view is
+            // cleared on the dispatcher, since that clear may run later and would otherwise leave
+            // nothing to dispose. Every item in the source collection is expected to implement
+            // IDisposable.
+            var list = (_loadedWrappers ?? ParameterAndMethodItems?.SourceCollection)?.Cast<IDisposable>().ToList();
+            _loadedWrappers = null;
             ApplicationDispatcher.Current?.InvokeAsync(() =>
             {
                 var view = default(ListCollectionView);
