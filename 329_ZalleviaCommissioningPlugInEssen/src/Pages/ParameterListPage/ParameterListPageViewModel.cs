@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Data;
 using System.Windows.Input;
@@ -46,6 +47,8 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.P
         private IdFilterViewModel _idFilterViewModel;
         private bool _isFilterOpen;
         private Task _loadingTask;
+        private readonly SemaphoreSlim _loadingLock = new SemaphoreSlim(1, 1);
+        private ObservableCollection<ParameterWrapper> _loadedWrappers;
         private NameFilterViewModel _nameFilterViewModel;
         private ParameterAdornerFilterViewModel _parameterAdornerFilterViewModel;
         private ListCollectionView _parameterItems;
@@ -476,13 +479,29 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.P
             {
                 // Suspend blocks until the running load has stopped, so the wrappers are disposed
                 // only after nothing is still adding to them.
-                var task = StopLoadingTask();
+                var task = Task.Run(StopLoadingTask);
                 task.Wait();
                 DisposeParameterItems();
             }
         }
 
         private async Task LoadingAsync()
+        {
+            Task loadingTask;
+            await _loadingLock.WaitAsync();
+            try
+            {
+                loadingTask = await StartLoadingAsync();
+            }
+            finally
+            {
+                _loadingLock.Release();
+            }
+
+            await loadingTask;
+        }
+
+        private async Task<Task> StartLoadingAsync()
         {
             // Cancels any earlier load first and waits for it, so two loads never fill and dispose
             // the list at the same time; each role change, data model change or resume starts a
@@ -492,7 +511,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.P
 
             // The task is stored before it runs so that StopLoadingTask can await it; the stop
             // flag is polled inside, so cancelling ends the load and never aborts it mid-step.
-            _loadingTask = Task.Run(() =>
+            var loadingTask = _loadingTask = Task.Run(() =>
             {
                 var dataModels = DataModels?.Invoke()?.ToList();
 
@@ -536,6 +555,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.P
                     // Registration uses the same key that DisposeParameterItems deregisters with,
                     // so the manager never keeps wrappers after the list is cleared.
                     ParameterWrapperManager?.Invoke()?.RegisterParameterWrappers(this, ListKey, wrappers);
+                    _loadedWrappers = wrappers;
 
                     var view = new ListCollectionView(wrappers);
 
@@ -560,7 +580,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.P
                 _ = Task.Run(async () => await ResetIsLoadingAsync(ListKey, 150u));
             });
 
-            await _loadingTask;
+            return loadingTask;
         }
 
         /// <summary>
@@ -577,23 +597,23 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.P
         /// </summary>
         private async Task StopLoadingTask()
         {
-            if (_loadingTask != null)
+            var loadingTask = _loadingTask;
+            if (loadingTask != null)
             {
                 _stopLoadingTask = true;
-                await _loadingTask;
+                await loadingTask;
                 _stopLoadingTask = false;
-                // This resets the literal text "ListKey", not the ListKey constant "LIST" that
-                // SetIsLoadingAsync uses.
-                await ResetIsLoadingAsync("ListKey");
-                _loadingTask = null;
+                // This resets the ListKey constant that SetIsLoadingAsync uses.
+                await ResetIsLoadingAsync(ListKey);
+                Interlocked.CompareExchange(ref _loadingTask, null, loadingTask);
             }
         }
 
         private void DisposeParameterItems()
         {
-            // The wrappers are copied before ParameterItems is cleared, because clearing is queued
-            // to the UI thread and could happen before they are read.
-            var items = ParameterItems?.SourceCollection?.Cast<ParameterWrapper>().ToList();
+            // The wrappers of the last load are taken before ParameterItems is cleared, because
+            // assigning and clearing are queued to the UI thread and may not have run yet.
+            var items = Interlocked.Exchange(ref _loadedWrappers, null)?.ToList() ?? ParameterItems?.SourceCollection?.Cast<ParameterWrapper>().ToList();
 
             _ = ApplicationDispatcher.Current?.InvokeAsync(() =>
             {
