@@ -25,7 +25,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.Base.Controls.Ribbon
         public static readonly DependencyProperty ToolBarControlStatusProperty = DependencyProperty.Register(nameof(ToolBarControlStatus),
             typeof(ToolBarControlStatusEnum),
             typeof(RibbonToolBarButton),
-            new PropertyMetadata(null));
+            new PropertyMetadata(default(ToolBarControlStatusEnum)));
 
         public static readonly DependencyProperty ToolBarControlStatusToolTipProperty =
             DependencyProperty.Register(nameof(ToolBarControlStatusToolTip), typeof(string), typeof(RibbonToolBarButton), new PropertyMetadata(string.Empty));
