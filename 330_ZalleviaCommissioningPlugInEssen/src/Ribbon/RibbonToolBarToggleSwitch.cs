@@ -22,7 +22,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.Base.Controls.Ribbon
         public static readonly DependencyProperty ToolBarControlStatusProperty = DependencyProperty.Register(nameof(ToolBarControlStatus),
             typeof(ToolBarControlStatusEnum),
             typeof(RibbonToolBarToggleSwitch),
-            new PropertyMetadata(null));
+            new PropertyMetadata(default(ToolBarControlStatusEnum)));
 
         public ToolBarControlStatusEnum ToolBarControlStatus
         {
