@@ -10,7 +10,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.Base.Controls.Ribbon
         public static readonly DependencyProperty ToolBarControlStatusProperty = DependencyProperty.Register(nameof(ToolBarControlStatus),
             typeof(ToolBarControlStatusEnum),
             typeof(ToolBarElementInfoControl),
-            new PropertyMetadata(null));
+            new PropertyMetadata(default(ToolBarControlStatusEnum)));
 
         /// <summary>
         /// Nullable so a template can tell "no count" apart from a count of zero.
