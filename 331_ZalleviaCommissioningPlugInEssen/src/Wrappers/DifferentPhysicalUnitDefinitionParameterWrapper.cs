@@ -38,7 +38,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Wrappers
             // conversion between the two exists.
             if (!Equals(physicalUnitDefinition.PhysicalQuantityDefinition, Parameter?.PhysicalQuantityDefinition))
             {
-                throw new ArgumentNullException("physicalUnitDefinition depends to wrong PhysicalQuantityDefinition");
+                throw new ArgumentException("physicalUnitDefinition depends to wrong PhysicalQuantityDefinition", nameof(physicalUnitDefinition));
             }
             // The shadow copy carries the same definition and converter but the new unit, so its
             // value is the original expressed in that unit.
