@@ -128,7 +128,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Wrappers
 			if (typeof(TTarget) == typeof(string))
 			{
 				return (TTarget)(object)GetEnumEntryFromIntegerNumberValueParameter(Parameter?.ObjectValue)
-					.ToString();
+					?.ToString();
 			}
 
 			return base.GetAs<TTarget>();
@@ -144,7 +144,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Wrappers
 			if (typeof(TTarget) == typeof(string))
 			{
 				return (TTarget)(object)GetEnumEntryFromIntegerNumberValueParameter(Parameter?.ObjectValue)
-					.ToString();
+					?.ToString();
 			}
 
 			return base.GetAs<TTarget>(targetDefinition);
@@ -160,7 +160,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Wrappers
 			if (typeof(TTarget) == typeof(string))
 			{
 				return (TTarget)(object)GetEnumEntryFromIntegerNumberValueParameter(Parameter?.ObjectValue)
-					.ToString();
+					?.ToString();
 			}
 
 			return base.GetAsWithOffset<TTarget>();
@@ -176,7 +176,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Wrappers
 			if (typeof(TTarget) == typeof(string))
 			{
 				return (TTarget)(object)GetEnumEntryFromIntegerNumberValueParameter(Parameter?.ObjectValue)
-					.ToString();
+					?.ToString();
 			}
 
 			return base.GetAsWithOffset<TTarget>(targetDefinition);
