@@ -135,9 +135,8 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Wrappers
 
             if (typeof(TTarget) == typeof(string))
             {
-                // Throws when the current number has no matching entry, because ToString is called
-                // on a null result.
-                return (TTarget)(object)GetEnumEntryFromIntegerNumberValueParameter(Container?.ObjectValue).ToString();
+                // Reads as null when the current number has no matching entry.
+                return (TTarget)(object)GetEnumEntryFromIntegerNumberValueParameter(Container?.ObjectValue)?.ToString();
             }
 
             return base.GetAs<TTarget>();
@@ -153,7 +152,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Wrappers
 
             if (typeof(TTarget) == typeof(string))
             {
-                return (TTarget)(object)GetEnumEntryFromIntegerNumberValueParameter(Container?.ObjectValue).ToString();
+                return (TTarget)(object)GetEnumEntryFromIntegerNumberValueParameter(Container?.ObjectValue)?.ToString();
             }
 
             return base.GetAs<TTarget>(targetDefinition);
@@ -169,7 +168,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Wrappers
 
             if (typeof(TTarget) == typeof(string))
             {
-                return (TTarget)(object)GetEnumEntryFromIntegerNumberValueParameter(Container?.ObjectValue).ToString();
+                return (TTarget)(object)GetEnumEntryFromIntegerNumberValueParameter(Container?.ObjectValue)?.ToString();
             }
 
             return base.GetAsWithOffset<TTarget>();
@@ -185,7 +184,7 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Wrappers
 
             if (typeof(TTarget) == typeof(string))
             {
-                return (TTarget)(object)GetEnumEntryFromIntegerNumberValueParameter(Container?.ObjectValue).ToString();
+                return (TTarget)(object)GetEnumEntryFromIntegerNumberValueParameter(Container?.ObjectValue)?.ToString();
             }
 
             return base.GetAsWithOffset<TTarget>(targetDefinition);
