@@ -27,7 +27,7 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes
         public Encoding Encoding { get; }
 
         /// <inheritdoc/>
-        public bool Equals(IPropertyDefinitionAttribute other) => Equals((other as StringEncodingDefinitionAttribute)?.Encoding, Encoding);
+        public bool Equals(IPropertyDefinitionAttribute other) => other is StringEncodingDefinitionAttribute attribute && Equals(attribute.Encoding, Encoding);
 
         /// <inheritdoc/>
         public override bool Equals(object obj) => Equals(obj as IPropertyDefinitionAttribute);
