@@ -32,9 +32,9 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.AdditionalAttributes
         {
             var builder = new StringBuilder();
             builder.AppendLine($"{nameof(ValidPhysicalUnitDefinitionsAttribute)}");
-            // This enumerates without a null check, so ToString throws when the attribute was
+            // A null list is treated as empty, so only the name is written when the attribute was
             // built from null.
-            foreach (var physicalUnitDefinition in ValidPhysicalUnitDefinitions)
+            foreach (var physicalUnitDefinition in ValidPhysicalUnitDefinitions ?? new IPhysicalUnitDefinition[0])
             {
                 builder.AppendLine($"{physicalUnitDefinition}");
             }
