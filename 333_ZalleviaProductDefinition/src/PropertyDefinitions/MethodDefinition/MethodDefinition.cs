@@ -85,7 +85,7 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.MethodDefinition
                 return true;
             }
 
-            return Arguments is { } && Arguments.Any(argument => exp.IsMatch(argument.Name.Value));
+            return Arguments is { } && Arguments.Any(argument => argument.Name.Value != null && exp.IsMatch(argument.Name.Value));
         }
 
         #region IEquatable
