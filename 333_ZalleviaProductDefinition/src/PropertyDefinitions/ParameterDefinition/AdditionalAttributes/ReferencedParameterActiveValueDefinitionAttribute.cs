@@ -19,7 +19,7 @@ public sealed class ReferencedParameterActiveValueDefinitionAttribute : IPropert
         var ret = new StringBuilder();
 
         ret.AppendLine(nameof(ReferencedParameterActiveValueDefinitionAttribute));
-        ret.AppendLine($"{nameof(ActiveValueParameterAddresses)} : {ActiveValueParameterAddresses}");
+        ret.AppendLine($"{nameof(ActiveValueParameterAddresses)} : {string.Join(", ", ActiveValueParameterAddresses)}");
 
         return ret.ToString();
     }
