@@ -37,9 +37,9 @@ namespace Zallevia.ProductDefinition.PropertyDefinitions.ReInitGroupDefinition
         }
 
         /// <summary>
-        /// Combines Name with Id, while Equals compares Name alone.
+        /// Uses Name alone, as Equals does.
         /// </summary>
         public override int GetHashCode()
-            => HashCode.Combine(Name, Id);
+            => HashCode.Combine(Name);
     }
 }
