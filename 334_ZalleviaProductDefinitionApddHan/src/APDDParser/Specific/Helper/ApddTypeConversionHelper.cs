@@ -19,8 +19,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.Helper
         /// <param name="basicApDataTypeName">Case-insensitive basic APDD data type name.</param>
         internal static Type? GetDotNetType(string basicApDataTypeName)
         {
-            // ToUpper uses the current culture, and a null name throws before any case is checked.
-            switch (basicApDataTypeName.ToUpper())
+            // ToUpperInvariant ignores the current culture, and a null name throws before any case is checked.
+            switch (basicApDataTypeName.ToUpperInvariant())
             {
                 // UNDEFINED maps to object so such values can still be held without a specific
                 // storage type.
