@@ -191,9 +191,9 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V13
             if (webInterface == null)
                 return null;
 
-            // A missing file or site list stays null rather than empty. The web server is always
-            // passed to its mapper, even when it is null.
-            return new Generic.WebInterface(webInterface.WebFiles?.Select(createGenericWebFile).ToList(), createGenericWebServer(webInterface.WebServer), webInterface.WebSites?.Select(createGenericWebSite).ToList());
+            // A missing file or site list stays null rather than empty. A missing web server also
+            // stays null.
+            return new Generic.WebInterface(webInterface.WebFiles?.Select(createGenericWebFile).ToList(), webInterface.WebServer == null ? null : createGenericWebServer(webInterface.WebServer), webInterface.WebSites?.Select(createGenericWebSite).ToList());
         }
 
         internal static Generic.DiagnosisArgument CreateGenericDiagnosisArgument(DiagnosisArgument diagnosisArgument)
@@ -212,9 +212,9 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V13
 
         internal static IEnumerable<Generic.Diagnosis> CreateGenericDiagnoses(Diagnoses diagnoses, Func<Diagnosis, Generic.Diagnosis> createGenericDiagnosis)
         {
-            // Returns null when the file has no diagnosis list. The projection is lazy and is
-            // materialised by the caller.
-            return diagnoses.DiagnosisList?.Select(createGenericDiagnosis);
+            // Returns an empty sequence when the file has no diagnosis list. The projection is
+            // lazy and is materialised by the caller.
+            return diagnoses.DiagnosisList?.Select(createGenericDiagnosis) ?? Enumerable.Empty<Generic.Diagnosis>();
         }
 
         /// <summary>
@@ -398,12 +398,11 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V13
 
         /// <summary>
         /// Nested complex types recurse into this same method, so any nesting depth is converted
-        /// with the same size-description mapper. The size description is always handed to its
-        /// mapper, even when it is null.
+        /// with the same size-description mapper. A missing size description stays null.
         /// </summary>
         internal static Generic.MethodParameter CreateGenericMethodParameter(MethodParameter methodParameter, Func<SizeDescription, Generic.SizeDescription> createGenericSizeDescription)
         {
-            return new Generic.MethodParameter(methodParameter.ComplexDataTypeDescription?.Select(parameter => CreateGenericMethodParameter(parameter, createGenericSizeDescription)).ToList(), methodParameter.DataType, methodParameter.Description, methodParameter.Index, methodParameter.Name, methodParameter.PhysicalQuantityId, createGenericSizeDescription(methodParameter.SizeDescription));
+            return new Generic.MethodParameter(methodParameter.ComplexDataTypeDescription?.Select(parameter => CreateGenericMethodParameter(parameter, createGenericSizeDescription)).ToList(), methodParameter.DataType, methodParameter.Description, methodParameter.Index, methodParameter.Name, methodParameter.PhysicalQuantityId, methodParameter.SizeDescription == null ? null : createGenericSizeDescription(methodParameter.SizeDescription));
         }
 
         internal static Generic.RequiredServiceDescription CreateGenericRequiredServiceDescription(RequiredServiceDescription requiredServiceDescription, Func<ProvidingDevice, Generic.ProvidingDevice> createGenericProvidingDevice, Func<ServiceInstantiation, Generic.ServiceInstantiation> createGenericServiceInstantiation)
