@@ -297,7 +297,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V14
 
         /// <summary>
         /// The web interface is optional as a whole; inside it, missing file or site lists stay
-        /// null rather than becoming empty lists.
+        /// null rather than becoming empty lists, and a missing web server stays null.
         /// </summary>
         internal static Generic.WebInterface CreateGenericWebInterface(WebInterface webInterface, Func<WebFile, Generic.WebFile> createGenericWebFile, Func<WebSite, Generic.WebSite> createGenericWebSite, Func<WebServer, Generic.WebServer> createGenericWebServer)
         {
@@ -308,7 +308,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V14
 
             return new Generic.WebInterface(
                 webInterface.WebFiles?.Select(createGenericWebFile).ToList(),
-                createGenericWebServer(webInterface.WebServer),
+                webInterface.WebServer == null ? null : createGenericWebServer(webInterface.WebServer),
                 webInterface.WebSites?.Select(createGenericWebSite).ToList());
         }
 
@@ -420,8 +420,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V14
         }
 
         /// <summary>
-        /// Returns null when there are no fieldbus ports; the caller calls ToList on the result
-        /// unconditionally.
+        /// Returns null when there are no fieldbus ports; the caller passes that null on.
         /// </summary>
         internal static IEnumerable<Generic.APDDFieldbusPort> CreateGenericAPDDFieldbusPort(
             IEnumerable<FieldbusPort> fieldbusPorts,
@@ -450,11 +449,11 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V14
             Dictionary<ApPort, Generic.APDDPort> apddPortsDict = apPorts.PortList?.ToDictionary(x => x, createGenericAPDDPort);
             // Runs after the dictionary is built because the lookup lambda reads it. If PortList
             // is null the dictionary is null and any fieldbus port lookup throws; if FieldbusList
-            // is null the helper returns null and ToList throws.
+            // is null the helper returns null and the fieldbus ports stay null.
             var fieldbusPorts = CreateGenericAPDDFieldbusPort(
                     apPorts.FieldbusList,
                     apPort => apddPortsDict[apPort])
-                .ToList();
+                ?.ToList();
             // Null when the file has no port list, so the generic model receives null rather than
             // an empty list.
             var ports = apddPortsDict?.Values.ToList();
@@ -605,6 +604,10 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V14
 
         internal static Generic.SizeDescription CreateGenericSizeDescription(SizeDescription sizeDescription)
         {
+            if (sizeDescription == null)
+            {
+                return null;
+            }
             return new Generic.SizeDescription(sizeDescription.ByteSize, sizeDescription.DescribingMethodParameter, sizeDescription.ElementCount);
         }
 
