@@ -273,13 +273,12 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V15
         internal static Generic.WebInterface CreateGenericWebInterface(WebInterface webInterface,
             Func<WebFile, Generic.WebFile> createGenericWebFile, Func<WebSite, Generic.WebSite> createGenericWebSite, Func<WebServer, Generic.WebServer> createGenericWebServer)
         {
-            // WebFiles and WebSites each stay null when absent. A WebServer is still passed to the
-            // mapper in that case.
+            // WebFiles, WebSites and WebServer each stay null when absent.
             return webInterface == null
                 ? null
                 : new Generic.WebInterface(
                     webInterface.WebFiles?.Select(createGenericWebFile).ToList(),
-                    createGenericWebServer(webInterface.WebServer),
+                    webInterface.WebServer == null ? null : createGenericWebServer(webInterface.WebServer),
                     webInterface.WebSites?.Select(createGenericWebSite).ToList());
         }
 
@@ -373,7 +372,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V15
             // The fieldbus ports reuse the Generic.APDDPort objects already built for PortList, so
             // both lists in the result share instances rather than holding copies.
             var fieldbusPorts = CreateGenericAPDDFieldbusPort(
-                apPorts.FieldbusList, apPort => apddPortsDict[apPort]).ToList();
+                apPorts.FieldbusList, apPort => apddPortsDict[apPort])?.ToList();
 
             // Dictionary value order is not guaranteed by the type, so the order of this list is
             // not documented to follow PortList.
@@ -518,7 +517,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V15
 
             return new Generic.MethodParameter(complexDataTypeDescription, methodParameter.DataType,
                 methodParameter.Description, methodParameter.Index, methodParameter.Name,
-                methodParameter.PhysicalQuantityId, createGenericSizeDescription(methodParameter.SizeDescription));
+                methodParameter.PhysicalQuantityId, methodParameter.SizeDescription == null ? null : createGenericSizeDescription(methodParameter.SizeDescription));
         }
 
         internal static Generic.RequiredServiceDescription CreateGenericRequiredServiceDescription(
