@@ -483,8 +483,8 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V16
             Func<WebSite, Generic.WebSite> createGenericWebSite,
             Func<WebServer, Generic.WebServer> createGenericWebServer)
         {
-            // The whole web interface is optional. Inside it, WebFiles and WebSites may each be
-            // missing and then stay null, not empty.
+            // The whole web interface is optional. Inside it, WebFiles, WebSites and WebServer may
+            // each be missing and then stay null, not empty.
             if (webInterface == null)
             {
                 return null;
@@ -492,7 +492,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V16
 
             return new Generic.WebInterface(
                 webFiles: webInterface.WebFiles?.Select(createGenericWebFile).ToList(),
-                webServer: createGenericWebServer(webInterface.WebServer),
+                webServer: webInterface.WebServer == null ? null : createGenericWebServer(webInterface.WebServer),
                 webSites: webInterface.WebSites?.Select(createGenericWebSite).ToList());
         }
 
@@ -1020,8 +1020,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V16
             Func<SizeDescription, Generic.SizeDescription> createGenericSizeDescription)
         {
             // Complex data types recurse with the same size mapper, so nesting depth follows the
-            // document. SizeDescription is mapped without a null check and must be present on
-            // every method parameter, including nested ones.
+            // document. A missing SizeDescription stays null.
             return new Generic.MethodParameter(
                 complexDataTypeDescription: methodParameter.ComplexDataTypeDescription
                     ?.Select(parameter => CreateGenericMethodParameter(parameter, createGenericSizeDescription)).ToList(),
@@ -1030,7 +1029,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDParser.Specific.V16
                 index: methodParameter.Index,
                 name: methodParameter.Name,
                 physicalQuantityId: methodParameter.PhysicalQuantityId,
-                sizeDescription: createGenericSizeDescription(methodParameter.SizeDescription)
+                sizeDescription: methodParameter.SizeDescription == null ? null : createGenericSizeDescription(methodParameter.SizeDescription)
             );
         }
 
