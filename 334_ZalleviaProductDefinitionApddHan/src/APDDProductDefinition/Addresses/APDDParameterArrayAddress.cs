@@ -40,7 +40,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresse
             }
 
             // Only another APDDParameterArrayAddress is compared by value. Any other address type
-            // yields 0, so it ranks as equal here even though Equals returns false for it.
+            // yields null, so the ordering is left to the base comparison.
             if (obj.GetType() == typeof(APDDParameterArrayAddress))
             {
                 APDDParameterArrayAddress apddAddress = (APDDParameterArrayAddress)obj;
@@ -66,9 +66,10 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Addresse
                     return 1;
                 }
 
+                return 0;
             }
 
-            return 0;
+            return null;
         }
 
         ///<inheritdoc />
