@@ -189,7 +189,12 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInt
     {
       var result = new List<VarTranslationItem>();
       // Each '-' starts a new remedy step, so a hyphen inside a step's text also splits it. A null
-      // remedy cell throws here.
+      // remedy cell yields no items.
+      if (input == null)
+      {
+        return result;
+      }
+
       var splitResult = input.Split('-');
       foreach (var text in splitResult)
       {
@@ -210,7 +215,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.DiagnosisInformationJsonInt
     private string GetValueFromRow(ColumnTypes columnType, JsonTableRow item)
     {
       var letterAccessor = GetLetterAccessor(columnType);
-      // A column with no matching header gives null, which the remedy parse cannot accept.
+      // A column with no matching header gives null, for which the remedy parse yields no items.
       return item.Columns.FirstOrDefault(x => Equals(x.Header, letterAccessor))?.Value;
     }
 
