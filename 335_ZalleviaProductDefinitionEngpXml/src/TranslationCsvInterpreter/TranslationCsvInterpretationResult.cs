@@ -234,26 +234,24 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter
                 var importerMethodTranslationItems = _importer?.MethodTranslations;
                 if (importerMethodTranslationItems != null)
                 {
-                    // Method parents are split by letter, not by '.'. Any identifier holding an
-                    // 'I' or 'O' in any case counts as an input or output child, and all others
-                    // count as methods.
-                    var list = importerMethodTranslationItems.Where(x => !(x.Identifier.ToUpper().Contains("I")) && !(x.Identifier.ToUpper().Contains("O")));
-                    // IndexOf('.') returns -1 for a child identifier without a dot, so
-                    // Substring(0, -1) throws ArgumentOutOfRangeException. Every identifier
-                    // containing 'I' or 'O' must therefore also contain a '.'.
-                    var listbaseMethodTranslations = importerMethodTranslationItems.Where(x => x.Identifier.ToUpper().Contains("I") || x.Identifier.ToUpper().Contains("O")).ToLookup(x => x.Identifier.Substring(0, x.Identifier.IndexOf('.')));
+                    // Method parents are the dot-free rows, and dotted rows are their children. A
+                    // child whose text after the first '.' holds an 'I' or 'O' in any case counts
+                    // as an input or output.
+                    var list = importerMethodTranslationItems.Where(x => !x.Identifier.Contains('.'));
+                    // Children are keyed by the text before the first '.'.
+                    var listbaseMethodTranslations = importerMethodTranslationItems.Where(x => x.Identifier.Contains('.')).ToLookup(x => x.Identifier.Substring(0, x.Identifier.IndexOf('.')));
                     foreach (var baseMethodTranslation in list)
                     {
                         // A child containing both 'I' and 'O', such as "M.IO1", passes both
                         // filters. It is added to the input list and to the output list.
-                        var baseMethodTranslationItemsIn = listbaseMethodTranslations[baseMethodTranslation.Identifier].Where(x => x.Identifier.ToUpper().Contains("I"));
+                        var baseMethodTranslationItemsIn = listbaseMethodTranslations[baseMethodTranslation.Identifier].Where(x => x.Identifier.Substring(x.Identifier.IndexOf('.') + 1).ToUpper().Contains("I"));
                         var varTranslationItemsIn = new List<VarTranslationItem>();
                         foreach (var baseMethodTranslationItem in baseMethodTranslationItemsIn)
                         {
                             varTranslationItemsIn.Add(new VarTranslationItem(baseMethodTranslationItem.Identifier, baseMethodTranslationItem.ShortText, baseMethodTranslationItem.LongText));
                         }
 
-                        var baseMethodTranslationItemsOut = listbaseMethodTranslations[baseMethodTranslation.Identifier].Where(x => x.Identifier.ToUpper().Contains("O"));
+                        var baseMethodTranslationItemsOut = listbaseMethodTranslations[baseMethodTranslation.Identifier].Where(x => x.Identifier.Substring(x.Identifier.IndexOf('.') + 1).ToUpper().Contains("O"));
                         var varTranslationItemsOut = new List<VarTranslationItem>();
                         foreach (var baseMethodTranslationItem in baseMethodTranslationItemsOut)
                         {
