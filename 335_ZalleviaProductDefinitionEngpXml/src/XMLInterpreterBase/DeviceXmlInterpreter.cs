@@ -147,9 +147,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase
             // Example: part number 123 and name "123_ABC.xml" give "ABC".
             var nocCodeName = dataContainer.Name;
 
-            // Replace removes every occurrence of the part number, not only the leading one.
+            // Only the leading part number is removed.
             if (dataContainer.Name.StartsWith(partNumber.ToString()))
-                nocCodeName = nocCodeName.Replace(partNumber.ToString(), "");
+                nocCodeName = nocCodeName.Substring(partNumber.ToString().Length);
 
             // The extension check ignores case, so ".xml" and ".XML" are both stripped.
             if (nocCodeName.ToUpper().EndsWith(".XML"))
@@ -196,9 +196,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase
 			            for (var i = 0; i < items.Length; i++)
                         {
                             // A quoted comma "','" splits into "'" and "'"; this joins the pair
-                            // again. The check needs a third item after the pair, so a quoted
-                            // comma in last position is not rejoined.
-                            if (items.Length > i + 2 && items[i] == "'" && items[i + 1] == "'")
+                            // again, also when the quoted comma is in last position.
+                            if (items.Length > i + 1 && items[i] == "'" && items[i + 1] == "'")
                             {
                                 itemsFixedTogether.Add("','");
                                 i++;
@@ -253,14 +252,14 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase
                     if (Equals(dataInstanceDefaultValue.FirstOrDefault(), '\'') &&
                         Equals(dataInstanceDefaultValue.LastOrDefault(), '\''))
                     {
-                        // Rejoins "'" and "'" pairs into a quoted comma, with the same third-item
+                        // Rejoins "'" and "'" pairs into a quoted comma, with the same
                         // condition as the array case.
                         var preparedItems = new List<string>();
 
                         // 'fix' string items like "'A,B','B,A'" - where the commas should not split a string item
 						for (var i = 0; i < items.Length; i++)
                         {
-                            if (items.Length > i + 2 && items[i] == "'" && items[i + 1] == "'")
+                            if (items.Length > i + 1 && items[i] == "'" && items[i + 1] == "'")
                             {
                                 preparedItems.Add("','");
                                 i++;
@@ -275,7 +274,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase
                         var finalResultSize = 0;
 
                         // string size -1 due to tailing termination character
-                        while (finalResultSize < stringSize - 1)
+                        while (finalResultSize + 1 < stringSize)
                         {
                             // Reusing the last item lets an initialiser shorter than the string
                             // size pad the result.
@@ -318,8 +317,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase
                             }
                         }
 
-                        // A string size of 0 makes the unsigned bound wrap to uint.MaxValue, so
-                        // only a terminator or an early return ends the loop.
+                        // A string size of 0 or 1 gives an empty literal.
                         return "\"" + finalResultBuilder + "\"";
                     }
                     else
@@ -341,7 +339,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterBase
                     var finalResultSize = 0;
 
                     // string size -1 due to tailing termination character
-                    while (finalResultSize < stringSize - 1)
+                    while (finalResultSize + 1 < stringSize)
                     {
                         // The same item is checked every pass, so "\0" gives an empty literal and
                         // anything longer than one character that is not an escape pair returns
