@@ -43,8 +43,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent.Assoc
             }
 
             var recordSetGroups = new List<RecordSetGroup>();
-            // The indexer throws if a translation result has no entry under "A" plus the
-            // association id, for example "A12".
+            // A translation result without an entry under "A" plus the association id, for
+            // example "A12", gives an empty sequence, so no translation is appended.
             var groupedTranslations = translationCsvInterpreters?.ToLookup(x => x.Language,
                 y => y.AssociationTranslations[$"A{association.Id}"]);
 
@@ -69,16 +69,18 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent.Assoc
                     }
                 }
 
-                // Throws if a category node has no child node array, since it is enumerated
-                // without a null check.
+                // A category node without a child node array contributes no values.
+                if (recordSetCategoryNode.AssociationNode1 != null)
                 foreach (var categoryValue in recordSetCategoryNode.AssociationNode1)
                 {
                     if (categoryValue.Key == Value)
                     {
-                        // Matching is by the entry's default name; an unmatched value adds null to
-                        // the list, so groups can contain null entries.
+                        // Matching is by the entry's default name; an unmatched value is skipped.
                         var foundValue = enumDefinition.EnumEntries?.FirstOrDefault(x => x.Name.DefaultValue == categoryValue.Value);
-                        categoryValues.Add(foundValue);
+                        if (foundValue != null)
+                        {
+                            categoryValues.Add(foundValue);
+                        }
                     }
                 }
 
