@@ -121,12 +121,12 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent.Assoc
                                 }
                             }
 
-                            // These lookups assume the selector has children; SingleOrDefault
+                            // A selector without children yields null for each lookup; SingleOrDefault
                             // throws if a key occurs twice among them.
-                            var axisIdNode       = parameterAddressSelectorNode.AssociationNode1.SingleOrDefault(x => x.Key == AxisId);
-                            var idNode           = parameterAddressSelectorNode.AssociationNode1.SingleOrDefault(x => x.Key == Id);
-                            var indexerNode      = parameterAddressSelectorNode.AssociationNode1.SingleOrDefault(x => x.Key == Indexer);
-                            var listIndexerNode  = parameterAddressSelectorNode.AssociationNode1.SingleOrDefault(x => x.Key == ListIndexer);
+                            var axisIdNode       = parameterAddressSelectorNode.AssociationNode1?.SingleOrDefault(x => x.Key == AxisId);
+                            var idNode           = parameterAddressSelectorNode.AssociationNode1?.SingleOrDefault(x => x.Key == Id);
+                            var indexerNode      = parameterAddressSelectorNode.AssociationNode1?.SingleOrDefault(x => x.Key == Indexer);
+                            var listIndexerNode  = parameterAddressSelectorNode.AssociationNode1?.SingleOrDefault(x => x.Key == ListIndexer);
 
                             // All four address parts must be present and parse as uint. A negative
                             // or non-numeric value skips only this selector and leaves the
@@ -211,7 +211,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent.Assoc
                                 continue;
                             }
 
-                            var visibleValue = parameterAddressSelectorNode.AssociationNode1.SingleOrDefault(x => x.Key == Visible)?.Value;
+                            var visibleValue = parameterAddressSelectorNode.AssociationNode1?.SingleOrDefault(x => x.Key == Visible)?.Value;
                             // Only the text "true", in any letter case, counts as visible; a
                             // missing node counts as hidden.
                             var visible      = visibleValue != null && visibleValue.ToLower() == (true).ToString().ToLower();
@@ -252,8 +252,13 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent.Assoc
 
                             var dataTypeNameValue   = parameterAddressSelectorNode.AssociationNode1.SingleOrDefault(x => x.Key == DataTypeName)?.Value;
                             // A DataTypeName child overrides the parameter's own data type; an
-                            // unknown name gives a null data type definition.
+                            // unknown name skips the optional parameter.
                             var dataTypeDefinition  = dataTypeNameValue != null ? engpXmlInterpretedObjectProvider.GetDataTypeDefinition(dataTypeNameValue) : parameterDefinition.DataTypeDefinition;
+
+                            if (dataTypeDefinition == null)
+                            {
+                                continue;
+                            }
 
                             // For a union type, its DefaultContentType is recorded as the selected
                             // content type.
