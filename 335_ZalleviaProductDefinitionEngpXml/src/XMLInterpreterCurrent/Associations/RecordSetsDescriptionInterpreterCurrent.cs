@@ -196,10 +196,10 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent.Assoc
                                     }
                                 }
 
-                                var axisId = childNode.AssociationNode1.SingleOrDefault(x => x.Key == AxisId);
-                                var id = childNode.AssociationNode1.SingleOrDefault(x => x.Key == Id);
-                                var indexer = childNode.AssociationNode1.SingleOrDefault(x => x.Key == Indexer);
-                                var listIndexer = childNode.AssociationNode1.SingleOrDefault(x => x.Key == ListIndexer);
+                                var axisId = childNode.AssociationNode1?.SingleOrDefault(x => x.Key == AxisId);
+                                var id = childNode.AssociationNode1?.SingleOrDefault(x => x.Key == Id);
+                                var indexer = childNode.AssociationNode1?.SingleOrDefault(x => x.Key == Indexer);
+                                var listIndexer = childNode.AssociationNode1?.SingleOrDefault(x => x.Key == ListIndexer);
 
                                 // Negative, non-numeric or out-of-range text makes TryParse fail,
                                 // so the selector is skipped without an error.
@@ -288,7 +288,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent.Assoc
 
                                     if (optionalParameter != null)
                                     {
-                                        var visible = childNode.AssociationNode1.SingleOrDefault(x => x.Key == Visible)?.Value;
+                                        var visible = childNode.AssociationNode1?.SingleOrDefault(x => x.Key == Visible)?.Value;
                                         // Only parameters marked Visible "true", in any letter
                                         // case, are kept. Hidden or unmarked ones are skipped
                                         // here, before any attribute is built.
@@ -317,11 +317,15 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent.Assoc
 
                                         var dataType = childNode.AssociationNode1.SingleOrDefault(x => x.Key == DataTypeName)?.Value;
                                         // A DataTypeName child overrides the parameter's own data
-                                        // type. An unknown name gives null here, and later calls
-                                        // receive that null.
+                                        // type. An unknown name skips the optional parameter.
                                         var parameterDataType = dataType != null
                                             ? engpXmlInterpretedObjectProvider.GetDataTypeDefinition(dataType)
                                             : optionalParameter.DataTypeDefinition;
+
+                                        if (parameterDataType == null)
+                                        {
+                                            continue;
+                                        }
 
                                         // For a union, its default content type is recorded as the
                                         // selected type.
