@@ -115,14 +115,16 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
             // returns false here.
             if (type.Type == typeof(float))
             {
-                var result = numberType == NumberType.Hexadecimal ? float.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var tmpValue) : float.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out tmpValue);
+                var tmpValue = 0f;
+                var result = numberType != NumberType.Hexadecimal && float.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out tmpValue);
                 value = tmpValue;
                 return result;
             }
 
             if (type.Type == typeof(double))
             {
-                var result = numberType == NumberType.Hexadecimal ? double.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var tmpValue) : double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out tmpValue);
+                var tmpValue = 0d;
+                var result = numberType != NumberType.Hexadecimal && double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out tmpValue);
                 value = tmpValue;
                 return result;
             }
