@@ -232,10 +232,14 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
                                 foreach (var alternativePhysicalUnit in physicalUnit.AlternativePhysicalUnitList.AlternativePhysicalUnit)
                                 {
                                     // The alternative unit is matched by symbol against the
-                                    // quantity's unit definitions. It is not checked against the
-                                    // default unit.
+                                    // quantity's unit definitions. Units that are not defined or
+                                    // already have an entry are skipped.
                                     var physicalUnitDefinition = physicalQuantity?.UnitDefinitions?
                                         .FirstOrDefault(x => Equals(x.Symbol.DefaultValue, alternativePhysicalUnit.PhysicalUnitSymbol));
+                                    if (physicalUnitDefinition == null || defaultValues.ContainsKey(physicalUnitDefinition) || valueLimits.ContainsKey(physicalUnitDefinition))
+                                    {
+                                        continue;
+                                    }
 
                                     // default value
                                     var altDefaultValue = ParseValue(dataTypeDefinition, StringCleanup(alternativePhysicalUnit.DefaultValue), scalarDefaultValue);
