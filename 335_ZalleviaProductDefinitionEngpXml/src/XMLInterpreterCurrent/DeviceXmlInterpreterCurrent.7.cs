@@ -138,15 +138,21 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
                 {
                     foreach (var alternativePhysicalUnit in xmlInstance.PhysicalUnit.AlternativePhysicalUnitList.AlternativePhysicalUnit)
                     {
-                        // An unmatched symbol gives a null unit definition. That null is used as a
-                        // dictionary key below and its Id is read for the CRC bytes.
+                        // An unmatched symbol gives a null unit definition. Such an alternative
+                        // unit is skipped.
                         var alternativePhysicalUnitDefinition = physicalQuantityDefinition.UnitDefinitions?.FirstOrDefault(x => Equals(x.Symbol.DefaultValue, alternativePhysicalUnit.PhysicalUnitSymbol));
+                        if (alternativePhysicalUnitDefinition == null)
+                        {
+                            continue;
+                        }
                         var alternativeDefaultValue = ParseValue(dataTypeDefinition, StringCleanup(alternativePhysicalUnit.DefaultValue), defaultValue);
-                        // Dictionary.Add throws on a duplicate key. Two alternative units that
-                        // resolve to the same definition, or to the superior unit, make this call
-                        // fail.
-                        defaultValues.Add(alternativePhysicalUnitDefinition, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, alternativeDefaultValue));
-                        if (alternativePhysicalUnit.MinValue != null || alternativePhysicalUnit.MaxValue != null)
+                        // Two alternative units that resolve to the same definition, or to the
+                        // superior unit, keep the first entry.
+                        if (!defaultValues.ContainsKey(alternativePhysicalUnitDefinition))
+                        {
+                            defaultValues.Add(alternativePhysicalUnitDefinition, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, alternativeDefaultValue));
+                        }
+                        if ((alternativePhysicalUnit.MinValue != null || alternativePhysicalUnit.MaxValue != null) && !minMaxValues.ContainsKey(alternativePhysicalUnitDefinition))
                         {
                             var alternativeMinValue = ParseValue(dataTypeDefinition, StringCleanup(alternativePhysicalUnit.MinValue), minValue);
                             var alternativeMaxValue = ParseValue(dataTypeDefinition, StringCleanup(alternativePhysicalUnit.MaxValue), maxValue);
