@@ -184,8 +184,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
         /// <summary>
         /// A unit-less parameter gets a plain default. A parameter with a physical quantity gets
         /// its default keyed by the default unit, plus a link to the quantity. When a quantity is
-        /// present but no unit symbol matched, the dictionary key is null, and Dictionary throws on
-        /// a null key.
+        /// present but no unit symbol matched, it gets a plain default, plus a link to the
+        /// quantity.
         /// </summary>
         private static void AddCommonAttributesForNonNumericParameters(List<IPropertyDefinitionAttribute> propertyDefinitionAttributes, IDataTypeDefinition dataTypeDefinition, IPhysicalQuantityDefinition physicalQuantity, IPhysicalUnitDefinition defaultUnitDefinition, object defaultValue)
         {
@@ -197,7 +197,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
             else
             {
                 propertyDefinitionAttributes.Add(
-                    new ScalarQuantityDefaultValueDefinitionAttribute(
+                    defaultUnitDefinition == null
+                    ? (IPropertyDefinitionAttribute)new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue)
+                    : new ScalarQuantityDefaultValueDefinitionAttribute(
                         dataTypeDefinition.Type,
                         new Dictionary<IPhysicalUnitDefinition, DefaultValueDefinitionAttribute>
                         {
@@ -291,7 +293,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
                 if (dataTypeDefinition is EnumDataTypeDefinition enumDataTypeDefinition)
                 {
                     // If the enum default cannot be parsed, the fallback is the first enum entry.
-                    var defaultValue = ParseValue(enumDataTypeDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, xmlDataInstance.DefaultValue), enumDataTypeDefinition.EnumEntries.FirstOrDefault());
+                    var defaultValue = ParseValue(enumDataTypeDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, DefaultValueArrayIndexInterpretation(xmlDataInstance.DefaultValue, listIndexer)), enumDataTypeDefinition.EnumEntries.FirstOrDefault());
                     var validEnumEntries = this.GetValidEnumEntries(xmlDataInstance.Limitation, enumDataTypeDefinition)?.ToList();
 
                     AddCommonAttributesForNonNumericParameters(propertyDefinitionAttributes, dataTypeDefinition, physicalQuantity, physicalUnitDefinition, defaultValue);
