@@ -103,19 +103,19 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
 			if (type.Type == typeof(float))
 			{
 				// NumberStyles.HexNumber is rejected by float and double parsing with an
-				// ArgumentException, so the hexadecimal number type cannot be used for
-				// floating-point types.
-				var result = numberType == NumberType.Hexadecimal
-					? float.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var bValue)
-					: float.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out bValue);
+				// ArgumentException, so the hexadecimal number type is reported as a failed parse
+				// for floating-point types.
+				var bValue = 0f;
+				var result = numberType != NumberType.Hexadecimal
+					&& float.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out bValue);
 				value = bValue;
 				return result;
 			}
 			if (type.Type == typeof(double))
 			{
-				var result = numberType == NumberType.Hexadecimal
-					? double.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var bValue)
-					: double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out bValue);
+				var bValue = 0d;
+				var result = numberType != NumberType.Hexadecimal
+					&& double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out bValue);
 				value = bValue;
 				return result;
 			}
@@ -127,10 +127,10 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
 				var enumType = type as IEnumDataTypeDefinition;
 				if (enumType != null)
 				{
-					// Returns true even when no entry matches, with value set to null.
+					// Returns false when no entry matches, with value set to null.
 					// SingleOrDefault throws if two entries match the same name.
 					value = enumType.EnumEntries.SingleOrDefault(x => x.Name.Equals((LocalizedString)text));
-					return true;
+					return value != null;
 				}
 			}
 
