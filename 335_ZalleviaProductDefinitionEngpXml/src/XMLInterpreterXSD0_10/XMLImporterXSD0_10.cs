@@ -16,8 +16,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
 
 		protected override void ExecuteDeserializer(Stream stream)
 		{
-			// FromTypes is used with a single type, so index 0 is that type's serializer.
-			XmlSerializer serializer = XmlSerializer.FromTypes(new[] { typeof(ZalleviaMotorcontrollerDescription) })[0];
+			XmlSerializer serializer = _serializer;
 
 			_zalleviaMotorControllerDescription = (ZalleviaMotorcontrollerDescription)serializer.Deserialize(stream);
 			// Common and FirmwareVersionList are required sections. Without them the file is
@@ -109,5 +108,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
 		}
 
 		private ZalleviaMotorcontrollerDescription _zalleviaMotorControllerDescription;
+
+		// FromTypes is used with a single type, so index 0 is that type's serializer.
+		private static readonly XmlSerializer _serializer = XmlSerializer.FromTypes(new[] { typeof(ZalleviaMotorcontrollerDescription) })[0];
 	}
 }
