@@ -52,7 +52,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11.Assoc
             var recordSets = new List<RecordSetGroup>();
 
             // Translations are looked up under the key "A" plus the association id, for example
-            // "A7". The indexer throws if a translation file lacks that key.
+            // "A7". A translation file that lacks that key gives an empty sequence, so no
+            // translation is appended.
             var languageTranslations = translationCsvInterpreters?.ToLookup(
                 x => x.Language,
                 y => y.AssociationTranslations[$"A{association.Id}"]);
@@ -78,15 +79,20 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11.Assoc
                     }
                 }
 
+                // A category node without child nodes contributes no values.
+                if (recordSetCategoryNode.AssociationNode1 != null)
                 foreach (var categoryValue in recordSetCategoryNode.AssociationNode1)
                 {
                     if (categoryValue.Key == Value)
                     {
                         // Category values are matched against the default-language name of each
-                        // enum entry. An unmatched value adds a null entry to the list.
+                        // enum entry. An unmatched value is skipped.
                         var recordSetValue = enumDataTypeDefinition.EnumEntries?.FirstOrDefault(
                                              x => x.Name.DefaultValue == categoryValue.Value);
-                        recordSetCategoryValue.Add(recordSetValue);
+                        if (recordSetValue != null)
+                        {
+                            recordSetCategoryValue.Add(recordSetValue);
+                        }
                     }
                 }
 
