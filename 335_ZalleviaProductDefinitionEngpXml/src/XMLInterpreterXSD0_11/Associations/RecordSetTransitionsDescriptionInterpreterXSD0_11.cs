@@ -102,10 +102,10 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11.Assoc
                                 break;
                             }
 
-                            var axisId = parameterAddressSelectorContentNodes.SingleOrDefault(x => x.Key == AxisId);
-                            var ident = parameterAddressSelectorContentNodes.SingleOrDefault(x => x.Key == Id);
-                            var indexer = parameterAddressSelectorContentNodes.SingleOrDefault(x => x.Key == Indexer);
-                            var listIndexer = parameterAddressSelectorContentNodes.SingleOrDefault(x => x.Key == ListIndexer);
+                            var axisId = parameterAddressSelectorContentNodes?.SingleOrDefault(x => x.Key == AxisId);
+                            var ident = parameterAddressSelectorContentNodes?.SingleOrDefault(x => x.Key == Id);
+                            var indexer = parameterAddressSelectorContentNodes?.SingleOrDefault(x => x.Key == Indexer);
+                            var listIndexer = parameterAddressSelectorContentNodes?.SingleOrDefault(x => x.Key == ListIndexer);
 
                             if (axisId == null ||
                                 ident == null ||
@@ -194,7 +194,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11.Assoc
                                 if (parameterDefinition != null)
                                 {
                                     // optional parameter
-                                    var valueContentVisible = recordSetTransitionSubNode.AssociationNode1.SingleOrDefault(x => x.Key == Visible)?.Value;
+                                    var valueContentVisible = recordSetTransitionSubNode.AssociationNode1?.SingleOrDefault(x => x.Key == Visible)?.Value;
 
                                     // Compares without regard to case, so "True" and "TRUE" both
                                     // count as visible. A missing visible node counts as hidden.
