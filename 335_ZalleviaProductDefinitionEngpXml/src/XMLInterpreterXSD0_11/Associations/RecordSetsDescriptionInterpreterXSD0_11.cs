@@ -153,6 +153,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11.Assoc
                                         break;
                                     }
                                 }
+                                else
+                                    continue;
 
                                 // SingleOrDefault throws if a selector has a duplicate key, e.g.
                                 // two AxisId nodes.
@@ -226,7 +228,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11.Assoc
                                     var parameter = engpXmlInterpretedObjectProvider.GetParameterDefinition(parameterId);
                                     if (parameter != null)
                                     {
-                                        var optional = parameterAddressSelectorAssociationChildNode.AssociationNode1.SingleOrDefault(x => x.Key == Visible)?.Value;
+                                        var optional = parameterAddressSelectorAssociationChildNode.AssociationNode1?.SingleOrDefault(x => x.Key == Visible)?.Value;
                                         // Visible is compared case-insensitively with "true". A
                                         // missing node or any other value leaves the parameter out
                                         // of the record set.
