@@ -251,12 +251,20 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
             object defaultValue)
         {
             // Without a physical quantity the default is stored plainly; with one it is keyed by
-            // the default unit, and that unit may be null when no symbol matched.
+            // the default unit, or stored plainly when no symbol matched and the unit is null.
             if (physicalQuantity == null)
             {
                 propertyDefinitionAttributes.Add(new DefaultValueDefinitionAttribute(
                                                      dataTypeDefinition.Type,
                                                      defaultValue));
+            }
+            else if (defaultUnitDefinition == null)
+            {
+                propertyDefinitionAttributes.Add(new DefaultValueDefinitionAttribute(
+                                                     dataTypeDefinition.Type,
+                                                     defaultValue));
+
+                propertyDefinitionAttributes.Add(new PhysicalQuantityDefinitionLinkAttribute(physicalQuantity));
             }
             else
             {
@@ -395,11 +403,11 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
                 // falls through to the numeric path.
                 if (dataTypeDefinition is EnumDataTypeDefinition enumDataTypeDefinition)
                 {
-                    // The first enum entry acts as the fallback default. The element index is not
-                    // applied, so every element of an enum array gets the same default.
+                    // The first enum entry acts as the fallback default. Enum arrays take their
+                    // default per element, selected by listIndexer.
                     var defaultValue = ParseValue(
                         enumDataTypeDefinition,
-                        new KeyValuePair<NumberType, string>(NumberType.Decimal, xmlDataInstance.DefaultValue),
+                        new KeyValuePair<NumberType, string>(NumberType.Decimal, DefaultValueArrayIndexInterpretation(xmlDataInstance.DefaultValue, listIndexer)),
                         enumDataTypeDefinition.EnumEntries.FirstOrDefault()
                         );
 
