@@ -143,22 +143,30 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
                         .AlternativePhysicalUnit)
                     {
                         // Matched by symbol only. An unknown symbol yields a null unit, which is
-                        // then used as the dictionary key.
+                        // then skipped.
                         var altPhysicalUnit =
                             physicalQuantityDefinition.UnitDefinitions?.FirstOrDefault(x =>
                                 Equals(x.Symbol.DefaultValue,
                                     alternativePhysicalUnit.PhysicalUnitSymbol));
 
+                        if (altPhysicalUnit == null)
+                        {
+                            continue;
+                        }
+
                         var xsdAltDefaultValue = ParseValue(dataTypeDefinition,
                             StringCleanup(alternativePhysicalUnit.DefaultValue), defaultValue);
 
-                        // Dictionary.Add throws ArgumentException on a duplicate key. This happens
-                        // when two alternative units resolve to the same unit definition, or when
-                        // one repeats the default unit.
-                        defaultDictionary.Add(altPhysicalUnit, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type,
-                            xsdAltDefaultValue));
+                        // When two alternative units resolve to the same unit definition, or when
+                        // one repeats the default unit, the first entry is kept.
+                        if (!defaultDictionary.ContainsKey(altPhysicalUnit))
+                        {
+                            defaultDictionary.Add(altPhysicalUnit, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type,
+                                xsdAltDefaultValue));
+                        }
 
-                        if (alternativePhysicalUnit.MinValue != null || alternativePhysicalUnit.MaxValue != null)
+                        if ((alternativePhysicalUnit.MinValue != null || alternativePhysicalUnit.MaxValue != null) &&
+                            !defaultValueLimitsDictionary.ContainsKey(altPhysicalUnit))
                         {
                             // Both bounds are parsed as soon as either is present. Unlike the main
                             // limits, there is no ?? fallback here, so an absent side depends only
