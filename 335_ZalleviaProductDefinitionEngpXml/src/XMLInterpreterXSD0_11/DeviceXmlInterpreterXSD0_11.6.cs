@@ -121,8 +121,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
             // The lookup is keyed by the right id, so this picks the role granted the Execute
             // right. SingleOrDefault throws if two roles carry Execute, and yields 0 when none
             // does. When the method instance has no access list, methodAccessList is null and this
-            // line throws.
-            var lowestExecuteRole = methodAccessList[(uint)MethodAccessRight.Execute].SingleOrDefault();
+            // line also yields 0.
+            var lowestExecuteRole = methodAccessList?[(uint)MethodAccessRight.Execute].SingleOrDefault() ?? 0;
             var blockTransferPossible = methodInstance.BlockTransferPossible;
 
             // Each language maps to the translation entry keyed "M" plus the method id, for
