@@ -111,9 +111,10 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
             if (type.Type == typeof(float))
             {
                 // float and double reject NumberStyles.HexNumber with an ArgumentException instead
-                // of returning false, so a hexadecimal float value would throw here.
+                // of returning false, so a hexadecimal float value is reported as a failed parse.
+                var resFloat = 0f;
                 var success = numberType == NumberType.Hexadecimal
-                            ? float.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var resFloat)
+                            ? false
                             : float.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out resFloat);
                 value = resFloat;
                 return success;
@@ -121,8 +122,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
 
             if (type.Type == typeof(double))
             {
+                var resDouble = 0d;
                 var success = numberType == NumberType.Hexadecimal
-                            ? double.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var resDouble)
+                            ? false
                             : double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out resDouble);
                 value = resDouble;
                 return success;
