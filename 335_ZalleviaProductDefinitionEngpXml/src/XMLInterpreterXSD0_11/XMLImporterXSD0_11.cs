@@ -20,10 +20,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
 
         protected override void ExecuteDeserializer(Stream stream)
         {
-            // XmlSerializer.FromTypes does not cache the serializers it creates the way the
-            // XmlSerializer constructor does, so each call builds a new one.
-            var serializers = XmlSerializer.FromTypes(new Type[] { typeof(ZalleviaMotorcontrollerDescription) });
-            var serializer = serializers[0];
+            // The XmlSerializer constructor that takes only a type caches the assembly it
+            // generates, so each call reuses the same one.
+            var serializer = new XmlSerializer(typeof(ZalleviaMotorcontrollerDescription));
             _zalleviaMotorControllerDescription = (ZalleviaMotorcontrollerDescription)serializer.Deserialize(stream);
 
             // Common and FirmwareVersionList are the sections every loader needs. Missing either
