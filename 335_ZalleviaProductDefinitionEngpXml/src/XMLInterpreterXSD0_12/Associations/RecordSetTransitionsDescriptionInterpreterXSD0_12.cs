@@ -169,11 +169,11 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12.Assoc
 
                             // SingleOrDefault throws if any of these keys appears twice in one
                             // selector.
-                            var axisNode = associationNode?.AssociationNode1.SingleOrDefault(x => x.Key == AxisId);
-                            var idNode = associationNode?.AssociationNode1.SingleOrDefault(x => x.Key == Id);
-                            var indexerNode = associationNode?.AssociationNode1.SingleOrDefault(x => x.Key == Indexer);
+                            var axisNode = associationNode?.AssociationNode1?.SingleOrDefault(x => x.Key == AxisId);
+                            var idNode = associationNode?.AssociationNode1?.SingleOrDefault(x => x.Key == Id);
+                            var indexerNode = associationNode?.AssociationNode1?.SingleOrDefault(x => x.Key == Indexer);
                             var listIndexerNode =
-                                associationNode?.AssociationNode1.SingleOrDefault(x => x.Key == ListIndexer);
+                                associationNode?.AssociationNode1?.SingleOrDefault(x => x.Key == ListIndexer);
 
                             // All four address parts must be present and parse as uint, or this
                             // selector alone is skipped. Because this is a continue, no refuse
@@ -263,7 +263,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12.Assoc
                             }
 
                             var visibilityNodeValue =
-                                associationNode?.AssociationNode1.SingleOrDefault(x => x.Key == Visible)
+                                associationNode?.AssociationNode1?.SingleOrDefault(x => x.Key == Visible)
                                     ?.Value;
                             // Visibility is a case-insensitive comparison with "true"; for example
                             // "TRUE" counts as visible. A missing or other value means hidden, and
@@ -306,10 +306,15 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12.Assoc
                             var valueTypeName = associationNode?.AssociationNode1
                                 .SingleOrDefault(x => x.Key == DataTypeName)?.Value;
                             // A DataTypeName on the node overrides the referenced parameter's own
-                            // data type.
+                            // data type; an unknown name skips the optional parameter.
                             var valueType = valueTypeName != null
                                 ? engpXmlInterpretedObjectProvider.GetDataTypeDefinition(valueTypeName)
                                 : originalParameterDefinition.DataTypeDefinition;
+
+                            if (valueType == null)
+                            {
+                                continue;
+                            }
 
                             // For union types, the default content type is preselected so the
                             // parameter has a concrete type to show.
