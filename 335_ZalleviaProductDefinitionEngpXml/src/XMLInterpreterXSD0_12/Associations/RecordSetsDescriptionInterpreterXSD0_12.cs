@@ -225,10 +225,10 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12.Assoc
                                         }
                                     }
 
-                                    AssociationNode axisIdNode = recordSetContentNode.AssociationNode1.SingleOrDefault(x => x.Key == AxisId);
-                                    AssociationNode idNode = recordSetContentNode.AssociationNode1.SingleOrDefault(x => x.Key == Id);
-                                    AssociationNode indexNode = recordSetContentNode.AssociationNode1.SingleOrDefault(x => x.Key == Indexer);
-                                    AssociationNode listIndexNode = recordSetContentNode.AssociationNode1.SingleOrDefault(x => x.Key == ListIndexer);
+                                    AssociationNode axisIdNode = recordSetContentNode.AssociationNode1?.SingleOrDefault(x => x.Key == AxisId);
+                                    AssociationNode idNode = recordSetContentNode.AssociationNode1?.SingleOrDefault(x => x.Key == Id);
+                                    AssociationNode indexNode = recordSetContentNode.AssociationNode1?.SingleOrDefault(x => x.Key == Indexer);
+                                    AssociationNode listIndexNode = recordSetContentNode.AssociationNode1?.SingleOrDefault(x => x.Key == ListIndexer);
 
                                     // A selector is kept only if AxisId, Id, Indexer and
                                     // ListIndexer are all present and parse as uint. Otherwise it
@@ -298,7 +298,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12.Assoc
                                         if (parameterDefinition != null)
                                         {
                                             // parameter visible
-                                            string visible = recordSetContentNode.AssociationNode1.SingleOrDefault(x => x.Key == Visible)?.Value;
+                                            string visible = recordSetContentNode.AssociationNode1?.SingleOrDefault(x => x.Key == Visible)?.Value;
                                             // The parameter is added only when Visible equals
                                             // "true", ignoring case. A missing or other value
                                             // leaves it out of the record set.
@@ -324,7 +324,13 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12.Assoc
                                                 // A DataTypeName child overrides the parameter's own
                                                 // data type. Everything below, including the extrema
                                                 // and the address creation, uses the resulting type.
+                                                // An unknown name skips the optional parameter.
                                                 IDataTypeDefinition parameterDataTypeDefinition = dataTypeNameParam != null ? engpXmlInterpretedObjectProvider.GetDataTypeDefinition(dataTypeNameParam) : parameterDefinition.DataTypeDefinition;
+                                                if (parameterDataTypeDefinition == null)
+                                                {
+                                                    continue;
+                                                }
+
                                                 if (parameterDataTypeDefinition is IUnionDataTypeDefinition unionDataTypeDefinition)
                                                 {
                                                     // For a union type, its default content type is
