@@ -100,18 +100,18 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12
             if (type.Type == typeof(float))
             {
                 // Floating point types reject NumberStyles.HexNumber with an ArgumentException
-                // instead of returning false, so the hexadecimal branch here throws.
-                var result = numberType == NumberType.Hexadecimal
-                    ? float.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out float temp)
-                    : float.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out temp);
+                // instead of returning false, so hexadecimal text is not parsed and false is returned.
+                float temp = 0;
+                var result = numberType != NumberType.Hexadecimal
+                    && float.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out temp);
                 value = temp;
                 return result;
             }
             if (type.Type == typeof(double))
             {
-                var result = numberType == NumberType.Hexadecimal
-                    ? double.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out double temp)
-                    : double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out temp);
+                double temp = 0;
+                var result = numberType != NumberType.Hexadecimal
+                    && double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out temp);
                 value = temp;
                 return result;
             }
