@@ -231,21 +231,27 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12
                                     var selectedAlternativePhysicalUnit =
                                         physicalQuantityDefinition.UnitDefinitions?.FirstOrDefault(x =>
                                             Equals(x.Symbol.DefaultValue, alternativePhysicalUnit.PhysicalUnitSymbol));
+                                    if (selectedAlternativePhysicalUnit == null)
+                                        continue;
                                     var alternativeDefaultValue = ParseValue(dataTypeDefinition,
                                         StringCleanup(alternativePhysicalUnit.DefaultValue),
                                         defaultValue);
-                                    // A symbol not found among the quantity's units gives a null
-                                    // key, and a symbol repeated in the list, or equal to the
-                                    // selected unit's, makes Add throw on the duplicate key.
-                                    alternativeDefaultValueSet.Add(selectedAlternativePhysicalUnit,
-                                        new DefaultValueDefinitionAttribute(dataTypeDefinition.Type,
-                                            alternativeDefaultValue));
+                                    // A symbol not found among the quantity's units is skipped, and
+                                    // a symbol repeated in the list, or equal to the selected
+                                    // unit's, keeps the entry already present.
+                                    if (!alternativeDefaultValueSet.ContainsKey(selectedAlternativePhysicalUnit))
+                                    {
+                                        alternativeDefaultValueSet.Add(selectedAlternativePhysicalUnit,
+                                            new DefaultValueDefinitionAttribute(dataTypeDefinition.Type,
+                                                alternativeDefaultValue));
+                                    }
 
                                     // Alternative limits are added only if at least one bound is
                                     // given; a missing bound is passed through StringCleanup and
                                     // ParseValue like any other value.
-                                    if (alternativePhysicalUnit.MinValue != null ||
-                                        alternativePhysicalUnit.MaxValue != null)
+                                    if (!alternativeMinMaxValueSet.ContainsKey(selectedAlternativePhysicalUnit) &&
+                                        (alternativePhysicalUnit.MinValue != null ||
+                                        alternativePhysicalUnit.MaxValue != null))
                                     {
                                         var minValueAlternativePhysicalUnit = ParseValue(
                                             dataTypeDefinition,
