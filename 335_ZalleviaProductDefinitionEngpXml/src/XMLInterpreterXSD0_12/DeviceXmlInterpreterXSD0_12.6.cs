@@ -154,24 +154,33 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12
                             physicalQuantityDefinition.UnitDefinitions?.FirstOrDefault(x =>
                                 Equals(x.Symbol.DefaultValue, alternativePhysicalUnit.PhysicalUnitSymbol));
 
+                        if (physicalUnitDefinition == null)
+                        {
+                            continue;
+                        }
+
                         // An alternative unit always gets a default entry; an absent or unparsable
                         // value falls back to the data type's default, not to the main default
                         // value.
                         var alternateDefaultValue = ParseValue(dataTypeDefinition, StringCleanup(alternativePhysicalUnit.DefaultValue), dataTypeDefaultValue);
 
                         // Alternative units are keyed by their own symbol match; an unmatched
-                        // symbol gives a null key and Add throws, and two alternatives resolving
-                        // to the same unit, or to the default unit, throw on a duplicate key.
-                        quantityDefaultValueDefinitions.Add(
-                            physicalUnitDefinition,
-                            new DefaultValueDefinitionAttribute(
-                                dataTypeDefinition.Type,
-                                alternateDefaultValue));
+                        // symbol is skipped above, and two alternatives resolving
+                        // to the same unit, or to the default unit, keep the first entry.
+                        if (!quantityDefaultValueDefinitions.ContainsKey(physicalUnitDefinition))
+                        {
+                            quantityDefaultValueDefinitions.Add(
+                                physicalUnitDefinition,
+                                new DefaultValueDefinitionAttribute(
+                                    dataTypeDefinition.Type,
+                                    alternateDefaultValue));
+                        }
 
                         // Unlike the default unit, an alternative unit with only one limit still
                         // parses both, so the missing side falls back to the data type's extreme
                         // through ParseValue.
-                        if (alternativePhysicalUnit.MinValue != null || alternativePhysicalUnit.MaxValue != null)
+                        if ((alternativePhysicalUnit.MinValue != null || alternativePhysicalUnit.MaxValue != null) &&
+                            !quantityValueLimitsDefinitions.ContainsKey(physicalUnitDefinition))
                         {
                             var alternateMinValue = ParseValue(dataTypeDefinition, StringCleanup(alternativePhysicalUnit.MinValue), dataTypeMinValue);
                             var alternateMaxValue = ParseValue(dataTypeDefinition, StringCleanup(alternativePhysicalUnit.MaxValue), dataTypeMaxValue);
