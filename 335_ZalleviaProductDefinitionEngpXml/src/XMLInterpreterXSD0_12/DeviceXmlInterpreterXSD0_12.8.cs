@@ -33,7 +33,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12
             var methodRights = methodInstance.MethodAccessList?.ToLookup(x => Convert.ToUInt32(x.MethodRightId), x => Convert.ToUInt32(x.RoleId));
             // Only roles granted method right 1 are read, and that right may carry at most one
             // role id; SingleOrDefault throws if it carries two, and yields 0 if it carries none.
-            var lowestExecuteRole = methodRights[1u].SingleOrDefault();
+            var lowestExecuteRole = methodRights?[1u].SingleOrDefault() ?? 0u;
             var blockTransferPossible = methodInstance.BlockTransferPossible;
 
             // Each language is keyed to the method's translation entry under "M" plus the method
