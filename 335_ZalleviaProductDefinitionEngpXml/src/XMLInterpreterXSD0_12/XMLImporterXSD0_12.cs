@@ -19,10 +19,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12
 
         protected override void ExecuteDeserializer(Stream stream)
         {
-            // FromTypes builds a new serializer each time and does not reuse the cached one, so
-            // every call can emit a fresh generated assembly.
-            var serializerArray = XmlSerializer.FromTypes(new[] { typeof(ZalleviaMotorcontrollerDescription) });
-            var serializer = serializerArray[0];
+            // The XmlSerializer(Type) constructor reuses the framework's cached generated assembly,
+            // so repeated calls do not emit a fresh one.
+            var serializer = new XmlSerializer(typeof(ZalleviaMotorcontrollerDescription));
             _zalleviaMotorControllerDescription = (ZalleviaMotorcontrollerDescription)serializer.Deserialize(stream);
 
             //Check if content is valid!!
