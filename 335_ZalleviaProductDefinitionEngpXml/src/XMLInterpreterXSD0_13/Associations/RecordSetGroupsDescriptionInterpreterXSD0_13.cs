@@ -80,14 +80,17 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13.Assoc
                     }
                 }
 
+                if (recordSetCategoryNode.AssociationNode1 != null)
                 foreach (var categoryValue in recordSetCategoryNode.AssociationNode1)
                 {
                     if (categoryValue.Key == Value)
                     {
-                        // Values with no matching entry name add null to the group, keeping the
-                        // position of each listed value.
+                        // Values with no matching entry name are skipped.
                         var entry = enumDefinition.EnumEntries?.FirstOrDefault(x => x.Name.DefaultValue == categoryValue.Value);
-                        categoryValues.Add(entry);
+                        if (entry != null)
+                        {
+                            categoryValues.Add(entry);
+                        }
                     }
                 }
 
