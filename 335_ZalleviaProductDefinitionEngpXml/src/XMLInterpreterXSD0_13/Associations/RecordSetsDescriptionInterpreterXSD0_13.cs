@@ -208,10 +208,10 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13.Assoc
                                         }
                                     }
 
-                                    var axisIdNode = addressSelector.AssociationNode1.SingleOrDefault(x => x.Key == AxisId);
-                                    var idNode = addressSelector.AssociationNode1.SingleOrDefault(x => x.Key == Id);
-                                    var indexerNode = addressSelector.AssociationNode1.SingleOrDefault(x => x.Key == Indexer);
-                                    var listIndexerNode = addressSelector.AssociationNode1.SingleOrDefault(x => x.Key == ListIndexer);
+                                    var axisIdNode = addressSelector.AssociationNode1?.SingleOrDefault(x => x.Key == AxisId);
+                                    var idNode = addressSelector.AssociationNode1?.SingleOrDefault(x => x.Key == Id);
+                                    var indexerNode = addressSelector.AssociationNode1?.SingleOrDefault(x => x.Key == Indexer);
+                                    var listIndexerNode = addressSelector.AssociationNode1?.SingleOrDefault(x => x.Key == ListIndexer);
                                     // All four numbers must be present and parse as unsigned
                                     // integers. Otherwise only this selector is left out, and the
                                     // record set is kept.
@@ -278,7 +278,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13.Assoc
                                         var parameterDefinition = engpXmlInterpretedObjectProvider.GetParameterDefinition(parameterDefinitionId);
                                         if (parameterDefinition != null)
                                         {
-                                            var visible = addressSelector.AssociationNode1.SingleOrDefault(x => x.Key == Visible)?.Value;
+                                            var visible = addressSelector.AssociationNode1?.SingleOrDefault(x => x.Key == Visible)?.Value;
                                             // Only parameters whose Visible reads "true", in any
                                             // letter case, are kept. A missing Visible node hides
                                             // the parameter.
@@ -310,8 +310,13 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13.Assoc
                                             var dataTypeNameValue = addressSelector.AssociationNode1.SingleOrDefault(x => x.Key == DataTypeName)?.Value;
                                             // A DataTypeName child overrides the parameter
                                             // definition's own data type. Every limit and default
-                                            // below is parsed against this chosen type.
+                                            // below is parsed against this chosen type. An unknown
+                                            // name skips the optional parameter.
                                             var dataType = dataTypeNameValue != null ? engpXmlInterpretedObjectProvider.GetDataTypeDefinition(dataTypeNameValue) : parameterDefinition.DataTypeDefinition;
+                                            if (dataType == null)
+                                            {
+                                                continue;
+                                            }
 
                                             //add a GlobalSelectedDataTypeDefinitionAttribute when the datatype is a union
                                             if (dataType is IUnionDataTypeDefinition unionDefinition)
