@@ -109,18 +109,18 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
             if (type.Type == typeof(float))
             {
                 // NumberStyles.HexNumber is not accepted by float or double TryParse and throws an
-                // ArgumentException, so hexadecimal text only works for the integer types.
-                var success = numberType == NumberType.Hexadecimal
-                         ? float.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var floatResult)
-                         : float.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out floatResult);
+                // ArgumentException, so hexadecimal text is reported as a failed parse here.
+                float floatResult = 0;
+                var success = numberType != NumberType.Hexadecimal
+                         && float.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out floatResult);
                 value = floatResult;
                 return success;
             }
             if (type.Type == typeof(double))
             {
-                var success = numberType == NumberType.Hexadecimal
-                         ? double.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var doubleResult)
-                         : double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out doubleResult);
+                double doubleResult = 0;
+                var success = numberType != NumberType.Hexadecimal
+                         && double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out doubleResult);
                 value = doubleResult;
                 return success;
             }
@@ -131,11 +131,11 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
                 if (type is IEnumDataTypeDefinition enumDataTypeDefinition)
                 {
                     // SingleOrDefault throws when more than one entry has the same default name,
-                    // and yields null when none matches; either way true is returned, so callers
-                    // get success with a null entry for an unknown name.
+                    // and yields null when none matches; an unknown name is reported as a failed
+                    // parse with a null entry.
                     var enumEntry = enumDataTypeDefinition.EnumEntries.SingleOrDefault(x => x.Name.DefaultValue.Equals(text));
                     value = enumEntry;
-                    return true;
+                    return enumEntry != null;
                 }
             }
             value = null;
