@@ -72,7 +72,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
                             // translation for that key.
                             string translation = groupedTranslationItem.FirstOrDefault()
                                 ?.FirstOrDefault()
-                                ?.EnumsList?.FirstOrDefault(x => x.Name == enumValueDefinition.Name)
+                                ?.EnumsList?.FirstOrDefault(x => x.Id == enumValueDefinition.Id)
                                 ?.Name;
                             LocalizedStringHelper.AppendTranslationToBuilder(localizedStringBuilder, groupedTranslationItem.Key, translation);
                         }
