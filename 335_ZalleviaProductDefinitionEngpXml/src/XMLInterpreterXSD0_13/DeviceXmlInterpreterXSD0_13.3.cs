@@ -203,14 +203,18 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
                             if (physicalUnit?.AlternativePhysicalUnitList?.AlternativePhysicalUnit != null)
                             {
                                 // Each alternative unit adds its own default and, optionally, its
-                                // own limits, keyed by that unit. Two alternatives that resolve to
-                                // the same unit, or to the selected unit, make Dictionary.Add
-                                // throw on the duplicate key. An alternative whose symbol matches
-                                // no unit resolves to null and throws as well.
+                                // own limits, keyed by that unit. An alternative whose symbol
+                                // matches no unit, or that resolves to a unit already keyed (the
+                                // selected unit or another alternative), is skipped.
                                 foreach (var alternativePhysicalUnit in physicalUnit.AlternativePhysicalUnitList.AlternativePhysicalUnit)
                                 {
                                     // use alternative unit only for default value
                                     var alternativeSelectedPhysicalUnitDefinition = physicalQuantity?.UnitDefinitions?.FirstOrDefault(x => Equals(x.Symbol.DefaultValue, alternativePhysicalUnit.PhysicalUnitSymbol));
+                                    if (alternativeSelectedPhysicalUnitDefinition == null || defaultValues.ContainsKey(alternativeSelectedPhysicalUnitDefinition) || limits.ContainsKey(alternativeSelectedPhysicalUnitDefinition))
+                                    {
+                                        continue;
+                                    }
+
                                     var defaultValue2 = ParseValue(parameterDataType, StringCleanup(alternativePhysicalUnit.DefaultValue), defaultValue);
                                     defaultValues.Add(alternativeSelectedPhysicalUnitDefinition, new DefaultValueDefinitionAttribute(parameterDataType.Type, defaultValue2));
                                     // If only one bound is given, the other one falls back to the
