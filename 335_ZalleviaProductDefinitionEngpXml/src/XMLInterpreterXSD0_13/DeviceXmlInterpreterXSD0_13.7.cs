@@ -106,17 +106,24 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
 				{
 					foreach (var alternativePhysicalUnit in xmlInstance.PhysicalUnit.AlternativePhysicalUnitList.AlternativePhysicalUnit)
 					{
-						// An alternative unit whose symbol matches no unit definition gives a null
-						// key. Two alternatives resolving to the same definition, or to the
-						// default unit, make Dictionary.Add throw.
+						// An alternative unit whose symbol matches no unit definition is skipped.
+						// An alternative resolving to a unit already keyed leaves the first
+						// entry in place.
 						var alternativePhysicalUnitDefinition = physicalQuantityDefinition.UnitDefinitions?.FirstOrDefault(x => object.Equals(x.Symbol.DefaultValue, alternativePhysicalUnit.PhysicalUnitSymbol));
+						if (alternativePhysicalUnitDefinition == null)
+						{
+							continue;
+						}
 						// Each alternative unit carries its own default, parsed independently
 						// rather than converted from the default-unit value.
 						var defaultValueAltUnit = ParseValue(dataTypeDefinition, StringCleanup(alternativePhysicalUnit.DefaultValue), defaultValue);
 
-						defaultValueAttributeDictionary.Add(alternativePhysicalUnitDefinition, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValueAltUnit));
+						if (!defaultValueAttributeDictionary.ContainsKey(alternativePhysicalUnitDefinition))
+						{
+							defaultValueAttributeDictionary.Add(alternativePhysicalUnitDefinition, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValueAltUnit));
+						}
 
-						if (alternativePhysicalUnit.MinValue != null || alternativePhysicalUnit.MaxValue != null)
+						if ((alternativePhysicalUnit.MinValue != null || alternativePhysicalUnit.MaxValue != null) && !valueLimitsAttributeDictionary.ContainsKey(alternativePhysicalUnitDefinition))
 						{
 							// Unlike the default-unit limits, both bounds are parsed here even if
 							// only one is given. The missing one falls back to the type extreme
