@@ -42,7 +42,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
                 x => Convert.ToUInt32(x.RoleId));
             // Only access entries whose right id is 1 count here. With none the role is 0, and
             // with more than one for that right SingleOrDefault throws.
-            var lowestExecuteRole = methodAccessLookup[1].SingleOrDefault();
+            var lowestExecuteRole = methodAccessLookup?[1].SingleOrDefault() ?? 0u;
             var supportsBlockTransfer = methodInstance.BlockTransferPossible;
 
             // Translations are grouped by language, and each method's entry is looked up under the
@@ -107,7 +107,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
                 // componentCount. First index 1 with count 3 gives instances 1, 2 and 3, and a
                 // count of 0 gives none.
                 for (ushort i = firstComponentIndex;
-                    i < firstComponentIndex + componentCount;
+                    i < firstComponentIndex + componentCount && i >= firstComponentIndex;
                     i++)
                 {
                     methodDefinitionList.Add(GetMethodDefinition(translationCsvInterpreters, componentAddressDictionary,
