@@ -32,7 +32,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
         /// <param name="stream">stream the deserialize</param>
         protected override void ExecuteDeserializer(Stream stream)
         {
-            var serializer = XmlSerializer.FromTypes(new Type[] { typeof(ZalleviaMotorcontrollerDescription) })[0];
+            var serializer = new XmlSerializer(typeof(ZalleviaMotorcontrollerDescription));
 
             _zalleviaMotorControllerDescription = (ZalleviaMotorcontrollerDescription)serializer.Deserialize(stream);
 
