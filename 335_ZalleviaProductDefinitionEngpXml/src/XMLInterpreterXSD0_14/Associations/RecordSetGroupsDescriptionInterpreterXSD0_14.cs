@@ -75,10 +75,13 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14.Assoc
                         // ignored.
                         if (categoryValue.Key == Value)
                         {
-                            // Matches by the entry's default name text; when nothing matches, null
-                            // is added to the list.
+                            // Matches by the entry's default name text; a value that matches no
+                            // entry is skipped.
                             var enumEntry = enumDataType.EnumEntries?.FirstOrDefault(x => x.Name.DefaultValue == categoryValue.Value);
-                            categoryEnumEntries.Add(enumEntry);
+                            if (enumEntry is not null)
+                            {
+                                categoryEnumEntries.Add(enumEntry);
+                            }
                         }
                     }
                 }
