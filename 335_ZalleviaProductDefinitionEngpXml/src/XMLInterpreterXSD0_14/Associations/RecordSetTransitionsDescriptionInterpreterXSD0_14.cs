@@ -190,11 +190,11 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14.Assoc
                             // SingleOrDefault throws on repeated keys, so each key may appear once
                             // per selector.
                             var axisIdNode =
-                                node.AssociationNode1.SingleOrDefault(x => x.Key == AxisId);
-                            var idNode = node.AssociationNode1.SingleOrDefault(x => x.Key == Id);
-                            var indexerNode = node.AssociationNode1.SingleOrDefault(x => x.Key == Indexer);
+                                node.AssociationNode1?.SingleOrDefault(x => x.Key == AxisId);
+                            var idNode = node.AssociationNode1?.SingleOrDefault(x => x.Key == Id);
+                            var indexerNode = node.AssociationNode1?.SingleOrDefault(x => x.Key == Indexer);
                             var listIndexerNode =
-                                node.AssociationNode1.SingleOrDefault(x => x.Key == ListIndexer);
+                                node.AssociationNode1?.SingleOrDefault(x => x.Key == ListIndexer);
                             // A selector needs AxisId, Id, Indexer and ListIndexer, all
                             // non-negative integers within uint. Otherwise only this selector is
                             // skipped.
@@ -274,7 +274,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14.Assoc
 
                                 if (referencedParameterDefinition != null)
                                 {
-                                    var visible = node.AssociationNode1.SingleOrDefault(x => x.Key == Visible)
+                                    var visible = node.AssociationNode1?.SingleOrDefault(x => x.Key == Visible)
                                         ?.Value;
                                     // Only a case-insensitive "true" counts as visible, because
                                     // true.ToString() is "True". "1", "yes", an empty value or a
@@ -316,13 +316,15 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14.Assoc
                                         var parameterDataTypeName = node.AssociationNode1
                                             .SingleOrDefault(x => x.Key == DataTypeName)?.Value;
                                         // A given DataTypeName replaces the referenced parameter's
-                                        // type. An unknown name makes dataTypeDefinition whatever
-                                        // the provider returns for it, which later calls then
-                                        // receive.
+                                        // type. An unknown name skips the optional parameter.
                                         var dataTypeDefinition = parameterDataTypeName != null
                                             ? engpXmlInterpretedObjectProvider
                                                 .GetDataTypeDefinition(parameterDataTypeName)
                                             : referencedParameterDefinition.DataTypeDefinition;
+                                        if (dataTypeDefinition == null)
+                                        {
+                                            continue;
+                                        }
                                         var dataTypeDefinitionAttributes =
                                             new List<IPropertyDefinitionAttribute>();
                                         // For union types the default content type is recorded as
