@@ -145,10 +145,10 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14.Assoc
                                     // These lookups run even when the selector has no child nodes,
                                     // because the content check above is skipped on null children;
                                     // SingleOrDefault also throws when a key appears twice.
-                                    var axisId = child.AssociationNode1.SingleOrDefault(x => x.Key == AxisId);
-                                    var id = child.AssociationNode1.SingleOrDefault(x => x.Key == Id);
-                                    var indexer = child.AssociationNode1.SingleOrDefault(x => x.Key == Indexer);
-                                    var listIndexer = child.AssociationNode1.SingleOrDefault(x => x.Key == ListIndexer);
+                                    var axisId = child.AssociationNode1?.SingleOrDefault(x => x.Key == AxisId);
+                                    var id = child.AssociationNode1?.SingleOrDefault(x => x.Key == Id);
+                                    var indexer = child.AssociationNode1?.SingleOrDefault(x => x.Key == Indexer);
+                                    var listIndexer = child.AssociationNode1?.SingleOrDefault(x => x.Key == ListIndexer);
                                     // All four address parts must be present and parse as uint,
                                     // otherwise the selector is dropped silently and the record
                                     // set is still built without it.
@@ -209,7 +209,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14.Assoc
                                         IParameterDefinition parameterDefinition = engpXmlInterpretedObjectProvider.GetParameterDefinition(parameterDefinitionDescriptionId);
                                         if (parameterDefinition != null)
                                         {
-                                            string visible = child.AssociationNode1.SingleOrDefault(x => x.Key == Visible)?.Value;
+                                            string visible = child.AssociationNode1?.SingleOrDefault(x => x.Key == Visible)?.Value;
                                             // Only parameters marked visible "true" (any casing)
                                             // become members; a missing Visible node hides the
                                             // parameter.
@@ -234,11 +234,15 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14.Assoc
 
                                                 string parameterDataTypeName = child.AssociationNode1.SingleOrDefault(x => x.Key == DataTypeName)?.Value;
                                                 // An explicit DataTypeName overrides the parameter
-                                                // definition's type; the lookup can return null,
-                                                // which the extrema helpers then receive.
+                                                // definition's type; an unknown name skips the
+                                                // optional parameter.
                                                 IDataTypeDefinition globalDataType = parameterDataTypeName != null
                                                     ? engpXmlInterpretedObjectProvider.GetDataTypeDefinition(parameterDataTypeName)
                                                     : parameterDefinition.DataTypeDefinition;
+                                                if (globalDataType == null)
+                                                {
+                                                    continue;
+                                                }
                                                 if (globalDataType is IUnionDataTypeDefinition unionDataTypeDefinition)
                                                 {
                                                     propertyDefinitionAttributes.Add(new GlobalSelectedDataTypeDefinitionAttribute(unionDataTypeDefinition.DefaultContentType));
