@@ -136,34 +136,33 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
 
             if (type.Type == typeof(float))
             {
-                float floatValue;
+                float floatValue = 0;
                 // float and double reject NumberStyles.HexNumber with an ArgumentException, so a
-                // hexadecimal float or double throws here instead of returning false.
-                var result = numberType == NumberType.Hexadecimal
-                    ? float.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out floatValue)
-                    : float.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out floatValue);
+                // hexadecimal float or double is not parsed and returns false.
+                var result = numberType != NumberType.Hexadecimal
+                    && float.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out floatValue);
                 value = floatValue;
                 return result;
             }
 
             if (type.Type == typeof(double))
             {
-                double doubleValue;
-                var result = numberType == NumberType.Hexadecimal
-                    ? double.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out doubleValue)
-                    : double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out doubleValue);
+                double doubleValue = 0;
+                var result = numberType != NumberType.Hexadecimal
+                    && double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out doubleValue);
                 value = doubleValue;
                 return result;
             }
 
             // Enumeration entries are matched by the exact, case-sensitive default name. If no
-            // entry matches, value is null but the method still returns true. SingleOrDefault
+            // entry matches, value is null and the method returns false. SingleOrDefault
             // throws if two entries share the same default name.
             if (type.Type == typeof(EnumEntry) && type is IEnumDataTypeDefinition enumDefinition)
             {
-                value = enumDefinition.EnumEntries.SingleOrDefault(x =>
+                var enumEntry = enumDefinition.EnumEntries.SingleOrDefault(x =>
                     x.Name.DefaultValue.Equals(text));
-                return true;
+                value = enumEntry;
+                return enumEntry != null;
             }
             // An unsupported type gives null and false, so callers can tell it apart from a failed
             // parse only by the type itself.
