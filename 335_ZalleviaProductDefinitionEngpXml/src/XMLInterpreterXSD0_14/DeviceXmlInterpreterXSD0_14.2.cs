@@ -244,14 +244,17 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
                                                                        .AlternativePhysicalUnit)
                                 {
                                     // An alternative unit whose symbol is not among the quantity's
-                                    // units gives a null key. Add then throws. Add also throws if
-                                    // the alternative repeats the global unit or another
-                                    // alternative, since the same key is added twice.
+                                    // units is skipped. If the alternative repeats the global unit
+                                    // or another alternative, the entry already present is kept.
                                     var selectedPhysicalUnitDefinition =
                                         physicalQuantityDefinition
                                        ?.UnitDefinitions
                                        ?.FirstOrDefault(x => Equals(x.Symbol.DefaultValue,
                                                                     alternativePhysicalUnit.PhysicalUnitSymbol));
+                                    if (selectedPhysicalUnitDefinition == null)
+                                    {
+                                        continue;
+                                    }
 
                                     // An alternative unit always contributes a default entry, even
                                     // when its DefaultValue is absent. In that case ParseValue
@@ -262,14 +265,18 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
                                                    StringCleanup(alternativePhysicalUnit.DefaultValue),
                                                    defaultValue);
 
-                                    quantityDefaultValues.Add(selectedPhysicalUnitDefinition, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValueAlternativeUnit));
+                                    if (!quantityDefaultValues.ContainsKey(selectedPhysicalUnitDefinition))
+                                    {
+                                        quantityDefaultValues.Add(selectedPhysicalUnitDefinition, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValueAlternativeUnit));
+                                    }
 
                                     // If only one alternative bound is given, the missing side is
                                     // parsed from null and falls back to the type's own min or
                                     // max. For example, a MaxValue of 100 alone gives limits from
                                     // the type minimum to 100.
-                                    if (alternativePhysicalUnit.MinValue != null ||
-                                        alternativePhysicalUnit.MaxValue != null)
+                                    if ((alternativePhysicalUnit.MinValue != null ||
+                                         alternativePhysicalUnit.MaxValue != null) &&
+                                        !quantityLimitValues.ContainsKey(selectedPhysicalUnitDefinition))
                                     {
                                         var minValueAlternativeUnit =
                                             ParseValue(dataTypeDefinition,
