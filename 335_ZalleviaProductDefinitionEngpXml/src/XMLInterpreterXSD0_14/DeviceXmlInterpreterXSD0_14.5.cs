@@ -171,7 +171,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
                 var numberComponents = ComponentCount(xmlDataInstance.InstanceDefinition?.Item,
                     out var firstComponentId);
                 for (var currentNumberComponent = firstComponentId;
-                    currentNumberComponent < firstComponentId + numberComponents;
+                    currentNumberComponent < firstComponentId + numberComponents && currentNumberComponent >= firstComponentId;
                     currentNumberComponent++)
                 {
                     parameterDefinitions.AddRange(
@@ -256,7 +256,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
             IPhysicalQuantityDefinition physicalQuantity, IPhysicalUnitDefinition defaultUnitDefinition, object defaultValue)
         {
             // Without a physical quantity the default is stored as a plain value; with one it is
-            // keyed by the default unit, which may itself be null if no unit symbol matched.
+            // keyed by the default unit, or stored as a plain value if no unit symbol matched.
             if (physicalQuantity == null)
             {
                 propertyDefinitionAttributes.Add(
@@ -265,8 +265,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
             }
             else
             {
-                propertyDefinitionAttributes.Add(
-                    new ScalarQuantityDefaultValueDefinitionAttribute(dataTypeDefinition.Type,
+                propertyDefinitionAttributes.Add(defaultUnitDefinition == null
+                    ? new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue)
+                    : new ScalarQuantityDefaultValueDefinitionAttribute(dataTypeDefinition.Type,
                         new Dictionary<IPhysicalUnitDefinition, DefaultValueDefinitionAttribute>
                         {
                             { defaultUnitDefinition, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue) }
@@ -337,12 +338,12 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
                     // tests and leaves an empty string.
                     if (defaultValueByNumberType.StartsWith("'") && defaultValueByNumberType.EndsWith("'"))
                     {
-                        defaultValueByNumberType = defaultValueByNumberType.Substring(1, defaultValueByNumberType.Length - 2);
+                        defaultValueByNumberType = defaultValueByNumberType.Substring(1, Math.Max(0, defaultValueByNumberType.Length - 2));
                     }
 
                     if (defaultValueByNumberType.StartsWith("\"") && defaultValueByNumberType.EndsWith("\""))
                     {
-                        defaultValueByNumberType = defaultValueByNumberType.Substring(1, defaultValueByNumberType.Length - 2);
+                        defaultValueByNumberType = defaultValueByNumberType.Substring(1, Math.Max(0, defaultValueByNumberType.Length - 2));
                     }
 
                     // The two-character text backslash-zero in the file marks the end of the
