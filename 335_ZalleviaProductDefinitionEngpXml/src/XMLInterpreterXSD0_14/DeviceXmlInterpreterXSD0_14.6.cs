@@ -210,11 +210,14 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14 {
 
         if (xmlInstance.PhysicalUnit?.AlternativePhysicalUnitList?.AlternativePhysicalUnit != null) {
           foreach (var alternativePhysicalUnit in xmlInstance.PhysicalUnit.AlternativePhysicalUnitList.AlternativePhysicalUnit) {
-            // An alternative unit symbol absent from the quantity's units yields null here, and
-            // Add then throws; a second alternative resolving to the same unit, or to the default
-            // unit, also throws on the duplicate key.
+            // An alternative unit symbol absent from the quantity's units yields null here and is
+            // skipped; so is a second alternative resolving to the same unit, or to the default
+            // unit.
             IPhysicalUnitDefinition physicalUnitDefinition = physicalQuantityDefinition.UnitDefinitions?.FirstOrDefault(x=>
                 Equals(x.Symbol.DefaultValue, alternativePhysicalUnit.PhysicalUnitSymbol));
+            if (physicalUnitDefinition == null || additionalDefaultValues.ContainsKey(physicalUnitDefinition) || additionalValueLimits.ContainsKey(physicalUnitDefinition)) {
+              continue;
+            }
 
             // Unlike the default unit, the alternative default is always added, even when it
             // parses to null.
