@@ -30,10 +30,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
         /// <param name="stream">The data file as readable stream.</param>
         protected override void ExecuteDeserializer(Stream stream)
         {
-            // XmlSerializer.FromTypes does not cache the generated serializer assembly, so each
-            // call may build a new one. It returns one serializer per requested type, in order, so
-            // index 0 is the description serializer.
-            var serializer = XmlSerializer.FromTypes(new[] { typeof(ZalleviaMotorcontrollerDescription) })[0];
+            // The XmlSerializer(Type) constructor caches the generated serializer assembly, so
+            // repeated imports reuse it instead of building a new one each time.
+            var serializer = new XmlSerializer(typeof(ZalleviaMotorcontrollerDescription));
             // Deserialize throws InvalidOperationException on malformed XML or content that does
             // not match the class, so the handling of that error is left to the caller.
             _zalleviaMotorControllerDescription = (ZalleviaMotorcontrollerDescription)serializer.Deserialize(stream);
