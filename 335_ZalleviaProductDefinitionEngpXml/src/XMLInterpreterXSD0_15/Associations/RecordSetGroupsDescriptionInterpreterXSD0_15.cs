@@ -72,15 +72,19 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                 }
 
                 // Only value children count; other keys under a category are ignored.
+                if (recordSetCategoryNode.AssociationNode1 != null)
                 foreach (var categoryValue in recordSetCategoryNode.AssociationNode1)
                 {
                     if (categoryValue.Key == Value)
                     {
                         // Entries are matched by their default name text; a value with no match
-                        // adds a null entry to the group.
+                        // is skipped.
                         var enumEntry = enumDataTypeDefinition.EnumEntries?.FirstOrDefault(x => x.Name.DefaultValue == categoryValue.Value);
 
-                        categoryRefValueRange.Add(enumEntry);
+                        if (enumEntry != null)
+                        {
+                            categoryRefValueRange.Add(enumEntry);
+                        }
                     }
                 }
 
