@@ -210,13 +210,13 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                             }
 
                             var axisIdAssociationNode = recordSetTransitionNodeAssociationNode.AssociationNode1
-                                .SingleOrDefault(x => x.Key == AxisId);
+                                ?.SingleOrDefault(x => x.Key == AxisId);
                             var idAssociationNode = recordSetTransitionNodeAssociationNode.AssociationNode1
-                                .SingleOrDefault(x => x.Key == Id);
+                                ?.SingleOrDefault(x => x.Key == Id);
                             var indexerAssociationNode = recordSetTransitionNodeAssociationNode.AssociationNode1
-                                .SingleOrDefault(x => x.Key == Indexer);
+                                ?.SingleOrDefault(x => x.Key == Indexer);
                             var listIndexerAssociationNode = recordSetTransitionNodeAssociationNode.AssociationNode1
-                                .SingleOrDefault(x => x.Key == ListIndexer);
+                                ?.SingleOrDefault(x => x.Key == ListIndexer);
 
                             // All four address parts must be present and parse as uint. Otherwise
                             // only this selector is skipped, without any error. A value such as
@@ -316,7 +316,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                 if (optionalParameterDefinition != null)
                                 {
                                     var visible = recordSetTransitionNodeAssociationNode.AssociationNode1
-                                        .SingleOrDefault(x => x.Key == Visible)?.Value;
+                                        ?.SingleOrDefault(x => x.Key == Visible)?.Value;
 
                                     // Visible is compared case-insensitively with "true". A
                                     // missing or other value counts as false.
@@ -365,6 +365,11 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                 ? engpXmlInterpretedObjectProvider.GetDataTypeDefinition(
                                                     optionalParameterDataTypeName)
                                                 : optionalParameterDefinition.DataTypeDefinition;
+
+                                        if (optionalParameterDataTypeName != null && dataTypeDefinition == null)
+                                        {
+                                            continue;
+                                        }
 
                                         // For union types the default content type is recorded as
                                         // the selected type.
