@@ -415,7 +415,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                     {
                                                         case { }:
                                                         {
-                                                            var visible = associationNode1.SingleOrDefault(x => x.Key == "Visible")?.Value;
+                                                            var visible = associationNode1?.SingleOrDefault(x => x.Key == "Visible")?.Value;
                                                             // Only a Visible value equal to "true", in any
                                                             // letter case, includes the parameter. A missing or
                                                             // other value omits it without marking the record
@@ -454,6 +454,10 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15.Assoc
                                                                     // the extrema, the value parsing and the parameter
                                                                     // address built below.
                                                                     var overwrittenDataType = dataTypeName != null ? engpXmlInterpretedObjectProvider.GetDataTypeDefinition(dataTypeName) : referencedParameter.DataTypeDefinition;
+                                                                    if (overwrittenDataType == null)
+                                                                    {
+                                                                        continue;
+                                                                    }
 
                                                                     switch (overwrittenDataType)
                                                                     {
