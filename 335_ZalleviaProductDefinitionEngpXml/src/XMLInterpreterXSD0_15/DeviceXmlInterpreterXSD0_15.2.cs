@@ -205,12 +205,16 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15
                             if (physicalUnit?.AlternativePhysicalUnitList?.AlternativePhysicalUnit != null)
                             {
                                 // Each alternative unit adds its own default, and its own limits
-                                // when it gives at least one bound. A symbol that matches no unit
-                                // gives a null key, and one that repeats selectedUnit or another
-                                // alternative gives a duplicate key; either way Add throws.
+                                // when it gives at least one bound. A symbol that matches no unit,
+                                // or one that repeats selectedUnit or another alternative, is
+                                // skipped.
                                 foreach (var alternativePhysicalUnit in physicalUnit.AlternativePhysicalUnitList.AlternativePhysicalUnit)
                                 {
                                     var globalAlternativeUnit = physicalQuantityDefinition?.UnitDefinitions?.FirstOrDefault(x => Equals(x.Symbol.DefaultValue, alternativePhysicalUnit.PhysicalUnitSymbol));
+                                    if (globalAlternativeUnit == null || defaultValuePerUnit.ContainsKey(globalAlternativeUnit) || limitValuePerUnit.ContainsKey(globalAlternativeUnit))
+                                    {
+                                        continue;
+                                    }
                                     // Every alternative unit always gets a default entry, even
                                     // when its DefaultValue text is missing; what results then
                                     // depends on ParseValue.
