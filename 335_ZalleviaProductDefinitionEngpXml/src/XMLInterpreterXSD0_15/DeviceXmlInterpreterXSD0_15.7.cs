@@ -131,13 +131,16 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15
                     foreach (var alternativePhysicalUnit in xmlInstance.PhysicalUnit.AlternativePhysicalUnitList.AlternativePhysicalUnit)
                     {
                         var physicalUnitDefinition = physicalQuantityDefinition.UnitDefinitions?.FirstOrDefault(x => Equals(x.Symbol.DefaultValue, alternativePhysicalUnit.PhysicalUnitSymbol));
+                        if (physicalUnitDefinition == null || defaultValues.ContainsKey(physicalUnitDefinition) || limitValues.ContainsKey(physicalUnitDefinition))
+                        {
+                            continue;
+                        }
 
                         var altDefaultValueFloat = StringCleanup(alternativePhysicalUnit.DefaultValue);
                         var altDefaultValue = ParseValue(dataTypeDefinition, altDefaultValueFloat, defaultValue);
 
-                        // Dictionary.Add throws if two alternative units resolve to the same unit
-                        // definition, or if one matches usedUnit. The same applies to limitValues
-                        // below.
+                        // Two alternative units resolving to the same unit definition, or one
+                        // matching usedUnit, were skipped above, so the keys here are new.
                         defaultValues.Add(physicalUnitDefinition!, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, altDefaultValue));
 
                         // If only one alternative bound is given, the other is still passed
