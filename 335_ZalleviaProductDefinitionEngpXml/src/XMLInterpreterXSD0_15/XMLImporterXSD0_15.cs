@@ -18,16 +18,13 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15
 		/// <inheritdoc />
 		protected override void ExecuteDeserializer(Stream stream)
 		{
-			// XmlSerializer.FromTypes builds a new serializer on every call and the framework does
-			// not cache it, so calling this often keeps adding generated assemblies.
-			var serializer = XmlSerializer.FromTypes(new Type[]
-			{
-				typeof(ZalleviaMotorcontrollerDescription)
-			});
+			// The XmlSerializer(Type) constructor lets the framework cache the generated assembly,
+			// so calling this often reuses the same one.
+			var serializer = new XmlSerializer(typeof(ZalleviaMotorcontrollerDescription));
 
 			// Throws InvalidOperationException when the stream does not match the generated types.
 			// This method does not catch it.
-			_zalleviaMotorControllerDescription = (ZalleviaMotorcontrollerDescription) serializer[0].Deserialize(stream);
+			_zalleviaMotorControllerDescription = (ZalleviaMotorcontrollerDescription) serializer.Deserialize(stream);
             
             // Both Common and FirmwareVersionList are needed for the file to count as usable. The
             // parsed object is kept even when this flag is set, so the getters below can still
