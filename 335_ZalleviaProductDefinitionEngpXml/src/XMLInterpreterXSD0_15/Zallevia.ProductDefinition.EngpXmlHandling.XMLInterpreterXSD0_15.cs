@@ -128,9 +128,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15
                 var numberOfInstances = ComponentCount(xmlDiagnosisInstance.InstanceDefinition?.Item, out var firstIndex);
                 // The loop bound is computed as int, so firstIndex + numberOfInstances does not
                 // wrap; with firstIndex 3 and 4 instances the indices are 3, 4, 5 and 6. If the
-                // sum exceeds 65535, the ushort indexer wraps to 0 and stays below the bound, so
-                // the loop never ends.
-                for (var indexer = firstIndex; indexer < firstIndex + numberOfInstances; indexer++)
+                // sum exceeds 65535, the loop stops once the ushort indexer wraps below firstIndex,
+                // so the last index is 65535.
+                for (var indexer = firstIndex; indexer < firstIndex + numberOfInstances && indexer >= firstIndex; indexer++)
                 {
                     var componentAddress = GetOrCreateComponentAddress(
                         translationCsvInterpreters, componentAddressDictionary,
