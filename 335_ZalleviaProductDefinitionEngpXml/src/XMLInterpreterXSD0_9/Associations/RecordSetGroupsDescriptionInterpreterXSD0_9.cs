@@ -92,15 +92,19 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9.Associ
                 }
 
                 // Iterate over value nodes and collect the matching enum entries of the category
+                if (recordSetCategoryNode.AssociationNode1 != null)
                 foreach (var categoryValue in recordSetCategoryNode.AssociationNode1)
                 {
                     // Only value child nodes contribute entries; other keys inside the category
                     // are ignored.
                     if (categoryValue.Key == Value)
                     {
-                        // An unmatched value adds null to the list, keeping one slot per value
-                        // node.
-                        categories.Add(refEnumDataTypeDefinition.EnumEntries?.FirstOrDefault(x => x.Name.DefaultValue == categoryValue.Value));
+                        // An unmatched value is skipped.
+                        var enumEntry = refEnumDataTypeDefinition.EnumEntries?.FirstOrDefault(x => x.Name.DefaultValue == categoryValue.Value);
+                        if (enumEntry != null)
+                        {
+                            categories.Add(enumEntry);
+                        }
                     }
                 }
 
