@@ -108,7 +108,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
         // of zero gives no parameters.
         var componentCount = ComponentCount(dataInstance.InstanceDefinition?.Item, out var firstComponentAddress);
 
-        for (var j = firstComponentAddress; j < firstComponentAddress + componentCount; j++)
+        for (var j = firstComponentAddress; j < firstComponentAddress + componentCount && j >= firstComponentAddress; j++)
         {
           result.AddRange(GetParameterDefinitionsForSingleEntry(translationCsvInterpreters, componentAddressDictionary,
             engpXmlInterpretedObjectProvider, xmlDefinition, dataInstance, xmlComponentDefinition, axisId, axisName, j));
@@ -170,15 +170,18 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
     private static void AddCommonAttributesForNonNumericParameters(List<IPropertyDefinitionAttribute> propertyDefinitionAttributes, IDataTypeDefinition dataTypeDefinition, IPhysicalQuantityDefinition physicalQuantity, IPhysicalUnitDefinition defaultUnitDefinition, object defaultValue)
     {
       // With no physical quantity the default is stored as is. Otherwise it is keyed by the
-      // default unit and tied to the quantity. The unit key can be null when no unit symbol
-      // matched.
+      // default unit and tied to the quantity. When no unit symbol matched, the default is stored
+      // as is but still tied to the quantity.
       if (physicalQuantity == null)
       {
         propertyDefinitionAttributes.Add(new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue));
       }
       else
       {
-        propertyDefinitionAttributes.Add(new ScalarQuantityDefaultValueDefinitionAttribute(dataTypeDefinition.Type, new Dictionary<IPhysicalUnitDefinition, DefaultValueDefinitionAttribute>() { { defaultUnitDefinition, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue) } }));
+        if (defaultUnitDefinition == null)
+          propertyDefinitionAttributes.Add(new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue));
+        else
+          propertyDefinitionAttributes.Add(new ScalarQuantityDefaultValueDefinitionAttribute(dataTypeDefinition.Type, new Dictionary<IPhysicalUnitDefinition, DefaultValueDefinitionAttribute>() { { defaultUnitDefinition, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue) } }));
         propertyDefinitionAttributes.Add(new PhysicalQuantityDefinitionLinkAttribute(physicalQuantity));
       }
 
@@ -215,12 +218,12 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
         {
           var stringData = StringDefaultValueInterpretation(xmlDataInstance.DefaultValue, xmlDataInstance.ArraySize);
           // Single quotes are stripped before double quotes, so a value wrapped in both layers
-          // loses both. A lone quote character counts as both starting and ending, and the length
-          // of -1 then makes Substring throw.
+          // loses both. A lone quote character counts as both starting and ending and leaves an
+          // empty string.
           if (stringData.StartsWith("'") && stringData.EndsWith("'"))
-            stringData = stringData.Substring(1, stringData.Length - 2);
+            stringData = stringData.Substring(1, Math.Max(0, stringData.Length - 2));
           if (stringData.StartsWith("\"") && stringData.EndsWith("\""))
-            stringData = stringData.Substring(1, stringData.Length - 2);
+            stringData = stringData.Substring(1, Math.Max(0, stringData.Length - 2));
           // Cuts the text at the first literal backslash-zero sequence as written in the XML, e.g.
           // abc\0\0 becomes abc; the quotes have already been removed by then.
           if (stringData.Contains("\\0"))
