@@ -124,10 +124,14 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
                 {
                     foreach (var alternativePhysicalUnit in xmlInstance.PhysicalUnit.AlternativePhysicalUnitList.AlternativePhysicalUnit)
                     {
-                        // A symbol with no matching unit gives a null key here, and a unit already
-                        // present in the dictionary makes Add throw, so each alternative unit must
-                        // be distinct from the default unit and from the others.
+                        // A symbol with no matching unit, or a unit already present in the
+                        // dictionaries (the default unit or an earlier alternative), is skipped.
                         var physicalUnitDefinition = physicalQuantitySymbol.UnitDefinitions?.FirstOrDefault(x => Equals(x.Symbol.DefaultValue, alternativePhysicalUnit.PhysicalUnitSymbol));
+                        if (physicalUnitDefinition == null || defaultValueLimits.ContainsKey(physicalUnitDefinition) || valueLimitsPerUnit.ContainsKey(physicalUnitDefinition))
+                        {
+                            continue;
+                        }
+
                         // Alternative values fall back to the type defaults, not to the instance
                         // default parsed above, when their own text does not parse.
                         var qAltDefaultValue = ParseValue(dataTypeDefinition, StringCleanup(alternativePhysicalUnit.DefaultValue), defaultValue);
