@@ -100,30 +100,32 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
             }
 
             // float and double reject NumberStyles.HexNumber with an ArgumentException, so
-            // hexadecimal floating text throws here instead of returning false.
+            // hexadecimal floating text returns false here with a default value.
             if (type.Type == typeof(float))
             {
-                var result = numberType == NumberType.Hexadecimal ? float.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out float floatValue) : float.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out floatValue);
+                float floatValue = 0;
+                var result = numberType != NumberType.Hexadecimal && float.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out floatValue);
                 value = floatValue;
                 return result;
             }
 
             if (type.Type == typeof(double))
             {
-                var result = numberType == NumberType.Hexadecimal ? double.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out double doubleValue) : double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out doubleValue);
+                double doubleValue = 0;
+                var result = numberType != NumberType.Hexadecimal && double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out doubleValue);
                 value = doubleValue;
                 return result;
             }
 
-            // The entry is matched by its exact, case-sensitive name. An unknown name still
-            // returns true with a null value, and a duplicate name makes SingleOrDefault throw.
+            // The entry is matched by its exact, case-sensitive name. An unknown name
+            // returns false with a null value, and a duplicate name makes SingleOrDefault throw.
             if (type.Type == typeof(EnumEntry))
             {
                 var jaltanixType = type as IEnumDataTypeDefinition;
                 if (jaltanixType != null)
                 {
                     value = jaltanixType.EnumEntries.SingleOrDefault(x => x.Name.Equals(text));
-                    return true;
+                    return value != null;
                 }
             }
 
