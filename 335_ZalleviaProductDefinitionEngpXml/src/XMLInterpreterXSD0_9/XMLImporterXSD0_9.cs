@@ -15,6 +15,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
         /// null afterwards.
         /// </summary>
         private ZalleviaMotorcontrollerDescription _zalleviaMotorControllerDescription;
+
+        private static readonly XmlSerializer _serializer = XmlSerializer.FromTypes(new[] { typeof(ZalleviaMotorcontrollerDescription) })[0];
 	
         protected override void Cleanup()
         {
@@ -23,9 +25,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
 
         protected override void ExecuteDeserializer(Stream stream)
         {
-            // FromTypes builds a new serializer on each call. Code that calls this often may want
-            // to cache the serializer.
-            var serializer = XmlSerializer.FromTypes(new[] { typeof(ZalleviaMotorcontrollerDescription) })[0];
+            // The serializer is built once and shared by all calls.
+            var serializer = _serializer;
             // Deserialize throws on XML that does not match the generated classes. That exception
             // passes on to the caller.
             _zalleviaMotorControllerDescription = (ZalleviaMotorcontrollerDescription)serializer.Deserialize(stream);
