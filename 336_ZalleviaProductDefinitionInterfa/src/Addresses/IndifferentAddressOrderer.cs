@@ -17,11 +17,15 @@ namespace Zallevia.ProductDefinition.Interfaces.Addresses
         }
 
         /// <summary>
-        /// Compares the wrapped address with the given object itself, not with another orderer's
-        /// address.
+        /// Compares the wrapped address with another orderer's address, or otherwise with the given
+        /// object itself.
         /// </summary>
         public override bool Equals(object obj)
         {
+            if (obj is IndifferentAddressOrderer other)
+            {
+                return ReferenceEquals(this, other) || Address.Equals(other.Address);
+            }
             return Address.Equals(obj);
         }
 
