@@ -161,7 +161,7 @@ namespace Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefi
         /// </returns>
         public static implicit operator UtcDateTimeStamp(DateTime d)
         {
-            return new UtcDateTimeStamp((ulong)d.Ticks);
+            return new UtcDateTimeStamp((ulong)(d.Kind == DateTimeKind.Local ? d.ToUniversalTime() : d).Ticks);
         }
     }
 }
