@@ -89,9 +89,9 @@ namespace Zallevia.ProductDefinition.InternalParametersHandling
 					.ToList();
 
 			InternalXmlImporter importer = new InternalXmlImporter();
-			// Validation uses a fresh validator, while the error reported below comes from the
-			// SchemaValidator property. The two are separate instances.
-			importer.LoadDeviceDataDefinitionFromString(xmlString, new InternalSchemaValidator());
+			// Validation uses the SchemaValidator property, which also supplies the error
+			// reported below.
+			importer.LoadDeviceDataDefinitionFromString(xmlString, SchemaValidator);
 
 			if (importer.FileNotParsable)
 			{
@@ -138,9 +138,10 @@ namespace Zallevia.ProductDefinition.InternalParametersHandling
 				ParseAllDictionaryDefinitions(importer, translations, dataTypeDefinitionLookup).ToLookup(
 					x => x.Name.DefaultValue);
 
-			// This throws when the XML has no physical quantities, because
-			// ParseAllPhysicalQuantities returns null then and OrderBy is called on that result.
-			List<IPhysicalQuantityDefinition> physicalQuantityDefinitions = ParseAllPhysicalQuantities(importer, translations)
+			// When the XML has no physical quantities, ParseAllPhysicalQuantities returns null
+			// and an empty list is used instead.
+			List<IPhysicalQuantityDefinition> physicalQuantityDefinitions =
+				(ParseAllPhysicalQuantities(importer, translations) ?? Enumerable.Empty<IPhysicalQuantityDefinition>())
 				.OrderBy(x => x.Id).ToList();
 
 			productProperties.Add(
@@ -468,11 +469,11 @@ namespace Zallevia.ProductDefinition.InternalParametersHandling
 			}
 			else
 			{
-				// A symbol that is null or has no match finds nothing here. SingleOrDefault throws
-				// when two quantities share a symbol, which can happen once the associated
-				// definition's quantities are merged in.
+				// A symbol that is null or has no match finds nothing here. When two quantities
+				// share a symbol, the first is used, so a local quantity wins over one merged in
+				// from the associated definition.
 				IPhysicalQuantityDefinition physicalQuantity =
-					physicalQuantitiesLookup[physicalQuantitySymbol].SingleOrDefault();
+					physicalQuantitiesLookup[physicalQuantitySymbol].FirstOrDefault();
 				IPhysicalUnitDefinition defaultUnitInQuantity = physicalQuantity?.UnitDefinitions?.FirstOrDefault();
 
 				if (defaultText != null)
