@@ -24,8 +24,8 @@ namespace Zallevia.ProductDefinition.InternalParametersHandling.InternalTranslat
         {
             _reportTimeMeasureInformation = reportTimeMeasureInformation;
 
-            // With null content there is no importer: the lookups come out empty and
-            // LinesWithError is null, but Language, Version and FileNotParseable throw.
+            // With null content there is no importer: the lookups come out empty,
+            // Language, Version and LinesWithError are null, and FileNotParseable is true.
             if (fileContent != null)
             {
                 _importer = new InternalTranslationsCsvImporter(fileContent, reportTimeMeasureInformation);
@@ -144,11 +144,11 @@ namespace Zallevia.ProductDefinition.InternalParametersHandling.InternalTranslat
             }
         }
 
-        public string Language => _importer.Language;
+        public string Language => _importer?.Language;
 
-        public string Version => _importer.Version;
+        public string Version => _importer?.Version;
 
-        public bool FileNotParseable => _importer.FileNotParseable;
+        public bool FileNotParseable => _importer?.FileNotParseable ?? true;
 
         public IEnumerable<string> LinesWithError => _importer?.LinesWithError;
     }
