@@ -151,6 +151,14 @@ namespace Zallevia.ProductDefinition.InternalParametersHandling.InternalTranslat
                 }
             }
 
+            // A quote left open at the end of the line makes the line not parsable.
+            if (combineMode)
+            {
+                FileNotParseable = true;
+                LinesWithError.Add(line);
+                return new ImporterTranslationItem(ErrorIdentifier, line, LineNotParsableErrorMessage);
+            }
+
             // Fields past the third are ignored; with exactly two the long text is null.
             if (strings.Count > 2)
             {
