@@ -43,7 +43,7 @@ namespace Zallevia.ProductDefinition.InternalParametersHandling
                     // Rewound so the serializer reads from the start of the written text.
                     stream.Position = 0;
 
-                    var serializer = XmlSerializer.FromTypes(new[] { typeof(InternalFile) })[0];
+                    var serializer = new XmlSerializer(typeof(InternalFile));
                     _internalFile = (InternalFile)serializer.Deserialize(stream);
 
                     // A file missing either list is flagged as not parsable, yet it stays loaded
