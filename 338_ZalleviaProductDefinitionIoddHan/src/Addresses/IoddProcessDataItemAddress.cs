@@ -38,7 +38,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Addresses
             if (Id > otherAddress.Id)
                 return 1;
 
-            return 0;
+            return Type.CompareTo(otherAddress.Type);
         }
 
         public override string this[int index] => GetSegmentAs<string>(index);
