@@ -73,7 +73,18 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                 }
 
                 // IODD deserialization must be done here since we only need to deserialize the IODD once because it may loaded for multiple PDs.
-                var iodds = ioddDataContainers.Select(ImportIoDeviceDescriptions).ToList();
+                var iodds = ioddDataContainers.Select(x =>
+                {
+                    try
+                    {
+                        return ImportIoDeviceDescriptions(x);
+                    }
+                    catch (Exception)
+                    {
+                        // Already logged; the failure is collected during product definition creation
+                        return null;
+                    }
+                }).Where(x => x != null).ToList();
                 
                 // Try to create as much as possible product definitions, but throw an exception afterwards with all pd exceptions
                 var pdExceptions = new List<ProductDefinitionCreationException>();
@@ -344,10 +355,11 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             if (singleValue.TextIdSpecified)
             {
                 aliasName = singleValue.TextId;
-                if (string.IsNullOrEmpty(aliasName))
-                {
-                    aliasName = defaultTextValue + "::" + singleValue.Value.ToString();
-                }
+            }
+
+            if (string.IsNullOrEmpty(aliasName))
+            {
+                aliasName = defaultTextValue + "::" + singleValue.Value.ToString();
             }
 
             return aliasName;
