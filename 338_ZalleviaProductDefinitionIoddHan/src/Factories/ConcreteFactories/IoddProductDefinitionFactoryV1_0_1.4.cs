@@ -281,7 +281,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 
             var attributes = new List<IPropertyDefinitionAttribute>();
 
-            if (variantDefinitionIcon?.Any() ?? variantDefinitionSymbol?.Any() ?? false)
+            if ((variantDefinitionIcon?.Any() ?? false) || (variantDefinitionSymbol?.Any() ?? false))
             {
                 attributes.Add(new VariantImagesDefinitionAttribute(variantDefinitionIcon, variantDefinitionSymbol));
             }
