@@ -138,10 +138,10 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             // The array address holds the variable index and the element count, and is shared by
             // every element's attribute.
             var parameterRecordAddress = new IoddParameterArrayAddress(variable.Index, arrayT.Count);
-            // Each array element becomes its own parameter at subindex 0 to Count - 1, all at the
-            // variable's index. For Count = 4 this gives four parameters at subindexes 0, 1, 2 and
-            // 3.
-            for (byte subIndex = 0; subIndex < arrayT.Count; subIndex++)
+            // Each array element becomes its own parameter at subindex 1 to Count, all at the
+            // variable's index. For Count = 4 this gives four parameters at subindexes 1, 2, 3 and
+            // 4.
+            for (int subIndex = 1; subIndex <= arrayT.Count; subIndex++)
             {
                 // A fresh attribute list is built per element. The address, the element mapping
                 // and the count inside it are the same for all elements.
@@ -153,7 +153,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 
                 // The null-forgiving operator assumes the element resolved to a simple datatype.
                 // If it did not, null is passed on as the datatype.
-                var parameterDefinition = CreateParameterDefinitions(variable, (DatatypeT)arrayElement!, externalTextCollection, variable.Index, subIndex, mappingEntry, ioddInterpretedObjectProvider, attributes, getUserInterfaceVariableClassification, addMethodDefinitionCandidate, parameterAddressMapping, getVariable);
+                var parameterDefinition = CreateParameterDefinitions(variable, (DatatypeT)arrayElement!, externalTextCollection, variable.Index, (byte)subIndex, mappingEntry, ioddInterpretedObjectProvider, attributes, getUserInterfaceVariableClassification, addMethodDefinitionCandidate, parameterAddressMapping, getVariable);
 
                 // Elements whose creator returns null are left out, so the result can have fewer
                 // entries than Count.
