@@ -190,7 +190,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                         newAdditionalAttributes.Add(new ConditionDefinitionsAttribute(conditionDefinitions));
                     }
 
-                    var alteredParameterDefinition = CreateParameterDefinition(variable, dataTypeT, index, subIndex, dataTypeDefinitionInfos, ioddInterpretedObjectProvider, parameterAddressMapping, additionalAttributes, displayName, variableDescription, componentAddress, newAdditionalAttributes, isWritable, isVisible, menuLevelRoleDefinitions, dataItemRef);
+                    var alteredParameterDefinition = CreateParameterDefinition(variable, dataTypeT, index, subIndex, dataTypeDefinitionInfos, ioddInterpretedObjectProvider, parameterAddressMapping, additionalAttributes, displayName, variableDescription, componentAddress, newAdditionalAttributes, isWritable && IsWritable(accessRight), isVisible, menuLevelRoleDefinitions, dataItemRef);
                     if (alteredParameterDefinition != null)
                     {
                         roleDefinitions.Add(alteredParameterDefinition);
