@@ -135,10 +135,9 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             if (userInterfaceVariableClassifications.Any(x => x.ConditionT != null))
             {
                 var conditionDefinitions = new List<ConditionDefinition>();
-                // Only the first classification's condition is used, even when several
-                // classifications match this component. If that first one has no condition while a
-                // later one does, the attribute is still added but with an empty condition list.
-                var userInterfaceVariableClassification = userInterfaceVariableClassifications.First();
+                // Only the first classification that carries a condition is used, even when several
+                // classifications match this component.
+                var userInterfaceVariableClassification = userInterfaceVariableClassifications.First(x => x.ConditionT != null);
                 if (userInterfaceVariableClassification.ConditionT != null)
                 {
                     var conditionVariableT = getVariable(userInterfaceVariableClassification.ConditionT.VariableId);
