@@ -199,12 +199,12 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                 // When two or more single values resolve to the same default text, the value is
                 // appended to keep entry names distinct, e.g. two entries named "Off" with values
                 // 0 and 1 become "Off0" and "Off1"; translations are carried over unchanged.
-                if (singleValueLookups[name.DefaultValue].ToList().Count > 1)
+                if (name != null && singleValueLookups[name.DefaultValue].ToList().Count > 1)
                     name = new LocalizedString(name.DefaultValue + singleValue.GetValue()?.ToString(), name.GetTranslations().ToArray());
 
                 // Entries with no usable text in any language fall back to the value itself as
                 // their name, e.g. "3".
-                if (name.IsDefaultOrEmpty || name.GetTranslations().All(x => string.IsNullOrWhiteSpace(x.Item2)))
+                if (name == null || name.IsDefaultOrEmpty || name.GetTranslations().All(x => string.IsNullOrWhiteSpace(x.Item2)))
                     name = singleValue.GetValue().ToString();
 
                 // Only ulong, long and bool values become entries; a single value of any other
@@ -351,9 +351,8 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             byte[] productVariantIcon = getImageBytes.Invoke(deviceVariantT.DeviceSymbol);
 
             List<IPropertyDefinitionAttribute> propertyDefinitionAttributeList = new List<IPropertyDefinitionAttribute>();
-            // The icon decides alone when it is not null, so the symbol is only checked when the
-            // icon is null; an empty icon with a non-empty symbol adds no images attribute.
-            if (variantImage?.Any() ?? productVariantIcon?.Any() ?? false)
+            // The images attribute is added when the icon or the symbol has data.
+            if ((variantImage?.Any() ?? false) || (productVariantIcon?.Any() ?? false))
             {
                 propertyDefinitionAttributeList.Add(new VariantImagesDefinitionAttribute(variantImage, productVariantIcon));
             }
