@@ -341,8 +341,8 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
             // attribute built from it lets consumers group the per-element definitions back into
             // one array.
             var parameterArrayAddress = new IoddParameterArrayAddress(variable.Index, arrayT.Count);
-            // One parameter definition is produced per element, with subindex values 0 to Count -
-            // 1. All elements share the same array address, mapping entry and element data type.
+            // One parameter definition is produced per element, with subindex values 1 to
+            // Count. All elements share the same array address, mapping entry and element data type.
             // An array with Count 0 produces no definitions.
             for (byte i = 0; i < arrayT.Count; i++)
             {
@@ -352,7 +352,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                     new SupportsSubIdAccessDefinitionAttribute(arrayT.SubindexAccessSupported)
                 };
 
-                var addedParameterDefinitions = CreateParameterDefinitions(variable, datatType, externalTextCollection, variable.Index, i, mappingEntry, ioddInterpretedObjectProvider, attributes, getUserInterfaceVariableClassification, addMethodDefinitionCandidate, parameterAddressMapping, getVariable);
+                var addedParameterDefinitions = CreateParameterDefinitions(variable, datatType, externalTextCollection, variable.Index, (byte)(i + 1), mappingEntry, ioddInterpretedObjectProvider, attributes, getUserInterfaceVariableClassification, addMethodDefinitionCandidate, parameterAddressMapping, getVariable);
                 if (addedParameterDefinitions != null)
                 {
                     parameterDefinitions.AddRange(addedParameterDefinitions);
