@@ -245,8 +245,8 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                                                                             description,
                                                                             componentAddress,
                                                                             additionalPropertyAttributes,
-                                                                            isWritable,
-                                                                            isReadableLocal,
+                                                                            isWritable && IsWritable(accessRights),
+                                                                            isReadableLocal && IsReadable(accessRights),
                                                                             roleDefinitions,
                                                                             dataItemRef);
 
