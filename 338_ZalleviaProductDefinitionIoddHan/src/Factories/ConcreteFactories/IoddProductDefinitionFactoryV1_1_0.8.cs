@@ -117,7 +117,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 
             if (rolesInQuestion.Any(x => x.ConditionT != null))
             {
-                var etherNetIpCondition = rolesInQuestion.First();
+                var etherNetIpCondition = rolesInQuestion.First(x => x.ConditionT != null);
 
                 if (etherNetIpCondition.ConditionT != null)
                 {
