@@ -135,7 +135,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                                    dataTypeDefinition2,
                                    name2,
                                    (LocalizedString)(string)null,
-                                   dataTypeDefinition2.BitCount,
+                                   0,
                                    attributes2));
                     break;
                 default:
