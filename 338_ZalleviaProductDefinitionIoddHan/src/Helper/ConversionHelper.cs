@@ -164,7 +164,11 @@ namespace Zallevia.ProductDefinition.IoddHandling.Helper
                     var bytes = new byte[type.ByteCount];
                     for (int j = 0; j < type.ByteCount; j++)
                     {
-                        bytes[j] = byte.Parse(text.Substring(j * 2, 2), NumberStyles.HexNumber);
+                        if (!byte.TryParse(text.Substring(j * 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out bytes[j]))
+                        {
+                            value = null;
+                            return false;
+                        }
                     }
 
                     value = bytes;
