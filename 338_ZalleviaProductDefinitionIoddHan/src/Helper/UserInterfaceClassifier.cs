@@ -59,7 +59,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Helper
 
             return results;
 
-            MenuT GetMenuById(string menuId) => menuCollection.Menu.Single(x => x.Id == menuId);
+            MenuT GetMenuById(string menuId) => menuCollection.Menu.SingleOrDefault(x => x.Id == menuId);
         }
 
         private static IEnumerable<UserInterfaceVariableClassification> Parse(string menuKey, ExternalTextCollectionT externalTextCollection, IoddRole role, MenuT menu, Func<string, MenuT> getMenuById, IoddComponentAddress ioddComponentAddress, ConditionT? conditionT)
