@@ -374,13 +374,17 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_101
                 // The German unit texts are merged into the parsed definitions before they are
                 // copied. The cached result therefore holds English, German and any other
                 // languages in the file.
-                XmlReader reader = XmlReader.Create(ResourceManager.GetStreamFromResource("IODD_101.Resources.IODD-StandardUnitDefinitions1.0.1.xml"));
-                var unitDefinitions = (Schemas.IODD_Classes.IODDStandardUnitDefinitionsT)serializer.Deserialize(reader);
+                Schemas.IODD_Classes.IODDStandardUnitDefinitionsT unitDefinitions;
+                using (var stream = ResourceManager.GetStreamFromResource("IODD_101.Resources.IODD-StandardUnitDefinitions1.0.1.xml"))
+                using (XmlReader reader = XmlReader.Create(stream))
+                    unitDefinitions = (Schemas.IODD_Classes.IODDStandardUnitDefinitionsT)serializer.Deserialize(reader);
 
                 serializer = ExternalTextDocumentTSerializer.Value;
-                reader = XmlReader.Create(ResourceManager.GetStreamFromResource(
-                    "IODD_101.Resources.IODD-StandardUnitDefinitions1.0.1-de.xml"));
-                var textDef = (Schemas.IODD_Classes.ExternalTextDocumentT)serializer.Deserialize(reader);
+                Schemas.IODD_Classes.ExternalTextDocumentT textDef;
+                using (var stream = ResourceManager.GetStreamFromResource(
+                    "IODD_101.Resources.IODD-StandardUnitDefinitions1.0.1-de.xml"))
+                using (XmlReader reader = XmlReader.Create(stream))
+                    textDef = (Schemas.IODD_Classes.ExternalTextDocumentT)serializer.Deserialize(reader);
 
                 AddLanguage(unitDefinitions.ExternalTextCollection, textDef.Language);
 
@@ -402,8 +406,9 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_101
             _iodd = (Schemas.IODD_Classes.IODevice)IoDeviceSerializer.Value.Deserialize(reader);
 
 
-            reader = XmlReader.Create(ResourceManager.GetStreamFromResource("IODD_101.Resources.IODD-StandardDefinitions1.0.1.xml"));
-            _standardDefinitions = (Schemas.IODD_Classes.IODDStandardDefinitionsT)IoddStandardDefinitionsTSerializer.Value.Deserialize(reader);
+            using (var stdStream = ResourceManager.GetStreamFromResource("IODD_101.Resources.IODD-StandardDefinitions1.0.1.xml"))
+            using (XmlReader stdReader = XmlReader.Create(stdStream))
+                _standardDefinitions = (Schemas.IODD_Classes.IODDStandardDefinitionsT)IoddStandardDefinitionsTSerializer.Value.Deserialize(stdReader);
 
             // adjust IODD for standard defintions and secondary texts
             AddStdVariableRef();
@@ -416,8 +421,10 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_101
             foreach (var language in _standardDefinitions.ExternalTextCollection.Language)
                 AddLanguage(_iodd.ExternalTextCollection, language);
 
-            reader = XmlReader.Create(ResourceManager.GetStreamFromResource("IODD_101.Resources.IODD-StandardDefinitions1.0.1-de.xml"));
-            var textDef = (Schemas.IODD_Classes.ExternalTextDocumentT)ExternalTextDocumentTSerializer.Value.Deserialize(reader);
+            Schemas.IODD_Classes.ExternalTextDocumentT textDef;
+            using (var deStream = ResourceManager.GetStreamFromResource("IODD_101.Resources.IODD-StandardDefinitions1.0.1-de.xml"))
+            using (XmlReader deReader = XmlReader.Create(deStream))
+                textDef = (Schemas.IODD_Classes.ExternalTextDocumentT)ExternalTextDocumentTSerializer.Value.Deserialize(deReader);
             AddLanguage(_iodd.ExternalTextCollection, textDef.Language);
         }
 
@@ -1212,8 +1219,9 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_101
         {
             if (_standardDefinitions == null)
             {
-                XmlReader reader = XmlReader.Create(ResourceManager.GetStreamFromResource("IODD_101.Resources.IODD-StandardDefinitions1.0.1.xml"));
-                _standardDefinitions = (Schemas.IODD_Classes.IODDStandardDefinitionsT)IoddStandardDefinitionsTSerializer.Value.Deserialize(reader);
+                using (var stream = ResourceManager.GetStreamFromResource("IODD_101.Resources.IODD-StandardDefinitions1.0.1.xml"))
+                using (XmlReader reader = XmlReader.Create(stream))
+                    _standardDefinitions = (Schemas.IODD_Classes.IODDStandardDefinitionsT)IoddStandardDefinitionsTSerializer.Value.Deserialize(reader);
             }
         }
 
