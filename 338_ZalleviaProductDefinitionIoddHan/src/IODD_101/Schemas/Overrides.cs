@@ -19,8 +19,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_101.Schemas
 			System.Xml.Serialization.XmlAttributes attrs1 = new System.Xml.Serialization.XmlAttributes();
 			attrs1.XmlRoot = new System.Xml.Serialization.XmlRootAttribute();
 			attrs1.XmlRoot.Namespace = xsdNamespace;
-			// Replaces the type's own root name, which ends in "T", with the element name used in
-			// the file.
+			// Sets the root name to the element name used in the file.
 			attrs1.XmlRoot.ElementName = "IODDStandardDefinitions";
 			// Add throws if the same type is registered twice in one overrides instance.
 			overrides.Add(typeof(Zallevia.ProductDefinition.IoddHandling.IODD_101.Schemas.IODD_Classes.IODDStandardDefinitionsT), attrs1);

@@ -403,7 +403,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_101.Schemas.IODD_Classes 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.io-link.com/IODD/2009/11", TypeName="ExternalTextDocumentT")]
-    [System.Xml.Serialization.XmlRootAttribute("ExternalTextDocument", Namespace="http://www.io-link.com/IODD/2009/11", IsNullable=false, ElementName="ExternalTextDocumentT")]
+    [System.Xml.Serialization.XmlRootAttribute("ExternalTextDocument", Namespace="http://www.io-link.com/IODD/2009/11", IsNullable=false, ElementName="ExternalTextDocument")]
     [System.ComponentModel.TypeConverterAttribute(typeof(System.ComponentModel.ExpandableObjectConverter))]
     public class ExternalTextDocumentT {
         
@@ -706,7 +706,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_101.Schemas.IODD_Classes 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.io-link.com/IODD/2009/11", TypeName="IODDStandardDefinitionsT")]
-    [System.Xml.Serialization.XmlRootAttribute("IODDStandardDefinitions", Namespace="http://www.io-link.com/IODD/2009/11", IsNullable=false, ElementName="IODDStandardDefinitionsT")]
+    [System.Xml.Serialization.XmlRootAttribute("IODDStandardDefinitions", Namespace="http://www.io-link.com/IODD/2009/11", IsNullable=false, ElementName="IODDStandardDefinitions")]
     [System.ComponentModel.TypeConverterAttribute(typeof(System.ComponentModel.ExpandableObjectConverter))]
     public class IODDStandardDefinitionsT {
         
@@ -825,7 +825,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_101.Schemas.IODD_Classes 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.io-link.com/IODD/2009/11", TypeName="IODDStandardUnitDefinitionsT")]
-    [System.Xml.Serialization.XmlRootAttribute("IODDStandardUnitDefinitions", Namespace="http://www.io-link.com/IODD/2009/11", IsNullable=false, ElementName="IODDStandardUnitDefinitionsT")]
+    [System.Xml.Serialization.XmlRootAttribute("IODDStandardUnitDefinitions", Namespace="http://www.io-link.com/IODD/2009/11", IsNullable=false, ElementName="IODDStandardUnitDefinitions")]
     [System.ComponentModel.TypeConverterAttribute(typeof(System.ComponentModel.ExpandableObjectConverter))]
     public class IODDStandardUnitDefinitionsT {
         
