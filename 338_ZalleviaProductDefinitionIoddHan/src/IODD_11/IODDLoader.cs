@@ -526,8 +526,10 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_11
             {
                 var serializer = IoddStandardUnitDefinitionsTSerializer.Value;
                 IODD_Classes.IODDStandardUnitDefinitionsT tmp;
-                var reader = XmlReader.Create(Resources.ResourceManager.GetStreamFromResource(@"IODD_11.Resources.IODD-StandardUnitDefinitions1.1.xml"));
-                tmp = (IODD_Classes.IODDStandardUnitDefinitionsT)serializer.Deserialize(reader);
+                using (var reader = XmlReader.Create(Resources.ResourceManager.GetStreamFromResource(@"IODD_11.Resources.IODD-StandardUnitDefinitions1.1.xml"), new XmlReaderSettings { CloseInput = true }))
+                {
+                    tmp = (IODD_Classes.IODDStandardUnitDefinitionsT)serializer.Deserialize(reader);
+                }
                 _genericUnits = new IODDStandardUnitDefinitionsT();
                 foreach (var unit in tmp.UnitCollection.Unit)
                 {
@@ -569,11 +571,16 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_11
             }
 
             //Add external text resources for standard definitions
-            reader = XmlReader.Create(Resources.ResourceManager.GetStreamFromResource(@"IODD_11.Resources.IODD-StandardDefinitions1.1-de.xml"));
-            var extTextDoc = (IODD_Classes.ExternalTextDocumentT)ExternalTextDocumentTSerializer.Value.Deserialize(reader);
+            IODD_Classes.ExternalTextDocumentT extTextDoc;
+            using (var deReader = XmlReader.Create(Resources.ResourceManager.GetStreamFromResource(@"IODD_11.Resources.IODD-StandardDefinitions1.1-de.xml"), new XmlReaderSettings { CloseInput = true }))
+            {
+                extTextDoc = (IODD_Classes.ExternalTextDocumentT)ExternalTextDocumentTSerializer.Value.Deserialize(deReader);
+            }
             AddLanguage(_iodd.ExternalTextCollection, extTextDoc.Language);
-            reader = XmlReader.Create(Resources.ResourceManager.GetStreamFromResource(@"IODD_11.Resources.IODD-StandardDefinitions1.1-fr.xml"));
-            extTextDoc = (IODD_Classes.ExternalTextDocumentT)ExternalTextDocumentTSerializer.Value.Deserialize(reader);
+            using (var frReader = XmlReader.Create(Resources.ResourceManager.GetStreamFromResource(@"IODD_11.Resources.IODD-StandardDefinitions1.1-fr.xml"), new XmlReaderSettings { CloseInput = true }))
+            {
+                extTextDoc = (IODD_Classes.ExternalTextDocumentT)ExternalTextDocumentTSerializer.Value.Deserialize(frReader);
+            }
             AddLanguage(_iodd.ExternalTextCollection, extTextDoc.Language);
         }
 
@@ -581,9 +588,11 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_11
         {
             if (_standardDefinitions == null)
             {
-                var reader = XmlReader.Create(Resources.ResourceManager.GetStreamFromResource(@"IODD_11.Resources.IODD-StandardDefinitions1.1.xml"));
-                _standardDefinitions =
-                    (IODD_Classes.IODDStandardDefinitionsT)IoddStandardDefinitionsTSerializer.Value.Deserialize(reader);
+                using (var reader = XmlReader.Create(Resources.ResourceManager.GetStreamFromResource(@"IODD_11.Resources.IODD-StandardDefinitions1.1.xml"), new XmlReaderSettings { CloseInput = true }))
+                {
+                    _standardDefinitions =
+                        (IODD_Classes.IODDStandardDefinitionsT)IoddStandardDefinitionsTSerializer.Value.Deserialize(reader);
+                }
             }
         }
 
@@ -717,9 +726,12 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_11
                 ConnectionSymbol = source.connectionSymbol,
                 Description = CopyTextRef(source.Description)
             };
-            foreach (var productRef in source.ProductRef)
+            if (source.ProductRef != null)
             {
-                connection.ProductRef.Add(new ProductRefT(productRef.productId));
+                foreach (var productRef in source.ProductRef)
+                {
+                    connection.ProductRef.Add(new ProductRefT(productRef.productId));
+                }
             }
 
             if (source is IODD_Classes.M5ConnectionT)
