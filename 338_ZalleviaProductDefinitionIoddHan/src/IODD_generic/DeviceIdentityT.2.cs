@@ -7,7 +7,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_generic
     /// Identity of a device: vendor and device ids and names, vendor logo, variants and extra
     /// device ids.
     /// </summary>
-    public class DeviceIdentityT
+    public partial class DeviceIdentityT
     {
         private System.Collections.Generic.List<uint> additionalDeviceIdsField;
         private TextRefT deviceFamilyField;
