@@ -35,7 +35,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_generic
         public override object Clone()
         {
             var result = (NumberT) base.Clone();
-            result.Items = new List<AbstractValueT>(result.Items);
+            result.Items = result.Items == null ? null : new List<AbstractValueT>(result.Items);
             return result;
         }
     }
