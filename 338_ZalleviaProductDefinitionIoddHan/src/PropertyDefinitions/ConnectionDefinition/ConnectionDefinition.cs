@@ -101,7 +101,9 @@ namespace Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.Connection
                 Equals(this.ConnectionType, ((ConnectionDefinition)other).ConnectionType) &&
                 Equals(this.Description, ((ConnectionDefinition)other).Description) &&
                 this.Wires.SequenceEqual(otherWires) &&
-                Equals(this.ConnectionPngImage, ((ConnectionDefinition)other).ConnectionPngImage) &&
+                (ReferenceEquals(this.ConnectionPngImage, ((ConnectionDefinition)other).ConnectionPngImage) ||
+                 (this.ConnectionPngImage != null && ((ConnectionDefinition)other).ConnectionPngImage != null &&
+                  this.ConnectionPngImage.SequenceEqual(((ConnectionDefinition)other).ConnectionPngImage))) &&
                 this.SupportedVariantAddresses.SequenceEqual(((ConnectionDefinition)other).SupportedVariantAddresses);
         }
 
@@ -117,9 +119,14 @@ namespace Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.Connection
             return HashCode.Combine(
                 this.ConnectionType,
                 this.Description,
-                this.Wires,
-                this.ConnectionPngImage,
-                this.SupportedVariantAddresses);
+                SequenceHash(this.Wires),
+                SequenceHash(this.ConnectionPngImage),
+                SequenceHash(this.SupportedVariantAddresses));
+        }
+
+        private static int SequenceHash<T>(IEnumerable<T> items)
+        {
+            return items == null ? 0 : HashCode.Combine(items.Cast<object>().ToArray());
         }
     }
 }
