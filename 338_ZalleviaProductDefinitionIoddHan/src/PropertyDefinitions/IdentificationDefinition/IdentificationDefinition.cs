@@ -111,7 +111,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.Identifica
                 this.VendorId,
                 this.VendorName,
                 this.VendorUrl,
-                this.VendorLogo,
+                0, // logo left out: Equals treats a missing logo as matching any logo
                 this.DeviceId,
                 this.DeviceName,
                 this.DeviceFamily);
