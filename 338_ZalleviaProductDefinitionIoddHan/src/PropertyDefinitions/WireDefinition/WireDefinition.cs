@@ -44,9 +44,10 @@ namespace Zallevia.ProductDefinition.IoddHandling.PropertyDefinitions.WireDefini
 
         public bool Equals(IPropertyDefinition other)
         {
-            return Color == (other as WireDefinition)?.Color 
-                && Name == (other as WireDefinition)?.Name 
-                && Function == ((WireDefinition)other).Function;
+            return other is WireDefinition wire
+                && Color == wire.Color 
+                && Name == wire.Name 
+                && Function == wire.Function;
         }
 
         public override bool Equals(object obj)
