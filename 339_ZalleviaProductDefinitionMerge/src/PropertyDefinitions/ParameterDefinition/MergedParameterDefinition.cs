@@ -203,7 +203,9 @@ namespace Zallevia.ProductDefinition.Merge.PropertyDefinitions.ParameterDefiniti
 			// conflict, and so does one definition holding two safety attributes while another
 			// holds none. With two definitions, for example, a count of 1 is a conflict, while 0
 			// or 2 is fine.
-			if (safetyDefinitionAttributes.Count != moduleDefinitions.Count && safetyDefinitionAttributes.Count != 0)
+			var definitionsWithSafetyAttribute = moduleDefinitions.Count(x => ((IParameterDefinition)x.PropertyDefinition).AdditionalPropertyDefinitionAttributes?.OfType<AdvancedSafetyParameterDefinitionAttribute>().Any() == true);
+			if ((safetyDefinitionAttributes.Count != moduleDefinitions.Count && safetyDefinitionAttributes.Count != 0)
+				|| (definitionsWithSafetyAttribute != moduleDefinitions.Count && definitionsWithSafetyAttribute != 0))
 			{
 				return true;
 			}
@@ -224,7 +226,9 @@ namespace Zallevia.ProductDefinition.Merge.PropertyDefinitions.ParameterDefiniti
 				.ToList();
 
 			// The same all-or-none rule and same-group check apply to the CRC attributes.
-			if (crcDefinitionAttributes.Count != moduleDefinitions.Count && crcDefinitionAttributes.Count != 0)
+			var definitionsWithCrcAttribute = moduleDefinitions.Count(x => ((IParameterDefinition)x.PropertyDefinition).AdditionalPropertyDefinitionAttributes?.OfType<AdvancedSafetyCrcDefinitionAttribute>().Any() == true);
+			if ((crcDefinitionAttributes.Count != moduleDefinitions.Count && crcDefinitionAttributes.Count != 0)
+				|| (definitionsWithCrcAttribute != moduleDefinitions.Count && definitionsWithCrcAttribute != 0))
 			{
 				return true;
 			}
