@@ -125,7 +125,7 @@ namespace Zallevia.ProductDefinition.UI.WPF.Behaviors
 							textEditor.Document.Text = dependencyPropertyChangedEventArgs.NewValue.ToString();
 						}
 
-						textEditor.CaretOffset = caretPosition;
+						textEditor.CaretOffset = Math.Min(caretPosition, textEditor.Document.TextLength);
 					}
 				}
 			}
