@@ -104,14 +104,15 @@ namespace Zallevia.ProductDefinition.UI.WPF.Controls.ProductDescriptionViewerCon
                 // one gets selected.
                 var offset = ProductDescriptionViewer.TextArea.Caret.Offset;
                 ProductDescriptionViewer.TextArea.ClearSelection();
+                var selected = false;
                 foreach (TextSegment result in _strategy.FindAll(ProductDescriptionViewer.TextArea.Document, 0, ProductDescriptionViewer.TextArea.Document.TextLength))
                 {
-                    // Each match at or after the caret is selected in turn, so the last such match
-                    // ends up selected and the caret moves to it. Matches before the caret are
-                    // highlighted but not selected.
-                    if (result.StartOffset >= offset)
+                    // The first match at or after the caret is selected and the caret moves to
+                    // it. Other matches are highlighted but not selected.
+                    if (!selected && result.StartOffset >= offset)
                     {
                         SelectResult(result);
+                        selected = true;
                     }
                     _renderer.CurrentResults.Add(result);
                 }
