@@ -47,9 +47,9 @@ namespace Zallevia.ProductDefinition.UI.WPF.SubPages.ViewModels
             : "Dynamic parameter creator definitions";
 
         /// <summary>
-        /// No null guard here: a null source throws ArgumentNullException from FirstOrDefault.
+        /// A null source yields false.
         /// </summary>
-        public bool HasMergedItems => GetDynamicParameterCreatorDefinitions().FirstOrDefault() is IMergedPropertyDefinition;
+        public bool HasMergedItems => GetDynamicParameterCreatorDefinitions()?.FirstOrDefault() is IMergedPropertyDefinition;
 
         protected void Update()
         {
