@@ -52,9 +52,9 @@ namespace Zallevia.ProductDefinition.UI.WPF.SubPages.ViewModels
 
         public string Title => DataTypes != null ? $"Data types ({DataTypes.Count})" : "Data types";
         /// <summary>
-        /// No null guard on the source: reading this before a source is set throws.
+        /// Reading this before a source is set reports false.
         /// </summary>
-        public bool HasMergedItems => ProductPropertyDataTypeDefinitions.GetDataTypeDefinitions().FirstOrDefault() is IMergedPropertyDefinition;
+        public bool HasMergedItems => ProductPropertyDataTypeDefinitions?.GetDataTypeDefinitions()?.FirstOrDefault() is IMergedPropertyDefinition;
 
         private void Update()
         {
