@@ -94,7 +94,7 @@ namespace Zallevia.ProductDefinition.UI.WPF.SubPages.ViewModels
         /// Only the first variant is inspected, so an empty list reports false.
         /// </summary>
         public bool HasMergedItems =>
-            ProductPropertyVariantDefinitions.GetVariantDefinitions().FirstOrDefault() is
+            ProductPropertyVariantDefinitions?.GetVariantDefinitions().FirstOrDefault() is
                 IMergedPropertyDefinition;
 
         protected virtual void OnSelectedVariantChanged(VariantDefinitionWrapper variantDefinitionWrapper)
