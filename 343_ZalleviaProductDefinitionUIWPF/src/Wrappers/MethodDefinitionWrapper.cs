@@ -94,7 +94,7 @@ namespace Zallevia.ProductDefinition.UI.WPF.Wrappers
         /// </summary>
         public IEnumerable<string> AdditionalAttributes => MethodDefinition
             ?.AdditionalPropertyDefinitionAttributes
-            .Where(x => x is not ExecuteRoleRestrictionDefinitionAttribute)
+            ?.Where(x => x is not ExecuteRoleRestrictionDefinitionAttribute)
             .Select(x => x.ToString());
 
         /// <summary>
@@ -163,8 +163,10 @@ namespace Zallevia.ProductDefinition.UI.WPF.Wrappers
                         parameterWrappers.Add(new MethodParameterDefinitionWrapper(_highestPriorityId, argument));
                     }
                 }
-
-                parameterWrappers.Add(new MethodParameterDefinitionWrapper(_highestPriorityId, argument));
+                else
+                {
+                    parameterWrappers.Add(new MethodParameterDefinitionWrapper(_highestPriorityId, argument));
+                }
             }
 
             return parameterWrappers;
@@ -194,8 +196,10 @@ namespace Zallevia.ProductDefinition.UI.WPF.Wrappers
                         parameterWrappers.Add(new MethodParameterDefinitionWrapper(_highestPriorityId, returnValue));
                     }
                 }
-
-                parameterWrappers.Add(new MethodParameterDefinitionWrapper(_highestPriorityId, returnValue));
+                else
+                {
+                    parameterWrappers.Add(new MethodParameterDefinitionWrapper(_highestPriorityId, returnValue));
+                }
             }
 
             return parameterWrappers;
