@@ -45,7 +45,7 @@ namespace Zallevia.ProductDefinition.UI.WPF.Wrappers
         #region IParameterDefinitionWrapper Members
 
         /// <inheritdoc />
-        public string PhysicalQuantityDefinitionType => MethodParameterDefinition?.AdditionalPropertyDefinitionAttributes?.OfType<PhysicalQuantityDefinitionLinkAttribute>().FirstOrDefault()?.PhysicalQuantityDefinition.GetType()
+        public string PhysicalQuantityDefinitionType => MethodParameterDefinition?.AdditionalPropertyDefinitionAttributes?.OfType<PhysicalQuantityDefinitionLinkAttribute>().FirstOrDefault()?.PhysicalQuantityDefinition?.GetType()
         .ToString();
 
         /// <inheritdoc />
@@ -118,7 +118,7 @@ namespace Zallevia.ProductDefinition.UI.WPF.Wrappers
 
         /// <inheritdoc />
         public IEnumerable<string> AdditionalAttributes => MethodParameterDefinition?.AdditionalPropertyDefinitionAttributes
-        .Where(x => x is not ReadRoleRestrictionDefinitionAttribute && x is not WriteRoleRestrictionDefinitionAttribute)
+        ?.Where(x => x is not ReadRoleRestrictionDefinitionAttribute && x is not WriteRoleRestrictionDefinitionAttribute)
         .Select(x => x.ToString());
 
         /// <inheritdoc />
