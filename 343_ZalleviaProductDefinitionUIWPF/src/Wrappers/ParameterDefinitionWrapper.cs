@@ -195,7 +195,7 @@ namespace Zallevia.ProductDefinition.UI.WPF.Wrappers
         /// each attribute is shown through its ToString.
         /// </summary>
         public IEnumerable<string> AdditionalAttributes => ParameterDefinition
-            ?.AdditionalPropertyDefinitionAttributes.Where(x =>
+            ?.AdditionalPropertyDefinitionAttributes?.Where(x =>
                    !(x is ReadRoleRestrictionDefinitionAttribute) && !(x is WriteRoleRestrictionDefinitionAttribute))
             .Select(x => x.ToString());
 
