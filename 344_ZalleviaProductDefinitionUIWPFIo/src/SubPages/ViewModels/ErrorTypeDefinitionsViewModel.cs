@@ -66,10 +66,10 @@ namespace Zallevia.ProductDefinition.UI.WPF.IoddHandling.SubPages.ViewModels
         {
             get
             {
-                // Throws when no property is set. Only the first definition is inspected, on the
+                // Returns false when no property is set. Only the first definition is inspected, on the
                 // basis that all items are merged or none are.
-                var errorTypeDefinitions = ProductPropertyErrorTypeDefinitions.GetErrorTypeDefinitions();
-                var firstErrorType = errorTypeDefinitions.FirstOrDefault();
+                var errorTypeDefinitions = GetErrorTypeDefinitions();
+                var firstErrorType = errorTypeDefinitions?.FirstOrDefault();
                 return firstErrorType is IMergedPropertyDefinition;
             }
         }
