@@ -72,14 +72,18 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10.Assoc
 					}
 				}
 
+				// A category node without child nodes contributes no values.
+				if (recordSetCategoryNode.AssociationNode1 != null)
 				foreach (var categoryValue in recordSetCategoryNode.AssociationNode1)
 				{
 					if (categoryValue.Key == Value)
 					{
-						// A value without a matching enum entry adds null to the group rather than
-						// being skipped.
+						// A value without a matching enum entry is skipped.
 						var enumEntry = enumType.EnumEntries?.FirstOrDefault(x => x.Name.DefaultValue == categoryValue.Value);
-						recordSetGrouping.Add(enumEntry);
+						if (enumEntry != null)
+						{
+							recordSetGrouping.Add(enumEntry);
+						}
 					}
 				}
 

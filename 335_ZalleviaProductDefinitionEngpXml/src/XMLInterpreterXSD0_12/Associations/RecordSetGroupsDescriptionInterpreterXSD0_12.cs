@@ -66,13 +66,18 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12.Assoc
                     }
                 }
 
+                // A category node without child nodes contributes no values.
+                if (recordSetCategoryNode.AssociationNode1 != null)
                 foreach (AssociationNode categoryValue in recordSetCategoryNode.AssociationNode1)
                 {
                     if (categoryValue.Key == Value)
                     {
-                        // A value with no matching enum entry adds null to the list rather than
-                        // being skipped.
-                        enumList.Add(enumDefinition.EnumEntries?.FirstOrDefault(x => x.Name.DefaultValue == categoryValue.Value));
+                        // A value with no matching enum entry is skipped.
+                        var enumEntry = enumDefinition.EnumEntries?.FirstOrDefault(x => x.Name.DefaultValue == categoryValue.Value);
+                        if (enumEntry != null)
+                        {
+                            enumList.Add(enumEntry);
+                        }
                     }
                 }
 

@@ -212,8 +212,13 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13.Assoc
                                         string? customDataTypeName = recordSetTransitionContentNode.AssociationNode1.SingleOrDefault(x => x.Key == DataTypeName)?.Value;
 
                                         // A "DataTypeName" on the node replaces the parameter's
-                                        // own data type for this transition.
+                                        // own data type for this transition. An unknown name
+                                        // skips the optional parameter.
                                         IDataTypeDefinition dataType = customDataTypeName != null ? engpXmlInterpretedObjectProvider.GetDataTypeDefinition(customDataTypeName) : parameterDefinition.DataTypeDefinition;
+                                        if (dataType == null)
+                                        {
+                                            continue;
+                                        }
                                         if (dataType is IUnionDataTypeDefinition union)
                                         {
                                             // A union starts out with its default content type

@@ -115,7 +115,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9.Associ
                                 if (paramterDefinition != null)
                                 {
                                     // Parameter Visible
-                                    var parameterVisibleValue = optionalParameter.AssociationNode1.SingleOrDefault(x => x.Key == Visible)?.Value;
+                                    var parameterVisibleValue = optionalParameter.AssociationNode1?.SingleOrDefault(x => x.Key == Visible)?.Value;
                                     // Only a case-insensitive "true" counts as visible; a missing
                                     // or any other value hides the parameter.
                                     var isParameterVisible = parameterVisibleValue != null && parameterVisibleValue.ToLower() == bool.TrueString.ToLower();
