@@ -24,13 +24,9 @@ namespace Zallevia.Tool.Drives.UIBase.Controls
             e.Handled = true;
         }
 
-        /// <summary>
-        /// Default is null, although the type is an enum. If ToolBarControlStatusEnum is a value
-        /// type, registration rejects a null default.
-        /// </summary>
         public static readonly DependencyProperty ToolBarControlStatusProperty =
             DependencyProperty.Register("ToolBarControlStatus", typeof(ToolBarControlStatusEnum), typeof(RibbonToolBarToggleSwitch),
-                new PropertyMetadata(null));
+                new PropertyMetadata(default(ToolBarControlStatusEnum)));
 
         public ToolBarControlStatusEnum ToolBarControlStatus
         {
