@@ -24,9 +24,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
         /// </summary>
         protected override void ExecuteDeserializer(Stream stream)
         {
-            // XmlSerializer.FromTypes builds a new serializer each time without caching, so each
-            // call pays the cost of creating it.
-            var serializer = XmlSerializer.FromTypes(new[] { typeof(ZalleviaMotorcontrollerDescription) })[0];
+            // The XmlSerializer(Type) constructor caches the generated serializer assembly, so
+            // repeated imports reuse it instead of building a new one each time.
+            var serializer = new XmlSerializer(typeof(ZalleviaMotorcontrollerDescription));
 
             _zalleviaMotorControllerDescription = (ZalleviaMotorcontrollerDescription)serializer.Deserialize(stream);
 
