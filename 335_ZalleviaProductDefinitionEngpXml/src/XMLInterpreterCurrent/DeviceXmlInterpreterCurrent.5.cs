@@ -258,8 +258,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
             else
             {
                 // The dictionary holds only the default unit, so the default value exists in that
-                // unit alone.
-                propertyDefinitionAttributes.Add(new ScalarQuantityDefaultValueDefinitionAttribute(dataTypeDefinition.Type, new Dictionary<IPhysicalUnitDefinition, DefaultValueDefinitionAttribute> { { defaultUnitDefinition, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue) } }));
+                // unit alone. Without a matched unit the default is stored plainly.
+                propertyDefinitionAttributes.Add(defaultUnitDefinition == null ? (IPropertyDefinitionAttribute)new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue) : new ScalarQuantityDefaultValueDefinitionAttribute(dataTypeDefinition.Type, new Dictionary<IPhysicalUnitDefinition, DefaultValueDefinitionAttribute> { { defaultUnitDefinition, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue) } }));
                 propertyDefinitionAttributes.Add(new PhysicalQuantityDefinitionLinkAttribute(physicalQuantity));
             }
             // A default unit is added on its own even when there is no physical quantity.

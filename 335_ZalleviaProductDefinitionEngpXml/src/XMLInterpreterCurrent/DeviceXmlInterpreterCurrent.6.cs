@@ -193,7 +193,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
                 {
                     // If the default cannot be parsed, the first enum entry is used, or null when
                     // there are no entries.
-                    var dataInstanceDefaultValue = ParseValue(enumDataTypeDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, xmlDataInstance.DefaultValue), enumDataTypeDefinition.EnumEntries.FirstOrDefault());
+                    var dataInstanceDefaultValue = ParseValue(enumDataTypeDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal, DefaultValueArrayIndexInterpretation(xmlDataInstance.DefaultValue, listIndexer)), enumDataTypeDefinition.EnumEntries.FirstOrDefault());
                     var dataInstanceLimitation = GetValidEnumEntries(xmlDataInstance.Limitation, enumDataTypeDefinition)?.ToList();
 
                     AddCommonAttributesForNonNumericParameters(addis, dataTypeDefinition, targetPhysicalQuantity, physicalQuantityDefinition, dataInstanceDefaultValue);

@@ -36,8 +36,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
 
             // Method right 1 is the execute right; SingleOrDefault yields 0 when no role holds it
             // and throws if the access list names two execute roles. If MethodAccessList is
-            // missing, lookup is null and this line throws.
-            var executeRole = lookup[1].SingleOrDefault();
+            // missing, lookup is null and this line also yields 0.
+            var executeRole = lookup?[1].SingleOrDefault() ?? 0;
             var supportsBlockTransfer = xmlMethodInstance.BlockTransferPossible;
 
             // The indexer on MethodTranslations is evaluated for every language, so each

@@ -96,9 +96,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
 
                 //Create the per-unit default value and limit attributes
                 var defaultValuesDictionary = new Dictionary<IPhysicalUnitDefinition, DefaultValueDefinitionAttribute>();
-                // Per-unit maps keyed by unit definition: a second entry for the same unit makes
-                // Dictionary.Add throw, so the base unit and each alternative unit must resolve to
-                // distinct definitions.
+                // Per-unit maps keyed by unit definition: a second entry for the same unit keeps
+                // the first one.
                 var limitsDictionary = new Dictionary<IPhysicalUnitDefinition, ScalarValueLimitsDefinitionAttribute>();
 
                 //First, try to find the default unit via PhysicalUnitSymbol
@@ -148,27 +147,35 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
                     foreach (var alternativePhysicalUnit in xmlInstance.PhysicalUnit.AlternativePhysicalUnitList
                         .AlternativePhysicalUnit)
                     {
-                        // An alternative symbol matching no unit yields null here, and the Add
-                        // calls below then throw on the null key; an alternative that names the
-                        // same unit as the base unit throws as a duplicate key.
+                        // An alternative symbol matching no unit yields null here and is
+                        // skipped; an alternative that names a unit already keyed keeps the
+                        // first entry.
                         var alternativeDefinition
                             = physicalDefinition
                                 .UnitDefinitions
                                 ?.FirstOrDefault(x =>
                                     Equals(x.Symbol.DefaultValue,
                                         alternativePhysicalUnit.PhysicalUnitSymbol));
+                        if (alternativeDefinition == null)
+                        {
+                            continue;
+                        }
 
                         var alternativeDefaultValue = ParseValue(
                             dataTypeDefinition,
                             StringCleanup(alternativePhysicalUnit.DefaultValue), dataTypeDefault);
 
-                        defaultValuesDictionary.Add(alternativeDefinition,
-                            new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, alternativeDefaultValue));
+                        if (!defaultValuesDictionary.ContainsKey(alternativeDefinition))
+                        {
+                            defaultValuesDictionary.Add(alternativeDefinition,
+                                new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, alternativeDefaultValue));
+                        }
 
                         // Only one bound needs to be given; the other goes through ParseValue with
                         // a null string and falls back to the type's own extremum, e.g. MinValue
                         // given with no MaxValue keeps the data type maximum as the upper limit.
-                        if (alternativePhysicalUnit.MinValue != null || alternativePhysicalUnit.MaxValue != null)
+                        if ((alternativePhysicalUnit.MinValue != null || alternativePhysicalUnit.MaxValue != null) &&
+                            !limitsDictionary.ContainsKey(alternativeDefinition))
                         {
                             var minValueOfAlternative = ParseValue(
                                 dataTypeDefinition,

@@ -175,16 +175,18 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12
             List<IPropertyDefinitionAttribute> propertyDefinitionAttributes, IDataTypeDefinition dataTypeDefinition,
             IPhysicalQuantityDefinition physicalQuantity, IPhysicalUnitDefinition defaultUnitDefinition, object defaultValue)
         {
-            // Without a physical quantity, the default value is stored on its own. With a
-            // quantity, the default is keyed by the default unit, and the quantity link is added
-            // as well.
+            // Without a physical quantity, or without a matched unit, the default value is stored
+            // on its own. With a quantity, the default is otherwise keyed by the default unit, and
+            // the quantity link is added as well.
             if (physicalQuantity == null)
             {
                 propertyDefinitionAttributes.Add(new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue));
             }
             else
             {
-                propertyDefinitionAttributes.Add(new ScalarQuantityDefaultValueDefinitionAttribute(dataTypeDefinition.Type,
+                propertyDefinitionAttributes.Add(defaultUnitDefinition == null
+                    ? (IPropertyDefinitionAttribute)new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue)
+                    : new ScalarQuantityDefaultValueDefinitionAttribute(dataTypeDefinition.Type,
                     new Dictionary<IPhysicalUnitDefinition, DefaultValueDefinitionAttribute> {{defaultUnitDefinition, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue)}}));
 
                 propertyDefinitionAttributes.Add(new PhysicalQuantityDefinitionLinkAttribute(physicalQuantity));
@@ -289,7 +291,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12
                 // passed as the third argument, and it is null when the enum has no entries.
                 var defaultValue =
                     ParseValue(enumDataTypeDefinition, new KeyValuePair<NumberType, string>(NumberType.Decimal,
-                            xmlDataInstance.DefaultValue), enumDataTypeDefinition.EnumEntries.FirstOrDefault());
+                            DefaultValueArrayIndexInterpretation(xmlDataInstance.DefaultValue, listIndexer)), enumDataTypeDefinition.EnumEntries.FirstOrDefault());
                 // GetValidEnumEntries is evaluated once into a list, so the emptiness check and
                 // the attribute see the same entries.
                 var validEnumEntries = GetValidEnumEntries(xmlDataInstance.Limitation, enumDataTypeDefinition)?.ToList();

@@ -115,17 +115,17 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15
             }
             else if (type.Type == typeof(float))
             {
-                float v;
+                float v = 0;
                 // float and double do not accept NumberStyles.HexNumber and throw an
-                // ArgumentException, so a hexadecimal number type must not reach these branches.
-                bool ret = numberType == NumberType.Hexadecimal ? float.TryParse(text, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out v) : float.TryParse(text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out v);
+                // ArgumentException, so a hexadecimal number type is reported as a failed parse.
+                bool ret = numberType != NumberType.Hexadecimal && float.TryParse(text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out v);
                 value = v;
                 return ret;
             }
             else if (type.Type == typeof(double))
             {
-                double v;
-                bool ret = numberType == NumberType.Hexadecimal ? double.TryParse(text, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out v) : double.TryParse(text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out v);
+                double v = 0;
+                bool ret = numberType != NumberType.Hexadecimal && double.TryParse(text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out v);
                 value = v;
                 return ret;
             }
