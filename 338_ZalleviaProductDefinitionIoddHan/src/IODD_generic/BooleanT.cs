@@ -44,7 +44,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.IODD_generic
         public override object Clone()
         {
             BooleanT boolT = (BooleanT)base.Clone();
-            boolT.SingleValue = new List<BooleanValueT>(boolT.SingleValue);
+            boolT.SingleValue = boolT.SingleValue == null ? null : new List<BooleanValueT>(boolT.SingleValue);
             return boolT;
         }
 

@@ -137,7 +137,7 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
 
           var processDataItemDefinitionSimpleDt = new ProcessDataItemDefinition(
             new Zallevia.ProductDefinition.IoddHandling.Addresses.IoddProcessDataItemAddress(type, 1),
-            mappingEntryTuple.DataTypeDefinition, nameSimpleDt, null, mappingEntryTuple.DataTypeDefinition.BitCount,
+            mappingEntryTuple.DataTypeDefinition, nameSimpleDt, null, 0,
             additionalAttributesSimpleDt);
           processDataItemDefinitions.Add(processDataItemDefinitionSimpleDt);
           break;
