@@ -127,7 +127,7 @@ namespace Zallevia.Plugin.IOLink.Logic.Communication.SmiAdapter
                             {
                                 Successful = readResult.Successful,
                                 Message = readResult.Message,
-                                Data = (address, readResult.Data.Item2.AsMemory((int)parameter.ParameterAddress.GetSubIndex() * actualLength, actualLength).ToArray())
+                                Data = (address, readResult.Data.Item2.AsMemory(((int)parameter.ParameterAddress.GetSubIndex() - 1) * actualLength, actualLength).ToArray())
                             };
                             results.Add(ApplyData(result, parameter, blockWriteModeIsEnabled));
                         }
