@@ -82,15 +82,15 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
                     var stringDefaultValue = StringDefaultValueInterpretation(xmlInstance.DefaultValue, xmlInstance.ArraySize);
                     // Quote stripping runs single quotes first, then double quotes, so a value
                     // wrapped as '"x"' loses both layers; a lone quote character also matches both
-                    // ends, and Substring(1, -1) then throws.
+                    // ends and leaves an empty string.
                     if (stringDefaultValue.StartsWith("'") && stringDefaultValue.EndsWith("'"))
                     {
-                        stringDefaultValue = stringDefaultValue.Substring(1, stringDefaultValue.Length - 2);
+                        stringDefaultValue = stringDefaultValue.Substring(1, Math.Max(0, stringDefaultValue.Length - 2));
                     }
 
                     if (stringDefaultValue.StartsWith("\"") && stringDefaultValue.EndsWith("\""))
                     {
-                        stringDefaultValue = stringDefaultValue.Substring(1, stringDefaultValue.Length - 2);
+                        stringDefaultValue = stringDefaultValue.Substring(1, Math.Max(0, stringDefaultValue.Length - 2));
                     }
 
                     // The default is cut at the first literal backslash-zero text sequence (two

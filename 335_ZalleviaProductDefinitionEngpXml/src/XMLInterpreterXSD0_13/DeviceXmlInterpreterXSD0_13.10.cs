@@ -84,7 +84,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
                 ushort componentCount = ComponentCount(diagnosisInstance.InstanceDefinition?.Item, out firstIndex);
                 // The bound is compared as int after promotion. For example, firstIndex 1 and
                 // componentCount 3 give the indices 1, 2 and 3.
-                for (ushort i = firstIndex; i < firstIndex + componentCount; i++)
+                for (ushort i = firstIndex; i < firstIndex + componentCount && i >= firstIndex; i++)
                 {
                     IComponentAddress componentAddress = GetOrCreateComponentAddress(translationCsvInterpreters
                         , componentAddressDictionary, xmlComponentDefinition, axisId, axisName, i);

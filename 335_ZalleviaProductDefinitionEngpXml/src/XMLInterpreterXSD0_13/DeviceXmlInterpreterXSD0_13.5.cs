@@ -237,7 +237,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
                 // The range starts at index0 and covers indexCount consecutive indices. For
                 // example, index0 = 2 and indexCount = 3 give indices 2, 3 and 4.
                 var indexCount = ComponentCount(dataInstance.InstanceDefinition?.Item, out var index0);
-                for(ushort indexer = index0; indexer < index0 + indexCount; indexer++)
+                for(ushort indexer = index0; indexer < index0 + indexCount && indexer >= index0; indexer++)
                 {
                     result.AddRange(GetParameterDefinitionsForSingleEntry(translationCsvInterpreters, componentAddressDictionary, activeToPreparedParameterAddressDictionary, engpXmlInterpretedObjectProvider, xmlDefinition, dataInstance, xmlComponentDefinition, axisId, axisName, indexer));
                 }
@@ -314,8 +314,10 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_13
             else
             {
                 // With a physical quantity, the default value is stored under the default unit,
-                // and a link to the quantity is added next to it.
-                propertyDefinitionAttributes.Add(new ScalarQuantityDefaultValueDefinitionAttribute(dataTypeDefinition.Type,
+                // or as is when no unit symbol matched, and a link to the quantity is added next
+                // to it.
+                propertyDefinitionAttributes.Add(defaultUnitDefinition == null ? new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue) :
+                                                 new ScalarQuantityDefaultValueDefinitionAttribute(dataTypeDefinition.Type,
                                                  new Dictionary<IPhysicalUnitDefinition, DefaultValueDefinitionAttribute>()
                                                  {
                                                     {defaultUnitDefinition, new DefaultValueDefinitionAttribute(dataTypeDefinition.Type,defaultValue)}

@@ -123,7 +123,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
                 // start 2 with count 3 gives indices 2, 3 and 4.
                 var componentCount = ComponentCount(xmlMethodInstance.InstanceDefinition?.Item, out var componentIndex);
 
-                for (var index = componentIndex; index < componentIndex + componentCount; index++)
+                for (var index = componentIndex; index < componentIndex + componentCount && index >= componentIndex; index++)
                 {
                     methodDefinitions.Add(
                         GetMethodDefinition(

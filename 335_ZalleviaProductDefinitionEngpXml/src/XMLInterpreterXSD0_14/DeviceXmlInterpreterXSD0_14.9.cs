@@ -107,9 +107,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_14
                     var count = ComponentCount(xmlDiagnosisInstance.InstanceDefinition?.Item, out var firstIndex);
 
                     // The bound firstIndex + count is computed as int, so it can exceed ushort. If
-                    // it reaches 65536, i wraps back to 0 and the loop never ends. A count of 0
+                    // it reaches 65536, i wraps below firstIndex and the loop stops. A count of 0
                     // produces no definitions.
-                    for (ushort i = firstIndex; i < firstIndex + count; i++)
+                    for (ushort i = firstIndex; i < firstIndex + count && i >= firstIndex; i++)
                     {
                         var variableCommonAddress = this.GetOrCreateComponentAddress(
                             translationCsvInterpreters,

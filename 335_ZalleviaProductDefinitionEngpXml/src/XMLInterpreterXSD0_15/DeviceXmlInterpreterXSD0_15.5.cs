@@ -165,9 +165,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15
 
 				var componentRange = ComponentCount(xmlDataInstance.InstanceDefinition?.Item, out var componentFrom);
 
-				// ushort loop: if componentFrom + componentRange exceeds 65535, index wraps before
-				// reaching the bound and the loop does not end.
-				for (ushort index = componentFrom; index < componentFrom + componentRange; index++)
+				// ushort loop: if componentFrom + componentRange exceeds 65535, the loop stops once
+				// index wraps below componentFrom, so the last index is 65535.
+				for (ushort index = componentFrom; index < componentFrom + componentRange && index >= componentFrom; index++)
 				{
 					definitions.AddRange(GetParameterDefinitionsForSingleEntry(translationCsvInterpreters, componentAddressDictionary, activeToPreparedParameterAddressDictionary, engpXmlInterpretedObjectProvider, xmlDataDefinition,
 						xmlDataInstance, xmlComponentDefinition, axisId, axisName, index));
@@ -247,9 +247,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15
 			}
 			else
 			{
-				// The dictionary key is defaultUnitDefinition; if it is null, the Dictionary
-				// initializer throws ArgumentNullException.
-				propertyDefinitionAttributes.Add(new ScalarQuantityDefaultValueDefinitionAttribute(dataTypeDefinition.Type,
+				// The dictionary key is defaultUnitDefinition; if it is null, the default is
+				// stored plainly.
+				propertyDefinitionAttributes.Add(defaultUnitDefinition == null ? new DefaultValueDefinitionAttribute(dataTypeDefinition.Type, defaultValue) : new ScalarQuantityDefaultValueDefinitionAttribute(dataTypeDefinition.Type,
 					new Dictionary<IPhysicalUnitDefinition, DefaultValueDefinitionAttribute>
 					{
 						{

@@ -144,12 +144,12 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15
                 // pair comes off before the double-quote pair is checked.
                 if (defaultValue.StartsWith("'") && defaultValue.EndsWith("'"))
                 {
-                    defaultValue = defaultValue.Substring(1, defaultValue.Length - 2);
+                    defaultValue = defaultValue.Substring(1, Math.Max(0, defaultValue.Length - 2));
                 }
 
                 if (defaultValue.StartsWith("\"") && defaultValue.EndsWith("\""))
                 {
-                    defaultValue = defaultValue.Substring(1, defaultValue.Length - 2);
+                    defaultValue = defaultValue.Substring(1, Math.Max(0, defaultValue.Length - 2));
                 }
 
                 // The default may carry a literal backslash-zero sequence as a terminator;

@@ -90,7 +90,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15
                 // an empty list.
                 var componentCount = ComponentCount(xmlMethodInstance.InstanceDefinition?.Item, out var lowerBoundaryInclusive);
                 var upperBoundaryExclusive = lowerBoundaryInclusive + componentCount;
-                for (var i = lowerBoundaryInclusive; i < upperBoundaryExclusive; i++)
+                for (var i = lowerBoundaryInclusive; i < upperBoundaryExclusive && i >= lowerBoundaryInclusive; i++)
                 {
                     result.Add(GetMethodDefinition(translationCsvInterpreters, componentAddressDictionary, engpXmlInterpretedObjectProvider, componentDefinition, xmlMethodDefinition.Id, (LocalizedString)name.ToString(), (LocalizedString)description.ToString(), toolGroupDefinition, executeAccessList, supportsBlockTransfers, arguments, returnValues, axisId, axisName, i));
                 }

@@ -113,9 +113,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
 
             // Only the role mapped to method right 1 is read; SingleOrDefault yields 0 when that
             // right is absent and throws if right 1 lists more than one role. A null
-            // MethodAccessList makes the indexer run on a null lookup and throw, so an access list
-            // is required.
-            var lowestExecuteRole = (methodInstance.MethodAccessList?.ToLookup(x => Convert.ToUInt32(x.MethodRightId), x => Convert.ToUInt32(x.RoleId)))[1].SingleOrDefault();
+            // MethodAccessList also yields 0.
+            var lowestExecuteRole = (methodInstance.MethodAccessList?.ToLookup(x => Convert.ToUInt32(x.MethodRightId), x => Convert.ToUInt32(x.RoleId)))?[1].SingleOrDefault() ?? 0u;
             var supportsBlockTransfer = methodInstance.BlockTransferPossible;
 
             // Groups each language's translations for key "M" plus the method id, e.g. id 42 gives
@@ -165,8 +164,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
                 var componentCount = ComponentCount(methodInstance.InstanceDefinition?.Item, out var startIndex);
 
                 // The bound is computed as an int, so a range that reaches past ushort.MaxValue
-                // makes instanceIndex wrap to 0 and the loop never end.
-                for (ushort instanceIndex = startIndex; instanceIndex < (startIndex + componentCount); instanceIndex++)
+                // makes instanceIndex wrap below startIndex, where the loop stops.
+                for (ushort instanceIndex = startIndex; instanceIndex < (startIndex + componentCount) && instanceIndex >= startIndex; instanceIndex++)
                 {
                     methodDefinitions.Add(this.GetMethodDefinition(translationCsvInterpreters, componentAddressDictionary, engpXmlInterpretedObjectProvider, componentDefinition, xmlDefinition.Id, strBuilder.ToString(), (string)null, defaultToolGroup, lowestExecuteRole, supportsBlockTransfer, inputParameters, outputParameters, axisId, axisName, instanceIndex));
                 }

@@ -99,9 +99,9 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_9
         // Linear definitions give a contiguous run; anything else yields a single instance at
         // index 0.
         ushort count = ComponentCount(diagnosisInstance.InstanceDefinition?.Item, out ushort firstIndex);
-        // The sum is computed as int, so a run reaching 65536 would wrap the ushort counter and
-        // never end; a count of 0 produces no definitions.
-        for (ushort i = firstIndex; i < firstIndex + count; i++)
+        // The sum is computed as int, so a run reaching 65536 wraps the ushort counter below
+        // firstIndex, where the loop stops; a count of 0 produces no definitions.
+        for (ushort i = firstIndex; i < firstIndex + count && i >= firstIndex; i++)
         {
           IComponentAddress componentAddress = this.GetOrCreateComponentAddress(
             translationCsvInterpreters,
