@@ -58,9 +58,9 @@ namespace Zallevia.ProductDefinition.UI.WPF.SubPages.ViewModels
             : "Parameter definitions";
 
         /// <summary>
-        /// No null guard: throws when the source is null, unlike the method and channel pages.
+        /// A null source yields false, as on the method and channel pages.
         /// </summary>
-        public bool HasMergedItems => GetParameterDefinitions().FirstOrDefault() is IMergedPropertyDefinition;
+        public bool HasMergedItems => GetParameterDefinitions()?.FirstOrDefault() is IMergedPropertyDefinition;
 
         protected void Update()
         {

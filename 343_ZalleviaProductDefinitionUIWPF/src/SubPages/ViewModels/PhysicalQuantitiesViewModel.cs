@@ -96,9 +96,9 @@ namespace Zallevia.ProductDefinition.UI.WPF.SubPages.ViewModels
 
         /// <summary>
         /// Only the first definition is tested, so the result assumes a list is either all merged
-        /// or not merged. This throws if the source has not been set.
+        /// or not merged. This is false if the source has not been set.
         /// </summary>
-        public bool HasMergedItems => ProductPropertyPhysicalQuantityDefinitions.GetPhysicalQuantityDefinitions().FirstOrDefault() is Merge.Interfaces.MergedDefinitions.IMergedPropertyDefinition;
+        public bool HasMergedItems => ProductPropertyPhysicalQuantityDefinitions?.GetPhysicalQuantityDefinitions().FirstOrDefault() is Merge.Interfaces.MergedDefinitions.IMergedPropertyDefinition;
 
         private void Update()
         {

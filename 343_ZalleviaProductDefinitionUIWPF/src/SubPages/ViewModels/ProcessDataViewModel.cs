@@ -67,9 +67,9 @@ namespace Zallevia.ProductDefinition.UI.WPF.SubPages.ViewModels
         public string Title => ProcessDataDefinitionWrappers is null ? "Process data" : $"Process data ({ProcessDataDefinitionWrappers?.Count})";
 
         /// <summary>
-        /// Tests only the first definition and throws when no source has been set.
+        /// Tests only the first definition and is false when no source has been set.
         /// </summary>
-        public bool HasMergedItems => ProductPropertyProcessDataDefinitions.GetProcessDataDefinitions().FirstOrDefault() is IMergedPropertyDefinition;
+        public bool HasMergedItems => ProductPropertyProcessDataDefinitions?.GetProcessDataDefinitions().FirstOrDefault() is IMergedPropertyDefinition;
 
         private void Update()
         {

@@ -56,9 +56,9 @@ namespace Zallevia.ProductDefinition.UI.WPF.SubPages.ViewModels
         public string Title => Roles is null ? "Roles" : $"Roles ({Roles.Count})";
 
         /// <summary>
-        /// Only the first role decides the merge flag; throws when no source has been set.
+        /// Only the first role decides the merge flag; false when no source has been set.
         /// </summary>
-        public bool HasMergedItems => ProductPropertyRoleDefinitions.GetRoleDefinitions().FirstOrDefault() is Merge.Interfaces.MergedDefinitions.IMergedPropertyDefinition;
+        public bool HasMergedItems => ProductPropertyRoleDefinitions?.GetRoleDefinitions().FirstOrDefault() is Merge.Interfaces.MergedDefinitions.IMergedPropertyDefinition;
 
         private void Update()
         {
