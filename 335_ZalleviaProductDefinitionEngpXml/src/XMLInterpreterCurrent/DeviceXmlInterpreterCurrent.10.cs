@@ -83,7 +83,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
             else
             {
                 var nrOfInstances = ComponentCount(xmlDiagnosisInstance.InstanceDefinition?.Item, out var firstIndex);
-                for (var i = firstIndex; i < firstIndex + nrOfInstances; i++)
+                for (var i = firstIndex; i < firstIndex + nrOfInstances && i >= firstIndex; i++)
                 {
                     var componentAddress = GetOrCreateComponentAddress(translationCsvInterpreters, componentAddressDictionary, xmlComponentDefinition, axisId, axisName, i);
                     definitions.Add(this.GetDiagnosisDefinition(translationItems, diagnosisRemedyTranslationItems, componentAddress, xmlDiagnosisDefinition, toolGroupDefinition, parameters, axisId, i));

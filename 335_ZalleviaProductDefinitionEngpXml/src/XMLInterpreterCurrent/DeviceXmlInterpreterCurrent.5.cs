@@ -165,7 +165,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
                 ushort amountInstanceComponents =
                     ComponentCount(xmlDataInstance.InstanceDefinition?.Item, out ushort innerStartingIndex);
                 for (ushort parameterIndex = innerStartingIndex;
-                    parameterIndex < innerStartingIndex + amountInstanceComponents;
+                    parameterIndex < innerStartingIndex + amountInstanceComponents && parameterIndex >= innerStartingIndex;
                     parameterIndex++)
                 {
                     parameterDefinitions.AddRange(GetParameterDefinitionsForSingleEntry(translationCsvInterpreters,componentAddressDictionary, activeToPreparedParameterAddressDictionary, engpXmlInterpretedObjectProvider, xmlDataDefinition, xmlDataInstance, xmlComponentDefinition, axisId, axisName, parameterIndex));

@@ -129,16 +129,15 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
                     string dataInstanceDefaultValue = StringDefaultValueInterpretation(xmlDataInstance.DefaultValue, xmlDataInstance.ArraySize);
                     // Surrounding single quotes, then surrounding double quotes, are stripped once
                     // each, in that order; "'\"x\"'" becomes x. A one-character value such as "'"
-                    // starts and ends with the quote, so Substring would be asked for a length of
-                    // -1 and throw.
+                    // starts and ends with the quote and becomes an empty string.
                     if (dataInstanceDefaultValue.StartsWith("'") && dataInstanceDefaultValue.EndsWith("'"))
                     {
-                        dataInstanceDefaultValue = dataInstanceDefaultValue.Substring(1, dataInstanceDefaultValue.Length - 2);
+                        dataInstanceDefaultValue = dataInstanceDefaultValue.Substring(1, Math.Max(0, dataInstanceDefaultValue.Length - 2));
                     }
 
                     if (dataInstanceDefaultValue.StartsWith("\"") && dataInstanceDefaultValue.EndsWith("\""))
                     {
-                        dataInstanceDefaultValue = dataInstanceDefaultValue.Substring(1, dataInstanceDefaultValue.Length - 2);
+                        dataInstanceDefaultValue = dataInstanceDefaultValue.Substring(1, Math.Max(0, dataInstanceDefaultValue.Length - 2));
                     }
 
                     // A literal backslash followed by 0 in the text marks the end of the default;

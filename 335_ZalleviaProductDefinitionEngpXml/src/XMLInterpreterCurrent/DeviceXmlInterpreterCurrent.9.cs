@@ -94,7 +94,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
                 // startComponentIndex is set by ComponentCount; with start 2 and count 3, indexers
                 // 2, 3 and 4 are produced.
                 var numComp = ComponentCount(xmlMethodInstance.InstanceDefinition?.Item, out var startComponentIndex);
-                for (var i = startComponentIndex; i < startComponentIndex + numComp; i++)
+                for (var i = startComponentIndex; i < startComponentIndex + numComp && i >= startComponentIndex; i++)
                 {
                     retValue.Add(GetMethodDefinition(translationCsvInterpreters, componentAddressDictionary, engpXmlInterpretedObjectProvider, componentDefinition, xmlMethodDefinition.Id, name.ToString(), description.ToString(), toolGroup, executeRole,
                         supportsBlockTransfer, inputParameterDefinitions, outputParameterDefinitions, axisId, axisName, i));

@@ -123,7 +123,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
                 var numberOfInstances = ComponentCount(dataInstance.InstanceDefinition?.Item, out var componentNumericOffsetBase);
                 // The run covers offsets from base up to base + count - 1. For example, base 1 and
                 // count 3 give instances 1, 2 and 3. A count of 0 yields nothing.
-                for (var instanceOffset = componentNumericOffsetBase; instanceOffset < componentNumericOffsetBase + numberOfInstances; instanceOffset++)
+                for (var instanceOffset = componentNumericOffsetBase; instanceOffset < componentNumericOffsetBase + numberOfInstances && instanceOffset >= componentNumericOffsetBase; instanceOffset++)
                 {
                     result.AddRange(this.GetParameterDefinitionsForSingleEntry(translationCsvInterpreters, componentAddressDictionary, engpXmlInterpretedObjectProvider, xmlDefinition, dataInstance, xmlComponentDefinition, axisConfigId, axisName, instanceOffset));
                 }
@@ -260,12 +260,12 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
                     // quotes. So the text '"ab"' ends up as ab.
                     if (interpretedDefaultValue.StartsWith("'") && interpretedDefaultValue.EndsWith("'"))
                     {
-                        interpretedDefaultValue = interpretedDefaultValue.Substring(1, interpretedDefaultValue.Length - 2);
+                        interpretedDefaultValue = interpretedDefaultValue.Substring(1, Math.Max(0, interpretedDefaultValue.Length - 2));
                     }
 
                     if (interpretedDefaultValue.StartsWith("\"") && interpretedDefaultValue.EndsWith("\""))
                     {
-                        interpretedDefaultValue = interpretedDefaultValue.Substring(1, interpretedDefaultValue.Length - 2);
+                        interpretedDefaultValue = interpretedDefaultValue.Substring(1, Math.Max(0, interpretedDefaultValue.Length - 2));
                     }
 
                     // Cuts the text at the first literal backslash-zero sequence, which is two

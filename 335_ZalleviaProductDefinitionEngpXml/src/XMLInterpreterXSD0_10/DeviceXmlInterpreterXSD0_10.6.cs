@@ -238,7 +238,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
                 // with count 3 yields indexes 2, 3 and 4. A count of 0 yields nothing.
                 var componentCount = ComponentCount(methodInstance.InstanceDefinition?.Item, out var indexFrom);
 
-                for (var indexer = indexFrom; indexer < indexFrom + componentCount; indexer++)
+                for (var indexer = indexFrom; indexer < indexFrom + componentCount && indexer >= indexFrom; indexer++)
                 {
                     methodDefinitions.Add(GetMethodDefinition(translationCsvInterpreters, componentAddressDictionary, engpXmlInterpretedObjectProvider, componentDefinition, xmlDefinition.Id, translatedName.ToString(), (string)null, toolGroupDefinition, lowestExecuteRole, supportsBlockTransfer, arguments, returnValues, axisId, axisName, indexer));
                 }

@@ -85,8 +85,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_10
             {
                 var componentCount = ComponentCount(diagnosisInstance.InstanceDefinition?.Item, out var firstIndex);
                 // The bound is computed as int, so firstIndex + componentCount cannot overflow the
-                // ushort loop variable. The loop variable itself would wrap past 65535, though.
-                for (var componentIndex = firstIndex; componentIndex < firstIndex + componentCount; componentIndex++)
+                // ushort loop variable. The loop variable wraps past 65535 and then stops the loop.
+                for (var componentIndex = firstIndex; componentIndex < firstIndex + componentCount && componentIndex >= firstIndex; componentIndex++)
                 {
                     var componentAddress = GetOrCreateComponentAddress(translationCsvInterpreters, componentAddressDictionary,
                         xmlComponentDefinition, axisId, axisName, componentIndex);

@@ -145,7 +145,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
                 // at entryIndex, e.g. start 2 with count 3 gives entries 2, 3 and 4.
                 var compCount = ComponentCount(dataInstance.InstanceDefinition?.Item, out var entryIndex);
 
-                for (var i = entryIndex; i < entryIndex + compCount; i++)
+                for (var i = entryIndex; i < entryIndex + compCount && i >= entryIndex; i++)
                 {
                     parameterDefinitions.AddRange(GetParameterDefinitionsForSingleEntry(
                                                              translationCsvInterpreters,
@@ -351,14 +351,14 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
                         xmlDataInstance.DefaultValue, xmlDataInstance.ArraySize);
                     // Strips one pair of single quotes and then one pair of double quotes, so a
                     // value written as '"abc"' ends up as abc. A value that is a lone quote
-                    // character starts and ends with that quote, and Substring(1, -1) would throw.
+                    // character starts and ends with that quote and becomes an empty string.
                     if (defaultValueString.StartsWith("'") && defaultValueString.EndsWith("'"))
                     {
-                        defaultValueString = defaultValueString.Substring(1, defaultValueString.Length - 2);
+                        defaultValueString = defaultValueString.Substring(1, Math.Max(0, defaultValueString.Length - 2));
                     }
                     if (defaultValueString.StartsWith("\"") && defaultValueString.EndsWith("\""))
                     {
-                        defaultValueString = defaultValueString.Substring(1, defaultValueString.Length - 2);
+                        defaultValueString = defaultValueString.Substring(1, Math.Max(0, defaultValueString.Length - 2));
                     }
                     // The literal two-character sequence backslash-zero in the XML text marks the
                     // end of the value; anything after it is dropped, e.g. abc\0\0 becomes abc.

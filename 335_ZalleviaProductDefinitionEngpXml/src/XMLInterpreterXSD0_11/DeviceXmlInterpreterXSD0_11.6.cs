@@ -188,8 +188,8 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
                 var counter = ComponentCount(methodInstance.InstanceDefinition?.Item, out var startIndex);
 
                 // The comparison is done in int, so the ushort loop variable can wrap around if
-                // startIndex + counter goes above 65535.
-                for (ushort i = startIndex; i < startIndex + counter; i++)
+                // startIndex + counter goes above 65535; the loop stops once i wraps below startIndex.
+                for (ushort i = startIndex; i < startIndex + counter && i >= startIndex; i++)
                 {
                     iMethodDefinitions.Add(GetMethodDefinition(translationCsvInterpreters, componentAddressDictionary, engpXmlInterpretedObjectProvider,
                         componentDefinition, xmlDefinition.Id, (LocalizedString)nameBuilder.ToString(), (LocalizedString)descriptionBuilder.ToString(), toolGroupDefinition, lowestExecuteRole, blockTransferPossible, arguments, returnValues, axisId, axisName, i));

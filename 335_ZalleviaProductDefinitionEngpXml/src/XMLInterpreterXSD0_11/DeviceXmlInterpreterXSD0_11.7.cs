@@ -78,7 +78,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_11
                 var count = ComponentCount(diagnosisInstance.InstanceDefinition?.Item, out var firstIndex);
 
                 // The bound is compared as int, so firstIndex 2 with count 3 visits 2, 3 and 4.
-                for (ushort indexer = firstIndex; indexer < firstIndex + count; indexer++)
+                for (ushort indexer = firstIndex; indexer < firstIndex + count && indexer >= firstIndex; indexer++)
                 {
                     var componentAddress = GetOrCreateComponentAddress(translationCsvInterpreters, componentAddressDictionary, xmlComponentDefinition, axisId, axisName, indexer);
                     diagnosisList.Add(GetDiagnosisDefinition(translationLookup, diagnosisRemedyLookup, componentAddress, xmlDefinition, toolgroup, parameters, axisId, indexer));

@@ -79,7 +79,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12
                 // The indexer runs from componentIdBase up to, but not including, componentIdBase
                 // + componentCount. For example, base 1 and count 3 give indexes 1, 2 and 3. A
                 // count of 0 creates no entries.
-                for (ushort i = componentIdBase; i < componentIdBase + componentCount; i++)
+                for (ushort i = componentIdBase; i < componentIdBase + componentCount && i >= componentIdBase; i++)
                 {
                     parameterInformation.AddRange(GetParameterDefinitionsForSingleEntry(translationCsvInterpreters, componentAddressDictionary,
                         activeToPreparedParameterAddressDictionary,
@@ -260,11 +260,11 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12
 
                     //Muss raus hier, da der Array speicher ist im Default wert abgelegt
                     if (parameterDefaultValue.StartsWith("'") && parameterDefaultValue.EndsWith("'"))
-                        parameterDefaultValue = parameterDefaultValue.Substring(1, parameterDefaultValue.Length - 2);
+                        parameterDefaultValue = parameterDefaultValue.Substring(1, Math.Max(0, parameterDefaultValue.Length - 2));
                     // Double quotes are stripped after single quotes. For example, 'abc' becomes
                     // abc and "abc" becomes abc.
                     if (parameterDefaultValue.StartsWith("\"") && parameterDefaultValue.EndsWith("\""))
-                        parameterDefaultValue = parameterDefaultValue.Substring(1, parameterDefaultValue.Length - 2);
+                        parameterDefaultValue = parameterDefaultValue.Substring(1, Math.Max(0, parameterDefaultValue.Length - 2));
                     //Zeichen \0 ist ein Temporärer Bugfix, für nicht valide Daten im XML
                     if (parameterDefaultValue.Contains("\\0"))
                         parameterDefaultValue = parameterDefaultValue.Substring(0, parameterDefaultValue.IndexOf("\\0", StringComparison.Ordinal));

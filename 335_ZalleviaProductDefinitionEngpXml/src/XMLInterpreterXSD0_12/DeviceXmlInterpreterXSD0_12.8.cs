@@ -95,7 +95,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_12
             // a start of 2 with a count of 3 yields indexers 2, 3 and 4.
             var count = ComponentCount(methodInstance.InstanceDefinition?.Item, out var startIndex);
 
-            for (var i = startIndex; i < startIndex + count; i++)
+            for (var i = startIndex; i < startIndex + count && i >= startIndex; i++)
             {
                 methodDefinitions.Add(GetMethodDefinition(translationCsvInterpreters, componentAddressDictionary, engpXmlInterpretedObjectProvider, componentDefinition, xmlDefinition.Id, (LocalizedString)name.ToString(), (LocalizedString)description.ToString(), toolGroupDefinition, lowestExecuteRole, blockTransferPossible, inputDefinitions, outputDefinitions, axisId, axisName, i));
             }

@@ -81,7 +81,7 @@ public partial class DeviceXmlInterpreterXSD0_12 : DeviceXmlInterpreter
             var componentCount = ComponentCount(diagnosisInstance.InstanceDefinition?.Item, out var firstIndex);
             // For example, FirstIndex 3 with NumberOfInstances 4 gives indices 3, 4, 5 and 6.
             // Without a linear definition, only index 0 is produced.
-            for (var indexer = firstIndex; indexer < firstIndex + componentCount; indexer++)
+            for (var indexer = firstIndex; indexer < firstIndex + componentCount && indexer >= firstIndex; indexer++)
             {
                 var componentAddress = GetOrCreateComponentAddress(translationCsvInterpreters, componentAddressDictionary,
                     xmlComponentDefinition, axisId, axisName, indexer);
