@@ -113,6 +113,24 @@ namespace ProductDef.Tests
             Assert.False(factory.Supports(TestData.Container("broken.apdd", "{ not json")));
         }
 
+        [Theory]
+        [InlineData(14)]
+        [InlineData(15)]
+        [InlineData(16)]
+        public void Factory_ReadsOptionalPartsLeftOutInEachSchemaVersion(int schemaVersion)
+        {
+            // No fieldbus port list, a web interface without web server and a service parameter without size description.
+            var apdd = InputModuleApdd
+                .Replace("\"ApddSchemaVersion\": 16", $"\"ApddSchemaVersion\": {schemaVersion}")
+                .Replace("\"GetFullDiagnosticImage\": [] } }", "\"GetFullDiagnosticImage\": [] }, \"ProvidedServiceList\": [ { \"Name\": \"Reset\", \"ServiceInstantiation\": { \"ServiceId\": 5 }, \"Version\": 1, \"AccessLevel\": 1, "
+                    + "\"InputData\": [ { \"Index\": 0, \"Name\": \"Mode\", \"Description\": \"Reset mode\", \"DataType\": \"UINT8\" } ], \"OutputData\": [] } ] }")
+                .Replace("\"Diagnoses\": {", "\"WebInterface\": { \"WebFiles\": [] }, \"Diagnoses\": {");
+
+            var productDefinition = new APDDProductDefinitionFactory(null, null).Create(TestData.Container("input-module.apdd", apdd));
+
+            Assert.Equal(3, ParametersOf(productDefinition, 101).Count);
+        }
+
         private const string PolarityParameter = @"
       { ""ParameterId"": 4, ""ParameterInstances"": { ""FirstIndex"": 0, ""NumberOfInstances"": 1 }, ""IsWritable"": true, ""StorageLocation"": 1,
         ""DataDefinition"": { ""Name"": ""Input polarity"", ""Description"": ""Inverts the inputs"", ""DataType"": ""BOOL"", ""DefaultValue"": false } },";

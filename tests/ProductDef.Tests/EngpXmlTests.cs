@@ -189,6 +189,45 @@ D4;Überstrom;Motorstrom zu hoch";
             Assert.Equal("Parameter is defined twice", exception.Message);
         }
 
+        [Theory]
+        [InlineData("0.10")]
+        [InlineData("0.11")]
+        [InlineData("0.12")]
+        [InlineData("0.16")]
+        public void Factory_ReadsUnitsAccessListsAndDefaultsTheSchemaLeavesOpen(string version)
+        {
+            // The speed limit lists an unknown alternative unit and repeats its own; the homing method has no access
+            // list; a switch has a quantity but no unit, an enum array a default per element, a float a hexadecimal
+            // default and a text a lone quote.
+            var xml = DualAxisDrive
+                .Replace(@"<PhysicalUnit PhysicalUnitSymbol=""rpm"" />", @"<PhysicalUnit PhysicalUnitSymbol=""rpm""><AlternativePhysicalUnitList><AlternativePhysicalUnit PhysicalUnitSymbol=""rps"" DefaultValue=""25"" /><AlternativePhysicalUnit PhysicalUnitSymbol=""rpm"" DefaultValue=""0"" MaxValue=""10"" /></AlternativePhysicalUnitList></PhysicalUnit>")
+                .Replace(@"<MethodInstance Id=""12"" ToolGroupId=""1""><MethodAccessList><MethodAccess RoleId=""2"" MethodRightId=""1"" /></MethodAccessList></MethodInstance>", @"<MethodInstance Id=""12"" ToolGroupId=""1"" />")
+                .Replace("</DataTypeList>", @"<DataTypeDefinition Id=""9"" Name=""FLOAT32""><SimpleType ByteSize=""4"" ValueSigned=""true"" /></DataTypeDefinition><DataTypeDefinition Id=""10"" Name=""CHAR""><SimpleType ByteSize=""1"" ValueSigned=""false"" /></DataTypeDefinition></DataTypeList>")
+                .Replace("</DataList>\n    <MethodList>", @"<DataDefinition Id=""103"" Name=""Enable"" DataTypeName=""BOOL"" PhysicalQuantitySymbol=""v"" ComponentId=""2"" IsReadable=""true"" IsWriteable=""true"" />
+      <DataDefinition Id=""105"" Name=""Modes"" DataTypeName=""OperatingMode"" ComponentId=""2"" IsReadable=""true"" IsWriteable=""true"" />
+      <DataDefinition Id=""106"" Name=""Gain"" DataTypeName=""FLOAT32"" ComponentId=""2"" IsReadable=""true"" IsWriteable=""true"" />
+      <DataDefinition Id=""107"" Name=""Label"" DataTypeName=""CHAR"" ComponentId=""2"" IsReadable=""true"" IsWriteable=""true"" />
+    </DataList>
+    <MethodList>")
+                .Replace(@"<DataInstance Id=""101"" DefaultValue=""Speed"" ToolGroupId=""1"" DataStorageId=""1"" />", @"<DataInstance Id=""101"" DefaultValue=""Speed"" ToolGroupId=""1"" DataStorageId=""1"" />
+              <DataInstance Id=""103"" DefaultValue=""1"" ToolGroupId=""1"" DataStorageId=""1"" />
+              <DataInstance Id=""105"" DefaultValue=""{Off, Speed}"" ArraySize=""2"" ToolGroupId=""1"" DataStorageId=""1"" />
+              <DataInstance Id=""106"" DefaultValue=""0x10"" ToolGroupId=""1"" DataStorageId=""1"" />
+              <DataInstance Id=""107"" DefaultValue=""'"" ArraySize=""8"" ToolGroupId=""1"" DataStorageId=""1"" />");
+
+            var productDefinition = new EngpXmlProductDefinitionFactory(null, null).Create(Drive(xml, version));
+
+            // The speed limit keeps its own default and limits in rpm.
+            var speed = Parameter(productDefinition, "P1.100.0.0").AdditionalPropertyDefinitionAttributes;
+            var rpm = speed.OfType<QuantityDefaultPhysicalUnitDefinitionAttribute>().Single().DefaultPhysicalUnitDefinition;
+            Assert.Equal((ushort)1500, speed.OfType<ScalarQuantityDefaultValueDefinitionAttribute>().Single().DefaultValueList[rpm].DefaultValue);
+            Assert.Equal((ushort)3000, speed.OfType<ScalarQuantityValueLimitsDefinitionAttribute>().Single().ValueLimitsList[rpm].MaximumValue);
+            Assert.Single(productDefinition.ProductPropertyDefinitions.OfType<IProductPropertyMethodDefinitions>().Single().GetMethodDefinitions());
+            Assert.Equal("Speed", Parameter(productDefinition, "P1.105.0.1").AdditionalPropertyDefinitionAttributes.OfType<DefaultValueDefinitionAttribute>().Single().DefaultValue.ToString().Split(' ')[0]);
+            Assert.Contains("P1.106.0.0", Parameters(productDefinition).Select(x => x.Address.ToString()));
+            Assert.Equal("", Parameter(productDefinition, "P1.107.0.0").AdditionalPropertyDefinitionAttributes.OfType<DefaultValueDefinitionAttribute>().Single().DefaultValue);
+        }
+
         [Fact]
         public void Merger_CombinesTheDescriptionsOfTwoFirmwareVersions()
         {

@@ -110,6 +110,21 @@ namespace ProductDef.Tests
             Assert.False(concrete.Supports(TestData.Container("Broken.xml", broken)));
             Assert.Null(new ProductDefinitionFactory(new IConcreteProductDefinitionFactory[] { concrete }).Create(TestData.Container("Broken.xml", broken)));
             Assert.Throws<ProductDefinitionParseException>(() => concrete.Create(TestData.Container("Broken.xml", broken)));
+            Assert.Contains("Class", Assert.Throws<ProductDefinitionParseException>(() => CreateFactory().Create(TestData.Container("Broken.xml", broken))).Message);
+        }
+
+        [Fact]
+        public void Factory_ReadsAFileWithoutQuantitiesAndPrefersItsOwnQuantityOverTheAssociatedOne()
+        {
+            var factory = new ProductDefinitionFactory(new IConcreteProductDefinitionFactory[] { CreateFactory() });
+            var withoutQuantities = DriveXml.Replace(" PhysicalQuantitySymbol=\"t\"", "");
+            withoutQuantities = withoutQuantities.Remove(withoutQuantities.IndexOf("  <InternalPhysicalQuantityList>"), withoutQuantities.IndexOf("  <InternalParameterList>") - withoutQuantities.IndexOf("  <InternalPhysicalQuantityList>"));
+
+            Assert.Contains(Parameters(factory.Create(TestData.Container("Drive.xml", withoutQuantities))), x => x.Name.DefaultValue == "Timeout");
+
+            var drive = factory.Create(TestData.Container("Drive.xml", DriveXml));
+            var timeout = Parameters(factory.Create(TestData.Container("Drive.xml", DriveXml), drive)).Single(x => x.Name.DefaultValue == "Timeout");
+            Assert.Equal("ms", timeout.AdditionalPropertyDefinitionAttributes.OfType<QuantityDefaultPhysicalUnitDefinitionAttribute>().Single().DefaultPhysicalUnitDefinition.Symbol.DefaultValue);
         }
 
         [Fact]

@@ -357,5 +357,41 @@ namespace ProductDef.Tests
             Assert.Null(productDefinitionFactory.Create(TestData.Container("input-module.apdd", ApddTests.InputModuleApdd)));
             Assert.False(Factory().Supports(TestData.Container("broken.xml", "<IODevice")));
         }
+
+        [Fact]
+        public void Factory_NumbersArrayElementsFromSubindexOne()
+        {
+            // Subindex 0 addresses the whole array; its two elements are subindexes 1 and 2.
+            const string array = @"<Variable id=""V_Limits"" index=""70"" accessRights=""rw""><Datatype xsi:type=""ArrayT"" count=""2"" subindexAccessSupported=""true""><SimpleDatatype xsi:type=""UIntegerT"" bitLength=""8"" /></Datatype><Name textId=""TI_SwitchPoint"" /></Variable>";
+            var iodd11 = PressureSwitchIodd.Replace("</VariableCollection>", array + "</VariableCollection>")
+                .Replace(@"<VariableRef variableId=""V_PressureUnit"" />", @"<VariableRef variableId=""V_PressureUnit"" /><VariableRef variableId=""V_Limits"" />");
+            var iodd101 = PressureSwitchIodd101.Replace("</VariableCollection>", array + "</VariableCollection>")
+                .Replace(@"<VariableRef variableId=""V_SwitchPoint"" unitCode=""1137"" />", @"<VariableRef variableId=""V_SwitchPoint"" unitCode=""1137"" /><VariableRef variableId=""V_Limits"" />");
+
+            foreach (var container in new[] { PressureSwitch(iodd11), TestData.Container("Test-PressureSwitch-20120501-IODD1.0.1.xml", iodd101) })
+            {
+                var parameters = Of<IParameterDefinition, IProductPropertyParameterDefinitions>(Factory().Create(container), x => x.GetParameterDefinitions());
+                Assert.Equal(new[] { "P70.1", "P70.2" }, parameters.Select(x => x.Address.ToString()).Where(x => x.StartsWith("P70")));
+            }
+        }
+
+        [Fact]
+        public void Factory_ReadsRestrictedRecordItemsUnnamedEnumValuesAndConnectionsWithoutProducts()
+        {
+            var iodd = PressureSwitchIodd
+                .Replace(@"<RecordItem subindex=""1"" bitOffset=""16"">", @"<RecordItem subindex=""1"" bitOffset=""16"" accessRightRestriction=""ro"">")
+                .Replace(@"<SingleValue value=""1""><Name textId=""TI_Unit_psi"" /></SingleValue>", @"<SingleValue value=""1""><Name textId=""TI_Unit_psi"" /></SingleValue><SingleValue value=""2"" />")
+                .Replace(@"<ProductRef productId=""PS-10"" />", "").Replace(@"<ProductRef productId=""PS-16"" />", "");
+
+            var productDefinition = Factory().Create(PressureSwitch(iodd));
+
+            var parameters = Of<IParameterDefinition, IProductPropertyParameterDefinitions>(productDefinition, x => x.GetParameterDefinitions());
+            // The record is read-write, its first item read-only.
+            Assert.False(parameters.Single(x => x.Address.ToString() == "P62.1").IsWritable);
+            // A value without a name is named by its value.
+            var unit = (IEnumDataTypeDefinition)parameters.Single(x => x.Address.ToString() == "P61").DataTypeDefinition;
+            Assert.Equal(new[] { "bar", "psi", "2" }, unit.EnumEntries.Select(x => x.Name.DefaultValue));
+            Assert.Equal(2, Of<IVariantDefinition, IProductPropertyVariantDefinitions>(productDefinition, x => x.GetVariantDefinitions()).Count);
+        }
     }
 }

@@ -1,12 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 using Zallevia.ProductDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling;
+using Zallevia.ProductDefinition.EngpXmlHandling.Addresses;
 using Zallevia.ProductDefinition.Helpers;
+using Zallevia.ProductDefinition.Interfaces.Addresses;
 using Zallevia.ProductDefinition.Interfaces.ProductProperties;
 using Zallevia.ProductDefinition.IoddHandling.Factories;
+using Zallevia.ProductDefinition.PropertyDefinitions.ParameterDefinition.AdditionalAttributes;
 
 namespace ProductDef.Tests
 {
@@ -36,6 +40,14 @@ namespace ProductDef.Tests
             var dataTypes = drive.ProductPropertyDefinitions.OfType<IProductPropertyDataTypeDefinitions>().Single().GetDataTypeDefinitions();
             Assert.Equal(typeof(ushort), dataTypes.Single(x => x.Name.DefaultValue == "UINT16").Type);
             Assert.Equal((byte)255, dataTypes.Single(x => x.Name.DefaultValue == "UINT8").MaxValueOfTypeDefinition());
+        }
+
+        [Fact]
+        public void ActiveValueAttribute_DescribesItsParameterAddresses()
+        {
+            // The viewer lists a prepared parameter's attributes by their text.
+            var attribute = new ReferencedParameterActiveValueDefinitionAttribute(new List<IParameterAddress> { new EngpXmlParameterAddress(1, 100, 0), new EngpXmlParameterAddress(2, 100, 0) });
+            Assert.Contains("P1.100.0.0, P2.100.0.0", attribute.ToString());
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 using Zallevia.Commissioning.Common.UI.WPF.Helpers;
+using Zallevia.ProductDefinition.EngpXmlHandling;
 using Zallevia.ProductDefinition.Interfaces.ProductProperties;
 using Zallevia.ProductDefinition.IoddHandling.Factories;
 using Zallevia.ProductDefinition.UI.WPF.Controls.FilterControls.ViewModels;
@@ -42,6 +43,17 @@ namespace ProductDef.Tests
             Assert.False(idFilter.FilterApply(row));
             idFilter.ResetFilter();
             Assert.True(idFilter.FilterApply(row));
+        }
+
+        [Fact]
+        public void MethodList_ShowsOneArgumentRowPerArrayElement()
+        {
+            var xml = EngpXmlTests.DualAxisDrive.Replace(@"<MethodInstance Id=""12"" ToolGroupId=""1"">",
+                @"<MethodInstance Id=""12"" ToolGroupId=""1""><Input><InputOutputData IndexNumber=""1""><ArrayDefinition><Array Size=""3"" /></ArrayDefinition></InputOutputData></Input>");
+            var productDefinition = new EngpXmlProductDefinitionFactory(null, null).Create(TestData.Container("4711_DUO-A.xml", xml));
+            var method = productDefinition.ProductPropertyDefinitions.OfType<IProductPropertyMethodDefinitions>().Single().GetMethodDefinitions().Single();
+
+            Assert.Equal(3, new MethodDefinitionWrapper(null, method).ArgumentsCount);
         }
 
         [Fact]
