@@ -248,6 +248,8 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Content
 		{
 			base.DisposeManaged();
 
+			Messenger = null;
+
 			lock (_contentEntryWrapperListLock)
 			{
 				foreach (DefaultContentEntryWrapperBase contentEntryWrapper in _contentEntryWrapperList.ToList())

@@ -45,13 +45,16 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.CustomS
         }
 
         /// <summary>
-        /// Keeps the content so Resume can put it back. Calling this twice without a resume would
-        /// store null and lose the content.
+        /// Keeps the content so Resume can put it back. A second call without a resume finds no
+        /// content and keeps the stored one.
         /// </summary>
         protected void ClearContent()
         {
-            _contentTemp = Content;
-            Content = null;
+            if (Content != null)
+            {
+                _contentTemp = Content;
+                Content = null;
+            }
         }
 
         public virtual void Resume()
