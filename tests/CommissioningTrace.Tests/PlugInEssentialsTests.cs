@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -9,8 +10,14 @@ using System.Threading.Tasks;
 using Commissioning.Tests;
 using Xunit;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
+using Zallevia.Commissioning.Common.UI.WPF.Interfaces.HostDialogService;
+using Zallevia.Commissioning.DataModel.DataIssues;
+using Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated.Interfaces;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Interfaces.Messenger;
+using Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter;
+using Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopyPaste.ImportOrPasteParametersComparison.Interfaces;
+using Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterListCopyPaste.Interfaces;
 using Zallevia.Commissioning.PlugInEssentials.Interfaces.AutomationSuite;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Attributes.Enumerations;
@@ -21,6 +28,7 @@ using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ImportExpor
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ImportExportDataSerialization.Exceptions;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.ImportExportDataSerialization.Interfaces;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Interfaces;
+using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.Base;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Services;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.Base.Controls.AdditionalConnectingInformationControl;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.DataModel.Models;
@@ -32,6 +40,7 @@ using Zallevia.SuiteUI.Contract;
 using Zallevia.SuiteUI.Contract.Dialog;
 using Zallevia.SuiteUI.Contract.Navigation;
 using Zallevia.SuiteUI.Contract.ToolView;
+using UnionParameter = Zallevia.Commissioning.DataModel.Interfaces.Parameters.Parameter.IParameter<object>;
 
 namespace CommissioningTrace.Tests
 {
@@ -334,6 +343,62 @@ namespace CommissioningTrace.Tests
             information.IdentifyEnabled = false;
 
             Assert.Equal(new[] { true, false }, switched);
+        }
+
+        private sealed class ParameterPage : DataPageViewModelBase
+        {
+            protected override string DefaultDisabledTitle => null;
+            protected override string DefaultDisabledMessage => null;
+        }
+
+        /// <summary>The parameter list import of the plug-in; reading the chosen file fails.</summary>
+        private sealed class FailingImport : IDedicatedParameterListCopyPasteManager
+        {
+            public bool Started { get; private set; }
+            public IMessenger Messenger { get; set; }
+            public bool IsInitialized => true;
+            public Func<IToolHostDialogService> HostDialogService { get; set; }
+            public void Initialize() { }
+            public void SuspendNotifications() { }
+            public void ResumeNotifications() { }
+            public void Dispose() { }
+            public Task ImportParametersFromFileAsync(INeedDataModels needDataModelsObject, string contextTitle)
+            {
+                Started = true;
+                return Task.FromException(new IOException("The parameter file can't be read."));
+            }
+            public void CopyParametersToClipboard(INeedDataModels needDataModelsObject, IEnumerable<string> copyParameterAddressStrings) => throw new NotSupportedException();
+            public void PasteParametersFromClipboard(INeedDataModels needDataModelsObject) => throw new NotSupportedException();
+            public Task ExportParametersToFileAsync(INeedDataModels needDataModelsObject, IEnumerable<string> copyParameterAddressStrings, string contextTitle) => throw new NotSupportedException();
+            public IEnumerable<IImportOrPasteParameterComparisonEntry> GetPasteClipboardParameterComparisonEntriesFromData(IDedicatedParameterListCopyPasteData pastedData, IEnumerable<IDataModel> dataModels) => throw new NotSupportedException();
+            public IPhysicalUnitDefinition GetUnitDefinitionForUnionParameter(UnionParameter parameter) => throw new NotSupportedException();
+            public (string group, IEnumerable<IParameter> parameters) GetRelatedParameters(IParameter parameter) => throw new NotSupportedException();
+        }
+
+        [Fact]
+        public void ParameterImport_ThatFails_TurnsTheIssueReportingOfThePageBackOn()
+        {
+            var dataModel = TestData.InputModule();
+            var issues = new DataIssueManager(dataModel);
+            var import = new FailingImport();
+            var page = new ParameterPage
+            {
+                DataModels = () => new IDataModel[] { dataModel },
+                DataIssueManagers = () => new[] { issues },
+                DedicatedParameterListCopyPasteManager = () => import,
+            };
+
+            page.ImportParameterListCommand.Execute(null);
+
+            // the import runs on a thread of its own: waited for until issues are reported again
+            var watch = Stopwatch.StartNew();
+            while ((!import.Started || issues.IsDisabled) && watch.Elapsed < TimeSpan.FromSeconds(5))
+            {
+                Thread.Sleep(20);
+            }
+
+            Assert.True(import.Started);
+            Assert.False(issues.IsDisabled);
         }
     }
 }
