@@ -162,6 +162,9 @@ namespace Zallevia.Plugin.IOLink.Logic.Communication
       // Unhooks from the parameter set so a disposed manager no longer reparses; null-safe when
       // Initialize never ran.
       _ioLinkInConnectorParameterSet?.ParametersChanged.RemoveHandler(OnParametersChanged);
+      if (IsInitialized)
+        Messenger?.DeregisterRequest<DeviceAddress>(
+          MessageTypes.IOLinkCommunication.DeviceAddressRequest, OnDeviceAddressRequest);
     }
 
     #region Implementation of INeedComponentDataManager
