@@ -60,7 +60,7 @@ namespace Zallevia.Plugin.IOLink.Logic.Communication.Smi
             }
             else
             {
-                Message = (LocalizedString)$"Payload type: {requestResult.Payload.GetType()} is not handled yet.";
+                Message = (LocalizedString)$"Payload type: {requestResult?.Payload?.GetType()} is not handled yet.";
             }
         }
     }
