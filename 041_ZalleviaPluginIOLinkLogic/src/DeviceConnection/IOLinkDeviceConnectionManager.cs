@@ -105,15 +105,23 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
             // by this method.
             var cts = new CancellationTokenSource();
 
-            cancellationTokenSource?.Token.Register(cts.Cancel);
+            var callerRegistration = cancellationTokenSource?.Token.Register(cts.Cancel);
             // The factory is checked for null in the constructor, so the null-conditional here
             // only guards the invocation form; the token it returns is registered each time a
             // connect is made.
-            _getCancellationToken?.Invoke().Register(cts.Cancel);
+            var managerRegistration = _getCancellationToken?.Invoke().Register(cts.Cancel);
 
             var cancellationToken = cts.Token;
 
-            await _getIOLinkDeviceConnectionService().ConnectAsync(IpAddress, conflictResolution, cts);
+            try
+            {
+                await _getIOLinkDeviceConnectionService().ConnectAsync(IpAddress, conflictResolution, cts);
+            }
+            finally
+            {
+                callerRegistration?.Dispose();
+                managerRegistration?.Dispose();
+            }
 
             //Connect attempt during StateChange getting dehanced in case of broken connection.
             //Therefore we check whether the connection was successful, since ? operator make
@@ -395,9 +403,9 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
                             $"SmiFrame with EventPayload {eventPayload.EventCode} ({smiEventCode}) was received. Affected Port {affectedPort}"));
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-                    Messenger?.Logger?.Error($"Failed to parse port event for value: {eventPayload.EventCode}");
+                    Messenger?.Logger?.Error($"Failed to handle port event for value: {eventPayload.EventCode}. {ex}");
                 }
             }
             else
@@ -497,6 +505,9 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
                 MessageTypes.IOLinkConnection.ConnectionStringChanged,
                 OnConnectionStringChanged);
 
+            Messenger?.Deregister<Zallevia.Commissioning.Common.Interfaces.Messenger.DataMessageArgs<IEnumerable<IDiagnosisDataItem>>>(
+                MessageTypes.OnlineFeatures.DiagnosisDataItemsChanged, DiagnosisDataItemsChanged);
+
             Messenger?.DeregisterRequest(MessageTypes.IOLinkConnection.ConnectionStateRequest,
                 OnConnectionStateRequest);
 
@@ -517,7 +528,11 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
         private async Task ShowFailedToGoOnlineDialogAsync()
         {
             // Show "Could not connect to device." dialog
-            await this.HostDialogService?.Invoke()?.ShowMessageDialogAsync(LocalizedTexts.ConnectToDeviceFailedDialogText, LocalizedTexts.ConnectToDeviceFailedDialogTitle, DialogIcon.Warning, DialogButtons.Ok);
+            var dialogTask = this.HostDialogService?.Invoke()?.ShowMessageDialogAsync(LocalizedTexts.ConnectToDeviceFailedDialogText, LocalizedTexts.ConnectToDeviceFailedDialogTitle, DialogIcon.Warning, DialogButtons.Ok);
+            if (dialogTask != null)
+            {
+                await dialogTask;
+            }
         }
 
         private void OnIsScanImportActiveRequest(object sender, Zallevia.Commissioning.Common.Interfaces.Messenger.RequestMessageArgs<bool> args)
