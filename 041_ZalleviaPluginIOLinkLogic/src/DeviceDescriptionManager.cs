@@ -156,6 +156,7 @@ namespace Zallevia.Plugin.IOLink.Logic {
 		private static VersionInfo GetVersionInfo(IFileInfo currentIoddFile) {
 			VersionInfo versionInfo = null;
 			var stream = currentIoddFile.OpenRead();
+			using (stream)
 			using (XmlReader reader = XmlReader.Create(stream)) {
 
 				reader.MoveToContent();
