@@ -85,6 +85,12 @@ namespace Zallevia.Plugin.IOLink.Logic.FileHandlers
                   }
                }
             }
+
+            // The sets just written become the baseline for the next removal check.
+            if (transaction != null)
+            {
+               _lastLoadedData = dataSets.ToArray();
+            }
          });
       }
 
