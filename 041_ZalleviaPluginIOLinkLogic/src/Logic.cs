@@ -482,8 +482,7 @@ namespace Zallevia.Plugin.IOLink.Logic
         }
 
         /// <summary>
-        /// Only two registrations are removed here. The ConnectionStateChanging and
-        /// SelectedDeviceDescriptionChanged handlers stay registered with the messenger.
+        /// All four registrations made in Initialize are removed here.
         /// </summary>
         protected override void DisposeManaged()
         {
@@ -495,6 +494,12 @@ namespace Zallevia.Plugin.IOLink.Logic
             Messenger?.Deregister<DataChangedMessageArgs<ConnectionState2>>(
                 Interfaces.Messenger.MessageTypes.IOLinkConnection.ConnectionStateChanged,
                 OnConnectionStateChanged);
+            Messenger?.Deregister<DataMessageArgs<ConnectionStateChangingEventArgs>>(
+                Interfaces.Messenger.MessageTypes.IOLinkConnection.ConnectionStateChanging,
+                OnConnectionStateChanging);
+            Messenger?.Deregister<DataMessageArgs<DataContainer>>(
+                Interfaces.Messenger.MessageTypes.Logic.SelectedDeviceDescriptionChanged,
+                OnSelectedDeviceDescriptionChanged);
 
             this.OnlineLogic?.Dispose();
         }
