@@ -55,8 +55,8 @@ namespace Zallevia.Plugin.IOLink.Logic.PluginOptions
                 }
 
                 _isDebugModeEnabled = value;
-                // Messenger must be set before the value changes, or this line throws.
-                Messenger.Send(MessageTypes.Logic.DebugModeChanged, this, new DataMessageArgs<bool>(_isDebugModeEnabled, LoggingLevel.Debug, nameof(IsDebugModeEnabled)));
+                // Without a messenger the value still changes, but no change message is sent.
+                Messenger?.Send(MessageTypes.Logic.DebugModeChanged, this, new DataMessageArgs<bool>(_isDebugModeEnabled, LoggingLevel.Debug, nameof(IsDebugModeEnabled)));
             }
         }
 
@@ -83,6 +83,7 @@ namespace Zallevia.Plugin.IOLink.Logic.PluginOptions
 
             // Subscribing before reading the current options means a change raised between the two
             // calls is still handled.
+            toolOptionService.ToolOptionsChanged -= HandleToolOptionsChanged;
             toolOptionService.ToolOptionsChanged += HandleToolOptionsChanged;
 
             var toolOptions = toolOptionService.GetAllOptions();
