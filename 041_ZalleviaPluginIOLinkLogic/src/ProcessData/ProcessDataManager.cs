@@ -26,6 +26,8 @@ namespace Zallevia.Plugin.IOLink.Logic.ProcessData
     {
         private readonly Func<IoddDataModel> _getDataModel;
 
+        private readonly List<Action> _parameterUnsubscribers = new List<Action>();
+
         private IProcessDataInstance _selectedProcessDataInstance;
         private IMessenger _messenger;
 
@@ -101,6 +103,7 @@ namespace Zallevia.Plugin.IOLink.Logic.ProcessData
 
         public void Load()
         {
+            UnsubscribeParameters();
             var dataModel = _getDataModel();
             var unitConverter = dataModel.CreateUnitConverter();
             // Any missing link in the chain leaves ProcessDataInstances null and nothing is
@@ -111,6 +114,7 @@ namespace Zallevia.Plugin.IOLink.Logic.ProcessData
 
             if (ProcessDataInstances is null)
             {
+                SelectedProcessDataInstance = null;
                 return;
             }
 
@@ -133,13 +137,23 @@ namespace Zallevia.Plugin.IOLink.Logic.ProcessData
             foreach (var parameterAddress in parameters)
             {
                 var parameter = dataModel.GetParameter(parameterAddress);
-                // Each Load adds another handler to the same parameter and none is ever removed,
-                // so repeated loads fire the selection more than once per change.
+                // Each Load removes the handlers of the previous Load before adding its own.
                 parameter.PropertyChanged += Parameter_PropertyChanged;
+                _parameterUnsubscribers.Add(() => parameter.PropertyChanged -= Parameter_PropertyChanged);
                 // Parameters are checked one by one, so when several match, the last parameter in
                 // this list decides the selection.
                 SetSelectedProcessDataDefinition(parameter);
             }
+        }
+
+        private void UnsubscribeParameters()
+        {
+            foreach (var unsubscribe in _parameterUnsubscribers)
+            {
+                unsubscribe();
+            }
+
+            _parameterUnsubscribers.Clear();
         }
 
         private void OnDataModelLoaded(object arg1, IMessageArgs arg2)
@@ -168,6 +182,7 @@ namespace Zallevia.Plugin.IOLink.Logic.ProcessData
             foreach (var processDataInstance in ProcessDataInstances)
             {
                 if (processDataInstance.ProcessDataDefinition.GetConditionDefinitions().Any(conditionDefinition =>
+                        ReferenceEquals(_getDataModel().GetParameter(conditionDefinition.Address), parameter) &&
                         parameter.IsValueEquivalentTo(conditionDefinition.ConditionValue)))
                 {
                     SelectedProcessDataInstance = processDataInstance;
@@ -181,6 +196,7 @@ namespace Zallevia.Plugin.IOLink.Logic.ProcessData
             base.DisposeManaged();
             // Setting null removes both messenger handlers.
             Messenger = null;
+            UnsubscribeParameters();
         }
     }
 }
