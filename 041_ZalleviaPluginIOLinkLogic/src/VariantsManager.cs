@@ -28,6 +28,7 @@ namespace Zallevia.Plugin.IOLink.Logic
             {
                 if (_currentVariantDefinition != null)
                 {
+                    _currentVariantDefinition = null;
                     return;
                 }
 
