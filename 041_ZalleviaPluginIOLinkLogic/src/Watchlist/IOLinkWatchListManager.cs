@@ -125,7 +125,7 @@ namespace Zallevia.Plugin.IOLink.Logic.Watchlist
             var selectedSignals = SelectedSignals;
             foreach (var parameterGroup in parameterGroups)
             {
-                var groupName = parameterGroup.Key.GetPath().Value;
+                var groupName = parameterGroup.Key?.GetPath()?.Value ?? string.Empty;
                 
                 List<ParameterSignal> groupValueSignals = new List<ParameterSignal>();
 
