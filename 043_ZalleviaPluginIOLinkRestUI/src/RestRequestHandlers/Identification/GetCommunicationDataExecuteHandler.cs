@@ -48,11 +48,11 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.Identification
             // The schema version prefix "IODD_" becomes "V", so "IODD_1.1" is reported as "V1.1".
             CommunicationData communicationData = new CommunicationData()
             {
-                IOLinkRevision = DeviceDataModel.ProductDefinition.ProductMetaInfos.OfType<ProductMetaInfoDataSourceFiles>().FirstOrDefault()?.MetaInfoMainDataSourceFile?.SchemaVersion.Replace("IODD_", "V"),
+                IOLinkRevision = DeviceDataModel?.ProductDefinition.ProductMetaInfos.OfType<ProductMetaInfoDataSourceFiles>().FirstOrDefault()?.MetaInfoMainDataSourceFile?.SchemaVersion.Replace("IODD_", "V"),
                 TransmissionRate = "(" + ConnectionDefinition?.TransmissionType + ") " + ConnectionDefinition?.TransmissionBitrate + " kBit/s",
-                MinCycleTime = string.Format("{0} ms", (float) this.ConnectionDefinition.MinCycleTime / 1000f),
-                ProcessDataInByteCount = (uint) ProcessDataManager?.Invoke().SelectedProcessDataInstance.InByteCount,
-                ProcessDataOutByteCount = (uint) ProcessDataManager?.Invoke()?.SelectedProcessDataInstance.OutByteCount,
+                MinCycleTime = string.Format("{0} ms", (float?) this.ConnectionDefinition?.MinCycleTime / 1000f),
+                ProcessDataInByteCount = (uint) (ProcessDataManager?.Invoke()?.SelectedProcessDataInstance?.InByteCount ?? 0),
+                ProcessDataOutByteCount = (uint) (ProcessDataManager?.Invoke()?.SelectedProcessDataInstance?.OutByteCount ?? 0),
                 SupportSIOModeText = ConnectionDefinition?.SioSupported ?? false ? LocalizedTexts.YesText : LocalizedTexts.NoText,
                 SupportISDUText = (ConnectionDefinition?.MSequenceCapability % 2 == 0 ? LocalizedTexts.NoText : LocalizedTexts.YesText)
             };
