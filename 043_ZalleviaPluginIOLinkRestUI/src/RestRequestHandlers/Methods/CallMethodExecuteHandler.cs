@@ -51,9 +51,15 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.Methods
                 return ResponseObject.GetCommandIncorrectParametersErrorResponseObject(request, $"Body could not be parsed");
             }
 
-            // Unlike the Parameters handler, this dereferences DeviceDataModel directly, so it
-            // needs an IODD model to be present.
-            var validMethodDefinitions = this.DeviceDataModel.GetMethodDefinitions(true).ToLookup(x => x.ComponentAddress);
+            // Unlike the Parameters handler, this needs an IODD model to be present, and
+            // answers with an error without one.
+            var deviceDataModel = this.DeviceDataModel;
+            if (deviceDataModel == null)
+            {
+                return ResponseObject.GetCommandIncorrectParametersErrorResponseObject(request, $"No IODD data model available");
+            }
+
+            var validMethodDefinitions = deviceDataModel.GetMethodDefinitions(true).ToLookup(x => x.ComponentAddress);
 
             foreach (var componentAdress in validMethodDefinitions)
             {
