@@ -35,7 +35,13 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.Methods
 
             // The same lookup as CallMethod uses, so the listed order and indices match what
             // CallMethod searches.
-            var validMethodDefinitions = this.DeviceDataModel.GetMethodDefinitions(true).ToLookup(x => x.ComponentAddress);
+            var deviceDataModel = this.DeviceDataModel;
+            if (deviceDataModel == null)
+            {
+                return new ResponseObject(request, SerialisationHelper.Serialise(methodList));
+            }
+
+            var validMethodDefinitions = deviceDataModel.GetMethodDefinitions(true).ToLookup(x => x.ComponentAddress);
 
             foreach(var componentAdress in validMethodDefinitions)
             {
