@@ -141,7 +141,7 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.Parameters
                 {
                     // The check is case-sensitive. The first address not starting with "P" rejects
                     // the whole body, naming that address.
-                    if (item.StartsWith("P"))
+                    if (item != null && item.StartsWith("P"))
                     {
                         paramList.DeviceParameters.Add(new DeviceParameter(item));
                     }
