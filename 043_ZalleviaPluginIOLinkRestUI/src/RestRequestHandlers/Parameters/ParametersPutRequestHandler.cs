@@ -119,7 +119,7 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.Parameters
                     // If the selection did not take, the parameter is locked and the request stops
                     // here; parameters before this one in the list have already had their union
                     // type changed.
-                    if (!object.Equals(tuple.Item2.SelectedUnionDataTypeDefinition, tuple.Item3))
+                    if (tuple.Item3 != null && !object.Equals(tuple.Item2.SelectedUnionDataTypeDefinition, tuple.Item3))
                     {
                         return ResponseObject.GetForbiddenErrorResponseObject(request, $"\"{tuple.Item3}\" is not changeable for \"{tuple.Item1.Address}\". It is locked by a specific use case!");
                     }
