@@ -54,9 +54,8 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.ProcessData
                     ? 0
                     : (uint) inItem.ProcessDataItemDefinition.Address.GetSegmentAs<uint>("Id") - 1;
 
-                // The null check above covers only ChannelId; this line and those after
-                // dereference the definition again.
-                var enumDataType = inItem.ProcessDataItemDefinition.DataTypeDefinition as IEnumDataTypeDefinition;
+                // A missing definition leaves the data type and description empty.
+                var enumDataType = inItem.ProcessDataItemDefinition?.DataTypeDefinition as IEnumDataTypeDefinition;
 
                 // For enum types the base type name of the entries is reported instead of the enum
                 // type name, so clients see the underlying data type.
@@ -66,12 +65,12 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.ProcessData
                 }
                 else
                 {
-                    inItemData.DataType = inItem.ProcessDataItemDefinition.DataTypeDefinition.Name.Value;
+                    inItemData.DataType = inItem.ProcessDataItemDefinition?.DataTypeDefinition.Name.Value;
                 }
                 // Values are sent as display text, not as typed values.
                 inItemData.CurrentValue = inItem.CurrentParameter.BindableValueText;
                 inItemData.PreparedValue = inItem.PreparedParameter.BindableValueText;
-                inItemData.Description = inItem.ProcessDataItemDefinition.Name.Value;
+                inItemData.Description = inItem.ProcessDataItemDefinition?.Name.Value;
 
                 processData.InProcessDataItems.Add(inItemData);
             }
@@ -85,7 +84,7 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.ProcessData
                     ? 0
                     : (uint) inItem.ProcessDataItemDefinition.Address.GetSegmentAs<uint>("Id") - 1;
 
-                var enumDataType = inItem.ProcessDataItemDefinition.DataTypeDefinition as IEnumDataTypeDefinition;
+                var enumDataType = inItem.ProcessDataItemDefinition?.DataTypeDefinition as IEnumDataTypeDefinition;
 
                 if(enumDataType != null)
                 {
@@ -93,11 +92,11 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.ProcessData
                 }
                 else
                 {
-                    outItemData.DataType = inItem.ProcessDataItemDefinition.DataTypeDefinition.Name.Value;
+                    outItemData.DataType = inItem.ProcessDataItemDefinition?.DataTypeDefinition.Name.Value;
                 }
                 outItemData.CurrentValue = inItem.CurrentParameter.BindableValueText;
                 outItemData.PreparedValue = inItem.PreparedParameter.BindableValueText;
-                outItemData.Description = inItem.ProcessDataItemDefinition.Name.Value;
+                outItemData.Description = inItem.ProcessDataItemDefinition?.Name.Value;
 
                 processData.OutProcessDataItems.Add(outItemData);
             }
