@@ -82,7 +82,7 @@ public class GetTraceResultExecuteHandler : MethodExecuteHandler, INeedTraceReco
             return ResponseObject.GetNotFoundErrorResponseObject(request, $"Trace result with ID '{id}' not found");
         }
 
-        return new ResponseObject(request, SerialisationHelper.Serialise(new TraceResultJsonContainer(traceResult), Formatting.Indented));
+        return new ResponseObject(request, SerialisationHelper.Serialise(new TraceResultJsonContainer(traceResult, true), Formatting.Indented));
     }
 
     /// <summary>
