@@ -112,9 +112,9 @@ class ProcessDataItemValueBehavior : Behavior<System.Windows.Controls.Button>
         }
 
         var currentIndex = enumEntries.IndexOf(wrapper.ObjectValue as EnumEntry);
-        // If the object value is not among the entries, IndexOf gives -1 and this asks for element
-        // -2.
-        var previousEntry = enumEntries.ElementAt(currentIndex - 1);
+        // If the object value is not among the entries, IndexOf gives -1 and the last entry is
+        // selected, as for empty text.
+        var previousEntry = currentIndex < 0 ? enumEntries.Last() : enumEntries.ElementAt(currentIndex - 1);
         wrapper.BindableValueText = previousEntry.Name.DefaultValue;
     }
 }
