@@ -103,7 +103,7 @@ namespace Zallevia.Plugin.IOLink.UI.ItemDetails.ViewModels
         /// <value>
         /// The variant definition.
         /// </value>
-        public IVariantDefinition VariantDefinition => IoddDataModel.VariantDefinition;
+        public IVariantDefinition VariantDefinition => IoddDataModel?.VariantDefinition;
 
         /// <summary>
         /// Gets the iodd version.
