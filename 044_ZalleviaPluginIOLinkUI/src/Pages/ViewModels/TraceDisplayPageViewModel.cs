@@ -122,12 +122,22 @@ namespace Zallevia.Plugin.IOLink.UI.Pages.ViewModels
         private async Task DisplayProgressDialog(Action action)
         {
             // The progress dialog is shown first, the work runs off the UI thread, then the dialog
-            // is closed; if the action throws, the dialog stays open.
+            // is closed; if the action throws, the dialog is still closed and the error is logged.
             var progressDialog = new ProgressDialog { Caption = LocalizedTexts.TraceLoadingMessage };
 
-            await HostDialogService().ShowProgressDialogAsync(progressDialog);
-            await Task.Run(action);
-            await progressDialog.FireCompletedAsync();
+            try
+            {
+                await HostDialogService().ShowProgressDialogAsync(progressDialog);
+                await Task.Run(action);
+            }
+            catch (Exception ex)
+            {
+                Messenger?.Logger?.Error($"Failed to display the trace. {ex}");
+            }
+            finally
+            {
+                await progressDialog.FireCompletedAsync();
+            }
         }
 
         /// <summary>
