@@ -170,12 +170,17 @@ namespace Zallevia.Plugin.IOLink.UI.ToolBarMenus
 				if (isTimebased && !autoStopped && elapsedSeconds >= _configuredDuration)
 				{
 					autoStopped = true;
-					// Forces the stop branch of ToggleTrace, so the auto-stop always ends the
-					// recording, even if the flag was cleared in the meantime.
-					_isTraceStarted = true;
+					// Toggles only if the trace is still running when the dispatched call runs,
+					// so a recording that was already stopped is left alone.
 					// The timer callback may run off the UI thread, so the toggle, its messages
 					// and its property notifications are marshalled to the main thread.
-					ApplicationDispatcher.InvokeOnMainThread(ToggleTrace);
+					ApplicationDispatcher.InvokeOnMainThread(() =>
+					{
+						if (_isTraceStarted)
+						{
+							ToggleTrace();
+						}
+					});
 				}
 			});
 
@@ -212,6 +217,7 @@ namespace Zallevia.Plugin.IOLink.UI.ToolBarMenus
 				// Going offline resets the buttons to Start; InvalidateCommands below refreshes
 				// the bound properties.
 				_isTraceStarted = false;
+				_traceTimer?.Stop();
 			}
 
 			InvalidateCommands();
@@ -225,6 +231,7 @@ namespace Zallevia.Plugin.IOLink.UI.ToolBarMenus
 		private void InvalidateCommands()
 		{
 			ResetDeviceCommand?.InvalidateCanExecuteAsync();
+			AcknowledgeAllCommand?.InvalidateCanExecuteAsync();
 			OnPropertyChanged(nameof(IsTraceStartVisible));
 			OnPropertyChanged(nameof(IsTraceStopVisible));
 			OnPropertyChanged(nameof(IsTraceStartEnabled));
