@@ -220,13 +220,15 @@ namespace Zallevia.Plugin.IOLink.UI.ToolBarMenus
         }
 
         /// <summary>
-        /// ResetDevice and LoadFactorySettings are not refreshed here, even though their CanExecute
+        /// ResetDevice and LoadFactorySettings are refreshed here as well, since their CanExecute
         /// also depends on IsOnline.
         /// </summary>
         private void InvalidateCommands()
         {
             WriteProcessDataCommand.InvalidateCanExecuteAsync();
             SynchronizeParametersCommand.InvalidateCanExecuteAsync();
+            ResetDeviceCommand.InvalidateCanExecuteAsync();
+            LoadFactorySettingsCommand.InvalidateCanExecuteAsync();
             BackupRestoreCommand.InvalidateCanExecuteAsync();
         }
 
