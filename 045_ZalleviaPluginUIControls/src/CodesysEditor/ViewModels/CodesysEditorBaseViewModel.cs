@@ -347,6 +347,10 @@ namespace Zallevia.Plugin.UI.Controls.CodesysEditor.ViewModels
             base.DisposeManaged();
             _nodeCdsDevice.EventHelper().RemoveHandler<ICdsDeviceObject3, bool>(x => x.DisableChanged,
                 CodesysDeviceDisabledChangedHandler);
+            if (_codesysService?.Value?.Frame is ICdsFrame2 cdsFrame2)
+            {
+                cdsFrame2.EventHelper().RemoveHandler<ICdsFrame2, IOpeningEditorViewEventArgs>(x => x.OpeningEditorView, OpeningEditorViewHandler);
+            }
         }
 
         /// <summary>
