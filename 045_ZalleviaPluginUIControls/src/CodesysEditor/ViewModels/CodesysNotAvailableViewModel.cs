@@ -10,6 +10,7 @@ public class CodesysNotAvailableViewModel : PageViewModelBase
 {
     public CodesysNotAvailableViewModel(Thickness margin = new())
     {
+        CodesysNotAvailableViewMargin = margin;
     }
 
     public Thickness CodesysNotAvailableViewMargin { get; }
