@@ -32,16 +32,17 @@ namespace Zallevia.Plugin.UI.Controls.Common
 
                 try
                 {
-                    // Markup that fails to parse, or parses to something other than a
-                    // FrameworkElement, leaves frameworkElement null, so nothing is written to the
-                    // stream.
+                    // Markup that parses to something other than a FrameworkElement leaves
+                    // frameworkElement null, so nothing is written to the stream; markup that fails
+                    // to parse is reported with the parse error attached.
                     Object parsedObject = XamlReader.Load(new MemoryStream(xamlInput));
 
                     frameworkElement = parsedObject as FrameworkElement;
                 }
-                catch (XamlParseException)
+                catch (XamlParseException parseException)
                 {
                     //Some wierd control XAML
+                    throw new TimeoutException(parseException.Message, parseException);
                 }
 
                 if (frameworkElement != null)
