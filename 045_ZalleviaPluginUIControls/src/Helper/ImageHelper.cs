@@ -78,8 +78,8 @@ namespace Zallevia.Plugin.UI.Controls.Helper
                 elementsToRemove.Add(child as FrameworkElement);
             }
 
-            // A child that is not a FrameworkElement is stored as null and would throw on x.Tag.
-            foreach (var element in elementsToRemove.Where(x => x.Tag as string == TAG_SLOTIN))
+            // A child that is not a FrameworkElement is stored as null and is skipped.
+            foreach (var element in elementsToRemove.Where(x => x != null && x.Tag as string == TAG_SLOTIN))
             {
                 panel.Children.Remove(element);
             }
