@@ -12,7 +12,7 @@ namespace Zallevia.Rockwell.Export.Builder
         /// </summary>
         public static string GetCurrentDateTimeInRockwellFormat()
         {
-            return DateTime.Now.ToString("ddd MMM dd HH:mm yyyy", CultureInfo.InvariantCulture);
+            return DateTime.Now.ToString("ddd MMM dd HH:mm:ss yyyy", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
