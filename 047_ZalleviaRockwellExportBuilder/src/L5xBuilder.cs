@@ -128,6 +128,7 @@ namespace Zallevia.Rockwell.Export.Builder
 
         internal L5XProjectData ToModel()
         {
+            Constants.MODULE_NAME = L5xBuilderConfiguration.GetValidDeviceName(_configuration.DeviceName);
             var root = this.CreateDefaultData();
 
             ModuleExportData zalleviaModule =
@@ -499,7 +500,10 @@ namespace Zallevia.Rockwell.Export.Builder
                         $"XIC({Constants.MODULE_NAME}_conf_msg.DN)XIO({Constants.MODULE_NAME}_status.global_status.0)CPS({Constants.MODULE_NAME}_outputs,{Constants.MODULE_NAME}:O,{primaryOutputConnectionSize});";
                 }
 
-                routines.Single().RLLContentExportDataXml.Single().RungExportDataXml.Last().TextExportDataXml.Content = logic;
+                if (!noOutputs)
+                {
+                    routines.Single().RLLContentExportDataXml.Single().RungExportDataXml.Last().TextExportDataXml.Content = logic;
+                }
 
                 int rungIndex = 0;
                 foreach (RungExportData rungElement in routines.Single().RLLContentExportDataXml.Single().RungExportDataXml)
@@ -595,8 +599,11 @@ namespace Zallevia.Rockwell.Export.Builder
                 tag.DataExportDataXml[0].Content = GenerateL5KData(tag.DataExportDataXml[1].DataStructureExportDataXml, ioDataType);
             }
 
-            var diagnosisTag = this.CreateDiagnosisTag(diagnosisDataTypes);
-            tags.Add(diagnosisTag);
+            if (this._diagnosisStatus != Constants.UseDiagStatus.STATUS_ASM_GLOBAL_DIAG)
+            {
+                var diagnosisTag = this.CreateDiagnosisTag(diagnosisDataTypes);
+                tags.Add(diagnosisTag);
+            }
 
             return tags;
         }
@@ -740,9 +747,9 @@ namespace Zallevia.Rockwell.Export.Builder
                                              });
                             }
                         }
-
-                        counter++;
                     }
+
+                    counter++;
                 }
             }
 
@@ -915,6 +922,7 @@ namespace Zallevia.Rockwell.Export.Builder
                 if (module.Channels != null)
                 {
                     int singleCounter = 0;
+                    int bitCounter = 0;
                     var moduleMembers = new List<MemberExportData>();
                     int processDataBytes = 0;
                     MemberExportData possibleTarget = null;
@@ -922,7 +930,7 @@ namespace Zallevia.Rockwell.Export.Builder
                     {
                         if (channel.DataType == typeof(bool))
                         {
-                            if (possibleTarget == null || singleCounter % 8 == 0)
+                            if (possibleTarget == null || bitCounter % 8 == 0)
                             {
                                 var dataType = GetRockwellDataTypeByAPType(channel.DataType);
                                 processDataBytes += dataType.Item2;
@@ -946,7 +954,7 @@ namespace Zallevia.Rockwell.Export.Builder
                                                   RadixAttr = Constants.DataElementRadix.Decimal.ToString(),
                                                   HiddenAttr = "false",
                                                   TargetAttr = possibleTarget.NameAttr,
-                                                  BitNumberAttr = (singleCounter % 8).ToString(),
+                                                  BitNumberAttr = (bitCounter++ % 8).ToString(),
                                                   ExternalAccessAttr = "Read/Write",
                                                   DescriptionExportData = new DescriptionExportData
                                                                           {
@@ -970,7 +978,7 @@ namespace Zallevia.Rockwell.Export.Builder
                                 dataType = this.GetRockwellDataTypeByAPType(typeof(ushort));
                             }
 
-                            processDataBytes += dataType.Item2;
+                            processDataBytes += dataType.Item2 * Math.Max(arrayElements, 1);
                             moduleMembers.Add(new MemberExportData
                                               {
                                                   NameAttr = $"mod{moduleCounter}_ch{singleCounter}",
@@ -1044,7 +1052,7 @@ namespace Zallevia.Rockwell.Export.Builder
                 }
                 else
                 {
-                    remainingBytes = processDataBytes % padding;
+                    remainingBytes = (padding - processDataBytes % padding) % padding;
                 }
                 
                 for (int i = 0; i < remainingBytes; i++)
