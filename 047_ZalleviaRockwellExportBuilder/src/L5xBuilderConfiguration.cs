@@ -49,7 +49,7 @@ namespace Zallevia.Rockwell.Export.Builder
 
             // limit name length up to 40
             if (nameWithValidCharacters.Length > 40)
-                nameWithValidCharacters = nameWithValidCharacters.Substring(0, 40);
+                nameWithValidCharacters = nameWithValidCharacters.Substring(0, 40).TrimEnd(underlineString.ToCharArray());
 
             // all characters have been reelected -> set to "DEFAULT"
             if (String.IsNullOrEmpty(nameWithValidCharacters))
