@@ -33,10 +33,10 @@ namespace Zallevia.Rockwell.Export.Builder
         [XmlIgnore]
         public string UseAsFolderAttr { get; set; }
         /// <summary>
-        /// There is no XmlArray here, so each tag becomes its own Tags element directly under
-        /// Program, with no Tag wrapper.
+        /// Each tag is written as a Tag element inside a single Tags wrapper under Program.
         /// </summary>
-        [XmlElement(ElementName = "Tags")]
+        [XmlArray(ElementName = "Tags")]
+        [XmlArrayItem(ElementName = "Tag")]
         public List<TagExportData> TagsExportDataXml { get; set; }
         [XmlArray(ElementName = "Routines")]
         [XmlArrayItem(ElementName = "Routine")]
