@@ -19,13 +19,13 @@ namespace Zallevia.Tool.CmmtAs.Communication
             IEnumerable<string> supportedDeviceEngPXsdVersions, Drives.Interfaces.ArchitectureSpecific.IZipContainerHandler zipContainerHandler,
             Action<int> fileProgressCallback, bool silent = false)
         {
-            // The XSD versions and zip handler passed in as arguments are ignored; both are taken
-            // from the architecture-specific request delegate instead, and either becomes null
+            // The XSD versions and zip handler passed in as arguments are used; when either is null
+            // it is taken from the architecture-specific request delegate instead, and becomes null
             // when any link in that chain is null.
             return Client?.Connect<CmmtAsReadParameterMessage, CmmtAsReadParameterArrayMessage>(address,
                 nocCodeReadParameter,
-                this.ArchitectureSpecificRequestDelegate?.Invoke()?.SchemaValidatorFactory?.SupportedDeviceEngPXsdVersions.ToList(),
-                this.ArchitectureSpecificRequestDelegate?.Invoke()?.ZipContainerHandler, fileProgressCallback, silent);
+                (supportedDeviceEngPXsdVersions ?? this.ArchitectureSpecificRequestDelegate?.Invoke()?.SchemaValidatorFactory?.SupportedDeviceEngPXsdVersions)?.ToList(),
+                zipContainerHandler ?? this.ArchitectureSpecificRequestDelegate?.Invoke()?.ZipContainerHandler, fileProgressCallback, silent);
         }
 
         protected override void LoginToClientAsync(uint passwordHash, byte[] usernameBytes,
