@@ -301,12 +301,13 @@ namespace Zallevia.Tool.CmmtAs.Communication
         }
 
         /// <summary>
-        /// Stops cyclic reads 1 and 2.
+        /// Stops cyclic reads 1, 2 and 3.
         /// </summary>
         public void CleanUp()
         {
             StopCyclicParametersRead1();
             StopCyclicParametersRead2();
+            StopCyclicParametersRead3();
         }
 
         /// <summary>
