@@ -10,11 +10,11 @@ namespace Zallevia.Tool.CmmtAs.Logic.ClosedLoopTable
     /// The strings listed here must cover every address the overrides below return. They are kept
     /// in the same dotted form as the ParameterAddresses names, so P1_2229_0_0 appears as
     /// "P1.2229.0.0". An address added to an override without being added here is not declared as
-    /// essential for this module. Note that P1.973, used by LoadInertiaContainer, and I61 and I30,
+    /// essential for this module. Note that I61 and I30,
     /// used by the internal addresses, are not in this list, so adding or removing an entry should
     /// be checked against the overrides.
     /// </summary>
-    [EssentialForLogicModuleAddressStrings("P1.80.0.0", "P1.81.0.0", "P1.82.0.0", "P1.83.0.0", "P1.220.0.0", "P1.224.0.0", "P1.225.0.0", "P1.1193.0.0", "P0.11618.0.0", "I63", "P1.226.0.0", "P1.2210.0.0", "P1.2211.0.0", "P1.2223.0.0", "P1.2224.0.0", "P1.2225.0.0", "P1.2226.0.0", "P1.2227.0.0", "P1.2228.0.0", "P1.2229.0.0")]
+    [EssentialForLogicModuleAddressStrings("P1.80.0.0", "P1.81.0.0", "P1.82.0.0", "P1.83.0.0", "P1.220.0.0", "P1.224.0.0", "P1.225.0.0", "P1.1193.0.0", "P0.11618.0.0", "I63", "P1.226.0.0", "P1.2210.0.0", "P1.2211.0.0", "P1.2223.0.0", "P1.2224.0.0", "P1.2225.0.0", "P1.2226.0.0", "P1.2227.0.0", "P1.2228.0.0", "P1.2229.0.0", "P1.973.0.0")]
     public class CmmtAsClosedLoopTable : Tool.Drives.LogicBase.ClosedLoopTable.ClosedLoopTable
     {
         /// <summary>
@@ -73,7 +73,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.ClosedLoopTable
         protected override ParameterAddress LoadInertiaListFirstItemAddress
         {
             // This inertia column is paired with LoadInertiaContainer (P1.973). That container is
-            // not in the essential-address attribute.
+            // in the essential-address attribute.
             get { return ParameterAddresses.P1_2227_0_0; }
         }
 
