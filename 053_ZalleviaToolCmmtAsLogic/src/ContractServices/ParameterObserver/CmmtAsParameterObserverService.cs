@@ -37,9 +37,6 @@ namespace Zallevia.Tool.CmmtAs.Logic.ContractServices.ParameterObserver
                     _defaultObservableParameters.Add(ParameterAddresses.P1_6310_0_0);
                     _defaultObservableParameters.Add(ParameterAddresses.P0_653_0_0);
                     _defaultObservableParameters.Add(ParameterAddresses.P1_87_0_0);
-                    // P1_814_0_0 is added a second time here, so the list holds 13 entries with
-                    // one address twice.
-                    _defaultObservableParameters.Add(ParameterAddresses.P1_814_0_0);
                 }
                 return _defaultObservableParameters;
             }
