@@ -116,7 +116,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
                         {
                             // An online edit sets this status whatever the current status is,
                             // unlike a project edit, which depends on the current status.
-                            calculationStatus.SetAs<Int32>(InternalEnumerations.CalculationStatus.ProjectIsEditedByUserAfterInitializingError);
+                            calculationStatus.SetAs<Int32>(InternalEnumerations.CalculationStatus.OnlineValueEditedByUser);
                         }
                     }
 
