@@ -79,6 +79,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ToolViewService
             debugDeviceDataLink.AddChildLink(toolValueTestLink);
             Navigation.AddPageLink(pluginInternalsLink);
             pluginInternalsLink.AddChildLink(debugMessengerStateLink);
+            pluginInternalsLink.AddChildLink(debugPageLink);
             pluginInternalsLink.AddChildLink(debugFormulaStatusLink);
             pluginInternalsLink.AddChildLink(debugIssueManagerStatusLink);
             pluginInternalsLink.AddChildLink(debugDriveComponentsStatusLink);
