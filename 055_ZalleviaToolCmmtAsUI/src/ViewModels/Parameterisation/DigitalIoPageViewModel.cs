@@ -165,6 +165,7 @@ namespace Zallevia.Tool.CmmtAs.UI.ViewModels.Parameterisation
         /// </summary>
         protected override void ResumeAsync()
         {
+            CleanupInternalParameters();
             InitInternalParameters();
         }
 
