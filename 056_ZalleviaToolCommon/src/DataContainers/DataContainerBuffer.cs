@@ -51,7 +51,7 @@ namespace Zallevia.Tool.Common.DataContainers
         /// Gets the content of the file.
         /// </summary>
         /// <returns>Content of the file as byte array. </returns>
-        public override byte[] GetContent() => _content;
+        public override byte[] GetContent() => _content.ToArray();
 
         #endregion
 
