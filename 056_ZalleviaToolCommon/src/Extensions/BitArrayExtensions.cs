@@ -94,7 +94,7 @@ namespace Zallevia.Tool.Common.Extensions
             var mask = new BitArray(bitArray.Length, value);
             for (var i = startIndex; i < startIndex + length; i++)
             {
-                mask.Set(i, true);
+                mask.Set(i, !value);
             }
 
             return mask;
