@@ -203,7 +203,7 @@ namespace Zallevia.Tool.Common.ValueHandling
                 return null;
             }
 
-            var indexToCut = text.Length - 1;
+            var indexToCut = 0;
             for (var i = text.Length - 1; i >= 0; i--)
             {
                 var c = text[i];
