@@ -25,6 +25,12 @@ namespace Zallevia.Tool.Drives
             }
         }
 
+        protected AssemblyVersionsException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            ErrorText = info.GetString("ErrorText");
+        }
+
         public string ErrorText { get; set; }
 
         public override string ToString()
