@@ -492,6 +492,7 @@ namespace Zallevia.Tool.Drives
                             }
                             _logger.Debug(ex.Message);
                             _logger.Debug(ex.StackTrace + ex.InnerException);
+                            throw;
                         }
 
                         _logger.Debug($"After creating ContainerConfiguration {_container != null}");
@@ -687,6 +688,11 @@ namespace Zallevia.Tool.Drives
             }
 
             Messenger?.Logger?.Info(" Plug-in disposed!");
+
+            AppDomain.CurrentDomain.UnhandledException -= CurrentDomain_UnhandledException;
+            AppDomain.CurrentDomain.FirstChanceException -= CurrentDomainOnFirstChanceException;
+            _container?.Dispose();
+            _container = null;
 
             Messenger = null;
 
