@@ -80,6 +80,7 @@ namespace Zallevia.Tool.Drives
                     // Blocks until the dialog callback has set leave, so the check below sees the
                     // user's answer.
                     resetEvent.WaitOne();
+                    resetEvent.Dispose();
                 }
 
                 if (leave)
