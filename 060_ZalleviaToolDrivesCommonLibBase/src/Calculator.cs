@@ -193,9 +193,9 @@ namespace Zallevia.Tool.Drives.CommonLibBase
                 if (iCalculatable.ValueType == typeof(byte))
                     iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue + (byte)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(sbyte))
-                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue + (byte)(sbyte)iCalculatable.ObjectValue);
+                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue + (ulong)(long)(sbyte)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(int))
-                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue + (uint)(int)iCalculatable.ObjectValue);
+                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue + (ulong)(long)(int)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(uint))
                     iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue + (uint)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(long))
@@ -203,7 +203,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase
                 else if (iCalculatable.ValueType == typeof(ulong))
                     iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue + (ulong)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(short))
-                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue + (ushort)(short)iCalculatable.ObjectValue);
+                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue + (ulong)(long)(short)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(ushort))
                     iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue + (ushort)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(float))
@@ -498,9 +498,9 @@ namespace Zallevia.Tool.Drives.CommonLibBase
                 if (iCalculatable.ValueType == typeof(byte))
                     iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue - (byte)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(sbyte))
-                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue - (byte)(sbyte)iCalculatable.ObjectValue);
+                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue - (ulong)(long)(sbyte)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(int))
-                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue - (uint)(int)iCalculatable.ObjectValue);
+                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue - (ulong)(long)(int)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(uint))
                     iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue - (uint)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(long))
@@ -508,7 +508,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase
                 else if (iCalculatable.ValueType == typeof(ulong))
                     iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue - (ulong)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(short))
-                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue - (ushort)(short)iCalculatable.ObjectValue);
+                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue - (ulong)(long)(short)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(ushort))
                     iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue - (ushort)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(float))
@@ -796,9 +796,9 @@ namespace Zallevia.Tool.Drives.CommonLibBase
                 if (iCalculatable.ValueType == typeof(byte))
                     iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue * (byte)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(sbyte))
-                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue * (byte)(sbyte)iCalculatable.ObjectValue);
+                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue * (ulong)(long)(sbyte)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(int))
-                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue * (uint)(int)iCalculatable.ObjectValue);
+                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue * (ulong)(long)(int)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(uint))
                     iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue * (uint)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(long))
@@ -806,7 +806,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase
                 else if (iCalculatable.ValueType == typeof(ulong))
                     iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue * (ulong)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(short))
-                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue * (ushort)(short)iCalculatable.ObjectValue);
+                    iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue * (ulong)(long)(short)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(ushort))
                     iCalculatableOne.ObjectValue = (object)((ulong)iCalculatableOne.ObjectValue * (ushort)iCalculatable.ObjectValue);
                 else if (iCalculatable.ValueType == typeof(float))
