@@ -102,6 +102,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ConfigValueContainer
             {
                 _hasExternalWarnings = value;
                 OnPropertyChanged(nameof(HasExternalWarnings));
+                OnPropertyChanged(nameof(HasWarnings));
             }
         }
 
@@ -378,7 +379,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ConfigValueContainer
             int currentByteCount = _characterEncoding.GetByteCount(text);
             int result = _characterEncoding.GetMaxCharCount(text.Length) - 1;
             // When the text already uses the whole byte budget, characters are counted one by one
-            // until their summed UTF-8 byte count exceeds MaxStringLength; e.g. with 5 bytes
+            // until their summed UTF-8 byte count reaches MaxStringLength; e.g. with 5 bytes
             // allowed, "aä€" gives 1+2+3 bytes, so only 2 characters fit.
             if (MaxStringLength.Value <= currentByteCount)
             {
@@ -389,7 +390,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ConfigValueContainer
                 {
                     temp1 += _characterEncoding.GetByteCount(stringchar.ToString());
 
-                    if ((long)temp1 > (long)(MaxStringLength ?? 0))
+                    if ((long)temp1 >= (long)(MaxStringLength ?? 0))
                         return result1;
 
                     result1++;
