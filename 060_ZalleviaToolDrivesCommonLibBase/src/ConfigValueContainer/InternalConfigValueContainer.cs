@@ -86,6 +86,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.ConfigValueContainer
             {
                 _hasExternalWarnings = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(HasWarnings));
             }
         }
         /// <summary>
