@@ -173,7 +173,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge
             // Removes trailing zeros from the whole text, then pads so at least two characters
             // follow the separator, e.g. "2.500" gives "2.50"; an all-zero string pads back to
             // "00".
-            var firstBlank = text.Length - 1;
+            var firstBlank = 0;
             for (var i = text.Length - 1; i >= 0; i--)
                 if (text[i] != '0')
                 {
