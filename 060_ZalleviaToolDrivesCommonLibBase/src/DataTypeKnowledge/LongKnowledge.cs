@@ -254,17 +254,31 @@ namespace Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge
 
 				if (double.TryParse(trashText, NumberStyles.Any, ni, out trashDouble))
 				{
-					// Divides the surplus by ten until it is at most 10 so that only its leading
+					// Divides the surplus by ten until it is below 10 so that only its leading
 					// digit survives rounding.
-					while (trashDouble > 10)
+					while (trashDouble >= 10)
 					{
 						trashDouble /= 10;
 					}
 
 					// A leading surplus digit of 9 followed by 5 or more rounds to 10. This
-					// appends two digits instead of a carry, so the fraction stays one digit too
-					// long.
+					// is carried into the kept digits instead.
 					trashText = ((uint)Math.Round(trashDouble)).ToString();
+
+					decimal kept;
+					if (trashText == "10" && decimal.TryParse(texts[0] + ni.NumberDecimalSeparator +
+					                                          texts[1].Substring(0, (int)GetSeparatorPlace(selectedPhysicalUnitDefinition)),
+					                                          NumberStyles.Any, ni, out kept))
+					{
+						decimal step = 1m;
+						for (uint i = 0; i < GetSeparatorPlace(selectedPhysicalUnitDefinition); i++)
+						{
+							step /= 10;
+						}
+
+						kept += kept < 0 ? -step : step;
+						return kept.ToString("F" + GetSeparatorPlace(selectedPhysicalUnitDefinition), ni);
+					}
 				}
 
 				text = texts[0] + ni.NumberDecimalSeparator
