@@ -257,21 +257,47 @@ namespace Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge {
                 // becomes 3.67 and rounds to 4, so the result is "1,24".
                 string lastCharacter = splittedText[1].Substring((int)GetSeparatorPlace(selectedPhysicalUnitDefinition) - 1);
                 if (Double.TryParse(lastCharacter, NumberStyles.Any, ni, out double lastCharacterParsed)) {
-                    // The loop divides only while the value is strictly above 10, so a tail of
-                    // exactly 10, such as "10", stays 10. It then appends two characters where one
-                    // digit is expected.
-                    while (lastCharacterParsed > 10) {
+                    // The loop divides while the value is 10 or above, so the tail ends below 10.
+                    while (lastCharacterParsed >= 10) {
                         lastCharacterParsed /= 10;
                     }
                     // The cast to uint truncates the fraction left after rounding. If parsing
                     // fails, the raw tail is kept unchanged.
                     lastCharacter = ((uint)Math.Round(lastCharacterParsed)).ToString();
                 }
-                // The first places-1 decimals are kept as typed and the rounded tail digit is
-                // appended. Any text after a second separator is dropped.
-                text = splittedText[0] + ni.NumberDecimalSeparator + splittedText[1].Substring(0, (int)GetSeparatorPlace(selectedPhysicalUnitDefinition) - 1) + lastCharacter;
+                // The first places-1 decimals are kept as typed, or carried up by one when the tail
+                // rounds to 10, and the rounded tail digit is appended. Any text after a second
+                // separator is dropped.
+                string keptText = splittedText[0] + ni.NumberDecimalSeparator + splittedText[1].Substring(0, (int)GetSeparatorPlace(selectedPhysicalUnitDefinition) - 1);
+                if (lastCharacter == "10") {
+                    keptText = IncrementDigitText(splittedText[0].Length > 0 ? keptText : "0" + keptText);
+                    lastCharacter = "0";
+                }
+                text = keptText + lastCharacter;
             }
             return text;
+        }
+
+        /// <summary>
+        /// Add one to the last digit of the text, carrying over non-digit characters.
+        /// </summary>
+        /// <param name="digits">Text to increment.</param>
+        /// <returns>Incremented text.</returns>
+        private static string IncrementDigitText(string digits) {
+            char[] chars = digits.ToCharArray();
+            int firstDigit = chars.Length;
+            for (int i = chars.Length - 1; i >= 0; i--) {
+                if (chars[i] < '0' || chars[i] > '9') {
+                    continue;
+                }
+                if (chars[i] < '9') {
+                    chars[i]++;
+                    return new string(chars);
+                }
+                chars[i] = '0';
+                firstDigit = i;
+            }
+            return new string(chars).Insert(firstDigit, "1");
         }
 
         /// <summary>
