@@ -29,6 +29,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge
         {
             // The comparison is exact type equality, so only the listed types reach a helper. The
             // order of the branches does not change the result.
+            if (UnionParameterInfo?.SelectedDataTypeDefinition == null) { return 0; }
             if (UnionParameterInfo?.SelectedDataTypeDefinition.Type == typeof(bool))
             {
                 return _boolKnowledge.GetSeparatorPlace(physicalUnitDefinition);
@@ -88,6 +89,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge
         {
             // This runs before dispatch, so helpers always receive a culture.
             ci = ci ?? CultureInfo.CurrentCulture;
+            if (UnionParameterInfo?.SelectedDataTypeDefinition == null) { return false; }
 
             if (UnionParameterInfo?.SelectedDataTypeDefinition.Type == typeof(bool))
             {
@@ -335,6 +337,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge
             // A null value returns null before the culture fallback or any type check.
             if (value == null) { return null; }
             ci = ci ?? CultureInfo.CurrentCulture;
+            if (this.UnionParameterInfo?.SelectedDataTypeDefinition == null) { return value.ToString(); }
 
             // Both the selected type and the boxed runtime type must match. For example, with long
             // selected, a boxed int 5 skips every branch and comes back as "5" from plain
@@ -431,6 +434,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge
         {
             if (value == null) { return null; }
             ci = ci ?? CultureInfo.CurrentCulture;
+            if (this.UnionParameterInfo?.SelectedDataTypeDefinition == null) { return value.ToString(); }
 
             // The same exact-type matching as in ValueToString applies. A boxed value of another
             // type falls through to plain ToString.
@@ -500,6 +504,7 @@ namespace Zallevia.Tool.Drives.CommonLibBase.DataTypeKnowledge
         {
             // A null value returns null before any type check.
             if (value == null) { return null; }
+            if (this.UnionParameterInfo?.SelectedDataTypeDefinition == null) { return value.ToString(); }
 
             if (this.UnionParameterInfo?.SelectedDataTypeDefinition.Type == typeof(bool) && value is bool)
             {
