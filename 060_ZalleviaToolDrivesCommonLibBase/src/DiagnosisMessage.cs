@@ -23,8 +23,10 @@ namespace Zallevia.Tool.Drives.CommonLibBase
 
         public int CompareTo(DiagnosisMessage other)
         {
-            // A null DiagnosisData on this side always compares equal, whatever the other side
-            // holds.
+            // A null DiagnosisData on this side compares as the mirror of the other side's data
+            // compared against null, and equal when both are null.
+            if (DiagnosisData == null && other?.DiagnosisData != null)
+                return -Math.Sign(other.DiagnosisData.CompareTo(DiagnosisData));
             if (DiagnosisData != null && DiagnosisData.CompareTo(other?.DiagnosisData) != 0)
                 return DiagnosisData.CompareTo(other?.DiagnosisData);
             return 0;
