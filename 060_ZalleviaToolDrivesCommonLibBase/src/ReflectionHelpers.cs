@@ -14,10 +14,11 @@ namespace Zallevia.Tool.Drives.CommonLibBase
         {
             try
             {
-                // Checking by name first avoids the ambiguity exception GetRuntimeProperty throws
-                // when a derived class hides a property.
-                if (source.GetType().GetRuntimeProperties().Any(x => x.Name.Equals(name)))
-                    return source.GetType().GetRuntimeProperty(name).GetValue(source);
+                // When a derived class hides a property, the most derived declaration is used.
+                var matches = source.GetType().GetRuntimeProperties().Where(x => x.Name.Equals(name)).ToList();
+                var property = matches.FirstOrDefault(p => matches.All(o => o.DeclaringType.GetTypeInfo().IsAssignableFrom(p.DeclaringType.GetTypeInfo())));
+                if (property != null)
+                    return property.GetValue(source);
             }
             catch { }
 
@@ -32,7 +33,8 @@ namespace Zallevia.Tool.Drives.CommonLibBase
         {
             try
             {
-                var property = source.GetType().GetRuntimeProperty(name);
+                var matches = source.GetType().GetRuntimeProperties().Where(x => x.Name.Equals(name)).ToList();
+                var property = matches.FirstOrDefault(p => matches.All(o => o.DeclaringType.GetTypeInfo().IsAssignableFrom(p.DeclaringType.GetTypeInfo())));
 
                 var propertyType = property.PropertyType.GetTypeInfo();
                 TypeInfo typeOfValue;
