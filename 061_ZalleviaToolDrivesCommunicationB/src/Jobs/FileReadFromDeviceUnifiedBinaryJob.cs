@@ -174,6 +174,10 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
 						// result only success = 0 or error = other
 						result.ReturnCode = (MethodReturnCode)(Math.Max((ushort)result.ReturnCode, (ushort)itemObject.Value));
 					}
+					else if (itemObject.Value is Tuple<MethodReturnCode, uint>)
+					{
+						result.ReturnCode = (MethodReturnCode)(Math.Max((ushort)result.ReturnCode, (ushort)((Tuple<MethodReturnCode, uint>)itemObject.Value).Item1));
+					}
 				}
 				result.Data = resultData.ToArray();
 				result.DataLength = result.Data.Length;
@@ -283,7 +287,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
 						dataExchange.DataLength = shortenedLength;
 					}
 				}
-				return dataExchange;
+				return (object)dataExchange ?? MethodReturnCode.Error;
 			}
 			// _currentFileReadState == FileReadState.End
 			{
@@ -379,8 +383,8 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
 			var response = (ReadFileUnifiedMessage)_client.SendAndReceiveMessage(readFileMessageToSend);
 			if (response != null)
 			{
-				// A null reply is returned below as null, which the read step treats as the end of
-				// the file.
+				// A null reply is returned below as null, which the read step treats as a failed end
+				// of the transfer.
 				return new DataExchangeResult(response.ReturnCode, response.Slot, response.Offset, (int)response.DataLength, response.Data);
 			}
 
