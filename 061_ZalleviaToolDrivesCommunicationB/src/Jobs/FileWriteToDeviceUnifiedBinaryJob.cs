@@ -174,6 +174,10 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
 					result.ReturnCode = (MethodReturnCode)(Math.Max((ushort)result.ReturnCode, (ushort)itemObject.Value));
 				}
 			}
+			if (_failed && result.ReturnCode == MethodReturnCode.Success)
+			{
+				result.ReturnCode = MethodReturnCode.Error;
+			}
 			result.Data = resultData.ToArray();
 			result.DataLength = result.Data.Length;
 
@@ -295,8 +299,8 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
 		{
 			base.ResetJob();
 
-			// A failure is kept across a reset, because only the offset and state are put back to
-			// their start values.
+			// A failure is kept across a reset, because only the offset, state and progress counters
+			// are put back to their start values.
 			if (_failed)
 			{
 				State = AsyncJobState.Error;
@@ -305,6 +309,8 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
 			// reset object to values that is signed at object creation
 			_offset = 0;
 			_currentFileWriteState = FileWriteState.Start;
+			_numberOfTransferedBlocks = 0;
+			_numberOfTransferedBlocksInPercent = 0;
 		}
 
 		/// <summary>
