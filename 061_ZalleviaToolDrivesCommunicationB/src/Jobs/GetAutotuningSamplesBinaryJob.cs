@@ -116,8 +116,10 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
                 }
                 else if (result.ReturnCode != MethodReturnCode.NoError)
                 {
-                    // The channel is not removed here, so the next run asks for the same channel
-                    // again from index zero.
+                    // The error is recorded and the channel is removed, so the next run moves on
+                    // to the next channel.
+                    traceChannelResult.Error = (byte) Math.Min((ushort) result.ReturnCode, byte.MaxValue);
+                    _channelIds.Remove(currentChannelId);
                     ChannelFinished();
                     return traceChannelResult;
                 }
@@ -147,8 +149,9 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
                                   $"Transfer of trace result for channel {currentChannelId} " +
                                   $"with start index {_currentValueIndex} failed";
                 _client.SendErrorReport(new ReportEventArgs(message.MethodName, shortText, longText, techMessage));
-                // The channel stays in the queue and its index is reset, so the next run starts it
-                // again from index zero.
+                // The channel is removed from the queue and its index is reset, so the next run
+                // moves on to the next channel.
+                _channelIds.Remove(currentChannelId);
                 ChannelFinished();
             }
 
