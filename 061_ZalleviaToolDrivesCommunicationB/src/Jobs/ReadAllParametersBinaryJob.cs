@@ -47,13 +47,14 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
         {
             var parameterList = parameters.ToList();
 
-            // A string parameter that also carries an array identifier lands in both
-            // _stringParameters and the array split below, so it can be read twice.
+            // A string parameter that also carries an array identifier goes only to
+            // _stringParameters and is kept out of the array split below.
             _singleParameters = parameterList.Where(x =>
                     x.ValueType != typeof(string) && x.ParameterIdentifier.ParameterArrayIdentifier == null)
                 .ToList();
             _stringParameters = parameterList.Where(x => x.ValueType == typeof(string)).ToList();
-            var arrayParameters = parameterList.Where(x => x.ParameterIdentifier.ParameterArrayIdentifier != null)
+            var arrayParameters = parameterList.Where(x =>
+                    x.ValueType != typeof(string) && x.ParameterIdentifier.ParameterArrayIdentifier != null)
                 .ToList();
 
             _arrayParametersDictionary = arrayParameters
