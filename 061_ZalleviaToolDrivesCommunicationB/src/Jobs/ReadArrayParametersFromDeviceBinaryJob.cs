@@ -112,14 +112,15 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
 
             if (response != null)
             {
-                // A non-zero acknowledge abandons the current array; returning here skips the
-                // index advance below, so the same array is requested again on the next step
-                // unless it was the last one.
+                // A non-zero acknowledge abandons the current array; since returning here skips the
+                // index advance below, the move to the next array is done here as well.
                 if (response.Acknowledge != 0)
                 {
                     parameterisationResult.AckCode = response.Acknowledge;
 
                     ArrayFinished();
+                    _parameterIndex++;
+                    _arrayCompleted = false;
                     _incrementalCallback?.Invoke(parameterisationResult);
                     return parameterisationResult;
                 }
