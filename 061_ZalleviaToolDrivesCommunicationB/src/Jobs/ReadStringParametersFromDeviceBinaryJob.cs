@@ -102,11 +102,12 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
                         var  param = parameterisationResult.Parameters[parameter.Key];
                         // A string read over several chunks arrives as several results for the
                         // same key, and they are joined here in chunk order.
-                        param.ElementValue = param.ElementValue?.ToString() + parameter.Value.ElementValue.ToString();
+                        param.ElementValue = param.ElementValue?.ToString() + parameter.Value.ElementValue?.ToString();
+                        param.Error = parameter.Value.Error;
                     }
                     else
                     {
-                        parameterisationResult.Parameters.Add(parameter.Key, new ParameterisationElementResult(parameter.Value.Timestamp) { ElementValue = parameter.Value.ElementValue?.ToString() });
+                        parameterisationResult.Parameters.Add(parameter.Key, new ParameterisationElementResult(parameter.Value.Timestamp) { ElementValue = parameter.Value.ElementValue?.ToString(), Error = parameter.Value.Error });
                     }
                 }
             }
@@ -195,12 +196,13 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
             else
             {
                 // A null answer ends the whole job, even when more strings are still waiting.
+                var  reportStartIndex = _startIndex;
                 StringFinished(true);
                 IncrementCounterIfNeeded();
                 // Send error report
                 var  method          = SemanticErrorText                                                                               ;
-                var  semanticError   = String.Format(message.ParameterArrayIdentifier + Translation.ReadStringParametersFromDeviceBinaryJobNotReadableText, _startIndex)  ;
-                var  semanticErrorEn = SemanticErrorLogText + ": " + message.ParameterArrayIdentifier + String.Format(" not readable at start index {0}.", _startIndex);
+                var  semanticError   = String.Format(message.ParameterArrayIdentifier + Translation.ReadStringParametersFromDeviceBinaryJobNotReadableText, reportStartIndex)  ;
+                var  semanticErrorEn = SemanticErrorLogText + ": " + message.ParameterArrayIdentifier + String.Format(" not readable at start index {0}.", reportStartIndex);
                 _client?.SendErrorReport(new ReportEventArgs(((IMessage)message).MethodName, method, semanticError, semanticErrorEn, null, false));
                 _incrementalCallback?.Invoke(parameterisationResult);
                 return parameterisationResult;
