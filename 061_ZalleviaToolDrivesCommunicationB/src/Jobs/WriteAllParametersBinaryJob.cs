@@ -52,7 +52,9 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
                         x.ParameterIdentifier.ParameterArrayIdentifier == null).ToList();
             // Text values are picked by type alone, whether or not they belong to an array.
             _stringParameters = parameters.Where(x => x.ValueType == typeof(string)).ToList();
-            var arrayParameters = parameters.Where(x => x.ParameterIdentifier.ParameterArrayIdentifier != null).ToList();
+            var arrayParameters = parameters.Where(x =>
+                        x.ValueType != typeof(string) &&
+                        x.ParameterIdentifier.ParameterArrayIdentifier != null).ToList();
             _arrayParametersDictionary = arrayParameters.Select(x => x.ParameterIdentifier.ParameterArrayIdentifier).Distinct().ToDictionary(x => x, y => new List<IToolParameter>());
             foreach (var arrayParameter in _arrayParametersDictionary)
             {
