@@ -89,7 +89,8 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
                         if (result.Parameters.ContainsKey(parameKeyValue.Key))
                         {
                             var elementResult = result.Parameters[parameKeyValue.Key];
-                            elementResult.ElementValue = elementResult.ElementValue?.ToString() + parameKeyValue.Value.ElementValue.ToString();
+                            elementResult.ElementValue = elementResult.ElementValue?.ToString() + parameKeyValue.Value.ElementValue?.ToString();
+                            elementResult.Error = parameKeyValue.Value.Error;
                         }
                         else
                         {
@@ -101,7 +102,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
                                 value = parameKeyValue.Value.ElementValue.ToString();
                             }
                             result.Parameters.Add(parameKeyValue.Key,
-                                new ParameterisationElementResult(parameKeyValue.Value.Timestamp) { ElementValue = value });
+                                new ParameterisationElementResult(parameKeyValue.Value.Timestamp) { ElementValue = value, Error = parameKeyValue.Value.Error });
                         }
                     }
                 }
@@ -137,12 +138,14 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
             // exceed MaxStringLength, so no multibyte character is cut.
             for (int i = 0; i < charValues.Length; i++)
             {
-                byte[] charValue = Encoding.UTF8.GetBytes(charValues[i].ToString());
+                int charCount = char.IsHighSurrogate(charValues[i]) && i + 1 < charValues.Length && char.IsLowSurrogate(charValues[i + 1]) ? 2 : 1;
+                byte[] charValue = Encoding.UTF8.GetBytes(charValues, i, charCount);
                 if (values.Count + charValue.Length > _parameters[_parameterIndex].MaxStringLength.Value)
                 {
                     break;
                 }
-                values.AddRange(Encoding.UTF8.GetBytes(charValues[i].ToString()));
+                values.AddRange(charValue);
+                i += charCount - 1;
             }
             
             var writeParameterArrayMessage = (IWriteParameterArrayMessage)CreateMessage<TTypeWriteParameterArrayMessage>(parameterIdentifier, values.Cast<object>().ToList(), _messenger);
@@ -176,7 +179,9 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
                         IncrementCounterIfNeeded();
                         return paramResult;
                     }
-                    var receivedValues = (ushort)receiveMessage.ReceiveValues.Count;
+                    // The reply count is in bytes, while a multibyte character decodes to one
+                    // value, so the offset advances by the count.
+                    var receivedValues = receiveMessage.Count;
                     if (receivedValues == 0)
                     {
                         StringFinished();
@@ -193,9 +198,9 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
 
                         stringResultSb.Append(tmp);
                     }
-                    // Every path below closes the text, so each parameter takes exactly one
-                    // message; these updates do not carry into a later step.
-                    _startIndex = receivedValues;
+                    // The text stays open until all bytes are written; these updates carry into
+                    // the next step for the same text.
+                    _startIndex += receivedValues;
                     _bytesLeft -= receivedValues;
                 }
             }
@@ -212,7 +217,10 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Jobs
 
             paramResult.Parameters.Add(_parameters[_parameterIndex], new ParameterisationElementResult(DateTime.UtcNow));
             paramResult.Parameters[_parameters[_parameterIndex]].ElementValue = stringResultSb.ToString();
-            StringFinished();
+            if (_bytesLeft == 0)
+            {
+                StringFinished();
+            }
 
             IncrementCounterIfNeeded();
             stringResultSb.Clear();
