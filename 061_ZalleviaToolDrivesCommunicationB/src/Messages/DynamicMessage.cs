@@ -133,6 +133,8 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
             // Arguments parsed before a failure stay in this list, so OutputArguments may be
             // shorter than the output parameter list after a bad answer.
             var outputArguments = new List<object>();
+            // Position in outputArguments where each output parameter's value starts.
+            var argumentIndices = new List<int>();
 
             using (var memoryStream = new MemoryStream(messageContentResponse))
             {
@@ -145,6 +147,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
                     if (MethodDefinition?.OutputParameters != null)
                         foreach (var outputParameter in MethodDefinition.OutputParameters)
                         {
+                            argumentIndices.Add(outputArguments.Count);
                             // A bound array has no fixed length; its element count was read
                             // earlier as another output parameter named by ArrayBindingDataName.
                             if (outputParameter.IsArray && outputParameter.IsArrayBinding)
@@ -158,7 +161,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
                                         // Uses the parsed value at the length parameter's position
                                         // as the element count. Example: a length value of 3 reads
                                         // three elements of this array's type.
-                                        for (int k = 0; k < int.Parse(outputArguments[i].ToString()); k++)
+                                        for (int k = 0; k < int.Parse(outputArguments[argumentIndices[i]].ToString()); k++)
                                         {
                                             outputArguments.Add(GetOutputArgument(reader, outputParameter));
                                         }
@@ -399,6 +402,13 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
                 else if (methodArgumentValue is double)
                 {
                     size += 8;
+                }
+                else if (methodArgumentValue is string)
+                {
+                    // BinaryWriter writes a 7-bit encoded length prefix followed by the UTF-8 bytes.
+                    var byteCount = (uint)Encoding.UTF8.GetByteCount((string)methodArgumentValue);
+                    size += byteCount;
+                    do { size++; byteCount >>= 7; } while (byteCount != 0);
                 }
                 else
                 {
