@@ -42,6 +42,11 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
         private const uint CountSize = 2;
 
         /// <summary>
+        /// Size of parameter address (axis id, id, indexer and list indexer)
+        /// </summary>
+        private const uint ParameterAddressSize = 10;
+
+        /// <summary>
         /// Size of maximal samples count parameter
         /// </summary>
         private const uint MaxCountSize = 2;
@@ -147,7 +152,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
         /// <summary>
         /// Gets the length of the response message
         /// </summary>
-        public uint ResponseMessageLength => ReturnCodeSize + ChannelNumberSize + StartIndexSize + CountSize + ValueLengthSize + Count;
+        public uint ResponseMessageLength => ReturnCodeSize + ChannelNumberSize + StartIndexSize + CountSize + ParameterAddressSize + ValueLengthSize + (ParameterIdentifier != null ? (uint)CommunicationHelper.GetValueLengthByDatatype(ParameterIdentifier.Type, ParameterIdentifier.EnumDefinition, ParameterIdentifier.UnionDefinition) : ValueSize) * Count;
 
         /// <inheritdoc />
         public override uint BlockCount => 1u;
@@ -289,9 +294,10 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
                 ValueLength = reader.ReadUInt32();
 
                 // The int cast turns a length above int.MaxValue negative, and ReadBytes then
-                // throws; a shorter stream just gives fewer bytes, which the size check below
-                // catches.
+                // throws; a shorter stream gives fewer bytes, which is rejected as end of stream.
                 var valueBytes = reader.ReadBytes((int)ValueLength);
+                if (valueBytes.Length < ValueLength)
+                    throw new EndOfStreamException();
 
                 // This reverses the whole buffer, not each sample, so on a big-endian host both
                 // the sample order and the bytes within each sample are reversed.
