@@ -116,7 +116,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
         #region Length calculation
 
         /// <inheritdoc />
-        public override uint MessageContentLength => StartIndexSize + MaxCountSize;
+        public override uint MessageContentLength => sizeof(ushort) + sizeof(ushort);
 
         /// <summary>
         /// Gets the length of the response message
@@ -179,8 +179,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
         /// <inheritdoc />
         protected override void GetContentBytes(BinaryWriter writer)
         {
-            // Two ushorts are written, giving four bytes, which matches StartIndexSize plus
-            // MaxCountSize only in total.
+            // Two ushorts are written, giving four bytes, which matches MessageContentLength.
             writer.Write(StartIndex);
             writer.Write(MaxCount);
         }
