@@ -61,11 +61,11 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
         /// <inheritdoc />
         public override uint MessageContentLength
         {
-            // When UsernameBytes is empty but not null, the length still counts the name and
-            // terminator, while GetContentBytes writes only the zero length field.
+            // When UsernameBytes is empty but not null, the length counts only the fields that
+            // GetContentBytes writes, which is then just the zero length field.
             get
             {
-                if (UsernameBytes != null)
+                if (UsernameBytes != null && UsernameBytes.Length > 0)
                 {
                     return PasswordHashSize + UsernameLengthSize + (uint)UsernameBytes.Length + Username;
                 }
