@@ -395,11 +395,11 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
                 if (MethodAddress.AxisId != axisId || MethodAddress.Id != methodId || MethodAddress.Indexer != indexer)
                 {
                     errorText = SemanticErrorText;
-                    // The actual value is the first argument here, so the text reads "expected
-                    // <received> but was <own>". The block-count check below uses the opposite
+                    // The own address is the first argument here, so the text reads "expected
+                    // <own> but was <received>". The block-count check below uses the same
                     // order.
-                    dataSize = UnexpectedMethodAddressText + " " + string.Format(ExpectedButWasText, $"M{axisId}.{methodId}.{indexer}", MethodAddress, string.Empty);
-                    logText = SemanticErrorLogText + ": " + UnexpectedMethodAddressLogText + " " + string.Format(ExpectedButWasLogText, $"M{axisId}.{methodId}.{indexer}", MethodAddress, string.Empty);
+                    dataSize = UnexpectedMethodAddressText + " " + string.Format(ExpectedButWasText, MethodAddress, $"M{axisId}.{methodId}.{indexer}", string.Empty);
+                    logText = SemanticErrorLogText + ": " + UnexpectedMethodAddressLogText + " " + string.Format(ExpectedButWasLogText, MethodAddress, $"M{axisId}.{methodId}.{indexer}", string.Empty);
                     CommunicationErrorReport?.SendErrorReport(new ReportEventArgs(MethodName, errorText, dataSize, logText));
                     throw new ArgumentException(Translation.MessageWrongMethodAddressExceptionText);
                 }
@@ -532,7 +532,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
         /// </summary>
         protected virtual bool IsMethodDefinitionValid(IMethodDefinition methodDefinition)
         {
-            return methodDefinition.HasHardConflict || methodDefinition.IsNotPartOfFirmware;
+            return !(methodDefinition.HasHardConflict || methodDefinition.IsNotPartOfFirmware);
         }
 
         #endregion
