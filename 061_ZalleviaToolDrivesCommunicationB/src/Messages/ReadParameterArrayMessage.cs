@@ -218,8 +218,8 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
                     string semanticErrorText = SemanticErrorText;
 
                     // Drive did not respond to A - I - I
-                    string message = UnexpectedParameterAddressText + " " + string.Format(ExpectedButWasText, (string.Format("P{0}.{1}.{2}", axisIdResponse, idResponse, indexerResponse)) + " " + Translation.ReadParameterArrayMessageReturnCodeText + " " + this.ReturnCode.ToString(), this.ParameterArrayIdentifier, string.Empty);
-                    string commandLineText = SemanticErrorLogText + ": " + UnexpectedParameterAddressLogText + " " + string.Format(ExpectedButWasLogText, (string.Format("P{0}.{1}.{2}", axisIdResponse, idResponse, indexerResponse)) + " Return Code is: " + this.ReturnCode.ToString(), this.ParameterArrayIdentifier, string.Empty);
+                    string message = UnexpectedParameterAddressText + " " + string.Format(ExpectedButWasText, this.ParameterArrayIdentifier, string.Format("P{0}.{1}.{2}", axisIdResponse, idResponse, indexerResponse), string.Empty) + " " + Translation.ReadParameterArrayMessageReturnCodeText + " " + this.ReturnCode.ToString();
+                    string commandLineText = SemanticErrorLogText + ": " + UnexpectedParameterAddressLogText + " " + string.Format(ExpectedButWasLogText, this.ParameterArrayIdentifier, string.Format("P{0}.{1}.{2}", axisIdResponse, idResponse, indexerResponse), string.Empty) + " Return Code is: " + this.ReturnCode.ToString();
 
                     CommunicationErrorReport?.SendErrorReport(new ReportEventArgs(MethodName + " (" + this.ParameterArrayIdentifier.ToString() + ")",
                                                                     semanticErrorText,
@@ -257,10 +257,11 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
 
                 UInt32 valueLengthResponse = contentReader.ReadUInt32();
 
-                // ReadBytes returns fewer bytes than asked if the stream ends early. The length
-                // checks below compare against the announced length, not against the array's
-                // actual size.
+                // ReadBytes returns fewer bytes than asked if the stream ends early, which is
+                // rejected as end of stream.
                 byte[] dataResponse = contentReader.ReadBytes((int)valueLengthResponse);
+                if (dataResponse.Length < valueLengthResponse)
+                    throw new EndOfStreamException();
 
                 // Values are decoded only for an OK return code with a non-empty payload;
                 // otherwise Values stays empty and ReturnCode carries the outcome.
