@@ -188,8 +188,8 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
                         string semanticErrorText = SemanticErrorText;
 
                         // Drive did not respond to requested parameter {IToolParameter}, returned were {AxisId}.{Id}.{Indexer}.{ListIndexer} instead of {IToolParameter}
-                        string message = UnexpectedParameterAddressText + " " + string.Format(ExpectedButWasText, string.Format("P{0}.{1}.{2}.{3}", axisIdResponse, idResponse, indexerResponse, listIndexerResponse), this.Parameters[i], string.Empty) + " " + Translation.ReadParameterMessageReturnCodeText + " " + returnCode.ToString();
-                        string commandLineText = SemanticErrorLogText + ": " + UnexpectedParameterAddressLogText + " " + string.Format(ExpectedButWasLogText, string.Format("P{0}.{1}.{2}.{3}", axisIdResponse, idResponse, indexerResponse, listIndexerResponse), this.Parameters[i], string.Empty) + " Return Code is: " + returnCode.ToString();
+                        string message = UnexpectedParameterAddressText + " " + string.Format(ExpectedButWasText, this.Parameters[i], string.Format("P{0}.{1}.{2}.{3}", axisIdResponse, idResponse, indexerResponse, listIndexerResponse), string.Empty) + " " + Translation.ReadParameterMessageReturnCodeText + " " + returnCode.ToString();
+                        string commandLineText = SemanticErrorLogText + ": " + UnexpectedParameterAddressLogText + " " + string.Format(ExpectedButWasLogText, this.Parameters[i], string.Format("P{0}.{1}.{2}.{3}", axisIdResponse, idResponse, indexerResponse, listIndexerResponse), string.Empty) + " Return Code is: " + returnCode.ToString();
 
                         CommunicationErrorReport?.SendErrorReport(new ReportEventArgs(MethodName + " (" + this.Parameters[i]?.ToString() + ")",
                                                                 semanticErrorText,
@@ -211,6 +211,8 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
                         // reported error and a stop, rather than an exception.
                         valueLengthResponse = (int)contentReader.ReadUInt32();
                         dataResponse = contentReader.ReadBytes(valueLengthResponse);
+                        if (dataResponse.Length < valueLengthResponse)
+                            throw new EndOfStreamException();
                     }
                     catch (Exception)
                     {
