@@ -79,9 +79,9 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
 
         protected override void GetContentBytes(BinaryWriter writer)
         {
-            // This is the UTF-16 character count, while the bytes written below are UTF-8. For a
-            // non-ASCII path such as "é", the prefix says 1 but 2 bytes follow.
-            int pathLenght = Path.Length;
+            // This is the UTF-8 byte count of Path, matching the bytes written below. For a
+            // non-ASCII path such as "é", the prefix says 2 and 2 bytes follow.
+            int pathLenght = Encoding.UTF8.GetBytes(Path).Length;
             writer.Write(pathLenght);
             foreach (byte c in Encoding.UTF8.GetBytes(Path))
             {
