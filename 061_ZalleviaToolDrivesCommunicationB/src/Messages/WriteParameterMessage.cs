@@ -156,8 +156,8 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
                     else if (type == typeof(string))
                     {
                         // Only the first UTF-8 byte of the string is written; an empty string
-                        // makes First() throw.
-                        writer.Write(System.Text.Encoding.UTF8.GetBytes(InputValues[i].ToString()).First());
+                        // writes a zero byte.
+                        writer.Write(System.Text.Encoding.UTF8.GetBytes(InputValues[i].ToString()).FirstOrDefault());
                     }
                     else if (type == typeof(byte))
                     {
@@ -275,6 +275,10 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
                             // below.
                             valueLength = (int)reader.ReadUInt32();
                             value = reader.ReadBytes(valueLength);
+                            if (value.Length < valueLength)
+                            {
+                                throw new EndOfStreamException();
+                            }
                         }
                         catch (Exception)
                         {
