@@ -88,6 +88,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase
         private ulong _receiveCount;
         private ulong _interpretedCount;
         private bool _isInStopJobServer;
+        private readonly object _isInStopJobServerLock = new object();
 
         private DateTime _lastRead = DateTime.MinValue;
         /// <summary>
@@ -409,7 +410,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase
             // Any format that does not contain "RAW" is treated as a zip container. The first
             // entry is taken as the description, and the raw bytes are kept if the container is
             // empty.
-            if (!result2.CompressionFormat.Contains("RAW") && !ConnectWithDeviceWithoutFileSystemEnabled)
+            if (!ConnectWithDeviceWithoutFileSystemEnabled && !result2.CompressionFormat.Contains("RAW"))
             {
                 try
                 {
@@ -631,12 +632,15 @@ namespace Zallevia.Tool.Drives.CommunicationBase
         public void StopJobServer(ConnectionTrigger connectionTrigger)
         {
             //Prevent that this method gets executed twice parallel
-            if (_isInStopJobServer)
+            lock (_isInStopJobServerLock)
             {
-                return;
-            }
+                if (_isInStopJobServer)
+                {
+                    return;
+                }
 
-            _isInStopJobServer = true;
+                _isInStopJobServer = true;
+            }
 
             //Close a running job server to quit any jobs
             if (_jobserver.State != AsyncJobServerState.Stopped)
@@ -686,9 +690,10 @@ namespace Zallevia.Tool.Drives.CommunicationBase
                 });
 
                 // The caller waits at most SendTimeout (10 s). After that it forces the same
-                // shutdown and replacement, even if the 16 s watchdog is still pending.
+                // shutdown and replacement, and releases the 16 s watchdog so it does not repeat it.
                 if (!disconnectResetEvent.WaitOne(SendTimeout))
                 {
+                    jobserverResetEvent.Set();
                     _jobserver?.ShutdownAsync(ShutdownCallback);
                     _jobserver = new AsyncJobServerImpl<object>(1, true);
                     SuspendCallback(connectionTrigger);
@@ -919,6 +924,10 @@ namespace Zallevia.Tool.Drives.CommunicationBase
                     }
 
                     callback(message.ReturnCode, (uint)message.Role);
+                }
+                else if (o is MethodReturnCode returnCode)
+                {
+                    callback(returnCode, 0x1E);
                 }
             };
 
@@ -1851,6 +1860,10 @@ namespace Zallevia.Tool.Drives.CommunicationBase
                 if (o is KeyValuePair<MethodReturnCode, uint> result)
                 {
                     callback?.Invoke(result.Key, result.Value);
+                }
+                else if (o is MethodReturnCode returnCode)
+                {
+                    callback?.Invoke(returnCode, 0u);
                 }
             };
 
