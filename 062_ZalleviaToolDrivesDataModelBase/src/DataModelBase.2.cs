@@ -244,9 +244,13 @@ namespace Zallevia.Tool.Drives.DataModelBase
             {
                 foreach (var readOnlyParameterAddress in ReadOnlyParameterAddressesNeededInProjectDataModel)
                 {
-                    // GetToolParameter may return null for an unknown address, and the loop below
-                    // calls a method on each entry without a null check.
-                    toolParametersToCopy.Add(GetToolParameter(GetToolParameterList(false), readOnlyParameterAddress));
+                    // GetToolParameter may return null for an unknown address; such addresses are
+                    // skipped.
+                    var readOnlyParameter = GetToolParameter(GetToolParameterList(false), readOnlyParameterAddress);
+                    if (readOnlyParameter != null)
+                    {
+                        toolParametersToCopy.Add(readOnlyParameter);
+                    }
                 }
             }
 
