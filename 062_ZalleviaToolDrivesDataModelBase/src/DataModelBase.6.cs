@@ -220,7 +220,10 @@ namespace Zallevia.Tool.Drives.DataModelBase
             // passed to this method are not used here.
             var converter = GetUserUnitConverter(toolParameterList);
 
-            UpdateOnlyUserUnitConverter(converter);
+            if (converter != null)
+            {
+                UpdateOnlyUserUnitConverter(converter);
+            }
 
             var tickEnd = DateTime.Now.Ticks;
             var timeMeasure = new TimeMeasureInformation(tickStart, tickEnd, "InitialiseUserUnitConverter");
@@ -244,8 +247,13 @@ namespace Zallevia.Tool.Drives.DataModelBase
             var nominatorParameter = GetToolParameter(toolParameterList, FeedNumeratorParameterAddress);
             var denomeratorParameter = GetToolParameter(toolParameterList, FeedDenomeratorParameterAddress);
 
-            // GetToolParameter returns null when an address is missing, so all four gear and feed
-            // parameters have to exist in the list before this call.
+            // GetToolParameter returns null when an address is missing; no converter is built
+            // unless all four gear and feed parameters exist in the list.
+            if (motorSideParameter == null || drivingShaftParameter == null || nominatorParameter == null || denomeratorParameter == null)
+            {
+                return null;
+            }
+
             return new UserUnitConverter(motorSideParameter.GetAs<uint>(), drivingShaftParameter.GetAs<uint>(), nominatorParameter.GetAs<uint>(), denomeratorParameter.GetAs<uint>());
         }
 
@@ -279,9 +287,8 @@ namespace Zallevia.Tool.Drives.DataModelBase
         /// <returns>IToolParameter.</returns>
         public IToolParameter GetToolParameter(ParameterIdentifier parameterIdentifier, bool filteredByRole)
         {
-            // The filteredByRole argument is ignored here, and the search always runs over the
-            // unfiltered list.
-            var toolParameterList = GetToolParameterList(false);
+            // The search runs over the list filtered by role when filteredByRole is set.
+            var toolParameterList = GetToolParameterList(filteredByRole);
             if (toolParameterList == null)
             {
                 return null;
@@ -300,9 +307,9 @@ namespace Zallevia.Tool.Drives.DataModelBase
         /// <returns>IToolParameter.</returns>
         public IToolParameter GetToolParameter(ushort axisId, uint id, ushort indexer, ushort listIndexer, bool filteredByRole)
         {
-            // The filteredByRole argument is ignored here as well. A parameter is matched only
-            // when all four identifier parts are equal.
-            var toolParameterList = GetToolParameterList(false);
+            // The search runs over the list filtered by role when filteredByRole is set. A
+            // parameter is matched only when all four identifier parts are equal.
+            var toolParameterList = GetToolParameterList(filteredByRole);
             if (toolParameterList == null)
             {
                 return null;
