@@ -62,7 +62,7 @@ namespace Zallevia.Tool.Drives.DataModelBase
             {
                 foreach (var toolValue in values)
                 {
-                    if (toolValue != null && object.Equals(((IParameterValueBase)toolValue).PhysicalQuantity, null))
+                    if (toolValue != null && !object.Equals(((IParameterValueBase)toolValue).PhysicalQuantity, null))
                     {
                         ((IParameterValueBase)toolValue).UserUnitConverter = userUnitConverter;
                     }
