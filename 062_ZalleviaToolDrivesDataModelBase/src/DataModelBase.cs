@@ -218,9 +218,9 @@ namespace Zallevia.Tool.Drives.DataModelBase
             set
             {
                 _areToolDataSaved = value;
-                // Sends the data-model-saved flag, not the tool-data flag, under the same message
-                // type as DataModelSaved, so receivers cannot tell the two setters apart.
-                Messenger?.Send(MessageTypeDefines.DataModelSavedChanged, new BoolMessageArgs(_dataModelIsSaved, LoggingLevel.Debug, GetType().Name + $": Data model saved changed. Value: {_dataModelIsSaved}"));
+                // Sends the tool-data flag under the same message type as DataModelSaved, so
+                // receivers cannot tell the two setters apart.
+                Messenger?.Send(MessageTypeDefines.DataModelSavedChanged, new BoolMessageArgs(_areToolDataSaved, LoggingLevel.Debug, GetType().Name + $": Tool data saved changed. Value: {_areToolDataSaved}"));
             }
         }
 
