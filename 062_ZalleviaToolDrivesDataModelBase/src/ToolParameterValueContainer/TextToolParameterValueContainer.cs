@@ -32,10 +32,10 @@ namespace Zallevia.Tool.Drives.DataModelBase.ToolParameterValueContainer
         public override uint? MaxStringLengthWithTerminationSign => ParameterInfo?.MaxLengthWithTerminationSign;
 
         /// <summary>
-        /// Returns the length including the termination sign, the same as
+        /// Returns the length excluding the termination sign, one less than
         /// MaxStringLengthWithTerminationSign.
         /// </summary>
-        public override uint? MaxStringLength => ParameterInfo?.MaxLengthWithTerminationSign;
+        public override uint? MaxStringLength => ParameterInfo?.MaxLengthWithTerminationSign - 1u;
 
         /// <summary>
         /// Returns the max amount of supported characters for a given encoding and text
