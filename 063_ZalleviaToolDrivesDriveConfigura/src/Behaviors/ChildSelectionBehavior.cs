@@ -15,11 +15,19 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Behaviors
         {
             base.OnAttached();
 
-            // The anonymous handler is never detached, so it lives as long as the selector.
-            this.AssociatedObject.SelectionChanged += (s, e) =>
-            {
-                Spack();
-            };
+            // The handler is removed again when the behavior is detached.
+            this.AssociatedObject.SelectionChanged += OnSelectionChanged;
+        }
+
+        protected override void OnDetaching()
+        {
+            this.AssociatedObject.SelectionChanged -= OnSelectionChanged;
+            base.OnDetaching();
+        }
+
+        private void OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            Spack();
         }
 
         private void Spack()
