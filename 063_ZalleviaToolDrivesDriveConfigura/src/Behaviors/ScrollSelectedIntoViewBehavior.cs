@@ -54,9 +54,10 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Behaviors
         {
             base.OnDetaching();
 
-            // Only the selection handler is removed here; the visibility handler removes itself
-            // after its first scroll.
+            // Both handlers are removed here; the visibility handler may already have removed
+            // itself after its first scroll.
             AssociatedObject.SelectionChanged -= AssociatedObjectOnSelectionChanged;
+            AssociatedObject.IsVisibleChanged -= ScrollToSelection;
         }
 
         /// <summary>
