@@ -140,12 +140,12 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ConfiguredParts
 
         void ConfigValueContainerWrapper_OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Only IsValid changes are passed on; value changes of the wrappers do not refresh
-            // GearRatioText here.
+            // IsValid changes are passed on; any change of the wrappers refreshes GearRatioText.
             if (e.PropertyName == nameof(ParameterValueBaseWrapper.IsValid))
             {
                 OnPropertyChanged(nameof(IsValid));
             }
+            OnPropertyChanged(nameof(GearRatioText));
         }
 
         /// <summary>
