@@ -101,7 +101,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ConfiguredParts
                 OnPropertyChanged("Image");
                 OnPropertyChanged("DisplayNameForList");
                 OnPropertyChanged("PartNumber");
-                OnPropertyChanged("DisplayName");
+                DisplayName = _motor != null ? DisplayNameForList : _displayName;
             }
         }
         public string DisplayName
