@@ -60,6 +60,11 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ConfiguredParts
                 OnPropertyChanged("Image");
                 OnPropertyChanged("PartNumber");
                 OnPropertyChanged("DisplayName");
+                OnPropertyChanged("LoadVoltage");
+                OnPropertyChanged("MaximumCurrent");
+                OnPropertyChanged("SupportedEncoders");
+                OnPropertyChanged("SupportedMotorType");
+                OnPropertyChanged("PartAndKey");
             }
         }
 
