@@ -240,6 +240,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             if (LogicRequestDelegate().DriveComponents != null)
             {
+                (LogicRequestDelegate().DriveComponents as IElectricDriveComponents).GearTrainChanged -= DriveComponentsConfigurationContainerChanged;
                 LogicRequestDelegate().DriveComponents.ConfigurationContainerChanged -=
                     DriveComponentsConfigurationContainerChanged;
             }
@@ -1248,6 +1249,10 @@ namespace Zallevia.Tool.Drives.DriveConfiguration
         {
             if (path.Length > 2)
             {
+                if (path[0] != '"')
+                {
+                    return path;
+                }
                 path = path.Substring(1);
                 int i = path.IndexOf('"');
                 path = path.Substring(0, i);
