@@ -126,7 +126,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Messaging
         {
             lock (locker)
             {
-                foreach (var handler in handlers.Where(a => !a.Sender.IsAlive || a.Sender.Target.Equals(sender))
+                foreach (var handler in handlers.Where(a => !a.Sender.IsAlive || Equals(a.Sender.Target, sender))
                     .ToList())
                 {
                     handlers.Remove(handler);
@@ -154,7 +154,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Messaging
             lock (locker)
             {
                 var subscriptions = handlers.Where(a =>
-                    !a.Sender.IsAlive || (a.Sender.Target.Equals(sender) && a.Type == typeof(T)));
+                    !a.Sender.IsAlive || (Equals(a.Sender.Target, sender) && a.Type == typeof(T)));
 
                 if (handler != null)
                 {
