@@ -134,9 +134,9 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
             // IsValid change.
             if (Equals(propertyChangedEventArgs.PropertyName, string.Empty) || Equals(propertyChangedEventArgs.PropertyName, nameof(CurrentAxis.IsValid)))
             {
-                if (CurrentAxis != null && CandidateStepInstance != null)
+                if (CandidateStepInstance != null)
                 {
-                    CandidateStepInstance.IsValid = CurrentAxis.IsValid;
+                    CandidateStepInstance.IsValid = CurrentAxis?.IsValid == true;
                 }
             }
         }
