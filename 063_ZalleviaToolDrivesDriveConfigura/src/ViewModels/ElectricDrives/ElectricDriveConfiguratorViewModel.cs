@@ -45,6 +45,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives
             SetMessengerToPartViewModel(MotorPart);
             SetMessengerToPartViewModel(AxisPart);
             SetMessengerToPartViewModel(MountingKitPart);
+            SetMessengerToPartViewModel(AxisMountingKitPart);
             SetMessengerToPartViewModel(GearPart);
             SetMessengerToPartViewModel(AxisInternalGearPart);
             SetMessengerToPartViewModel(AxisExternalGearPart);
@@ -129,6 +130,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives
             ResetMessengerToPartViewModel(MotorPart);
             ResetMessengerToPartViewModel(AxisPart);
             ResetMessengerToPartViewModel(MountingKitPart);
+            ResetMessengerToPartViewModel(AxisMountingKitPart);
             ResetMessengerToPartViewModel(GearPart);
             ResetMessengerToPartViewModel(AxisInternalGearPart);
             ResetMessengerToPartViewModel(AxisExternalGearPart);
@@ -322,6 +324,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives
             ServoDrivePart.HostDialogService = hostDialogService;
             MotorPart.HostDialogService = hostDialogService;
             MountingKitPart.HostDialogService = hostDialogService;
+            AxisMountingKitPart.HostDialogService = hostDialogService;
             AxisPart.HostDialogService = hostDialogService;
             GearPart.HostDialogService = hostDialogService;
             AxisInternalGearPart.HostDialogService = hostDialogService;
