@@ -699,10 +699,10 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.Popu
                  (this.CurrentAxisContainer.Axis.IsUserDefinedAxis || this.CurrentAxisContainer.Axis.Linear == false));
 
             /// <summary>
-            /// Reads the Unlimited wrapper directly. It needs a container to have been assigned
-            /// first, because Unlimited is null until InitWrappers runs.
+            /// Reads the Unlimited wrapper directly. It returns false while no container has been
+            /// assigned, because Unlimited is null until InitWrappers runs.
             /// </summary>
-            public bool ShowUnlimitedText => this.Unlimited.GetAs<bool>();
+            public bool ShowUnlimitedText => this.Unlimited?.GetAs<bool>() == true;
 
             public bool ShowWorkingStroke => CurrentAxisContainer?.ShowWorkingStroke == true;
 
