@@ -97,8 +97,9 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.Popu
                 // When ShowOnlyReleased is true, only released kits pass. In developer mode it is
                 // false, so released and unreleased kits both pass. Integrated kits are never
                 // listed.
+                var filter = (Parent as MountingKitWizard)?.Filter;
                 var allMountingKits = items?.Where(x => x?.Parent?.Released == true || x?.Parent?.Released == (ShowOnlyReleased))
-                    .Where(x => !x.Parent.IsIntegrated)
+                    .Where(x => !x.Parent.IsIntegrated && (filter == null || filter(x.Parent)))
                     .OrderBy(x => x.Parent.Family).ThenBy(x => x.Parent.IdentCode).ToList();
 
 
@@ -414,7 +415,8 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels.ElectricDrives.Popu
 
             private void CurrentMountingKitContainerOnPropertyChanged(object sender, PropertyChangedEventArgs e)
             {
-                if (e.PropertyName == nameof(CurrentMountingKitContainer.Empty) ||
+                if (string.IsNullOrEmpty(e.PropertyName) ||
+                    e.PropertyName == nameof(CurrentMountingKitContainer.Empty) ||
                     e.PropertyName == nameof(CurrentMountingKitContainer.IsValid))
                 {
                     // With no container, the step is invalid.
