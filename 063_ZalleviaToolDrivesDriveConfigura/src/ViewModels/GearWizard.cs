@@ -395,9 +395,9 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
                                 filtered.Add(_configuredPartFactory.NewConfiguredGear(gear));
                             }
 
-                            // This is a separate check, so an id-10 gear whose ident code also
-                            // matches is added twice.
-                            if (gear.IdentificationId.HasValue &&
+                            // Checked only when the first test did not add the gear, so an id-10
+                            // gear whose ident code also matches is added once.
+                            else if (gear.IdentificationId.HasValue &&
                                 gear.IdentificationId.Value == 10 &&
                                 Translation.UserDefinedAxisLinear.ToLower().Contains(searchText.ToLower()))
                             {
