@@ -179,6 +179,11 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
         {
             // A clone is published so that receivers do not share the instance the wizard keeps
             // editing; both messages carry the same clone.
+            if (CurrentMotor == null)
+            {
+                return;
+            }
+
             var clonedMotor = CurrentMotor.Clone() as ConfiguredMotor;
             _messageHub.Publish(new MotorChangedMessage(clonedMotor));
             _messageHub.Publish(new MotorConfiguredMessage(clonedMotor, this));
