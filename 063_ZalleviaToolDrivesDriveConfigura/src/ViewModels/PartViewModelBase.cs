@@ -133,6 +133,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ViewModels
                 OnPropertyChanged(nameof(Errors));
                 // HasErrors is computed from Errors, so its change must be raised here too.
                 OnPropertyChanged(nameof(HasErrors));
+                OnPropertyChanged(nameof(HasWarnings));
             }
         }
 
