@@ -56,14 +56,20 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Views
         }
 
         /// <summary>
-        /// Each DataContext change adds a new handler and never removes the old one, so an earlier
-        /// view model keeps raising into this view.
+        /// Each DataContext change removes the handler from the previous view model and adds one
+        /// to the new view model.
         /// </summary>
         private void DriveConfiguratorView_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
+            if (e.OldValue is INotifyPropertyChanged oldViewModel && this.viewModelPropertyChangedHandler != null)
+            {
+                oldViewModel.PropertyChanged -= this.viewModelPropertyChangedHandler;
+                this.viewModelPropertyChangedHandler = null;
+            }
+
             if (this.DataContext is INotifyPropertyChanged currentViewModel)
             {
-                currentViewModel.PropertyChanged += (o, args) =>
+                this.viewModelPropertyChangedHandler = (o, args) =>
                 {
                     if (args.PropertyName == nameof(DriveConfiguratorViewModel.CurrentPart) && (this.DataContext as DriveConfiguratorViewModel)?.CurrentPart != null)
                     {
@@ -81,8 +87,11 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Views
                         this.CurrentWizardAnchor = isConfigured ? anchor.Item2 : anchor.Item1;
                     }
                 };
+                currentViewModel.PropertyChanged += this.viewModelPropertyChangedHandler;
             }
         }
+
+        private PropertyChangedEventHandler viewModelPropertyChangedHandler;
 
         private Dictionary<string, Tuple<FrameworkElement, FrameworkElement>> Anchors { get; set; }
 
