@@ -8,7 +8,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Views.Parameterisation
     /// Design-time view model whose wrapper properties become plain settable slots so the designer
     /// can fill them.
     /// </summary>
-    internal class DesignerDriveConfigurationPageViewModel : DriveConfigurationPageViewModel
+    internal class DesignerDriveConfigurationPageViewModel : Zallevia.Tool.Drives.DriveConfiguration.ViewModels.Parameterisation.DriveConfigurationPageViewModel
     {
         public override ToolParameterWrapper MotorIdToolParameterWrapper { get; set; }
         public override ToolParameterWrapper AxisIdToolParameterWrapper { get; set; }
