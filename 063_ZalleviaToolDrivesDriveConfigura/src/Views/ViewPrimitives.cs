@@ -25,7 +25,19 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Views
         {
             base.OnAttached();
 
-            this.AssociatedObject.SelectionChanged += (s, e) => Spack();
+            this.AssociatedObject.SelectionChanged += OnSelectionChanged;
+        }
+
+        protected override void OnDetaching()
+        {
+            this.AssociatedObject.SelectionChanged -= OnSelectionChanged;
+
+            base.OnDetaching();
+        }
+
+        private void OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            Spack();
         }
 
         private void Spack()
@@ -281,14 +293,15 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Views
         }
 
         /// <summary>
-        /// Only the selection handler is removed here; the visibility handler removes itself after
-        /// its first run.
+        /// Both handlers are removed here; the visibility handler may already have removed itself
+        /// after its first run.
         /// </summary>
         protected override void OnDetaching()
         {
             base.OnDetaching();
 
             this.AssociatedObject.SelectionChanged -= AssociatedObjectOnSelectionChanged;
+            this.AssociatedObject.IsVisibleChanged -= ScrollToSelection;
         }
 
         private void ScrollToSelection(object sender, DependencyPropertyChangedEventArgs e)
