@@ -338,7 +338,8 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Wizards.FirstSetup.ViewModels
             }
             else
             {
-                LeftSelected = true;
+                _leftSelected = true;
+                OnPropertyChanged(nameof(LeftSelected));
             }
 
             // Without a four position parameter, UpperLeft is the default.
@@ -363,7 +364,8 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Wizards.FirstSetup.ViewModels
             }
             else
             {
-                UpperLeftSelected = true;
+                _upperLeftSelected = true;
+                OnPropertyChanged(nameof(UpperLeftSelected));
             }
 
             UpdateBindings();
