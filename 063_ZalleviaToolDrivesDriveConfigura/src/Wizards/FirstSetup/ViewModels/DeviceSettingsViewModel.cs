@@ -179,16 +179,16 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Wizards.FirstSetup.ViewModels
         }
 
         /// <summary>
-        /// Locks the IP address, subnet mask and gateway wrappers to the inverse of the DHCP
+        /// Locks the IP address, subnet mask and gateway wrappers to the DHCP
         /// parameter value. A missing DHCP wrapper counts as false. Each wrapper that is null is
         /// skipped.
         /// </summary>
         private void CheckDHCPActive()
         {
             var dhcpActive = DHCPConfigWrapper?.GetAs<bool>() ?? false;
-            IpaddressConfigWrapper?.SetLocked(!dhcpActive);
-            SubnetmaskConfigWrapper?.SetLocked(!dhcpActive);
-            GatewayConfigWrapper?.SetLocked(!dhcpActive);
+            IpaddressConfigWrapper?.SetLocked(dhcpActive);
+            SubnetmaskConfigWrapper?.SetLocked(dhcpActive);
+            GatewayConfigWrapper?.SetLocked(dhcpActive);
         }
         #endregion
     }
