@@ -178,8 +178,8 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Wizards.FirstSetup.ViewModels
         }
 
         /// <summary>
-        /// Hooks page events on every resume; the Applying handler is removed in SuspendAsync, but
-        /// CalculateClosedLoop is never unsubscribed, so each resume adds another subscription.
+        /// Hooks page events on every resume; the Applying and CalculateClosedLoop handlers are
+        /// removed in SuspendAsync.
         /// </summary>
         protected override void ResumeAsync()
         {
@@ -212,6 +212,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Wizards.FirstSetup.ViewModels
             base.SuspendAsync();
 
             ((DriveConfigurationViewModel) Pages[0]).Applying -= DriveConfigurationOnApplying;
+            ((ApplicationDataViewModel) Pages[2]).CalculateClosedLoop -= OnCalculateClosedLoop;
             LogicRequestDelegate().FirstSetupWizardActive = false;
         }
 
