@@ -56,8 +56,8 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Wizards.FirstSetup.ViewModels
         /// </summary>
         private void InitInternalParameters()
         {
-            // LimitSwitchesWrapper is dereferenced here without the null check used below.
-            if (!Equals(LimitSwitchesWrapper.ObjectValue, LimitSwitchConfigurationInvalidEnumEntry))
+            // Skips the filtering while LimitSwitchesWrapper is not yet bound.
+            if (LimitSwitchesWrapper != null && !Equals(LimitSwitchesWrapper.ObjectValue, LimitSwitchConfigurationInvalidEnumEntry))
             {
                 var legalPossibilities =
                     LimitSwitchesWrapper?.LegalPossibilities?.Cast<object>()
