@@ -50,6 +50,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.Wizards.FirstSetup.ViewModels
                 OnPropertyChanged(nameof(TorqueLimitWrapper));
 
                 OnPropertyChanged(nameof(HomingTorqueLimitIsEnabled));
+                OnPropertyChanged(nameof(IsValid));
                 TorqueLimitWrapper.SetLocked(HomingTorqueLimitIsEnabled);
             }
         }
