@@ -237,8 +237,8 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
             // FileCorrupt.
             sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}{3}", CommentSign, VersionMarker, HeaderInfoSplit, Version));
             sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}{3}", CommentSign, PluginTypeMarker, HeaderInfoSplit, PluginType));
-            // Uses the version of this base class's assembly, not of the derived handler.
-            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}{3}", CommentSign, PluginVersionMarker, HeaderInfoSplit, Assembly.GetExecutingAssembly().GetName().Version));
+            // Uses the version of the derived handler's assembly.
+            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}{3}", CommentSign, PluginVersionMarker, HeaderInfoSplit, GetType().Assembly.GetName().Version));
         }
 
         /// <summary>
