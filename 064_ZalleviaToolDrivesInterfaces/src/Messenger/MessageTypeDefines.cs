@@ -256,7 +256,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
 
         /// <summary>ShowUserEmptyConfigurations - Asks the User, if the a empty configuration should override the device configuration</summary>
         /// <remarks>DataMessageArgs contains the difference configuration between the device values and the current values.</remarks>
-        public static readonly RequestMessageType<EmptyConfigurationButtons> ShowUserEmptyConfigurations = new RequestMessageType<EmptyConfigurationButtons>(ObjectNameFor.ShowUserOverrideDeviceValues, typeof(IUserInterface));
+        public static readonly RequestMessageType<EmptyConfigurationButtons> ShowUserEmptyConfigurations = new RequestMessageType<EmptyConfigurationButtons>("ShowUserEmptyConfigurations", typeof(IUserInterface));
 
 
         /// <summary>ShowUserConnectAndTransferToDevice - Asks the User, if it is allowed to connect and transfer the current project configuration to the device</summary>
@@ -370,7 +370,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
 
         /// <summary>OptionalXmlStateChanged - Either no XML files are available or XML files are available</summary>
         /// <remarks>DataMessageArgs contains the XmlState.</remarks>
-        public static readonly MessageType<DataMessageArgs<XmlState>> OptionalXmlStateChanged = new MessageType<DataMessageArgs<XmlState>>(ObjectNameFor.FirmwareXmlStateChanged, typeof(IDataModel));
+        public static readonly MessageType<DataMessageArgs<XmlState>> OptionalXmlStateChanged = new MessageType<DataMessageArgs<XmlState>>("OptionalXmlStateChanged", typeof(IDataModel));
 
         /// <summary>DefaultXmlStateRequest - Request the default XmlState.</summary>
         /// <remarks>DataMessageArgs contains the XmlState.</remarks>
@@ -390,11 +390,11 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
 
         /// <summary>OptionalCsvStateChanged - an optional CSV file has been loaded.</summary>
         /// <remarks>DataMessageArgs contains the CsvState.</remarks>
-        public static readonly MessageType<DataMessageArgs<CsvState>> OptionalCsvStateChanged = new MessageType<DataMessageArgs<CsvState>>(ObjectNameFor.FirmwareCsvStateChanged, typeof(IDataModel));
+        public static readonly MessageType<DataMessageArgs<CsvState>> OptionalCsvStateChanged = new MessageType<DataMessageArgs<CsvState>>("OptionalCsvStateChanged", typeof(IDataModel));
 
         /// <summary>FirmwareCsvStateRequest - Request the firmware CsvState.</summary>
         /// <remarks>DataMessageArgs contains the CsvState.</remarks>
-        public static readonly RequestMessageType<CsvState> FirmwareCsvStateRequest = new RequestMessageType<CsvState>(ObjectNameFor.FirmwareCsvStateChanged, typeof(IDataModel));
+        public static readonly RequestMessageType<CsvState> FirmwareCsvStateRequest = new RequestMessageType<CsvState>("FirmwareCsvStateRequest", typeof(IDataModel));
 
         /// <summary>OptionalCsvStateRequest - Request the OptionalCsvState.</summary>
         /// <remarks>DataMessageArgs contains the CsvState.</remarks>
@@ -472,7 +472,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
         /// <summary>Tool Parameter Warnings have be changed</summary>
         /// <remarks>DataMessageArgs contains the changed <see cref="IToolParameter"/></remarks>
         public static readonly IMessageType<DataMessageArgs<IToolParameter>> ToolParameterWarningsChanged =
-            new MessageType<DataMessageArgs<IToolParameter>>(ObjectNameFor.ToolParameterErrorsChanged, typeof(IToolParameter), typeof(ITestViolatesMessengerRules));
+            new MessageType<DataMessageArgs<IToolParameter>>("ToolParameterWarningsChanged", typeof(IToolParameter), typeof(ITestViolatesMessengerRules));
 
         /// <summary>Tool Value Errors have be changed</summary>
         /// <remarks>DataMessageArgs contains the changed <see cref="IToolValue"/></remarks>
@@ -705,7 +705,7 @@ namespace Zallevia.Tool.Drives.Interfaces.Messenger
 
         /// <summary>UserRequestedReInitFinished - this message inform the broker that a user requested rebooting or switching from bootloader to default state has been finished.</summary>
         public static IMessageType<SdkMessageArgs> UserRequestedReInitFinished =
-            new MessageType<SdkMessageArgs>(ObjectNameFor.DriveConfigurationIsInApplyGearChanged, typeof(IReInitHandler));
+            new MessageType<SdkMessageArgs>("UserRequestedReInitFinished", typeof(IReInitHandler));
 
     }
 }
