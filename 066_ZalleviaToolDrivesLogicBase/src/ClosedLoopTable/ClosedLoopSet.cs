@@ -50,6 +50,10 @@ namespace Zallevia.Tool.Drives.LogicBase.ClosedLoopTable
                                                                                           userUnitConverter,
                                                                                           this._logic.GetActualPhysicalUnitDefinitionForPhysicalQuantity(internalParameterInfo.PhysicalQuantity));
 
+                this.TnActiveVelocityContainer = ConfigValueContainerFactory.Create(internalParameterInfo,
+                                                                                   userUnitConverter,
+                                                                                   this._logic.GetActualPhysicalUnitDefinitionForPhysicalQuantity(internalParameterInfo.PhysicalQuantity));
+
                 this.TnEditVelocityContainer = ConfigValueContainerFactory.Create(internalParameterInfo,
                                                                                  userUnitConverter,
                                                                                  this._logic.GetActualPhysicalUnitDefinitionForPhysicalQuantity(internalParameterInfo.PhysicalQuantity));
