@@ -76,6 +76,8 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
     public void Dispose()
     {
       this.DeviceName = (IToolParameter) null;
+      this.DeviceConfigured = (IToolParameter) null;
+      this.Messenger = (IMessenger) null;
       this.CatalogPath = (IToolValue) null;
       this.DeviceIdentCodeParameter = (IToolParameter) null;
       IDriveComponents driveComponents = this.DriveComponents();
@@ -101,8 +103,8 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
         {
           try
           {
-            // The lock serialises reading with UpdateComponentsAsync, which locks on the same
-            // instance. ReplaceComponentsAsync does not take this lock.
+            // The lock serialises reading with UpdateComponentsAsync and ReplaceComponentsAsync,
+            // which lock on the same instance.
             lock (this)
             {
               List<EngineeringComponent> engineeringComponentList = new List<EngineeringComponent>();
@@ -147,6 +149,8 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
             // IsInUpdate suppresses the change handlers below while the incoming values are
             // written back. A single EngineeringDataChanged is sent at the end instead.
             this.IsInUpdate = true;
+            try
+            {
             // A null array throws here. An empty array changes nothing and sends no event.
             if (((IEnumerable<EngineeringComponent>)components).Any<EngineeringComponent>())
             {
@@ -169,7 +173,11 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
               }
               this.SendEngineeringDataChanged();
             }
+            }
+            finally
+            {
             this.IsInUpdate = false;
+            }
           }
         }
         catch (Exception ex)
@@ -291,12 +299,16 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
       {
         try
         {
-          this.IsInUpdate = true;
+          lock (this)
+          {
           // Formulas stay disabled while the whole component tree is applied, so that dependent
           // values are not recalculated after every single write. The same token must be passed to
-          // EnableFormulas. If an exception is thrown, the enable call below is skipped and
-          // IsInUpdate stays true.
+          // EnableFormulas. The enable call and the reset of IsInUpdate run even if an exception
+          // is thrown.
           DisableStateToken disableStateToken = new DisableStateToken(nameof (ReplaceComponentsAsync));
+          try
+          {
+          this.IsInUpdate = true;
           this.LogicRequestDelegate?.Invoke().FormulasManager?.DisableFormulas(disableStateToken);
           if (((IEnumerable<EngineeringComponent>)components).Any<EngineeringComponent>())
           {
@@ -577,8 +589,13 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
             }
             this.SendEngineeringDataChanged();
           }
+          }
+          finally
+          {
           this.LogicRequestDelegate?.Invoke().FormulasManager?.EnableFormulas(disableStateToken);
           this.IsInUpdate = false;
+          }
+          }
           long ticks4 = DateTime.Now.Ticks;
           TimeMeasureInformation timeMeasureInformation2 = new TimeMeasureInformation(start, ticks4, nameof (ReplaceComponentsAsync));
           this.Messenger?.Send<DataMessageArgs<TimeMeasureInformation>>(MessageTypeDefines.DataLoadingTime, new DataMessageArgs<TimeMeasureInformation>(timeMeasureInformation2, LoggingLevel.Info, timeMeasureInformation2.DisplayText), nameof (ReplaceComponentsAsync));
