@@ -25,6 +25,7 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.ParameterObserver
         private IMessenger _messenger;
         private List<IToolParameter> _toolParameterInObservation;
         private Dictionary<string, ObservableParameter> _observableParametersFromToolParameters;
+        private readonly object _observableParametersLock = new object();
 
         /// <summary>
         /// Defines if a parameter is on default parameter address (or has an index)
@@ -47,6 +48,8 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.ParameterObserver
         /// </summary>
         public void Dispose()
         {
+            Messenger = null;
+            ToolParameterInObservation = null;
         }
 
         /// <summary>
@@ -62,7 +65,10 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.ParameterObserver
             {
                 try
                 {
-                    return ObservableParametersFromToolParameters?.Values?.ToArray();
+                    lock (_observableParametersLock)
+                    {
+                        return ObservableParametersFromToolParameters?.Values?.ToArray();
+                    }
                 }
                 catch (Exception exception)
                 {
@@ -79,20 +85,23 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.ParameterObserver
         {
             get
             {
-                if (_observableParametersFromToolParameters == null)
+                lock (_observableParametersLock)
                 {
-                    // The dictionary is built lazily on first access and after any message has
-                    // reset it to null; later reads only refresh the formatted values.
-                    _observableParametersFromToolParameters = GetObservableParametersFromToolParameters(LogicRequestDelegate?.Invoke()?.ObservableParameterAddresses?.ToList());
-                }
-                else
-                {
-                    // Only the value text is refreshed here; name, unit and the validity flags
-                    // keep what they had when the dictionary was built, until a message resets it.
-                    UpdateValues(_observableParametersFromToolParameters);
-                }
+                    if (_observableParametersFromToolParameters == null)
+                    {
+                        // The dictionary is built lazily on first access and after any message has
+                        // reset it to null; later reads only refresh the formatted values.
+                        _observableParametersFromToolParameters = GetObservableParametersFromToolParameters(LogicRequestDelegate?.Invoke()?.ObservableParameterAddresses?.ToList());
+                    }
+                    else
+                    {
+                        // Only the value text is refreshed here; name, unit and the validity flags
+                        // keep what they had when the dictionary was built, until a message resets it.
+                        UpdateValues(_observableParametersFromToolParameters);
+                    }
 
-                return _observableParametersFromToolParameters;
+                    return _observableParametersFromToolParameters;
+                }
             }
         }
 
@@ -349,7 +358,8 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.ParameterObserver
                 // With no built dictionary or no known parameter, the full getter path is used,
                 // which builds or refreshes everything; otherwise only the one changed entry is
                 // reformatted.
-                if (_observableParametersFromToolParameters == null ||
+                var observableParametersFromToolParameters = _observableParametersFromToolParameters;
+                if (observableParametersFromToolParameters == null ||
                     parameter == null)
                 {
                     // Subscribers are notified on a pool thread, so handlers run off the caller's
@@ -358,7 +368,13 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.ParameterObserver
                     {
                         try
                         {
-                            ObservedParametersChanged?.Invoke(this, new ObservedParametersChangedEventArgs(ObservableParametersFromToolParameters.Values.ToArray()));
+                            ObservableParameter[] observedParameters;
+                            lock (_observableParametersLock)
+                            {
+                                observedParameters = ObservableParametersFromToolParameters?.Values.ToArray() ?? Array.Empty<ObservableParameter>();
+                            }
+
+                            ObservedParametersChanged?.Invoke(this, new ObservedParametersChangedEventArgs(observedParameters));
                         }
                         catch (Exception exception)
                         {
@@ -369,12 +385,18 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.ParameterObserver
                 }
                 else
                 {
-                    UpdateValue(_observableParametersFromToolParameters, parameter);
+                    ObservableParameter[] observedParameters;
+                    lock (_observableParametersLock)
+                    {
+                        UpdateValue(observableParametersFromToolParameters, parameter);
+                        observedParameters = observableParametersFromToolParameters.Values.ToArray();
+                    }
+
                     Task.Run(() =>
                     {
                         try
                         {
-                            ObservedParametersChanged?.Invoke(this, new ObservedParametersChangedEventArgs(_observableParametersFromToolParameters.Values.ToArray()));
+                            ObservedParametersChanged?.Invoke(this, new ObservedParametersChangedEventArgs(observedParameters));
                         }
                         catch (Exception exception)
                         {
