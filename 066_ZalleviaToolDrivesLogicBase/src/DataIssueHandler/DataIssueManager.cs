@@ -65,7 +65,7 @@ public class DataIssueManager : IDataIssueManager, IManager, INeedDataModel, INe
 	{
 		get
 		{
-			lock (_disableStateHolders)
+			lock (_disableStateHoldersLockObject)
 			{
 				return _disableStateHolders.Any();
 			}
@@ -258,7 +258,7 @@ public class DataIssueManager : IDataIssueManager, IManager, INeedDataModel, INe
 	{
 		get
 		{
-			lock (_disableStateHolders)
+			lock (_disableStateHoldersLockObject)
 			{
 				// This returns only the newest HistoryMaxCount entries. For example, 150 entries
 				// give a start of 50 and a length of 100, while 30 entries give a start of 0 and a
@@ -424,6 +424,13 @@ public class DataIssueManager : IDataIssueManager, IManager, INeedDataModel, INe
 	{
 		if (!DataIssueManagerIsSilent && !_eventingDisabled)
 		{
+			lock (_sendRequestIssueParametersLockObject)
+			{
+				_sendErrorRequestedDeviceErrorParameters.Clear();
+				_sendErrorRequestedInternalErrorParameters.Clear();
+				_sendWarningRequestedDeviceWarningParameters.Clear();
+				_sendWarningRequestedInternalWarningParameters.Clear();
+			}
 			ReadListsNew();
 		}
 	}
