@@ -267,7 +267,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DeviceEngpXmlHandler
 							SuiteUI.PlugInSide.Dialog.DialogButtons.Ok);
 
 						string newText = $"DeviceEngP.xml for {deviceName} not found";
-						Messenger.Send(MessageTypeDefines.LoggingMethodType, new TextMessageArgs(newText, LoggingLevel.Warning, newText));
+						Messenger?.Send(MessageTypeDefines.LoggingMethodType, new TextMessageArgs(newText, LoggingLevel.Warning, newText));
 					}
                 }
                 return SetDefaultDeviceXmlFile(valueTuple.Item2, deviceName, deviceFileChangeReason);
@@ -503,7 +503,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DeviceEngpXmlHandler
                 {
                     FirmwareZipFile = connectionResult.DeviceEngpXmlData;
 
-                    var dic = ArchitectureSpecificRequestDelegate?.Invoke()?.ZipContainerHandler.Uncompress(FirmwareZipFile);
+                    var dic = ArchitectureSpecificRequestDelegate?.Invoke()?.ZipContainerHandler?.Uncompress(FirmwareZipFile);
 					var xmlName = "_" + nocCodeToUse + ".xml";
                     if (dic == null)
                     {
@@ -555,7 +555,12 @@ namespace Zallevia.Tool.Drives.LogicBase.DeviceEngpXmlHandler
                     }
                     else
                     {
+                        var disableToken = new DisableStateToken();
+                        DisableFormulas(disableToken);
+
                         overwriteOptionalDeviceXMLFile = dataModel.SetDefaultAndOthersDeviceXmlFile(defaultDeviceXmlFile.Item2, nocCodeToUse);
+
+                        EnableFormulas(disableToken);
                     }
                 }
             }
@@ -615,6 +620,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DeviceEngpXmlHandler
 		{
 			ControllerNocCode = null;
 			ControllerPartNumber = null;
+			Messenger = null;
 		}
 
 		public void SuspendEventing()
