@@ -187,13 +187,13 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
             if (MotorLookup == null)
             {
                 var json = ReadJsonFromFileStore("MotorLookup.json");
-                MotorLookup = JsonConvert.DeserializeObject<Dictionary<int, int>>(json);
+                MotorLookup = JsonConvert.DeserializeObject<Dictionary<int, int>>(json) ?? new Dictionary<int, int>();
             }
 
             if (AxisLookup == null)
             {
                 var json = ReadJsonFromFileStore("AxisLookup.json");
-                AxisLookup = JsonConvert.DeserializeObject<Dictionary<int, int>>(json);
+                AxisLookup = JsonConvert.DeserializeObject<Dictionary<int, int>>(json) ?? new Dictionary<int, int>();
             }
 
             if (GearLookup == null)
@@ -235,10 +235,9 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
             if (MountingKitLookup == null)
             {
                 var json = ReadJsonFromFileStore("MountingKitLookup.json");
-                MountingKitLookup = JsonConvert.DeserializeObject<Dictionary<int, int>>(json);
+                MountingKitLookup = JsonConvert.DeserializeObject<Dictionary<int, int>>(json) ?? new Dictionary<int, int>();
                 // The reverse lookup maps a data id back to every kit id that points to it. If the
-                // lookup file is missing or empty, deserialisation yields null and both properties
-                // stay null.
+                // lookup file is missing or empty, both properties start out empty.
                 MountingKitReverseLookup = MountingKitLookup?.ToLookup(l => l.Value, l => l.Key);
             }
 
