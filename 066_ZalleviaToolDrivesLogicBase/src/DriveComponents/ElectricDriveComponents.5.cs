@@ -477,10 +477,10 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
                         if(motorConfigurationContainer?.Motor != null)
                         {
                            
-                            // The result of the motor-based mounting kit check replaces the
-                            // earlier flag, so a kit applied above is not reported as changed if
+                            // The result of the motor-based mounting kit check is combined with the
+                            // earlier flag, so a kit applied above is still reported as changed if
                             // this check returns false.
-                            mountingKitWasChanged = ApplySuitableMountingKitIfPossible(motorConfigurationContainer?.Motor, axisConfigurationContainer?.Axis);
+                            mountingKitWasChanged |= ApplySuitableMountingKitIfPossible(motorConfigurationContainer?.Motor, axisConfigurationContainer?.Axis);
                         }
                     }
 
@@ -548,6 +548,8 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
                     // indefinitely.
                     waitForDialogUserUnit.WaitOne();
                     waitForDialogWorkingstroke.WaitOne();
+                    waitForDialogUserUnit.Dispose();
+                    waitForDialogWorkingstroke.Dispose();
                 }
 
                 // if gear, mountingkit or motor have changed send out a change event
@@ -615,11 +617,10 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
             {
                 var result = MountingKitConfigurationContainer?.MountingKit?.Equals(suitableMountingKit) ?? false;
 
-                // The kit is replaced when a kit is already set, or when none is set and the
-                // container is not user defined and does not match. A kit that is already set is
-                // replaced even if it is equal to the suitable one.
+                // The kit is set when none is set yet, or when the container is not user defined
+                // and does not match. A user-defined kit or one equal to the suitable one is kept.
                 if (MountingKitConfigurationContainer != null
-                    && (MountingKitConfigurationContainer.MountingKit != null ||
+                    && (MountingKitConfigurationContainer.MountingKit == null ||
                         !MountingKitConfigurationContainer.IsUserDefined && !result))
                 {
                     var container2 = MountingKitConfigurationContainer.Clone();
