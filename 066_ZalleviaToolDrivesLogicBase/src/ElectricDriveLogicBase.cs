@@ -630,7 +630,7 @@ namespace Zallevia.Tool.Drives.LogicBase
 			var motorDataBaseOnline2 = DriveComponentService.FindById<IMotor>(eepromMotorDataBaseIdentifier?.OnlineValue?.ToString(), string.Empty);
 			var motorPartNumber = GetToolParameter(MotorEepromPartNumberParameterAddress, true);
 			string partNumberUserProjectStr = motorDataBaseUserProject?.PartNumber ?? string.Empty;
-			string partNumberMotorEepromOnlineStr = motorPartNumber.OnlineValue.ToString() ?? string.Empty;
+			string partNumberMotorEepromOnlineStr = motorPartNumber?.OnlineValue?.ToString() ?? string.Empty;
 
 
 
@@ -733,6 +733,7 @@ namespace Zallevia.Tool.Drives.LogicBase
 					// and any other button selects ConnectionProcessComplete, which leads to the
 					// disconnect at the end of this method.
 					resetEvent.WaitOne();
+					resetEvent.Dispose();
 				}
 			}
 			else
@@ -792,6 +793,7 @@ namespace Zallevia.Tool.Drives.LogicBase
 					// Same blocking wait as the unknown-motor branch. The outcome decides between
 					// writing the project to the device and ending the connection.
 					resetEvent.WaitOne();
+					resetEvent.Dispose();
 				}
 			}
 
