@@ -22,6 +22,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers
         public FileParsedResult(IDataSet dataSet, string plugInVersion, string plugInType, IEnumerable<string> errorLines)
         {
             DataSet = dataSet;
+            Parsed = dataSet != null;
             PlugInVersion = plugInVersion;
             PlugInType = plugInType;
             ErrorLines = errorLines;
