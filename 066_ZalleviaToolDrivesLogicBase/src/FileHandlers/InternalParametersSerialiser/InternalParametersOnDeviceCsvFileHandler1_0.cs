@@ -129,8 +129,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.InternalParametersSerialis
                                                        .SingleOrDefault(x => x.InternalParameterAddress.ToString()
                                                                               .Equals(addressParts[0]));
                     // Only a head whose ObjectValue is an IDictionaryListHead triggers entry
-                    // creation; otherwise value stays as found on the head address and is used for
-                    // this line as is.
+                    // creation; otherwise value is cleared and the line is rejected below.
                     var dictionaryListHead = value?.ObjectValue as IDictionaryListHead;
 
                     if (dictionaryListHead != null)
@@ -161,6 +160,10 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.InternalParametersSerialis
                         // if two values share the full address.
                         value = _internalValueListCallback?.Invoke().SingleOrDefault(x => x.InternalParameterAddress.ToString()
                                                                                            .Equals(splits[HeaderDictionary[AddressColumnHeader]]));
+                    }
+                    else
+                    {
+                        value = null;
                     }
                 }
 
@@ -668,15 +671,14 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.InternalParametersSerialis
                         }
                         else if (toolValue.SelectedUnionDataTypeDefinition.Type == typeof(EnumEntry))
                         {
-                            // Unlike the other union branches, the index comes from
-                            // SavedObjectValue, not OnlineObjectValue, so the saved rather than
-                            // the online selection is persisted.
+                            // As in the other union branches, the index comes from
+                            // OnlineObjectValue, so the online selection is persisted.
                             sw.WriteLine(string.Format(CultureInfo.InvariantCulture,
                                                        ToolValueLineFormat,
                                                        toolValue.InternalParameterAddress,
                                                        toolValue.SelectedUnionDataTypeDefinition.Type + ":" +
                                                        toolValue.SelectedUnionDataTypeDefinition.Name,
-                                                       ((EnumEntry)toolValue.SavedObjectValue).Index,
+                                                       ((EnumEntry)toolValue.OnlineObjectValue).Index,
                                                        toolValue.OnlineValueText));
                         }
                     }
