@@ -126,6 +126,10 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.InternalParametersSerialis
                                 ?.SingleOrDefault(x => x.InternalParameterAddress.ToString().Equals(
                                                       splits[HeaderDictionary[AddressColumnHeader]]));
                         }
+                        else
+                        {
+                            currentInternalValue = null;
+                        }
                     }
 
                     // Reached both when no dotted form was present and when the dictionary path
@@ -305,16 +309,16 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.InternalParametersSerialis
                         currentInternalValue.SelectedUnionDataTypeDefinition =
                             currentInternalValue.UnionDataTypeDefinitions.FirstOrDefault(x => x.Type == typeof(float));
                         var strValue = splits[HeaderDictionary[ValueColumnHeader]];
-                        // Float and double union members are written to SavedObjectValue, while
-                        // every other member type goes to OnlineObjectValue.
-                        currentInternalValue.SavedObjectValue = ParseValueTextHelper1_1.ParseNumericFloatTextValue(strValue);
+                        // Float and double union members are written to OnlineObjectValue, like
+                        // every other member type.
+                        currentInternalValue.OnlineObjectValue = ParseValueTextHelper1_1.ParseNumericFloatTextValue(strValue);
                     }
                     else if (splits[HeaderDictionary[TypeColumnHeader]] == typeof(double).ToString())
                     {
                         currentInternalValue.SelectedUnionDataTypeDefinition =
                             currentInternalValue.UnionDataTypeDefinitions.FirstOrDefault(x => x.Type == typeof(double));
                         var strValue = splits[HeaderDictionary[ValueColumnHeader]];
-                        currentInternalValue.SavedObjectValue = ParseValueTextHelper1_1.ParseNumericDoubleTextValue(strValue);
+                        currentInternalValue.OnlineObjectValue = ParseValueTextHelper1_1.ParseNumericDoubleTextValue(strValue);
                     }
                     else if (splits[HeaderDictionary[TypeColumnHeader]] == typeof(EnumEntry).ToString())
                     {
@@ -561,12 +565,12 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.InternalParametersSerialis
                         else if (toolValue.SelectedUnionDataTypeDefinition.Type == typeof(EnumEntry))
                         {
                             // An enumeration union member writes the index taken from
-                            // SavedObjectValue, while the other members use OnlineObjectValue.
+                            // OnlineObjectValue, like the other members.
                             sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat,
                                 toolValue.InternalParameterAddress,
                                 toolValue.SelectedUnionDataTypeDefinition.Type + ":" +
                                 toolValue.SelectedUnionDataTypeDefinition.Name,
-                                ((EnumEntry) toolValue.SavedObjectValue).Index, toolValue.OnlineValueText));
+                                ((EnumEntry) toolValue.OnlineObjectValue).Index, toolValue.OnlineValueText));
                         }
                     }
                     else if (toolValue.ValueType != typeof(IDictionaryListHead))
