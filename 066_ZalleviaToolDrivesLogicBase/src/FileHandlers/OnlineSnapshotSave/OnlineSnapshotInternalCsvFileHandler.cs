@@ -219,7 +219,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                     {
                         // For unions, the Type column shows the selected member's type rather than
                         // UnionDefinition. OnlineObjectValue is unboxed as that member type. A
-                        // selected member whose type is not in this list, string included, writes
+                        // selected member whose type is not in this list writes
                         // no row and raises no error.
                         if (toolValue.SelectedUnionDataTypeDefinition.Type == typeof(bool))
                         {
@@ -270,6 +270,10 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                             // Same layout as the plain enumeration case, but the name comes from
                             // the selected union member's definition.
                             sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, toolValue.InternalParameterAddress, toolValue.SelectedUnionDataTypeDefinition.Type + ":" + toolValue.SelectedUnionDataTypeDefinition.XmlName, ((EnumEntry)toolValue.OnlineObjectValue).Index, toolValue.OnlineValueText));
+                        }
+                        else if (toolValue.SelectedUnionDataTypeDefinition.Type == typeof(string))
+                        {
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, toolValue.InternalParameterAddress, toolValue.SelectedUnionDataTypeDefinition.Type, (string)toolValue.OnlineObjectValue, toolValue.OnlineValueText));
                         }
                     }
                     else if (toolValue.ValueType != typeof(IDictionaryListHead))
