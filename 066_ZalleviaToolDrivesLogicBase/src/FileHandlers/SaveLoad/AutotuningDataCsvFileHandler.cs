@@ -179,7 +179,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
             // The computed export needs a time channel. Without one the result is an empty string.
             if (tmpChannelTimeChannel == null) return string.Empty;
             // The time column is always first and always followed by a delimiter.
-            headerBuilder.Append("\"" + tmpChannelTimeChannel.Name + " " + "[" + tmpChannelTimeChannel.Unit + "]\"" + delim);
+            headerBuilder.Append("\"" + tmpChannelTimeChannel.Name?.Replace("\"", "\"\"") + " " + "[" + tmpChannelTimeChannel.Unit?.Replace("\"", "\"\"") + "]\"" + delim); // handle quotes correctly
 
 
             // 2) get all other channels
