@@ -562,6 +562,10 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
                             // stored SavedValue is not affected.
                             toolValue.SavedItem.BindableValueText = splits[HeaderDictionary[BindableValueTextColumnHeader]].ReplaceEx(DecimalSeparator, CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                         }
+                        else
+                        {
+                            toolValue.SavedItem.BindableValueText = splits[HeaderDictionary[BindableValueTextColumnHeader]];
+                        }
                     }
                     else
                     {
