@@ -122,8 +122,13 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
       {
         return CsvStringHandlerError.ImplementationFileNotFound;
       }
+      var traceResult = DeserialiseDataSeriesByCsv(lines, null, Messenger, Logic);
+      if (traceResult == null)
+      {
+        return CsvStringHandlerError.FileNotFound;
+      }
       // Add Trace to Trace results
-      Logic?.TraceResults?.Add(DeserialiseDataSeriesByCsv(lines, null, Messenger, Logic));
+      Logic?.TraceResults?.Add(traceResult);
       return CsvStringHandlerError.NoError;
     }
 
@@ -181,6 +186,11 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
         }
         #endregion
 
+        if (result == null)
+        {
+          return null;
+        }
+
         var parts = line.Replace("\"", string.Empty).Split(new[] { columnSeparator });
         for (int j = 0; j < parts.Length; j++)
         {
@@ -224,6 +234,10 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
 
       // Channels are initialised after all rows are read. The time channel is added only
       // afterwards, so this loop does not include it.
+      if (result == null)
+      {
+        return null;
+      }
       foreach (var channel in result.AllChannels)
       {
         channel.Initialise();
@@ -456,7 +470,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
           ParameterAddress parameterAddress = null;
           if (parameterAddressesArray != null)
           {
-            parameterAddress = CreateParameterAddress(parameterAddressesArray[i], type.ToString());
+            parameterAddress = CreateParameterAddress(parameterAddressesArray[i], type?.ToString() ?? dataTypes[i]);
           }
           recordedChannelResult.Name = name;
           recordedChannelResult.DataTypeDefinition = type;
