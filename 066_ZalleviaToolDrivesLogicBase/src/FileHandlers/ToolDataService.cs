@@ -906,54 +906,65 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers
             return Task.Run(() =>
             {
                 _pasteFromAsyncState = true;
-                Messenger?.Send(MessageTypeDefines.PasteFromAsyncStarted, new MessageArgs(LoggingLevel.Standard, "PasteFromAsyncStarted"), nameof(PasteFromAsync));
-
-                var logic = LogicRequestDelegate?.Invoke();
-                if (logic != null)
+                try
                 {
-                    // Paste uses the same suspend and resume sequence as load, around PreparePaste
-                    // and PostparePaste.
-                    logic.PreparePaste();
+                    Messenger?.Send(MessageTypeDefines.PasteFromAsyncStarted, new MessageArgs(LoggingLevel.Standard, "PasteFromAsyncStarted"), nameof(PasteFromAsync));
 
-                    var deviceStateToken = new DisableStateToken();
-                    var internalStateToken = new DisableStateToken();
-                    var ioDeviceStateToken = new DisableStateToken();
-
-                    logic.DriveComponents?.DisableUpdates(deviceStateToken);
-                    logic.DataIssueManager?.DisableIssueReporting(internalStateToken);
-                    logic.FormulasManager?.DisableFormulas(ioDeviceStateToken);
-                    logic.DontUpdateUnits = true;
-
-                    // Each copied data set gets new handlers. A device name found in the data
-                    // switches the default device file, giving PasteProject as the reason.
-                    foreach (var item in copiedDataSets)
+                    var logic = LogicRequestDelegate?.Invoke();
+                    if (logic != null)
                     {
-                        using (var textStreamReader = new StreamReader(item.CreateDataStream()))
-                        {
-                            var readHandler = CreateControllerCopyPasteCsvHandler(logic.ReadOnlyParameterAddressesNeededInProjectDataModel);
-                            var internalReadHandler = CreateInternalCopyPasteCsvHandler();
+                        // Paste uses the same suspend and resume sequence as load, around PreparePaste
+                        // and PostparePaste.
+                        logic.PreparePaste();
 
-                            CsvCopyPasteToolData.ParseAndSetDataSetValues(Messenger, logic.DataTreeState, textStreamReader, readHandler, deviceName =>
+                        var deviceStateToken = new DisableStateToken();
+                        var internalStateToken = new DisableStateToken();
+                        var ioDeviceStateToken = new DisableStateToken();
+
+                        logic.DriveComponents?.DisableUpdates(deviceStateToken);
+                        logic.DataIssueManager?.DisableIssueReporting(internalStateToken);
+                        logic.FormulasManager?.DisableFormulas(ioDeviceStateToken);
+                        logic.DontUpdateUnits = true;
+
+                        // Each copied data set gets new handlers. A device name found in the data
+                        // switches the default device file, giving PasteProject as the reason.
+                        try
+                        {
+                            foreach (var item in copiedDataSets)
                             {
-                                var updateSuccess = logic.SetDefaultDeviceXmlFile(deviceName,DeviceFileChangeReason.PasteProject);
-                                return updateSuccess;
-                            }, GetDeviceParametersList, internalReadHandler, GetInternalParametersList);
+                                using (var textStreamReader = new StreamReader(item.CreateDataStream()))
+                                {
+                                    var readHandler = CreateControllerCopyPasteCsvHandler(logic.ReadOnlyParameterAddressesNeededInProjectDataModel);
+                                    var internalReadHandler = CreateInternalCopyPasteCsvHandler();
+
+                                    CsvCopyPasteToolData.ParseAndSetDataSetValues(Messenger, logic.DataTreeState, textStreamReader, readHandler, deviceName =>
+                                    {
+                                        var updateSuccess = logic.SetDefaultDeviceXmlFile(deviceName,DeviceFileChangeReason.PasteProject);
+                                        return updateSuccess;
+                                    }, GetDeviceParametersList, internalReadHandler, GetInternalParametersList);
+                                }
+                            }
+                        }
+                        finally
+                        {
+                            logic.DontUpdateUnits = false;
+                            logic.PostparePaste();
+                            logic.FormulasManager?.EnableFormulas(ioDeviceStateToken);
+                            logic.DataIssueManager?.EnableIssueReporting(internalStateToken);
+                            logic.DriveComponents?.EnableUpdates(deviceStateToken);
                         }
                     }
-                    logic.DontUpdateUnits = false;
-                    logic.PostparePaste();
-                    logic.FormulasManager?.EnableFormulas(ioDeviceStateToken);
-                    logic.DataIssueManager?.EnableIssueReporting(internalStateToken);
-                    logic.DriveComponents?.EnableUpdates(deviceStateToken);
+                    else
+                    {
+                        SendLogicNotAvailableMessage();
+                    }
                 }
-                else
+                finally
                 {
-                    SendLogicNotAvailableMessage();
+                    Messenger?.Send(MessageTypeDefines.PasteFromAsyncFinished, new MessageArgs(LoggingLevel.Standard, "PasteFromAsyncFinished"), nameof(PasteFromAsync));
+
+                    _pasteFromAsyncState = false;
                 }
-
-                Messenger?.Send(MessageTypeDefines.PasteFromAsyncFinished, new MessageArgs(LoggingLevel.Standard, "PasteFromAsyncFinished"), nameof(PasteFromAsync));
-
-                _pasteFromAsyncState = false;
             });
         }
 
