@@ -269,9 +269,15 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
                 return CsvStringHandlerError.Unknown;
             }
 
-            // DeserialiseDataSeriesByCsv can return null, and that null is passed to
-            // AddTraceResult while the method still reports None.
-            Logic?.TraceResults?.AddTraceResult(this.DeserialiseDataSeriesByCsv(lines, null, Messenger, Logic));
+            // DeserialiseDataSeriesByCsv can return null. Then nothing is added and Unknown is
+            // reported.
+            var parsedTraceResult = this.DeserialiseDataSeriesByCsv(lines, null, Messenger, Logic);
+            if (parsedTraceResult == null)
+            {
+                return CsvStringHandlerError.Unknown;
+            }
+
+            Logic?.TraceResults?.AddTraceResult(parsedTraceResult);
 
             return CsvStringHandlerError.None;
         }
@@ -307,11 +313,13 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
 
             List<string[]> contentLines = new List<string[]>();
 
+            List<string> rawContentLines = new List<string>();
+
             ////seperate the header and the content lines
             foreach (var line in lines)
             {
-                // Every line beginning with '#' is header. Everything else is a data row, split on
-                // ';' at this point, because the header's column separator has not been read yet.
+                // Every line beginning with '#' is header. Everything else is a data row, split
+                // later on the column separator declared in the header.
                 if (line.StartsWith("#"))
                 {
                     headerLines?.Add(line.Replace("#", string.Empty).Trim());
@@ -320,9 +328,17 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
                 {
                     // Quotes are removed before splitting, so a quoted value that contains the
                     // separator is still split into two cells.
-                    contentLines?.Add(line.Trim().Replace("\"", string.Empty).Split(columnSeparator));
+                    rawContentLines.Add(line.Trim().Replace("\"", string.Empty));
                 }
             }
+
+            var columnSeparatorHeaderLine = headerLines.FirstOrDefault(x => x.StartsWith($"{ColumnSeparatorMarker}:"));
+            if (columnSeparatorHeaderLine != null)
+            {
+                columnSeparator = columnSeparatorHeaderLine.Replace($"{ColumnSeparatorMarker}:", string.Empty).ToCharArray()[0];
+            }
+
+            contentLines.AddRange(rawContentLines.Select(x => x.Split(columnSeparator)));
 
             ////header
             if (headerLines != null && headerLines.Any())
@@ -386,9 +402,9 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
             {
                 for (var i = 0; i < lineParts.Length; i++)
                 {
-                    // Empty cells are skipped without adding a value, so later values in that
-                    // channel shift up by one sample.
-                    if (string.IsNullOrWhiteSpace(lineParts[i]))
+                    // Empty cells are skipped without adding a value, except in string channels,
+                    // where an empty cell is a valid sample.
+                    if (string.IsNullOrWhiteSpace(lineParts[i]) && (i == 0 || traceResult?.AllChannels.ElementAtOrDefault(i - 1)?.DataTypeDefinition?.Type != typeof(string)))
                     {
                         continue;
                     }
@@ -404,12 +420,11 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
 
                     ITraceChannelResult channel;
 
-                    // Column 1 maps to Channels[0]. Columns past the recorded channels continue
-                    // into ComputedChannels. For example, with 3 channels, column 5 maps to
-                    // ComputedChannels[1].
-                    if (traceResult != null && i - 1 < traceResult.Channels.Count)
+                    // Column 1 maps to AllChannels[0], which holds recorded and computed channels
+                    // in column order.
+                    if (traceResult != null && i - 1 < traceResult.AllChannels.Count)
                     {
-                        channel = traceResult.Channels[i - 1];
+                        channel = traceResult.AllChannels[i - 1];
                     }
                     else if (traceResult != null && i - 1 - traceResult.Channels.Count < traceResult.ComputedChannels.Count)
                     {
@@ -421,10 +436,8 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
                         return;
                     }
 
-                    // The data type is looked up in AllChannels by column position, while the
-                    // value goes to the channel picked from Channels or ComputedChannels. This
-                    // only matches while AllChannels holds the same channels in the same order as
-                    // Channels followed by ComputedChannels.
+                    // The data type is looked up in AllChannels by column position, the same
+                    // entry that receives the value.
                     var dataType = traceResult.AllChannels[i - 1].DataTypeDefinition;
 
                     channel.TemporaryRawValues.Add(this.ParseValue(dataType, lineParts[i], ci, channel.PhysicalUnitDefinition));
@@ -1465,7 +1478,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
             {
                 for (var i = 0; i < lineParts.Length; i++)
                 {
-                    if (string.IsNullOrWhiteSpace(lineParts[i]))
+                    if (string.IsNullOrWhiteSpace(lineParts[i]) && i == 0)
                     {
                         continue;
                     }
@@ -1491,6 +1504,13 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
 
                                     return string.Equals(signalHeaderNames[i]?.Split('[')[0].Trim(), headerInfo, StringComparison.Ordinal);
                                 });
+
+                    // Empty cells are skipped, except in string channels, where an empty cell is
+                    // a valid sample.
+                    if (string.IsNullOrWhiteSpace(lineParts[i]) && imd1?.DataTypeDefinition?.Type != typeof(string))
+                    {
+                        continue;
+                    }
 
                     if (imd1 == null)
                     {
