@@ -239,7 +239,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.Trace
             if (dataType?.Type == typeof (double)) return ParseValue<double>(dataType, dataPoint, ci, physicalUnitDefinition);
             if (dataType?.Type == typeof (string)) return ParseValue<string>(dataType, dataPoint, ci, physicalUnitDefinition);
             // A char is parsed as text and its first character taken; an empty string gives '\0'.
-            if (dataType?.Type == typeof (char)) return ParseValue<string>(dataType, dataPoint, ci, physicalUnitDefinition).FirstOrDefault();
+            if (dataType?.Type == typeof (char)) return (ParseValue<string>(dataType, dataPoint, ci, physicalUnitDefinition) ?? string.Empty).FirstOrDefault();
             if (dataType?.Type == typeof (EnumEntry)) return ParseValue<EnumEntry>(dataType,
                                                                                    dataPoint,
                                                                                    ci,
