@@ -320,15 +320,20 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
             }
 
             IsCalculating = true;
-            // The started event gets null args, and its sender is always this formula.
-            OnCalculationStartedChanged(this, null);
+            try
+            {
+                // The started event gets null args, and its sender is always this formula.
+                OnCalculationStartedChanged(this, null);
 
-            Calculate(ToolParametersInputs, InternalParametersInputs, ToolParametersTargets, InternalParametersTargets, addressString,
-                propertyName);
-            // If Calculate throws, the stopped event is skipped and IsCalculating stays true, so
-            // every later calculation returns early.
-            OnCalculationStoppedChanged(this, null);
-            IsCalculating = false;
+                Calculate(ToolParametersInputs, InternalParametersInputs, ToolParametersTargets, InternalParametersTargets, addressString,
+                    propertyName);
+            }
+            finally
+            {
+                // The stopped event fires and IsCalculating is reset even if Calculate throws.
+                OnCalculationStoppedChanged(this, null);
+                IsCalculating = false;
+            }
                 
         }
 
