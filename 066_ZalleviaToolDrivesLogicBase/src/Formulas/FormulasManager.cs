@@ -95,6 +95,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
             // into this manager (including DisableFormulas) without running while the lock is
             // held.
             List<Action> actionsHolder = null;
+            long timeStampStart;
             lock (_disableStateHolders)
             {
                 _disableStateHolders.Remove(disableStateHolder);
@@ -119,13 +120,13 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
                 // the next enable instead of being lost or run twice.
                 actionsHolder = _postEnabledExecuteActions?.ToList();
                 _postEnabledExecuteActions?.Clear();
-            }
 
-            var timeStampStart = DateTime.Now.Ticks;
+                timeStampStart = DateTime.Now.Ticks;
 
-            foreach (IFormula formula in FormulaList)
-            {
-                formula.FormulaIsDisabled = false;
+                foreach (IFormula formula in FormulaList)
+                {
+                    formula.FormulaIsDisabled = false;
+                }
             }
 
             // Queued actions run after every formula is re-enabled, in the order they were queued;
