@@ -251,9 +251,11 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
 
             // Converts the torque limit back to a current by dividing by the gear ratio and the
             // torque constant. Example: a limit of 10 with i_gtr 2 and km 0.5 gives 10 / 2 / 0.5 =
-            // 10. When km or i_gtr is infinite the result is 0, not infinity, so the current
-            // parameters still get a bound of 0.
-            double maximumHighTorqueMotorSystem = maximumLowTorqueMotorSystem / i_gtr / km_Motor;
+            // 10. When km or i_gtr is infinite the result is infinity, so the current parameters
+            // have their bounds cleared.
+            double maximumHighTorqueMotorSystem = (Double.IsPositiveInfinity(km_Motor) || Double.IsPositiveInfinity(i_gtr))
+                ? Double.PositiveInfinity
+                : maximumLowTorqueMotorSystem / i_gtr / km_Motor;
 
             // Issue reporting is held off while many bounds change, and the same token switches it
             // back on at the end. Every path between the two calls must reach the enable call, or
