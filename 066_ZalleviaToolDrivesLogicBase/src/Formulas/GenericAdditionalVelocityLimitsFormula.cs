@@ -179,11 +179,18 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
             {
                 velocityParameter.SetAdditionalExtremaPhysicalUnitDefinitionWithCalculation(this.RevolutionPerMinuteMotorUnitDefinition);
                 // A symmetric minimum is tried first and only succeeds for parameters whose
-                // default is negative. Those keep a range of ±limit, and their maximum is not
-                // touched here.
+                // default is negative. Those keep a range of ±limit.
                 if (this.CanSetAdditionalMinimumTo(velocityParameter, this.Minus(velocityConstraintInFactoryUnit)))
                 {
                     velocityParameter.SetAdditionalMinimumAs<double>(this.Minus(velocityConstraintInFactoryUnit));
+                    if (this.CanSetAdditionalMaximumTo(velocityParameter, velocityConstraintInFactoryUnit))
+                    {
+                        velocityParameter.SetAdditionalMaximumAs<double>(velocityConstraintInFactoryUnit);
+                    }
+                    else
+                    {
+                        velocityParameter.RemoveAdditionalMaximum();
+                    }
                 }
                 else
                 {
