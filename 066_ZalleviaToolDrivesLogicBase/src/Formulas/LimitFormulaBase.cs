@@ -121,13 +121,14 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
 				//Calculation based on piston rod length
 				double maximumAxialForcePistonRod = double.PositiveInfinity;
 				// The piston-rod limit is independent of the spindle limit. It also uses the
-				// working stroke, but that value is not included in this guard.
+				// working stroke, so that value is included in this guard.
 				if (!double.IsPositiveInfinity(innerPistonDiameter) &&
 					!double.IsPositiveInfinity(outerPistonDiameter) &&
 					!double.IsPositiveInfinity(pistonRodBucklingSafety) &&
 					!double.IsPositiveInfinity(pistonRodEModuleSteel) &&
 					!double.IsPositiveInfinity(pistonRodEulersBucklingLoad) &&
-					!double.IsPositiveInfinity(nullLengthPistonRod))
+					!double.IsPositiveInfinity(nullLengthPistonRod) &&
+					!double.IsPositiveInfinity(workingStrokeMeter))
 				{
 					// This is a hollow-section buckling force using (D^4 - d^4). The buckling
 					// length is the stroke plus the piston-rod null length.
