@@ -52,7 +52,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
                         // the product below is skipped.
                         if (motorConfigurationContainer?.Motor?.MaximumTorque != null)
                         {
-                            maxTorqueParameter.SetAs<double?>(motorConfigurationContainer.Motor.MaximumTorque);
+                            maxTorqueParameter?.SetAs<double?>(motorConfigurationContainer.Motor.MaximumTorque);
                             return;
                         }
                         // For example, 1.2 Nm/A at 15 A gives 18.0 Nm.
