@@ -93,9 +93,9 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
             }
             else
             {
-                // Default for a linear axis, or when there is no axis, worked in Meter: -3 for
-                // positive homing, otherwise -stroke + 3.
-                var positiveToBlockReverseTrace = 3; //3mm
+                // Default for a linear axis, or when there is no axis, worked in Meter: -0.003 for
+                // positive homing, otherwise -stroke + 0.003.
+                var positiveToBlockReverseTrace = 0.003; //3mm
                 var workingStrokeInput = GetInputToolParameter(WorkingStrokeParameterAddress)?.GetAsWithOffset<double>(Meter) ?? 0;
 
                 if (IsHomingDirectionPositive(homingMethodInput))
