@@ -252,7 +252,7 @@ public abstract class TraceDataTriggerModeFormula : Formula
         }
 
         // Rising edge and threshold equals bitmask value, that means Bitmask AND is used.
-        if (object.Equals(dataTriggerEvent.GetAs<EnumEntry>(), this.RisingEdgeEnumEntry) &&
+        if (object.Equals(dataTriggerEvent?.GetAs<EnumEntry>(), this.RisingEdgeEnumEntry) &&
             object.Equals(thresholdValue, bitmask.GetAs<TType>()))
         {
             // AND mode: rising edge with threshold equal to the bitmask, e.g. bitmask 0x0C and
@@ -261,7 +261,7 @@ public abstract class TraceDataTriggerModeFormula : Formula
         }
 
         // Bitmask OR is OrValue when threshold is 0, falling edge
-        if (object.Equals(dataTriggerEvent.GetAs<EnumEntry>(), this.FallingEdgeEnumEntry))
+        if (object.Equals(dataTriggerEvent?.GetAs<EnumEntry>(), this.FallingEdgeEnumEntry))
         {
             // OR mode: falling edge with threshold zero, i.e. the trigger fires when the masked
             // value leaves zero; any other threshold on a falling edge is user defined.
