@@ -124,7 +124,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
 
             // The base resolution is scaled to whole nanoseconds before multiplying, so float
             // noise is cut off once, e.g. 0.0000625 s becomes 62500 ns, and × 4 gives 250000 ns.
-            ulong singleCaptureDuration = (ulong)(baseCaptureResolution.GetAs<float>() * 1000000000.0) * resolutionMultipleSelection.GetAs<uint>();
+            ulong singleCaptureDuration = (ulong)Math.Round(baseCaptureResolution.GetAs<float>() * 1000000000.0) * resolutionMultipleSelection.GetAs<uint>();
             // Converting back to seconds: 1000 samples × 250000 ns / 1e9 = 0.25 s. The product is
             // formed in ulong before the division by a double.
             duration = sampleSelection.GetAs<uint>() * singleCaptureDuration / 1000000000.0;
@@ -152,7 +152,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
             }
 
             // Signed nanoseconds per sample, e.g. 62500 ns × 4 = 250000 ns.
-            long singleCaptureDuration = (long)(baseCaptureResolution.GetAs<float>() * 1000000000.0) * resolutionMultipleSelection.GetAs<long>();
+            long singleCaptureDuration = (long)Math.Round(baseCaptureResolution.GetAs<float>() * 1000000000.0) * resolutionMultipleSelection.GetAs<long>();
             // For example, -200 samples × 250000 ns / 1e9 = -0.05 s; a positive count gives a
             // positive lead time.
             duration = sampleSelection.GetAs<int>() * singleCaptureDuration / 1000000000.0;
