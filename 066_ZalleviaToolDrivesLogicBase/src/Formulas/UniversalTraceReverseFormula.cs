@@ -130,9 +130,8 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
             string addressString,
             string propertyName)
         {
-            // Skips the calls caused by its own write-back of the durations and any change to a
-            // property other than the value.
-            if (_isInResampling || (propertyName != nameof(ICalculatable.ObjectValue) && propertyName != string.Empty))
+            // Skips any change to a property other than the value.
+            if (propertyName != nameof(ICalculatable.ObjectValue) && propertyName != string.Empty)
             {
                 return;
             }
@@ -141,6 +140,12 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
             // from other threads.
             lock (this)
             {
+                // Skips the calls caused by its own write-back of the durations.
+                if (_isInResampling)
+                {
+                    return;
+                }
+
                 // needed for converter to get trace configuration
                 this.TraceConfiguration = Logic?.TraceConfiguration;
 
@@ -161,7 +166,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
 
                 // Everything below is in whole nanoseconds, e.g. a base of 0.0000625 s gives
                 // 62500.
-                var fixedBaseCaptureResolution = (long)(inputBaseCaptureResolution.GetAs<float>() * 1000000000.0);
+                var fixedBaseCaptureResolution = (long)Math.Round(inputBaseCaptureResolution.GetAs<float>() * 1000000000.0);
                 // The durations are rounded down to 100 ns steps before being turned into ns, e.g.
                 // 0.25 s gives 2500000 × 100 = 250000000 ns.
                 var duration = (long)(inputduration.GetAs<float>() * 10000000.0) * 100;
@@ -296,16 +301,15 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
 
             var samples = CalculateMaxSamplesPerChannel(bufferSize, traceConfiguration);
 
-            // 1 means no usable sample size, so the finest resolution is used rather than dividing
-            // by it.
-            if (samples == 1)
+            // 1 means no usable sample size and 0 means no room for a sample, so the finest
+            // resolution is used rather than dividing by it.
+            if (samples <= 1)
             {
                 return 1;
             }
 
             // Ceiling of duration / (samples × base) for positive values, e.g. 250000000 ns, 1000
-            // samples and a base of 62500 give 249999 / 62500 + 1 = 4. Zero samples here would
-            // throw a division by zero.
+            // samples and a base of 62500 give 249999 / 62500 + 1 = 4.
             resolutionMultiple = ((duration - 1) / (long)samples / baseCaptureResolution) + 1;
 
             return resolutionMultiple;
