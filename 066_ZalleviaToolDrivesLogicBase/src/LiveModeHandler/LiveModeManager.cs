@@ -359,7 +359,13 @@ namespace Zallevia.Tool.Drives.LogicBase.LiveModeHandler
                 if (monitorParameterAddresses != null)
                     parameterAddresses.AddRange(monitorParameterAddresses);
 
-                foreach (var urgentRegisteredParameterAddresses in _urgentRegisteredParametersDictionary.Values)
+                List<IEnumerable<ParameterAddress>> urgentRegisteredSets;
+                lock (_urgentRegisteredParametersDictionary)
+                {
+                    urgentRegisteredSets = _urgentRegisteredParametersDictionary.Values.ToList();
+                }
+
+                foreach (var urgentRegisteredParameterAddresses in urgentRegisteredSets)
                 {
                     if (urgentRegisteredParameterAddresses != null && urgentRegisteredParameterAddresses.Any())
                         parameterAddresses.AddRange(urgentRegisteredParameterAddresses);
@@ -391,11 +397,17 @@ namespace Zallevia.Tool.Drives.LogicBase.LiveModeHandler
                 // Once any fast set is registered, only registered addresses are read, even if
                 // every registered set is null or empty. Only when nothing is registered is the
                 // default list used: readable firmware parameters with DataStorageId 0.
-                if (_fastRegisteredParametersDictionary.Any())
+                List<IEnumerable<ParameterAddress>> fastRegisteredSets;
+                lock (_fastRegisteredParametersDictionary)
+                {
+                    fastRegisteredSets = _fastRegisteredParametersDictionary.Values.ToList();
+                }
+
+                if (fastRegisteredSets.Any())
                 {
                     var parameterAddresses = new List<ParameterAddress>();
 
-                    foreach (var fastRegisteredParameterAddresses in _fastRegisteredParametersDictionary.Values)
+                    foreach (var fastRegisteredParameterAddresses in fastRegisteredSets)
                     {
                         if (fastRegisteredParameterAddresses != null && fastRegisteredParameterAddresses.Any())
                             parameterAddresses.AddRange(fastRegisteredParameterAddresses);
@@ -428,11 +440,17 @@ namespace Zallevia.Tool.Drives.LogicBase.LiveModeHandler
                 // As with the fast tier, a registered set replaces the default list, even if that
                 // set is empty. The default list is readable firmware parameters with
                 // DataStorageId 1, 50, 51 or 101.
-                if (_slowRegisteredParametersDictionary.Any())
+                List<IEnumerable<ParameterAddress>> slowRegisteredSets;
+                lock (_slowRegisteredParametersDictionary)
+                {
+                    slowRegisteredSets = _slowRegisteredParametersDictionary.Values.ToList();
+                }
+
+                if (slowRegisteredSets.Any())
                 {
                     var parameterAddresses = new List<ParameterAddress>();
 
-                    foreach (var slowRegisteredParameterAddresses in _slowRegisteredParametersDictionary.Values)
+                    foreach (var slowRegisteredParameterAddresses in slowRegisteredSets)
                     {
                         if (slowRegisteredParameterAddresses != null && slowRegisteredParameterAddresses.Any())
                             parameterAddresses.AddRange(slowRegisteredParameterAddresses);
