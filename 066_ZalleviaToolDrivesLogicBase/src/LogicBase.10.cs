@@ -124,7 +124,7 @@ public abstract partial class LogicBase : ILogic, IService, INeedMessenger, INee
 
         //Inform that communication has fnished
         Messenger?.Send(MessageTypeDefines.DisconnectFinished,
-            new BoolMessageArgs(LogicOnlineState == LogicOnlineState.TransientConfigurationBackup, LoggingLevel.Normal,
+            new BoolMessageArgs(OnlineStateBeforeStateChange == LogicOnlineState.TransientConfiguration, LoggingLevel.Normal,
                 nameof(MessageTypeDefines.DisconnectFinished)));
     }
 
@@ -224,8 +224,10 @@ public abstract partial class LogicBase : ILogic, IService, INeedMessenger, INee
                         Equals(x.ParameterIdentifier.ToString(), identifier_without_string_part));
                     if (firstByteStringdefinition?.ValueType == typeof(string))
                     {
-                        strStartIdx = ushort.Parse(parts[3]);
-                        parameter = firstByteStringdefinition;
+                        if (ushort.TryParse(parts[3], out strStartIdx))
+                        {
+                            parameter = firstByteStringdefinition;
+                        }
                     }
                 }
             }
@@ -287,10 +289,10 @@ public abstract partial class LogicBase : ILogic, IService, INeedMessenger, INee
                             //Limit
                             if (parameter.MaxStringLength != null)
                             {
-                                // When the current text already exceeds MaxStringLength, the
+                                // When the index is at or beyond MaxStringLength, the
                                 // character is not written, but newText is still rebuilt from the
                                 // unchanged bytes.
-                                if (parameter.BindableValueText.Length <= parameter.MaxStringLength.Value)
+                                if (strStartIdx < parameter.MaxStringLength.Value)
                                 {
                                     //Fill missing items with 0
                                     while (utf8ByteStrings.Count <= strStartIdx)
