@@ -50,10 +50,17 @@ namespace Zallevia.Tool.Drives.LogicBase
                 ManualResetEvent waitForWriteDataModelToolFileToDevice = new ManualResetEvent(false);
                 WriteDataModelToolFileToDevice((x) =>
                     {
-                        waitForWriteDataModelToolFileToDevice.Set();
+                        try
+                        {
+                            waitForWriteDataModelToolFileToDevice.Set();
+                        }
+                        catch (ObjectDisposedException)
+                        {
+                        }
                     });
 
                 waitForWriteDataModelToolFileToDevice.WaitOne(1000 * 5);
+                waitForWriteDataModelToolFileToDevice.Dispose();
 
                 // Live parameter and diagnosis reading stop only after the tool file write has
                 // finished or timed out.
