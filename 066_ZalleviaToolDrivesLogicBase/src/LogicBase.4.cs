@@ -112,6 +112,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                     // Blocks without a timeout until the dialog callback signals. It only returns
                     // once the user has answered.
                     resetEvent.WaitOne();
+                    resetEvent.Dispose();
 
                     if (shouldDisconnect)
                     {
@@ -161,7 +162,10 @@ namespace Zallevia.Tool.Drives.LogicBase
                     });
                 // Waits at most 1000 ms. The callback can still run later on another thread and
                 // overwrite loginReturnCode.
-                resetEvent.WaitOne(1000);
+                if (resetEvent.WaitOne(1000))
+                {
+                    resetEvent.Dispose();
+                }
             }
             else if (passwordHasher == null)
             {
@@ -211,7 +215,10 @@ namespace Zallevia.Tool.Drives.LogicBase
                             loginReturnCode = returnCode;
                             resetEvent.Set();
                         });
-                    resetEvent.WaitOne(1000);
+                    if (resetEvent.WaitOne(1000))
+                    {
+                        resetEvent.Dispose();
+                    }
                     // Any code other than Success fails here, including the initial value left
                     // when no answer came within the 1000 ms wait.
                     if (loginReturnCode != MethodReturnCode.Success)
@@ -271,7 +278,10 @@ namespace Zallevia.Tool.Drives.LogicBase
                             loginReturnCode = returnCode;
                             resetEvent.Set();
                         });
-                    resetEvent.WaitOne(1000);
+                    if (resetEvent.WaitOne(1000))
+                    {
+                        resetEvent.Dispose();
+                    }
                     if (loginReturnCode != MethodReturnCode.Success)
                     {
                         if (HasConnectionProgressCompletedContainer != null)
