@@ -296,13 +296,19 @@ namespace Zallevia.Tool.Drives.LogicBase
         {
             if (CanCommunicateWithDevice)
             {
-                WriteToolFileAsync(fileContent, 1, callback, progressStatus);
-                // Dirty flags are cleared right after the write is started, not when it completes,
-                // so they are cleared even if the write later fails.
-                foreach (var item in GetToolValueList())
+                // Dirty flags are cleared when the write completes successfully, before the
+                // caller's callback runs.
+                WriteToolFileAsync(fileContent, 1, result =>
                 {
-                    item.IsOnlineValueDirty = false;
-                }
+                    if (result?.ReturnCode == MethodReturnCode.Success)
+                    {
+                        foreach (var item in GetToolValueList())
+                        {
+                            item.IsOnlineValueDirty = false;
+                        }
+                    }
+                    callback?.Invoke(result);
+                }, progressStatus);
             }
             else
             {
@@ -384,8 +390,8 @@ namespace Zallevia.Tool.Drives.LogicBase
         {
             if (CanCommunicateWithDevice)
             {
-                // A parameter that is not writeable or not part of the firmware gets no callback
-                // at all, unlike the unreachable-device case, which invokes it with null.
+                // A parameter that is not writeable or not part of the firmware gets the callback
+                // with null, like the unreachable-device case.
                 if (parameter.IsUserWriteable && !parameter.IsNotPartOfFirmware)
                 {
                     CommunicationRequestDelegate?.Invoke()?.Parameterisation?.WriteParameterAsync(parameter, new Action<IParameterisationResult>(parameterisationResult =>
@@ -409,6 +415,10 @@ namespace Zallevia.Tool.Drives.LogicBase
                             callback?.Invoke(null);
                         }
                     }));
+                }
+                else
+                {
+                    callback?.Invoke(null);
                 }
             }
             else
@@ -509,16 +519,18 @@ namespace Zallevia.Tool.Drives.LogicBase
         {
             // Blocks the calling thread until the read callback fires. If this runs on the thread
             // the callback needs, or the callback never fires, WaitOne never returns.
-            var waitForReadEvent = new AutoResetEvent(false);
-            ReadParametersFromDeviceAsync(parameters,
-                result =>
-                {
-                    waitForReadEvent.Set();
-                }, silent);
+            using (var waitForReadEvent = new AutoResetEvent(false))
+            {
+                ReadParametersFromDeviceAsync(parameters,
+                    result =>
+                    {
+                        waitForReadEvent.Set();
+                    }, silent);
 
-            // When communication is unavailable, ReadParametersFromDeviceAsync calls back
-            // immediately, so this wait returns without any read having happened.
-            waitForReadEvent.WaitOne();
+                // When communication is unavailable, ReadParametersFromDeviceAsync calls back
+                // immediately, so this wait returns without any read having happened.
+                waitForReadEvent.WaitOne();
+            }
         }
 
         /// <inheritdoc />
