@@ -140,9 +140,12 @@ namespace Zallevia.Tool.Drives.LogicBase
                         Messenger?.Send(MessageTypeDefines.ShowInfoBox, (new InfoBoxMessageArgs(InfoBoxMessageArgs.InfoBoxTypeDefine.OnlyOkButton, header, textline1, LoggingLevel.Error, details)));
                     }
 
-                    // The flag is cleared even when the save failed. The failure is reported only
+                    // The flag is cleared only when the save succeeded. A failure is reported
                     // through the info box and the false result.
-                    UnsavedChangesToDeviceDetected = false;
+                    if (rc == MethodReturnCode.Success)
+                    {
+                        UnsavedChangesToDeviceDetected = false;
+                    }
                     callback?.Invoke(rc == MethodReturnCode.Success);
                 });
             }
@@ -346,9 +349,8 @@ namespace Zallevia.Tool.Drives.LogicBase
             {
                 CommunicationRequestDelegate?.Invoke()?.Diagnosis?.ReadCurrentDiagnosisMessagesAsync((result) =>
                 {
-                    // When the device returns no message list, the callback is never invoked.
-                    // Callers waiting on it get no answer, unlike the offline case, which reports
-                    // null.
+                    // When the device returns no message list, the callback receives null, as in
+                    // the offline case.
                     if (result.DiagnosisMessages != null)
                     {
                         Dictionary<DiagnosisMessage, IDiagnosisDefinition> diagnosisMessages = new Dictionary<DiagnosisMessage, IDiagnosisDefinition>();
@@ -362,6 +364,10 @@ namespace Zallevia.Tool.Drives.LogicBase
                             }
                         }
                         callback?.Invoke(diagnosisMessages);
+                    }
+                    else
+                    {
+                        callback?.Invoke(null);
                     }
                 });
             }
@@ -383,11 +389,18 @@ namespace Zallevia.Tool.Drives.LogicBase
                         Dictionary<DiagnosisMessage, IDiagnosisDefinition> diagnosisMessages = new Dictionary<DiagnosisMessage, IDiagnosisDefinition>();
                         foreach (var diagnosisMessage in result.DiagnosisMessages)
                         {
-                            // No duplicate check is made here, so a repeated history message
-                            // throws from Add inside the callback.
-                            diagnosisMessages.Add(diagnosisMessage, this.GetDiagnosisDefinition(diagnosisMessage.DiagnosisIdentifier));
+                            // Duplicate entries from the device are skipped here, so the first
+                            // occurrence keeps its definition.
+                            if (!diagnosisMessages.ContainsKey(diagnosisMessage))
+                            {
+                                diagnosisMessages.Add(diagnosisMessage, this.GetDiagnosisDefinition(diagnosisMessage.DiagnosisIdentifier));
+                            }
                         }
                         callback?.Invoke(diagnosisMessages);
+                    }
+                    else
+                    {
+                        callback?.Invoke(null);
                     }
                 });
             }
@@ -416,16 +429,18 @@ namespace Zallevia.Tool.Drives.LogicBase
                     }
                 };
 
-                // If the device returns a message in both the current and the history list, Add
-                // throws on the second insert. The same happens when a list holds a duplicate that
-                // the history read does not filter out.
+                // A message present in both the current and the history list is kept once, with
+                // the definition of whichever read finishes first.
                 GetCurrentDiagnosisMessagesAsync((current) =>
                 {
                     if (current != null)
                     {
                         foreach (var c in current)
                         {
-                            diagnosisMessages.Add(c.Key, c.Value);
+                            if (!diagnosisMessages.ContainsKey(c.Key))
+                            {
+                                diagnosisMessages.Add(c.Key, c.Value);
+                            }
                         }   
                     }
 
@@ -438,7 +453,10 @@ namespace Zallevia.Tool.Drives.LogicBase
                     {
                         foreach (var c in history)
                         {
-                            diagnosisMessages.Add(c.Key, c.Value);
+                            if (!diagnosisMessages.ContainsKey(c.Key))
+                            {
+                                diagnosisMessages.Add(c.Key, c.Value);
+                            }
                         }
                     }
 
@@ -550,7 +568,10 @@ namespace Zallevia.Tool.Drives.LogicBase
                 AutoResetEvent autoResetEvent = new AutoResetEvent(false);
 
                 ReadFromDeviceAsync((result) => { autoResetEvent.Set(); }, true, isCopy);
-                autoResetEvent.WaitOne(5000);
+                if (autoResetEvent.WaitOne(5000))
+                {
+                    autoResetEvent.Dispose();
+                }
 
 
             }
