@@ -20,7 +20,7 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.TraceResults.Helpers
         /// <param name="traceResult"></param>
         /// <param name="showFull"></param>
         /// <param name="addedToList"></param>
-        public TraceResultJsonContainer(ITraceRecord traceResult, bool showFull = true, bool? addedToList = null)
+        public TraceResultJsonContainer(ITraceRecord traceResult, bool showFull, bool? addedToList = null)
         {
             // Dates and numbers are formatted with the current culture, adjusted so that the
             // decimal separator and group separator cannot be confused.
