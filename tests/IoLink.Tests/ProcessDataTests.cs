@@ -6,6 +6,7 @@ using Zallevia.Commissioning.Common.DataContainers;
 using Zallevia.Commissioning.Common.Messenger;
 using Zallevia.Commissioning.DataModel.Iodd;
 using Zallevia.Plugin.IOLink.Logic.ProcessData;
+using Zallevia.ProductDefinition.IoddHandling.Addresses;
 
 namespace IoLink.Tests
 {
@@ -21,9 +22,9 @@ namespace IoLink.Tests
         private const string OutputRecord = "<Datatype xsi:type=\"RecordT\" bitLength=\"8\" subindexAccessSupported=\"false\"><RecordItem subindex=\"1\" bitOffset=\"0\"><SimpleDatatype xsi:type=\"UIntegerT\" bitLength=\"8\" /><Name textId=\"TI_PD_Switch\" /></RecordItem></Datatype>";
 
         // the test IODD with a one-byte output of the given data type beside its 16-bit input record
-        private static IoddDataModel LoadDataModel(string outputDatatype)
+        private static IoddDataModel LoadDataModel(string outputDatatype, string processDataStart = "<ProcessData id=\"P_Data\">")
         {
-            var iodd = IoddRepositoryTests.PressureSwitchIodd.Replace("crc=\"1337\"", "crc=\"0\"")
+            var iodd = IoddRepositoryTests.PressureSwitchIodd.Replace("crc=\"1337\"", "crc=\"0\"").Replace("<ProcessData id=\"P_Data\">", processDataStart)
                 .Replace("</ProcessDataIn>", "</ProcessDataIn>\n          <ProcessDataOut id=\"PO_Data\" bitLength=\"8\">" + outputDatatype + "<Name textId=\"TI_PD_In\" /></ProcessDataOut>");
             var bytes = Encoding.UTF8.GetBytes(iodd);
             var dataModel = new IoddDataModel(new[] { (IoddKey, 1u) }) { Messenger = new Messenger(new object(), null, null) };
@@ -65,6 +66,23 @@ namespace IoLink.Tests
             var manager = new ProcessDataManager(() => dataModel);
             manager.Initialize();
             Assert.Equal(1u, manager.SelectedProcessDataInstance.OutByteCount);
+        }
+
+        [Fact]
+        public void EachLayoutIsChosenByItsOwnConditionParameter()
+        {
+            // a one-byte layout chosen by the pressure unit 1, then the test layout chosen by the switch point 1
+            var dataModel = LoadDataModel(OutputRecord, "<ProcessData id=\"P_Psi\"><Condition variableId=\"V_PressureUnit\" value=\"1\" />"
+                + "<ProcessDataIn id=\"PI_Psi\" bitLength=\"8\"><Datatype xsi:type=\"UIntegerT\" bitLength=\"8\" /><Name textId=\"TI_PD_In\" /></ProcessDataIn></ProcessData>"
+                + "<ProcessData id=\"P_Data\"><Condition variableId=\"V_SwitchPoint\" value=\"1\" />");
+            var manager = new ProcessDataManager(() => dataModel);
+            manager.Initialize();
+
+            dataModel.GetParameter(new IoddParameterAddress(60)).SetAs(1L);
+            Assert.Equal(2u, manager.SelectedProcessDataInstance.InByteCount);
+
+            dataModel.GetParameter(new IoddParameterAddress(61)).SetAs(1L);
+            Assert.Equal(1u, manager.SelectedProcessDataInstance.InByteCount);
         }
     }
 }

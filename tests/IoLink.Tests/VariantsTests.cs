@@ -45,6 +45,13 @@ namespace IoLink.Tests
             Assert.True(changed);
             Assert.Equal("PS-16", dataModel.GetParameter(IoddParameterAddresses.ProductIdParameterAddress, true).GetAs<string>());
             Assert.Equal(variant.Name.DefaultValue, dataModel.GetParameter(IoddParameterAddresses.ProductNameParameterAddress, true).GetAs<string>());
+
+            // the variant taken away again is one change, and the next update none
+            dataModel.VariantDefinition = null;
+            variants.Update(out changed);
+            Assert.True(changed);
+            variants.Update(out changed);
+            Assert.False(changed);
         }
     }
 }
