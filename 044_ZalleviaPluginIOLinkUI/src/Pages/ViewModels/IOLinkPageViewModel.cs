@@ -404,9 +404,9 @@ namespace Zallevia.Plugin.IOLink.UI.Pages.ViewModels
             MinCycleTimeWrapper.SetAs<float>(ConnectionDefinition.MinCycleTime / 1000f);
 
             IProcessDataManager pdm = ProcessDataManager.Invoke();
-            // Sizes come from the currently selected process data instance, which must be set.
-            ProcessDataInByteCount = pdm.SelectedProcessDataInstance.InByteCount;
-            ProcessDataOutByteCount = pdm.SelectedProcessDataInstance.OutByteCount;
+            // Sizes come from the currently selected process data instance; a device without process data has none.
+            ProcessDataInByteCount = pdm.SelectedProcessDataInstance?.InByteCount ?? 0;
+            ProcessDataOutByteCount = pdm.SelectedProcessDataInstance?.OutByteCount ?? 0;
 
             // These getters compute from the current variant and raise no change of their own, so
             // the view is told explicitly after every reload.
