@@ -24,8 +24,8 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ConfiguredParts
         {
             MountingKit = mountingKit;
             _service = service;
-            // DisplayName starts as a copy of the list name taken once here. It does not follow
-            // later MountingKit changes unless it is set again.
+            // DisplayName starts as a copy of the list name and is set again on each MountingKit
+            // change.
             DisplayName = DisplayNameForList;
         }
 
@@ -44,7 +44,7 @@ namespace Zallevia.Tool.Drives.DriveConfiguration.ConfiguredParts
                 OnPropertyChanged("Image");
                 OnPropertyChanged("DisplayNameForList"); // is affected by DisplayName and calculated on demand
                 OnPropertyChanged("PartNumber"); // changes to mountingkit also changes PartNumber
-                OnPropertyChanged("DisplayName"); // Changes due to mountingkit selection
+                DisplayName = DisplayNameForList; // Changes due to mountingkit selection
             }
         }
 
