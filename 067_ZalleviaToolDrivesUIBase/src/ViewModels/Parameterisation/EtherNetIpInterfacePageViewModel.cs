@@ -97,15 +97,15 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
         }
 
         /// <summary>
-        /// Static address fields are editable only while the DHCP flag is true; with no DHCP
-        /// wrapper the flag counts as false and all three stay locked.
+        /// Static address fields are locked while the DHCP flag is true, as DHCP assigns them; with
+        /// no DHCP wrapper the flag counts as false and all three stay editable.
         /// </summary>
         void CheckDHCPActive() {
             bool active = DHCPConfigWrapper?.GetAs<bool>() ?? false;
 
-            IpaddressConfigWrapper?.SetLocked(!active);
-            SubnetmaskConfigWrapper?.SetLocked(!active);
-            GatewayConfigWrapper?.SetLocked(!active);
+            IpaddressConfigWrapper?.SetLocked(active);
+            SubnetmaskConfigWrapper?.SetLocked(active);
+            GatewayConfigWrapper?.SetLocked(active);
         }
     }
 }
