@@ -166,9 +166,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.CopyPaste
                     // are ignored when the head is located and the entry is requested.
                     toolValue = _internalValueListCallback?.Invoke()?.FirstOrDefault(x => x.InternalParameterAddress.ToString().Equals(addressParts[0]));
                     // Only a head whose ObjectValue is an IDictionaryListHead can create the
-                    // missing entry. Otherwise toolValue keeps whatever the head lookup found,
-                    // which may be the head itself, and the code below then runs against that
-                    // value.
+                    // missing entry. Otherwise toolValue is cleared and the line is dropped.
                     if (toolValue?.ObjectValue is IDictionaryListHead dictionaryValue)
                     {
                         // Internal heads request the new entry with their internal key and value
@@ -186,6 +184,10 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.CopyPaste
                         // created can be found under the full dotted address. If no handler added
                         // it, toolValue becomes null and the line is dropped.
                         toolValue = _internalValueListCallback?.Invoke()?.FirstOrDefault(x => x.InternalParameterAddress.ToString().Equals(splits[1]));
+                    }
+                    else
+                    {
+                        toolValue = null;
                     }
                 }
 

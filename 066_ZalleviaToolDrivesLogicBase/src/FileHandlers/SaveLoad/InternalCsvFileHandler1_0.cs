@@ -120,6 +120,10 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
                         // no entry appears, toolValue is null and the row is logged below.
                         toolValue = _internalValueListCallback?.Invoke()?.FirstOrDefault(x => x.InternalParameterAddress.ToString().Equals(splits[HeaderDictionary[AddressColumnHeader]]));
                     }
+                    else
+                    {
+                        toolValue = null;
+                    }
                 }
 
                 if (toolValue == null)

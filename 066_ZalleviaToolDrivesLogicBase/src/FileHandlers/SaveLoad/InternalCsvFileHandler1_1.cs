@@ -120,6 +120,10 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
                         // that case.
                         foundItem = _internalValueListCallback?.Invoke()?.FirstOrDefault(x => x.InternalParameterAddress.ToString().Equals(splits[HeaderDictionary[AddressColumnHeader]]));
                     }
+                    else
+                    {
+                        foundItem = null;
+                    }
 
                 }
                 if (foundItem == null)
@@ -310,8 +314,8 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
 
                 // BindableValueText is written in the current culture's format. When the file's
                 // DecimalSeparator differs from the current culture's, only float, double, long
-                // and ulong rows get the separator swapped. Every other type then keeps its
-                // previous BindableValueText, and that text is not updated from the file at all.
+                // and ulong rows get the separator swapped. Every other type takes the text as
+                // stored.
                 if (DecimalSeparator != CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)
                 {
                     if (splits[HeaderDictionary[TypeColumnHeader]] == typeof(float).ToString() ||
@@ -320,6 +324,10 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
                         splits[HeaderDictionary[TypeColumnHeader]] == typeof(ulong).ToString())
                     {
                         foundItem.BindableValueText = splits[HeaderDictionary[BindableValueTextColumnHeader]].ReplaceEx(DecimalSeparator, CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+                    }
+                    else
+                    {
+                        foundItem.BindableValueText = splits[HeaderDictionary[BindableValueTextColumnHeader]];
                     }
                 }
                 else
