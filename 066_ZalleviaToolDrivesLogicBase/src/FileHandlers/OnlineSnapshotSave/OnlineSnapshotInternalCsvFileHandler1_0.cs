@@ -224,6 +224,11 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                             sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat,
                                 toolValue.InternalParameterAddress, toolValue.SelectedUnionDataTypeDefinition.Type + ":" + toolValue.SelectedUnionDataTypeDefinition.XmlName, ((EnumEntry)toolValue.OnlineObjectValue).Index, toolValue.OnlineValueText));
                         }
+                        else if (toolValue.SelectedUnionDataTypeDefinition.Type == typeof(string))
+                        {
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat,
+                                toolValue.InternalParameterAddress, toolValue.SelectedUnionDataTypeDefinition.Type, (string)toolValue.OnlineObjectValue, toolValue.OnlineValueText));
+                        }
                     }
                     else if (toolValue.ValueType == typeof(IDictionaryListHead))
                     {

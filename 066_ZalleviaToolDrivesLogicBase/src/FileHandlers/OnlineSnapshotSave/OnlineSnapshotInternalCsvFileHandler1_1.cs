@@ -176,6 +176,8 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                                 sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, "0x" + CommonLibBase.DataTypeKnowledge.DataTypeKnowledgeFactory.GetKnowledge<double>().ValueToHexString((double)tVal.OnlineObjectValue), tVal.BindableValueText));
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(EnumEntry))
                                     sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type + ":" + tVal.SelectedUnionDataTypeDefinition.XmlName, ((EnumEntry)tVal.OnlineObjectValue).Index, tVal.BindableValueText));
+                            else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(string))
+                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, (string)tVal.OnlineObjectValue, tVal.BindableValueText));
                             break;
                         // Dictionary list heads produce no row, so a snapshot may have fewer rows
                         // than values supplied.
