@@ -47,7 +47,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
             target.SetAdditionalExtremaPhysicalUnitDefinitionWithCalculation(negative.SelectedPhysicalUnitDefinition);
 
             var unit = axis is not null && axis.Linear is false ? Revolution : Meter;
-            var reverseTrace = unit == Revolution ? 0.03 : 3; // 0.03 revolution, 3 mm, as for the negative limit
+            var reverseTrace = unit == Revolution ? 0.03 : 0.003; // 0.03 revolution, 3 mm, as for the negative limit
             var strokeInUnit = stroke.GetAsWithOffset<double>(unit);
             target.SetAdditionalDefaultWithOffsetAs(IsHomingDirectionPositive(homingMethod) ? strokeInUnit - reverseTrace : reverseTrace, unit);
 

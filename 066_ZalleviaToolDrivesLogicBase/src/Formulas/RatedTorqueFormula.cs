@@ -52,7 +52,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
                         // product below is skipped.
                         if (motorConfigurationContainer?.Motor?.RatedTorque != null)
                         {
-                            ratedTorqueParameter.SetAs<double?>(motorConfigurationContainer.Motor.RatedTorque);
+                            ratedTorqueParameter?.SetAs<double?>(motorConfigurationContainer.Motor.RatedTorque);
                             return;
                         }
                         // For example, 1.2 Nm/A at 5 A gives 6.0 Nm.
