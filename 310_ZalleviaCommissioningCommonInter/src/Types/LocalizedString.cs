@@ -407,9 +407,8 @@ namespace Zallevia.Commissioning.Common.Interfaces.Types
             if (!string.Equals(DefaultValue, other.DefaultValue, comparison))
                 return false;
 
-            // Unlike the ordinal overload, an empty dictionary here is only equal to a null one
-            // when this side is the null one.
-            if (_translations != null)
+            // As in the ordinal overload, a null dictionary and an empty one are treated as equal.
+            if (_translations != null && _translations.Count > 0)
             {
                 if (other._translations == null || _translations.Count != other._translations.Count)
                     return false;
