@@ -258,11 +258,11 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
 					String errorMessage = UnexpectedParameterAddressText
 					                      + " "
 					                      + string.Format( ExpectedButWasText
+					                                       , ParameterArrayIdentifier
 					                                       , string.Format( "P{0}.{1}.{2}"
 					                                                        , responseAxisId
 					                                                        , responseId
 					                                                        , responseIndex )
-					                                       , ParameterArrayIdentifier
 					                                       , String.Empty )
 					                      + " "
 					                      + Translation.WriteParameterArrayMessageReturnCodeText
@@ -273,11 +273,11 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
 					                         + UnexpectedParameterAddressLogText
 					                         + " "
 					                         + string.Format( ExpectedButWasLogText
+					                                          , ParameterArrayIdentifier
 					                                          , string.Format( "P{0}.{1}.{2}"
 					                                                           , responseAxisId
 					                                                           , responseId
 					                                                           , responseIndex )
-					                                          , ParameterArrayIdentifier
 					                                          , String.Empty )
 					                         + " Return Code is: "
 					                         + ReturnCode;
@@ -330,9 +330,10 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
 				Count = reader.ReadUInt16();
 				UInt32 valueLength = reader.ReadUInt32();
 				// valueLength comes off the wire and is cast to Int32; ReadBytes returns fewer
-				// bytes than asked if the stream ends early, so the length checks below compare
-				// against the announced length, not the bytes actually read.
+				// bytes than asked if the stream ends early, which is rejected as end of stream.
 				byte[] messageValue = reader.ReadBytes( (Int32) valueLength );
+				if ( messageValue.Length < valueLength )
+					throw new EndOfStreamException();
 				// Values are decoded only for NoError and NoErrorButChecksumError; for other
 				// return codes ReceiveValues stays empty and no exception is raised here.
 				if ( ReturnCode == MethodReturnCode.NoError
