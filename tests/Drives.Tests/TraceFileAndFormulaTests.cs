@@ -16,7 +16,7 @@ using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Interfaces;
 
 namespace Drives.Tests
 {
-    /// <summary>066 (issue 110): trace file import, trace durations and a formula that threw once.</summary>
+    /// <summary>066: trace file import, trace durations and a formula that threw once.</summary>
     public class TraceFileAndFormulaTests : ITestViolatesMessengerRules
     {
         private static readonly DataTypeDefinition Double = new DataTypeDefinition(10, "REAL64", typeof(double), 8, true, null, FileSourceEnum.Default);
