@@ -60,7 +60,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                 .Where(p => p.ReinitGroup != null)
                 .Where(p => p.ReinitGroup.Key > 1)
                 .Where(p => !Equals(p.ProjectItem.ObjectValue, p.OnlineItem.ObjectValue))
-                .Where(p => !Equals(p.IsUserWriteable))
+                .Where(p => Equals(p.IsUserWriteable, true))
                 .Where(p => p.DataStorageId.Equals(1u))
                 .ToList();
         }
@@ -94,6 +94,7 @@ namespace Zallevia.Tool.Drives.LogicBase
                     // an earlier one. This is why the work runs on a pool thread and not on the
                     // thread raising PropertyChanged.
                     counterReadEvent.WaitOne();
+                    counterReadEvent.Dispose();
 
                     // Only a log ID for pairing the two debug lines below. Overlapping runs can
                     // raise it without synchronisation, so IDs may repeat.
