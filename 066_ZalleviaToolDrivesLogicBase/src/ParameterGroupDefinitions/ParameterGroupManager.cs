@@ -40,8 +40,11 @@ namespace Zallevia.Tool.Drives.LogicBase.ParameterGroupDefinitions
             {
                 // Changing the messenger disposes and drops every cached group, so groups made
                 // later register with the new messenger.
-                CleanUpBuffer();
-                _messenger = value;
+                lock (_buffer)
+                {
+                    CleanUpBuffer();
+                    _messenger = value;
+                }
             }
         }
 
@@ -113,6 +116,7 @@ namespace Zallevia.Tool.Drives.LogicBase.ParameterGroupDefinitions
 
         public void Dispose()
         {
+            CleanUpBuffer();
         }
 
 
