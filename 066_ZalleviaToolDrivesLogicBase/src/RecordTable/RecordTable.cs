@@ -699,7 +699,7 @@ namespace Zallevia.Tool.Drives.LogicBase.RecordTable
             uint? nextFreeDataRowId = null;
             for (var i = 0; i < this.RecordTypeList.Count; i++)
             {
-                if (this.RecordTypeList[i].ObjectValue == this.RecordTypeList[i].ObjectDefault)
+                if (Equals(this.RecordTypeList[i].ObjectValue, this.RecordTypeList[i].ObjectDefault))
                 {
                     nextFreeDataRowId = (uint)i;
                     break;
@@ -729,6 +729,17 @@ namespace Zallevia.Tool.Drives.LogicBase.RecordTable
             this.RecordField7List = null;
             this.RecordIndexList = null;
             this.RecordTypeList = null;
+            if (this._activeRecordSetIndex != null)
+            {
+                this._activeRecordSetIndex.PropertyChanged -= this.ActiveRecordSetIndexOnPropertyChanged;
+            }
+
+            if (this._activeRecordSetState != null)
+            {
+                this._activeRecordSetState.PropertyChanged -= this.ActiveRecordSetStateOnPropertyChanged;
+            }
+
+            this.RecordSetDescriptionListHead = null;
             this.Logic = null;
         }
 
