@@ -148,6 +148,7 @@ namespace Zallevia.Tool.Drives.LogicBase.TimeMeasureInformationHandler
         #region Destructor
         public void Dispose()
         {
+            Messenger = null;
         }
 
         #endregion
