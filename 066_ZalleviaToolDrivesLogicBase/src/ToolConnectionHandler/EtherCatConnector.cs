@@ -321,17 +321,17 @@ namespace Zallevia.Tool.Drives.LogicBase.ToolConnectionHandler
                 if (_etherCatConnectionData != null)
                 {
                     // The V1.0 form is "^identifier;version". The V1.1 form puts the device type
-                    // first, e.g. "65;^1A2;3". Comparing against the V1.0 form means V1.1 is
-                    // rewritten whenever its stored value is in the type-prefixed form.
+                    // first, e.g. "65;^1A2;3". Each parameter is compared against its own form.
                     var newValue = "^" + _etherCatConnectionData?.DeviceIdentifier + ";" + _etherCatConnectionData.DeviceVersion;
                     if (!Equals(newValue, _deviceIdVersionParaV10.GetValue<string>()))
                     {
                         _deviceIdVersionParaV10.SetValue("^" + _etherCatConnectionData?.DeviceIdentifier + ";" + _etherCatConnectionData.DeviceVersion);
                     }
                     
-                    if (!Equals(newValue, _deviceIdVersionParaV11.GetValue<string>()))
+                    var newValueV11 = _etherCatConnectionData.DeviceType + ";^" + _etherCatConnectionData?.DeviceIdentifier + ";" + _etherCatConnectionData.DeviceVersion;
+                    if (!Equals(newValueV11, _deviceIdVersionParaV11.GetValue<string>()))
                     {
-                        _deviceIdVersionParaV11.SetValue(_etherCatConnectionData.DeviceType + ";^" + _etherCatConnectionData?.DeviceIdentifier + ";" + _etherCatConnectionData.DeviceVersion);
+                        _deviceIdVersionParaV11.SetValue(newValueV11);
                     }
                 }
             });
@@ -458,8 +458,8 @@ namespace Zallevia.Tool.Drives.LogicBase.ToolConnectionHandler
             {
                 Logic.EtherCatConnectionData.SoftmotionEnabled = softmotionEnabled.GetValue<bool>();
             }
-            // This subscribes on every connect and OnDisconnect never unsubscribes, so a reconnect
-            // to the same set adds another handler and repeats each update.
+            // Subscribes once per linked set; OnDisconnect removes the handler again.
+            linkedParameterSet.ParameterChanged -= OnLinkedParameterSetOnParameterChanged;
             linkedParameterSet.ParameterChanged += OnLinkedParameterSetOnParameterChanged;
             // A single announcement covers all the fields set above.
             SendEtherCatConnectionChangedMessage();
@@ -582,6 +582,7 @@ namespace Zallevia.Tool.Drives.LogicBase.ToolConnectionHandler
         {
             // Only the master name is cleared. Connection state, contract version, softmotion and
             // the device filter keep their last values.
+            linkedParameterSet.ParameterChanged -= OnLinkedParameterSetOnParameterChanged;
             Logic.EtherCatConnectionData.ConnectedMasterName = null;
             SendEtherCatConnectionChangedMessage();
         }
