@@ -389,13 +389,21 @@ namespace Zallevia.Tool.Drives.LogicBase.ToolConnectionHandler
         #region IDisposable
 
         /// <summary>
-        /// Clearing both properties unhooks their change handlers. The messenger registration and
-        /// any EtherCAT connector are left untouched.
+        /// Clearing both properties unhooks their change handlers. The messenger registration is
+        /// dropped and any EtherCAT connector is removed, unregistered and disposed.
         /// </summary>
         public void Dispose()
         {
+            Messenger = null;
             ControllerIdentCode = null;
             CatalogPath = null;
+            if (_etherCatConnector != null)
+            {
+                Connectors?.Remove(_etherCatConnector);
+                _toolConnectionService?.RemoveConnector(_etherCatConnector.InnerConnector.Id);
+                _etherCatConnector.Dispose();
+                _etherCatConnector = null;
+            }
         }
 
         #endregion
