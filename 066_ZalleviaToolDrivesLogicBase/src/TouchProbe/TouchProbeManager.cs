@@ -53,6 +53,8 @@ namespace Zallevia.Tool.Drives.LogicBase.TouchProbe
 
         public void Dispose()
         {
+            _messenger?.Deregister(MessageTypeDefines.InternalParametersChanged, InternalParametersChangedMethod);
+            _messenger = null;
         }
 
         public void SuspendEventing()
