@@ -118,7 +118,7 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceRecord
         /// <summary>
         /// Starts an asynchronous download of the latest trace. When offline or while results are
         /// being ignored, the callback gets null at once. Once the download starts, the callback
-        /// runs only after the follow-up parameter read succeeds.
+        /// runs only after the follow-up parameter read; it gets null if that read has no result.
         /// </summary>
         public void ReadTraceFromDeviceAsync(Action<ITraceResult> callback)
         {
@@ -184,6 +184,12 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceRecord
                             _logic?.GetToolParameter(this.DiagnosisInstanceActiveParameterAddress)
                         }, b =>
                         {
+                            if (b == null)
+                            {
+                                callback?.Invoke(null);
+                                return;
+                            }
+
                             var sampleRateParameter = _logic?.GetToolParameter(this.BufferSizeParameterAddress);
                             var sampleTimeParameter = _logic?.GetToolParameter(this.BaseCaptureParameterAddress);
                             var resolutionParameter = _logic?.GetToolParameter(this.ResolutionMultipleParameterAddress);
@@ -322,7 +328,7 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceRecord
                             if (enumDefinition.EnumByteSize == 1 && enumDefinition.EnumValueSigned == true)
                             {
                                 threshold.SelectedUnionDataTypeDefinition = threshold.UnionDataTypeDefinitions
-                                    .FirstOrDefault(x => Equals(x.Type, typeof(byte)));
+                                    .FirstOrDefault(x => Equals(x.Type, typeof(sbyte)));
                             }
 
                             if (enumDefinition.EnumByteSize == 2 && enumDefinition.EnumValueSigned == false)
@@ -582,8 +588,10 @@ namespace Zallevia.Tool.Drives.LogicBase.TraceRecord
         {
             if (ReadTraceCanExecute && !_ignoreNextResult)
             {
+                _oldTraceEndTimeStamp = TraceEndTimeStampParameter?.GetAs<long>() ?? _oldTraceEndTimeStamp;
                 ReadTraceFromDeviceAsync(b =>
                 {
+                    if (b == null) return;
                     Messenger?.Send(MessageTypeDefines.ShowSuiteNotification, new SuiteNotificationMessageArgs(
                         Translation.TraceResultManagerNotificationNewResultHeaderText,
                         string.Format(
