@@ -56,6 +56,11 @@ namespace Zallevia.Tool.Drives.UIBase.Assistants.IssueCorrectionAssistent
                 }
             }
 
+            if (_parameterAddress == null && _internalParameterAddress == null)
+            {
+                return compareObject?._parameterAddress == null && compareObject?._internalParameterAddress == null ? 0 : 1;
+            }
+
             return -1;
         }
     }
