@@ -118,8 +118,13 @@ namespace Zallevia.Tool.Drives.UIBase.Assistants.IssueCorrectionAssistent
 
                 if (IsDisabled)
                 {
+                    var wasChecked = _isChecked;
                     _isChecked = false;
                     OnPropertyChanged();
+                    if (wasChecked)
+                    {
+                        IsCheckedChanged?.Invoke(this, EventArgs.Empty);
+                    }
                     return;
                 }
 
