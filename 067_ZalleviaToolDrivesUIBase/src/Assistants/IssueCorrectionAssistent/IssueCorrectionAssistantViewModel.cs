@@ -783,9 +783,8 @@ namespace Zallevia.Tool.Drives.UIBase.Assistants.IssueCorrectionAssistent
 		private void ParameterIssueCorrectionWrapperOnIsCheckedChanged(object sender, EventArgs e)
 		{
 			// Disabled rows are ignored. A null collection counts as fully selected for the true
-			// case. For the false case both collections must be non-null, so with one collection
-			// null the result is null instead of false. Example: two enabled device rows, one
-			// checked and one not, gives null.
+			// case, and as fully unselected for the false case. Example: two enabled device rows,
+			// one checked and one not, gives null.
 			if (DeviceParametersWithIssueWrappers == null || DeviceParametersWithIssueWrappers.All(x => x.IsDisabled || x.IsChecked))
 			{
 				if (InternalParametersWithIssueWrappers == null || InternalParametersWithIssueWrappers.All(x => x.IsDisabled || x.IsChecked))
@@ -795,10 +794,10 @@ namespace Zallevia.Tool.Drives.UIBase.Assistants.IssueCorrectionAssistent
 				}
 			}
 
-			if (DeviceParametersWithIssueWrappers != null &&
-			    DeviceParametersWithIssueWrappers.All(x => x.IsDisabled || !x.IsChecked) &&
-			    InternalParametersWithIssueWrappers != null &&
-			    InternalParametersWithIssueWrappers.All(x => x.IsDisabled || !x.IsChecked))
+			if ((DeviceParametersWithIssueWrappers == null ||
+			     DeviceParametersWithIssueWrappers.All(x => x.IsDisabled || !x.IsChecked)) &&
+			    (InternalParametersWithIssueWrappers == null ||
+			     InternalParametersWithIssueWrappers.All(x => x.IsDisabled || !x.IsChecked)))
 			{
 				AreAllSelected = false;
 				return;
