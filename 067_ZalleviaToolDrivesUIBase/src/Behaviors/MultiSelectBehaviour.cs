@@ -19,8 +19,8 @@ namespace Zallevia.Tool.Drives.UIBase.Behaviors
     public class MultiSelectBehaviour : Behavior<ListBox>
     {
         /// <summary>
-        /// The default collection is a single instance shared by every behaviour that never sets
-        /// SelectedItems.
+        /// Each behaviour is given its own collection in the constructor until SelectedItems is
+        /// set.
         /// </summary>
         public static readonly DependencyProperty SelectedItemsProperty = DependencyProperty.Register (
             nameof (SelectedItems),
@@ -52,6 +52,11 @@ namespace Zallevia.Tool.Drives.UIBase.Behaviors
         private bool _selectionChangedInProgress;
         private NotifyCollectionChangedEventHandler _selectedItemsCollectionChangedHandler;
 
+        public MultiSelectBehaviour()
+        {
+            SelectedItems = new ObservableCollection<object>();
+        }
+
         public void SelectItems (SelectionChangedEventArgs args)
         {
             OnSelectionChanged (AssociatedObject, args);
@@ -60,6 +65,11 @@ namespace Zallevia.Tool.Drives.UIBase.Behaviors
         protected override void OnAttached()
         {
             base.OnAttached ();
+            if (SelectedItems != null && _selectedItemsCollectionChangedHandler != null)
+            {
+                SelectedItems.CollectionChanged -= _selectedItemsCollectionChangedHandler;
+                SelectedItems.CollectionChanged += _selectedItemsCollectionChangedHandler;
+            }
             AssociatedObject.SelectionChanged += OnSelectionChanged;
             AssociatedObject.PreviewMouseDown += AssociatedObjectPreviewOnMouseDown;
             AssociatedObject.PreviewKeyDown += AssociatedObjectOnPreviewKeyDown;
@@ -68,6 +78,8 @@ namespace Zallevia.Tool.Drives.UIBase.Behaviors
         protected override void OnDetaching()
         {
             base.OnDetaching ();
+            if (SelectedItems != null && _selectedItemsCollectionChangedHandler != null)
+                SelectedItems.CollectionChanged -= _selectedItemsCollectionChangedHandler;
             AssociatedObject.SelectionChanged -= OnSelectionChanged;
             AssociatedObject.PreviewMouseDown -= AssociatedObjectPreviewOnMouseDown;
             AssociatedObject.PreviewKeyDown -= AssociatedObjectOnPreviewKeyDown;
@@ -315,9 +327,15 @@ namespace Zallevia.Tool.Drives.UIBase.Behaviors
         /// </summary>
         private static void OnSelectedItemsChanged (object sender, NotifyCollectionChangedEventArgs e)
         {
-            if (sender is MultiSelectBehaviour behaviour)
+            if (sender is MultiSelectBehaviour behaviour && behaviour.AssociatedObject != null)
             {
                 var items = behaviour.AssociatedObject.SelectedItems;
+
+                if (e.Action == NotifyCollectionChangedAction.Reset)
+                {
+                    foreach (var staleItem in items.OfType<TraceResultContentItemWrapper>().Where (x => !behaviour.SelectedItems.Contains (x)).ToList ())
+                        items.Remove (staleItem);
+                }
 
                 if (e.OldItems != null)
                 {
