@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interactivity;
 
@@ -28,6 +29,22 @@ namespace Zallevia.Tool.Drives.UIBase.Behaviors
 
             //register itemssource changed
             TypeDescriptor.GetProperties (AssociatedObject)["ItemsSource"].AddValueChanged (AssociatedObject, ListView_ItemsSourceChanged);
+
+            AssociatedObject.Loaded += ListView_Loaded;
+            AssociatedObject.Unloaded += ListView_Unloaded;
+        }
+
+        private void ListView_Loaded (object sender, RoutedEventArgs e)
+        {
+            var descriptor = TypeDescriptor.GetProperties (AssociatedObject)["ItemsSource"];
+            descriptor.RemoveValueChanged (AssociatedObject, ListView_ItemsSourceChanged);
+            descriptor.AddValueChanged (AssociatedObject, ListView_ItemsSourceChanged);
+            ListView_ItemsSourceChanged (AssociatedObject, EventArgs.Empty);
+        }
+
+        private void ListView_Unloaded (object sender, RoutedEventArgs e)
+        {
+            TypeDescriptor.GetProperties (AssociatedObject)["ItemsSource"].RemoveValueChanged (AssociatedObject, ListView_ItemsSourceChanged);
         }
 
         private void ListView_ItemsSourceChanged (object sender, System.EventArgs e)
@@ -56,7 +73,7 @@ namespace Zallevia.Tool.Drives.UIBase.Behaviors
                 {
                     associatedObject.UpdateLayout();
 
-                    associatedObject.SelectedItem = associatedObject.ItemsSource.Cast<object>().LastOrDefault();
+                    associatedObject.SelectedItem = associatedObject.ItemsSource?.Cast<object>().LastOrDefault();
 
                     if (associatedObject.SelectedItem != null)
                         associatedObject.ScrollIntoView (associatedObject.SelectedItem);
@@ -72,6 +89,9 @@ namespace Zallevia.Tool.Drives.UIBase.Behaviors
                 ((INotifyCollectionChanged)AssociatedObject.ItemsSource).CollectionChanged -= OnCollectionChanged;
 
             TypeDescriptor.GetProperties(AssociatedObject)["ItemsSource"].RemoveValueChanged(AssociatedObject, ListView_ItemsSourceChanged);
+
+            AssociatedObject.Loaded -= ListView_Loaded;
+            AssociatedObject.Unloaded -= ListView_Unloaded;
         }
     }
 }
