@@ -31,13 +31,18 @@ namespace Zallevia.Tool.Drives.UIBase.Behaviors
         public event EventHandler SelectedItemsChanged;
 
         /// <summary>
-        /// The default collection instance lives in the metadata, so every behaviour that is never
-        /// given its own collection shares this one instance.
+        /// The metadata default is null; each behaviour creates its own collection in the
+        /// constructor, so instances never share one.
         /// </summary>
         public static readonly DependencyProperty SelectedItemsProperty =
             DependencyProperty.Register("SelectedItems", typeof(ObservableCollection<object>),
                 typeof(TraceResultsMultiSelectListBoxBehaviour),
-                new PropertyMetadata(new ObservableCollection<object>(), SelectedItemsChangedCallback));
+                new PropertyMetadata(null, SelectedItemsChangedCallback));
+
+        public TraceResultsMultiSelectListBoxBehaviour()
+        {
+            SetCurrentValue(SelectedItemsProperty, new ObservableCollection<object>());
+        }
 
         public static readonly DependencyProperty SelectedParentItemProperty =
             DependencyProperty.Register("SelectedParentItem", typeof(object),
@@ -130,6 +135,10 @@ namespace Zallevia.Tool.Drives.UIBase.Behaviors
                     if (addedParents.Count == 1 && !unselectedChildren.Any() && SelectedItems?.OfType<TraceResultContentItemWrapper>()
                             .Any(x => x.Parent != addedParents.FirstOrDefault()) == true)
                     {
+                        foreach (var item in SelectedItems.ToList())
+                        {
+                            listBox.SelectedItems.Remove(item);
+                        }
                         SelectedItems.Clear();
                     }
 
@@ -358,9 +367,13 @@ namespace Zallevia.Tool.Drives.UIBase.Behaviors
 
         private static void SelectedItemsChangedCallback(DependencyObject sender, DependencyPropertyChangedEventArgs args)
         {
-            // A new lambda is created on each call, so the -= on the old collection never removes
-            // the handler added earlier; the old collection keeps notifying this behaviour.
-            NotifyCollectionChangedEventHandler handler = (s, e) => OnSelectedItemsChanged(sender, e);
+            // The handler is bound to the behaviour instance, so the -= on the old collection
+            // removes the handler added earlier.
+            if (!(sender is TraceResultsMultiSelectListBoxBehaviour behaviour))
+            {
+                return;
+            }
+            NotifyCollectionChangedEventHandler handler = behaviour.OnBoundSelectedItemsChanged;
 
             if (args.OldValue is ObservableCollection<object> oldItems)
             {
@@ -371,6 +384,11 @@ namespace Zallevia.Tool.Drives.UIBase.Behaviors
             {
                 newItems.CollectionChanged += handler;
             }
+        }
+
+        private void OnBoundSelectedItemsChanged(object s, NotifyCollectionChangedEventArgs e)
+        {
+            OnSelectedItemsChanged(this, e);
         }
 
         /// <summary>
