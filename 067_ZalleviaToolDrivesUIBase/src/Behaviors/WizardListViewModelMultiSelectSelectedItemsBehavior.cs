@@ -82,7 +82,9 @@ namespace Zallevia.Tool.Drives.UIBase.Behaviors
 
             if (AssociatedObject.DataContext is WizardMultiSelectListViewModel viewModel)
             {
+                _isUpdating = true;
                 AssociatedObject.SelectedItems = new ObservableCollection<object>(viewModel.SelectedItems);
+                _isUpdating = false;
             }
         }
 
