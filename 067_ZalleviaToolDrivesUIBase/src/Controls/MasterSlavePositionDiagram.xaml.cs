@@ -184,7 +184,7 @@ namespace Zallevia.Tool.Drives.UIBase.Controls
             {
               // The returned value is a canvas x coordinate, not an axis position; GetPointOnGraph
               // turns it into the point on the curve.
-              var scaledCurrentPositionX = ScaleCurrentPosition(diagram, currentPosition);
+              var scaledCurrentPositionX = ScaleCurrentPosition(diagram, diagram.MasterAxisPositionValue);
 
               // The fourth width passed is BezierSegmentWidth because the second curved section
               // has the same width as the first.
