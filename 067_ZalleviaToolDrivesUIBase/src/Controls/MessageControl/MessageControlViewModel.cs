@@ -365,15 +365,16 @@ namespace Zallevia.Tool.Drives.UIBase.Controls.MessageControl
         /// </summary>
         public void Clear(object sender)
         {
-            Messages?.Clear();
-            VisibleMessages?.Clear();
-            ErrorCount = 0;
-            WarningCount = 0;
-            InfoCount = 0;
             // Each selection setter and the handler fetch the lock object from this field every
-            // time, so replacing it means later callers take a new lock, not the old one.
-            _visibleMessagesLock = null;
-            _visibleMessagesLock = new object();
+            // time, so the collections and counts are cleared under that same lock.
+            lock (_visibleMessagesLock)
+            {
+                Messages?.Clear();
+                VisibleMessages?.Clear();
+                ErrorCount = 0;
+                WarningCount = 0;
+                InfoCount = 0;
+            }
         }
 
         /// <summary>
@@ -390,6 +391,10 @@ namespace Zallevia.Tool.Drives.UIBase.Controls.MessageControl
             // The handler loop checks this flag only between messages, so a thread blocked in
             // GetMessage keeps waiting until something pulses the queue.
             IsMessageHandlerShutdown = true;
+            lock (_messageQueueLockObject)
+            {
+                System.Threading.Monitor.PulseAll(_messageQueueLockObject);
+            }
             _messageHandlerTask = null;
         }
 
@@ -523,20 +528,23 @@ namespace Zallevia.Tool.Drives.UIBase.Controls.MessageControl
             {
                 // Default messages and other levels keep their existing Visible value and are not
                 // counted.
-                switch (wrapper.LoggingLevel)
+                lock (_visibleMessagesLock)
                 {
-                    case LoggingLevel.Info:
-                        wrapper.Visible = InfoSelected;
-                        InfoCount++;
-                        break;
-                    case LoggingLevel.Warning:
-                        wrapper.Visible = WarningSelected;
-                        WarningCount++;
-                        break;
-                    case LoggingLevel.Error:
-                        wrapper.Visible = ErrorSelected;
-                        ErrorCount++;
-                        break;
+                    switch (wrapper.LoggingLevel)
+                    {
+                        case LoggingLevel.Info:
+                            wrapper.Visible = InfoSelected;
+                            InfoCount++;
+                            break;
+                        case LoggingLevel.Warning:
+                            wrapper.Visible = WarningSelected;
+                            WarningCount++;
+                            break;
+                        case LoggingLevel.Error:
+                            wrapper.Visible = ErrorSelected;
+                            ErrorCount++;
+                            break;
+                    }
                 }
             }
         }
