@@ -331,8 +331,8 @@ namespace Zallevia.Tool.Drives.UIBase.Controls.MethodListControl.ViewModels
             set
             {
                 // Values of any other runtime type, including boxed numbers of a different width,
-                // are silently ignored. A null value throws here because GetType is called on it.
-                if (value.GetType() != typeof(TType))
+                // are silently ignored. A null value is stored only when TType can hold null.
+                if (value == null ? default(TType) != null : value.GetType() != typeof(TType))
                 {
                     return;
                 }
