@@ -231,14 +231,14 @@ namespace Zallevia.Tool.Drives.UIBase.Controls.MethodListControl.ViewModels
             get
             {
                 // BitConverter writes the bytes in machine order, least significant first on
-                // little-endian machines. Each byte is formatted with "X" and no padding, so a
-                // byte below 0x10 gives one digit. For example, 1.0 has bytes 00 00 00 00 00 00 F0
-                // 3F and shows as "0x000000F03F".
+                // little-endian machines. Each byte is formatted with "X2", so every byte gives
+                // two digits. For example, 1.0 has bytes 00 00 00 00 00 00 F0
+                // 3F and shows as "0x000000000000F03F".
                 byte[] bytes = BitConverter.GetBytes(Value);
                 var stringBuilder = new StringBuilder();
                 foreach (byte element in bytes)
                 {
-                    stringBuilder.Append(element.ToString("X"));
+                    stringBuilder.Append(element.ToString("X2"));
                 }
                 return "0x" + stringBuilder.ToString();
             }
@@ -270,13 +270,13 @@ namespace Zallevia.Tool.Drives.UIBase.Controls.MethodListControl.ViewModels
             get
             {
                 // Same byte-wise view as the double container, over 4 bytes. For example, 1.0f has
-                // bytes 00 00 80 3F on a little-endian machine and shows as "0x0080" + "3F", which
-                // is "0x00803F". Single-digit bytes are not padded to two digits.
+                // bytes 00 00 80 3F on a little-endian machine and shows as "0x000080" + "3F", which
+                // is "0x0000803F". Every byte is padded to two digits.
                 byte[] bytes = BitConverter.GetBytes(Value);
                 var stringBuilder = new StringBuilder();
                 foreach (byte element in bytes)
                 {
-                    stringBuilder.Append(element.ToString("X"));
+                    stringBuilder.Append(element.ToString("X2"));
                 }
                 return "0x" + stringBuilder.ToString();
             }
