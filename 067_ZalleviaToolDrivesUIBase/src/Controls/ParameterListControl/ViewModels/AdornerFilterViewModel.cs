@@ -135,7 +135,7 @@ namespace Zallevia.Tool.Drives.UIBase.Controls.ParameterListControl.ViewModels
         {
             get
             {
-                return string.IsNullOrEmpty(_descriptionFilterText);
+                return !string.IsNullOrEmpty(_descriptionFilterText);
             }
         }
 
