@@ -54,7 +54,9 @@ namespace Zallevia.Tool.Drives.UIBase.Controls.ParameterListControl.Views
         {
             if (((FrameworkElement)sender).DataContext is BaseFilterViewModel filter)
             {
-                filter.ResetFilter();
+                OnApplyClicked(new BaseFilterViewModelEventArgs(filter));
+
+                filter.SaveData();
 
                 return;
             }
