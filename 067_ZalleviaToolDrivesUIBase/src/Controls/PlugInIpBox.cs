@@ -532,6 +532,10 @@ namespace Zallevia.Tool.Drives.UIBase.Controls
             }
             if (!(dependencyPropertyChangedEventArgs.NewValue is INotifyPropertyChanged newV))
             {
+                if (me != null && dependencyPropertyChangedEventArgs.NewValue != null)
+                {
+                    me.IpAddressOnPropertyChanged(me, new PropertyChangedEventArgs(string.Empty));
+                }
                 return;
             }
 
