@@ -31,6 +31,7 @@ namespace Zallevia.Tool.Drives.UIBase.Dialogs.ViewModels
         private IDrivesNotificationService _notificationService;
         private bool _isInitialised;
         private ITranslationContainer _translationContainer;
+        private Task _lifecycleTask = Task.FromResult(0);
 
         protected BaseDialogViewModel()
         {
@@ -152,17 +153,17 @@ namespace Zallevia.Tool.Drives.UIBase.Dialogs.ViewModels
 
             IsDisplayed = true;
 
-            Task.Run(() =>
+            _lifecycleTask = _lifecycleTask.ContinueWith(_ =>
             {
                 PreInitialiseAsync();
                 InitialiseAsync();
                 PostInitialiseAsync();
-            });
+            }, TaskScheduler.Default);
         }
 
         /// <summary>
-        /// Only acts after InitialiseBase; disposal also runs on a worker thread and may overlap an
-        /// initialisation that has not yet finished.
+        /// Only acts after InitialiseBase; disposal also runs on a worker thread, after any
+        /// initialisation still in progress has finished.
         /// </summary>
         public void DisposeBase()
         {
@@ -173,12 +174,12 @@ namespace Zallevia.Tool.Drives.UIBase.Dialogs.ViewModels
 
             IsDisplayed = false;
 
-            Task.Run(() =>
+            _lifecycleTask = _lifecycleTask.ContinueWith(_ =>
             {
                 PreDisposeAsync();
                 DisposeAsync();
                 PostDisposeAsync();
-            });
+            }, TaskScheduler.Default);
         }
 
         protected override void RegisterMessenger()
