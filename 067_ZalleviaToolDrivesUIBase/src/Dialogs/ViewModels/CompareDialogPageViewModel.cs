@@ -69,6 +69,7 @@ namespace Zallevia.Tool.Drives.UIBase.Dialogs.ViewModels
         protected override void DisposeAsync()
         {
             DisposeParameterWrappers(ParameterItems);
+            ToolParameterThatAreNotPartOfFirmware?.ToList().ForEach(x => x?.Dispose());
         }
 
         protected override void InitialiseAsync()
@@ -179,12 +180,15 @@ namespace Zallevia.Tool.Drives.UIBase.Dialogs.ViewModels
             // stale wrappers alive.
             DisposeParameterWrappers(ParameterItems);
             DisposeParameterWrappers(ToolParameterThatAreNotPartOfFirmwareItems);
+            ToolParameterThatAreNotPartOfFirmware?.ToList().ForEach(x => x?.Dispose());
+            ToolParameterThatAreNotPartOfFirmware = null;
 
             ParameterItems = null;
             ToolParameterThatAreNotPartOfFirmwareItems = null;
 
             if (notSyncedAndNotDeviceNameParameters == null)
             {
+                IsLoading = false;
                 return;
             }
 
