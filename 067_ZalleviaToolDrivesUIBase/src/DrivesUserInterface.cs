@@ -183,18 +183,25 @@ namespace Zallevia.Tool.Drives.UIBase
         private RequestProgressDialogMessageArgs _requestProgressDialogMessageArgs;
 
         /// <summary>
+        /// Set once the keyboard focus class handlers have been registered
+        /// </summary>
+        private static int _classHandlersRegistered;
+
+        /// <summary>
         /// Erstellt eine neue Instanz der <see cref="DrivesUserInterface"/> Klasse.
         /// </summary>
         public DrivesUserInterface()
         {
             // RegisterClassHandler is process-wide for the TextBox type, so every TextBox in the
-            // application gets this handler, not only the ones on this tool's pages. Each new
-            // instance of this class registers it again, and a class handler cannot be
-            // unregistered.
-            EventManager.RegisterClassHandler(typeof(System.Windows.Controls.TextBox), UIElement.LostKeyboardFocusEvent, new KeyboardFocusChangedEventHandler(OnLostKeyboardFocusTextBox));
-            // This applies to every Selector in the process: combo boxes, list boxes and tab
-            // controls alike. Like the TextBox handler, it is added once per constructed instance.
-            EventManager.RegisterClassHandler(typeof(Selector), UIElement.LostKeyboardFocusEvent, new KeyboardFocusChangedEventHandler(OnLostKeyboardFocusSelector));
+            // application gets this handler, not only the ones on this tool's pages. A class
+            // handler cannot be unregistered, so it is registered only once per process.
+            if (System.Threading.Interlocked.Exchange(ref _classHandlersRegistered, 1) == 0)
+            {
+                EventManager.RegisterClassHandler(typeof(System.Windows.Controls.TextBox), UIElement.LostKeyboardFocusEvent, new KeyboardFocusChangedEventHandler(OnLostKeyboardFocusTextBox));
+                // This applies to every Selector in the process: combo boxes, list boxes and tab
+                // controls alike. Like the TextBox handler, it is added only once per process.
+                EventManager.RegisterClassHandler(typeof(Selector), UIElement.LostKeyboardFocusEvent, new KeyboardFocusChangedEventHandler(OnLostKeyboardFocusSelector));
+            }
         }
 
         /// <summary>
@@ -217,7 +224,7 @@ namespace Zallevia.Tool.Drives.UIBase
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The <see cref="KeyboardFocusChangedEventArgs"/> instance containing the event data.</param>
-        private void OnLostKeyboardFocusTextBox(object sender, KeyboardFocusChangedEventArgs e)
+        private static void OnLostKeyboardFocusTextBox(object sender, KeyboardFocusChangedEventArgs e)
         {
             // GetBindingExpression returns null when Text has no binding or the sender is not a
             // TextBox. The null check below skips those cases.
@@ -235,7 +242,7 @@ namespace Zallevia.Tool.Drives.UIBase
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The <see cref="KeyboardFocusChangedEventArgs"/> instance containing the event data.</param>
-        private void OnLostKeyboardFocusSelector(object sender, KeyboardFocusChangedEventArgs e)
+        private static void OnLostKeyboardFocusSelector(object sender, KeyboardFocusChangedEventArgs e)
         {
             // Only SelectedItem bindings are pushed. Bindings on SelectedValue or SelectedIndex
             // are not touched by this handler.
@@ -531,8 +538,8 @@ namespace Zallevia.Tool.Drives.UIBase
         private void ShowProgressDialog(RequestMessageArgs<bool> obj)
         {
             // The argument is stored in a field, so only one progress request is tracked at a
-            // time. A later request replaces it, and the completion handler of the earlier request
-            // then reads the new one's containers.
+            // time. A later request replaces it and detaches the handlers of the earlier request.
+            var previousRequestProgressDialogMessageArgs = _requestProgressDialogMessageArgs;
             _requestProgressDialogMessageArgs = obj as RequestProgressDialogMessageArgs;
             // Without a completion container there is no way to close the dialog, so the request
             // is answered false and nothing is shown. A request of a different type is not
@@ -542,6 +549,16 @@ namespace Zallevia.Tool.Drives.UIBase
             {
                 _requestProgressDialogMessageArgs?.AnswerMethod?.Invoke(false);
                 return;
+            }
+
+            if (previousRequestProgressDialogMessageArgs != null)
+            {
+                if (previousRequestProgressDialogMessageArgs.HasCompletedContainer != null)
+                    previousRequestProgressDialogMessageArgs.HasCompletedContainer.HasCompletedChanged -= HasCompletedContainerOnHasCompletedChanged;
+                if (previousRequestProgressDialogMessageArgs.HeaderValueContainer != null)
+                    previousRequestProgressDialogMessageArgs.HeaderValueContainer.ValueChanged -= HeaderValueContainerValueChanged;
+                if (previousRequestProgressDialogMessageArgs.TextValueContainer != null)
+                    previousRequestProgressDialogMessageArgs.TextValueContainer.ValueChanged -= TextValueContainerValueChanged;
             }
 
             // Handlers are hooked before the dialog exists. HeaderValueContainerValueChanged and
@@ -587,9 +604,9 @@ namespace Zallevia.Tool.Drives.UIBase
             ProgressDialog?.FireCompletedAsync();
             if (senderAsHasCompletedContainer != null)
                 senderAsHasCompletedContainer.HasCompletedChanged -= HasCompletedContainerOnHasCompletedChanged;
-            // The containers are read from the field, not from the request that owned sender. If a
-            // newer request has replaced the field, the old request's header and text handlers
-            // stay attached.
+            // The containers are read from the field, not from the request that owned sender. When a
+            // newer request replaces the field, ShowProgressDialog detaches the old request's
+            // handlers.
             if (_requestProgressDialogMessageArgs.HeaderValueContainer != null)
                 _requestProgressDialogMessageArgs.HeaderValueContainer.ValueChanged -= HeaderValueContainerValueChanged;
             if (_requestProgressDialogMessageArgs.TextValueContainer != null)
