@@ -40,6 +40,12 @@ namespace Zallevia.Tool.Drives.UIBase
 
         public void Dispose()
         {
+            System.Windows.Forms.Application.ThreadException -= this.Application_ThreadException;
+
+            if (Application.Current != null)
+            {
+                Application.Current.DispatcherUnhandledException -= this.CurrentOnDispatcherUnhandledException;
+            }
         }
 
         /// <summary>
@@ -305,7 +311,17 @@ namespace Zallevia.Tool.Drives.UIBase
                     // Dialogs are shown without being awaited, and every link in the chain is
                     // null-checked, so a missing delegate, list or host service means nothing is
                     // shown.
-                    this.UserInterfaceRequestDelegate?.Invoke()?.OneTimeDialogList?.ForEach(x => this.HostServicesProvider?.GetHostDialogService()?.ShowCustomDialogAsync(x));
+                    IUserInterface userInterface = this.UserInterfaceRequestDelegate?.Invoke();
+                    var dialogs = userInterface?.OneTimeDialogList;
+                    if (dialogs != null)
+                    {
+                        lock (userInterface)
+                        {
+                            dialogs = dialogs.GetRange(0, dialogs.Count);
+                        }
+
+                        dialogs.ForEach(x => this.HostServicesProvider?.GetHostDialogService()?.ShowCustomDialogAsync(x));
+                    }
                 });
         }
 
