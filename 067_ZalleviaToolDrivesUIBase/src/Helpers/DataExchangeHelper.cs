@@ -22,17 +22,19 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers
         {
             try
             {
-                // Failures are only written to the console and never rethrown, so callers cannot
+                // Failures are written to the console and then rethrown, so callers can
                 // tell whether the write succeeded.
                 File.WriteAllBytes(filePath, fileContent);
             }
             catch (ArgumentException)
             {
                 Console.WriteLine("Invalid path!");
+                throw;
             }
             catch (Exception)
             {
                 Console.WriteLine("Error");
+                throw;
             }
         }
     }
