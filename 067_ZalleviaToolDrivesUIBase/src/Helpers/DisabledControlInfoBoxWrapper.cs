@@ -22,6 +22,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers
             }
             OnPropertyChanged(nameof(ShowDisabledControlInfoBox));
             OnPropertyChanged(nameof(FirstMessage));
+            OnPropertyChanged(nameof(MessagesAvailable));
         }
         public void RemoveMessage(string message)
         {
@@ -32,6 +33,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers
             }
             OnPropertyChanged(nameof(ShowDisabledControlInfoBox));
             OnPropertyChanged(nameof(FirstMessage));
+            OnPropertyChanged(nameof(MessagesAvailable));
         }
 
         public bool ShowDisabledControlInfoBox => this.Messages.Count > 0;
