@@ -733,7 +733,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers
                     _previousHasWarnings = HasWarnings;
                 }
 
-                if (Warnings != null && !Warnings.Cast<string>().SequenceEqual(_previousWarnings))
+                if (Warnings != null && (_previousWarnings == null || !Warnings.Cast<string>().SequenceEqual(_previousWarnings)))
                 {
                     OnPropertyChanged("Warnings");
                     _previousWarnings = Warnings.Cast<string>();
