@@ -53,6 +53,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
             }
             if (ZoomMode == ZoomMode.ExtentsY)
             {
+                if (yAxis.DataRange == null) return chartRange;
                 // Same flat-range guard as ExtentsAll, but it pads the range returned by the base
                 // class, not the raw series min and max.
                 if (Math.Abs(yAxis.DataRange.Diff.ToDouble()) < 1e-15)
