@@ -37,6 +37,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
 		private IMeasureAnnotationViewModel _currentAnnotation;
 		private double _lastXValue;
 		private double _lastYValue;
+		private SciChartSurface _subscribedSurface;
 		public event EventHandler<AnnotationEventArgs> AnnotationCreatedStarted;
 		/// <summary>
 		/// The preview handlers keep the last data point current on every press and move. The
@@ -45,16 +46,26 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
 		public override void OnAttached()
 		{
 			base.OnAttached();
-			((SciChartSurface)ParentSurface).PreviewMouseDown += (s, e) =>
+			_subscribedSurface = (SciChartSurface)ParentSurface;
+			_subscribedSurface.PreviewMouseDown += OnSurfacePreviewMouse;
+			_subscribedSurface.PreviewMouseMove += OnSurfacePreviewMouse;
+		}
+
+		public override void OnDetached()
+		{
+			if (_subscribedSurface != null)
 			{
-				if (IsOnlyXMeasurementActive || IsMeasurementActive)
-					UpdateLastPoint(e.GetPosition((SciChartSurface)ParentSurface));
-			};
-			((SciChartSurface)ParentSurface).PreviewMouseMove += (s, e) =>
-			{
-				if (IsOnlyXMeasurementActive || IsMeasurementActive)
-					UpdateLastPoint(e.GetPosition((SciChartSurface)ParentSurface));
-			};
+				_subscribedSurface.PreviewMouseDown -= OnSurfacePreviewMouse;
+				_subscribedSurface.PreviewMouseMove -= OnSurfacePreviewMouse;
+				_subscribedSurface = null;
+			}
+			base.OnDetached();
+		}
+
+		private void OnSurfacePreviewMouse(object s, MouseEventArgs e)
+		{
+			if (IsOnlyXMeasurementActive || IsMeasurementActive)
+				UpdateLastPoint(e.GetPosition((SciChartSurface)ParentSurface));
 		}
 
 		public override void OnModifierKeyDown(ModifierKeyArgs e)
@@ -106,9 +117,8 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
 		{
 			if (IsEnabled)//only if we are enabled
 			{
-				// The annotation is finalised only if Ctrl is still held. Releasing Ctrl first
-				// leaves _currentAnnotation set, and that blocks new boxes.
-				if (IsMeasurementActive && _currentAnnotation != null)
+				// The open annotation is finalised on release, whether or not Ctrl is still held.
+				if (_currentAnnotation != null)
 				{
 					_currentAnnotation.Finialise();
 					_currentAnnotation = null;
