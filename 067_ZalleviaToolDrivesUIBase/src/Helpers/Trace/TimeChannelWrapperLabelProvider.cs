@@ -126,7 +126,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
 				}
 			}
 			// Fallback for values that are not double.
-			ParentAxis.AxisTitle = _title + " [ms]";
+			ParentAxis.AxisTitle = _parentWrapper.Name + " [ms]";
 			return string.Format("{0}", dataValue) + (TraceMode == TraceMode.TraceSecondaryMode ? " ms" : string.Empty); //default ms will be calculated in
 		}
 
