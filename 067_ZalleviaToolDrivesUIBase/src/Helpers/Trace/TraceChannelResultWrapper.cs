@@ -379,7 +379,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
             var xValueDefinitionType = xValues?.FirstOrDefault()?.ValueType;
 
             if (xValueDefinitionType == typeof(bool))
-                return CreateDataSeries<bool>(xValues, isXUnsorted);
+                return CreateDataSeries<byte>(xValues, isXUnsorted);
             // byte X values are widened to a short series rather than kept as byte, so the X
             // column type is wider than the source type here.
             if (xValueDefinitionType == typeof(byte))
