@@ -105,7 +105,7 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
             base.Dispose();
 
             // References are kept before clearing so that ReInitialise can restore them; the
-            // backed-up threshold has been disposed by the time it is restored.
+            // disposed threshold wrapper is rebuilt when it is restored.
             _thresholdBackup = Threshold;
             _traceTriggerResultBackup = TraceTriggerResult;
 
@@ -125,8 +125,19 @@ namespace Zallevia.Tool.Drives.UIBase.Helpers.Trace
             // change notifications for both.
             base.ReInitialise();
 
-            Threshold = _thresholdBackup;
             TraceTriggerResult = _traceTriggerResultBackup;
+            if (_thresholdBackup is ConfigValueContainerWrapper)
+            {
+                Threshold = new ConfigValueContainerWrapper((IConfigValueContainer) ((TraceDataTriggerResult)TraceTriggerResult)?.Threshold, TranslationContainer);
+            }
+            else if (_thresholdBackup != null)
+            {
+                Threshold = new DefinitionlessReadOnlyValueContainerWrapper((IDefinitionlessReadOnlyValueContainer) ((TraceDataTriggerResult)TraceTriggerResult)?.Threshold, TranslationContainer);
+            }
+            else
+            {
+                Threshold = null;
+            }
         }
     }
 }
