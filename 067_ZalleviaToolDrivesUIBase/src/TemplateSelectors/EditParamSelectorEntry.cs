@@ -9,11 +9,10 @@ namespace Zallevia.Tool.Drives.UIBase.TemplateSelectors
     {
        
         /// <summary>
-        /// The owner type given is RowSelectorEntry, so this property is registered under that type
-        /// rather than this one.
+        /// The owner type given is EditParamSelectorEntry, so this property is registered under this type.
         /// </summary>
         public static readonly DependencyProperty EditDataTemplateProperty = 
-            DependencyProperty.Register(nameof(EditParamDataTemplate), typeof(DataTemplate), typeof(RowSelectorEntry),
+            DependencyProperty.Register(nameof(EditParamDataTemplate), typeof(DataTemplate), typeof(EditParamSelectorEntry),
             new PropertyMetadata(null));
       
         public DataTemplate EditParamDataTemplate
