@@ -9,11 +9,11 @@ namespace Zallevia.Tool.Drives.UIBase.TemplateSelectors
     {
 
         /// <summary>
-        /// The owner type given is RowSelectorEntry, so this property is registered under that type
-        /// rather than this one.
+        /// The owner type given is EditTransitionSelectorEntry, so this property is registered under
+        /// this type.
         /// </summary>
         public static readonly DependencyProperty EditTransitionDataTemplateProperty =
-            DependencyProperty.Register(nameof(EditTransitionDataTemplate), typeof(DataTemplate), typeof(RowSelectorEntry),
+            DependencyProperty.Register(nameof(EditTransitionDataTemplate), typeof(DataTemplate), typeof(EditTransitionSelectorEntry),
             new PropertyMetadata(null));
 
         public DataTemplate EditTransitionDataTemplate
