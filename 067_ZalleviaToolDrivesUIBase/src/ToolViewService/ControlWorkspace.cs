@@ -107,11 +107,11 @@ namespace Zallevia.Tool.Drives.UIBase.ToolViewService
                 return;
             }
 
-            // The enum index is compared as unsigned, so a negative index wraps to a large value
-            // and passes the threshold.
+            // The enum index is compared as unsigned; a negative index is treated as below the
+            // threshold.
             var index = (uint)userRole.Index;
 
-            if (index >= _thresholdUserRole)
+            if (userRole.Index >= 0 && index >= _thresholdUserRole)
             {
                 // Adding is guarded against duplicates because role change messages can repeat for
                 // a role already above the threshold.
@@ -126,7 +126,7 @@ namespace Zallevia.Tool.Drives.UIBase.ToolViewService
                     Navigation.AddPageLink(MethodListPageLink);
                 }
             }
-            else if(index < _thresholdUserRole)
+            else if(userRole.Index < 0 || index < _thresholdUserRole)
             {
                 // Removal is not guarded; it is called even when the link is not in the
                 // navigation.
