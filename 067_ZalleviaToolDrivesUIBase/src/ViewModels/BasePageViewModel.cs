@@ -1199,13 +1199,13 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
         /// </summary>
         private void CheckForGroupEssentials()
         {
-            // One group name is produced per decorated property, including properties that are not
-            // group essentials. The same group may therefore be checked and reported several
-            // times, and a null group may be reported too.
+            // One group name is produced per distinct group of the group essential properties, so
+            // each group is checked and reported once.
             var groupAttributePropertyInfos =
                 this.StaticClassAnalysis.GetAllPropertyInfos().Select(x => x.GetCustomAttributes(typeof(RepresentsParameterAttribute), true).FirstOrDefault() as RepresentsParameterAttribute)
-                    .Where(x => x != null)
-                    .Select(x => x.Group);
+                    .Where(x => x != null && x.EssentialType == Attributes.EssentialType.Group)
+                    .Select(x => x.Group)
+                    .Distinct();
 
             foreach (var group in groupAttributePropertyInfos)
             {
