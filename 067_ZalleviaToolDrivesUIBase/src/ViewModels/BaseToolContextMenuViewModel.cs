@@ -156,7 +156,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
 						Messenger.Send(MessageTypeDefines.ShowInfoBox,
 						               new InfoBoxMessageArgs(InfoBoxMessageArgs.InfoBoxTypeDefine.NotActive,
 						                                      Translation.BaseToolContextMenuViewModelMasterControlWarningTitleText,
-						                                      "An other party is blocking master controlIPADDRESS:PORT",
+						                                      "An other party is blocking master controlIPADDRESS:PORT".Replace("IPADDRESS:PORT", masterControlEngpConnection != null ? GetMasterConnectionHolderAddressString(masterControlEngpConnection) : string.Empty),
 						                                      LoggingLevel.Information,
 						                                      "An other party is blocking master control"));
 					}
@@ -845,7 +845,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
 		{
 			// A null logic, or a logic without a quality value, counts as bad quality. The message
 			// payload is ignored and the logic is queried instead.
-			LogicConnectionQuality? logicConnectionQuality = LogicRequestDelegate?.Invoke().LogicConnectionQuality;
+			LogicConnectionQuality? logicConnectionQuality = LogicRequestDelegate?.Invoke()?.LogicConnectionQuality;
 			if ((logicConnectionQuality.HasValue != false) && (logicConnectionQuality.GetValueOrDefault() == LogicConnectionQuality.Ok))
 			{
 				IsConnectionQualityOk = true;
@@ -985,6 +985,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
 			OnPropertyChanged(nameof(PowerstageSwitchPosition));
 			OnPropertyChanged(nameof(HasPowerstage));
 			MasterControlCommand.InvalidateCanExecute();
+			PowerstageCommand.InvalidateCanExecute();
 			OnPropertyChanged(nameof(MasterControlButtonToolTipText));
 			OnPropertyChanged(nameof(PowerstageButtonToolTipText));
 		}
