@@ -331,9 +331,9 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
             {
                 HandlePropertyChanges(propertyName);
             }
-            catch
+            catch (Exception ex)
             {
-                // ignore
+                Messenger?.Logger?.Fatal(ex.ToString());
             }
 
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
