@@ -181,9 +181,9 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Control
         /// <inheritdoc/>
         protected override void DeviceDataModelChanged()
         {
-            // A delegate that returns null throws here, because the call is followed by a plain
-            // member access and not ?.RecordTable.
-            RecordTable = LogicRequestDelegate?.Invoke().RecordTable;
+            // A delegate that returns null leaves the record table unset here, because the call
+            // is followed by ?.RecordTable.
+            RecordTable = LogicRequestDelegate?.Invoke()?.RecordTable;
         }
 
         /// <inheritdoc/>
@@ -194,7 +194,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Control
         /// <inheritdoc/>
         protected override void ResumeAsync()
         {
-            RecordTable = LogicRequestDelegate?.Invoke().RecordTable;
+            RecordTable = LogicRequestDelegate?.Invoke()?.RecordTable;
         }
 
         /// <inheritdoc/>
