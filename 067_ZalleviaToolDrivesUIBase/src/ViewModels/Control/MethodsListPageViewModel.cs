@@ -47,6 +47,8 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Control
         private bool _showHeaders;
         private ListCollectionView _methodViewList;
 
+        private readonly object _valuesLock = new object();
+
         #endregion Fields
 
         #region Public Constructors
@@ -286,32 +288,35 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Control
         /// </summary>
         private void LoadAsyncTask()
         {
-            CleanupAsyncTask();
-
-            // A missing logic delegate or method list yields an empty collection rather than null,
-            // so Values is never null after this line.
-            Values = new ObservableCollection<MethodDefinitionWithCommandAndParameters>(LogicRequestDelegate?.Invoke()
-                ?.GetMethodList(true)?.Select(x => new MethodDefinitionWithCommandAndParameters(
-                        LogicRequestDelegate?.Invoke(),
-                        x,
-                        new RelayCommand(Execute,
-                        CanExecute),
-                        TranslationContainer))
-                    ?? Enumerable.Empty<MethodDefinitionWithCommandAndParameters>());
-
-            if (Values != null)
+            lock (_valuesLock)
             {
-                // Sorting is by the nested path MethodDefinition.MethodIdentifier, so the view
-                // shows methods in identifier order regardless of the order the logic returns
-                // them.
-                var temp_view = new ListCollectionView(Values);
-                var t1 = new SortDescription("MethodDefinition.MethodIdentifier", ListSortDirection.Ascending);
-                temp_view.SortDescriptions?.Add(t1);
+                CleanupAsyncTask();
 
-                MethodViewList = temp_view;
+                // A missing logic delegate or method list yields an empty collection rather than null,
+                // so Values is never null after this line.
+                Values = new ObservableCollection<MethodDefinitionWithCommandAndParameters>(LogicRequestDelegate?.Invoke()
+                    ?.GetMethodList(true)?.Select(x => new MethodDefinitionWithCommandAndParameters(
+                            LogicRequestDelegate?.Invoke(),
+                            x,
+                            new RelayCommand(Execute,
+                            CanExecute),
+                            TranslationContainer))
+                        ?? Enumerable.Empty<MethodDefinitionWithCommandAndParameters>());
+
+                if (Values != null)
+                {
+                    // Sorting is by the nested path MethodDefinition.MethodIdentifier, so the view
+                    // shows methods in identifier order regardless of the order the logic returns
+                    // them.
+                    var temp_view = new ListCollectionView(Values);
+                    var t1 = new SortDescription("MethodDefinition.MethodIdentifier", ListSortDirection.Ascending);
+                    temp_view.SortDescriptions?.Add(t1);
+
+                    MethodViewList = temp_view;
+                }
+
+                ResetIsLoadingAsync(0);
             }
-
-            ResetIsLoadingAsync(0);
         }
 
         /// <summary>
@@ -319,15 +324,18 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Control
         /// </summary>
         private void CleanupAsyncTask()
         {
-            if (Values != null)
+            lock (_valuesLock)
             {
-                foreach (var val in Values)
+                if (Values != null)
                 {
-                    foreach (var xparam in val.Parameters)
+                    foreach (var val in Values)
                     {
-                        xparam.Dispose();
+                        foreach (var xparam in val.Parameters)
+                        {
+                            xparam.Dispose();
+                        }
+                        val.Dispose();
                     }
-                    val.Dispose();
                 }
             }
         }
@@ -367,8 +375,10 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Control
                 // Running read position in the flat returned list; every branch below advances it
                 // so later outputs line up with their values.
                 var itmuintofxData = 0;
+                var positions = new int[vars.Count];
                 for (var index = 0; index < method.MethodDefinition.OutputParameters.Count(); index++)
                 {
+                    positions[index] = itmuintofxData;
                     // Fixed-size array: consumes ArraySize values, one entry per element index.
                     if (vars[index].IsArray && vars[index].IsArrayBinding == false)
                     {
@@ -382,15 +392,15 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Control
                     // Bound array: its length is the returned value of an earlier output named by
                     // ArrayBindingDataName, so it searches backwards from this output. With a
                     // count value of 4, four values are consumed.
-                    if (vars[index].IsArray && vars[index].IsArrayBinding)
+                    else if (vars[index].IsArray && vars[index].IsArrayBinding)
                     {
                         for (var indexnested = method.MethodDefinition.OutputParameters.ToList().IndexOf(vars[index]); indexnested >= 0; indexnested--)
                         {
                             if (method.MethodDefinition.OutputParameters.ToList()[indexnested].Name.Equals(vars[index].ArrayBindingDataName) && xorgData != null)
                             {
-                                for (var i = 0; i < int.Parse(xorgData[indexnested].ToString()); i++)
+                                for (var i = 0; i < int.Parse(xorgData[positions[indexnested]].ToString()); i++)
                                 {
-                                    newValues.Add(VarContainer<object>.MethodVarDefinitonToVarContainer(method.MethodDefinition, vars[index], LogicRequestDelegate?.Invoke()?.GetActualPhysicalUnitDefinitionForPhysicalQuantity(vars[index]?.PhysicalQuantity), TranslationContainer, xorgData[itmuintofxData], i));
+                                    newValues.Add(VarContainer<object>.MethodVarDefinitonToVarContainer(method.MethodDefinition, vars[index], LogicRequestDelegate?.Invoke()?.GetActualPhysicalUnitDefinitionForPhysicalQuantity(vars[index]?.PhysicalQuantity), TranslationContainer, xorgData.ElementAtOrDefault(itmuintofxData), i));
                                     itmuintofxData++;
                                 }
                             }
@@ -402,7 +412,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Control
                         // step with the output definitions.
                         if (xorgData != null)
                         {
-                            newValues.Add(VarContainer<object>.MethodVarDefinitonToVarContainer(method.MethodDefinition, vars[index], LogicRequestDelegate?.Invoke()?.GetActualPhysicalUnitDefinitionForPhysicalQuantity(vars[index]?.PhysicalQuantity), TranslationContainer, xorgData[itmuintofxData]));
+                            newValues.Add(VarContainer<object>.MethodVarDefinitonToVarContainer(method.MethodDefinition, vars[index], LogicRequestDelegate?.Invoke()?.GetActualPhysicalUnitDefinitionForPhysicalQuantity(vars[index]?.PhysicalQuantity), TranslationContainer, xorgData.ElementAtOrDefault(itmuintofxData)));
                         }
                         itmuintofxData++;
                     }
