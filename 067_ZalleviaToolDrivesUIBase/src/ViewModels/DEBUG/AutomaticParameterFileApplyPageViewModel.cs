@@ -52,12 +52,13 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
 
         private void ApplyFileTask()
         {
-            if (Dictionary != null)
+            var dictionary = Dictionary;
+            if (dictionary != null)
             {
                 // The list is turned into a key to value dictionary, so duplicate keys in the file
                 // make ToDictionary throw, which reaches the fault handler. A missing logic
                 // delegate leaves ApplyErrors null, which counts as success.
-                ApplyErrors = (LogicRequestDelegate?.Invoke()?.SaveKeyValueDictionaryToDataModel(Dictionary.ToDictionary(key => key.KeyString, value => value.ValueString)));
+                ApplyErrors = (LogicRequestDelegate?.Invoke()?.SaveKeyValueDictionaryToDataModel(dictionary.ToDictionary(key => key.KeyString, value => value.ValueString)));
             }
         }
 
