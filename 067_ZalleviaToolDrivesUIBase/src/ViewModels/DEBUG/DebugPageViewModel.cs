@@ -88,9 +88,11 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
                     {
                         case Zallevia.SuiteUI.Contract.Dialog.DialogResult.Ok:
                         case Zallevia.SuiteUI.Contract.Dialog.DialogResult.Yes:
-                            // If the delegate is null, this throws on the worker thread and no
-                            // file is written. The exception is not reported.
-                            File.WriteAllText(saveFileDialog.FileName, new CsvInternalParametersData1_0(LogicRequestDelegate.Invoke(), Messenger).Content());
+                            // If the delegate is null, no file is written.
+                            if (LogicRequestDelegate != null)
+                            {
+                                File.WriteAllText(saveFileDialog.FileName, new CsvInternalParametersData1_0(LogicRequestDelegate.Invoke(), Messenger).Content());
+                            }
                             break;
                     }
                 });
@@ -131,9 +133,9 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
                 {
                     case Zallevia.SuiteUI.Contract.Dialog.DialogResult.Ok:
                     case Zallevia.SuiteUI.Contract.Dialog.DialogResult.Yes:
-                        // The reader is never disposed, so the file stays open until the reader is
-                        // garbage collected.
-                        StreamReader streamReader = File.OpenText(openFileDialog.FileName);
+                        // The reader is disposed once the data has been parsed.
+                        using (StreamReader streamReader = File.OpenText(openFileDialog.FileName))
+                        {
                         var controllerCopyPasteCsvHandler = CreateControllerCopyPasteCsvHander();
 
                         var internalCopyPasteCsvHandler =
@@ -150,6 +152,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
                             () => LogicRequestDelegate?.Invoke()?.GetDataList(false),
                             internalCopyPasteCsvHandler,
                             () => LogicRequestDelegate?.Invoke()?.GetToolValueList());
+                        }
 
                         break;
                 }
