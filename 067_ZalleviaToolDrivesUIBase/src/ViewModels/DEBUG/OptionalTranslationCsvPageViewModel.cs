@@ -22,6 +22,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
         private string _readErrorNotification;
         private bool _dataWasLoaded;
         private bool _isRunning;
+        private readonly object _isRunningLock = new object();
         private bool _optionalTranslationCsvParsedSuccessfully;
         private CsvState _optionalCsvState;
         private CsvState _firmwareCsvState;
@@ -118,38 +119,45 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
         private void LoadFileTask()
         {
             // Guards against a second load starting while one is running; the check and the set
-            // are not atomic, so two near-simultaneous calls can both pass.
-            if (IsRunning)
+            // happen under one lock, so only one of two near-simultaneous calls can pass.
+            lock (_isRunningLock)
             {
-                return;
-            }
-            // Hidden until parsing finishes, so stale results are never shown alongside a new
-            // file.
-            DataWasLoaded = false;
+                if (IsRunning)
+                {
+                    return;
+                }
+                // Hidden until parsing finishes, so stale results are never shown alongside a new
+                // file.
+                DataWasLoaded = false;
 
-            IsRunning = true;
-            // The file may have been removed since FilePath was validated; in that case nothing is
-            // parsed and DataWasLoaded stays false.
-            if (File.Exists(FilePath))
+                IsRunning = true;
+            }
+            try
             {
-                var fileContent = File.ReadAllText(FilePath);
-                if (LogicRequestDelegate?.Invoke() != null)
+                // The file may have been removed since FilePath was validated; in that case nothing is
+                // parsed and DataWasLoaded stays false.
+                if (File.Exists(FilePath))
                 {
-                    _optionalTranslationCsvParsedSuccessfully = LogicRequestDelegate.Invoke().SetOptionalTranslationCsvText(fileContent);
-                    // This message is sent whatever SetOptionalTranslationCsvText returned,
-                    // including false.
-                    Messenger.Send(MessageTypeDefines.LoggingMethodType, new TextMessageArgs("Text", LoggingLevel.Debug, "Optional translation csv parsed successfully."));
+                    var fileContent = File.ReadAllText(FilePath);
+                    if (LogicRequestDelegate?.Invoke() != null)
+                    {
+                        _optionalTranslationCsvParsedSuccessfully = LogicRequestDelegate.Invoke().SetOptionalTranslationCsvText(fileContent);
+                        // This message is sent whatever SetOptionalTranslationCsvText returned,
+                        // including false.
+                        Messenger.Send(MessageTypeDefines.LoggingMethodType, new TextMessageArgs("Text", LoggingLevel.Debug, "Optional translation csv parsed successfully."));
+                    }
+                    else
+                    {
+                        _optionalTranslationCsvParsedSuccessfully = false;
+                    }
+                    CreateDifferParameters();
                 }
-                else
-                {
-                    _optionalTranslationCsvParsedSuccessfully = false;
-                }
-                CreateDifferParameters();
             }
-
-            // Not reached if reading or parsing throws, which leaves IsRunning true and blocks
-            // every later load.
-            IsRunning = false;
+            finally
+            {
+                // Also reached if reading or parsing throws, so later loads are not blocked.
+                IsRunning = false;
+            }
         }
 
         private void OpenFileTask()
