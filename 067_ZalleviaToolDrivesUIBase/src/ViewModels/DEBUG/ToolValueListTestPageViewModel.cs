@@ -16,6 +16,10 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
     {
         private ListCollectionView _parameterItems;
 
+        private readonly object _loadLock = new object();
+
+        private Task _loadTask = Task.FromResult(true);
+
         public ListCollectionView ParameterItems
         {
             get => _parameterItems;
@@ -98,7 +102,11 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
             IsLoading = true;
             // IsLoading is set on the calling thread before the task starts, so the page shows
             // loading at once.
-            Task.Run(LoadAsyncTask).ContinueWith(TaskExceptionHandler, TaskContinuationOptions.OnlyOnFaulted);
+            lock (_loadLock)
+            {
+                _loadTask = _loadTask.ContinueWith(_ => LoadAsyncTask(), TaskScheduler.Default);
+                _loadTask.ContinueWith(TaskExceptionHandler, TaskContinuationOptions.OnlyOnFaulted);
+            }
         }
 
         private void LoadAsyncTask()
@@ -111,7 +119,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
             ParameterItems = null;
             if (oldParameterItems != null)
             {
-                foreach (var item in oldParameterItems)
+                foreach (var item in oldParameterItems.SourceCollection)
                 {
                     (item as ToolValueWrapper)?.Dispose();
                 }
@@ -127,16 +135,19 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
                     internalParameter.Messenger = Messenger;
                 }
 
-                var internalParameterCollectionView = new ListCollectionView(internalParameterList);
+                System.Windows.Application.Current.Dispatcher.Invoke(() =>
+                {
+                    var internalParameterCollectionView = new ListCollectionView(internalParameterList);
 
-                // Ascending by InternalParameterAddress; the view sorts via reflection on this
-                // property name, so renaming it needs care.
-                var internalParameterListSortDescription = new SortDescription($"{nameof(ToolValueWrapper.InternalParameterAddress)}", ListSortDirection.Ascending);
-                internalParameterCollectionView.SortDescriptions?.Add(internalParameterListSortDescription);
+                    // Ascending by InternalParameterAddress; the view sorts via reflection on this
+                    // property name, so renaming it needs care.
+                    var internalParameterListSortDescription = new SortDescription($"{nameof(ToolValueWrapper.InternalParameterAddress)}", ListSortDirection.Ascending);
+                    internalParameterCollectionView.SortDescriptions?.Add(internalParameterListSortDescription);
 
-                // Assigned only after it is fully built and sorted, so bindings never see a partly
-                // filled view.
-                ParameterItems = internalParameterCollectionView;
+                    // Assigned only after it is fully built and sorted, so bindings never see a partly
+                    // filled view.
+                    ParameterItems = internalParameterCollectionView;
+                });
             }
 
             // Not reached if loading throws, which leaves IsLoading true.
