@@ -296,6 +296,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Diagnosis
                 // _isDataLoaded is already set above, turning the page on also pushes the button
                 // state into ShowGrid.
                 ShowGridButtonState = value;    // Call single property to raise grid visibility and load status update
+                ShowTooltipButtonState = _showTooltipButtonState;
                 OnPropertyChanged(nameof(IsDataLoaded));
                 // Export commands depend on IsDataLoaded, so their enabled state must be refreshed
                 // whenever it changes.
@@ -797,7 +798,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Diagnosis
             TextAnnotationViewModel noTraceData = new TextAnnotationViewModel
             {
                 AnnotationCanvas = AnnotationCanvas.RenderableSeries,
-                CoordinateMode = AnnotationCoordinateMode.RelativeY,
+                CoordinateMode = AnnotationCoordinateMode.Relative,
                 HorizontalAnchorPoint = HorizontalAnchorPoint.Center,
                 VerticalAnchorPoint = VerticalAnchorPoint.Center,
                 X1 = 0.5,
@@ -814,7 +815,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Diagnosis
             noTraceData = new TextAnnotationViewModel
             {
                 AnnotationCanvas = AnnotationCanvas.RenderableSeries,
-                CoordinateMode = AnnotationCoordinateMode.RelativeY,
+                CoordinateMode = AnnotationCoordinateMode.Relative,
                 HorizontalAnchorPoint = HorizontalAnchorPoint.Center,
                 VerticalAnchorPoint = VerticalAnchorPoint.Center,
                 X1 = 0.5,
@@ -1022,8 +1023,17 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Diagnosis
                 var pngEncoder = new PngBitmapEncoder();
                 pngEncoder.Frames.Add(BitmapFrame.Create(rtb));
 
-                using var fs = File.Create(saveFileDialog.FileName);
-                pngEncoder.Save(fs);
+                try
+                {
+                    using var fs = File.Create(saveFileDialog.FileName);
+                    pngEncoder.Save(fs);
+                }
+                catch (Exception e)
+                {
+                    await HostDialogService.ShowMessageDialogAsync(e.Message,
+                        Translation.MessageControlErrorText + "...",
+                        DialogIcon.Warning, DialogButtons.Ok);
+                }
             }
         }
 
