@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Zallevia.Tool.Drives.CommonLibBase;
 using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.Drives.Interfaces.Communication.Results;
@@ -162,6 +163,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Diagnosis
         {
             // Wrappers are disposed here before the list is cleared; the DiagnosisList setter then
             // only detaches event handlers.
+            Interlocked.Increment(ref _loadVersion);
             if (DiagnosisList != null)
             {
                 foreach (var diagnosisListElementWrapper in DiagnosisList)
@@ -369,13 +371,17 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Diagnosis
         {
             // Loading runs on a thread-pool thread; only faults are handed to
             // TaskExceptionHandler, and the property setters (including OnPropertyChanged) run on
-            // that thread.
+            // the UI thread.
+            Interlocked.Increment(ref _loadVersion);
             Task.Run(LoadingAsyncTask).
                   ContinueWith(TaskExceptionHandler, TaskContinuationOptions.OnlyOnFaulted);
         }
 
+        private int _loadVersion;
+
         private void LoadingAsyncTask()
         {
+            var loadVersion = Volatile.Read(ref _loadVersion);
             if (LogicRequestDelegate != null)
             {
                 ObservableCollection<DiagnosisManagementListElementWrapper> rightSortableListElements = new ObservableCollection<DiagnosisManagementListElementWrapper>();
@@ -420,18 +426,40 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Diagnosis
                     }
                 }
 
-                // ErrorReactionList is assigned before DiagLogSettingsList because the latter's
-                // setter calls SetIsLogSettings, which needs the error reactions to find
-                // warning-level diagnoses.
-                ErrorReactionList = diagToolParameters;
-                DiagLogSettingsList = diagLogSettingsCheckBoxes;
-                var diagnosisManagementList = new ListCollectionView(rightSortableListElements);
-                SortDescription diagnosisSortDescription =
-                    new SortDescription($"{nameof(DiagnosisListElementWrapper.DiagnosisDefinition)}.{nameof(DiagnosisListElementWrapper.DiagnosisDefinition.DiagnosisIdentifier)}", ListSortDirection.Ascending);
-                diagnosisManagementList.SortDescriptions?.Add(diagnosisSortDescription);
-                // Assigned last so the setter hooks level-change events and applies already
-                // received active diagnosis messages to the complete list.
-                DiagnosisList = diagnosisManagementList;
+                Action applyLoadedLists = () =>
+                {
+                    // A newer load or a cleanup started after this load; its wrappers are dropped.
+                    if (loadVersion != Volatile.Read(ref _loadVersion))
+                    {
+                        foreach (var wrapper in rightSortableListElements)
+                        {
+                            wrapper.Dispose();
+                        }
+                        return;
+                    }
+                    Cleanup();
+                    // ErrorReactionList is assigned before DiagLogSettingsList because the latter's
+                    // setter calls SetIsLogSettings, which needs the error reactions to find
+                    // warning-level diagnoses.
+                    ErrorReactionList = diagToolParameters;
+                    DiagLogSettingsList = diagLogSettingsCheckBoxes;
+                    var diagnosisManagementList = new ListCollectionView(rightSortableListElements);
+                    SortDescription diagnosisSortDescription =
+                        new SortDescription($"{nameof(DiagnosisListElementWrapper.DiagnosisDefinition)}.{nameof(DiagnosisListElementWrapper.DiagnosisDefinition.DiagnosisIdentifier)}", ListSortDirection.Ascending);
+                    diagnosisManagementList.SortDescriptions?.Add(diagnosisSortDescription);
+                    // Assigned last so the setter hooks level-change events and applies already
+                    // received active diagnosis messages to the complete list.
+                    DiagnosisList = diagnosisManagementList;
+                };
+                var dispatcher = System.Windows.Application.Current?.Dispatcher;
+                if (dispatcher != null)
+                {
+                    dispatcher.Invoke(applyLoadedLists);
+                }
+                else
+                {
+                    applyLoadedLists();
+                }
             }
         }
 
