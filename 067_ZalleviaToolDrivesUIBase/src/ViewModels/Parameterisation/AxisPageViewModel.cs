@@ -65,6 +65,8 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
 
         private int _sliderAxisZeroPointDelayCounter;
         private System.Threading.Thread _sliderAxisZeroPointDelayThread;
+        private readonly object _sliderAxisZeroPointDelayLock = new object();
+        private bool _sliderAxisZeroPointDelayRunning;
 
         private int _sliderPositiveSoftwareLimitDelayCounter;
         private System.Threading.Thread _sliderPositiveSoftwareLimitDelayThread;
@@ -493,29 +495,50 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
             // Each call restarts the countdown at 8 ticks of 100 ms, so the value is only written
             // back about 800 ms after the last drag step. While dragging goes on, the countdown
             // keeps being pushed back.
-            _sliderAxisZeroPointDelayCounter = 8;
+            lock (_sliderAxisZeroPointDelayLock)
+            {
+                _sliderAxisZeroPointDelayCounter = 8;
 
-            _sliderAxisZeroPointInterimValue = value;
+                _sliderAxisZeroPointInterimValue = value;
+
+                if (_sliderAxisZeroPointDelayRunning)
+                {
+                    return;
+                }
+
+                _sliderAxisZeroPointDelayRunning = true;
+            }
 
             System.Threading.Tasks.Task.Run(SetSliderAxisZeroPointTask).ContinueWith(TaskExceptionHandler, System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
         }
 
         /// <summary>
-        /// Each call runs as its own task, but every task reads the same shared counter and interim
-        /// value. Whichever task finishes the countdown writes the latest dragged value, not the
-        /// value that started that task.
+        /// Only one countdown task runs at a time; further calls just reset the shared counter and
+        /// interim value. When the countdown ends, the latest dragged value is written.
         /// </summary>
         private void SetSliderAxisZeroPointTask()
         {
-            while (_sliderAxisZeroPointDelayCounter > 0)
+            double interimValue;
+            while (true)
             {
-                _sliderAxisZeroPointDelayCounter--;
+                lock (_sliderAxisZeroPointDelayLock)
+                {
+                    if (_sliderAxisZeroPointDelayCounter <= 0)
+                    {
+                        interimValue = _sliderAxisZeroPointInterimValue;
+                        _sliderAxisZeroPointDelayRunning = false;
+                        break;
+                    }
+
+                    _sliderAxisZeroPointDelayCounter--;
+                }
+
                 System.Threading.Thread.Sleep(100);
             }
 
-            // This write runs on a pool thread, not the dispatcher. The wrapper's change
-            // notification then comes back into ToolParameter_PropertyChanged from that thread.
-            SetAsWithOffset(AxisZeroPoint, _sliderAxisZeroPointInterimValue);
+            // The write is passed to the dispatcher, so the wrapper's change notification comes
+            // back into ToolParameter_PropertyChanged on the UI thread.
+            ApplicationDispatcher.Current?.InvokeAsync(() => SetAsWithOffset(AxisZeroPoint, interimValue));
 
             _sliderAxisZeroPointDelayThread = null;
         }
