@@ -852,7 +852,10 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
             // indexer in ResumeAsync.
             if (IsDisplayed)
             {
+                CamTable = LogicRequestDelegate?.Invoke()?.CamTables.FirstOrDefault(x => x.ComponentIndexer == FilterComponentIndexer);
                 InitCamSetContext();
+                OnConfigCamTableCamSetListChanged(this, EventArgs.Empty);
+                OnActiveCamTableCamSetListChanged(this, EventArgs.Empty);
             }
         }
 
@@ -1011,7 +1014,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
 
                 if (ActiveCamTableObservableCollection != null)
                 {
-                    isActiveTableEmpty = ActiveCamTableObservableCollection.Count <= 1;
+                    isActiveTableEmpty = ActiveCamTableObservableCollection.Count == 0;
                 }
 
                 return isActiveTableEmpty;
@@ -1080,7 +1083,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
             // table. The result is a new collection rather than an edited one, so the setter moves
             // the event handler and rebuilds the sorted view.
             var configCamTableObservableCollection = new ObservableCollection<object>(
-                ConfigCamTableObservableCollection.Where(x => !(x is CamSetWrapper)));
+                (ConfigCamTableObservableCollection ?? Enumerable.Empty<object>()).Where(x => !(x is CamSetWrapper)));
 
             // The old wrappers are disposed before their list is replaced, so that each rebuild
             // releases the previous set.
@@ -1127,10 +1130,10 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
                 return;
             }
 
-            // Only the non-wrapper items are carried over. The collection must already be set by
-            // InitCamSetContext, because this dereferences it without a null check.
+            // Only the non-wrapper items are carried over. A collection not yet set by
+            // InitCamSetContext is treated as empty.
             var activeCamTableObservableCollection = new ObservableCollection<object>(
-                ActiveCamTableObservableCollection.Where(x => !(x is CamSetWrapper)));
+                (ActiveCamTableObservableCollection ?? Enumerable.Empty<object>()).Where(x => !(x is CamSetWrapper)));
 
             if (_activeCamSetWrapperList != null)
             {
