@@ -66,7 +66,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation.ControlModuleH
                 {
                     try
                     {
-                        File.Copy(FilePath, openFileDialog.FileName);
+                        File.Copy(FilePath, openFileDialog.FileName, true);
                     }
                     catch (Exception)
                     {
