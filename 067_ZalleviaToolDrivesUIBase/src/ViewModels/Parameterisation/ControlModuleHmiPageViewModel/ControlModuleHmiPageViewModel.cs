@@ -263,10 +263,9 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation.ControlModuleH
             // Clearing first raises a change notification, so the view drops any earlier wizard
             // before the new one is bound.
             Wizard = null;
-            // The address of the selected drive's configuration folder, with the extension
-            // appended. The concatenation always includes the literal part, so the result is not
-            // empty even when no drive is selected.
-            string folderPath = SelectedDrive?.DrivePath + $@"{DriveWrapper.CdsbFolderPath}\.pck";
+            // The address of the selected drive's configuration folder. With no drive selected the
+            // result is null, so the command ends here.
+            string folderPath = SelectedDrive != null ? SelectedDrive.DrivePath + DriveWrapper.CdsbFolderPath : null;
             if(string.IsNullOrWhiteSpace(folderPath))
                 return;
 
