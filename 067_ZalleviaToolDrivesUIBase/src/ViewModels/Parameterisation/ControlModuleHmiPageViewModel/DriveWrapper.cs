@@ -84,7 +84,8 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation.ControlModuleH
                 }
                 catch
                 {
-                    // ignored
+                    OnPropertyChanged(nameof(DriveLabel));
+                    _hostDialogService?.ShowMessageDialogAsync(Translation.ControlModuleWritePermissionErrorText, Translation.ControlModulePermissionErrorHeader, DialogIcon.Error, DialogButtons.Ok);
                 }
             }
         }
@@ -131,6 +132,14 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation.ControlModuleH
                     {
                         // not relevant to the ui
                     }
+                });
+            }
+            else
+            {
+                ApplicationDispatcher.Current.InvokeAsync(() =>
+                {
+                    CdsbFolderFiles?.Clear();
+                    FilesListEmpty = true;
                 });
             }
         }
