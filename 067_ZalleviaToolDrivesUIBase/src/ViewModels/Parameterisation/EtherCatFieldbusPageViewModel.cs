@@ -341,9 +341,9 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
                         // 1.1 without SoftMotion, the interpolated list is empty.
                         _interpolatedDevices = GetInterpolatedDevices(_connectionData.ConnectionContractVersion,
                             _connectionData.SoftmotionEnabled);
+                        devicesUpdated = true;
                         updateDevices.Set();
                         updated.Set();
-                        devicesUpdated = true;
                     });
 
                     // wait for devices to be set, waiting 1 seconds
@@ -356,6 +356,8 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
 
                     // wait for ui update
                     updated.WaitOne();
+                    updateDevices.Dispose();
+                    updated.Dispose();
 
                     // The stored identifier is used as a case-insensitive regular expression; the
                     // mode whose list matches it is selected, point to point first, and point to
