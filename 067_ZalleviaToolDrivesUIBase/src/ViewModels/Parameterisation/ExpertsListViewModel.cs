@@ -69,7 +69,18 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
                             string commandString = commandAndValue[0];
                             string valueString = commandAndValue[1].ToLower();
 
-                            if (commandString == ShowDeveloperComponentsCommand)
+                            if (commandString == ShowDebugContextCommand)
+                            {
+                                if (valueString.Equals("true"))
+                                {
+                                    ApplyShowDebugContextCommand(true);
+                                }
+                                else if (valueString.Equals("false"))
+                                {
+                                    ApplyShowDebugContextCommand(false);
+                                }
+                            }
+                            else if (commandString == ShowDeveloperComponentsCommand)
                             {
                                 if (valueString.Equals("true"))
                                 {
