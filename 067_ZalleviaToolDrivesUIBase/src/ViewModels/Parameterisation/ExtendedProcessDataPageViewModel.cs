@@ -337,8 +337,8 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
                     new RequestMessageArgs<IEnumerable<IDataTypeDefinition>>(
                         enumerable =>
                         {
-                            // The wrappers are typed by the Int32 data type definition and start
-                            // at 0 until the first list change sets them.
+                            // The wrappers are typed by the Int32 data type definition and are set
+                            // to the current totals once created.
                             IDataTypeDefinition xmlDataTypeDefinition = enumerable.FirstOrDefault(x => x.Type == typeof(Int32));
 
                             ComputedReceivedDataNumberOfMappedBytesBasicParameterValueWrapper =
@@ -350,6 +350,12 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
                                 new BasicParameterValueWrapper(
                                     new BasicParameterValue<Int32>(null, xmlDataTypeDefinition, 0, 0,
                                         $"{SentDataNumberOfMappedBytesToolParameterWrapper.Name} ({Translation.ExtendedProcessChannelPageViewModelOfflineText})", Translation.ExtendedProcessChannelPageViewModelNumberOfBytesTxCustomText, null), new TranslationContainer());
+
+                            if (ProcessChannelConfiguration != null)
+                            {
+                                ComputedReceivedDataNumberOfMappedBytesBasicParameterValueWrapper.SetAs(ProcessChannelConfiguration.GetCurrentByteSize(ProcessChannelType.ReceivedData));
+                                ComputedSentDataNumberOfMappedBytesBasicParameterValueWrapper.SetAs(ProcessChannelConfiguration.GetCurrentByteSize(ProcessChannelType.SentData));
+                            }
                         },
                         "Requesting DataTypeDefinitions..."));
             }
@@ -529,7 +535,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
                         processChannelRowWrapper.ProcessChannelRow.ToolParameter);
                 // A row stays editable only if the rest of the channel still leaves more than 0
                 // bytes for it.
-                processChannelRowWrapper.CanExecuteEdit = remainingByteSize > 0;
+                processChannelRowWrapper.CanExecuteEdit = ParametersWritable && remainingByteSize > 0;
             }
         }
 
@@ -596,7 +602,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
                     ProcessChannelConfiguration.GetRemainingByteSize(ProcessChannelType.ReceivedData,
                         processChannelRowWrapper.ProcessChannelRow.ToolParameter);
                 // Same rule for received data: editing needs a remaining byte size above 0.
-                processChannelRowWrapper.CanExecuteEdit = remainingByteSize > 0;
+                processChannelRowWrapper.CanExecuteEdit = ParametersWritable && remainingByteSize > 0;
             }
         }
 
