@@ -333,6 +333,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
 			}
 
 			// Reset Event
+			this._factorySettingsResetEvent?.Dispose();
 			this._factorySettingsResetEvent = new ManualResetEvent(false);
 
 			// Each slot gets two requests, removal of its parameter set and of its application
@@ -378,9 +379,12 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
 		private void RemoveParameterSetCallback(MethodReturnCode obj)
 		{
 			Messenger?.Logger?.Debug(string.Format("Firmware reset parameter set of result {0}.", obj));
-			// Callbacks may come in on other threads, while the Add itself is outside the lock;
+			// Callbacks may come in on other threads, so the Add is done under the lock;
 			// the count check right after it is what decides completion.
-			this._removeParameterSetCallbackReturnCodes.Add(obj);
+			lock (this._factorySettingsLock)
+			{
+				this._removeParameterSetCallbackReturnCodes.Add(obj);
+			}
 			CheckFactorySettingsFinished();
 		}
 
@@ -430,7 +434,10 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
 		private void RemoveApplicationInformationCallback(MethodReturnCode obj)
 		{
 			Messenger?.Logger?.Debug(string.Format("Firmware reset tool data set result {0}.", obj));
-			this._removeApplicationInformationCallbackReturnCodes.Add(obj);
+			lock (this._factorySettingsLock)
+			{
+				this._removeApplicationInformationCallbackReturnCodes.Add(obj);
+			}
 			CheckFactorySettingsFinished();
 		}
 
