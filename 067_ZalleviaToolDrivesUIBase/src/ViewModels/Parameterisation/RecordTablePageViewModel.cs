@@ -260,7 +260,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
             // The collection is assigned before the table so the rebuild triggered by the
             // RecordTable setter finds the add row in place.
             RecordTableObservableCollection = tmpCollection;
-            RecordTable = LogicRequestDelegate?.Invoke().RecordTable;
+            RecordTable = LogicRequestDelegate?.Invoke()?.RecordTable;
         }
 
         public IRecordTable RecordTable
@@ -309,7 +309,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
             if (RecordTable?.RecordTableErrorType == RecordTableErrorType.RecordSetsInconsistent) {
                 SetPageValid(false, Translation.RecordTablePageViewModelPageDisabledText,
                     Translation.RecordTablePageViewModelInconsistentRecordSetText);
-            } else if (LogicRequestDelegate?.Invoke()?.TransitionTable.TransitionTableErrorType ==
+            } else if (LogicRequestDelegate?.Invoke()?.TransitionTable?.TransitionTableErrorType ==
                        TransitionTableErrorType.RecordTransitionsInconsistent) {
                 SetPageValid(false, Translation.RecordTablePageViewModelPageDisabledText,
                     Translation.RecordTablePageViewModelInconsistentRecordTransitionText);
@@ -325,12 +325,13 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
                 SetPageValid(true, null, null);
             }
 
-            // Dereferences the add row unguarded, so this must not run before InitRecordSetContext
-            // has created it.
-            RtAddRowDataElement.CanExecute = (RecordTable != null) && ParametersWritable && RecordTable.RecordSetList.Count < RecordTable.MaxCount;
+            // The add row is only updated once InitRecordSetContext has created it.
+            if (RtAddRowDataElement != null) {
+                RtAddRowDataElement.CanExecute = (RecordTable != null) && ParametersWritable && RecordTable.RecordSetList.Count < RecordTable.MaxCount;
+            }
             // Keeps every non-wrapper entry, so the add row carries over while all wrappers are
             // rebuilt.
-            ObservableCollection<object> tmpCollection = new ObservableCollection<object>(RecordTableObservableCollection.Where(x => !(x is RecordSetWrapper)));
+            ObservableCollection<object> tmpCollection = new ObservableCollection<object>((RecordTableObservableCollection ?? new ObservableCollection<object>()).Where(x => !(x is RecordSetWrapper)));
 
             // under/over doesn't matter here - as the list is modified to achieve correct user display.
 
