@@ -71,10 +71,11 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
             // fresh instance may both build them; each build gives the same properties.
             if (_propertyInfos == null)
             {
-                _propertyInfos = Type.GetProperties(BindingFlags.Public | BindingFlags.Instance).ToList();
+                var propertyInfos = Type.GetProperties(BindingFlags.Public | BindingFlags.Instance).ToList();
                 // Public and non-public instance properties are fetched separately and appended,
                 // so the list holds public ones first; static properties are never included.
-                _propertyInfos.AddRange(Type.GetProperties(BindingFlags.NonPublic | BindingFlags.Instance));
+                propertyInfos.AddRange(Type.GetProperties(BindingFlags.NonPublic | BindingFlags.Instance));
+                _propertyInfos = propertyInfos;
             }
 
             return _propertyInfos;
