@@ -166,7 +166,10 @@ namespace Zallevia.Tool.Drives.UIBase.Views.DEBUG
 		/// </summary>
 		private void SciChartSurface_OnMouseDoubleClick(object sender, MouseButtonEventArgs e)
 		{
-			numericYAxis.VisibleRange = VisibleMaxRange.Clone();
+			if (VisibleMaxRange != null)
+			{
+				numericYAxis.VisibleRange = VisibleMaxRange.Clone();
+			}
 			numericXAxis.VisibleRange = (IRange)numericXAxis.DataRange.Clone();
 		}
 	}
