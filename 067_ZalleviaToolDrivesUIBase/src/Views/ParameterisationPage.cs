@@ -94,6 +94,15 @@ namespace Zallevia.Tool.Drives.UIBase.Views
           return;
         }
 
+        if (parameterisationPageControl.PageContent == null)
+        {
+          if (dependencyPropertyChangedEventArgs.OldValue is DisabledInfoTextControl clearedControl)
+          {
+            parameterisationPageControl.DisabledInfoTextControls.Remove(clearedControl);
+          }
+          return;
+        }
+
         var oldContent = parameterisationPageControl.PageContent;
         // The template and selector come from the page itself, not from the old content, so every
         // wrapper copies the page's own ContentTemplate.
@@ -101,9 +110,9 @@ namespace Zallevia.Tool.Drives.UIBase.Views
         var oldTemplateSelector = parameterisationPageControl.ContentTemplateSelector;
 
 
-        // Clearing first makes the nested change callback run with a null new value, which wraps
-        // null and stores that wrapper, and the outer call then replaces it; any wrapper made
-        // there is left in DisabledInfoTextControls.
+        // Clearing first makes the nested change callback run with a null new value, which
+        // returns without wrapping, and the outer call then assigns the wrapper; no wrapper is
+        // made there.
         parameterisationPageControl.PageContent = null;
 
         // OldValue here is the value just replaced, so only a wrapper that was actually swapped
@@ -143,6 +152,15 @@ namespace Zallevia.Tool.Drives.UIBase.Views
         if (parameterisationPageControl.DiagramContent is DisabledInfoTextControl)
         {
           // if we get here, content has been replaced with control so we don't need to replace it again
+          return;
+        }
+
+        if (parameterisationPageControl.DiagramContent == null)
+        {
+          if (dependencyPropertyChangedEventArgs.OldValue is DisabledInfoTextControl clearedControl)
+          {
+            parameterisationPageControl.DisabledInfoTextControls.Remove(clearedControl);
+          }
           return;
         }
 
