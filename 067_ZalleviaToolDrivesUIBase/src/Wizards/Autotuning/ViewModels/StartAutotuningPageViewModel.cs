@@ -204,9 +204,9 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards.Autotuning.ViewModels
         {
             get
             {
-                // No null-conditional after Invoke(): if the logic delegate returns null, reading
-                // ConnectionHandler throws instead of yielding false.
-                var connectionHandler = LogicRequestDelegate?.Invoke().ConnectionHandler;
+                // If the logic delegate is missing or returns null, the connection handler is null
+                // and the flag yields false.
+                var connectionHandler = LogicRequestDelegate?.Invoke()?.ConnectionHandler;
                 // Tuning needs all three: master control, power stage and an online connection.
                 // Only master control and power stage changes raise a notification here, so a
                 // change of IsOnline alone does not refresh this flag.
@@ -414,12 +414,18 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards.Autotuning.ViewModels
                 var closedLoopProgressDialog = new ToolProgressDialog { Message = messageText, Caption = headerText };
                 // Runs off the UI thread; waits until the dialog is shown, then prepares the
                 // values and closes the dialog by marking it completed. Exceptions from
-                // PrepareStartValuesAction stay inside the task and leave the dialog open.
+                // PrepareStartValuesAction stay inside the task; the dialog is still closed.
                 Task.Factory.StartNew(() =>
                 {
-                    HostDialogService.ShowProgressDialogAsync(closedLoopProgressDialog).Wait();
-                    OnClosedLoopAdjustmentChangedCommand(this);
-                    closedLoopProgressDialog.HasCompleted = true;
+                    try
+                    {
+                        HostDialogService.ShowProgressDialogAsync(closedLoopProgressDialog).Wait();
+                        OnClosedLoopAdjustmentChangedCommand(this);
+                    }
+                    finally
+                    {
+                        closedLoopProgressDialog.HasCompleted = true;
+                    }
                 });
             });
             // Runs after the command exists, so the defaults set here start a value preparation if
