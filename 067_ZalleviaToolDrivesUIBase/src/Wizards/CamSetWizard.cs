@@ -151,8 +151,9 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards
         {
             SetCamSetInEdit(oldCamSetWrapper, entry);
             SelectSwitchingFunctionStep.Title = entry?.Name;
-            // Without a switching condition provider the previous container stays assigned, so its
-            // possibilities still fill the next step.
+            // Without a switching condition provider no container is assigned, so the next step
+            // shows no possibilities.
+            SelectSwitchingFunctionStepContainer = null;
             if (CamSetInEdit?.CamSetDefiniton?.SwitchingConditionInformationProvider != null)
             {
                 foreach (var parameterValueBase in CamSetInEdit.ConfigValueContainerList)
