@@ -154,8 +154,9 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards
                     {
                         // Check that the file name is legal
                         var fileInfo = new FileInfo(_nameText);
-                        NameError = false;
-                        NameErrorMessage = string.Empty;
+                        var isIllegal = _nameText.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0;
+                        NameError = isIllegal;
+                        NameErrorMessage = isIllegal ? Translation.EnteredTextContainsIllegalCharactersText : string.Empty;
                     }
                 }
                 catch (Exception)
