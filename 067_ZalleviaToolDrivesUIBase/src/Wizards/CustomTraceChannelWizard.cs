@@ -257,7 +257,7 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards
         SelectComputationStep.SelectedItem = SelectComputationStep.Items.FirstOrDefault(x => Equals(x.Parent, computationInfo.Computation));
         // The source channel is matched by parameter address rather than by reference, because the
         // meta info holds its own source channel object. If no channel matches, SelectedChannel is
-        // null, and InitSelectBitMaskStep then fails when it reads DisplayName.
+        // null, and the bit page is then left without a title and without bits.
         SelectedChannel = _traceChannelWrappers.FirstOrDefault(x => Equals(x.TraceChannelResult.ParameterAddress, computationInfo.SourceChannel.ParameterAddress));
         if (computationInfo is BitMaskComputationMetaInfo bitMaskComputationInfo)
         {
@@ -380,7 +380,7 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards
         bitHeaders.Add(new WizardListItem(i, Translation.TraceComputedChannelBitText + $" {i}"));
       }
 
-      SelectBitMaskStep.Title = SelectedChannel.DisplayName;
+      SelectBitMaskStep.Title = SelectedChannel?.DisplayName;
       SelectBitMaskStep.Items = new ReadOnlyCollection<WizardListItem>(bitHeaders);
     }
 
