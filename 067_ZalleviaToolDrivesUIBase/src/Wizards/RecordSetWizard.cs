@@ -40,8 +40,8 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards
             _messenger = messenger;
             // Logic is assigned before InitWizardSteps because its setter fills Groups and the
             // number and description wrappers, which the steps and the edit branch read.
-            Logic = logic;
             TranslationContainer = logic?.TranslationContainer;
+            Logic = logic;
             // Builds the tree before the steps exist; ParameterTreeCreate enumerates its argument
             // without a null check, so a null logic or a null group tree throws here.
             var tree = ParameterTreeCreate(logic?.GetParameterGroupDefinitionTree());
@@ -144,7 +144,7 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards
                     var recordSetDescriptionInternalConfigValueContainer = ConfigValueContainerFactory.Create(
                         value.RecordTable?.RecordDescriptionParameterInfo,
                         null,
-                        value?.GetActualPhysicalUnitDefinitionForPhysicalQuantity(value.RecordTable?.RecordIndexParameterInfo?.PhysicalQuantity));
+                        value?.GetActualPhysicalUnitDefinitionForPhysicalQuantity(value.RecordTable?.RecordDescriptionParameterInfo?.PhysicalQuantity));
 
                     RecordSetDescriptionContainerWrapper = new InternalConfigValueContainerWrapper(
                         recordSetDescriptionInternalConfigValueContainer,
