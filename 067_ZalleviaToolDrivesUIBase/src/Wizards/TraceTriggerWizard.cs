@@ -915,7 +915,7 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards
                         if (!VisibleWizardViewModels.Contains(SelectTriggerEventForSignalStep))
                         {
                             VisibleWizardViewModels.Insert(4, SelectTriggerEventForSignalStep);
-                            if (!ReferenceEquals(SelectTriggerEventForSignalStep.LastSelectedItem, SelectTriggerEventForSignalStep.SelectedItem))
+                            if (!ReferenceEquals(SelectTriggerTypeStep.LastSelectedItem, SelectTriggerTypeStep.SelectedItem))
                             {
                                 SelectTriggerEventForSignalStep.ResetToInitialState();
                             }
@@ -1038,7 +1038,7 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards
             var selectedEvent = SelectTriggerEventForDiagnosisStep?.SelectedItem;
             if (selectedEvent != null)
             {
-                _diagnosisTriggerEventSelection.ObjectValue = selectedEvent;
+                _diagnosisTriggerEventSelection.ObjectValue = selectedEvent.Parent;
                 var selectedDiagnosis = SelectDiagnosisItemStep?.SelectedDiagnosisDefinition;
                 if (selectedDiagnosis != null)
                 {
