@@ -157,7 +157,7 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards.WizardBase.ViewModels
             {
                 // The index is compared only against the header count, so headers and pages must
                 // be kept the same length.
-                if (WizardHeaderViewModels != null && _currentPageIndex < WizardHeaderViewModels.Count)
+                if (WizardHeaderViewModels != null && _currentPageIndex >= 0 && _currentPageIndex < WizardHeaderViewModels.Count)
                     return WizardHeaderViewModels[_currentPageIndex];
                 return null;
             }
@@ -168,7 +168,7 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards.WizardBase.ViewModels
                 // initialised and resumed after, so only one page is active at a time.
                 CurrentPage?.SuspendBase();
 
-                if (WizardHeaderViewModels != null)
+                if (WizardHeaderViewModels != null && WizardHeaderViewModels.IndexOf(value) >= 0)
                     _currentPageIndex = WizardHeaderViewModels.IndexOf(value);
 
                 InitialiseCurrentPageViewModelIfNeeded();
@@ -298,15 +298,15 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards.WizardBase.ViewModels
             // Apply and Cancel close the overlay the same way; derived wizards override these to
             // commit or discard data before calling base.
             HostDialogService?.HideOverlayPageAsync();
-            SuspendBase();
             Reset();
+            SuspendBase();
         }
 
         protected virtual void OnCancelCommand(object dataContext)
         {
             HostDialogService?.HideOverlayPageAsync();
-            SuspendBase();
             Reset();
+            SuspendBase();
         }
 
         protected virtual bool NavigateBackCommandCanExecute()
