@@ -53,6 +53,7 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
         private Action _shutdownCallbackAction;
 
         private readonly object _externalStateChangeLock = new object();
+        private readonly object _shutdownCheckLock = new object();
         private readonly System.Threading.ManualResetEvent _stateTransitionResetEvent = new System.Threading.ManualResetEvent(false);
         /// <summary>
         /// A negative or zero size creates no workers; the size setter below starts them.
@@ -156,7 +157,6 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
             {
                 lock (_externalStateChangeLock)
                 {
-                    _suspendCallbackAction = suspendCallbackAction;
                     switch (State)
                     {
                         case AsyncJobServerState.Idle:
@@ -167,6 +167,7 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
                             // gave up the event stays reset and this wait never returns.
                             _stateTransitionResetEvent.WaitOne();
                             _stateTransitionResetEvent.Reset();
+                            _suspendCallbackAction = suspendCallbackAction;
                             Task.Delay(TaskDelay).Wait();
                             foreach (KeyValuePair<AsyncWorker<T>, Guid> keyValuePair in AsyncWorkerDictionary)
                             {
@@ -178,6 +179,7 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
                                     AsyncJobQueue?.PulseAndReleaseDequeue();
                                 }
                             }
+                            if (AsyncWorkerDictionary.Count == 0) CheckSuspendStateReached();
                             break;
                         // Already in or past the target state: clear flags and call the callback
                         // at once so the caller is not left waiting.
@@ -263,6 +265,7 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
                                     AsyncJobQueue?.PulseAndReleaseDequeue();
                                 }
                             }
+                            if (AsyncWorkerDictionary.Count == 0) CheckShutdownStateReached();
                             break;
                         case AsyncJobServerState.Shutdown:
                             ShutdownPending = false;
@@ -315,7 +318,7 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
             // Decrease worker pool size
             else if (value < currentWorkerPoolSize)
             {
-                for (var index = 0; index < currentWorkerPoolSize - value; index++)
+                for (var index = 0; index < currentWorkerPoolSize - Math.Max(value, 0); index++)
                 {
                     var entry = AsyncWorkerDictionary.First();
                     entry.Key.ShutdownWorker(CheckPoolModificationSuccess);
@@ -332,17 +335,16 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
         }
 
         /// <summary>
-        /// Called by each worker as it suspends. allSuspended is set once before the loop, so a
-        /// single false poll keeps it false for every later retry.
+        /// Called by each worker as it suspends. allSuspended is reset at the start of each retry,
+        /// so every poll checks afresh.
         /// </summary>
         private void CheckSuspendStateReached()
         {
-            var allSuspended = true;
-
             // At most 6 checks with 500 ms between; if the workers do not all suspend in that time
             // the transition stays pending.
             for (int reset = 0; reset < StateChangeRetries; reset++)
             {
+                var allSuspended = true;
                 foreach (var workerDict in AsyncWorkerDictionary)
                 {
                     allSuspended &= workerDict.Key.State == AsyncWorkerState.Suspended;
@@ -352,8 +354,9 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
                 {
                     SuspendPending = false;
                     State = AsyncJobServerState.Suspended;
+                    var suspendCallbackAction = _suspendCallbackAction;
                     _stateTransitionResetEvent.Set();
-                    _suspendCallbackAction?.Invoke();
+                    suspendCallbackAction?.Invoke();
                     return;
                 }
 
@@ -363,10 +366,9 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
 
         private void CheckWorkerResumed()
         {
-            var allResumed = true;
-
             for (int reset = 0; reset < StateChangeRetries; reset++)
             {
+                var allResumed = true;
                 foreach (var workerDict in AsyncWorkerDictionary)
                 {
                     // A worker counts as resumed in Idle or Running.
@@ -388,22 +390,25 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
 
         private void CheckShutdownStateReached()
         {
-            var allShutdown = true;
-
             for (int reset = 0; reset < StateChangeRetries; reset++)
             {
-                foreach (var workerDict in AsyncWorkerDictionary)
+                var allShutdown = true;
+                lock (_shutdownCheckLock)
                 {
-                    allShutdown &= workerDict.Key.State == AsyncWorkerState.Shutdown;
-                }
+                    if (State == AsyncJobServerState.Shutdown) return;
+                    foreach (var workerDict in AsyncWorkerDictionary)
+                    {
+                        allShutdown &= workerDict.Key.State == AsyncWorkerState.Shutdown;
+                    }
 
-                if (allShutdown)
-                {
-                    ShutdownPending = false;
-                    State = AsyncJobServerState.Shutdown;
-                    _stateTransitionResetEvent.Set();
-                    _shutdownCallbackAction?.Invoke();
-                    return;
+                    if (allShutdown)
+                    {
+                        ShutdownPending = false;
+                        State = AsyncJobServerState.Shutdown;
+                        _stateTransitionResetEvent.Set();
+                        _shutdownCallbackAction?.Invoke();
+                        return;
+                    }
                 }
 
                 Task.Delay(TimeSpan.FromMilliseconds(StateChangeDelay)).Wait();
