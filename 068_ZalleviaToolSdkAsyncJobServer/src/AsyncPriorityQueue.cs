@@ -96,19 +96,19 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
             _releaseDequeue = false;
             // Waits in 500 ms slices; a signal ends the wait, and after a timeout the loop checks
             // the queue again.
-            while ((_asyncSortedDictionary.Count == 0) && (!_releaseDequeue))
+            while (((_asyncSortedDictionary?.Count ?? 0) == 0) && (!_releaseDequeue) && (!IsDisposed))
             {
                 var timeout = _queueAcceessLockEvent.WaitOne(DequeueTimeout);
                 Task.Delay(TaskDelay).Wait();
                 if (timeout) break;
             }
 
-            if (_releaseDequeue) return default(TValue);
+            if (_releaseDequeue || IsDisposed) return default(TValue);
 
             TValue returnAsyncJob = default(TValue);
             lock (_queueAccessLock)
             {
-                while (_asyncSortedDictionary.Count > 0)
+                while (_asyncSortedDictionary?.Count > 0)
                 {
                     // First key is the highest priority; within it jobs leave in enqueue order.
                     var sortedDictionaryEntry = _asyncSortedDictionary.First();
@@ -140,12 +140,15 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
         {
             var response = new List<TValue>();
 
-            // After Dispose the dictionary is null, so an empty list is returned.
-            if (_asyncSortedDictionary == null) return response;
-
-            foreach (var priorityEntry in _asyncSortedDictionary)
+            lock (_queueAccessLock)
             {
-                response.AddRange(priorityEntry.Value);
+                // After Dispose the dictionary is null, so an empty list is returned.
+                if (_asyncSortedDictionary == null) return response;
+
+                foreach (var priorityEntry in _asyncSortedDictionary)
+                {
+                    response.AddRange(priorityEntry.Value);
+                }
             }
 
             return response;
@@ -157,16 +160,22 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
         public void Dispose()
         {
             PulseAndReleaseDequeue();
-            _asyncSortedDictionary = null;
             IsDisposed = true;
+            lock (_queueAccessLock)
+            {
+                _asyncSortedDictionary = null;
+            }
         }
 
         private int DetermineTotalQueueItems()
         {
             var total = 0;
-            if (_asyncSortedDictionary != null)
+            lock (_queueAccessLock)
             {
-                total += _asyncSortedDictionary.Sum(listEntry => listEntry.Value.Count);
+                if (_asyncSortedDictionary != null)
+                {
+                    total += _asyncSortedDictionary.Sum(listEntry => listEntry.Value.Count);
+                }
             }
             return total;
         }
