@@ -166,8 +166,11 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
                     case AsyncWorkerState.Idle:
                     case AsyncWorkerState.Running:
                     case AsyncWorkerState.Shutdown:
-                        ResetPendingFlags();
-                        _stateTransitionResetEvent.Set();
+                        if (!ShutdownPending)
+                        {
+                            ResetPendingFlags();
+                            _stateTransitionResetEvent.Set();
+                        }
                         _resumeCallbackAction?.Invoke();
                         break;
                 }
@@ -216,6 +219,7 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
                 // The worker loop runs Cleanup after it stops, because it may still be using the
                 // queue at this point.
                 CleanupPending = true;
+                if (State == AsyncWorkerState.Shutdown) Cleanup();
             }
             else
             {
