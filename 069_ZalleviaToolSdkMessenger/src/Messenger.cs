@@ -56,7 +56,7 @@ namespace Zallevia.Tool.Sdk.Messenger
                 {
                     // A snapshot is taken under the lock so callers can enumerate it while other
                     // threads register or deregister.
-                    returnValue = new ReadOnlyCollection<KeyValuePair<IMessageType, IEnumerable<object>>>(_callbacks.Select(x => new KeyValuePair<IMessageType, IEnumerable<object>>(x.Key, x.Value)).ToList());
+                    returnValue = new ReadOnlyCollection<KeyValuePair<IMessageType, IEnumerable<object>>>(_callbacks.Select(x => new KeyValuePair<IMessageType, IEnumerable<object>>(x.Key, x.Value?.ToList())).ToList());
                 }
                 return returnValue;
             }
@@ -382,9 +382,9 @@ namespace Zallevia.Tool.Sdk.Messenger
                                                                   callerType
                                                                       .GetTypeInfo().ImplementedInterfaces.Contains(
                                                                           allowedType)) //interface is allowed (and all derived types)
-                                                                 || callerType
+                                                                 || allowedType
                                                                      .GetTypeInfo().IsAssignableFrom(
-                                                                         allowedType.GetTypeInfo()))));
+                                                                         callerType.GetTypeInfo()))));
             }
             return isAllowed;
         }
