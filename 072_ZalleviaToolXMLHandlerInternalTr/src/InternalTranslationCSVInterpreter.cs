@@ -20,7 +20,7 @@ namespace Zallevia.Tool.XMLHandler.InternalTranslationCSVInterpreter
                 _importer = new InternalTranslationsCSVImporter(fileContent);
             }
 
-            var test = _importer.FileNotParsable;
+            var test = _importer?.FileNotParsable;
         }
 
         public string Language => _importer.Language;
