@@ -174,9 +174,9 @@ namespace Zallevia.Tool.XMLHandler.InternalTranslationCSVInterpreter
         private string Clean(string text)
         {
             text = text.Trim();
-            // Outer quotes are stripped only if the ends are not doubled quotes, so "" stays an
-            // escaped quote rather than an empty field.
-            if (text.StartsWith("\"") && text.EndsWith("\"") && !text.StartsWith("\"\"") && !text.EndsWith("\"\""))
+            // Outer quotes are stripped only if every quote between them is doubled, so "" is an
+            // empty field and "a""" keeps its trailing escaped quote.
+            if (text.StartsWith("\"") && text.EndsWith("\"") && !text.Substring(1, text.Length - 2).Replace("\"\"", string.Empty).Contains("\""))
             {
                 text = text.Substring(1);
                 text = text.Remove(text.Length - 1);
