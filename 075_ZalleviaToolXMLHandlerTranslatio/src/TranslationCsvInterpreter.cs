@@ -19,7 +19,7 @@ namespace Zallevia.Tool.XMLHandler.TranslationsCSVInterpreter
             if (fileContent != null)
                 _importer = new TranslationsCSVImporter(fileContent);
 
-            if (!_importer.FileNotParsable)
+            if (_importer != null && !_importer.FileNotParsable)
             {
 
             }
@@ -36,7 +36,7 @@ namespace Zallevia.Tool.XMLHandler.TranslationsCSVInterpreter
             {
                 List<ComponentTranslationItem> res = new List<ComponentTranslationItem>();
 
-                if (_importer?.ToolGroupTranslations != null)
+                if (_importer?.ComponentTranslations != null)
                     foreach (var item in _importer?.ComponentTranslations)
                     {
                         res.Add(new ComponentTranslationItem(item.Identifier, item.ShortText));
@@ -92,7 +92,7 @@ namespace Zallevia.Tool.XMLHandler.TranslationsCSVInterpreter
                     foreach (var item in associationDefinitionNames)
                     {
                         var associations = new List<AssociationTranslationItem>();
-                        foreach (var association in _importer?.AssociationTranslations)
+                        foreach (var association in _importer?.AssociationTranslations.Where(x => x.Identifier.Split('.').FirstOrDefault() == item))
                         {
                             associations.Add(new AssociationTranslationItem(association.Identifier, association.ShortText));
                         }
