@@ -16,9 +16,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.CustomEventArgs
         }
 
         /// <summary>
-        /// Hides the base Cancel, so a handler holding the base type sets a different flag than one
+        /// Forwards to the base Cancel, so a handler holding the base type sets the same flag as one
         /// holding this type.
         /// </summary>
-        public new bool Cancel { get; set; }
+        public new bool Cancel { get => base.Cancel; set => base.Cancel = value; }
     }
 }
