@@ -788,6 +788,11 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter
         /// <param name="fileSourceEnum">The file source enum.</param>
         private static void CleanupFileInfoWrapper(IEnumerable list, FileSourceEnum fileSourceEnum)
         {
+            if (list == null)
+            {
+                return;
+            }
+
             foreach (var item in list)
             {
                 var i = item as FileInfoWrapper;
@@ -1009,7 +1014,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter
             List<IParameterInfo> sourceList,
             FileSourceEnum sourceFileSourceEnum)
         {
-            if (sourceList != null)
+            if (targetList != null && sourceList != null)
             {
                 // Entries that are not FileInfoWrapper are merged but carry no file flags or
                 // conflict marks.
@@ -1397,26 +1402,29 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter
             KeyValuePair<string, byte[]> defaultFile,
             KeyValuePair<string, byte[]> firmwareFile)
         {
-            if (defaultFile.Value != null)
+            lock (_setDeviceXmlLock)
             {
-                try
+                if (defaultFile.Value != null)
                 {
-                    // Assigning the interpreter clears all merged caches before the new one is
-                    // stored, so later getters merge against this default.
-                    DefaultDeviceXml = DeviceXmlInterpreterFactory.CreateDeviceXmlInterpreter(defaultFile, FileSourceEnum.DefaultDevice, _schemaValidatorFactory);
-                    DefaultDeviceXmlNotParsable = false;
-                    // The file is stored only after a successful parse, so the file and the
-                    // interpreter always describe the same content.
-                    _defaultDeviceXmlFile = defaultFile;
+                    try
+                    {
+                        // Assigning the interpreter clears all merged caches before the new one is
+                        // stored, so later getters merge against this default.
+                        DefaultDeviceXml = DeviceXmlInterpreterFactory.CreateDeviceXmlInterpreter(defaultFile, FileSourceEnum.DefaultDevice, _schemaValidatorFactory);
+                        DefaultDeviceXmlNotParsable = false;
+                        // The file is stored only after a successful parse, so the file and the
+                        // interpreter always describe the same content.
+                        _defaultDeviceXmlFile = defaultFile;
+                    }
+                    catch (DeviceXmlParseException)
+                    {
+                        //The previous default device xml is kept.
+                    }
                 }
-                catch (DeviceXmlParseException)
-                {
-                    //The previous default device xml is kept.
-                }
-            }
 
-            // Always applied, even when the default file was null or failed to parse.
-            FirmwareDeviceXmlFile = firmwareFile;
+                // Always applied, even when the default file was null or failed to parse.
+                FirmwareDeviceXmlFile = firmwareFile;
+            }
         }
     }
 }
