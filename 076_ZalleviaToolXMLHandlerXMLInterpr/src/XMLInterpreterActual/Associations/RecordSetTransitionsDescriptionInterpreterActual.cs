@@ -157,6 +157,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual.Associati
                                 break;
                             }
 
+                            if (innerAssociationTransitionNode.AssociationNode1 == null)
+                                continue;
                             AssociationNode parameterAddressSelectorAxisId =
                                 innerAssociationTransitionNode.AssociationNode1.SingleOrDefault(x => x.Key == AxisId);
                             AssociationNode parameterAddressSelectorId =
@@ -226,7 +228,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual.Associati
                             if (parameterDefinition == null)
                                 continue;
 
-                            string parameterVisibilityString = innerAssociationTransitionNode.AssociationNode1.SingleOrDefault(x => x.Key == Visible)?.Value;
+                            string parameterVisibilityString = innerAssociationTransitionNode.AssociationNode1?.SingleOrDefault(x => x.Key == Visible)?.Value;
                             // The comparison ignores case: "True" and "TRUE" count as visible,
                             // while "1", "yes" or a missing node count as not visible.
                             bool parameterVisibility = parameterVisibilityString != null && parameterVisibilityString.ToLower() == true.ToString().ToLower();
