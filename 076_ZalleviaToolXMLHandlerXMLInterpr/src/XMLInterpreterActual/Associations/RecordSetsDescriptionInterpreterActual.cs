@@ -130,10 +130,10 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual.Associati
                             break;
                         }
 
-                        var axisId = innerAssociationTransitionNode.AssociationNode1.SingleOrDefault(x => x.Key == AxisId);
-                        var objectId = innerAssociationTransitionNode.AssociationNode1.SingleOrDefault(x => x.Key == Id);
-                        var indexer = innerAssociationTransitionNode.AssociationNode1.SingleOrDefault(x => x.Key == Indexer);
-                        var listIndexer = innerAssociationTransitionNode.AssociationNode1.SingleOrDefault(x => x.Key == ListIndexer);
+                        var axisId = innerAssociationTransitionNode.AssociationNode1?.SingleOrDefault(x => x.Key == AxisId);
+                        var objectId = innerAssociationTransitionNode.AssociationNode1?.SingleOrDefault(x => x.Key == Id);
+                        var indexer = innerAssociationTransitionNode.AssociationNode1?.SingleOrDefault(x => x.Key == Indexer);
+                        var listIndexer = innerAssociationTransitionNode.AssociationNode1?.SingleOrDefault(x => x.Key == ListIndexer);
                         // A selector lacking any of the four address parts is skipped silently,
                         // and the record set is still kept.
                         if (axisId == null || objectId == null || indexer == null || listIndexer == null)
@@ -195,7 +195,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual.Associati
                             continue;
                         }
 
-                        var visible = innerAssociationTransitionNode.AssociationNode1.SingleOrDefault(x => x.Key == Visible)
+                        var visible = innerAssociationTransitionNode.AssociationNode1?.SingleOrDefault(x => x.Key == Visible)
                             ?.Value;
                         // The comparison ignores case, so "True", "true" and "TRUE" show the
                         // parameter. A missing Visible node or any other text hides it, and a
