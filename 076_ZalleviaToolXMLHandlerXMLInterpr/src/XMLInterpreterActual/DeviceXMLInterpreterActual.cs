@@ -821,10 +821,10 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
         /// </summary>
         private IReadOnlyList<UnionDefinition> ParseAllUnions()
         {
-            // ToList on the result of ParseAllSimpleTypes throws when the file has no data types,
-            // so this call relies on that list existing.
-            List<DataTypeDefinition> typeDefinitions = ParseAllSimpleTypes().ToList();
-            typeDefinitions.AddRange(ParseAllEnums());
+            // When the file has no data types, both lists are missing and empty lists are used
+            // instead.
+            List<DataTypeDefinition> typeDefinitions = ParseAllSimpleTypes()?.ToList() ?? new List<DataTypeDefinition>();
+            typeDefinitions.AddRange(ParseAllEnums() ?? new List<EnumDefinition>());
             var xmlUnionDefinitions = _importer.GetDataTypes();
             if (xmlUnionDefinitions == null)
             {
@@ -1286,7 +1286,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
                 {
                     // A null result is not thrown. It is collected in ParseErrors so one bad
                     // parameter does not stop the whole file from loading.
-                    _parseErrors.Add($"Parameter in component: {textualComponentPath}, P{axisId}.{dataInstance.Id}.{indexer}: {dataDefinition.Name}, with type {type.Name}, could not be created");
+                    _parseErrors.Add($"Parameter in component: {textualComponentPath}, P{axisId}.{dataInstance.Id}.{indexer}: {dataDefinition.Name}, with type {type?.Name}, could not be created");
                 }
             }
             else
@@ -1302,7 +1302,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
                     }
                     else
                     {
-                        _parseErrors.Add($"Parameter in component: {textualComponentPath}, P{axisId}.{dataInstance.Id}.{indexer}: {dataDefinition.Name}, with type {type.Name}, could not be created");
+                        _parseErrors.Add($"Parameter in component: {textualComponentPath}, P{axisId}.{dataInstance.Id}.{indexer}: {dataDefinition.Name}, with type {type?.Name}, could not be created");
                     }
                 }
             }
@@ -1389,7 +1389,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
                 {
                     // The array size is passed as the string capacity because a CHAR array is kept
                     // as one string parameter and not split into elements.
-                    var defaultValue = StringDefaultValueInterpretation(dataInstance.DefaultValue, dataInstance.ArraySize);
+                    var defaultValue = StringDefaultValueInterpretation(dataInstance.DefaultValue, dataInstance.ArraySize) ?? string.Empty;
 
                     // Outer single quotes, then outer double quotes, are removed. The interpreter
                     // helper returns double-quoted text, and raw defaults may use either kind.
@@ -1748,12 +1748,11 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
                         // The loop counts UTF-8 bytes, not characters, and stops one byte short of
                         // stringSize so the device's terminator still fits. For example,
                         // stringSize 4 allows at most 3 one-byte characters.
-                        for (int i = 0; i < stringSize - 1;)
+                        for (int i = 0, piece = 0; i < stringSize - 1 && piece < newList.Count; piece++)
                         {
-                            // i is a byte count but is used here as an index into the pieces. It
-                            // is clamped to the last piece, so once i passes the end the last
-                            // piece is read again.
-                            var iterator = Math.Min(i, newList.Count - 1);
+                            // i counts bytes, while piece is the index into the pieces. The loop
+                            // ends when the pieces run out.
+                            var iterator = Math.Min(piece, newList.Count - 1);
                             var value = newList[iterator]?.Trim();
 
                             // Only pieces of the form 'x' with at least three characters are
@@ -1856,9 +1855,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
                                 return dataInstanceDefaultValue;
                             }
 
-                            // Each pass adds the byte count of the same value. For a one-byte
-                            // character and stringSize 4, the character is appended three times.
+                            // The single value is appended once, so the loop ends after one pass.
                             i += Encoding.UTF8.GetByteCount(value);
+                            break;
                         }
 
                         return "\"" + parsedValue + "\"";
@@ -2434,7 +2433,10 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
                 float parsed;
                 if (numberType == NumberType.Hexadecimal)
                 {
-                    success = float.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out parsed);
+                    // Floating-point parsing does not accept a hexadecimal style, so such text is
+                    // reported as not parsed.
+                    success = false;
+                    parsed = 0f;
                 }
                 else
                 {
@@ -2451,7 +2453,10 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
                 double parsed;
                 if (numberType == NumberType.Hexadecimal)
                 {
-                    success = double.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out parsed);
+                    // Floating-point parsing does not accept a hexadecimal style, so such text is
+                    // reported as not parsed.
+                    success = false;
+                    parsed = 0d;
                 }
                 else
                 {
