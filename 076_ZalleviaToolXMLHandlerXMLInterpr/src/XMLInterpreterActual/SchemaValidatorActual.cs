@@ -21,9 +21,14 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
         /// <param name="schemaFileText">String of the schema file </param>
         public SchemaValidatorActual(string schemaFileText)
         {
-            // This constructor leaves Version null, so Validate only passes files whose header has
-            // no xsdVersion and reports a mismatch for every other file.
+            // The version is read from the given schema text, so Validate compares file headers
+            // against it.
             _schemaFileText = schemaFileText;
+            using (var schemaReader = new StringReader(_schemaFileText))
+            {
+                var schema = XmlSchema.Read(schemaReader, (sender, args) => { });
+                Version = schema.Version;
+            }
         }
 
         /// <summary>
@@ -61,6 +66,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
         public ValidationResult Validate(string fileText)
         {
             var result = ValidationResult.Valid;
+            Exception = null;
             try
             {
                 // set up the schema validation settings
@@ -109,8 +115,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
             }
             catch (System.Exception ex)
             {
-                // Exception is only set on failure and is never reset, so after a later successful
-                // call it still holds the previous failure text.
+                // Exception is only set on failure and is cleared at the start of each call.
                 Exception = ex.ToString();
                 result = ValidationResult.NotParable;
             }
