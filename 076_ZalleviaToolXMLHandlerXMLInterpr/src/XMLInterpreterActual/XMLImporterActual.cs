@@ -44,10 +44,11 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
                 || _zalleviaMotorcontrollerDescription.FirmwareVersionList == null)
             {
                 FileNotParsable = true;
+                return;
             }
             
 
-            // This success message is sent even when FileNotParsable was just set.
+            // This success message is sent only when the required sections are present.
             SendLogging?.Invoke(this,new TextEventArgs("Der Inhalt wurde erfolgreich eingelesen"));
         }
 
