@@ -56,7 +56,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterBase.Association
             {
                 // Every existing target group is marked as absent from the source file first.
                 // Groups found again in the source then carry the source's flags.
-                var recordSetGroups = targetRecordSetGroup.RecordSetGroups.ToList();
+                var recordSetGroups = targetRecordSetGroup.RecordSetGroups;
                 foreach (var item in recordSetGroups)
                 {
                     item.SetIsInLabel(sourceFileSourceEnum, false);
@@ -81,6 +81,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterBase.Association
                     // marked as present in both files.
                     sourceItem.UpdateFileInfoWrapperInformation(itemToMerge, targetFileSourceEnum, sourceFileSourceEnum);
                     sourceItem.SetIsInLabel(targetFileSourceEnum, true);
+                    recordSetGroups.Remove(itemToMerge);
                     recordSetGroups.Add(sourceItem);
                 }
             }
