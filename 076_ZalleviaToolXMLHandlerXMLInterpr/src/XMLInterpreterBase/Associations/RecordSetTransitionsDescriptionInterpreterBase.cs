@@ -108,10 +108,11 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterBase.Association
                     else
                     {
                         // A matched transition takes over the file information of its target
-                        // counterpart, is flagged as present in both files, and is then appended
-                        // to the target list.
+                        // counterpart, is flagged as present in both files, and then replaces
+                        // that counterpart in the target list.
                         sourceItem.UpdateFileInfoWrapperInformation(matchingItemInTarget, targetFileSourceEnum,  sourceFileSourceEnum);
                         sourceItem.SetIsInLabel(targetFileSourceEnum, true);
+                        target.RecordSetTransitions.Remove(matchingItemInTarget);
                         target.RecordSetTransitions.Add(sourceItem);
                     }
                 }
