@@ -75,9 +75,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterBase.Association
             // A source without record sets leaves the target untouched but still returns true.
             if (source.RecordSets != null)
             {
-                // The target record sets are copied into a new list, and the loops below work on
-                // that list.
-                var targetRecordSets = target.RecordSets.ToList();
+                // The loops below work on the target's own list, so the merge is kept on the target.
+                var targetRecordSets = target.RecordSets;
 
                 // Every existing target record set is first marked as absent from the source file.
                 // Matched items are flagged again below, so this reset must come first.
@@ -105,7 +104,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterBase.Association
                         // counterpart and is flagged as present in both files.
                         sourceItem.UpdateFileInfoWrapperInformation(matchingItemInTarget,targetFileSourceEnum,   sourceFileSourceEnum);
                         sourceItem.SetIsInLabel(targetFileSourceEnum, true);
-                        targetRecordSets.Add(sourceItem);
+                        targetRecordSets[targetRecordSets.IndexOf(matchingItemInTarget)] = sourceItem;
                     }
                 }
             }
