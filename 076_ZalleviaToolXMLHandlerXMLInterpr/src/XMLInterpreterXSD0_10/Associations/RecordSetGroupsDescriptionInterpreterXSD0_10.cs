@@ -54,7 +54,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10.Associat
             {
                 var categoryValues = new List<EnumEntry>();
                 var groupName = groupNode.Value;
-                foreach (var categoryValue in groupNode.AssociationNode1)
+                foreach (var categoryValue in groupNode.AssociationNode1 ?? Enumerable.Empty<ZalleviaMotorcontrollerDescriptionCommonAssociationDefinitionAssociationNode>())
                 {
                     if (categoryValue.Key == Value)
                     {
