@@ -141,7 +141,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10.Associat
                         }
 
                         var visible =
-                            innerAssociationTransitionNode.AssociationNode1.SingleOrDefault(
+                            innerAssociationTransitionNode.AssociationNode1?.SingleOrDefault(
                                 x =>
                                     x.Key == Visible)?.Value;
 
