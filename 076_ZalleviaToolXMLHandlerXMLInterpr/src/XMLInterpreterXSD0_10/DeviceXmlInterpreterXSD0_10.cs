@@ -493,6 +493,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
 
                             if (methodInstance.InstanceDefinition?.Item is InstanceDefinitionInstanceIndexSelective)
                             {
+                                if (((InstanceDefinitionInstanceIndexSelective)methodInstance.InstanceDefinition.Item).ValidIndex != null)
                                 foreach (var indexerVal in ((InstanceDefinitionInstanceIndexSelective)methodInstance.InstanceDefinition.Item).ValidIndex)
                                 {
                                     var fullDataPath = new FullComponentPath(axisId, "Axis", xmlMethodDefinition.ComponentId, associatedComponent?.Name, indexerVal.Index);
@@ -593,6 +594,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
 
                             if (diagnosisInstance.InstanceDefinition?.Item is InstanceDefinitionInstanceIndexSelective)
                             {
+                                if (((InstanceDefinitionInstanceIndexSelective)diagnosisInstance.InstanceDefinition.Item).ValidIndex != null)
                                 foreach (var indexerVal in ((InstanceDefinitionInstanceIndexSelective)diagnosisInstance.InstanceDefinition.Item).ValidIndex)
                                 {
                                     var fullDataPath = new FullComponentPath(0, "System", xmlDiagnosisDefinition.ComponentId, associatedComponent?.Name, indexerVal.Index);
@@ -851,8 +853,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
         private IReadOnlyList<UnionDefinition> ParseAllUnions()
         {
             //Get all simple types aka the variables that will make it into the union
-            var dataTypes = ParseAllSimpleTypes().ToList();
-            dataTypes.AddRange(ParseAllEnums());
+            var dataTypes = ParseAllSimpleTypes()?.ToList() ?? new List<DataTypeDefinition>();
+            dataTypes.AddRange(ParseAllEnums() ?? new List<EnumDefinition>());
             var dataTypeDefinitions = _importer.GetDataTypes();
             if (dataTypeDefinitions != null)
             {
@@ -1178,16 +1180,15 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
                                 if (((LimitationLimitValueArea)limitation.Item).MinValue != null)
                                 {
                                     var typedMinValueString = StringCleanup(((LimitationLimitValueArea)limitation.Item).MinValue);
-                                    // The parse result is ignored here. On failure the out value
-                                    // overwrites the type minimum with the type's zero or false,
-                                    // unlike ParseValue, which keeps the old value.
-                                    StringTryParseTo(type, typedMinValueString.Value, typedMinValueString.Key, out inputOutputDataDefinitionMinValue);
+                                    // On failure ParseValue keeps the old value, so the type
+                                    // minimum stays in place.
+                                    inputOutputDataDefinitionMinValue = ParseValue(type, typedMinValueString, inputOutputDataDefinitionMinValue);
                                 }
 
                                 if (((LimitationLimitValueArea)limitation.Item).MaxValue != null)
                                 {
                                     var typedMaxValueString = StringCleanup(((LimitationLimitValueArea)limitation.Item).MaxValue);
-                                    StringTryParseTo(type, typedMaxValueString.Value, typedMaxValueString.Key, out inputOutputDataDefinitionMaxValue);
+                                    inputOutputDataDefinitionMaxValue = ParseValue(type, typedMaxValueString, inputOutputDataDefinitionMaxValue);
                                 }
                             }
                         }
@@ -1291,7 +1292,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
         {
             // DataRightId 1 marks read access. When none is found, the role with the smallest key
             // is used. For example, with role keys 2, 5 and 9 the fallback is role 2.
-            var role = Roles.FirstOrDefault(x => x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 1u)?.RoleId);
+            var role = Roles?.FirstOrDefault(x => x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 1u)?.RoleId);
 
             if (role == null)
             {
@@ -1310,7 +1311,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
         {
             // DataRightId 2 marks write access. It falls back to the role with the smallest key,
             // just like the read role.
-            var role = Roles.FirstOrDefault(x => x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 2u)?.RoleId);
+            var role = Roles?.FirstOrDefault(x => x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 2u)?.RoleId);
 
             if(role == null)
             {
@@ -1387,7 +1388,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
 
                 if (isString)
                 {
-                    var defaultValue = dataInstance.DefaultValue;
+                    var defaultValue = dataInstance.DefaultValue ?? string.Empty;
 
                     // Surrounding single quotes are removed first, then surrounding double quotes.
                     // Both steps need the text to begin and end with the same quote character. For
@@ -2420,9 +2421,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
                 bool result;
                 if (numberType == NumberType.Hexadecimal)
                 {
-                    result = float.TryParse(text, NumberStyles.HexNumber, NumberFormatInfo.InvariantInfo, out float var);
-                    value = var;
-                    return result;
+                    value = 0f;
+                    return false;
                 }
                 else
                 {
@@ -2436,9 +2436,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
                 bool result;
                 if (numberType == NumberType.Hexadecimal)
                 {
-                    result = double.TryParse(text, NumberStyles.HexNumber, NumberFormatInfo.InvariantInfo, out double var);
-                    value = var;
-                    return result;
+                    value = 0d;
+                    return false;
                 }
                 else
                 {
