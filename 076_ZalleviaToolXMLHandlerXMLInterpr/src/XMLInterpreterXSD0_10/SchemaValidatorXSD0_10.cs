@@ -15,12 +15,20 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
     {
         private readonly string _schemaFileText;
         /// <summary>
-        /// Version stays null with this constructor, so any file that declares an xsdVersion is
-        /// reported as a version mismatch.
+        /// Version is taken from the given schema text.
         /// </summary>
         public SchemaValidatorXSD0_10(string schemaFileText)
         {
             _schemaFileText = schemaFileText;
+
+            using (var reader = new StringReader(_schemaFileText))
+            {
+                var schema = XmlSchema.Read(reader, (sender, args) =>
+                {
+                    //no action required
+                });
+                Version = schema.Version;
+            }
         }
 
         public SchemaValidatorXSD0_10()
