@@ -75,6 +75,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11.Associat
                             break;
                         }
 
+                        if (innerAssociationTransitionNode.AssociationNode1 == null)
+                            continue;
                         AssociationNode parAddressSelectorAcessPathNodeAxisId = innerAssociationTransitionNode.AssociationNode1.SingleOrDefault(x => x.Key == AxisId);
                         AssociationNode parAddressSelectorAcessPathNodeId = innerAssociationTransitionNode.AssociationNode1.SingleOrDefault(x => x.Key == Id);
                         AssociationNode parAddressSelectorAcessPathNodeIndexer = innerAssociationTransitionNode.AssociationNode1.SingleOrDefault(x => x.Key == Indexer);
@@ -119,7 +121,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11.Associat
                     if (optionalParameterReference == null)
                         continue;
                     string recordSetVisibleAssociationNodeValue =
-                        innerAssociationTransitionNode.AssociationNode1.SingleOrDefault(x => x.Key == Visible)?.Value;
+                        innerAssociationTransitionNode.AssociationNode1?.SingleOrDefault(x => x.Key == Visible)?.Value;
                     // Visible counts only when its text is "true", compared without regard to
                     // case. A missing value or any other text reads as false.
                     bool visible = recordSetVisibleAssociationNodeValue != null && recordSetVisibleAssociationNodeValue.ToLower() == true.ToString().ToLower();
