@@ -611,8 +611,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
         private IReadOnlyList<UnionDefinition> ParseAllUnions()
         {
             // Union members are chosen from the simple types and enums, never from other unions.
-            List<DataTypeDefinition> allPossibleTypes = ParseAllSimpleTypes().ToList();
-            allPossibleTypes.AddRange(ParseAllEnums());
+            List<DataTypeDefinition> allPossibleTypes = ParseAllSimpleTypes()?.ToList() ?? new List<DataTypeDefinition>();
+            allPossibleTypes.AddRange(ParseAllEnums() ?? new List<EnumDefinition>());
 
             var xmlTypeDefinitions = _importer.GetDataTypes();
             if (xmlTypeDefinitions is not null)
@@ -888,9 +888,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
 
                     // Bounds and default start from the type. A type that is neither numeric nor
                     // found gives null for all three.
-                    object minValue = MinValueOfTypeDefinition(type);
-                    object maxValue = MaxValueOfTypeDefinition(type);
-                    object defaultValue = DefaultValueOfTypeDefinition(type);
+                    object minValue = type == null ? null : MinValueOfTypeDefinition(type);
+                    object maxValue = type == null ? null : MaxValueOfTypeDefinition(type);
+                    object defaultValue = type == null ? null : DefaultValueOfTypeDefinition(type);
 
 
                     var physicalQuantity =
@@ -923,13 +923,13 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
                                     if (limitationLimitValueArea.MinValue != null)
                                     {
                                         var nmbr = StringCleanup(limitationLimitValueArea.MinValue);
-                                        StringTryParseTo(type, nmbr.Value, nmbr.Key, out minValue);
+                                        minValue = ParseValue(type, nmbr, minValue);
                                     }
 
                                     if (limitationLimitValueArea.MaxValue != null)
                                     {
                                         var nmbr = StringCleanup(limitationLimitValueArea.MaxValue);
-                                        StringTryParseTo(type, nmbr.Value, nmbr.Key, out maxValue);
+                                        maxValue = ParseValue(type, nmbr, maxValue);
                                     }
                                 }
                             }
@@ -1006,7 +1006,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
         /// </summary>
         private KeyValueFileInfoWrapper<uint,string> GetLowestReadRole(DataInstance dataInstance)
         {
-            var topUserRole = Roles.FirstOrDefault(x =>
+            var topUserRole = Roles?.FirstOrDefault(x =>
                 x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 1)?.RoleId);
             if (topUserRole == null)
             {
@@ -1019,7 +1019,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
         /// </summary>
         private KeyValueFileInfoWrapper<uint, string> GetLowestWriteRole(DataInstance dataInstance)
         {
-            var topInstallerRole = Roles.FirstOrDefault(x =>
+            var topInstallerRole = Roles?.FirstOrDefault(x =>
                 x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 2)?.RoleId);
             if (topInstallerRole == null)
             {
@@ -1032,7 +1032,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
         {
             // The unit must match the instance's unit symbol. Unlike the numeric path, there is no
             // fallback to the first unit here.
-            var physicalQuantity = PhysicalQuantities.FirstOrDefault(x => Equals(x.Symbol, componentData.PhysicalQuantitySymbol));
+            var physicalQuantity = PhysicalQuantities?.FirstOrDefault(x => Equals(x.Symbol, componentData.PhysicalQuantitySymbol));
             var physicalUnitDefinition = physicalQuantity?.UnitDefinitions?.FirstOrDefault(x => Equals(x.Symbol, dataInstance.PhysicalUnit?.PhysicalUnitSymbol));
 
             if (type.Type == typeof(bool))
@@ -1065,7 +1065,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
             {
                 if (isString)
                 {
-                    var defaultValue = StringDefaultValueInterpretation(dataInstance.DefaultValue, dataInstance.ArraySize);
+                    var defaultValue = StringDefaultValueInterpretation(dataInstance.DefaultValue, dataInstance.ArraySize) ?? string.Empty;
                     // Surrounding single quotes and then double quotes are removed. For a
                     // character list, this undoes the double quotes added by
                     // StringDefaultValueInterpretation.
@@ -1183,7 +1183,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
             var defaultValueString = StringCleanup(DefaultValueArrayIndexInterpretation(dataInstance.DefaultValue, listIndexer));
 
 
-            var physicalQuantity = PhysicalQuantities.FirstOrDefault(x =>
+            var physicalQuantity = PhysicalQuantities?.FirstOrDefault(x =>
                 Equals(x.Symbol, componentData.PhysicalQuantitySymbol));
             var physicalUnitDefinition = physicalQuantity?.UnitDefinitions?.FirstOrDefault(x =>
                 Equals(x.Symbol, dataInstance.PhysicalUnit?.PhysicalUnitSymbol));
@@ -1267,10 +1267,10 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
                         for (var i = 0; i < valueArray.Length; i++)
                         {
                             // The pieces "'" and "'" that follow each other come from the literal
-                            // ',' and are merged back into one element. This needs at least one
-                            // more element after the pair. For {'a',',','b'}, the split gives 'a',
+                            // ',' and are merged back into one element. The pair may also end the
+                            // list. For {'a',',','b'}, the split gives 'a',
                             // ', ', 'b', and the merged list is 'a', ',', 'b'.
-                            if (valueArray.Length > i + 2 && valueArray[i] == "'" && valueArray[i + 1] == "'")
+                            if (valueArray.Length > i + 1 && valueArray[i] == "'" && valueArray[i + 1] == "'")
                             {
                                 newValueArray.Add("','");
                                 i++;
@@ -1318,7 +1318,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
                         var newValueArray = new List<string>();
                         for (var i = 0; i < valueArray.Length; i++)
                         {
-                            if (valueArray.Length > i + 2 && valueArray[i] == "'" && valueArray[i + 1] == "'")
+                            if (valueArray.Length > i + 1 && valueArray[i] == "'" && valueArray[i + 1] == "'")
                             {
                                 newValueArray.Add("','");
                                 i++;
@@ -1333,12 +1333,13 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
                         // The counter advances by the UTF-8 byte count of each element, not by the
                         // element count. With ArraySize 4, the list {'a','b','c','d'} yields
                         // "abc": three bytes fill the four-byte size less one.
-                        for (var i = 0; i < stringSize - 1;)
+                        var elementIndex = 0;
+                        for (var i = 0; i + 1 < stringSize;)
                         {
                             // An index past the end of the list clamps to the last element. With
                             // ArraySize 6, the list {'a','b'} yields "abbbb", because the last
                             // element is repeated until the byte budget is used.
-                            var strValue = newValueArray[Math.Min(i, newValueArray.Count - 1)]?.Trim();
+                            var strValue = newValueArray[Math.Min(elementIndex++, newValueArray.Count - 1)]?.Trim();
                             // Only elements of the form 'x', at least three characters long, are
                             // unquoted and checked. Other elements pass through unquoted and still
                             // count toward the byte total.
@@ -1394,7 +1395,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
                     var strValue = dataInstanceDefaultValue.Substring(1, dataInstanceDefaultValue.Length - 2);
                     var resultValue = string.Empty;
                     // The loop keeps the same stringSize - 1 byte budget as the list form above.
-                    for (var i = 0; i < stringSize - 1;)
+                    for (var i = 0; i + 1 < stringSize;)
                     {
                         if (strValue == @"\0")
                         {
@@ -2023,9 +2024,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
                 bool success;
                 if (numberType == NumberType.Hexadecimal)
                 {
-                    success = float.TryParse(text, System.Globalization.NumberStyles.HexNumber,
-                        System.Globalization.CultureInfo.InvariantCulture, out var result);
-                    value = result;
+                    // Floating point parsing has no hexadecimal style, so hex text does not parse.
+                    success = false;
+                    value = default(float);
                 }
                 else
                 {
@@ -2041,9 +2042,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
                 bool success;
                 if (numberType == NumberType.Hexadecimal)
                 {
-                    success = double.TryParse(text, System.Globalization.NumberStyles.HexNumber,
-                        System.Globalization.CultureInfo.InvariantCulture, out var result);
-                    value = result;
+                    // Floating point parsing has no hexadecimal style, so hex text does not parse.
+                    success = false;
+                    value = default(double);
                 }
                 else
                 {
