@@ -70,7 +70,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
 
                 // Check version first
                 //Declaration: Check if Xsd Version tag matches
-                if (Version != GetXsdVersionFromXml(fileText))
+                if (schema.Version != GetXsdVersionFromXml(fileText))
                 {
                     resultValid = ValidationResult.VersionMismatch;
                 }
