@@ -57,7 +57,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9.Associati
                 List<EnumEntry> categories = new List<EnumEntry>();
                 var name = group.Value;
                 // Children with other keys are skipped without notice, and a null child list
-                // throws here.
+                // leaves the group empty.
+                if (group.AssociationNode1 != null)
                 foreach (var categoryValue in group.AssociationNode1)
                 {
                     if (categoryValue.Key == Value)
