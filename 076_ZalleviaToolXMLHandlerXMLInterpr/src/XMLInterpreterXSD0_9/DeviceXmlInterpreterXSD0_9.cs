@@ -473,6 +473,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
                                 if (methodInstance.InstanceDefinition?.Item is InstanceDefinitionInstanceIndexSelective)
                                 {
                                     var validIndexes = ((InstanceDefinitionInstanceIndexSelective)methodInstance.InstanceDefinition.Item).ValidIndex;
+                                    if (validIndexes != null)
                                     foreach (var validIndex in validIndexes)
                                     {
                                         // Axis methods use the running component id both in the
@@ -568,6 +569,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
                             if (diagnosisInstance.InstanceDefinition?.Item is InstanceDefinitionInstanceIndexSelective)
                             {
                                 var validIndexes = ((InstanceDefinitionInstanceIndexSelective)diagnosisInstance.InstanceDefinition.Item).ValidIndex;
+                                if (validIndexes != null)
                                 foreach (var validIndex in validIndexes)
                                 {
                                     var colorAdornment = new FullComponentPath(0, "System", currentComponentData.ComponentId, currentComponent?.Name, validIndex.Index);
@@ -769,8 +771,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
         {
             // The simple types and enums are parsed again here, producing new objects separate
             // from SimpleTypesList and EnumsList.
-            var simpleAndEnumTyps = ParseAllSimpleTypes().ToList();
-            simpleAndEnumTyps.AddRange(ParseAllEnums());
+            var simpleAndEnumTyps = ParseAllSimpleTypes()?.ToList() ?? new List<DataTypeDefinition>();
+            simpleAndEnumTyps.AddRange(ParseAllEnums() ?? new List<EnumDefinition>());
             var dataTypes = _importer.GetDataTypes();
             if (dataTypes != null)
             {
@@ -1089,10 +1091,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
                     var minimumValue = MinValueOfTypeDefinition(typeDefinition);
                     var maximumValue = MaxValueOfTypeDefinition(typeDefinition);
                     var defaultValue = DefaultValueOfTypeDefinition(typeDefinition);
-                    // The default unit comes from a quantity matched by Symbol. The quantity
-                    // handed on below is matched by XmlSymbol, so the two lookups can find
-                    // different quantities.
-                    var physicalQuantity = PhysicalQuantities.FirstOrDefault(x => Equals(x.Symbol, inputOutputDataDefinition.PhysicalQuantity));
+                    // The default unit comes from the quantity matched by XmlSymbol, the same
+                    // quantity that is handed on below.
+                    var physicalQuantity = PhysicalQuantities?.FirstOrDefault(x => Equals(x.XmlSymbol, inputOutputDataDefinition.PhysicalQuantity));
                     var defaultPhysicalQuantity = physicalQuantity?.UnitDefinitions?.FirstOrDefault();
                     IEnumerable<object> values = null;
                     if (typeDefinition is EnumDefinition def)
@@ -1116,16 +1117,16 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
                                 if (((LimitationLimitValueArea)limitation.Item).MinValue != null)
                                 {
                                     // Limits in hex (0x...) and decimal are both accepted. When
-                                    // parsing fails, the full type range is kept, because the out
-                                    // value is written only on success.
+                                    // parsing fails, the full type range is kept, because the
+                                    // value is replaced only on success.
                                     var cleanedDefaultValue = StringCleanup(((LimitationLimitValueArea)limitation.Item).MinValue);
-                                    StringTryParseTo(typeDefinition, cleanedDefaultValue.Value, cleanedDefaultValue.Key, out minimumValue);
+                                    minimumValue = ParseValue(typeDefinition, cleanedDefaultValue, minimumValue);
                                 }
 
                                 if (((LimitationLimitValueArea)limitation.Item).MaxValue != null)
                                 {
                                     var cleanedDefaultValue = StringCleanup(((LimitationLimitValueArea)limitation.Item).MaxValue);
-                                    StringTryParseTo(typeDefinition, cleanedDefaultValue.Value, cleanedDefaultValue.Key, out maximumValue);
+                                    maximumValue = ParseValue(typeDefinition, cleanedDefaultValue, maximumValue);
                                 }
                             }
                         }
@@ -1138,7 +1139,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
                         inputOutputDataDefinition.Name,
                         inputOutputDataDefinition.IndexNumber,
                         inputOutputDataDefinition.Description,
-                        PhysicalQuantities.FirstOrDefault(x => object.Equals(x.XmlSymbol, inputOutputDataDefinition.PhysicalQuantity)),
+                        PhysicalQuantities?.FirstOrDefault(x => object.Equals(x.XmlSymbol, inputOutputDataDefinition.PhysicalQuantity)),
                         isArray,
                         binding,
                         sizeDataId,
@@ -1212,7 +1213,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
         {
             // Data right 1 marks read access. The first access entry with that right gives the
             // role.
-            var lowestRole = Roles.FirstOrDefault(x => x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 1)?.RoleId);
+            var lowestRole = Roles?.FirstOrDefault(x => x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 1)?.RoleId);
             if (lowestRole == null)
             {
                 // Without an explicit read entry, the role with the lowest key is used.
@@ -1225,7 +1226,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
         private KeyValueFileInfoWrapper<uint, string> GetLowestWriteRole(DataInstance dataInstance)
         {
             // Data right 2 marks write access. The fallback is the same lowest-key role.
-            var lowestRole = Roles.FirstOrDefault(x => x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 2)?.RoleId);
+            var lowestRole = Roles?.FirstOrDefault(x => x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 2)?.RoleId);
             if (lowestRole == null)
             {
                 lowestRole = Roles?.FirstOrDefault(x => x.Key == Roles.Min(y => y.Key));
@@ -1239,7 +1240,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
             // The unit is looked up by the instance's unit symbol within the definition's
             // quantity. Unlike numeric values, there is no fallback to the quantity's first unit
             // here.
-            var unit = PhysicalQuantities.FirstOrDefault(x => object.Equals(x.XmlSymbol, componentData.PhysicalQuantitySymbol))?.UnitDefinitions?.FirstOrDefault(x => object.Equals(x.XmlSymbol, dataInstance.PhysicalUnit?.PhysicalUnitSymbol));
+            var unit = PhysicalQuantities?.FirstOrDefault(x => object.Equals(x.XmlSymbol, componentData.PhysicalQuantitySymbol))?.UnitDefinitions?.FirstOrDefault(x => object.Equals(x.XmlSymbol, dataInstance.PhysicalUnit?.PhysicalUnitSymbol));
 
             if (type.Type == typeof(bool))
             {
@@ -1256,7 +1257,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
                     minimumValue: false,
                     maximumValue: true,
                     unitDefinition: unit,
-                    physicalQuantity: PhysicalQuantities.FirstOrDefault(x => object.Equals(x.XmlSymbol, componentData.PhysicalQuantitySymbol)),
+                    physicalQuantity: PhysicalQuantities?.FirstOrDefault(x => object.Equals(x.XmlSymbol, componentData.PhysicalQuantitySymbol)),
                     alternativeValueExtremaPerUnitList: null,
                     toolGroupId: dataInstance.ToolGroupId,
                     isReadable: componentData.IsReadable,
@@ -1277,7 +1278,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
             {
                 if (isString)
                 {
-                    var defaultValue = dataInstance.DefaultValue;
+                    var defaultValue = dataInstance.DefaultValue ?? string.Empty;
                     // One pair of surrounding single quotes and then one pair of double quotes are
                     // removed. For example, '"AB"' becomes AB.
                     if (defaultValue.StartsWith("'") && defaultValue.EndsWith("'"))
@@ -1306,7 +1307,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
                                             minimumValue: null,
                                             maximumValue: null,
                                             unitDefinition: unit,
-                                            physicalQuantity: PhysicalQuantities.FirstOrDefault(x => object.Equals(x.XmlSymbol, componentData.PhysicalQuantitySymbol)),
+                                            physicalQuantity: PhysicalQuantities?.FirstOrDefault(x => object.Equals(x.XmlSymbol, componentData.PhysicalQuantitySymbol)),
                                             alternativeValueExtremaPerUnitList: null,
                                             toolGroupId: dataInstance.ToolGroupId,
                                             isReadable: componentData.IsReadable,
@@ -1398,7 +1399,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
                                                minimumValue: null,
                                                maximumValue: null,
                                                unitDefinition: unit,
-                                               physicalQuantity: PhysicalQuantities.FirstOrDefault(x => object.Equals(x.XmlSymbol, componentData.PhysicalQuantitySymbol)),
+                                               physicalQuantity: PhysicalQuantities?.FirstOrDefault(x => object.Equals(x.XmlSymbol, componentData.PhysicalQuantitySymbol)),
                                                alternativeValueExtremaPerUnitList: null,
                                                toolGroupId: dataInstance.ToolGroupId,
                                                isReadable: componentData.IsReadable,
@@ -1427,7 +1428,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
                                                minimumValue: null,
                                                maximumValue: null,
                                                unitDefinition: unit,
-                                               physicalQuantity: PhysicalQuantities.FirstOrDefault(x => object.Equals(x.XmlSymbol, componentData.PhysicalQuantitySymbol)),
+                                               physicalQuantity: PhysicalQuantities?.FirstOrDefault(x => object.Equals(x.XmlSymbol, componentData.PhysicalQuantitySymbol)),
                                                alternativeValueExtremaPerUnitList: null,
                                                toolGroupId: dataInstance.ToolGroupId,
                                                isReadable: componentData.IsReadable,
@@ -1461,7 +1462,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
         private IParameterInfo CreateNumericVar<TType>(DataTypeDefinition typeDefinition, ZalleviaMotorcontrollerDescriptionCommonDataDefinition componentData, DataInstance dataInstance, FullComponentPath textualComponentPath, ushort axisId, ushort indexer, ushort? listIndexer, bool isListItem)
         {
             // First try to get the given information in the DeviceXml instance to the matching PhysicalQuantity, this may be null
-            var physicalQuantity = PhysicalQuantities.FirstOrDefault(x => object.Equals(x.XmlSymbol, componentData.PhysicalQuantitySymbol));
+            var physicalQuantity = PhysicalQuantities?.FirstOrDefault(x => object.Equals(x.XmlSymbol, componentData.PhysicalQuantitySymbol));
             // The instance's unit symbol is preferred. When it is absent or unknown, the
             // quantity's first unit is used. Without a matching quantity both stay null.
             var unitDefinition = physicalQuantity?.UnitDefinitions?.FirstOrDefault(x => object.Equals(x.XmlSymbol, dataInstance.PhysicalUnit?.PhysicalUnitSymbol)) ?? physicalQuantity?.UnitDefinitions?.FirstOrDefault();
@@ -2286,8 +2287,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
                 bool result;
                 if (numberType == NumberType.Hexadecimal)
                 {
-                    result = float.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var internalValue);
-                    value = internalValue;
+                    // Floating point parsing has no hexadecimal style, so hex text does not parse.
+                    result = false;
+                    value = 0f;
                 }
                 else
                 {
@@ -2303,8 +2305,9 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
                 bool result;
                 if (numberType == NumberType.Hexadecimal)
                 {
-                    result = double.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var internalValue);
-                    value = internalValue;
+                    // Floating point parsing has no hexadecimal style, so hex text does not parse.
+                    result = false;
+                    value = 0d;
                 }
                 else
                 {
