@@ -22,6 +22,13 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
         public SchemaValidatorXSD0_9(string schemaFileText)
         {
             _schemaFileText = schemaFileText;
+            using (StringReader sr = new StringReader(_schemaFileText))
+            {
+                // Schema problems are ignored here because this read only pulls out the version
+                // string.
+                XmlSchema xmlSchema = XmlSchema.Read(sr, (sender, args) => { });
+                Version = xmlSchema.Version;
+            }
         }
 
         /// <summary>Constructor</summary>
