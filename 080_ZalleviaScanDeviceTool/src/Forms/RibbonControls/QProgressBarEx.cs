@@ -19,6 +19,17 @@ namespace Zallevia.Scan.DeviceTool.Forms.RibbonControls
             m_oTimer.Tick += m_oTimer_Tick;
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                m_oTimer.Stop();
+                m_oTimer.Tick -= m_oTimer_Tick;
+                m_oTimer.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         void m_oTimer_Tick(object sender, EventArgs e)
         {
             // The lit band is up to 30 units wide and moves 2 units per tick, every 25 ms, so 80
