@@ -64,6 +64,7 @@ namespace Zallevia.Scan.DeviceTool.Forms
 		private DeviceTypeQCompositeWindow deviceTypeWindow;
 		private ICommandHandler commandHandler;
 		private ScanInformationVar[] scanInfos;
+		private ToolTip statusToolTip;
 
 		private IContainer components = null;
 		private QRibbonCaption qRibbonCaption1;
@@ -210,7 +211,7 @@ namespace Zallevia.Scan.DeviceTool.Forms
         {
             // No scan is started while a frame update is ready to install. Update() paints the
             // window first so it is visible while the scan runs.
-            if (scanImmediately && !this.FrameUpdateStarted)
+            if (scanImmediately && !this.FrameUpdateStarted && !scanContainer.Scanning)
             {
 				Update();
 				scanContainer.Scan(deviceTypeWindow.GetSelectedDeviceTypes());
@@ -451,7 +452,7 @@ namespace Zallevia.Scan.DeviceTool.Forms
 			{
 				foreach (NetworkInterface adapter in NetworkManager.GetInstance().GetUpNetworkInterfaces())
 				{
-					string adapterString = string.Format("{0} ({1})\n", adapter.Description, NetworkManager.GetInstance().GetIPAddresses(adapter)[0]);
+					string adapterString = string.Format("{0} ({1})\n", adapter.Description, NetworkManager.GetInstance().GetIPAddresses(adapter).FirstOrDefault());
 					sb.Append(adapterString);
 					Debug.WriteLine("ScanDialog.InitializeAdapterToolStripItem:" + adapterString);
 				}
@@ -720,8 +721,7 @@ namespace Zallevia.Scan.DeviceTool.Forms
 					break;
 
 				case Keys.F1:
-					Form form = new Form();
-					Help.ShowHelp(form, HelpFile);
+					Help.ShowHelp(this, HelpFile);
 					break;
 			}
 
@@ -910,8 +910,7 @@ namespace Zallevia.Scan.DeviceTool.Forms
 					break;
 
 				case CmdHelpContents:
-					Form helpForm = new Form();
-					Help.ShowHelp(helpForm, HelpFile);
+					Help.ShowHelp(this, HelpFile);
 					break;
 
 				case CmdAbout:
@@ -1152,8 +1151,13 @@ namespace Zallevia.Scan.DeviceTool.Forms
 
 		private void ShowStatusStripToolTip(ToolStripItem item, string text)
 		{			
-			ToolTip toolTip = new ToolTip { IsBalloon = true };
-			// A new balloon is created for every call and shown 40 pixels above the item for 3
+			if (statusToolTip == null)
+			{
+				statusToolTip = new ToolTip(components) { IsBalloon = true };
+			}
+
+			ToolTip toolTip = statusToolTip;
+			// One balloon is reused for every call and shown 40 pixels above the item for 3
 			// seconds. BeginInvoke lets the layout settle before the position is read.
 			BeginInvoke( new MethodInvoker(() => toolTip.Show(text, this, PointToClient(item.GetCurrentParent().Parent.PointToScreen(new Point(item.Bounds.Location.X, item.Bounds.Location.Y - 40))), 3000)));
 		}
