@@ -76,7 +76,7 @@ namespace Zallevia.Scan.DeviceTool.Forms
       protected override void OnHandleCreated(EventArgs e)
       {
         // Get the window ready for fade in
-        int period = fadeInTime / 17;
+        int period = Math.Max(1, fadeInTime / 17);
         // Splits the fade time into 17 ticks to match the 17 alpha steps: 850 ms gives a period of
         // 50 ms. The timer callbacks run on a thread-pool thread.
         splashTimer = new System.Threading.Timer(TimerTick, null, 0, period);
@@ -87,6 +87,10 @@ namespace Zallevia.Scan.DeviceTool.Forms
         if (disposing && (components != null))
         {
           components.Dispose();
+        }
+        if (disposing && splashTimer != null)
+        {
+          splashTimer.Dispose();
         }
         base.Dispose(disposing);
       }
@@ -100,7 +104,14 @@ namespace Zallevia.Scan.DeviceTool.Forms
           transparency += 15;
 
           // This is on a different thread, must call form in thread safe manner
-          BeginInvoke(new UpdateDisplayDelegate(UpdateFormDisplay));
+          try
+          {
+            BeginInvoke(new UpdateDisplayDelegate(UpdateFormDisplay));
+          }
+          catch (InvalidOperationException)
+          {
+            // The form has already been closed; its timer is disposed with it.
+          }
         }
         else
         {
@@ -199,6 +210,8 @@ namespace Zallevia.Scan.DeviceTool.Forms
     private SplashForm splashForm;
     private readonly int fadeInTime;
     private readonly Point location;
+    private readonly object sync = new object();
+    private bool stopRequested;
     #endregion
 
     #region Constructors
@@ -249,9 +262,16 @@ namespace Zallevia.Scan.DeviceTool.Forms
     /// </summary>
     public void StopSplash()
     {
-      // Closing has to run on the splash thread. This requires StartSplash to have run and the
-      // form to have been created, or splashForm is still null.
-      splashForm.BeginInvoke(new CloseSplashFormDelegate(CloseSplashForm));
+      // Closing has to run on the splash thread. If the form is not ready yet, the request is
+      // recorded and the splash thread closes the form itself.
+      lock (sync)
+      {
+        stopRequested = true;
+        if (splashForm != null)
+        {
+          splashForm.BeginInvoke(new CloseSplashFormDelegate(CloseSplashForm));
+        }
+      }
     }
 
     private delegate void CloseSplashFormDelegate();
@@ -261,15 +281,29 @@ namespace Zallevia.Scan.DeviceTool.Forms
     private void SplashThread1()
     {
       // Create the form and run it 
-      splashForm = new SplashForm(splashImage, fadeInTime);
-      Application.Run(splashForm);
+      RunSplashForm(new SplashForm(splashImage, fadeInTime));
     }
     // Entry point for the split window thread 
     private void SplashThread2()
     {
       // Create the form and run it 
-      splashForm = new SplashForm(splashImage, fadeInTime, location);
-      Application.Run(splashForm);
+      RunSplashForm(new SplashForm(splashImage, fadeInTime, location));
+    }
+
+    // Creates the handle, publishes the form and runs it unless a stop was already requested
+    private void RunSplashForm(SplashForm form)
+    {
+      IntPtr handle = form.Handle;
+      lock (sync)
+      {
+        splashForm = form;
+        if (stopRequested)
+        {
+          form.Dispose();
+          return;
+        }
+      }
+      Application.Run(form);
     }
 
     private void CloseSplashForm()
