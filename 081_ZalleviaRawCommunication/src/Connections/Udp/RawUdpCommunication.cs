@@ -42,7 +42,15 @@ namespace Zallevia.RawCommunication.Connections.Udp
 
             this.udp = new RawUdpClient();
             RawUdpConnectionParameters udpParams = (RawUdpConnectionParameters)rawConnectionParameters;
-            this.udp.Connect(udpParams.IpEndPoint);
+            try
+            {
+                this.udp.Connect(udpParams.IpEndPoint);
+            }
+            catch
+            {
+                this.udp.Close();
+                throw;
+            }
             // Connected follows the socket's Active flag instead of being set to true outright.
             this.connected = this.udp.ConnnectionActive;
 
