@@ -67,6 +67,9 @@ namespace Zallevia.SuiteFundamentals.Logic.AttachedProperties
                 }
 
                 ShowContextMenu(frameworkElement, contextMenuProvider, fe.DataContext);
+
+                if (frameworkElement.ContextMenu != null && frameworkElement.ContextMenu.Items.Count == 0)
+                    e.Handled = true;
             }
         }
 
@@ -87,13 +90,9 @@ namespace Zallevia.SuiteFundamentals.Logic.AttachedProperties
             var items = FillContextMenu(contextMenuItems, ctx);
             foreach (var item in items) element.ContextMenu.Items.Add(item);
 
-            // Clearing an empty menu means nothing appears, but the next opening event creates a
-            // fresh menu.
-            if (element.ContextMenu.Items.Count == 0)
-            {
-                element.ContextMenu = null;
-            }
-            else
+            // An empty menu stays as the placeholder; the opening event is marked handled so
+            // nothing appears.
+            if (element.ContextMenu.Items.Count != 0)
             {
                 element.ContextMenu.IsOpen = true;
             }
