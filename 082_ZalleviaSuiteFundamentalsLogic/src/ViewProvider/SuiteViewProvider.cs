@@ -123,8 +123,8 @@ namespace Zallevia.SuiteFundamentals.Logic.ViewProvider
                     wpfService = serviceTokens?.FirstOrDefault()?.Service;
                     // Null is cached as well, so a source with no provider is not looked up again
                     // and keeps returning null.
-                    _otherViewProviderServices.Add(viewReference.SourceGuid,
-                        wpfService);
+                    _otherViewProviderServices[viewReference.SourceGuid] =
+                        wpfService;
                 }
 
                 if (wpfService != null)
