@@ -36,7 +36,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
   {
 
     private readonly ILog _log =
-      LogManager.GetLogger(typeof(ConnectionDashboardViewModel));
+      LogManager.GetLogger(typeof(ConnectionDashboard2ViewModel));
     private static readonly BitmapImage _stateOkImage =
       new BitmapImage(new Uri("pack://application:,,,/Zallevia.SuiteFundamentals.Presentation;component/Resources/connected.png"));
     private static readonly BitmapImage _stateWarningImage =
@@ -94,15 +94,15 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
       AcknowledgeErrorsCommand = new RelayCommand(AcknowledgeErrors);
       ClosePopupCommand = new RelayCommand(o => IsPopupOpen = false);
       _log.Info("ConnectionDashboard2 created");
-      if (_contextView != null)
-      {
-        _contextView.PropertyChanged += ContextViewOnPropertyChanged;
-      }
 
       // Safeguard against unsupported service adapters which may be contributed by the Extension SDK.
       if (!typeof(IDeviceConnectionService3).IsAssignableFrom(ToolObjects.Component.ConnectionServiceAdapter.ContractType))
       {
         throw new NotSupportedException("The ConnectionDashboard2ViewModel only supports IDeviceConnectionService3+.");
+      }
+      if (_contextView != null)
+      {
+        _contextView.PropertyChanged += ContextViewOnPropertyChanged;
       }
       // Initialize properties derived from deviceConnectionAdapter.State.
       SetState2Properties();
@@ -841,6 +841,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
     private void ReevaluateConnectionCanExecute()
     {
       ConnectCommand.RaiseCanExecuteChanged();
+      DisconnectCommand.RaiseCanExecuteChanged();
     }
 
     #endregion private methods
