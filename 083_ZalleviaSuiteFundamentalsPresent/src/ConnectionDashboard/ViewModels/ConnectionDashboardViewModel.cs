@@ -1036,6 +1036,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ConnectionDashboard.ViewModels
             }
 
             ConnectCommand.RaiseCanExecuteChanged();
+            DisconnectCommand.RaiseCanExecuteChanged();
         }
 
         private bool CanExecuteCancel(object obj)
