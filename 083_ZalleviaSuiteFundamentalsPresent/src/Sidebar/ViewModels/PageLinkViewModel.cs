@@ -63,11 +63,10 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
                 _children.Add(toolLinkViewModel);
             }
 
-            if (oldPageViewModel != null)
+            if (oldPageViewModel != null || _children.Count > 0)
             {
-                // A reused page may still carry child counts from its old tree, so they are
-                // recomputed from the new children right away. Fresh pages start with child counts
-                // of zero.
+                // A reused page may still carry child counts from its old tree, and the children
+                // may already carry counts, so they are recomputed from the new children right away.
                 ChildPage_NotificationCountChanged(this, null);
             }
         }
@@ -169,6 +168,14 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
         {
             if (disposing)
             {
+                if (ToolLink != null)
+                {
+                    ToolLink.PropertyChanged -= ToolLinkOnPropertyChanged;
+                }
+                if (PageViewModel != null)
+                {
+                    PageViewModel.PageStatus.NotificationCountChanged -= Page_NotificationCountChanged;
+                }
                 PageViewModel?.Dispose();
 
                 if (_children != null)
