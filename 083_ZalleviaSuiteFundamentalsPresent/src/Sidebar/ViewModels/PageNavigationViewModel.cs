@@ -48,6 +48,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
                 linkViewModel.PageNotificationCountChanged += PageLinkViewModel_NotificationCountChanged;
                 _links.Add(linkViewModel);
             }
+            this.TotalErrorCount = _links.Sum(l => l.GetTotalErrorCount());
             // Selects the first top-level link, or null if there are none.
             SelectedLink = _links.FirstOrDefault();
         }
@@ -149,24 +150,19 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
 
         public void SetSelectedPageLink(string navigationKey)
         {
+            if (!this._uiContext.Dispatcher.CheckAccess())
+            {
+                this._uiContext.Dispatcher.InvokeAsync(() => SetSelectedPageLink(navigationKey));
+                return;
+            }
+
             PageLinkViewModel selectedVm = GetPageLink(navigationKey);
             if (selectedVm == null)
             {
                 return;
             }
 
-            // The undocked window is a UI object, so it is activated on the dispatcher when called
-            // from another thread.
-            if (!this._uiContext.Dispatcher.CheckAccess())
-            {
-                // Posted and not awaited; expanding and selecting below go on at once on the
-                // calling thread.
-                this._uiContext.Dispatcher.InvokeAsync(() => selectedVm.PageViewModel.UndockedWindow?.Activate());
-            }
-            else
-            {
-                selectedVm.PageViewModel.UndockedWindow?.Activate();
-            }
+            selectedVm.PageViewModel.UndockedWindow?.Activate();
 
             this.ExpandAncestorsOf(selectedVm);
 
@@ -284,6 +280,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
                     linkViewModel.PageNotificationCountChanged += PageLinkViewModel_NotificationCountChanged;
                     _links.Add(linkViewModel);
                 }
+                this.TotalErrorCount = _links.Sum(l => l.GetTotalErrorCount());
 
                 // Only pages that no new link took are left here, so closing and disposing them
                 // does not affect reused pages.
