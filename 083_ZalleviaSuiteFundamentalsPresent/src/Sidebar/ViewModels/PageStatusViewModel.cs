@@ -47,6 +47,10 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
                 // A page that only reports IssueCount has its issues counted as errors.
                 ErrorCount = _toolPage.IssueCount;
             }
+            if (_toolPage is IPage5 toolPage5)
+            {
+                NotificationToolTip = toolPage5.PageNotificationToolTip;
+            }
             _toolPage.PropertyChanged += ToolPageOnPropertyChanged;
         }
 
@@ -55,6 +59,11 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
             // Page events can be raised on any thread, so counts are updated on the UI thread.
             this._uiContext.Dispatcher.InvokeAsyncIfRequired(() =>
             {
+                if (_toolPage == null)
+                {
+                    return;
+                }
+
                 switch (_toolPage)
                 {
                     // IPage5 is tested before IPage2 so that it also handles the tooltip. The
