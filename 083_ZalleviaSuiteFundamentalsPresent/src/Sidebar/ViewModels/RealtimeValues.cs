@@ -150,8 +150,8 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
 
             _logger = await toolObjects.Host.CreateLoggerAsync();
 
-            // Text starts greyed out until a connected state is seen; watching does not start here
-            // even if the device is already connected.
+            // Text starts greyed out until a connected state is seen; watching starts below when
+            // the device is already connected.
             ForegroundColor = _disabledBrush;
             _parameterObserverService = await _toolObjects.Tool.GetServiceAsync<IParameterObserverService>();
 
@@ -190,6 +190,11 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
             if (_deviceConnectionService != null)
             {
                 _deviceConnectionService.PropertyChanged += OnDeviceConnectionServicePropertyChanged;
+
+                if (IsDeviceConnected)
+                {
+                    await StartStopParameterObserverAsync();
+                }
             }
 
             await _logger.DebugAsync("After getting 3rd DeviceConnectionService (RealtimeValues.cs Line:157)");
@@ -317,7 +322,8 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
         {
             return Task.Run(async () =>
             {
-                // Raised off the UI thread from Task.Run.
+                // Switches back to the UI thread because the bound collection is read here.
+                await _uiContext.SwitchToAsync(System.Windows.Threading.DispatcherPriority.Normal);
                 OnPropertyChanged(nameof(ObservedParameters));
                 await StartStopParameterObserverAsync();
             });
@@ -325,6 +331,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
 
         private Task SaveObservedParametersAsync()
         {
+            var observedIdentifiers = ObservedParameters.Select(p => p.Identifier).ToList();
             return Task.Run(() =>
             {
                 var resourceManager = new ToolInstanceResourceManager<RealTimeValuesConfigurationManager,
@@ -332,7 +339,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
 
                 var resource = new RealTimeValuesConfigurationV100
                 {
-                    ObservedRealTimeValues = ObservedParameters.Select(p => p.Identifier).ToList(),
+                    ObservedRealTimeValues = observedIdentifiers,
                 };
 
                 var saveResource = resourceManager.SaveAsResource(resource);
