@@ -57,6 +57,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
         {
             // Subscribing before the awaits below means a header change raised while the content
             // is still loading is still picked up.
+            _sidebar.PropertyChanged -= OnSidebarOnPropertyChanged;
             _sidebar.PropertyChanged += OnSidebarOnPropertyChanged;
 
             // Content is loaded only once; later calls keep the view already created.
@@ -103,19 +104,24 @@ namespace Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels
                 {
                     _navigation?.Dispose();
                     _navigation = null;
+                    _sidebarContent = null;
                 }
-
-                _sidebarContent = null;
             }
 
             try
             {
-                (SidebarContent as IDisposable)?.Dispose();
+                // Only an explicit Dispose releases the view; the finalizer thread must not touch it.
+                if (disposing)
+                {
+                    (SidebarContent as IDisposable)?.Dispose();
+                }
             }
             catch (RemotingException)
             {
                 // This might happen on dev machines after computer sleep. As we are disposing..
             }
+
+            _sidebarContent = null;
         }
 
         private void OnSidebarOnPropertyChanged(object sender, PropertyChangedEventArgs args)
