@@ -313,7 +313,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
         /// </summary>
         public void NavigateTo(string path, Dictionary<string,string> keyValuePairs)
         {
-            var ipage3 = _standardWorkspaceViewModel.PageNavigation.GetPageLink(path).PageViewModel.ToolPage as IPage3;
+            var ipage3 = _standardWorkspaceViewModel?.PageNavigation.GetPageLink(path).PageViewModel.ToolPage as IPage3;
             if (ipage3 != null)
             {
                 SetNavigationState(ipage3, keyValuePairs);
@@ -388,7 +388,9 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
         {
             _uiContext.Dispatcher.InvokeAsyncIfRequired(async () =>
             {
-                WorkspaceView = await _toolObjects.SuiteViewProvider.GetViewAsync(_customWorkspace.Content);
+                var customWorkspace = _customWorkspace;
+                if (customWorkspace == null) return;
+                WorkspaceView = await _toolObjects.SuiteViewProvider.GetViewAsync(customWorkspace.Content);
             }); 
         }
     }
