@@ -92,10 +92,16 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
         {
             await base.LoadOrResumeViews();
 
+            if (TopContent == null)
+            {
+                _topContentGuid = _ioMappingPage.TopContent.ViewGuid;
+            }
+
             // A view that is still null has never been created, so it is fetched; an existing one
             // is only resumed.
             if (LeftContent == null)
             {
+                _leftContentGuid = _ioMappingPage.LeftContent.ViewGuid;
                 LeftContent = await GetView(_ioMappingPage.LeftContent);
             }
             else
