@@ -1001,6 +1001,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
 			OnPropertyChanged(nameof(PowerstageSwitchPosition));
 			OnPropertyChanged(nameof(HasPowerstage));
 			MasterControlCommand.InvalidateCanExecute();
+			PowerstageCommand.InvalidateCanExecute();
 			OnPropertyChanged(nameof(MasterControlButtonToolTipText));
 			OnPropertyChanged(nameof(PowerstageButtonToolTipText));
 		}
