@@ -305,14 +305,20 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Control
 
                 if (Values != null)
                 {
-                    // Sorting is by the nested path MethodDefinition.MethodIdentifier, so the view
-                    // shows methods in identifier order regardless of the order the logic returns
-                    // them.
-                    var temp_view = new ListCollectionView(Values);
-                    var t1 = new SortDescription("MethodDefinition.MethodIdentifier", ListSortDirection.Ascending);
-                    temp_view.SortDescriptions?.Add(t1);
+                    // The view is built on the dispatcher, so it belongs to the UI thread that
+                    // binds it. If there is no dispatcher, no view is built.
+                    var values = Values;
+                    ApplicationDispatcher.Current?.InvokeAsync(() =>
+                    {
+                        // Sorting is by the nested path MethodDefinition.MethodIdentifier, so the view
+                        // shows methods in identifier order regardless of the order the logic returns
+                        // them.
+                        var temp_view = new ListCollectionView(values);
+                        var t1 = new SortDescription("MethodDefinition.MethodIdentifier", ListSortDirection.Ascending);
+                        temp_view.SortDescriptions?.Add(t1);
 
-                    MethodViewList = temp_view;
+                        MethodViewList = temp_view;
+                    });
                 }
 
                 ResetIsLoadingAsync(0);
