@@ -70,9 +70,13 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
 
         private int _sliderPositiveSoftwareLimitDelayCounter;
         private System.Threading.Thread _sliderPositiveSoftwareLimitDelayThread;
+        private readonly object _sliderPositiveSoftwareLimitDelayLock = new object();
+        private bool _sliderPositiveSoftwareLimitDelayRunning;
 
         private int _sliderNegativeSoftwareLimitDelayCounter;
         private System.Threading.Thread _sliderNegativeSoftwareLimitDelayThread;
+        private readonly object _sliderNegativeSoftwareLimitDelayLock = new object();
+        private bool _sliderNegativeSoftwareLimitDelayRunning;
 
         private double _sliderAxisZeroPointInterimValue;
         private double _sliderNegativeSoftwareLimitInterimValue;
@@ -577,22 +581,44 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
         {
             // The same debounce as the zero point: 8 ticks of 100 ms after the last move, with the
             // latest interim value winning.
-            _sliderNegativeSoftwareLimitDelayCounter = 8;
+            lock (_sliderNegativeSoftwareLimitDelayLock)
+            {
+                _sliderNegativeSoftwareLimitDelayCounter = 8;
 
-            _sliderNegativeSoftwareLimitInterimValue = value;
+                _sliderNegativeSoftwareLimitInterimValue = value;
+
+                if (_sliderNegativeSoftwareLimitDelayRunning)
+                {
+                    return;
+                }
+
+                _sliderNegativeSoftwareLimitDelayRunning = true;
+            }
 
             System.Threading.Tasks.Task.Run(SetSliderNegativeSoftwareLimitTask).ContinueWith(TaskExceptionHandler, System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
         }
 
         private void SetSliderNegativeSoftwareLimitTask()
         {
-            while (_sliderNegativeSoftwareLimitDelayCounter > 0)
+            double interimValue;
+            while (true)
             {
-                _sliderNegativeSoftwareLimitDelayCounter--;
+                lock (_sliderNegativeSoftwareLimitDelayLock)
+                {
+                    if (_sliderNegativeSoftwareLimitDelayCounter <= 0)
+                    {
+                        interimValue = _sliderNegativeSoftwareLimitInterimValue;
+                        _sliderNegativeSoftwareLimitDelayRunning = false;
+                        break;
+                    }
+
+                    _sliderNegativeSoftwareLimitDelayCounter--;
+                }
+
                 System.Threading.Thread.Sleep(100);
             }
 
-            SetAsWithOffset(NegativeSoftwareLimit, _sliderNegativeSoftwareLimitInterimValue);
+            ApplicationDispatcher.Current?.InvokeAsync(() => SetAsWithOffset(NegativeSoftwareLimit, interimValue));
 
             _sliderNegativeSoftwareLimitDelayThread = null;
         }
@@ -631,22 +657,44 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
         {
             // The same debounce as the zero point: 8 ticks of 100 ms after the last move, with the
             // latest interim value winning.
-            _sliderPositiveSoftwareLimitDelayCounter = 8;
+            lock (_sliderPositiveSoftwareLimitDelayLock)
+            {
+                _sliderPositiveSoftwareLimitDelayCounter = 8;
 
-            _sliderPositiveSoftwareLimitInterimValue = value;
+                _sliderPositiveSoftwareLimitInterimValue = value;
+
+                if (_sliderPositiveSoftwareLimitDelayRunning)
+                {
+                    return;
+                }
+
+                _sliderPositiveSoftwareLimitDelayRunning = true;
+            }
 
             System.Threading.Tasks.Task.Run(SetSliderPositiveSoftwareLimit).ContinueWith(TaskExceptionHandler, System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
         }
 
         private void SetSliderPositiveSoftwareLimit()
         {
-            while (_sliderPositiveSoftwareLimitDelayCounter > 0)
+            double interimValue;
+            while (true)
             {
-                _sliderPositiveSoftwareLimitDelayCounter--;
+                lock (_sliderPositiveSoftwareLimitDelayLock)
+                {
+                    if (_sliderPositiveSoftwareLimitDelayCounter <= 0)
+                    {
+                        interimValue = _sliderPositiveSoftwareLimitInterimValue;
+                        _sliderPositiveSoftwareLimitDelayRunning = false;
+                        break;
+                    }
+
+                    _sliderPositiveSoftwareLimitDelayCounter--;
+                }
+
                 System.Threading.Thread.Sleep(100);
             }
 
-            SetAsWithOffset(PositiveSoftwareLimit, _sliderPositiveSoftwareLimitInterimValue);
+            ApplicationDispatcher.Current?.InvokeAsync(() => SetAsWithOffset(PositiveSoftwareLimit, interimValue));
 
             _sliderPositiveSoftwareLimitDelayThread = null;
         }
