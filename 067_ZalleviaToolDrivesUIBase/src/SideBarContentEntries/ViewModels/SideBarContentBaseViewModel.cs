@@ -38,6 +38,8 @@ namespace Zallevia.Tool.Drives.UIBase.SideBarContentEntries.ViewModels
 
         private bool _isInitialised;
 
+        private Task _lifecycleTask = Task.FromResult(0);
+
         /// <summary>
         /// Initialises a new instance of the <see cref="SideBarContentBaseViewModel" /> class.
         /// </summary>
@@ -212,14 +214,14 @@ namespace Zallevia.Tool.Drives.UIBase.SideBarContentEntries.ViewModels
             // The three phases run in order on a thread-pool thread, not the UI thread, so
             // overrides that touch UI objects have to marshal back themselves. The task is not
             // awaited, and an exception in it is not observed by the caller.
-            Task.Run(() =>
+            this._lifecycleTask = this._lifecycleTask.ContinueWith(_ =>
                 {
                     // Pre runs first so the parameter properties are populated before the derived
                     // InitialiseAsync uses them, and Post sets IsInitialised only after both.
                     this.PreInitialiseAsync();
                     this.InitialiseAsync();
                     this.PostInitialiseAsync();
-                });
+                }, TaskScheduler.Default);
         }
 
         /// <summary>
@@ -227,14 +229,14 @@ namespace Zallevia.Tool.Drives.UIBase.SideBarContentEntries.ViewModels
         /// </summary>
         public void DisposeBase()
         {
-            // Disposal also runs detached on a thread-pool thread; it can overlap a still-running
-            // initialisation if both are started close together.
-            Task.Run(() =>
+            // Disposal also runs detached on a thread-pool thread, after any initialisation still
+            // in progress has finished.
+            this._lifecycleTask = this._lifecycleTask.ContinueWith(_ =>
                 {
                     this.PreDisposeAsync();
                     this.DisposeAsync();
                     this.PostDisposeAsync();
-                });
+                }, TaskScheduler.Default);
         }
 
         /// <summary>
