@@ -49,7 +49,7 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.DEBUG
         {
             // The message payload is ignored; the quality is read fresh from the logic, so a null
             // argument (as passed on resume) is fine.
-            var quality = this.LogicRequestDelegate?.Invoke().LogicConnectionQuality;
+            var quality = this.LogicRequestDelegate?.Invoke()?.LogicConnectionQuality;
             // With no logic, or no value, the page shows "Bad" rather than "Offline".
             if(quality.HasValue)
             {
