@@ -51,13 +51,13 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards
             _parentRecordSetWrapper = parentRecordSetWrapper;
             TranslationContainer = logic?.TranslationContainer;
 
-            // The description container uses the physical unit of the record index quantity. Every
+            // The description container uses the physical unit of the description quantity. Every
             // null check on logic is carried through, so a missing logic gives null inputs instead
             // of an exception.
             var internalConfigContainer = ConfigValueContainerFactory.Create(
                 logic?.TransitionTable?.TransitionDescriptionParameterInfo,
                 null,
-                logic?.GetActualPhysicalUnitDefinitionForPhysicalQuantity(logic.RecordTable?.RecordIndexParameterInfo
+                logic?.GetActualPhysicalUnitDefinitionForPhysicalQuantity(logic.TransitionTable?.TransitionDescriptionParameterInfo
                     ?.PhysicalQuantity));
 
             TransitionDescriptionContainerWrapper =
