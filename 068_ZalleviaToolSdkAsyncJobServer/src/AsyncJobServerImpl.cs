@@ -205,7 +205,6 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
             {
                 lock (_externalStateChangeLock)
                 {
-                    _resumeCallbackAction = resumeCallbackAction;
                     switch (State)
                     {
                         // Only a suspended server resumes; every other state completes at once
@@ -214,11 +213,13 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
                             ResumePending = true;
                             _stateTransitionResetEvent.WaitOne();
                             _stateTransitionResetEvent.Reset();
+                            _resumeCallbackAction = resumeCallbackAction;
                             Task.Delay(TaskDelay).Wait();
                             foreach (KeyValuePair<AsyncWorker<T>, Guid> keyValuePair in AsyncWorkerDictionary)
                             {
                                 keyValuePair.Key?.ResumeWorker(CheckWorkerResumed);
                             }
+                            if (AsyncWorkerDictionary.Count == 0) CheckWorkerResumed();
                             break;
                         case AsyncJobServerState.Idle:
                         case AsyncJobServerState.Running:
@@ -244,7 +245,6 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
             {
                 lock (_externalStateChangeLock)
                 {
-                    _shutdownCallbackAction = shutdownCallbackAction;
                     switch (State)
                     {
                         case AsyncJobServerState.Idle:
@@ -254,6 +254,7 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
                             ShutdownPending = true;
                             _stateTransitionResetEvent.WaitOne();
                             _stateTransitionResetEvent.Reset();
+                            _shutdownCallbackAction = shutdownCallbackAction;
                             Task.Delay(TaskDelay).Wait();
                             foreach (KeyValuePair<AsyncWorker<T>, Guid> keyValuePair in AsyncWorkerDictionary)
                             {
@@ -379,8 +380,9 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
                 {
                     ResumePending = false;
                     State = AsyncJobServerState.Running;
+                    var resumeCallbackAction = _resumeCallbackAction;
                     _stateTransitionResetEvent.Set();
-                    _resumeCallbackAction?.Invoke();
+                    resumeCallbackAction?.Invoke();
                     return;
                 }
 
@@ -405,8 +407,9 @@ namespace Zallevia.Tool.Sdk.AsyncJobServer
                     {
                         ShutdownPending = false;
                         State = AsyncJobServerState.Shutdown;
+                        var shutdownCallbackAction = _shutdownCallbackAction;
                         _stateTransitionResetEvent.Set();
-                        _shutdownCallbackAction?.Invoke();
+                        shutdownCallbackAction?.Invoke();
                         return;
                     }
                 }
