@@ -71,7 +71,7 @@ namespace Zallevia.Tool.Sdk.Messenger
 
                 lock (_requestCallbacksLock)
                 {
-                    returnValue = new ReadOnlyCollection<KeyValuePair<IMessageType, IEnumerable<object>>>(_requestCallbacks.Select(x => new KeyValuePair<IMessageType, IEnumerable<object>>(x.Key, x.Value)).ToList());
+                    returnValue = new ReadOnlyCollection<KeyValuePair<IMessageType, IEnumerable<object>>>(_requestCallbacks.Select(x => new KeyValuePair<IMessageType, IEnumerable<object>>(x.Key, x.Value?.ToList())).ToList());
                 }
                 return returnValue;
             }

@@ -121,7 +121,7 @@ namespace Zallevia.Commissioning.Common.Messenger
                 lock (_callbacksLock)
                 {
                     return new ReadOnlyCollection<KeyValuePair<IMessageType, IEnumerable<object>>>(
-                        _callbacks.Select(x => new KeyValuePair<IMessageType, IEnumerable<object>>(x.Key, x.Value))
+                        _callbacks.Select(x => new KeyValuePair<IMessageType, IEnumerable<object>>(x.Key, x.Value?.ToList()))
                             .ToList());
                 }
             }
@@ -140,7 +140,7 @@ namespace Zallevia.Commissioning.Common.Messenger
                 lock (_requestCallbacksLock)
                 {
                     return new ReadOnlyCollection<KeyValuePair<IMessageType, IEnumerable<object>>>(
-                        _requestCallbacks.Select(x => new KeyValuePair<IMessageType, IEnumerable<object>>(x.Key, x.Value))
+                        _requestCallbacks.Select(x => new KeyValuePair<IMessageType, IEnumerable<object>>(x.Key, x.Value?.ToList()))
                             .ToList());
                 }
             }
@@ -525,7 +525,7 @@ namespace Zallevia.Commissioning.Common.Messenger
             if (allowedTypes != null)
             {
                 result = allowedTypes.Any(allowedType => callerType != null && (allowedType == null || callerType.GetTypeInfo().ImplementedInterfaces.Contains(allowedType) ||
-                                                       callerType.GetTypeInfo().IsAssignableFrom(allowedType.GetTypeInfo())));
+                                                       allowedType.GetTypeInfo().IsAssignableFrom(callerType.GetTypeInfo())));
             }
             return result;
         }
