@@ -195,7 +195,7 @@ namespace Zallevia.Tool.XMLHandler.TranslationsCSVInterpreter
         private static string Clean(string text)
         {
             text = text.Trim();
-            if (text.StartsWith("\"") && text.EndsWith("\"") && !text.StartsWith("\"\"") && !text.EndsWith("\"\"") && text.Length > 1)
+            if (text.StartsWith("\"") && text.EndsWith("\"") && text.Length > 1 && !text.Substring(1, text.Length - 2).Replace("\"\"", string.Empty).Contains("\""))
             {
                 text = text.Substring(1, text.Length - 2);
             }

@@ -240,7 +240,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter
 
 
     /// <summary>
-    /// Removes one pair of surrounding quotes unless they are doubled, then turns doubled quotes
+    /// Removes one pair of surrounding quotes if every quote between them is doubled, then turns doubled quotes
     /// into single ones, e.g. "\"say \"\"hi\"\"\"" -&gt; "say \"hi\"".
     /// </summary>
     string Clean(string text)
@@ -248,7 +248,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.TranslationCsvInterpreter
       var returnText = text.Trim();
 
       //Prepared statements in Excel are represented within "<...>"
-      if (returnText.StartsWith("\"") && returnText.EndsWith("\"") && !returnText.StartsWith("\"\"") && !returnText.EndsWith("\"\""))
+      if (returnText.StartsWith("\"") && returnText.EndsWith("\"") && !returnText.Substring(1, returnText.Length - 2).Replace("\"\"", string.Empty).Contains("\""))
       {
         returnText = returnText.Substring(1);
         returnText = returnText.Remove(returnText.Length - 1);

@@ -178,13 +178,13 @@ namespace Zallevia.ProductDefinition.InternalParametersHandling.InternalTranslat
         }
 
         /// <summary>
-        /// Trims, removes one enclosing quote pair unless it is a doubled quote, then turns each
-        /// doubled quote into a single one.
+        /// Trims, removes one enclosing quote pair if every quote between them is doubled, then turns
+        /// each doubled quote into a single one.
         /// </summary>
         private string Clean(string text)
         {
             text = text.Trim();
-            if (text.StartsWith("\"") && text.EndsWith("\"") && !text.StartsWith("\"\"") && !text.EndsWith("\"\""))
+            if (text.StartsWith("\"") && text.EndsWith("\"") && !text.Substring(1, text.Length - 2).Replace("\"\"", string.Empty).Contains("\""))
             {
                 text = text.Substring(1);
                 text = text.Remove(text.Length - 1);
