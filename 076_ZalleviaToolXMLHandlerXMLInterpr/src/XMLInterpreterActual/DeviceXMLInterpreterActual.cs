@@ -1184,7 +1184,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
                             // becomes zero, and for an unknown enum name it becomes null, so the
                             // type default is lost.
                             StringTryParseTo(definition, defaultValueString.Value, defaultValueString.Key, out defaultInputOutputData);
-                            var quantity = PhysicalQuantities.FirstOrDefault(x => Equals(x.Symbol, inputOutputDataDefinition.PhysicalQuantity));
+                            var quantity = PhysicalQuantities?.FirstOrDefault(x => Equals(x.Symbol, inputOutputDataDefinition.PhysicalQuantity));
                             // The unit is matched by symbol within the quantity. If there is no
                             // match, the first unit of the quantity is used. It stays null when
                             // the quantity itself is unknown.
@@ -1230,13 +1230,13 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
                                 if (item.MinValue != null)
                                 {
                                     var minvalue = StringCleanup(item.MinValue);
-                                    StringTryParseTo(definition, minvalue.Value, minvalue.Key, out minInputOutputData);
+                                    minInputOutputData = ParseValue(definition, minvalue, minInputOutputData);
                                 }
 
                                 if (item.MaxValue != null)
                                 {
                                     var maxVapue = StringCleanup(item.MaxValue);
-                                    StringTryParseTo(definition, maxVapue.Value, maxVapue.Key, out maxInputOutputData);
+                                    maxInputOutputData = ParseValue(definition, maxVapue, maxInputOutputData);
                                 }
                             }
                         }
@@ -1247,7 +1247,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
                                        inputOutputDataDefinition.Name,
                                        inputOutputDataDefinition.IndexNumber,
                                        inputOutputDataDefinition.Description,
-                                       PhysicalQuantities.FirstOrDefault(x => Equals(x.Symbol, inputOutputDataDefinition.PhysicalQuantity)),
+                                       PhysicalQuantities?.FirstOrDefault(x => Equals(x.Symbol, inputOutputDataDefinition.PhysicalQuantity)),
                                        isArray,
                                        isStringArray,
                                        maxArraySizeName,
@@ -1316,7 +1316,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
         /// </summary>
         private KeyValueFileInfoWrapper<uint, string> GetLowestReadRole(DataInstance dataInstance)
         {
-            var role = Roles.FirstOrDefault(x => x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 1)?.RoleId);
+            var role = Roles?.FirstOrDefault(x => x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 1)?.RoleId);
             if (role == null)
             {
                 // Roles.Min throws on an empty list, so this fallback needs at least one role in
@@ -1332,7 +1332,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
         /// </summary>
         private KeyValueFileInfoWrapper<uint, string> GetLowestWriteRole(DataInstance dataInstance)
         {
-            var role = Roles.FirstOrDefault(x => x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 2)?.RoleId);
+            var role = Roles?.FirstOrDefault(x => x?.Key == dataInstance?.DataAccessList?.FirstOrDefault(y => y.DataRightId == 2)?.RoleId);
             if (role == null)
             {
                 role = Roles?.FirstOrDefault(x => x.Key == Roles.Min(y => y.Key));
@@ -1354,7 +1354,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
         {
             // The quantity is matched by symbol. The unit is matched only by the instance's unit
             // symbol here, with no fallback to the first unit, unlike the numeric path.
-            var physicalUnit = PhysicalQuantities.FirstOrDefault(x => Equals(x.Symbol, componentData.PhysicalQuantitySymbol));
+            var physicalUnit = PhysicalQuantities?.FirstOrDefault(x => Equals(x.Symbol, componentData.PhysicalQuantitySymbol));
             var unitDefinition = physicalUnit?.UnitDefinitions?.FirstOrDefault(x => Equals(x.Symbol, dataInstance.PhysicalUnit?.PhysicalUnitSymbol));
 
             var id = type?.Type;
@@ -1597,7 +1597,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
             var value = DefaultValueArrayIndexInterpretation(dataInstance.DefaultValue, listIndexer);
 
             var cleanupValue = StringCleanup(value);
-            var quantity = PhysicalQuantities.FirstOrDefault(x => Equals(x.Symbol, componentData.PhysicalQuantitySymbol));
+            var quantity = PhysicalQuantities?.FirstOrDefault(x => Equals(x.Symbol, componentData.PhysicalQuantitySymbol));
             var unitDefinition = quantity?.UnitDefinitions?.FirstOrDefault(x => Equals(x.Symbol, dataInstance.PhysicalUnit?.PhysicalUnitSymbol)) ?? quantity?.UnitDefinitions?.FirstOrDefault();
 
             // An element default is read from the brace list when listIndexer is set. Otherwise
@@ -1673,9 +1673,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
                         {
                             // Splitting on "," breaks a quoted comma "','" into the pieces "'" and
                             // "'". This rejoins them into one entry and skips the second piece.
-                            // The check needs at least one more piece after the pair, so a quoted
-                            // comma in last position is not rejoined.
-                            if (values.Length > i + 2 && values[i] == "'" && values[i + 1] == "'")
+                            // The pair may also end the list.
+                            if (values.Length > i + 1 && values[i] == "'" && values[i + 1] == "'")
                             {
                                 newList.Add("','");
                                 i++;
@@ -1733,7 +1732,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual
                         {
                             // Same rejoin as in the array-default reader: a quoted comma split
                             // into "'" and "'" becomes one "','" entry again.
-                            if (values.Length > i + 2 && values[i] == "'" && values[i + 1] == "'")
+                            if (values.Length > i + 1 && values[i] == "'" && values[i + 1] == "'")
                             {
                                 newList.Add("','");
                                 i++;

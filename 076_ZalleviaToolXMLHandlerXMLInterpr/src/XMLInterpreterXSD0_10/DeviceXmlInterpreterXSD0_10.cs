@@ -1155,7 +1155,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
 
                     // The physical quantity is matched by its symbol. An unknown symbol leaves
                     // both the quantity and the unit null.
-                    var physicalQuantity = PhysicalQuantities.FirstOrDefault(x => Equals(x.Symbol, inputOutputDataDefinition.PhysicalQuantity));
+                    var physicalQuantity = PhysicalQuantities?.FirstOrDefault(x => Equals(x.Symbol, inputOutputDataDefinition.PhysicalQuantity));
 
                     var extremaUnitDefinition = physicalQuantity?.UnitDefinitions?.FirstOrDefault();
 
@@ -1198,7 +1198,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
                                                                       inputOutputDataDefinition.Name,
                                                                       inputOutputDataDefinition.IndexNumber,
                                                                       inputOutputDataDefinition.Description,
-                                                                      PhysicalQuantities.FirstOrDefault(x => Equals(x.Symbol, inputOutputDataDefinition.PhysicalQuantity)),
+                                                                      PhysicalQuantities?.FirstOrDefault(x => Equals(x.Symbol, inputOutputDataDefinition.PhysicalQuantity)),
                                                                       isArray,
                                                                       minMaxIsIndexed,
                                                                       varSizeReference,
@@ -1346,7 +1346,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
         {
             // The quantity is found by its symbol. Without a match, the unit and quantity stay
             // null.
-            var physicalQuantity = PhysicalQuantities.FirstOrDefault(x => Equals(x.Symbol, componentData.PhysicalQuantitySymbol));
+            var physicalQuantity = PhysicalQuantities?.FirstOrDefault(x => Equals(x.Symbol, componentData.PhysicalQuantitySymbol));
             // Here the unit is taken only from the instance's own symbol, with no fallback.
             // Non-numeric parameters can therefore carry a null unit.
             var extremaUnitDefinition = physicalQuantity?.UnitDefinitions?.FirstOrDefault(x => Equals(x.Symbol, dataInstance.PhysicalUnit?.PhysicalUnitSymbol));
@@ -1577,7 +1577,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
             var maxValue = MaxValueOfTypeDefinition(typeDefinition);
             var typedDefaultValueString = StringCleanup(dataInstance.DefaultValue);
             
-            var physicalQuantity = PhysicalQuantities.FirstOrDefault(x => Equals(x.Symbol, componentData.PhysicalQuantitySymbol));
+            var physicalQuantity = PhysicalQuantities?.FirstOrDefault(x => Equals(x.Symbol, componentData.PhysicalQuantitySymbol));
             var extremaUnitDefinition = physicalQuantity?.UnitDefinitions?.FirstOrDefault(x => Equals(x.Symbol, dataInstance.PhysicalUnit?.PhysicalUnitSymbol));
             
             // If the instance names no physical unit, or names one that is not in the quantity,

@@ -1334,11 +1334,10 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
                         // element count. With ArraySize 4, the list {'a','b','c','d'} yields
                         // "abc": three bytes fill the four-byte size less one.
                         var elementIndex = 0;
-                        for (var i = 0; i + 1 < stringSize;)
+                        for (var i = 0; i + 1 < stringSize && elementIndex < newValueArray.Count;)
                         {
-                            // An index past the end of the list clamps to the last element. With
-                            // ArraySize 6, the list {'a','b'} yields "abbbb", because the last
-                            // element is repeated until the byte budget is used.
+                            // The loop ends when the list runs out. With ArraySize 6, the list
+                            // {'a','b'} yields "ab".
                             var strValue = newValueArray[Math.Min(elementIndex++, newValueArray.Count - 1)]?.Trim();
                             // Only elements of the form 'x', at least three characters long, are
                             // unquoted and checked. Other elements pass through unquoted and still
@@ -1388,8 +1387,8 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
                     return dataInstanceDefaultValue;
                 }
 
-                // A single quoted value such as 'x' is not split. The same value is appended on
-                // every pass, so with ArraySize 4 the text 'x' yields "xxx".
+                // A single quoted value such as 'x' is not split. It is appended once, so with
+                // ArraySize 4 the text 'x' yields "x".
                 if (dataInstanceDefaultValue.Length >= 3 && Equals(dataInstanceDefaultValue.FirstOrDefault(), '\'') && Equals(dataInstanceDefaultValue.LastOrDefault(), '\''))
                 {
                     var strValue = dataInstanceDefaultValue.Substring(1, dataInstanceDefaultValue.Length - 2);
@@ -1426,6 +1425,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
                             return dataInstanceDefaultValue;
                         }
                         i += System.Text.Encoding.UTF8.GetByteCount(strValue);
+                        break;
                     }
                     return "\"" + resultValue + "\"";
                 }

@@ -67,6 +67,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual.Associati
 
                 // Go trough all Values inside a Category until you find the value that has the same ID as the given CategoryValue
                 // This gives the Association to the entry that should be in every Group
+                if (categoryNode.AssociationNode1 != null)
                 foreach (var categoryValue in categoryNode.AssociationNode1)
                 {
                     // Only child nodes keyed as Value add entries; an unknown name adds a null

@@ -63,6 +63,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11.Associat
                         var categoryValues = new List<EnumEntry>();
                         var categoryName = category.Value;
                         // Process multiple Value's per Category
+                        if (category.AssociationNode1 != null)
                         foreach (var categoryValue in category.AssociationNode1)
                         {
                             // Child nodes with any other key are skipped.
