@@ -54,6 +54,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
         public ValidationResult Validate(string fileText)
         {
             var result = ValidationResult.Valid;
+            Exception = null;
             try
             {
                 XmlReaderSettings settings = new XmlReaderSettings();

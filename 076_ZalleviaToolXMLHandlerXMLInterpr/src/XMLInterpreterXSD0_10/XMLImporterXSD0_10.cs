@@ -19,7 +19,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
 
         /// <summary>
         /// A file that deserializes but lacks Common or FirmwareVersionList is flagged as not
-        /// parsable, yet the object is still kept and the success message is still logged.
+        /// parsable; the object is still kept, but the success message is not logged.
         /// </summary>
         protected override void ExecuteDeserialiser(Stream stream)
         {
@@ -28,6 +28,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10
             if (_zalleviaMotorcontrollerDescription.Common == null || _zalleviaMotorcontrollerDescription.FirmwareVersionList == null)
             {
                 FileNotParsable = true;
+                return;
             }
             SendLogging?.Invoke(this, new TextEventArgs("Der Inhalt wurde erfolgreich eingelesen"));
         }

@@ -50,6 +50,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
         public ValidationResult Validate(string fileText)
         {
             var resultValid = ValidationResult.Valid;
+            Exception = null;
             try
             {
                 var readerSettings = new XmlReaderSettings();

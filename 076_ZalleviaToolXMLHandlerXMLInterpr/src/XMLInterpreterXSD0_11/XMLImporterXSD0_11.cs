@@ -40,9 +40,10 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11
                 _zalleviaMotorcontrollerDescription.FirmwareVersionList == null)
             {
                 FileNotParsable = true;
+                return;
             }
 
-            // Logged even when the file was just flagged as not parsable.
+            // Logged only when the file has both required sections.
             SendLogging?.Invoke(this, new TextEventArgs("Der Inhalt wurde erfolgreich eingelesen"));
         }
 

@@ -58,6 +58,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
         public ValidationResult Validate(string fileText)
         {
             ValidationResult validationResult = ValidationResult.Valid;
+            Exception = null;
             try
             {
                 XmlReaderSettings xmlSettings = new XmlReaderSettings();

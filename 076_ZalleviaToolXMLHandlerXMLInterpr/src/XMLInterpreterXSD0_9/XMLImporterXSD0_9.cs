@@ -31,9 +31,10 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9
                 _zalleviaMotorcontrollerDescription.FirmwareVersionList == null)
             {
                 FileNotParsable = true;
+                return;
             }
 
-            // The success message is sent even when FileNotParsable was just set.
+            // The success message is sent only when the required sections are present.
             SendLogging?.Invoke(this, new TextEventArgs("Der Inhalt wurde erfolgreich eingelesen"));
         }
 

@@ -13,12 +13,16 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Net45.XmlImporterActual
         public string Exception { get; private set; }
 
         /// <summary>
-        /// With this constructor Version stays null, so only files with no xsdVersion header pass
-        /// the version check.
+        /// Reads the version from the given schema text, like the parameterless constructor.
         /// </summary>
         public SchemaValidatorActual(string schemaFileText)
         {
             _schemaFileText = schemaFileText;
+            using (var stringReader = new StringReader(_schemaFileText))
+            {
+                var xmlSchema = XmlSchema.Read(stringReader, (sender, args) => { });
+                Version = xmlSchema.Version;
+            }
         }
         /// <summary>
         /// Loads the embedded current schema once, only to learn the version it declares; schema
@@ -37,6 +41,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Net45.XmlImporterActual
         public ValidationResult Validate(string fileText)
         {
             var validationResult = ValidationResult.OK;
+            Exception = null;
             try
             {
                 XmlReaderSettings readerSettings = new XmlReaderSettings();
@@ -75,8 +80,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Net45.XmlImporterActual
             }
             catch (Exception ex)
             {
-                // Keeps the full exception text for the caller. A later successful call does not
-                // clear it, so it may describe an earlier file.
+                // Keeps the full exception text for the caller until the next call clears it.
                 Exception = ex.ToString();
                 validationResult = ValidationResult.ValidationError;
             }

@@ -13,11 +13,16 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Net45.XmlImporterXSD0_10
         public string Exception { get; private set; }
 
         /// <summary>
-        /// With this constructor Version is never set, so it stays null.
+        /// With this constructor Version is read from the given schema text.
         /// </summary>
         public SchemaValidatorXSD0_10(string schemaFileText)
         {
             _schemaFileText = schemaFileText;
+            using (var stringReader = new StringReader(_schemaFileText))
+            {
+                var xmlSchema = XmlSchema.Read(stringReader, (sender, args) => { });
+                Version = xmlSchema.Version;
+            }
         }
 
         public SchemaValidatorXSD0_10()
@@ -37,6 +42,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Net45.XmlImporterXSD0_10
         public ValidationResult Validate(string fileText)
         {
             var validationResult = ValidationResult.OK;
+            Exception = null;
             try
             {
                 XmlReaderSettings readerSettings = new XmlReaderSettings();

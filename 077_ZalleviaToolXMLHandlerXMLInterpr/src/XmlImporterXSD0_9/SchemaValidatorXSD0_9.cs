@@ -13,11 +13,16 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Net45.XmlImporterXSD0_9
         public string Exception { get; private set; }
 
         /// <summary>
-        /// Version remains null with this constructor.
+        /// Version is read from the given schema text.
         /// </summary>
         public SchemaValidatorXSD0_9(string schemaFileText)
         {
             _schemaFileText = schemaFileText;
+            using (var stringReader = new StringReader(_schemaFileText))
+            {
+                var xmlSchema = XmlSchema.Read(stringReader, (sender, args) => { });
+                Version = xmlSchema.Version;
+            }
         }
 
         /// <summary>
@@ -37,6 +42,7 @@ namespace Zallevia.Tool.XMLHandler.XMLInterpreter.Net45.XmlImporterXSD0_9
         public ValidationResult Validate(string fileText)
         {
             var validationResult = ValidationResult.OK;
+            Exception = null;
             try
             {
                 XmlReaderSettings readerSettings = new XmlReaderSettings();
