@@ -27,6 +27,7 @@ namespace Zallevia.Scan.DeviceTool.Logging
             _workerThread = new Thread(DoThreadWork);
             _workerThread.IsBackground = true;
             _workerThread.Priority = ThreadPriority.Lowest;
+            _run = true;
             _workerThread.Start();
         }
 
@@ -67,8 +68,6 @@ namespace Zallevia.Scan.DeviceTool.Logging
 
         private void DoThreadWork()
         {
-            _run = true;
-
             bool draining = true;
             while (draining)
             {

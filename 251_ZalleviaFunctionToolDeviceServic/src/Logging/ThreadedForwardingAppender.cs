@@ -34,6 +34,7 @@ namespace Zallevia.FunctionTool.DeviceServices.Logging
             // Started in the constructor, so the thread is waiting before any event arrives; as a
             // lowest-priority background thread it does not keep the process alive at exit.
             _workerThread = new Thread(DoThreadWork) { IsBackground = true, Priority = ThreadPriority.Lowest };
+            _run = true;
             _workerThread.Start();
         }
 
@@ -244,10 +245,6 @@ namespace Zallevia.FunctionTool.DeviceServices.Logging
         #region Worker thread
         private void DoThreadWork()
         {
-            // _run is set by the worker itself, so a Close that arrives before the thread starts
-            // sees _run false and skips stopping and joining it.
-            _run = true;
-
             bool draining = true;
             while (draining)
             {
