@@ -11,9 +11,13 @@ using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
 using Zallevia.Tool.Drives.CommonLibBase.TraceData;
 using Zallevia.Tool.Drives.CommunicationBase.Results;
 using Zallevia.Tool.Drives.Interfaces.DataModel;
+using Zallevia.Tool.Drives.Interfaces.Messenger;
+using Zallevia.Tool.Drives.Interfaces.Messenger.MessageArgs;
 using Zallevia.Tool.Drives.LogicBase.Autotuning;
 using Zallevia.Tool.Drives.LogicBase.Exporters;
+using Zallevia.Tool.Drives.LogicBase.TimeMeasureInformationHandler;
 using Zallevia.Tool.Drives.LogicBase.TraceRecord;
+using Zallevia.Tool.Sdk.Messenger.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.Data;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 
@@ -21,7 +25,7 @@ namespace Drives.Tests
 {
     /// <summary>
     /// 066: the parts of the logic base that work on data: parameter file and package export, trace results with computed
-    /// channels, autotuning frequency and phase responses.
+    /// channels, autotuning frequency and phase responses, the time measurements a manager keeps until it is disposed.
     /// </summary>
     public class LogicBaseTests
     {
@@ -100,6 +104,21 @@ namespace Drives.Tests
             var phase = result.Channels.Single(c => c.ChannelType == AutotuningChannelType.PhaseResponse).RawValues;
             Assert.Equal(3, phase.Count);
             Assert.True(result.ContainsValidData);
+        }
+
+        [Fact]
+        public void ADisposedTimeMeasureManagerKeepsNoFurtherMeasurement()
+        {
+            var messenger = TestLogger.Messenger();
+            var manager = new TimeMeasureInformationManager(null) { Messenger = messenger };
+            void Load(long end) => messenger.Send(MessageTypeDefines.LoadProjectTime,
+                new DataMessageArgs<TimeMeasureInformation>(new TimeMeasureInformation(0, end, "Load"), LoggingLevel.None, "Load"));
+
+            Load(10000);
+            Assert.Single(manager.TimeMeasureInformationList);
+            manager.Dispose();
+            Load(20000);
+            Assert.Single(manager.TimeMeasureInformationList);
         }
     }
 }
