@@ -59,10 +59,54 @@ namespace Sdk.Tests
             messenger.Send(FromTestsOnly, new MessageArgs(LoggingLevel.None, null));
             Assert.Equal(1, count);
         }
+
+        [Fact]
+        public void HandlerListTakenFromReadOnlyCallbacksIsNotChangedByALaterRegistration()
+        {
+            IMessenger messenger = new ToolMessenger(null, null);
+            messenger.Register(Counted, (Action<DataMessageArgs<int>>)(a => { }));
+            var handlers = messenger.ReadOnlyCallbacks.Single().Value;
+            foreach (var handler in handlers)
+                messenger.Register(Counted, (Action<DataMessageArgs<int>>)(a => { }));
+            Assert.Single(handlers);
+        }
     }
 
     public class AsyncJobServerTests
     {
+        [Fact]
+        public void ServerWithoutWorkersSuspendsAndResumes()
+        {
+            using (var server = new AsyncJobServerImpl<int>(0, false))
+            {
+                var suspended = new ManualResetEventSlim();
+                var resumed = new ManualResetEventSlim();
+                server.SuspendAsync(suspended.Set);
+                Assert.True(suspended.Wait(5000));
+                Assert.Equal(AsyncJobServerState.Suspended, server.State);
+                server.ResumeAsync(resumed.Set);
+                Assert.True(resumed.Wait(5000));
+                Assert.Equal(AsyncJobServerState.Running, server.State);
+            }
+        }
+
+        [Fact]
+        public void NegativePoolSizeCreatesNoWorkers()
+        {
+            using (var server = new AsyncJobServerImpl<int>(-1, false))
+            {
+                Assert.Equal(0, server.WorkerPoolSize);
+            }
+        }
+
+        [Fact]
+        public void DequeueOnADisposedQueueReturnsNoJob()
+        {
+            var queue = new AsyncPriorityQueue<QueuePriority, IAsyncJob<int>>();
+            queue.Dispose();
+            Assert.Null(queue.Dequeue<int>(null));
+        }
+
         [Fact]
         public void QueuedJobsRunOnWorkersAndAnswer()
         {
