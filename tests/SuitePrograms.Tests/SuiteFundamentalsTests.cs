@@ -156,6 +156,45 @@ namespace SuitePrograms.Tests
             });
         }
 
+        private sealed class TipPage : IPage5
+        {
+            public event PropertyChangedEventHandler PropertyChanged { add { } remove { } }
+            public event EventHandler ContentHeaderRefresh { add { } remove { } }
+            public Guid Id { get; } = Guid.NewGuid();
+            public string Name => "Axis";
+            public string IconKey => null;
+            public bool IsUndockAllowed => true;
+            public ViewReference ContentHeader => default(ViewReference);
+            public ViewReference Content => default(ViewReference);
+            public PageStatus Status => PageStatus.Error;
+            public string StatusMessage => null;
+            public int IssueCount => ErrorCount;
+            public bool IsUndocked { get; set; }
+            public int ErrorCount { get; set; }
+            public int WarningCount { get; set; }
+            public int InfoCount { get; set; }
+            public int MinHeight => 0;
+            public int MinWidth => 0;
+            public IEnumerable<KeyValuePair<string, string>> Attributes => new KeyValuePair<string, string>[0];
+            public void SetAttribute(string key, string value) { }
+            public bool IsSafety => false;
+            public bool IsSafetyActive => true;
+            public SafetyPageStatus SafetyPageStatus => SafetyPageStatus.Undefined;
+            public string PageNotificationToolTip { get; set; }
+            public void Dispose() { }
+        }
+
+        [Fact]
+        public void PageStatusShowsTheTipThePageAlreadyHas()
+        {
+            OnUiThread(() =>
+            {
+                var status = new PageStatusViewModel(new TipPage { ErrorCount = 1, PageNotificationToolTip = "Axis not referenced" });
+
+                Assert.Equal("Axis not referenced", status.NotificationToolTip);
+            });
+        }
+
         /// <summary>The crash reporter with the user's answer in place of its window: send the report.</summary>
         private sealed class SendingCrashReporter : CrashReporter
         {
