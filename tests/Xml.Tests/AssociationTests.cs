@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using Xunit;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations.RecordSet;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations.RecordSetGrouping;
+using Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations.RecordSetTransition;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations.TraceCommonSignals;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterBase.Associations;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10;
@@ -85,7 +86,7 @@ namespace Xml.Tests
             Assert.False(group.IsInOptional);
 
             target.SetTranslationItem(new AssociationDefinitionTranslationItem("A8", new List<AssociationTranslationItem> { new AssociationTranslationItem("A8.2", "Bewegung") }));
-            Assert.Equal("Bewegung", group.Name);
+            Assert.Equal("Bewegung", merged.Name);
 
             Assert.Null(RecordSetGroupsDescriptionInterpreterXSD0_10.CreateAssociation(Read(xml), new List<DataTypeDefinition>(), FileSourceEnum.Default));
         }
@@ -109,6 +110,53 @@ namespace Xml.Tests
             Assert.Equal("Torque", recordSet.EnumEntry.Name);
             Assert.Null(recordSet.MethodDefinition);
             Assert.Equal("RecordSetTypeToMethodDescription", description.Name);
+        }
+
+        [Fact]
+        public void RecordSetGroups_MergeReplacesMatchingGroupsOnTheTarget()
+        {
+            var xml = @"<Association Id=""8"" AssociationName=""RecordSetTypeToGroupDescription"">
+  <AssociationNode Id=""1"" Key=""DataTypeName"" Value=""RecordSetType"" />
+  <AssociationNode Id=""2"" Key=""Category"" Value=""Motion""><AssociationNode Id=""3"" Key=""Value"" Value=""Position"" /></AssociationNode>
+</Association>";
+            var types = new List<DataTypeDefinition> { RecordSetType() };
+            var target = (RecordSetGroupsDescription)RecordSetGroupsDescriptionInterpreterXSD0_10.CreateAssociation(Read(xml), types, FileSourceEnum.Default);
+            var source = (RecordSetGroupsDescription)RecordSetGroupsDescriptionInterpreterXSD0_10.CreateAssociation(Read(xml.Replace("</Association>",
+                @"<AssociationNode Id=""5"" Key=""Category"" Value=""Hold""><AssociationNode Id=""6"" Key=""Value"" Value=""Torque"" /></AssociationNode></Association>")), types, FileSourceEnum.Optional);
+
+            Assert.True(RecordSetGroupsDescriptionInterpreterBase.MergeAssociations(target, FileSourceEnum.Default, source, FileSourceEnum.Optional));
+            Assert.Equal(source.RecordSetGroups, target.RecordSetGroups);
+        }
+
+        [Fact]
+        public void RecordSets_MergeReplacesMatchingRecordSetsOnTheTarget()
+        {
+            var xml = @"<Association Id=""9"" AssociationName=""RecordSetTypeToMethodDescription"">
+  <AssociationNode Id=""1"" Key=""DataTypeName"" Value=""RecordSetType"" />
+  <AssociationNode Id=""2"" Key=""Value"" Value=""Torque""><AssociationNode Id=""3"" Key=""MethodDefinitionId"" Value=""12"" /></AssociationNode>
+</Association>";
+            var types = new List<DataTypeDefinition> { RecordSetType() };
+            var target = (RecordSetsDescription)RecordSetsDescriptionInterpreterXSD0_10.CreateAssociation(Read(xml), types, new List<IMethodDefinition>(), FileSourceEnum.Default);
+            var source = (RecordSetsDescription)RecordSetsDescriptionInterpreterXSD0_10.CreateAssociation(Read(xml.Replace("</Association>",
+                @"<AssociationNode Id=""6"" Key=""Value"" Value=""Position""><AssociationNode Id=""7"" Key=""MethodDefinitionId"" Value=""13"" /></AssociationNode></Association>")), types, new List<IMethodDefinition>(), FileSourceEnum.Optional);
+
+            Assert.True(RecordSetsDescriptionInterpreterBase.MergeAssociations(target, FileSourceEnum.Default, source, FileSourceEnum.Optional));
+            Assert.Equal(source.RecordSets, target.RecordSets);
+        }
+
+        [Fact]
+        public void RecordSetTransitions_MergeReplacesMatchingTransitions()
+        {
+            var xml = @"<Association Id=""10"" AssociationName=""RecordSetTransitionDescription"">
+  <AssociationNode Id=""1"" Key=""DataTypeName"" Value=""RecordSetType"" />
+  <AssociationNode Id=""2"" Key=""Value"" Value=""Torque"" />
+</Association>";
+            var types = new List<DataTypeDefinition> { RecordSetType() };
+            var target = (RecordSetTransitionsDescription)RecordSetTransitionsDescriptionInterpreterXSD0_10.CreateAssociation(Read(xml), types, new List<ZalleviaMotorcontrollerDescriptionCommonDataDefinition>(), new List<PhysicalQuantity>(), FileSourceEnum.Default);
+            var source = (RecordSetTransitionsDescription)RecordSetTransitionsDescriptionInterpreterXSD0_10.CreateAssociation(Read(xml), types, new List<ZalleviaMotorcontrollerDescriptionCommonDataDefinition>(), new List<PhysicalQuantity>(), FileSourceEnum.Optional);
+
+            Assert.True(RecordSetTransitionsDescriptionInterpreterBase.MergeAssociations(target, FileSourceEnum.Default, source, FileSourceEnum.Optional));
+            Assert.Equal(source.RecordSetTransitions, target.RecordSetTransitions);
         }
     }
 }

@@ -5,6 +5,7 @@ using Zallevia.Tool.XMLHandler.XMLInterpreter.Net45;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterActual;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_10;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_11;
+using Zallevia.Tool.XMLHandler.XMLInterpreter.XMLInterpreterXSD0_9;
 
 namespace Xml.Tests
 {
@@ -50,6 +51,27 @@ namespace Xml.Tests
             Assert.IsType<SchemaValidatorActual>(fallback);
             Assert.Equal(ValidationResult.VersionMismatch, fallback.Validate(DeviceXml("7.0")));
             Assert.Equal(ValidationResult.Valid, fallback.Validate(DeviceXml("0.12")));
+        }
+
+        [Fact]
+        public void SchemaValidator_FromSchemaTextTakesItsVersion()
+        {
+            const string schema = "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\" version=\"0.10\"><xs:element name=\"ZalleviaMotorcontrollerDescription\" /></xs:schema>";
+
+            Assert.Equal(ValidationResult.Valid, new SchemaValidatorActual(schema).Validate(DeviceXml("0.10")));
+            Assert.Equal(ValidationResult.Valid, new SchemaValidatorXSD0_9(schema).Validate(DeviceXml("0.10")));
+            Assert.Equal(ValidationResult.Valid, new SchemaValidatorXSD0_10(schema).Validate(DeviceXml("0.10")));
+            Assert.Equal(ValidationResult.Valid, new SchemaValidatorXSD0_11(schema).Validate(DeviceXml("0.10")));
+        }
+
+        [Fact]
+        public void SchemaValidator_ForgetsTheErrorOfAnEarlierFile()
+        {
+            var validator = new SchemaValidatorActual();
+            validator.Validate(DeviceXml("0.12", "<Common />"));
+
+            Assert.Equal(ValidationResult.Valid, validator.Validate(DeviceXml("0.12")));
+            Assert.Null(validator.Exception);
         }
     }
 }

@@ -1,10 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 using Zallevia.Tool.XMLHandler.XMLInterpreter;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.Data;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.Data.Associations.TraceCommonSignals;
+using Zallevia.Tool.XMLHandler.XMLInterpreter.Interfaces;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.Net45;
 using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 
@@ -162,6 +164,66 @@ namespace Xml.Tests
 
             merger.FirmwareDeviceXmlFile = File("Firmware.xml", "<broken/>");
             Assert.True(merger.FirmwareDeviceXmlNotParsable);
+        }
+
+        private static IDeviceXmlInterpreter Interpret(string text) =>
+            DeviceXmlInterpreterFactory.CreateDeviceXmlInterpreter(File("Default.xml", text), FileSourceEnum.Default, new SchemaValidatorFactory());
+
+        // Adds a type and a data item with the given instance attributes to the 0.10 description.
+        private static string WithData(string typeName, string attributes, string version = "0.10") =>
+            DeviceXml(extraData: @"
+      <DataDefinition Id=""102"" Name=""Extra"" DataTypeName=""" + typeName + @""" ComponentId=""1"" IsReadable=""true"" IsWriteable=""true"" />")
+                .Replace("</DataTypeList>", @"<DataTypeDefinition Id=""3"" Name=""" + typeName + @"""><SimpleType ByteSize=""4"" ValueSigned=""true"" /></DataTypeDefinition></DataTypeList>")
+                .Replace(@"<DataInstance Id=""101""", @"<DataInstance Id=""102"" " + attributes + @" ToolGroupId=""1"" DataStorageId=""1"" />
+            <DataInstance Id=""101""")
+                .Replace(@"xsdVersion=""0.10""", @"xsdVersion=""" + version + @"""");
+
+        [Fact]
+        public void DeviceXml_FloatDefaultInHexKeepsTheTypeDefault()
+        {
+            var interpreter = Interpret(WithData("FLOAT32", @"DefaultValue=""0x10"""));
+
+            Assert.Equal(0f, ((ParameterInfo<float>)interpreter.ParameterInfos.Single(x => x.XmlName == "Extra")).DefaultValue);
+        }
+
+        [Theory]
+        [InlineData(@"ArraySize=""6"" DefaultValue=""'a'""", "a")]
+        [InlineData(@"ArraySize=""6"" DefaultValue=""{'a','b'}""", "ab")]
+        [InlineData(@"ArraySize=""6"" DefaultValue=""{'a',','}""", "a,")]
+        [InlineData(@"ArraySize=""6""", "")]
+        public void DeviceXml_CharArrayDefaultIsReadAsWritten(string attributes, string expected)
+        {
+            var interpreter = Interpret(WithData("CHAR", attributes, "0.12"));
+
+            Assert.Equal(expected, ((ParameterInfo<string>)interpreter.ParameterInfos.Single(x => x.XmlName == "Extra")).DefaultValue);
+        }
+
+        private static string Without(string list) => Regex.Replace(DeviceXml(), "<" + list + ">.*?</" + list + ">", string.Empty, RegexOptions.Singleline);
+
+        [Theory]
+        [InlineData("RoleList")]
+        [InlineData("PhysicalQuantityList")]
+        public void DeviceXml_ParametersAreReadWithoutOptionalList(string list)
+        {
+            Assert.Equal(2, Interpret(Without(list)).ParameterInfos.Count());
+        }
+
+        [Fact]
+        public void DeviceXml_WithoutDataTypeListIsLoaded()
+        {
+            Assert.Equal(new[] { "1.2.0" }, Interpret(Without("DataTypeList")).ContainedFirmwareVersions);
+        }
+
+        [Fact]
+        public void DeviceXml_MethodLimitThatDoesNotParseKeepsTheTypeLimit()
+        {
+            var text = DeviceXml().Replace(@"<MethodInstance Id=""12"" ToolGroupId=""1"">", @"<MethodInstance Id=""12"" ToolGroupId=""1"">
+              <Input><InputOutputData IndexNumber=""1""><Limitation><LimitValueArea MinValue=""5"" MaxValue=""many"" /></Limitation></InputOutputData></Input>");
+
+            var offset = (MethodVarDefinition)Interpret(text).MethodDefinitions.Single().InputParameters.Single();
+
+            Assert.Equal((ushort)5, offset.MinimumValue);
+            Assert.Equal(ushort.MaxValue, offset.MaximumValue);
         }
     }
 }

@@ -69,6 +69,28 @@ namespace Xml.Tests
         }
 
         [Fact]
+        public void QuotedFieldEndingWithAnEscapedQuoteLosesItsOuterQuotes()
+        {
+            const string csv = "P1;Start;\"Press \"\"Go\"\"\"\nP2;Stop;\"\"\n";
+            var device = new TranslationCsvInterpreter(csv).ParameterTranslations;
+            Assert.Equal("Press \"Go\"", device[0].Description);
+            Assert.Equal("", device[1].Description);
+            var parameter = Assert.Single(new InternalTranslationCsvInterpreter("I1;Start;\"Press \"\"Go\"\"\"\n").InternalParameterTranslations);
+            Assert.Equal("Press \"Go\"", parameter.Description);
+        }
+
+        [Fact]
+        public void DeviceTranslationCsv_EachAssociationGroupHoldsOnlyItsOwnRows()
+        {
+            var interpreter = new TranslationCsvInterpreter("A1.1;Standard\nA1.2;Extended\nA2.1;Motion\n");
+
+            var groups = interpreter.AssociationTranslations;
+            Assert.Equal(new[] { "A1", "A2" }, groups.Select(x => x.Identifier));
+            Assert.Equal(new[] { "A1.1", "A1.2" }, groups[0].TranslationList.Select(x => x.Identifier));
+            Assert.Equal("Motion", Assert.Single(groups[1].TranslationList).Value);
+        }
+
+        [Fact]
         public void DeviceTranslationCsv_ReportsLineWithOneField()
         {
             var interpreter = new TranslationCsvInterpreter("C1;Axis\nC2\n");
