@@ -196,11 +196,22 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
                 {
                     // The loading placeholder is created locally and is not requested from the
                     // view provider.
+                    try
+                    {
+                        (Content as IDisposable)?.Dispose();
+                    }
+                    catch (System.Runtime.Remoting.RemotingException) { }
                     Content = new LoadingView();
                 }
                 else
                 {
-                    Content = await _toolObjects.SuiteViewProvider.GetViewAsync(ToolPage.Content);
+                    var newContent = await _toolObjects.SuiteViewProvider.GetViewAsync(ToolPage.Content);
+                    try
+                    {
+                        (Content as IDisposable)?.Dispose();
+                    }
+                    catch (System.Runtime.Remoting.RemotingException) { }
+                    Content = newContent;
                 }
             }
 
@@ -222,7 +233,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
                 }
                 else
                 {
-                    ContentHeader = await _toolObjects.SuiteViewProvider.GetViewAsync(ToolPage.ContentHeader);
+                    ContentHeader = await _toolObjects.SuiteViewProvider.GetViewAsync(ToolPage.ContentHeader, "ZalleviaColors.Caption");
                 }
             }
         }
@@ -406,7 +417,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
                     case nameof(IPage.Content):
                     case nameof(IPage.ContentHeader):
                         // Not awaited: errors from the view update do not reach the caller here.
-                        UpdateViewsAsync();
+                        UpdateViewsAsync().ApplyExceptionHandler();
                         break;
                     case nameof(IPage3.MinWidth):
                         // The value is applied only when the sender is an IPage3 that returns an
