@@ -306,6 +306,10 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
                 RightSidebarContent = null;
 
                 this._standardWorkspace.SidebarsChanged -= StandardWorkspaceOnSidebarsChanged;
+                if (this._standardWorkspace is IStandardWorkspace2 standardWorkspace2)
+                {
+                    standardWorkspace2.SelectedSidebarsChanged -= StandardWorkspace2OnSelectedSidebarsChanged;
+                }
 
                 // Unsubscribes only for a single right sidebar, matching the only case in which
                 // UpdateSidebarContent subscribes.
@@ -677,7 +681,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
 
         /// <summary>
         /// Reuses the old content when it still fits: a single view with the same id, or a multi
-        /// view, which is refreshed with the new list. Old content of the other kind is disposed.
+        /// view, which is refreshed with the new list. Old content that is not reused is disposed.
         /// Null or empty input returns null and disposes nothing.
         /// </summary>
         private async Task<object> GetSidebarContent(IEnumerable<ISidebar> sidebarDescription, object oldSidebarContent)
@@ -698,6 +702,8 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
                     {
                         return oldSidebarContent;
                     }
+
+                    oldSidebarViewModel.Dispose();
                 }
                 else if (oldSidebarContent is MultiSidebarViewModel multiSidebarViewModel)
                 {
