@@ -344,6 +344,8 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
                     if (currentIdx == -1)
                     {
                         var vm = new ContextViewModel(contextView, _toolObjects, _systemInstances, _sharedState);
+                        vm.PropertyChanged += ContextViewModel_PropertyChanged;
+                        vm.ToggleToolbarVisibility = new RelayCommand(ToggleMenuBarVisibility);
 
                         // Appends when the insertion point is past the end, since Insert would
                         // throw there.
@@ -357,8 +359,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
                         }
 
                         // Awaited one tab at a time, so the next context is not placed until this
-                        // tab is loaded; tabs created here get no PropertyChanged handler or
-                        // toolbar command.
+                        // tab is loaded.
                         await vm.InitializeAsync();
                     }
                     else if (currentIdx > overallIdx)
