@@ -52,9 +52,9 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
             Browser.Initialized += BrowserOnInitialized;
             BrowserId = _webWorkspace.BrowserId;
 
-            // All workspaces share one WebView2 user data folder under the common application data
+            // All workspaces share one WebView2 user data folder under the user's local application data
             // folder, so cookies and cache are shared among them.
-            var userDataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+            var userDataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
                     SuiteApplicationDataDirectory, "WebContextWebView2");
             // Must finish before Initialized fires or navigation is attempted, as every
             // EnsureCoreWebView2Async call passes this environment.
@@ -134,11 +134,11 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
                 &&
                 uri.IsAbsoluteUri)
             {
-                InvokeAsyncIfRequired(() =>
+                InvokeAsyncIfRequired(async () =>
                 {
-                    // Waits synchronously on the UI thread until the core is ready, since Navigate
+                    // Waits asynchronously on the UI thread until the core is ready, since Navigate
                     // throws while CoreWebView2 is null.
-                    Browser.EnsureCoreWebView2Async(_coreWebViewEnvironment).Wait();
+                    await Browser.EnsureCoreWebView2Async(_coreWebViewEnvironment);
                     Browser.CoreWebView2.Navigate(url);
                 });
             }
