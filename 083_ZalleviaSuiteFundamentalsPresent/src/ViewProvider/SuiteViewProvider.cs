@@ -187,7 +187,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewProvider
                 wpfService = serviceTokens?.FirstOrDefault()?.Service;
                 // The lookup result is cached even when it is null, so a plugin without a view
                 // provider service is not queried again by this instance.
-                _otherViewProviderServices.Add(viewReference.SourceGuid, wpfService);
+                _otherViewProviderServices[viewReference.SourceGuid] = wpfService;
             }
             if (wpfService != null)
             {
