@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Input;
 using Zallevia.CustomWindow;
@@ -52,10 +53,10 @@ namespace Zallevia.SuiteFundamentals.Presentation.Views
                 var deltaX = currentPoint.X - _startPosition.X;
                 var deltaY = currentPoint.Y - _startPosition.Y;
 
-                // No minimum size is enforced here; a negative result from a large upward or
-                // leftward drag is not checked.
-                Height = Height + deltaY;
-                Width = Width + deltaX;
+                // No minimum size is enforced here; a large upward or leftward drag only clamps
+                // the size at zero.
+                Height = Math.Max(0, Height + deltaY);
+                Width = Math.Max(0, Width + deltaX);
 
                 // The start point moves on each event, so each step adds only the new movement:
                 // from (100,100) to (110,95) adds 10 to the width and removes 5 from the height.
