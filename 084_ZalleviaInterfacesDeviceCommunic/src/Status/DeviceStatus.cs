@@ -17,7 +17,7 @@ namespace Zallevia.Interfaces.DeviceCommunication.Status
         {
             get
             {
-                return (_deviceStatusValue & 0x0002) != 0;
+                return (_deviceStatusValue & 0x0004) != 0;
             }
         }
 
