@@ -592,7 +592,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
                     ratedCurrent.AddValidator(new Validator(
                         "(({Cmmx.Axis.Motor.Current.RatedCurrent} + {Cmmx.Axis.Motor.Current.RatedCurrent}) <= 8)|({Cmmx.Configuration.TotalRatedCurrent} <= 8)",
                         "LimitTotalRatedCurrent",
-                        "!{Cmmx.Configuration.DeactivateValidator} & (Cmmx.Configuration.ControllerType == 2)",
+                        "!{Cmmx.Configuration.DeactivateValidator} & ({Cmmx.Configuration.ControllerType} == 2)",
                         true, calcFactory));
                 }
 
