@@ -692,7 +692,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
                         // DisplayValue is the device delay in samples times the time per sample.
                         // With the default 0.02 per sample, a device value of 10 gives a display
                         // value of 0.2.
-                        displayValue.AddExpression("ToDouble({DeviceValue}) * parent.parent.TimePerSample", calcFactory);
+                        displayValue.AddExpression("ToDouble({DeviceValue}) * {parent.parent.TimePerSample}", calcFactory);
                         // The delay must stay within -254 to 254 samples after converting back
                         // from display units. With 0.02 per sample the allowed display range is
                         // -5.08 to 5.08. The check is applied only while the
