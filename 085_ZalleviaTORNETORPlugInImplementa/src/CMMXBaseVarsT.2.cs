@@ -62,9 +62,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
                 AddValidator(new Zallevia.EditorSDK.Data.Validator("this >= -{Cmmx.Axis.Measure.UsableStroke}", "LimitPositionMinMaxRelative", "!{Cmmx.Configuration.DeactivateValidator} & {parent.DisplayEnable} & {parent.Mode}!=0x00 & {Cmmx.Axis.Configuration.Axis.IsLimited}", true, calcFactory));
                 AddValidator(new Zallevia.EditorSDK.Data.Validator("this <= {Cmmx.Axis.Measure.UsableStroke}", "LimitPositionMinMaxRelative", "!{Cmmx.Configuration.DeactivateValidator} & {parent.DisplayEnable} & {parent.Mode}!=0x00 & {Cmmx.Axis.Configuration.Axis.IsLimited}", true, calcFactory));
                 // The technical range covers the cases the four checks above leave out: a hidden
-                // table row or an unlimited axis. The condition mixes & and |, so its grouping
-                // follows the calculator's operator precedence.
-                AddValidator(new Zallevia.EditorSDK.Data.Validator("this >= {Cmmx.Axis.Limits.Technical.Position.Minimum} & this <= {Cmmx.Axis.Limits.Technical.Position.Maximum}", "LimitTechnicalPosition", "!{Cmmx.Configuration.DeactivateValidator} & !{parent.DisplayEnable} | !{Cmmx.Axis.Configuration.Axis.IsLimited}", true, calcFactory));
+                // table row or an unlimited axis. The condition mixes & and |, so the two cases
+                // are grouped in parentheses.
+                AddValidator(new Zallevia.EditorSDK.Data.Validator("this >= {Cmmx.Axis.Limits.Technical.Position.Minimum} & this <= {Cmmx.Axis.Limits.Technical.Position.Maximum}", "LimitTechnicalPosition", "!{Cmmx.Configuration.DeactivateValidator} & (!{parent.DisplayEnable} | !{Cmmx.Axis.Configuration.Axis.IsLimited})", true, calcFactory));
             }
         }
         
