@@ -30,15 +30,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase
                 // applies only while the boost current is at or below the shared maximum, so the
                 // boost current is the upper limit then.
                 this.AddValidator( new Validator("Round(this, {UnitTypes.Current.EditPrecision}) >= Round({Cmmx.Axis.Limits.Application.Current.Minimum}, {UnitTypes.Current.EditPrecision})", "LimitRatedCurrentBoostMinMax", "!{Cmmx.Configuration.DeactivateValidator} & {Cmmx.Axis.Motor.Current.BoostCurrent} <= {Cmmx.Axis.Limits.Application.RatedCurrent.SharedMaximum}", true, calcFactory) );
-                // This check is strict, so the rated current must stay below the boost current.
+                // This check is inclusive, so the rated current may reach the boost current.
                 // Both sides are rounded to the edit precision, so values that differ only beyond
-                // the shown digits count as equal and fail.
-                this.AddValidator( new Validator("Round(this, {UnitTypes.Current.EditPrecision}) < Round({Cmmx.Axis.Motor.Current.BoostCurrent}, {UnitTypes.Current.EditPrecision})", "LimitRatedCurrentBoostMinMax", "!{Cmmx.Configuration.DeactivateValidator} & {Cmmx.Axis.Motor.Current.BoostCurrent} <= {Cmmx.Axis.Limits.Application.RatedCurrent.SharedMaximum}", true, calcFactory) );
+                // the shown digits count as equal and pass.
+                this.AddValidator( new Validator("Round(this, {UnitTypes.Current.EditPrecision}) <= Round({Cmmx.Axis.Motor.Current.BoostCurrent}, {UnitTypes.Current.EditPrecision})", "LimitRatedCurrentBoostMinMax", "!{Cmmx.Configuration.DeactivateValidator} & {Cmmx.Axis.Motor.Current.BoostCurrent} <= {Cmmx.Axis.Limits.Application.RatedCurrent.SharedMaximum}", true, calcFactory) );
                 // This pair applies only while the boost current is above the shared maximum.
                 // Exactly one pair is active at a time, so the upper limit is always the smaller
                 // of the boost current and the shared maximum.
                 this.AddValidator( new Validator("Round(this, {UnitTypes.Current.EditPrecision}) >= Round({Cmmx.Axis.Limits.Application.Current.Minimum}, {UnitTypes.Current.EditPrecision})", "LimitRatedCurrentSharedMinMax", "!{Cmmx.Configuration.DeactivateValidator} & {Cmmx.Axis.Motor.Current.BoostCurrent} > {Cmmx.Axis.Limits.Application.RatedCurrent.SharedMaximum}", true, calcFactory) );
-                // Unlike the boost check, this check is inclusive: a rated current equal to the
+                // Like the boost check, this check is inclusive: a rated current equal to the
                 // shared maximum passes.
                 this.AddValidator( new Validator("Round(this, {UnitTypes.Current.EditPrecision}) <= Round({Cmmx.Axis.Limits.Application.RatedCurrent.SharedMaximum}, {UnitTypes.Current.EditPrecision})", "LimitRatedCurrentSharedMinMax", "!{Cmmx.Configuration.DeactivateValidator} & {Cmmx.Axis.Motor.Current.BoostCurrent} > {Cmmx.Axis.Limits.Application.RatedCurrent.SharedMaximum}", true, calcFactory) );
             }
