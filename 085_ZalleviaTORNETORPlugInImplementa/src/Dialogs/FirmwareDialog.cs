@@ -212,9 +212,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
             progressBar.Value = value;
             // Elapsed time is computed by subtracting the start ticks from now, giving a DateTime
             // whose time of day is the duration; for example, starting at 10:00:00 and updating at
-            // 10:01:30 displays 00:01:30 in the long time format.
+            // 10:01:30 displays 00:01:30 as a 24-hour time.
             var delta = DateTime.Now.Subtract(new TimeSpan(startTime.Ticks));
-            labelTime.Text = delta.ToLongTimeString();
+            labelTime.Text = delta.ToString("HH:mm:ss");
         }
 
         /// <summary>
