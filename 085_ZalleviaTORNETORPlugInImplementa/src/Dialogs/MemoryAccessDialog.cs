@@ -21,6 +21,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
         private Zallevia.EditorSDK.Forms.Label labelMessage;
         private PictureBox pictureBoxLoading;
         private bool _closingAllowed;
+        private Exception _progressError;
 
         internal MemoryAccessDialog(Zallevia.EditorSDK.IEditorServiceProvider serviceProvider, string messageTranslationKey)
         {
@@ -60,10 +61,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
         {
             // Reset on each call, so a reused dialog cannot be closed early.
             _closingAllowed = false;
+            _progressError = null;
             // The work starts asynchronously before ShowDialog, because ShowDialog blocks this
             // thread until Callback closes the dialog.
-            method.BeginInvoke(obj, Callback, null);
+            method.BeginInvoke(obj, Callback, method);
             ShowDialog(owner);
+            if (_progressError != null)
+                throw new TargetInvocationException(_progressError);
         }
 
         protected override void OnClosing(CancelEventArgs e)
@@ -76,6 +80,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
 
         private void Callback(IAsyncResult ar)
         {
+            try
+            {
+                ((ProgressCallback)ar.AsyncState).EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                _progressError = ex;
+            }
             // The delegate's completion callback runs on a thread-pool thread and can fire before
             // ShowDialog has made the form visible; polling every 250 ms until Visible keeps Close
             // from running on a form not yet shown. Mono sets Visible before it creates the handle;
