@@ -565,11 +565,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
         private void UpdateVelocityColor()
         {
             // A new Font is built from the current family and size, so only the style switches
-            // between italic (the default is in use) and regular. The Font that is replaced is not
-            // disposed here.
-            textBoxVelocity.Font = Params.Cmmx.Axis.Plugin.PositionDetailsData.ProfileDetailsEntry.DefaultVelocity.Value
-                ? new Font(textBoxVelocity.Font.FontFamily, textBoxVelocity.Font.Size, FontStyle.Italic)
-                : new Font(textBoxVelocity.Font.FontFamily, textBoxVelocity.Font.Size, FontStyle.Regular);
+            // between italic (the default is in use) and regular. The Font that is replaced is
+            // disposed unless it is inherited from the parent.
+            SetFontStyle(textBoxVelocity, Params.Cmmx.Axis.Plugin.PositionDetailsData.ProfileDetailsEntry.DefaultVelocity.Value
+                ? FontStyle.Italic
+                : FontStyle.Regular);
         }
 
         /// <summary>
@@ -577,9 +577,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
         /// </summary>
         private void UpdateAccelerationColor()
         {
-            textBoxAcceleration.Font = Params.Cmmx.Axis.Plugin.PositionDetailsData.ProfileDetailsEntry.DefaultAcceleration.Value
-                ? new Font(textBoxAcceleration.Font.FontFamily, textBoxAcceleration.Font.Size, FontStyle.Italic)
-                : new Font(textBoxAcceleration.Font.FontFamily, textBoxAcceleration.Font.Size, FontStyle.Regular);
+            SetFontStyle(textBoxAcceleration, Params.Cmmx.Axis.Plugin.PositionDetailsData.ProfileDetailsEntry.DefaultAcceleration.Value
+                ? FontStyle.Italic
+                : FontStyle.Regular);
         }
 
         /// <summary>
@@ -587,9 +587,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
         /// </summary>
         private void UpdateDecelerationColor()
         {
-            textBoxDeceleration.Font = Params.Cmmx.Axis.Plugin.PositionDetailsData.ProfileDetailsEntry.DefaultDeceleration.Value
-                ? new Font(textBoxDeceleration.Font.FontFamily, textBoxDeceleration.Font.Size, FontStyle.Italic)
-                : new Font(textBoxDeceleration.Font.FontFamily, textBoxDeceleration.Font.Size, FontStyle.Regular);
+            SetFontStyle(textBoxDeceleration, Params.Cmmx.Axis.Plugin.PositionDetailsData.ProfileDetailsEntry.DefaultDeceleration.Value
+                ? FontStyle.Italic
+                : FontStyle.Regular);
         }
 
         /// <summary>
@@ -597,9 +597,23 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
         /// </summary>
         private void UpdateJerkColor()
         {
-            textBoxSmoothingPercent.Font = Params.Cmmx.Axis.Plugin.PositionDetailsData.ProfileDetailsEntry.DefaultJerk.Value
-                ? new Font(textBoxSmoothingPercent.Font.FontFamily, textBoxSmoothingPercent.Font.Size, FontStyle.Italic)
-                : new Font(textBoxSmoothingPercent.Font.FontFamily, textBoxSmoothingPercent.Font.Size, FontStyle.Regular);
+            SetFontStyle(textBoxSmoothingPercent, Params.Cmmx.Axis.Plugin.PositionDetailsData.ProfileDetailsEntry.DefaultJerk.Value
+                ? FontStyle.Italic
+                : FontStyle.Regular);
+        }
+
+        /// <summary>
+        /// Sets a new font with the given style and releases the replaced font if the box owned it.
+        /// </summary>
+        private static void SetFontStyle(System.Windows.Forms.Control box, FontStyle style)
+        {
+            Font oldFont = box.Font;
+            box.Font = new Font(oldFont.FontFamily, oldFont.Size, style);
+            // An inherited font belongs to the parent and is left alone.
+            if (box.Parent != null && !ReferenceEquals(oldFont, box.Parent.Font))
+            {
+                oldFont.Dispose();
+            }
         }
 
         #endregion Event methods
