@@ -18,6 +18,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
         private bool _aborted;
         private string _currentMessageKey;
         private string _newMessageKey;
+        private Exception _callbackException;
 
         public delegate void ProgressCallback(object obj);
         
@@ -77,10 +78,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
         public void Progress(IWin32Window owner, ProgressCallback method, object obj)
         {
             _closingAllowed = false;
+            _callbackException = null;
             timer1.Start();
             CreateControl();
-            method.BeginInvoke(obj, Callback, null);
+            method.BeginInvoke(obj, Callback, method);
             ShowDialog(owner);
+            if (_callbackException != null)
+                throw new TargetInvocationException(_callbackException);
         }
 
         /// <summary>
@@ -91,7 +95,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
         {
             lock (this)
             {
-                if (_currentMessageKey != textKey)
+                if (_newMessageKey != textKey)
                 {
                     _newMessageKey = textKey;
                 }
@@ -116,6 +120,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
 
         private void Callback(IAsyncResult ar)
         {
+            try
+            {
+                ((ProgressCallback)ar.AsyncState).EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                _callbackException = ex;
+            }
+
             while (!Visible)
                 Thread.Sleep(250);
 
