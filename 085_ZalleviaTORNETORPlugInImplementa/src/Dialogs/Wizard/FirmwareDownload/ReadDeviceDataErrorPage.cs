@@ -132,7 +132,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs.Wizard.Firmwar
             else
             {
                 _noFirmwareClicked = false;
-                Params.Runtime.Device.FirmwareDownload.DeviceWithoutFirmware.Value = true;
+                Params.Runtime.Device.FirmwareDownload.DeviceWithoutFirmware.Value = false;
                 SetWizardButtons(WizardButtons.None);
             }
         }
