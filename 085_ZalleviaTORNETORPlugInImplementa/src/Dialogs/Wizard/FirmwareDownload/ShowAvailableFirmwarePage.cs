@@ -119,7 +119,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs.Wizard.Firmwar
       } else if (Params.Runtime.Device.FirmwareDownload.FirmwareFile.Value != string.Empty) {
         // A firmware path with no header cannot give a version, so the page stays put.
         if (_header != null) {
-          string version = GetFirmwareVersion();
+          string version;
+          try {
+            version = GetFirmwareVersion();
+          } catch (ArgumentException) {
+            version = string.Empty;
+          }
           // An empty version, for example a version-1.0 header that is not a
           // CmmxBaseFirmwareHeader, blocks moving on.
           if (version == string.Empty) {
@@ -151,7 +156,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs.Wizard.Firmwar
         this.Params.Runtime.Device.FirmwareDownload.FirmwareFile.Value = _header.FilePath;
         this.Params.Runtime.Device.FirmwareDownload.RawDataFile.Value = string.Empty;
         this.Params.Runtime.Device.FirmwareDownload.RawDataFileFullPath.Value = string.Empty;
-        string version = GetFirmwareVersion();
+        string version;
+        try {
+          version = GetFirmwareVersion();
+        } catch (ArgumentException) {
+          version = string.Empty;
+        }
         if (version != string.Empty) {
           this.Params.Runtime.Device.FirmwareDownload.NewVersion.Value = "V" + version;
         }
