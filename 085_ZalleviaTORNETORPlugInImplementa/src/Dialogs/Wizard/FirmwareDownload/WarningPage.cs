@@ -38,7 +38,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs.Wizard.Firmwar
 
       // Set on each activation, since the page before it may have left the buttons in another
       // state.
-      SetWizardButtons(WizardButtons.Next | WizardButtons.Cancel);
+      SetWizardButtons(WizardButtons.Back | WizardButtons.Next | WizardButtons.Cancel);
     }
 
     private void WarningPage_WizardBack(object sender, WizardPageEventArgs e) {
