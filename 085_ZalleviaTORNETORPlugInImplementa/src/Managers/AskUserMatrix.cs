@@ -186,9 +186,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
 
             RegisterAffectedResetDataItems(ChangingItems.DefaultsVelocity, new ResetDataItems[] { ResetDataItems.ProfileDefaults });
 
-            // new ResetDataItems[1] is a one-element array holding the enum's default value, not
-            // an empty list. The lookup therefore returns that one default member for this item.
-            RegisterAffectedResetDataItems(ChangingItems.FieldReductionEnable, new ResetDataItems[1]);
+            // new ResetDataItems[0] is an empty array. The lookup therefore returns nothing for
+            // this item.
+            RegisterAffectedResetDataItems(ChangingItems.FieldReductionEnable, new ResetDataItems[0]);
            
             #endregion
 
