@@ -697,10 +697,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
             else
             {
                 ResetVariable(suspendTable, Params.Cmmx.Axis.Homing.AxisZeroPoint, Params.Cmmx.Axis.SystemOfMeasurement.Index,
-                    Math.Max(3, -workingStrokeMinimumBy1000),
-                    Math.Max(0.1, -workingStrokeMinimumBy1000),
-                    Math.Max(0.03, -workingStrokeMinimumBy1000),
-                    Math.Max(10, -workingStrokeMinimumBy1000));
+                    Math.Min(3, workingStrokeMinimumBy1000),
+                    Math.Min(0.1, workingStrokeMinimumBy1000),
+                    Math.Min(0.03, workingStrokeMinimumBy1000),
+                    Math.Min(10, workingStrokeMinimumBy1000));
             }
 
             suspendTable.SuspendVariable(Params.Cmmx.Axis.Homing.TorqueThreshold);
@@ -1828,7 +1828,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
                 // first velCapability is for MOTOR, second one for AXIS -> then take minimum
                 var maximumVelocityMotor = DataManager.GetMaximumVelocity(CurrentControllerData, GetCurrentMotorData(axisIndex));
                 var maximumAccelerationMotor = AccelerationLimits.GetMaximumAcceleration(GetCurrentMotorData(axisIndex));
-                var maximumVelocityAxis = VelocityLimits.GetMaximumVelocity(GetCurrentAxisData(axisIndex), triggerRatioValue, Params.Cmmx.Axis.Configuration.Axis.WorkingStroke.Value / velocityUnitFactor / 1000);
+                var maximumVelocityAxis = VelocityLimits.GetMaximumVelocity(GetCurrentAxisData(axisIndex), triggerRatioValue, Params.Cmmx.Axis.Configuration.Axis.WorkingStroke.Value / positionUnitFactor / 1000);
                 // The axis velocity limit is reduced to the motor's limit, so the smaller of the
                 // motor and axis limits is used.
                 maximumVelocityAxis = Math.Min(maximumVelocityMotor, maximumVelocityAxis);
