@@ -393,7 +393,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
                 GetTracePanelConfiguration());
 
             // CMMX: Display warning symbol if test database customer file exists
-            if (((CmmxBaseDataManager)ServiceProvider).TestDataBaseExists == true)
+            if (((CmmxBaseDataManager)_plugin.DataManager).TestDataBaseExists == true)
             {
                 Image image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.TORNETOR.PlugInImplementation.CmmxBase.EmbeddedResources.Icon.TestDataBaseWarning.png"));
                 AddButtonCommand(image, String.Empty, "Mach nix");
@@ -510,7 +510,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
             if (control is MotorPanel)
             {
                 // This control will return an empty image from GenerateBitmap() because back ground color is transparent
-                return false;
+                return true;
             }
             
             return base.SkipHelpGenerationForControl(control);
@@ -1145,6 +1145,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
 
             dlg = new FirmwareDialog(ServiceProvider);
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         /// <summary>
