@@ -520,13 +520,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.OutputPages
                         _checkBoxReadAfterStartup.Enabled = true;
                         labelReadAfterStartup.Enabled = true;
                         bool disableOperationMode = !Params.Drives.MultiDevice[0].Status.EnableOperation.Value;
-                        // When online, these three buttons follow only the operation state and
-                        // overwrite the values set just above, so Read, Read Latest and Write stay
-                        // enabled even with no initialized card or with an error present; the
-                        // initialized and error checks count only while offline.
-                        _buttonRead.Enabled = disableOperationMode;
-                        _buttonReadLatest.Enabled = disableOperationMode;
-                        _buttonWrite.Enabled = disableOperationMode;
+                        // When online, these three buttons additionally require the operation
+                        // to be disabled, on top of the initialized and error checks set just
+                        // above.
+                        _buttonRead.Enabled = initialized && disableOperationMode;
+                        _buttonReadLatest.Enabled = initialized && disableOperationMode;
+                        _buttonWrite.Enabled = initialized && !error && disableOperationMode;
                     }
                     else
                     {
