@@ -134,7 +134,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.OutputPages
             Params.Cmmx.Axis.Controller.PositionTable.PositionList.GetVar().ValueChanged -= new EventHandler(PositionListValueChanged);
             Params.Cmmx.Axis.Controller.PositionTable.ProfileList.GetVar().ValueChanged -= new EventHandler(ProfileListValueChanged);
             Params.Cmmx.Axis.ApplicationData.Operation.OperationModeData.ProfilePositionMode.Used.ValueChanged -= new EventHandler(ProfilePositionModeUsedValueChanged);
-            Params.Drives.Device.Status.TORNETORControlAndEnableOperation.ValueChanged -= new EventHandler(TORNETORControlAndEnableOperationValueChanged);
+            Params.Drives.MultiDevice[0].Status.TORNETORControlAndEnableOperation.ValueChanged -= new EventHandler(TORNETORControlAndEnableOperationValueChanged);
         }
         /// <summary>
         /// Updates the docking indicator.
