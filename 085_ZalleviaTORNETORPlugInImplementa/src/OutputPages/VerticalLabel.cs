@@ -83,6 +83,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.OutputPages
                 e.Graphics.RotateTransform(90);
                 e.Graphics.DrawString(_labelText, Font, textBrush, 0, 0, StringFormat.GenericTypographic);
             }
+            borderPen.Dispose();
+            fillBrush.Dispose();
+            textBrush.Dispose();
         }
 
         private void InitializeComponent()
