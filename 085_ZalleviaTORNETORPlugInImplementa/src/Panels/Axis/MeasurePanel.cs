@@ -656,10 +656,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Axis
         {
             // Linear axes show the label for working stroke, all others the label for position
             // range. The key set in SetTranslationKeys is overwritten here once InitSP has run.
-            this.valuePanelWorkingStroke.LabelTranslationKey =
-              this.Params.Cmmx.Axis.Configuration.Axis.IsLinear.Value ?
-              Translations.ConfigurationWorkingStroke.ID :
-              Translations.ConfigurationPositionRange.ID;
+            if (this.ParentForm != null && this.ParentForm.InvokeRequired)
+            {
+                this.ParentForm.BeginInvoke(
+                  new MethodInvoker(this.UpdateControls));
+            }
+            else if (this.ServiceProvider != null)
+            {
+                this.valuePanelWorkingStroke.LabelTranslationKey =
+                  this.Params.Cmmx.Axis.Configuration.Axis.IsLinear.Value ?
+                  Translations.ConfigurationWorkingStroke.ID :
+                  Translations.ConfigurationPositionRange.ID;
+            }
         }
 
         /// <summary>
