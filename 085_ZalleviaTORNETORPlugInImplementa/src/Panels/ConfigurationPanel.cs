@@ -646,7 +646,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels
 			valuePanelControllerName.HelpInfo.Bookmark = valuePanelControllerName.LabelTranslationKey;
 			valuePanelMotorGear.HelpInfo.Bookmark = valuePanelMotorGear.LabelTranslationKey;
 			valuePanelLimitSwitchType.HelpInfo.Bookmark = valuePanelLimitSwitchType.LabelTranslationKey;
-			checkBoxBrake.HelpInfo.Bookmark = checkBoxBrake.TranslationKey;
+			checkBoxBrake.HelpInfo.Bookmark = labelBrake.TranslationKey;
 			comboPanelOptionSlot.HelpInfo.Bookmark = comboPanelOptionSlot.LabelTranslationKey;
 			comboPanelLoadVoltage.HelpInfo.Bookmark = comboPanelLoadVoltage.LabelTranslationKey;
 			this.gearboxExternal.HelpInfo.Bookmark = Translations.ConfigurationExternalGearbox.ID;
@@ -697,6 +697,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels
 		/// </summary>
 		private void MotorIsConfiguredValueChanged(object sender, EventArgs e)
 		{
+			if (this.ParentForm != null && this.ParentForm.InvokeRequired)
+			{
+				this.ParentForm.BeginInvoke(new EventHandler(MotorIsConfiguredValueChanged), sender, e);
+				return;
+			}
+			if (ServiceProvider == null)
+			{
+				return;
+			}
 			UpdateMotorTypeImage();
 			UpdateMotor();
 			UpdateButtons();
@@ -716,6 +725,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels
 		/// </summary>
 		private void AxisIsConfiguredValueChanged(object sender, EventArgs e)
 		{
+			if (this.ParentForm != null && this.ParentForm.InvokeRequired)
+			{
+				this.ParentForm.BeginInvoke(new EventHandler(AxisIsConfiguredValueChanged), sender, e);
+				return;
+			}
+			if (ServiceProvider == null)
+			{
+				return;
+			}
 			UpdateAxisImage();
 			UpdateLimitSwitch();
 			UpdateExternalGear();
