@@ -752,7 +752,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller
         private void ButtonSimulateOptClick(object sender, EventArgs e)
         {
             // Send command
-            ServiceProvider.SendCommand("Simulate", new AxisCommandEventArgs(trackBar1.Value));
+            ServiceProvider.SendCommand("Simulate", new AxisCommandEventArgs(AxisIndex));
         }
 
         /// <summary>
