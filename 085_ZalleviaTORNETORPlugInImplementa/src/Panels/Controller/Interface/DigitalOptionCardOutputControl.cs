@@ -103,6 +103,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
             base.InitSP();
             // Links made through the property setters before InitSP are attached again here. The
             // matching detach happens in CleanupSP.
+            UnlinkDigitalOutputValue();
             LinkDigitalOutputValue();
             UpdateCheckbox();
         }
