@@ -204,14 +204,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
 			// Bookmarks are copied from label keys, so SetTranslationKeys must have run first or
 			// they stay null.
 			this.digitalOptionCardOutputControl0.HelpInfo.Bookmark = this.digitalOptionCardOutputControl0.LabelTranslationKey;
-			this.digitalOptionCardOutputControl1.HelpInfo.Bookmark = this.digitalOptionCardOutputControl0.LabelTranslationKey;
-			this.digitalOptionCardOutputControl2.HelpInfo.Bookmark = this.digitalOptionCardOutputControl0.LabelTranslationKey;
-			this.digitalOptionCardOutputControl3.HelpInfo.Bookmark = this.digitalOptionCardOutputControl0.LabelTranslationKey;
+			this.digitalOptionCardOutputControl1.HelpInfo.Bookmark = this.digitalOptionCardOutputControl1.LabelTranslationKey;
+			this.digitalOptionCardOutputControl2.HelpInfo.Bookmark = this.digitalOptionCardOutputControl2.LabelTranslationKey;
+			this.digitalOptionCardOutputControl3.HelpInfo.Bookmark = this.digitalOptionCardOutputControl3.LabelTranslationKey;
 
-			this.digitalOptionCardOutputControl4.HelpInfo.Bookmark = this.digitalOptionCardOutputControl0.LabelTranslationKey;
-			this.digitalOptionCardOutputControl5.HelpInfo.Bookmark = this.digitalOptionCardOutputControl0.LabelTranslationKey;
-			this.digitalOptionCardOutputControl6.HelpInfo.Bookmark = this.digitalOptionCardOutputControl0.LabelTranslationKey;
-			this.digitalOptionCardOutputControl7.HelpInfo.Bookmark = this.digitalOptionCardOutputControl0.LabelTranslationKey;
+			this.digitalOptionCardOutputControl4.HelpInfo.Bookmark = this.digitalOptionCardOutputControl4.LabelTranslationKey;
+			this.digitalOptionCardOutputControl5.HelpInfo.Bookmark = this.digitalOptionCardOutputControl5.LabelTranslationKey;
+			this.digitalOptionCardOutputControl6.HelpInfo.Bookmark = this.digitalOptionCardOutputControl6.LabelTranslationKey;
+			this.digitalOptionCardOutputControl7.HelpInfo.Bookmark = this.digitalOptionCardOutputControl7.LabelTranslationKey;
 		}
 		#endregion Private
 
