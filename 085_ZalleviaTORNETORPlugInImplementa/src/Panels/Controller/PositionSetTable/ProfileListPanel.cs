@@ -331,6 +331,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Posi
 
             readonly IEditorServiceProvider _serviceProvider;
 
+            static readonly Font _italicFont = new Font(Control.DefaultFont.FontFamily, Control.DefaultFont.Size, FontStyle.Italic, GraphicsUnit.Point);
+            static readonly Font _regularFont = new Font(Control.DefaultFont.FontFamily, Control.DefaultFont.Size, FontStyle.Regular, GraphicsUnit.Point);
+
             #endregion
 
             #region Constructor
@@ -373,12 +376,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Posi
                 bool defaultValue = GetDefaultValue(cell as DataCell);
                 if (defaultValue == true)
                 {
-                    // A new Font is created on every call, based on Control.DefaultFont at point
-                    // size.
-                    return new Font(Control.DefaultFont.FontFamily, Control.DefaultFont.Size, FontStyle.Italic, GraphicsUnit.Point);
+                    // Shared Font instances, based on Control.DefaultFont at point size.
+                    return _italicFont;
                 }
                 else
-                    return new Font(Control.DefaultFont.FontFamily, Control.DefaultFont.Size, FontStyle.Regular, GraphicsUnit.Point);
+                    return _regularFont;
             }
             #endregion
 
