@@ -148,6 +148,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels
 		/// </summary>
 		private void OnlineValueChanged(object sender, EventArgs e)
 		{
+			if ((this.ParentForm != null) && (this.ParentForm.InvokeRequired))
+			{
+				this.ParentForm.BeginInvoke(new EventHandler(this.OnlineValueChanged), sender, e);
+				return;
+			}
+			if (this.ServiceProvider == null)
+			{
+				return;
+			}
+
 			this.UpdateVersions();
 			this.UpdateOfflineInfo();
 			this.UpdateOptionSlotSerialNumbers();
