@@ -493,9 +493,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels
                 buttonSync.Enabled = false;
                 buttonStore.Enabled = false;
                 buttonTrace.Enabled = false;
-                // Going offline always resets the trace display to Off, which also refreshes its
-                // image and text.
-                TraceButtonState = TraceState.Off;
+                // Going offline always resets the trace display to Off. Its image and text are
+                // refreshed only while the service provider is available.
+                traceButtonState = TraceState.Off;
+                if (ServiceProvider != null)
+                {
+                    UpdateTraceButtonImage();
+                }
             }
         }
 
