@@ -160,10 +160,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Motor
             // rebuilds the font in bold; two pixels of slack are allowed. If no size ever fits,
             // the loop keeps going with ever smaller sizes, so the text length must stay within
             // reach.
+            System.Drawing.Font originalFont = lbBrakeChopperWarning.Font;
             while (lbBrakeChopperWarning.Height > height + 2)
             {
                 fontSize -= 0.1F;
-                lbBrakeChopperWarning.Font = new System.Drawing.Font(lbBrakeChopperWarning.Font.FontFamily.ToString(), fontSize, System.Drawing.FontStyle.Bold);
+                System.Drawing.Font oldFont = lbBrakeChopperWarning.Font;
+                lbBrakeChopperWarning.Font = new System.Drawing.Font(oldFont.FontFamily, fontSize, System.Drawing.FontStyle.Bold);
+                if (oldFont != originalFont)
+                {
+                    oldFont.Dispose();
+                }
             }
 
             // Runs after the links and handlers are set up, because it reads the expert mode and
