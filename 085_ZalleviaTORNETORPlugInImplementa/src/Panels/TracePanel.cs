@@ -168,7 +168,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels {
                 channel2.Name = ( (SimpleVar)ServiceProvider.GlobalVariables[Params.Cmmx.Axis.Controller.TraceConfiguration.Channels[1].SignalType.FullName] ).TextValue;
 
                 string physicalType = channel2Physical.PhysicalType.TranslationKey;
-                if ( channel1Physical != null && channel1Physical.PhysicalType.IsDigital ) {
+                if ( channel2Physical.PhysicalType.IsDigital ) {
                     physicalType += "2";
                 }
 
