@@ -71,10 +71,16 @@ namespace Zallevia.PlcDiagnosis
         {
             if (ciConnection.Connect())
             {
-                Communicator comm = new Communicator(CpxSystem.IniParser, ciConnection);
-                comm.ScanCPXSystem(CpxSystem, true);
-                comm.UpdateDiagnosis(CpxSystem);
-                ciConnection.Disconnect();
+                try
+                {
+                    Communicator comm = new Communicator(CpxSystem.IniParser, ciConnection);
+                    comm.ScanCPXSystem(CpxSystem, true);
+                    comm.UpdateDiagnosis(CpxSystem);
+                }
+                finally
+                {
+                    ciConnection.Disconnect();
+                }
                 return true;
             }
             return false;
