@@ -181,12 +181,13 @@ namespace Zallevia.ToolSuite
         }
 
         /// <summary>
-        /// Each call adds another OnClosed subscription; the handler removes one on close, so
-        /// repeated navigations before closing leave extra subscriptions that each reset the mode.
+        /// Any earlier OnClosed subscription is removed before adding one, so repeated navigations
+        /// before closing leave a single subscription that resets the mode once.
         /// </summary>
         private void SetupProjectMode(OperationMode operationMode)
         {
             _systemInstances.OperationModeManager.SetOperationMode(operationMode);
+            _systemInstances.BackstageViewModel.OnClosed -= OnBackstageViewModelClosed;
             _systemInstances.BackstageViewModel.OnClosed += OnBackstageViewModelClosed;
         }
 
