@@ -971,11 +971,11 @@ namespace Zallevia.ToolSuite
         private async Task ShowSupportTokenDialog(string supportToken)
         {
             // Called from a background continuation, this hops to the UI dispatcher. The outer
-            // await waits for the inner async lambda to finish, because InvokeAsync of a
-            // Task-returning delegate is awaited and that Task is what gets awaited.
+            // await gets the Task of the inner async lambda from the dispatcher operation, and the
+            // second await waits for that Task to finish.
             if (!this._uiContext.Dispatcher.CheckAccess())
             {
-                await this._uiContext.Dispatcher.InvokeAsync(async () =>
+                await await this._uiContext.Dispatcher.InvokeAsync(async () =>
                 {
                     await this.ShowSupportTokenDialog(supportToken);
                 });
@@ -1560,15 +1560,13 @@ namespace Zallevia.ToolSuite
             try
             {
                 Task<ControlResult> initTask = this.SystemInstances.CodesysManager.InitTask;
-                // A null init task returns early, and then base.Dispose is skipped.
-                if(initTask is null)
+                // A null init task is not waited for.
+                if(initTask is not null)
                 {
-                    return;
+                    // Disposal waits for CODESYS initialization so it does not tear down services
+                    // while that init is still running. Failures from that init are ignored here.
+                    initTask.WaitEx();
                 }
-
-                // Disposal waits for CODESYS initialization so it does not tear down services
-                // while that init is still running. Failures from that init are ignored here.
-                initTask.WaitEx();
             }
             catch
             {
