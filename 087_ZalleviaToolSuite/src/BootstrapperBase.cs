@@ -296,21 +296,21 @@ namespace Zallevia.ToolSuite
             switch (dialogResult)
             {
                 case DialogResult.Yes:
+                    var allSent = true;
                     doSendReportsAsync(crashReports, (sender, success) =>
                     {
                         completedInfo = success;
                         if (completedInfo.IsSuccess)
                         {
-                            // Let's clean the directory
-                            cleanCrashReportFiles(crashReports);
                             
                             if (_logger.IsInfoEnabled)
                             {
-                                _logger.Info($"TryUploadCrashReports(DialogResult, IList<FileInfo>): bool - Crash report(s) were sent and local artifacts cleaned!");
+                                _logger.Info($"TryUploadCrashReports(DialogResult, IList<FileInfo>): bool - Crash report was sent!");
                             }
                         }
                         else
                         {
+                            allSent = false;
                             if (_logger.IsErrorEnabled)
                             {
                                 _logger.Error($"TryUploadCrashReports(DialogResult, IList<FileInfo>): bool - The uploading of crash reports has failed for the following reason: {success.Reason}");
@@ -323,6 +323,11 @@ namespace Zallevia.ToolSuite
                         }
                     });
 
+                    if (allSent && completedInfo.IsSuccess)
+                    {
+                        // Let's clean the directory
+                        cleanCrashReportFiles(crashReports);
+                    }
                     break;
                 case DialogResult.No:
                     completedInfo.IsSuccess = true;
@@ -469,6 +474,7 @@ namespace Zallevia.ToolSuite
                     {
                         _logger.Warn("BootstrapperBase() - Suite version information may be corrupted. Using default.");
                     }
+                    lastSuiteVersion = new Version(0, 0, 0, 0);
                 }
                 Version suiteVersion = Assembly.GetExecutingAssembly().GetName().Version;
                 if (lastSuiteVersion < suiteVersion)
@@ -505,6 +511,7 @@ namespace Zallevia.ToolSuite
             }
 
             var retryDatastoreMigration = false;
+            var datastoreDeleted = false;
             while (!retryDatastoreMigration)
             {
                 try
@@ -567,6 +574,12 @@ namespace Zallevia.ToolSuite
                 catch (Exception ex)
                 {
                     _logger.Warn($"BootstrapperBase() - Unable to migrate/create database [{datastoreFile}].", ex);
+                    if (datastoreDeleted)
+                    {
+                        _logger.Fatal($"BootstrapperBase() - Unable to recreate database [{datastoreFile}].", ex);
+                        throw;
+                    }
+                    datastoreDeleted = true;
 
                     // Resetting the datastore! Any previous data will be lost in the next seconds..
                     _logger.Info("BootstrapperBase() - Deleting existing datastore...");
@@ -627,6 +640,7 @@ namespace Zallevia.ToolSuite
                         // Ignore exceptions during delete.
                     }
                 }
+                crashReports = crashReports.Skip(crashReports.Count - numberToRetain).ToList();
             }
             return crashReports;
         }
@@ -755,7 +769,11 @@ namespace Zallevia.ToolSuite
                                     }
                                     else
                                     {
-                                        completedInfo = serviceResult?.Data;
+                                        completedInfo = serviceResult?.Data ?? new CompletedRequestInfo
+                                        {
+                                            IsSuccess = false,
+                                            Reason = serviceResult?.ResponseInfo?.StatusText
+                                        };
                                         successHandler?.Invoke(this, completedInfo);
                                         progressDialog.FireCompleted();
                                         serviceResult?.Dispose();
@@ -807,7 +825,18 @@ namespace Zallevia.ToolSuite
                         });
 
                     // Now wait for the microservice API calls to complete.
-                    completed.WaitOne();
+                    WaitHandle.WaitAny(new WaitHandle[] { completed, cancelToken.Token.WaitHandle });
+                    if (cancelToken.IsCancellationRequested)
+                    {
+                        completedInfo = new CompletedRequestInfo
+                        {
+                            IsSuccess = false,
+                            Reason = Properties.Resources.Suite_CrashReportsUploadCancelled
+                        };
+                        successHandler?.Invoke(this, completedInfo);
+                        progressDialog.FireCompleted();
+                        break;
+                    }
                 }
             }
             catch (Exception ex)
