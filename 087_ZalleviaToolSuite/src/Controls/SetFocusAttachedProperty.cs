@@ -28,6 +28,7 @@ namespace Zallevia.ToolSuite.Controls
             // method, and by then IsLoaded is true.
             if (!element.IsLoaded)
             {
+                element.Loaded -= ElementOnLoaded;
                 element.Loaded += ElementOnLoaded;
                 return;
             }
@@ -48,7 +49,13 @@ namespace Zallevia.ToolSuite.Controls
         /// </param>
         private static void ElementOnLoaded(object sender, RoutedEventArgs routedEventArgs)
         {
-            FocusElement(sender as FrameworkElement);
+            var element = sender as FrameworkElement;
+            if (element != null)
+            {
+                element.Loaded -= ElementOnLoaded;
+            }
+
+            FocusElement(element);
         }
 
         /// <summary>
