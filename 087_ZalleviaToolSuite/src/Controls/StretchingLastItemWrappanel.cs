@@ -192,7 +192,7 @@ namespace Zallevia.ToolSuite.Controls
                         // Check if we are the last item.
                         // Subtract the accumulated item sizes from the current line finalsize.
                         // This will ensure, that it takes exactly the remaining space in an not wrapped or unfinished row.
-                        var itemWidth = horizontal ? lineFinalSize.U - accumulatedU : lineFinalSize.V - accumulatedU;
+                        var itemWidth = lineFinalSize.U - accumulatedU;
 
                         // We always expand and stretch
                         child.Arrange(new Rect(horizontal ? uCoord : v, horizontal ? v : uCoord, horizontal ? itemWidth : lineV, horizontal ? lineV : itemWidth));
@@ -200,7 +200,7 @@ namespace Zallevia.ToolSuite.Controls
                     else
                     {
                         // Only add the item size to accumulatedU.
-                        accumulatedU += (horizontal ? child.DesiredSize.Width : child.DesiredSize.Height);
+                        accumulatedU += layoutSlotU;
                         child.Arrange(new Rect(horizontal ? uCoord : v, horizontal ? v : uCoord, horizontal ? layoutSlotU : lineV, horizontal ? lineV : layoutSlotU));
                     }
 
