@@ -35,9 +35,8 @@ namespace Zallevia.ToolSuite.Converters
                     stringBuilder.Append("; ");
                 }
                     
-                // Returns the StringBuilder itself, not a string, so the binding has to turn it
-                // into text through ToString.
-                return stringBuilder;
+                // Returns the built text as a string.
+                return stringBuilder.ToString();
             }
 
             // null or any other type gives an empty string.
