@@ -23,6 +23,7 @@ namespace Zallevia.ToolSuite.DeviceServices
         private IDeviceScanService _deviceScanService;
         private readonly MutexSlim _scanMutex = new MutexSlim();
         private readonly object _syncRoot = new object();
+        private readonly SemaphoreSlim _scanGate = new SemaphoreSlim(1, 1);
         private (CancellationTokenSource cts, bool canBeCanceled) _currentScan = (null, false);
 
         /// <summary>
@@ -82,16 +83,19 @@ namespace Zallevia.ToolSuite.DeviceServices
                 return Task.FromResult<IEnumerable<IDevice>>(null);
             }
 
-            // The lock is entered here and released inside the queued work, once the new scan's
+            // The gate is entered here and released inside the queued work, once the new scan's
             // token source is stored. This keeps a later call from cancelling the old token source
             // after this scan has been queued behind it.
-            Monitor.Enter(_syncRoot);
+            _scanGate.Wait();
 
             // Only a scan started with canBeCancelled set to true can be cancelled by a later
             // call.
-            if (cancelLastScan && _currentScan.canBeCanceled)
+            lock (_syncRoot)
             {
-                _currentScan.cts?.Cancel();
+                if (cancelLastScan && _currentScan.canBeCanceled)
+                {
+                    _currentScan.cts?.Cancel();
+                }
             }
 
             return _scanMutex.RunAsync(async () =>
@@ -99,10 +103,10 @@ namespace Zallevia.ToolSuite.DeviceServices
                 lock (_syncRoot)
                 {
                     _currentScan = (new CancellationTokenSource(), canBeCancelled);
-                    // Monitor.Exit here matches the Enter above; the surrounding lock keeps its
-                    // own enter and exit balanced.
-                    Monitor.Exit(_syncRoot);
                 }
+
+                // Release here matches the Wait above; the gate is not tied to a thread.
+                _scanGate.Release();
 
                 var scannedDevices = new List<IDevice>();
 
