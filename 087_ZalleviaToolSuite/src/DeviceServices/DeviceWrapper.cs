@@ -171,7 +171,8 @@ namespace Zallevia.ToolSuite.DeviceServices
                 // SecureString is disposed, so the caller must not use it afterwards.
                 if (password != null)
                 {
-                    SetHeaderPWUpdateNetworkSettinsFunction(null);
+                    if (UpdateNetworkSettingsFunction.Headers != null)
+                        SetHeaderPWUpdateNetworkSettinsFunction(null);
                     password.Dispose();
                 }
             }
