@@ -61,9 +61,9 @@ namespace Zallevia.ToolSuite.FocusManager
                 }
 
                 // The navigationUrl should only be changed, if the navigationUrl has really changed.
-                if (!navigationUrl.Equals(NavigationUrl))
+                if (!string.Equals(navigationUrl, NavigationUrl))
                 {
-                    // navigationUrl must not be null, since Equals is called on it; the stored
+                    // navigationUrl may be null, since the static Equals is used; the stored
                     // value may start out null.
                     NavigationUrl = navigationUrl;
                     // Passes the incoming component, so the address goes to the newly focused
