@@ -45,8 +45,9 @@ namespace Zallevia.ToolSuite.FocusManager
                 return;
             }
 
-            // Subscribed on each render pass, so repeated renders add duplicate handlers; Remove
-            // on a later focus loss then runs more than once.
+            // Subscribed on each render pass; any earlier subscription is removed first so only
+            // one handler stays attached.
+            AdornedElement.LostKeyboardFocus -= AdornedElement_LostKeyboardFocus;
             AdornedElement.LostKeyboardFocus += AdornedElement_LostKeyboardFocus;
 
             drawingContext.DrawRectangle(_background, _pen, new Rect(0, 0, ActualWidth, ActualHeight));
@@ -55,7 +56,9 @@ namespace Zallevia.ToolSuite.FocusManager
         private void AdornedElement_LostKeyboardFocus(object sender, System.Windows.Input.KeyboardFocusChangedEventArgs e)
         {
             // Requires AdornerLayer to be assigned by the caller; otherwise the outline stays
-            // after focus leaves.
+            // after focus leaves. The handler is detached with it, so the element no longer keeps
+            // the removed adorner alive.
+            AdornedElement.LostKeyboardFocus -= AdornedElement_LostKeyboardFocus;
             AdornerLayer?.Remove(this);
         }
 
@@ -67,6 +70,7 @@ namespace Zallevia.ToolSuite.FocusManager
 
         protected virtual void Dispose(bool disposing)
         {
+            AdornedElement.LostKeyboardFocus -= AdornedElement_LostKeyboardFocus;
             AdornerLayer?.Remove(this);
         }
 
