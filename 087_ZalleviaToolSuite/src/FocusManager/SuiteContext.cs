@@ -122,6 +122,10 @@ namespace Zallevia.ToolSuite.FocusManager
                         if (cTvMp?.Component != null)
                         {
                             var toolViewModel = ((SuiteComponentBase)cTvMp.Component).MetaData.GetValue<ToolViewModel>(null);
+                            if (toolViewModel == null)
+                            {
+                                continue;
+                            }
                             foreach (var contextViewModel in toolViewModel.ContextPresenterViewModels)
                             {
                                 if (contextViewModel.Model.WorkspaceType == typeof(ICustomWorkspace))
@@ -707,7 +711,7 @@ namespace Zallevia.ToolSuite.FocusManager
                                             DeactivateCustomWorkspace();
                                             // For a sidebar hit the url names the currently
                                             // selected page, not a page of the sidebar.
-                                            navUrl += "/" + standardWorkspace.PageNavigation.SelectedLink.NavigationKey;
+                                            navUrl += standardWorkspace.PageNavigation?.SelectedLink != null ? "/" + standardWorkspace.PageNavigation.SelectedLink.NavigationKey : string.Empty;
                                             return true;
                                         }
                                     }
@@ -720,7 +724,7 @@ namespace Zallevia.ToolSuite.FocusManager
                                         if (leftSidebar.Content.SourceGuid == viewReference.SourceGuid && leftSidebar.Content.ViewGuid == viewReference.ViewGuid)
                                         {
                                             DeactivateCustomWorkspace();
-                                            navUrl += "/" + standardWorkspace.PageNavigation.SelectedLink.NavigationKey;
+                                            navUrl += standardWorkspace.PageNavigation?.SelectedLink != null ? "/" + standardWorkspace.PageNavigation.SelectedLink.NavigationKey : string.Empty;
                                             return true;
                                         }
                                     }
@@ -848,6 +852,11 @@ namespace Zallevia.ToolSuite.FocusManager
         {
             // Plugin focus notifications may arrive from several threads; the lock keeps them from
             // running SetFocus concurrently.
+            if (!_uiContext.Dispatcher.CheckAccess())
+            {
+                _uiContext.Dispatcher.Invoke(() => { PluginKeyboardFocusChanged(o, frameworkElement); });
+                return;
+            }
             lock (_setFocusLock)
             {
                 this.SetFocus(false, frameworkElement);
