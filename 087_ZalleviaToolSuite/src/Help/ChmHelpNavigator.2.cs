@@ -56,13 +56,32 @@ namespace Zallevia.ToolSuite.Help
         }
 
         /// <inheritdoc />
-        public Task NavigateToAsync(Uri helpUri) { return Task.Run(() => NavigateTo(helpUri)); }
+        public Task NavigateToAsync(Uri helpUri)
+        {
+            // Off the UI thread the help window is opened through the application's dispatcher,
+            // whose thread runs a message loop.
+            var dispatcher = System.Windows.Application.Current?.Dispatcher;
+            if(dispatcher != null && !dispatcher.CheckAccess())
+                return dispatcher.InvokeAsync(() => NavigateTo(helpUri)).Task;
+
+            var completion = new TaskCompletionSource<object>();
+            try
+            {
+                NavigateTo(helpUri);
+                completion.SetResult(null);
+            }
+            catch(Exception ex)
+            {
+                completion.SetException(ex);
+            }
+            return completion.Task;
+        }
 
         /// <inheritdoc />
         public virtual void Dispose() { }
 
         /// <summary>
-        /// Runs on a pool thread; exceptions end up in the task returned by NavigateToAsync.
+        /// Runs on the UI thread; exceptions end up in the task returned by NavigateToAsync.
         /// </summary>
         private void NavigateTo(Uri helpUri)
         {
