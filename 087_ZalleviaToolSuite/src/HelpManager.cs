@@ -12,9 +12,9 @@ namespace Zallevia.ToolSuite
     {
         /// <summary>
         /// The help root is "Help\Zallevia.ToolSuite" beside the executing assembly. The location is
-        /// unescaped first so escaped characters form a valid path.
+        /// used as a plain file path.
         /// </summary>
-        private static readonly string SuiteHelpFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Uri.UnescapeDataString(Assembly.GetExecutingAssembly().Location)), "Help", "Zallevia.ToolSuite");
+        private static readonly string SuiteHelpFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Help", "Zallevia.ToolSuite");
         private const string SuiteHelpFile = "index.html";
         /// <summary>
         /// Keys are navigation uris exactly as passed to ShowHelp (case-sensitive). Values are the
@@ -60,6 +60,9 @@ namespace Zallevia.ToolSuite
             Uri uri;
             // Picks the language folder of the UI culture, e.g. "de" gives <root>\de\index.html.
             var suiteHelpUri = System.IO.Path.Combine(SuiteHelpFilePath, System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, SuiteHelpFile);
+            // Falls back to the English help when no folder exists for the UI language.
+            if (!System.IO.File.Exists(suiteHelpUri))
+                suiteHelpUri = System.IO.Path.Combine(SuiteHelpFilePath, "en", SuiteHelpFile);
 
             // An unknown navUri leaves navNode null, so the index opens without a topic.
             HelpLinkDictionary.TryGetValue(navUri, out var navNode);
