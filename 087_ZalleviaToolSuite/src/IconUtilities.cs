@@ -45,9 +45,10 @@ namespace Zallevia.ToolSuite
         {
             using (MemoryStream memoryStream = new MemoryStream())
             {
-                icon.ToBitmap().Save(memoryStream, System.Drawing.Imaging.ImageFormat.Bmp);
+                using (var bitmap = icon.ToBitmap()) bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Bmp);
                 var bitmapImage = new BitmapImage();
                 bitmapImage.BeginInit();
+                bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
                 memoryStream.Seek(0, SeekOrigin.Begin);
                 bitmapImage.StreamSource = memoryStream;
                 bitmapImage.EndInit();
