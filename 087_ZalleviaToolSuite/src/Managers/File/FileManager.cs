@@ -83,8 +83,12 @@ namespace Zallevia.ToolSuite.Managers.File
                 {
                     return;
                 }
-                // Moves rather than copies, so the temporary file is gone afterwards; Move throws
-                // if the target exists.
+                // Moves rather than copies, so the temporary file is gone afterwards; an existing
+                // target is deleted first, so it is overwritten.
+                if (System.IO.File.Exists(saveFileDialog.FileName))
+                {
+                    System.IO.File.Delete(saveFileDialog.FileName);
+                }
                 System.IO.File.Move(temporaryFile, saveFileDialog.FileName);
             }
         }
