@@ -143,13 +143,22 @@ namespace Zallevia.ToolSuite.Managers.FirmwareRepository
                         return taskResult;
                     }
 
-                    var firmwareResult = await handler.GetDocumentInfosAsync(partNumber, FirmwareTypeGuid, null, false, 
-                        progressHandler: new Progress<HttpProgressEventArgs>(
-                            args =>
-                            {
-                                Log.Info(() =>
-                                    $@"{nameof(GetProductWithFirmware)}(string partNumber, CultureInfo): Task<ProductWithFirmware> - {args.Percentage}%");
-                            }));
+                    ServiceResult<IList<DocumentInfo>> firmwareResult;
+                    try
+                    {
+                        firmwareResult = await handler.GetDocumentInfosAsync(partNumber, FirmwareTypeGuid, null, false, 
+                            progressHandler: new Progress<HttpProgressEventArgs>(
+                                args =>
+                                {
+                                    Log.Info(() =>
+                                        $@"{nameof(GetProductWithFirmware)}(string partNumber, CultureInfo): Task<ProductWithFirmware> - {args.Percentage}%");
+                                }));
+                    }
+                    catch
+                    {
+                        res.Dispose();
+                        throw;
+                    }
                     // If the firmware lookup fails, the empty ProductWithFirmware from the start
                     // is returned with a default status code.
                     if (firmwareResult.ResponseInfo.RequestStatus == HttpRequestStatusType.Success &&
@@ -256,7 +265,8 @@ namespace Zallevia.ToolSuite.Managers.FirmwareRepository
                             if (isLocalOnly)
                             {
                                 // In local-only mode, products without local firmware are left out
-                                // entirely. The continue also skips Dispose for this result.
+                                // entirely. The result is disposed before the continue.
+                                firmwareResult.Dispose();
                                 continue;
                             }
                             // online layer will return a list of products which dont have a firmware available
@@ -404,7 +414,7 @@ namespace Zallevia.ToolSuite.Managers.FirmwareRepository
 
         public Task RemoveFirmwareLocallyAsync(DocumentInfo firmwareInfo)
         {
-            return Task.Run(() =>
+            return Task.Run(async () =>
             {
                 Log.Info($"{nameof(RemoveFirmwareLocallyAsync)} ID: {firmwareInfo?.Id}");
 
@@ -413,9 +423,9 @@ namespace Zallevia.ToolSuite.Managers.FirmwareRepository
                     throw new ArgumentNullException(nameof(firmwareInfo));
                 }
                 
-                // The returned task is not awaited. The deletion may still be running, or may fail
-                // unnoticed, when this task completes.
-                _systemInstances.Create<IInfoApiHandler>().DeleteDocumentInfoLocallyAsync(firmwareInfo);
+                // The deletion is awaited, so this task completes only after it and carries its
+                // failure.
+                await _systemInstances.Create<IInfoApiHandler>().DeleteDocumentInfoLocallyAsync(firmwareInfo);
 
                 Log.Info($"{nameof(RemoveFirmwareLocallyAsync)} task finished successfully ID: {firmwareInfo.Id}");
             });
@@ -429,9 +439,8 @@ namespace Zallevia.ToolSuite.Managers.FirmwareRepository
             }
 
             var firmwareListViewModel = _systemInstances.MainWindowViewModel.RepositoryMultiItemViewModel.FirmwareRepository;
-            // The search command is started before the handler is attached. If the search finishes
-            // before that, no event arrives and the wait below never ends.
-            firmwareListViewModel.SearchForFirmwareUpdateCommand.Execute(null);
+            // The search command is started after the handler is attached, so its completion
+            // event is not missed.
 
             // Max count 1, so extra PropertyChanged events before the wait would make Release
             // throw SemaphoreFullException.
@@ -445,6 +454,7 @@ namespace Zallevia.ToolSuite.Managers.FirmwareRepository
                 }
             };
             firmwareListViewModel.PropertyChanged += onSearchChanged;
+            firmwareListViewModel.SearchForFirmwareUpdateCommand.Execute(null);
             await signal.WaitAsync();
             firmwareListViewModel.PropertyChanged -= onSearchChanged;
 
