@@ -71,13 +71,13 @@ namespace Zallevia.ToolSuite.Managers.FirmwareRepository
             string localMax = FirmwareInfoList
                             .Where(f => f.DocumentInfoLocation.HasFlag(ItemLocationType.Local))
                             .Select(f => f.Version)
-                            .DefaultIfEmpty(_nullVersion).Max();
+                            .DefaultIfEmpty(_nullVersion).Aggregate((a, b) => CompareVersions(a, b) >= 0 ? a : b);
 
             // Max  version number in the online firmware repository
             string remoteMax = FirmwareInfoList
                             .Where(f => !f.DocumentInfoLocation.HasFlag(ItemLocationType.Local))
                             .Select(f => f.Version)
-                            .DefaultIfEmpty(_nullVersion).Max();
+                            .DefaultIfEmpty(_nullVersion).Aggregate((a, b) => CompareVersions(a, b) >= 0 ? a : b);
 
             // Check if all firmware versions are available
             bool isAllVersionsAvailable = FirmwareInfoList.All(f => f.DocumentInfoLocation.HasFlag(ItemLocationType.Local))
@@ -99,7 +99,7 @@ namespace Zallevia.ToolSuite.Managers.FirmwareRepository
             }
 
 
-            if (String.Compare(localMax, remoteMax, StringComparison.InvariantCultureIgnoreCase) < 0)
+            if (CompareVersions(localMax, remoteMax) < 0)
             {
                 status |= ProductFirmwareStatus.LatestFirmwareVersionAvailable;
             }
@@ -112,6 +112,29 @@ namespace Zallevia.ToolSuite.Managers.FirmwareRepository
             }
 
             return status;
+        }
+
+        /// <summary>
+        /// Compares dotted versions component by component, numerically where both parts are numbers.
+        /// </summary>
+        static int CompareVersions(string a, string b)
+        {
+            string[] pa = (a ?? string.Empty).Split('.');
+            string[] pb = (b ?? string.Empty).Split('.');
+            for (int i = 0; i < Math.Max(pa.Length, pb.Length); i++)
+            {
+                string sa = i < pa.Length ? pa[i] : "0";
+                string sb = i < pb.Length ? pb[i] : "0";
+                long na, nb;
+                int c = long.TryParse(sa, out na) && long.TryParse(sb, out nb)
+                    ? na.CompareTo(nb)
+                    : String.Compare(sa, sb, StringComparison.InvariantCultureIgnoreCase);
+                if (c != 0)
+                {
+                    return c;
+                }
+            }
+            return 0;
         }
         #endregion
     }
