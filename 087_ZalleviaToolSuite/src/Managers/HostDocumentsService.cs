@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.Cloud.Interfaces;
@@ -44,12 +45,13 @@ namespace Zallevia.ToolSuite.Managers
         }
 
         /// <summary>
-        /// Holds _documentInfoMutex from the wait until the completion handler or the error path
-        /// releases it. The 5000 ms wait afterwards only checks that the semaphore became free
-        /// again. Any exception yields null instead of a list.
+        /// Holds _documentInfoMutex from the wait until the result has been read or the error path
+        /// releases it.
+        /// Any exception yields null instead of a list.
         /// </summary>
         private async Task<List<DocumentMetaData>> GetMyProjectDocumentInfos(string partNumber, Guid typeId, string twoLetterIsoLanguageName = null)
         {
+            List<DocumentMetaData> documentInfos = null;
             try
             {
                 // The blocking Wait runs on a pool thread so the awaiting caller is not blocked
@@ -62,23 +64,21 @@ namespace Zallevia.ToolSuite.Managers
                 _documentInfoResult = new List<DocumentMetaData>();
 
                 await GetMyProjectsDocumentInfosInternal(partNumber, typeId, twoLetterIsoLanguageName);
-                await Task.Run(() =>
-                {
-                    return _documentInfoMutex.AvailableWaitHandle.WaitOne(5000);
-                });
+                documentInfos = _documentInfoResult;
+                _documentInfoMutex.Release();
             }
             catch (Exception ex)
             {
                 Log.Error(ex.Message, ex);
-                _documentInfoResult = null;
+                documentInfos = null;
             }
 
-            return _documentInfoResult;
+            return documentInfos;
         }
 
         /// <summary>
         /// A null or empty language name passes a null culture to the info handler. On failure the
-        /// semaphore is released here before the rethrow, because the completion handler never ran.
+        /// semaphore is released here before the rethrow, because the caller releases it only after success.
         /// </summary>
         private async Task GetMyProjectsDocumentInfosInternal(string partNumber, Guid typeId, string twoLetterIsoLanguageName = null)
         {
@@ -104,7 +104,7 @@ namespace Zallevia.ToolSuite.Managers
 
         /// <summary>
         /// A response that is missing or not status 200 throws, and the result becomes null. Null
-        /// data gives an empty list. The semaphore is always released in finally.
+        /// data gives an empty list. The semaphore stays held for the caller to release.
         /// </summary>
         private void GetDocumentInfosCompletedHandler(ServiceResult<IList<DocumentInfo>> e)
         {
@@ -126,7 +126,6 @@ namespace Zallevia.ToolSuite.Managers
             finally
             {
                 e?.Dispose();
-                _documentInfoMutex.Release();
             }
         }
 
@@ -314,23 +313,23 @@ namespace Zallevia.ToolSuite.Managers
         }
 
         /// <summary>
-        /// Serialises content fetches through _documentContentMutex. The completed or error handler
-        /// releases it, and the shared metadata and result fields are only valid while it is held.
+        /// Serialises content fetches through _documentContentMutex. The error handler, or this method
+        /// after reading the result, releases it, and the shared metadata and result fields are only valid while it is held.
         /// </summary>
         public Document? GetDocument(Zallevia.Documents.Contract.DocumentMetaData documentMetaData)
         {
             try
             {
-                _documentContentMutex.Wait();
-                _documentContentMetaDataResult = documentMetaData;
-
                 var queryDocumentInfo = new QueryDocumentInfo()
                 {
                     Id = documentMetaData.DocumentId,
                     DocumentTypeId = documentMetaData.TypeId,
                     Language = new CultureInfo(documentMetaData.TwoLetterIsoLanguageName),
-                    PartNumber = documentMetaData.AssociatedProducts.GetEnumerator().Current.PartNumber
+                    PartNumber = documentMetaData.AssociatedProducts?.FirstOrDefault().PartNumber
                 };
+
+                _documentContentMutex.Wait();
+                _documentContentMetaDataResult = documentMetaData;
 
                 try
                 {
@@ -344,10 +343,10 @@ namespace Zallevia.ToolSuite.Managers
                     ContentErrorHandler(ex);
                 }
 
-                // Waits until the handler's release has made the semaphore available before
-                // reading the shared result.
-                _documentContentMutex.AvailableWaitHandle.WaitOne();
-                return _documentContentResult;
+                // Reads the shared result before releasing the semaphore.
+                var document = _documentContentResult;
+                _documentContentMutex.Release();
+                return document;
             }
             catch (Exception ex)
             {
@@ -391,14 +390,13 @@ namespace Zallevia.ToolSuite.Managers
             }
             catch (Exception ex)
             {
-                _documentInfoResult = null;
+                _documentContentResult = default;
                 Log.Error("Error in DocumentContentCompleted", ex);
                 throw;
             }
             finally
             {
                 e?.Dispose();
-                _documentContentMutex.Release();
             }
         }
 
