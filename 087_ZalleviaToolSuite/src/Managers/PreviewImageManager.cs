@@ -193,6 +193,11 @@ namespace Zallevia.ToolSuite.Managers
                     // Do not display a message here, if it is not essential and will annoy to designer user
                     Log.Warn(ex.Message); 
                 }
+                catch (System.ArgumentException ex)
+                {
+                    // A collapsed or too small viewer yields an invalid bitmap size; keep the existing preview
+                    Log.Warn(ex.Message);
+                }
                 finally
                 {
                     bitmapImage?.Clear();
