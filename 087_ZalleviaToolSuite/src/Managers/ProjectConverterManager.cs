@@ -141,7 +141,7 @@ namespace Zallevia.ToolSuite.Managers
                     // If the dialog throws, it is shown a second time starting at the root of the
                     // drive that holds the executing assembly. An exception from this second
                     // attempt is not caught here.
-                    var currentDrive = Directory.GetDirectoryRoot(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                    var currentDrive = Directory.GetDirectoryRoot(Assembly.GetExecutingAssembly().Location);
                     fileDialogViewModel.InitialDirectory = currentDrive;
                     saveAsResult = await this._systemInstances.DialogService.ShowSaveFileDialogAsync(fileDialogViewModel);
                 }
@@ -223,7 +223,8 @@ namespace Zallevia.ToolSuite.Managers
                     _log.Info($"Directory exists already {targetDirectory}");
 
                     // if project could not be converted into existing directory allow to delete directory on overwrite
-                    if (Uri.Compare(new Uri(Path.GetDirectoryName(initialUri.LocalPath) ?? throw new InvalidOperationException()), new Uri(targetDirectory), UriComponents.AbsoluteUri, UriFormat.SafeUnescaped, StringComparison.InvariantCultureIgnoreCase) == 0)
+                    if (Uri.Compare(new Uri(Path.GetDirectoryName(initialUri.LocalPath) ?? throw new InvalidOperationException()), new Uri(targetDirectory), UriComponents.AbsoluteUri, UriFormat.SafeUnescaped, StringComparison.InvariantCultureIgnoreCase) == 0
+                        || (Path.GetDirectoryName(initialUri.LocalPath) + Path.DirectorySeparatorChar).StartsWith(targetDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.InvariantCultureIgnoreCase))
                     {
                         await this._systemInstances.DialogService.ShowMessageDialogAsync(
                                     Properties.Resources.Suite_ConversionOverwriteProjectForbiddenText,
@@ -606,7 +607,7 @@ namespace Zallevia.ToolSuite.Managers
             if (catalogItem == null)
             {
                 // remove module type / minor revision
-                deviceIdentString = string.Join(";", di.Type, di.Id);
+                deviceIdentString = string.Join(";", di.Type, di.Id, string.Empty);
 
                 catalogItem = itemsWithInConnectors.Where(item => ConnectorStartsWith(item.MainEngineeringComponent.Connectors.First(con => con.Role == ConnectorRole.ECIn), deviceIdentString)).FirstOrDefault();
 
@@ -665,7 +666,8 @@ namespace Zallevia.ToolSuite.Managers
 
                 if (resource != null)
                 {
-                    var serializedCpxSettings = new StreamReader(resource.CreateDataStream()).ReadToEnd();
+                    using var reader = new StreamReader(resource.CreateDataStream());
+                    var serializedCpxSettings = reader.ReadToEnd();
                     var settings = JsonConvert.DeserializeObject<CpxCodesysSettings>(serializedCpxSettings);
                     if (settings.CodesysMasterNode != Guid.Empty)
                         this._cpxMappingCache.Add(component.InstanceGuid, settings);
@@ -887,11 +889,13 @@ namespace Zallevia.ToolSuite.Managers
 
             // Open and save project to persist version
             var oldProject = new ProjectDocumentV003();
-            // The project is read from the original path, not from the copy. The stream is not in
-            // a using block, so it stays open if OpenDocument throws.
-            var fileStream = new FileStream(oldPath, FileMode.Open);
-            oldProject.OpenDocument(fileStream);
-            fileStream.Close();
+            // The project is read from the original path, not from the copy. The stream is
+            // closed even if OpenDocument throws.
+            using (var fileStream = new FileStream(oldPath, FileMode.Open))
+            {
+                oldProject.OpenDocument(fileStream);
+                fileStream.Close();
+            }
 
             var oldProjectFile = Path.Combine(newFolder, oldFileName);
             // The copied old-format file is deleted before the new one is written. If both files
@@ -899,9 +903,11 @@ namespace Zallevia.ToolSuite.Managers
             fileAccess.DeleteFile(new Uri(oldProjectFile));
 
             var newProject = new ProjectDocumentV200(oldProject);
-            var newStream = new FileStream(Path.Combine(newFolder, newFileName), FileMode.Create);
-            newProject.Save(newStream);
-            newStream.Close();
+            using (var newStream = new FileStream(Path.Combine(newFolder, newFileName), FileMode.Create))
+            {
+                newProject.Save(newStream);
+                newStream.Close();
+            }
             return true;
         }
     }
