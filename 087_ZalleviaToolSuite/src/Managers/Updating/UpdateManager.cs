@@ -288,13 +288,13 @@ namespace Zallevia.ToolSuite.Managers.Updating
 
                 if (onlineStatus == OnlineStatusType.Ok)
                 {
-                    // The query is deferred. GetNewestDocumentInfo and the UpdateInfo constructor
-                    // run only when the caller enumerates it, after result has already been
-                    // disposed, and outside this try block. A group where no version parses yields
-                    // null, and new UpdateInfo(null) then throws at that point.
+                    // The query runs here, inside this try block and before result is disposed.
+                    // A group where no version parses yields null and is skipped.
                     ret = result.Data.GroupBy(info => info.Name)
                     .Select(GetNewestDocumentInfo)
-                    .Select(info => new UpdateInfo(info));
+                    .Where(info => info != null)
+                    .Select(info => new UpdateInfo(info))
+                    .ToList();
                 }
 
                 result.Dispose();
@@ -363,12 +363,14 @@ namespace Zallevia.ToolSuite.Managers.Updating
             IEnumerable<UpdateInfo> result;
             try
             {
-                // The query is deferred here as well, so this try only covers building it, not
-                // running it. If the response has no data the result is null rather than an empty
+                // The query runs inside this try, and groups where no version parses are skipped.
+                // If the response has no data the result is null rather than an empty
                 // sequence.
                 result =  response?.Data?.GroupBy(info => info.Name)
                                         .Select(GetNewestDocumentInfo)
-                                         .Select(info => new UpdateInfo(info));
+                                        .Where(info => info != null)
+                                         .Select(info => new UpdateInfo(info))
+                                         .ToList();
             }
             catch (Exception e)
             {
@@ -653,15 +655,15 @@ namespace Zallevia.ToolSuite.Managers.Updating
                             if (toolMonitor != null)
                             {
                                 _systemInstances.ToolManager.DestroyToolAsync(toolMonitor).WaitEx();
-                                // Clearing codesys here means the next pass of the loop calls
-                                // InitComponentManager on null. A fresh instance is not looked up
-                                // again after the re-creation.
+                                // codesys is cleared here and a fresh instance is looked up
+                                // after the re-creation.
                                 codesys = null;
                                 toolMonitor = _systemInstances.ToolManager.CreateInitializedToolByGuidAsync(CODESYSToolGuid, Guid.Empty).ResultEx();
                                 if (toolMonitor == null)
                                 {
                                     throw new Exception("Unable to restart CODESYS!");
                                 }
+                                codesys = _systemInstances.ServiceLocator?.GetServicesAsync<ICoDeSysControl>().ResultEx().FirstOrDefault()?.Service;
 
                                 retry = true;
                             }
@@ -854,7 +856,8 @@ namespace Zallevia.ToolSuite.Managers.Updating
             _updateFile = Path.Combine(fullPath, "temp.zip");
             Directory.CreateDirectory(uninstallDir);
 
-            FluentProcess packager = FluentProcess.Create()
+            int result;
+            using (FluentProcess packager = FluentProcess.Create()
                 .WithFileName(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ToolPackager))
                 .WithWorkingDirectory(AppDomain.CurrentDomain.BaseDirectory)
                 .WithArgument($"-d \"{uninstallDir}\"")
@@ -862,12 +865,13 @@ namespace Zallevia.ToolSuite.Managers.Updating
                 .WithArgument($"-L {BootstrapperBase.SettingsManager.LanguageName}")
                 .WithArgument("-S CLEANXCOPY")
                 .WithArgument($"-f \"{_updateFile}\"")
-                .HideConsole();
-
-            // The packager builds a container into temp.zip that is then installed like an update.
-            // On a nonzero exit code the state is cleared, but the insecure flag below is still
-            // set to true.
-            int result = packager.Start(null, restartOnCrash: true);
+                .HideConsole())
+            {
+                // The packager builds a container into temp.zip that is then installed like an update.
+                // On a nonzero exit code the state is cleared, but the insecure flag below is still
+                // set to true.
+                result = packager.Start(null, restartOnCrash: true);
+            }
 
             if (result != 0)
             {
