@@ -14,6 +14,7 @@ namespace Zallevia.ToolSuite.REST.Modules
         /// request, so tools installed afterwards are not listed until restart.
         /// </summary>
         private static ProductList products;
+        private static readonly object productsLock = new object();
 
         private struct Payload_V0_1
         {
@@ -48,6 +49,7 @@ namespace Zallevia.ToolSuite.REST.Modules
         {
             _systemInstances = systemInstances;
 
+            lock (productsLock)
             if (products == null)
             {
                 products = new ProductList();
@@ -64,9 +66,9 @@ namespace Zallevia.ToolSuite.REST.Modules
                             var toolProducts =
                                 JsonConvert.DeserializeObject<Payload_V0_1>(
                                     entry.PluginMetadata.Metadata[Products_V0_1]);
-                            // If the JSON has no "products" field the array is null and the loop
-                            // throws a non-JSON exception, which is not caught here.
-                            foreach (var product in toolProducts.products)
+                            // If the JSON has no "products" field the array is null and the tool
+                            // contributes no products.
+                            foreach (var product in toolProducts.products ?? new Product[0])
                                 products.Products.Add(new ProductWrapper()
                                 {
                                     Name = product.typecode,
@@ -89,13 +91,16 @@ namespace Zallevia.ToolSuite.REST.Modules
                             var toolProducts =
                                 JsonConvert.DeserializeObject<Payload_V0_2>(
                                     entry.PluginMetadata.Metadata[Products_V0_2]);
-                            // V0.2 entries leave ToolId, ToolGuid and ToolVersion null in the
+                            // V0.2 entries carry ToolId, ToolGuid and ToolVersion in the
                             // response.
                             foreach (var product in toolProducts.products)
                                 products.Products.Add(new ProductWrapper()
                                 {
                                     Name = product.typecode,
-                                    PartNr = product.partnr
+                                    PartNr = product.partnr,
+                                    ToolId = entry.PluginMetadata.Id,
+                                    ToolGuid = entry.PluginMetadata.ToolGuid.ToString("D"),
+                                    ToolVersion = entry.PluginMetadata.Version,
                                 });
                         }
                         catch (JsonException exception)
