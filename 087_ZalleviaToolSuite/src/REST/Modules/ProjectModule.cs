@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Zallevia.ProjectModel.Core;
 using Zallevia.ToolSuite.Core.Data;
@@ -19,6 +20,9 @@ namespace Zallevia.ToolSuite.REST.Modules
         private const string Url = "/projects";
 
         private readonly SystemInstances _systemInstances;
+
+        // The controller holds a single current project, so handlers that load or change it run one at a time.
+        private static readonly SemaphoreSlim ProjectLock = new SemaphoreSlim(1, 1);
 
         /// <summary>
         /// Nancy prefixes every route below with Url, so "{project}/" answers at
@@ -51,23 +55,31 @@ namespace Zallevia.ToolSuite.REST.Modules
                 if (string.IsNullOrEmpty(name) || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
                     return Negotiate.WithStatusCode(HttpStatusCode.BadRequest).WithModel("Parameter invalid!");
 
-                _systemInstances.ProjectController.CreateNewProject();
-                _systemInstances.ProjectController.CurrentProject.Name = Request.Form.name;
-                _systemInstances.ProjectController.CurrentProject.Description = Request.Form.description;
+                await ProjectLock.WaitAsync();
+                try
+                {
+                    _systemInstances.ProjectController.CreateNewProject();
+                    _systemInstances.ProjectController.CurrentProject.Name = Request.Form.name;
+                    _systemInstances.ProjectController.CurrentProject.Description = Request.Form.description;
 
-                // The layout is Documents\WelmeTor Projects\<name>\<name>.fsp; a name "Line1"
-                // gives ...\WelmeTor Projects\Line1\Line1.fsp.
-                string projectFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), @"WelmeTor Projects", _systemInstances.ProjectController.CurrentProject.Name, _systemInstances.ProjectController.CurrentProject.Name + ".fsp");
-                // An existing project file answers 409 rather than overwriting it.
-                if (File.Exists(projectFile))
-                    return Negotiate.WithStatusCode(HttpStatusCode.Conflict).WithModel("There is a conflict with an existing resource!");
+                    // The layout is Documents\WelmeTor Projects\<name>\<name>.fsp; a name "Line1"
+                    // gives ...\WelmeTor Projects\Line1\Line1.fsp.
+                    string projectFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), @"WelmeTor Projects", _systemInstances.ProjectController.CurrentProject.Name, _systemInstances.ProjectController.CurrentProject.Name + ".fsp");
+                    // An existing project file answers 409 rather than overwriting it.
+                    if (File.Exists(projectFile))
+                        return Negotiate.WithStatusCode(HttpStatusCode.Conflict).WithModel("There is a conflict with an existing resource!");
 
-                await _systemInstances.ProjectController.CurrentProject.SaveAsAsync(new Uri(projectFile));
-                // The controller holds one current project; closing it after the save leaves it
-                // free for the next request.
-                _systemInstances.ProjectController.CloseCurrentProject();
+                    await _systemInstances.ProjectController.CurrentProject.SaveAsAsync(new Uri(projectFile));
+                    // The controller holds one current project; closing it after the save leaves it
+                    // free for the next request.
+                    _systemInstances.ProjectController.CloseCurrentProject();
 
-                return HttpStatusCode.OK;
+                    return HttpStatusCode.OK;
+                }
+                finally
+                {
+                    ProjectLock.Release();
+                }
             };
 
             // delete a project
@@ -151,12 +163,20 @@ namespace Zallevia.ToolSuite.REST.Modules
                 {
                     // Changes go through CurrentProject, so the project must be loaded before the
                     // description is set and saved.
-                    await _systemInstances.ProjectController.LoadProjectAsync(project.Uri);
+                    await ProjectLock.WaitAsync();
+                    try
+                    {
+                        await _systemInstances.ProjectController.LoadProjectAsync(project.Uri);
 
-                    _systemInstances.ProjectController.CurrentProject.Description = Request.Form.description;
+                        _systemInstances.ProjectController.CurrentProject.Description = Request.Form.description;
 
-                    await _systemInstances.ProjectController.CurrentProject.SaveAsync();
-                    _systemInstances.ProjectController.CloseCurrentProject();
+                        await _systemInstances.ProjectController.CurrentProject.SaveAsync();
+                        _systemInstances.ProjectController.CloseCurrentProject();
+                    }
+                    finally
+                    {
+                        ProjectLock.Release();
+                    }
 
                     return HttpStatusCode.OK;
                 }
@@ -180,12 +200,21 @@ namespace Zallevia.ToolSuite.REST.Modules
                 {
                     // ComponentManager reflects only the loaded project, so loading must come
                     // first.
-                    await _systemInstances.ProjectController.LoadProjectAsync(project.Uri);
+                    ComponentListWrapper componentWrapper;
+                    await ProjectLock.WaitAsync();
+                    try
+                    {
+                        await _systemInstances.ProjectController.LoadProjectAsync(project.Uri);
 
-                    // The wrapper is built while the project is still open; closing it first would
-                    // leave it reading another project's components.
-                    var componentWrapper = new ComponentListWrapper(_systemInstances.ComponentManager.Components, project.Url + "/components");
-                    _systemInstances.ProjectController.CloseCurrentProject();
+                        // The wrapper is built while the project is still open; closing it first would
+                        // leave it reading another project's components.
+                        componentWrapper = new ComponentListWrapper(_systemInstances.ComponentManager.Components, project.Url + "/components");
+                        _systemInstances.ProjectController.CloseCurrentProject();
+                    }
+                    finally
+                    {
+                        ProjectLock.Release();
+                    }
 
                     return componentWrapper;
                 }
@@ -214,6 +243,9 @@ namespace Zallevia.ToolSuite.REST.Modules
                 // check if path parameter exists
                 if (project != null)
                 {
+                    await ProjectLock.WaitAsync();
+                    try
+                    {
                     await _systemInstances.ProjectController.LoadProjectAsync(project.Uri);
 
                     var project1Wrapper = new ComponentListWrapper(_systemInstances.ComponentManager.Components, project.Url + "/components");
@@ -237,6 +269,7 @@ namespace Zallevia.ToolSuite.REST.Modules
                         }
                         catch (Exception)
                         {
+                            _systemInstances.ProjectController.CloseCurrentProject();
                             return Negotiate.WithStatusCode(HttpStatusCode.BadRequest).WithModel("Parameter invalid!");
                         }
                     }
@@ -257,6 +290,11 @@ namespace Zallevia.ToolSuite.REST.Modules
                     _systemInstances.ProjectController.CloseCurrentProject();
 
                     return HttpStatusCode.OK;
+                    }
+                    finally
+                    {
+                        ProjectLock.Release();
+                    }
                 }
 
                 return Negotiate.WithStatusCode(HttpStatusCode.NotFound).WithModel("Parameter invalid!");
@@ -276,13 +314,22 @@ namespace Zallevia.ToolSuite.REST.Modules
                 // check if path parameter exists
                 if (project != null)
                 {
-                    await _systemInstances.ProjectController.LoadProjectAsync(project.Uri);
+                    ComponentListWrapper project1Wrapper;
+                    await ProjectLock.WaitAsync();
+                    try
+                    {
+                        await _systemInstances.ProjectController.LoadProjectAsync(project.Uri);
 
-                    // The wrapper takes the component data before the project is closed, so the
-                    // lookup below works on that already built list.
-                    var project1Wrapper = new ComponentListWrapper(_systemInstances.ComponentManager.Components, project.Url + "/components");
+                        // The wrapper takes the component data before the project is closed, so the
+                        // lookup below works on that already built list.
+                        project1Wrapper = new ComponentListWrapper(_systemInstances.ComponentManager.Components, project.Url + "/components");
 
-                    _systemInstances.ProjectController.CloseCurrentProject();
+                        _systemInstances.ProjectController.CloseCurrentProject();
+                    }
+                    finally
+                    {
+                        ProjectLock.Release();
+                    }
 
                     // Components are matched by full URL, in the form
                     // <base>/projects/<project>/components/<component>.
@@ -313,6 +360,9 @@ namespace Zallevia.ToolSuite.REST.Modules
                 var wrapper = new ProjectListWrapper(projectMetaList, baseUrl);
                 var project = wrapper.Projects.FirstOrDefault(p => p.Url.Equals($"{baseUrl}{x.project}"));
 
+                await ProjectLock.WaitAsync();
+                try
+                {
                 // check if path parameter exists
                 if (project != null)
                 {
@@ -332,6 +382,11 @@ namespace Zallevia.ToolSuite.REST.Modules
                 // The project is closed on the not-found path as well, so a loaded project is not
                 // left current after this request.
                 _systemInstances.ProjectController.CloseCurrentProject();
+                }
+                finally
+                {
+                    ProjectLock.Release();
+                }
 
                 return Negotiate.WithStatusCode(HttpStatusCode.NotFound).WithModel("Parameter invalid!");
             };
