@@ -170,9 +170,9 @@ namespace Zallevia.ToolSuite.REST.Wrappers
                     catch (Exception ex)
                     {
                         // If the function was missing, task is still null, so Failed becomes true.
-                        // Error then stays null, because only the task's exception is copied.
+                        // Error then falls back to the caught exception's message.
                         job.Failed = task?.IsFaulted ?? true;
-                        job.Error = task?.Exception?.Message;
+                        job.Error = task?.Exception?.Message ?? ex.Message;
                         // Wait wraps failures in AggregateException. Each inner message is
                         // appended on its own line.
                         if (ex is AggregateException ae)
@@ -219,11 +219,18 @@ namespace Zallevia.ToolSuite.REST.Wrappers
                         {
                             System.IO.File.Delete(job.FilePath);
                         }
+
+                        job.FilePath = System.IO.Path.GetTempFileName();
+                        using (var fileStream = new System.IO.FileStream(job.FilePath, System.IO.FileMode.Open, System.IO.FileAccess.Write))
+                        {
+                            task.Result.CopyTo(fileStream);
+                        }
                     }
                     catch (Exception ex)
                     {
-                        job.Failed = task?.IsFaulted ?? true;
-                        job.Error = task?.Exception?.Message;
+                        // A failed delete or copy after the device's backup also fails the job.
+                        job.Failed = true;
+                        job.Error = task?.Exception?.Message ?? ex.Message;
                         if (ex is AggregateException ae)
                         {
                             job.Error += Environment.NewLine;
@@ -237,15 +244,6 @@ namespace Zallevia.ToolSuite.REST.Wrappers
                     {
                         job.State = Job.JobState.Completed;
                         job.Progress = 100;
-                    }
-
-                    // The temp file is created even when the backup failed. If the task faulted,
-                    // reading Result throws inside the background task, after the job is already
-                    // marked Completed.
-                    job.FilePath = System.IO.Path.GetTempFileName();
-                    using (var fileStream = new System.IO.FileStream(job.FilePath, System.IO.FileMode.Open, System.IO.FileAccess.Write))
-                    {
-                        task?.Result.CopyTo(fileStream);
                     }
                 });
             }
@@ -278,7 +276,7 @@ namespace Zallevia.ToolSuite.REST.Wrappers
                     catch (Exception ex)
                     {
                         job.Failed = task?.IsFaulted ?? true;
-                        job.Error = task?.Exception?.Message;
+                        job.Error = task?.Exception?.Message ?? ex.Message;
                         if (ex is AggregateException ae)
                         {
                             job.Error += Environment.NewLine;
