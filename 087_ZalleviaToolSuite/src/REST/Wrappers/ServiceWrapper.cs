@@ -54,10 +54,9 @@ namespace Zallevia.ToolSuite.REST.Wrappers
     public class ScanServiceWrapper : ServiceWrapper
     {
         /// <summary>
-        /// Static, so the found-device list is shared by all scan wrappers. Concurrent scans would
-        /// clear and fill the same list.
+        /// Found-device list of this scan wrapper.
         /// </summary>
-        private static readonly List<IDevice> _list = new List<IDevice>();
+        private readonly List<IDevice> _list = new List<IDevice>();
 
         private readonly IDeviceScanService _deviceScan;
         private Task<IEnumerable<IDevice>> _task;
@@ -86,8 +85,8 @@ namespace Zallevia.ToolSuite.REST.Wrappers
         public IEnumerable<IDevice> Result { get; private set; }
 
         /// <summary>
-        /// Despite its name, this blocks until the scan ends. Result then refers to the shared
-        /// list, which the next scan clears.
+        /// Despite its name, this blocks until the scan ends. Result then holds a copy of the
+        /// devices found.
         /// </summary>
         public void ScanForDevicesAsync(KeyValuePair<string, string>[] options)
         {
@@ -95,12 +94,18 @@ namespace Zallevia.ToolSuite.REST.Wrappers
 
             _list.Clear();
             _deviceScan.DeviceFound += DeviceScanOnDeviceFound;
-            _deviceScan.ScanDevicesAsync(options, cancel).Wait(cancel.Token);
-            // Unsubscribing after the wait keeps late events from later scans out of this list. If
-            // the wait throws, the handler stays attached.
-            _deviceScan.DeviceFound -= DeviceScanOnDeviceFound;
+            try
+            {
+                _deviceScan.ScanDevicesAsync(options, cancel).Wait(cancel.Token);
+            }
+            finally
+            {
+                // Unsubscribing after the wait keeps late events from later scans out of this list,
+                // also when the wait throws.
+                _deviceScan.DeviceFound -= DeviceScanOnDeviceFound;
+            }
 
-            Result = _list;
+            Result = _list.ToList();
         }
 
         private void DeviceScanOnDeviceFound(object sender, DeviceEventArgs deviceEventArgs)
@@ -175,6 +180,7 @@ namespace Zallevia.ToolSuite.REST.Wrappers
             /// Names ScanServiceWrapper as a known element type so the XML serializer can write the
             /// derived class in this list.
             /// </summary>
+            [System.Xml.Serialization.XmlArrayItem("ServiceWrapper", typeof(ServiceWrapper))]
             [System.Xml.Serialization.XmlArrayItem("ScanServiceWrapper", typeof(ScanServiceWrapper))
             ]
             public List<ServiceWrapper> Services { get; set; }
