@@ -83,7 +83,8 @@ namespace Zallevia.ToolSuite.REST.Wrappers
                         // Malformed JSON is swallowed and yields an empty list, so the tool then
                         // matches only an unfiltered request.
                         var payload = JsonConvert.DeserializeObject<Payload_V0_1>(token.PluginMetadata.Metadata[Products_V0_1]);
-                        result.AddRange(payload.products.Select(product => product.partnr));
+                        if (payload.products != null)
+                            result.AddRange(payload.products.Select(product => product.partnr));
                     }
                     catch (JsonException)
                     {
@@ -95,7 +96,8 @@ namespace Zallevia.ToolSuite.REST.Wrappers
                     try
                     {
                         var payload = JsonConvert.DeserializeObject<Payload_V0_2>(token.PluginMetadata.Metadata[Products_V0_2]);
-                        result.AddRange(payload.products.Select(product => product.partnr));
+                        if (payload.products != null)
+                            result.AddRange(payload.products.Select(product => product.partnr));
                     }
                     catch (JsonException)
                     {
