@@ -113,9 +113,9 @@ namespace Zallevia.ToolSuite.Shortcuts
                             var currentComponent = _systemInstances.SuiteContext.ActiveContext.Component;
                             if (currentComponent == null)
                             {
-                                // Returns out of the whole loop, so any later global bindings for
-                                // the same key are also skipped.
-                                return;
+                                // Skips only this binding, so later global bindings for the same
+                                // key still run.
+                                continue;
                             }
 
                             // SingleOrDefault throws if two registered services for this key share
