@@ -208,13 +208,18 @@ namespace Zallevia.ToolSuite.Shortcuts
             }
 
             // Each markup is cut to its first 300 characters before it is added to the message.
-            string message = viewModel.Component.MainEngineeringComponent?.IconMarkup?.Substring(0, 300);
+            string message = TruncateMarkup(viewModel.Component.MainEngineeringComponent?.IconMarkup);
             foreach (var engineeringData in viewModel.Component.EngineeringComponents.Select(c => c.IconMarkup))
             {
-                message += ("\n" + engineeringData.Substring(0, 300));
+                message += ("\n" + TruncateMarkup(engineeringData));
             }
 
             MessageBox.Show(message);
+        }
+
+        private static string TruncateMarkup(string markup)
+        {
+            return markup?.Substring(0, Math.Min(300, markup.Length));
         }
 
         private void NextContextAction(KeyData keyData)
@@ -448,6 +453,9 @@ namespace Zallevia.ToolSuite.Shortcuts
         protected virtual void Dispose(bool disposing)
         {
             _systemInstances.ToolManager.FunctionToolInitialized -= OnToolInitialized;
+            _systemInstances.ToolManager.FunctionToolRemoving -= OnFunctionToolRemoving;
+            _systemInstances.ComponentManager.ComponentToolCreated -= OnComponentToolCreated;
+            _systemInstances.ComponentManager.ComponentToolDestroying -= OnComponentToolDestroying;
 
             // The hook can be null, so it is checked before its handlers are removed and it is
             // disposed.
