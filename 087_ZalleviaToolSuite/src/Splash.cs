@@ -82,7 +82,7 @@ namespace Zallevia.ToolSuite
             {
                 _splashScreen.Dispatcher.Invoke(() =>
                 {
-                    _splashScreen.Close();
+                    _splashScreen?.Close();
                 });
                 return true;
             }
