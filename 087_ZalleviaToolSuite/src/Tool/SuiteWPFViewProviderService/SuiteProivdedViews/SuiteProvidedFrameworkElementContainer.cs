@@ -40,9 +40,9 @@ namespace Zallevia.ToolSuite.Tool.SuiteWPFViewProviderService.SuiteProivdedViews
                 // Only one caller at a time decides whether to reuse the stored task or start a
                 // new one.
                 _createDataContextSemaphore.Wait();
-                // Reading Result blocks until the stored task finishes; a null view is not reused
+                // A pending task is reused as is; a finished task with a null view is not reused
                 // and triggers a new attempt.
-                if (_view != null && _view.Result != null)
+                if (_view != null && (!_view.IsCompleted || _view.Result != null))
                 {
                     return _view;
                 }
