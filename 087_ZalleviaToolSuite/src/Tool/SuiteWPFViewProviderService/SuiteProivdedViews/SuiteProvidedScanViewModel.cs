@@ -192,11 +192,20 @@ namespace Zallevia.ToolSuite.Tool.SuiteWPFViewProviderService.SuiteProivdedViews
         }
 
         /// <summary>
-        /// Only the scan service and route view model are released; the tool event handlers stay
-        /// subscribed.
+        /// The scan service and route view model are released and the tool event handlers are
+        /// detached.
         /// </summary>
         public Task DisposeAsync()
         {
+            if (ToolScanControlService != null)
+            {
+                ToolScanControlService.StartScan -= ToolScanControlServiceOnStartScan;
+                ToolScanControlService.PropertyChanged -= ToolScanControlServiceOnPropertyChanged;
+            }
+            if (ChangeComponentRouteViewModel != null)
+            {
+                ChangeComponentRouteViewModel.PropertyChanged -= ChangeComponentRouteViewModelOnPropertyChanged;
+            }
             if (ScanService != null)
             {
                 ScanService.Dispose();
