@@ -133,7 +133,7 @@ namespace Zallevia.ToolSuite.Tool.ToolViews
         {
             // Entries are disposed before the list is cleared so toggle entries drop their
             // PropertyChanged handlers on the service's content entries.
-            foreach (IDisposable item in _detailMainList.Items.OfType<IDisposable>())
+            foreach (IDisposable item in _detailMainList.Items.OfType<IDisposable>().Where(i => !ReferenceEquals(i, _partnumberSupportListFunctionViewModel)))
             {
                 item.Dispose();
             }
