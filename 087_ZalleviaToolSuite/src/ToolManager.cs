@@ -245,7 +245,7 @@ namespace Zallevia.ToolSuite
 						image = result;
 					}
 				}
-				catch (JsonException e)
+				catch (Exception e)
 				{
 					_log.Error(e);
 				}
@@ -284,7 +284,7 @@ namespace Zallevia.ToolSuite
 						image = result;
 					}
 				}
-				catch (JsonException e)
+				catch (Exception e)
 				{
 					_log.Error(e);
 				}
@@ -328,10 +328,10 @@ namespace Zallevia.ToolSuite
 						result = descr.text;
 					}
 					// Compared lower-cased against the two-letter ISO name, so "de" matches a
-					// German UI but "de-DE" never does. A null lang passes the check above and
-					// then throws here; the catch turns that into an error text instead of failing
+					// German UI but "de-DE" never does. A null lang never matches here; the catch
+					// turns any other exception into an error text instead of failing
 					// the call.
-					if (descr.lang.ToLower() == CultureInfo.CurrentUICulture.TwoLetterISOLanguageName)
+					if (descr.lang?.ToLower() == CultureInfo.CurrentUICulture.TwoLetterISOLanguageName)
 					{
 						return descr.text;
 					}
@@ -371,7 +371,7 @@ namespace Zallevia.ToolSuite
 						image = result;
 					}
 				}
-				catch (JsonException e)
+				catch (Exception e)
 				{
 					_log.Error(e);
 				}
