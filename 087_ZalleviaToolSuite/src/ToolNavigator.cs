@@ -33,7 +33,7 @@ public class ToolNavigator : INavigator
     /// <inheritdoc />
     public async Task NavigateToAsync(Uri uri)
     {
-        var segments = uri?.AbsolutePath.Split('/');
+        var segments = uri?.AbsolutePath.TrimStart('/').Split('/');
         if (segments is null || segments.Length == 0)
             return;
 
