@@ -64,7 +64,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.AttachedProperties
 			SelectableTopologyItemViewModelBase selectableTopologyItemViewModelBase = ((FrameworkElement)sender).DataContext as SelectableTopologyItemViewModelBase;
 			if (selectableTopologyItemViewModelBase != null && !topologyDesignerViewModel.IsDragInProgress && SelectionManager.Instance.SelectedItemsCount > 1 && (Keyboard.Modifiers & (ModifierKeys.Control | ModifierKeys.Shift)) == 0 && e.ChangedButton == MouseButton.Left)
 			{
-				SelectionManager.Instance.AddItemToSelection(typeof(SelectionProps), selectableTopologyItemViewModelBase);
+				SelectionManager.Instance.SelectItem(typeof(SelectionProps), selectableTopologyItemViewModelBase);
 				Keyboard.Focus(topologyDesigner);
 			}
 		}
