@@ -163,7 +163,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
                         // item was not shown.
                         if (!IsItemAllowed(newItem, this))
                         {
-                            var currentIndex = IndexOf((T)oldItem);
+                            var currentIndex = oldItem is T oldT ? IndexOf(oldT) : -1;
                             if (currentIndex >= 0)
                             {
                                 RemoveAt(currentIndex);
@@ -171,7 +171,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
                         }
                         else
                         {
-                            var currentIndex = IndexOf((T)oldItem);
+                            var currentIndex = oldItem is T oldT ? IndexOf(oldT) : -1;
                             if (currentIndex >= 0)
                             {
                                 this[currentIndex] = (T)newItem;
@@ -185,6 +185,10 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
 
                     break;
 
+                case NotifyCollectionChangedAction.Move:
+                    Refresh();
+                    break;
+
                 case NotifyCollectionChangedAction.Reset:
                     Clear();
                     Refresh();
@@ -194,12 +198,12 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
 
         private bool IsItemAllowed(object item, IEnumerable<T> processedItems)
         {
-            if (item is T t && _filter != null)
+            if (!(item is T t))
             {
-                return _filter(t, processedItems);
+                return false;
             }
 
-            return true;
+            return _filter == null || _filter(t, processedItems);
         }
     }
 }
