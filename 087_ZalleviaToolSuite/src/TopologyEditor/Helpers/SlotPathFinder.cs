@@ -284,12 +284,12 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
             }
 
             var sink = new Point2(_currentSourceConnectorViewModel.Point);
-            sink.X += _currentSourceConnectorViewModel.Height / 2;
-            sink.Y += _currentSourceConnectorViewModel.Width / 2;
+            sink.X += _currentSourceConnectorViewModel.Width / 2;
+            sink.Y += _currentSourceConnectorViewModel.Height / 2;
 
             var source = new Point2(_currentSinkConnectorViewModel.Point);
-            source.X += _currentSinkConnectorViewModel.Height / 2;
-            source.Y += _currentSinkConnectorViewModel.Width / 2;
+            source.X += _currentSinkConnectorViewModel.Width / 2;
+            source.Y += _currentSinkConnectorViewModel.Height / 2;
 
             // L shaped line
             var route = new List<Point2>() { sink, new Point2(sink.X, source.Y), source };
@@ -413,7 +413,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
                 // The candidate steps one Unit beyond the corner, on the side away from the point.
                 // A point at X 100 with a corner at X 160 gives X 170. If the corner is level with
                 // the point, the step goes in the positive direction.
-                var sign = Math.Sign(point.X - tempPoint.X);
+                var sign = Math.Sign(point.X - p.X);
                 sign = (sign == 0) ? 1 : sign;
                 tempPoint.X = point.X + (Unit * sign);
                 if (IsEscapePoint(tempPoint, p, Orientation.Horizontal) && !IsPointOnAnyConnectionLine(tempPoint))
@@ -444,7 +444,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
 
             foreach (var point in points)
             {
-                var sign = Math.Sign(point.Y - tempPoint.Y);
+                var sign = Math.Sign(point.Y - p.Y);
                 sign = (sign == 0) ? 1 : sign;
                 tempPoint.Y = point.Y + (Unit * sign);
                 if (IsEscapePoint(tempPoint, p, Orientation.Vertical) && !IsPointOnAnyConnectionLine(tempPoint))
@@ -955,12 +955,18 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
                 var hCover = FindHorizontalCover(originalPoint);
                 var topHorLine = hCover.First();
                 var bottomHorLine = hCover.Last();
-                // ConstructEscapeLine overwrites _intersectPoint when it hits a target line. The
-                // value is saved and put back here so this check cannot change the intersection
-                // the route is later built from.
+                // ConstructEscapeLine overwrites _intersectPoint, the flag and the intersection
+                // lines when it hits a target line. The values are saved and put back here so this
+                // check cannot change the intersection the route is later built from.
                 var tIP = _intersectPoint;
+                var tFlag = _intersectFlag;
+                var tStartLine = _startPoint.IntersectionLine;
+                var tTargetLine = _targetPoint.IntersectionLine;
                 var a = ConstructEscapeLine(originalPoint, orientation);
                 _intersectPoint = tIP;
+                _intersectFlag = tFlag;
+                _startPoint.IntersectionLine = tStartLine;
+                _targetPoint.IntersectionLine = tTargetLine;
                 if (!IsPointOnLine(escapePoint, a))
                 {
                     return false;
@@ -1002,7 +1008,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
                 {
                     foreach (var line in Ch)
                     {
-                        if (IsInBetween(line.Start.Y, topHorLine.Start.Y, escapePoint.Y) && IsInBetween(escapePoint.X, line.Start.X, line.End.X))
+                        if (IsInBetween(line.Start.Y, bottomHorLine.Start.Y, escapePoint.Y) && IsInBetween(escapePoint.X, line.Start.X, line.End.X))
                         {
                             return false;
                         }
@@ -1019,11 +1025,17 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
             var cover = FindVerticalCover(originalPoint);
             var leftVertLine = cover.First();
             var rightVertLine = cover.Last();
-            // Same save and restore of _intersectPoint as in the horizontal branch, for the same
-            // reason.
+            // Same save and restore of the intersection state as in the horizontal branch, for the
+            // same reason.
             var tIP2 = _intersectPoint;
+            var tFlag2 = _intersectFlag;
+            var tStartLine2 = _startPoint.IntersectionLine;
+            var tTargetLine2 = _targetPoint.IntersectionLine;
             var b = ConstructEscapeLine(originalPoint, orientation);
             _intersectPoint = tIP2;
+            _intersectFlag = tFlag2;
+            _startPoint.IntersectionLine = tStartLine2;
+            _targetPoint.IntersectionLine = tTargetLine2;
             if (!IsPointOnLine(escapePoint, b))
             {
                 return false;
@@ -1065,7 +1077,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
             {
                 foreach (var line in Cv)
                 {
-                    if (IsInBetween(line.Start.X, leftVertLine.Start.X, escapePoint.X) && IsInBetween(escapePoint.Y, line.Start.Y, line.End.Y))
+                    if (IsInBetween(line.Start.X, rightVertLine.Start.X, escapePoint.X) && IsInBetween(escapePoint.Y, line.Start.Y, line.End.Y))
                     {
                         return false;
                     }
