@@ -85,9 +85,8 @@ namespace Zallevia.ToolSuite.TopologyEditor.Helpers
             if (soloComponents.Any())
             {
                 placePoint.X = startPoint.X;
-                // Trees start 100 below the first row of lone roots. This offset uses the tallest
-                // lone root, not the lowest row.
-                placePoint.Y = startPoint.Y + soloComponents.Max(c => c.Height) + 100;
+                // Trees start 100 below the lowest bottom edge of all placed lone roots.
+                placePoint.Y = soloComponents.Max(c => c.Top + c.Height) + 100;
             }
 
             // Placing non-leaf nodes to the right
