@@ -101,8 +101,8 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             ComponentOnPropertyChanged("ProgressText");
 
             // Replaying "ConnectionServiceAdapter" above already subscribes when the adapter is
-            // non-null; this block runs the same subscription again.
-            if (Component.ConnectionServiceAdapter != null)
+            // non-null; this block only subscribes when that has not happened.
+            if (Component.ConnectionServiceAdapter != null && _connectionServiceAdapter != Component.ConnectionServiceAdapter)
             {
                 _connectionServiceAdapter = Component.ConnectionServiceAdapter;
                 _connectionServiceAdapter.PropertyChanged += ConnectionServiceAdapterOnPropertyChanged;
@@ -242,7 +242,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         }
 
         /// <summary>
-        /// Switching between one and two label lines adjusts Height by 12, but only when Height
+        /// Switching between one and two label lines adjusts Height by 11, but only when Height
         /// still matches the default for the current line count, within the tolerance. A height set
         /// any other way is left alone.
         /// </summary>
@@ -260,12 +260,12 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                     return;
 
                 _needsTwoLines = value;
-                // With a canvas 50 high, a height of 82 becomes 94 when switching to two lines,
-                // and a height of 94 becomes 82 when switching back.
+                // With a canvas 50 high, a height of 82 becomes 93 when switching to two lines,
+                // and a height of 93 becomes 82 when switching back.
                 if (Math.Abs(this.Height - (CustomCanvas.Height + 32)) < FloatTolerance && _needsTwoLines)
-                    Height += 12;
-                else if (Math.Abs(this.Height - (CustomCanvas.Height + 44)) < FloatTolerance && !_needsTwoLines)
-                    Height -= 12;
+                    Height += 11;
+                else if (Math.Abs(this.Height - (CustomCanvas.Height + 43)) < FloatTolerance && !_needsTwoLines)
+                    Height -= 11;
                 OnPropertyChanged();
             }
         }
