@@ -19,6 +19,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         private readonly IComponentManager _componentManager;
         private readonly ISettingsManager _settingsManager;
         private Core.Data.SuiteConnection _connection;
+        private readonly PropertyChangedEventHandler _sourceConnectorViewModelChanged;
 
         /// <summary>
         /// Captured at construction so that the ConnectionAdded handler can marshal its work back
@@ -56,9 +57,10 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             PropertyChangedEventManager.AddHandler(SourceConnector, SourceConnector_PropertyChanged, string.Empty);
             PropertyChangedEventManager.AddHandler(TargetComponent, TargetComponent_PropertyChanged, string.Empty);
             PropertyChangedEventManager.AddHandler(TargetConnector, TargetConnector_PropertyChanged, string.Empty);
-            // A strong subscription with a lambda; nothing here removes it, so the source
-            // connector view model keeps this instance reachable.
-            sourceConnectorViewModel.PropertyChanged += (sender, args) => { OnPropertyChanged(args.PropertyName); };
+            // A strong subscription with a lambda; Dispose removes it, so the source
+            // connector view model does not keep this instance reachable afterwards.
+            _sourceConnectorViewModelChanged = (sender, args) => { OnPropertyChanged(args.PropertyName); };
+            sourceConnectorViewModel.PropertyChanged += _sourceConnectorViewModelChanged;
         }
 
         ~TopologyConnectionViewModel()
@@ -80,6 +82,9 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         {
             if (_connection == null)
                 _componentManager.ConnectionAdded -= ComponentManager_ConnectionAdded;
+
+            if (SourceConnectorViewModel != null)
+                SourceConnectorViewModel.PropertyChanged -= _sourceConnectorViewModelChanged;
 
             base.Dispose();
         }
@@ -106,14 +111,13 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                         // in step with _connection.
                         _componentManager.ConnectionAdded -= ComponentManager_ConnectionAdded;
                         OnPropertyChanged(nameof(Connection));
+
+                        // This runs only for the matching connection.
+                        var targetComponentViewModel = ((TopologyComponentConnectorViewModel) SinkConnectorViewModel).ComponentViewModel;
+
+                        targetComponentViewModel.Parent.Mediator.NotifyColleagues("KeepRightSidebarMessage", true);
+                        SelectionManager.Instance.AddItemToSelection(this, targetComponentViewModel);
                     }
-
-                    // This runs for any added connection, matching or not, while the handler is
-                    // still subscribed.
-                    var targetComponentViewModel = ((TopologyComponentConnectorViewModel) SinkConnectorViewModel).ComponentViewModel;
-
-                    targetComponentViewModel.Parent.Mediator.NotifyColleagues("KeepRightSidebarMessage", true);
-                    SelectionManager.Instance.AddItemToSelection(this, targetComponentViewModel);
                 });
         }
 
@@ -202,7 +206,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             {
                 // When the setting is off, the line never reports busy.
                 if (_settingsManager.KeepUIResponsiveOnComponentInit)
-                    return (SourceComponent.IsBusy && TargetComponent.IsBusy) || (_connection?.IsBusy ?? false);
+                    return (SourceComponent.IsBusy || TargetComponent.IsBusy) || (_connection?.IsBusy ?? false);
                 return false;
             }
         }
