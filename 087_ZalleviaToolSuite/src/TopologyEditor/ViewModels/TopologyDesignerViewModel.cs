@@ -1300,7 +1300,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         {
             SelectionManager.Instance.ClearSelection(this);
             var workflow = new ImportDeviceUIWorkflow(_systemInstances, arg.device, arg.isPositionSetIntentionally, arg.importPoint, _uiContext);
-            workflow.ExecuteAsync();
+            workflow.ExecuteAsync().ApplyExceptionHandler();
         }
 
         /// <summary>
