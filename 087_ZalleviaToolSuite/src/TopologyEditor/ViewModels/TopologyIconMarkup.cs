@@ -64,6 +64,10 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             _topologyComponentViewModel = topologyComponentViewModel;
             _suiteComponent.EngineeringComponents.ConnectorsChanged += EngineeringComponentsOnConnectorsChanged;
             _suiteComponent.EngineeringComponents.Changed += EngineeringComponentsOnChanged;
+            foreach (EngineeringComponent comp in _suiteComponent.EngineeringComponents)
+            {
+                comp.PropertyChanged += EngineeringComponentOnPropertyChanged;
+            }
 
             LoadCustomMarkup();
 
@@ -109,7 +113,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                 {
                     apConnector.ParameterSet.ParametersChanged -= ParameterSetOnParametersChanged;
                 }
-                RemovePossibleApConnectorEventHandlers(comp);
+                RemoveApConnectorEventHandlersRecursive(comp);
             }
 
             _topologyIconNotificationStatusViewModel?.Dispose();
@@ -465,6 +469,20 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                 Logger.Warn("SuiteProps.TranslateTransform missing for " + placeholder.Name);
             }
         }
+        private void RemoveApConnectorEventHandlersRecursive(EngineeringComponent engineeringComponent)
+        {
+            RemovePossibleApConnectorEventHandlers(engineeringComponent);
+            if (engineeringComponent.Children == null)
+            {
+                return;
+            }
+
+            foreach (var child in engineeringComponent.Children)
+            {
+                RemoveApConnectorEventHandlersRecursive(child);
+            }
+        }
+
         private void RemovePossibleApConnectorEventHandlers(EngineeringComponent engineeringComponent)
         {
             var apConnectors = engineeringComponent.Connectors?.Where(c => c.ConnectionType == ConnectionTypes.ApConnectionTypeId);
