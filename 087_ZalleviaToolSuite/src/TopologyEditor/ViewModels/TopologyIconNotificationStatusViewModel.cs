@@ -330,7 +330,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             if (masterConnector != null)
             {
                 masterConnector.ParametersChanged += OnMasterConnectorParameterSetChanged;
-                UpdateMasterDeviceConnectionStateAsync(masterConnector);
+                UpdateMasterDeviceConnectionStateAsync(masterConnector).ApplyExceptionHandler();
             }
 
             // Try to get slave connector
@@ -355,7 +355,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             }
 
             slaveConnectorParameterSet.ParametersChanged += OnSlaveConnectorParameterSetChanged;
-            UpdateSlaveDeviceConnectionStateAsync(slaveConnectorParameterSet);
+            UpdateSlaveDeviceConnectionStateAsync(slaveConnectorParameterSet).ApplyExceptionHandler();
         }
 
         private void SetStatusIcons(FrameworkElement element)
@@ -1004,12 +1004,12 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 
         private void OnMasterConnectorParameterSetChanged(object sender, string[] e)
         {
-            UpdateMasterDeviceConnectionStateAsync((ParameterSet)sender);
+            UpdateMasterDeviceConnectionStateAsync((ParameterSet)sender).ApplyExceptionHandler(ex => Logger.Error("Master connection state update failed", ex));
         }
 
         private void OnSlaveConnectorParameterSetChanged(object sender, string[] e)
         {
-            UpdateSlaveDeviceConnectionStateAsync((ParameterSet)sender);
+            UpdateSlaveDeviceConnectionStateAsync((ParameterSet)sender).ApplyExceptionHandler(ex => Logger.Error("Slave connection state update failed", ex));
         }
 
         private void OnDeviceStatusChanged(object sender, CdsModuleStatus e)
