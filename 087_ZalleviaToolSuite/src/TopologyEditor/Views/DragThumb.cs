@@ -22,8 +22,8 @@ namespace Zallevia.ToolSuite.TopologyEditor.Views
         protected override void OnMouseUp(MouseButtonEventArgs e)
         {
             base.OnMouseUp(e);
-            // Finishing a drag needs a released left button and no modifier keys, since modifier
-            // clicks are left to selection handling.
+            // Finishing a drag needs a released left button; modifier clicks outside a drag are
+            // left to selection handling.
             if (e.ChangedButton != MouseButton.Left || e.LeftButton != MouseButtonState.Released)
             {
                 return;
@@ -34,7 +34,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.Views
                 return;
             }
             
-            if (Keyboard.Modifiers != ModifierKeys.None)
+            if (Keyboard.Modifiers != ModifierKeys.None && !_dragInProgress)
             {
                 return;
             }
@@ -81,19 +81,19 @@ namespace Zallevia.ToolSuite.TopologyEditor.Views
                 return;
             }
 
-            var minLeft = double.MaxValue;
-            var minTop  = double.MaxValue;
+            var selectedItems = SelectionManager.Instance.SelectedItems.OfType<TopologyComponentViewModelBase>().ToList();
+            // The group's edge is taken over all selected items before any moves, so every item
+            // gets the same delta. A NaN position counts as 0, which stops the group from moving
+            // left or up at all.
+            var minLeft = selectedItems.Select(i => double.IsNaN(i.Left) ? 0 : i.Left).DefaultIfEmpty(double.MaxValue).Min();
+            var minTop  = selectedItems.Select(i => double.IsNaN(i.Top)  ? 0 : i.Top).DefaultIfEmpty(double.MaxValue).Min();
 
-            foreach (var item in SelectionManager.Instance.SelectedItems.OfType<TopologyComponentViewModelBase>())
+            foreach (var item in selectedItems)
             {
                 item.IsMoving = true;
 
                 double left = item.Left;
                 double top  = item.Top;
-
-                // A NaN position counts as 0, which stops the group from moving left or up at all.
-                minLeft = double.IsNaN(left) ? 0 : Math.Min(left, minLeft);
-                minTop  = double.IsNaN(top)  ? 0 : Math.Min(top,  minTop);
 
                 // The delta is clamped so no item goes past 0; e.g. minLeft 10 and change -25
                 // gives -10.
