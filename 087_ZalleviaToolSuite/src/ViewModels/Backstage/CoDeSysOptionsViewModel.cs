@@ -43,7 +43,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
             DocumentCommand = new RelayCommand(ExecuteDocumentCommand, CanExecuteCoDeSysCommands);
 
             OptionsCaption = Resources.Suite_Options;
-            OptionsEnabled = true;
+            OptionsEnabled = !_systemInstances.ProjectManager.CodesysIsDisabled;
             OptionsCommand = new RelayCommand(ExecuteOptionsCommand, CanExecuteCoDeSysCommands);
 
             SelectVersionCaption = Resources.Suite_CODESYSVersion;
@@ -74,7 +74,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
             if (e.PropertyName == "CodesysIsDisabled")
             {
                 // Options enabled is the inverse of the project manager's disabled flag and
-                // changes only when that property is announced; its starting value is true.
+                // changes only when that property is announced; its starting value is read at construction.
                 OptionsEnabled = !_systemInstances.ProjectManager.CodesysIsDisabled;
             }
         }
