@@ -74,7 +74,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
             AddDeviceAsyncTestCommand =
                 new RelayCommand((o) => ExecuteAddDeviceAsyncTestCommandAsync().ApplyExceptionHandler());
             AddDeviceAsyncCallbackTestCommand = new RelayCommand(ExecuteAddDeviceAsyncCallbackTestCommand);
-            OpenDefaultWorkspaceCommand = new RelayCommand(o => ExecuteOpenDefaultWorkspaceCommandAsync());
+            OpenDefaultWorkspaceCommand = new RelayCommand(o => ExecuteOpenDefaultWorkspaceCommandAsync().ApplyExceptionHandler());
 
             _dialogService = new ZalleviaDialogService();
             _workspaceWindows = new List<Window>();
@@ -191,12 +191,14 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                 return;
             }
             // The entered address is kept in a static field, so the box opens pre-filled with the
-            // last value, even across instances. Cancelling the box still starts a scan with what
-            // it returns.
-            _ipAddressString = Microsoft.VisualBasic.Interaction.InputBox(
+            // last value, even across instances. Cancelling the box starts no scan.
+            var enteredAddress = Microsoft.VisualBasic.Interaction.InputBox(
                 "IP-Address",
                 "Scan",
                 _ipAddressString);
+            if (string.IsNullOrEmpty(enteredAddress))
+                return;
+            _ipAddressString = enteredAddress;
             DoScanAsync(scanManager, _ipAddressString).ApplyExceptionHandler();
         }
 
@@ -401,8 +403,17 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                 return;
             }
 
-            FrameworkElement ioMappingEditorView =
-                await _viewProviderService.GetViewAsync(ioMappingEditor.ContentViewGuid);
+            FrameworkElement ioMappingEditorView;
+            try
+            {
+                ioMappingEditorView =
+                    await _viewProviderService.GetViewAsync(ioMappingEditor.ContentViewGuid);
+            }
+            catch
+            {
+                wsManager.DestroyWorkspace(ws.InstanceGuid);
+                throw;
+            }
 
             var window = new Window
             {
@@ -431,6 +442,9 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
         /// </summary>
         private async Task ExecuteOpenDefaultWorkspaceCommandAsync()
         {
+            if (CoDeSys == null)
+                return;
+
             _progress = await _dialogService.ShowProgressAsync(
                 "Opening default workspace",
                 token: null);
@@ -561,8 +575,8 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                 Owner = Application.Current.MainWindow
             };
 
-            // Requires a loaded project. ProjectStructure is null otherwise, and this line throws.
-            ICdsPSNode dp = ProjectStructure.GetPouNodes().FirstOrDefault();
+            // Without a loaded project ProjectStructure is null, and dp stays null.
+            ICdsPSNode dp = ProjectStructure?.GetPouNodes().FirstOrDefault();
             ICdsView view, view2;
             if (dp != null)
             {
