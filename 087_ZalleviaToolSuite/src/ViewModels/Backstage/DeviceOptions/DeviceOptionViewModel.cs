@@ -214,22 +214,19 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.DeviceOptions
                 else
                 {
                     // e.g. int?
-                    value = Convert.ChangeType(str, type);
+                    value = Convert.ChangeType(str, Nullable.GetUnderlyingType(type) ?? type);
                     // Convert.ChangeType uses the current culture, not the settings language.
                     success = true;
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                // Other exception types are swallowed, so the method returns false with a null
-                // message.
-                if (e is InvalidCastException || e is FormatException || e is OverflowException)
-                {
-                    success = false;
-                    // When there is no plain type, the name used is the runtime type of the enum
-                    // descriptor.
-                    message = string.Format(Resources.Suite_FailedToConvertWoExample, (type ?? toolOptionEnumType.GetType()).Name);
-                }
+                // Every exception type is reported the same way, so the method returns false
+                // with a message.
+                success = false;
+                // When there is no plain type, the name used is the runtime type of the enum
+                // descriptor.
+                message = string.Format(Resources.Suite_FailedToConvertWoExample, (type ?? toolOptionEnumType.GetType()).Name);
             }
 
             return success;
