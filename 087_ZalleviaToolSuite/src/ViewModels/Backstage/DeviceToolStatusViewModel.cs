@@ -95,7 +95,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
             // The initial search passes true, which skips the cloud availability check and its
             // dialog. The returned task is not awaited, so the constructor returns while the
             // search is still running.
-            SearchForDeviceToolUpdateAsync(true);
+            SearchForDeviceToolUpdateAsync(true).ApplyExceptionHandler();
         }
 
         /// <summary>
