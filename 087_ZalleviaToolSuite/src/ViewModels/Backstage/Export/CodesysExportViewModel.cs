@@ -168,10 +168,16 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Export
 					{
 						string projectDescription = _projectManager.CurrentProject.Description;
 						// The entered description is written into the project only for the save
-						// and then restored; an exception during the save skips the restore.
+						// and then restored, also when the save throws.
 						_projectManager.CurrentProject.Description = Description;
-						await _projectManager.SaveAsCodesysProjectAsync(uri);
-						_projectManager.CurrentProject.Description = projectDescription;
+						try
+						{
+							await _projectManager.SaveAsCodesysProjectAsync(uri);
+						}
+						finally
+						{
+							_projectManager.CurrentProject.Description = projectDescription;
+						}
 					}
 					else
 					{
