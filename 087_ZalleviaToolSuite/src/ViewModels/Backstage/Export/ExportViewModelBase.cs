@@ -278,25 +278,31 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Export
 			FrameworkElement customCanvas = null;
 			// Options are shown only for exactly one selected device; none or several selected
 			// clears the canvas.
-			if (SelectedComponents.Length == 1)
+			try
 			{
-				using (LazyProgressDialog progressDialog = new LazyProgressDialog(_systemInstances.DialogService))
+				if (SelectedComponents.Length == 1)
 				{
-					SuiteComponent component = SelectedComponents[0].Component;
-					// A cached view is reused; a miss or a cached null triggers a fresh load.
-					if (component != null && IsOptionsViewSupported(component) && (!_views.TryGetValue(component, out FrameworkElement value) || (customCanvas = value) == null))
+					using (LazyProgressDialog progressDialog = new LazyProgressDialog(_systemInstances.DialogService))
 					{
-						customCanvas = await GetOptionsViewAsync(component, progressDialog);
+						SuiteComponent component = SelectedComponents[0].Component;
+						// A cached view is reused; a miss or a cached null triggers a fresh load.
+						if (component != null && IsOptionsViewSupported(component) && (!_views.TryGetValue(component, out FrameworkElement value) || (customCanvas = value) == null))
+						{
+							customCanvas = await GetOptionsViewAsync(component, progressDialog);
+						}
 					}
 				}
 			}
-			// Cleared on every path, including failures, so the export command is never stuck
-			// disabled.
-			IsToolInitializing = false;
-			CustomCanvas = customCanvas;
-			// Makes WPF re-evaluate CanExecute now that the selection and initializing state
-			// changed.
-			CommandManager.InvalidateRequerySuggested();
+			finally
+			{
+				// Cleared on every path, including failures, so the export command is never stuck
+				// disabled.
+				IsToolInitializing = false;
+				CustomCanvas = customCanvas;
+				// Makes WPF re-evaluate CanExecute now that the selection and initializing state
+				// changed.
+				CommandManager.InvalidateRequerySuggested();
+			}
 		}
 
 		private async Task<FrameworkElement> GetOptionsViewAsync(SuiteComponent component, LazyProgressDialog progressDialog)
