@@ -115,9 +115,9 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
             FunctionTools = Enumerable.Empty<FunctionToolProperties>();
             FunctionTools = GetCurrentFunctionTools();
 
-            // The task is not awaited, so the constructor returns before the search finishes and
-            // exceptions from this first search are not observed here.
-            SearchForFunctionToolUpdateAsync(true);
+            // The task is not awaited, so the constructor returns before the search finishes;
+            // exceptions from this first search are routed through ApplyExceptionHandler.
+            SearchForFunctionToolUpdateAsync(true).ApplyExceptionHandler(null);
         }
 
         public event Action<FunctionToolStatusViewModel> SearchCompleted;
@@ -182,8 +182,8 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
 
         private void SearchForFunctionToolUpdate(object o)
         {
-            // Manual searches route exceptions through ApplyExceptionHandler; the initial check in
-            // the constructor does not.
+            // Manual searches route exceptions through ApplyExceptionHandler, as does the initial
+            // check in the constructor.
             SearchForFunctionToolUpdateAsync(false).ApplyExceptionHandler(null);
         }
 
@@ -324,9 +324,6 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                         updateAllPossible = true;
                         StartSetReleaseDate(propToTemp, currentProperties.ToolGuid, currentProperties.UpdateInfo?.Version.ToString(),
                             (toolProperties, date) => { toolProperties.DateUpdateVersion = date; });
-                        // DateIncompatibleVersion is set to today's short date here, next to the
-                        // lookup of the update's release date.
-                        propToTemp.DateIncompatibleVersion = DateTime.Now.ToShortDateString();
                     }
                     tempFunctionTools.Add(propToTemp);
                 }
