@@ -195,8 +195,8 @@ class ElectricMotionSizingImportViewModel : ImportViewModelBase
     progress.FireCompleted();
 
     var sb = new System.Text.StringBuilder();
-    // Shared by both sections, so a failed entry whose project matches the last successful one
-    // gets no new project header.
+    // Shared by both sections and reset before the failures, so each section starts with its own
+    // project header.
     var lastProject = string.Empty;
 
     if (succeeded.Count > 0)
@@ -217,6 +217,7 @@ class ElectricMotionSizingImportViewModel : ImportViewModelBase
     if (failed.Count > 0)
     {
       sb.AppendLine("Failed imports:");
+      lastProject = string.Empty;
       foreach (var fai in failed)
       {
         if (lastProject != fai.Project)
