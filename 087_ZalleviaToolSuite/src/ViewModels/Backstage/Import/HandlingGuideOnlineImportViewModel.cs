@@ -151,6 +151,8 @@ public class HandlingGuideOnlineImportViewModel : ImportViewModelBase
       // Its result is not checked before CalcToolXmlStream is read below; it only decides later
       // whether the backstage closes.
       bool getCalcToolWfResult = await getCalcToolWf.ExecuteAsync();
+      if (getCalcToolWf.CalcToolXmlStream == null)
+        return;
 
       // Continue with import wf
       await progress.UpdateMessageAsync(Resources.Suite_HGOImportProgressDataIntoProject);
@@ -272,6 +274,7 @@ public class HandlingGuideOnlineImportViewModel : ImportViewModelBase
       {
         await getCalcToolWf.CalcToolXmlStream.CopyToAsync(stream);
       }
+      getCalcToolWf.CalcToolXmlStream.Dispose();
 
       var wf = new ImportWorkflow(new HgoImporter(), SystemInstances.DataModelRunner,
                                   SystemInstances.ProductInstallationHelper, buffer, hgoSysId);
@@ -316,6 +319,7 @@ public class HandlingGuideOnlineImportViewModel : ImportViewModelBase
 
     if (failed.Count > 0)
     {
+      lastProject = string.Empty;
       sb.AppendLine("Failed imports:");
       foreach (var fai in failed)
       {
