@@ -365,6 +365,12 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Import
                     {
                         var projectHandler = SystemInstances.Create<IProjectHandler>();
                         var projects = await projectHandler.GetProjectsAsync(refreshTokenHandler, ct);
+                        if (ct.IsCancellationRequested)
+                        {
+                            // A newer call has taken over; it syncs its own results and resets
+                            // the state.
+                            return;
+                        }
                         SyncProjects(projects);
                     }
                     catch (TaskCanceledException)
@@ -372,6 +378,20 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Import
                         // A cancelled load returns without resetting TokenSource or IsRefreshing;
                         // the newer call that cancelled it does that.
                         return;
+                    }
+                    catch (Exception)
+                    {
+                        if (!ct.IsCancellationRequested)
+                        {
+                            lock (_lock)
+                            {
+                                TokenSource = null;
+                            }
+                            IsRefreshing = false;
+                            OnPropertyChanged(nameof(IsRefreshing));
+                            CommandManager.InvalidateRequerySuggested();
+                        }
+                        throw;
                     }
                 }
             }
