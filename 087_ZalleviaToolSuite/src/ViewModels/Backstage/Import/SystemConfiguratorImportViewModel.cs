@@ -36,6 +36,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Import
 
         private static Uri _url => new Uri("https://www.vendor.example/sc");
         private bool _lock = false;
+        private bool _pendingChange = false;
         
         private readonly Dictionary<string, BitmapImage> _previewImageCash = new Dictionary<string, BitmapImage>();
 
@@ -71,13 +72,16 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Import
 
         /// <summary>
         /// Runs once per change of the selection; the awaits inside let further changes arrive
-        /// before this handler finishes, and _lock drops those, so a selection made while a preview
-        /// downloads is not processed until the next change.
+        /// before this handler finishes, and _lock defers those, so a selection made while a preview
+        /// downloads is processed once the current run has finished.
         /// </summary>
         private async void SelectedItems_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             if (_lock)
+            {
+                _pendingChange = true;
                 return;
+            }
            
             _lock = true;
 
@@ -92,16 +96,16 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Import
                 
                 // Previews are cached by topology Id, including a null result, so a topology whose
                 // download failed is not requested again until SyncProjects clears the cache.
-                if (!_previewImageCash.TryGetValue(SelectedTopology.Id, out var previewImage))
+                if (!_previewImageCash.TryGetValue(topology.Id, out var previewImage))
                 {
                     previewImage = await GetTopologyPreview();
-                    _previewImageCash[SelectedTopology.Id] = previewImage;
+                    _previewImageCash[topology.Id] = previewImage;
                 }
                 
                 // HasPreviewImage follows the cached or downloaded image, so a null preview leaves
                 // the topology marked as having none.
-                SelectedTopology.HasPreviewImage = previewImage != null;
-                SelectedTopology.PreviewImage = previewImage;
+                topology.HasPreviewImage = previewImage != null;
+                topology.PreviewImage = previewImage;
                 
                 IsPreviewLoading = false;
                 IsPreviewVisible = true;
@@ -116,6 +120,12 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Import
             OnPropertyChanged(nameof(SelectedTopology));
             
             _lock = false;
+
+            if (_pendingChange)
+            {
+                _pendingChange = false;
+                SelectedItems_CollectionChanged(sender, e);
+            }
         }
 
         //downloads the preview image of the selected topology
