@@ -107,6 +107,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Open
         private async Task OnNavigateToItemAsync()
         {
             _selectedItem = null;
+            OnPropertyChanged(nameof(SelectedItem));
 
             var recentProjects = (await _projectManager.RecentArchivesProvider.GetRecentProjectsAsync()).Reverse();
 
@@ -139,6 +140,8 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Open
                     }
                 }
             }
+
+            OnPropertyChanged(nameof(RecentArchives));
         }
         #endregion
 
