@@ -250,17 +250,22 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
             // The loading indicator shows only when nothing is listed yet; a refresh of a filled
             // list keeps the old items visible until the new ones arrive.
             IsLoadingProjectList = ProjectList.Count == 0;
+            try
+            {
+                //load fresh project info
+                var descriptors = await LoadProjectDescriptorsAsync();
 
-            //load fresh project info
-            var descriptors = await LoadProjectDescriptorsAsync();
+                //convert to previewviewmodels
+                ProjectList = descriptors.ToList().ConvertAll(projectDescriptor => new ProjectPreviewViewModel(projectDescriptor, ProjectManager));
 
-            //convert to previewviewmodels
-            ProjectList = descriptors.ToList().ConvertAll(projectDescriptor => new ProjectPreviewViewModel(projectDescriptor, ProjectManager));
-
-            // The empty flag is reset to false at the start, so an empty-list message never
-            // flashes while loading.
-            IsProjectListEmpty = ProjectList.Count == 0;
-            IsLoadingProjectList = false;
+                // The empty flag is reset to false at the start, so an empty-list message never
+                // flashes while loading.
+                IsProjectListEmpty = ProjectList.Count == 0;
+            }
+            finally
+            {
+                IsLoadingProjectList = false;
+            }
         }
     }
 }
