@@ -214,9 +214,15 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
                 IsProgressVisible = false
             };
             await _systemInstances.DialogService.ShowProgressDialogAsync(progress);
-            var configurations = await _systemInstances.UpdateManager.GetCurrentConfigurationAsync();
-            progress.FireCompleted();
-            return configurations;
+            try
+            {
+                var configurations = await _systemInstances.UpdateManager.GetCurrentConfigurationAsync();
+                return configurations;
+            }
+            finally
+            {
+                progress.FireCompleted();
+            }
         }
 
         private void BrowseNewProjectFolder(object obj)
@@ -603,7 +609,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
             if (e.OriginalSource is UIElement uiElement && !ReferenceEquals(uiElement, _lastSourceFocusedElement))
             {
                 _lastSourceFocusedElement = uiElement;
-                _uiContext.Dispatcher.InvokeAsync(() => AddAdorner(_lastSourceFocusedElement));
+                _uiContext.Dispatcher.InvokeAsync(() => AddAdorner(uiElement));
             }
 
         }
@@ -1371,6 +1377,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
 
             if (!int.TryParse(NotificationTimeInterval, out var timeInterval))
             {
+                _numberOfDelayedNotifications = 0;
                 return;
             }
 
@@ -1378,6 +1385,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
             // the remainder synchronously below.
             if (_numberOfDelayedNotifications <= 0 || timeInterval < 0)
             {
+                _numberOfDelayedNotifications = 0;
                 return;
             }
 
