@@ -151,11 +151,10 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
             var toolOptionGroups = _toolOptionService.Groups?.Select(toolOptionGroup => new ToolOptionGroupViewModel(toolOptionGroup)).ToList()
                                    ?? new List<ToolOptionGroupViewModel>();
 
-            foreach (var toolOption in _toolOptionService.GetOptions())
+            foreach (var toolOptionViewModel in ToolOptions)
             {
-                // These view models are separate from the ones in ToolOptions and do not get the
-                // store-on-change handler from CreateToolOption.
-                var toolOptionViewModel = new ToolOptionViewModel(toolOption, _systemInstances);
+                // These are the same view models as in ToolOptions, so they share its warnings and
+                // the store-on-change handler from CreateToolOption.
 
                 if (toolOptionViewModel.GroupName != null)
                 {
