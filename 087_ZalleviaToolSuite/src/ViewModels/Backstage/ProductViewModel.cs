@@ -201,8 +201,8 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
         private static bool Contains(string right, params string[] left)
         {
             // Case-insensitive substring match, so "ab" matches "xABy". An empty search text
-            // matches any non-null field, and a null field or null search text throws.
-            return left.Any(a => a.IndexOf(right, StringComparison.OrdinalIgnoreCase) >= 0);
+            // matches any non-null field, a null field is skipped, and a null search text throws.
+            return left.Any(a => a != null && a.IndexOf(right, StringComparison.OrdinalIgnoreCase) >= 0);
         }
     }
 }
