@@ -508,6 +508,8 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
       }
 
       SetupBackstageItem(_closeProjectViewModel, canCloseProject, 5);
+      _closeProjectViewModel.IsEnabled = canCloseProject;
+      _closeProgramViewModel.IsEnabled = true;
 
       _newViewModel.IsEnabled = canCreateNew;
       _openViewModel.IsEnabled = canOpenSaved;
