@@ -91,7 +91,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
             return ProjectManager.RecentProjectsProvider.GetRecentProjectsAsync().ContinueWith(grp => grp.Result
                 .Select(p =>
                         {
-                            if (!File.Exists(p.Location.LocalPath))
+                            if (p.Location.IsFile && !File.Exists(p.Location.LocalPath))
                             {
                                 ProjectManager.RecentProjectsProvider?.RemoveRecentProjectUri(p.Location);
                                 return null;
