@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Threading.Tasks;
@@ -13,6 +14,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 {
     public class AppRepositoryProductViewModel : AppRepositoryNodeViewModel
     {
+        private readonly HashSet<AppRepositoryItemViewModel> _subscribedItems = new HashSet<AppRepositoryItemViewModel>();
         public AppRepositoryProductViewModel(IDialogService dialogService, AppRepositoryViewModel repository,
             IAppRepositoryManager appRepositoryManager, string searchKeyword,
             string title) : base(dialogService, repository, appRepositoryManager, title)
@@ -96,7 +98,31 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                     // the subtitle and state without a collection change.
                     foreach (var viewModel in e.NewItems.Cast<AppRepositoryItemViewModel>())
                     {
-                        viewModel.PropertyChanged += ItemOnPropertyChanged;
+                        Subscribe(viewModel);
+                    }
+
+                    break;
+                case NotifyCollectionChangedAction.Replace:
+                    foreach (var viewModel in e.OldItems.Cast<AppRepositoryItemViewModel>())
+                    {
+                        Unsubscribe(viewModel);
+                    }
+
+                    foreach (var viewModel in e.NewItems.Cast<AppRepositoryItemViewModel>())
+                    {
+                        Subscribe(viewModel);
+                    }
+
+                    break;
+                case NotifyCollectionChangedAction.Reset:
+                    foreach (var viewModel in _subscribedItems.ToList())
+                    {
+                        Unsubscribe(viewModel);
+                    }
+
+                    foreach (var viewModel in Items)
+                    {
+                        Subscribe(viewModel);
                     }
 
                     break;
@@ -105,15 +131,26 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                     // after they leave the list.
                     foreach (var viewModel in e.OldItems.Cast<AppRepositoryItemViewModel>())
                     {
-                        viewModel.PropertyChanged -= ItemOnPropertyChanged;
+                        Unsubscribe(viewModel);
                     }
 
                     break;
             }
 
-            // Runs for every action, including Move, Replace and Reset, which add or remove no
-            // handlers here.
+            // Runs for every action, including Move, which adds or removes no handlers here.
             UpdateInstallationState();
+        }
+
+        private void Subscribe(AppRepositoryItemViewModel viewModel)
+        {
+            viewModel.PropertyChanged += ItemOnPropertyChanged;
+            _subscribedItems.Add(viewModel);
+        }
+
+        private void Unsubscribe(AppRepositoryItemViewModel viewModel)
+        {
+            viewModel.PropertyChanged -= ItemOnPropertyChanged;
+            _subscribedItems.Remove(viewModel);
         }
 
         private void ItemOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
