@@ -152,7 +152,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                 await Task.Delay(100);
                 _notificationService.AddNotification(new SimpleNotification(nameof(Core.Properties.Resources.SuiteCore_UpdatesAvailableCaption), 
                                                                             nameof(Core.Properties.Resources.SuiteCore_UpdatesAvailableMessage),
-                                                                            new SimpleNotificationAction(Core.Properties.Resources.SuiteCore_ShowAll, () =>
+                                                                            new SimpleNotificationAction(nameof(Core.Properties.Resources.SuiteCore_ShowAll), () =>
                                                                                                                                    {
                                                                                                                                        _mediator.NotifyColleagues("ShowNotificationWindow", true);
                                                                                                                                    }), count.ToString()));
@@ -227,6 +227,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             {
                 // The handler is removed before it is added. This keeps exactly one subscription,
                 // however many searches run.
+                _appRepositoryManager.AppInfoUpdated -= AppRepositoryManagerOnAppInfoUpdated;
                 _appRepositoryManager.AppInfoUpdated += AppRepositoryManagerOnAppInfoUpdated;
                 IsSearching = false;
                 SelectedItem = null;
@@ -337,10 +338,10 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                                                                                return retVal;
                                                                            }
 
-                                                                           // On equal dates, versions sort ascending. Both
+                                                                           // On equal dates, versions sort descending. Both
                                                                            // strings must parse as System.Version, such as
                                                                            // "1.2.0", or Parse throws.
-                                                                           return System.Version.Parse(x.AppInfo.Version).CompareTo(System.Version.Parse(y.AppInfo.Version));
+                                                                           return System.Version.Parse(y.AppInfo.Version).CompareTo(System.Version.Parse(x.AppInfo.Version));
                                                                        });
             
             AddSortedInList(product.Items, new AppRepositoryItemViewModel(_dialogService, _appRepositoryManager, _settingsManager, app), comparer);
@@ -637,8 +638,8 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                                                                        deletedAppModel.IsLocal = e.AppInfo.DocumentLocation.HasFlag(ItemLocationType.Local);
                                                                    
                                                                        // Remove app only if it is neither local nor remote anymore
-                                                                       if (!deletedAppModel.AppInfo.DocumentLocation.HasFlag(ItemLocationType.Local) &&
-                                                                           !deletedAppModel.AppInfo.DocumentLocation.HasFlag(ItemLocationType.Remote))
+                                                                       if (!e.AppInfo.DocumentLocation.HasFlag(ItemLocationType.Local) &&
+                                                                           !e.AppInfo.DocumentLocation.HasFlag(ItemLocationType.Remote))
                                                                        {
                                                                            // RemoveApp also prunes products and manufacturer
                                                                            // groups that become empty.
