@@ -65,7 +65,11 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
         public string ActionCommandName
         {
             get => _actionCommandName;
-            set => SetProperty(ref _actionCommandName, value);
+            set
+            {
+                SetProperty(ref _actionCommandName, value);
+                RaisePropertyChanged(nameof(IsActionVisible));
+            }
         }
 
         public string Version { get; }
