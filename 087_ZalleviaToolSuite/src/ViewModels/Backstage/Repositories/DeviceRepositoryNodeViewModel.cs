@@ -513,7 +513,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
         internal void OnRemoteDeviceDescriptionNodePropertyChanged(string e)
         {
             // Model change events may arrive on any thread and are moved to the UI dispatcher. Any
-            // exception inside the handler is swallowed.
+            // exception inside the handler is logged.
             this._uiContext.Dispatcher.InvokeAsync(() =>
             {
                 try
@@ -554,8 +554,9 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                             break;
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Log.Error(ex.Message);
                 }
             });
         }
