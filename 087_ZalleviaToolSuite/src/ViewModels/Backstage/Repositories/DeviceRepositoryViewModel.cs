@@ -142,11 +142,11 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 			}
 			// Each new keystroke cancels the previous debounce or online search, so only the
 			// latest text reaches the server.
-			if (_idlerCancellation != null)
+			CancellationTokenSource previous = Interlocked.Exchange(ref _idlerCancellation, null);
+			if (previous != null)
 			{
-				_idlerCancellation.Cancel();
-				_idlerCancellation.Dispose();
-				_idlerCancellation = null;
+				previous.Cancel();
+				previous.Dispose();
 			}
 			string searchText = base.SearchText;
 			try
@@ -161,8 +161,14 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 				{
 					return;
 				}
-				_idlerCancellation = new CancellationTokenSource();
-				CancellationToken ct = _idlerCancellation.Token;
+				CancellationTokenSource cts = new CancellationTokenSource();
+				CancellationToken ct = cts.Token;
+				CancellationTokenSource replaced = Interlocked.Exchange(ref _idlerCancellation, cts);
+				if (replaced != null)
+				{
+					replaced.Cancel();
+					replaced.Dispose();
+				}
 				try
 				{
 					// The 1000 ms delay debounces typing and runs only for non-empty text typed by
@@ -302,6 +308,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 			}
 			catch (HttpRequestException ex2)
 			{
+				base.StatusText = Zallevia.ToolSuite.Properties.Resources.Suite_ServerNotAvailiable;
 				Log.Error(ex2.Message, ex2);
 				if (ex2.InnerException != null)
 				{
