@@ -191,8 +191,8 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             DeviceTools = Enumerable.Empty<DeviceToolProperties>();
             DeviceTools = GetCurrentDeviceTools();
             // Not awaited: the initial check runs while the constructor returns, and its
-            // exceptions are not routed through ApplyExceptionHandler.
-            SearchForDeviceToolUpdateAsync(initialCheck: true);
+            // exceptions are logged.
+            SearchForDeviceToolUpdateAsync(initialCheck: true).ApplyExceptionHandler(ex => Log.Error("Initial plug-in update search failed.", ex));
         }
 
         #endregion
@@ -507,8 +507,12 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             // The snapshot is taken before the workflow starts, so changes to DeviceTools during
             // the update do not change the batch.
             _multiUpdates = DeviceTools.Where(p => p.HasUpdate).Select(p => p.UpdateInfo.Info).ToArray();
-            // The result is not awaited, so failures in the workflow are not seen by the command.
-            UpdateAll();
+            // The result is not awaited; failures in the workflow are logged and shown.
+            UpdateAll().ApplyExceptionHandler(ex =>
+            {
+                Log.Error("Multi-plugin update failed.", ex);
+                _systemInstances.DialogService.ShowMessageDialogAsync(string.Format(CoreResources.SuiteCore_ErrorWhileDownloadingUpdates, ex.Message), CoreResources.SuiteCore_DownloadFailedCaption, DialogIcon.Error);
+            });
         }
 
         private async Task<bool> UpdateAll()
