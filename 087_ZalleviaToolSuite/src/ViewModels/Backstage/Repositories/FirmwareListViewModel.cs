@@ -79,10 +79,10 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             SelectedItem = null;
             Products = new ObservableCollection<ProductViewModel>();
             Products.CollectionChanged += Products_CollectionChanged;
+            StatusText = Properties.Resources.Suite_TextBlockSearchForUpdates;
             // The initial check runs before the commands below are assigned, but only the search
             // command and Products must exist by then, and they are set above.
             System.Windows.Threading.Dispatcher.CurrentDispatcher.Invoke(InitialFirmwareUpdateCheck);
-            StatusText = Properties.Resources.Suite_TextBlockSearchForUpdates;
             DownloadAllFirmwareCommand = new AsyncRelayCommand(DownloadAllFirmware);
             InstallFromFileCommand = new AsyncRelayCommand(InstallFromFile);
             NetworkChange.NetworkAvailabilityChanged += OnAvailabilityChanged;
@@ -246,7 +246,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                     if (productViewModel.ProductFirmwareStatus == ProductFirmwareStatus.NoFirmwareAvailable)
                         RemoveProductFromProductGroup(productViewModel);
                     else if (!IsProductInProductGroup(productViewModel))
-                        AddProductToProductGroup(productViewModel);
+                        AddProductToProductGroup(Products[num]);
                 }
             }
             else
@@ -672,6 +672,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                     if (productViewModel != null)
                     {
                         productGroupViewModel.Products[productViewModel.Index] = newItem;
+                        newItem.ProductGroupViewModel = productGroupViewModel;
                     }
                 }
             }
@@ -774,10 +775,13 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 
         private void OnAvailabilityChanged(object sender, NetworkAvailabilityEventArgs e)
         {
-            var flag = !Products.All(prod => prod.Firmwares.All(fw => fw.IsLocal));
-            // Download-all needs the network and at least one firmware that is not local. This
-            // event can come from a non-UI thread.
-            IsDownloadAllFirmwarePossible = e.IsAvailable & flag;
+            _synchronizationContext.Post(_ =>
+            {
+                var flag = !Products.All(prod => prod.Firmwares.All(fw => fw.IsLocal));
+                // Download-all needs the network and at least one firmware that is not local. This
+                // event can come from a non-UI thread.
+                IsDownloadAllFirmwarePossible = e.IsAvailable & flag;
+            }, null);
         }
     }
 }
