@@ -248,18 +248,20 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             {
                 var fileName = Path.GetExtension(FirmwareInfo.Url ?? FirmwareInfo.Name);
                 // The cloud check is made only for zip packages not yet stored locally; a negative
-                // answer shows a warning but the download is still attempted.
+                // answer shows a warning and the download is not attempted.
                 if (fileName.Equals(".zip", StringComparison.InvariantCultureIgnoreCase) &&
                     !FirmwareInfo.DocumentLocation.HasFlag(ItemLocationType.Local))
                 {
                     var isCloudAvailable = await _firmwareRepositoryManager.CheckCloudAvailabilityFirmwareAsync();
                     if (isCloudAvailable == false)
                     {
+                        progressDialog.FireCompleted();
                         await _dialogService.ShowMessageDialogAsync(
                             CoreResources.SuiteCore_CloudMaintenanceMessage,
                             CoreResources.SuiteCore_CloudMaintenanceMessageCaption,
                             DialogIcon.Warning,
                             DialogButtons.Ok);
+                        return;
                     }
 
                 }
