@@ -234,8 +234,8 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                     // maintenance dialog.
                     if (!_isInitialCheck)
                     {
-                        // When the cloud is unavailable, execution still goes on to
-                        // GetFirmwareInfosAsync. Any ServerUnavailableException it raises is
+                        // When the cloud is unavailable, the search ends here after the dialog.
+                        // Any ServerUnavailableException raised by GetFirmwareInfosAsync is
                         // handled by the catch block below.
                         if (!await _firmwareRepositoryManager.CheckCloudAvailabilityFirmwareAsync())
                         {
@@ -247,6 +247,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                             StatusText = Properties.Resources.Suite_ServerNotAvailiable;
                             IsSearching = false;
                             _log.Error("SearchForFirmwareAsync failed. Cloud is not available");
+                            return;
                         }
                     }
 
@@ -275,6 +276,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             {
                 // Attach the handler again on every path, including failures, so that later
                 // manager changes still reach the tree.
+                _firmwareRepositoryManager.FirmwareInfoUpdated -= FirmwareRepositoryManagerOnFirmwareInfoUpdated;
                 _firmwareRepositoryManager.FirmwareInfoUpdated += FirmwareRepositoryManagerOnFirmwareInfoUpdated;
                 IsSearching = false;
                 SelectedItem = null;
