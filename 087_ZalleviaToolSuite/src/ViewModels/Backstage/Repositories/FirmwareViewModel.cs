@@ -201,10 +201,12 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                     && !FirmwareInfo.DocumentLocation.HasFlag(Cloud.Interfaces.ItemLocationType.Local))
                 {
                     var isAvailable = await _systemInstances.FirmwareRepositoryManager.CheckCloudAvailabilityFirmwareAsync();
-                    // Unavailability only shows a warning. The download below is still attempted.
+                    // Unavailability closes the progress dialog, shows a warning and skips the download.
                     if (!isAvailable)
                     {
+                        progressDialog.FireCompleted();
                         await _systemInstances.DialogService.ShowMessageDialogAsync(Core.Properties.Resources.SuiteCore_CloudMaintenanceMessage, Core.Properties.Resources.SuiteCore_CloudMaintenanceMessageCaption, DialogIcon.Warning, DialogButtons.Ok);
+                        return;
                     }
                 }
 
