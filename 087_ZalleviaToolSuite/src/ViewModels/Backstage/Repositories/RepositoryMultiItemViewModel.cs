@@ -47,6 +47,11 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             AppRepository = new AppRepositoryViewModel(systemInstances.DialogService, _systemInstances.AppRepositoryManager, _systemInstances.UpdateManager, _systemInstances.SettingsManager, _systemInstances.Mediator, _systemInstances.NotificationService);
             SubItems.Add(AppRepository);
 
+            PluginRepository.PropertyChanged += this.OnItemPropertyChanged;
+            ExtensionRepository.PropertyChanged += this.OnItemPropertyChanged;
+            FirmwareRepository.PropertyChanged += this.OnItemPropertyChanged;
+            AppRepository.PropertyChanged += this.OnItemPropertyChanged;
+
             // The constructor does not wait for this; device repositories are appended to SubItems
             // after construction, and a failure is only logged.
             InitDeviceRepositoriesAsync().ApplyExceptionHandler(e =>
@@ -109,8 +114,8 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                 deviceRepositoryViewModel.RecentRepositoriesWidth = _systemInstances.SettingsManager.RecentRepositoriesIoddsWidth;
                 SubItems.Add(deviceRepositoryViewModel);
 
-                // Only device repositories are subscribed here, so changes on the four fixed items
-                // do not reach this handler.
+                // Device repositories are subscribed here; the four fixed items are subscribed in
+                // the constructor.
                 deviceRepositoryViewModel.PropertyChanged += this.OnItemPropertyChanged;
 
                 DeviceRepositories.Add(deviceRepositoryViewModel);
