@@ -133,6 +133,7 @@ public abstract class ToolPropertiesBase : BindableBase
         {
             _hasCheckedForUpdate = value;
             OnPropertyChanged();
+            OnPropertyChanged(nameof(HasUpdate));
         }
     }
 
