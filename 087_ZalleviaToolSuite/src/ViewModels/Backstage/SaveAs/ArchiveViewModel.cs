@@ -129,9 +129,9 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.SaveAs
             var result = await _dialogService.ShowSaveFileDialogAsync(bfd);
             var targetFileName = bfd.FileName;
 
-            // The overwrite question is checked before the dialog result, so it may appear even
-            // though the dialog was cancelled, if the preset name exists.
-            if (File.Exists(targetFileName))            
+            // The overwrite question is asked only when the dialog was confirmed and the chosen
+            // name exists.
+            if (result == DialogResult.Ok && File.Exists(targetFileName))            
             {
                 // A dialog result of 1 is taken as cancel and stops archiving.
                 if (await _dialogService.ShowMessageDialogAsync(
@@ -162,13 +162,18 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.SaveAs
                     _projectManager.CurrentProject.Description = Description;
                     // The file dialog is expected to provide a name; a null name throws and is
                     // reported through the failure path below.
-                    await _projectManager.ArchiveAsProjectAsync(new System.Uri(targetFileName ?? throw new InvalidOperationException()), true);
-                    _projectManager.CurrentProject.Description = tmp;
+                    try
+                    {
+                        await _projectManager.ArchiveAsProjectAsync(new System.Uri(targetFileName ?? throw new InvalidOperationException()), true);
+                    }
+                    finally
+                    {
+                        _projectManager.CurrentProject.Description = tmp;
+                    }
                 }
                 catch (Exception ex)
                 {                    
-                    // On failure the restore below is skipped, so the project keeps the edited
-                    // description.
+                    // On failure the project's own description has already been put back.
                     Log.Error(ex.Message);
                     await _dialogService.ShowMessageDialogAsync(ex.Message, Resources.Suite_ArchiveFailed, DialogIcon.Warning, DialogButtons.Ok);
                     return false;
