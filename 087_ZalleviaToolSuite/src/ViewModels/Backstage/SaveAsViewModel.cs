@@ -96,8 +96,6 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
             if (!loaded)
             {
                 ToolTip = null;
-                // Clears the guard so a later call with a loaded project runs the check again.
-                _updateEnabledInProgress = false;
                 return;
             }
             UpdateCodesysEnabledAsync(codesysManager, codesys, projectManager);
@@ -125,8 +123,8 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                 }
 
                 CoDeSys.Contract.CoDeSysState state = codesys.State;
-                var loaded = _enabled && projectManager.CurrentProject != null;
                 var isCodesysOpen = await Task.Run(() => codesys.ProjectManager.IsProjectOpen); // running this in the UI thread could cause deadlocks
+                var loaded = _enabled && projectManager.CurrentProject != null;
                 // Only states from Ready up to, but not including, Stopping allow saving as.
                 IsEnabled = loaded && (state >= CoDeSys.Contract.CoDeSysState.Ready) && (state < CoDeSys.Contract.CoDeSysState.EngineShutdown) && isCodesysOpen;
             }
