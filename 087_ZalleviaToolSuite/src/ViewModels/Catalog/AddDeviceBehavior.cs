@@ -242,7 +242,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
                     ).ResultEx();
 
                     // Only OK installs the required tool; cancelling leaves ToolGuid empty, so
-                    // nothing is added yet true is returned.
+                    // nothing is added and false is returned.
                     if (dialogResult == DialogResultOk)
                     {
                         // multi invocation not possible so return immediately
@@ -306,7 +306,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
                 _catalogViewModel.SystemInstances.Mediator.NotifyColleagues("RefreshToolRepository", true);
             }
 
-            return true;
+            return product.ToolGuid != Guid.Empty;
         }
 
         private async Task<ProductViewModel> InstallMissingDeviceAsync(ProductViewModel product)
