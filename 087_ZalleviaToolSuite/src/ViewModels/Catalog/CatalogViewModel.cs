@@ -345,7 +345,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 
 		public bool IsCategoryEnabled(CatalogPath categoryPath)
 		{
-			return _behavior.IsCategoryEnabled(RootCatalogPath);
+			return _behavior.IsCategoryEnabled(categoryPath);
 		}
 
 		public void Reset()
@@ -548,7 +548,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 					CurrentList = cachedCategoryList;
 					if (resetToInitialSelection)
 					{
-						InitialCategoryListSelection((CategoryListViewModel) CurrentList, focus: false);
+						InitialCategoryListSelection((CategoryListViewModel) CurrentList, focus);
 					}
 					else
 					{
@@ -1184,6 +1184,11 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 						return true;
 					}
 
+					if (IsItemAlreadyAdded(productView))
+					{
+						return false;
+					}
+
 					_products.Add(productView);
 					_foundProducts.Add(productView);
 					return false;
@@ -1196,12 +1201,12 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 		}
 
 		/// <summary>
-		/// Returning true ends the rest of this report, including for a duplicate or hidden item.
+		/// Returning true ends the rest of this report. Only changed search text does that.
 		/// </summary>
 		private bool ShouldAbortFillProductView(string searchText, ProductViewModel productView)
 		{
 			var isNewSearchText = IsSearchTextChanged(searchText);
-			return isNewSearchText || IsItemAlreadyAdded(productView) || productView.IsHidden;
+			return isNewSearchText;
 		}
 
 		/// <summary>
@@ -1292,7 +1297,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 		}
 
 		/// <summary>
-		/// Detaches the event handlers and disposes tokens and commands. It does not cancel a
+		/// Detaches the event handlers and disposes tokens and commands. It also cancels a
 		/// running idler.
 		/// </summary>
 		protected virtual void Dispose(bool disposing)
@@ -1314,6 +1319,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 				CatalogManager.Refreshed -= _catalogManager_Refreshed;
 			}
 
+			_idlerCancellation?.Cancel();
 			_idlerCancellation?.Dispose();
 			_searcherCancellation?.Dispose();
 			_searchUnchangedTokenSource?.Dispose();
