@@ -43,7 +43,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
         }
 
         /// <summary>
-        /// The finalizer path passes false; Dispose(bool) disposes the catalog either way.
+        /// The finalizer path passes false; Dispose(bool) then leaves the catalog alone.
         /// </summary>
         ~ProductCatalogViewModel()
         {
@@ -90,7 +90,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 
         /// <summary>
         /// The _disposed flag makes repeated calls a no-op, so the catalog is disposed at most
-        /// once, whether from Dispose or the finalizer.
+        /// once, and only from Dispose, never from the finalizer.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -99,7 +99,10 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
                 return;
             }
 
-            CatalogViewModel?.Dispose();
+            if (disposing)
+            {
+                CatalogViewModel?.Dispose();
+            }
             _disposed = true;
         }
 
