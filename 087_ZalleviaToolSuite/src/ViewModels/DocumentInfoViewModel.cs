@@ -49,8 +49,9 @@ namespace Zallevia.ToolSuite.ViewModels
             try
             {
                 Id = documentInfo.Id;
-                // DocumentType holds the text form of the type id, while TypeId itself is never
-                // set here and stays Guid.Empty.
+                TypeId = documentInfo.TypeId;
+                // DocumentType holds the text form of the type id, while TypeId holds the id
+                // itself.
                 DocumentType = documentInfo.TypeId.ToString();
                 Name = documentInfo.Name;
                 Language = documentInfo.Language;
