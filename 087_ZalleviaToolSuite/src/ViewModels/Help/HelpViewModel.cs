@@ -263,7 +263,7 @@ namespace Zallevia.ToolSuite.ViewModels.Help
                 viewModel = new HtmlHelpTitleViewModel
                 {
                     AutomationId = langInfo.Title,
-                    Title = langInfo.Title,
+                    Title = RemovePrefix(langInfo.Title),
                     Description = langInfo.Description,
                     HtmlPath = chmFilePath,
                     Bookmark = langInfo.Bookmark,
