@@ -145,7 +145,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
             labelProgressDescription.Translate = false;
             labelTime.Translate = false;
             startTime = DateTime.Now;
-            labelTime.Text = (new DateTime(0)).ToLongTimeString();
+            labelTime.Text = (new DateTime(0)).ToString("HH:mm:ss");
             
             timer.Interval = 1000;
             timer.Tick += new EventHandler(timer_Tick);
@@ -172,9 +172,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
         private void UpdateTimeElapsed()
         {
             // Elapsed time is shown as a time of day on DateTime zero; for example 75 seconds
-            // displays as 00:01:15 in a long-time format, and it wraps after 24 hours.
+            // displays as 00:01:15 as a 24-hour time, and it wraps after 24 hours.
             DateTime elapsedTime = DateTime.Now.Subtract(new TimeSpan(startTime.Ticks));
-            labelTime.Text = elapsedTime.ToLongTimeString();
+            labelTime.Text = elapsedTime.ToString("HH:mm:ss");
         }
 
         private void UploadDownloadProgressDialog_Closing(object sender, System.ComponentModel.CancelEventArgs e)

@@ -310,7 +310,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 			progressBar.Value = value;
 
 			DateTime span = (DateTime.Now.Subtract(new TimeSpan(startTime.Ticks)));
-			labelTime.Text = span.ToLongTimeString();
+			labelTime.Text = span.ToString("HH:mm:ss");
 		}
 
 		#endregion

@@ -119,7 +119,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Helper {
 
 		private void UpdateElapsedTime() {
 			DateTime now = DateTime.Now.Subtract(new TimeSpan(startTime.Ticks));
-			lblTime.Text = now.ToLongTimeString();
+			lblTime.Text = now.ToString("HH:mm:ss");
 		}
 
 		private delegate void SetUndefinedDurationDelegate(int interval);

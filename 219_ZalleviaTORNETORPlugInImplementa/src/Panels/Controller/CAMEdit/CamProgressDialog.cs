@@ -191,7 +191,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.CAMEdi
 						// can be shown as a time of day, such as 00:00:12.
 						DateTime runtime = DateTime.Now.Subtract(new TimeSpan(this.startTime.Ticks));
 						
-						this.labelTime.Text = runtime.ToLongTimeString();
+						this.labelTime.Text = runtime.ToString("HH:mm:ss");
 						this.labelTime.Refresh();
 					}
 					else
