@@ -32,6 +32,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
         /// Stays false until the work has finished, so the user cannot close the dialog early.
         /// </summary>
         private bool closingAllowed = false;
+
+        private Exception callbackException;
 		
         /// <summary>
         /// Translation key of the message displayed to the user.
@@ -221,10 +223,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
         public void Progress(IWin32Window owner, ProgressCallback method, object obj)
         {
 			this.closingAllowed = false;
+			this.callbackException = null;
 		    this.timer1.Start();
 			this.CreateControl();
-			method.BeginInvoke(obj, new AsyncCallback(Callback), null);			
+			method.BeginInvoke(obj, new AsyncCallback(Callback), method);			
 			this.ShowDialog(owner);
+			if ( this.callbackException != null )
+				throw new TargetInvocationException(this.callbackException);
 		}
 
         /// <summary>
@@ -232,6 +237,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
         /// </summary>
         private void Callback(IAsyncResult ar)
         {			
+			try {
+				((ProgressCallback)ar.AsyncState).EndInvoke(ar);
+			}
+			catch (Exception ex) {
+				this.callbackException = ex;
+			}
+
 			//wait until dialog is really visible
 			while ( !this.Visible)
 				System.Threading.Thread.Sleep(250);
@@ -250,7 +262,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 			// May be called from the worker thread; only queues the key for the timer, because the
 			// label may only be touched on the UI thread.
 			lock(this) {
-				if ( this.currentMessageKey != textKey ) {
+				if ( this.newMessageKey != textKey ) {
 					this.newMessageKey = textKey;
 				}
 			}

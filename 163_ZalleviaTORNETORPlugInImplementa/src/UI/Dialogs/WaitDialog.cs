@@ -17,6 +17,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
         internal delegate void ProgressCallback(object obj);
 
         private bool closingAllowed = false;
+        private Exception callbackException;
 
         /// <summary>
         /// ctor
@@ -57,10 +58,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
             // Closing is blocked again on each call, so the same instance can be reused for
             // another Progress.
             this.closingAllowed = false;
+            this.callbackException = null;
             // The work is started before ShowDialog because ShowDialog blocks until the form
             // closes. Callback runs on a worker thread once the method has returned.
-            method.BeginInvoke(obj, new AsyncCallback(Callback), null);
+            method.BeginInvoke(obj, new AsyncCallback(Callback), method);
             base.ShowDialog(owner);
+            if (this.callbackException != null)
+                throw new System.Reflection.TargetInvocationException(this.callbackException);
         }
 
         /// <summary>
@@ -71,6 +75,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
         /// <param name="ar">is the reference to the asynchronous invoked procedure.</param>
         private void Callback(IAsyncResult ar)
         {
+            try
+            {
+                ((ProgressCallback)ar.AsyncState).EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                this.callbackException = ex;
+            }
+
             // Wait until the dialog is visible.
             while (!Visible)
                 System.Threading.Thread.Sleep(250);
