@@ -244,7 +244,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 			{
 				if (header != null)
 				{
-					newVersion = GetFirmwareVersion();
+					try
+					{
+						newVersion = GetFirmwareVersion();
+					}
+					catch (ArgumentException)
+					{
+						newVersion = "";
+					}
 					if (newVersion == "")
 					{
 						// An empty version means the header didn't match the version-1.0 type, so
@@ -313,7 +320,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 				Params.Runtime.Device.FirmwareDownload.RawDataFile.Value = "";
 				Params.Runtime.Device.FirmwareDownload.RawDataFileFullPath.Value = "";
 			
-				string newVersion = GetFirmwareVersion();
+				string newVersion;
+				try
+				{
+					newVersion = GetFirmwareVersion();
+				}
+				catch (ArgumentException)
+				{
+					newVersion = "";
+				}
 				if (newVersion != "")
 				{
 					Params.Runtime.Device.FirmwareDownload.NewVersion.Value = "V" + newVersion;
