@@ -280,6 +280,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels
         /// instance containing the event data.</param>
         private void OnlineValueChanged(object sender, EventArgs e)
         {
+            if (this.ParentForm != null && this.ParentForm.InvokeRequired)
+            {
+                this.ParentForm.BeginInvoke(new EventHandler(this.OnlineValueChanged), sender, e);
+                return;
+            }
+            if (this.ServiceProvider == null)
+            {
+                return;
+            }
+
             // A change of online state can change every displayed value and the offline note, so
             // all of them are refreshed here.
             this.UpdateVersions();
