@@ -84,6 +84,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 			protected IEditorServiceProvider pluginServiceProvider = null;
 			protected int defaultMask;
 
+			private static readonly System.Drawing.Font italicFont = new System.Drawing.Font(Control.DefaultFont.FontFamily, Control.DefaultFont.Size, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point);
+			private static readonly System.Drawing.Font regularFont = new System.Drawing.Font(Control.DefaultFont.FontFamily, Control.DefaultFont.Size, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+
 			/// <summary>
 			/// Constructor
 			/// </summary>
@@ -120,10 +123,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 				bool b = GetDefaultValue(cell as DataCell);
 				if (b)
 				{
-					 // A new Font object is created on every call.
-					 return new System.Drawing.Font(Control.DefaultFont.FontFamily, Control.DefaultFont.Size, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point);
+					 // Both fonts are shared by every cell.
+					 return italicFont;
 				}
-				return new System.Drawing.Font( Control.DefaultFont.FontFamily, Control.DefaultFont.Size, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+				return regularFont;
 			}
 			
 			protected bool GetDefaultValue(DataCell dataCell)

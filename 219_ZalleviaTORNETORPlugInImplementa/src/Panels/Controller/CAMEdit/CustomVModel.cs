@@ -19,6 +19,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.CAMEdi
 		/// </summary>
 		private int camListMask;
 
+		private static readonly Font italicFont = new Font(System.Windows.Forms.Control.DefaultFont.FontFamily, System.Windows.Forms.Control.DefaultFont.Size, FontStyle.Italic, GraphicsUnit.Point);
+		private static readonly Font regularFont = new Font(System.Windows.Forms.Control.DefaultFont.FontFamily, System.Windows.Forms.Control.DefaultFont.Size, FontStyle.Regular, GraphicsUnit.Point);
+
 		#endregion
 		#region Constructor
 
@@ -50,13 +53,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.CAMEdi
 		{
 			if (this.IsDefaultValue(cell as DataCell))
 			{
-				// A new Font is built on every call. Default-valued cells are shown in italics,
-				// and all others in regular style.
-				return new Font(System.Windows.Forms.Control.DefaultFont.FontFamily, System.Windows.Forms.Control.DefaultFont.Size, FontStyle.Italic, GraphicsUnit.Point);
+				// Default-valued cells are shown in italics, and all others in regular style; both
+				// fonts are shared by every cell.
+				return italicFont;
 			}
 			else
 			{
-				return new Font(System.Windows.Forms.Control.DefaultFont.FontFamily, System.Windows.Forms.Control.DefaultFont.Size, FontStyle.Regular, GraphicsUnit.Point);
+				return regularFont;
 			}
 		}//GetCellFont
 
