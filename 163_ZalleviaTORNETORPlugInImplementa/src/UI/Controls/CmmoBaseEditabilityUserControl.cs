@@ -39,10 +39,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             // Shrinks the bold font in 0.1 point steps until the auto-sized label grows no more
             // than 8 pixels past its original height, e.g. a 30 pixel label stops shrinking at 38
             // pixels or less.
+            System.Drawing.Font originalFont = _messageLabel.Font;
             while (_messageLabel.Height > autoSizeHeight + 8)
             {
                 fontSize -= .1F;
-                _messageLabel.Font = new System.Drawing.Font(_messageLabel.Font.FontFamily.ToString(), fontSize, System.Drawing.FontStyle.Bold);
+                System.Drawing.Font oldFont = _messageLabel.Font;
+                _messageLabel.Font = new System.Drawing.Font(oldFont.FontFamily, fontSize, System.Drawing.FontStyle.Bold);
+                if (oldFont != originalFont)
+                {
+                    oldFont.Dispose();
+                }
                 resized = true;
             }
             if (resized)

@@ -44,12 +44,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 
             // An 8 pixel tolerance stops the loop once the text is close enough. Nothing stops the
             // font size from reaching zero or below if the text never fits.
+            var originalFont = _messageLabel.Font;
             while (_messageLabel.Height > maximumLabelHeight + 8)
             {
                 currentFontSize -= 0.1f;
-                // Each step builds a new bold font 0.1 points smaller; the previous font is not
-                // disposed here.
-                _messageLabel.Font = new Font(_messageLabel.Font.FontFamily.ToString(), currentFontSize, FontStyle.Bold);
+                // Each step builds a new bold font 0.1 points smaller; the font of the previous
+                // step is disposed, the label's original one is left to its owner.
+                var oldFont = _messageLabel.Font;
+                _messageLabel.Font = new Font(oldFont.FontFamily, currentFontSize, FontStyle.Bold);
+                if (oldFont != originalFont)
+                {
+                    oldFont.Dispose();
+                }
             }
         }
 
