@@ -150,9 +150,9 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
 
         public void SetHtml(string html)
         {
-            InvokeAsyncIfRequired(() =>
+            InvokeAsyncIfRequired(async () =>
             {
-                Browser.EnsureCoreWebView2Async(_coreWebViewEnvironment).Wait();
+                await Browser.EnsureCoreWebView2Async(_coreWebViewEnvironment);
                 Browser.NavigateToString(html);
             });
         }
