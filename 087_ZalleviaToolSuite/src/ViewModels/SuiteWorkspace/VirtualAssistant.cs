@@ -81,10 +81,10 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
 
             IsVirtualAssistantAvailable = true;
 
-            var commonAppDataPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            // The browser profile is kept under the common application data folder, shared by all
-            // users of the machine.
-            var userDataFolder = Path.Combine(commonAppDataPath, SuiteApplicationDataDirectory, "VirtualAssistantWebView2");
+            var localAppDataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            // The browser profile is kept under the user's local application data folder, so users
+            // of the machine do not share it.
+            var userDataFolder = Path.Combine(localAppDataPath, SuiteApplicationDataDirectory, "VirtualAssistantWebView2");
 
             try
             {

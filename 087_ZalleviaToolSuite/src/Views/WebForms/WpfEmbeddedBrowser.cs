@@ -22,7 +22,7 @@ namespace Zallevia.ToolSuite.Views.WebForms
         private readonly CultureInfo _culture;
         BrowserOptions _options;
         /// <summary>
-        /// Relative folder under CommonApplicationData that holds the WebView2 user data, including
+        /// Relative folder under LocalApplicationData that holds the WebView2 user data, including
         /// cookies, so sessions persist between runs.
         /// </summary>
         const string SuiteApplicationDataDirectory = @"Zallevia\WelmeTor";
@@ -63,7 +63,7 @@ namespace Zallevia.ToolSuite.Views.WebForms
                 { Language = _culture.TwoLetterISOLanguageName, AdditionalBrowserArguments = "--disable-features=CookiesWithSameSiteMustBeSecure --enable-features=AllowThirdPartyCookies"};
             var coreWebView2Environment = await CoreWebView2Environment.CreateAsync(
                 null,
-                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), SuiteApplicationDataDirectory), environmentOptions);
+                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), SuiteApplicationDataDirectory), environmentOptions);
             // Navigation to the redirect URI is cancelled and its full URL becomes the success
             // response that OidcClient parses.
             webView.NavigationStarting += (s, e) =>
