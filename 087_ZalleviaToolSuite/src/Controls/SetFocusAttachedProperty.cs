@@ -77,6 +77,7 @@ namespace Zallevia.ToolSuite.Controls
             // after loading.
             if (!element.IsLoaded)
             {
+                element.Loaded -= ElementTabStopOnLoaded;
                 element.Loaded += ElementTabStopOnLoaded;
                 return;
             }
@@ -147,7 +148,13 @@ namespace Zallevia.ToolSuite.Controls
         private static void ElementTabStopOnLoaded(object sender, RoutedEventArgs routedEventArgs)
         {
             // Runs on Loaded for elements that FocusTabStopElement found not yet loaded.
-            FocusTabStopElement(sender as FrameworkElement);
+            var element = sender as FrameworkElement;
+            if (element != null)
+            {
+                element.Loaded -= ElementTabStopOnLoaded;
+            }
+
+            FocusTabStopElement(element);
         }
     }
 }
