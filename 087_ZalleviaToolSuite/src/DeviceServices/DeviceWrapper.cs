@@ -264,7 +264,8 @@ namespace Zallevia.ToolSuite.DeviceServices
             {
                 if (password != null)
                 {
-                    SetHeaderPWUpdateNetworkSettinsFunction(null);
+                    if (UpdateNetworkSettingsFunction.Headers != null)
+                        SetHeaderPWUpdateNetworkSettinsFunction(null);
                     password.Dispose();
                 }
             }
