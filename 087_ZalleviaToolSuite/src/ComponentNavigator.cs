@@ -29,7 +29,7 @@ namespace Zallevia.ToolSuite
             var absolutePath = uri?.AbsolutePath;
             if (absolutePath == null) return;
 
-            var pathStrings = absolutePath.Split(new[] { '/' });
+            var pathStrings = absolutePath.TrimStart('/').Split(new[] { '/' });
             if (pathStrings.Length == 0) return;
 
             // A first segment that is not a Guid, or an unknown component, is silently ignored.
