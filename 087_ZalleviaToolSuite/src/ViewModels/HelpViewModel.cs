@@ -97,7 +97,7 @@ namespace Zallevia.ToolSuite.ViewModels
 
             // The suite's own tile is built first so it lands at index 0 of MainItems, which
             // RefreshToolHelpTopics relies on when it keeps only the first item.
-            var chmFolderList = GetTileInfos(Path.GetDirectoryName(Uri.UnescapeDataString(Assembly.GetExecutingAssembly().Location)), this.CreateSuiteJson());
+            var chmFolderList = GetTileInfos(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), this.CreateSuiteJson());
 
             // The suite tile goes in before any plugin tiles; the order of these two calls decides
             // which item survives a refresh.
@@ -128,7 +128,7 @@ namespace Zallevia.ToolSuite.ViewModels
             byte[] buffer;
             // The tile image must exist under Help/Zallevia.ToolSuite/de next to the executing
             // assembly; a missing file throws here and the constructor fails.
-            using (FileStream str = new FileStream(Path.Combine(Path.GetDirectoryName(Uri.UnescapeDataString(Assembly.GetExecutingAssembly().Location)), info.HelpRootFolder, "de", "Zallevia.ToolSuite.png"), FileMode.Open, FileAccess.Read))
+            using (FileStream str = new FileStream(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), info.HelpRootFolder, "de", "Zallevia.ToolSuite.png"), FileMode.Open, FileAccess.Read))
             {
                 // The buffer is sized to the file length and wrapped by a fixed-size MemoryStream,
                 // so the copy fills it exactly; a larger file at copy time would throw.
@@ -154,7 +154,7 @@ namespace Zallevia.ToolSuite.ViewModels
             };
 
             // The same image must also exist in the "en" folder; each language reads its own copy.
-            using (FileStream str = new FileStream(Path.Combine(Path.GetDirectoryName(Uri.UnescapeDataString(Assembly.GetExecutingAssembly().Location)), info.HelpRootFolder, "en", "Zallevia.ToolSuite.png"), FileMode.Open, FileAccess.Read))
+            using (FileStream str = new FileStream(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), info.HelpRootFolder, "en", "Zallevia.ToolSuite.png"), FileMode.Open, FileAccess.Read))
             {
                 buffer = new byte[str.Length];
                 using (MemoryStream memStream = new MemoryStream(buffer))

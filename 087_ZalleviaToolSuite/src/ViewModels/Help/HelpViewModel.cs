@@ -39,7 +39,7 @@ namespace Zallevia.ToolSuite.ViewModels.Help
         {
             _systemInstances = systemInstances;
             _systemInstances.Mediator.Register(this);
-            _suiteHelpTileViewModel = GetHelpTileViewModel(Path.GetDirectoryName(Uri.UnescapeDataString(Assembly.GetExecutingAssembly().Location)), CreateSuiteHelpTileInformation());
+            _suiteHelpTileViewModel = GetHelpTileViewModel(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), CreateSuiteHelpTileInformation());
             _videoHelpTileViewModel = CreateVideoHelpTileViewModel();
             RefreshToolHelpTopics();
         }
@@ -130,7 +130,7 @@ namespace Zallevia.ToolSuite.ViewModels.Help
 
                 // Missing image files throw here, so a missing PNG for any listed language breaks
                 // constructing the help view.
-                var path = Path.Combine(Path.GetDirectoryName(Uri.UnescapeDataString(Assembly.GetExecutingAssembly().Location))!, suiteHelpInfo.HelpRootFolder, lang, "Zallevia.ToolSuite.png");
+                var path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)!, suiteHelpInfo.HelpRootFolder, lang, "Zallevia.ToolSuite.png");
                 byte[] targetBytes;
                 using (var targetStream = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
@@ -168,7 +168,7 @@ namespace Zallevia.ToolSuite.ViewModels.Help
 
             byte[] targetBytes;
 
-            var path = Path.Combine(Path.GetDirectoryName(Uri.UnescapeDataString(Assembly.GetExecutingAssembly().Location))!, relativeHelpRootDir, targetLang, "Zallevia.ToolSuite.Tutorials.png");
+            var path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)!, relativeHelpRootDir, targetLang, "Zallevia.ToolSuite.Tutorials.png");
             using (var targetStream = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
                 targetBytes = new byte[targetStream.Length];
