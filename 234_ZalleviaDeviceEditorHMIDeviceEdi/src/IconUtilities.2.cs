@@ -16,8 +16,8 @@ namespace Zallevia.DeviceEditorHMI.DeviceEditor
         /// </summary>
         public static ImageSource ToImageSource(this System.Drawing.Icon icon)
         {
-            System.Drawing.Bitmap bitmap = icon.ToBitmap();
-            IntPtr hBitmap = bitmap.GetHbitmap();
+            IntPtr hBitmap;
+            using (System.Drawing.Bitmap bitmap = icon.ToBitmap()) hBitmap = bitmap.GetHbitmap();
 
             ImageSource wpfBitmap = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
                 hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty,

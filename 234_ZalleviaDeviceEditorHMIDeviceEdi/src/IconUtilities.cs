@@ -14,7 +14,8 @@ namespace Zallevia.DeviceEditorHMI.DeviceEditor
 
         public static ImageSource ToImageSource(this Icon icon)
         {
-            IntPtr hBitmap = icon.ToBitmap().GetHbitmap();
+            IntPtr hBitmap;
+            using (var bitmap = icon.ToBitmap()) hBitmap = bitmap.GetHbitmap();
             var IS = Imaging.CreateBitmapSourceFromHBitmap
             (hBitmap,
             IntPtr.Zero,
