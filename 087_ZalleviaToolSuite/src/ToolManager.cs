@@ -160,7 +160,7 @@ namespace Zallevia.ToolSuite
 				try
 				{
 					var payload_V0_2 = JsonConvert.DeserializeObject<Payload_V0_2>(deviceToken.PluginMetadata.Metadata[Products_V0_2]);
-					foreach (ToolManager.Product_V0_2 prod in payload_V0_2.products)
+					foreach (ToolManager.Product_V0_2 prod in payload_V0_2.products ?? new Product_V0_2[0])
 					{
 						products.Add(prod);
 					}
@@ -177,7 +177,7 @@ namespace Zallevia.ToolSuite
 				try
 				{
 					var payload_V0_1 = JsonConvert.DeserializeObject<Payload_V0_1>(deviceToken.PluginMetadata.Metadata[Products_V0_1]);
-					foreach (ToolManager.Product prod in payload_V0_1.products)
+					foreach (ToolManager.Product prod in payload_V0_1.products ?? new Product[0])
 					{
 						// A 0.1 product has no vendor, key or separate types, so its categories
 						// fill both types and subcategories, the vendor is fixed to

@@ -93,7 +93,7 @@ namespace Zallevia.ToolSuite.REST.Modules
                                     entry.PluginMetadata.Metadata[Products_V0_2]);
                             // V0.2 entries carry ToolId, ToolGuid and ToolVersion in the
                             // response.
-                            foreach (var product in toolProducts.products)
+                            foreach (var product in toolProducts.products ?? new Product_V0_2[0])
                                 products.Products.Add(new ProductWrapper()
                                 {
                                     Name = product.typecode,

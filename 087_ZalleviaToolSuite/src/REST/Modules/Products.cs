@@ -20,8 +20,7 @@ namespace Zallevia.ToolSuite.REST.Modules
     }
 
     /// <summary>
-    /// ToolId, ToolGuid and ToolVersion are filled only for V0.1 product metadata and are null
-    /// otherwise.
+    /// ToolId, ToolGuid and ToolVersion name the tool that declares the product.
     /// </summary>
     public class ProductWrapper
     {
