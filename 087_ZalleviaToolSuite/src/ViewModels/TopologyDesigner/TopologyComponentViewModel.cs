@@ -306,16 +306,16 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
                 }
                 _needsTwoLines = value;
                 // Height is only adjusted when it still matches the one-line or two-line default
-                // (canvas height plus 32 or plus 44), so a height the user or layout has changed
+                // (canvas height plus 32 or plus 43), so a height the user or layout has changed
                 // is left alone; CustomCanvas must be set before this runs or the comparison
                 // throws.
                 if (Math.Abs(Height - (CustomCanvas.Height + 32)) < 0.01 && _needsTwoLines)
                 {
-                    Height += 12;
+                    Height += 11;
                 }
-                else if (Math.Abs(Height - (CustomCanvas.Height + 44)) < 0.01 && !_needsTwoLines)
+                else if (Math.Abs(Height - (CustomCanvas.Height + 43)) < 0.01 && !_needsTwoLines)
                 {
-                    Height -= 12;
+                    Height -= 11;
                 }
                 OnPropertyChanged();
             }
@@ -632,8 +632,7 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
                 // The width never drops below 65, so a narrow icon still leaves room for the name;
                 // 6 is added to the canvas width.
                 Width = Math.Max(CustomCanvas.Width + 6, 65);
-                // Uses plus 43 for two lines while NeedsTwoLines compares against plus 44, so a
-                // height set here in two-line mode is not matched by that setter's reset check.
+                // Uses plus 43 for two lines, the height the NeedsTwoLines setter compares against.
                 Height = NeedsTwoLines ? CustomCanvas.Height + 43 : CustomCanvas.Height + 32;
             }
         }

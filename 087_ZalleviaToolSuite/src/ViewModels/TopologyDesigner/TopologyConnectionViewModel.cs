@@ -90,14 +90,12 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
                 _componentManager.ConnectionAdded -= ComponentManager_ConnectionAdded;
 
                 OnPropertyChanged("Connection");
-            }
 
-            //Unsure when components are assigned from the search result - send the complete viewmodel to selection manager
-            var ancestor = ((TopologyComponentConnectorViewModel) SinkConnectorViewModel).ComponentViewModel;
-            // The selection steps run for every added link, including ones that do not match this
-            // pair.
-            ancestor.Parent.Mediator.NotifyColleagues("KeepRightSidebarMessage", true);
-            SelectionManager.Instance.AddItemToSelection(this, ancestor);
+                //Unsure when components are assigned from the search result - send the complete viewmodel to selection manager
+                var ancestor = ((TopologyComponentConnectorViewModel) SinkConnectorViewModel).ComponentViewModel;
+                ancestor.Parent.Mediator.NotifyColleagues("KeepRightSidebarMessage", true);
+                SelectionManager.Instance.AddItemToSelection(this, ancestor);
+            }
             }));
         }
 
