@@ -237,19 +237,16 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Options
                     success = true;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // Only conversion failures are handled; any other exception is swallowed too and
-                // the method returns false with no message.
-                if (ex is InvalidCastException || ex is FormatException || ex is OverflowException)
+                // Every failure is reported the same way, so the method returns false with a
+                // message.
+                success = false;
+                if (domainType != null || enumType != null)
                 {
-                    success = false;
-                    if (domainType != null || enumType != null)
-                    {
-                        // The message names the target type without an example.
-                        message = string.Format(Resources.Suite_FailedToConvertWoExample,
-                            (domainType ?? enumType.GetType()).Name);
-                    }
+                    // The message names the target type without an example.
+                    message = string.Format(Resources.Suite_FailedToConvertWoExample,
+                        (domainType ?? enumType.GetType()).Name);
                 }
             }
 
