@@ -251,11 +251,17 @@ namespace Zallevia.ProjectModelView.ViewModels
             // The loading indicator appears only when no previous list is shown, so refreshing a
             // filled list does not flash the indicator.
             IsLoadingProjectList = ProjectList.Count == 0;
-            ProjectList = (await LoadProjectDescriptorsAsync()).ToList().ConvertAll(new Converter<ProjectDescriptor, ProjectPreviewViewModel>(projectDescriptor => new ProjectPreviewViewModel(projectDescriptor, ProjectController)));
-            // The empty state is set only after loading finishes, so it never shows while items
-            // are still coming in.
-            IsProjectListEmpty = ProjectList.Count == 0;
-            IsLoadingProjectList = false;
+            try
+            {
+                ProjectList = (await LoadProjectDescriptorsAsync()).ToList().ConvertAll(new Converter<ProjectDescriptor, ProjectPreviewViewModel>(projectDescriptor => new ProjectPreviewViewModel(projectDescriptor, ProjectController)));
+                // The empty state is set only after loading finishes, so it never shows while items
+                // are still coming in.
+                IsProjectListEmpty = ProjectList.Count == 0;
+            }
+            finally
+            {
+                IsLoadingProjectList = false;
+            }
         }
     }
 }
