@@ -206,7 +206,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 
         /// <summary>
         /// Case-insensitive substring search over vendor, order code and part number. A null
-        /// vendor, order code or part number throws, as does null search text.
+        /// vendor, order code or part number is skipped; null search text throws.
         /// </summary>
         public bool Contains(string searchText)
         {
@@ -215,7 +215,7 @@ namespace Zallevia.ToolSuite.ViewModels.Catalog
 
         private static bool Contains(string right, params string[] left)
         {
-            return left.Any(x => x.IndexOf(right, StringComparison.OrdinalIgnoreCase) >= 0);
+            return left.Any(x => x != null && x.IndexOf(right, StringComparison.OrdinalIgnoreCase) >= 0);
         }
 
     }
