@@ -389,9 +389,14 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
                 IsProgressVisible = false,
             };
             await _systemInstances.DialogService.ShowProgressDialogAsync(progress);
-            var configurations = await _systemInstances.UpdateManager.GetCurrentConfiguration();
-            progress.FireCompleted();
-            return configurations;
+            try
+            {
+                return await _systemInstances.UpdateManager.GetCurrentConfiguration();
+            }
+            finally
+            {
+                progress.FireCompleted();
+            }
         }
 
         private void BrowseNewProjectFolder(object obj)
@@ -738,7 +743,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
          _lastSourceFocusedElement = element;
          // The adorner is added later on the dispatcher, after the focus change finishes.
          Dispatcher.CurrentDispatcher.InvokeAsync(
-                                                  () => AddAdorner(_lastSourceFocusedElement)
+                                                  () => AddAdorner(element)
          );
       }
 
@@ -1228,12 +1233,18 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage
             return;
          if (!int.TryParse(NumberOfNotificationsToSend, out _numberOfDelayedNotifications) ||
              !int.TryParse(NotificationTimeInterval, out int timeInterval))
+         {
+            _numberOfDelayedNotifications = 0;
             return;
+         }
 
          // A count of zero or less or a negative interval is rejected; note that parsing already
          // overwrote the remaining count.
          if (_numberOfDelayedNotifications <= 0 || timeInterval < 0)
+         {
+            _numberOfDelayedNotifications = 0;
             return;
+         }
          var notification = new SimpleNotification(CaptionToSend, MessageToSend,
                                                    new SimpleNotificationAction("Hello", null));
          _systemInstances.NotificationService.AddNotification(notification);
