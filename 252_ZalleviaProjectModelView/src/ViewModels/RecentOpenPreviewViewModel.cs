@@ -73,7 +73,7 @@ namespace Zallevia.ProjectModelView.ViewModels
         {
             return ProjectController.GetRecentProjectsAsync().ContinueWith(grp => grp.Result.Select(p =>
             {
-                if (!System.IO.File.Exists(p.Location.LocalPath))
+                if (p.Location.IsFile && !System.IO.File.Exists(p.Location.LocalPath))
                 {
                     ProjectController.RemoveProjectFromRecent(p.Location);
                     return null;
