@@ -213,14 +213,15 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                 if (isZip && !isLocal)
                 {
                     var cloudIsAvailable = await _appRepositoryManager.CheckCloudAvailabilityAppAsync();
-                    // The maintenance warning does not abort, the download is still attempted
-                    // afterwards and any failure goes to the catch below.
+                    // The maintenance warning closes the progress dialog and skips the download.
                     if (!cloudIsAvailable)
                     {
+                        progressDialog.FireCompleted();
                         await _dialogService.ShowMessageDialogAsync(
                             Core.Properties.Resources.SuiteCore_CloudMaintenanceMessage,
                             Core.Properties.Resources.SuiteCore_CloudMaintenanceMessageCaption, DialogIcon.Warning,
                             DialogButtons.Ok);
+                        return;
                     }
                 }
 
