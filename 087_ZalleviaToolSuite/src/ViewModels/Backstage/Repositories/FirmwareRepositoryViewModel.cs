@@ -177,7 +177,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
             {
                 await Task.Delay(100);
                 _notificationService.AddNotification(new SimpleNotification("SuiteCore_UpdatesAvailableCaption", "SuiteCore_UpdatesAvailableMessage",
-                    new SimpleNotificationAction(Zallevia.ToolSuite.Core.Properties.Resources.SuiteCore_ShowAll, () =>
+                    new SimpleNotificationAction("SuiteCore_ShowAll", () =>
                     {
                         _mediator.NotifyColleagues("ShowNotificationWindow", true);
                     }), count.ToString()));
