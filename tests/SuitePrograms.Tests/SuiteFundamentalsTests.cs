@@ -15,8 +15,11 @@ using Zallevia.SuiteFundamentals.Logic.ContextMenu;
 using Zallevia.SuiteFundamentals.Logic.NavigationService;
 using Zallevia.SuiteFundamentals.Logic.RealTimeValuesDocument;
 using Zallevia.SuiteFundamentals.Presentation.Sidebar.ViewModels;
+using Zallevia.SuiteFundamentals.Presentation.ViewProvider;
 using Zallevia.SuiteUI.Contract;
 using Zallevia.SuiteUI.Contract.ToolView;
+using Zallevia.Tool.Contract;
+using Zallevia.ToolManagement;
 
 namespace SuitePrograms.Tests
 {
@@ -231,6 +234,47 @@ namespace SuitePrograms.Tests
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        /// <summary>Finds the services of a plug-in once the test lets it answer; this plug-in has no view service.</summary>
+        private sealed class WaitingServiceLocator : IToolServiceLocator
+        {
+            public readonly TaskCompletionSource<bool> Answer = new TaskCompletionSource<bool>();
+            public event EventHandler<ToolServiceExceptionEventArgs> ExceptionOccurred { add { } remove { } }
+            public void SetDisabledTools(IEnumerable<Guid> value) { }
+            public bool IsToolDisabled(Guid toolGuid) => false;
+            public Task<IEnumerable<IServiceToken<TService>>> GetServiceTokensAsync<TService>() => GetServiceTokensAsync<TService>(Guid.Empty);
+            public async Task<IEnumerable<IServiceToken<TService>>> GetServiceTokensAsync<TService>(Guid source)
+            {
+                await Answer.Task;
+                return Enumerable.Empty<IServiceToken<TService>>();
+            }
+            public Task<TService> GetServiceAsync<TService>() => Task.FromResult(default(TService));
+            public Task<TService> GetServiceAsync<TService>(Guid source) => Task.FromResult(default(TService));
+            public IEnumerable<Guid> GetListOfToolInstances() => Enumerable.Empty<Guid>();
+            public IEnumerable<Guid> GetListOfToolInstances(Guid toolGuid) => Enumerable.Empty<Guid>();
+            public void RegisterBeforeGetServiceCallback(Func<Type, Guid, Task> beforeGetServiceAsync) { }
+            public void UnregisterBeforeGetServiceCallback(Func<Type, Guid, Task> beforeGetServiceAsync) { }
+        }
+
+        [Fact]
+        public void TwoViewsOfAnotherPlugInAreRequestedBeforeItsServicesAreKnown()
+        {
+            var locator = new WaitingServiceLocator();
+            var systemInstances = new Zallevia.ToolSuite.Core.SystemInstancesBase();
+            systemInstances.Register<IToolServiceLocator>(locator);
+            var provider = new SuiteViewProvider((ITool)null, systemInstances);
+            var plugIn = Guid.NewGuid();
+            Task content = null, header = null;
+
+            Task.Run(() =>
+            {
+                content = provider.GetViewAsync(new ViewReference(Guid.NewGuid(), plugIn), 0xFFFFFFFF);
+                header = provider.GetViewAsync(new ViewReference(Guid.NewGuid(), plugIn), 0xFFFFFFFF);
+                locator.Answer.SetResult(true);
+            }).Wait();
+
+            Task.WaitAll(content, header);
         }
     }
 }
