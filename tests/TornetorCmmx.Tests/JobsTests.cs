@@ -94,6 +94,32 @@ namespace TornetorCmmx.Tests
         }
 
         [Fact]
+        public void NegativeHomingKeepsTheZeroPointInsideAShortStroke()
+        {
+            using (var open = new OpenPlugIn())
+            {
+                var axis = open.Params.Cmmx.Axis;
+                axis.SystemOfMeasurement.Index.Value = 0;
+                axis.Configuration.Axis.WorkingStroke.Value = 2.0;
+                axis.Homing.Direction.Value = CMMXBaseVarsT.AxisHomingDirectionEnum.Negative;
+                open.PlugIn.DataManager.SendCommand("ResetHomingParameterAndOptions0", CommandEventArgs.Empty);
+                Assert.Equal(2.0, axis.Homing.AxisZeroPoint.Value, 3);
+            }
+        }
+
+        [Fact]
+        public void AWaitedJobThatFailsIsReportedWhenItsDialogCloses()
+        {
+            using (var open = new OpenPlugIn())
+            using (var dialog = new WaitDialog(open.PlugIn.DataManager, "Wait", "Wait", false))
+            {
+                var error = Assert.Throws<System.Reflection.TargetInvocationException>(
+                    () => dialog.Progress(null, o => { throw new IOException("drive lost"); }, null));
+                Assert.Equal("drive lost", error.InnerException.Message);
+            }
+        }
+
+        [Fact]
         public void DefaultsDialogTakesTheEditedDefaults()
         {
             using (var open = new OpenPlugIn())
@@ -141,6 +167,48 @@ namespace TornetorCmmx.Tests
                     .Invoke(open.PlugIn.PrintManager, null);
                 Assert.Equal("3:2", open.Params.Runtime.Print.Axis.FactorGroupGear.Value);
                 Assert.Equal(open.PlugIn.DataManager.Translations.DrivesDatabaseGearNone.TranslatedMsg, open.Params.Runtime.Print.Axis.ExternalGear.Value);
+            }
+        }
+
+        [Fact]
+        public void RatedCurrentMayReachTheBoostCurrent()
+        {
+            using (var open = new OpenPlugIn())
+            {
+                open.Params.Cmmx.Axis.Configuration.Exists.Value = true;
+                var current = open.Params.Cmmx.Axis.Motor.Current;
+                current.BoostCurrent.Value = 6.0;
+                current.RatedCurrent.Value = 6.0;
+                Assert.True(current.RatedCurrent.Valid);
+            }
+        }
+
+        [Fact]
+        public void ADoubleAxisControllerLimitsTheRatedCurrentOfBothAxes()
+        {
+            using (var open = new OpenPlugIn())
+            {
+                open.Params.Cmmx.Axis.Configuration.Exists.Value = true;
+                var current = open.Params.Cmmx.Axis.Motor.Current;
+                current.BoostCurrent.Value = 6.0;
+                current.RatedCurrent.Value = 5.0;
+                open.Params.Cmmx.Configuration.ControllerType.Value = CMMXBaseVarsT.ControllerTypeEnum.dAs;
+                Assert.False(current.RatedCurrent.Valid);
+                current.RatedCurrent.Value = 4.0;
+                Assert.True(current.RatedCurrent.Valid);
+            }
+        }
+
+        [Fact]
+        public void SwitchedOffValidatorsLeaveTheTablePositionsOfAnUnlimitedAxisUnchecked()
+        {
+            using (var open = new OpenPlugIn())
+            {
+                Assert.True(open.Params.Cmmx.Configuration.DeactivateValidator.Value);
+                open.Params.Cmmx.Axis.Configuration.Axis.IsLimited.Value = false;
+                var position = open.Params.Cmmx.Axis.Controller.PositionTable.PositionList[3].Position;
+                position.Value = 40000.0;
+                Assert.True(position.Valid);
             }
         }
 

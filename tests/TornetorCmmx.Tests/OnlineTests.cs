@@ -177,6 +177,26 @@ namespace TornetorCmmx.Tests
             }
         }
 
+        [Fact]
+        public void MemoryCardOperationsWaitForAnInitialisedCard()
+        {
+            using (var open = Connect(show: true))
+            {
+                var page = JobsTests.Find<Zallevia.TORNETOR.PlugInImplementation.CmmxBase.OutputPages.OutputPageMemoryCard>(open.Gui.MainControl.OutputTabs);
+                open.Gui.MainControl.OutputTabs.SelectedTab = (System.Windows.Forms.TabPage)page.Parent;
+                var readAfterStartup = page.Controls.Find("checkBoxReadAfterStartup", true).Single();
+                Assert.False(readAfterStartup.Enabled);
+                Assert.True(open.PlugIn.CommManager.GoOnline());
+                // the page has taken the online state
+                JobsTests.Pump(() => readAfterStartup.Enabled);
+                Assert.True(readAfterStartup.Enabled);
+                Assert.False(open.Params.Runtime.Device.Data.MemoryCard.Initialized.Value);
+                Assert.False(page.Controls.Find("buttonRead", true).Single().Enabled);
+                Assert.False(page.Controls.Find("buttonReadLatest", true).Single().Enabled);
+                Assert.False(page.Controls.Find("buttonWrite", true).Single().Enabled);
+            }
+        }
+
         private static Zallevia.EditorSDK.Forms.Trace.TraceControl FindTraceControl(System.Windows.Forms.Control parent)
         {
             foreach (System.Windows.Forms.Control child in parent.Controls)

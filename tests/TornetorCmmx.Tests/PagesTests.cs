@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
+using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels;
 
 namespace TornetorCmmx.Tests
 {
@@ -21,6 +22,16 @@ namespace TornetorCmmx.Tests
                     Application.DoEvents();
                     Assert.Contains(node.DrivesMainPage, open.Gui.MainControl.PagePanel.Controls.Cast<Control>());
                 }
+            }
+        }
+
+        [Fact]
+        public void DoubleAxisCommandBarTakesItsButtonStatesBeforeItIsLinked()
+        {
+            using (var control = new DoublAxisCommandControl())
+            {
+                control.UploadButtonEnabled = true;
+                Assert.Equal(CommandUserControl.TraceState.Off, control.TraceButtonState);
             }
         }
     }
