@@ -92,6 +92,13 @@ namespace Foundations.Tests
             Assert.True(faulted.Error);
             Assert.True(faulted.Stop);
         }
+
+        [Fact]
+        public void DeviceStatusEnablesOperationOnlyWithItsOwnBit()
+        {
+            Assert.False(new DeviceStatus(0x0003, 0, 0).EnableOperation); // ready and switched on
+            Assert.True(new DeviceStatus(0x0007, 0, 0).EnableOperation);
+        }
     }
 
     public class NetworkUtilsTests
