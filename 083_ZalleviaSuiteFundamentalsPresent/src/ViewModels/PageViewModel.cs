@@ -416,7 +416,7 @@ namespace Zallevia.SuiteFundamentals.Presentation.ViewModels
 
                     case nameof(IPage.Content):
                     case nameof(IPage.ContentHeader):
-                        // Not awaited: errors from the view update do not reach the caller here.
+                        // Not awaited: errors from the view update go to the exception handler.
                         UpdateViewsAsync().ApplyExceptionHandler();
                         break;
                     case nameof(IPage3.MinWidth):

@@ -148,8 +148,8 @@ public class HandlingGuideOnlineImportViewModel : ImportViewModelBase
       await progress.UpdateCaptionAsync(Resources.Suite_HGOImportProgressCaption);
       await progress.UpdateMessageAsync(Resources.Suite_HGOImportProgessDataFromCloud);
       var getCalcToolWf = new GetCalcToolWorkflow(HgoSysId, SystemInstances);
-      // Its result is not checked before CalcToolXmlStream is read below; it only decides later
-      // whether the backstage closes.
+      // Its result only decides later whether the backstage closes; without a stream the
+      // workflow has already shown its error, and the import stops.
       bool getCalcToolWfResult = await getCalcToolWf.ExecuteAsync();
       if (getCalcToolWf.CalcToolXmlStream == null)
         return;
