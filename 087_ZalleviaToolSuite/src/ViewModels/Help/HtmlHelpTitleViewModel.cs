@@ -25,7 +25,7 @@ namespace Zallevia.ToolSuite.ViewModels.Help
                 }
 
                 // The argument is quoted so paths with spaces reach the browser as one file URL.
-                Process.Start(browser, @"""file:///" + uri.LocalPath + uri.Query + @"""");
+                Process.Start(browser, @"""file:///" + uri.LocalPath + uri.Query + @"""")?.Dispose();
             });
         }
 
