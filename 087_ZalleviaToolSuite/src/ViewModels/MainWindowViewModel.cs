@@ -846,7 +846,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
             Properties.Settings.Default.Save();
             // Token source shared with other components through "TokenHandlerChanged". Passing
             // false returns the cached token; passing true exchanges the refresh token first. A
-            // failed refresh still overwrites both tokens with whatever the result holds, and it
+            // failed refresh keeps both tokens and returns the cached one, and it
             // sets refreshStatus so the name and email from the user-info call are used below.
             RefreshHandler = async refresh =>
             {
@@ -856,6 +856,7 @@ public class MainWindowViewModel : BindableBase, IDisposable
                     if (result.IsError)
                     {
                         refreshStatus = true;
+                        return UserToken;
                     }
 
                     RefreshToken = result.RefreshToken;
