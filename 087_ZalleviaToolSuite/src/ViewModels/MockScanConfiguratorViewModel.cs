@@ -285,11 +285,13 @@ public class MockScanConfiguratorViewModel : INotifyPropertyChanged
                 }
             }
             
-            // Unlike MockSubScanDevices, SubDevices has no null check here and must be non-null on
-            // every Ethernet device.
-            foreach (var subDevice in device.SubDevices)
+            // Like MockSubScanDevices, SubDevices may be null on an Ethernet device.
+            if (device.SubDevices is not null)
             {
-                item.ChildItems.Add(MapDeviceToConfiguratorItem(subDevice, item));
+                foreach (var subDevice in device.SubDevices)
+                {
+                    item.ChildItems.Add(MapDeviceToConfiguratorItem(subDevice, item));
+                }
             }
 
             return item;
@@ -336,7 +338,7 @@ public class MockScanConfiguratorViewModel : INotifyPropertyChanged
         flattenedMockData.AddRange(_mockDeviceResources);
 
         return flattenedMockData
-            .GroupBy(item => item.AdditionalInformation.TryGetValue("ProductKey", out var productKey) ? productKey : item.Type)
+            .GroupBy(item => item.AdditionalInformation is not null && item.AdditionalInformation.TryGetValue("ProductKey", out var productKey) ? productKey : item.Type)
             .Select(group => group.First()).ToList();
     }
 
