@@ -271,19 +271,14 @@ namespace Zallevia.ToolSuite.ViewModels
         //Force the constructor to receive an instance of the system base
         public StatusBarViewModel(SystemInstances systemInstances)
         {
-            // Every subscription made here is removed in Dispose(bool) except the CodesysManager
-            // lambda, which cannot be unsubscribed.
+            // Every subscription made here is removed in Dispose(bool).
             _systemInstances = systemInstances;
             CurrentToolStatusBarService = new ToolStatusBarViewModel();
             _systemInstances.ProjectManager.ProjectIsDirtyChanged += OnProjectDirtyChanged;
             _systemInstances.ProjectManager.ProjectLoaded.AddHandler(OnProjectLoadedAsync);
             _systemInstances.MainNavigator.SuiteContext.SuiteContextChanged += SuiteContextOnSuiteContextChanged;
             SelectionManager.Instance.SelectionChanged += SelectionManagerOnSelectionChanged;
-            _systemInstances.CodesysManager.InitProgress += (sender, value) =>
-            {
-                _codesysInitProgress = value;
-                OnPropertyChanged(nameof(CodesysInitProgress));
-            };
+            _systemInstances.CodesysManager.InitProgress += CodesysManagerOnInitProgress;
 
             TextToClipboard = new RelayCommand(CopyAppVersionToClipboard);
 
@@ -334,6 +329,12 @@ namespace Zallevia.ToolSuite.ViewModels
             OnPropertyChanged(nameof(ProjectTitle));
             OnPropertyChanged(nameof(ProjectTitleVisibility));
             return Task.CompletedTask;
+        }
+
+        private void CodesysManagerOnInitProgress(object sender, string value)
+        {
+            _codesysInitProgress = value;
+            OnPropertyChanged(nameof(CodesysInitProgress));
         }
 
         private void OnProjectDirtyChanged(object sender, IsDirtyChangedEventArgs args)
@@ -436,6 +437,7 @@ namespace Zallevia.ToolSuite.ViewModels
                 _systemInstances.ProjectManager.ProjectLoaded.RemoveHandler(OnProjectLoadedAsync);
                 SelectionManager.Instance.SelectionChanged -= SelectionManagerOnSelectionChanged;
                 _systemInstances.MainNavigator.SuiteContext.SuiteContextChanged -= SuiteContextOnSuiteContextChanged;
+                _systemInstances.CodesysManager.InitProgress -= CodesysManagerOnInitProgress;
             }
         }
 
