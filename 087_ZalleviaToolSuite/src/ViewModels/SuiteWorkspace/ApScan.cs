@@ -122,12 +122,12 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                 exception = ex;
             }
 
-            // Disconnect runs only if this method opened the connection itself. It uses the same
-            // token, so a cancelled scan can make the disconnect step throw
-            // OperationCanceledException instead of the stored error.
+            // Disconnect runs only if this method opened the connection itself. It does not use
+            // the scan token, so a cancelled scan still closes the connection and the stored
+            // error is kept.
             if (connected)
             {
-                await Task.Run(() => subDeviceScanFunction.Disconnect(), token);
+                await Task.Run(() => subDeviceScanFunction.Disconnect());
             }
 
             if (exception != null)
@@ -339,15 +339,15 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                     }
                     else
                     {
-                        // The task always throws OperationCanceledException. The OnlyOnCanceled
-                        // continuation completes normally, so awaiting it only yields once and
-                        // does not throw.
+                        // The task always throws OperationCanceledException. The continuation
+                        // runs regardless and completes normally, so awaiting it only yields once
+                        // and does not throw.
                         await Task.Run(() =>
                         {
                             throw new OperationCanceledException();
                         }).ContinueWith(t =>
                         {
-                        }, TaskContinuationOptions.OnlyOnCanceled);
+                        }, TaskContinuationOptions.None);
 
                         TrackAddApDevices(lastHostComponent, selectedDevices.Count);
                         var importWorkflow = new ImportTopologyWorkflow(
