@@ -323,7 +323,7 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
 
             // Reached both for products that already had a tool and for those whose install just
             // produced a local product with a tool. If the install gave no local product, nothing
-            // is inserted, yet the method still returns true.
+            // is inserted and the method returns false.
             if (product.ToolGuid != Guid.Empty)
             {
                 product = await InstallMissingDeviceAsync(product);
@@ -341,15 +341,15 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                 _systemInstances.Mediator.NotifyColleagues("RefreshToolRepository", true);
             }
 
-            return true;
+            return product.ToolGuid != Guid.Empty;
 
         }
 
         private bool CanExecuteEvaluatorOnAddDevice(object o)
         {
-            // An explicit ProductViewModel parameter always enables the command. Otherwise a
-            // selection is required. Tuple parameters count as "no selection given".
-            return o is ProductViewModel product ? true : _selectedProduct != null;
+            // A tuple parameter enables the command when it carries a product. Otherwise a
+            // selection is required.
+            return o is ValueTuple<ProductViewModel, bool, Point> result ? result.Item1 != null : _selectedProduct != null;
         }
 
         private void TrackCatalogAddDeviceEvent(string insertionType, string deviceType)
