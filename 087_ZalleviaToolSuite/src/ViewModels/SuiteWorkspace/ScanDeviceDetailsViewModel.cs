@@ -48,9 +48,19 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
         private async void SayHelloAction(object o)
         {
             IsIdentifying = true;
-            // If this call throws, the next line never runs and IsIdentifying stays true.
-            await Device.DeviceIdentifyFunction.SayHelloAsync();
-            IsIdentifying = false;
+            try
+            {
+                // IsIdentifying is reset in finally, also when this call throws.
+                await Device.DeviceIdentifyFunction.SayHelloAsync();
+            }
+            catch (Exception)
+            {
+                // The device could not be asked to identify itself; nothing more to do here.
+            }
+            finally
+            {
+                IsIdentifying = false;
+            }
         }
 
         public DeviceWrapper Device { get; private set; }
