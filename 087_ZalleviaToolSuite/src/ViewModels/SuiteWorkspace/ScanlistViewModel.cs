@@ -54,14 +54,17 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
             IsScanning = true;
 
             // The list is emptied before scanning, so a scan that throws leaves it empty. The
-            // empty catch swallows every failure and the finally still clears IsScanning.
+            // catch logs every failure and the finally still clears IsScanning.
             Devices.Clear();
 
             try
             {
                 await SystemInstances.DeviceServicesManager.ScanListAsync(DeviceFoundHandler, true, false);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
             finally
             {
                 IsScanning = false;
@@ -99,10 +102,6 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                 }
             }
             Devices.Add(item);
-            // The first newly added device clears IsScanning while ScanListAsync may still be
-            // running, so the re-entry guard in ScanAsync no longer blocks a second scan once
-            // anything has appeared.
-            IsScanning = false;
         }
 
         public override async Task ScanAsyncAfterReboot(DeviceItem device, int scanLengthSec)
@@ -133,6 +132,8 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                     // are ever copied to Devices.
                     _temporaryDeviceItems.Clear();
                     await SystemInstances.DeviceServicesManager.ScanListAsync(TemporaryDeviceFoundHandler, true, false);
+                    // Let handlers already queued at background priority run before the check.
+                    await _uiContext.Dispatcher.InvokeAsync(() => { }, DispatcherPriority.Background);
                     // Integer division truncates to whole seconds; 1999 ms counts as 1.
                     var timeElapsed = watch.ElapsedMilliseconds / 1000;
                     if (scanLengthSec < timeElapsed || _temporaryDeviceFound)
