@@ -351,10 +351,8 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
 
             protected virtual void OnPropertyChanged(string propertyName = null)
             {
-                // Handlers run through asynchronous delegate invocation, so listeners are called
-                // later and possibly off the caller's thread.
-                PropertyChanged?.BeginInvoke(this, new PropertyChangedEventArgs(propertyName),
-                    ar => PropertyChanged?.EndInvoke(ar), null);
+                // Handlers run synchronously on the caller's thread.
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
             }
         }
 
