@@ -80,7 +80,7 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
             ProgressText = Resources.Suite_ScanningForDevices;
             _lastHostComponent = hostComponent;
             _lastHost = null;
-            var cts = new CancellationTokenSource();
+            var cts = _cancellationTokenSource = new CancellationTokenSource();
             try
             {
                 IsScanning = true;
@@ -96,6 +96,9 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
                 
                 UpdateCommandButtonSettings();
             }
+            catch (Exception) when (cts.IsCancellationRequested)
+            {
+            }
             catch (Exception e)
             {
                 await SystemInstances.DialogService.ShowMessageDialogAsync(e.GetMessage(), Resources.Suite_Error,
@@ -105,6 +108,7 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
             {
                 IsScanning = false;
                 ProgressText = string.Empty;
+                _cancellationTokenSource = null;
                 cts.Dispose();
             }
         }
@@ -117,7 +121,7 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
             ProgressText = Resources.Suite_ScanningForDevices;
             _lastHost = host;
             _lastHostComponent = null;
-            var cts = new CancellationTokenSource();
+            var cts = _cancellationTokenSource = new CancellationTokenSource();
             try
             {
                 IsScanning = true;
@@ -136,13 +140,20 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
             catch (TaskCanceledException)
             {
             }
-            catch (Exception)
+            catch (Exception) when (cts.IsCancellationRequested)
             {
+            }
+            catch (Exception e)
+            {
+                await SystemInstances.DialogService.ShowMessageDialogAsync(e.GetMessage(), Resources.Suite_Error,
+                    DialogIcon.Error, DialogButtons.Ok);
             }
             finally
             {
+                _cancellationTokenSource = null;
                 cts.Dispose();
                 IsScanning = false;
+                ProgressText = string.Empty;
             }
         }
         
