@@ -161,7 +161,7 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
 					return;
 				}
 
-				if (SelectedItemDetails != null && args.OldItems.Contains(SelectedItemDetails))
+				if (SelectedSidebar != null && args.OldItems.Contains(SelectedSidebar))
 				{
 					// Reset SelectedSidebar, since we've removed the one it was previously pointing to.
 					SetSelectedSidebar(RightSidebars[0], false);
@@ -226,6 +226,7 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
 					if (TopologyDesigner.Items.Count > 0 && SelectionManager.Instance.SelectedItemsCount == 0)
 					{
 						SelectionManager.Instance.SelectItem(this, TopologyDesigner.Items[0]);
+						return;
 					}
 					if (SelectionManager.Instance.TryGetSingleSelectedItem<TopologyComponentViewModel>(out var selectedItem) &&
 						TopologyDesigner.Items.Count > 1)
