@@ -189,7 +189,10 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner.FunctionViewModels
         {
             // Normally we do not need this implicit Dispose() here but at the end of this function.
             // The destruction does not happen if delayed dtm and device tool creation in progress.
-            Dispose();
+            if (e == _component)
+            {
+                Dispose();
+            }
         }
 
         #region Connector list command
@@ -251,8 +254,12 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner.FunctionViewModels
             // ToolObjects. Otherwise the adapter is left unread and nothing is subscribed.
             if (_systemInstances.ComponentManager.IsComponentToolCreated(_component) && _component.MetaData.GetValueOrDefault<ToolObjects>(null) != null)
             {
-                // The field is overwritten without removing the handler from any adapter set
-                // earlier by _component_PropertyChanged.
+                // The handler is removed from any adapter set earlier, before the field is
+                // overwritten.
+                if (_deviceConnectionService != null)
+                {
+                    _deviceConnectionService.PropertyChanged -= DeviceConnectionServiceOnPropertyChanged;
+                }
                 _deviceConnectionService = _component.ConnectionServiceAdapter;
                 if (_deviceConnectionService == null)
                 {
