@@ -123,8 +123,9 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner.FunctionViewModels
                 using (var response = await DownloadFile())
                 {
                     CompletedHandler(o, response);
+                    if (response?.Data != null)
+                        DocumentInfo.DocumentInfoLocation |= ItemLocationType.LocalOnly;
                 }
-                DocumentInfo.DocumentInfoLocation |= ItemLocationType.LocalOnly;
                 OnPropertyChanged(nameof(IsLocalOnly));
                 OnPropertyChanged(nameof(IsRemoteOnly));
                 OnPropertyChanged(nameof(IsRemoteAndLocal));
@@ -134,18 +135,10 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner.FunctionViewModels
             {
                 DownloadFailed(aggregateException.InnerExceptions[0]);
                 IsDownloading = false;
-                await _systemInstances.DialogService.ShowMessageDialogAsync(
-                    aggregateException.InnerExceptions[0].Message, Resources.Suite_TitleDownloadFailed,
-                    DialogIcon.Error);
-                IsDownloading = false;
             }
             catch (Exception exception)
             {
                 DownloadFailed(exception);
-                IsDownloading = false;
-                await _systemInstances.DialogService.ShowMessageDialogAsync(exception.Message,
-                    Resources.Suite_TitleDownloadFailed,
-                    DialogIcon.Error);
                 IsDownloading = false;
             }
         }
