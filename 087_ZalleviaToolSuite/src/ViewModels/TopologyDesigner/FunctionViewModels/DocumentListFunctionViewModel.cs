@@ -255,6 +255,7 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner.FunctionViewModels
 
             _docTypeCnt = _documentTypes.Count;
             _partnumberInfoCnt = _partNumbers.Count;
+            _failedPartNrInfoCnt = 0;
 
             // With no part numbers or no types no completion callback ever runs, so the search
             // flag must be cleared here or it would stay set.
@@ -331,12 +332,16 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner.FunctionViewModels
             _docDownloadCnt = docInfoList.Count;
             
             // If every item is already local the count stays 0, so the button and tooltip are left
-            // untouched. No handler will reach zero to restore them.
+            // untouched and the busy flag is released here, as no handler will reach zero.
             if (_docDownloadCnt != 0)
             {
                 SetEnabled(false);
                 ToolTip = Core.Properties.Resources.SuiteCore_AllDocumentsDownloadingInProgress;
                 AdditionalCommandToolTipChanged?.Invoke(this, new ToolTipChangedEventArgs(ToolTip));
+            }
+            else
+            {
+                _isDownloadingAllDocs = false;
             }
 
             foreach (var item in docInfoList)
@@ -458,13 +463,13 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner.FunctionViewModels
         /// <summary>
         /// Runs on the dispatcher thread because it mutates Documents and the counters. When called
         /// off-thread it re-enters itself through InvokeAsync and returns. The awaited InvokeAsync
-        /// completes once the inner call has returned its Task, not when that Task finishes.
+        /// completes once the inner call has returned its Task, and that Task is awaited as well.
         /// </summary>
         private async Task GetDocumentInfosCompletedAsync(object o, ServiceResult<IList<DocumentInfo>> serviceResult)
         {
             if (!_systemInstances.Dispatcher.CheckAccess())
             {
-                await _systemInstances.Dispatcher.InvokeAsync(() => GetDocumentInfosCompletedAsync(o, serviceResult));
+                await await _systemInstances.Dispatcher.InvokeAsync(() => GetDocumentInfosCompletedAsync(o, serviceResult));
                 return;
             }
             // A failed status is only logged here, but any data still present is shown below. This
@@ -539,9 +544,9 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner.FunctionViewModels
                     }
                     else
                     {
-                        // A group with neither culture clears all groups collected so far, so only
-                        // groups after it are shown.
-                        globalItems.Clear();
+                        // A group with neither culture is skipped, so the other groups are still
+                        // shown.
+                        continue;
                     }
                 }
 
