@@ -112,7 +112,15 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner.FunctionViewModels
         {
           return;
         }
+        if (_component != null)
+        {
+          _component.EngineeringComponents.Changed -= EngineeringComponents_Changed;
+        }
         _component = value;
+        if (_component != null)
+        {
+          _component.EngineeringComponents.Changed += EngineeringComponents_Changed;
+        }
         foreach (var doc in Items.OfType<DocumentListFunctionViewModel>())
         {
           doc.Component = _component;
