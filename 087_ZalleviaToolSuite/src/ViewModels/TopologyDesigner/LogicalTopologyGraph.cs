@@ -220,9 +220,9 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
             public readonly static ComponentPositionComparer Default = new ComponentPositionComparer();
 
             /// <summary>
-            /// Points within one unit vertically count as the same row and are ordered left to
-            /// right; otherwise top to bottom. Unequal points never compare as 0, so positions 0.4
-            /// apart on X in the same row still get a strict order.
+            /// Points within one unit vertically and at different X count as the same row and are
+            /// ordered left to right; otherwise top to bottom. Unequal points never compare as 0, so
+            /// positions 0.4 apart on X in the same row still get a strict order.
             /// </summary>
             public int Compare(Point x, Point y)
             {
@@ -231,7 +231,7 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
                     return 0;
                 }
 
-                if (Math.Abs(x.Y - y.Y) < 1)
+                if (Math.Abs(x.Y - y.Y) < 1 && x.X != y.X)
                 {
                     return x.X > y.X ? 1 : -1;
                 }
