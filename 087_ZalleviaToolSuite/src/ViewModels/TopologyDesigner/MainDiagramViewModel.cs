@@ -199,7 +199,7 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
 
 
         /// <summary>
-        /// An exception from the copy workflow is swallowed, and the diagram gets focus back
+        /// An exception from the copy workflow is logged, and the diagram gets focus back
         /// whether the copy succeeded or not.
         /// </summary>
         [MediatorMessageSink("CopyTopologyComponent")]
@@ -214,8 +214,9 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
                 await copyAction.ExecuteAsync();
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logger.Error("Copy of the selected components failed", ex);
             }
             _systemInstances.Mediator.NotifyColleagues("FocusMainDiagram", true);
 
@@ -239,8 +240,8 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
 
         /// <summary>
         /// Items that existed before the paste are deselected and only the new ones are selected.
-        /// Connections are not in oldComponents, because the set holds only component view models,
-        /// so every connection ends up selected after a paste.
+        /// The set of old items holds components and connections alike, so only pasted items end
+        /// up selected.
         /// </summary>
         [MediatorMessageSink("PasteTopologyComponent")]
         private async void ExecutePaste(object _)
@@ -248,12 +249,12 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
             _logger.Info("PasteTopologyComponent (Clipboard)");
 
             var pasteAction = new PasteWorkflow(_systemInstances.ComponentManager, _clipboardManager);
-            var oldComponents = Items.OfType<TopologyComponentViewModel>().ToHashSet();
+            var oldComponents = Items.ToHashSet();
             await pasteAction.ExecuteAsync();
 
             foreach (var item in Items)
             {
-                item.IsSelected = !oldComponents.Contains(item as TopologyComponentViewModel);
+                item.IsSelected = !oldComponents.Contains(item);
             }
             OnSelectionChanged();
 
