@@ -210,6 +210,7 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
             {
                 case nameof(Connector.Role):
                     OnPropertyChanged(nameof(Name));
+                    OnPropertyChanged(nameof(ToolTip));
                     break;
                 case nameof(ConnectorViewModel.Name):
                     OnPropertyChanged(nameof(Name));
