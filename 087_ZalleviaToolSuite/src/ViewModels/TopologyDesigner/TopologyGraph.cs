@@ -249,8 +249,18 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
             component.Component.PropertyChanged += Component_PropertyChanged;
 
             // A newly added master immediately applies its current offline state to the vertices
-            // already present.
+            // already present, and the masters of the new vertex's network apply theirs to it.
             OnOfflineChanged(vertex.ViewModel.Component);
+
+            ApplyNetworkMastersOfflineState(vertex.ViewModel.Component);
+        }
+
+        private void ApplyNetworkMastersOfflineState(SuiteComponent component)
+        {
+            foreach (var master in _componentManager.ComponentGraph.GetNetworkComponents(component).Where(c => c.IsMaster()).ToArray())
+            {
+                OnOfflineChanged(master);
+            }
         }
 
         protected override void OnVertexRemoved(TopologyGraphComponent vertex)
@@ -271,6 +281,9 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
             base.OnEdgeAdded(edge);
 
             _connections.Add(edge.ViewModel, edge);
+
+            // The masters of the connection's network apply their offline state to it.
+            ApplyNetworkMastersOfflineState(edge.ViewModel.SourceComponent);
         }
 
         protected override void OnEdgeRemoved(TopologyGraphConnection edge)
