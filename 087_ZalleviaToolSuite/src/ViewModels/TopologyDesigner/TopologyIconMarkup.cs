@@ -415,7 +415,7 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
 
                     if (matchingComponentElement == null)
                     {
-                        matchingComponentElement = componentElement.Children.FirstOrDefault(
+                        matchingComponentElement = componentElement.Children?.FirstOrDefault(
                             componentElement => componentElement.SourceEngineeringComponent.Id ==
                                                 slotInEngineeringComponentId);
                         if (matchingComponentElement == null)
@@ -472,7 +472,29 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
                 mainParameterSet.ParametersChanged -= MainEngineeringComponentOnParameterSetChanged;
             }
 
+            var mainConnectors = _component.MainEngineeringComponent?.Connectors;
+            if (mainConnectors != null)
+            {
+                foreach (var connector in mainConnectors)
+                {
+                    connector.ParameterSet.ParametersChanged -= OnMasterConnectorParameterSetChanged;
+                    connector.ParameterSet.ParametersChanged -= OnSlaveConnectorParameterSetChanged;
+                }
+            }
+
+            if (_connectionServiceAdapter != null)
+            {
+                _connectionServiceAdapter.PropertyChanged -= ConnectionServiceAdapterOnPropertyChanged;
+            }
+
             RemoveOverrideNotificationWatch();
+
+            foreach (var item in _component.EngineeringComponents)
+            {
+                item.PropertyChanged -= EngineeringComponentOnPropertyChanged;
+                item.Connectors.Changed -= ConnectorsOnChanged;
+                RemovePossibleApConnectorEventHandlers(item);
+            }
 
             _component.EngineeringComponents.Changed -= EngineeringComponentsOnChanged;
             _component.EngineeringComponents.ConnectorsChanged -= EngineeringComponentsOnConnectorsChanged;
@@ -714,6 +736,9 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
             _codesysMasterStatusImage = SetCodesysMasterStatusImage(codeSysMasterPlaceholder, iconStackPanel);
             var codeSysSlavePlaceholder = FindCodesysFieldBusSlaveStatusIconPlaceholder(element);
             _codesysSlaveStatusImage = SetCodesysSlaveStatusImage(codeSysSlavePlaceholder, iconStackPanel);
+            SetImageVisibility(_codesysDeviceStatusImage, _codesysDeviceStatusIcon != null);
+            SetImageVisibility(_codesysMasterStatusImage, _codesysMasterStatusIcon != null);
+            SetImageVisibility(_codesysSlaveStatusImage, _codesysSlaveStatusIcon != null);
         }
 
         private void SetApAddressLabel(FrameworkElement element, EngineeringComponent engineeringComponent)
@@ -789,7 +814,7 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
                 HomeAutomationIds.ComponentMarkupDeviceStatusUserControlId);
             if (placeholder != null)
             {
-                ((Panel)element).Children.Remove(placeholder);
+                placeholder.ReplaceWithInVisualTree(new FrameworkElement());
                 deviceStatusUserControl.RenderTransform = new TranslateTransform(SuiteProps.GetTranslateTransformX(placeholder), SuiteProps.GetTranslateTransformY(placeholder));
             }
             else
@@ -861,6 +886,10 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
 
         private void SetImageVisibility(System.Windows.UIElement image, bool visibility)
         {
+            if (image == null)
+            {
+                return;
+            }
             if (!_systemInstances.Dispatcher.CheckAccess())
             {
                 _systemInstances.Dispatcher.InvokeAsync(() =>
@@ -1013,8 +1042,15 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
 
             if (deviceObjectId != Guid.Empty && _onlineManager != null)
             {
-                _onlineDeviceHostDevice =
+                var onlineDeviceHostDevice =
                     await _systemInstances.CodesysManager.TaskRunner.Run(() => _onlineManager.GetDeviceConnectionStatus(deviceObjectId) as ICdsOnlineDeviceHost2);
+
+                if (_onlineDeviceHostDevice != null)
+                {
+                    EventHelper.RemoveHandler<ICdsOnlineDeviceHost, CdsModuleStatus>(_onlineDeviceHostDevice.ModuleStatusChanged, OnDeviceStatusChanged);
+                }
+
+                _onlineDeviceHostDevice = onlineDeviceHostDevice;
 
                 if (_onlineDeviceHostDevice == null)
                 {
