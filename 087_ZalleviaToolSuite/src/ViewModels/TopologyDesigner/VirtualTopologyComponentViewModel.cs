@@ -1,6 +1,7 @@
 namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
 {
     using System;
+    using System.ComponentModel;
     using System.Windows.Input;
 
     using Zallevia.Connection.Contract.Device;
@@ -17,13 +18,16 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
 
             // Forwards the free slot's InvertedZoom change under this item's own name, so bindings
             // to the shadowing InvertedZoom property below refresh.
-            this.Parent.FreeSlotViewModel.PropertyChanged += (sender, args) =>
+            PropertyChangedEventManager.AddHandler(
+                this.Parent.FreeSlotViewModel,
+                (sender, args) =>
                 {
                     if (args.PropertyName == "InvertedZoom")
                     {
                         this.NotifyChanged("InvertedZoom");
                     }
-                };
+                },
+                "InvertedZoom");
 
             // The add command passes this item to the diagram's mediator; if the parent has no
             // mediator, executing it does nothing.
