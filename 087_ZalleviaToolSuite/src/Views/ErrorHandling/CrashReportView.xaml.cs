@@ -46,9 +46,8 @@ namespace Zallevia.ToolSuite.Views.ErrorHandling
             // of opening an empty dialog.
             if (errorDetails == null) throw new ArgumentNullException(nameof(errorDetails));
 
-            // Report, then a blank line, then the exception text followed by the args object's own
-            // ToString.
-            DetailsTextBox.Text = errorDetails.Report + Environment.NewLine + Environment.NewLine + errorDetails.Exception + errorDetails;
+            // Report, then a blank line, then the exception text.
+            DetailsTextBox.Text = errorDetails.Report + Environment.NewLine + Environment.NewLine + errorDetails.Exception;
 
             return ShowDialog();
         }
