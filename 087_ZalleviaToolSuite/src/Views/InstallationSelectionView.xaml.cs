@@ -18,8 +18,10 @@ namespace Zallevia.ToolSuite.Views
         private void OnRowLoaded(object sender, RoutedEventArgs e)
         {
             var dataGridRow = (DataGridRow)sender;
-            // Handlers are added on each Loaded; a row that is loaded again, e.g. after
-            // virtualisation recycling, gets them attached again.
+            // Handlers are removed and added on each Loaded, so a row that is loaded again, e.g. after
+            // virtualisation recycling, keeps a single subscription of each.
+            dataGridRow.MouseDoubleClick -= OnRowMouseDoubleClick;
+            dataGridRow.PreviewMouseLeftButtonDown -= OnRowPreviewMouseLeftButtonDown;
             dataGridRow.MouseDoubleClick += OnRowMouseDoubleClick;
             dataGridRow.PreviewMouseLeftButtonDown += OnRowPreviewMouseLeftButtonDown;
         }
