@@ -57,9 +57,10 @@ namespace Zallevia.ToolSuite.Views.SuiteWorkspace
             if (e.OriginalSource is ListBoxItem)
                 return;
 
-            // A click on empty list space moves focus to the selected item, or to the list if no
-            // ListBoxItem is selected.
-            if (!(ItemsListView?.SelectedItem is ListBoxItem selectedListBoxItem))
+            // A click on empty list space moves focus to the container of the selected item, or to
+            // the list if no item is selected or its container does not exist.
+            var selectedItem = ItemsListView?.SelectedItem;
+            if (!((selectedItem != null ? ItemsListView.ItemContainerGenerator.ContainerFromItem(selectedItem) : null) is ListBoxItem selectedListBoxItem))
                 ItemsListView?.Focus();
             else
                 selectedListBoxItem.Focus();
