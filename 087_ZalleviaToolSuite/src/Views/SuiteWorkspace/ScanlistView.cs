@@ -93,7 +93,7 @@ namespace Zallevia.ToolSuite.Views.SuiteWorkspace
         {
             if (!(e.OriginalSource is System.Windows.Controls.ListBoxItem))
             {
-                var selectedListBoxItem = ItemsListView?.SelectedItem as System.Windows.Controls.ListBoxItem;
+                var selectedListBoxItem = ItemsListView?.ItemContainerGenerator.ContainerFromItem(ItemsListView.SelectedItem) as System.Windows.Controls.ListBoxItem;
                 if (selectedListBoxItem != null)
                 {
                     selectedListBoxItem.Focus();
