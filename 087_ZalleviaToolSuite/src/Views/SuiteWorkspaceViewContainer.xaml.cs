@@ -49,6 +49,15 @@ namespace Zallevia.ToolSuite.Views
             }
 
             Unloaded += OnUnloaded;
+            Loaded += OnLoaded;
+        }
+
+        private void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            if (_suiteWorkSpaceView.Parent == null && _suiteWorkSpaceView.DataContext != null)
+            {
+                SuiteWorkspaceViewContainerGrid.Children.Add(_suiteWorkSpaceView);
+            }
         }
 
         /// <summary>
