@@ -22,7 +22,7 @@ public static class WebBrowserHelp
             {
                 // The ProgId chosen by the user for https links names the ClassesRoot key that
                 // holds the open command.
-                var browserPath =
+                using var browserPath =
                     Registry.ClassesRoot.OpenSubKey(userChoiceKey.GetValue("ProgId")?.ToString() + @"\shell\open\command", false);
                 if (browserPath != null)
                 {
