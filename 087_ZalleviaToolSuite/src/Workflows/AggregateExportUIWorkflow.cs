@@ -78,8 +78,9 @@ namespace Zallevia.ToolSuite.Workflows
         /// </summary>
         protected override void UpdateProgressCaption(SuiteComponent[] components, SuiteComponent currentComponent)
         {
-            // _progressViewModel is dereferenced here without a null check, unlike in
-            // FinalizeAsync.
+            // _progressViewModel may be unassigned here, as in FinalizeAsync.
+            if (_progressViewModel == null)
+                return;
             if (components.Length == 1)
             {
                 _progressViewModel.Caption = Resources.Suite_ExportSingle;
