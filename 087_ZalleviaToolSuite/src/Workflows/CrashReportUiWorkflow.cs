@@ -28,12 +28,14 @@ public class CrashReportUiWorkflow : CrashReportWorkflow
     {
         // The handler has to be registered before the base runs, because NBug raises CustomUIEvent
         // while the report is being handled.
+        NBug.Settings.CustomUIEvent -= OnCustomUiEvent;
         NBug.Settings.CustomUIEvent += OnCustomUiEvent;
         return base.PreExecuteAsync(ct);
     }
 
     private void OnCustomUiEvent(object sender, CustomUIEventArgs customUiEventArgs)
     {
+        NBug.Settings.CustomUIEvent -= OnCustomUiEvent;
         var result = ShowCrashReportView(customUiEventArgs);
         // Execution always continues; only the send decision depends on the user.
         customUiEventArgs.Result = new UIDialogResult(ExecutionFlow.ContinueExecution, result);
