@@ -49,13 +49,26 @@ namespace Zallevia.ToolSuite.Workflows
             _mainNavigator = _systemInstances.MainNavigator;
         }
 
-        protected override Task<bool> MainExecuteAsync(CancellationToken ct)
+        protected override async Task<bool> MainExecuteAsync(CancellationToken ct)
         {
             // The handler is attached only for this run and detaches itself after the first
-            // ComponentAdded, so only one component is selected.
+            // ComponentAdded, so only one component is selected. It is also detached when the
+            // import fails or adds no component.
             _componentManager.GetAsyncEvents(_dispatcher).ComponentAdded += OnComponentAdded;
 
-            return base.MainExecuteAsync(ct);
+            var result = false;
+            try
+            {
+                result = await base.MainExecuteAsync(ct);
+            }
+            finally
+            {
+                if (!result || _componentDataList == null || _componentDataList.Count == 0)
+                {
+                    _componentManager.GetAsyncEvents(_dispatcher).ComponentAdded -= OnComponentAdded;
+                }
+            }
+            return result;
         }
 
         protected override async Task<bool> PostExecuteAsync(CancellationToken ct)
