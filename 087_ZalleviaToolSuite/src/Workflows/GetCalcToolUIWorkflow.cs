@@ -25,12 +25,19 @@ namespace Zallevia.ToolSuite.Workflows
             _componentManagerEvents = systemInstances.ComponentManager.GetAsyncEvents(UIContext.FromCurrentThread());
         }
 
-        protected override Task<bool> MainExecuteAsync(CancellationToken ct)
+        protected override async Task<bool> MainExecuteAsync(CancellationToken ct)
         {
             // Subscribed here rather than in the constructor, so the handler is attached only
             // while the workflow executes.
             _componentManagerEvents.ComponentAdding += OnComponentAdding;
-            return base.MainExecuteAsync(ct);
+            try
+            {
+                return await base.MainExecuteAsync(ct);
+            }
+            finally
+            {
+                _componentManagerEvents.ComponentAdding -= OnComponentAdding;
+            }
         }
 
         private void OnComponentAdding(object sender, SuiteComponent e)
