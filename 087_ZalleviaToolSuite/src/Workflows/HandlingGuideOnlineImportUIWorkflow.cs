@@ -51,20 +51,38 @@ namespace Zallevia.ToolSuite.Workflows
 
 
 
-        protected override Task<bool> MainExecuteAsync(CancellationToken ct)
+        protected override async Task<bool> MainExecuteAsync(CancellationToken ct)
         {
             // The handler is attached only for this run and detaches itself after the first
-            // ComponentAdded, so only one component is selected.
+            // ComponentAdded, so only one component is selected. It is also removed when the
+            // import fails or is cancelled.
             _componentManager.GetAsyncEvents(_dispatcher).ComponentAdded += OnComponentAdded;
 
-            return base.MainExecuteAsync(ct);
+            var succeeded = false;
+            try
+            {
+                succeeded = await base.MainExecuteAsync(ct);
+                return succeeded;
+            }
+            finally
+            {
+                if (!succeeded)
+                {
+                    _componentManager.GetAsyncEvents(_dispatcher).ComponentAdded -= OnComponentAdded;
+                }
+            }
         }
 
         protected override async Task<bool> PostExecuteAsync(CancellationToken ct)
         {
             if (!await base.PostExecuteAsync(ct))
             {
+                _componentManager.GetAsyncEvents(_dispatcher).ComponentAdded -= OnComponentAdded;
                 return false;
+            }
+            if (_componentDataList.Count == 0)
+            {
+                _componentManager.GetAsyncEvents(_dispatcher).ComponentAdded -= OnComponentAdded;
             }
             // The success message is shown only when the base post-step succeeded, and it reports
             // how many components were imported.
