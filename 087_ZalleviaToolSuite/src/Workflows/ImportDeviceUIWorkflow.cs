@@ -102,7 +102,6 @@ internal class ImportDeviceUIWorkflow : ImportDeviceWorkflow
         var scannedDevices = scanVm.Devices.OfType<CoDeSysScanlistViewModel.CdsScannedDeviceItem>().ToArray();
         var skippedDevices = new List<CoDeSysScanlistViewModel.CdsScannedDeviceItem>();
 
-            var assignedDevices = new List<string>();
             // Devices that already have a product are left as they are. Exactly one match is
             // assigned silently, no match leaves the device unresolved, and several matches ask
             // the user.
@@ -115,8 +114,6 @@ internal class ImportDeviceUIWorkflow : ImportDeviceWorkflow
                 var subProducts = device.GetMatchingProducts();
                 if (subProducts.Count == 1)
                 {
-                    // Names are stored quoted, e.g. 'Drive1', for the imported list.
-                    assignedDevices.Add("'" + d.Device.DeviceName + "'");
                     device.ChosenProduct = subProducts[0];
                     continue;
                 }
@@ -163,11 +160,6 @@ internal class ImportDeviceUIWorkflow : ImportDeviceWorkflow
                 // Devices the user skipped are reported once as skipped and are kept out of the
                 // invalid list, so they are not listed twice.
                 skippedDevices.Add(d);
-            }
-
-            if (assignedDevices.Count > 0)
-            {
-                ImportedComponentNames.AddRange(assignedDevices);
             }
 
         // Validity is read after the choices above, so a device becomes valid once it has a
