@@ -64,11 +64,13 @@ namespace Zallevia.ToolSuite.Workflows
             await _dialogService.ShowProgressDialogAsync(_progressViewModel);
         }
 
-        protected override Task<bool> MainExecuteAsync(CancellationToken ct)
+        protected override async Task<bool> MainExecuteAsync(CancellationToken ct)
         {
             // Either the dialog's Cancel or the caller's token stops the install.
-            var linkedCancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(_cts.Token, ct);
-            return base.MainExecuteAsync(linkedCancellationTokenSource.Token);
+            using (var linkedCancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(_cts.Token, ct))
+            {
+                return await base.MainExecuteAsync(linkedCancellationTokenSource.Token);
+            }
         }
 
         protected override Task<bool> PostExecuteAsync(CancellationToken ct)
@@ -103,7 +105,7 @@ namespace Zallevia.ToolSuite.Workflows
                     _progressViewModel.FireCompleted();
                     // Each shown outcome closes the progress dialog before its message appears, so
                     // no two dialogs are open at once.
-                    return _dialogService.ShowMessageDialogAsync(message, caption, DialogIcon.Valid, DialogButtons.Ok);
+                    return _dialogService.ShowMessageDialogAsync(message, caption, DialogIcon.CriticalError, DialogButtons.Ok);
                 case SeverityLevel.Error:
                     _progressViewModel.FireCompleted();
                     return _dialogService.ShowMessageDialogAsync(message, caption, DialogIcon.CriticalError,
