@@ -136,6 +136,11 @@ namespace Zallevia.ToolSuite.Workflows
         {
             // A single component gets a fixed caption; several show the name of the one being
             // exported.
+            if (_progressViewModel == null)
+            {
+                return;
+            }
+
             if (components.Length == 1)
             {
                 _progressViewModel.Caption = Resources.Suite_ExportSingle;
