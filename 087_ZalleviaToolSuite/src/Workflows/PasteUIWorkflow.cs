@@ -55,7 +55,7 @@ namespace Zallevia.ToolSuite.Workflows
             {
                 // Selection is set on every item: the new ones are selected and everything else,
                 // including non-component items, is deselected.
-                item.IsSelected = !oldComponents.Contains(item);
+                item.IsSelected = item is TopologyComponentViewModel component && !oldComponents.Contains(component);
             }
 
             return true;
@@ -184,6 +184,11 @@ namespace Zallevia.ToolSuite.Workflows
         /// <param name="currentComponent">SuiteComponent</param>
         protected override void UpdateProgressCaption(SuiteComponent[] components, SuiteComponent currentComponent)
         {
+            if (_progressViewModel == null)
+            {
+                return;
+            }
+
             if (components.Length == 1)
             {
                 _progressViewModel.Caption = Resources.Suite_ExportSingle;
