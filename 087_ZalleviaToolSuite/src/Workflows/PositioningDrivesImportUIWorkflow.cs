@@ -54,12 +54,24 @@ namespace Zallevia.ToolSuite.Workflows
             _mainNavigator = _systemInstances.MainNavigator;
         }
 
-        protected override Task<bool> MainExecuteAsync(System.Threading.CancellationToken ct)
+        protected override async Task<bool> MainExecuteAsync(System.Threading.CancellationToken ct)
         {
             // The handler is attached before the import so the added component can be selected; it
-            // detaches itself on the first event.
+            // detaches itself on the first event, or here when the import fails or adds no component.
             _componentManager.GetAsyncEvents(_dispatcher).ComponentAdded += OnComponentAdded;
-            return base.MainExecuteAsync(ct);
+            var succeeded = false;
+            try
+            {
+                succeeded = await base.MainExecuteAsync(ct).ConfigureAwait(true);
+                return succeeded;
+            }
+            finally
+            {
+                if (!succeeded || _componentDataList == null || _componentDataList.Count == 0)
+                {
+                    _componentManager.GetAsyncEvents(_dispatcher).ComponentAdded -= OnComponentAdded;
+                }
+            }
         }
 
         protected override async Task<bool> PostExecuteAsync(System.Threading.CancellationToken ct)
