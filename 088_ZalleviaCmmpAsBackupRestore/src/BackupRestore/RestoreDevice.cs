@@ -69,9 +69,9 @@ namespace Zallevia.CmmpAs.BackupRestore.BackupRestore
         }
 
         /// <summary>
-        /// A failing entry is collected and skipped rather than stopping the restore, and the
-        /// collected list is not reported. Failed entries also do not advance index, so progress
-        /// falls short.
+        /// A failing entry is collected and skipped so the remaining entries are still written; when
+        /// any failed, the restore stops with an exception listing them, before the device is saved
+        /// and restarted. Failed entries also do not advance index, so progress falls short.
         /// </summary>
         private void DownloadParameter(List<string> objectEntries, double overallProgressEnd)
         {
@@ -91,6 +91,10 @@ namespace Zallevia.CmmpAs.BackupRestore.BackupRestore
                 {
                     InvalidObjectEntryList.Add(objectEntry + "  " + ex.Message);
                 }
+            }
+            if (InvalidObjectEntryList.Count > 0)
+            {
+                throw new InvalidDataException(string.Join(Environment.NewLine, InvalidObjectEntryList));
             }
         }
 
