@@ -43,9 +43,14 @@ namespace Zallevia.EditorSDK.Forms.Trace
 					return typeof(Zallevia.Common.Forms.Graph.PointPairList);
 				case "Zallevia.Common.Forms.Graph.PointPair":
 					return typeof(Zallevia.Common.Forms.Graph.PointPair);
+				// Framework types the trace types above hold (PointPairList's and PhysicalType's lists, colours).
+				case "System.Collections.ArrayList":
+					return typeof(System.Collections.ArrayList);
+				case "System.Drawing.Color":
+					return typeof(System.Drawing.Color);
 
 				default:
-					return Type.GetType(String.Format("{0}, {1}", typeName, assemblyName));
+					throw new SerializationException(String.Format("Type not allowed in trace data: {0}, {1}", typeName, assemblyName));
 			}
 		}
 	}
