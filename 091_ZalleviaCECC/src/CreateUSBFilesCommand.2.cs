@@ -234,21 +234,24 @@ namespace Zallevia.CECC
         string stPathTarget = Path.Combine(Path.GetDirectoryName(stLastPath), @"root\ffx\codesys\prj");
         string stPathRootFolder = Path.Combine(Path.GetDirectoryName(stLastPath), "root");
 
-        // The whole root tree is removed before writing, so any existing visu, tmp or other
-        // content under root in that folder is lost on every run.
-        if (Directory.Exists(stPathRootFolder))
+        // The whole root tree is removed before the active application is written, so any existing
+        // visu, tmp or other content under root in that folder is lost on every run; child
+        // applications are written into the same tree.
+        if ((guidApplication == OnlineCommandHelper.ActiveAppObjectGuid) && Directory.Exists(stPathRootFolder))
         { // clean directory, there should be anything else in this folder
           Directory.Delete(stPathRootFolder, true);
         }
         Directory.CreateDirectory(stPathTarget);
-        FileStream appFile = new FileStream(Path.Combine(stPathTarget, stFileName), FileMode.Create);
-        BinaryWriter appWriter = new BinaryWriter(appFile);
-        // The application's download image is streamed into the file; the writer and base stream
-        // are flushed before closing so the file is complete on the drive.
-        onlineApplication.StreamDownloadCommand(appWriter);
-        appWriter.Flush();
-        appWriter.BaseStream.Flush();
-        appFile.Close();
+        using (FileStream appFile = new FileStream(Path.Combine(stPathTarget, stFileName), FileMode.Create))
+        {
+          BinaryWriter appWriter = new BinaryWriter(appFile);
+          // The application's download image is streamed into the file; the writer and base stream
+          // are flushed before closing so the file is complete on the drive.
+          onlineApplication.StreamDownloadCommand(appWriter);
+          appWriter.Flush();
+          appWriter.BaseStream.Flush();
+          appFile.Close();
+        }
       }
       catch (CancelledByUserException)
       {
