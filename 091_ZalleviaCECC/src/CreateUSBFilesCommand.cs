@@ -142,6 +142,7 @@ namespace Zallevia.CECC
 		}
 
 		static string stLastPath = string.Empty;
+		private bool m_bKeepRootFolder = false;
 		public bool SaveBootProjectHelp(Guid guidApplication)
 		{
 			IOnlineApplication onlineApp = OnlineCommandHelper.GetApplication(guidApplication);
@@ -180,18 +181,20 @@ namespace Zallevia.CECC
 
 				string stRootFolder = Path.Combine(Path.GetDirectoryName(stLastPath), @"root");
 
-				if (Directory.Exists(stRootFolder))
+				if (!m_bKeepRootFolder && Directory.Exists(stRootFolder))
 					Directory.Delete(stRootFolder, true);
 
 				Directory.CreateDirectory(stAppFolder);
 				
 
-				FileStream oStream			= new FileStream(Path.Combine(stAppFolder, stAppExtension), FileMode.Create);
-				BinaryWriter oBinaryWriter  = new BinaryWriter(oStream);
-				onlineApp.StreamDownloadCommand(oBinaryWriter);
-				oBinaryWriter.Flush();
-				oBinaryWriter.BaseStream.Flush();
-				oStream.Close();
+				using (FileStream oStream	= new FileStream(Path.Combine(stAppFolder, stAppExtension), FileMode.Create))
+				{
+					BinaryWriter oBinaryWriter  = new BinaryWriter(oStream);
+					onlineApp.StreamDownloadCommand(oBinaryWriter);
+					oBinaryWriter.Flush();
+					oBinaryWriter.BaseStream.Flush();
+					oStream.Close();
+				}
 			}
 			catch (_3S.CoDeSys.Core.CancelledByUserException)
 			{	// user canceled => nothing to do
@@ -327,7 +330,18 @@ namespace Zallevia.CECC
 					{
 						if (oAplOb4.CreateBootProjectWithParent(true))
 							if (SystemInstances.LanguageModelMgr.GetPrecompileContext(childApplication.ApplicationGuid) != null)	// in case of download to flash do it recursively
-								DoIt(childApplication.ApplicationGuid);
+							{
+								bool bKeepRootFolder = m_bKeepRootFolder;
+								m_bKeepRootFolder = true;
+								try
+								{
+									DoIt(childApplication.ApplicationGuid);
+								}
+								finally
+								{
+									m_bKeepRootFolder = bKeepRootFolder;
+								}
+							}
 					}
 				}
 			}
