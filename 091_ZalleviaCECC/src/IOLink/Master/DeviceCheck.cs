@@ -24,9 +24,10 @@ namespace Zallevia.CECC.IOLink.Master
                 selectedSVNodes[0].ProjectHandle, 
                 selectedSVNodes[0].ObjectGuid);
             if (iMetaObject_IF == null) { return false; }
-            // The cast assumes the selected object is a device object; any other kind of object
-            // makes the cast throw.
-            return IsIOLMaster((IDeviceObject)iMetaObject_IF.Object);
+            // The selected object may be any kind of object; only a device object can be a master.
+            IDeviceObject device = iMetaObject_IF.Object as IDeviceObject;
+            if (device == null) { return false; }
+            return IsIOLMaster(device);
         }
 
         public static bool IsIOLMaster(IDeviceObject device)
