@@ -104,7 +104,7 @@ namespace Zallevia.CoDeSys.Shared
             try
             {
                 if (SystemInstances.Engine.Frame != null && 
-                    SystemInstances.Engine.Frame.ActiveView is _3S.CoDeSys.DeviceEditor.IEditorFrameBase)
+                    SystemInstances.Engine.Frame.ActiveView is IEditorView)
                 {
                     IEditorView activeView = SystemInstances.Engine.Frame.EditorViewInFront;
                     if (activeView != null && activeView.Editor is _3S.CoDeSys.DeviceEditor.IEditorFrameBase)
