@@ -273,7 +273,7 @@ namespace Zallevia.CoDeSys.Shared.ProjectWizard
                     // Check POU Call in MainTask for PLC_PRG 
                     //----------------------------------------------------------------
 
-                    IMetaObject mainTaskMetaObj = SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, mainTaskGuid);
+                    IMetaObject mainTaskMetaObj = SystemInstances.ObjectMgr.GetObjectToModify(project.Handle, mainTaskGuid);
                     if (mainTaskMetaObj != null)
                     {
                         ITaskObject mainTask = (ITaskObject)mainTaskMetaObj.Object;
@@ -282,8 +282,8 @@ namespace Zallevia.CoDeSys.Shared.ProjectWizard
                         // default POU call, so the list can hold more than one entry.
                         mainTask.POUs.Add(mainTask.CreatePOU("PLC_PRG"));
 
-                        // SetObject is called only when the object obtained for reading reports
-                        // IsToModify; otherwise the added POU call is not stored.
+                        // SetObject is called only when the object obtained for modification
+                        // reports IsToModify; otherwise the added POU call is not stored.
                         if (mainTaskMetaObj.IsToModify)
                         {
                             SystemInstances.ObjectMgr.SetObject(mainTaskMetaObj, true);
@@ -534,11 +534,12 @@ namespace Zallevia.CoDeSys.Shared.ProjectWizard
                             IMetaObjectStub metaObject = SystemInstances.ObjectMgr.GetMetaObjectStub(project.Handle, tmp);
                             return (typeof(ITaskObject).IsAssignableFrom(metaObject.ObjectType)) && (metaObject.Name.ToLowerInvariant() == "visu_task");                            
                         });
-                        // The visu task is opened for reading and its POU list is changed, but
-                        // unlike the main task above it is not written back with SetObject here.
-                        IMetaObject visuTaskMetaObj = SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, visuTaskGuid);
+                        // The visu task is opened for modification, its POU list is changed, and
+                        // it is written back with SetObject.
+                        IMetaObject visuTaskMetaObj = SystemInstances.ObjectMgr.GetObjectToModify(project.Handle, visuTaskGuid);
                         ITaskObject visuTask = (ITaskObject)visuTaskMetaObj.Object;
                         visuTask.POUs.Add(visuTask.CreatePOU("CECCVISU.CECC_LK_Visu"));
+                        SystemInstances.ObjectMgr.SetObject(visuTaskMetaObj, true);
                     }
 
                     return project;
