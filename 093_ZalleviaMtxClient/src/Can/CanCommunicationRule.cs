@@ -131,10 +131,10 @@ namespace Zallevia.MtxClient.Can
                 if (withChecksum)
                 {
                     int deviceResponseChecksum = int.Parse(deviceResponseMatch.Groups["Checksum"].Value, NumberStyles.AllowHexSpecifier);
-                    // Drops the trailing "CC" and the colon before it. For example,
-                    // "=1234010A:5F:xx" is checksummed over "=1234010A", which is the reverse of
-                    // the order used when sending.
-                    int calculatedChecksum = CalculateChecksum(receiveString.Remove(receiveString.Length - 3));
+                    // Drops only the trailing "CC" and keeps the colon before it. For example,
+                    // "=123401:5F:xx" is checksummed over "=123401:5F:", which is the same
+                    // order used when sending.
+                    int calculatedChecksum = CalculateChecksum(receiveString.Remove(receiveString.Length - 2));
 
                     checkSumValid = deviceResponseChecksum == calculatedChecksum;
                 }
@@ -147,8 +147,8 @@ namespace Zallevia.MtxClient.Can
 
         /// <summary>
         /// Every type other than 8 or 16 bit, including Undefined, is written as eight hex digits.
-        /// A negative value gives its 16-digit two's-complement hex, because ToString("X") on a
-        /// long does not truncate.
+        /// 8 and 16 bit values are masked to their width; for the eight-digit types a negative value
+        /// gives its 16-digit two's-complement hex, because ToString("X") on a long does not truncate.
         /// </summary>
         private string GenerateValueStringByDataType(long value, DataTypes dataType)
         {
@@ -156,10 +156,10 @@ namespace Zallevia.MtxClient.Can
             {
                 case DataTypes.Int8:
                 case DataTypes.UInt8:
-                    return value.ToString("X2");
+                    return (value & 0xFF).ToString("X2");
                 case DataTypes.Int16:
                 case DataTypes.UInt16:
-                    return value.ToString("X4");
+                    return (value & 0xFFFF).ToString("X4");
                 default:
                     return value.ToString("X8");
             }
