@@ -72,11 +72,11 @@ namespace Zallevia.MtxClient.Mtx
                 if (withChecksum)
                 {
                     Int64 checksum = Int64.Parse(match.Groups["Checksum"].Value, NumberStyles.AllowHexSpecifier);
-                    // Checksum covers everything before the final ":" and two hex digits, so the
-                    // last 3 characters are cut off; on a 16-character reply that leaves 13
+                    // Checksum covers everything before the final two hex digits, so the
+                    // last 2 characters are cut off; on a 16-character reply that leaves 14
                     // characters, colon included, matching how GenerateCommand sums the text up to
                     // and including its own trailing ":".
-                    Int32 calculatedChecksum = CalculateChecksum(receiveString.Remove(receiveString.Length - 3));
+                    Int32 calculatedChecksum = CalculateChecksum(receiveString.Remove(receiveString.Length - 2));
                     checksumIsOk = checksum == calculatedChecksum;
                 }
 
