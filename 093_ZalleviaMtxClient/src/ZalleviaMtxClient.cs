@@ -415,7 +415,7 @@ namespace Zallevia.MtxClient
         /// The function verifies whether the device is serving (Service / Application).
         /// The function checks the boot state until it expires the double given timeOut. 
         /// </summary>
-        /// <param name="timeOut">Timeout in milliseconds (used/restarts/reboot) for the operation.</param>
+        /// <param name="timeOut">Timeout in seconds (used/restarts/reboot) for the operation.</param>
         /// <param name="progress">Used device progress report.</param>
         /// <param name="overallProgressBegin">Begin progress in percent.</param>
         /// <param name="overallProgressEnd">End progress in percent.</param>
