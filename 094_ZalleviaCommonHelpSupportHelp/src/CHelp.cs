@@ -119,8 +119,8 @@ namespace Zallevia.Common.HelpSupport.Help
 
 			try
 			{
-				// If Deserialize throws, the stream is not closed before the exception is
-				// rethrown.
+				// If Deserialize throws, the stream is closed in the catch before the exception
+				// is rethrown.
 				fs			= new FileStream(sProjectHelpFile,FileMode.Open,FileAccess.Read);
 				m_ProjectHelp = (PROJECT_HELP)xs.Deserialize(fs);
 				fs.Close();
@@ -128,6 +128,7 @@ namespace Zallevia.Common.HelpSupport.Help
 			catch(Exception e)
 			{
 				m_ProjectHelp		= null;
+				if(fs!=null) fs.Close();
 				m_LastError = e;
 				// "throw e" rethrows with the stack trace reset to this line.
 				throw e;
@@ -182,8 +183,8 @@ namespace Zallevia.Common.HelpSupport.Help
 
 
 		/// <summary>
-		/// Unhooks only controls that got dynamic handlers; HelpProvider keywords and Click
-		/// handlers stay attached.
+		/// Unhooks controls that got dynamic or click handlers; HelpProvider keywords stay
+		/// attached.
 		/// </summary>
 		public void RemoveHelpSupportFromControls()
 		{
@@ -218,21 +219,21 @@ namespace Zallevia.Common.HelpSupport.Help
 					m_sNationalLanguage,
 					"chm",
 					stTypeOfHelp.Static);
+			}
 
-				// lastHelpFile may be null before any page was shown; GetNewHelpFile then returns
-				// null and nothing is pushed.
-				string helpfilename				= GetNewHelpFile(lastHelpFile,lastLanguage,sLanguage);
-				try{
-					if(helpfilename!= null)
-					{
-						SetHelpPage(helpfilename);
-						lastHelpFile				= helpfilename;
-					}
-				}
-				catch(Exception e2)
+			// lastHelpFile may be null before any page was shown; GetNewHelpFile then returns
+			// null and nothing is pushed.
+			string helpfilename				= GetNewHelpFile(lastHelpFile,lastLanguage,sLanguage);
+			try{
+				if(helpfilename!= null)
 				{
-					e2.ToString();
+					SetHelpPage(helpfilename);
+					lastHelpFile				= helpfilename;
 				}
+			}
+			catch(Exception e2)
+			{
+				e2.ToString();
 			}
 		}
 
@@ -531,15 +532,9 @@ namespace Zallevia.Common.HelpSupport.Help
 							 "chm",
 							 stTypeOfHelp.Static);
 
-						// Passing an empty path gives "\name.Static.xx.chm"; the File.Exists check
-						// inside uses that path, so the language fallback is tested relative to
-						// the working directory.
-						string keyword = HelpFileWithExtension(
-							"", 
-							m_ProjectHelp.MainHelpFile,
-							m_sNationalLanguage,
-							"chm",
-							stTypeOfHelp.Static) +"::/" + sHelpFileName + ".htm";
+						// The keyword names the opened file without its folder, e.g.
+						// "\name.Static.xx.chm", so the language fallback matches that file.
+						string keyword = sHelpFile.Substring(sHelpFile.LastIndexOf('\\')) +"::/" + sHelpFileName + ".htm";
 
 						if(HelpControlEntry.Bookmark!=null)
 							keyword				+= "#"+HelpControlEntry.Bookmark;
@@ -718,9 +713,9 @@ namespace Zallevia.Common.HelpSupport.Help
 				//iterate through all list entries containing the desired controlname
 				foreach(CHelpControl element2 in CHelpControlArray.HelpControlArrayList)
 				{
-					// A suffix match, so "panel1" also matches a path ending in "xpanel1". The
-					// first match in XML order wins.
-					if(element2.ControlName.CompareTo(sControlName)==0 && completectlname.EndsWith(element2.ParentContainerControl))
+					// A suffix match on whole path segments, so "panel1" does not match a path
+					// ending in "xpanel1". The first match in XML order wins.
+					if(element2.ControlName.CompareTo(sControlName)==0 && (completectlname==element2.ParentContainerControl || completectlname.EndsWith("."+element2.ParentContainerControl)))
 					{
 						HelpFile							= element2.HelpFile;
 						HelpControlEntry					= element2.HelpControl;
@@ -976,6 +971,7 @@ namespace Zallevia.Common.HelpSupport.Help
 				if(ctrHelpControl is System.Windows.Forms.TreeView)
 				{
 					((TreeView)ctrHelpControl).MouseDown	-= new MouseEventHandler(this.MouseEventHandler_);
+					((TreeView)ctrHelpControl).AfterSelect	-= new TreeViewEventHandler(this.TreeViewEventHandler);
 				}
 				ctrHelpControl.GotFocus				-= new System.EventHandler(this.GotFocusEventHandler);
 				ctrHelpControl.MouseDown			-= new System.Windows.Forms.MouseEventHandler(this.MouseEventHandler_);
@@ -983,6 +979,7 @@ namespace Zallevia.Common.HelpSupport.Help
 				ctrHelpControl.MouseLeave			-= new System.EventHandler(this.MouseLeaveEventHandler);
 				ctrHelpControl.MouseHover			-= new System.EventHandler(this.MouseHoverEventHandler);
 				ctrHelpControl.MouseUp				-= new System.Windows.Forms.MouseEventHandler(this.MouseEventHandler_);
+				ctrHelpControl.Click				-= new System.EventHandler(this.OnClickEventHandler);
 			}
 			else
 			{
@@ -1144,8 +1141,8 @@ namespace Zallevia.Common.HelpSupport.Help
 				m_HelpProvider.SetHelpKeyword(ctrHelpControl,kw);
 				m_HelpProvider.SetShowHelp(ctrHelpControl,true);
 
-				// Every listed value leaves the navigator unset; only an unlisted value sets
-				// Topic.
+				// Topic is set for every value, since the keyword names a topic page.
+				m_HelpProvider.SetHelpNavigator(ctrHelpControl,System.Windows.Forms.HelpNavigator.Topic);
 				switch(HelpControlEntry.HelpNavigator)
 				{
 					case stHelpNavigator.AssociateIndex:
@@ -1174,9 +1171,10 @@ namespace Zallevia.Common.HelpSupport.Help
 			//add simple onclick handler for e.g. offline help
 			if(HelpControlEntry.TypeOfHelp==stTypeOfHelp.OnClick)
 			{
-					// Not removed by RemoveHelpSupport, and repeated calls stack handlers, opening
-					// help several times per click.
+					// Unhooked first so repeated calls do not stack; listed so it can be removed.
+					ctrHelpControl.Click					-= new System.EventHandler(this.OnClickEventHandler);
 					ctrHelpControl.Click					+= new System.EventHandler(this.OnClickEventHandler);
+					bRegisterEventHandler					= true;
 			}
 
 			//add control to dynamic help control list for being able to remove the support
