@@ -137,7 +137,7 @@ namespace Zallevia.Common.HelpSupport.Help {
         }
         
         public override System.Boolean CanDeserialize(System.Xml.XmlReader xmlReader) {
-            return true;
+            return xmlReader.IsStartElement(@"PROJECT_HELP", @"http://Zallevia.Common.HelpSupport.Help");
         }
         
         protected override void Serialize(System.Object objectToSerialize, System.Xml.Serialization.XmlSerializationWriter writer) {
