@@ -31,6 +31,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
         {
             CIParameter = args.CIParameter;
             RetryCount = args.RetryCount;
+            FirstWaiting = true;
         }
 
         public ICIParameter CIParameter { get; set; }
