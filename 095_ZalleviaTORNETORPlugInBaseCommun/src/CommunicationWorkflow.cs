@@ -79,7 +79,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
                     // Cancel before resending so the controller is not still working on the failed
                     // command.
                     SendCommand(new CIRuleSetArgs(args), CreateCancelCommand());
-                    args.Retry = true;
+                    Thread.Sleep(RetryDelay);
+                    SendCommand(args, args.Command);
+                    return;
                 }
                 else
                 {
@@ -157,7 +159,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
                 answer = ExtractAnswer();
                 // Busy is treated as ready when IgnoreBusy is set, or after the first wait when
                 // the payload carries no busy code.
-                if ((args.IgnoreBusy && answer.CommandState == "B") || (!args.FirstWaiting && !busyRegex.IsMatch(answer.Payload)))
+                if (answer.CommandState == "B" && (args.IgnoreBusy || (!args.FirstWaiting && !busyRegex.IsMatch(answer.Payload))))
                 {
                     answer.CommandState = "R"; // The answer has the format "123,B.." . If we ask too early we normally get a busy "B" as response, but it's ready.
                 }
@@ -414,7 +416,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
                 var types = tracerAssembly.GetTypes();
                 var typeIndex = 0;
                 for (var i = 0; i < types.Length; i++)
-                    if (types[i].Name == tracerType.ToString())
+                    if (types[i].FullName == tracerType.FullName)
                     {
                         typeIndex = i;
                         break;
