@@ -152,13 +152,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
                             case RuleResult.NotImplemented:
                                 OnLog(new MethodLogEventArgs("Error in method " + P_Method.Id +
                                                              ": Unable to decode string with rule " + P_RootSequence.Rule +
-                                                             "!\n" + args.Result + "\n[" + args.ValueVariable.FullName + "]"));
+                                                             "!\n" + args.Result + "\n[" + (args.ValueVariable == null ? "" : args.ValueVariable.FullName) + "]"));
                                 break;
                             case RuleResult.Error:
                                 P_Flush();
                                 string errorMessage = "Error in method " + P_Method.Id +
                                     ": Unable to decode string with rule " + P_RootSequence.Rule +
-                                    "!\n" + args.Result + "\n[" + args.ValueVariable.FullName + "]";
+                                    "!\n" + args.Result + "\n[" + (args.ValueVariable == null ? "" : args.ValueVariable.FullName) + "]";
                                 OnLog(new MethodLogEventArgs(errorMessage));
                                 // A description set by the rule takes precedence so the host gets
                                 // the controller's own error details.
