@@ -1035,78 +1035,82 @@ namespace Zallevia.Firmware.Base
 
             // The shell's watchdog timer reports the progress while the RAM is written.
             this.shell.WatchdogTimer += new EventHandler(this.ShellWatchdogTimer);
-
-            while (runLength > 0)
+            try
             {
-                int blockSize = runLength;
-                // Each mem_write carries at most 500 bytes of payload.
-                if (blockSize > 500)               // Maximale Größe eines UDP-Packets kann man aus Sicht des Embedded Systems überschreiten.
-                    blockSize = 500;
-
-                // Übertrage Puffer
-
-                Byte[] tmpData = new byte[blockSize];
-                // The chunk is copied out so the shell is sent exactly blockSize bytes.
-                for (int j = 0; j < blockSize; j++)
-                    tmpData[j] = data[offset + j];
-
-                // Erstelle mem_write command
-                String writecmd = String.Format("mem_write -b 0X{0:X8} -l 0X{1:X8}", startAddress + offset, blockSize);     // String für mem_write
-                Boolean success = false;
-                // Each chunk gets its own retry budget; a failure on one chunk does not use up
-                // attempts for the next.
-                Int32 tmpRetry = this.Retry;
-                FirmwareCommunicatorException exception = null;
-                while (success == false && tmpRetry > 0)
+                while (runLength > 0)
                 {
-                    tmpRetry--;                                                         // Anzahl der zu wiederholen Versuche, wenn Auftrag nicht fehlerfrei ausgeführt.
+                    int blockSize = runLength;
+                    // Each mem_write carries at most 500 bytes of payload.
+                    if (blockSize > 500)               // Maximale Größe eines UDP-Packets kann man aus Sicht des Embedded Systems überschreiten.
+                        blockSize = 500;
 
-                    Byte[] receivedData;
-                    this.shell.SendData(writecmd, tmpData, out receivedData, false, (int)this.GetTimeout(Command.MemoryReadWrite, (uint)blockSize));
+                    // Übertrage Puffer
 
-                    if (receivedData != null)
+                    Byte[] tmpData = new byte[blockSize];
+                    // The chunk is copied out so the shell is sent exactly blockSize bytes.
+                    for (int j = 0; j < blockSize; j++)
+                        tmpData[j] = data[offset + j];
+
+                    // Erstelle mem_write command
+                    String writecmd = String.Format("mem_write -b 0X{0:X8} -l 0X{1:X8}", startAddress + offset, blockSize);     // String für mem_write
+                    Boolean success = false;
+                    // Each chunk gets its own retry budget; a failure on one chunk does not use up
+                    // attempts for the next.
+                    Int32 tmpRetry = this.Retry;
+                    FirmwareCommunicatorException exception = null;
+                    while (success == false && tmpRetry > 0)
                     {
-                        // The reply is upper-cased with the invariant culture, so "ok" is also
-                        // accepted.
-                        String stringReceivedData = Encoding.ASCII.GetString(receivedData).ToUpper(CultureInfo.InvariantCulture);
-                        // A chunk counts as written only when "OK\r\n" appears after at least one
-                        // leading character. A reply that starts with it does not count.
-                        if (stringReceivedData.IndexOf("OK\r\n", StringComparison.InvariantCulture) > 0)
+                        tmpRetry--;                                                         // Anzahl der zu wiederholen Versuche, wenn Auftrag nicht fehlerfrei ausgeführt.
+
+                        Byte[] receivedData;
+                        this.shell.SendData(writecmd, tmpData, out receivedData, false, (int)this.GetTimeout(Command.MemoryReadWrite, (uint)blockSize));
+
+                        if (receivedData != null)
                         {
-                            success = true;                                                     // Auftrag fehlerfrei ausgeführt. Die Antwort 'OK' wurde rechtzeitig empfangen.
-                            // offset and runLength advance only on success, so a retried attempt
-                            // resends the same chunk to the same address.
-                            offset += blockSize;
-                            runLength -= blockSize;
-                            // offset has already advanced at this point, so the address traced is
-                            // the end of the chunk just written, not its start.
-                            this.TraceMessage(MessageType.INFORMATION, String.Format("mem_write -b 0X{0:X8} -l 0X{1:X8} [UDP-Block:{2}]", startAddress + offset, blockSize, udpBlockCount++), null, ProtocolDefinitions.Error.CommandCausedAnError, null);
+                            // The reply is upper-cased with the invariant culture, so "ok" is also
+                            // accepted.
+                            String stringReceivedData = Encoding.ASCII.GetString(receivedData).ToUpper(CultureInfo.InvariantCulture);
+                            // A chunk counts as written only when "OK\r\n" appears after at least one
+                            // leading character. A reply that starts with it does not count.
+                            if (stringReceivedData.IndexOf("OK\r\n", StringComparison.InvariantCulture) > 0)
+                            {
+                                success = true;                                                     // Auftrag fehlerfrei ausgeführt. Die Antwort 'OK' wurde rechtzeitig empfangen.
+                                // offset and runLength advance only on success, so a retried attempt
+                                // resends the same chunk to the same address.
+                                offset += blockSize;
+                                runLength -= blockSize;
+                                // offset has already advanced at this point, so the address traced is
+                                // the end of the chunk just written, not its start.
+                                this.TraceMessage(MessageType.INFORMATION, String.Format("mem_write -b 0X{0:X8} -l 0X{1:X8} [UDP-Block:{2}]", startAddress + offset, blockSize, udpBlockCount++), null, ProtocolDefinitions.Error.CommandCausedAnError, null);
+                            }
+                            else
+                                exception = new FirmwareCommunicatorException("The data reply is wrong (expected: 'OK', received:" + stringReceivedData + ")");
                         }
                         else
-                            exception = new FirmwareCommunicatorException("The data reply is wrong (expected: 'OK', received:" + stringReceivedData + ")");
+                            exception = new FirmwareCommunicatorException("The data reply must not be null.");
                     }
+                    // Only the error from the last attempt is thrown. Earlier replies are overwritten.
+                    if (success == false)                                   // Antwort 'OK' wurde nicht rechtzeitig empfangen.
+                        throw exception;                                        // Auftrag konnte nicht fehlerfrei zu Ende gebracht werden.
                     else
-                        exception = new FirmwareCommunicatorException("The data reply must not be null.");
+                        this.OnSequenceInformation(
+                                        ItemTypes.WritingRAMBlockFinished,
+                                        "WritingRAM",
+                                        String.Format("RAM block '0X{0:X8}' with length '0X{1:X8}' successfully written.", startAddress + offset, blockSize),
+                                        currentStep, nextStep,
+                                        (Double)offset / data.Length);
+
+                    currentStep = nextStep;
+                    nextStep = nextStep + factor;
+                    // Keeps the watchdog handler reporting the real share of bytes written while the
+                    // shell waits.
+                    this.currentCommandProgress = (Double)offset / data.Length;
                 }
-                // Only the error from the last attempt is thrown. Earlier replies are overwritten.
-                if (success == false)                                   // Antwort 'OK' wurde nicht rechtzeitig empfangen.
-                    throw exception;                                        // Auftrag konnte nicht fehlerfrei zu Ende gebracht werden.
-                else
-                    this.OnSequenceInformation(
-                                    ItemTypes.WritingRAMBlockFinished,
-                                    "WritingRAM",
-                                    String.Format("RAM block '0X{0:X8}' with length '0X{1:X8}' successfully written.", startAddress + offset, blockSize),
-                                    currentStep, nextStep,
-                                    (Double)offset / data.Length);
-
-                currentStep = nextStep;
-                nextStep = nextStep + factor;
-                // Keeps the watchdog handler reporting the real share of bytes written while the
-                // shell waits.
-                this.currentCommandProgress = (Double)offset / data.Length;
             }
-
-            this.shell.WatchdogTimer -= new EventHandler(this.ShellWatchdogTimer);
+            finally
+            {
+                this.shell.WatchdogTimer -= new EventHandler(this.ShellWatchdogTimer);
+            }
 
             OnSequenceInformation(
                             ItemTypes.WritingRAMFinished,
@@ -1686,10 +1690,10 @@ namespace Zallevia.Firmware.Base
             if (this.connectionWorker != null)
                 return;
 
-            // An earlier shell is disconnected before being replaced, so two shells never run at
-            // once.
-            if (this.shell != null && shell.Online == true)
-                this.shell.Disconnect();
+            // An earlier shell is disposed (which disconnects it and closes its sockets) before
+            // being replaced, so two shells never run at once.
+            if (this.shell != null)
+                this.shell.Dispose();
             // Each call creates a new shell on the fixed multicast group and port.
             // The group and port come from the settings "EShell.Address"/"EShell.Port" (defaults 239.255.1.1:4386).
             if (!Settings.Contains("EShell.Address")) Settings.Add(new Setting("EShell.Address", typeof(String), false) { DefaultValue = "239.255.1.1" });
