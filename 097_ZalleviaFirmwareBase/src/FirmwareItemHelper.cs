@@ -38,7 +38,7 @@ namespace Zallevia.Firmware.Base
 				return "empty";
 
 			foreach (uint type in firmwareItem.SupportedHardwareVersions)
-				result += type != FirmwareItem.VersionToForce ? Devices.GetHardwareTypeName(type) : "all devices, ";
+				result += type != FirmwareItem.VersionToForce ? Devices.GetHardwareTypeName(type) + ", " : "all devices, ";
 
 			return result.TrimEnd().TrimEnd(',');
 		}
