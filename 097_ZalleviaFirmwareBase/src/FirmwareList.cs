@@ -103,12 +103,14 @@ namespace Zallevia.Firmware.Base
 			foreach (FirmwareItem item in firmwareItems)
 			{
 				sb.Append(item.ReleaseVersion);
-				foreach (string version in item.SupportedHardwareTypeVersions)
-					sb.Append(version);
+				if (item.SupportedHardwareTypeVersions != null)
+					foreach (string version in item.SupportedHardwareTypeVersions)
+						sb.Append(version);
 				foreach (int supportedID in item.SupportedSoftwareIDs)
 					sb.Append(supportedID);
-				foreach (uint supportedVersion in item.SupportedHardwareVersions)
-					sb.Append(supportedVersion);
+				if (item.SupportedHardwareVersions != null)
+					foreach (uint supportedVersion in item.SupportedHardwareVersions)
+						sb.Append(supportedVersion);
 
 				sb.Append(item.ReleaseDate.ToString(System.Globalization.CultureInfo.InvariantCulture));
 				sb.Append(item.ReleaseInfo);
