@@ -102,7 +102,10 @@ namespace Zallevia.Firmware.Base
 			{
 				XmlFwReader reader = new XmlFwReader();
 
-				status = reader.Read(fwFile.CreateStream(), list, fwAssembly, GetFirmwareItemType(), GetFlashBlockType(), GetFlashBlockCopyArgumentType(), headerOnly, md5check);
+				using (Stream fwStream = fwFile.CreateStream())
+				{
+					status = reader.Read(fwStream, list, fwAssembly, GetFirmwareItemType(), GetFlashBlockType(), GetFlashBlockCopyArgumentType(), headerOnly, md5check);
+				}
 
 				if (status != 0)
 					Console.WriteLine(reader.LastError);
@@ -194,10 +197,9 @@ namespace Zallevia.Firmware.Base
 			XmlFwWriter writer = new XmlFwWriter();
 			writer.Write(firmwareList, xmlDocument);
 
-			using (TextWriter textWriter = new StreamWriter(stream, new System.Text.UTF8Encoding(false)))
-			{
-				xmlDocument.Save(textWriter);
-			}
+			TextWriter textWriter = new StreamWriter(stream, new System.Text.UTF8Encoding(false));
+			xmlDocument.Save(textWriter);
+			textWriter.Flush();
 		}
 		#endregion
 
