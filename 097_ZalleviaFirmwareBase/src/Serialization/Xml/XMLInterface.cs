@@ -184,6 +184,7 @@ namespace Zallevia.Firmware.Base.Serialization.Xml
                     // same bytes with the same encoding to get a match.
                     var bytesToHash = Encoding.Default.GetBytes(blockDataElement.InnerText);
                     var md5 = hashMD5.ComputeHash(bytesToHash);
+                    hashMD5.Dispose();
                     // Example: hash bytes 0A 1B give "0A1B"; the result is 32 uppercase hex
                     // characters.
                     var md5HashString = BitConverter.ToString(md5).Replace("-", string.Empty);
