@@ -83,226 +83,235 @@ namespace Zallevia.Firmware.Base.Serialization.Xml
                 goto ErrorExit;
             }
 
-            while (ReadNextElement(xmlReader))
+            try
             {
-                if (xmlReader.NodeType == XmlNodeType.Element)
+                while (ReadNextElement(xmlReader))
                 {
-                    if (xmlReader.Name == XMLTagFirmwareList && xmlReader.HasAttributes)
+                    if (xmlReader.NodeType == XmlNodeType.Element)
                     {
-                        curMd5 = xmlReader.GetAttribute(XMLAttributMD5Hash);
-                    }
-                    else
-                    if (xmlReader.Name == XMLTagFirmware)
-                    {
-                        var fwItem = firmwareItemType == null ? new FirmwareItem() : (IFirmwareItem) firmwareAssembly.CreateInstance(firmwareItemType.FullName) ?? new FirmwareItem();
-
-                        firmwareList.Add(fwItem);
-                        fwItem.ReleaseDate = DateTime.Now;
-
-                        if (!ReadNextElement(xmlReader))
-                            goto JustParseFWHeader;
-
-                        while (true)
+                        if (xmlReader.Name == XMLTagFirmwareList && xmlReader.HasAttributes)
                         {
-                            if(xmlReader.ReadState == ReadState.EndOfFile)
-                                break;
+                            curMd5 = xmlReader.GetAttribute(XMLAttributMD5Hash);
+                        }
+                        else
+                        if (xmlReader.Name == XMLTagFirmware)
+                        {
+                            var fwItem = firmwareItemType == null ? new FirmwareItem() : (IFirmwareItem) firmwareAssembly.CreateInstance(firmwareItemType.FullName) ?? new FirmwareItem();
 
-                            if (xmlReader.NodeType == XmlNodeType.Element)
+                            firmwareList.Add(fwItem);
+                            fwItem.ReleaseDate = DateTime.Now;
+
+                            if (!ReadNextElement(xmlReader))
+                                goto JustParseFWHeader;
+
+                            while (true)
                             {
-                                switch (xmlReader.Name)
+                                if(xmlReader.ReadState == ReadState.EndOfFile)
+                                    break;
+
+                                if (xmlReader.NodeType == XmlNodeType.Element)
                                 {
-                                    case XMLTagReleaseInfo:
-                                        fwItem.ReleaseInfo = xmlReader.ReadInnerXml();
-                                        ConsoleWriteLine("firmware release info version: " + fwItem.ReleaseInfo, false);
-                                        mandatoryParsedFirmwareListInfo = true;
-                                        continue;
-                                    case XMLTagReleaseDate:
-                                        var dateTime = xmlReader.ReadInnerXml();
-                                        if (dateTime != string.Empty)
-                                            fwItem.ReleaseDate = DateTime.Parse(dateTime, CultureInfo.InvariantCulture);
-                                        mandatoryParsedFirmwareReleaseDate = true;
-                                        continue;
-                                    case XMLTagFirmwareVersion:
-                                        fwItem.ReleaseVersion = new Version(xmlReader.ReadInnerXml());
-                                        ConsoleWriteLine("firmware version: " + fwItem.ReleaseVersion, false);
-                                        mandatoryParsedFirmwareVersion = true;
-                                        continue;
-                                    case XMLTagShortInfo_DE:
-                                        fwItem.ShortInfoTextDE = xmlReader.ReadInnerXml();
-                                        mandatoryParsedShortInfo_DE = true;
-                                        continue;
-                                    case XMLTagShortInfo_EN:
-                                        fwItem.ShortInfoTextEN = xmlReader.ReadInnerXml();
-                                        mandatoryParsedShortInfo_EN = true;
-                                        continue;
-                                    case XMLTagLongInfo_DE:
-                                        fwItem.LongInfoTextDE = xmlReader.ReadInnerXml();
-                                        mandatoryParsedLongInfo_DE = true;
-                                        continue;
-                                    case XMLTagLongInfo_EN:
-                                        fwItem.LongInfoTextEN = xmlReader.ReadInnerXml();
-                                        mandatoryParsedLongInfo_EN = true;
-                                        continue;
+                                    switch (xmlReader.Name)
+                                    {
+                                        case XMLTagReleaseInfo:
+                                            fwItem.ReleaseInfo = xmlReader.ReadInnerXml();
+                                            ConsoleWriteLine("firmware release info version: " + fwItem.ReleaseInfo, false);
+                                            mandatoryParsedFirmwareListInfo = true;
+                                            continue;
+                                        case XMLTagReleaseDate:
+                                            var dateTime = xmlReader.ReadInnerXml();
+                                            if (dateTime != string.Empty)
+                                                fwItem.ReleaseDate = DateTime.Parse(dateTime, CultureInfo.InvariantCulture);
+                                            mandatoryParsedFirmwareReleaseDate = true;
+                                            continue;
+                                        case XMLTagFirmwareVersion:
+                                            fwItem.ReleaseVersion = new Version(xmlReader.ReadInnerXml());
+                                            ConsoleWriteLine("firmware version: " + fwItem.ReleaseVersion, false);
+                                            mandatoryParsedFirmwareVersion = true;
+                                            continue;
+                                        case XMLTagShortInfo_DE:
+                                            fwItem.ShortInfoTextDE = xmlReader.ReadInnerXml();
+                                            mandatoryParsedShortInfo_DE = true;
+                                            continue;
+                                        case XMLTagShortInfo_EN:
+                                            fwItem.ShortInfoTextEN = xmlReader.ReadInnerXml();
+                                            mandatoryParsedShortInfo_EN = true;
+                                            continue;
+                                        case XMLTagLongInfo_DE:
+                                            fwItem.LongInfoTextDE = xmlReader.ReadInnerXml();
+                                            mandatoryParsedLongInfo_DE = true;
+                                            continue;
+                                        case XMLTagLongInfo_EN:
+                                            fwItem.LongInfoTextEN = xmlReader.ReadInnerXml();
+                                            mandatoryParsedLongInfo_EN = true;
+                                            continue;
 
-                                    case XMLTagSupportedHardwareList:
-                                        var supported_hws = new List<uint>();
-                                        bool parsedAtLeastOneSupportedHw = false;
-                                        bool doParse = true;
-                                        while (doParse)
-                                        {
-                                            if (!ReadNextElement(xmlReader))
-                                                return 0;
-                                            if (xmlReader.NodeType != XmlNodeType.Element)
-                                                continue;
-
-                                            switch (xmlReader.Name)
-                                            {
-                                                case XMLTagSupportedHardware:
-                                                    while (xmlReader.Name == XMLTagSupportedHardware)
-                                                    {
-                                                        string supportedHw = xmlReader.ReadInnerXml();
-                                                        supported_hws.Add(uint.Parse(supportedHw));
-                                                        parsedAtLeastOneSupportedHw = true;
-                                                        ConsoleWriteLine("supported_hw: {0}", supportedHw, false);
-                                                    }
-                                                    break;
-                                                default:
-                                                    doParse = false;
-                                                    break;
-                                            }
-                                        }
-                                        if (!parsedAtLeastOneSupportedHw)
-                                        {
-                                            ConsoleWriteLine("error: cannot find at least one supported_hw. aborting.", true);
-                                            goto ErrorExit;
-                                        }
-                                        fwItem.SupportedHardwareVersions = supported_hws.ToArray();
-                                        mandatoryParsedSuppHw = true;
-                                        continue;
-
-                                    case XMLTagSupportedHardwareVersionList:
-                                        var supported_hw_vers = new List<string>();
-                                        bool parsedAtLeastOneHw = false;
-                                       doParse = true;
-                                        while (doParse)
-                                        {
-                                            if (!ReadNextElement(xmlReader))
-                                                goto JustParseFWHeader;
-                                            if (xmlReader.NodeType != XmlNodeType.Element)
-                                                continue;
-
-                                            switch (xmlReader.Name)
-                                            {
-                                                case XMLTagSupportedHardwareVersion:
-                                                    while (xmlReader.Name == XMLTagSupportedHardwareVersion)
-                                                    {
-                                                        var supportedHwVer = xmlReader.ReadInnerXml();
-                                                        supported_hw_vers.Add(supportedHwVer);
-                                                        parsedAtLeastOneHw = true;
-                                                        ConsoleWriteLine("supported_hw_version: {0}", supportedHwVer, false);
-                                                    }
-                                                    break;
-                                                default:
-                                                    doParse = false;
-                                                    break;
-                                            }
-                                        }
-                                        if (!parsedAtLeastOneHw)
-                                        {
-                                            ConsoleWriteLine("error: cannot find at least one supported_hw_version. aborting.", true);
-                                            goto ErrorExit;
-                                        }
-                                        fwItem.SupportedHardwareTypeVersions = supported_hw_vers.ToArray();
-                                        mandatoryParsedSuppVersHw = true;
-                                        continue;
-
-                                    case XMLTagSupportedSoftwareList:
-                                        var supported_sw = new List<Int32>();
-                                        bool parsedAtLeastOneSw = false;
-                                        doParse = true;
-                                        while (doParse)
-                                        {
-                                            if (!ReadNextElement(xmlReader))
-                                                goto JustParseFWHeader;
-                                            if (xmlReader.NodeType != XmlNodeType.Element)
-                                                continue;
-
-                                            switch (xmlReader.Name)
-                                            {
-                                                case XMLTagSupportedSoftware:
-                                                    while (xmlReader.Name == XMLTagSupportedSoftware)
-                                                    {
-                                                        string software = xmlReader.ReadInnerXml();
-                                                        supported_sw.Add(int.Parse(software));
-                                                        parsedAtLeastOneSw = true;
-                                                        ConsoleWriteLine("supported_sw_id: {0}", software, false);
-                                                    }
-                                                    break;
-                                                default:
-                                                    doParse = false;
-                                                    break;
-                                            }
-                                        }
-                                        if (!parsedAtLeastOneSw)
-                                        {
-                                            ConsoleWriteLine("error: cannot find at least one supported_sw_id. aborting.", true);
-                                            goto ErrorExit;
-                                        }
-                                        fwItem.SupportedSoftwareIDs = supported_sw.ToArray();
-                                        mandatoryParsedSuppSoftware = true;
-                                        break;
-
-                                    case XMLTagFlashblockList:
-                                        if (headerOnly)
-                                            goto JustParseFWHeader;
-                                        if (!ReadNextElement(xmlReader))
-                                            goto JustParseFWHeader;
-
-                                        bool doParseFBs = true;
-                                        while (doParseFBs)
-                                        {
-                                            if (xmlReader.NodeType == XmlNodeType.Element)
-                                            {
-                                                IFlashBlock curBlock;
-                                                switch (xmlReader.Name)
-                                                {
-                                                    case XMLTagFlashblock:
-                                                        curBlock = flashBlockType == null
-                                                            ? new FlashBlock()
-                                                            : (IFlashBlock)
-                                                                firmwareAssembly.CreateInstance(
-                                                                    flashBlockType.FullName) ?? new FlashBlock();
-                                                        if (ParseFlashblock(xmlReader, curBlock, firmwareAssembly, flashBlockCopyArgumentsType) != 0)
-                                                            goto ErrorExit;
-                                                        fwItem.Add(curBlock);
-                                                        break;
-                                                    default:
-                                                        doParseFBs = false;
-                                                        break;
-                                                }
-                                            }
-                                            else
+                                        case XMLTagSupportedHardwareList:
+                                            var supported_hws = new List<uint>();
+                                            bool parsedAtLeastOneSupportedHw = false;
+                                            bool doParse = true;
+                                            while (doParse)
                                             {
                                                 if (!ReadNextElement(xmlReader))
                                                     goto JustParseFWHeader;
-                                            }
-                                        }
-                                        break;
+                                                if (xmlReader.NodeType != XmlNodeType.Element)
+                                                    continue;
 
-                                    default:
-                                        if (!ReadNextElement(xmlReader))
-                                            goto JustParseFWHeader;
-                                        break;
+                                                switch (xmlReader.Name)
+                                                {
+                                                    case XMLTagSupportedHardware:
+                                                        while (xmlReader.Name == XMLTagSupportedHardware)
+                                                        {
+                                                            string supportedHw = xmlReader.ReadInnerXml();
+                                                            supported_hws.Add(uint.Parse(supportedHw));
+                                                            parsedAtLeastOneSupportedHw = true;
+                                                            ConsoleWriteLine("supported_hw: {0}", supportedHw, false);
+                                                        }
+                                                        break;
+                                                    default:
+                                                        doParse = false;
+                                                        break;
+                                                }
+                                            }
+                                            if (!parsedAtLeastOneSupportedHw)
+                                            {
+                                                ConsoleWriteLine("error: cannot find at least one supported_hw. aborting.", true);
+                                                goto ErrorExit;
+                                            }
+                                            fwItem.SupportedHardwareVersions = supported_hws.ToArray();
+                                            mandatoryParsedSuppHw = true;
+                                            continue;
+
+                                        case XMLTagSupportedHardwareVersionList:
+                                            var supported_hw_vers = new List<string>();
+                                            bool parsedAtLeastOneHw = false;
+                                           doParse = true;
+                                            while (doParse)
+                                            {
+                                                if (!ReadNextElement(xmlReader))
+                                                    goto JustParseFWHeader;
+                                                if (xmlReader.NodeType != XmlNodeType.Element)
+                                                    continue;
+
+                                                switch (xmlReader.Name)
+                                                {
+                                                    case XMLTagSupportedHardwareVersion:
+                                                        while (xmlReader.Name == XMLTagSupportedHardwareVersion)
+                                                        {
+                                                            var supportedHwVer = xmlReader.ReadInnerXml();
+                                                            supported_hw_vers.Add(supportedHwVer);
+                                                            parsedAtLeastOneHw = true;
+                                                            ConsoleWriteLine("supported_hw_version: {0}", supportedHwVer, false);
+                                                        }
+                                                        break;
+                                                    default:
+                                                        doParse = false;
+                                                        break;
+                                                }
+                                            }
+                                            if (!parsedAtLeastOneHw)
+                                            {
+                                                ConsoleWriteLine("error: cannot find at least one supported_hw_version. aborting.", true);
+                                                goto ErrorExit;
+                                            }
+                                            fwItem.SupportedHardwareTypeVersions = supported_hw_vers.ToArray();
+                                            mandatoryParsedSuppVersHw = true;
+                                            continue;
+
+                                        case XMLTagSupportedSoftwareList:
+                                            var supported_sw = new List<Int32>();
+                                            bool parsedAtLeastOneSw = false;
+                                            doParse = true;
+                                            while (doParse)
+                                            {
+                                                if (!ReadNextElement(xmlReader))
+                                                    goto JustParseFWHeader;
+                                                if (xmlReader.NodeType != XmlNodeType.Element)
+                                                    continue;
+
+                                                switch (xmlReader.Name)
+                                                {
+                                                    case XMLTagSupportedSoftware:
+                                                        while (xmlReader.Name == XMLTagSupportedSoftware)
+                                                        {
+                                                            string software = xmlReader.ReadInnerXml();
+                                                            supported_sw.Add(int.Parse(software));
+                                                            parsedAtLeastOneSw = true;
+                                                            ConsoleWriteLine("supported_sw_id: {0}", software, false);
+                                                        }
+                                                        break;
+                                                    default:
+                                                        doParse = false;
+                                                        break;
+                                                }
+                                            }
+                                            if (!parsedAtLeastOneSw)
+                                            {
+                                                ConsoleWriteLine("error: cannot find at least one supported_sw_id. aborting.", true);
+                                                goto ErrorExit;
+                                            }
+                                            fwItem.SupportedSoftwareIDs = supported_sw.ToArray();
+                                            mandatoryParsedSuppSoftware = true;
+                                            break;
+
+                                        case XMLTagFlashblockList:
+                                            if (headerOnly)
+                                                goto JustParseFWHeader;
+                                            if (!ReadNextElement(xmlReader))
+                                                goto JustParseFWHeader;
+
+                                            bool doParseFBs = true;
+                                            while (doParseFBs)
+                                            {
+                                                if (xmlReader.NodeType == XmlNodeType.Element)
+                                                {
+                                                    IFlashBlock curBlock;
+                                                    switch (xmlReader.Name)
+                                                    {
+                                                        case XMLTagFlashblock:
+                                                            curBlock = flashBlockType == null
+                                                                ? new FlashBlock()
+                                                                : (IFlashBlock)
+                                                                    firmwareAssembly.CreateInstance(
+                                                                        flashBlockType.FullName) ?? new FlashBlock();
+                                                            if (ParseFlashblock(xmlReader, curBlock, firmwareAssembly, flashBlockCopyArgumentsType) != 0)
+                                                                goto ErrorExit;
+                                                            fwItem.Add(curBlock);
+                                                            break;
+                                                        default:
+                                                            doParseFBs = false;
+                                                            break;
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    if (!ReadNextElement(xmlReader))
+                                                        goto JustParseFWHeader;
+                                                }
+                                            }
+                                            break;
+
+                                        default:
+                                            if (!ReadNextElement(xmlReader))
+                                                goto JustParseFWHeader;
+                                            break;
+                                    }
                                 }
-                            }
-                            else
-                            {
-                                if (!ReadNextElement(xmlReader))
-                                    goto JustParseFWHeader;
+                                else
+                                {
+                                    if (!ReadNextElement(xmlReader))
+                                        goto JustParseFWHeader;
+                                }
                             }
                         }
                     }
                 }
+            }
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException || ex is ArgumentException)
+            {
+                // A malformed date, version or number ends the read like any other error.
+                ConsoleWriteLine("error: invalid value in the configuration file: {0} aborting.", ex.Message, true);
+                goto ErrorExit;
             }
             goto JustParseFWHeader;
 
@@ -437,6 +446,26 @@ namespace Zallevia.Firmware.Base.Serialization.Xml
             if (versionAttr != null)
                 flashBlock.VersionOfImport = new Version(versionAttr);
 
+            if (!inputFile.Equals("internal"))
+            {
+                try
+                {
+                    var filename = inputFile;
+                    var file = new FileInfo(filename);
+                    var data = new byte[file.Length];
+                    var fs = file.OpenRead();
+                    fs.Read(data, 0, (int)file.Length);
+                    fs.Close();
+                    flashBlock.Data = data;
+                }
+                catch (FileNotFoundException)
+                {
+                    ConsoleWriteLine("error. cannot find flashblock file {0}. aborting", inputFile, true);
+                    flashBlock.Data = null;
+                    return 1;
+                }
+            }
+
             // in case of ZALLEVIA CONFIG 1 we overwrite version and Application Name in Parameter Range of firmware header
             if (flashBlock.Name == "ZALLEVIA CONFIG 1")
             {
@@ -450,6 +479,7 @@ namespace Zallevia.Firmware.Base.Serialization.Xml
                 try
                 { 
                     applName = reader.GetAttribute("appl_name");
+                    if (applName == null) throw new ArgumentNullException("appl_name");
                     ConsoleWriteLine("    APPL Name: " +applName , false);
                 }
                 catch (ArgumentNullException)
@@ -483,7 +513,7 @@ namespace Zallevia.Firmware.Base.Serialization.Xml
                         ConsoleWriteLine("    APPL Version: " +tmpVer , false);
 
                         applicationVersion = (UInt32) ((tmpVer.Major << 24) + (tmpVer.Minor << 16) +
-                                                       (tmpVer.Build << 8) + tmpVer.Revision);
+                                                       (Math.Max(tmpVer.Build, 0) << 8) + Math.Max(tmpVer.Revision, 0));
                     }
                 }
                 catch (ArgumentNullException)
@@ -502,7 +532,7 @@ namespace Zallevia.Firmware.Base.Serialization.Xml
                         ConsoleWriteLine("    APPL PluginVersion: " +tmpVer , false);
 
                         applicationPluginVersion = (UInt32)((tmpVer.Major << 24) + (tmpVer.Minor << 16) +
-                                                       (tmpVer.Build << 8) + tmpVer.Revision);
+                                                       (Math.Max(tmpVer.Build, 0) << 8) + Math.Max(tmpVer.Revision, 0));
                     }
                 }
                 catch (ArgumentNullException)
@@ -545,25 +575,6 @@ namespace Zallevia.Firmware.Base.Serialization.Xml
                     }
                 }
             bool doParse = true;
-            if (!inputFile.Equals("internal"))
-            {
-                try
-                {
-                    var filename = inputFile;
-                    var file = new FileInfo(filename);
-                    var data = new byte[file.Length];
-                    var fs = file.OpenRead();
-                    fs.Read(data, 0, (int)file.Length);
-                    fs.Close();
-                    flashBlock.Data = data;
-                }
-                catch (FileNotFoundException)
-                {
-                    ConsoleWriteLine("error. cannot find flashblock file {0}. aborting", inputFile, true);
-                    flashBlock.Data = null;
-                    return 1;
-                }
-            }
 
             if (!ReadNextElement(reader))
                 return 0;
@@ -671,16 +682,18 @@ namespace Zallevia.Firmware.Base.Serialization.Xml
                             // Convert input string to byte array
 
                             var calculatedHash = CSP.ComputeHash(Encoding.Default.GetBytes(innerXml));
+                            CSP.Dispose();
 
                             // Convert byte array to hex string
                             var curMd5 = BitConverter.ToString(calculatedHash).Replace("-", String.Empty);
 
-                            if (curMd5.Equals(inputMd5))
+                            if (curMd5.Equals(inputMd5, StringComparison.OrdinalIgnoreCase))
                             {
                                 flashBlock.Data = outBytes;
                             }
 
 
+                            continue;
                         }
                         break;
                     default:
