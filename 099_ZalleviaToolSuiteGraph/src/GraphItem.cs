@@ -29,7 +29,7 @@ namespace Zallevia.ToolSuite.Graph
             ParameterSet = new ParameterSet(this);
         }
 
-        private readonly EventSource<IItemBase, string> _propertyChangedSource
+        private EventSource<IItemBase, string> _propertyChangedSource
             = new EventSource<IItemBase, string>();
 
         /// <summary>Gets the unique identifier of the item.</summary>
@@ -140,6 +140,7 @@ namespace Zallevia.ToolSuite.Graph
             var item = (GraphItem)base.Clone();
             // A clone always gets a new identifier so it never collides with its source.
             item._id = Guid.NewGuid();
+            item._propertyChangedSource = new EventSource<IItemBase, string>();
             if (_metaData != null)
             {
                 item._metaData = null;
