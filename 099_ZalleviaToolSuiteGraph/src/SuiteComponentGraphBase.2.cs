@@ -306,9 +306,9 @@ namespace Zallevia.ToolSuite.Graph
       /// <returns>List of components.</returns>
       public IEnumerable<TComponent> GetRootComponents()
       {
-         // A component counts as a root only if TryGetInEdges succeeds with an empty list; one
-         // never entered in the in-edge index is excluded.
-         return Vertices.Where(v => TryGetInEdges(v, out var c) && !c.Any());
+         // A component counts as a root if TryGetInEdges yields an empty list or finds no entry;
+         // one never entered in the in-edge index has no incoming connection.
+         return Vertices.Where(v => !TryGetInEdges(v, out var c) || !c.Any());
       }
 
       /// <summary>
