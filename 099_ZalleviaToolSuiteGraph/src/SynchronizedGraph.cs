@@ -576,13 +576,16 @@ namespace Zallevia.ToolSuite.Graph
                                                           if (this._vertexOutEdges.TryGetValue(
                                                               source, out outEdges))
                                                           {
-                                                              foundEdge = outEdges.FirstOrDefault(e =>
-                                                                                                  e.Target.Equals(
-                                                                                                      target));
-                                                              // The comparison with null assumes a default edge is
-                                                              // null. For a value-type TEdge, any match always
-                                                              // counts as found.
-                                                              return foundEdge != null;
+                                                              // The first out-edge reaching target is taken; without one
+                                                              // the result is false, also for value-type edges.
+                                                              foreach (var e in outEdges)
+                                                              {
+                                                                  if (e.Target.Equals(target))
+                                                                  {
+                                                                      foundEdge = e;
+                                                                      return true;
+                                                                  }
+                                                              }
                                                           }
 
                                                           return false;
