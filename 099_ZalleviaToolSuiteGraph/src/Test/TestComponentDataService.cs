@@ -136,7 +136,7 @@ namespace Zallevia.ToolSuite.Graph.Test
                 // Counts connections across all connectors of the engineering component; Aggregate
                 // throws on an empty connector list.
                 var countSum = connector.EngineeringComponent.Connectors.Select(c => _componentGraph.ConnectorGraph.OutDegree(c) + _componentGraph.ConnectorGraph.InDegree(c)).Aggregate((c1, c2) => c1 + c2);
-                if (countSum > engInterfaceCountMax)
+                if (countSum >= engInterfaceCountMax)
                     return ConnectionResult.Detached;
             }
 
