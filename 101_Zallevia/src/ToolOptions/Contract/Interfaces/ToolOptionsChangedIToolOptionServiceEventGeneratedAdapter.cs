@@ -11,7 +11,7 @@ namespace Zallevia.ToolOptions.Contract.Interfaces
 	/// Host-side bridge for one plug-in subscription. It hooks the host service's event and
 	/// forwards each raise to the plug-in's callback object.
 	/// </summary>
-	public class ToolOptionsChangedIToolOptionServiceEventGeneratedAdapter
+	public class ToolOptionsChangedIToolOptionServiceEventGeneratedAdapter : System.IDisposable
 	{
 		readonly ToolOptionsChangedIToolOptionServiceEventGeneratedRemoteObject _wrappedObject;
 		readonly Zallevia.Plugin.Contract.Services.ServiceTypeLibrary _serviceLibrary;
@@ -33,6 +33,16 @@ namespace Zallevia.ToolOptions.Contract.Interfaces
 			// The event args are wrapped into a new remote object on every raise. A null args
 			// value becomes null, because the creator returns null for null input.
 			this._wrappedObject.Invoke((ToolOptionsChangedEventArgsGeneratedRemoteObject)ToolOptionsChangedEventArgsObjectCreator0.CreateGeneratedRemoteObject(args, _serviceLibrary));
+		}
+
+		void System.IDisposable.Dispose()
+		{
+			try
+			{
+				_handle?.Dispose();
+			}
+			catch (Exception) { }
+			_handle = null;
 		}
 	}
 
@@ -194,6 +204,7 @@ namespace Zallevia.ToolOptions.Contract.Interfaces
 			}
 			this._baseObject.ToolOptionsChanged -= adapter.Handler;
 			this._ToolOptionsChangedIToolOptionServiceDictionary.Remove(eventGeneratedRemoteObject);
+			((IDisposable)adapter).Dispose();
 		}
 		public bool IsGeneratedPipeElementValid()
 		{
