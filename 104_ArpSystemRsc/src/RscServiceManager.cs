@@ -15,8 +15,17 @@ namespace Arp.System.Rsc
             throw new InvalidOperationException("RscServiceManager yet connected");
          }
          services = new Dictionary<string, object>();
-         instance = new ServiceManager();
-         instance.Connect(connectionInfo, new SecurityInfo(new NetworkCredential(userName, password)));
+         ServiceManager manager = new ServiceManager();
+         try
+         {
+            manager.Connect(connectionInfo, new SecurityInfo(new NetworkCredential(userName, password)));
+         }
+         catch
+         {
+            manager.Dispose();
+            throw;
+         }
+         instance = manager;
       }
       public static T GetService<T>() where T : class
       {
