@@ -107,9 +107,21 @@ namespace Arp.System.Rsc.Security
          if (certPath.Certificates[0] is X509Certificate remoteCertificate)
          {
             string serverCN = remoteCertificate.SubjectDN.GetValueList(X509Name.CN).OfType<string>().FirstOrDefault() ?? string.Empty;
-            if (string.IsNullOrEmpty(targetHost) || targetHost.Equals(serverCN))
+            if (string.IsNullOrEmpty(targetHost) || targetHost.Equals(serverCN, StringComparison.OrdinalIgnoreCase))
             {
                result = true;
+            }
+            var altNames = remoteCertificate.GetSubjectAlternativeNames();
+            if (!result && altNames != null)
+            {
+               foreach (global::System.Collections.IList altName in altNames)
+               {
+                  if (altName.Count > 1 && altName[0] is int tag && tag == GeneralName.DnsName
+                     && altName[1] is string name && targetHost.Equals(name, StringComparison.OrdinalIgnoreCase))
+                  {
+                     result = true;
+                  }
+               }
             }
          }
          return result;
