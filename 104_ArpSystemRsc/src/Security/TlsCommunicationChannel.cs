@@ -112,7 +112,7 @@ namespace Arp.System.Rsc.Security
             return true;
          }
          this.validationResult = CertificationPathValidator.Validate(this.rootCertificates, serverCertificate, this.targetHost);
-         return this.validationResult.IsSuccess;
+         return this.validationResult != null && this.validationResult.IsSuccess;
       }
    }
 }
