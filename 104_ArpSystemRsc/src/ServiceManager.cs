@@ -196,6 +196,7 @@ namespace Arp.System.Rsc
          }
          catch (Exception connectException)
          {
+            tcpClient.Close();
             exception = connectException;
          }
          finally
