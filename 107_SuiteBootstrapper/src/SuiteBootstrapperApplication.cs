@@ -27,6 +27,7 @@ namespace SuiteBootstrapper
     {
         private bool _installed;
         private bool _canceledDueToSetupAlreadyRunning = false;
+        private readonly ManualResetEvent _detectBegun = new ManualResetEvent(false);
         private RootView _rootView;
 
         #region Methods
@@ -152,7 +153,9 @@ namespace SuiteBootstrapper
                 Model.LogErrorMessage(e.Message);
             }
 
-            if (hasHidden && !Model.IsSilentInstallation)
+            if (hasHidden && !Model.IsSilentInstallation &&
+                !(Model.BootstrapperApplication.Command.Display == Display.Embedded ||
+                  Model.BootstrapperApplication.Command.Relation == RelationType.Upgrade))
             {
                 Dispatcher.Invoke(() =>
                 {
@@ -244,7 +247,7 @@ namespace SuiteBootstrapper
                     {
                         // UseShellExecute with the runas verb starts the packager elevated. With
                         // shell execute, CreateNoWindow has no effect and WindowStyle hides it.
-                        Process toolPackager = new Process
+                        using (Process toolPackager = new Process
                         {
                             StartInfo =
                     {
@@ -256,7 +259,8 @@ namespace SuiteBootstrapper
                         UseShellExecute = true,
                         Verb = "runas"
                     }
-                        };
+                        })
+                        {
 
                         if (!Model.IsSilentInstallation)
                         {
@@ -275,6 +279,7 @@ namespace SuiteBootstrapper
                         toolPackager.WaitForExit();
 
                         Engine.Log(LogLevel.Standard, $"Tool packager returned with {toolPackager.ExitCode}");
+                        }
                     }
                 }
                 catch (Exception e)
@@ -648,9 +653,10 @@ namespace SuiteBootstrapper
 
             Model.InstallHelper.SetCorrectProgramFilesPath();
 
-            // Detect runs before the arguments are parsed, so OnDetectBegin has already set
-            // _installed when the silent checks use it.
+            // Detect runs before the arguments are parsed, and the wait lets OnDetectBegin set
+            // _installed before the silent checks use it.
             Engine.Detect();
+            _detectBegun.WaitOne();
 
             ParseCommandLineArguments();
 
@@ -707,6 +713,7 @@ namespace SuiteBootstrapper
             // An upgrade launched by a related bundle does not count as installed, which keeps
             // tool removal and the silent already-installed checks from taking effect.
             _installed = args.Installed && (Model.BootstrapperApplication.Command.Relation != RelationType.Upgrade);
+            _detectBegun.Set();
             base.OnDetectBegin(args);
         }
 
