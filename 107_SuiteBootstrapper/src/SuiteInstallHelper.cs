@@ -14,6 +14,13 @@ namespace SuiteBootstrapper
         /// </summary>
         public const int SuitePathState_PathExists = 100;
 
+        /// <summary>
+        /// Custom state for a folder that could not be listed, deleted or recreated.
+        /// </summary>
+        private const int SuitePathState_PathNotUsable = 101;
+
+        private string _pathErrorMessage;
+
         public SuiteInstallHelper(BootstrapperApplicationModel model, ResourceDictionary resourceDictionary) : base(model, resourceDictionary)
         {
             
@@ -38,12 +45,13 @@ namespace SuiteBootstrapper
                         return pathState;
                     }
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    _pathErrorMessage = ex.Message;
+                    return (PathState)SuitePathState_PathNotUsable;
                 }
-                // Reached when the folder has entries, or when listing, deleting or recreating it
-                // threw; either way the folder is reported as already existing rather than as
-                // usable.
+                // Reached when the folder has entries; the folder is reported as already existing
+                // rather than as usable.
                 return (PathState)SuitePathState_PathExists;
             }
             return pathState;
@@ -51,7 +59,7 @@ namespace SuiteBootstrapper
 
         public override string GetMessageByWrongPathStates(PathState pathState)
         {
-            if (pathState == (PathState)SuitePathState_PathExists)
+            if (pathState == (PathState)SuitePathState_PathExists || pathState == (PathState)SuitePathState_PathNotUsable)
             {
                 // Falls back to English if the UI culture cannot be read; only German gets its own
                 // text.
@@ -62,6 +70,14 @@ namespace SuiteBootstrapper
                 }
                 catch (System.Exception)
                 { }
+                if (pathState == (PathState)SuitePathState_PathNotUsable)
+                {
+                    if (iSOLanguageName == "de")
+                    {
+                        return "Der angegebene Ordner kann nicht verwendet werden: " + _pathErrorMessage;
+                    }
+                    return "The specified folder cannot be used: " + _pathErrorMessage;
+                }
                 if (iSOLanguageName == "de")
                 {
                     return "Der angegebene Ordner ist nicht leer. Bitte wählen Sie einen anderen Ordner.";
