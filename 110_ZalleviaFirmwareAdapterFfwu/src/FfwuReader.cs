@@ -446,6 +446,12 @@ namespace Zallevia.Firmware.Adapter.Ffwu
                     // element, or a second date element, fails the read.
                     adapterFirmwareInfo.Metadata.Entries.Add("whitelist", whitelist);
 
+                    // An empty whitelist element has no children and no closing tag.
+                    if (reader.IsEmptyElement)
+                    {
+                        break;
+                    }
+
                     // Consumes every child until the closing whitelist tag, so the main loop never
                     // sees these entries. Each child needs a key attribute; match may be null. A
                     // key repeated within one whitelist makes Add throw.
