@@ -16,10 +16,15 @@ namespace Zallevia.Engp.Parser
             {
                 var reader = new System.IO.BinaryReader(stream, System.Text.Encoding.ASCII);
                 // Reads ASCII chars up to and including the 0x00 terminator, so the terminator is
-                // part of the text handed to EngpVersion.TryParse. With no terminator, ReadChar
-                // throws EndOfStreamException instead of returning false.
+                // part of the text handed to EngpVersion.TryParse. With no terminator, the method
+                // returns false.
                 while (true)
                 {
+                    if (stream.Position >= stream.Length)
+                    {
+                        engpVersion = default(EngpVersion);
+                        return false;
+                    }
                     var b = reader.ReadChar();
                     ver += b;
                     if (b == 0x00)
