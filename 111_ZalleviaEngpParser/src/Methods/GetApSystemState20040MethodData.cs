@@ -40,9 +40,9 @@ namespace Zallevia.Engp.Parser.Methods
                     {
 
                         // Little-endian reads. The return code takes bytes 0-1, and the system
-                        // state is read from the single byte 2.
+                        // state takes bytes 2-3.
                         data.ReturnCode = reader.ReadUInt16();
-                        data.SystemState = (UInt16)reader.ReadByte();
+                        data.SystemState = reader.ReadUInt16();
                     }
                 }
 
