@@ -18,6 +18,7 @@ namespace Zallevia.Plugin.Hosting.Portable
         private readonly IPluginStartupInfo _startupInfo;
         private IPluginActivator _activator;
         private INotifyingErrorReporter _errorReporter;
+        private Task<TPluginInterface> _activationTask;
 
         internal PluginMonitor(PluginToken<TPluginInterface, TPluginManifest> pluginToken, INativeServiceFactory nativeServiceFactory, IPluginStartupInfo startupInfo)
         {
@@ -40,9 +41,9 @@ namespace Zallevia.Plugin.Hosting.Portable
 
         public Task<TPluginInterface> ActivateAsync(IsolationType isolationType)
         {
-            // This check runs on the caller's thread, so a second activation fails before any work
-            // starts.
-            if (Instance != null)
+            // This check runs on the caller's thread, so a second activation, also one made while
+            // the first is still running, fails before any work starts.
+            if (Instance != null || (_activationTask != null && !_activationTask.IsCompleted))
             {
                 throw new PluginActivationException("Plugin has already been activated. Deactivate plugin before activating it again.", Token);
             }
@@ -54,7 +55,7 @@ namespace Zallevia.Plugin.Hosting.Portable
             var currentCultureString = CultureInfo.CurrentCulture.Name;
             var currentUiCultureString = CultureInfo.CurrentUICulture.Name;
 
-            return Task.Run(() =>
+            return _activationTask = Task.Run(() =>
             {
                 // A new reporter is made for each activation and is left attached even if
                 // activation fails.
@@ -99,7 +100,7 @@ namespace Zallevia.Plugin.Hosting.Portable
 
         public Task<TPluginInterface> ActivateAsync(IsolationContext isolationContext)
         {
-            if (Instance != null)
+            if (Instance != null || (_activationTask != null && !_activationTask.IsCompleted))
             {
                 throw new PluginActivationException("Plugin has already been activated. Deactivate plugin before activating it again.", Token);
             }
@@ -108,7 +109,7 @@ namespace Zallevia.Plugin.Hosting.Portable
             // are passed.
             _activator = GetMatchingActivator(isolationContext.PluginLoader.IsolationType);
 
-            return Task.Run(() =>
+            return _activationTask = Task.Run(() =>
             {
                 // The reporter is shared. DeactivateAsync only removes this monitor's handler and
                 // clears its own reference.
