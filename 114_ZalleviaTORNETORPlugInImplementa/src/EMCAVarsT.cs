@@ -579,7 +579,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca
                 // of the variable two levels up, compared against 0x20 and 0x30. The expression is
                 // evaluated by the calculator as written, so changing its grouping changes which
                 // records are checked.
-                this.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.RecordMaximumDistance.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.RecordMaximumDistance.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.parent.Visible} & ({parent.parent.Type} == 0x20) | ({parent.parent.Type} == 0x30)", true, calcFactory));
+                this.AddValidator(new Validator("{this} >= {CmmoBase.Runtime.Limits.Position.RecordMaximumDistance.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.RecordMaximumDistance.Maximum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.parent.Visible} & (({parent.parent.Type} == 0x20) | ({parent.parent.Type} == 0x30))", true, calcFactory));
             }
         }
         public class TypeDirectModeMaximumDistanceLimitedT : TypePositionT
