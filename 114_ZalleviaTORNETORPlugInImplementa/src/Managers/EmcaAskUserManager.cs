@@ -14,6 +14,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
 	/// </summary>
 	public class EmcaAskUserManager : AskUserManager
 	{
+		private bool profileChangeAsked;
+
 		public EmcaAskUserManager( DrivesPlugin plugin )
 			: base(plugin)
 		{
@@ -167,7 +169,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
 		{
 			// The user is asked only when the new profile value is 0. Any other value goes through
 			// without a dialog.
-			if (e.NewValue.IntValue == 0)
+			profileChangeAsked = e.NewValue.IntValue == 0;
+			if (profileChangeAsked)
 			{
 				AskUserDialogResult result = AskUser(ChangingItems.EmCatProfile);
 				if (result.ResetAction == AskUserDialogResult.ResetActions.Cancel)
@@ -179,8 +182,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
 
 		private void Profile_Changed(object sender, EventArgs e)
 		{
-			// Unlike the input handlers, there is no check here. The resets run after every
-			// profile change that is not cancelled.
+			// The resets run only after a profile change for which the user was asked and that
+			// was not cancelled.
+			if (!profileChangeAsked)
+			{
+				return;
+			}
+			profileChangeAsked = false;
+
 			if (this.Params.CmmoBase.Plugin.Configuration.UserWantsToReset.Value)
 			{
 				ServiceProvider.SendCommand("ResetPages", CommandEventArgs.Empty);
