@@ -309,10 +309,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
                 double minVelGain = Params.CmmoBase.Runtime.Limits.VelocityControlGain.Minimum.Value;
                 double maxVelGain = Params.CmmoBase.Runtime.Limits.VelocityControlGain.Maximum.Value;
 
-                // Comparisons with NaN are always false, so a NaN gain passes both checks
-                // unchanged. It is not replaced by the minimum here, whatever the comment above
-                // says.
-                if (adjustedCurrentControlGain < minGain)
+                // Comparisons with NaN are always false, so a NaN gain is tested for explicitly
+                // and replaced by the minimum, as the comment above says.
+                if (adjustedCurrentControlGain < minGain || double.IsNaN(adjustedCurrentControlGain))
                 {
                     adjustedCurrentControlGain = minGain;
                 }
@@ -322,7 +321,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
                     adjustedCurrentControlGain = maxGain;
                 }
 
-                if (adjustedSpeedControlGain < minVelGain)
+                if (adjustedSpeedControlGain < minVelGain || double.IsNaN(adjustedSpeedControlGain))
                 {
                     adjustedSpeedControlGain = minVelGain;
                 }
@@ -332,7 +331,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
                     adjustedSpeedControlGain = maxVelGain;
                 }
 
-                if (adjustedPositionControlGain < minGain)
+                if (adjustedPositionControlGain < minGain || double.IsNaN(adjustedPositionControlGain))
                 {
                     adjustedPositionControlGain = minGain;
                 }
@@ -755,8 +754,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
                 // fallback if description starts with "C-" (only EMCA-C-ST-EP-54-C2C6-1TCO-H2)
                 int i = 1;
 
-                // Design is only written when field 1 is "C"; otherwise it keeps its previous
-                // value.
+                // Design is set to 1 when field 1 is "C" and reset to 0 otherwise.
                 if (description[1].Equals("C"))
                 {
                     switch (description[i])
@@ -770,6 +768,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
                             break;
                     }
                     ++i;
+                }
+                else
+                {
+                    Params.CmmoBase.Data.Identification.Design.Value = 0u;
                 }
 
                 switch (description[i])
@@ -1020,6 +1022,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
                         if (fhppObject.ObjectType == FHPPObjectType.Mode || fhppObject.ObjectType == FHPPObjectType.FreeProgrammableCounters)
                         {
                             // FHPP+ mode and counters will not be displays
+                            monitorValueIndex += fhppObject.Length;
                             continue;
                         }
 
@@ -1074,7 +1077,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
                                 break;
                             case FHPPObjectDataType.U64:
                             case FHPPObjectDataType.S64:
-                                val = (fhppPlusMonitorData[monitorValueIndex].Value << 24) + (fhppPlusMonitorData[monitorValueIndex].Value << 16) + (fhppPlusMonitorData[monitorValueIndex].Value << 8) + fhppPlusMonitorData[monitorValueIndex].Value + (fhppPlusMonitorData[monitorValueIndex].Value << 24) + (fhppPlusMonitorData[monitorValueIndex].Value << 16) + (fhppPlusMonitorData[monitorValueIndex].Value << 8) + fhppPlusMonitorData[monitorValueIndex + 1].Value;
+                                val = (fhppPlusMonitorData[monitorValueIndex + 4].Value << 24) + (fhppPlusMonitorData[monitorValueIndex + 5].Value << 16) + (fhppPlusMonitorData[monitorValueIndex + 6].Value << 8) + fhppPlusMonitorData[monitorValueIndex + 7].Value;
                                 monitorValueIndex += 8;
                                 break;
                         }
