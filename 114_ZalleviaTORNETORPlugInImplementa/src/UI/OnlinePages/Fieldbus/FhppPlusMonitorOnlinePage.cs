@@ -48,6 +48,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.OnlinePages.Fieldbus
 
       // Handle device status changed
       Params.Drives.Device.Status.Online.ValueChanged += Online_ValueChanged;
+      Online_ValueChanged(this, EventArgs.Empty);
 
       // Initialise texts
       TranslateTexts();
