@@ -31,6 +31,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Fieldbus
             // The same handler serves both profiles, because which profile counts depends on the
             // bus protocol (see UpdateFieldbusPagesVisible).
             Params.CmmoBase.Data.Controller.Fieldbus.EtherCAT.Profile.ValueChanged += CanOpenProfile_ValueChanged;
+            Params.CmmoBase.Data.ApplicationData.ControlInterface.ValueChanged += CanOpenProfile_ValueChanged;
 
             // Refreshes visibility on each selection, since protocol or profile may have changed
             // while the page was not listening.
@@ -38,7 +39,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Fieldbus
         }
 
         /// <summary>
-        /// Must detach exactly the three handlers attached in OnSelection, or repeated selection
+        /// Must detach exactly the four handlers attached in OnSelection, or repeated selection
         /// would stack subscriptions.
         /// </summary>
         public override void OnDeselection()
@@ -47,6 +48,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.ParameterPages.Fieldbus
             Params.CmmoBase.Data.Identification.BusProtocol.ValueChanged -= BusProtocol_ValueChanged;
             Params.CmmoBase.Data.Controller.Fieldbus.CanOpen.Profile.ValueChanged -= CanOpenProfile_ValueChanged;
             Params.CmmoBase.Data.Controller.Fieldbus.EtherCAT.Profile.ValueChanged -= CanOpenProfile_ValueChanged;
+            Params.CmmoBase.Data.ApplicationData.ControlInterface.ValueChanged -= CanOpenProfile_ValueChanged;
 
             base.OnDeselection();
         }
