@@ -113,7 +113,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Util
             {
                 // Only the diagnostic memory variable gets the full-screen dialog; every other
                 // variable gets a default dialog built from UndockableControlType.
-                if (UndockedVar == Params.CmmoBase.Plugin.Status.Docking.DiagnosticMemory)
+                if (ServiceProvider != null && UndockedVar == Params.CmmoBase.Plugin.Status.Docking.DiagnosticMemory)
                 {
                     _undockedDialog = GetDiagnosticMemoryDialog();
                 }
