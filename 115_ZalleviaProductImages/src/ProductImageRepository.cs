@@ -59,17 +59,19 @@ public static class ProductImageRepository
                 {
                     Uri uri = new Uri(string.Format(CultureInfo.InvariantCulture, "{0}/{1}", ImageFolderName, text),
                         UriKind.Relative);
-                    bitmapImage = new BitmapImage(uri);
+                    bitmapImage = new BitmapImage();
+                    bitmapImage.BeginInit();
+                    bitmapImage.UriSource = uri;
                     // OnLoad reads the whole file during load, so the file is not held open and
                     // Freeze can succeed.
                     bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
+                    bitmapImage.EndInit();
                     // Freezing lets the cached image be shared across threads.
                     bitmapImage.Freeze();
                     CacheItemPolicy cacheItemPolicy = new CacheItemPolicy();
                     cacheItemPolicy.SlidingExpiration = new TimeSpan(0, 5, 0);
-                    // The relative URI is resolved against the current directory here, so the
-                    // watched path depends on it.
-                    FileInfo fileInfo = new FileInfo(uri.ToString());
+                    // The watched path is resolved against the image folder beside the assembly.
+                    FileInfo fileInfo = new FileInfo(Path.Combine(Path.GetDirectoryName(MappingFile), text));
                     // An entry is dropped when its file changes, or after five minutes unused.
                     cacheItemPolicy.ChangeMonitors.Add(new HostFileChangeMonitor(new List<string> { fileInfo.FullName }));
                     _cache.Set(text, bitmapImage, cacheItemPolicy);
