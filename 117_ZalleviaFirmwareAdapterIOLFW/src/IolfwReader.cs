@@ -90,15 +90,17 @@ namespace Zallevia.Firmware.Adapter.IOLFW
                 {
                     // Opens the first entry whose name ends in "xml" and deserializes it; a
                     // malformed XML throws and is reported as false by the catch.
-                    return ParseMetadataXml(metadataEntry.Open()) != null;
+                    var valid = ParseMetadataXml(metadataEntry.Open()) != null;
+                    stream.Position = 0; // Switch back in front so the stream can actually be used again
+                    return valid;
                 }
             }
             catch(Exception)
             {
             }
 
-            // A successful parse returns before this reset, so the stream position is left
-            // wherever the zip reading moved it.
+            // A successful parse resets the position itself before returning; every other path
+            // resets it here.
             stream.Position = 0; // Switch back in front so the stream can actually be used again
             return false;
         }
@@ -115,7 +117,8 @@ namespace Zallevia.Firmware.Adapter.IOLFW
         private IOLinkFWData ParseMetadataXml(Stream stream)
         {
             var serializer = new XmlSerializer(typeof(IOLinkFWData));
-            var reader = XmlReader.Create(stream);
+            using var input = stream;
+            using var reader = XmlReader.Create(stream);
             return (IOLinkFWData)serializer.Deserialize(reader);
         }
     }
