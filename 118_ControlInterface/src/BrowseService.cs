@@ -347,10 +347,9 @@ namespace ControlInterface
 				Nodes = (SDRVarSvr_BrowseNode[])Result.nodes;
 				NodesIndex = Nodes.Length;
 
-				// Paging continues while the server reports more children. A PartsFailed result
-				// keeps the loop going even without that flag. If a follow-up call keeps returning
-				// PartsFailed, the loop does not end.
-				while ((Result.moreChildrenAvail && (Result.result == (int)BrowseServiceResult.OK)) || (Result.result == (int)BrowseServiceResult.PartsFailed))
+				// Paging continues while the server reports more children and the last result was
+				// OK or PartsFailed.
+				while (Result.moreChildrenAvail && ((Result.result == (int)BrowseServiceResult.OK) || (Result.result == (int)BrowseServiceResult.PartsFailed)))
 				{
 					SDRVarSvr_BrowseNext_Param lBNParams = new SDRVarSvr_BrowseNext_Param();
 
