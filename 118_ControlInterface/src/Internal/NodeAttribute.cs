@@ -105,14 +105,14 @@ namespace ControlInterface.Internal
         }
 
         /// <summary>
-        /// Returns the runtime type of the stored member. If that member is still null, GetType
-        /// throws instead of returning null, because the check covers only the union object.
+        /// Returns the runtime type of the stored member, or null while that member is still
+        /// null.
         /// </summary>
         public System.Type ValueType
         {
             get
             {
-                if (mValue != null)
+                if (mValue != null && mValue.UnionKind == mValueType && mValue[mValueType] != null)
                 {
                     return mValue[mValueType].GetType();
                 }
@@ -124,7 +124,7 @@ namespace ControlInterface.Internal
         {
             get
             {
-                if (mValue[mValueType] != null)
+                if (mValue.UnionKind == mValueType && mValue[mValueType] != null)
                 {
                     return mValue[mValueType];
                 }
