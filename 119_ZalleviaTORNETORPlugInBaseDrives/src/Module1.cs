@@ -31,9 +31,9 @@ internal class Module1
 			// type.
 			num7 = *(double*)((nint)pMotor + 8) / 2.0 + *(double*)pUmrichter;
 			num8 = *(double*)((nint)pMotor + 16) / 2.0;
-			// In this routine the torque constant is scaled by 1/sqrt(2) only for the listed motor
-			// types. The frequency-response routines scale it for every type, so the tuned gain
-			// and the plotted response use different constants for the other types.
+			// The torque constant is scaled by 1/sqrt(2) only for the listed motor types, as in
+			// the frequency-response routines, so the tuned gain and the plotted response use the
+			// same constant.
 			num9 = *(double*)((nint)pMotor + 32) / Math.Sqrt(2.0);
 			num10 = *(double*)((nint)pMotor + 24) / Math.Sqrt(3.0);
 		}
@@ -129,7 +129,7 @@ internal class Module1
 		{
 			resistance = *(double*)((nint)pMotor + 8) + *(double*)pUmrichter;
 			inductance = *(double*)((nint)pMotor + 16);
-			torqueConstant = *(double*)((nint)pMotor + 32) / Math.Sqrt(2.0);
+			torqueConstant = *(double*)((nint)pMotor + 32);
 			voltageConstant = *(double*)((nint)pMotor + 24);
 		}
 		double currentResetTime = *(double*)((nint)pStrom + 8);
@@ -481,7 +481,7 @@ internal class Module1
 		{
 			resistance = *(double*)((nint)pMotor + 8) + *(double*)pUmrichter;
 			inductance = *(double*)((nint)pMotor + 16);
-			torqueConstant = *(double*)((nint)pMotor + 32) / Math.Sqrt(2.0);
+			torqueConstant = *(double*)((nint)pMotor + 32);
 			voltageConstant = *(double*)((nint)pMotor + 24);
 		}
 		double currentResetTime = *(double*)((nint)pStrom + 8);
@@ -1312,10 +1312,9 @@ internal class Module1
 	internal unsafe static int unwrap(double* dPhiNeu, double* dPhiAlt, double* dPhiKor)
 	{
 		double num = *dPhiNeu - *dPhiAlt;
-		// C# % keeps the sign of the dividend, so for a raw step below -pi this gives a value
-		// below -pi rather than wrapping into [-pi, pi). Example: a step of -6.2 gives (-3.058 %
-		// 6.283) - pi = -6.2, which leaves the phase unchanged.
-		double num2 = (num + Math.PI) % (2.0 * Math.PI) - Math.PI;
+		// The remainder is floored, so steps of either sign wrap into [-pi, pi). Example: a step
+		// of -6.2 gives 3.225 - pi = 0.083.
+		double num2 = (num + Math.PI) - 2.0 * Math.PI * Math.Floor((num + Math.PI) / (2.0 * Math.PI)) - Math.PI;
 		// A step of exactly +pi (or +pi plus a multiple of 2*pi) would wrap to -pi. It is mapped
 		// to +pi so that a positive jump keeps its sign.
 		if (num2 == -Math.PI && num > 0.0)
