@@ -106,6 +106,9 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 		// Holds the hash code of all cleaned project
 		Hashtable cleanedProjects;
 
+		// Serializes all work in the shared working folder
+		object workLock = new object();
+
         // Waiting object for system compilation to finish
         AutoResetEvent systemCompilationFinished;
 
@@ -137,7 +140,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
             CompilerTask task = new CompilerTask("_system", "",
                 CompilerTask.TaskTypes.System, true);
 
-            compilerTasks.Enqueue(task);
+            lock (compilerTasks) compilerTasks.Enqueue(task);
             compilerTaskAdded.Set();
 
             // Blocks the caller until the worker signals. If Work has already exited, this never
@@ -168,6 +171,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 
 			// A priority not listed here is dropped without being queued, but the worker is still
 			// woken and the ID is still returned.
+			lock (compilerTasks)
 			switch (priority)
 			{
 				case CompilerPriority.Normal:
@@ -197,6 +201,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
                 modified,
 				id);
 
+			lock (compilerTasks)
 			switch (priority)
 			{
 				case CompilerPriority.Normal:
@@ -238,12 +243,15 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 			{
 				// This runs on the caller's thread and compiles in the shared working folder,
 				// outside the worker's queue.
+				lock (workLock)
+				{
 				if (!cleanedProjects.ContainsKey(projectName))
 				{
 					CleanProject(projectName);
 				}
 				// This can be null when CleanupErrors hit an error it cannot cut out.
 				return (EditorCompilerError[])cleanedProjects[projectName];
+				}
 			}
 			catch (CompilerException) { return null; }
 		}
@@ -266,11 +274,12 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
                 TaskFinished = waitingObject,
                 Password = password
             };
-			cryptoTasks.Enqueue(task);
+			lock (compilerTasks) cryptoTasks.Enqueue(task);
 			compilerTaskAdded.Set();
 			// The caller blocks until the worker runs the task; crypto tasks go ahead of all
 			// queued compilations.
 			waitingObject.WaitOne();
+			waitingObject.Close();
 			return UnmanagedToManagedCryptoResult(task.ReturnValue);
 		}
 
@@ -292,9 +301,10 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
                 TaskFinished = waitingObject,
                 Password = password
             };
-            cryptoTasks.Enqueue(task);
+            lock (compilerTasks) cryptoTasks.Enqueue(task);
 			compilerTaskAdded.Set();
 			waitingObject.WaitOne();
+			waitingObject.Close();
 			return UnmanagedToManagedCryptoResult(task.ReturnValue);
 		}
 
@@ -309,6 +319,8 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 		{
 			// Fixed priority order: crypto first, then urgent, then normal. A steady stream of
 			// urgent tasks can hold back normal ones indefinitely.
+			lock (compilerTasks)
+			{
 			if (cryptoTasks.Count > 0)
             {
 				return cryptoTasks.Dequeue();
@@ -322,6 +334,16 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 				return (CompilerTask)compilerTasks.Dequeue();
 			}
 			return null;
+			}
+		}
+
+		// Checks under the queue lock whether any task is waiting
+		private bool HasPendingTasks()
+		{
+			lock (compilerTasks)
+			{
+				return (compilerTasks.Count > 0) || (urgentCompilerTasks.Count > 0) || (cryptoTasks.Count > 0);
+			}
 		}
 
 		// The worker method which runs in the background on its own thread
@@ -339,7 +361,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 
 					// One wake-up can stand for several enqueues, because AutoResetEvent does not
 					// count signals, so the loop drains every queue before waiting again.
-					while ((compilerTasks.Count > 0) || (urgentCompilerTasks.Count > 0) || (cryptoTasks.Count > 0))
+					while (HasPendingTasks())
 					{
 						/* We retreive the next task. Pending 'CryptoTask's
 						 * are served before any 'CompilerTask' */
@@ -379,6 +401,8 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 							}
 							else if (task != null)
 							{
+								lock (workLock)
+								{
 								// Special compiling routine for the _system project
 								if (task.Type == CompilerTask.TaskTypes.System)
 								{
@@ -410,6 +434,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 										task.ProgramErrors = compiler.Compile(task.ProjectDir, compilerID);
 									}
 								}
+								}
 								OnCompilationFinished(task);
 							}
 						}
@@ -418,6 +443,20 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 							OnCompilationFailed(task, e.Message);
 							// Clearing currentTask makes the next UpdateProjectImage skip
 							// refreshing the failed project's image.
+							currentTask = null;
+						}
+						catch (Exception e)
+						{
+							if (e is ThreadAbortException) throw;
+							if (task != null)
+							{
+								OnCompilationFailed(task, e.Message);
+							}
+							else if (cryptoTask != null)
+							{
+								cryptoTask.ReturnValue = TTCCompiler.ArchiveResult.Error;
+								cryptoTask.TaskFinished.Set();
+							}
 							currentTask = null;
 						}
 						// Check if we have shutdown the application
@@ -570,8 +609,8 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 		// worker thread
         private void CleanProject(string projectName)
 		{
-            // This locks on the string instance. Equal names from different sources may be
-            // different objects, so two callers are not always serialized.
+            // This locks on the string instance, which alone does not serialize equal names from
+            // different sources; every caller already holds workLock, which does.
             lock (projectName)
             {
                 try
@@ -601,6 +640,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 			EditorCompilerError[] errors)
 		{
 			// Cup out all erroneous lines
+			bool commented = false;
 			foreach (EditorCompilerError error in errors)
 			{
 				// An error with no line or no file, or an error number 3, cannot be fixed by
@@ -615,8 +655,11 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 				if (File.Exists(fileName))
 				{
 					CommentRowInFile(fileName, error.Line);
+					commented = true;
 				}
 			}
+			// Nothing was cut out, so compiling again would give the same errors.
+			if (!commented) return errors;
 			// Errors from every pass are collected. For example, 2 errors in the first pass and 1
 			// in the second give 3 entries.
 			ArrayList errorList = new ArrayList(errors);
@@ -629,6 +672,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
 				{
 					errorList.AddRange(errors3);
 				}
+				else errorList.AddRange(errors2);
 			}
 			// Return the erroneous rows
 			return (EditorCompilerError[])errorList.ToArray(typeof(EditorCompilerError));
