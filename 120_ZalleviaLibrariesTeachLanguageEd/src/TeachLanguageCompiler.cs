@@ -65,13 +65,13 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
             public override bool Equals(object obj)
             {
                 // The cast throws InvalidCastException for a non-CompilerConfig argument and
-                // NullReferenceException for null. The result is true when either the working path
-                // or the library path matches.
+                // NullReferenceException for null. The result is true only when both the working path
+                // and the library path match.
                 CompilerConfig cmp = (CompilerConfig) obj;
-                bool ret = false;
+                bool ret = true;
 
-                ret |= cmp.workingPath.Equals(workingPath);
-                ret |= cmp.libraryPath.Equals(libraryPath);
+                ret &= cmp.workingPath.Equals(workingPath);
+                ret &= cmp.libraryPath.Equals(libraryPath);
 
                 return ret;
             }
@@ -307,6 +307,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
                     {
                         errorMessage = "Compiler could not be initialized!";
                         compilationFailed = true;
+                        currentID = null;
                     }
                 }
 
