@@ -93,7 +93,8 @@ namespace Zallevia.Engp.Workflows.AP.Diagnosis
 
             // With no modules named, modules are listed only in status only mode and only when
             // status bytes were returned; otherwise the result is successful and empty.
-            if (DevicesToDiagnose == null)
+            IReadOnlyList<ApDiagnosisDeviceSpecification> devicesToDiagnose = DevicesToDiagnose;
+            if (devicesToDiagnose == null)
             {
                 if (readDeviceStatusResult.Data.Any() && CheckDeviceStatusOnly)
                 {
@@ -105,9 +106,8 @@ namespace Zallevia.Engp.Workflows.AP.Diagnosis
                         tmpDevicesToDiagnose.Add(new ApDiagnosisDeviceSpecification((ushort)i, null));
                     }
 
-                    // The generated list is kept in the property, so running this instance again
-                    // reuses it.
-                    DevicesToDiagnose = tmpDevicesToDiagnose;
+                    // The generated list is kept only for this run.
+                    devicesToDiagnose = tmpDevicesToDiagnose;
                 }
                 else
                 {
@@ -119,7 +119,7 @@ namespace Zallevia.Engp.Workflows.AP.Diagnosis
                 }
             }
 
-            foreach (ApDiagnosisDeviceSpecification deviceToDiagnose in DevicesToDiagnose)
+            foreach (ApDiagnosisDeviceSpecification deviceToDiagnose in devicesToDiagnose)
             {
                 // Cancellation is checked once per module, so a request stops the loop before the
                 // next module starts.
