@@ -50,7 +50,6 @@ namespace Zallevia.Engp.Workflows.AP
 
         protected internal virtual GetApSystemStateWorkflowFactory GetApSystemStateWorkflowFactory { get; set; }
 
-        private GetApSystemStateWorkflow GetApSystemStateWf { get; }
         public uint MaxRetries
         {
             get => _maxRetries;
@@ -62,7 +61,6 @@ namespace Zallevia.Engp.Workflows.AP
         {
             State = state;
             GetApSystemStateWorkflowFactory = new GetApSystemStateWorkflowFactory();
-            GetApSystemStateWf = GetApSystemStateWorkflowFactory.CreateGetApSystemStateWorkflow(packageIdProvider);
         }
 
         public override string Description => "Set AP System State";
@@ -82,6 +80,7 @@ namespace Zallevia.Engp.Workflows.AP
 
             int fails = 0;
             uint maxFails = MaxRetries;
+            var getApSystemStateWf = GetApSystemStateWorkflowFactory.CreateGetApSystemStateWorkflow(PackageIdProvider);
             // With MaxRetries at 0 no polling happens, and the result depends only on the state in
             // the set reply.
             while (resultData != State && fails < maxFails)
@@ -89,7 +88,7 @@ namespace Zallevia.Engp.Workflows.AP
                 // The wait comes before each query, so the first poll happens 500 ms after the
                 // set; cancelling throws here.
                 await Task.Delay(CheckSystemStateIntervalTimeMillis, ct);
-                var getApSystemStateResult = await GetApSystemStateWf.ExecuteAsync(engpDevice, target, ct);
+                var getApSystemStateResult = await getApSystemStateWf.ExecuteAsync(engpDevice, target, ct);
                 innerMethodResults.AddRange(getApSystemStateResult.InnerResults);
 
                 // A failed query keeps the last known state but still uses up one attempt.
