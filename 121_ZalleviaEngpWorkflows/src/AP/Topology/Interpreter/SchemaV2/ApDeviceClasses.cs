@@ -49,7 +49,7 @@ namespace Zallevia.Engp.Workflows.AP.Topology.Interpreter.SchemaV2
     public class ApTopologyFileDevice
     {
         [JsonConstructorAttribute]
-        public ApTopologyFileDevice(ObservableCollection<ApTopologyFileDeviceConnector> connectors, bool invisible, int koKaID, int manKaID, int moduleCode, int partNo, string productKey, int pU0_ID, int pU1_ID, int rackID)
+        public ApTopologyFileDevice(ObservableCollection<ApTopologyFileDeviceConnector> connectors, bool? invisible, int koKaID, int manKaID, int moduleCode, int partNo, string productKey, int pU0_ID, int pU1_ID, int? rackID)
         {
             KoKaID = koKaID;
             ManKaID = manKaID;
