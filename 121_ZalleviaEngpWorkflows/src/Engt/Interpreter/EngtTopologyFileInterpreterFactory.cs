@@ -41,10 +41,13 @@ namespace Zallevia.Engp.Workflows.Engt.Interpreter
 
 		private static uint ParseEngtTopologyFileSchemaVersion(byte[] engtTopologyFile)
 		{
-			// The bytes are read as ASCII here, while the V1 parser reads them through a
-			// StreamReader that detects encoding. Non-ASCII content can decode differently in the
-			// two places.
-			string json = Encoding.ASCII.GetString(engtTopologyFile);
+			// The bytes are read through a StreamReader that detects encoding, the same way the
+			// V1 parser reads them.
+			string json;
+			using (var streamReader = new StreamReader(new MemoryStream(engtTopologyFile)))
+			{
+				json = streamReader.ReadToEnd();
+			}
 			var jObject = JObject.Parse(json);
 			// Throws if Description or SchemaVersion is absent or cannot convert to uint.
 			var version = (uint)jObject[EngtTopologyFileDescriptionFieldName][EngtTopologyFileSchemaVersionFieldName];
