@@ -108,9 +108,17 @@ namespace Zallevia.Engp.Workflows.Engt
 				});
 
 				_logger.Info("Parsing ENGT topology file ...");
-				// The factory returns null for an unknown schema version, and GetDevice is then
-				// called on null.
+				// The factory returns null for an unknown schema version, which fails the
+				// workflow.
 				IEngtTopologyFileInterpreter engtTopologyInterpreter = EngtTopologyFileInterpreterFactory.CreateInterpreter(readTopologyFileResponseResult.Data);
+				if (engtTopologyInterpreter == null)
+				{
+					return new Result<EngtDevice>
+					{
+						Successful = false,
+						Message = "Unsupported ENGT topology file version."
+					};
+				}
 				scannedDevice = engtTopologyInterpreter.GetDevice();
 			}
 
