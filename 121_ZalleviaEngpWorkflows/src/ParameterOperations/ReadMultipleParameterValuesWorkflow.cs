@@ -125,8 +125,8 @@ namespace Zallevia.Engp.Workflows.ParameterOperations
             // requested twice, the first matching reply is used for both.
             foreach (var parameterToRead in _parametersToRead)
             {
-                // Entries without Data, meaning failed per-parameter reads, never match, so a
-                // failed parameter is treated the same as one missing from the reply.
+                // Failed per-parameter reads carry Data as well, so they match and are returned
+                // with their unsuccessful status and return code.
                 var readResult = paramReadResults.FirstOrDefault(x =>
                     x.Data != null &&
                     x.Data.ParameterId == parameterToRead.ParameterId && x.Data.ParameterInstanceNo == parameterToRead.ParameterInstanceNo);
@@ -182,7 +182,7 @@ namespace Zallevia.Engp.Workflows.ParameterOperations
             out string reason)
         {
             reason = null;
-            var parameterMethod20007InputData = CreateParameterMethod20007InputData();
+            var parameterMethod20007InputData = CreateParameterMethod20007InputData(parametersToRead);
 
             var method = new GetParameterMethod20007(PackageIdProvider,
                 engpDevice.SupportedEngpVersion, parameterMethod20007InputData);
@@ -201,10 +201,10 @@ namespace Zallevia.Engp.Workflows.ParameterOperations
         /// <summary>
         /// create inputdata for Getvalue method
         /// </summary>
-        private IEnumerable<GetParameterMethod20007InputData> CreateParameterMethod20007InputData()
+        private IEnumerable<GetParameterMethod20007InputData> CreateParameterMethod20007InputData(IEnumerable<ParameterSpecification> parametersToRead)
         {
             var parameterMethod20007InputData = new List<GetParameterMethod20007InputData>();
-            foreach (var parameterSpecification in _parametersToRead)
+            foreach (var parameterSpecification in parametersToRead)
             {
                 // Every entry requests attribute id 3, the one this workflow reads as the
                 // parameter value.
@@ -230,7 +230,7 @@ namespace Zallevia.Engp.Workflows.ParameterOperations
             // array directly.
             if (deviceSupportedMethods.Contains(GetParameterMethod20007.MethodDescription.MethodId))
             {
-                var parametersToRead = CreateParameterMethod20007InputData();
+                var parametersToRead = CreateParameterMethod20007InputData(_parametersToRead);
 
                 var method = new GetParameterMethod20007(PackageIdProvider, version, parametersToRead);
                 var methodResult = await method.ExecuteAsync(comChannel, target, ct);
@@ -248,18 +248,15 @@ namespace Zallevia.Engp.Workflows.ParameterOperations
                         Result<ReadParameterValueResult> tmpResult = new Result<ReadParameterValueResult>();
                         tmpResult.Successful = resultData.Successful;
                         tmpResult.Message = resultData.Message;
-                        // Failed per-parameter entries are kept without Data; they carry only
-                        // their status and message.
-                        if (tmpResult.Successful)
+                        // Failed per-parameter entries keep their Data too, so their status code
+                        // reaches the caller.
+                        tmpResult.Data = new ReadParameterValueResult
                         {
-                            tmpResult.Data = new ReadParameterValueResult
-                            {
-                                ParameterId = resultData.Data.ParameterId,
-                                ParameterInstanceNo = resultData.Data.ParameterInstanceNo,
-                                ReturnCode = resultData.Data.StatusCode,
-                                Value = resultData.Data.Data,
-                            };
-                        }
+                            ParameterId = resultData.Data.ParameterId,
+                            ParameterInstanceNo = resultData.Data.ParameterInstanceNo,
+                            ReturnCode = resultData.Data.StatusCode,
+                            Value = resultData.Data.Data,
+                        };
                         convertedResultData.Add(tmpResult);
                     }
                     result.Data = convertedResultData;
