@@ -71,7 +71,7 @@ namespace Zallevia.Engp.Services.Workflows.Engt.Interpreter
         
         [Newtonsoft.Json.JsonProperty("FileVersionDate", Required = Newtonsoft.Json.Required.Always)]
         [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = true)]
-        [System.ComponentModel.DataAnnotations.RegularExpression("^[1-2]{1}[0-9]{3}-[0-1]{1}[0-9]{1}-[0-3]{1}[0-9]{1} [0-2]{1}[0-3]{1}:[0-5]{1}[0-9]{1}:[0-5]{1}[0-9]{1}$")]
+        [System.ComponentModel.DataAnnotations.RegularExpression("^[1-2]{1}[0-9]{3}-[0-1]{1}[0-9]{1}-[0-3]{1}[0-9]{1} ([0-1]{1}[0-9]{1}|2[0-3]{1}):[0-5]{1}[0-9]{1}:[0-5]{1}[0-9]{1}$")]
         public string FileVersionDate { get; }
 
         public string ToJson() 
