@@ -86,9 +86,9 @@ namespace ControlInterface
         /// </returns>
         public static PLCScanResult SyncTime(string PLCMAC, DateTime Time)
         {
-            // Subtracts the UTC epoch from Time without converting Time to UTC, so a local
-            // DateTime is taken at face value. For example, 1970-01-02 00:00 gives 86400.
-            TimeSpan span = Time - Consts.cStartTime;
+            // Converts a local Time to UTC, then subtracts the UTC epoch.
+            // For example, 1970-01-02 00:00 UTC gives 86400.
+            TimeSpan span = (Time.Kind == DateTimeKind.Local ? Time.ToUniversalTime() : Time) - Consts.cStartTime;
             // The cast to uint truncates fractions of a second. A date before 1970, or one beyond
             // the uint range, does not give a meaningful number.
             return (PLCScanResult)PLCScanWrapper.TimeSync(PLCMAC, (uint)span.TotalSeconds);
