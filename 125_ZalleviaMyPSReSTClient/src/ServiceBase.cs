@@ -346,7 +346,7 @@ namespace Zallevia.MyPS.ReSTClient
                     break;
                 case 3:
                     if (Log.IsDebugEnabled) Log.Debug(string.Format("Proxy configuration: 3 ... proxy with credentials ({0}:{1}).", WebProxySettings.Domain, WebProxySettings.Port));
-                    httpRequestConfig.Proxy = new WebProxy();
+                    httpRequestConfig.Proxy = new WebProxy(String.Format("{0}:{1}", WebProxySettings.Domain, WebProxySettings.Port));
                     httpRequestConfig.Proxy.Credentials = proxyCredentials ?? CredentialCache.DefaultCredentials;
                     break;
                 // Values outside 0..3 make every configure call throw until the settings change.
@@ -401,7 +401,7 @@ namespace Zallevia.MyPS.ReSTClient
         {
             IHttpRequestConfig httpRequestConfig = configureRequest();
             httpRequestConfig.Method = HttpMethodType.Put;
-            httpRequestConfig.Headers.Add("Access-Control-Request-Method", "POST");
+            httpRequestConfig.Headers.Add("Access-Control-Request-Method", "PUT");
             httpRequestConfig.Headers.Add("Accept", "application/json");
             httpRequestConfig.Headers.Add("Accept-Encoding", "*");
             httpRequestConfig.Headers.Add("X-Api-Token", "API_TOKEN_PLACEHOLDER");
@@ -534,7 +534,7 @@ namespace Zallevia.MyPS.ReSTClient
                     var mediaType = new System.Net.Mime.ContentType(contentType);
                     // Without a charset parameter, the name of defaultEncoding is tried. An
                     // unknown charset also throws into the catch.
-                    result = System.Text.Encoding.GetEncoding(mediaType.CharSet ?? defaultEncoding.EncodingName);
+                    result = System.Text.Encoding.GetEncoding(mediaType.CharSet ?? defaultEncoding.WebName);
                 }
                 catch(Exception ex)
                 {
