@@ -40,8 +40,9 @@ namespace Zallevia.MyPS.ReSTClient
             {
                 // If the URL is invalid, the constructor throws before either static field is
                 // changed.
-                instance = new ServiceFactory(baseUrl);
+                var factory = new ServiceFactory(baseUrl);
                 _baseUrl = new Uri(baseUrl);
+                instance = factory;
             }
 
             return instance;
