@@ -157,7 +157,7 @@ namespace Zallevia.MyPS.ReSTClient.Services
 
     /// <summary>
     /// Requests documenttypes/{id}. The result is typed as a list because the server may answer
-    /// with either an array or one object. The language argument is accepted but never added to the
+    /// with either an array or one object. The language argument, when given, is added to the
     /// request.
     /// </summary>
     public void GetByIdAsync(Guid id, EventHandler<ServiceResult<IList<DocumentTypeInfo>>> completedHandler, EventHandler<HttpProgressEventArgs> progressHandler = null, EventHandler<HttpErrorEventArgs> errorHandler = null,
@@ -170,6 +170,8 @@ namespace Zallevia.MyPS.ReSTClient.Services
       requestConfig.PathComponents.Add("documenttypes");
       // The id goes into the path in the default hyphenated Guid format.
       requestConfig.PathComponents.Add(id.ToString());
+      if (language != null)
+        requestConfig.Parameters.Add("language", language.Name);
       if (Log.IsDebugEnabled)
         Log.Debug($"GetById(Guid, EventHandler<ServiceResult<DocumentType>>, EventHandler<ProgressEventArgs>, CultureInfo language): void - Using request URL '{requestConfig.Url}'.");
 
