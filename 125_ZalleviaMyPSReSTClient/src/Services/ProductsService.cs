@@ -160,10 +160,10 @@ namespace Zallevia.MyPS.ReSTClient.Services
             }
 
             // Create product query.
-            QueryProductInfo productQuery = new QueryProductInfo() { PartNumber = partNumber };
+            QueryProductInfo productQuery = new QueryProductInfo() { PartNumber = partNumber, Language = language };
 
-            // Reuses the filtered query with only PartNumber set; the language argument is not
-            // forwarded, so it has no effect on this request.
+            // Reuses the filtered query with only PartNumber and Language set; the query's
+            // Language goes into the request as its language parameter.
             this.GetByQueryAsync(productQuery,
                 (sender, result) =>
                 {
