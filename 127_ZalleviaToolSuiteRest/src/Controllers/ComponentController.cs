@@ -311,12 +311,12 @@ namespace Zallevia.ToolSuite.Rest.Controllers
             // the substring starts at the path after the device id. For example,
             // ".../rest/{guid}/a/b" yields "a/b". This holds only while the Guid is formatted in
             // the default "D" form that the route produces.
-            int index = Request.RequestUri.AbsoluteUri.LastIndexOf($"{deviceId}/", StringComparison.Ordinal) + 37;
+            int index = Request.RequestUri.AbsoluteUri.LastIndexOf($"{deviceId}/", StringComparison.OrdinalIgnoreCase) + 37;
 
             string parameterString = Request.RequestUri.AbsoluteUri.Substring(index);
-            // Replace removes every occurrence of the parameter text, not just the trailing one,
-            // so a base path that happens to contain the same text is shortened as well.
-            string baseUri = Request.RequestUri.AbsoluteUri.Replace(parameterString, "");
+            // The base address is everything in front of the parameter text, so only the trailing
+            // part is removed.
+            string baseUri = Request.RequestUri.AbsoluteUri.Substring(0, index);
 
             // Both parts are decoded only after the split. That way an encoded slash in the
             // parameter cannot shift the device id position used above.
