@@ -209,6 +209,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
             catch (ServiceNotAvailableException e)
             {
                 _logger.Warn($"ScanEtherCat - {e.GetType().Name}: {e.Message}");
+                throw;
             }
 
             return result;
@@ -264,6 +265,11 @@ namespace Zallevia.ToolSuite.Rest.Controllers
             if (request == null)
             {
                 throw new BadRequestException("The request does contain the DeviceId");
+            }
+
+            if (string.IsNullOrEmpty(request.FileLocation))
+            {
+                throw new BadRequestException("Path must be specified");
             }
 
             if (!string.IsNullOrEmpty(request.FileLocation) &&
@@ -458,6 +464,10 @@ namespace Zallevia.ToolSuite.Rest.Controllers
             {
                 throw new BadRequestException("The request does contain a proper body");
             }
+            if (request.DeviceProperties == null || request.DeviceProperties.Parameters == null)
+            {
+                throw new BadRequestException("The request does contain a proper body");
+            }
             RequestUrlAutority = Request.RequestUri.Authority;
             return new JobInfo(_jobService.ScheduleDevicePropertiesUpdateJob(request.DeviceId,
                 new Zallevia.Connection.Contract.Device.ConnectionString(request.DeviceProperties.Name, request.DeviceProperties.Type,
@@ -533,6 +543,11 @@ namespace Zallevia.ToolSuite.Rest.Controllers
             }
 
             RequestUrlAutority = Request.RequestUri.Authority;
+
+            if (string.IsNullOrEmpty(request.fileName))
+            {
+                throw new BadRequestException("Path must be specified");
+            }
 
             if (request.fileName.Contains(" "))
             {
