@@ -96,10 +96,10 @@ namespace Zallevia.ToolSuite.Rest.Controllers
 			
 			else
 			{
-				// The branch is entered on SetMode being non-empty, but the value switched on is
-				// CurrentMode; the match is case-sensitive, so only the exact strings "Auto",
-				// "None" and "System" are accepted and anything else, including null, returns 400.
-				switch (options.CurrentMode)
+				// The branch is entered on SetMode being non-empty, and that value is switched on;
+				// the match is case-sensitive, so only the exact strings "Auto",
+				// "None" and "System" are accepted and anything else returns 400.
+				switch (options.SetMode)
 				{
 					case "Auto":
 						Mode = Models.Options.Options.ProxyMode.Auto;
