@@ -290,7 +290,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
                 where t is JValue
                 select t as JValue
                 into v
-                select new KeyValuePair<string, string>(v.Path.ToLowerInvariant(), v.Value.ToString());
+                select new KeyValuePair<string, string>(v.Path.ToLowerInvariant(), v.Value?.ToString());
 
             // Query string pairs are passed through unchanged, next to the body options. They are
             // not merged with the options and are not lowercased.
@@ -437,7 +437,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
                 engineeringComponents = await _projectService.GetEngineeringData(projectId, componentId);
 
             }
-            catch (Exception e)
+            catch (ResourceNotFoundException e)
             {
                 _logger.Warn($"GetEngineeringData - {e.GetType().Name}: {e.Message}");
                 return new HttpResponseMessage(HttpStatusCode.NotFound) { Content = new StringContent(e.Message) };
