@@ -474,7 +474,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
                                                          // product so that large markup is left out of the
                                                          // reply. Product must be non-null here, otherwise a
                                                          // NullReferenceException is raised, which handleAll
-                                                         // turns into a 404.
+                                                         // turns into a 500.
                                                          foreach (EngineeringComponentData r in results)
                                                          {
                                                              r.IconMarkup = null;
@@ -698,12 +698,11 @@ namespace Zallevia.ToolSuite.Rest.Controllers
                 {
                     throw;
                 }
-                // With handleAll, every unexpected exception is reported as 404 Not Found, not as
-                // a server error. Callers of the engineering and connector data endpoints
-                // therefore cannot tell a missing component from an internal failure by status
-                // code alone.
-                _logger.Warn($"{methodName} - {ex.GetType().Name}: { ex.Message}");
-                return new HttpResponseMessage { StatusCode = HttpStatusCode.NotFound, Content = new StringContent(ex.Message) };
+                // With handleAll, every unexpected exception is reported as 500 Internal Server
+                // Error, so callers of the engineering and connector data endpoints can tell a
+                // missing component from an internal failure by status code.
+                _logger.Error($"{methodName} - {ex.GetType().Name}: { ex.Message}", ex);
+                return new HttpResponseMessage { StatusCode = HttpStatusCode.InternalServerError, Content = new StringContent(ex.Message) };
             }
         }
 
