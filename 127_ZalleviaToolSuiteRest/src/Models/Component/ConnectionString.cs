@@ -28,7 +28,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Component
             Name = componentConnectionString.Name;
             Type = componentConnectionString.Type;
             Value = componentConnectionString.Value;
-            Parameters = Parameters == null ? new KeyValuePair<string, string>[0] : Parameters.ToArray();
+            Parameters = componentConnectionString.Parameters == null ? new KeyValuePair<string, string>[0] : componentConnectionString.Parameters.ToArray();
         }
 
         /// <summary>
