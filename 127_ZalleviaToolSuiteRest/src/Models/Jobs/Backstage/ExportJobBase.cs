@@ -126,7 +126,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs.Backstage
                 if (OnlySupportsSingleComponentExport || _suiteComponents.Length == 1)
                 {
                     // Single component: the file name is appended to the folderPath
-                    var fileName = Path.ChangeExtension(BuildFileName(_suiteComponents[0].Name), Extension);
+                    var fileName = BuildFileName(_suiteComponents[0].Name) + "." + Extension.TrimStart('.');
                     filePath = Path.Combine(_folderPath, fileName); // Use Path.Combine for path handling
                     _logger.Info("Single component export - setting filePath (from folderPath): " + filePath);
                     _exportWorkflow = CreateWorkflow(filePath, folderPath);
