@@ -142,9 +142,10 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs.Backstage
                             }
                             catch (Exception innerEx)
                             {
-                                // A failing entry is logged and skipped, so extraction continues
-                                // with the next entry and the job does not fail here.
+                                // A failing entry is logged and rethrown, so extraction stops
+                                // and the job fails here.
                                 _logger.Error($"Failed to extract entry: {entry.Name}. Exception: {innerEx.Message}");
+                                throw;
                             }
                         }
                     }
