@@ -85,9 +85,8 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
                     else if (currentComponentState == ConnectionState2.Disconnecting)
                     {
                         _stateMessage.Message = "Device disconnection in Progress";
-                        // This reads from a freshly created SuiteComponent, not from the current
-                        // component.
-                        _stateMessage.State = data.ConnectionServiceAdapter.State2.ToString();
+                        // This reports the state read from the current component.
+                        _stateMessage.State = currentComponentState.ToString();
                         return;
                     }
                     if (_password == null)
@@ -116,6 +115,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
                     {
                         _stateMessage.Message = "component already disconnected!";
                         _stateMessage.State = currentComponentState.ToString();
+                        return;
                     }
 
                     await _componentService.DisConnectDevice(_openedDeviceId);
