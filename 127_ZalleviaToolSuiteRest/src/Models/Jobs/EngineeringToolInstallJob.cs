@@ -11,6 +11,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
     {
         private readonly UpdateService _updateService;
         private readonly string _name;
+        private bool _installedInline;
 
         public EngineeringToolInstallJob(UpdateService updateService, string name)
         {
@@ -38,15 +39,20 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
             else
             {
                 this._updateService.InstallEngineeringToolInline(progress, cancellationToken);
+                _installedInline = true;
                 State = State.ChangeMessage(_name + " installed");
             }
         }
 
         /// <summary>
-        /// Returns the restart message even when the install ran inline.
+        /// Returns the restart message unless the install ran inline.
         /// </summary>
         protected override JobResult GetResultInternal()
         {
+            if (_installedInline)
+            {
+                return new ObjectJobResult(_name + " installed");
+            }
             return new ObjectJobResult("pending.. restart server to install the plugin");
         }
     }
