@@ -27,12 +27,11 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
         private int _progress;
 
         /// <summary>
-        /// These fields are static and shared by all instances, so concurrent firmware jobs
-        /// overwrite each other's helper, outcome and message.
+        /// These fields hold this job's own helper, outcome and message.
         /// </summary>
-        public static FirmwareDownloadHelperBase firmwareDownloadHelper;
-        public static bool WorkFlowSuccess;
-        public static string Ex;
+        public FirmwareDownloadHelperBase firmwareDownloadHelper;
+        public bool WorkFlowSuccess;
+        public string Ex;
 
         public FirmwareUpdateFromCloudJob(ScanService scanService, Guid deviceID, Guid firmWareId, string password, SystemInstancesBase systemInstancesBase, ILog logger)
         {
@@ -48,13 +47,13 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
         {
             var jobResult = new Rest.Models.Jobs.Results.JobResultDetails();
             // Both branches read firmwareDownloadHelper, which is null when the device lacks
-            // firmware update support.
+            // firmware update support; the progress then reads as 0.
             if (WorkFlowSuccess)
             {
                 jobResult.Message = "OK Status";
                 jobResult.State = base.State.Status.ToString();
                 // An unparsable progress value leaves _progress at 0.
-                int.TryParse(firmwareDownloadHelper.ProgressValue, out _progress);
+                int.TryParse(firmwareDownloadHelper?.ProgressValue, out _progress);
                 base.State.ChangeProgress(_progress);
                 jobResult.Progress = base.State.Progress.ToString();
                 return new ObjectJobResult(jobResult);
@@ -63,7 +62,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
             {
                 jobResult.Message = Ex;
                 jobResult.State = base.State.Status.ToString();
-                int.TryParse(firmwareDownloadHelper.ProgressValue, out _progress);
+                int.TryParse(firmwareDownloadHelper?.ProgressValue, out _progress);
                 base.State.ChangeProgress(_progress);
                 base.State.ChangeMessage(Ex);
                 jobResult.Progress = base.State.Progress.ToString();
@@ -113,11 +112,17 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
                 firmwareDownloadHelper.PropertyChanged += FirmwareDownloadHelper_PropertyChanged;
                 // The handler is attached first so progress is mirrored into State during the
                 // transfer.
-                await firmwareDownloadAndTransferWorkflow.ExecuteAsync(default);
-                WorkFlowSuccess = firmwareDownloadAndTransferWorkflow.ExecuteFirmwareTodeviceSuccess;
-                Ex = firmwareDownloadAndTransferWorkflow.Exceptionmessage;
-                // Detached afterwards so the static helper does not keep this job alive.
-                firmwareDownloadHelper.PropertyChanged -= FirmwareDownloadHelper_PropertyChanged;
+                try
+                {
+                    await firmwareDownloadAndTransferWorkflow.ExecuteAsync(default);
+                    WorkFlowSuccess = firmwareDownloadAndTransferWorkflow.ExecuteFirmwareTodeviceSuccess;
+                    Ex = firmwareDownloadAndTransferWorkflow.Exceptionmessage;
+                }
+                finally
+                {
+                    // Detached afterwards so the helper does not keep this job alive.
+                    firmwareDownloadHelper.PropertyChanged -= FirmwareDownloadHelper_PropertyChanged;
+                }
             }
         }
 
