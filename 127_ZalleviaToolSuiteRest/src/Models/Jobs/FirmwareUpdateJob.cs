@@ -140,9 +140,9 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
                             if (string.IsNullOrWhiteSpace(entry.Name) || entry.FullName.EndsWith("/") || entry.FullName.EndsWith("\\"))
                                 continue;
 
-                            // Entries that do not open as a DeflateStream, such as stored
-                            // (uncompressed) entries, are skipped without a log line.
-                            if (!(entry.Open() is DeflateStream compressedFile))
+                            // Stored and compressed entries are both read; an entry that yields
+                            // no stream is skipped without a log line.
+                            if (!(entry.Open() is Stream compressedFile))
                                 continue;
 
                             // Each entry is copied into memory so that the reader and the
@@ -162,6 +162,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
                                         if (readResult == ReaderResult.Partial)
                                         {
                                            _logger.Info($"Could not add firmware for entry \"{entry.FullName}\", because the firmware file was partially incompatible");
+                                           continue;
                                         }
                                         // Item2 of AlreadyPresent means an entry with the same metadata
                                         // already exists; the entry is counted as ignored, not as
