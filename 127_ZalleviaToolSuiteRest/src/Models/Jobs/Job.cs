@@ -92,10 +92,10 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
                         jobResult.Message =
                             "The result is not yet available. Please try querying the result later!";
                         jobResult.State = State.Status.ToString();
-                        // When a static download helper is set, every pending or running job
+                        // A pending or running firmware update job with a download helper
                         // reports that helper's progress instead of its own.
-                        if( FirmwareUpdateFromCloudJob.firmwareDownloadHelper != null )
-                                { jobResult.Progress = FirmwareUpdateFromCloudJob.firmwareDownloadHelper.ProgressValue;
+                        if( this is FirmwareUpdateFromCloudJob firmwareJob && firmwareJob.firmwareDownloadHelper != null )
+                                { jobResult.Progress = firmwareJob.firmwareDownloadHelper.ProgressValue;
                         }
                         else
                         {
