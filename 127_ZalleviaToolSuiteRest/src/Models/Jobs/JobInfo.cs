@@ -65,12 +65,12 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
             Links = new Dictionary<string, string>();
             JobType = GetJobType(job);
             // For this job type, a failed workflow replaces the message with the exception text
-            // held in static members of FirmwareUpdateFromCloudJob.
-            if(JobType == "FirmwareUpdateFromCloudJob")
+            // held by the job.
+            if(job is FirmwareUpdateFromCloudJob firmwareJob)
             {
-                if(FirmwareUpdateFromCloudJob.WorkFlowSuccess == false)
+                if(firmwareJob.WorkFlowSuccess == false)
                 {
-                    State = State.ChangeMessage(FirmwareUpdateFromCloudJob.Ex);
+                    State = State.ChangeMessage(firmwareJob.Ex);
                 }
                 
             }
@@ -85,8 +85,8 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
                 }
             }
             
-            // A null ImportController authority resets the address to Program.BaseAddress, which
-            // undoes the localhost rewrite made from JobController just above.
+            // A null ImportController authority resets the address to Program.BaseAddress only
+            // when JobController has no authority either.
             if(ImportController.RequestUrlAutority != null) 
             {
                 if(ImportController.RequestUrlAutority.Contains("localhost:9000"))
@@ -94,7 +94,7 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
                     baseAddress = NetworkUtils.ReplaceHost(baseAddress, "localhost");
                 }
             }
-            else
+            else if (JobController.RequestUrlAutority == null)
             {
                 baseAddress = Program.BaseAddress;
             }
@@ -149,36 +149,41 @@ namespace Zallevia.ToolSuite.Rest.Models.Jobs
             Status = status;
             Progress = progress;
             Message = message;
-            // CreatedAt is stamped at construction, so every Change call resets it to the current
-            // local time.
+            // CreatedAt is stamped at construction with the current local time.
             CreatedAt = DateTime.Now;
             StartTime = startTime;
             EndTime = endTime;
         }
 
+        private JobState(JobStatus status, int progress, string message, DateTime? startTime,
+            DateTime? endTime, DateTime createdAt) : this(status, progress, message, startTime, endTime)
+        {
+            CreatedAt = createdAt;
+        }
+
         public JobState ChangeStatus(JobStatus newStatus)
         {
-            return new JobState(newStatus, Progress, Message, StartTime, EndTime);
+            return new JobState(newStatus, Progress, Message, StartTime, EndTime, CreatedAt);
         }
 
         public JobState ChangeProgress(int newProgress)
         {
-            return new JobState(Status, newProgress, Message, StartTime, EndTime);
+            return new JobState(Status, newProgress, Message, StartTime, EndTime, CreatedAt);
         }
 
         public JobState ChangeMessage(string newMessage)
         {
-            return new JobState(Status, Progress, newMessage, StartTime, EndTime);
+            return new JobState(Status, Progress, newMessage, StartTime, EndTime, CreatedAt);
         }
 
         public JobState ChangeStartTime(DateTime? newStartTime)
         {
-            return new JobState(Status, Progress, Message, newStartTime, EndTime);
+            return new JobState(Status, Progress, Message, newStartTime, EndTime, CreatedAt);
         }
 
         public JobState ChangeEndTime(DateTime? newEndTime)
         {
-            return new JobState(Status, Progress, Message, StartTime, newEndTime);
+            return new JobState(Status, Progress, Message, StartTime, newEndTime, CreatedAt);
         }
     }
 }
