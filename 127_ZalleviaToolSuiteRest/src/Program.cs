@@ -73,10 +73,9 @@ namespace Zallevia.ToolSuite.Rest
             Guid productCode;
             foreach (var command in filteredArgs)
             {
-                // Equals rather than Contains means "/codesys:guid" never takes this branch, so
-                // the product code here is only parsed from a bare "/codesys", which has no colon;
-                // IndexOf then gives -1 + 1 = 0 and nothing is removed.
-                if (command.Remove(0, 1).ToLower().Equals("codesys"))
+                // StartsWith lets "/codesys:guid" take this branch; for a bare "/codesys", which
+                // has no colon, IndexOf gives -1 + 1 = 0 and nothing is removed.
+                if (command.Remove(0, 1).ToLower().StartsWith("codesys"))
                 {
                     var test1 = command.Remove(0, 1).ToLower();
                     var index = test1.IndexOf(":") + 1;
@@ -101,22 +100,22 @@ namespace Zallevia.ToolSuite.Rest
                         port = -1;
                     }
                 }
-                else if (command.Remove(0, 1).Equals("http"))
+                else if (command.Remove(0, 1).ToLower().Equals("http"))
                 {
                     BaseAddress = ConfigurationManager.AppSettings["HostAddress"];
                     portCommandFound = true;
                 }
-                else if (command.Remove(0, 1).Equals("https"))
+                else if (command.Remove(0, 1).ToLower().Equals("https"))
                 {
                     BaseAddress = ConfigurationManager.AppSettings["HostAddressSecure"];
                     portCommandFound = true;
                 }
                 else
                 {
-                    // Both halves reduce to "equals localhost"; the comparison is case-sensitive
+                    // Both halves reduce to "equals localhost"; the comparison ignores case
                     // after the prefix character is removed.
-                    if (command.Remove(0, 1).Equals("localhost") && !command.Remove(0, 1).Equals("remote") ||
-                        command.Remove(0, 1).Equals("localhost") && !command.Remove(0, 1).Equals("Remote"))
+                    if (command.Remove(0, 1).ToLower().Equals("localhost") && !command.Remove(0, 1).Equals("remote") ||
+                        command.Remove(0, 1).ToLower().Equals("localhost") && !command.Remove(0, 1).Equals("Remote"))
                     {
                         BaseAddress = ConfigurationManager.AppSettings["LocalHostAddress"];
                         portCommandFound = true;
@@ -197,9 +196,11 @@ namespace Zallevia.ToolSuite.Rest
 
                     process.Start(null, false);
 
-                    // Only valid if this pass acquired the mutex; otherwise ReleaseMutex throws
-                    // ApplicationException.
-                    _mutex.ReleaseMutex();
+                    // Released only if this pass acquired the mutex.
+                    if (weAreTheFirst)
+                    {
+                        _mutex.ReleaseMutex();
+                    }
                     return;
                 }
 
