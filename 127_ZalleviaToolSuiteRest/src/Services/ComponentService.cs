@@ -226,10 +226,15 @@ namespace Zallevia.ToolSuite.Rest.Services
 
             // This compares against the project that is open now. On a mismatch, the open project
             // is closed and the requested one is loaded, so only one project is loaded at a time.
-            // Unlike GetComponent, this path does not handle a current project with no location.
-            var currentProjectMD = await GetProjectMetadataAsync(_projectManager.CurrentProject.Location);
+            // As in GetComponent, a current project with no location leads to loading the requested one.
+            var currentLocation = _projectManager.CurrentProject?.Location;
+            var currentMetadata = currentLocation != null ? await GetProjectMetadata(currentLocation) : null;
 
-            if (currentProjectMD.Id != project.Id)
+            if (currentLocation == null)
+            {
+                await _projectManager.LoadCurrentProjectAsync(project.Location);
+            }
+            else if (currentMetadata == null || new Models.Projects.ProjectMetadata(currentMetadata).Id != project.Id)
             {
                 _projectManager.CloseCurrentProject();
                 await _projectManager.LoadCurrentProjectAsync(project.Location);
@@ -297,9 +302,14 @@ namespace Zallevia.ToolSuite.Rest.Services
         {
             var project = await _projectService.GetProjectMetadataAsync(projectInstanceId);
 
-            var currentProjectMD = await GetProjectMetadataAsync(_projectManager.CurrentProject.Location);
+            var currentLocation = _projectManager.CurrentProject?.Location;
+            var currentMetadata = currentLocation != null ? await GetProjectMetadata(currentLocation) : null;
 
-            if (currentProjectMD.Id != project.Id)
+            if (currentLocation == null)
+            {
+                await _projectManager.LoadCurrentProjectAsync(project.Location);
+            }
+            else if (currentMetadata == null || new Models.Projects.ProjectMetadata(currentMetadata).Id != project.Id)
             {
                 _projectManager.CloseCurrentProject();
                 await _projectManager.LoadCurrentProjectAsync(project.Location);
@@ -460,7 +470,11 @@ namespace Zallevia.ToolSuite.Rest.Services
             // Otherwise the call completes silently without adding anything.
             if ((await component.GetServiceAsync<IRestService>()) != null && component.ConnectionServiceAdapter != null)
             {
-                _currentSessionComponent.Add(ComponentSessionId, component);
+                if (!_currentSessionComponent.ContainsValue(component))
+                {
+                    _currentSessionComponent.Add(ComponentSessionId, component);
+                }
+                await component.ConnectionServiceAdapter.ConnectAsync(conflictResolution, new CancellationTokenSource());
             }
         }
 
