@@ -57,7 +57,7 @@ namespace Zallevia.ToolSuite.Rest.Services
                     // log.
                     await RemotingHelper.SafeInvokeAsync(() =>
                             Task.Run(() => _componentManager.CreateComponentTool(component, s => _loggerService.Info(s))),
-                        exception => true, null);
+                        exception => false, null);
                 }
 
                 // Data is read while the project is still open; the finally block closes it only
