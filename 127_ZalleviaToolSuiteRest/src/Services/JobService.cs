@@ -35,8 +35,8 @@ namespace Zallevia.ToolSuite.Rest.Services
         private readonly FifoScheduler _scheduler = new FifoScheduler(1);
 
         /// <summary>
-        /// This plain Dictionary is not thread-safe. Unlike _jobLookup, concurrent calls to
-        /// ConnectionDeviceJob share it without any locking.
+        /// This plain Dictionary is not thread-safe. Unlike _jobLookup, it is only accessed by
+        /// ConnectionDeviceJob while holding a lock on it.
         /// </summary>
         private readonly Dictionary<Guid, Job> _checkListForSimilarDeviceConnectionsJobs = new Dictionary<Guid, Job>();
 
@@ -629,9 +629,9 @@ namespace Zallevia.ToolSuite.Rest.Services
         public Job ExportProjectArchive(string folderPath, log4net.ILog logger)
         {
             // folderPath is replaced by the full target file path before logging and job creation.
-            // For example, folder "C:\out" and project "Cell" give "C:\out\Cellfsz". A null
+            // For example, folder "C:\out" and project "Cell" give "C:\out\Cell.fsz". A null
             // CurrentProject makes this line throw NullReferenceException.
-            folderPath = Path.Combine(folderPath, _systemInstancesBase.ProjectManager.CurrentProject.Name + "fsz");
+            folderPath = Path.Combine(folderPath, _systemInstancesBase.ProjectManager.CurrentProject.Name + ".fsz");
             logger.Info("Start Exportjob of ProjectArchive to '" + folderPath + "'");
             var job = new Models.Jobs.Backstage.ProjectArchiveExportJob(folderPath, _systemInstancesBase.ProjectManager, logger);
             logger.Info("Exportjob of ProjectArchive created");
@@ -728,20 +728,23 @@ namespace Zallevia.ToolSuite.Rest.Services
             var job = new DeviceConnectionJob(idFromOpenDevice, restResolution, _componentService, mode, username, password);
             // Counts every connection job ever recorded here, because nothing in this class
             // removes entries from the checklist.
-            var check = _checkListForSimilarDeviceConnectionsJobs.Count >= 2;
-            // The order matters. TryAdd runs first and registers the job, so a successful lookup
-            // insert always leads to scheduling regardless of the checklist count.
-            if (_jobLookup.TryAdd(job.Id, job) || check == false)
+            lock (_checkListForSimilarDeviceConnectionsJobs)
             {
-                _scheduler.AddJob(job);
-                // Dictionary.Add throws ArgumentException if the Id is already a key. This runs
-                // after AddJob, so in that case the job is already queued when the exception
-                // surfaces.
-                _checkListForSimilarDeviceConnectionsJobs.Add(job.Id, job);
-            }
-            else
-            {
-                throw new Utils.Exceptions.Job.CollisionDetectionException("Please wait until the last Connection-job is finished");
+                var check = _checkListForSimilarDeviceConnectionsJobs.Count >= 2;
+                // The order matters. TryAdd runs first and registers the job, so a successful lookup
+                // insert always leads to scheduling regardless of the checklist count.
+                if (_jobLookup.TryAdd(job.Id, job) || check == false)
+                {
+                    _scheduler.AddJob(job);
+                    // Dictionary.Add throws ArgumentException if the Id is already a key. This runs
+                    // after AddJob, so in that case the job is already queued when the exception
+                    // surfaces.
+                    _checkListForSimilarDeviceConnectionsJobs.Add(job.Id, job);
+                }
+                else
+                {
+                    throw new Utils.Exceptions.Job.CollisionDetectionException("Please wait until the last Connection-job is finished");
+                }
             }
 
             return job;
