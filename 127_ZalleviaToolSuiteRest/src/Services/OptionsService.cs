@@ -124,9 +124,8 @@ namespace Zallevia.ToolSuite.Rest.Services
         {
             _settingsManager.LanguageName = culture.TwoLetterISOLanguageName;
             _settingsManager.Save();
-            // The last argument comes from the cached Mode rather than the stored proxy value. It
-            // reflects whatever this instance last set or read.
-            _options = new Options((Options.ProxyMode) _settingsManager.Proxy, _settingsManager.Language, _systemInstances.PathManager.ProjectDefaultPath, Mode.ToString());
+            // The last argument is the name of the stored proxy value.
+            _options = new Options((Options.ProxyMode) _settingsManager.Proxy, _settingsManager.Language, _systemInstances.PathManager.ProjectDefaultPath, ((Options.ProxyMode) _settingsManager.Proxy).ToString());
             return _options;
         }
         
@@ -169,10 +168,10 @@ namespace Zallevia.ToolSuite.Rest.Services
                     }
                 }
              
-                // The match is a substring test on the manifest Id, so the first installed tool
-                // whose Id contains pluginName wins. No match throws, and the catch below wraps
-                // that.
-                var installedTools = _toolManager.DeviceToolTokens.First(dtt => ((PluginManifest)dtt.Manifest).Id.Contains(pluginName));
+                // An exact match on the manifest Id is preferred, otherwise the first installed
+                // tool whose Id contains pluginName wins. No match throws, and the catch below
+                // wraps that.
+                var installedTools = _toolManager.DeviceToolTokens.FirstOrDefault(dtt => ((PluginManifest)dtt.Manifest).Id == pluginName) ?? _toolManager.DeviceToolTokens.First(dtt => ((PluginManifest)dtt.Manifest).Id.Contains(pluginName));
 
                 foreach (var tool in myToolOptionServices.First(t => t.ToolGuid == installedTools.Manifest.ToolGuid).GetOptions())
                 {
@@ -220,7 +219,7 @@ namespace Zallevia.ToolSuite.Rest.Services
                     }
                 }
 
-                var installedTools = _toolManager.DeviceToolTokens.First(dtt => ((PluginManifest)dtt.Manifest).Id.Contains(pluginName));
+                var installedTools = _toolManager.DeviceToolTokens.FirstOrDefault(dtt => ((PluginManifest)dtt.Manifest).Id == pluginName) ?? _toolManager.DeviceToolTokens.First(dtt => ((PluginManifest)dtt.Manifest).Id.Contains(pluginName));
 
                 // The option is looked up by name in the matching tool. A missing tool makes First
                 // throw, and the error is reported as BadRequestException.
