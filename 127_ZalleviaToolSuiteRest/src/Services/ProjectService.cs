@@ -110,6 +110,7 @@ namespace Zallevia.ToolSuite.Rest.Services {
     public async Task<IProjectMetadata> SaveProjectAsync(Guid projectId)
     {
       var project = await GetProjectMetadataAsync(projectId);
+      await EnsureProjectLoadedAsync(projectId);
       await _projectManager.SaveCurrentProjectAsync();
       return await GetProjectMetadata(project.Location);
     }
@@ -308,7 +309,12 @@ namespace Zallevia.ToolSuite.Rest.Services {
       {
         return null;
       }
+      await EnsureProjectLoadedAsync(projectId);
       var component = _componentManager.Components.FirstOrDefault(c => c.Id == deviceId);
+      if (component == null)
+      {
+        throw new ResourceNotFoundException($"The component {deviceId} within project {projectId} cannot be found.");
+      }
       var allConnectors = component.GetConnectors();
       var componentConnectors = new List<ComponentConnector>();
 
