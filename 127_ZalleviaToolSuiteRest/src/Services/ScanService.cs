@@ -61,15 +61,15 @@ namespace Zallevia.ToolSuite.Rest.Services
             _scannedDevicesList.Clear();
             foreach (var device in scanResult)
             {
-                // Null for devices that are not EthernetDevice; all such devices share a null MAC,
-                // so only the first of them is kept.
+                // Null for devices that are not EthernetDevice; a null MAC does not identify a
+                // device, so all such devices are kept.
                 var currentDeviceMacAdress = (device as EthernetDevice)?.MAC;
                 var dv = new ScannedDevice(device);
                 if (_scannedDevicesList.Count == 0)
                 {
                     _scannedDevicesList.Add(dv);
                 }
-                else if (!_scannedDevicesList.Exists(x => (x.Device as EthernetDevice)?.MAC == currentDeviceMacAdress))
+                else if (currentDeviceMacAdress == null || !_scannedDevicesList.Exists(x => (x.Device as EthernetDevice)?.MAC == currentDeviceMacAdress))
                 {
                     _scannedDevicesList.Add(dv);
                 }
@@ -164,10 +164,9 @@ namespace Zallevia.ToolSuite.Rest.Services
             // The tool findings of the sub-devices (a tool's HardwareInformation, CreateFinding,
             // ScannedSubDevicesProperties) are written against an API that no part holds; they only
             // fill deviceList, which is not returned.
-            // First throws InvalidOperationException when no tool matches a sub-device's type and
-            // revision, which fails the whole call.
-            foreach (var tt in from scan in deviceScans from tt in scan.FoundSubDevices let first = ToolSuiteRest.toolService.GetTools().First(t => t.HardwareInformation.DeviceIdentity.DeviceType == tt.DeviceType &&
-                          t.HardwareInformation.DeviceIdentity.DeviceRevision == tt.DeviceRevision) let finding = first.CreateFinding(tt) select new ScannedSubDevicesProperties(finding, scan.DeviceId))
+            // Sub-devices for which no tool matches the type and revision are skipped.
+            foreach (var tt in from scan in deviceScans from tt in scan.FoundSubDevices let first = ToolSuiteRest.toolService.GetTools().FirstOrDefault(t => t.HardwareInformation.DeviceIdentity.DeviceType == tt.DeviceType &&
+                          t.HardwareInformation.DeviceIdentity.DeviceRevision == tt.DeviceRevision) where first != null let finding = first.CreateFinding(tt) select new ScannedSubDevicesProperties(finding, scan.DeviceId))
             {
                 deviceList.Add(tt.Device);
             }
