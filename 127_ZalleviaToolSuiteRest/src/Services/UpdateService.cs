@@ -181,9 +181,8 @@ namespace Zallevia.ToolSuite.Rest.Services
             // go through as soon as the Rest Server is restarted
             PendingInstalls.Add(_updateManager.UpdateFile);
 
-            // try to install as many files as possible
-            // just one here, but this can in theory be used with multiple pending installations
-            _updateManager.InstallFromFile(PendingInstalls.FirstOrDefault(), false);
+            // install the file just queued
+            _updateManager.InstallFromFile(_updateManager.UpdateFile, false);
         }
 
         public void UpdateEngineeringTool(string fileName)
@@ -193,9 +192,8 @@ namespace Zallevia.ToolSuite.Rest.Services
             // go through as soon as the Rest Server is restarted
             PendingInstalls.Add(fileName);
 
-            // try to install as many files as possible
-            // just one here, but this can in theory be used with multiple pending installations
-            _updateManager.InstallFromFile(PendingInstalls.FirstOrDefault(), false);
+            // install the file just queued
+            _updateManager.InstallFromFile(fileName, false);
         }
 
         /// <summary>
