@@ -155,8 +155,9 @@ namespace Zallevia.ToolSuite.Rest.Utils.Di
 
     public IEnumerable<object> GetServices(Type serviceType)
     {
-      // Always one element, which is null for types this resolver does not build.
-      return new[] { GetService(serviceType) };
+      // One element, or none for types this resolver does not build.
+      var service = GetService(serviceType);
+      return service == null ? Enumerable.Empty<object>() : new[] { service };
     }
 
     /// <summary>
