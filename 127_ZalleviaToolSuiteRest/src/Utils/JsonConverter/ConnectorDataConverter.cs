@@ -19,6 +19,10 @@ namespace Zallevia.ToolSuite.Rest.Utils.JsonConverter
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
+            if (reader.TokenType == JsonToken.Null)
+            {
+                return null;
+            }
             JObject jo = JObject.Load(reader);
             // A "$ref" object is a reference to a connector already read, so the instance the
             // serializer already resolved is returned.
