@@ -88,10 +88,9 @@ namespace Zallevia.ToolSuite.Rest.Utils.JsonConverter
             }
             else if (property.DeclaringType == typeof(EngineeringComponentData))
             {
-                if (property.PropertyName == nameof(EngineeringComponentData.Name))
+                if (property.PropertyName == nameof(EngineeringComponentData.Name) || property.PropertyName == nameof(EngineeringComponentData.Description))
                 {
-                    // The outer check lets only Name reach this switch, so the Description case
-                    // cannot match.
+                    // The outer check lets only Name and Description reach this switch.
                     switch (property.PropertyName)
                     {
                         case nameof(EngineeringComponentData.Name):
