@@ -164,28 +164,30 @@ namespace Zallevia.ToolSuite.Rest.Utils
             // plain start script.
             if (_changeHotspotConfig)
             {
-                var ps = PowerShell.Create();
-                ps.AddScript(_ConfigureHotspot);
-                // Unnamed parameters reach the script as positional $args, so the order must be
-                // SSID first, then key.
-                ps.AddParameter(null, _ssid);
-                ps.AddParameter(null, _key);
-                var result = ps.Invoke();
-                // Any output object whose Status property reads "Success" counts as a successful
-                // start. The script also emits the operational state, which has no Status property
-                // and is skipped.
-                foreach (var po in result)
+                using (var ps = PowerShell.Create())
                 {
-                    if (po != null)
+                    ps.AddScript(_ConfigureHotspot);
+                    // Unnamed parameters reach the script as positional $args, so the order must be
+                    // SSID first, then key.
+                    ps.AddParameter(null, _ssid);
+                    ps.AddParameter(null, _key);
+                    var result = ps.Invoke();
+                    // Any output object whose Status property reads "Success" counts as a successful
+                    // start. The script also emits the operational state, which has no Status property
+                    // and is skipped.
+                    foreach (var po in result)
                     {
-                        // Status is read by reflection because the result's type is only known at
-                        // run time. A missing property yields null rather than throwing.
-                        var status = po.BaseObject.GetType().GetProperty("Status")?.GetValue(po.BaseObject, null);
-                        if (status != null && status.ToString().Equals("Success"))
+                        if (po != null)
                         {
-                            Console.WriteLine($"The hotspot starts with: \n\tSSID: {_ssid} \n\tkey: {_key}");
-                            Console.WriteLine("Hotspot is turned on");
-                            return;
+                            // Status is read by reflection because the result's type is only known at
+                            // run time. A missing property yields null rather than throwing.
+                            var status = po.BaseObject.GetType().GetProperty("Status")?.GetValue(po.BaseObject, null);
+                            if (status != null && status.ToString().Equals("Success"))
+                            {
+                                Console.WriteLine($"The hotspot starts with: \n\tSSID: {_ssid} \n\tkey: {_key}");
+                                Console.WriteLine("Hotspot is turned on");
+                                return;
+                            }
                         }
                     }
                 }
@@ -198,18 +200,20 @@ namespace Zallevia.ToolSuite.Rest.Utils
                 // The start script only calls StartTetheringAsync when the state is not 1. An
                 // already running hotspot gives no Success object, so this path then reports that
                 // it cannot turn the hotspot on.
-                var ps = PowerShell.Create();
-                ps.AddScript(_turnHotspotOn);
-                var result = ps.Invoke();
-                foreach (var po in result)
+                using (var ps = PowerShell.Create())
                 {
-                    if (po != null)
+                    ps.AddScript(_turnHotspotOn);
+                    var result = ps.Invoke();
+                    foreach (var po in result)
                     {
-                        var status = po.BaseObject.GetType().GetProperty("Status")?.GetValue(po.BaseObject, null);
-                        if (status != null && status.ToString().Equals("Success"))
+                        if (po != null)
                         {
-                            Console.WriteLine("Hotspot is turned on");
-                            return;
+                            var status = po.BaseObject.GetType().GetProperty("Status")?.GetValue(po.BaseObject, null);
+                            if (status != null && status.ToString().Equals("Success"))
+                            {
+                                Console.WriteLine("Hotspot is turned on");
+                                return;
+                            }
                         }
                     }
                 }
@@ -267,9 +271,11 @@ namespace Zallevia.ToolSuite.Rest.Utils
         /// </summary>
         public static void TurnHotSpotOff()
         {
-            var ps = PowerShell.Create();
-            ps.AddScript(_turnHotspotOff);
-            ps.Invoke();
+            using (var ps = PowerShell.Create())
+            {
+                ps.AddScript(_turnHotspotOff);
+                ps.Invoke();
+            }
             Console.WriteLine("Hotspot is turned off");
         }
     }
