@@ -294,7 +294,7 @@ namespace Zallevia.Scan.Forms.Backup
                     } else
                         throw new Exception();
                 }
-                catch (IOException)
+                catch (IOException ex) when (!(ex is DirectoryNotFoundException) && !(ex is PathTooLongException))
                 {
                     SystemInstances.MessageService.DisplayMessage(ServiceProvider.TransTable.Translate("Cannot overwrite the given file, because it is used by another process."),
                         ServiceProvider.TransTable.Translate("Invalid operation!"), MsgBoxButtons.OK, MsgBoxIcon.Error);
