@@ -88,19 +88,21 @@ namespace Zallevia.Scan.Forms
 
         private void SelectBootfileButtonClick(object sender, EventArgs e)
         {
-            OpenFileDialog ofd =
+            using (OpenFileDialog ofd =
                 new OpenFileDialog()
                     {
                         Title = string.Format(this.Text),
                         Multiselect = false,
                         Filter = this.BootFileFilter
-                    };
-            if (ofd.ShowDialog(this) != DialogResult.OK)
+                    })
             {
-                return;
-            }
+                if (ofd.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
 
-            this.BootFile = ofd.FileName;
+                this.BootFile = ofd.FileName;
+            }
         }
 
         private void DownloadClick(object sender, EventArgs e)
