@@ -254,6 +254,8 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 
         private bool CheckFileExtension(ScanInformationVar scanInformation, string file)
 		{
+			if (scanInformation.DeviceTypeAttached == null)
+				return false;
 			List<String> fileExtensions = scanInformation.DeviceTypeAttached.GetFirmwareFileExtensions(scanInformation);
 			string fileExtension = Path.GetExtension(file);
 
@@ -342,7 +344,7 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 			}
 			foreach (KeyValuePair<ScanInformationVar, DevicePosition> pair in devicePosition)
 			{
-				if(pair.Value.Row >= startingRow && pair.Value.Row < endingRow && pair.Value.Column >= startingColumn)
+				if((pair.Value.Row > startingRow && pair.Value.Row < endingRow) || (pair.Value.Row >= startingRow && pair.Value.Row < endingRow && pair.Value.Column >= startingColumn))
 				{
 					result.Add(pair.Key);
 				}
@@ -491,6 +493,7 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 
             //dispose the Graphics object
             g.Dispose();
+            attributes.Dispose();
             return newBitmap;
         }
 
@@ -504,9 +507,11 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 
             // Devices that are not scanned are drawn in grey, and a new grey bitmap is built on
             // every draw.
-            Image img = device.IsScanned ? device.DeviceTypeAttached.Image600x400(device).Image : MakeGrayscale(device.DeviceTypeAttached.Image600x400(device).Image);
+            Image img = null;
+            bool grey = !device.IsScanned;
             try
 			{
+				img = grey ? MakeGrayscale(device.DeviceTypeAttached.Image600x400(device).Image) : device.DeviceTypeAttached.Image600x400(device).Image;
 				graphics.DrawImage(img, deviceRectangle.X + (float)(deviceRectangle.Width - width) / 2,
 					deviceRectangle.Y + (float)(deviceRectangle.Height - height) / 2, (float)width, (float)height);
 			}
@@ -514,6 +519,10 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 			{
 				// If the image cannot be drawn, a plain outline marks the device instead.
 				graphics.DrawRectangle(Pens.Black, deviceRectangle);
+			}
+			finally
+			{
+				if (grey && img != null) img.Dispose();
 			}
             DrawDeviceFavoriteImage(device);
         }
@@ -618,6 +627,7 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 					// The name is clipped to three lines and roughly the cell width, so long names
 					// do not run into the next cell.
 					graphics.DrawString(device.DeviceName, DeviceFont, drawBrush, new RectangleF(x + img.Width, imgY + offsetY, (float)(Grid.Width + DeviceRec.Width)/2 - img.Width/2f, DeviceFont.GetHeight()*3));
+					if (drawBrush != Brushes.Black) drawBrush.Dispose();
 
 					graphics.DrawLine(Pens.Black, x + DeviceRec.Width / 2, ipNetUpperLeftY, x + DeviceRec.Width / 2, y + DeviceRec.Height / 2);
 
@@ -652,9 +662,9 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 		{
 			base.OnParentChanged(e);
 			// Moves the wheel-forwarding registration from the old parent to the new one.
-			if (lastParent != null) forwarder.RemoveFocusControl(lastParent);
+			if (lastParent != null && forwarder != null) forwarder.RemoveFocusControl(lastParent);
 			lastParent = Parent;
-			forwarder.AddFocusControl(Parent);
+			if (Parent != null && forwarder != null) forwarder.AddFocusControl(Parent);
 		}
 
         protected override void Dispose(bool disposing)
@@ -716,9 +726,11 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
                 // The limit is one pixel larger than the control, so the buffer for the whole
                 // client area is allocated within it.
                 GraphicManager.MaximumBuffer = new Size(Width + 1, Height + 1);
-                ManagedBackBuffer = GraphicManager.Allocate(this.CreateGraphics(), this.ClientRectangle);
+                using (Graphics g = this.CreateGraphics())
+                    ManagedBackBuffer = GraphicManager.Allocate(g, this.ClientRectangle);
                 Refresh();
             }
+            base.OnResize(eventargs);
         }
 
 		protected override void OnMouseWheel(MouseEventArgs e)
