@@ -103,6 +103,8 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 
         private MenuHelper _contextMenuHelper;
 
+        private ContextMenu _contextMenu;
+
         private bool _showFavoriteColumn;
 
         private const uint SB_HORZ = 0;
@@ -211,7 +213,8 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
                 if (menuItems.Length == 0)
                     return;
 
-                var contextMenu = new ContextMenu();
+                _contextMenu?.Dispose();
+                var contextMenu = _contextMenu = new ContextMenu();
                 foreach (var menuItem in menuItems)
                 {
                     contextMenu.MenuItems.Add(menuItem);
@@ -258,6 +261,8 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                _contextMenu?.Dispose();
             if (disposing && (components != null))
             {
                 deviceDrawer.OnDeviceMouseUp -= DeviceDrawerOnDeviceMouseUp;
