@@ -313,9 +313,9 @@ namespace Zallevia.CoDeSys.Shared
             // not as an error.
             try
             {
-                // The active view must be an editor frame before the front editor view is read.
+                // The active view must be an editor view before the front editor view is read.
                 // Otherwise the front view could belong to a different kind of window.
-                if (SystemInstances.Engine.Frame != null && SystemInstances.Engine.Frame.ActiveView is IEditorFrameBase editorFrame)
+                if (SystemInstances.Engine.Frame != null && SystemInstances.Engine.Frame.ActiveView is IEditorView)
                 {
                     IEditorView editorView = SystemInstances.Engine.Frame.EditorViewInFront;
                     if (editorView != null && editorView.Editor is IEditorFrameBase editorFrameBase)

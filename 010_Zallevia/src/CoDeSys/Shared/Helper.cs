@@ -132,7 +132,7 @@ namespace Zallevia.CoDeSys.Shared
             // ever see a result or null.
             try
             {
-                if (SystemInstances.Engine.Frame != null && SystemInstances.Engine.Frame.ActiveView is _3S.CoDeSys.DeviceEditor.IEditorFrameBase)
+                if (SystemInstances.Engine.Frame != null && SystemInstances.Engine.Frame.ActiveView is _3S.CoDeSys.Core.Views.IEditorView)
                 {
                     _3S.CoDeSys.Core.Views.IEditorView activeEditorView = SystemInstances.Engine.Frame.EditorViewInFront;
                     if (activeEditorView != null && activeEditorView.Editor is _3S.CoDeSys.DeviceEditor.IEditorFrameBase)
