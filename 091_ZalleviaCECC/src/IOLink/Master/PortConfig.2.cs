@@ -100,6 +100,7 @@ namespace Zallevia.CECC.IOLink.Master
         private void clearButton_Click(object sender, EventArgs e)
         {
             SetParameterServerDataValue("");
+            chkbxParameterServer.Checked = false;
             anyValueChanged(sender, e);
         }
 
