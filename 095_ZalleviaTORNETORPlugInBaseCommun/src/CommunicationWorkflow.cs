@@ -105,7 +105,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
                     SendCommand(new CIRuleSetArgs(args), CreateCancelCommand());
                     // A polling timeout is only cancelled, not resent; a character timeout is
                     // resent after the cancel.
-                    args.Retry = !(e is PollingTimeoutException);
+                    if (!(e is PollingTimeoutException))
+                    {
+                        Thread.Sleep(RetryDelay);
+                        SendCommand(args, args.Command);
+                    }
+                    return;
                 }
                 else
                 {
