@@ -19,7 +19,7 @@ namespace Zallevia.Firmware.Base
             if (firmwareItem == null) return;
 
             uint hw;
-            foreach (uint hw1 in firmwareItem.SupportedHardwareVersions)
+            foreach (uint hw1 in firmwareItem.SupportedHardwareVersions ?? new uint[0])
             {
                 hw = hw1;
                 switch(hw)
