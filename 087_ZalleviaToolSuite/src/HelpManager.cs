@@ -81,7 +81,7 @@ namespace Zallevia.ToolSuite
             // Nothing opens when no default browser path is found.
             if (!string.IsNullOrWhiteSpace(defaultBrowserPath))
             {
-                Process.Start(defaultBrowserPath, "\"file:///" + uri.LocalPath + uri.Query + "\"");
+                Process.Start(defaultBrowserPath, "\"file:///" + uri.LocalPath + uri.Query + "\"")?.Dispose();
             }
         }
 

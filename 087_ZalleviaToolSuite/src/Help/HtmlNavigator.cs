@@ -84,7 +84,7 @@ namespace Zallevia.ToolSuite.Help
                 {
                     // The file URL is quoted so a path with spaces reaches the browser as one
                     // argument; when no default browser is found nothing opens.
-                    _ = Process.Start(browserPath, "\"file:///" + htmlPath + htmlUri.Query + "\"");
+                    Process.Start(browserPath, "\"file:///" + htmlPath + htmlUri.Query + "\"")?.Dispose();
                 }
             }
         }

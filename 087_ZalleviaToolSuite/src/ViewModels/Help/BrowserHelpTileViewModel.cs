@@ -8,7 +8,7 @@ namespace Zallevia.ToolSuite.ViewModels.Help
         public BrowserHelpTileViewModel()
         {
             // Process.Start hands BrowserPath to the shell, so a URL opens in the default browser.
-            OpenHelpCommand = new RelayCommand(o => Process.Start(BrowserPath));
+            OpenHelpCommand = new RelayCommand(o => Process.Start(BrowserPath)?.Dispose());
         }
 
         public string BrowserPath { get; set; }
