@@ -29,7 +29,7 @@ public class MockScanConfiguratorItem
     {
         // Devices with a "ProductKey" entry show it in the tooltip; all others fall back to the
         // device type.
-        var productKey = device.AdditionalInformation.TryGetValue("ProductKey", out var productNumber)
+        var productKey = device.AdditionalInformation is not null && device.AdditionalInformation.TryGetValue("ProductKey", out var productNumber)
             ? productNumber
             : device.Type;
         return new MockScanConfiguratorItem
