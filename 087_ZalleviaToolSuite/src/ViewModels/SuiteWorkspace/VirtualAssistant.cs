@@ -80,6 +80,9 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
             }
 
             IsVirtualAssistantAvailable = true;
+            // Set before the first await so a call during the set-up does not start it again; a
+            // failed set-up clears it, so CheckInternet can try again.
+            _isInitialized = true;
 
             var localAppDataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             // The browser profile is kept under the user's local application data folder, so users
@@ -104,11 +107,12 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
             catch (Exception exception)
             {
                 IsVirtualAssistantAvailable = false;
+                _isInitialized = false;
                 _log.Error("Exception navigating to virtual assistant page", exception);
+                return;
             }
             WebView.GotKeyboardFocus -= WebView_GotKeyboardFocus;
             WebView.GotKeyboardFocus += WebView_GotKeyboardFocus;
-            _isInitialized = true;
         }
 
         private void WebView_GotKeyboardFocus(object sender, System.Windows.Input.KeyboardFocusChangedEventArgs e)
@@ -151,14 +155,19 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
         }
 
         /// <summary>
-        /// This is async void, so callers cannot await it. HasInternetAsync catches every error and
-        /// returns false, so no exception escapes here.
+        /// This is async void, so callers cannot await it. InitializeAsync and HasInternetAsync
+        /// catch every error, so no exception escapes here.
         /// </summary>
         public async void CheckInternet()
         {
-            // The panel counts as available only when a GET on the assistant URL returns a success
-            // status. Network failures yield false.
-            IsVirtualAssistantAvailable = await HasInternetAsync();
+            // A WebView whose set-up failed is set up again first. The panel counts as available
+            // only when that did not fail and a GET on the assistant URL returns a success status.
+            // Network failures yield false.
+            if (!_isInitialized && WebView?.IsInitialized == true)
+            {
+                await InitializeAsync();
+            }
+            IsVirtualAssistantAvailable = await HasInternetAsync() && (_isInitialized || WebView?.IsInitialized != true);
         }
 
         public void Dispose()
@@ -168,11 +177,13 @@ namespace Zallevia.ToolSuite.ViewModels.SuiteWorkspace
         }
 
         /// <summary>
-        /// After this, WebView is null. Later calls that dereference it, such as InitializeAsync,
-        /// would fail, but SetInitialFocus checks for null.
+        /// Disposes the HttpClient of the reachability probe. After this, WebView is null. Later
+        /// calls that dereference it, such as InitializeAsync, would fail, but SetInitialFocus
+        /// checks for null.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
+            _httpClient.Dispose();
             if (WebView == null) return;
 
             WebView.GotKeyboardFocus -= WebView_GotKeyboardFocus;
