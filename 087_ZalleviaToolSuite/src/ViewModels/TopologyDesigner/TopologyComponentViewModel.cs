@@ -506,11 +506,13 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
         /// <inheritdoc />
         protected override void OnPropertyChanged(string propertyName = null)
         {
-            // Only the CoDeSys scan is cancelled when the popup closes; the AP and IO-Link scans
-            // started by the other popup methods are not cancelled here.
+            // The CoDeSys, AP and IO-Link scans started by the popup methods are cancelled when
+            // the popup closes.
             if (propertyName == nameof(IsScanPopupOpen) && !IsScanPopupOpen)
             {
                 _coDeSysScanListViewModel.CancelScan();
+                _apScanListViewModel.CancelScan();
+                _ioLinkScanListViewModel.CancelScan();
             }
             // Every Name change, including the one made from ComponentOnPropertyChanged, is
             // written back to the component.
@@ -570,9 +572,9 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
         /// <inheritdoc />
         protected internal override void DeactivateEditMode()
         {
-            // Leaving edit mode commits NameUnderEdit as the name even when it is empty;
-            // OpenComponentAction commits it only when it is not blank.
-            if (InEditMode)
+            // Leaving edit mode commits NameUnderEdit as the name only when it is not blank,
+            // as OpenComponentAction does.
+            if (InEditMode && !string.IsNullOrWhiteSpace(NameUnderEdit))
             {
                 Name = NameUnderEdit;
             }

@@ -53,7 +53,12 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
             PropertyChangedEventManager.AddHandler(TargetConnector, TargetConnector_PropertyChanged, string.Empty);
 
             //Bubble up tool tip of SourceConnectorViewModel in order to show it to user
-            sourceConnectorViewModel.PropertyChanged += (sender, args) => OnPropertyChanged(args.PropertyName);
+            PropertyChangedEventManager.AddHandler(sourceConnectorViewModel, SourceConnectorViewModel_PropertyChanged, string.Empty);
+        }
+
+        void SourceConnectorViewModel_PropertyChanged(object sender, PropertyChangedEventArgs args)
+        {
+            OnPropertyChanged(args.PropertyName);
         }
 
         /// <summary>
@@ -231,14 +236,15 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
             get { return _isNetworkOffline; }
             set
             {
-                // Equal values raise no change notification. The tooltip is not re-raised here, so
-                // bindings refresh it only on other events.
+                // Equal values raise no change notification. The tooltip depends on this flag, so
+                // it is re-raised here too.
                 if (value == _isNetworkOffline)
                     return;
 
                 _isNetworkOffline = value;
 
                 OnPropertyChanged(nameof(IsNetworkOffline));
+                OnPropertyChanged(nameof(ToolTip));
             }
         }
     }
