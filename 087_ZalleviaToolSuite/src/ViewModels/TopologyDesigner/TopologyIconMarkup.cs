@@ -1112,8 +1112,15 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
 
             if (deviceObjectId != Guid.Empty && _onlineManager != null)
             {
-                _onlineDeviceHostMaster =
+                var onlineDeviceHostMaster =
                     await _systemInstances.CodesysManager.TaskRunner.Run(() => _onlineManager.GetDeviceConnectionStatus(deviceObjectId) as ICdsOnlineDeviceHost2);
+
+                if (_onlineDeviceHostMaster != null)
+                {
+                    EventHelper.RemoveHandler<ICdsOnlineDeviceHost, CdsModuleStatus>(_onlineDeviceHostMaster.ModuleStatusChanged, OnMasterModuleStatusChanged);
+                }
+
+                _onlineDeviceHostMaster = onlineDeviceHostMaster;
 
                 if (_onlineDeviceHostMaster == null)
                 {
@@ -1139,8 +1146,15 @@ namespace Zallevia.ToolSuite.ViewModels.TopologyDesigner
 
             if (deviceObjectId != Guid.Empty && _onlineManager != null)
             {
-                _onlineDeviceHostSlave =
+                var onlineDeviceHostSlave =
                     await _systemInstances.CodesysManager.TaskRunner.Run(() => _onlineManager.GetDeviceConnectionStatus(deviceObjectId) as ICdsOnlineDeviceHost2);
+
+                if (_onlineDeviceHostSlave != null)
+                {
+                    EventHelper.RemoveHandler<ICdsOnlineDeviceHost, CdsModuleStatus>(_onlineDeviceHostSlave.ModuleStatusChanged, OnSlaveModuleStatusChanged);
+                }
+
+                _onlineDeviceHostSlave = onlineDeviceHostSlave;
 
                 if (_onlineDeviceHostSlave == null)
                 {
