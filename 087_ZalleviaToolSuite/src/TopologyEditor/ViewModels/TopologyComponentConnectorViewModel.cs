@@ -359,9 +359,10 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 
                 case nameof(Connector.Name):
                 // Role changes also raise Name, so bindings that show the name together with the
-                // role refresh.
+                // role refresh; the tooltip shows both.
                 case nameof(Connector.Role):
                     OnPropertyChanged(nameof(Name));
+                    OnPropertyChanged(nameof(ToolTip));
                     break;
 
                 case nameof(Connector.ConnectionType):

@@ -459,9 +459,9 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 
         protected internal void DeactivateEditMode()
         {
-            // The edited name is only committed while in edit mode. An empty or null NameUnderEdit
-            // is committed as it is, unlike in OpenComponentAction.
-            if (InEditMode)
+            // The edited name is only committed while in edit mode, and only when it is not blank,
+            // as in OpenComponentAction.
+            if (InEditMode && !string.IsNullOrWhiteSpace(NameUnderEdit))
                 Name = NameUnderEdit;
             InEditMode = false;
         }

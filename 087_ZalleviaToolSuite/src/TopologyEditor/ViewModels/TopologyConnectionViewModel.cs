@@ -297,6 +297,8 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                 if (value == _isNetworkOffline) return;
                 _isNetworkOffline = value;
                 OnPropertyChanged(nameof(IsNetworkOffline));
+                // The tooltip depends on this flag.
+                OnPropertyChanged(nameof(ToolTip));
             }
         }
     }

@@ -792,10 +792,10 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             {
                 await workflow.ExecuteAsync();
             }
-            // ReSharper disable once EmptyGeneralCatchClause
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Action was canceled
+                // A cancelled or failed copy is logged; the diagram gets focus back either way.
+                _logger.Error("Copy of the selected components failed", ex);
             }
 
             _systemInstances.Mediator.NotifyColleagues("FocusMainDiagram", true);

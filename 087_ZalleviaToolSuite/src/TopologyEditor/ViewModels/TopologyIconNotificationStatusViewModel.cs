@@ -400,12 +400,12 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             _deviceStatusUserControl.SetValue(AutomationProperties.AutomationIdProperty,
                 HomeAutomationIds.ComponentMarkupDeviceStatusUserControlId);
 
-            // A placeholder in the symbol XAML is removed, and its translate offsets are carried
-            // over to the badge. The parent is assumed to be a Panel, and the control itself is
-            // not added to the tree here.
+            // A placeholder in the symbol XAML is replaced by an empty element wherever it sits,
+            // and its translate offsets are carried over to the badge. The control itself is not
+            // added to the tree here.
             if (placeholder != null)
             {
-                ((Panel)element).Children.Remove(placeholder);
+                placeholder.ReplaceWithInVisualTree(new FrameworkElement());
                 // double precision because of WPF bindings
                 _deviceStatusUserControl.RenderTransform = new TranslateTransform(Zallevia.Suite.Design.AttachedProperties.SuiteProps.GetTranslateTransformX(placeholder),
                     Zallevia.Suite.Design.AttachedProperties.SuiteProps.GetTranslateTransformY(placeholder));
@@ -625,9 +625,11 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
                 parameterSet.GetValue<Guid>(
                     EtherCatMasterOutConnectorParameters.CodesysEtherCatMasterDeviceObjectIdParameter);
 
-            // The handler is detached from the previous host before a lookup, so a changed object
-            // id never leaves two hosts feeding this icon. If the new id is empty, the old host
-            // stays in the field but no longer raises updates here, and the current icon is kept.
+            // The handler is detached from the previous host before a lookup, and after it from a
+            // host that an overlapping call stored meanwhile, so a changed object id or a repeated
+            // change never leaves two hosts or two handlers feeding this icon. If the new id is
+            // empty, the old host stays in the field but no longer raises updates here, and the
+            // current icon is kept.
             if (_onlineDeviceHostDevice != null)
             {
                 _onlineDeviceHostDevice.ModuleStatusChanged.RemoveHandler(OnDeviceStatusChanged);
@@ -637,9 +639,16 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
             {
                 // The backend lookup and the icon fetch both go through the CoDeSys task runner
                 // rather than running directly on the calling thread.
-                _onlineDeviceHostDevice =
+                var onlineDeviceHostDevice =
                     await _systemInstances.CodesysManager.TaskRunner.Run<ICdsOnlineDeviceHost2>(() =>
                         _onlineManager.GetDeviceConnectionStatus(deviceObjectId) as ICdsOnlineDeviceHost2);
+
+                if (_onlineDeviceHostDevice != null)
+                {
+                    _onlineDeviceHostDevice.ModuleStatusChanged.RemoveHandler(OnDeviceStatusChanged);
+                }
+
+                _onlineDeviceHostDevice = onlineDeviceHostDevice;
 
                 // The lookup can fail or return a host of another interface; then no handler is
                 // attached and the icon is left as it was.
@@ -669,9 +678,16 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 
             if (deviceObjectId != Guid.Empty && _onlineManager != null)
             {
-                _onlineDeviceHostMaster =
+                var onlineDeviceHostMaster =
                     await _systemInstances.CodesysManager.TaskRunner.Run<ICdsOnlineDeviceHost2>(() =>
                         _onlineManager.GetDeviceConnectionStatus(deviceObjectId) as ICdsOnlineDeviceHost2);
+
+                if (_onlineDeviceHostMaster != null)
+                {
+                    _onlineDeviceHostMaster.ModuleStatusChanged.RemoveHandler(OnMasterModuleStatusChanged);
+                }
+
+                _onlineDeviceHostMaster = onlineDeviceHostMaster;
 
                 if (_onlineDeviceHostMaster == null)
                 {
@@ -699,9 +715,16 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
 
             if (deviceObjectId != Guid.Empty && _onlineManager != null)
             {
-                _onlineDeviceHostSlave =
+                var onlineDeviceHostSlave =
                     await _systemInstances.CodesysManager.TaskRunner.Run<ICdsOnlineDeviceHost2>(() =>
                         _onlineManager.GetDeviceConnectionStatus(deviceObjectId) as ICdsOnlineDeviceHost2);
+
+                if (_onlineDeviceHostSlave != null)
+                {
+                    _onlineDeviceHostSlave.ModuleStatusChanged.RemoveHandler(OnSlaveModuleStatusChanged);
+                }
+
+                _onlineDeviceHostSlave = onlineDeviceHostSlave;
 
                 if (_onlineDeviceHostSlave == null)
                 {
