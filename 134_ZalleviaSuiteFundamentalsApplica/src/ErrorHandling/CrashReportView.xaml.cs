@@ -32,7 +32,7 @@ namespace Zallevia.SuiteFundamentals.Application.ErrorHandling
               : DeviceServices.View.Properties.Resources.Suite_DeviceServicesView_Ok;
 
             // The details pane shows the report and the exception text, separated by a blank line.
-            DetailsTextBox.Text = customUiEventArgs.Report + Environment.NewLine + Environment.NewLine + customUiEventArgs.Exception + customUiEventArgs;
+            DetailsTextBox.Text = customUiEventArgs.Report + Environment.NewLine + Environment.NewLine + customUiEventArgs.Exception;
 
             if (isReportCreated)
             {
