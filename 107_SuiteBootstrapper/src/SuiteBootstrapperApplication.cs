@@ -293,7 +293,7 @@ namespace SuiteBootstrapper
                     // they cannot hide the result set above.
                     try
                     {
-                        if (!Model.IsSilentInstallation)
+                        if (!Model.IsSilentInstallation && Model.BootstrapperApplication.Command.Display != Display.Embedded)
                         {
                             Engine.Log(LogLevel.Standard, "Show rootview");
                             Dispatcher.Invoke(() =>
