@@ -236,6 +236,11 @@ namespace Zallevia.Firmware.Adapter.Ffwu
 
                     adapterFirmwareInfo.Metadata.Entries.Add("whitelist", whitelist);
 
+                    if (reader.IsEmptyElement)
+                    {
+                        break;
+                    }
+
                     while (reader.Read())
                     {
                         if (reader.NodeType == XmlNodeType.EndElement && reader.Name == "whitelist")

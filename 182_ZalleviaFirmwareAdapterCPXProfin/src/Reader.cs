@@ -635,6 +635,10 @@ namespace Zallevia.Firmware.Adapter.CPX.Profinet
                     case "whitelist":
                         var whitelist = new CompositeMetadata();
                         adapterFirmwareInfo.Metadata.Entries.Add("whitelist", whitelist);
+                        if (reader.IsEmptyElement)
+                        {
+                            break;
+                        }
                         // Every element inside whitelist must have a key attribute, whatever its
                         // name. A missing match attribute is stored as null. Duplicate keys throw
                         // on Add.
