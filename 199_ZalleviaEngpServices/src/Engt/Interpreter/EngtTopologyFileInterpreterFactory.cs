@@ -34,7 +34,12 @@ namespace Zallevia.Engp.Services.Engt.Interpreter
 
         private static uint ParseEngtTopologyFileSchemaVersion(byte[] engtTopologyFile)
         {
-            string engtTopologyFileContent = Encoding.ASCII.GetString(engtTopologyFile);
+            // Read through a StreamReader that detects the encoding, as the V1 interpreter reads the file.
+            string engtTopologyFileContent;
+            using (var streamReader = new System.IO.StreamReader(new System.IO.MemoryStream(engtTopologyFile)))
+            {
+                engtTopologyFileContent = streamReader.ReadToEnd();
+            }
 
             // The cast throws if the field is missing or cannot be converted to an unsigned
             // integer.

@@ -25,13 +25,12 @@ namespace Zallevia.Engp.Services.Workflows.AP
         public uint TimeoutMillis_SetApSystemState { get; set; } = 15000;
 
         /// <summary>
-        /// The get-state workflow is built once here and reused for every poll in RunAsync.
+        /// The factory set here can be replaced before a run; RunAsync builds the get-state workflow from it.
         /// </summary>
         public SetApSystemStateWorkflow(IEngpPackageIdProvider packageIdProvider, ApSystemState state) : base(packageIdProvider)
         {
             State = state;
             GetApSystemStateWorkflowFactory = new GetApSystemStateWorkflowFactory();
-            GetApSystemStateWf = GetApSystemStateWorkflowFactory.CreateGetApSystemStateWorkflow(packageIdProvider);
         }
 
         /// <summary>
@@ -43,7 +42,6 @@ namespace Zallevia.Engp.Services.Workflows.AP
         /// The factory needed to create the get ap system state workflow.
         /// </summary>
         public GetApSystemStateWorkflowFactory GetApSystemStateWorkflowFactory { get; set; }
-        private GetApSystemStateWorkflow GetApSystemStateWf { get; }
 
         /// <inheritdoc/>
         public override string Description => "Set AP System State";
@@ -83,6 +81,7 @@ namespace Zallevia.Engp.Services.Workflows.AP
                     // The set response reports the state the device is in now, which may still
                     // differ from the requested one.
                     resultData = resultSetApSystem.Data.State;
+                    var getApSystemStateWf = GetApSystemStateWorkflowFactory.CreateGetApSystemStateWorkflow(PackageIdProvider);
 
                     // Polling continues until the device reports the requested state. A failed
                     // read keeps the previous value and the loop goes on; with the default 15000
@@ -93,7 +92,7 @@ namespace Zallevia.Engp.Services.Workflows.AP
                         // block.
                         await Task.Delay(1000, ct);
                         
-                        var resultGetApSystemState = await GetApSystemStateWf.ExecuteAsync(engpDevice, target, ct);
+                        var resultGetApSystemState = await getApSystemStateWf.ExecuteAsync(engpDevice, target, ct);
                         // Inner results from every poll are collected, so the list grows by one
                         // entry per poll, including failed ones.
                         innerMethodResults.AddRange(resultGetApSystemState.InnerResults);

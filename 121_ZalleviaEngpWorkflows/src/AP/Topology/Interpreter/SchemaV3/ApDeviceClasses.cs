@@ -14,7 +14,7 @@ namespace Zallevia.Engp.Workflows.AP.Topology.Interpreter.SchemaV3
     public class Anonymous
     {
         [JsonConstructorAttribute]
-        public Anonymous(ObservableCollection<Anonymous2> connectors, bool invisible, int koKaID, int manKaID, int moduleCode, int partNo, string productKey, int pU0_ID, int pU1_ID, int rackID, bool @virtual)
+        public Anonymous(ObservableCollection<Anonymous2> connectors, bool? invisible, int koKaID, int manKaID, int moduleCode, int partNo, string productKey, int pU0_ID, int pU1_ID, int? rackID, bool @virtual)
         {
             KoKaID = koKaID;
             ManKaID = manKaID;

@@ -64,7 +64,7 @@ namespace Zallevia.Plugin.CPX_AP.DeviceDescription.Generated {
         
         [Newtonsoft.Json.JsonPropertyAttribute("FileVersionDate", Required=Newtonsoft.Json.Required.Always)]
         [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings=true)]
-        [System.ComponentModel.DataAnnotations.RegularExpressionAttribute("^[1-2]{1}[0-9]{3}-[0-1]{1}[0-9]{1}-[0-3]{1}[0-9]{1} [0-2]{1}[0-3]{1}:[0-5]{1}[0-9]{1}:[0-" +
+        [System.ComponentModel.DataAnnotations.RegularExpressionAttribute("^[1-2]{1}[0-9]{3}-[0-1]{1}[0-9]{1}-[0-3]{1}[0-9]{1} ([0-1]{1}[0-9]{1}|2[0-3]{1}):[0-5]{1}[0-9]{1}:[0-" +
             "5]{1}[0-9]{1}$")]
         public string FileVersionDate { get; }
 
