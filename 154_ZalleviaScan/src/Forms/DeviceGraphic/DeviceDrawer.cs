@@ -387,7 +387,7 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
             foreach (KeyValuePair<ScanInformationVar, DevicePosition> de in devicePosition)
             {
                 // start point lies in the square between start row und ending row
-                if (de.Value.Row >= startingRow && de.Value.Row < endingRow && de.Value.Column >= startingColumn)
+                if ((de.Value.Row > startingRow && de.Value.Row < endingRow) || (de.Value.Row >= startingRow && de.Value.Row < endingRow && de.Value.Column >= startingColumn))
                     devices.Add (de.Key);
                 // same as above but the starting row is exclusive
                 else if (de.Value.Row > startingRow && de.Value.Row <= endingRow && de.Value.Column <= endingColumn)
@@ -833,10 +833,11 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 
             // The forwarder registration follows the parent, so wheel messages are taken only from
             // the current container.
-            if (lastParent != null)
+            if (lastParent != null && forwarder != null)
                 forwarder.RemoveFocusControl (lastParent);
             lastParent = Parent;
-            forwarder.AddFocusControl (Parent);
+            if (Parent != null && forwarder != null)
+                forwarder.AddFocusControl (Parent);
         }
         #endregion
 
@@ -950,9 +951,11 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
             if (GraphicManager != null)
             {
                 GraphicManager.MaximumBuffer = new Size(Width + 1, Height + 1);
-                ManagedBackBuffer = GraphicManager.Allocate (CreateGraphics (), ClientRectangle);
+                using (Graphics g = CreateGraphics ())
+                    ManagedBackBuffer = GraphicManager.Allocate (g, ClientRectangle);
                 Refresh ();
             }
+            base.OnResize (eventargs);
         }
         #endregion
 

@@ -61,6 +61,11 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 		/// The helper that is responsible for the context menu.
 		/// </summary>
 		private MenuHelper contextMenuHelper;
+
+		/// <summary>
+		/// The context menu shown last; it is disposed when the next one is shown.
+		/// </summary>
+		private ContextMenu contextMenu;
 		#endregion
 
 		#region Members
@@ -271,7 +276,9 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 					{
 					    List<System.Windows.Forms.MenuItem> collectionItems = new List<MenuItem>(items);
 
-						ContextMenu menu = new ContextMenu(collectionItems.ToArray());
+						if (this.contextMenu != null)
+							this.contextMenu.Dispose();
+						ContextMenu menu = this.contextMenu = new ContextMenu(collectionItems.ToArray());
 						
 						// contextMenuHelper only exists once a non-null ServiceProvider has been
 						// set; without one this line throws when a menu has items.
@@ -320,6 +327,8 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && this.contextMenu != null)
+				this.contextMenu.Dispose();
 			// Handlers are unhooked only when the designer container exists, which
 			// InitializeComponent does not create, so this block may not run.
 			if (disposing && (components != null))

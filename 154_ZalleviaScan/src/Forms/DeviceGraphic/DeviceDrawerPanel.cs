@@ -268,7 +268,7 @@ namespace Zallevia.Scan.Forms.DeviceGraphic {
             foreach (var dp in devicePosition) {
                 // check for any intersection
                 // lies near to starting case or near line case
-                if (dp.Value.Row >= startingRow && (dp.Value.Row < endingRow) && (dp.Value.Column >= startingColumn))
+                if ((dp.Value.Row > startingRow && dp.Value.Row < endingRow) || (dp.Value.Row >= startingRow && (dp.Value.Row < endingRow) && (dp.Value.Column >= startingColumn)))
                     res.Add(dp.Key);
                 // lies near to ending case
                 else if ((dp.Value.Row > startingRow) && dp.Value.Row <= endingRow && (dp.Value.Column <= endingColumn))
@@ -530,12 +530,13 @@ namespace Zallevia.Scan.Forms.DeviceGraphic {
 
             // if the parent is changed we must adding the current parentcontrol to the
             // forwarder focus list and remove the last parentcontrol
-            if (lastParent != null)
+            if (lastParent != null && forwarder != null)
                 forwarder.RemoveFocusControl(lastParent);
 
             lastParent = this.Parent;
             // add focus control to the receiver
-            forwarder.AddFocusControl(this.Parent);
+            if (this.Parent != null && forwarder != null)
+                forwarder.AddFocusControl(this.Parent);
         }
 
         protected override void Dispose(bool disposing) {
@@ -606,9 +607,11 @@ namespace Zallevia.Scan.Forms.DeviceGraphic {
 
             if (GraphicManager != null) {
                 GraphicManager.MaximumBuffer = new Size(this.Width + 1, this.Height + 1);
-                ManagedBackBuffer = GraphicManager.Allocate(this.CreateGraphics(), this.ClientRectangle);
+                using (Graphics g = this.CreateGraphics())
+                    ManagedBackBuffer = GraphicManager.Allocate(g, this.ClientRectangle);
                 this.Refresh();
             }
+            base.OnResize(eventargs);
         }
 
         protected override void OnMouseWheel(MouseEventArgs e) {
