@@ -787,7 +787,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt
                 // uses, so changing those runtime limits affects both types.
                 this.AddValidator(new Validator(
                     "{this} >= {CmmoBase.Runtime.Limits.Position.RecordMaximumDistance.Minimum} & {this} <= {CmmoBase.Runtime.Limits.Position.RecordMaximumDistance.Maximum}",
-                     string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.parent.Visible} & ({parent.parent.Type} == 0x20) | ({parent.parent.Type} == 0x30)", true, calcFactory));
+                     string.Empty, "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Runtime.Configuration.Present} & {parent.parent.Visible} & (({parent.parent.Type} == 0x20) | ({parent.parent.Type} == 0x30))", true, calcFactory));
             }
 
             #endregion Construction and Initializing
