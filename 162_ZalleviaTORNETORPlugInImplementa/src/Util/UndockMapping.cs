@@ -104,7 +104,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Util
             {
                 // Reference comparison: only the diagnostic memory flag instance gets the
                 // full-screen window.
-                if (UndockedVar == Params.CmmoBase.Plugin.Status.Docking.DiagnosticMemory)
+                if (ServiceProvider != null && UndockedVar == Params.CmmoBase.Plugin.Status.Docking.DiagnosticMemory)
                 {
                     _undockedDialog = GetDiagnosticMemoryDialog();
                 }

@@ -69,7 +69,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.Util
             {
                 // Compared by reference. Only the fault-memory docking variable gets the
                 // full-screen dialog.
-                if(UndockedVar == Params.CmmoBase.Plugin.Status.Docking.DiagnosticMemory)
+                if(ServiceProvider != null && UndockedVar == Params.CmmoBase.Plugin.Status.Docking.DiagnosticMemory)
                 {
                     undockedDialog = GetDiagnosticMemoryDialog();
 

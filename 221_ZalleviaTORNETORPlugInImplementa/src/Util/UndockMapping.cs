@@ -111,7 +111,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.Util
             if (UndockedVar.Value)
             {
                 // show undocked dialog when value of variable changes to true (var true = active)
-                if (UndockedVar == Params.CmmoBase.Plugin.Status.Docking.DiagnosticMemory)
+                if (ServiceProvider != null && UndockedVar == Params.CmmoBase.Plugin.Status.Docking.DiagnosticMemory)
                 {
                     undockedDialog = GetDiagnosticMemoryDialog();
                 }
