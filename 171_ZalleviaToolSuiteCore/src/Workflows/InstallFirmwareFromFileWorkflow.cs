@@ -392,22 +392,15 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
                 try
                 {
+                    // Stored and compressed entries are both read.
                     using (var stream = entry.Open())
                     {
-                        // Only entries whose stream is a DeflateStream are processed; an entry
-                        // whose opened stream is any other type is skipped silently, without being
-                        // added to the failed list or logged.
-                        if (stream is not DeflateStream decompressor)
-                        {
-                            continue;
-                        }
-
                         using var fwStream = new MemoryStream();
                         // The entry is copied into a MemoryStream because the same data is passed
                         // first to reader matching, then to Read, and then to
                         // AddFirmwareLocallyAsync, so all three work on one buffered copy.
-                        await decompressor.CopyToAsync(fwStream);
-                        decompressor.Close();
+                        await stream.CopyToAsync(fwStream);
+                        stream.Close();
 
                         // Readers are matched on both the buffered content and the entry name.
                         // Only the first match is used. Entries with no match are collected in
