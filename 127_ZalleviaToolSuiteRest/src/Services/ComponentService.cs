@@ -386,7 +386,7 @@ namespace Zallevia.ToolSuite.Rest.Services
              is saved in a dictionary, thats mean new Connections are not affected by other
             */
 
-            if (this._projectManager.CurrentProject.Location != null)
+            if (this._projectManager.CurrentProject?.Location != null)
             {
                 _loggerService.Info("Getting Project Meta Data");
                 var project = await _projectService.GetProjectMetadataAsync(projectInstanceId);
@@ -451,7 +451,7 @@ namespace Zallevia.ToolSuite.Rest.Services
         public async Task GetComponentBySessionTriggerConnect(Guid projectInstanceId, Guid componentId, Zallevia.Connection.Contract.DeviceConnection.ConflictResolution conflictResolution)
         {
             // if our local project has a location
-            if (this._projectManager.CurrentProject.Location != null)
+            if (this._projectManager.CurrentProject?.Location != null)
             {
                 var project = await _projectService.GetProjectMetadataAsync(projectInstanceId);
 
