@@ -137,7 +137,7 @@ namespace Zallevia.ToolSuite.Rest.Services
         public Options ChangeDefaultProjectPath(string defaultProjectPath)
         {
             _systemInstances.PathManager.ProjectDefaultPath = defaultProjectPath;
-            _options = new Options((Options.ProxyMode) _settingsManager.Proxy, _settingsManager.Language, _systemInstances.PathManager.ProjectDefaultPath, Mode.ToString());
+            _options = new Options((Options.ProxyMode) _settingsManager.Proxy, _settingsManager.Language, _systemInstances.PathManager.ProjectDefaultPath, ((Options.ProxyMode) _settingsManager.Proxy).ToString());
             return _options;
         }
         
