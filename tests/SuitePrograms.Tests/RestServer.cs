@@ -110,6 +110,50 @@ namespace SuitePrograms.Tests
             return await Client.SendAsync(new HttpRequestMessage(method, uri) { Content = content });
         }
 
+        /// <summary>
+        /// Creates a project in a folder of its own (two projects made within a second would share the default name) and
+        /// returns its id.
+        /// </summary>
+        public async Task<string> CreateProjectAsync(string description)
+        {
+            var folder = Path.Combine(Home, "projects", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var location = new Uri(Path.Combine(folder, description + ".fsp"));
+            using (var created = await SendJsonAsync(HttpMethod.Post, "v2/projects", new { Description = description, Location = location }))
+            {
+                var text = await created.Content.ReadAsStringAsync();
+                if (created.StatusCode != HttpStatusCode.OK)
+                {
+                    throw new HttpRequestException($"POST v2/projects: {(int)created.StatusCode} {text}");
+                }
+
+                return (string)JToken.Parse(text)["Id"];
+            }
+        }
+
+        /// <summary>Adds a component of the test tool's product (ECHO-1) to the project and returns its id.</summary>
+        public async Task<string> AddComponentAsync(string projectId, string name)
+        {
+            using (var added = await SendJsonAsync(HttpMethod.Post, $"v2/projects/{projectId}/components", new { ComponentName = name, OrderCode = "ECHO-1" }))
+            {
+                if (added.StatusCode != HttpStatusCode.OK)
+                {
+                    throw new HttpRequestException($"POST v2/projects/{projectId}/components: {(int)added.StatusCode} {await added.Content.ReadAsStringAsync()}");
+                }
+            }
+
+            var components = await GetJsonAsync($"v2/projects/{projectId}/components");
+            foreach (var component in components)
+            {
+                if ((string)component["Name"]["Localization"] == name)
+                {
+                    return (string)component["Id"];
+                }
+            }
+
+            throw new InvalidOperationException($"The component {name} is not listed in project {projectId}.");
+        }
+
         /// <summary>Polls a job until it has ended; returns its last job info.</summary>
         public async Task<JToken> WaitForJobAsync(string jobUri)
         {
