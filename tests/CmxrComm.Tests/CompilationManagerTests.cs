@@ -66,6 +66,20 @@ namespace CmxrComm.Tests
         }
 
         [Fact]
+        public void AProgramWithoutItsFileIsReportedAsAnInternalErrorAndTheWorkerGoesOn()
+        {
+            // the program's data file is there, its program file is not
+            folders.Write(folders.ProjectsPath, "Demo.tt", "Orphan.tid", "j : DINT\r\n");
+            ICompiler manager = Create();
+            CompilationEventArgs result = WaitFor(manager.CompileProgram("Demo", "Orphan", CompilerPriority.High, true));
+            Assert.Equal(CompilationEventArgs.CompilationResult.InternalError, result.Result);
+            Assert.False(string.IsNullOrEmpty(result.ErrorMessage));
+
+            result = WaitFor(manager.CompileProgram("Demo", "Main", CompilerPriority.High, true));
+            Assert.Equal(CompilationEventArgs.CompilationResult.ProgramSuccess, result.Result);
+        }
+
+        [Fact]
         public void CompileGlobalDataFile_ReportsTheDataFilesErrors()
         {
             ICompiler manager = Create();
