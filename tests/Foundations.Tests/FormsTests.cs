@@ -73,5 +73,30 @@ namespace Foundations.Tests
             Assert.Equal(@"C:\help\manual.Static.de", CHelp.HelpFile(@"C:\help", "manual", "DE", stTypeOfHelp.Static));
             Assert.Throws<Exception>(() => CHelp.HelpFile("x", "manual", "DE", stTypeOfHelp.OnClick));
         }
+
+        [Fact]
+        public void ALanguageChangeRewritesTheShownDynamicPage()
+        {
+            using (var tmp = new TempDir())
+            using (Form form = HelpForm())
+            {
+                string file = Path.Combine(tmp.Path, "help.xml");
+                var generator = new CXMLHelpGenerator();
+                generator.GenerateXmlStruct(form);
+                generator.WriteXmlHelpStructToFile(file);
+                File.WriteAllText(file, File.ReadAllText(file).Replace("[YOUR *.CHM HELP FILE NAME]", "manual")
+                                                              .Replace("TypeOfHelp=\"Static|Dynamic\"", "TypeOfHelp=\"Dynamic\""));
+                string shown = null;
+                using (var help = new CHelp(file, tmp.Path, "EN", CHelp.eTypeOfHelp.CHM, (CHelp.DelegateSetDynamicHelpPage)(page => shown = page)))
+                {
+                    help.AddHelpSupport((object)form);
+                    typeof(Control).GetMethod("OnGotFocus", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                                   .Invoke(form.Controls["txtName"], new object[] { EventArgs.Empty });
+                    Assert.Contains("manual.Dynamic.en.chm::/", shown);
+                    help.SetNationalLanguage("DE");
+                    Assert.Contains("manual.Dynamic.de.chm::/", shown);
+                }
+            }
+        }
     }
 }
