@@ -39,6 +39,29 @@ namespace PlcNext.Tests
         }
 
         [Fact]
+        public void RscServiceManager_ConnectsAgain_AfterAFailedConnect()
+        {
+            using (var controller = new Controller(0))
+            {
+                controller.AddUser("admin", "plcnext");
+                controller.Start();
+                try
+                {
+                    Assert.Throws<InvalidOperationException>(() => RscServiceManager.Connect(ConnectionInfo.Create("tcp://127.0.0.1:" + controller.Port, 5000), "admin", "wrong"));
+                    Assert.False(RscServiceManager.IsConnected);
+
+                    RscServiceManager.Connect(ConnectionInfo.Create("tcp://127.0.0.1:" + controller.Port, 5000), "admin", "plcnext");
+                    Assert.NotNull(RscServiceManager.GetService<IDeviceInfoService>());
+                }
+                finally
+                {
+                    if (RscServiceManager.IsConnected)
+                        RscServiceManager.Disconnect();
+                }
+            }
+        }
+
+        [Fact]
         public void ServiceManager_ConnectsOverTls_WithTheControllersOwnCertificate_WhenNotValidated()
         {
             using (var controller = new Controller(0, new TlsEndpoint("plcnext-standin")))
