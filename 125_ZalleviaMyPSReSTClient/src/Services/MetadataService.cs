@@ -66,8 +66,8 @@ namespace Zallevia.MyPS.ReSTClient.Services
                         // at its default.
                         if (info.RequestStatus == HttpRequestStatusType.Complete && info.ResponseStatus == 200)
                         {
-                            // The body is deserialized without a try/catch. A parse error escapes
-                            // the completion callback instead of reaching errorHandler.
+                            // The body is deserialized without a try/catch. A parse error leaves
+                            // the completion callback, and HttpClient reports it to errorHandler.
                             var deserializedVersion =
                                 JsonConvert.DeserializeObject<Version>(
                                     info.Data.ToString(GetContentEncoding(info.Response?.ContentType)));
