@@ -382,8 +382,8 @@ namespace Zallevia.CECC
           IMetaObject visuManagerMeta = ObjectMgr.GetObjectToRead(project.Handle, visuManager);
           if ((visuManagerMeta != null) && (visuManagerMeta.Object is IVisualManagerObject4))
           { // visu exists and can create files for web visu
-            // Visu files go next to prj under the same root, which was recreated clean by the save
-            // step.
+            // Visu files go next to prj under the same root, which the active application's save
+            // step recreated clean.
             string stPathTarget = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(stLastPath)), @"root\ffx\codesys\visu");
 
             if (!Directory.Exists(stPathTarget))

@@ -1186,8 +1186,8 @@ namespace Zallevia.Common.HelpSupport.Help
 		
 		#region Objects
 		/// <summary>
-		/// Unhooks the dynamic handlers; static keywords set on controls remain until the provider
-		/// is disposed.
+		/// Unhooks the dynamic and click handlers; static keywords set on controls remain until the
+		/// provider is disposed.
 		/// </summary>
 		public void Dispose()
 		{

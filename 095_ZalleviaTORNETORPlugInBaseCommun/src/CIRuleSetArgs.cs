@@ -23,8 +23,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
 
         /// <summary>
         /// Copy used for the cancel command: only the parameter and retry count carry over, and the
-        /// polling flags are left at their defaults, so the cancel is polled like any other
-        /// command.
+        /// polling flags get the same defaults as a new command, so the cancel is polled like any
+        /// other command.
         /// </summary>
         public CIRuleSetArgs(CIRuleSetArgs args)
             : base(args.ValueVariable, args.Address, args.DataString)

@@ -117,7 +117,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
                     throw;
                 }
             }
-            // Also reached when CheckCommandSucceeded set Retry for a retryable controller error.
+            // Retry is only set here when CheckCommandSucceeded found a retryable controller error.
             if (args.Retry && args.RetryCount < MaxRetryCount)
             {
                 args.RetryCount++;

@@ -621,8 +621,8 @@ namespace Zallevia.Libraries.TeachLanguageEditor.EditorCompiler
                     CreateDummyImage(Path.Combine(projectsPath, projectName + ".tt"), Path.Combine(workingPath, projectName + ".tt"));
                     EditorCompilerError[] errors = compiler.Compile(projectName + ".tt", compilerID);
                     EditorCompilerError[] compilationResult = CleanupErrors(projectName, errors);
-                    // Add throws if another thread stored the key first; the value may be null
-                    // (see CleanupErrors).
+                    // The check above, made under workLock, keeps the key new here; the value may be
+                    // null (see CleanupErrors).
                     cleanedProjects.Add(projectName, compilationResult);
                 }
                 catch (CompilerException)

@@ -53,8 +53,8 @@ namespace Zallevia.ToolSuite.Workflows
 
             foreach (var item in _items)
             {
-                // Selection is set on every item: the new ones are selected and everything else,
-                // including non-component items, is deselected.
+                // Selection is set on every item: the new components are selected and everything
+                // else, including non-component items, is deselected.
                 item.IsSelected = item is TopologyComponentViewModel component && !oldComponents.Contains(component);
             }
 

@@ -111,8 +111,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Util
         {
             if (UndockedVar.Value)
             {
-                // Only the diagnostic memory variable gets the full-screen dialog; every other
-                // variable gets a default dialog built from UndockableControlType.
+                // Only the diagnostic memory variable gets the full-screen dialog, and only with a
+                // provider; every other case gets a default dialog built from UndockableControlType.
                 if (ServiceProvider != null && UndockedVar == Params.CmmoBase.Plugin.Status.Docking.DiagnosticMemory)
                 {
                     _undockedDialog = GetDiagnosticMemoryDialog();
