@@ -31,7 +31,7 @@ namespace Zallevia.Scan.Forms.Firmware
         #region constructor
         /// <summary>
         /// This constructor never creates _mainPanel or loads the layout, so the members that use
-        /// _mainPanel, including Dispose, depend on one of the other constructors.
+        /// _mainPanel, apart from Dispose, depend on one of the other constructors.
         /// </summary>
         public MultipleDeviceParallelFirmwareDownloader()
         {
@@ -236,10 +236,9 @@ namespace Zallevia.Scan.Forms.Firmware
 
                 if (!string.IsNullOrEmpty(actionText) || !string.IsNullOrEmpty(additionalInfo))
                     logPanel.AddLogMessage(String.Format("{0}: {1}{2}", device.IPAddress, actionText, string.IsNullOrEmpty(additionalInfo) ? String.Empty : "(" + additionalInfo + ")"));
+                // This runs only on the UI thread, so the base class is notified once per report.
+                base.SetProgress(device, actionText, progress, subprogress, additionalInfo);
             }
-            // This runs on both paths, so when called off the UI thread the base class is notified
-            // once here on the calling thread and again when the posted call runs.
-            base.SetProgress(device, actionText, progress, subprogress, additionalInfo);
         }
 
         #endregion Progress
@@ -378,17 +377,25 @@ namespace Zallevia.Scan.Forms.Firmware
             }
         }
 
+        protected override void OnClosed(EventArgs e)
+        {
+            // Saves the dock layout when the window closes (the callers never dispose it, and a
+            // finalizer must not touch it), so the next window opened with the same layout file
+            // restores the arrangement the user left.
+            dockPanelBase.SaveLayout(LayoutFile);
+            base.OnClosed(e);
+        }
+
         protected override void Dispose(bool disposing)
         {
-            // Saves the dock layout before the panel handlers are detached and base disposal runs,
-            // so the next window opened with the same layout file restores the arrangement the
-            // user left.
-            dockPanelBase.SaveLayout(LayoutFile);
-            _mainPanel.OnFirmwareFileSelectionChanged -= new EventHandler<FirmwareFileSelection.FirmwareFileSelectionArgs>(MainPanelOnFirmwareFileSelectionChanged);
-            _mainPanel.OnFirmwareFileSelectionClicked -= new EventHandler<EventArgs>(MainPanelOnFirmwareFileSelectionClicked);
-            _mainPanel.OnDownloadClicked -= new EventHandler<EventArgs>(MainPanelOnMainClicked);
-            _mainPanel.OnFileDragDrop -= new EventHandler<DragEventArgs>(MainPanelOnFileDragDrop);
-            _mainPanel.OnFileDragEnter -= new EventHandler<DragEventArgs>(MainPanelOnFileDragEnter);
+            if (_mainPanel != null)
+            {
+                _mainPanel.OnFirmwareFileSelectionChanged -= new EventHandler<FirmwareFileSelection.FirmwareFileSelectionArgs>(MainPanelOnFirmwareFileSelectionChanged);
+                _mainPanel.OnFirmwareFileSelectionClicked -= new EventHandler<EventArgs>(MainPanelOnFirmwareFileSelectionClicked);
+                _mainPanel.OnDownloadClicked -= new EventHandler<EventArgs>(MainPanelOnMainClicked);
+                _mainPanel.OnFileDragDrop -= new EventHandler<DragEventArgs>(MainPanelOnFileDragDrop);
+                _mainPanel.OnFileDragEnter -= new EventHandler<DragEventArgs>(MainPanelOnFileDragEnter);
+            }
 
 
             if (disposing && (components != null))
