@@ -135,6 +135,7 @@ namespace Zallevia.Scan.Forms.Firmware
             if (deviceInfoPanel.IsHidden) deviceInfoPanel.Show(dockPanelBase, DockState.DockBottomAutoHide);
             if (firmwareFileInfoPanel.IsHidden) firmwareFileInfoPanel.Show(dockPanelBase, DockState.DockBottomAutoHide);
             if (backupPanel.IsHidden) backupPanel.Show(dockPanelBase, DockState.DockRightAutoHide);
+            if (mainPanel.IsHidden) mainPanel.Show(dockPanelBase, DockState.Document);
 
             // Register events
             mainPanel.OnFirmwareFileSelectionChanged += MainPanelOnFirmwareFileSelectionChanged;
@@ -205,25 +206,32 @@ namespace Zallevia.Scan.Forms.Firmware
             }
         }
 
+        protected override void OnClosed(EventArgs e)
+        {
+            // The layout is saved and the start timer stopped when the window closes: the callers
+            // never dispose the window, and neither a finalizer nor a late timer may touch it.
+            dockPanelBase.SaveLayout(LayoutFile);
+            timer?.Dispose();
+            base.OnClosed(e);
+        }
+
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            // The layout is saved before the handlers are removed and before base disposal, while
-            // the dock panel still holds its contents. It is saved on every call, including
-            // finalizer calls where disposing is false.
-            dockPanelBase.SaveLayout(LayoutFile);
-
             // Unregister events
-            mainPanel.OnFirmwareFileSelectionChanged -= MainPanelOnFirmwareFileSelectionChanged;
-            mainPanel.OnFirmwareFileSelectionClicked -= MainPanelOnFirmwareFileSelectionClicked;
-            mainPanel.OnConnectClicked -= MainPanelOnConnectClicked;
-            mainPanel.OnDownloadClicked -= MainPanelOnMainClicked;
-            mainPanel.OnFileDragDrop -= MainPanelOnFileDragDrop;
-            mainPanel.OnFileDragEnter -= MainPanelOnFileDragEnter;
-            backupPanel.SelectionChanged -= BackupPanelSelectionChanged;
+            if (disposing && mainPanel != null && backupPanel != null)
+            {
+                mainPanel.OnFirmwareFileSelectionChanged -= MainPanelOnFirmwareFileSelectionChanged;
+                mainPanel.OnFirmwareFileSelectionClicked -= MainPanelOnFirmwareFileSelectionClicked;
+                mainPanel.OnConnectClicked -= MainPanelOnConnectClicked;
+                mainPanel.OnDownloadClicked -= MainPanelOnMainClicked;
+                mainPanel.OnFileDragDrop -= MainPanelOnFileDragDrop;
+                mainPanel.OnFileDragEnter -= MainPanelOnFileDragEnter;
+                backupPanel.SelectionChanged -= BackupPanelSelectionChanged;
+            }
 
             if (disposing)
             {
@@ -354,9 +362,12 @@ namespace Zallevia.Scan.Forms.Firmware
         public override void SetProgress(ScanInformationVar device, string actionText, double progress, double subprogress, string additionalInfo)
         {
             if (InvokeRequired)
+            {
                 BeginInvoke(
                     new MethodInvoker(
                         () => SetProgress(device, actionText, progress, subprogress, additionalInfo)));
+                return;
+            }
             else
             {
                 SetProgressStatusText(actionText);
@@ -374,8 +385,8 @@ namespace Zallevia.Scan.Forms.Firmware
                     string.IsNullOrEmpty(additionalInfo) ? string.Empty : "(" + additionalInfo + ")"));
                     }
             }
-            // Runs on the calling thread for both paths, so on a worker thread the base is
-            // notified before the queued UI update has run.
+            // Reached only on the UI thread, so the base is notified once, after the UI update
+            // has run.
             base.SetProgress(device, actionText, progress, subprogress, additionalInfo);
         }
 
@@ -386,6 +397,7 @@ namespace Zallevia.Scan.Forms.Firmware
                 BeginInvoke(
                     new MethodInvoker(
                         () => SetGuiDeviceTypeInformation(device, deviceInfo)));
+                return;
             }
             else
             {
@@ -398,8 +410,7 @@ namespace Zallevia.Scan.Forms.Firmware
                 }
                 SetInformationText(deviceInfoPanel.DeviceInfo, deviceInfo, string.Empty);
             }
-            // As in SetProgress, the base call is made directly, whichever thread this is called
-            // on.
+            // As in SetProgress, the base call is made once, on the UI thread.
             base.SetGuiDeviceTypeInformation(device, deviceInfo);
         }
 
