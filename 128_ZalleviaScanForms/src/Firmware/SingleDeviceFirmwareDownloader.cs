@@ -224,12 +224,18 @@ namespace Zallevia.Scan.Forms.Firmware
             Update();
         }
 
+        protected override void OnClosed(EventArgs e)
+        {
+            // The layout is written and the start timer stopped when the window closes (the callers
+            // never dispose it, and neither a finalizer nor a late timer may touch it); the next
+            // session finds the layout where Initialize reads it.
+            dockPanelBase.SaveLayout(LayoutFile);
+            _timer?.Dispose();
+            base.OnClosed(e);
+        }
+
         protected override void Dispose(bool disposing)
         {
-            // The layout is written before the base class tears down the dock panel, so the next
-            // session finds it where Initialize reads it.
-            dockPanelBase.SaveLayout(LayoutFile);
-
             _mainPanel.OnFirmwareFileSelectionChanged -= MainPanelOnFirmwareFileSelectionChanged;
             _mainPanel.OnFirmwareFileSelectionClicked -= MainPanelOnFirmwareFileSelectionClicked;
             _mainPanel.OnConnectClicked -= MainPanelOnConnectClicked;
@@ -297,7 +303,7 @@ namespace Zallevia.Scan.Forms.Firmware
             if (SelectedInfo != null && !string.IsNullOrEmpty(SelectedInfo.File))
                 OnDownloadFirmware(new FirmwareInformationEventArgs(SelectedInfo.File));
             else
-                MessageBox.Show(_serviceProvider.TransTable.Translate("No firmware file selected!"), _serviceProvider.TransTable.Translate("FirmwareFile"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ServiceProvider.TransTable.Translate("No firmware file selected!"), ServiceProvider.TransTable.Translate("FirmwareFile"), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         private void MainPanelOnConnectClicked(object sender, EventArgs e)
@@ -333,8 +339,7 @@ namespace Zallevia.Scan.Forms.Firmware
         public override void SetProgress(ScanInformationVar device, string actionText, double progress, double subprogress, string additionalInfo)
         {
             // Progress reports come from the download thread; the call reposts itself to the UI
-            // thread and the base method is then called on both paths, once from the worker and
-            // once from the UI thread.
+            // thread, where the base method is then called once.
             if (InvokeRequired)
                 BeginInvoke(new MethodInvoker(() => SetProgress(device, actionText, progress, subprogress, additionalInfo)));
             else
@@ -355,8 +360,8 @@ namespace Zallevia.Scan.Forms.Firmware
                         var info = string.IsNullOrEmpty(additionalInfo) ? string.Empty : "(" + additionalInfo + ")";
                         AddLog(actionText + info);
                     }
+                base.SetProgress(device, actionText, progress, subprogress, additionalInfo);
             }
-            base.SetProgress(device, actionText, progress, subprogress, additionalInfo);
         }
 
         /// <summary>
@@ -402,8 +407,8 @@ namespace Zallevia.Scan.Forms.Firmware
                 }
 
                 SetInformationText(deviceInfoPanel.DeviceInfo, deviceInfo, string.Empty);
+                base.SetGuiDeviceTypeInformation(device, deviceInfo);
             }
-            base.SetGuiDeviceTypeInformation(device, deviceInfo);
         }
 
         public override void SetGuiFirmwareInformationList(List<IFirmwareInformation> firmwareInfos, IFirmwareInformation selectedFirmwareFile)
