@@ -37,6 +37,7 @@ namespace Zallevia.Scan.Forms.Firmware
         private IEditorServiceProvider serviceProvider;
         private System.ComponentModel.IContainer components;
         protected System.Windows.Forms.ImageList progressImageList;
+        private ToolTip hoverToolTip;
 
         private bool _virgin = true;
         protected Dictionary<ScanInformationVar, GLItem> GuiDevices { get; private set; }
@@ -150,7 +151,7 @@ namespace Zallevia.Scan.Forms.Firmware
         {
             if (e.Region == GLListRegion.client)
             {
-                ToolTip tooltip = new ToolTip();
+                ToolTip tooltip = hoverToolTip ?? (hoverToolTip = new ToolTip(this.components));
                
                 if ((ServiceProvider != null) && (ServiceProvider.TransTable != null))
                 {
