@@ -759,6 +759,8 @@ namespace Zallevia.Scan.Forms.Internet
     /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
     protected override void Dispose(bool disposing)
     {
+      if (disposing && base.ServiceProvider != null)
+        (base.ServiceProvider.TransTable as Common.Translation.TranslationTable).LanguageChanged -= this.TransTable_LanguageChanged;
       if (disposing && (this.components != null))
       {
         this.components.Dispose();
