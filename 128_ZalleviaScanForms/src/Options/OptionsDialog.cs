@@ -53,6 +53,18 @@ namespace Zallevia.Scan.Forms.Options
             }
         } 
 
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (!e.Cancel && DialogResult != DialogResult.OK)
+            {
+                foreach (Setting setting in Settings.GetAllCategorySettings())
+                {
+                    setting.Restore();
+                }
+            }
+        }
+
         protected override void OnActivated(EventArgs e)
         {
             if (virgin)
