@@ -178,7 +178,9 @@ namespace Zallevia.Scan.Forms
                 deviceTypesToScanFor = value;
                 if (deviceTypesToScanFor == null)
                 {
+                    deviceFamilyCombo.SelectedIndexChanged -= Scan;
                     deviceFamilyCombo.SelectedIndex = -1;
+                    deviceFamilyCombo.SelectedIndexChanged += Scan;
                     return;
                 }
 
@@ -194,7 +196,12 @@ namespace Zallevia.Scan.Forms
                 // the selection unchanged.
                 if (noScanAll.Count == 0)
                 {
-                    if (isScanAll) deviceFamilyCombo.SelectedIndex = 0;
+                    if (isScanAll)
+                    {
+                        deviceFamilyCombo.SelectedIndexChanged -= Scan;
+                        deviceFamilyCombo.SelectedIndex = 0;
+                        deviceFamilyCombo.SelectedIndexChanged += Scan;
+                    }
                 }
                 else
                 {
@@ -465,6 +472,7 @@ namespace Zallevia.Scan.Forms
                     inProgress = false;
                     stop.Set();
                     progressThread.Join();
+                    stop.Close();
                     progressThread = null;
                 }
             }
@@ -525,7 +533,10 @@ namespace Zallevia.Scan.Forms
             // A starting Reset command clears the properties pane back to its placeholder.
             if (!enable && command == Commands.Reset)
             {
-                SetStandardDevicePropertiesText();
+                if (InvokeRequired)
+                    BeginInvoke(new MethodInvoker(SetStandardDevicePropertiesText));
+                else
+                    SetStandardDevicePropertiesText();
             }
         }
         #endregion
@@ -632,6 +643,10 @@ namespace Zallevia.Scan.Forms
         {
             if (disposing)
             {
+                if (scanHandlerContainer != null)
+                    scanHandlerContainer.ScanningChanged -= scanHandlerContainer_ScanningChanged;
+                if (base.ServiceProvider != null)
+                    base.ServiceProvider.TransTable.LanguageChanged -= TransTableLanguageChanged;
                 if (components != null)
                 {
                     // Remove the handlers this control attached to its child views.
