@@ -28,13 +28,20 @@ namespace Zallevia.Scan.Forms
             this.feature.Switched += feature_Switched;
             this.feature.EnabledChanged += feature_EnabledChanged;
 
-            serviceProvider.TransTable.LanguageChanged += LanguageChanged;
+            var transTable = serviceProvider.TransTable;
+            transTable.LanguageChanged += LanguageChanged;
             if (feature.Switchable)
                 InitializeDropDownButton();
             else
                 InitializeLabel();
 
             BoundToolStripItem.Enabled = feature.Enabled;
+            BoundToolStripItem.Disposed += (s, e) =>
+            {
+                this.feature.Switched -= feature_Switched;
+                this.feature.EnabledChanged -= feature_EnabledChanged;
+                transTable.LanguageChanged -= LanguageChanged;
+            };
         }
 
 
