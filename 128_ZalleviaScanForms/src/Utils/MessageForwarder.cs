@@ -103,6 +103,7 @@ namespace Zallevia.Scan.Forms.Utils
             }
             focusControls.Clear();
             Application.RemoveMessageFilter(this);
+            ReleaseHandle();
         }
     }
 }
