@@ -100,6 +100,7 @@ namespace Zallevia.Scan.Forms.View
         {
             get
             {
+                if (Model == null) return string.Empty;
                 string t = ServiceProvider?.TransTable.Translate(Model.Text);
                 return string.IsNullOrEmpty(t) ? Model.Text : t;
             }
