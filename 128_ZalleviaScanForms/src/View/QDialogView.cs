@@ -71,6 +71,8 @@ namespace Zallevia.Scan.Forms.View
 
                 sp = value;
 
+                foreach (IView childView in childViews) childView.ServiceProvider = sp;
+
                 if (sp != null)
                 {
                     TranslationTable t = sp.TransTable;
@@ -99,6 +101,7 @@ namespace Zallevia.Scan.Forms.View
         {
             get
             {
+                if (Model == null) return string.Empty;
                 string t = ServiceProvider?.TransTable.Translate(Model.Text);
                 return string.IsNullOrEmpty(t) ? Model.Text : t;
             }
@@ -133,8 +136,8 @@ namespace Zallevia.Scan.Forms.View
 
         protected override void OnClosing(CancelEventArgs e)
         {
-            ServiceProvider = null;
             base.OnClosing(e);
+            if (!e.Cancel) ServiceProvider = null;
         }
 
         public override void Refresh()
