@@ -60,7 +60,7 @@ namespace Zallevia.Scan.Forms.View
 
         public override string ToString()
         {
-            return GetTranslatedText(Model.Text);
+            return Model == null ? base.ToString() : GetTranslatedText(Model.Text);
         }
     }
 }
