@@ -417,7 +417,7 @@ namespace Zallevia.Scan.Forms.WhereAreYou
          // 
          // NetworkPropertiesDialog
          // 
-         this.AcceptButton = this.buttonCancel;
+         this.AcceptButton = this.buttonOK;
          this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
          this.CancelButton = this.buttonCancel;
          this.ClientSize = new System.Drawing.Size(338, 335);
