@@ -127,8 +127,7 @@ namespace Zallevia.Scan.Forms.Wizard
             if (selectedInterfaceType == null || selectedInterfaceType.LocalInterfaces.Count == 0)
             {
                 // No local interfaces available.
-                if (selectedInterfaceType == null)
-                    ParentModel.SelectedInterfaceType = null;
+                ParentModel.SelectedInterfaceType = selectedInterfaceType;
 
                 interfaceListBox.Items.Clear();
                 interfaceListBox.Visible = false;
