@@ -169,9 +169,8 @@ namespace Zallevia.Scan.Forms.Wizard
             var currentPoint = devicePictureBox.PointToClient(Cursor.Position);
             if (lastPoint != Point.Empty)
             {
-                if (Math.Abs(currentPoint.X - lastPoint.X) <= 5)
-                    return;
-                if (Math.Abs(currentPoint.Y - lastPoint.Y) <= 5)
+                if (Math.Abs(currentPoint.X - lastPoint.X) <= 5 &&
+                    Math.Abs(currentPoint.Y - lastPoint.Y) <= 5)
                     return;
             }
 
