@@ -343,7 +343,7 @@ namespace Zallevia.Scan.Forms.Wizard
 
                 case Keys.Left:
                 case Keys.Back:
-                    if (previousButton.Enabled && previousButton.Visible)
+                    if (previousButton.Enabled && previousButton.Visible && !(Control.FromHandle(msg.HWnd) is TextBoxBase))
                     {
                         this.Model.Previous();
                         return true;
