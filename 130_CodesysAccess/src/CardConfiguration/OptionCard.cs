@@ -126,26 +126,32 @@ namespace CodesysAccess.CardConfiguration
         }
 
         /// <summary>
-        /// The parts are joined with no separator, so the names "ab","c" and "a","bc" hash alike.
+        /// Each part is prefixed with its length, so the names "ab","c" and "a","bc" are told apart.
         /// </summary>
         public override int GetHashCode()
         {
             // Hash all attributes concatenated to a string and return its Hash
             StringBuilder stringBuilder = new StringBuilder(this.Names.Length * 256);
 
-            stringBuilder.Append(this.CardName);
-            stringBuilder.Append(this.Comment ?? string.Empty);
+            AppendField(stringBuilder, this.CardName);
+            AppendField(stringBuilder, this.Comment);
             foreach (string name in this.Names)
             {
-                stringBuilder.Append(name ?? string.Empty);
+                AppendField(stringBuilder, name);
             }
 
             foreach (string comment in this.Comments)
             {
-                stringBuilder.Append(comment ?? string.Empty);
+                AppendField(stringBuilder, comment);
             }
 
             return stringBuilder.ToString().GetHashCode();
+        }
+
+        private static void AppendField(StringBuilder stringBuilder, string value)
+        {
+            string text = value ?? string.Empty;
+            stringBuilder.Append(text.Length).Append(':').Append(text);
         }
         #endregion
 
