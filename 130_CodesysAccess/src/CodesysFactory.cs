@@ -36,7 +36,7 @@ namespace CodesysAccess
             using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("CodesysAccess.Template.pro"))
             {
                 // write template to stream
-                using (FileStream fileStream = new FileStream(projectPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
+                using (FileStream fileStream = new FileStream(projectPath, FileMode.Create, FileAccess.Write, FileShare.None))
                 {
                     byte[] buffer = new byte[4096];
                     int bufferCount;
