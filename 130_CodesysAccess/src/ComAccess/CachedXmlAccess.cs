@@ -20,9 +20,11 @@ namespace CodesysAccess.ComAccess
 
         public override bool Equals(Object obj)
         {
-            // Equality compares only hash codes of Type+Name, so two different pairs whose strings
-            // collide count as equal; the concatenation also makes ("ab","c") equal ("a","bc").
-            return this.GetHashCode() == obj.GetHashCode();
+            // Equality compares Type and Name separately.
+            if (!(obj is ObjectIdentifier))
+                return false;
+            ObjectIdentifier other = (ObjectIdentifier)obj;
+            return this.Type == other.Type && this.Name == other.Name;
         }
 
         public override int GetHashCode()
