@@ -5,6 +5,7 @@ namespace CodesysAccess.ComAccess
     using System.Collections.ObjectModel;
     using System.Globalization;
     using System.IO;
+    using System.Linq;
     using System.Runtime.InteropServices;
     using System.Text;
     using System.Xml;
@@ -561,9 +562,9 @@ namespace CodesysAccess.ComAccess
 
             XmlNodeList mergePointNodes =
                 plcXml.SelectNodes("/configuration/module/module-list/module[@type-name='IO']/module-list/module");
-            // SelectNodes returns a list that is already built, so removing nodes while looping
-            // over it does not skip any card.
-            foreach (XmlElement mergePointNode in mergePointNodes)
+            // The nodes are copied into a list first, so removing nodes while looping over it
+            // does not skip any card.
+            foreach (XmlElement mergePointNode in mergePointNodes.Cast<XmlElement>().ToList())
             {
                 mergePointNode.ParentNode.RemoveChild(mergePointNode);
             }
@@ -713,7 +714,7 @@ namespace CodesysAccess.ComAccess
                         XmlDocument defaultDeviceDoc = new XmlDocument();
                         defaultDeviceDoc.LoadXml(db.CommunicationDefaultEntry);
                         XmlNode newDeviceNode = communication.ImportNode(defaultDeviceDoc.DocumentElement, true);
-                        communication.ReplaceChild(newDeviceNode, deviceNode);
+                        deviceNode.ParentNode.ReplaceChild(newDeviceNode, deviceNode);
                         deviceNode = newDeviceNode;
                     }
                 }
@@ -730,7 +731,7 @@ namespace CodesysAccess.ComAccess
 
                 if (userDeviceList != null)
                 {
-                    foreach (XmlNode userDevice in userDeviceList)
+                    foreach (XmlNode userDevice in userDeviceList.Cast<XmlNode>().ToList())
                     {
                         userDevice.ParentNode.RemoveChild(userDevice);   
                     }
@@ -1011,21 +1012,24 @@ namespace CodesysAccess.ComAccess
             {
                 // Each sub-key is opened again by its full path, built from the parent key's name
                 // without the hive prefix.
-                RegistryKey subkey = Registry.LocalMachine.OpenSubKey(targets.ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty) + "\\" + subKeyName);
-                int id = (int)subkey.GetValue("Id");
-                string nm = (string)subkey.GetValue("Name");
-
-                // A target matches only when both its Id and its display name agree with the
-                // current target version.
-                if (id == (int)targetVersion && nm.Equals(name))
+                using (RegistryKey subkey = Registry.LocalMachine.OpenSubKey(targets.ToString().Replace("HKEY_LOCAL_MACHINE\\", string.Empty) + "\\" + subKeyName))
                 {
-                    // The location points to the target file. Removing the file name leaves the
-                    // target folder.
-                    targetLocation = ((string)subkey.GetValue("Location")).Replace("\\CMXR-C2.trg", string.Empty);
-                    break;
+                    int id = (int)subkey.GetValue("Id");
+                    string nm = (string)subkey.GetValue("Name");
+
+                    // A target matches only when both its Id and its display name agree with the
+                    // current target version.
+                    if (id == (int)targetVersion && nm.Equals(name))
+                    {
+                        // The location points to the target file. Removing the file name leaves the
+                        // target folder.
+                        targetLocation = ((string)subkey.GetValue("Location")).Replace("\\CMXR-C2.trg", string.Empty);
+                        break;
+                    }
                 }
             }
 
+            targets.Close();
             return targetLocation;
         }
 
@@ -1318,9 +1322,8 @@ namespace CodesysAccess.ComAccess
                         break;
 
                     case "%QW":
-                        // Word addresses are aligned to even bytes. Only one byte is added after a
-                        // %QW or %IW, so the next word channel is pushed onto the next even byte
-                        // again.
+                        // Word addresses are aligned to even bytes. A %QW or %IW takes two bytes,
+                        // its bit channels included.
                         while (majorOutput != 0 && majorOutput % 2 != 0)
                         {
                             majorOutput++;
@@ -1332,9 +1335,8 @@ namespace CodesysAccess.ComAccess
                         // Update addresses if bit-channels are available
                         CalculateBitChannels(ref majorInput, ref majorOutput, ref minorInput, ref minorOutput, out localMajorOutput, out localMajorInput, channel);
 
-                        // A word channel moves on by one byte only; the alignment loop of the next
-                        // word channel supplies the second byte.
-                        majorOutput++;
+                        // A word channel moves on by two bytes, less what its bit channels added.
+                        majorOutput = majorOutput + 2 - localMajorInput;
                         minorOutput = 0;
                         break;
 
@@ -1350,7 +1352,7 @@ namespace CodesysAccess.ComAccess
                         // Update addresses if bit-channels are available
                         CalculateBitChannels(ref majorInput, ref majorOutput, ref minorInput, ref minorOutput, out localMajorOutput, out localMajorInput, channel);
 
-                        majorInput++;
+                        majorInput = majorInput + 2 - localMajorOutput;
                         minorInput = 0;
                         break;
 
