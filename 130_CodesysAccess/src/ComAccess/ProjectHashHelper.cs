@@ -113,6 +113,8 @@ namespace CodesysAccess.ComAccess
                 if (node.Name.ToLower().Equals("expanded")) {
                     node.ParentNode.RemoveChild(node);
                 }
+            } else if (node != null && node.NextSibling != null) {
+                RecurseXmlDocument(node.NextSibling);
             }
         }
   }
