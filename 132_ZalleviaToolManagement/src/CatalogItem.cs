@@ -186,9 +186,9 @@ namespace Zallevia.ToolManagement
             var ret = _version;
             if (ret == null)
             {
-               // Token is null-checked but PluginMetadata is not, so a token without metadata
-               // throws here.
-               ret = Token?.PluginMetadata.Version;
+               // Token and PluginMetadata are both null-checked, so a token without metadata
+               // yields null here.
+               ret = Token?.PluginMetadata?.Version;
             }
 
             return ret;
