@@ -347,9 +347,10 @@ namespace Zallevia.ToolManagement
             // constructor applies.
             if (toolManifest != null && toolManifest.Metadata.TryGetValue("OverrideIsolationType", out var isolationTypeModifierJson))
             {
-                // When TryParse fails it sets isolationType to the enum's default value, not back
-                // to _defaultIsolationType, and that value is then used.
-                if (Enum.TryParse(isolationTypeModifierJson, out isolationType) && isolationType == IsolationType.Process64 && !Environment.Is64BitOperatingSystem)
+                // When TryParse fails, isolationType is set back to _defaultIsolationType.
+                if (!Enum.TryParse(isolationTypeModifierJson, out isolationType))
+                    isolationType = _defaultIsolationType;
+                else if (isolationType == IsolationType.Process64 && !Environment.Is64BitOperatingSystem)
                     isolationType = IsolationType.ProcessAny;
             }
             return CreateToolAsync(toolGuid, isolationType);
@@ -423,6 +424,7 @@ namespace Zallevia.ToolManagement
             catch
             {
                 _syncRoot.DoWrite(() => _hostInfos.Remove((tool, host)));
+                host.DestroyHost();
                 throw;
             }
 
@@ -448,10 +450,9 @@ namespace Zallevia.ToolManagement
                     // Dictionary.Add throws if a factory is already registered for this guid, for
                     // example when a second instance of the same function tool is initialized.
                     _deviceToolFactories.Add(toolGuid, deviceToolFactory);
-                    // All embedded tokens are appended to the current list, so tokens registered
-                    // earlier by other function tools can appear twice until SetDeviceToolTokens
-                    // rebuilds the list.
-                    _deviceToolTokens = new ReadOnlyCollection<ToolToken>(_deviceToolTokens.Concat(_embeddedDeviceToolTokens.Values.SelectMany(t => t)).ToArray());
+                    // Only the embedded tokens of this function tool are appended to the current
+                    // list.
+                    _deviceToolTokens = new ReadOnlyCollection<ToolToken>(_deviceToolTokens.Concat(embeddedTokens).ToArray());
                 });
                 deviceToolFactory.Refresh += OnDeviceToolFactoryRefresh;
                 OnToolManifestsLoaded(manifests);
