@@ -218,7 +218,12 @@ namespace Zallevia.ToolManagement
         {
             var result = new List<Guid>();
 
-            // The disabled list is not applied here, and only device tool monitors are searched.
+            // The disabled list is not applied here. Function and device tool monitors are both searched.
+            foreach (var toolMonitor in _toolManager.FunctionToolMonitors.Where(m => m.Token.Manifest.ToolGuid == toolGuid))
+            {
+                result.Add(toolMonitor.InstanceGuid);
+            }
+
             foreach (var toolMonitor in _toolManager.DeviceToolMonitors.Where(m => m.Token.Manifest.ToolGuid == toolGuid))
             {
                 result.Add(toolMonitor.InstanceGuid);
