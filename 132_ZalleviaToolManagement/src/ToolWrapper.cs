@@ -158,10 +158,19 @@ namespace Zallevia.ToolManagement
                 _logger.Error($"\n\nCaller stacktrace\n{Environment.StackTrace}");
 
                 // Check and log running PluginProcesses (might be useful if system is almost out of memory or if there are not enough Windows process handles
-                var pluginProcesses = Process.GetProcesses().Where(p => p.ProcessName.Contains("PluginProcess")).ToArray();
-                foreach (var proc in pluginProcesses)
+                var allProcesses = Process.GetProcesses();
+                try
                 {
-                    _logger.Info($"Running Plugin '{proc.ProcessName}': Args = '{proc.GetCommandLine()}'");
+                    var pluginProcesses = allProcesses.Where(p => p.ProcessName.Contains("PluginProcess")).ToArray();
+                    foreach (var proc in pluginProcesses)
+                    {
+                        _logger.Info($"Running Plugin '{proc.ProcessName}': Args = '{proc.GetCommandLine()}'");
+                    }
+                }
+                finally
+                {
+                    foreach (var proc in allProcesses)
+                        proc.Dispose();
                 }
             }
 
