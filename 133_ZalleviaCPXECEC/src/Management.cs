@@ -368,8 +368,12 @@ namespace Zallevia.CPXECEC {
             mainTaskObjectGuid = APEnvironment.ObjectMgr.AddObject(projectHandle, taskConfigurationNode.ObjectGuid, Guid.NewGuid(), mainTask, MAIN_TASK_NAME, -1);
             taskObjectFactory.ObjectCreated(projectHandle, mainTaskObjectGuid);
 
-            TaskConfig.ITaskObject3 mainTaskForDefaultValues = APEnvironment.ObjectMgr.GetObjectToRead(projectHandle, mainTaskObjectGuid).Object as TaskConfig.ITaskObject3;
+            TaskConfig.ITaskObject3 mainTaskForDefaultValues = APEnvironment.ObjectMgr.GetObjectToModify(projectHandle, mainTaskObjectGuid).Object as TaskConfig.ITaskObject3;
             SetMainTaskDefaultValues(mainTaskForDefaultValues);
+            if (mainTaskForDefaultValues != null && mainTaskForDefaultValues.MetaObject.IsToModify)
+            {
+                APEnvironment.ObjectMgr.SetObject(mainTaskForDefaultValues.MetaObject, true, null);
+            }
 
             return mainTaskForDefaultValues;
         }
