@@ -128,7 +128,7 @@ namespace Zallevia.ID.ClientLib
                     ReleaseNotes = info.releaseNotes,
                     Version = version,
                     Icon = iconBytes,
-                    Dependencies = ProxyUpdateInfos(info.dependencies)
+                    Dependencies = info.dependencies == null ? new List<UpdateInfo>() : ProxyUpdateInfos(info.dependencies)
                 };
             }
 
