@@ -60,9 +60,13 @@ namespace Zallevia.Engp.Methods
 
             ct.ThrowIfCancellationRequested();
 
-            // A failed preparation is not checked here; requestData.Data is then default and its
-            // null frame goes to SendAsync.
+            // A failed preparation is returned with its own message; its null frame is not sent.
             var requestData = this.PrepareRequest(target);
+            if (!requestData.Successful)
+            {
+                methodResult.Message = requestData.Message;
+                return methodResult;
+            }
 
             IResult<byte[]> sendResult;
             try
