@@ -27,11 +27,12 @@ namespace Zallevia.DeviceServices.Model
             InnerDevice = (innerDevice as IDevice2) ??
                           throw new ArgumentNullException(nameof(innerDevice));
             // Parameters from all connection strings are merged into one dictionary. A key present
-            // in two connection strings throws ArgumentException, and null parameter arrays are
+            // in several connection strings keeps its first value, and null parameter arrays are
             // treated as empty.
             _connectionParameters = InnerDevice.ConnectionStrings
                 .SelectMany(cs => (cs.Parameters ?? Array.Empty<KeyValuePair<string, string>>()))
-                .ToDictionary(kv => kv.Key, kv => kv.Value);
+                .GroupBy(kv => kv.Key)
+                .ToDictionary(g => g.Key, g => g.First().Value);
             // A read-only view over the same dictionary, so changes made through
             // SetConnectionParameter and the Address entry added below are visible through it.
             ConnectionParameters = new ReadOnlyDictionary<string, string>(_connectionParameters);
@@ -132,8 +133,7 @@ namespace Zallevia.DeviceServices.Model
 
         /// <summary>
         /// Clears the cached device functions and identification so that the next access queries
-        /// the inner device again. _installAppFunction and _deviceFilterFunction are not reset
-        /// here.
+        /// the inner device again.
         /// </summary>
         public void Invalidate()
         {
@@ -147,6 +147,8 @@ namespace Zallevia.DeviceServices.Model
             _updateNetworkSettingsFunction = null;
             _rebootDeviceFunction = null;
             _updateFirmwareFunction = null;
+            _installAppFunction = null;
+            _deviceFilterFunction = null;
             _firmwareTopologyUpdateFunction = null;
             _checkFirmwareFunction = null;
             _deviceVersionFunction = null;
@@ -221,14 +223,13 @@ namespace Zallevia.DeviceServices.Model
             get => _parent;
             set
             {
-                // Moving the device to another non-null parent does not remove it from the old
-                // parent's sub-device list; only assigning null detaches it.
+                // Changing the parent removes the device from the old parent's sub-device list.
                 if (_parent == value)
                 {
                     return;
                 }
 
-                if (value == null)
+                if (_parent != null)
                 {
                     _parent?._subDevices.Remove(this);
                 }
@@ -516,12 +517,11 @@ namespace Zallevia.DeviceServices.Model
             {
                 return false;
             }
-            // Throws if a connection string has null Parameters, unlike the constructor, which
-            // tolerates them. A missing MAC on either side gives false; the comparison ignores
-            // case.
-            var thisMac = ConnectionStrings.SelectMany(cs => cs.Parameters)
+            // Null Parameters are treated as empty, as in the constructor. A missing MAC on
+            // either side gives false; the comparison ignores case.
+            var thisMac = ConnectionStrings.SelectMany(cs => cs.Parameters ?? Array.Empty<KeyValuePair<string, string>>())
                 .FirstOrDefault(kv => kv.Key == "MAC").Value;
-            var otherMac = otherDevice.ConnectionStrings.SelectMany(cs => cs.Parameters)
+            var otherMac = otherDevice.ConnectionStrings.SelectMany(cs => cs.Parameters ?? Array.Empty<KeyValuePair<string, string>>())
                 .FirstOrDefault(kv => kv.Key == "MAC").Value;
 
             if (thisMac == null || otherMac == null)
