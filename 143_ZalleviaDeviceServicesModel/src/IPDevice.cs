@@ -43,9 +43,8 @@ namespace Zallevia.DeviceServices.Model
                 }
                 else
                 {
-                    // For other protocols a present but non-boolean value makes bool.Parse throw,
-                    // and only remoting exceptions are caught below.
-                    IsNameChangePossible = DeviceParamHelper.TryGetParameterValue(this, "IsDeviceNameSettingPossible", out var nameChangePossibleStr) && bool.Parse(nameChangePossibleStr);
+                    // For other protocols a present but non-boolean value leaves the flag false.
+                    IsNameChangePossible = DeviceParamHelper.TryGetParameterValue(this, "IsDeviceNameSettingPossible", out var nameChangePossibleStr) && bool.TryParse(nameChangePossibleStr, out var nameChangePossible) && nameChangePossible;
                 }
 
                 // Field bus changes need at least two protocols, one of them Ethercat or Profinet.
