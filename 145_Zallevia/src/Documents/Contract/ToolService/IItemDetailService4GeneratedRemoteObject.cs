@@ -30,10 +30,11 @@ namespace Zallevia.Documents.Contract.ToolService
         /// </summary>
         public void Invoke(EventArgs args)
         {
-            if (_eventHandler != null)
+            EventHandler handler = _eventHandler;
+            if (handler != null)
             {
                 // The sender is the adapter the subscriber attached to.
-                _eventHandler(_wrappedObject, args);
+                handler(_wrappedObject, args);
             }
         }
 
