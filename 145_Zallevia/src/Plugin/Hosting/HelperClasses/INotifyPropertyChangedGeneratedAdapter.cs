@@ -16,8 +16,8 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 
 		/// <summary>
 		/// Maps each local handler to its wrapper so that remove can find the same wrapper that was
-		/// registered. Because it is keyed by delegate, subscribing an equal handler twice makes
-		/// Dictionary.Add throw.
+		/// registered. Because it is keyed by delegate, subscribing an equal handler twice is
+		/// ignored.
 		/// </summary>
 		private Dictionary<PropertyChangedEventHandler, PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject> _PropertyChangedINotifyPropertyChangedDictionary = new Dictionary<PropertyChangedEventHandler, PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject>();
 		
@@ -35,13 +35,16 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
         {
             add
             {
+                if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 // The wrapper carries this adapter as the sender, so handlers see the adapter
                 // rather than the remote object.
                 PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject gro = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // The local entry is recorded before the remote call. If registration throws, the
-                // entry stays in the map.
-                _PropertyChangedINotifyPropertyChangedDictionary.Add(value, gro);
+                // The local entry is recorded only after the remote call succeeds.
                 _remoteObject.RegisterPropertyChangedINotifyPropertyChangedEvent(gro);
+                _PropertyChangedINotifyPropertyChangedDictionary.Add(value, gro);
             }
             
             remove
