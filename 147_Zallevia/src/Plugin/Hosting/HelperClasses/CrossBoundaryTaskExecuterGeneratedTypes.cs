@@ -25,19 +25,37 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
                 var result = function.Invoke();
                 result.ContinueWith(t =>
                 {
-                    // This continuation has no outer finally, so on the faulted and cancelled
-                    // paths the marshaler and handle are not released here.
+                    // This continuation has no outer finally, so the faulted and cancelled
+                    // paths release the marshaler and handle themselves.
                     if (t.IsFaulted)
                     {
                         // This branch converts the inner exceptions, unlike the base executor, so
                         // non-serializable faults can still cross the boundary.
-                        marshaler.SetException(
-                            NonSerializableExceptionFactory
-                                .CreateSerializableExceptions(t.Exception?.InnerExceptions).ToArray());
+                        try
+                        {
+                            marshaler.SetException(
+                                NonSerializableExceptionFactory
+                                    .CreateSerializableExceptions(t.Exception?.InnerExceptions).ToArray());
+                        }
+                        finally
+                        {
+                            marshaler = null;
+                            contractHandle?.Dispose();
+                            contractHandle = null;
+                        }
                     }
                     else if (t.IsCanceled)
                     {
-                        marshaler.SetCanceled();
+                        try
+                        {
+                            marshaler.SetCanceled();
+                        }
+                        finally
+                        {
+                            marshaler = null;
+                            contractHandle?.Dispose();
+                            contractHandle = null;
+                        }
                     }
                     else
                     {
@@ -135,11 +153,11 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
                         {
                             try
                             {
-                                // If CreateRemoteObject throws, the finally still releases the
-                                // handle, but the marshaler is never completed.
-                                var convertedResult = serviceLibrary.CreateRemoteObject<T>(t.Result);
+                                // If CreateRemoteObject throws, the exception is reported to the
+                                // marshaler and the finally releases the handle.
                                 try
                                 {
+                                    var convertedResult = serviceLibrary.CreateRemoteObject<T>(t.Result);
                                     marshaler.SetResult<T>(convertedResult);
                                 }
                                 catch (Exception ex)
