@@ -11,7 +11,7 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
     /// </summary>
     public static class Env
     {
-        private static bool _isolationTypeInit;
+        private static volatile bool _isolationTypeInit;
         private static bool _appDomainIsolation;
 
         /// <summary>
@@ -29,11 +29,11 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
                 if (_isolationTypeInit)
                     return _appDomainIsolation;
 
-                _isolationTypeInit = true;
-
                 // Isolation is assumed only when the domain's friendly name exactly equals this
                 // string, comparing case-sensitively.
-                return _appDomainIsolation = AppDomain.CurrentDomain.FriendlyName.Equals("PluginDomain_");
+                _appDomainIsolation = AppDomain.CurrentDomain.FriendlyName.Equals("PluginDomain_");
+                _isolationTypeInit = true;
+                return _appDomainIsolation;
             }
         }
 
