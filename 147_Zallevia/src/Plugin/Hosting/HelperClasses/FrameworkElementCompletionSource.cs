@@ -38,7 +38,7 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
             else
             {
                 // The call is posted asynchronously, so this method returns before the task
-                // completes. An exception inside the delegate never reaches the
+                // completes. An exception inside the delegate is passed on to the
                 // TaskCompletionSource.
                 _serviceLibrary.DispatcherService.InvokeAsync<int>(() =>
                 {
@@ -46,12 +46,19 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
                     // see: https://msdn.microsoft.com/en-us/library/windows/desktop/ms741421(v=vs.85).aspx
                     // -> "if your FrameworkElement overload operates on GUI elements you should ensure that the calling
                     //    thread is the one that created the GUI element"
-                    var adapterObject =
-                        ServiceTypeLibrary.GlobalViewCache
-                            .GetCachedContractToView<FrameworkElement, INativeHandleContract>(
-                                (INativeHandleContract) result, FrameworkElementAdapters.ContractToViewAdapter);
+                    try
+                    {
+                        var adapterObject =
+                            ServiceTypeLibrary.GlobalViewCache
+                                .GetCachedContractToView<FrameworkElement, INativeHandleContract>(
+                                    (INativeHandleContract) result, FrameworkElementAdapters.ContractToViewAdapter);
 
-                    TaskCompletionSource.SetResult((T) (object) adapterObject);
+                        TaskCompletionSource.SetResult((T) (object) adapterObject);
+                    }
+                    catch (System.Exception ex)
+                    {
+                        TaskCompletionSource.TrySetException(ex);
+                    }
                     // The return value is only there to satisfy the generic InvokeAsync overload
                     // and is otherwise ignored.
                     return 1;
