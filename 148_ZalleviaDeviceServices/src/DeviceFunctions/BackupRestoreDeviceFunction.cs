@@ -186,7 +186,7 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                         backupData.CopyTo(fileStream);
                     }
 
-                    // The temp file written here is not deleted after the restore.
+                    // The temp file written here is deleted in the finally block once the restore ends.
                     IdentifyDeviceFunction.RemoveDeviceFromList(ScannedDevice.Device);
                     ScannedDevice.Container.Restore(
                         ScannedDevice.Device.Address,
@@ -259,6 +259,10 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                 catch (Exception ex)
                 {
                     throw new Exception(ex.Message);
+                }
+                finally
+                {
+                    File.Delete(path);
                 }
             });
         }
