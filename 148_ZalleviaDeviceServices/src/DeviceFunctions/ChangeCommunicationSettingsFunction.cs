@@ -112,9 +112,9 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                 string gateway = typeSpecificInfo[0];
                 string dns = typeSpecificInfo[1];
 
-                // Gateway and DNS bits are preset when the device reports no value, so the early
-                // exit can still be reached. For example, with no gateway, 24 = bits 3 and 4.
-                uint setFields = gateway == null ? 24u : (dns == null ? 16u : 0u); // Bit 0: DeviceName, Bit 1: SubnetMask, Bit 2: DHCP, Bit 3: Gateway, Bit 4: DNS 
+                // No bits are preset, so the early exit is reached only once every field has been
+                // given by the caller.
+                uint setFields = 0u; // Bit 0: DeviceName, Bit 1: SubnetMask, Bit 2: DHCP, Bit 3: Gateway, Bit 4: DNS 
                 foreach (var kv in settings.Parameters)
                 {
                     switch (kv.Key)
