@@ -10,7 +10,7 @@ namespace Zallevia.DeviceServices.DeviceFunctions
     /// <summary>
     /// Gates execution through CanExecute and lets callers await until it turns true again.
     /// </summary>
-    public abstract class CommonDeviceFunction : ServiceBase, IDeviceFunction
+    public abstract partial class CommonDeviceFunction : ServiceBase, IDeviceFunction
     {
         protected ILog Logger { get; } = ToolLog4Net.LogManager.GetLogger(12345, "BugLogger");
         public virtual KeyValuePair<string, string>[] Headers { get; set; } = null;
@@ -22,8 +22,8 @@ namespace Zallevia.DeviceServices.DeviceFunctions
         protected CommonDeviceFunction(string name = "UnknownDeviceFunction")
         {
             Name = name;
-            // The handler holds this instance for as long as GlobalConcurrencies lives and is
-            // never removed.
+            // Changed keeps its handlers' targets weakly, so this subscription does not keep the
+            // instance alive.
             GlobalConcurrencies.Changed += (s, e) => OnGlobalConcurrenciesChanged();
         }
 
