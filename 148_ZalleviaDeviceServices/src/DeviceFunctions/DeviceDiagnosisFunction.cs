@@ -41,8 +41,8 @@ namespace Zallevia.DeviceServices.DeviceFunctions
             }
             catch (Scan.ScanHandlerContainerException e)
             {
-                // An unmatched error code ends up as an exception with an empty message.
-                var errorText = string.Empty;
+                // An unmatched error code keeps the original message; the original is kept as inner exception.
+                var errorText = e.Message;
                 if (e.Error == Scan.ScanHandlerContainerException.Errors.DiagnosisFailed)
                 {
                     errorText = string.Format(Resources.DeviceServices_Diagnose_Failed, this.ScannedDevice.Name);
@@ -56,7 +56,7 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                     errorText = string.Format(Resources.DeviceServices_Diagnose_DiagnoseNotPossibleForDevice, this.ScannedDevice.Name);
                 }
 
-                throw new Exception(errorText);
+                throw new Exception(errorText, e);
             }
             catch (Exception e)
             {
@@ -130,7 +130,7 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                     break;
                 default:
                     // Any value outside 0 to 5 is rejected.
-                    throw new ArgumentOutOfRangeException($"We only have 5 values for notifications! Value was {deviceStatus}.");
+                    throw new ArgumentOutOfRangeException(nameof(deviceStatus), deviceStatus, $"We only have 6 values for notifications! Value was {deviceStatus}.");
             }
 
             return new DeviceNotification(type, diagnoseState, diagnoseState, message);
