@@ -104,9 +104,12 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                     }
                     catch
                     {
-                        // Gives the slot back when connecting fails. No channel was added in that
-                        // case, so nothing else would release it.
-                        StopConcurrency();
+                        // Gives the slot back when connecting fails and no open channel still holds
+                        // it. No channel was added in that case, so nothing else would release it.
+                        if (_channels.Count == 0)
+                        {
+                            StopConcurrency();
+                        }
                         throw;
                     }
                 }
