@@ -165,9 +165,9 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                     }
                     catch
                     {
-                        // A failed connect releases the slot; the handler stays for the next
-                        // attempt.
-                        StopConcurrency();
+                        // A failed connect releases the slot unless open channels still hold it;
+                        // the handler stays for the next attempt.
+                        if (this._channels.Count == 0) StopConcurrency();
                         throw;
                     }
                 }
@@ -234,10 +234,9 @@ namespace Zallevia.DeviceServices.DeviceFunctions
         {
             return this._taskRunner.Run(() =>
             {
-                this._channels.Remove(channel);
                 // Disconnect and release happen only when the last channel is gone, so open
                 // channels keep the handler.
-                if (this._channels.Count == 0)
+                if (this._channels.Remove(channel) && this._channels.Count == 0)
                 {
                     try
                     {
