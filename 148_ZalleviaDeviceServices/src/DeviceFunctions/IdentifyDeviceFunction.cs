@@ -17,8 +17,8 @@ namespace Zallevia.DeviceServices.DeviceFunctions
     {
         /// <summary>
         /// Shared by all instances and keyed by the hyphenated hex form of DestinationId, for
-        /// example "0A-1B-2C". The list is not locked, so concurrent Task.Run callers can update it
-        /// at the same time.
+        /// example "0A-1B-2C". Access to the list is locked on the list itself, because concurrent
+        /// Task.Run callers can update it at the same time.
         /// </summary>
         private static readonly List<string> DevicesExecutingIdentify = new List<string>();
 
@@ -60,19 +60,22 @@ namespace Zallevia.DeviceServices.DeviceFunctions
         {
             // Compares by the string form of the bytes, because arrays would only compare by
             // reference.
-            return DevicesExecutingIdentify.Contains(BitConverter.ToString(device.DestinationId));
+            lock (DevicesExecutingIdentify)
+                return DevicesExecutingIdentify.Contains(BitConverter.ToString(device.DestinationId));
         }
         public static void RemoveDeviceFromList(ScanInformationVar device)
         {
-            if (IsDeviceExecutingIdentify(device))
-                DevicesExecutingIdentify.Remove(BitConverter.ToString(device.DestinationId));
+            lock (DevicesExecutingIdentify)
+                if (IsDeviceExecutingIdentify(device))
+                    DevicesExecutingIdentify.Remove(BitConverter.ToString(device.DestinationId));
         }
 
         public static void AddDeviceToList(ScanInformationVar device)
         {
             // The check keeps each device in the list at most once.
-            if (!IsDeviceExecutingIdentify(device))
-                DevicesExecutingIdentify.Add(BitConverter.ToString(device.DestinationId));
+            lock (DevicesExecutingIdentify)
+                if (!IsDeviceExecutingIdentify(device))
+                    DevicesExecutingIdentify.Add(BitConverter.ToString(device.DestinationId));
         }
 
         private void Identify(bool on)
