@@ -109,8 +109,17 @@ namespace Zallevia.DeviceServices
             ServiceBase.GlobalConcurrencies.RaiseChangedAsync();
 
             // Counting happens before waiting, so queued scans are already counted; if the wait is
-            // cancelled, the increment is never undone.
-            await _mutex.WaitAsync(cancellationToken);
+            // cancelled, the increment is undone before the cancellation is passed on.
+            try
+            {
+                await _mutex.WaitAsync(cancellationToken);
+            }
+            catch (OperationCanceledException)
+            {
+                ServiceBase.GlobalConcurrencies.Decrement("Scan");
+                ServiceBase.GlobalConcurrencies.RaiseChangedAsync();
+                throw;
+            }
             var scanCompletionSource = new TaskCompletionSource<bool>();
             // Cancellation completes the wait on scanCompletionSource as cancelled, which drives
             // the TaskCanceledException path below.
