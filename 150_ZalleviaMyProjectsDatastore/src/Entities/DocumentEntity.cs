@@ -150,9 +150,9 @@ namespace Zallevia.MyProjects.Datastore.Entities
 	        {
 	            return;
 	        }
-            // Replaces the incoming key with an empty one, dropping its document id and part
-            // number.
-            productIdentifier.DocumentId   =  new ProductIdentifierCompositeKey();
+            // Gives the incoming entity an empty key only when it has none, keeping its document
+            // id and part number.
+            productIdentifier.DocumentId   =  productIdentifier.DocumentId ?? new ProductIdentifierCompositeKey();
             ProductIdentifiers.Add(productIdentifier);
 	    }
 
@@ -173,8 +173,8 @@ namespace Zallevia.MyProjects.Datastore.Entities
 	    }
 
 	    /// <summary>
-	    /// Adds the identifier only when no exact case-sensitive match exists; the result is false
-	    /// on every path.
+	    /// Adds the identifier only when no exact case-sensitive match exists; the result is true
+	    /// only when it was added.
 	    /// </summary>
 	    public virtual bool  AddProductIdentifier(string documentId, string partNumber, string typeCode)
 	    {
@@ -200,6 +200,7 @@ namespace Zallevia.MyProjects.Datastore.Entities
 	                TypeCode = typeCode
 	            };
                 ProductIdentifiers.Add(productIdentifierEntity);
+                return true;
             }
 	        return false;
 	    }
