@@ -84,8 +84,7 @@ namespace Zallevia.MyProjects.Datastore.Entities
         }
 
 		/// <summary>
-		/// The lookup is case-sensitive on the key, but stored keys are lower-cased, so a
-		/// mixed-case key misses and the add is then skipped as a duplicate.
+		/// The key is lower-cased for the lookup, matching how stored keys are kept.
 		/// </summary>
 		public virtual bool UpdateAddLocalisedString(string key, string text, CultureInfo language )
 		{
@@ -93,7 +92,7 @@ namespace Zallevia.MyProjects.Datastore.Entities
 			{
 				return false;
 			}
-			var item = LocalisedStrings.FirstOrDefault(i => i.Id.Key == key && i.Id.Language.Equals(language));
+			var item = LocalisedStrings.FirstOrDefault(i => i.Id.Key == key.ToLower() && i.Id.Language.Equals(language));
 			if (item != null)
 			{
 				item.Text = text;
