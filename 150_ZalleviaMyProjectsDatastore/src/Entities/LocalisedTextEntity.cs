@@ -15,14 +15,13 @@ namespace Zallevia.MyProjects.Datastore.Entities
         public virtual string Key { get; set; }
 
         /// <summary>
-        /// Null Language throws here; entity and key are not lower-cased, so keys that Equals
-        /// treats as equal can still hash differently.
+        /// Null Language throws here; entity and key are hashed ignoring case, matching Equals.
         /// </summary>
         public override int GetHashCode()
         {
             unchecked
             {
-                return 727 * (Entity + Language.Name + Key).GetHashCode();
+                return 727 * StringComparer.OrdinalIgnoreCase.GetHashCode(Entity + Language.Name + Key);
             }
         }
 
