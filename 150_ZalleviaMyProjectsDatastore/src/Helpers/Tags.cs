@@ -72,7 +72,7 @@ namespace Zallevia.MyProjects.Datastore.Helpers
             {
                 // Entries are trimmed and empty ones dropped, so "a, ,b" gives a and b; a null
                 // source gives an empty list.
-                var taglist = getTags()?.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim());
+                var taglist = getTags()?.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).Where(s => s.Length > 0);
                 tags = new List<string>();
                 if (taglist == null)
                 {
