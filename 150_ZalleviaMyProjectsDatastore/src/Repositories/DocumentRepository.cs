@@ -81,6 +81,7 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                                 // a null documentType throws here and is rethrown by the catch.
                                 var result = (from d in session.Query<DocumentEntity>()
                                               where d.TypeId.ToLower() == documentType.ToLower()
+                                              orderby d.Id
                                               select d).Skip(skipSize);
                                 resultList2 = result.Take(5).ToList();
 
@@ -89,10 +90,10 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                                     // Content is read through the same session, so the blob lookup
                                     // shares this connection.
                                     de.Content = GetContent(de.Id, session);
-                                    // GetContent is expected to return a buffer here; a document
-                                    // row whose blob is NULL would fail on this line and abort the
-                                    // whole listing, since the catch rethrows.
-                                    de.Content.Name = de.Filename;
+                                    // GetContent returns no buffer for a document row whose blob
+                                    // is NULL; such a document is listed without content.
+                                    if (de.Content != null)
+                                        de.Content.Name = de.Filename;
                                     // LastUpdate is overwritten with the retrieval time, so
                                     // callers never see the stored value in the content branch.
                                     de.LastUpdate = DateTime.UtcNow;
@@ -105,6 +106,7 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                                     from doc in
                                         (from d in session.Query<DocumentEntity>()
                                          where d.TypeId.ToLower() == documentType.ToLower()
+                                         orderby d.Id
                                          select d).Skip(skipSize) // Windows crashes with GetAll<DocumentEntity>()
                                 select
                             new DocumentEntity
@@ -334,6 +336,7 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                             {
                                 if (Log.IsErrorEnabled)
                         Log.Error("GetByPartNumberAndLanguage(string, CultureInfo): IEnumerable<DocumentEntity> - ", ex);
+                                throw;
                             }
                             finally
                             {
