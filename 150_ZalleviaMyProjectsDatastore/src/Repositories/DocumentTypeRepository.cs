@@ -97,8 +97,8 @@ namespace Zallevia.MyProjects.Datastore.Repositories
 				Log.Debug("GetByLanguage(CultureInfo): IEnumerable<DocumentTypeEntity> - Entered method.");
 			}
 
-			// The language is only used in the error message; the query below loads every document
-			// type whatever the language.
+			// The language defaults to en-GB; the query below loads only document types that have
+			// a localised string in that language.
 			language = language ?? new CultureInfo("en-GB");
 			IList<DocumentTypeEntity> entities;
 
@@ -109,7 +109,11 @@ namespace Zallevia.MyProjects.Datastore.Repositories
 				{
 					// Every read stamps LastUpdate on each loaded row, so even a read of all types
 					// writes to every row.
-					entities = session.QueryOver<DocumentTypeEntity>().List();
+					entities = session.CreateCriteria<DocumentTypeEntity>()
+						.CreateCriteria(nameof(DocumentTypeEntity.LocalisedStrings), NHibernate.SqlCommand.JoinType.InnerJoin)
+						.Add(Restrictions.Eq("Id.Language", language))
+						.SetResultTransformer(NHibernate.Transform.Transformers.DistinctRootEntity)
+						.List<DocumentTypeEntity>();
 
 					foreach (DocumentTypeEntity entity in entities)
 					{
@@ -167,10 +171,12 @@ namespace Zallevia.MyProjects.Datastore.Repositories
 					// Get the unique result.
 					entity = criteria.UniqueResult<DocumentTypeEntity>();
 
-					// UniqueResult returns null when no row matches the id and language, so this
-					// line then throws and the catch logs and rethrows; it also throws if more
-					// than one row matches.
-					entity.LastUpdate = DateTime.UtcNow;
+					// UniqueResult returns null when no row matches the id and language, and then
+					// null is returned; it throws if more than one row matches.
+					if (entity != null)
+					{
+						entity.LastUpdate = DateTime.UtcNow;
+					}
 
 					// Explicitly flush the session
 					session.Flush();
