@@ -72,9 +72,9 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                         // column is never read.
                         var foundEntities = getContent
                             ? session.Query<DocumentEntity>()
-                                .Where(dt => dt.TypeId.ToLower() == documentType.ToLower()).Skip(skip).Take(5).ToList()
+                                .Where(dt => dt.TypeId.ToLower() == documentType.ToLower()).OrderBy(dt => dt.Id).Skip(skip).Take(5).ToList()
                             : session.Query<DocumentEntity>()
-                                .Where(dt => dt.TypeId.ToLower() == documentType.ToLower()).Skip(skip)
+                                .Where(dt => dt.TypeId.ToLower() == documentType.ToLower()).OrderBy(dt => dt.Id).Skip(skip)
                                 .Select(d => new DocumentEntity
                                 {
                                     GroupId = d.GroupId,
@@ -241,6 +241,11 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                             {
                                 entity.Document = GetDocument(session, entity.Id);
                             }
+
+                            if (language != null)
+                            {
+                                entities = entities.ToList().FindAll(f => f.HasLanguageOrDefault(language));
+                            }
                         }
                         else
                         {
@@ -303,8 +308,8 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                                 entity.LastUpdate = DateTime.UtcNow;
                             }
 
-                            // Documents are then filtered by HasLanguageOrDefault. The shown code
-                            // applies this filter only when contents are not fetched.
+                            // Documents are then filtered by HasLanguageOrDefault. The same filter
+                            // is applied when contents are fetched.
                             if (language != null)
                             {
                                 entities = entities.ToList().FindAll(f => f.HasLanguageOrDefault(language));
@@ -313,12 +318,12 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                     }
                     catch (Exception exception)
                     {
-                        // Errors here are logged and swallowed. The caller gets whatever list was
-                        // assigned before the failure, possibly empty.
+                        // Errors here are logged and passed on to the caller.
                         if (Log.IsErrorEnabled)
                         {
                             Log.Error("GetByPartNumberAndLanguage(string, CultureInfo): IEnumerable<DocumentEntity> - ", exception);
                         }
+                        throw;
                     }
                     finally
                     {
