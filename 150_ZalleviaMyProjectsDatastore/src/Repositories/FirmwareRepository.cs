@@ -117,19 +117,23 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                         {
                             using (var buffer = GetContent(entity.Id, session))
                             using (var stream = buffer.Open())
+                            using (var sha512 = System.Security.Cryptography.SHA512.Create())
                             {
                                 // Each document is hashed with SHA-512 and stored as Base64: 64
                                 // bytes become an 88-character string.
-                                hashes.Add((entity.Id, Convert.ToBase64String(System.Security.Cryptography.SHA512.Create().ComputeHash(stream))));
+                                hashes.Add((entity.Id, Convert.ToBase64String(sha512.ComputeHash(stream))));
                             }
                         }
+                        // GetContent stamped LastUpdate on the loaded entities; they are written
+                        // now, so the final flush cannot write their null hash over the updates.
+                        session.Flush();
                         foreach (var hash in hashes)
                         {
                             var id = hash.id;
                             var value = hash.hash;
                             // This is a bulk HQL update, so the session cache is bypassed and only
                             // rows that lacked a hash are touched.
-                            session.CreateQuery($"update {nameof(FirmwareEntity)} set sha512 = :hash where id = :id")
+                            session.CreateQuery($"update {nameof(FirmwareEntity)} set Hash = :hash where id = :id")
                                 .SetParameter("id", id)
                                 .SetParameter("hash", value)
                                 .ExecuteUpdate();
