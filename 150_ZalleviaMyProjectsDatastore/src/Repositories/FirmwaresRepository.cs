@@ -94,11 +94,12 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                         using (IBuffer document = GetDocument(session, firmwareEntity.Id))
                         {
                             using (Stream stream = document.Open())
+                            using (SHA512 sha512 = SHA512.Create())
                             {
                                 // Hashes are collected first and written afterwards, so the update
                                 // statements never run while the query above is still being
                                 // enumerated.
-                                conversion.Add((firmwareEntity.Id, Convert.ToBase64String(SHA512.Create().ComputeHash(stream))));
+                                conversion.Add((firmwareEntity.Id, Convert.ToBase64String(sha512.ComputeHash(stream))));
                             }
                         }
                     }
@@ -108,9 +109,8 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                     {
                         string id = valueTuple.id;
                         string hash = valueTuple.hash;
-                        // The HQL names the sha512 column directly, so it must match the mapped
-                        // property name for Hash.
-                        session.CreateQuery("update FirmwareEntity set sha512 = :hash where id = :id")
+                        // The HQL names the mapped Hash property rather than the sha512 column.
+                        session.CreateQuery("update FirmwareEntity set Hash = :hash where id = :id")
                             .SetParameter("id", id)
                             .SetParameter("hash", hash)
                             .ExecuteUpdate();
@@ -120,6 +120,7 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                     // Clear drops cached entities whose Hash no longer matches the rows changed by
                     // the bulk updates.
                     session.Clear();
+                    _firmwareCache = null;
                     if (Log.IsInfoEnabled)
                     {
                         Log.Info("EnsureHash(): void - ensured hash consistency.");
