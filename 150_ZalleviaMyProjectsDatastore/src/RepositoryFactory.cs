@@ -96,7 +96,7 @@ namespace Zallevia.MyProjects.Datastore
             {
                 // The instance is only created when none is set yet, so the configuration given on
                 // that first call is the one every store uses.
-                instance = new RepositoryFactory(nhConfiguration);
+                instance = instance ?? new RepositoryFactory(nhConfiguration);
             }
 
             return instance;
