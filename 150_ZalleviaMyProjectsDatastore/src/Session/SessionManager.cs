@@ -43,16 +43,19 @@ namespace Zallevia.MyProjects.Datastore.Session
       /// <returns>The instance.</returns>
       public static ISessionManager GetInstance(Configuration cfg = null)
       {
-         // Once created, the instance is returned for any configuration, and a null check outside
-         // the lock lets two first callers each build a factory, the last one winning.
+         // Once created, the instance is returned for any configuration; the check is repeated
+         // inside the lock so only the first caller builds a factory.
          if (instance != null)
             return instance;
          lock (LOCK)
          {
-            if (cfg == null)
-               instance = new SessionManager();
-            else
-               instance = new SessionManager(cfg);
+            if (instance == null)
+            {
+               if (cfg == null)
+                  instance = new SessionManager();
+               else
+                  instance = new SessionManager(cfg);
+            }
          }
 
          return instance;
@@ -173,7 +176,7 @@ namespace Zallevia.MyProjects.Datastore.Session
 
             // Building the session factory creates or updates the schema
             // according to the hbm2ddl.auto setting and the mappings.
-            _Configura.BuildSessionFactory();
+            _Configura.BuildSessionFactory().Dispose();
 
             // The setting is removed so later factories built from the returned configuration do
             // not create or update the schema again.
@@ -221,6 +224,7 @@ namespace Zallevia.MyProjects.Datastore.Session
                   if (Log.IsWarnEnabled)
                      Log.Warn(
                         "ExportSchema(string, bool): bool - Database exists. Will not overwrite existing database.\r\nTo create a completely fresh database schema,\r\ndelete existing databse file by hand and restart the application.");
+                  return;
                }
                else if (Log.IsInfoEnabled)
                {
@@ -233,7 +237,7 @@ namespace Zallevia.MyProjects.Datastore.Session
             configuration.SetProperties(_HibernateProperties);
             configuration.AddAssembly(Assembly.GetAssembly(typeof(VersionEntity)));
 
-            configuration.BuildSessionFactory();
+            configuration.BuildSessionFactory().Dispose();
 
             // export the schema based on the mappings
             var export = new SchemaExport(configuration);
