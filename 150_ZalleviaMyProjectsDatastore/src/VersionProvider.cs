@@ -70,8 +70,8 @@ namespace Zallevia.MyProjects.Datastore
             }
             catch (Exception ex)
             {
-               // Failures are logged and swallowed, so callers get no signal that the version was
-               // not stored.
+               // Failures are logged, the transaction is rolled back and the exception is rethrown
+               // to the caller.
                Log.Error($"SaveOrUpdate(Guid, Version, Version): void - Unable to add '{entity}'. Rolling back transaction.", ex);
 
                try
@@ -82,6 +82,8 @@ namespace Zallevia.MyProjects.Datastore
                {
                   Log.Error($"SaveOrUpdate(Guid, Version, Version): void - Unable to rollback transaction '{transaction}'.", ex2);
                }
+
+               throw;
             }
          }
 
@@ -104,13 +106,14 @@ namespace Zallevia.MyProjects.Datastore
             {
                Log.Info($"Get(): VersionEntity - EntityId: {entity.Id}");
                // Get returns null when no row exists, and the method then returns null; on an
-               // exception the empty new entity is returned instead.
+               // exception null is returned as well.
                entity = session.Get<VersionEntity>(entity.Id);
                if (Log.IsInfoEnabled) Log.Info("Get(): VersionEntity - Added item and committed transaction.");
             }
             catch (Exception ex)
             {
                Log.Error($"Get(): VersionEntity - Unable to fetch '{entity}'. Rolling back transaction.", ex);
+               entity = null;
             }
          }
 
