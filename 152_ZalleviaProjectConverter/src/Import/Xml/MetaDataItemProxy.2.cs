@@ -34,5 +34,27 @@ namespace Zallevia.ProjectConverter.Import.Xml
       get { return _value; }
       set { _value = value; }
     }
+
+    /// <summary>
+    /// Tells the xml serializer whether the attribute representation is written.
+    /// </summary>
+    public bool ShouldSerializeValueAttribute()
+    {
+      return FitsAttribute();
+    }
+
+    /// <summary>
+    /// Tells the xml serializer whether the element representation is written.
+    /// </summary>
+    public bool ShouldSerializeValueElement()
+    {
+      return !FitsAttribute();
+    }
+
+    private bool FitsAttribute()
+    {
+      string text = _value == null ? null : _value.ToString();
+      return text == null || text.Length <= MaxAttrLength;
+    }
   }
 }
