@@ -32,14 +32,8 @@ namespace Zallevia.ProjectConverter
             var requestedName = new AssemblyName(args.Name);
 
             var resourcePath = requestedName.Name + ".dll";
-            // Without culture information no resource name can be built, so the default probing
-            // result is kept.
-            if (requestedName.CultureInfo == null)
-            {
-                return null;
-            }
-
-            if (!requestedName.CultureInfo.Equals(CultureInfo.InvariantCulture))
+            // Without culture information the neutral resource name is used as built above.
+            if (requestedName.CultureInfo != null && !requestedName.CultureInfo.Equals(CultureInfo.InvariantCulture))
             {
                 // Satellite assemblies are looked up under a culture-named prefix, for example
                 // "de\Name.dll".
