@@ -202,7 +202,7 @@ namespace Syritia.CommonRemoting
                 // intact, e.g. sum 0x1234 is stored as 0xEDCB, and 0x1234 + 0xEDCB = 0xFFFF.
                 ushort checksum = IPCheckSum.MakeXSum((ushort*)&header, 8);
 
-                Debug.Assert(checksum != 0xffff, "Checksum for header should be 0xffff.",
+                Debug.Assert(checksum == 0xffff, "Checksum for header should be 0xffff.",
                                 "Checksum: " + string.Format("0x{0:X}", checksum));
 
                 // Any mismatch is treated as fatal, since the stream position can no longer be
