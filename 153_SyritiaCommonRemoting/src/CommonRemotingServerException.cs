@@ -109,6 +109,9 @@ namespace Syritia.CommonRemoting {
         /// </summary>
         public object[] GetCommonResourceParameters()
         {
+            if (this.parameters == null) {
+                return new object[0];
+            }
             return (object[]) this.parameters.Clone();
         }
 
