@@ -51,13 +51,13 @@ namespace Syritia.CommonRemoting.Internal.Commands
             else
             {
                 header.CommandType = CommandType.GetServiceRequest;
-                // The length counts characters plus the terminator, but the payload is UTF-8
-                // bytes. The two differ when the name has non-ASCII characters.
-                header.DataLength = (Int16)(serviceName.Length + 1);
+                // The length counts the UTF-8 bytes of the name plus the terminator.
+                byte[] nameBytes = Encoding.UTF8.GetBytes(serviceName);
+                header.DataLength = (Int16)(nameBytes.Length + 1);
 
                 CommandHeader.Write(header, writer, true);
 
-                writer.Write(Encoding.UTF8.GetBytes(serviceName));
+                writer.Write(nameBytes);
                 writer.Write((byte)0);
             }
         }
