@@ -38,7 +38,7 @@ namespace Syritia.CommonRemoting.Internal.Commands
         protected internal override void SendRequest(BinaryWriter writer, ref CommandHeader header)
         {
             header.CommandType = CommandType.GetServiceExtRequest;
-            header.DataLength = (Int16)(2 + (serviceName.Length + 1));      // length of providerHandle (Int16)  +  length of service name + terminating 0
+            header.DataLength = (Int16)(2 + (Encoding.UTF8.GetByteCount(serviceName) + 1));      // length of providerHandle (Int16)  +  length of service name + terminating 0
 
             CommandHeader.Write(header, writer, true);
 
