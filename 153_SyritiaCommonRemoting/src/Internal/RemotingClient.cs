@@ -67,7 +67,7 @@ namespace Syritia.CommonRemoting.Internal
       lock (this.SyncRoot)
       {
         // Disconnect first
-        if (this.tcpClient != null && this.tcpClient.Connected)
+        if (this.tcpClient != null)
         {
           this.Disconnect();
         }
@@ -138,14 +138,14 @@ namespace Syritia.CommonRemoting.Internal
       // thrown.
       serviceProviderHandle = 0; // failed
       if (string.IsNullOrEmpty(serviceProviderName)) { throw new ArgumentNullException(); }
-      // The connection state is checked outside the lock, so another thread may disconnect between
+      // The connection state is checked inside the lock, so no other thread can disconnect between
       // this check and the lookup.
-      if (!IsConnected)
-      {
-        throw new InvalidOperationException("ServiceBokerProxy is not connected");
-      }
       lock (this.SyncRoot)
       {
+        if (!IsConnected)
+        {
+          throw new InvalidOperationException("ServiceBokerProxy is not connected");
+        }
         serviceProviderHandle = GetServiceProviderHandle(serviceProviderName);
       }
     }
@@ -156,12 +156,12 @@ namespace Syritia.CommonRemoting.Internal
       serviceHandle = 0; // failed
       if (string.IsNullOrEmpty(serviceName)) { throw new ArgumentNullException(); }
       if (string.IsNullOrEmpty(serviceProviderName)) { throw new ArgumentNullException(); }
-      if (!IsConnected)
-      {
-        throw new InvalidOperationException("ServiceBokerProxy is not connected");
-      }
       lock (this.SyncRoot)
       {
+        if (!IsConnected)
+        {
+          throw new InvalidOperationException("ServiceBokerProxy is not connected");
+        }
         // Protocol V4_0 and earlier have no combined lookup, so the provider handle is fetched
         // first and then passed into the service lookup; later versions resolve both handles in
         // one round trip.
@@ -187,12 +187,12 @@ namespace Syritia.CommonRemoting.Internal
       // Zero is the value the lookups here report for failure, so it is rejected as a provider
       // handle.
       if (serviceProviderHandle == 0) { throw new ArgumentNullException(); }
-      if (!IsConnected)
-      {
-        throw new InvalidOperationException("ServiceBokerProxy is not connected");
-      }
       lock (this.SyncRoot)
       {
+        if (!IsConnected)
+        {
+          throw new InvalidOperationException("ServiceBokerProxy is not connected");
+        }
         IpcServiceInfo serviceInfo;
         return (this.GetServiceInfo(serviceName, serviceProviderHandle, out serviceInfo))
             ? serviceInfo
@@ -204,12 +204,12 @@ namespace Syritia.CommonRemoting.Internal
     {
       if (string.IsNullOrEmpty(serviceName)) { throw new ArgumentNullException(); }
       if (string.IsNullOrEmpty(serviceProviderName)) { throw new ArgumentNullException(); }
-      if (!IsConnected)
-      {
-        throw new InvalidOperationException("ServiceBokerProxy is not connected");
-      }
       lock (this.SyncRoot)
       {
+        if (!IsConnected)
+        {
+          throw new InvalidOperationException("ServiceBokerProxy is not connected");
+        }
         IpcServiceInfo serviceInfo;
         return this.GetServiceInfo(serviceName, serviceProviderName, out serviceInfo)
             ? serviceInfo
