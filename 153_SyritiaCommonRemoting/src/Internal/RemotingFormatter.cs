@@ -723,7 +723,7 @@ internal static class RemotingFormatter
 				try
 				{
 					bSecure = reader.ReadBytes(dataLenth);
-					cSecure = Encoding.UTF8.GetChars(bSecure);
+					cSecure = Encoding.UTF8.GetChars(bSecure, 0, dataLenth - 1);
 					foreach (var c in cSecure)
 					{
 						secureString.AppendChar(c);
@@ -1039,7 +1039,7 @@ internal static class RemotingFormatter
 			return CoreType.Guid;
 		}
 
-		if (typeof(Stream).IsInstanceOfType(type) || type == typeof(Stream))
+		if (typeof(Stream).IsAssignableFrom(type) || type == typeof(Stream))
 		{
 			return CoreType.Stream;
 		}
@@ -1294,7 +1294,7 @@ internal static class RemotingFormatter
 					{
 						System.Threading.Thread.Sleep(1);
 					}
-					continue;
+					break;
 				}
 				count += length;
 			}
