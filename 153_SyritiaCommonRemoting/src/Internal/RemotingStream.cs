@@ -459,11 +459,15 @@ namespace Syritia.CommonRemoting.Internal
 
             Int32 len = 0;
 
-            // Loops until one byte arrives. If the stream keeps returning 0, for example at its
-            // end, this never returns.
+            // Loops until one byte arrives. A read of 0 bytes means the stream has ended, and -1
+            // is returned.
             do
             {
                 len = Read(buffer, 0, 1);
+                if (len == 0)
+                {
+                    return -1;
+                }
             } while (len < 1);
 
             return buffer[0];
