@@ -18,13 +18,13 @@ namespace Syritia.CommonRemoting.Internal
 
         #region Class Logic
         /// <summary>
-        /// The OutArgCount parameter is not stored, so OutArgCount stays 0 until the property is
-        /// set.
+        /// The OutArgCount parameter is stored and reported by the OutArgCount property.
         /// </summary>
         public ResponseMessage(object ret,object[] outArgs,int OutArgCount, CallMessage callMessage)
         {
             this.returnValue = ret;
             this.outArgs = outArgs;
+            this.outArgCount = OutArgCount;
             this.callMessage = callMessage;
         }
 
