@@ -291,13 +291,13 @@ namespace Syritia.CommonRemoting.Internal
         }
 
         /// <summary>
-        /// ElementTag is compared by reference, so two equal but separately built element tags do
-        /// not match.
+        /// ElementTag is compared by value, so two equal but separately built element tags
+        /// match.
         /// </summary>
         public bool Equals(TagInfo other)
         {
             return (this.CoreType == other.CoreType) &&
-                   (this.ElementTag == other.ElementTag) &&
+                   (this.ElementTag == null ? other.ElementTag == null : other.ElementTag != null && this.ElementTag.Equals(other.ElementTag)) &&
                    (this.MarshalType == other.MarshalType) &&
                    (this.fieldCount == other.fieldCount);
         }
