@@ -165,6 +165,10 @@ namespace Syritia.CommonRemoting.Services
                     throw new CommonRemotingFatalException("Communication error - connection already closed.");
                 }
             }
+            catch (CommonRemotingFatalException)
+            {
+                throw;
+            }
             catch (System.IO.IOException e)
             {
                 LogException("IOException Exception occured: {0}", e);
