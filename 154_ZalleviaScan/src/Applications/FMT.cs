@@ -20,7 +20,7 @@ namespace Zallevia.Scan.Applications
         {
             try
             {
-                RegistryKey localMachineRegistry = Registry.LocalMachine.OpenSubKey(registryPath);
+                using (RegistryKey localMachineRegistry = Registry.LocalMachine.OpenSubKey(registryPath))
                 if (localMachineRegistry != null)
                 {
                     // Reads the key's default value, using empty when it is not set. A missing key
@@ -91,7 +91,7 @@ namespace Zallevia.Scan.Applications
         {
             try
             {
-                RegistryKey localMachineRegistry = Registry.LocalMachine.OpenSubKey(registryPath);
+                using (RegistryKey localMachineRegistry = Registry.LocalMachine.OpenSubKey(registryPath))
                 if (localMachineRegistry != null)
                 {
                     exePath = (string)localMachineRegistry.GetValue(string.Empty, string.Empty);
