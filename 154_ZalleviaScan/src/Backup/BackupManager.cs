@@ -24,6 +24,7 @@ namespace Zallevia.Scan.Backup
         private FtpFileBrowserManager ftpFileBrowser;
         private bool isBackupRunning;
         private Timer waitingForRebootTimer;
+        private readonly object rebootSync = new object();
 
         public BackupManager(IEditorServiceProvider serviceProvider) : base(title)
         {
@@ -153,10 +154,13 @@ namespace Zallevia.Scan.Backup
                             // the message box is already closed, the timer enables them. Otherwise
                             // the flag is cleared so a finally block that has not yet run enables
                             // them.
-                            if (userNotificationResult != DialogViewResult.None)
-                                backupGui.SetButtonState(true);
-                            else
-                                waitingForReboot = false;
+                            lock (rebootSync)
+                            {
+                                if (userNotificationResult != DialogViewResult.None)
+                                    backupGui.SetButtonState(true);
+                                else
+                                    waitingForReboot = false;
+                            }
                         }
                         else
                         {
@@ -174,9 +178,13 @@ namespace Zallevia.Scan.Backup
 
                 // This blocks until the user confirms; the countdown keeps running meanwhile and
                 // reads the result through the captured variable.
-                userNotificationResult = backupGui.ShowMessageBox(ServiceProvider.TransTable.Translate(title, ""), 
+                var notificationResult = backupGui.ShowMessageBox(ServiceProvider.TransTable.Translate(title, ""), 
                                         ServiceProvider.TransTable.Translate("BackupSuccessful", Model.ScanInformation.DisplayName()), 
                                         MsgBoxButtons.OK, MsgBoxIcon.Information);
+                lock (rebootSync)
+                {
+                    userNotificationResult = notificationResult;
+                }
 
                 reportParams = new BackupReportParams(ServiceProvider, (DeviceType.BackupSelection)Model.Selection, backuppedFiles, notBackuppedFiles);
             }
@@ -223,9 +231,12 @@ namespace Zallevia.Scan.Backup
                 // detached so a later run does not log twice.
                 if (Service != null) Service.Progress -= service_Progress;
                 backupGui.UpdateProgressBars(0, 0);
-                if (!waitingForReboot)
+                lock (rebootSync)
                 {
-                    backupGui.SetButtonState(true);
+                    if (!waitingForReboot)
+                    {
+                        backupGui.SetButtonState(true);
+                    }
                 }
                 isBackupRunning = false;
                 // The HTML report is shown in every outcome, including errors, using whatever
@@ -250,8 +261,9 @@ namespace Zallevia.Scan.Backup
 
         private void BackupGuiStartBackup(object sender, EventArgs e)
         {
-            // Each Start press starts a new thread. Only the buttons disabled in WorkerThread
-            // prevent overlapping runs.
+            // Each Start press starts a new thread unless a backup is already running.
+            if (isBackupRunning) return;
+            isBackupRunning = true;
             var thread = new Thread(WorkerThread);
             thread.Start();
         }
