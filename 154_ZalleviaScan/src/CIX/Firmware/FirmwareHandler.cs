@@ -192,9 +192,8 @@ namespace Zallevia.Scan.CIX.Firmware
         public override bool TryGetFirmwareInformation(Dictionary<string, object> informations, out DateTime releaseDate,
             out string shortReleaseInformation, out string longReleaseInformation, string language)
         {
-            // This uses the field and not the lazy property, so it needs the manager to exist
-            // already.
-            firmwareManager.GetFirmwareInformation(informations, out releaseDate,
+            // This uses the lazy property, so the manager is created on demand if needed.
+            FirmwareManager.GetFirmwareInformation(informations, out releaseDate,
                 out shortReleaseInformation, out longReleaseInformation, language);
 
             return true;
