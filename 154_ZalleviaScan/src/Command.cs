@@ -33,7 +33,7 @@ namespace Zallevia.Scan
         public Image Image32x32 { get { return BitmapFromIcon(Icon, new Size(32, 32)); } }
         /// <summary>
         /// Both icons are null when built through the first constructor, so the image properties
-        /// then draw a null icon.
+        /// then return a transparent bitmap.
         /// </summary>
         public Icon Icon { get { return this.Enabled ? enabledIcon : disabledIcon; } }
         public string LongText { get; private set; }
@@ -83,7 +83,8 @@ namespace Zallevia.Scan
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 g.Clear(Color.Transparent);
-                g.DrawIcon(source, new Rectangle(0, 0, size.Width, size.Height));
+                if (source != null)
+                    g.DrawIcon(source, new Rectangle(0, 0, size.Width, size.Height));
             }
             return bmp;
         }
