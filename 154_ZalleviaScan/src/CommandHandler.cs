@@ -95,7 +95,7 @@ namespace Zallevia.Scan
             var commandGroups = new List<CommandGroup>();
 
             // Copy IP-Address
-            var toolTip = _serviceProvider.TransTable.Translate("Copy IP address");
+            var toolTip = _serviceProvider != null ? _serviceProvider.TransTable.Translate("Copy IP address") : "Copy IP address";
             // The false flag is the firmware check setting slot; only the firmware commands pass
             // the configured value.
             var commandCopyIpAddress = new Command(new CommandParameterScanInfoVariableList(scanInformationVars, false), _serviceProvider,
@@ -106,7 +106,7 @@ namespace Zallevia.Scan
             cmdGrpStandard.Commands.Add(commandCopyIpAddress);
 
             // Schaltet den Favoriten-Status um
-            toolTip = _serviceProvider.TransTable.Translate("Favorite");
+            toolTip = _serviceProvider != null ? _serviceProvider.TransTable.Translate("Favorite") : "Favorite";
             var commandSetFavorite = new ToogleCommand(new CommandParameterScanInfoVariableList(scanInformationVars, false), _serviceProvider,
                                                        (ScanHandlerContainer.ServiceProviderCommand.ActionSetResetFavorite.ToString()), scanInformationVars.Count > 0,
                                                        toolTip, toolTip)
