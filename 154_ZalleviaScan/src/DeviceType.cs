@@ -166,6 +166,7 @@ namespace Zallevia.Scan
 
             IsScanable = true;
 
+            DeviceImages = new Dictionary<string, DeviceImage>();
             _productInfos = new List<ProductInfo>();
         }
 
@@ -193,8 +194,8 @@ namespace Zallevia.Scan
         }
 
         /// <summary>
-        /// Only the full constructor creates this dictionary. With the other constructors it stays
-        /// null, and GetImage and AddImages would throw NullReferenceException.
+        /// Every constructor creates this dictionary; the full constructor replaces it with a new
+        /// empty one.
         /// </summary>
         protected Dictionary<string, DeviceImage> DeviceImages { get; private set; }
 
@@ -503,10 +504,9 @@ namespace Zallevia.Scan
         /// <returns>Devicepicture</returns>
         public virtual DeviceImage Image600x400(ScanInformationVar device)
         {
-            // When no images are loaded, an image wrapping null is returned. Otherwise the lookup
-            // uses HardwareTypeId as the key, and it throws KeyNotFoundException if no image was
-            // added under that id.
-            return this.DeviceImages == null || this.DeviceImages.Count == 0 ?
+            // When no image was added under HardwareTypeId, an image wrapping null is returned.
+            // Otherwise the image stored under HardwareTypeId is returned.
+            return this.DeviceImages == null || !this.DeviceImages.ContainsKey(this.HardwareTypeId) ?
                 new DeviceImage(null) : this.DeviceImages[this.HardwareTypeId];
         }
 
