@@ -27,15 +27,16 @@ namespace Zallevia.Scan.Diagnose
             else
             {
                 var existingMessage = messages[message.RelatedMessageId];
+                var storedUptimeActive = existingMessage.UptimeActive;
                 // Keeps the earlier of the two activation uptimes as the start.
                 existingMessage.UptimeActive = message.UptimeActive < existingMessage.UptimeActive
                     ? message.UptimeActive
                     : existingMessage.UptimeActive;
                 // The later activation uptime becomes the end, then the stored message is marked
                 // inactive.
-                existingMessage.UptimeInactive = message.UptimeActive > existingMessage.UptimeActive
+                existingMessage.UptimeInactive = message.UptimeActive > storedUptimeActive
                     ? message.UptimeActive
-                    : existingMessage.UptimeActive;
+                    : storedUptimeActive;
                 existingMessage.SetInactive();
             }
         }
