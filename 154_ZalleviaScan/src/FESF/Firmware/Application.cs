@@ -37,11 +37,12 @@ namespace Zallevia.Scan.FESF.Firmware
             var app = Decompress(gzip);
 
             var index = BitConverter.GetBytes(Index);
-            // The result is four bytes longer than the image; the copy fills only the image, so
-            // the trailing four bytes stay zero.
+            // The result is four bytes longer than the image; the trailing four bytes hold the
+            // index.
             var bin = new byte[app.Length + index.Length];
 
             Buffer.BlockCopy(app, 0, bin, 0, app.Length);
+            Buffer.BlockCopy(index, 0, bin, app.Length, index.Length);
             
             return bin;
         }
