@@ -258,9 +258,10 @@ namespace Zallevia.Scan.FESF.Firmware
                     }
                     catch (Exception ex)
                     {
-                        // A reply that is not a number only sets LastError; the byte is skipped
-                        // and the loop goes on, so the result can still be true.
+                        // A reply that is not a number sets LastError and stops the read, which
+                        // returns false.
                         LastError = ex.Message;
+                        return false;
                     }
                 }
                 else
