@@ -228,6 +228,8 @@ namespace Zallevia.Scan.FESF.Firmware
 			try
 			{
 				// Make and open the serial port
+				if ((serialPort != null) && (serialPort.IsOpen))
+					serialPort.Close();
 				serialPort = new SerialPort();
 				serialPort.PortName = ActiveInterface.Name;
 				serialPort.Parity = Parity.None;
@@ -283,6 +285,8 @@ namespace Zallevia.Scan.FESF.Firmware
 			if (!success)
 			{
 				connected = false;
+				if ((serialPort != null) && (serialPort.IsOpen))
+					serialPort.Close();
 				SequenceInformation(new FirmwareEventArgs(ItemTypes.DeviceConnectFailed, 1, 1));
 			}
 			else
@@ -514,9 +518,8 @@ namespace Zallevia.Scan.FESF.Firmware
 					{
 					}
 				}
-				// When all ten attempts are spent, retries ends at -1. A successful open on the
-				// tenth try leaves it at 0, which this check also treats as failure.
-				if (retries <= 0)
+				// The download is abandoned only when no attempt opened the port.
+				if (!serialPort.IsOpen)
 				{
 					SequenceInformation(new FirmwareEventArgs(ItemTypes.DeviceWriteFailed, 0, 0));
 					return;
@@ -543,47 +546,56 @@ namespace Zallevia.Scan.FESF.Firmware
 
 			// The first word from the device gives the size of the first chunk. Every later word
 			// both reports on the previous chunk and sets the next chunk's size.
-			uint rx = FESFReceive();
-
-			// A read of zero bytes means the whole image has been sent. The stream is only rewound
-			// on a chunk-success result.
-			while ((rxLen = inputStream.Read(rxBuffer, 0, (int)rx)) != 0)
+			var aborted = false;
+			try
 			{
-				// This writes rx bytes even when the stream returned fewer (rxLen). So on the last
-				// partial chunk, the tail of the buffer from an earlier chunk is sent as well.
-				serialPort.Write(rxBuffer, 0, (int)rx);
+				uint rx = FESFReceive();
 
-				rx = FESFReceive();
-
-				// Progress is computed before curreadOfBytes is advanced, so it lags one chunk
-				// behind. Example: after the second 1024-byte chunk of a 4096-byte image it
-				// reports 0.25, not 0.5.
-				var step = (double)curreadOfBytes/inputStream.Length;
-				SequenceInformation(new FirmwareEventArgs(ItemTypes.DeviceWritingData, step, step));
-				Thread.Sleep(10);
-
-				if (rx == CI_RESULT_DEVICE_RESPONSE_ABORT)
+				// A read of zero bytes means the whole image has been sent. The stream is only rewound
+				// on a chunk-success result.
+				while ((rxLen = inputStream.Read(rxBuffer, 0, (int)rx)) != 0)
 				{
-					break;
-				}
+					// This writes rx bytes even when the stream returned fewer (rxLen). So on the last
+					// partial chunk, the tail of the buffer from an earlier chunk is sent as well.
+					serialPort.Write(rxBuffer, 0, (int)rx);
 
-				if (rx == CI_RESULT_CHUNK_SUCCESS)
-				{
-					// Seeking to curreadOfBytes (the offset before this chunk is counted) re-reads
-					// the chunk just sent, because the device asked for it again.
-					inputStream.Seek(curreadOfBytes, SeekOrigin.Begin);
-				}
-				else if (rx == CI_RESULT_CHUNK_ACCEPTED)
-				{
-				}
-				else if (rx == CI_RESULT_STOP_CHUNK)
-				{
-					break;
-				}
+					rx = FESFReceive();
 
-				// This runs for accepted and success results alike, so after a success the same
-				// chunk is counted twice.
-				curreadOfBytes += rxLen;
+					// Progress is computed before curreadOfBytes is advanced, so it lags one chunk
+					// behind. Example: after the second 1024-byte chunk of a 4096-byte image it
+					// reports 0.25, not 0.5.
+					var step = (double)curreadOfBytes/inputStream.Length;
+					SequenceInformation(new FirmwareEventArgs(ItemTypes.DeviceWritingData, step, step));
+					Thread.Sleep(10);
+
+					if (rx == CI_RESULT_DEVICE_RESPONSE_ABORT)
+					{
+						aborted = true;
+						break;
+					}
+
+					if (rx == CI_RESULT_CHUNK_SUCCESS)
+					{
+						// Seeking to curreadOfBytes (the offset before this chunk is counted) re-reads
+						// the chunk just sent, because the device asked for it again.
+						inputStream.Seek(curreadOfBytes, SeekOrigin.Begin);
+					}
+					else if (rx == CI_RESULT_CHUNK_ACCEPTED)
+					{
+					}
+					else if (rx == CI_RESULT_STOP_CHUNK)
+					{
+						break;
+					}
+
+					// This runs for accepted and success results alike, so after a success the same
+					// chunk is counted twice.
+					curreadOfBytes += rxLen;
+				}
+			}
+			catch (TimeoutException)
+			{
+				aborted = true;
 			}
 
 			try
@@ -593,9 +605,12 @@ namespace Zallevia.Scan.FESF.Firmware
 			catch (Exception)
 			{
 			}
-			// This is reported after any way out of the loop, including an abort or stop result
-			// from the device.
-			SequenceInformation(new FirmwareEventArgs(ItemTypes.DeviceWriteSuccessful, 1, 1));
+			// An abort result from the device or a read or write timeout is reported as a failed
+			// write; any other way out of the loop as a success.
+			if (aborted)
+				SequenceInformation(new FirmwareEventArgs(ItemTypes.DeviceWriteFailed, 0, 0));
+			else
+				SequenceInformation(new FirmwareEventArgs(ItemTypes.DeviceWriteSuccessful, 1, 1));
 		}		
 
 		/// <summary>
