@@ -252,7 +252,7 @@ namespace Zallevia.Scan.Firmware
                             // The claim is released before ConnectionFinished, so the next handler
                             // that reports progress can take over the display. CheckOK keeps the
                             // claim, so a connected handler keeps the display.
-                            _currentProgressFirmwareHandler = null;
+                            if (_currentProgressFirmwareHandler == firmwareHandler) _currentProgressFirmwareHandler = null;
                         }
 
                         // call overridable method
