@@ -176,6 +176,8 @@ namespace Zallevia.Scan.Firmware
             {
                 _downloadParams = new DownloadReportParams(ServiceProvider, ActiveFirmwareHandler.Data.Name, ActiveFirmwareHandler.Version, string.Empty, ActiveFirmwareHandler.DisableFirmwareCheckOnDownload);
                 _waitForRebootingDevice = true;
+                _scanInformationVar.DeviceTypeAttached.ScanHandler.DeviceScanned -= ScanHandler_DeviceScanned;
+                _scanInformationVar.DeviceTypeAttached.ScanHandler.DeviceScanned += ScanHandler_DeviceScanned;
                 var waitForRebootingDeviceThread = new Thread(WaitForRebootingDevice);
                 waitForRebootingDeviceThread.Start();
                 ActiveFirmwareHandler.Progress -= firmwareHandler_Progress;
@@ -321,6 +323,7 @@ namespace Zallevia.Scan.Firmware
                             // failed restore leaves it in the temp folder.
                             if (File.Exists(Path.Combine(Path.GetTempPath(), TempBackupFile)))
                                 File.Delete(Path.Combine(Path.GetTempPath(), TempBackupFile));
+                            FirmwareDownloaderGUI.SetProgress(_scanInformationVar, ((Zallevia.Common.Translation.TranslationTable)ServiceProvider.TransTable).Translate(@"OK"), 0, 0, string.Empty);
                         }
                         catch (Exception)
                         {
@@ -329,7 +332,6 @@ namespace Zallevia.Scan.Firmware
                         finally
                         {
                             service.Progress -= service_Progress;
-                            FirmwareDownloaderGUI.SetProgress(_scanInformationVar, ((Zallevia.Common.Translation.TranslationTable)ServiceProvider.TransTable).Translate(@"OK"), 0, 0, string.Empty);
                             _restoreParams = new RestoreReportParams(ServiceProvider, _backupSelection, availableData, notRestored);
                             SequenceEnd();
                         }
