@@ -300,29 +300,40 @@ namespace Zallevia.Scan.Firmware
 
                 foreach (var firmwareHandler in FirmwareHandlers)
                 {
-                    // A handler that already knows its device connects without any prompt.
-                    if (firmwareHandler.Device != null)
+                    try
                     {
-                        AttachFirmwareConnectionHandler(firmwareHandler);
-                        firmwareHandler.Connect();
-                    }
-                    else
-                    {
-                        string beforeConnectMessage = firmwareHandler.BeforeConnectMessage;
-
-                        // Cancelling skips this handler only. Later handlers still get their own
-                        // prompt unless one was already confirmed.
-                        if (beforeConnectMessagesConfirmed || string.IsNullOrEmpty(beforeConnectMessage)
-                            || FirmwareDownloaderGUI.ShowMessageBox(
-                                        Title,
-                                        beforeConnectMessage,
-                                        MsgBoxButtons.OKCancel,
-                                        MsgBoxIcon.Information) == DialogViewResult.OK)
+                        // A handler that already knows its device connects without any prompt.
+                        if (firmwareHandler.Device != null)
                         {
-                            beforeConnectMessagesConfirmed = true;
                             AttachFirmwareConnectionHandler(firmwareHandler);
                             firmwareHandler.Connect();
                         }
+                        else
+                        {
+                            string beforeConnectMessage = firmwareHandler.BeforeConnectMessage;
+
+                            // Cancelling skips this handler only. Later handlers still get their own
+                            // prompt unless one was already confirmed.
+                            if (beforeConnectMessagesConfirmed || string.IsNullOrEmpty(beforeConnectMessage)
+                                || FirmwareDownloaderGUI.ShowMessageBox(
+                                            Title,
+                                            beforeConnectMessage,
+                                            MsgBoxButtons.OKCancel,
+                                            MsgBoxIcon.Information) == DialogViewResult.OK)
+                            {
+                                beforeConnectMessagesConfirmed = true;
+                                AttachFirmwareConnectionHandler(firmwareHandler);
+                                firmwareHandler.Connect();
+                            }
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        FirmwareDownloaderGUI.ShowMessageBox(
+                            Title,
+                            ServiceProvider.TransTable.Translate("ExceptionErrorMessageWithParam", ex.Message),
+                            MsgBoxButtons.OK,
+                            MsgBoxIcon.Error);
                     }
                 }
             }
@@ -423,16 +434,19 @@ namespace Zallevia.Scan.Firmware
                 // handlers have failed.
                 RemoveFirmwareHandler(firmwareHandler);
 
-                if (FirmwareHandlers.Count == 0 && ShowMessages)
+                if (FirmwareHandlers.Count == 0)
                 {
-                    SystemInstances.MessageService.DisplayMessage(false,
-                        ServiceProvider.TransTable.Translate("NotConnected"),
-                        "Information",
-                        MsgBoxButtons.OK,
-                        MsgBoxIcon.Information);
+                    if (ShowMessages)
+                    {
+                        SystemInstances.MessageService.DisplayMessage(false,
+                            ServiceProvider.TransTable.Translate("NotConnected"),
+                            "Information",
+                            MsgBoxButtons.OK,
+                            MsgBoxIcon.Information);
+                    }
+                    // Rebuilds the handlers so the user can try to connect again.
+                    InitializeFirmwareHandlers();
                 }
-                // Rebuilds the handlers so the user can try to connect again.
-                InitializeFirmwareHandlers();
             }
 
             // If actionOK and download, download it...
