@@ -348,6 +348,7 @@ namespace Zallevia.Scan.Forms.Firmware
 					else
 						System.Windows.Forms.MessageBox.Show(this, ServiceProvider.TransTable.Translate("ClosingWhileConnectingNotAllowed"), AppName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 					break;
+				case Firmware.DeviceActions.StartFirmwareDownload:
 				case Firmware.DeviceActions.FirmwareDownload:
 					// don't want to close
 					System.Windows.Forms.MessageBox.Show(this, ServiceProvider.TransTable.Translate("DownloadingFirmwareClosingNotAllowed"), AppName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
@@ -707,10 +708,11 @@ namespace Zallevia.Scan.Forms.Firmware
                     if (!FirmwareHandler.DownloadFirmware())
                         progressStatus.CurrentAction = FirmwareHandler.LastError;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     Debug.WriteLine("DownloadFirmware(): FirmwareHandler.Progress -= FirmwareHandlerProgress");
                     FirmwareHandler.Progress -= FirmwareHandlerProgress;
+                    progressStatus.CurrentAction = ex.Message;
                 }
             }
             else if (ScanInformationVar != null)
@@ -746,13 +748,13 @@ namespace Zallevia.Scan.Forms.Firmware
 		}
 
 	    /// <summary>
-	    /// Sets the text on the thread that owns the control. Off that thread the change is queued,
-	    /// so reading Text right after this call may still give the earlier value.
+	    /// Sets the text on the thread that owns the control. Off that thread the call waits until
+	    /// the change is applied, so reading Text right after this call gives the new value.
 	    /// </summary>
 	    private static void BeginInvoke(System.Windows.Forms.Control control, string text)
 		{
 			if (control.InvokeRequired)
-                control.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => control.Text = text));
+                control.Invoke(new System.Windows.Forms.MethodInvoker(() => control.Text = text));
 			else
 				control.Text = text;
 		}
@@ -775,8 +777,8 @@ namespace Zallevia.Scan.Forms.Firmware
 		{
 			this.closing = true;
 			
-            // DialogResult is set before Close, so ShowDialog returns OK.
-            this.DialogResult = System.Windows.Forms.DialogResult.OK;
+            // DialogResult is set before Close, so ShowDialog returns the given result.
+            this.DialogResult = result;
 			if (this.InvokeRequired)
                 this.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => this.Close()));
 			else
