@@ -234,8 +234,11 @@ namespace Zallevia.Scan.Forms.Firmware
             }
             if (notDownloaded.Count == 0)
             {
-                MessageBox.Show(this, ServiceProvider.TransTable.Translate("MultipleDeviceDownloadFinished"), AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                CloseDialog(DialogResult.OK);
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    MessageBox.Show(this, ServiceProvider.TransTable.Translate("MultipleDeviceDownloadFinished"), AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    CloseDialog(DialogResult.OK);
+                }));
             }
             else
             {
@@ -244,13 +247,19 @@ namespace Zallevia.Scan.Forms.Firmware
                 scanInformationVars = notDownloaded;
                 // Clears the stop flag and relabels the button so the retry run is not skipped at
                 // once.
-                SetStopState(false);
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    SetStopState(false);
+                }));
                 // The worker runs off the UI thread, so the button is enabled through Invoke.
                 fwDownload.Invoke(new MethodInvoker(delegate
                 {
                     fwDownload.Enabled = true;
                 }));
-                MessageBox.Show(this, ServiceProvider.TransTable.Translate("MultipleDeviceDownloadFailed"), AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    MessageBox.Show(this, ServiceProvider.TransTable.Translate("MultipleDeviceDownloadFailed"), AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }));
             }
         }
 
