@@ -225,8 +225,7 @@ namespace Zallevia.Scan.Forms.Firmware
         {
             // Progress can arrive from worker threads, so the call is re-posted to the UI thread
             // with BeginInvoke; the re-entered call then takes the else branch. The base
-            // SetProgress still runs on the calling thread on both paths, and on the marshalled
-            // path it runs a second time from the re-entered call.
+            // SetProgress runs only in the else branch, so it runs once, on the UI thread.
             if (InvokeRequired)
                 BeginInvoke(new MethodInvoker(() =>
                 {
@@ -257,8 +256,8 @@ namespace Zallevia.Scan.Forms.Firmware
                 if (!string.IsNullOrEmpty(actionText) || !string.IsNullOrEmpty(additionalInfo)) 
                     this.logPanel.AddLogMessage(string.Format("{0}: {1}{2}", device.IPAddress, actionText,
                         string.IsNullOrEmpty(additionalInfo) ? string.Empty : "(" + additionalInfo + ")"));
+                base.SetProgress(device, actionText, progress, subprogress, additionalInfo);
             }
-            base.SetProgress(device, actionText, progress, subprogress, additionalInfo);
         }
 
         /// <summary>
@@ -390,11 +389,14 @@ namespace Zallevia.Scan.Forms.Firmware
             // The layout is saved before the panels are torn down, so the next window opens with
             // the same arrangement.
             dockPanelBase.SaveLayout(LayoutFile);
-            this.mainPanel.OnFirmwareFileSelectionChanged -= MainPanelOnFirmwareFileSelectionChanged;
-            this.mainPanel.OnFirmwareFileSelectionClicked -= MainPanelOnFirmwareFileSelectionClicked;
-            this.mainPanel.OnDownloadClicked -= MainPanelOnMainClicked;
-            this.mainPanel.OnFileDragDrop -= MainPanelOnFileDragDrop;
-            this.mainPanel.OnFileDragEnter -= MainPanelOnFileDragEnter;
+            if (this.mainPanel != null)
+            {
+                this.mainPanel.OnFirmwareFileSelectionChanged -= MainPanelOnFirmwareFileSelectionChanged;
+                this.mainPanel.OnFirmwareFileSelectionClicked -= MainPanelOnFirmwareFileSelectionClicked;
+                this.mainPanel.OnDownloadClicked -= MainPanelOnMainClicked;
+                this.mainPanel.OnFileDragDrop -= MainPanelOnFileDragDrop;
+                this.mainPanel.OnFileDragEnter -= MainPanelOnFileDragEnter;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
