@@ -186,9 +186,8 @@ namespace Zallevia.Scan.Forms.Firmware
         #region Overrides of FirmwareDownloaderBase
 
         /// <summary>
-        /// Called from the download sequence on any thread; the UI work is reposted to the UI
-        /// thread, while the base call runs on the calling thread and therefore runs twice when a
-        /// marshal was needed.
+        /// Called from the download sequence on any thread; when a marshal is needed the whole
+        /// call, base included, is reposted to the UI thread and runs once there.
         /// </summary>
         public override void SetProgress(ScanInformationVar device, string actionText, double progress, double subprogress, string additionalInfo)
         {
@@ -197,6 +196,7 @@ namespace Zallevia.Scan.Forms.Firmware
                 BeginInvoke(
                     new MethodInvoker(
                         () => SetProgress(device, actionText, progress, subprogress, additionalInfo)));
+                return;
             }
             else
             {
@@ -221,8 +221,7 @@ namespace Zallevia.Scan.Forms.Firmware
                 }
             }
 
-            // Runs on both the marshalled and the original path, so the base receives every report
-            // twice when called off the UI thread.
+            // Runs only on the UI thread, so the base receives every report once.
             base.SetProgress(device, actionText, progress, subprogress, additionalInfo);
         }
 
@@ -236,6 +235,7 @@ namespace Zallevia.Scan.Forms.Firmware
             if (InvokeRequired)
             {
                 BeginInvoke(new MethodInvoker(() => SetGuiDeviceTypeInformation(device, deviceInfo)));
+                return;
             }
             else
             {
@@ -248,8 +248,7 @@ namespace Zallevia.Scan.Forms.Firmware
                 SetInformationText(deviceInfoPanel.DeviceInfo, deviceInfo, string.Empty);
             }
 
-            // Like SetProgress, this runs on the calling thread as well as after the reposted
-            // call.
+            // Like SetProgress, this runs only on the UI thread, after any reposted call.
             base.SetGuiDeviceTypeInformation(device, deviceInfo);
         }
 
