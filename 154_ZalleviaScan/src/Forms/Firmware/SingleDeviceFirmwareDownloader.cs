@@ -166,6 +166,8 @@ namespace Zallevia.Scan.Forms.Firmware
 
       if (disposing)
       {
+        if (timer != null)
+          timer.Dispose();
         if (components != null)
         {
           components.Dispose();
@@ -271,10 +273,11 @@ namespace Zallevia.Scan.Forms.Firmware
     #region SetProgress
     public override void SetProgress(ScanInformationVar device, string actionText, double progress, double subprogress, string additionalInfo)
     {
-      // Calls from a worker thread are re-posted to the UI thread. The base call still runs on the
-      // calling thread as well, so the base may see it twice.
+      // Calls from a worker thread are re-posted to the UI thread, where the base call then runs
+      // once.
       if (InvokeRequired) {
         BeginInvoke(new MethodInvoker(() => SetProgress(device, actionText, progress, subprogress, additionalInfo)));
+        return;
       }
       else {
         SetProgressStatusText(actionText);
@@ -300,6 +303,7 @@ namespace Zallevia.Scan.Forms.Firmware
       if (InvokeRequired)
       {
         BeginInvoke(new MethodInvoker(() => SetGuiDeviceTypeInformation(device, deviceInfo)));
+        return;
       }
       else
       {
