@@ -13,6 +13,7 @@ namespace Zallevia.Scan.Forms.Firmware
     public class SingleDeviceGlacialList : GlacialList, IEditorService
     {
         private IEditorServiceProvider serviceProvider;
+        private ToolTip hoverToolTip;
 
         #region ProgressImageIndex-Enum
         /// <summary>
@@ -226,7 +227,7 @@ namespace Zallevia.Scan.Forms.Firmware
             // Tooltips are shown only when hovering over rows, not the header or other regions.
             if (e.Region != GLListRegion.client)
                 return;
-            ToolTip toolTip =new ToolTip();
+            ToolTip toolTip = hoverToolTip ?? (hoverToolTip = new ToolTip(components));
             // The status is read from the icon index of the hovered row, so the icon is the single
             // source of this text.
             switch (Items[e.ItemIndex].SubItems[0].ImageIndex)
@@ -254,7 +255,7 @@ namespace Zallevia.Scan.Forms.Firmware
                     strStatus = ((TranslationTable)ServiceProvider.TransTable).Translate("Firmware incompatible!");
                     break;
             }
-            // A new ToolTip is created per hover and shown at the cursor for 2000 ms.
+            // One ToolTip is reused for every hover and shown at the cursor for 2000 ms.
             toolTip.Show(strStatus, this, this.PointToClient(Cursor.Position), 2000);
         }
         #endregion
