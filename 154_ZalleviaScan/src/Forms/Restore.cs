@@ -145,10 +145,10 @@ namespace Zallevia.Scan.Forms.Restore
 			// empty selection with DialogResult.OK.
 			if (this.Selection == DeviceType.BackupSelection.NotSupported)
 			{
-				// Assumes serviceProvider is set here, although the constructor allows null for
-				// the title.
-				MessageBox.Show(this, serviceProvider.TransTable.Translate("Please select which data to restore!"),
-					serviceProvider.TransTable.Translate("Nothing selected for restore."), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				// Falls back to the untranslated text when no service provider is given, as the
+				// title does.
+				MessageBox.Show(this, TranslateText("Please select which data to restore!"),
+					TranslateText("Nothing selected for restore."), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			else
 			{
@@ -165,11 +165,16 @@ namespace Zallevia.Scan.Forms.Restore
 				catch (Exception)
 				{
 					MessageBox.Show(this, 
-						serviceProvider.TransTable.Translate("Please provide a valid file name."), 
-						serviceProvider.TransTable.Translate("Invalid file name!"),
+						TranslateText("Please provide a valid file name."), 
+						TranslateText("Invalid file name!"),
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
+		}
+
+		private string TranslateText(string text)
+		{
+			return serviceProvider != null ? serviceProvider.TransTable.Translate(text) : text;
 		}
 
 		private void btnAdv_Click(object sender, System.EventArgs e)
