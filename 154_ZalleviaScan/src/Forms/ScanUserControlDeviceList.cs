@@ -201,18 +201,20 @@ namespace Zallevia.Scan.Forms
 
 		/// <summary>
 		/// Can be called from a worker thread, so the grid update is marshalled to the UI thread.
-		/// The selection list is cleared directly here, even when the grid update is still queued.
+		/// The selection list is cleared on the UI thread together with the grid update.
 		/// </summary>
 		private void EnableScanning(bool enable, Commands command)
 		{
 			if (this.devices.InvokeRequired)
-                this.devices.BeginInvoke(new MethodInvoker(delegate { devices.EnableDevices(enable, command); }));
+                this.devices.BeginInvoke(new MethodInvoker(delegate { EnableScanning(enable, command); }));
 			else
+			{
 				this.devices.EnableDevices(enable, command);
-			// Disabling for a scan empties the selected devices because the rows they came from
-			// are about to be replaced.
-			if (!enable && command == Commands.Scan)
-				this.devices.SelectedDevices.Clear();
+				// Disabling for a scan empties the selected devices because the rows they came from
+				// are about to be replaced.
+				if (!enable && command == Commands.Scan)
+					this.devices.SelectedDevices.Clear();
+			}
 		}
 
         /// <summary>
