@@ -48,9 +48,8 @@ namespace Zallevia.Scan.GenericMulticast
                 devEnv = _deviceEnvironmentVariables[devInd];
             }
 
-            // Dictionary.Add throws if the variable is already set for this device, so a value
-            // cannot be overwritten here.
-            devEnv.Add(environmentVar, environmentValue);
+            // The indexer adds the variable or overwrites a value already set for this device.
+            devEnv[environmentVar] = environmentValue;
         }
     }
 }
