@@ -212,7 +212,8 @@ namespace Zallevia.Scan.GenericMulticast.Devices
 							while (enumerator.MoveNext())
 							{
 								ServiceFile current2 = enumerator.Current;
-								File.Delete(current2.Path);
+								if (!string.Equals(Path.GetFileNameWithoutExtension(current2.Path), fileNameWithoutExtension))
+									File.Delete(current2.Path);
 							}
 						}
 					}
