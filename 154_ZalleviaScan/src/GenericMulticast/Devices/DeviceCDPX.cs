@@ -195,9 +195,9 @@ namespace Zallevia.Scan.GenericMulticast.Devices
 
         public override string GetDescription(ScanInformationVar device)
         {
-            // The direct cast throws for a non-NetInformationVar; unknown application types fall
+            // A non-NetInformationVar or an unknown application type falls
             // back to the base description.
-            var netInfo = (NetInformationVar)device;
+            var netInfo = device as NetInformationVar;
             if (netInfo != null)
             {
                 switch (netInfo.ApplicationType)
