@@ -31,7 +31,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
                 new ProductInfo(new Guid("{84BA6C45-A56E-46C2-A66B-6D19A7AC87EF}"), (int) Device.CMMP_AS_C2_3A_M3_C1, "2106332", "CMMP-AS-C2-3A-M3-C1",  "Motorcontroller"),
                 new ProductInfo(new Guid("{C3AFE48E-F162-4FCC-96DC-977BA5791FBB}"), (int) Device.CMMP_AS_C5_3A, "550042", "CMMP-AS-C5-3A",       "Motorcontroller"),
                 new ProductInfo(new Guid("{E0DBE1AE-061E-4357-A7AC-CCB44934BE6B}"), (int) Device.CMMP_AS_C5_3A_C1, "1669372", "CMMP-AS-C5-3A-C1", "Motorcontroller"),
-                new ProductInfo(new Guid("{7463CB48-31C0-4322-8785-E137F6C4733D}"), (int) Device.CMMP_AS_C5_3A_M0, "16622902", "CMMP-AS-C5-3A-M0",    "Motorcontroller"),
+                new ProductInfo(new Guid("{7463CB48-31C0-4322-8785-E137F6C4733D}"), (int) Device.CMMP_AS_C5_3A_M0, "1622902", "CMMP-AS-C5-3A-M0",    "Motorcontroller"),
                 new ProductInfo(new Guid("{68AF3CDF-B237-40AC-88EB-2C347BD873E9}"), (int) Device.CMMP_AS_C5_3A_M0_C1, "2385041", "CMMP-AS-C5-3A-M0-C1",    "Motorcontroller"),
                 new ProductInfo(new Guid("{C37BEF81-6E7A-433F-BECA-C312BDB6EB69}"), (int) Device.CMMP_AS_C5_3A_M3, "1501326", "CMMP-AS-C5-3A-M3",    "Motorcontroller"),
                 new ProductInfo(new Guid("{512C7344-3081-45B8-BBC5-EE1F2DA5E0FE}"), (int) Device.CMMP_AS_C5_3A_M3, "1501326", "CMMP-AS-C5-3A-M3",    "Motorcontroller"),
