@@ -64,8 +64,8 @@ namespace Zallevia.Scan.GenericMulticast.Devices
         /// <returns>True, if the additional device info matches this device.</returns>
         public override bool IsDevice(ScanInformationVar device)
         {
-            // A direct cast: a scan result of another type throws, and only null returns false.
-            var netDevice = (NetInformationVar)device;
+            // A safe cast: a scan result of another type or null returns false.
+            var netDevice = device as NetInformationVar;
             if (netDevice == null ||
                 (long)netDevice.HardwareTypeId != Convert.ToInt32(HardwareTypeId))
             {
