@@ -102,9 +102,9 @@ namespace Zallevia.Scan.GenericMulticast.Devices
 
         public override IFirmwareHandler CreateFirmwareHandler(ScanInformationVar device)
         {
-            // Takes the first extension returned, not an explicit Zynq lookup like the other
+            // Uses an explicit Zynq lookup like the other
             // overloads.
-            var firmwareHandler = new GenericUnicast.Firmware.FirmwareHandler(GetFirmwareFileExtensions(device)[0]);
+            var firmwareHandler = new GenericUnicast.Firmware.FirmwareHandler(_firmwareExtensions[DeviceTypes.Zynq]);
             AttachBaseFirmwareHandlerProperties(firmwareHandler, device);
             return firmwareHandler;
         }
