@@ -65,9 +65,9 @@ namespace Zallevia.Scan.GenericMulticast.Devices
         /// <returns>True, if the additional device info matches this device.</returns>
         public override bool IsDevice(ScanInformationVar device)
         {
-            // This is a direct cast, so a scan result of another type throws an
-            // InvalidCastException; only a null input reaches the null check.
-            var netDevice = (NetInformationVar)device;
+            // A scan result of another type yields null here and is rejected by
+            // the null check below.
+            var netDevice = device as NetInformationVar;
             // The hardware type reported by the device must equal this plug-in's HardwareTypeId;
             // Convert.ToInt32 throws if that value is not numeric text.
             if (netDevice == null ||
