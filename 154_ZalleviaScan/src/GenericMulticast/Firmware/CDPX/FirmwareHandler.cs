@@ -267,6 +267,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CDPX
                             {
                                 FirmwareFileLoadState = FirmwareLoadState.OtherLoadingError;
                                 LastError = @"Error when extracting '" + fwData.Name + @"': " + ex.Message;
+                                firmware = null;
                                 return;
                             }
                             // Component sizes and checksums are handed to the FTP client here;
@@ -318,6 +319,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CDPX
                 PreviousCurrentFile = 0;
                 PreviousScheme = String.Empty;
                 PreviousProgress = 0.0;
+                ftpClient.Progress -= DownloadProgress;
                 ftpClient.Progress += DownloadProgress;
                 // -1 guarantees the first progress event in console mode prints the component
                 // header.
@@ -335,13 +337,18 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CDPX
             if (ftpClient.Connected)
                 ftpClient.Disconnect();
 
-            // Without a created temp folder there is nothing to remove, but this early return also
-            // skips base.Dispose.
+            // Without a created temp folder there is nothing to remove.
             if (tempFirmwareDirectory == String.Empty)
+            {
+                base.Dispose(disposing);
                 return;
+            }
             ClearTempPath();
             if (!Directory.Exists(tempFirmwareDirectory))
+            {
+                base.Dispose(disposing);
                 return;
+            }
             try
             {
                 // Non-recursive delete; ClearTempPath has emptied the folder first, and any
@@ -419,11 +426,11 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CDPX
             PreviousScheme = scheme;
             PreviousProgress = args.Progress;
 
-            // Each file is given one tenth of the overall range divided by fileCount: upload and
-            // flash 0.3 each, verify 0.3, hash 0.1. For example, with 2 files, flashing file 1 at
-            // Progress 0.5 gives 0 + (1.5/2/10)*3 = 0.225.
+            // Each file is given 1/fileCount of the overall range, split in tenths: upload and
+            // flash 0.3 each, verify 0.3, hash 0.1. For example, with 2 files, flashing file 2 at
+            // Progress 0.5 gives 1/2 + (1.5/2/10)*3 = 0.725.
             double dpr = currentFile - 1;
-            dpr /= fileCount * 10;
+            dpr /= fileCount;
             
             // The component name is the second '/'-separated segment of the last ':' token; a uri
             // without '/' throws here.
