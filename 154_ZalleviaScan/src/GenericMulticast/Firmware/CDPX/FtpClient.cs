@@ -41,12 +41,15 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CDPX
                 Progress(this, fargs);
             } while (reply.Success);
 
+            if (!reply.Success)
+                fargs.Successful = false;
+
             Component component = null;
             string name = uri.Split(new [] { '/' })[1];
             if(InnerClient.Components != null && InnerClient.Components.ContainsKey(name))
                 component = InnerClient.Components[name];
             // Read-back verification runs only for components that have a checksum; without one
-            // the result stays at its initial value.
+            // the result reflects only the upload replies.
             if( component != null && component.Checksum.Length > 0 )
             {
                 InnerClient.Downloading = true;                         // XFTPClient will directly download the gz file
@@ -57,8 +60,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CDPX
                 fargs.CurrentSize = 0;
                 if (Progress != null) Progress(this, fargs);
 
-                var md5 = MD5.Create();
                 byte[] hash;
+                using (var md5 = MD5.Create())
                 using (var inputBytes = File.OpenRead(file + ".gz"))    // downloading is completed, so compressed file should exist here
                     hash = md5.ComputeHash(inputBytes);
 
