@@ -128,15 +128,20 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CDPX
 
         /// <summary>
         /// Temporarily overrides ReadTimeout for a single reply and then restores it; the old value
-        /// is not restored if GetReply throws.
+        /// is restored even if GetReply throws.
         /// </summary>
         public FtpReply GetReply(int timeout)
         {
             var oldTime = ReadTimeout;
             ReadTimeout = timeout;
-            var reply = GetReply();
-            ReadTimeout = oldTime;
-            return reply;
+            try
+            {
+                return GetReply();
+            }
+            finally
+            {
+                ReadTimeout = oldTime;
+            }
         }
     }
 }
