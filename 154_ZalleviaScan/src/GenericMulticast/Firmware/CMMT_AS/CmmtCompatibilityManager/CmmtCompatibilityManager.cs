@@ -152,7 +152,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtCompatibilityManag
                  ***************************************************************************/
 
                 var encodedCKeyStructure = $@"\b{RatedCurrentIdentifier}\d+\b";
-                var isMatchingCEncoding = Regex.IsMatch(value, encodedCKeyStructure);
+                var isMatchingCEncoding = Regex.IsMatch(value, encodedCKeyStructure) &&
+                                          !Regex.IsMatch(value, $@"\b{FirmwareTypeCustomerIdentifier}\d+\b");
                 if (isMatchingCEncoding)
                 {
                     // Everything after the first "C" is parsed; if parsing fails, TryParse leaves
@@ -260,8 +261,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtCompatibilityManag
                     controllerInfo.SwitchingInAndOutput = SwitchingInAndOutputType.Pnp;
                 }
 
-                // A part such as "C001" also matches the rated-current pattern, so it sets both
-                // RatedCurrent and FirmwareType.
+                // A part such as "C001" also matches the rated-current pattern but is excluded
+                // there, so it sets only FirmwareType.
                 var encodedC00KeyStructure = $@"\b{FirmwareTypeCustomerIdentifier}\d+\b";
                 var isMatchingC00Encoding = Regex.IsMatch(value, encodedC00KeyStructure);
                 var encodedS0KeyStructure = $@"\b{FirmwareTypeRetailIdentifier}\d+\b";
