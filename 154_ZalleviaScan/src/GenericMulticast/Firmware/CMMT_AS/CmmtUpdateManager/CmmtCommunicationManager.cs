@@ -87,9 +87,9 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtUpdateManager
                         , SendTimeout = SendTimeout
                         , NoDelay = true,
                     };
-                    // Keep-alive is set on the socket on every connect, whatever the KeepAlive
-                    // property holds.
-                    CommunicationClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true);
+                    // Keep-alive is set on the socket on every connect from the KeepAlive
+                    // property.
+                    CommunicationClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, KeepAlive);
 
                     CommunicationClient.Connect(ControllerIpAddress, ControllerPortNumber);
                     // IsConnected is set before GetStream; if GetStream throws, the flag stays
@@ -100,6 +100,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtUpdateManager
             }
             catch (Exception exception)
             {
+                CommunicationClient?.Close();
                 if (DebugInfo != null)
                 {
                     LogDebugInfo($"Exception in {GetCurrentMethodBase()} aufgetreten: {exception}");
@@ -135,12 +136,13 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtUpdateManager
             {
                 CommunicationStream.Write(requestByteArray, 0, requestByteArray.Length);
                 _sendCount += (UInt64)requestByteArray.Length;
-                // The reply buffer always has ControllerBufferSize bytes, 512 by default. One Read
-                // may fill only part of it, and the bytes after that part stay zero.
+                // The reply buffer holds up to ControllerBufferSize bytes, 512 by default. One Read
+                // may fill only part of it, and the array is cut to the bytes actually read.
                 responseByteArray = new Byte[ControllerBufferSize];
-                CommunicationStream.Read(responseByteArray, 0, responseByteArray.Length);
-                // The count adds the full buffer length, not the number of bytes actually read.
-                _receiveCount += (UInt64)responseByteArray.Length;
+                var bytesRead = CommunicationStream.Read(responseByteArray, 0, responseByteArray.Length);
+                Array.Resize(ref responseByteArray, bytesRead);
+                // The count adds the number of bytes actually read.
+                _receiveCount += (UInt64)bytesRead;
             }
             catch (Exception exception)
             {
