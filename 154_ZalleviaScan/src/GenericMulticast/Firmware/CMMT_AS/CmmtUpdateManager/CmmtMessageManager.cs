@@ -480,7 +480,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtUpdateManager
             request.AddRange(BitConverter.GetBytes(PacketId));
 
             // Datenlänge Nutzdaten
-            request.AddRange(BitConverter.GetBytes(dataLength));
+            request.AddRange(BitConverter.GetBytes(dataLength + 12));
 
             // Adressierung Power Handling, WriteFile      
             request.AddRange(BitConverter.GetBytes((UInt16)0));
