@@ -54,12 +54,12 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtUpdateManager
             ControllerFileSlot = fileSlot;
             ControllerBufferSize = DefaultBufferSize;
             ControllerFirmwareDataBytes = firmwareDataBytes;
-            // DebugInfo stays null, so LogDebugInfo adds nothing even when IsDebugEnabled is true.
-            DebugInfo = null;
+            // DebugInfo collects the messages written by LogDebugInfo.
+            DebugInfo = new List<string>();
 
             // Both timeouts are 10000 and are passed before any buffer size is known; the buffer
             // size is handed over later by DetermineBufferSize.
-            _communicationManager = new CmmtCommunicationManager(DebugInfo, ControllerIpAddress.ToString(),
+            _communicationManager = new CmmtCommunicationManager(DebugInfo, ControllerIpAddress?.ToString(),
                                                                  DefaultPortNumber, false, 10000, 10000);
 
             _messageManager = new CmmtMessageManager(DebugInfo, _communicationManager, SupportedEngPFormat,
@@ -95,8 +95,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtUpdateManager
             var checkResult = CheckPrerequisites();
             if (checkResult != UpdateManagerReturnCode.UpdateStepOk)
             {
-                // An early return here and in the later steps skips the final Disconnect, so a
-                // failed update can leave the connection open.
+                // An early return here happens before any connection is opened.
                 return checkResult;
             }
 
@@ -111,6 +110,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtUpdateManager
             checkResult = CheckEngPVersion();
             if (checkResult != UpdateManagerReturnCode.UpdateStepOk)
             {
+                _communicationManager.Disconnect();
                 return checkResult;
             }
 
@@ -118,6 +118,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtUpdateManager
             checkResult = DetermineBufferSize();
             if (checkResult != UpdateManagerReturnCode.UpdateStepOk)
             {
+                _communicationManager.Disconnect();
                 return checkResult;
             }
 
@@ -125,6 +126,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtUpdateManager
             checkResult = WriteFileStart();
             if (checkResult != UpdateManagerReturnCode.UpdateStepOk)
             {
+                _communicationManager.Disconnect();
                 return checkResult;
             }
 
@@ -132,6 +134,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtUpdateManager
             checkResult = WriteFile();
             if (checkResult != UpdateManagerReturnCode.UpdateStepOk)
             {
+                _communicationManager.Disconnect();
                 return checkResult;
             }
 
@@ -139,6 +142,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtUpdateManager
             checkResult = WriteFileEnd();
             if (checkResult != UpdateManagerReturnCode.UpdateStepOk)
             {
+                _communicationManager.Disconnect();
                 return checkResult;
             }
 
@@ -146,6 +150,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.CmmtUpdateManager
             checkResult = ExecuteFirmwareUpdate();
             if (checkResult != UpdateManagerReturnCode.UpdateStepOk)
             {
+                _communicationManager.Disconnect();
                 return checkResult;
             }
 
