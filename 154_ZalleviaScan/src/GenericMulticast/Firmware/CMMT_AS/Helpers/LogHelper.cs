@@ -32,9 +32,9 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Helpers
                 // into a false result.
                 var entry = $"{GetCurrentMethodBase().Name}: {debugInfo} ({additionalDetails})";
 
-                // The time format uses FFFF, which gives fractional seconds with trailing zeros
-                // dropped. There are no seconds digits.
-                DebugInfoList?.Add($"({entryTime:dd.MM.yyyy HH:mm:FFFF}) {entry}");
+                // The time format uses ss for seconds, then FFFF, which gives fractional seconds
+                // with trailing zeros dropped.
+                DebugInfoList?.Add($"({entryTime:dd.MM.yyyy HH:mm:ss.FFFF}) {entry}");
                 _messageHandler.AddMessage(MessageType.Debug, entry);
                 return true;
             }
