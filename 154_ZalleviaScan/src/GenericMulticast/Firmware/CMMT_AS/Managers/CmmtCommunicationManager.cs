@@ -158,7 +158,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Managers
                         NoDelay = true
                     };
                     
-                    CommunicationClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true);
+                    CommunicationClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, KeepAlive);
                     
                     // Connects asynchronously so the wait can be bounded by DefaultConnectTimeout
                     // (1000 ms) rather than by the OS connect timeout.
@@ -194,6 +194,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Managers
             catch (Exception ex)
             {
                 _logHelper?.LogDebugInfo("Beim Verbindungsaufbau ist eine Exception aufgetreten.", ex.ToString());
+                CommunicationClient?.Close();
+                IsConnected = false;
                 return UpdateManagerReturnCode.UnableToConnect;
             }
 
@@ -287,7 +289,10 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Managers
                     // terminator. With the default of 512, that is 513 bytes.
                     while (responseDataArray[0] != 0 && responseByteList.Count <= ControllerBufferSize)
                     {
-                        CommunicationStream.Read(responseDataArray, 0, 1);
+                        if (CommunicationStream.Read(responseDataArray, 0, 1) <= 0)
+                        {
+                            throw new System.IO.IOException("Verbindung vor Ende der Antwort geschlossen.");
+                        }
                         responseByteList.Add(responseDataArray[0]);
                     }
 
