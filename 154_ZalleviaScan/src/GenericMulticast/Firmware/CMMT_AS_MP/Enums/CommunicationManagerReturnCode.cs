@@ -50,10 +50,9 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Enums
         GetFirmwarePackageVersionFailed = 28,
 
         /// <summary>
-        /// Shares the value 28 with GetFirmwarePackageVersionFailed, so a switch cannot have both
-        /// as cases and converting 28 to text gives only one of the two names.
+        /// Gathering the controller information failed.
         /// </summary>
-        FailedToGatherControllerInfo = 28,
+        FailedToGatherControllerInfo = 33,
         FailedToTransferFirmwareFile = 29,
         FirmwareFileNotFound = 30,
         ConnectAndLoginFailed = 31,
