@@ -276,7 +276,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP
       _connectionThread.Start();
 
       if (ConsoleMode)
-        Console.Write(ServiceProvider.TransTable.Translate($"ConnectingToDevice {Device.DeviceName} ({Device.IPAddress}) "));
+        Console.Write(ServiceProvider.TransTable.Translate("ConnectingToDevice") + $" {Device.DeviceName} ({Device.IPAddress}) ");
     }
 
     /// <summary>
@@ -527,6 +527,10 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP
 
       var isDown = ServiceProvider.TransTable.Translate("DownloadStatus");
       FirmwareDownloadWorkerProgressEvent(DeviceActions.FirmwareDownload, 0.5, 0, isDown);
+
+      _isX18 = false;
+      _updateSuccessfull = false;
+      autoResetEventUpdate.Reset();
 
       UpdateProgressListener controllerInfoProgressListener = null;
       try
