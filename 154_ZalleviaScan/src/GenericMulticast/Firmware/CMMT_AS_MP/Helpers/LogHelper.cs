@@ -28,7 +28,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Helpers
             }
 
             var now = DateTime.Now;
-            DebugInfoList?.Add(string.Format("({0:dd.MM.yyyy HH:mm:FFFF}) {1}: {2} ({3})",
+            DebugInfoList?.Add(string.Format("({0:dd.MM.yyyy HH:mm:ss.FFFF}) {1}: {2} ({3})",
                 now, GetCurrentMethodBase()?.Name, debugInfo, additionalDetails));
 
             return true;
