@@ -49,10 +49,9 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Helpers
                 return null;
 
             // Split itself never fails, but a field without '/' gives a one-element array.
-            // Indexing [1] then throws IndexOutOfRangeException, so only missing key fields reach
-            // the null returns.
+            // A field with too few parts is rejected with null before it is indexed.
             var stateMsg = inputArray[1].Split('/');
-            if (stateMsg[0] != _stateIdentifier)
+            if (stateMsg.Length < 2 || stateMsg[0] != _stateIdentifier)
             {
                 return null;
             }
@@ -65,7 +64,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Helpers
             }
 
             var jobsMsg = inputArray[2].Split('/');
-            if (jobsMsg[0] != _jobsIdentifier)
+            if (jobsMsg.Length < 3 || jobsMsg[0] != _jobsIdentifier)
             {
                 return null;
             }
@@ -83,7 +82,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Helpers
             }
 
             var progressMsg = inputArray[3].Split('/');
-            if (progressMsg[0] != _progressIdentifier)
+            if (progressMsg.Length < 3 || progressMsg[0] != _progressIdentifier)
             {
                 return null;
             }
