@@ -94,9 +94,10 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Helpers
          
 
             // Waits at most 2 s for the loop, which may still be inside its sleep. Dispose is then
-            // called even if the wait ran out.
+            // called only if the loop has ended.
             var taskDone = _updateProgressListenerTask.Wait(2000);
-            _updateProgressListenerTask.Dispose();
+            if (taskDone)
+                _updateProgressListenerTask.Dispose();
         }
 
         private void SendUpdateProgressRequest()
@@ -116,6 +117,12 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Helpers
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
+                if (_isRunning)
+                {
+                    _logger.LogInformation($"Progress polling of {_targetIpAddress} stopped after an error", null);
+                    _udpClient?.Close();
+                    _isRunning = false;
+                }
             }
 
         }
