@@ -206,9 +206,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers
                         SendTimeout = SendTimeout,
                         NoDelay = true
                     };
-                    // Socket-level keep-alive is switched on for every connection, whatever the
-                    // KeepAlive property holds.
-                    _communicationClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true);
+                    // Socket-level keep-alive follows the KeepAlive property.
+                    _communicationClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, KeepAlive);
 
                     var result = _communicationClient.BeginConnect(ControllerIpAddress, ControllerPortNumber, null, null);
                     // BeginConnect with a bounded wait is used so an unreachable host fails after
@@ -236,6 +235,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers
             catch (Exception exception)
             {
                 Logger?.LogDebug("Exception caught.", exception?.ToString());
+                _communicationClient?.Close();
+                _communicationClient = null;
             }
 
             Logger?.LogDebug($"Unable to connect to {ControllerIpAddress}.");
@@ -368,6 +369,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers
                 return CommunicationManagerReturnCode.FailedToTransferFirmwareFile;
             }
 
+            var writeEndFailed = false;
             try
             {
                 if (firmwareFileByteArray == null || firmwareFileByteArray.Length == 0)
@@ -399,14 +401,16 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers
             {
                 // This finally block runs on every exit from the try, including the empty-input
                 // and failed-WriteStart returns. WriteEnd is therefore always sent once connected.
-                // A WriteEnd failure is only logged and does not change the returned code.
+                // A WriteEnd failure is logged and turns an otherwise successful transfer into a
+                // failed one.
                 var writeEndReturnCode = WriteEnd(fileSlot);
                 if (writeEndReturnCode != CommunicationManagerReturnCode.Success)
                 {
                     Logger?.LogDebug($"Could not finalize firmware file transfer.");
+                    writeEndFailed = true;
                 }
             }
-            return CommunicationManagerReturnCode.Success;
+            return writeEndFailed ? CommunicationManagerReturnCode.FailedToTransferFirmwareFile : CommunicationManagerReturnCode.Success;
         }
 
         /// <summary>
@@ -637,9 +641,18 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers
                 var actualResponseBytesList = new List<byte>();
 
                 var engPHeaderByteArray = new byte[EngPHeaderLength];
-                // A single Read may return fewer bytes than the header length. The shortfall is
-                // only logged, and the remaining header bytes stay zero.
-                var bytesReadCount = _communicationStream.Read(engPHeaderByteArray, 0, engPHeaderByteArray.Length);
+                // Reads repeat until the header is complete or the peer closes the connection. A
+                // shortfall is only logged, and the remaining header bytes stay zero.
+                var bytesReadCount = 0;
+                while (bytesReadCount < engPHeaderByteArray.Length)
+                {
+                    var headerChunkCount = _communicationStream.Read(engPHeaderByteArray, bytesReadCount, engPHeaderByteArray.Length - bytesReadCount);
+                    if (headerChunkCount <= 0)
+                    {
+                        break;
+                    }
+                    bytesReadCount += headerChunkCount;
+                }
                 if (bytesReadCount != engPHeaderByteArray.Length)
                 {
                     Logger?.LogDebug($"Not enough bytes read. Expected: {engPHeaderByteArray.Length}, received: {bytesReadCount}.");
@@ -1336,6 +1349,12 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers
             // Holding Brake 2
             var returnCodeHoldingBrake2 = ReadValue(StatusHoldingBrake2ParameterAddress, 4, out var holdingBrake2Value);
 
+            if (returnCodeHoldingBrake1 != CommunicationManagerReturnCode.Success ||
+                returnCodeHoldingBrake2 != CommunicationManagerReturnCode.Success)
+            {
+                return false;
+            }
+
             var holdingBrake1ValueBitmask = BitConverter.ToUInt32(holdingBrake1Value, 0);
             var holdingBrake2ValueBitmask = BitConverter.ToUInt32(holdingBrake2Value, 0);
             return returnCodeHoldingBrake1 == CommunicationManagerReturnCode.Success &&
@@ -1351,6 +1370,11 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers
         {
             // Status PowerStage
             var returnCodePowerStage = ReadValue(StatusPowerStageParameterAddress, 4, out var statusPowerStageValue);
+
+            if (returnCodePowerStage != CommunicationManagerReturnCode.Success)
+            {
+                return false;
+            }
 
             var statusPowerStageBitmask = BitConverter.ToUInt32(statusPowerStageValue, 0);
             return returnCodePowerStage == CommunicationManagerReturnCode.Success &&
