@@ -21,6 +21,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL
         /// This is set only by Connect and Disconnect. Ping does not update it.
         /// </summary>
         public bool isConnected = false;
+        // Set when WaitForReboot gives up, so the polling task ends.
+        private volatile bool _stopPolling = false;
         #endregion
         #region Constructor
         public CMXLUpdater()
@@ -116,14 +118,17 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL
 
         public int WaitForReboot(int timeout_ms)
         {
-            // PollConnect never ends on its own. On timeout the task keeps running in the
-            // background while -1 is returned.
+            // On timeout the polling task is told to stop and -1 is returned.
+            _stopPolling = false;
             Task<int> task = Task.Run(() => PollConnect());
 
             if (task.Wait(TimeSpan.FromMilliseconds(timeout_ms)))
                 return task.Result;
             else
+            {
+                _stopPolling = true;
                 return -1;
+            }
         }
 
         public int VerifyUpdate(FFWUFirmwareLoader firmwareLoader)
@@ -195,20 +200,20 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL
                     var responseDeleteContent = responseDelete.Content.ReadAsStringAsync().Result;
                     // {"err":1} when deleting a directory is taken to mean it is not empty. The
                     // folder is cleared recursively and then the delete is retried. Any other
-                    // reply stops the whole walk, including the remaining entries at this level.
+                    // reply moves the walk on to the remaining entries at this level.
                     if (responseDeleteContent.Contains("{\"err\":1}"))
                     {
                         recursiveDelete(client, uriFilelist, baseDir + "/" + file.name);
                         SyncHttpGet(client, _queryStrings.uriDelete + baseDir + "/" + file.name);
                     }
-                    else return;
+                    else continue;
                 }
             }
         }
 
         private int PollConnect()
         {
-            while (true)
+            while (!_stopPolling)
             {
                 try
                 {
@@ -218,9 +223,10 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL
                 catch
                 {
                 }
-                // Polls every 500 ms until a ping succeeds.
+                // Polls every 500 ms until a ping succeeds or polling is stopped.
                 Task.Delay(500).Wait();
             }
+            return -1;
         }
         #endregion
 
