@@ -46,20 +46,20 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL
 
         public List<Application> GetApplication()
         {
-            // This works only after a full load, meaning headerOnly was false. Otherwise _firmware
-            // is null and this throws.
-            return _firmware.Applications;
+            // Applications are only available after a full load, meaning headerOnly was false.
+            // Otherwise an empty list is returned.
+            return _firmware != null ? _firmware.Applications : new List<Application>();
         }
 
         public ReadOnlyDictionary<string, string> GetEnvironment()
         {
             Dictionary<string, string> dict = new Dictionary<string, string>();
-            if (FileLoaded)
+            if (FileLoaded && _firmwareHeader.Head.Whitelist?.Environment != null)
             {
                 foreach (FFWU.Environment e in _firmwareHeader.Head.Whitelist.Environment)
                 {
-                    // A duplicate Key in the whitelist makes Dictionary.Add throw.
-                    dict.Add(e.Key, e.Match);
+                    // A duplicate Key in the whitelist keeps the last Match.
+                    dict[e.Key] = e.Match;
                 }
             }
             return new ReadOnlyDictionary<string, string>(dict);
@@ -73,9 +73,10 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL
         /// <returns>True if the file was successfully loaded, otherwise false.</returns>
         public bool Load(DataReader fwData, bool headerOnly)
         {
-            // The header is cleared first, so a failed load leaves FileLoaded false. _firmware is
-            // not cleared, so GetApplication may return data from an earlier full load.
+            // The header and the firmware are cleared first, so a failed load leaves FileLoaded false
+            // and GetApplication does not return data from an earlier full load.
             _firmwareHeader = null;
+            _firmware = null;
             if (fwData == null || !fwData.DataSourceExists)
             {
                 // When fwData is null, the message shows an empty name.
@@ -112,6 +113,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL
                 }
                 WriteLine($"Firmware '{fwData}' successfully loaded in {sw.ElapsedMilliseconds}ms");
             }
+            LastError = string.Empty;
+            FirmwareFile = fwData.ToString();
             return true;
 
         }
