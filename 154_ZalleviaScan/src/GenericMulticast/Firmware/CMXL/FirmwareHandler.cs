@@ -214,12 +214,10 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL
             longReleaseInformation = _firmwareLoader.GetReleaseNotes( language );
 
             // Dictionary.Add throws on a duplicate key, so the caller must pass a dictionary
-            // without these keys, and the whitelist must not repeat an env key.
+            // without these keys.
             informations.Add("Firmware Version", Version);
             informations.Add("Creation Date", ReleaseDate.ToString(CultureInfo.InvariantCulture));
 
-            // GetEnvironment reads Head.Whitelist.Environment without a null check, so a loaded
-            // package with no whitelist element throws here.
             foreach ( var environment in _firmwareLoader.GetEnvironment())
             {
                 informations.Add("Env-" + environment.Key, environment.Value);
@@ -247,7 +245,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL
             if (ConsoleMode)
             {
                 // Uses Device directly, so Connect requires a device to be set.
-                Console.Write(ServiceProvider.TransTable.Translate($"ConnectingToDevice {Device.DeviceName} ({Device.IPAddress}) "));
+                Console.Write(ServiceProvider.TransTable.Translate("ConnectingToDevice") + $" {Device.DeviceName} ({Device.IPAddress}) ");
             }
         }
 
@@ -441,8 +439,9 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMXL
                     "Starting device update ...");
                 var applications = _updater.GetFFWUApplications(_firmwareLoader);
 
-                // An empty application list gives a step of positive infinity, not an exception,
-                // because this is double division.
+                // A header-only load leaves no applications; the device is then left untouched.
+                if (applications.Count == 0)
+                    throw new InvalidOperationException("No firmware applications loaded.");
                 double subStep = 1.0 / applications.Count;
                 double subProgress = 0.0;
                 // Uploads take the overall range from 0 to 0.6; with two applications, overall
