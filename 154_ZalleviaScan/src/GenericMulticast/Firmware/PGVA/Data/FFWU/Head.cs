@@ -34,7 +34,10 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA.Data.FFWU
             get
             {
                 DateTime dateTime;
-                DateTime.TryParse(Date, out dateTime);
+                if (!DateTime.TryParse(Date, out dateTime))
+                {
+                    return DateTime.MinValue;
+                }
                 // A date without a zone is taken as UTC before conversion to local time.
                 if (dateTime.Kind == DateTimeKind.Unspecified)
                 {
