@@ -52,18 +52,18 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA
             return FileLoaded ? _firmwareHeader.Head.Version : String.Empty;
         }
         /// <summary>
-        /// Returns an empty read-only dictionary when nothing is loaded; a duplicate or null key
-        /// throws.
+        /// Returns an empty read-only dictionary when nothing or no whitelist is loaded; a
+        /// duplicate key keeps the last match, a null key throws.
         /// </summary>
         public System.Collections.ObjectModel.ReadOnlyDictionary<string, string> GetEnvironment()
         {
             System.Collections.Generic.Dictionary<string, string> environment = new System.Collections.Generic.Dictionary<string, string>();
 
-            if (FileLoaded)
+            if (FileLoaded && _firmwareHeader.Head.Whitelist?.Environment != null)
             {
                 foreach(FFWU.Environment e in _firmwareHeader.Head.Whitelist.Environment)
                 {
-                    environment.Add(e.Key, e.Match);
+                    environment[e.Key] = e.Match;
                 }
             }
 
@@ -86,9 +86,9 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA
             {
                 strAppType= WebResourcesTypeName;
             }
-            // _firmware is not cleared by a header-only load, so applications from an earlier full
-            // load can still be found here.
-            if (_firmware !=null)
+            // Applications are only returned when the current header belongs to the fully loaded
+            // package.
+            if (_firmware !=null && ReferenceEquals(_firmware, _firmwareHeader))
             {
                 foreach (Zallevia.Scan.GenericMulticast.Firmware.PGVA.Data.FFWU.Application app in _firmware.Applications)
                 {
@@ -158,7 +158,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA
                 var serializer = new XmlSerializer(typeof(Zallevia.Scan.GenericMulticast.Firmware.PGVA.Data.FFWU.FirmwareHeaderOnly));
                 // FileMode.Open throws if the file is removed between the Exists check and this
                 // line.
-                using ( var fileStream = new FileStream( rootedFirmwareFile, FileMode.Open ) )
+                using ( var fileStream = new FileStream( rootedFirmwareFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite ) )
                 {
                     _firmwareHeader = (Zallevia.Scan.GenericMulticast.Firmware.PGVA.Data.FFWU.IFirmwareHeader)serializer.Deserialize( fileStream );
                 }
@@ -166,7 +166,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA
             else
             {
                 var serializer = new XmlSerializer(typeof(Zallevia.Scan.GenericMulticast.Firmware.PGVA.Data.FFWU.Firmware));
-                using ( var fileStream = new FileStream( rootedFirmwareFile, FileMode.Open ) )
+                using ( var fileStream = new FileStream( rootedFirmwareFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite ) )
                 {
                     _firmware = (Zallevia.Scan.GenericMulticast.Firmware.PGVA.Data.FFWU.Firmware)serializer.Deserialize( fileStream );
                     // The full model also serves as the header, so header queries work after a
@@ -174,6 +174,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA
                     _firmwareHeader = _firmware;
                 }
             }
+            FirmwareFile = rootedFirmwareFile;
             return true;
         }
 
