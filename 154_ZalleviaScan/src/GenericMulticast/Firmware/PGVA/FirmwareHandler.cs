@@ -111,6 +111,9 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA
 
             if (!headerOnly)
             {
+                // Each full load takes the blobs of its own package, not those of an earlier one.
+                _encodedAppBlobFilename = string.Empty;
+                _encodedWebResourcesBlobFilename = string.Empty;
                 if (_encodedAppBlobFilename == string.Empty)
                 {
                     _encodedAppBlobFilename = _firmwareLoader.GetExtractedApplicationFilename(FFWUFirmwareLoader.BlobType.APP_FIRMWARE);
@@ -144,7 +147,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA
             _connectionThread = new Thread(ConnectionFunction) { IsBackground = true };
             _connectionThread.Start();
             if (ConsoleMode)
-                Console.Write(ServiceProvider.TransTable.Translate(string.Format("ConnectingToDevice {0} ({1}) ", Device.DeviceName, Device.IPAddress)));
+                Console.Write(ServiceProvider.TransTable.Translate("ConnectingToDevice") + string.Format(" {0} ({1}) ", Device.DeviceName, Device.IPAddress));
         }
 
         public override void Disconnect()
@@ -173,6 +176,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA
 
                 connectOk = _updater.TryConnectToApplication(deviceIP.ToString());
                 bool authOk = _updater.Authenticate();
+                connectOk = connectOk && authOk;
 
                 if (authOk)
                 {
@@ -269,7 +273,18 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA
                 return false;
             try
             {
-                _firmwareDownloadWorkerThread = new Thread(FirmwareDownloadWorker) { IsBackground = true };
+                _firmwareDownloadWorkerThread = new Thread(() =>
+                {
+                    try
+                    {
+                        FirmwareDownloadWorker();
+                    }
+                    catch (Exception ex)
+                    {
+                        LastError = ex.Message;
+                        FirmwareDownloadWorkerProgressEvent(DeviceActions.ErrorDownloading, 1, 1, ex.Message);
+                    }
+                }) { IsBackground = true };
                 _firmwareDownloadWorkerThread.Start();
 
             }
