@@ -67,6 +67,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA
         protected void DownloadBinaryImage(string base64EncodedDataFilename, ushort modbusStartAddress, byte unitId, FFWUFirmwareLoader.BlobType blobType)
         {
             FileStream fileToWrite = new FileStream(base64EncodedDataFilename, FileMode.Open);
+            try
+            {
             int readBytes = 0;
             byte[] scratch = new byte[32];
 
@@ -112,7 +114,11 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA
                 registerOffset++;
 
             }
-            fileToWrite.Close();
+            }
+            finally
+            {
+                fileToWrite.Close();
+            }
             currentProgress += binaryUpdateProgressStep;
         }
 
