@@ -101,8 +101,9 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
                     var ret = _firmwareLoader.Load(Data, headerOnly);
                     if (!ret)
                     {
-                        // On a failed load the data is released but still assigned to Data.
+                        // On a failed load the data is released and cleared from Data.
                         Data.Dispose();
+                        Data = null;
                         FirmwareFileLoadState = FirmwareLoadState.FirmwareFileNotLoaded;
                         LastError = _firmwareLoader.LastError;
                     }
@@ -119,10 +120,11 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
                             "Error occured while trying to load the firmware file." + Environment.NewLine + LastError);
                     FirmwareFileLoadState = FirmwareLoadState.OtherLoadingError;
                     Data.Dispose();
+                    Data = null;
                 }
 
-                // Data is disposed on a failed load but not set to null, so this guard does not
-                // stop the release fields below from being read from the loader after a failure.
+                // Data is disposed and set to null on a failed load, so this guard stops the
+                // release fields below from being read from the loader after a failure.
                 if (Data is null) return;
 
                 _shortReleaseDescription = _firmwareLoader.GetReleaseNotes(CurrentLanguage);
@@ -131,8 +133,10 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
                 _version = _firmwareLoader.GetVersion();
                 if (!headerOnly)
                 {
-                    // Filenames are only taken while still empty, so after one full load a later
-                    // full load keeps the blob filenames and checksums from the first package.
+                    // Filenames are cleared before each full load, so a later full load takes the
+                    // blob filenames and checksums of its own package.
+                    _encodedAppBlobFilename = string.Empty;
+                    _encodedFblBlobFilename = string.Empty;
                     if (_encodedAppBlobFilename == string.Empty)
                     {
                         _encodedAppBlobFilename = _firmwareLoader.GetExtractedApplicationFilename(FFWUFirmwareLoader.BlobType.APP_FIRMWARE);
@@ -187,7 +191,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
             // alive on exit.
             _connectionThread = new Thread(ConnectionFunction) { IsBackground = true };
             _connectionThread.Start();
-            if (ConsoleMode) Console.Write(ServiceProvider.TransTable.Translate($"ConnectingToDevice {Device.DeviceName} ({Device.IPAddress}) "));
+            if (ConsoleMode) Console.Write(ServiceProvider.TransTable.Translate("ConnectingToDevice") + $" {Device.DeviceName} ({Device.IPAddress}) ");
         }
 
         public override void Disconnect()
@@ -229,14 +233,15 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
                 else
                 {
                     var auth = _updater.Authenticate();
+                    connected = auth;
                     if (auth)
                     {
                         OnProgress(new FirmwareHandlerProgressCancelEventArgs(Device, 1.0, 1.0, ServiceProvider.TransTable.Translate("ConnectedWithDevice"), DeviceActions.Connected));
                     }
                     else
                     {
-                        // An authentication failure still leaves connected true, so the success
-                        // message below is shown as well.
+                        // An authentication failure sets connected to false, so the error
+                        // message below is shown instead of the success message.
                         OnProgress(new FirmwareHandlerProgressCancelEventArgs(Device, 1.0, 1.0, ServiceProvider.TransTable.Translate("ConnectionError"), DeviceActions.CheckNotOK));
                     }
                 }
@@ -417,10 +422,12 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
 
             FirmwareDownloadWorkerProgressEvent(DeviceActions.FirmwareDownload, 0.8, 1.0, "Rebooting device to apply updates ...");
             Thread.Sleep(1000);
-            // When marking the update as successful fails, the worker returns without an error
-            // event or message, so progress stays at 0.8.
+            // When marking the update as successful fails, the worker reports an error and stops.
             if (!_updater.MarkFirmwareUpdateSuccessful())
+            {
+                ConcludeFailingDownload("Marking the firmware update as successful failed!");
                 return;
+            }
             FirmwareDownloadWorkerProgressEvent(DeviceActions.FirmwareDownload, 0.9, 1.0, "Verifying if device is updated ...");
             // The device is judged updated only if it reports the version read from the package
             // header.
