@@ -176,6 +176,7 @@ namespace Zallevia.Scan.GenericMulticast.Forms
 						//Close window with OK result
 						this.OnDialogResultHandler(DialogResult.OK);
 					}
+					loginForm.Dispose();
 				}
 				else
 				{
