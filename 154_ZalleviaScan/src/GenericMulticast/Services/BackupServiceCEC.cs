@@ -29,6 +29,8 @@ namespace Zallevia.Scan.GenericMulticast.Services
 
         const string CoDeSysDir = @"ffx/codesys";
 
+        private bool restoreFram;
+
         public string DefaultUser { get => "root"; }
 
         public string DefaultPassword { get => "Zallevia"; }
@@ -42,11 +44,12 @@ namespace Zallevia.Scan.GenericMulticast.Services
 
         /// <summary>
         /// Runs once the files are on the controller: the retained-memory image just placed in /tmp
-        /// is written back to the device, and this only happens while telnet is still connected.
+        /// is written back to the device, and this only happens when retained memory was part of
+        /// the restore and while telnet is still connected.
         /// </summary>
         protected override void OnAfterDownloadingFiles(bool connected, bool success)
         {
-          if (connected)
+          if (connected && restoreFram)
             telnet.SendCommand(RestoreFramCommand);
 
             base.OnAfterDownloadingFiles(connected, success);
@@ -237,6 +240,7 @@ namespace Zallevia.Scan.GenericMulticast.Services
         public List<ServiceFile> DownloadFiles(string ipAddress, string user, string pwd, List<ServiceFile> files, DeviceType.BackupSelection selection, out Dictionary<DeviceType.BackupSelection, List<ServiceFile>> availableData, bool reboot, out List<ServiceFile> notdownloadedFiles)
         {
             var result = GetDownloadServiceFiles(ipAddress, user, pwd, files, selection, out availableData);
+            restoreFram = availableData.ContainsKey(DeviceType.BackupSelection.RemData);
 
             DownloadFiles(ipAddress, user, pwd, result, true, !reboot, out notdownloadedFiles);
 
