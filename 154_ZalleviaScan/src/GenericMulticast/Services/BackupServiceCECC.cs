@@ -20,18 +20,20 @@ namespace Zallevia.Scan.GenericMulticast.Services
 
         public bool NeedsScannedDevice => false;
 
+        private bool restoreFram;
+
         public BackupServiceCECC(IEditorServiceProvider serviceProvider) : base(serviceProvider)
         {
 
         }
 
         /// <summary>
-        /// Writes /tmp/fram0 back to the device once the download has finished, but only while
-        /// telnet is still connected.
+        /// Writes /tmp/fram0 back to the device once the download has finished, but only when
+        /// retained memory was part of the restore and telnet is still connected.
         /// </summary>
         protected override void OnAfterDownloadingFiles(bool connected, bool success)
         {
-            if (connected)
+            if (connected && restoreFram)
                 telnet.SendCommand(RestoreFramCommand);
 
             base.OnAfterDownloadingFiles(connected, success);
@@ -97,6 +99,18 @@ namespace Zallevia.Scan.GenericMulticast.Services
             }
 
             return filenames.ToArray();
+        }
+
+        private IEnumerable<string> TryExtractFilenames(string telnetResponse, string folder, string extension)
+        {
+            try
+            {
+                return ExtractFilenames(telnetResponse, folder, extension);
+            }
+            catch (FileNotFoundException)
+            {
+                return new string[0];
+            }
         }
 
         /// <summary>
@@ -180,7 +194,7 @@ namespace Zallevia.Scan.GenericMulticast.Services
                 {
                     bool timeout;
                     // grep -v drops names that start with an underscore.
-                    fileNames.AddRange(ExtractFilenames(telnet.SendCommand(@"ls /ffx/codesys/*.cfg|grep -v ^/ffx/codesys/\_", out timeout), "/ffx/codesys/", ".cfg"));
+                    fileNames.AddRange(TryExtractFilenames(telnet.SendCommand(@"ls /ffx/codesys/*.cfg|grep -v ^/ffx/codesys/\_", out timeout), "/ffx/codesys/", ".cfg"));
                     // A timeout is raised as an error rather than treated as an empty listing, so
                     // a partial boot backup is not reported as complete.
                     if (timeout)
@@ -188,13 +202,13 @@ namespace Zallevia.Scan.GenericMulticast.Services
                         throw new FileServiceException(FileServiceError.TimeOutOccured, "A timeout occured! The answer didn't arrive in appropriate time!");
                     }
 
-                    fileNames.AddRange(ExtractFilenames(telnet.SendCommand(@"ls /ffx/codesys/prj/*.app|grep -v ^/ffx/codesys/prj/\_", out timeout), "/ffx/codesys/prj/", ".app"));
+                    fileNames.AddRange(TryExtractFilenames(telnet.SendCommand(@"ls /ffx/codesys/prj/*.app|grep -v ^/ffx/codesys/prj/\_", out timeout), "/ffx/codesys/prj/", ".app"));
                     if (timeout)
                     {
                         throw new FileServiceException(FileServiceError.TimeOutOccured, "A timeout occured! The answer didn't arrive in appropriate time!");
                     }
 
-                    fileNames.AddRange(ExtractFilenames(telnet.SendCommand(@"ls /ffx/codesys/prj/*.crc|grep -v ^/ffx/codesys/prj/\_", out timeout), "/ffx/codesys/prj/", ".crc"));
+                    fileNames.AddRange(TryExtractFilenames(telnet.SendCommand(@"ls /ffx/codesys/prj/*.crc|grep -v ^/ffx/codesys/prj/\_", out timeout), "/ffx/codesys/prj/", ".crc"));
                     if (timeout)
                     {
                         throw new FileServiceException(FileServiceError.TimeOutOccured, "A timeout occured! The answer didn't arrive in appropriate time!");
@@ -204,8 +218,10 @@ namespace Zallevia.Scan.GenericMulticast.Services
                 {
 
                 }
-
-                TelnetClose();
+                finally
+                {
+                    TelnetClose();
+                }
 
                 List<ServiceFile> bootFiles = new List<ServiceFile>();
                 foreach (var filename in fileNames)
@@ -298,6 +314,7 @@ namespace Zallevia.Scan.GenericMulticast.Services
         public List<ServiceFile> DownloadFiles(string ipAddress, string user, string pwd, List<ServiceFile> files, DeviceType.BackupSelection selection, out Dictionary<DeviceType.BackupSelection, List<ServiceFile>> availableData, bool reboot, out List<ServiceFile> notdownloadedFiles)
         {
             var result = GetDownloadServiceFiles(ipAddress, user, pwd, files, selection, out availableData);
+            restoreFram = availableData.ContainsKey(DeviceType.BackupSelection.RemData);
 
             DownloadFiles(ipAddress, user, pwd, result, true, !reboot, out notdownloadedFiles);
 
