@@ -184,12 +184,19 @@ namespace Zallevia.Scan.GenericMulticast.Services
 			}
 			catch (Exception ex)
 			{
+				teln.Close();
 				throw new BootFileDownloadServiceException(string.Format("Telnet login failed: {0}", ex.Message));
 			}
 			// The old project files are removed before the upload, so files the new application
 			// does not replace cannot stay behind.
-			teln.SendCommand("rm /ffx/codesys/prj/*");
-			teln.Close();
+			try
+			{
+				teln.SendCommand("rm /ffx/codesys/prj/*");
+			}
+			finally
+			{
+				teln.Close();
+			}
 
 			files = GetCoDeSysBootApplciationFiles(bootFile, ipAddress);
 			// list and files are the same object, so the config entry is part of the download and
