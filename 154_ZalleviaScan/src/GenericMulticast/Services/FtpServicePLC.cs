@@ -108,6 +108,9 @@ namespace Zallevia.Scan.GenericMulticast.Services
 				System.Threading.Thread.Sleep((int) sleepTime);
 				retries--;
 			}
+			if (timeout)
+				throw new FileServiceException(FileServiceError.TimeOutOccured,
+					"A timeout occured! The answer didn't arrive in appropriate time!(Test, if CODESYS process is running)");
 			// The loop condition stops evaluating once retries reach 0, so running still holds the
 			// result of the last poll.
 			if (running)
