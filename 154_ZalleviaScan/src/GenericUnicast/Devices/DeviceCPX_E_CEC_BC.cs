@@ -219,11 +219,10 @@ namespace Zallevia.Scan.GenericUnicast.Devices
         /// </summary>
         public override DeviceImage Image600x400(ScanInformationVar device)
         {
-            // A direct cast throws for a non-network device rather than yielding null; the later
-            // null check only covers a null argument.
-            NetInformationVar netDevice = (NetInformationVar)device;
+            // A non-network device yields null here and keeps the default image.
+            NetInformationVar netDevice = device as NetInformationVar;
             string resource = GetDeviceImageName(Enum.GetName(typeof(DeviceVariants), DeviceVariants.CPX_E_CEC_C1));
-            if (device != null)
+            if (netDevice != null)
             {
                 switch (netDevice.ApplicationType)
                 {
