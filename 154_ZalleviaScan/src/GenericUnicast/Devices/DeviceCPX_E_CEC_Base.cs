@@ -57,12 +57,12 @@ namespace Zallevia.Scan.GenericUnicast.Devices
         }
 
         /// <summary>
-        /// Rebuilds the variants if the list is empty, which happens for instances made through the
+        /// Returns only this instance if the list is empty, which happens for instances made through the
         /// protected constructor; it returns a copy so callers cannot change the internal list.
         /// </summary>
         public override List<IDeviceType> GetDeviceTypeVariants()
         {
-            if (_deviceTypeVariants.Count == 0) InitializeVariants(ScanHandler, CommandManager);
+            if (_deviceTypeVariants.Count == 0) return new List<IDeviceType> { this };
             return new List<IDeviceType>(_deviceTypeVariants);
         }
 
