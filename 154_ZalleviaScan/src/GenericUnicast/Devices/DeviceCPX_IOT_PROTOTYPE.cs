@@ -75,9 +75,9 @@ namespace Zallevia.Scan.GenericUnicast.Devices
 
         public override string GetPartNumber(ScanInformationVar device)
         {
-            // A direct cast: a non-network device throws here, so the base fallback is reached
-            // only for null.
-            NetInformationVar netDevice = (NetInformationVar)device;
+            // A safe cast: a non-network device yields null, so the base fallback is reached
+            // for it as well as for null.
+            NetInformationVar netDevice = device as NetInformationVar;
             if (netDevice != null)
             {
                 return "8069773"; // no product information available at this state.
