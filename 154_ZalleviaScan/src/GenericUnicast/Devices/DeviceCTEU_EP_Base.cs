@@ -54,12 +54,12 @@ namespace Zallevia.Scan.GenericUnicast.Devices
 
        
         /// <summary>
-        /// Rebuilds the variants when they are empty, for instances from the protected constructor;
-        /// it returns a copy.
+        /// Returns only this instance when the variants are empty, for instances from the protected
+        /// constructor; it returns a copy.
         /// </summary>
         public override List<IDeviceType> GetDeviceTypeVariants()
         {
-            if (_deviceTypeVariants.Count == 0) InitializeVariants(ScanHandler, CommandManager);
+            if (_deviceTypeVariants.Count == 0) return new List<IDeviceType> { this };
             return new List<IDeviceType>(_deviceTypeVariants);
         }
 
@@ -136,11 +136,12 @@ namespace Zallevia.Scan.GenericUnicast.Devices
         }
 
         /// <summary>
-        /// Throws if no product entry matches; it assumes at least one entry exists.
+        /// Falls back to the hardware type name if no product entry exists.
         /// </summary>
         public override string GetDescription(ScanInformationVar device)
         {
-            return GetProductInformations(device)[0].Description;
+            var productInfos = GetProductInformations(device);
+            return productInfos.Count > 0 ? productInfos[0].Description : HARDWARE_TYPE_NAME;
         }
 
         public override string GetProductFamilyName(ScanInformationVar device)
@@ -149,11 +150,12 @@ namespace Zallevia.Scan.GenericUnicast.Devices
         }
 
         /// <summary>
-        /// Same assumption as GetDescription: the first product entry must exist.
+        /// Like GetDescription, it uses the first product entry; without one it falls back to the base part number.
         /// </summary>
         public override string GetPartNumber(ScanInformationVar device)
         {
-            return GetProductInformations(device)[0].PartNumber;
+            var productInfos = GetProductInformations(device);
+            return productInfos.Count > 0 ? productInfos[0].PartNumber : base.GetPartNumber(device);
         }
 
         protected override void AppendCategories(List<DeviceCategory> catList)
