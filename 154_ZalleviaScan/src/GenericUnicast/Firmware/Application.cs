@@ -77,13 +77,15 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
                         while (readBytes > 0);
                     }
                     // The intermediate file is deleted only after its stream is closed; if copying
-                    // fails it stays in the temp folder.
+                    // fails it is deleted when the error is handled.
                     File.Delete(decompressedFile);
                 }
             }
             catch (Exception ex)
             {
                 GenericUnicastLogger.Log(MessageType.Error, Layer, MethodBase.GetCurrentMethod().Name, "Error while returning the decompressed application section from a firmware file.", ex);
+                if (File.Exists(decompressedFile)) File.Delete(decompressedFile);
+                if (File.Exists(applicationFile)) File.Delete(applicationFile);
                 throw;
             }
             // The caller gets ownership of the temp file path and must delete it.
@@ -124,6 +126,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
             catch (Exception ex)
             {
                 GenericUnicastLogger.Log(MessageType.Error, Layer, MethodBase.GetCurrentMethod().Name, "Error while decompressing the application section from a firmware file.", ex);
+                if (File.Exists(decompressedFile)) File.Delete(decompressedFile);
                 throw;
             }
         }
