@@ -65,9 +65,19 @@ namespace Zallevia.Scan.GenericUnicast.Firmware.Data
             // index 3 gives 03 00 00 00 on little-endian, followed by the unpacked image.
             File.WriteAllBytes(_applicationDataFile, BitConverter.GetBytes(index));
 
-            // Invalid base64 or gzip data throws here, and the new path has already been stored in
-            // the cache field.
-            long writtenBytes = AppendDecompressedDataToFile(Convert.FromBase64String(dataInBase64), _applicationDataFile);
+            // Invalid base64 or gzip data throws here; the partial file is then deleted and the
+            // cache field cleared before the exception is passed on.
+            long writtenBytes;
+            try
+            {
+                writtenBytes = AppendDecompressedDataToFile(Convert.FromBase64String(dataInBase64), _applicationDataFile);
+            }
+            catch
+            {
+                if (File.Exists(_applicationDataFile)) File.Delete(_applicationDataFile);
+                _applicationDataFile = null;
+                throw;
+            }
             if (writtenBytes == -1) return string.Empty;
             return _applicationDataFile;
         }
