@@ -24,9 +24,9 @@ namespace Zallevia.Scan.GenericUnicast.Firmware.Data
 
         private void InitializeGlobalWhitelistEnvironment(FirmwareV1Proxy firmwareProxy)
         {
-            if (firmwareProxy.Head == null) return;
-            // A head without a whitelist element leaves Environments null, and the foreach then
-            // throws.
+            if (firmwareProxy.Head == null || firmwareProxy.Head.Environments == null) return;
+            // A head without a whitelist element leaves Environments null, so there is nothing
+            // to add.
             foreach (Proxy.EnvironmentProxy environment in firmwareProxy.Head.Environments)
             {
                 GlobalEnvironment.Add(environment.Key, environment.Match);
