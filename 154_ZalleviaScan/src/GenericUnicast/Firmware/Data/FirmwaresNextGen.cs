@@ -13,8 +13,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware.Data
         public FirmwaresNextGen(FirmwaresProxy firmwaresProxy) : base(firmwaresProxy)
         {
             _firmwares = new List<FirmwareNextGen>();
-            // Only a missing head is checked; a head without a whitelist leaves Environments null
-            // and the loop throws.
+            // A missing head, or a head without a whitelist, leaves the global whitelist empty.
             InitializeGlobalWhitelistEnvironment(firmwaresProxy);
             InitializeFirmwares(firmwaresProxy);
         }
@@ -48,7 +47,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware.Data
 
         private void InitializeGlobalWhitelistEnvironment(FirmwaresProxy firmwaresProxy)
         {
-            if (firmwaresProxy.Head == null) return;
+            if (firmwaresProxy.Head == null || firmwaresProxy.Head.Environments == null) return;
             foreach (Proxy.EnvironmentProxy environment in firmwaresProxy.Head.Environments)
             {
                 GlobalEnvironment.Add(environment.Key, environment.Match);
