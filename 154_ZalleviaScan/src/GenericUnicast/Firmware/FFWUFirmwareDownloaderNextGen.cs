@@ -295,6 +295,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
                 {
                     LastError = ex.Message;
                     succeeded = false;
+                    _stopWorkerThread = true;
                     OnFirmwareDownloadSequenceProgress(FirmwareInterfaces.ItemTypes.ErrorOccured,1,1, $"Downloading firmware with index='{_currentFirmwareIndexToDownload}' failed: '{ex.Message}'.");
                 }
             }
