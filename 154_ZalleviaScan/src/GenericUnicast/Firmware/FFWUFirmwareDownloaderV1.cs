@@ -318,6 +318,8 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
             // reported right after the reboot.
             if (fwUpdateTimeouts == null || ScanHandler.StartupStateCheck == ScanHandlerContainer.StartupState.None)
             {
+                Debug.WriteLine($"Detach ScanHandlerWriteApplicationCommandHandling {GetHashCode()} - {DateTime.Now}");
+                ScanHandler.Command -= ScanHandlerWriteApplicationCommandHandling;
                 OnFirmwareDownloadSequenceProgress(FirmwareInterfaces.ItemTypes.Finished, 1, 1);
             }
             else
