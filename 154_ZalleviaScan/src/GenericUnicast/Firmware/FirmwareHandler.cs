@@ -117,6 +117,9 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
 			_ffwuFirmwareDownloaders =
 				new System.Collections.Generic.Dictionary<System.Type, IFFWUFirmwareDownloader>();
 
+		private readonly System.Collections.Generic.HashSet<IFFWUFirmwareDownloader> _progressSubscribedDownloaders =
+			new System.Collections.Generic.HashSet<IFFWUFirmwareDownloader>();
+
 		protected virtual ScanInformationVar DeviceReadyForFirmwareDownload { get; set; }
 		private bool deviceScannedInFirmwareUpdateMode;
 		private bool deviceConnectedInFirmwareUpdateMode;
@@ -709,11 +712,12 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
 			if (HeaderOnlyLoaded)
 				ReloadFirmware(false);
 
-			// A new handler is added on every call, and none is ever removed here.
-			FirmwareDownloader.FirmwareDownloadProgressEventHandler += (_, args) =>
-			{
-				FirmwareDownloadSequenceHandling(args);
-			};
+			// A handler is added only once for each cached downloader instance.
+			if (_progressSubscribedDownloaders.Add(FirmwareDownloader))
+				FirmwareDownloader.FirmwareDownloadProgressEventHandler += (_, args) =>
+				{
+					FirmwareDownloadSequenceHandling(args);
+				};
 
 			return FirmwareDownloader.DownloadFirmware();
 		}
