@@ -51,6 +51,7 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
             out string version, out string error)
         {
             FirmwareLoadState ret = FirmwareLoadState.FirmwareFileLoaded;
+            bool applicationRead = false;
 
             version = "-";
             
@@ -199,14 +200,9 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
                                         }
                                     }
 
-                                    // This tests the total count so far, so it only fails while no
-                                    // application element has matched yet. A later match does not
-                                    // reset the error state.
-                                    if (idToIndex.Count != 0 && applications.Count == 0)
-                                    {
-                                        error = _translator != null ? _translator.Translate("ErrorFirmwareFileLoaded", fwFile, "Error reading application setting!") : string.Format(ErrorFirmwareFileLoaded, fwFile, "Error reading application setting!");
-                                        ret = FirmwareLoadState.OtherLoadingError;
-                                    }
+                                    // The total count is tested once the whole file has been read,
+                                    // so it only fails when no application element has matched.
+                                    applicationRead = true;
                                 }
                                 break;
 
@@ -237,6 +233,11 @@ namespace Zallevia.Scan.GenericUnicast.Firmware
                         }
                     }
 
+                    if (applicationRead && idToIndex.Count != 0 && applications.Count == 0)
+                    {
+                        error = _translator != null ? _translator.Translate("ErrorFirmwareFileLoaded", fwFile, "Error reading application setting!") : string.Format(ErrorFirmwareFileLoaded, fwFile, "Error reading application setting!");
+                        ret = FirmwareLoadState.OtherLoadingError;
+                    }
                 }
 
             }
