@@ -275,7 +275,7 @@ namespace Zallevia.Scan.GenericUnicast.Services
 
         /// <summary>
         /// Polls up to 30 times at about 2 s intervals, roughly 60 s in total. It throws on an
-        /// error state or on timeout and leaves the scan event unsubscribed on normal exit.
+        /// error state or on timeout and leaves the scan event unsubscribed on every exit.
         /// </summary>
         private void WaitForBackupRestoreMode()
         {
@@ -292,7 +292,11 @@ namespace Zallevia.Scan.GenericUnicast.Services
                     break;
 
                 if (_modeError)
+                {
+                    scanHandler.Stop();
+                    scanHandler.DeviceScanned -= scanhandler_DeviceScanned;
                     throw new FileServiceException(FileServiceError.DeviceStateWrong, _device.DeviceTypeAttached.ScanHandler.ServiceProvider.TransTable.Translate("The device is in an invalid state!"));
+                }
 
                 // Progress runs as i/30, for example 15/30 = 0.5 halfway through.
                 SetProgress(transTable.Translate("Waiting for backup/restore mode."), i / 30.0);
@@ -303,7 +307,7 @@ namespace Zallevia.Scan.GenericUnicast.Services
             scanHandler.Stop();
 
             // Unsubscribing prevents duplicate handlers on the next wait; the throw inside the
-            // loop skips both Stop and this line.
+            // loop performs both Stop and the unsubscribe itself.
             scanHandler.DeviceScanned -= scanhandler_DeviceScanned;
 
             if (!_backupRestoreReady)
