@@ -135,6 +135,8 @@ namespace Zallevia.Scan.Model
         public void Add()
         {
             ((IClosableView)View).Close(false);
+            if (_selectedDeviceTypes == null || _selectedDeviceTypes.Count == 0)
+                return;
             ScanInformationVar selectedInformation = _selectedDeviceTypes[0].CreateDevice(_deviceAddress) as ScanInformationVar;
             if (selectedInformation != null)
             {
