@@ -28,7 +28,7 @@ namespace Zallevia.Scan.NFSNetscan.Devices
 
         public override string GetPartNumber(ScanInformationVar device)
         {
-            var netInformationVar = (NetInformationVar)device;
+            var netInformationVar = device as NetInformationVar;
             if (netInformationVar == null) return base.GetPartNumber(device);
             return Convert.ToString(netInformationVar.PartNumber);
         }
