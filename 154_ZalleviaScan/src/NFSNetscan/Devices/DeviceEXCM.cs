@@ -14,7 +14,7 @@ namespace Zallevia.Scan.NFSNetscan.Devices
         }
 
         public DeviceEXCM(IScanHandler scanHandler, ICommandManager commandManager) :
-            base(commandManager, Convert.ToString(34144525), new Guid(), ProductGroup, scanHandler)
+            base(commandManager, Convert.ToString(34144525), new Guid(ID), ProductGroup, scanHandler)
         {
         }
     }
