@@ -1370,8 +1370,16 @@ namespace Zallevia.ToolSuite
                 this.SystemInstances.TelemetryManager.Flush();
 
                 // The datastore version is written before the progress dialog and update
-                // installation. It is written only when the close was not cancelled above.
-                await Task.Run(PersistDatastoreVersion);
+                // installation. It is written only when the close was not cancelled above; a
+                // failed write is logged and the close goes on.
+                try
+                {
+                    await Task.Run(PersistDatastoreVersion);
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error(ex);
+                }
 
                 progress = await ThemeHelper.ShowProgressAsync(this.SystemInstances.DialogService, Resources.Suite_ClosingSuite, null);
 
