@@ -30,12 +30,13 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 		{
 			add
 			{
+				// The map is keyed by the handler delegate; a delegate already subscribed is ignored.
+				if (this._PropertyChangedINotifyPropertyChangedDictionary.ContainsKey((System.ComponentModel.PropertyChangedEventHandler) value))
+					return;
 				PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject eventGeneratedRemoteObject = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, (System.ComponentModel.PropertyChangedEventHandler) value, _serviceLibrary);
-				// The map is keyed by the handler delegate. Adding the same delegate twice makes
-				// Dictionary.Add throw before anything is registered remotely, so each delegate
-				// can subscribe only once at a time.
-				this._PropertyChangedINotifyPropertyChangedDictionary.Add((System.ComponentModel.PropertyChangedEventHandler) value, eventGeneratedRemoteObject);
+				// The local entry is recorded only after the remote registration succeeds.
 				_remoteObject.RegisterPropertyChangedINotifyPropertyChangedEvent(eventGeneratedRemoteObject);
+				this._PropertyChangedINotifyPropertyChangedDictionary.Add((System.ComponentModel.PropertyChangedEventHandler) value, eventGeneratedRemoteObject);
 			}
 			remove
 			{

@@ -30,11 +30,13 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 		{
 		  add
 		  {
+		    // A delegate that is already subscribed is ignored.
+		    if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+		        return;
 		    var eventGeneratedRemoteObject = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
-		    // Dictionary.Add throws on a duplicate key, so subscribing the same delegate twice
-		    // fails here before anything is registered remotely.
-		    _PropertyChangedINotifyPropertyChangedDictionary.Add(value, eventGeneratedRemoteObject);
+		    // The local entry is recorded only after the remote registration succeeds.
 		    _remoteObject.RegisterPropertyChangedINotifyPropertyChangedEvent(eventGeneratedRemoteObject);
+		    _PropertyChangedINotifyPropertyChangedDictionary.Add(value, eventGeneratedRemoteObject);
 		  }
 		  remove
 		  {

@@ -35,13 +35,15 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
         {
             add
             {
+                // A delegate that is already subscribed is ignored.
+                if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+                    return;
                 // The callback object passes this adapter as the sender, so subscribers see the
                 // local proxy rather than the remote source.
                 var genericEventHandlerObject = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Dictionary.Add throws if the same delegate is subscribed twice, and in that case
-                // nothing is registered remotely.
-                _PropertyChangedINotifyPropertyChangedDictionary.Add(value, genericEventHandlerObject);
+                // The local entry is recorded only after the remote registration succeeds.
                 _remoteObject.RegisterPropertyChangedINotifyPropertyChangedEvent(genericEventHandlerObject);
+                _PropertyChangedINotifyPropertyChangedDictionary.Add(value, genericEventHandlerObject);
             }
             remove
             {

@@ -26,11 +26,13 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
     {
       add
       {
-        // Adding the same handler twice throws from Dictionary.Add before anything is registered
-        // remotely, so each delegate can be subscribed only once at a time.
+        // A handler that is already subscribed is ignored; the local entry is recorded only
+        // after the remote registration succeeds.
+        if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+          return;
         PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject remoteObject = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
-        _PropertyChangedINotifyPropertyChangedDictionary.Add(value, remoteObject);
         _remoteObject.RegisterPropertyChangedINotifyPropertyChangedEvent(remoteObject);
+        _PropertyChangedINotifyPropertyChangedDictionary.Add(value, remoteObject);
       }
       remove
       {
