@@ -30,11 +30,12 @@ namespace Zallevia.Documents.Contract.ToolService
         /// </summary>
         public void Invoke(EventArgs args)
         {
-            if (_eventHandler != null)
+            EventHandler handler = _eventHandler;
+            if (handler != null)
             {
                 // The sender passed on is the adapter, never the service-side object, so
                 // subscribers see the same object they subscribed to.
-                _eventHandler(_wrappedObject, args);
+                handler(_wrappedObject, args);
             }
         }
 

@@ -29,10 +29,11 @@ namespace Zallevia.Documents.Contract.ToolService
         /// </summary>
         public void Invoke(EventArgs args)
         {
-            if (_eventHandler != null)
+            EventHandler handler = _eventHandler;
+            if (handler != null)
             {
                 // The adapter is passed as sender, matching the object the subscriber attached to.
-                _eventHandler(_wrappedObject, args);
+                handler(_wrappedObject, args);
             }
         }
 
