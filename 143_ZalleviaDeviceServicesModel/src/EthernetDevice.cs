@@ -37,7 +37,7 @@ namespace Zallevia.DeviceServices.Model
         /// other device's connection strings. Two devices without MAC compare as the same.
         /// </summary>
         public override bool IsSameDevice(Device otherDevice) =>
-            string.Equals(MAC, otherDevice?.ConnectionStrings.SelectMany(cs => cs.Parameters).FirstOrDefault(kv => kv.Key == "MAC").Value, StringComparison.InvariantCultureIgnoreCase);
+            string.Equals(MAC, otherDevice?.ConnectionStrings.Where(cs => cs.Parameters != null).SelectMany(cs => cs.Parameters).FirstOrDefault(kv => kv.Key == "MAC").Value, StringComparison.InvariantCultureIgnoreCase);
     }
 
     public static class ExtensionMethods
