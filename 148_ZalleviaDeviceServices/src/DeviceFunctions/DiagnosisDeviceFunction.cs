@@ -38,16 +38,16 @@ namespace Zallevia.DeviceServices.DeviceFunctions
             }
             catch (Scan.ScanHandlerContainerException ex)
             {
-                // Error codes other than the three diagnose codes produce an exception with an
-                // empty message.
-                var error = string.Empty;
+                // Error codes other than the three diagnose codes keep the original message; the
+                // original is kept as inner exception.
+                var error = ex.Message;
                 if (ex.Error == Scan.ScanHandlerContainerException.Errors.DiagnoseFailed)
                     error = string.Format(Zallevia.DeviceServices.Properties.Resources.DeviceServices_Diagnose_Failed, ScannedDevice.Name);
                 else if(ex.Error == Scan.ScanHandlerContainerException.Errors.DiagnoseNotEnabled)
                     error = string.Format(Zallevia.DeviceServices.Properties.Resources.DeviceServices_Diagnose_NotEnabledForDevice, ScannedDevice.Name);
                 else if(ex.Error == Scan.ScanHandlerContainerException.Errors.DiagnoseNotPossible)
                     error = string.Format(Zallevia.DeviceServices.Properties.Resources.DeviceServices_Diagnose_DiagnoseNotPossibleForDevice, ScannedDevice.Name);
-                throw new Exception(error);
+                throw new Exception(error, ex);
             }
             catch (Exception ex)
             {
@@ -129,7 +129,7 @@ namespace Zallevia.DeviceServices.DeviceFunctions
                     break;
                 default:
                     // Any value outside 0 to 5 throws.
-                    throw new ArgumentOutOfRangeException($"We only have 5 values for notifications! Value was {diagState}.");
+                    throw new ArgumentOutOfRangeException(nameof(diagState), diagState, $"We only have 6 values for notifications! Value was {diagState}.");
             }
 
             return new DeviceNotification(type, code, code, msg);
