@@ -943,7 +943,7 @@ namespace Syritia.CommonRemoting.Internal
         internal static void SerializeGetServiceRequest(BinaryWriter writer, string serviceName, ref CommandHeader header)
         {
             header.CommandType = CommandType.GetServiceRequest;
-            header.DataLength = (short)(serviceName.Length + 1);
+            header.DataLength = (short)(Encoding.UTF8.GetByteCount(serviceName) + 1);
             CommandHeader.Write(header, writer, false);
             writer.Write(Encoding.UTF8.GetBytes(serviceName));
             writer.Write((byte)0);

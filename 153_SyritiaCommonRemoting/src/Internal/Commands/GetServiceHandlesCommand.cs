@@ -39,9 +39,9 @@ namespace Syritia.CommonRemoting.Internal.Commands
         protected internal override void SendRequest(BinaryWriter writer, ref CommandHeader header)
         {
             header.CommandType = CommandType.GetServiceHandlesRequest;
-            // The length assumes each WriteStringRaw writes a 2-byte length, then one byte per
-            // character, then a terminator. Example: "ab" and "c" give 4 + 3 + 2 = 9.
-            header.DataLength = (Int16)(4 + serviceProviderName.Length + 1 + (serviceName.Length + 1));    // length(Int16)  +  length(Int16)  + provider name length + terminating 0 +  length(Int16) + service name + terminating 0
+            // Each WriteStringRaw writes a 2-byte length, then the UTF-8 bytes, then a terminator.
+            // Example: "ab" and "c" give 4 + 3 + 2 = 9.
+            header.DataLength = (Int16)(4 + System.Text.Encoding.UTF8.GetByteCount(serviceProviderName) + 1 + (System.Text.Encoding.UTF8.GetByteCount(serviceName) + 1));    // length(Int16)  +  length(Int16)  + provider name length + terminating 0 +  length(Int16) + service name + terminating 0
 
             CommandHeader.Write(header, writer, true);
 

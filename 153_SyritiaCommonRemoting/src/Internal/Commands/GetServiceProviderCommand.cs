@@ -36,9 +36,8 @@ namespace Syritia.CommonRemoting.Internal.Commands
         {
             // write send header
             header.CommandType = CommandType.GetServiceProviderRequest;
-            // The length counts one byte per char plus the trailing zero, so it only matches the
-            // bytes written below while the name is single-byte in UTF-8; "Ab" gives 3.
-            header.DataLength = (short)(serviceProviderName.Length + 1);
+            // The length counts the UTF-8 bytes of the name plus the trailing zero; "Ab" gives 3.
+            header.DataLength = (short)(Encoding.UTF8.GetByteCount(serviceProviderName) + 1);
             CommandHeader.Write(header, writer, true);
             writer.Write(Encoding.UTF8.GetBytes(serviceProviderName));
             // Zero terminator that ends the name on the wire.

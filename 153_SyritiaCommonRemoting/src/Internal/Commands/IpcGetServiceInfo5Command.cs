@@ -46,9 +46,8 @@ namespace Syritia.CommonRemoting.Internal.Commands
         {
             // write send header
             header.CommandType = CommandType.IpcGetServiceInfo5Request;
-            // Four bytes on top of the two terminated strings; "P" and "S" give 4 + 2 + 2 = 8. The
-            // counts are chars, so they only match single-byte text.
-            header.DataLength = (short)(4 + (serviceName.Length + 1) + (serviceProviderName.Length + 1));
+            // Four bytes on top of the two terminated UTF-8 strings; "P" and "S" give 4 + 2 + 2 = 8.
+            header.DataLength = (short)(4 + (System.Text.Encoding.UTF8.GetByteCount(serviceName) + 1) + (System.Text.Encoding.UTF8.GetByteCount(serviceProviderName) + 1));
             CommandHeader.Write(header, writer, true);
             // Provider name goes first, then service name; the peer reads them in this order.
             RemotingFormatter.WriteStringRaw(writer, this.serviceProviderName);

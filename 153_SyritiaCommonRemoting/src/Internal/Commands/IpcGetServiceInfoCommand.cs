@@ -47,9 +47,8 @@ namespace Syritia.CommonRemoting.Internal.Commands
         {
             // write send header
             header.CommandType = CommandType.IpcGetServiceInfoRequest;
-            // One byte per char plus the terminator; matches the UTF-8 bytes only for single-byte
-            // text.
-            header.DataLength = (short)(serviceName.Length + 1);
+            // The UTF-8 bytes of the name plus the terminator.
+            header.DataLength = (short)(Encoding.UTF8.GetByteCount(serviceName) + 1);
             // The provider is identified here in the header, so the payload holds only the service
             // name.
             header.ServiceProviderHandle = serviceProviderHandle;
