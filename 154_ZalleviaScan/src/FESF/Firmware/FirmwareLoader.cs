@@ -31,6 +31,7 @@ namespace Zallevia.Scan.FESF.Firmware
         {
             var ret = FirmwareLoadState.FirmwareFileLoaded;
             var changeLogs = new Dictionary<string, string>();
+            var applicationRead = false;
             version = "-";
             releaseDate = DateTime.MinValue;
             error = string.Empty;
@@ -112,11 +113,7 @@ namespace Zallevia.Scan.FESF.Firmware
                                         if (compressed == "gzip" && int.TryParse(stringId, out id) && idToIndex.ContainsKey(id))
                                             applications.Add(new Application(value, id, idToIndex[id], true, appVersion));
                                     }
-                                    if (idToIndex.Count != 0 && applications.Count == 0)
-                                    {
-                                        error = string.Format("Firmware file '{0}' not loaded: {1}", fwData.Name, "Error reading application setting!");
-                                        ret = FirmwareLoadState.OtherLoadingError;
-                                    }
+                                    applicationRead = true;
                                     break;
                             }
                         }
@@ -131,6 +128,12 @@ namespace Zallevia.Scan.FESF.Firmware
                             if (headerOnly)
                                 break;
                         }
+                    }
+                    // Checked once the file is read, so a later matching application element counts too.
+                    if (applicationRead && idToIndex.Count != 0 && applications.Count == 0)
+                    {
+                        error = string.Format("Firmware file '{0}' not loaded: {1}", fwData.Name, "Error reading application setting!");
+                        ret = FirmwareLoadState.OtherLoadingError;
                     }
                 }
             }
