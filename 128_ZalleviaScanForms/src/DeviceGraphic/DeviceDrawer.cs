@@ -106,6 +106,8 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 			get { return serviceProvider; }
 			set
 			{
+				if (deviceArray != null)
+					deviceArray.ValueChanged -= DevicesValueChanged;
 				serviceProvider = value;
 				if (serviceProvider != null)
 				{
@@ -671,6 +673,8 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
         {
             if (disposing)
             {
+                if (deviceArray != null)
+                    deviceArray.ValueChanged -= DevicesValueChanged;
                 RemoveDevices();
                 if (backColor != null)
                     backColor.Dispose();
@@ -798,8 +802,8 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
                     {
                         SuspendLayout();
                         // Shift selects a range from the last single or Ctrl selection. With no
-                        // anchor, the clicked device becomes the anchor.
-                        ScanInformationVar start = lastSelectedDevice ?? device;
+                        // anchor, or one no longer drawn, the clicked device becomes the anchor.
+                        ScanInformationVar start = lastSelectedDevice != null && devicePosition.ContainsKey(lastSelectedDevice) ? lastSelectedDevice : device;
                         DeSelectAllDevices(false);
                         lastSelectedDevice = start;
                         IEnumerable<ScanInformationVar> devices = GetDevices(devicePosition[start].Row, devicePosition[start].Column, devicePosition[device].Row, devicePosition[device].Column);

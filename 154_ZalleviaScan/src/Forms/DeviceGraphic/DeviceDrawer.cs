@@ -114,6 +114,8 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
             get { return serviceProvider; }
             set 
             { 
+                if (deviceArray != null)
+                    deviceArray.ValueChanged -= DevicesValueChanged;
                 serviceProvider = value;
 
                 if (serviceProvider != null)
@@ -296,10 +298,12 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 
         private bool CheckFileExtension(ScanInformationVar scanInformation, string file)
         {
+            if (scanInformation.DeviceTypeAttached == null)
+                return false;
             string ending = scanInformation.DeviceTypeAttached.GetFirmwareFileExtension (scanInformation);
             string ext = Path.GetExtension(file);
             
-            if (ext == null)
+            if (string.IsNullOrEmpty (ext))
                 return false;
             
             // The extension loses its dot and is compared case-insensitively. For example,
@@ -626,7 +630,7 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
 
                     // --------- Image von Geräte-Diagnose-Status -------
                     Image image = EmbeddedResources.EmbeddedResources.Get (EmbeddedResources.EmbeddedResources.Circles.Transparent);
-                    if (scanInformation.DeviceTypeAttached.IsDiagnosePossible (scanInformation))
+                    if (scanInformation.DeviceTypeAttached != null && scanInformation.DeviceTypeAttached.IsDiagnosePossible (scanInformation))
                     {
                         image = EmbeddedResources.EmbeddedResources.Get(EmbeddedResources.EmbeddedResources.Circles.GreyUnknown);
 
@@ -756,13 +760,13 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
                         // Shift+click selects from the anchor, the last plain- or Ctrl-selected
                         // device, to the clicked one. The anchor is kept so repeated Shift+clicks
                         // extend from the same start.
-                        ScanInformationVar deviceFrom = lastSelectedDevice ?? device;
+                        ScanInformationVar deviceFrom = lastSelectedDevice != null && devicePosition.ContainsKey (lastSelectedDevice) ? lastSelectedDevice : device;
 
                         DeSelectAllDevices(false);
 
                         lastSelectedDevice = deviceFrom;
-                        // Both devices come from this layout's devicePosition. The anchor is
-                        // assumed to still have a position after the last repaint.
+                        // Both devices come from this layout's devicePosition. An anchor without
+                        // a position after the last repaint falls back to the clicked device.
                         IEnumerable<ScanInformationVar> devices = GetDevices(devicePosition[deviceFrom].Row, devicePosition[deviceFrom].Column, devicePosition[device].Row, devicePosition[device].Column);
                         SelectDevices(devices, true);
 
@@ -890,6 +894,8 @@ namespace Zallevia.Scan.Forms.DeviceGraphic
         {
             if (disposing)
             {
+                if (deviceArray != null)
+                    deviceArray.ValueChanged -= DevicesValueChanged;
                 RemoveDevices ();
 
                 if (backColor != null)

@@ -138,6 +138,7 @@ namespace Zallevia.Scan.Forms.DeviceGraphic {
             devices.Clear();
             devicePosition.Clear();
             SelectedDevices.Clear();
+            lastSelectedDevice = null;
         }
 
         /// <summary>
@@ -442,6 +443,7 @@ namespace Zallevia.Scan.Forms.DeviceGraphic {
                 virtualHeight += Grid.Height;
 
                 rowWidth = 0;
+                virtualWidth = 0;
                 UInt32 deviceCountInRow = 0;
                 foreach (var device in devicesOnIP) {
 
@@ -698,7 +700,7 @@ namespace Zallevia.Scan.Forms.DeviceGraphic {
                     // A right click keeps a multi-selection when it lands on an already selected
                     // device with Ctrl or Shift held. Otherwise the clicked device becomes the
                     // only one selected.
-                    makeFocus = (Keyboard.IsKeyDown(Keys.LShiftKey) && !SelectedDevices.Contains(deviceHit)) ||
+                    makeFocus = ((Keyboard.IsKeyDown(Keys.LShiftKey) || Keyboard.IsKeyDown(Keys.ControlKey)) && !SelectedDevices.Contains(deviceHit)) ||
                         (!Keyboard.IsKeyDown(Keys.ControlKey) && !Keyboard.IsKeyDown(Keys.LShiftKey));
                 }
 
