@@ -45,6 +45,8 @@ namespace Zallevia.Scan.Forms {
 
                 sp=value;
 
+                foreach(IView childView in childViews) childView.ServiceProvider=sp;
+
                 if(sp!=null) {
                     TranslationTable transTable=sp.TransTable;
 
@@ -69,6 +71,7 @@ namespace Zallevia.Scan.Forms {
 
         public string TranslatedText {
             get {
+                if(Model==null) return string.Empty;
                 string translation=ServiceProvider!=null?ServiceProvider.TransTable.Translate(Model.Text):null;
                 return string.IsNullOrEmpty(translation)?Model.Text:translation;
             }
@@ -105,8 +108,8 @@ namespace Zallevia.Scan.Forms {
         }
 
         protected override void OnClosing(CancelEventArgs e) {
-            ServiceProvider=null;
             base.OnClosing(e);
+            if(!e.Cancel) ServiceProvider=null;
         }
 
         public override void Refresh() {
