@@ -60,6 +60,13 @@ namespace Zallevia.Scan.Forms {
 
 			// update the state
 			BoundToolStripItem.Enabled = feature.Enabled;
+
+			// Detach the handlers when the item is disposed
+			BoundToolStripItem.Disposed += delegate {
+				feature.Switched -= new Feature.SwitchedEventHandler(feature_Switched);
+				feature.EnabledChanged -= new EventHandler(feature_EnabledChanged);
+				((TranslationTable)serviceProvider.TransTable).LanguageChanged -= new EventHandler(LanguageChanged);
+			};
 		}
 
 		void feature_EnabledChanged(object sender, EventArgs e) {

@@ -135,6 +135,7 @@ namespace Zallevia.Scan.Utils
             }
             focusControls.Clear();
             Application.RemoveMessageFilter(this);
+            ReleaseHandle();
         }
     }
 }
