@@ -172,6 +172,7 @@ namespace Zallevia.Scan.NFSNetscan.Forms
                ip.Password = login.Password;
                OnDialogResultHandler(DialogResult.OK);
             }
+            login.Dispose();
          }
          else
             OnDialogResultHandler(DialogResult.OK);
@@ -475,7 +476,7 @@ namespace Zallevia.Scan.NFSNetscan.Forms
          // 
          // NetworkProperties
          // 
-         AcceptButton = buttonCancel;
+         AcceptButton = buttonOK;
          AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
          CancelButton = buttonCancel;
          ClientSize = new System.Drawing.Size(338, 386);

@@ -447,7 +447,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Forms
             // 
             // NetworkProperties
             // 
-            this.AcceptButton = this.buttonCancel;
+            this.AcceptButton = this.buttonOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.CancelButton = this.buttonCancel;
             this.ClientSize = new System.Drawing.Size(338, 367);

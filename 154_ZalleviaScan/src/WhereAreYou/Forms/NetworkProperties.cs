@@ -339,7 +339,7 @@ namespace Zallevia.Scan.WhereAreYou.Forms
             // 
             // NetworkProperties
             // 
-            this.AcceptButton = this.buttonCancel;
+            this.AcceptButton = this.buttonOK;
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.CancelButton = this.buttonCancel;
             this.ClientSize = new System.Drawing.Size(338, 311);
