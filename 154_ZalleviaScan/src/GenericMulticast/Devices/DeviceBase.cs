@@ -178,9 +178,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
 
         public override string GetProductName(ScanInformationVar device)
         {
-            // A direct cast throws for any other ScanInformationVar subtype, so the null branch
-            // only covers a null argument.
-            NetInformationVar dv = (NetInformationVar)device;
+            NetInformationVar dv = device as NetInformationVar;
             if (dv != null)
             {
                 return dv.DeviceType;
@@ -250,7 +248,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
         #region Product information
         protected virtual ProductInfo GetProductInfo(ScanInformationVar device)
         {
-            NetInformationVar dv = (NetInformationVar)device;
+            NetInformationVar dv = device as NetInformationVar;
             if (dv == null) return null;
 
             foreach (ProductInfo productInfo in GetProductInformations(device))

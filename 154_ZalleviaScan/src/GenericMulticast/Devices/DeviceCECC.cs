@@ -351,9 +351,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
 
         protected override ProductInfo GetProductInfo(ScanInformationVar device)
         {
-            // A direct cast throws for a non-network device; the null check only handles a null
-            // argument.
-            var netDevice = (NetInformationVar)device;
+            var netDevice = device as NetInformationVar;
 
             if (netDevice == null)
                 return null;
@@ -394,7 +392,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
 
         public override string GetDescription(ScanInformationVar device)
         {
-            var netInfoVar = (NetInformationVar)device;
+            var netInfoVar = device as NetInformationVar;
 
             // Unknown application types fall back to the base description.
             if (netInfoVar != null)

@@ -72,7 +72,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
 
     public override string GetPartNumber(ScanInformationVar device)
     {
-      NetInformationVar netInfo = (NetInformationVar)device;
+      NetInformationVar netInfo = device as NetInformationVar;
       // A null device, or one that is not a NetInformationVar instance, defers to the base part
       // number.
       if (netInfo == null)

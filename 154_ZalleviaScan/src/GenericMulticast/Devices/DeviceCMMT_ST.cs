@@ -78,7 +78,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
         public override string GetPartNumber(ScanInformationVar device)
         {
             ProductInfo pi = null;
-            NetInformationVar netVar = (NetInformationVar)device;
+            NetInformationVar netVar = device as NetInformationVar;
             if (netVar == null)
             {
                 return base.GetPartNumber(device);

@@ -190,9 +190,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
 
 		public override string GetDescription(ScanInformationVar device)
 		{
-			// A direct cast throws for a device that is not a NetInformationVar, so the null check
-			// only covers a null argument.
-			var netInfoVar = (NetInformationVar)device;
+			var netInfoVar = device as NetInformationVar;
 
 			if (netInfoVar != null)
 			{
@@ -236,7 +234,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
 
         public override string GetIdentcode(ScanInformationVar device)
 		{
-			var netInfoVar = (NetInformationVar)device;
+			var netInfoVar = device as NetInformationVar;
 
 			if (netInfoVar != null)
 			{

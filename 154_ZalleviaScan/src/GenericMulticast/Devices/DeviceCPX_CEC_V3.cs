@@ -242,12 +242,12 @@ namespace Zallevia.Scan.GenericMulticast.Devices
         }
 
         /// <summary>
-        /// The direct cast throws on a non-NetInformationVar, so the null check only catches a null
-        /// device; unknown ids fall through to the base description.
+        /// A device that is not a NetInformationVar, a null device or an unknown id falls through to
+        /// the base description.
         /// </summary>
         public override String GetDescription(ScanInformationVar device)
         {
-            var netInfo = (NetInformationVar)device;
+            var netInfo = device as NetInformationVar;
             if (netInfo != null)
             {
                 switch ((DeviceVariants) netInfo.ApplicationType)
@@ -297,7 +297,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
         /// </summary>
         public override string GetIdentcode(ScanInformationVar device)
         {
-            var netInfo = (NetInformationVar)device;
+            var netInfo = device as NetInformationVar;
             if (netInfo != null)
             {
                 switch ((DeviceVariants)netInfo.ApplicationType)

@@ -162,9 +162,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
         /// </summary>
         public override string GetPartNumber(ScanInformationVar device)
         {
-            // A direct cast: a non-null result of another type throws, and only null goes to the
-            // base.
-            var netDevice = (NetInformationVar)device;
+            var netDevice = device as NetInformationVar;
             if (netDevice == null)
             {
                 return base.GetPartNumber(device);
