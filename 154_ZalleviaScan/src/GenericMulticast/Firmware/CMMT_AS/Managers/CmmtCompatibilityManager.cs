@@ -209,7 +209,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS.Managers
             foreach (string segment in nocCodeSegmentList)
             {
                 // RatedCurrent 
-                if (System.Text.RegularExpressions.Regex.IsMatch(segment, @"\bC\d+\b"))
+                if (System.Text.RegularExpressions.Regex.IsMatch(segment, @"\bC\d+\b") && !Regex.IsMatch(segment, @"\bC00\d+\b"))
                 {
                     // The \b anchors with a hyphen-free segment mean the whole segment is C and
                     // digits, so the digits after C are parsed. For example, "C3" gives 3. An
