@@ -53,16 +53,16 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
         }
 
         /// <summary>
-        /// Throws on a duplicate key or a missing whitelist in a loaded file.
+        /// Empty when no whitelist is loaded; a duplicate key keeps the last match.
         /// </summary>
         public ReadOnlyDictionary<string, string> GetEnvironment()
         {
             var environment = new Dictionary<string, string>();
-            if (FileLoaded)
+            if (FileLoaded && _firmwareHeader.Head.Whitelist?.Environment != null)
             {
                 foreach (var whitelistEntry in _firmwareHeader.Head.Whitelist.Environment)
                 {
-                    environment.Add(whitelistEntry.Key, whitelistEntry.Match);
+                    environment[whitelistEntry.Key] = whitelistEntry.Match;
                 }
             }
 
@@ -82,8 +82,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
                 curFwType = FblFirmwareTypeName;
             }
 
-            // After a header-only load this stays null, so no image is found.
-            if (_firmware != null)
+            // Images are found only when the current header belongs to the fully loaded package.
+            if (_firmware != null && ReferenceEquals(_firmware, _firmwareHeader))
             {
                 // Returns the first application of that type; any later duplicates are ignored.
                 foreach (var app in _firmware.Applications)

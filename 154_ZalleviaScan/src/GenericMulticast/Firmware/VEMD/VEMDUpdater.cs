@@ -240,7 +240,7 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.VEMD
 
             ushort destinationInDevice;
 
-            FileStream fileStream = new FileStream(base64EncodedDataFilename, FileMode.Open);
+            using FileStream fileStream = new FileStream(base64EncodedDataFilename, FileMode.Open);
             var rawBuffer = new byte[32];
             bool done = false;
             
