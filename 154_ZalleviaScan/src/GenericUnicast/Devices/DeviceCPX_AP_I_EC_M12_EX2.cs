@@ -51,8 +51,8 @@ namespace Zallevia.Scan.GenericUnicast.Devices
 			return string.Format("{0} {1}", ID, HARDWARE_TYPE_NAME);
 		}
 
-		//Supports the update over the internet
-		public override bool SupportsInternetUpdate { get { return true; } }
+		//Does not support the update over the internet
+		public override bool SupportsInternetUpdate { get { return false; } }
 
 		public override bool SupportsENGPoverENGT(ScanInformationVar device)
 		{

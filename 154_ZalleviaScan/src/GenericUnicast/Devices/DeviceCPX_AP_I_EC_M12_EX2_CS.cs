@@ -51,7 +51,7 @@ namespace Zallevia.Scan.GenericUnicast.Devices
 
         public override bool SupportsInternetUpdate
         {
-            get { return true; }
+            get { return false; }
         }
 
 

@@ -248,12 +248,11 @@ namespace Zallevia.Scan.GenericUnicast.Devices
         /// </summary>
         public override DeviceImage Image600x400(ScanInformationVar device)
         {
-            // The direct cast throws for a device that is not a NetInformationVar, unlike the "as"
-            // checks in GetDescription and GetPartNumber.
-            NetInformationVar generalInformationVariables = (NetInformationVar)device;
-            // With a null device or an unknown application type, the C1-PN image is used.
+            // Like the checks in GetDescription and GetPartNumber, a non-network device yields null.
+            NetInformationVar generalInformationVariables = device as NetInformationVar;
+            // With a null or non-network device or an unknown application type, the C1-PN image is used.
             string deviceName = GetDeviceImageName(Enum.GetName(typeof(DeviceVariants), DeviceVariants.CPX_E_CEC_C1_PN));
-            if (device != null)
+            if (generalInformationVariables != null)
             {
                 switch (generalInformationVariables.ApplicationType)
                 {
@@ -346,7 +345,7 @@ namespace Zallevia.Scan.GenericUnicast.Devices
                 return ret;
             }
 
-            // Like Image600x400, this cast throws for a device that is not a NetInformationVar.
+            // This direct cast throws for a device that is not a NetInformationVar.
             NetInformationVar netDevice = (NetInformationVar)device;
             switch (netDevice.ApplicationType)
             {

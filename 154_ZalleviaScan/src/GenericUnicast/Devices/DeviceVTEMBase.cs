@@ -150,9 +150,10 @@ namespace Zallevia.Scan.GenericUnicast.Devices
 
         public override string GetDescription(ScanInformationVar device)
         {
-            // The parent is built with an empty product list, so this throws unless
-            // GetProductInformations returns entries for the device.
-            return GetProductInformations(device)[0].Description;
+            // The parent is built with an empty product list; without an entry the hardware type
+            // name is used.
+            var productInfos = GetProductInformations(device);
+            return productInfos.Count > 0 ? productInfos[0].Description : HardwareTypeName;
         }
 
         public override string GetProductFamilyName(ScanInformationVar device)
