@@ -177,6 +177,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
                 catch (Exception ex)
                 {
                   this.LastError = "Error when extracting '" + fwData.Name + "': " + ex.Message;
+                  this.firmware = (FirmwareDescriptionWrapper) null;
                   return;
                 }
                 this.Data = fwData;
@@ -199,6 +200,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
       if (dialogViewResult == DialogViewResult.Yes)
       {
         this.OnProgress(new FirmwareHandlerProgressEventArgs(this.Device, 0.0, 0.0, "Starting download", DeviceActions.StartFirmwareDownload));
+        this.ftpClient.Progress -= new EventHandler<FtpClientUpDownloadEventArgs>(this.DownloadFirmware);
         this.ftpClient.Progress += new EventHandler<FtpClientUpDownloadEventArgs>(this.DownloadFirmware);
         this.currentFileToDownload = -1;
         this.ftpClient.UploadDirectory(this.TempFirmwareDirectory, this.InfoVar.IPAddress.ToString(), FtpUser, FtpPwd, true, false);

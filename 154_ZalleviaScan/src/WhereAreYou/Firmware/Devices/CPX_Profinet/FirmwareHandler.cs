@@ -386,8 +386,9 @@ namespace Zallevia.Scan.WhereAreYou.Firmware.Devices.CPX_Profinet
             if (res == DialogViewResult.OK)
             {
                 OnProgress(new FirmwareHandlerProgressEventArgs(Device, 0, 0, "Starting download", DeviceActions.StartFirmwareDownload));
-                // The handler is attached on every confirmed download and never detached here. A
-                // second download on the same instance would receive each progress event twice.
+                // The handler is detached first, so a second download on the same instance
+                // receives each progress event once.
+                firmwareManager.Progress -= DownloadFirmwareProgess;
                 firmwareManager.Progress += DownloadFirmwareProgess;
                 lastState = -1;
                 // The download runs asynchronously, so true here only means it was started or
