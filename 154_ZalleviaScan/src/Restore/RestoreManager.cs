@@ -25,6 +25,7 @@ namespace Zallevia.Scan.Restore
         private const string title = "Restore";
 
         private Timer waitingForRebootTimer;
+        private readonly object rebootSync = new object();
 
         // The backup view (Backup) is the restore view too: it implements IRestoreGui.
         public RestoreManager(IEditorServiceProvider serviceProvider) : base("Backup")
@@ -64,7 +65,10 @@ namespace Zallevia.Scan.Restore
         private void RestoreGuiStartRestore(object sender, EventArgs e)
         {
             // A separate thread keeps the modal dialog responsive during the restore; the GUI
-            // methods it calls are therefore invoked off the UI thread.
+            // methods it calls are therefore invoked off the UI thread. No second run starts while
+            // one is running.
+            if (isRestoreRunning) return;
+            isRestoreRunning = true;
             Thread thread = new Thread(WorkerThread);
             thread.Start();
         }
@@ -123,10 +127,13 @@ namespace Zallevia.Scan.Restore
                                 // If the user already closed the message, buttons are re-enabled
                                 // here; otherwise clearing waitingForReboot lets the finally block
                                 // enable them when the message returns.
-                                if (userNotificationResult != DialogViewResult.None)
-                                    restoreGui.SetButtonState(true);
-                                else
-                                    waitingForReboot = false;
+                                lock (rebootSync)
+                                {
+                                    if (userNotificationResult != DialogViewResult.None)
+                                        restoreGui.SetButtonState(true);
+                                    else
+                                        waitingForReboot = false;
+                                }
                             }
                             else
                             {
@@ -141,7 +148,11 @@ namespace Zallevia.Scan.Restore
                     }
                     // Blocks the worker until dismissed, so the countdown runs while the message
                     // is open.
-                    userNotificationResult = SystemInstances.MessageService.DisplayMessage(ServiceProvider.TransTable.Translate("RestoringSuccessfulWithReboot", Model.ScanInformation.DisplayName()), ServiceProvider.TransTable.Translate(title, ""), MsgBoxButtons.OK, MsgBoxIcon.Information);
+                    var notificationResult = SystemInstances.MessageService.DisplayMessage(ServiceProvider.TransTable.Translate("RestoringSuccessfulWithReboot", Model.ScanInformation.DisplayName()), ServiceProvider.TransTable.Translate(title, ""), MsgBoxButtons.OK, MsgBoxIcon.Information);
+                    lock (rebootSync)
+                    {
+                        userNotificationResult = notificationResult;
+                    }
                 }
                 // Report is built only after the restore succeeded; the catch blocks build the
                 // same report from whatever lists they have.
@@ -184,9 +195,12 @@ namespace Zallevia.Scan.Restore
                 restoreGui.UpdateProgressBars(0, 0);
                 // While the reboot countdown owns the buttons, the timer callback re-enables them
                 // instead.
-                if (!waitingForReboot)
+                lock (rebootSync)
                 {
-                    restoreGui.SetButtonState(true);
+                    if (!waitingForReboot)
+                    {
+                        restoreGui.SetButtonState(true);
+                    }
                 }
                 isRestoreRunning = false;
                 ReportManager reportManager = new ReportManager(ServiceProvider, Model.ScanInformation);

@@ -85,7 +85,9 @@ namespace Zallevia.Scan.Services
 
         private void RestoreGuiStartRestore(object sender, EventArgs e)
         {
-            // Start restore in worker thread
+            // Start restore in worker thread, unless a restore is already running
+            if (isRestoreRunning) return;
+            isRestoreRunning = true;
             Thread restoreWorker = new Thread(WorkerThread);
             restoreWorker.Start();
         }
