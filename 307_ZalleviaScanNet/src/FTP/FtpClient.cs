@@ -501,6 +501,9 @@ namespace Zallevia.Scan.Net.FTP {
             this.Progress (this, progress);
         }
       }
+      // Every attempt streamed, but post-processing refused each one.
+      if (isSuccessful == false)
+        throw new IOException (String.Format ("Upload of {0} failed after {1} attempts.", uri, this.Retry));
     }
 
     /// <summary>
