@@ -57,6 +57,19 @@ namespace Cloud.Tests
         }
 
         [Fact]
+        public async Task JobContent_UpdateWithoutDependencies_GivesNoDependencies()
+        {
+            using (var server = new OneRequestServer("[{\"itemId\":\"" + SuiteItem + "\",\"version\":\"3.2.0\"}]"))
+            {
+                var client = new IDClient();
+                client.Init(server.BaseUri, new AutodetectWebProxy(), TimeSpan.FromSeconds(10), "token-1");
+                var update = Assert.Single(await client.AvailabilityHandler.GetJobContentAsync(1, CancellationToken.None));
+                Assert.Equal(new Version(3, 2, 0), update.Version);
+                Assert.Empty(update.Dependencies);
+            }
+        }
+
+        [Fact]
         public async Task UpToDateConfiguration_GivesNoContentError()
         {
             var client = NewClient();
