@@ -43,5 +43,16 @@ namespace Codesys.Tests
             Assert.Contains("TORNETOR generated", workspace);
             Assert.True(reopened.Compile());
         }
+
+        [Fact]
+        public void ANewProjectReplacesALargerFileWhole()
+        {
+            string path = Path.Combine(Ide.NewFolder(), "cmxr.pro");
+            File.WriteAllText(path, new string(' ', 64 * 1024) + "<leftover/>");
+
+            CodesysFactory.CreateProjectFile(path);
+
+            Assert.True(Open(path).Valid);
+        }
     }
 }
