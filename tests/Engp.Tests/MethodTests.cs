@@ -1,5 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
+using Zallevia.Common.Contract;
+using Zallevia.Common.Contract.Net;
 using Zallevia.Engp.Methods.AP;
 using Zallevia.Engp.Methods.AP.Diagnosis;
 using Zallevia.Engp.Methods.Diag;
@@ -48,6 +53,36 @@ namespace Engp.Tests
             Assert.Equal(EngpAck.InvalidMethodAddress, scan.AckCode);
             Assert.False(state.Successful);
             Assert.Equal(EngpAck.InvalidMethodAddress, state.AckCode);
+        }
+
+        [Fact]
+        public async Task AFailedRequestPreparationIsReportedAndNothingIsSent()
+        {
+            var channel = new RecordingChannel();
+
+            var state = await new GetApSystemStateMethod20040(new NoPackageIds(), new EngpVersion("BIN", 1, 1)).ExecuteAsync(channel);
+
+            Assert.False(state.Successful);
+            Assert.Contains("no package id", state.Message.Value);
+            Assert.Empty(channel.Sent);
+        }
+
+        private sealed class NoPackageIds : Zallevia.Engp.Contract.IEngpPackageIdProvider
+        {
+            public uint GetNextPackageId() => throw new InvalidOperationException("no package id");
+        }
+
+        private sealed class RecordingChannel : IComChannel
+        {
+            public List<byte[]> Sent { get; } = new List<byte[]>();
+
+            public string Identifier => "recording";
+
+            public Task<IResult<byte[]>> SendAsync(byte[] request, CancellationToken ct = default)
+            {
+                Sent.Add(request);
+                return Task.FromResult<IResult<byte[]>>(new Result<byte[]>());
+            }
         }
     }
 }
