@@ -1,6 +1,9 @@
+using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
+using CommonRemotingControllerStandIn;
 using Syritia.CommonRemoting;
 using Xunit;
 
@@ -48,6 +51,84 @@ namespace Hosting.Tests
                 Assert.False(provider.Connect(new TcpCommunicationSettings(IPAddress.Loopback.ToString(), port), false));
                 Assert.False(provider.IsConnected);
                 Assert.ThrowsAny<CommonRemotingException>(() => provider.Connect(new TcpCommunicationSettings(IPAddress.Loopback.ToString(), port)));
+            }
+        }
+
+        /// <summary>
+        /// A controller that drops the connection in the middle of a reply: in the error reply to
+        /// the version probe, or in the reply to a call. The client fails instead of hanging.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ConnectionDroppedInMidReply_FailsInsteadOfHanging(bool inErrorReply)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            Task.Run(() => ServeUntilDrop(listener, inErrorReply));
+            var call = Task.Run(() =>
+            {
+                using (var provider = new CommonRemotingProvider())
+                {
+                    provider.Connect(new TcpCommunicationSettings(IPAddress.Loopback.ToString(), port));
+                    provider.GetService<IVariableService>().ReadVariable("Level");
+                }
+            });
+
+            Assert.True(((IAsyncResult)call).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(60)), "the client hangs");
+            Assert.IsAssignableFrom<CommonRemotingException>(call.Exception.GetBaseException());
+        }
+
+        /// <summary>
+        /// Answers plain requests (header, then data length bytes) with their confirmation, until
+        /// the probe (with inErrorReply) or a call comes, then sends part of a reply and closes
+        /// its sending side.
+        /// </summary>
+        private static void ServeUntilDrop(TcpListener listener, bool inErrorReply)
+        {
+            using (var client = listener.AcceptTcpClient())
+            {
+                listener.Stop();
+                var stream = client.GetStream();
+                var reader = new BinaryReader(stream);
+                while (true)
+                {
+                    var request = reader.ReadBytes(16);
+                    reader.ReadBytes(BitConverter.ToInt16(request, 4) + BitConverter.ToInt16(request, 6));
+                    var command = BitConverter.ToUInt16(request, 2);
+                    var reply = new byte[16];
+                    reply[0] = command == 7 ? (byte)4 : request[0];
+                    BitConverter.GetBytes((ushort)(command + 1)).CopyTo(reply, 2);
+                    BitConverter.GetBytes((short)1).CopyTo(reply, 8);
+                    BitConverter.GetBytes((short)1).CopyTo(reply, 12);
+                    var drop = command == 2 || (command == 0 && inErrorReply);
+                    if (drop && inErrorReply)
+                    {
+                        // An error reply announcing 10 data bytes, of which only the code follows.
+                        BitConverter.GetBytes((ushort)4).CopyTo(reply, 2);
+                        BitConverter.GetBytes((short)10).CopyTo(reply, 6);
+                        stream.Write(reply, 0, 16);
+                        stream.Write(new byte[4], 0, 4);
+                    }
+                    else if (drop)
+                    {
+                        stream.Write(reply, 0, 1);
+                    }
+                    else
+                    {
+                        stream.Write(reply, 0, 16);
+                    }
+                    if (drop)
+                    {
+                        client.Client.Shutdown(SocketShutdown.Send);
+                        // Reads on until the client closes, so the close is not a reset.
+                        while (stream.Read(new byte[256], 0, 256) > 0)
+                        {
+                        }
+                        return;
+                    }
+                }
             }
         }
     }
