@@ -60,5 +60,18 @@ namespace Scan.Tests
             Assert.Empty(manager.MessageList);
             Assert.Equal(new[] { "MessageList" }, changed);
         }
+
+        [Fact]
+        public void A_gone_message_with_an_earlier_uptime_keeps_the_later_one_as_the_end()
+        {
+            var details = new List<DiagnosisDetailResponse>
+            {
+                new DiagnosisDetailResponse { MessageId = 1, Classification = DiagnosisClassification.Error, Active = true, UpTime = 30, DiagnoseMessage = "overload" },
+                new DiagnosisDetailResponse { MessageId = 2, RelatedMessageId = 1, Classification = DiagnosisClassification.Error, Active = false, UpTime = 10 },
+            };
+            var error = new DiagnoseManager(null, new NetInformationVar(), details).MessageList.Single();
+            Assert.Equal(10u, error.UptimeActive);
+            Assert.Equal(30u, error.UptimeInactive);
+        }
     }
 }

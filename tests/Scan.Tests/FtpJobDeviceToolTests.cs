@@ -156,5 +156,25 @@ namespace Scan.Tests
                 Assert.False(shell.IsRunning("vsftpd"));
             });
         }
+
+        [Fact]
+        public void Controller_restore_without_retained_memory_leaves_it_alone()
+        {
+            WithTool((standIn, work, tool) =>
+            {
+                var prj = Path.Combine(standIn.FtpRoot, "ffx", "codesys", "prj");
+                Directory.CreateDirectory(prj);
+                Directory.CreateDirectory(Path.Combine(standIn.FtpRoot, "dev"));
+                File.WriteAllText(Path.Combine(prj, "DEFAULT.PRG"), "program");
+                File.WriteAllText(Path.Combine(standIn.FtpRoot, "dev", "fram0"), "retain");
+                var r = tool("/Backup 127.0.0.1 plc RemData+BootApp /Password secret");
+                Assert.True(r.Item1 == 0, r.Item2);
+
+                File.WriteAllText(Path.Combine(standIn.FtpRoot, "dev", "fram0"), "changed");
+                r = tool("/Restore 127.0.0.1 plc.cec_bak BootApp /Password secret");
+                Assert.True(r.Item1 == 0, r.Item2);
+                Assert.Equal("changed", File.ReadAllText(Path.Combine(standIn.FtpRoot, "dev", "fram0")));
+            }, "CPX-CEC");
+        }
     }
 }

@@ -88,5 +88,33 @@ namespace Scan.Tests
                 }
             });
         }
+
+        [Fact]
+        public void Options_KeepTheEditOnOkAndDropItWhenClosedFromTheTitleBar()
+        {
+            var setting = new Zallevia.Sys.Persistance.Setting("ScanTests.OptionsRetries", typeof(int), "ScanTests", "Misc", "retries", false) { DefaultValue = 1 };
+            Zallevia.Sys.Persistance.Settings.Add(setting);
+            WithViewFactory(() =>
+            {
+                // as the window's Options command opens it: the user types a value, leaves the field, then confirms or closes
+                foreach (var run in new[] { new { Edit = 5, Ok = false, Kept = 1 }, new { Edit = 7, Ok = true, Kept = 7 } })
+                {
+                    using (var dialog = (Form)SystemInstances.ViewFactory.Create("OptionsDialog", new object[] { new EditorServiceProvider() }))
+                    {
+                        dialog.Shown += (s, e) => dialog.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            var label = All(dialog).OfType<Label>().Single(l => l.Text == "retries");
+                            var table = (TableLayoutPanel)label.Parent;
+                            table.GetControlFromPosition(1, table.GetRow(label)).Text = run.Edit.ToString();
+                            dialog.ValidateChildren();
+                            if (run.Ok) ((IButtonControl)dialog.AcceptButton).PerformClick();
+                            else dialog.Close();
+                        }));
+                        dialog.ShowDialog();
+                    }
+                    Assert.Equal(run.Kept, setting.GetIntValue());
+                }
+            });
+        }
     }
 }
