@@ -82,6 +82,35 @@ namespace SuiteData.Tests
         }
 
         [Fact]
+        public void DocumentWithoutContentIsListedByItsType()
+        {
+            var info = new DocumentInfo { Id = Guid.NewGuid(), TypeId = Guid.NewGuid(), GroupId = Guid.NewGuid(), Name = "empty.pdf", Version = "1.0", Language = new CultureInfo("en-US"), Title = "Empty" };
+            using (var datastore = new Datastore(_fixture.Configuration))
+            {
+                datastore.DocumentRepository.Save(new DocumentEntity(info));
+
+                var found = datastore.DocumentRepository.GetByDocumentType(info.TypeId.ToString()).Single();
+                Assert.Equal(info.Id.ToString(), found.Id);
+                Assert.Null(found.Content);
+            }
+        }
+
+        [Fact]
+        public void EnsureHashStoresTheHashOfAFirmwareWithoutOne()
+        {
+            var id = Guid.NewGuid().ToString();
+            var firmware = new FirmwareEntity { Id = id, Filename = "fw.bin", Version = "1.0" };
+            firmware.Content = new Zallevia.ToolSuite.SDK.Data.TempFileBuffer(new MemoryStream(Encoding.UTF8.GetBytes("firmware")), true);
+            using (var datastore = new Datastore(_fixture.Configuration))
+            {
+                datastore.FirmwareRepository.Save(firmware);
+                datastore.FirmwareRepository.EnsureHash();
+
+                Assert.Equal("y2JVnWWc1dbJH+TVX/uVISOgRGy7cGyNpNcfDq/j8SQRTe1GWAyfLwyS5UIqQrZq9kDtYJOlHWVUQ3bwpQbY6w==", datastore.FirmwareRepository.GetById(id).Hash);
+            }
+        }
+
+        [Fact]
         public void ProductWithoutTextsInTheAskedLanguageIsStillFound()
         {
             var info = new ProductInfo { Id = Guid.NewGuid(), PartNumber = "8047502", TypeCode = "CMMT-AS", Language = new CultureInfo("en-US"), Description = "Servo drive", Url = new Uri("https://127.0.0.1/p") };

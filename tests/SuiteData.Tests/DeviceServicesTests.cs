@@ -190,6 +190,23 @@ namespace SuiteData.Tests
                 await Assert.ThrowsAnyAsync<Exception>(() => update.UpdateFirmwareAsync(file, null));
             Assert.Same(flashed, _standIn.Node.FlashedImage);
         }
+
+        [Fact]
+        public async Task ScanCancelledBeforeItStartsLeavesNoScanCounted()
+        {
+            using (var source = new CancellationTokenSource())
+            {
+                source.Cancel();
+                await Assert.ThrowsAnyAsync<OperationCanceledException>(() => _standIn.Service.ScanDevicesAsync(_standIn.Options, source));
+            }
+            Assert.Equal(0, ConcurrencyProbe.Scans);
+        }
+    }
+
+    /// <summary>Reads the scan services' shared concurrency counters.</summary>
+    internal abstract class ConcurrencyProbe : Zallevia.DeviceServices.ServiceBase
+    {
+        public static int Scans => GlobalConcurrencies["Scan"];
     }
 
     /// <summary>A suite host that offers the tool no services.</summary>
