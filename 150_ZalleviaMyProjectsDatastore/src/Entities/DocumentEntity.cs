@@ -144,8 +144,8 @@ namespace Zallevia.MyProjects.Datastore.Entities
 
 	    public virtual void AddProductIdentifier(ProductIdentifierEntity productIdentifier)
 	    {       
-	        // The duplicate check runs before the key is replaced below, so it compares the key
-	        // the caller passed in.
+	        // The duplicate check runs before a missing key is filled in below, so it compares the
+	        // key the caller passed in.
 	        if (ProductIdentifiers.Contains(productIdentifier))
 	        {
 	            return;

@@ -107,8 +107,8 @@ namespace Zallevia.MyProjects.Datastore.Repositories
 			{
 				try
 				{
-					// Every read stamps LastUpdate on each loaded row, so even a read of all types
-					// writes to every row.
+					// Every read stamps LastUpdate on each loaded row, so even a read writes to every
+					// loaded row.
 					entities = session.CreateCriteria<DocumentTypeEntity>()
 						.CreateCriteria(nameof(DocumentTypeEntity.LocalisedStrings), NHibernate.SqlCommand.JoinType.InnerJoin)
 						.Add(Restrictions.Eq("Id.Language", language))

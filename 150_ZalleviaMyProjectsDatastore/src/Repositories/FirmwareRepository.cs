@@ -112,7 +112,7 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                         // The hashes are collected first and written afterwards, so no updates run
                         // while the query enumerator is still reading rows.
                         var hashes = new List<(string id, string hash)> ();
-                        // When no rows lack a hash, both loops do nothing and only the flush runs.
+                        // When no rows lack a hash, both loops do nothing and only the flushes run.
                         foreach (var entity in session.Query<FirmwareEntity>().Where(d => d.Hash == null))
                         {
                             using (var buffer = GetContent(entity.Id, session))

@@ -21,8 +21,8 @@ namespace Zallevia.MyProjects.Datastore.Repositories
     {
         private static readonly ILog Log = LogManager.GetLogger("FirmwaresRepository");
         /// <summary>
-        /// Holds the full firmware list between calls; any save or delete through this repository
-        /// sets it back to null.
+        /// Holds the full firmware list between calls; any save, delete or EnsureHash through this
+        /// repository sets it back to null.
         /// </summary>
         private List<FirmwareEntity> _firmwareCache = null;
 

@@ -139,8 +139,8 @@ namespace Zallevia.Scan.Firmware
             IFirmwareHandler firmwareHandler = (IFirmwareHandler) sender;
 
             // The first handler to report progress claims the shared progress display. Only that
-            // handler's progress reaches SetProgress until a NotConnected or CheckNotOK event, or
-            // RemoveFirmwareHandlers, clears the claim.
+            // handler's progress reaches SetProgress until its own NotConnected or CheckNotOK event,
+            // or RemoveFirmwareHandlers, clears the claim.
             lock (_currentProgressLock)
             {
                 if (_currentProgressFirmwareHandler == null) _currentProgressFirmwareHandler = firmwareHandler;
@@ -249,9 +249,10 @@ namespace Zallevia.Scan.Firmware
                     {
                         lock (_currentProgressLock)
                         {
-                            // The claim is released before ConnectionFinished, so the next handler
-                            // that reports progress can take over the display. CheckOK keeps the
-                            // claim, so a connected handler keeps the display.
+                            // The claim is released before ConnectionFinished if this handler holds
+                            // it, so the next handler that reports progress can take over the
+                            // display. CheckOK keeps the claim, so a connected handler keeps the
+                            // display.
                             if (_currentProgressFirmwareHandler == firmwareHandler) _currentProgressFirmwareHandler = null;
                         }
 

@@ -24,7 +24,7 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
         {
             get
             {
-                // These flags are not synchronised, so concurrent first calls may each compute the
+                // These flags are not locked, so concurrent first calls may each compute the
                 // value; every call yields the same result.
                 if (_isolationTypeInit)
                     return _appDomainIsolation;
