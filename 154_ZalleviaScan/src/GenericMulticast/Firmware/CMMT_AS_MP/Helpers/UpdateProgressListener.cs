@@ -56,7 +56,6 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Helpers
             }
 
             InitialiseListener();
-            _isRunning = true;
             return _isRunning;
         }
 
@@ -82,6 +81,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Helpers
             // filters replies to this device.
             _udpClient.Connect(_remoteIpEndPoint);
             _udpClient.Send(_sendPacket, _sendPacket.Length);
+            // Set before the polling task starts, which ends as soon as it finds the flag cleared.
+            _isRunning = true;
             _updateProgressListenerTask = Task.Factory.StartNew(SendUpdateProgressRequest);
         }
         
