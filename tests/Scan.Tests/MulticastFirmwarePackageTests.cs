@@ -63,6 +63,7 @@ namespace Scan.Tests
             using (var device = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {
                 var port = ((IPEndPoint)device.Client.LocalEndPoint).Port;
+                device.Client.ReceiveTimeout = 10000;
                 var listener = new UpdateProgressListener(IPAddress.Loopback, new ScanLogger("test"), port, 60000);
                 Assert.True(listener.StartListener());
                 // The device never answers; after the first two requests the poll waits out its interval.

@@ -65,13 +65,14 @@ namespace Scan.Tests
                 using (var client = listener.AcceptTcpClient())
                 {
                     var stream = client.GetStream();
+                    stream.ReadTimeout = 10000;
                     var request = new byte[5];
-                    for (int read = 0; read < request.Length;)
-                        read += stream.Read(request, read, request.Length - read);
+                    for (int read = 0, n = 1; read < request.Length && n > 0; read += n)
+                        n = stream.Read(request, read, request.Length - read);
                     stream.Write(new byte[] { (byte)'O', (byte)'K' }, 0, 2);
                     // The reply ends without its terminating zero byte.
                     client.Client.Shutdown(SocketShutdown.Send);
-                    testDone.Task.Wait();
+                    testDone.Task.Wait(10000);
                 }
             });
             try
@@ -89,8 +90,8 @@ namespace Scan.Tests
             finally
             {
                 testDone.SetResult(true);
-                controller.Wait();
                 listener.Stop();
+                Task.WaitAny(new[] { controller }, 10000);
             }
         }
     }
