@@ -189,10 +189,9 @@ namespace Zallevia.Scan
         {
             set
             {
-                // This setter writes EnableFileDownload, not EnableFileUpload, so setting
-                // EnableFileUpload changes the download flag.
+                // This setter writes EnableFileUpload on each device type.
                 foreach (IDeviceType deviceType in DeviceTypeFactory.GetDeviceTypes())
-                    deviceType.EnableFileDownload = value;
+                    deviceType.EnableFileUpload = value;
             }
         }
 
@@ -714,18 +713,17 @@ namespace Zallevia.Scan
 
         public virtual void GetVersions(ScanInformationVar scanInformationVar)
         {
-            // This overload gates on the diagnose capability and the diagnose flag, not on the
-            // get-versions ones, despite its name.
-            if(!scanInformationVar.DeviceTypeAttached.IsDiagnosePossible(scanInformationVar))
+            // This overload gates on the get-versions capability and the get-versions flag.
+            if(!scanInformationVar.DeviceTypeAttached.IsGetVersionsPossible(scanInformationVar))
             {
                 throw new ScanHandlerBaseException(ScanHandlerBaseError.GetVersionsNotSupported,
                     string.Format("The device '{0}' does not support getting versions.", scanInformationVar.DisplayName()));
             }
 
-            if(!scanInformationVar.DeviceTypeAttached.EnableDiagnose)
+            if(!scanInformationVar.DeviceTypeAttached.EnableGetVersions)
             {
-                throw new ScanHandlerBaseException(ScanHandlerBaseError.DiagnoseNotEnabled,
-                    string.Format("Diagnose for the device '{0}' is disabled.", scanInformationVar.DisplayName()));
+                throw new ScanHandlerBaseException(ScanHandlerBaseError.GetVersionsNotEnabled,
+                    string.Format("Getting versions for the device '{0}' is disabled.", scanInformationVar.DisplayName()));
             }
         }
 
