@@ -284,6 +284,15 @@ namespace Zallevia.Scan
                 return;
             }
 
+            // A checker from an earlier provider is stopped and detached before it is replaced.
+            if (this.connectionChecker != null)
+            {
+                this.connectionChecker.LifeSpanExpired -= this.connectionChecker_LifeSpanExpired;
+                this.connectionChecker.Enable = false;
+                this.connectionChecker.Clear();
+                this.connectionChecker.Stop();
+            }
+
             // The ping lifetime is PingActiveTime only in Automatic mode. 0 is used otherwise,
             // which presumably means no expiry.
             this.connectionChecker = new ConnectionChecker(SystemInstances.Dispatcher, Settings.Get("Ttl").GetIntValue())
@@ -658,7 +667,11 @@ namespace Zallevia.Scan
                     using (var firmwareHandler = this.CreateFirmwareHandler(cmdParams.ScanInformationVariables[0]))
                     {
                         if (firmwareHandler == null)
+                        {
+                            if (this.connectionChecker != null)
+                                this.connectionChecker.Resume();
                             return;
+                        }
                         ScanInformationVarList scanVarList = new ScanInformationVarList();
                         foreach (var scanInfoVar in cmdParams.ScanInformationVariables)
                         {
@@ -1249,10 +1262,11 @@ namespace Zallevia.Scan
             this.EnablePing = false;
             this.pingFeature.Enabled = Settings.Get("PingActive").GetIntValue() !=
                                        (int) Definitions.EnumAlwaysAutomaticNever.AlwaysOff;
-            this.connectionChecker.LifeSpan = Settings.Get("PingActive").GetIntValue() ==
-                                              (int) Definitions.EnumAlwaysAutomaticNever.Automatic
-                ? Settings.Get("PingActiveTime").GetIntValue()
-                : 0;
+            if (this.connectionChecker != null)
+                this.connectionChecker.LifeSpan = Settings.Get("PingActive").GetIntValue() ==
+                                                  (int) Definitions.EnumAlwaysAutomaticNever.Automatic
+                    ? Settings.Get("PingActiveTime").GetIntValue()
+                    : 0;
             this.EnablePing = this.pingFeature.Enabled;
         }
 
@@ -1358,7 +1372,7 @@ namespace Zallevia.Scan
             try
             {
                 // All devices are handled in parallel. Each gets its own firmware handler, and
-                // every handler is disposed once Execute returns.
+                // every handler is disposed once Execute ends, also when it throws.
                 if (connectionChecker != null) connectionChecker.Suspend();
                 this.EnableViews = false;
                 // create for each device a firmware handler
@@ -1366,12 +1380,17 @@ namespace Zallevia.Scan
                 
                 MultipleDeviceParallelFirmwareDownloadManager multipleDeviceFirmwareDownloadManager = 
                     new (firmwareHandlers, this.ServiceProvider, this.LateBindingPath); 
-                multipleDeviceFirmwareDownloadManager.Execute();
-
-                // dispose all firmware handlers
-                foreach(var tmpFirmware in firmwareHandlers)
+                try
                 {
-                    tmpFirmware.Dispose();
+                    multipleDeviceFirmwareDownloadManager.Execute();
+                }
+                finally
+                {
+                    // dispose all firmware handlers
+                    foreach(var tmpFirmware in firmwareHandlers)
+                    {
+                        tmpFirmware.Dispose();
+                    }
                 }
             }
             finally
@@ -1737,7 +1756,7 @@ namespace Zallevia.Scan
             // success is still false and an exception follows.
             this.autoResetEventDiagnoseDetail.WaitOne(5000);
             if (!success)
-                throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.DiagnoseFailed, ServiceProvider.TransTable.Translate("RebootFailed", scanInfoVar.Address));
+                throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.DiagnoseFailed, ServiceProvider.TransTable.Translate("DiagnoseFailed", scanInfoVar.Address));
             return response;
         }
 
@@ -2384,6 +2403,9 @@ namespace Zallevia.Scan
                                         if (firmwareHandler.DownloadFirmware())
                                         {
                                             this.autoResetEventFirmwareDownload.WaitOne();
+                                            if (!this.success)
+                                                throw new ScanHandlerContainerException(ScanHandlerContainerException.Errors.FirmwareDownloadError,
+                                                    String.Format("Firmware download error with Device '{0}'.", deviceType));
                                         }
                                         else
                                         {
