@@ -581,6 +581,11 @@ namespace Zallevia.Scan
         public List<ScanInformationVar> AttachedScanInformationVars { get; set; }
 
         /// <summary>
+        /// Source this instance was cloned from, if any
+        /// </summary>
+        private ScanInformationVar cloneSource;
+
+        /// <summary>
         /// Initializes a new instance of the ScanInformationVar class
         /// </summary>
         public ScanInformationVar()
@@ -635,6 +640,7 @@ namespace Zallevia.Scan
 
             AttachedScanInformationVars = new List<ScanInformationVar>();
             DeviceTypeAttached = source.DeviceTypeAttached;
+            cloneSource = source;
             // Registered before the attached vars are walked, so a var that links back to this
             // source finds this clone instead of starting a new one.
             clonedScanInfoVars.Add(this);
@@ -646,8 +652,10 @@ namespace Zallevia.Scan
                 ScanInformationVar newScanInfoVar = null;
                 foreach (var clonedInfoVar in clonedScanInfoVars)
                 {
-                    // An existing clone is reused when both the runtime type and the MAC match.
-                    if (clonedInfoVar.GetType() == attachedInfoVar.GetType() && clonedInfoVar.MAC == attachedInfoVar.MAC)
+                    // An existing clone is reused when it was made from this source, or when both
+                    // the runtime type and the MAC match.
+                    if (clonedInfoVar.cloneSource == attachedInfoVar
+                        || (clonedInfoVar.GetType() == attachedInfoVar.GetType() && clonedInfoVar.MAC == attachedInfoVar.MAC))
                     {
                         newScanInfoVar = clonedInfoVar;
                     }
@@ -688,6 +696,8 @@ namespace Zallevia.Scan
             Add(new StringVar(PartNumberConst));
             Add(new StringVar(NOCConst));
             Add(new IntVar(HardwareTypeIdConst));
+            Add(new IntVar(StateConst));
+            Add(new IntVar(SubStateConst));
             Add(CreateVersionVar(SWVersionConst));
             Add(CreateVersionVar(HWVersionConst));
             Add(new StringVar(DestinationIdConst));
@@ -872,20 +882,21 @@ namespace Zallevia.Scan
 
         public virtual void SetConnectionState(ConnectionChecker.DeviceState state, IPAddress current, IPAddress scanned)
         {
-            // Compares against the raw state passed in, before the +2 below is applied.
-            var stateChanged = DeviceState != (int)state;
-
-            DeviceState = (int)state;
+            var newState = (int)state;
 
             // When both addresses are set, not IPAddress.Any and equal as text, bit 1 is added on
             // top of the state. For example, state 1 becomes 3. IsConnectable only tests bit 0, so
             // it is unaffected.
             if (current != null && scanned != null
                 && !current.Equals(IPAddress.Any) && !scanned.Equals(IPAddress.Any)
-                && current.ToString() == scanned.ToString()) DeviceState += 2;
+                && current.ToString() == scanned.ToString()) newState += 2;
 
-            // The event fires only when the raw state differs from the stored one. A change in the
-            // address match alone raises nothing.
+            // Compares the resulting value, including the +2, against the stored one.
+            var stateChanged = DeviceState != newState;
+
+            DeviceState = newState;
+
+            // The event fires only when the resulting value differs from the stored one.
             if (stateChanged)
             {
                 OnConnectionStateChanged();
