@@ -131,17 +131,18 @@ namespace Zallevia.Scan.Services
                     case ExtensionPrg:
                     case ExtensionChk:
                         // PRG and CHK files are copied under the name DEFAULT.OLD with their own
-                        // extension, e.g. "D:\prj\Main.PRG" becomes "D:\prj\DEFAULT.PRG". Replace
-                        // swaps every match of the file name within the path, not only the last
-                        // one.
-                        string destination = source.Replace(Path.GetFileName(source), Path.ChangeExtension("DEFAULT.OLD", Path.GetExtension(source)));
+                        // extension, e.g. "D:\prj\Main.PRG" becomes "D:\prj\DEFAULT.PRG". Only
+                        // the file name is changed; the folder stays the same.
+                        string destination = Path.Combine(Path.GetDirectoryName(source), Path.ChangeExtension("DEFAULT.OLD", Path.GetExtension(source)));
 
                         // Each target is copied once; a second source with the same upper-case
                         // extension would map to the same target and is skipped.
                         if (!bootFilePaths.Contains(destination))
                         {
                             // Copies overwrite files of the same name left from an earlier run.
-                            File.Copy(source, destination, true);
+                            // A source that already has the target name is used as it is.
+                            if (!string.Equals(source, destination, StringComparison.OrdinalIgnoreCase))
+                                File.Copy(source, destination, true);
                             bootFilePaths.Add(destination);
                         }
                         break;
@@ -232,7 +233,7 @@ namespace Zallevia.Scan.Services
                 files2Download += "\r\n\r\n" + additionalMessage;
 
             if (MessageBox.Show(ParentWindow, files2Download, ServiceProvider.TransTable.Translate("BootProjectDownload", ""),
-                MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 UserLogin userLogin = new UserLogin(ServiceProvider)
                                           {
@@ -250,12 +251,14 @@ namespace Zallevia.Scan.Services
             }
 
             // The copies are deleted only when the user cancels; after a started download they
-            // stay on disk.
+            // stay on disk. Files of a project that already has the copy name are the user's own
+            // and are kept.
             try
             {
                 foreach (ServiceFile serviceFile in serviceFiles)
                 {
-                    File.Delete(serviceFile.Path);
+                    if (!string.Equals(Path.GetFileNameWithoutExtension(serviceFile.Path), file, StringComparison.OrdinalIgnoreCase))
+                        File.Delete(serviceFile.Path);
                 }
             }
             catch (Exception)
