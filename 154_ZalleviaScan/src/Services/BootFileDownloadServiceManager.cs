@@ -20,6 +20,7 @@ namespace Zallevia.Scan.Services
     private string bootFile;
     private Thread worker;
     private bool closeRequested = false;
+    private readonly object closeLock = new object();
 
     private IBootFileDownloadService bootFileDownloadService;
     private IBootFileDownloadGui bootFileDownloadGui;
@@ -61,9 +62,12 @@ namespace Zallevia.Scan.Services
     /// </summary>
     private void BootAppDlgCloseRequest(object sender, CancelEventArgs args)
     {
-      if (this.worker == null)
-        return;
-      this.closeRequested = true;
+      lock (this.closeLock)
+      {
+        if (this.worker == null)
+          return;
+        this.closeRequested = true;
+      }
       args.Cancel = true;
       // When cancel is not supported the user is told, but the close stays pending until the
       // download ends.
@@ -84,7 +88,7 @@ namespace Zallevia.Scan.Services
       }
       else
       {
-        if (this.bootFileDownloadGui.ShowMessageBox(this.dialogTitle, this.bootFileDownloadService.GetBeforeDownloadProjectMessage(this.scanInformationVar.Address, this.bootFile), MsgBoxButtons.YesNo, MsgBoxIcon.Error) != DialogViewResult.Yes)
+        if (this.bootFileDownloadGui.ShowMessageBox(this.dialogTitle, this.bootFileDownloadService.GetBeforeDownloadProjectMessage(this.scanInformationVar.Address, this.bootFile), MsgBoxButtons.YesNo, MsgBoxIcon.Question) != DialogViewResult.Yes)
           return;
         // Background thread so the modal dialog stays responsive; being a background thread, it
         // does not keep the process alive on exit.
@@ -138,7 +142,8 @@ namespace Zallevia.Scan.Services
       finally
       {
         // Cleared first so a close request arriving during cleanup no longer defers itself.
-        this.worker = (Thread)null;
+        lock (this.closeLock)
+          this.worker = (Thread)null;
         this.bootFileDownloadGui.UpdateProgressBars(0.0, 0.0);
         this.bootFileDownloadService.Progress -= this.BootFileDownloadServiceProgress;
         // Completes a close the user asked for while the download was running.
