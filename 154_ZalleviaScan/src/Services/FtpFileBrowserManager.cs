@@ -129,6 +129,18 @@ namespace Zallevia.Scan.Services
     {
       if (this.ftpClient.IsConnected)
         this.ftpClient.Disconnect();
+      if (this.ftpService != null && this.stopFTPServer)
+      {
+        // A server that cannot be stopped, e.g. without a shell session, still ends in "Failed".
+        try
+        {
+          this.ftpService.StopFTPServer();
+        }
+        catch (Exception ex)
+        {
+          Console.WriteLine(ex.Message);
+        }
+      }
       this.ftpService = (IFtpService) null;
       this.ClearGui();
       this.ftpBrowserGui.SetProgressText(this.serviceProvider.TransTable.Translate("Failed"));
