@@ -226,28 +226,33 @@ namespace Zallevia.Scan.Services
             var ftpThread = new Thread(ProcessActivationProgressWorker) { IsBackground = true };
             ftpThread.Start( processName );
 
-            if (!telnet.IsProcessRunning(processName))
+            try
             {
-                telnet.SendCommand(activationCommand);
-
-                uint i = 3;
-                // Checks up to four times, with 500 ms between checks, so the process gets about
-                // 1.5 s to appear after the start command.
-                while (!(processRunning = telnet.IsProcessRunning(processName)) && (i != 0))
+                if (!telnet.IsProcessRunning(processName))
                 {
-                    Thread.Sleep(500);
-                    i--;
+                    telnet.SendCommand(activationCommand);
+
+                    uint i = 3;
+                    // Checks up to four times, with 500 ms between checks, so the process gets about
+                    // 1.5 s to appear after the start command.
+                    while (!(processRunning = telnet.IsProcessRunning(processName)) && (i != 0))
+                    {
+                        Thread.Sleep(500);
+                        i--;
+                    }
+                }
+                else
+                {
+                    processRunning = true;
                 }
             }
-            else
+            finally
             {
-                processRunning = true;
+                // The progress thread polls stop every 100 ms; it is joined before throwing so no
+                // progress updates continue after a failure.
+                stop = true;
+                ftpThread.Join();
             }
-
-            // The progress thread polls stop every 100 ms; it is joined before throwing so no
-            // progress updates continue after a failure.
-            stop = true;
-            ftpThread.Join();
 
             if (!processRunning)
             {
@@ -672,6 +677,18 @@ namespace Zallevia.Scan.Services
             {
                 LastError = e;
                 messages.AddMessage(Message.Types.Error, "Error on the UpDownloadWorker thread", 0, e);
+
+                if (ftp.Connected)
+                {
+                    try
+                    {
+                        Disconnect(ipAddress, user, pwd);
+                    }
+                    catch (Exception disconnectError)
+                    {
+                        messages.AddMessage(Message.Types.Error, "Error on the UpDownloadWorker thread", 0, disconnectError);
+                    }
+                }
             }
             finally
             {
@@ -686,10 +703,9 @@ namespace Zallevia.Scan.Services
                 {
                     OnAfterUploadingFiles(connected, LastError == null);
                 }
-                // Cleanup keys off connected, which is only set once the FTP connect returned. If
-                // a failure comes earlier, the server is not stopped and the shell is not closed
-                // here.
-                if (connected)
+                // Cleanup keys off the shell session's state, so the server is stopped and the
+                // shell is closed whenever the session is still open.
+                if (Connected)
                 {
                     StopFTPServer();
                 }
@@ -705,7 +721,7 @@ namespace Zallevia.Scan.Services
                     ftp.Progress -= UpDownloadProgress;
                 }
 
-                if (connected)
+                if (Connected)
                 {
                     TelnetClose();
                 }
