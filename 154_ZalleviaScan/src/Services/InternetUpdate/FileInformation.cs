@@ -102,11 +102,13 @@ namespace Zallevia.Scan.Services.InternetUpdate
         /// <returns>returns release description expected for language</returns>
         public string GetLongReleaseDescription(string language)
         {
-            // The fallback assumes an "EN" entry exists; it is always added when no notes are
-            // listed, but a listing with only other languages makes this throw
-            // KeyNotFoundException.
-            return _releaseDescriptions.ContainsKey(language) ? _releaseDescriptions[language] :
-                                                                _releaseDescriptions["EN"];
+            // The fallback uses the "EN" entry; it is always added when no notes are
+            // listed, and a listing with only other languages yields an empty string.
+            string description;
+            if (_releaseDescriptions.TryGetValue(language, out description) ||
+                _releaseDescriptions.TryGetValue("EN", out description))
+                return description;
+            return string.Empty;
         }
 
         /// <summary>
