@@ -155,11 +155,10 @@ namespace Zallevia.Scan.Services.InternetUpdate
                         return node;
                     else
                     {
-                        // Depth is incremented in place, so after a failed deeper search the
-                        // remaining siblings at this level are compared against the next path
-                        // part.
-                        depth++;
-                        Directory result = GetDirectory(node.Directory1, directories, depth);
+                        // The deeper search uses depth + 1, so after a failed deeper search the
+                        // remaining siblings at this level are still compared against the same
+                        // path part.
+                        Directory result = GetDirectory(node.Directory1, directories, depth + 1);
                         if (result != null)
                             return result;
                     }
