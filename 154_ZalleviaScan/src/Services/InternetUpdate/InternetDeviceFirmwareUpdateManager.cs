@@ -105,6 +105,7 @@ namespace Zallevia.Scan.Services.InternetUpdate
                             // Adds the file to the cached list without a new online fetch, so it
                             // shows after the Refresh below.
                             _deviceManager.GetFirmwareFileLists(deviceType, false).AddFirmwareFile(fileInformation);
+                            break;
                         }
                         catch (FirmwareRepositoryException fre)
                         {
