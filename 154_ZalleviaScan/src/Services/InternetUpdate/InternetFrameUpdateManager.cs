@@ -84,10 +84,12 @@ namespace Zallevia.Scan.Services.InternetUpdate
 
             internetFrameUpdateGui.SetTitle(ServiceProvider.TransTable.Translate("OnlineUpdateApplication"));
             internetFrameUpdateGui.SetFrameInformation(sb.ToString(), frameFileInformation.GetLongReleaseDescription(ServiceProvider.TransTable.CurrentLanguageName));
-            // Each call adds another handler, so showing the dialog several times would start
-            // several downloads per Install click.
+            // The handler is removed before it is added, so showing the dialog several times still
+            // starts one download per Install click.
+            internetFrameUpdateGui.Install -= Install;
             internetFrameUpdateGui.Install += Install;
 
+            startInstallation = false;
             DialogViewResult r = internetFrameUpdateGui.ShowDialog(owner);
             // The installer runs only after the dialog has closed, because the progress handler
             // closes it when the download ends.
@@ -148,6 +150,7 @@ namespace Zallevia.Scan.Services.InternetUpdate
             // Cleared so that a path from an earlier download cannot be installed if this one
             // fails.
             FramePath = string.Empty;
+            frameManager.Progress -= FrameManagerProgress;
             frameManager.Progress += FrameManagerProgress;
             frameManager.DownloadFrame(frameFileInformation);
         }
