@@ -84,24 +84,30 @@ namespace Zallevia.Scan.Services
             // s before giving up.
             var checkCount = 3;
             var isRunning = false;            
-            while (checkCount-- >= 0)
+            try
             {
-                foreach (var processName in processNames)
-                {                                    
-                    // The loop is left once a process name is found. It is also left when
-                    // IsProcessRunning returns false but sets isRunning to true; in that case
-                    // FoundProcessName stays null and the method still throws.
-                    if (telnet.IsProcessRunning(processName, out isRunning))
-                    {
-                        FoundProcessName = processName;
-                        break;
+                while (checkCount-- >= 0)
+                {
+                    foreach (var processName in processNames)
+                    {                                    
+                        // The loop is left once a process name is found. It is also left when
+                        // IsProcessRunning returns false but sets isRunning to true; in that case
+                        // FoundProcessName stays null and the method still throws.
+                        if (telnet.IsProcessRunning(processName, out isRunning))
+                        {
+                            FoundProcessName = processName;
+                            break;
+                        }
                     }
+                    if (FoundProcessName != null || isRunning) break;
+                    Thread.Sleep(500);
                 }
-                if (FoundProcessName != null || isRunning) break;
-                Thread.Sleep(500);
             }
-            stop = true;
-            worker.Join();
+            finally
+            {
+                stop = true;
+                worker.Join();
+            }
             if (FoundProcessName == null) throw new FileServiceException(FileServiceError.ProcessNotStarted, string.Format("A timeout occured while trying to start the process '{0}'.", GetCSVNames(processNames)));
         }
 
