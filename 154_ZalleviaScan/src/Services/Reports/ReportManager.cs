@@ -94,9 +94,18 @@ namespace Zallevia.Scan.Services.Reports
 
             // The status icons are written again on every run; these saves are not guarded, so an
             // exception here leaves this method.
-            Properties.Resources.Ok_16x16.Save(okImg, ImageFormat.Png);
-            Properties.Resources.WarningYellow_16x16.Save(warnImg, ImageFormat.Png);
-            Properties.Resources.WarningRed_16x16.Save(errorImg, ImageFormat.Png);
+            using (Bitmap okBitmap = Properties.Resources.Ok_16x16)
+            {
+                okBitmap.Save(okImg, ImageFormat.Png);
+            }
+            using (Bitmap warnBitmap = Properties.Resources.WarningYellow_16x16)
+            {
+                warnBitmap.Save(warnImg, ImageFormat.Png);
+            }
+            using (Bitmap errorBitmap = Properties.Resources.WarningRed_16x16)
+            {
+                errorBitmap.Save(errorImg, ImageFormat.Png);
+            }
 
             string prodImgName = $"{deviceType.HardwareTypeName}.png";
             string prodImg = Path.Combine(imgDirectory, prodImgName);
@@ -230,18 +239,21 @@ namespace Zallevia.Scan.Services.Reports
                     fullPath = Path.Combine(DownloadReport.Directory, sb.ToString() + $"({i++}).html");
                 }
 
-                FileStream fileStream = File.Open(fullPath, FileMode.Create);
-                TextWriter tw = new StreamWriter(fileStream, Encoding.UTF8);
-                tw.Write(sr);
-                tw.Close();
+                using (FileStream fileStream = File.Open(fullPath, FileMode.Create))
+                using (TextWriter tw = new StreamWriter(fileStream, Encoding.UTF8))
+                {
+                    tw.Write(sr);
+                    tw.Close();
+                }
             }
             catch (Exception)
             {
                 // Ignore not possible to store protocol file.
+                return;
             }
 
-            // Opening uses the shell's default handler for .html; if saving failed, fullPath may
-            // be empty or point to an unwritten file.
+            // Opening uses the shell's default handler for .html; it is only reached after the
+            // file was saved.
             if (!this.ConsoleMode && !this.Silent)
             {
                 Process ie = Process.Start(fullPath);
