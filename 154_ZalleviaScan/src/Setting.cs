@@ -332,7 +332,7 @@ namespace Zallevia.Scan
         /// <param name="value"></param>
         public void SetValue(Enum value)
         {
-            if (this.Type != typeof(Enum))
+            if (!this.Type.IsEnum)
             {
                 throw new ArgumentException("value");
             }
