@@ -68,9 +68,10 @@ namespace Zallevia.Scan.TaltetoMulticast.Forms {
         /// <param name="text">Der Text, der eingetragen werden soll.</param>
         private static void SetText(Zallevia.EditorSDK.Forms.TextBox textBox, string text)
         {
-            // The text is marshalled through BeginInvoke, so the update is queued to the GUI
-            // thread and happens after this call returns.
+            // Off the GUI thread the text is marshalled through BeginInvoke, so the update is queued
+            // to the GUI thread and happens after this call returns.
             if (textBox.InvokeRequired) textBox.BeginInvoke((MethodInvoker)delegate { textBox.Text = text; });
+            else textBox.Text = text;
         }
         /// <summary>
         /// Setzt die angezeigten Geräteinformationen des Userkontrol.
