@@ -222,6 +222,7 @@ namespace Zallevia.Scan.TaltetoMulticast
       base.Restore(service, scanInformationVar, user, pwd, timeout, restoreFilePath, out notRestoredFiles, selectedData, out availableData, reboot);
       //Extract fftbackup.zip to temp
       string tempPath = Path.Combine(Path.GetTempPath(), BackupFolder);
+      if (Directory.Exists(tempPath)) Directory.Delete(tempPath, true);
       // The archive holds the device files under root\ and DeviceInformation.txt at its top level.
       string rootfolder = Path.Combine(tempPath, BackupRootFolder);
       Directory.CreateDirectory(rootfolder);
@@ -264,6 +265,7 @@ namespace Zallevia.Scan.TaltetoMulticast
         backupFileName, backupDirectory, files, out unsavedFiles, selectedData, out availableData);
       //Create temporally directory fftbackup
       string tempPath = Path.Combine(Path.GetTempPath(), BackupFolder);
+      if (Directory.Exists(tempPath)) Directory.Delete(tempPath, true);
       string rootfolder = Path.Combine(tempPath, BackupRootFolder);
       Directory.CreateDirectory(rootfolder);
 
