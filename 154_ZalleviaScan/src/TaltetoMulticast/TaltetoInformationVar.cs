@@ -71,6 +71,7 @@ namespace Zallevia.Scan.TaltetoMulticast
       bool excludeExpressions)
       : base((ScanInformationVar) source, beginInit, excludeExpressions)
     {
+      this.plcInfo = source.plcInfo;
       if (source.ipConfig != null)
         this.ipConfig = new IPConfiguration(source.ipConfig);
     }
