@@ -88,6 +88,9 @@ namespace Zallevia.Scan.Utils
                         md5.TransformFinalBlock(key, 0, 1);
                 }
 
+            if (key.Length == 0)
+                md5.TransformFinalBlock(key, 0, 0);
+
             byte[] final = md5.Hash;
 
             byte[] alt_result = final;
