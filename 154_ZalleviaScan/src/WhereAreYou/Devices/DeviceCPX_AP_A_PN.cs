@@ -112,8 +112,8 @@ namespace Zallevia.Scan.WhereAreYou.Devices
          // Matches when the raw driver text contains one of the listed part numbers,
          // case-sensitively; list order decides if several occur. A null Driver throws.
          ProductInfo matchingDevice = GetProductInformations(null).FirstOrDefault(supportedDevice => wayInfo.Driver.Contains(supportedDevice.PartNumber));
-         // Remembers the match for GetPartNumber and GetDeviceTypeName, which read only this
-         // field.
+         // Remembers the match for GetDeviceTypeName, which reads only this field, and for
+         // GetPartNumber when the device carries no driver text.
          this._partNumber = matchingDevice?.PartNumber;
          return matchingDevice != null;
       }
@@ -178,7 +178,13 @@ namespace Zallevia.Scan.WhereAreYou.Devices
       /// <summary>Gets the part number of the product.</summary>
       /// <param name="device">The device.</param>
       /// <returns>the part number</returns>
-      public override string GetPartNumber(ScanInformationVar device) => _partNumber;
+      public override string GetPartNumber(ScanInformationVar device)
+      {
+         string driver = (device as WAYInformationVar)?.WayInfo?.Driver;
+         return driver != null
+            ? GetProductInformations(null).FirstOrDefault(supportedDevice => driver.Contains(supportedDevice.PartNumber))?.PartNumber
+            : _partNumber;
+      }
 
       /// <summary>Get Device Type description</summary>
       /// <param name="appTypeId">the device type</param>
