@@ -209,13 +209,12 @@ namespace Zallevia.Scan.WhereAreYou.Devices
       var driver = wayInfo.Driver.Replace('\r', ' ').Replace('\n', ' ');
       // split the substring separated by " "
       string[] appVersion = driver.Split(' ');
-      // Only a driver that splits into exactly four space-separated parts gives a single token.
-      // Any other count, including replies with a trailing suffix or blank, returns the whole
-      // cleaned driver string.
-      if (appVersion.Length == 0 || appVersion.Length != 4)
+      // The version is the fifth space-separated part (after "V"). A driver with fewer than five
+      // parts returns the whole cleaned driver string.
+      if (appVersion.Length == 0 || appVersion.Length < 5)
         return driver;
       // return the desired substring
-      return appVersion[3];
+      return appVersion[4];
     }
 
     /// <summary>
