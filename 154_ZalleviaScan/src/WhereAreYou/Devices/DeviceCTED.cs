@@ -70,8 +70,8 @@ namespace Zallevia.Scan.WhereAreYou.Devices
 		}
 
 	    /// <summary>
-	    /// Set as a side effect of IsDevice and read by the getters below. Their values reflect the
-	    /// last device checked, not the device passed to them.
+	    /// Set as a side effect of IsDevice and read by the getters below. The type name getters
+	    /// reflect the last device checked; version and part number are read from the device passed.
 	    /// </summary>
 	    private string _partNumber;
 	    private string _noc;
@@ -219,7 +219,15 @@ namespace Zallevia.Scan.WhereAreYou.Devices
 
 		public override string GetAppVersion(WAYInfoV7 wayInfo)
 		{
-			return _fwVersion;
+			if (wayInfo == null || wayInfo.Driver == null)
+				return _fwVersion;
+			var words = GetDriverWords(wayInfo);
+			return words.Length >= 4 ? words[1] : _fwVersion;
+		}
+
+		private static string[] GetDriverWords(WAYInfoV7 wayInfo)
+		{
+			return wayInfo.Driver.Replace('\r', ' ').Replace('\n', ' ').Split(' ');
 		}
 
 
@@ -270,12 +278,11 @@ namespace Zallevia.Scan.WhereAreYou.Devices
 		    var words = source.Split(' ');
 		    var kernel = device.Kernel.Replace('\r', ' ').Replace('\n', ' ');
 		    var nocs = kernel.Split(' ');
-		    // A driver string that is not four words is rejected only when it is empty. Otherwise,
-		    // parsing continues and reads words[1] and words[3] below, which throws if the string
-		    // has fewer words.
+		    // A driver string with fewer than four words is rejected. Longer strings continue and
+		    // words[1] and words[3] are read below.
 		    if (words.Length == 0 || words.Length != 4)
 		    {
-                if(string.IsNullOrEmpty(source))
+                if(words.Length < 4 || string.IsNullOrEmpty(source))
 		            return false;
 		    }
 
@@ -283,6 +290,7 @@ namespace Zallevia.Scan.WhereAreYou.Devices
 		    if (words[0].ToUpper(CultureInfo.InvariantCulture).IndexOf("CTED", StringComparison.InvariantCulture) == -1)
 		        return false;
 
+		    _noc = null;
 		    foreach (var noc in nocs)
 		    {
 		        // The last kernel word starting with "VABX" wins. StartsWith here uses the current
@@ -292,8 +300,7 @@ namespace Zallevia.Scan.WhereAreYou.Devices
 		            _noc = noc;
 		        }
 		    }
-            // _noc is never reset, so a VABX code from an earlier device can let a later device
-            // without one pass this check.
+            // _noc is cleared above, so only a VABX code of this device lets it pass this check.
             if(string.IsNullOrWhiteSpace(_noc)) return false;
 
             _fwVersion = words[1];
@@ -311,7 +318,15 @@ namespace Zallevia.Scan.WhereAreYou.Devices
 
         public override string GetPartNumber(ScanInformationVar device)
         {
-            return _partNumber;
+            var wayDevice = device as WAYInformationVar;
+            if (wayDevice == null || wayDevice.WayInfo == null || wayDevice.WayInfo.Driver == null)
+                return _partNumber;
+            var words = GetDriverWords(wayDevice.WayInfo);
+            if (words.Length < 4)
+                return _partNumber;
+            var start = words[3].IndexOf('(');
+            var end = words[3].IndexOf(')');
+            return start < end ? words[3].Substring(start + 1, end - start - 1) : null;
         }
 
         public override bool SupportsENGPoverENGT(ScanInformationVar device)
