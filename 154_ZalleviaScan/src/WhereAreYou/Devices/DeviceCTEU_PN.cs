@@ -82,11 +82,13 @@ namespace Zallevia.Scan.WhereAreYou.Devices
         }
 
         /// <summary>
-        /// Substring match, so a "CTEU-PN-EX1C" reply also matches here.
+        /// Substring match; a "CTEU-PN-EX1C" reply is excluded here.
         /// </summary>
         public override bool IsDevice(WAYInfoV7 wayInfo)
         {
-            return wayInfo.Driver.ToUpper(CultureInfo.InvariantCulture).IndexOf(HARDWARE_TYPE_NAME, StringComparison.InvariantCulture) != -1;
+            string driver = wayInfo.Driver.ToUpper(CultureInfo.InvariantCulture);
+            return driver.IndexOf(HARDWARE_TYPE_NAME, StringComparison.InvariantCulture) != -1
+                && driver.IndexOf(HARDWARE_TYPE_NAME + "-EX1C", StringComparison.InvariantCulture) == -1;
         }
 
         public override int IPAddressConfigPossibility(ScanInformationVar wayInfo)

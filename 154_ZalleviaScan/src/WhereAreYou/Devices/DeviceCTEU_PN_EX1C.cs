@@ -88,7 +88,8 @@ namespace Zallevia.Scan.WhereAreYou.Devices
         }
 
         /// <summary>
-        /// Also matched by DeviceCTEU_PN, because "CTEU-PN" is a substring of "CTEU-PN-EX1C".
+        /// DeviceCTEU_PN rejects any text containing "CTEU-PN-EX1C", so the two handlers never claim
+        /// the same reply.
         /// </summary>
         public override bool IsDevice(WAYInfoV7 wayInfo)
         {
