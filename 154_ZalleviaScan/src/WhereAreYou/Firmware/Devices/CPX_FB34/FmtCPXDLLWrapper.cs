@@ -97,8 +97,8 @@ namespace Zallevia.Scan.WhereAreYou.Firmware.Devices.CPX_FB34
         static extern bool FMT_DLL_StartEx(int nModule, int nCode, int nAction, [MarshalAs(UnmanagedType.LPStr)]string szPathName, int dwMethod, [MarshalAs(UnmanagedType.LPStr)]string szCommParms, bool bWaitForConnection);
 
         /// <summary>
-        /// The StringBuilder is created without a capacity, so the DLL gets a buffer of the default
-        /// size.
+        /// The StringBuilder is created with a capacity of 1024 characters, the buffer size the DLL
+        /// gets for the status text.
         /// </summary>
         [DllImport("FMT_FB33.dll", CallingConvention = CallingConvention.Cdecl)]
         static extern bool FMT_DLL_Status(ref int dwError, ref uint wStatus, [MarshalAs(UnmanagedType.LPStr)]StringBuilder szStatus, ref uint wPercent);
@@ -205,7 +205,7 @@ namespace Zallevia.Scan.WhereAreYou.Firmware.Devices.CPX_FB34
             uint state = 0;
             uint previousState = 0;                 /// To get our event kind of right.
             uint previousPercentage = 0;
-            StringBuilder status = new StringBuilder();
+            StringBuilder status = new StringBuilder(1024);
             uint percentage = 0;
 
             /// Starts the firmware download without waiting for the connection.
