@@ -40,10 +40,11 @@ namespace Zallevia.Scan.WhereAreYou.Forms
             textboxNetmaskStatic.ValueVarLink = wayInformationVar["Subnetmask"];
             labelCurrentIP.Text = wayInformationVar.Address;
             labelCurrentSubnetmask.Text = wayInformationVar.Subnetmask;
-            // The dialog always opens with the fixed address option selected and its fields
-            // enabled.
-            StaticNetworkSettings(true);
-            radiobuttonStatic.Checked = true;
+            // The dialog opens with the option matching the device's current DHCP setting, the
+            // fixed address fields enabled only for a fixed address.
+            StaticNetworkSettings(!wayInformationVar.DHCP);
+            radiobuttonStatic.Checked = !wayInformationVar.DHCP;
+            radiobuttonDynamic.Checked = wayInformationVar.DHCP;
             // The handler is attached only when DHCP is possible; Dispose repeats the same test to
             // detach it.
             if (wayInformationVar.IsDHCPSettingPossible)
