@@ -77,6 +77,8 @@ namespace Zallevia.Scan.WhereAreYou
         public WAYInformationVar(WAYInformationVar source, bool beginInit, bool excludeExpressions)
                             : base(source, beginInit, excludeExpressions)
         {
+            WayInfo = source.WayInfo;
+            _kernel = source._kernel;
         }
 
         [JsonIgnore]
