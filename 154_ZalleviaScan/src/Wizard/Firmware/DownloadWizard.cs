@@ -71,8 +71,8 @@ namespace Zallevia.Scan.Wizard.Firmware
                     if (!type.IsFirmwareDownloadPossible(null))
                         continue;
 
-                    // allDeviceTypes holds each type once even if several handlers return it, but
-                    // a name group adds it again for each handler that returns it.
+                    // allDeviceTypes and each name group hold each type once even if several
+                    // handlers return it.
                     if (!tempList.Contains(type))
                         tempList.Add(type);
 
@@ -83,7 +83,8 @@ namespace Zallevia.Scan.Wizard.Firmware
                         list = new List<IDeviceType>();
                         tempDict.Add(key, list);
                     }
-                    list.Add(type);;
+                    if (!list.Contains(type))
+                        list.Add(type);
                 }
             }
 
