@@ -28,7 +28,7 @@ namespace Zallevia.Common.ToolSupport.ErrorHandling
         private bool killProcess;
         /// <summary>
         /// This flag is static, so every instance shares it. It is set on first activation and
-        /// cleared only by btnDontSend_Click.
+        /// cleared when the dialog is closed by one of its buttons.
         /// </summary>
         private static bool inProgress;
         private bool activated;
@@ -91,7 +91,7 @@ namespace Zallevia.Common.ToolSupport.ErrorHandling
         /// Assign after the chained constructor, which resets killProcess to false.
         /// </summary>
         public CAbnormalExit(Exception errorException, bool showTryToContinueButton, bool killProcess)
-            : this(errorException, showTryToContinueButton)
+            : this(errorException, showTryToContinueButton, System.Reflection.Assembly.GetCallingAssembly())
         {
             this.killProcess = killProcess;
         }
@@ -99,6 +99,11 @@ namespace Zallevia.Common.ToolSupport.ErrorHandling
         private System.ComponentModel.Container components = null;
 
         public CAbnormalExit(Exception ErrorException, bool bShowTryToContinueButton)
+            : this(ErrorException, bShowTryToContinueButton, System.Reflection.Assembly.GetCallingAssembly())
+        {
+        }
+
+        private CAbnormalExit(Exception ErrorException, bool bShowTryToContinueButton, System.Reflection.Assembly exeAssembly)
         {
             //
             // Required for Windows Form Designer support
@@ -117,7 +122,6 @@ namespace Zallevia.Common.ToolSupport.ErrorHandling
 
             DialogResult = DialogResult.Cancel;
 
-            System.Reflection.Assembly exeAssembly = System.Reflection.Assembly.GetCallingAssembly();
             FileVersionInfo exeVersionInfo = FileVersionInfo.GetVersionInfo(exeAssembly.Location);
 
             // EndsWith is case-sensitive, so a ".EXE" path takes the other branch. In that branch
@@ -447,6 +451,7 @@ namespace Zallevia.Common.ToolSupport.ErrorHandling
             else
                 DialogResult = DialogResult.OK;
 
+            inProgress = false;
             Close();
         }
 
@@ -469,6 +474,7 @@ namespace Zallevia.Common.ToolSupport.ErrorHandling
         private void btnTryToContinue_Click(object sender, System.EventArgs e)
         {
             // Setting DialogResult on a modally shown form closes it.
+            inProgress = false;
             DialogResult = System.Windows.Forms.DialogResult.Retry;
         }
     }
