@@ -123,6 +123,8 @@ namespace Zallevia.Scan.Protocol.Multicast
 
         public void Dispose()
         {
+            if (workerThread == null)
+                return;
 
             stop = true;
             sleeper.Set();
@@ -130,6 +132,8 @@ namespace Zallevia.Scan.Protocol.Multicast
             // commands ends.
             workerThread.Join();
             workerThread = null;
+            sleeper.Close();
+            suspender.Close();
         }
     }
 }
