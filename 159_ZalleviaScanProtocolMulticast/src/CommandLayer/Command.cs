@@ -216,6 +216,11 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                                         ipAddress, networkInterface != null ? networkInterface.Name : "null", networkInterface != null ? networkInterface.Description : "null"),
                                         0, null);                                                                                                                                 
                                 }
+                                else if (h != null)
+                                {
+                                    h.Dispose();
+                                    h = null;
+                                }
                             }
                             if (h == null || !h.IsValid)
                             {
@@ -226,13 +231,16 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                     }
                     break;
                 case ExecutionProtocol.Udp:
-                    if (udpSegmentHandler == null)
+                    lock (segmentHandlerCache)
                     {
-                        udpSegmentHandler = new ClientSegmentHandler(IPAddress.Any, null, 0);
-                        udpSegmentHandler.EnableDebugConsoleOutput = EnableDebugConsoleOutput;
-                        udpSegmentHandler.MessageQueue = messages;
+                        if (udpSegmentHandler == null)
+                        {
+                            udpSegmentHandler = new ClientSegmentHandler(IPAddress.Any, null, 0);
+                            udpSegmentHandler.EnableDebugConsoleOutput = EnableDebugConsoleOutput;
+                            udpSegmentHandler.MessageQueue = messages;
+                        }
+                        res.Add(udpSegmentHandler);
                     }
-                    res.Add(udpSegmentHandler);
                     break;
                 case ExecutionProtocol.Tcp:
                     if (tcpSegmentHandler == null)
