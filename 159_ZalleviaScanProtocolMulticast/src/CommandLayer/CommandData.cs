@@ -50,7 +50,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                 if (_error == null && SegmentData != null && SegmentData.Header.ErrorCode != 0 && Data != null &&
                     Data.Length != 0)
                     _error = (Error) Marshal.ToObject(Data, typeof(Error));
-                if (_error == null && SegmentData != null)
+                if (_error == null && SegmentData != null && SegmentData.Header.ErrorCode != 0)
                 {
                     // A negative code is made positive. Example: -5 gives code 5, with -5 kept in
                     // the text.
