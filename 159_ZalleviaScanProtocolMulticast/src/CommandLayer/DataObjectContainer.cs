@@ -89,6 +89,7 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
             // must be at least the serialized length, and the position must not lie past the data.
             if (size < bytes.Length || position > GetDataSize())
                 throw new NotImplementedException("Currently just reading all bytes from a class is supported.");
+            _position = bytes.Length;
             return bytes;
         }
 
