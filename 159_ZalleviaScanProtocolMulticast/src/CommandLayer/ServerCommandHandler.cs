@@ -147,9 +147,9 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                         unifiedNetInformation.SetMACAddress(value);
                         break;
                     case "DHCP":
-                        // Only the exact text "_static" selects static. Any other value, including
-                        // "Static" printed by GetNetInformation, becomes dynamic.
-                        IPAddressType type = value == "_static" ? IPAddressType.Static : IPAddressType.Dynamic;
+                        // The text "_static", or "Static" as printed by GetNetInformation, selects
+                        // static. Any other value becomes dynamic.
+                        IPAddressType type = value == "_static" || value == IPAddressType.Static.ToString() ? IPAddressType.Static : IPAddressType.Dynamic;
                         unifiedNetInformation.SetIPAddressType(type);
                         break;
                     case "IPv4StaticAddress":
@@ -198,12 +198,11 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                         unifiedNetInformation.SetApplicationVersionRevision(Convert.ToUInt32(value));
                         break;
                     case "Generic info":
-                        // An empty value splits into one empty string, and byte.Parse then throws.
-                        // More hex values than the buffer length overflow the array.
-                        string[] hexChars = value != null ? value.Split(new char[] {' '}) : new string[] {};
-                        // The buffer keeps the current length. Bytes not given are set to zero,
-                        // not left at their old values.
-                        byte[] bytes = new byte[unifiedNetInformation.GenericInformation.Length];
+                        // Empty entries are skipped, so an empty value gives no hex values.
+                        string[] hexChars = value != null ? value.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries) : new string[] {};
+                        // The buffer keeps the current length, or grows to hold all values given.
+                        // Bytes not given are set to zero, not left at their old values.
+                        byte[] bytes = new byte[Math.Max(unifiedNetInformation.GenericInformation.Length, hexChars.Length)];
                         int i = 0;
                         foreach (string hex in hexChars)
                             bytes[i++] = byte.Parse(hex, System.Globalization.NumberStyles.HexNumber);
