@@ -16,9 +16,9 @@ namespace Zallevia.Scan.Protocol.Multicast
             string allModules = Encoding.ASCII.GetString(data);
             List<string> list = new List<string>();
             list.AddRange(allModules.Split(delimiters));
-            // Removing at i shifts the next item into i without rechecking it, so two adjacent
-            // empty tokens leave one behind.
-            for (int i = 0; i < list.Count; i++)
+            // Walking from the end means a removal never shifts an unchecked item, so every
+            // empty token is removed.
+            for (int i = list.Count - 1; i >= 0; i--)
                 if (string.IsNullOrEmpty(list[i]))
                     list.RemoveAt(i);
 
