@@ -73,7 +73,7 @@ namespace Zallevia.Scan.Protocol.Multicast
                 .Append("'").Append(data.PacketNumber.ToString("X6")).Append("'").Append('\t')
                 .Append(data.RemoteEndPoint?.ToString().PadRight(20)).Append('\t')
                 .Append(data.IPAddressBounded != null ? data.IPAddressBounded.ToString() : "").Append('\t')
-                .Append((DateTime.Now - data.CreateTime).Milliseconds.ToString(CultureInfo.InvariantCulture).PadLeft(4));
+                .Append(((long)(DateTime.Now - data.CreateTime).TotalMilliseconds).ToString(CultureInfo.InvariantCulture).PadLeft(4));
             return builder;
         }
 
@@ -134,7 +134,7 @@ namespace Zallevia.Scan.Protocol.Multicast
                   .Append(message.PadRight(50)).Append("\t      ").Append('\t')
                   .Append(data.RemoteEndPoint.ToString().PadRight(20)).Append('\t')
                   .Append(data.IPAddressBounded).Append('\t')
-                  .Append((DateTime.Now - data.CreateTime).Milliseconds.ToString(CultureInfo.InvariantCulture).PadLeft(4)).Append('\t');
+                  .Append(((long)(DateTime.Now - data.CreateTime).TotalMilliseconds).ToString(CultureInfo.InvariantCulture).PadLeft(4)).Append('\t');
 
                 AppendHexString(builder, data.Header.DestinationId)
                   .Append('\t').AppendFormat("{0:x}", data.Header.Id).Append('\t')
