@@ -199,7 +199,15 @@ namespace Zallevia.Scan.Protocol.Multicast.SocketLayer
 
             // Init binds the socket and joins the group before the threads start, so the receive
             // loop never polls an unbound socket.
-            this.Init();
+            try
+            {
+                this.Init();
+            }
+            catch
+            {
+                _socket.Close();
+                throw;
+            }
 
             this.receiveDataList = new List<RawSocketData>(100);
             this.receiveBuffer = new byte[bufferSize];
@@ -261,7 +269,7 @@ namespace Zallevia.Scan.Protocol.Multicast.SocketLayer
                 // never missed between the count check and the wait.
                 lock (this.receiveDataList)
                 {
-                    if (this.receiveDataList.Count == 0)
+                    if (this.receiveDataList.Count == 0 && this.runProcess)
                         Monitor.Wait(this.receiveDataList);
 
                     // The whole queue is copied and cleared at once so that subscribers run
@@ -374,13 +382,17 @@ namespace Zallevia.Scan.Protocol.Multicast.SocketLayer
                             MulticastLogger.Log(MessageType.Debug, GetType().Name, MethodBase.GetCurrentMethod().Name, ex.Message, 0);
                             break;
                         // Any other socket error is logged with its stack trace and the loop keeps
-                        // running; only runReceive ends it.
+                        // running; only runReceive or a socket closed by Dispose ends it.
                         default:
                             MulticastLogger.Log(MessageType.Error, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Errorcode:{ex.ErrorCode}\nMessage:{ex.Message}\nStacktrace:{ex.StackTrace}", 0);
                             break;
                     }
                 }
 
+                catch (ObjectDisposedException)
+                {
+                    break;
+                }
                 catch (Exception ex)
                 {
                     MulticastLogger.Log(MessageType.Error, GetType().Name, MethodBase.GetCurrentMethod().Name, ex.Message, 0);
@@ -444,8 +456,8 @@ namespace Zallevia.Scan.Protocol.Multicast.SocketLayer
             this.disposing = true;
 
             MulticastLogger.Log(MessageType.Debug, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Closing socket (dispose): local IP-Address={_socket.LocalEndPoint}", 0);
-            // Dispose only closes the socket and does not stop the receive or process threads;
-            // Close does that.
+            // Dispose only closes the socket; the receive thread then ends on the closed socket,
+            // and Close stops the process thread.
             this._socket.Close();
         }
 
@@ -456,7 +468,7 @@ namespace Zallevia.Scan.Protocol.Multicast.SocketLayer
         /// </summary>
         public void Close()
         {
-            MulticastLogger.Log(MessageType.Debug, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Close socket: local IP-Address={_socket.LocalEndPoint}", 0);
+            MulticastLogger.Log(MessageType.Debug, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Close socket: local IP-Address={localIpAddress}:{port}", 0);
             // The receive thread is stopped first so no new packets are queued while the process
             // thread shuts down.
             this.Stop();
@@ -469,7 +481,7 @@ namespace Zallevia.Scan.Protocol.Multicast.SocketLayer
                     runProcess = false;
                     
                     if (processThread == null)
-                        MulticastLogger.MessageHandler.AddMessage(MessageType.Error, $"\tThe process thread must not be null when closing the socket: Local IP = {_socket.LocalEndPoint}", 0);
+                        MulticastLogger.MessageHandler.AddMessage(MessageType.Error, $"\tThe process thread must not be null when closing the socket: Local IP = {localIpAddress}:{port}", 0);
 
                     Debug.Assert(processThread != null);
 
@@ -493,14 +505,14 @@ namespace Zallevia.Scan.Protocol.Multicast.SocketLayer
                         }
                         finally
                         {
-                            MulticastLogger.MessageHandler.AddMessage(MessageType.Error, $"\tAborting the receiver thread (processThread) while closing socket: Local IP = {_socket.LocalEndPoint}", 0);
+                            MulticastLogger.MessageHandler.AddMessage(MessageType.Error, $"\tAborting the receiver thread (processThread) while closing socket: Local IP = {localIpAddress}:{port}", 0);
 
                             receiveDataList.Clear();
                         }
                     }
                     int remainingPackages = receiveDataList.Count;
                     if (remainingPackages != 0)
-                        MulticastLogger.MessageHandler.AddMessage(MessageType.Error, $"\tThe receive data list must be empty when closing the socket: Local IP = {_socket.LocalEndPoint}", 0);
+                        MulticastLogger.MessageHandler.AddMessage(MessageType.Error, $"\tThe receive data list must be empty when closing the socket: Local IP = {localIpAddress}:{port}", 0);
 
                     Debug.Assert(remainingPackages == 0);
 
@@ -522,7 +534,7 @@ namespace Zallevia.Scan.Protocol.Multicast.SocketLayer
             }
             finally
             {
-                MulticastLogger.MessageHandler.AddMessage(MessageType.Debug, $"\tClosing socket: Local IP = {_socket.LocalEndPoint}", 0);
+                MulticastLogger.MessageHandler.AddMessage(MessageType.Debug, $"\tClosing socket: Local IP = {localIpAddress}:{port}", 0);
                 // The socket is closed even if leaving the group throws.
                 this._socket.Close();
             }
@@ -599,7 +611,7 @@ namespace Zallevia.Scan.Protocol.Multicast.SocketLayer
                 if (!this.runReceive)
                     return;
 
-                MulticastLogger.Log(MessageType.Debug, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Stopping socket with local IP-Address={_socket.LocalEndPoint}.", 0);
+                MulticastLogger.Log(MessageType.Debug, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Stopping socket with local IP-Address={localIpAddress}:{port}.", 0);
 
                 // Stop receive thread
                 this.runReceive = false;
@@ -611,7 +623,7 @@ namespace Zallevia.Scan.Protocol.Multicast.SocketLayer
                 this.receiveThread.Join();
                 this.receiveThread = null;
 
-                MulticastLogger.Log(MessageType.Debug, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Socket with local IP-Address={_socket.LocalEndPoint} stopped.", 0);
+                MulticastLogger.Log(MessageType.Debug, GetType().Name, MethodBase.GetCurrentMethod().Name, $"Socket with local IP-Address={localIpAddress}:{port} stopped.", 0);
             }
         }
     }
