@@ -219,8 +219,8 @@ namespace Zallevia.Scan.Protocol.Multicast
                         // Get the UDP Table
                         ret = GetExtendedUdpTable(buffer, out bufferLen, true, 2, UDP_TABLE_CLASS.UDP_TABLE_OWNER_PID, 0);
                     }
-                    // Any remaining error returns null, which the public array getters do not
-                    // check before calling ToArray.
+                    // Any remaining error returns null, which the public getters treat as no
+                    // connections.
                     if (ret != 0)
                         return null;
                     break;
@@ -291,7 +291,7 @@ namespace Zallevia.Scan.Protocol.Multicast
 
         public static TCPUDPConnection GetUdpConnection(int port)
         {
-            TCPUDPConnection[] connections = (TCPUDPConnection[])GetConnections(Protocol.UDP, port).ToArray(typeof(TCPUDPConnection));
+            TCPUDPConnection[] connections = (TCPUDPConnection[])(GetConnections(Protocol.UDP, port) ?? new ArrayList()).ToArray(typeof(TCPUDPConnection));
             if (connections.Length > 0)
                 return connections[0];
             else
@@ -300,12 +300,12 @@ namespace Zallevia.Scan.Protocol.Multicast
 
         public static TCPUDPConnection[] GetUdpConnections()
         {
-            return (TCPUDPConnection[])GetConnections(Protocol.UDP, -1).ToArray(typeof(TCPUDPConnection));
+            return (TCPUDPConnection[])(GetConnections(Protocol.UDP, -1) ?? new ArrayList()).ToArray(typeof(TCPUDPConnection));
         }
 
         public static TCPUDPConnection GetTcpConnection(int port)
         {
-            TCPUDPConnection[] connections = (TCPUDPConnection[])GetConnections(Protocol.TCP, port).ToArray(typeof(TCPUDPConnection));
+            TCPUDPConnection[] connections = (TCPUDPConnection[])(GetConnections(Protocol.TCP, port) ?? new ArrayList()).ToArray(typeof(TCPUDPConnection));
             if (connections.Length > 0)
                 return connections[0];
             else
@@ -314,7 +314,7 @@ namespace Zallevia.Scan.Protocol.Multicast
 
         public static TCPUDPConnection[] GetTcpConnections()
         {
-            return (TCPUDPConnection[])GetConnections(Protocol.TCP, -1).ToArray(typeof(TCPUDPConnection));
+            return (TCPUDPConnection[])(GetConnections(Protocol.TCP, -1) ?? new ArrayList()).ToArray(typeof(TCPUDPConnection));
         }
 
         public static TCPUDPConnection GetConnection(int port)
@@ -330,10 +330,10 @@ namespace Zallevia.Scan.Protocol.Multicast
 
         public static TCPUDPConnection[] GetConnections()
         {
-            ArrayList tcp = GetConnections(Protocol.TCP, -1);
-            ArrayList udp = GetConnections(Protocol.UDP, -1);
+            ArrayList tcp = GetConnections(Protocol.TCP, -1) ?? new ArrayList();
+            ArrayList udp = GetConnections(Protocol.UDP, -1) ?? new ArrayList();
 
-            // Each table query may return null on an API error, which would throw here.
+            // Each table query may return null on an API error, which is treated as an empty list.
             TCPUDPConnection[] all = new TCPUDPConnection[tcp.Count + udp.Count];
 
             tcp.CopyTo(all, 0);
