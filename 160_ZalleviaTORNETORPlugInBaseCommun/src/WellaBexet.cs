@@ -271,7 +271,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
 						width = 2;
 						break;
 					case ctCANOpenObject.Integer24:
-						e.ValueVariable.Value = tmp.Signed32; //// Ouh, danger Will Robinson: I have no idea how the robot controller handles it!
+						e.ValueVariable.Value = (tmp.Signed32 << 8) >> 8; //// Ouh, danger Will Robinson: I have no idea how the robot controller handles it!
 						width = 3;
 						break;
 					case ctCANOpenObject.Integer32:
@@ -563,6 +563,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
 			if ((subIndex = e.Address["SubIndex"].Value).StartsWith("*"))
 			{
 				stResult = P_Pop();
+				P_Push(stResult);
 				if (iv != null) 
 				{
 					// Pop only to take the next one. Then fill again all together, like they came in :-(
@@ -570,7 +571,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
 					P_Push(iv);	
 				}
 
-				P_Push(stResult);
 				if (stResult != null)
 				{
 					if ((stResult.IntValue < 0) || (stResult.IntValue > 255))
@@ -587,6 +587,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
 					e.Result = "There is no value for the index on the stack!";
 					return RuleResult.Error;
 				}
+			}
+			else if (iv != null)
+			{
+				P_Push(iv);
 			}
 
 			e.DataString = e.DataString + index + subIndex;
@@ -760,6 +764,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
 		{
 			if (e.Address.Type.Equals("ctCANOpenObject"))
 			{
+				if (generateChecksumm && checksummEnabled)
+				{
+					P_Pop();
+				}
+
 				if (e.DataString.StartsWith("!"))
 				{
 					e.Result = "Error returned from device. Error code: " + e.DataString;
@@ -1016,7 +1025,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
 						e.ValueVariable.Value = r2.Unsigned16;
 						break;
 					case ctCANOpenObject.Integer24:
-						e.ValueVariable.Value = r2.Signed32; //// Ouh, danger Will Robinson: I have no idea how the robot controller handles it!
+						e.ValueVariable.Value = (r2.Signed32 << 8) >> 8; //// Ouh, danger Will Robinson: I have no idea how the robot controller handles it!
 						break;
 					case ctCANOpenObject.Integer32:
 					case ctCANOpenObject.Signed32:
