@@ -278,7 +278,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt
                                     // already set. For example, a sum of 0b0110 with a candidate
                                     // of 0b0100 passes, but a candidate of 0b1000 gives 0b1110 and
                                     // fails.
-                                    this.outputStage.AddValidator (new Validator ("(ConvertToErrorReaction({parent.MotionEnd}, {this}) | parent.ErrorReactionSum) == parent.ErrorReactionSum", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator}", true, calcFactory));
+                                    this.outputStage.AddValidator (new Validator ("(ConvertToErrorReaction({parent.MotionEnd}, {this}) | {parent.ErrorReactionSum}) == {parent.ErrorReactionSum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator}", true, calcFactory));
                                 }
 
                                 /// <summary>
