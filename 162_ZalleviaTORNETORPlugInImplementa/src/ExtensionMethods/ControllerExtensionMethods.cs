@@ -12,6 +12,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.ExtensionMethods
         /// Holds the dead time between Convert and the ClosedLoopController constructor, because
         /// the constructor takes only the Controller.
         /// </summary>
+        [System.ThreadStatic]
         private static double _deadTimeControlLoop;
 
         /// <summary>
