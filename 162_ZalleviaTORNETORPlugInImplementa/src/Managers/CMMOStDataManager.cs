@@ -238,8 +238,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
             double actualVelocityFilter = Params.CmmoBase.Data.Controller.ClosedLoop.VelocityControl.ActualVelocityFilter.Value / 1000;
             Clutch clutch = RepositoryFactory.GetMountingKitRepository().GetMountingKitById(Params.CmmoBase.Data.Configuration.MountingKit.TypeID.Value).Clutch;
 
-            // A missing clutch only sets the status and logs a warning. The simulation below is
-            // still attempted.
+            // A missing clutch sets the status and logs a warning. The simulation below is
+            // then skipped.
             if (clutch == null)
             {
                 // The output window message is suppressed for build server runs.
@@ -249,6 +249,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
                 }
 
                 status = SimulationResult.MountingKitNotFound;
+                return status;
             }
 
 
