@@ -159,16 +159,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
         /// <returns><b>True</b> to continue with the download; <b>false</b> to terminate the download.</returns>
         protected override bool BeforeDownload()
         {
-            // The base result is returned even though the downloads below always run; a false
-            // result from the base does not skip them.
+            // The base result is returned; a false result from the base skips the downloads below.
             bool success = base.BeforeDownload();
-            // Component descriptions, control profile and interface are written before operation
-            // mode and motor parameters, keeping this order as the device receives them.
-            this.ExecuteSyncMethod("DownloadComponentDescriptions");
-            this.ExecuteSyncMethod("DownloadControlProfile");
-            this.ExecuteSyncMethod("DownloadIoLinkControlInterface");
-            this.ExecuteSyncMethod("DownloadMotorOperationMode");
-            this.ExecuteSyncMethod("DownloadMotorParameter");
+            if (success)
+            {
+                // Component descriptions, control profile and interface are written before operation
+                // mode and motor parameters, keeping this order as the device receives them.
+                this.ExecuteSyncMethod("DownloadComponentDescriptions");
+                this.ExecuteSyncMethod("DownloadControlProfile");
+                this.ExecuteSyncMethod("DownloadIoLinkControlInterface");
+                this.ExecuteSyncMethod("DownloadMotorOperationMode");
+                this.ExecuteSyncMethod("DownloadMotorParameter");
+            }
+
             return success;
         }
 
@@ -295,9 +298,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
                 // minimum 1.5; the translated text must use placeholders {0} to {2} in that sense.
                 string message = string.Format(CultureInfo.CurrentCulture, Translations.DialogFirmwareOutdatedMessage.TranslatedMsg, deviceVersion, maxVersion, minVersion);
                 Plugin.DrivesGuiManager.ShowMessageBox(message, Translations.DialogFirmwareOutdatedTitle.ID, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                // The output window receives the untranslated-format text from its ID, not the
-                // formatted message with version numbers.
-                Plugin.WriteToOutputWindow(OutputMessageType.INFO, Plugin.GetTranslation(Translations.DialogFirmwareOutdatedMessage.ID));
+                // The output window receives the same formatted message with version numbers.
+                Plugin.WriteToOutputWindow(OutputMessageType.INFO, message);
 
                 Params.CmmoBase.Plugin.Status.FirmwareOutdated.Value = true;
                 Params.CmmoBase.Device.ConnectionInformation.ConnectionStatus.Value = CMMOBaseVarsT.ConnectionStatusEnum.NOT_COMPATIBLE;
