@@ -60,29 +60,31 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
                 // controller id, motor id or orientation differs from the ones saved after the
                 // last run. Orientation is always Horizontal here, so in practice only the two ids
                 // decide.
-                if (ClosedLoopDataWithOpenShaft == null)
+                if (databaseController != null && ClosedLoopDataWithOpenShaft == null)
                 {
                     // The simulation runs with an open shaft: gear ratios 1 and 1, no load weight,
                     // a 0.002 filter time, optimisation on, and rotatory mode.
                     SimulateWithOpenShaftAndSaveState(controller, databaseController, databaseMotor, 1,
                         1, 0, 0.002, true, OperatingMode.Rotatory, orientation);
                 }
-                else if (_lastControllerId != databaseController.Id || _lastMotorId != databaseMotor.Id || _lastOrientation != orientation)
+                else if (databaseController != null && (_lastControllerId != databaseController.Id || _lastMotorId != databaseMotor.Id || _lastOrientation != orientation))
                 {
                     SimulateWithOpenShaftAndSaveState(controller, databaseController, databaseMotor, 1,
                         1, 0, 0.002, true, OperatingMode.Rotatory, orientation);
                 }
 
-                // If the simulation gave no data, the current control gain and time constant keep
-                // their present values and are not suspended.
-                if (ClosedLoopDataWithOpenShaft != null)
+                // If there is no controller or the simulation gave no data, the current control gain
+                // and time constant keep their present values and are not suspended.
+                if (databaseController != null && ClosedLoopDataWithOpenShaft != null)
                 {
                     var gainPrecision = ServiceProvider.UnitTable["Gain"];
                     var timePrecision = ServiceProvider.UnitTable["TimeFine"];
 
                     // Values are rounded to the unit table's display precision, so the stored
                     // value matches what the editor shows.
+                    suspendedVariables.SuspendVariable(closedLoop.CurrentControl.Gain);
                     closedLoop.CurrentControl.Gain.Value = System.Math.Round(ClosedLoopDataWithOpenShaft.CurrentControlGain, gainPrecision.DisplayPrecision);
+                    suspendedVariables.SuspendVariable(closedLoop.CurrentControl.TimeConstant);
                     closedLoop.CurrentControl.TimeConstant.Value = System.Math.Round(ClosedLoopDataWithOpenShaft.CurrentControlTime, timePrecision.DisplayPrecision);
                 }
 
@@ -106,7 +108,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
 
                 //resetting velocity filter
                 suspendedVariables.SuspendVariable(closedLoop.VelocityControl.ActualVelocityFilter);
-                int? mechanicType = DataManager.Axis.MechanicalType;
+                int? mechanicType = DataManager.Axis?.MechanicalType;
                 int motorBrakeType = 7;
                 // Mechanical type 7 gets the strongest filter, 2. Otherwise EHMD GE motors get 1.5
                 // and all others get 1.
@@ -164,7 +166,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
                     // GE variant uses the motor maximum current instead of the rated current.
                     if (Params.CmmoBase.Runtime.Configuration.MotorDescription.Value.StartsWith(CmmoBaseLogic.EhmdGe))
                     {
-                        Params.CmmoBase.Runtime.Limits.Current.Maximum.Value = System.Math.Min(DataManager.Motor.MaximumCurrent.Value, DataManager.Controller.MaximumCurrent.Value);
+                        if (DataManager.Motor.MaximumCurrent != null)
+                            Params.CmmoBase.Runtime.Limits.Current.Maximum.Value = System.Math.Min(DataManager.Motor.MaximumCurrent.Value, DataManager.Controller.MaximumCurrent.Value);
                     }
                     else
                     {
