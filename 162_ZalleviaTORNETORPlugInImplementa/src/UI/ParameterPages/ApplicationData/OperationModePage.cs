@@ -57,10 +57,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.Applic
 		/// </summary>
 		public override bool IsValid()
 		{
-			// The page is valid only when both the control profile and the combined used-functions
-			// variable are valid; the control interface is not checked.
+			// The page is valid only when the control profile, the control interface and the
+			// combined used-functions variable are valid.
 			return
 				Params.CmmoBase.Data.ApplicationData.ControlProfile.Valid &&
+				Params.CmmoBase.Data.ApplicationData.ControlInterface.Valid &&
 				Params.CmmoBase.Data.ApplicationData.UsedFunctions.GetVar().Valid;
 		}
 
