@@ -692,15 +692,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages
 
 		private void UpdateEditability()
 		{
-			// The actual velocity filter is not enabled or disabled here, only deactivated in
-			// homing mode, so it keeps whatever enabled state it already has regardless of the
-			// editability switch.
+			// The editability switch enables or disables every editable value panel, the actual
+			// velocity filter included; homing-mode deactivation is applied on top below.
 			bool enabled = editabilityUserControl.Editable;
 
 			valuePanelCurrentGain.Enabled = enabled;
 			valuePanelCurrentTimeConstant.Enabled = enabled;
 			valuePanelVelocityGain.Enabled = enabled;
 			valuePanelVelocityTimeConstant.Enabled = enabled;
+			valuePanelActualVelocityFilter.Enabled = enabled;
 			valuePanelPositionGain.Enabled = enabled;
 			valuePanelPositionCorrectionVelocity.Enabled = enabled;
 
