@@ -26,9 +26,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Calculators
             string idn = this.Operands[0].Var.Value.StringValue;
             // IDN: US-ASCII label separator sequence U+002E.
             idn = idn.TrimEnd('\0');
-            // ToLower uses the current culture, so the result can depend on the user's locale for
-            // some letters.
-            idn = idn.ToLower();
+            // ToLowerInvariant uses the invariant culture, so the result does not depend on the user's
+            // locale.
+            idn = idn.ToLowerInvariant();
             StringBuilder convIdn = new StringBuilder();
             string[] idnLabels = idn.Split('.');
             foreach (string label in idnLabels)
