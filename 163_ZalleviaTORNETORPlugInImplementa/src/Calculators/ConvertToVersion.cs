@@ -54,6 +54,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Calculators
 
                 version = new System.Version(major, minor, n, q);
             }
+            else if (this.Operands.Count == 3)
+            {
+                version = new System.Version(major, minor, this.Operands[2].Var.Value.IntValue);
+            }
             else
             {
                 // System.Version throws when any part is negative.
