@@ -909,8 +909,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 AdjustabilityDiagnosisSave = false,
                 AcknowledgeErrorNecessaryBeforeSave = false
             });
-            // The reaction letter and the mask in this entry are stored independently. Code that
-            // derives one from the other will not reproduce both values here.
+            // B alone gives a mask of 2, and the default of 2 selects B.
             errorObjects.Add(new ErrorObject
             {
                 Configurable = false,
@@ -922,8 +921,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                 MinCmmoVersion = "",
                 MinEmcaVersion = "0.1",
                 ErrorReaction = "B",
-                ErrorReactionSum = 1,
-                InitializationErrorReaction = 1,
+                ErrorReactionSum = 2,
+                InitializationErrorReaction = 2,
                 AdjustabilityErrorReaction = true,
                 InitializationErrorWarning = true,
                 AdjustabilityErrorWarning = true,
