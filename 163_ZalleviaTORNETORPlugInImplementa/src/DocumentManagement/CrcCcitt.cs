@@ -16,7 +16,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
     #region Private fields
 
     /// <summary>
-    /// Seed used at the start of every HashCore call; the running CRC is not carried between calls.
+    /// Seed used at the start of every new hash; the running CRC is carried between HashCore calls.
     /// </summary>
     private ushort _crcInitialize;
     private ushort _crc;
@@ -49,6 +49,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
       
       //initial seed value
       _crcInitialize = _allOnes;
+      _crc = _crcInitialize;
     }
 
     /// <summary>
@@ -59,9 +60,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
     /// <param name="cbSize">number of bytes to be hashed</param>
     protected override void HashCore( byte[] array, int ibStart, int cbSize )
     {
-      // Each HashCore call restarts from the seed, so feeding data in several blocks gives the CRC
-      // of the last block only.
-      uint crc = _crcInitialize;
+      // Each HashCore call continues from the running CRC, so data may be fed in several blocks.
+      uint crc = _crc;
       
       for ( int index = ibStart; index < ibStart + cbSize; index++ )
       {
@@ -131,8 +131,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
     public new byte[] ComputeHash( byte[] buffer, int offset, int count )
     {
       // These hide the base ComputeHash and call HashCore and HashFinal directly, skipping the
-      // base class's state handling; the result only depends on this block because HashCore
-      // restarts from the seed.
+      // base class's state handling; the state is reset first so the result only depends on
+      // this block.
+      Initialize();
       HashCore( buffer, offset, count );
       return HashFinal();
     }
