@@ -282,9 +282,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                 //actually omsSystems combination
                 try
                 {
-                    // The Current* properties keep their values from earlier iterations when no
-                    // match is found, so a previous controller, axis or motor can carry over into
-                    // this combination.
+                    // The Current* properties are cleared first, so they stay null when no match
+                    // is found for this combination.
+                    this.CurrentController = null;
+                    this.CurrentAxis = null;
+                    this.CurrentMotor = null;
                     foreach (Controller controller in controllers)
                     {
                         if (controller.Id == omsSystem.ControllerIdentificationId)
