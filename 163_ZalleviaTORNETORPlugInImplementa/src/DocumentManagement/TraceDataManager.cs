@@ -993,6 +993,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
             System.Security.Cryptography.RandomNumberGenerator random = System.Security.Cryptography.RandomNumberGenerator.Create();
             byte[] randomNumber = new byte[4];
             random.GetBytes(randomNumber);
+            random.Dispose();
             // The four random bytes are read as a signed Int32, so the value can be negative
             // before the remainder is taken.
             int asciiValueOfRandomCharacter = BitConverter.ToInt32(randomNumber, 0);
