@@ -31,9 +31,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
             foreach (ExportEntry entry in entries)
             {
                 XmlElement objectElement = doc.CreateElement("Object");
-                // Prepending puts the objects in reverse order of the list, so the last entry
+                // Appending keeps the objects in the order of the list, so the first entry
                 // comes first in the file.
-                doc.DocumentElement.PrependChild(objectElement);
+                doc.DocumentElement.AppendChild(objectElement);
 
                 XmlElement indexElement = doc.CreateElement("Index");
                 XmlElement subindexElement = doc.CreateElement("Subindex");
