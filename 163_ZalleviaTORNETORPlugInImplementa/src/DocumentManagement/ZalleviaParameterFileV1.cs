@@ -3,6 +3,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
     using System;
     using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using PlugInBase.Communication.FedpRules;
     using PlugInBase.Communication.MultiParameterFedpProtocol;
     using PlugInBase.Drives.DocumentManagement;
@@ -158,8 +159,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                 // above stay changed if a later check throws.
                 this.ExportEntries = exportValues;
 
+                // The CRC covers every byte before it, starting at offset 0.
+                long contentLength = stream.Position;
+                stream.Position = 0;
+                Byte[] content = reader.ReadBytes((int)contentLength);
+                Byte[] hash = new CrcCcitt().ComputeHash(content);
+
                 // The two CRC bytes must be the last bytes of the file.
-                UInt16 readCrc = reader.ReadUInt16();
+                Byte[] readCrc = reader.ReadBytes(hash.Length);
+                if (!readCrc.SequenceEqual(hash))
+                {
+                    throw new DocumentException("Invalid CRC");
+                }
 
                 // Any trailing bytes after the CRC are rejected.
                 if (stream.Position != stream.Length)
@@ -401,9 +412,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                 // Reserved2
                 writer.Write(new byte[5]);
 
-                // Comment
-                Byte[] comment = StringConverter.ConvertStringToBytes(128, this.Comment);
-                writer.Write(comment);
+                switch (this.Producer)
+                {
+                    case FileProducer.Firmware:
+                        // DeviceType
+                        writer.Write(StringConverter.ConvertStringToBytes(32, this.DeviceType));
+
+                        // UserDeviceName
+                        writer.Write(StringConverter.ConvertStringToBytes(32, this.UserDeviceName));
+
+                        // Reserved2
+                        writer.Write(new byte[64]);
+                        break;
+                    default:
+                        // Comment
+                        Byte[] comment = StringConverter.ConvertStringToBytes(128, this.Comment);
+                        writer.Write(comment);
+                        break;
+                }
 
                 // The header must total 256 bytes. OpenDocument enforces the same boundary.
                 if (contentStream.Position != 256)
