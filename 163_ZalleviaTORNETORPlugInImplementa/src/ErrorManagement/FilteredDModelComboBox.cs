@@ -42,15 +42,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.ErrorManagement
         public IsEditableHandler IsEditable { get; }
 
         /// <summary>
-        /// The filter goes on the control returned by the first base call, while the method returns
-        /// the control from a second base call.
+        /// The filter goes on the control returned by the base call, and the method returns that
+        /// same control.
         /// </summary>
         public override Control CreateEditorControl()
         {
-            if (base.CreateEditorControl() is Zallevia.EditorSDK.Forms.ComboBox control)
+            Control editorControl = base.CreateEditorControl();
+            if (editorControl is Zallevia.EditorSDK.Forms.ComboBox control)
                 control.ComboBoxFilter = _mComboBoxFilter;
 
-            return base.CreateEditorControl();
+            return editorControl;
         }
 
         /// <summary>
