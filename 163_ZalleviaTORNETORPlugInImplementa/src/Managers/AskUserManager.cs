@@ -385,6 +385,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
         {
             // UserInterface of Trace calls this function too
 
+            if (Params.CmmoBase.Plugin.Configuration.SupressReset.Value)
+                return;
+
             if (Params.CmmoBase.Plugin.Configuration.UserWantsToReset.Value)
             {
                 // This flag is set only while ResetPages runs, so the reset code can tell that a
