@@ -254,9 +254,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
         protected override void SetTextOnlineOfflineButton()
         {
-            // True only for a passive connection, so an active connection gets the same button
+            // True only for an active connection, so a passive connection gets the same button
             // text as offline.
-            bool online = Params.CmmoBase.Device.ConnectionInformation.ConnectionStatus.Value == CMMOBaseVarsT.ConnectionStatusEnum.Passive;
+            bool online = Params.CmmoBase.Device.ConnectionInformation.ConnectionStatus.Value == CMMOBaseVarsT.ConnectionStatusEnum.Active;
             SetTextOnlineOfflineButton(online);
         }
 
@@ -575,12 +575,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
                 case CMMOBaseVarsT.NetworkIpModeEnum.ConstantIp:
                     _ipConfig.IpMode = IpConfiguration.IpModes.ConstantIP;
-                    // The address comes from the target state while the subnet and gateway come
-                    // from the current state, so a pending address change shows next to the subnet
-                    // and gateway the device is actually using.
+                    // The address, subnet and gateway come from the target state, so a pending
+                    // change is what the dialog shows.
                     _ipConfig.IpAddess = Params.CmmoBase.Runtime.IpConfiguration.IpV4Address.TargetState.Value;
-                    _ipConfig.SubnetMask = Params.CmmoBase.Runtime.IpConfiguration.IpV4Subnet.CurrentState.Value;
-                    _ipConfig.DefaultGateway = Params.CmmoBase.Runtime.IpConfiguration.IpV4Gateway.CurrentState.Value;
+                    _ipConfig.SubnetMask = Params.CmmoBase.Runtime.IpConfiguration.IpV4Subnet.TargetState.Value;
+                    _ipConfig.DefaultGateway = Params.CmmoBase.Runtime.IpConfiguration.IpV4Gateway.TargetState.Value;
                     break;
             }
         }
@@ -605,9 +604,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
                     break;
 
             }
-            // Done for every mode, not only constant IP; in the DHCP modes the address written
-            // here is whatever the returned configuration holds.
-            ServiceProvider.GlobalVariables[Plugin.DrivesCommManager.ComSettingsVariableName + ".IP"].Value = ipConfiguration.IpAddess;
+            // Done only for constant IP; in the DHCP modes the connection address is kept.
+            if (ipConfiguration.IpMode == IpConfiguration.IpModes.ConstantIP)
+                ServiceProvider.GlobalVariables[Plugin.DrivesCommManager.ComSettingsVariableName + ".IP"].Value = ipConfiguration.IpAddess;
             string ip = (string.Format(VariantFormat.DefaultFormat, "{0:IP}", ServiceProvider.GlobalVariables[Plugin.DrivesCommManager.ComSettingsVariableName + ".IP"].Value));
             Variant port = (ServiceProvider.GlobalVariables[Plugin.DrivesCommManager.ComSettingsVariableName + ".Port"].Value);
             Params.Drives.Plugin.Configuration.ActiveComportDescription.Value = String.Format("Ethernet ({0}:{1})", ip, port);
