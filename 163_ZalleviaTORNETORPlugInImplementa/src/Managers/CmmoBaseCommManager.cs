@@ -315,7 +315,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 			long pluginMotionMotorBrakeUnlockDelay = MapToDeviceValue.CalculateTimeDeviceValue(base.ServiceProvider, Params.CmmoBase.Data.Motor.BrakeControl.UnlockDelay.Value);
 			long deviceMotionMotorBrakeUnlockDelay = MapToDeviceValue.CalculateTimeDeviceValue(base.ServiceProvider, Params.CmmoBase.Device.Motor.BrakeControl.UnlockDelay.Value);
 
-			long pluginAxisSearchVelocity = MapToDeviceValue.CalculateVelocityDeviceValue(base.ServiceProvider, Params.CmmoBase.Device.Axis.Homing.Parameters.SearchVelocity.Value);
+			long pluginAxisSearchVelocity = MapToDeviceValue.CalculateVelocityDeviceValue(base.ServiceProvider, Params.CmmoBase.Data.Axis.Homing.Parameters.SearchVelocity.Value);
 
 			// Controller EncoderResolution
 			if(!(Params.CmmoBase.Data.Configuration.Controller.EncoderResolution.Value ==
@@ -1393,9 +1393,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 
 					TimeSpan ts = dt2 - dt1;
 
-					// The timeout is one status read plus 1000 ms. TimeSpan.Milliseconds is only
-					// the 0–999 millisecond part, so a read of 1.2 s gives 200 + 1000 = 1200.
-					Params.CmmoBase.Runtime.ConnectionTimeout.Value = ts.Milliseconds + 1000;
+					// The timeout is one status read plus 1000 ms. The whole duration is used, so
+					// a read of 1.2 s gives 1200 + 1000 = 2200.
+					Params.CmmoBase.Runtime.ConnectionTimeout.Value = (int)ts.TotalMilliseconds + 1000;
 					this.ExecuteSyncMethod("ActivateTimeoutMonitoring");
 				}
 
@@ -2576,6 +2576,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
 									{
 										this.CloseInterface();
 									}
+								}
+								else
+								{
+									success = false;
 								}
 							}
 						}
