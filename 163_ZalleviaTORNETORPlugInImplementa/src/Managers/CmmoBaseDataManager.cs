@@ -985,7 +985,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers
             UnitType accelerationUnit = UnitTable["Acceleration"];
             UnitType jerkUnit = UnitTable["Jerk"];
 
-            double positionLimit = Params.CmmoBase.Runtime.Limits.Position.RelativeX.Maximum.Value * positionUnit.Factor;
+            double positionLimit = Math.Max(Params.CmmoBase.Runtime.Limits.Position.RelativeX.Maximum.Value, Params.CmmoBase.Runtime.Limits.Position.RelativeY.Maximum.Value) * positionUnit.Factor;
             double velocityLimit = Params.CmmoBase.Runtime.Limits.Velocity.Technical.Maximum.Value * velocityUnit.Factor;
             double accelerationLimit = Params.CmmoBase.Runtime.Limits.Acceleration.Technical.Maximum.Value * accelerationUnit.Factor;
             double jerkLimit = Params.CmmoBase.Runtime.Limits.Jerk.Maximum.Value * jerkUnit.Factor;
