@@ -137,6 +137,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 			Params.CmmoBase.Data.Configuration.Axis.Linear.ValueChanged += new EventHandler(AxisLinear_ValueChanged);
 			Params.CmmoBase.Data.Configuration.Motor.GearRatio.Numerator.ValueChanged += new EventHandler(MotorGearRatio_ValueChanged);
 			Params.CmmoBase.Data.Configuration.Motor.GearRatio.Denominator.ValueChanged += new EventHandler(MotorGearRatio_ValueChanged);
+			Params.CmmoBase.Data.Configuration.Axis.ExternalGear.ValueChanged += new EventHandler(ExternalGearRatio_ValueChanged);
 			Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Numerator.ValueChanged += new EventHandler(ExternalGearRatio_ValueChanged);
 			Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Denominator.ValueChanged += new EventHandler(ExternalGearRatio_ValueChanged);
 			Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.ValueChanged += new EventHandler(FeedConstantMeasured_ValueChanged);
@@ -158,6 +159,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 			Params.CmmoBase.Data.Configuration.Axis.Linear.ValueChanged -= new EventHandler(AxisLinear_ValueChanged);
 			Params.CmmoBase.Data.Configuration.Motor.GearRatio.Numerator.ValueChanged -= new EventHandler(MotorGearRatio_ValueChanged);
 			Params.CmmoBase.Data.Configuration.Motor.GearRatio.Denominator.ValueChanged -= new EventHandler(MotorGearRatio_ValueChanged);
+			Params.CmmoBase.Data.Configuration.Axis.ExternalGear.ValueChanged -= new EventHandler(ExternalGearRatio_ValueChanged);
 			Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Numerator.ValueChanged -= new EventHandler(ExternalGearRatio_ValueChanged);
 			Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Denominator.ValueChanged -= new EventHandler(ExternalGearRatio_ValueChanged);
 			Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.ValueChanged -= new EventHandler(FeedConstantMeasured_ValueChanged);
@@ -170,30 +172,29 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 
 		private void AxisLinear_ValueChanged(object sender, EventArgs e)
 		{
-			// The parameter change handlers only recompute the range and bounds.
-			// AxisSwitchPosition and AxisSwitchState are recomputed only through
-			// SetAxisSwitchPosition.
-			UpdateAxisSwitchPositionControl();
+			// The parameter change handlers recompute the range, bounds, AxisSwitchPosition
+			// and AxisSwitchState through SetAxisSwitchPosition.
+			SetAxisSwitchPosition();
 		}
 
 		private void MotorGearRatio_ValueChanged(object sender, EventArgs e)
 		{
-			UpdateAxisSwitchPositionControl();
+			SetAxisSwitchPosition();
 		}
 
 		private void ExternalGearRatio_ValueChanged(object sender, EventArgs e)
 		{
-			UpdateAxisSwitchPositionControl();
+			SetAxisSwitchPosition();
 		}
 
 		private void FeedConstantMeasured_ValueChanged(object sender, EventArgs e)
 		{
-			UpdateAxisSwitchPositionControl();
+			SetAxisSwitchPosition();
 		}
 
 		private void MeasurementSystem_ValueChanged(object sender, EventArgs e)
 		{
-			UpdateAxisSwitchPositionControl();
+			SetAxisSwitchPosition();
 		}
 		#endregion
 
