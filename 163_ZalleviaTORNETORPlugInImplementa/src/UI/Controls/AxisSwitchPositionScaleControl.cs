@@ -37,16 +37,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         public double ValueRange { get; set; }
 
         /// <summary>
-        /// Maps AxisSwitchPosition onto the control width, with a 10 px margin on each side, and
-        /// clamps it to that range. For a width of 300 and a ValueRange of 100, a position of 50
-        /// gives 280 / 100 * 50 + 10 = 150.
+        /// Maps AxisSwitchPosition onto the 280 px scale, which starts at x = 10, and
+        /// clamps it to that range. For a ValueRange of 100, a position of 50 gives
+        /// 280 / 100 * 50 + 10 = 150 at any control width.
         /// </summary>
         private int ArrowPositionX
         {
             get
             {
                 int offset = 10;
-                int scaleWidthMax = Width - offset;
+                int scaleWidthMax = SCALEWIDTH + offset;
                 int scaleWidthNew = scaleWidthMax - offset;
                 int arrowPosX = (int)Math.Round((scaleWidthNew / ValueRange) * AxisSwitchPosition, 0) + 10;
                 if (arrowPosX < offset)
@@ -216,6 +216,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
                     g.DrawString(Math.Round(ValueRange / 2.0, 2).ToString(CultureInfo.CurrentCulture), font, aterulbrush, pointMedium);
                     g.DrawString(InvalidBoundHigherValue.ToString(CultureInfo.CurrentCulture), font, aterulbrush, pointRightmedium);
                     g.DrawString(Math.Round(ValueRange, 2).ToString(CultureInfo.CurrentCulture), font, aterulbrush, pointRight);
+                    font.Dispose();
 
                     // Draw Arrow
                     System.Drawing.Point[] trianglePoints = CreateTriangleAtPosition(new System.Drawing.Point(ArrowPositionX, ARROW_POSITION_Y), ARROW_SIZE);
