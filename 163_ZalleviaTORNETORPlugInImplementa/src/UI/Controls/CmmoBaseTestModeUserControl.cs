@@ -72,6 +72,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             // keep reacting to global variables.
             ServiceProvider.RegCommandHandler("StopCommand", Stop_Command);
             Params.CmmoBase.Runtime.RecordTable.Selection.Row.ValueChanged += RecordTable_RowChanged;
+            testModeUserControl.PositionSetTriggered -= testModeUserControl_PositionSetTriggered;
+            testModeUserControl.TestModeStarted -= testModeUserControl_TestModeStarted;
+            testModeUserControl.TestModeFinished -= testModeUserControl_TestModeFinished;
             testModeUserControl.PositionSetTriggered += testModeUserControl_PositionSetTriggered;
             testModeUserControl.TestModeStarted += testModeUserControl_TestModeStarted;
             testModeUserControl.TestModeFinished += testModeUserControl_TestModeFinished;
@@ -140,13 +143,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         }
 
         /// <summary>
-        /// Adding requires a valid record whose first field is non-zero; unlike
-        /// UpdateTestModeControls, this does not check for a running test or a negative row.
+        /// Adding requires no running test, a selected row and a valid record whose first field
+        /// is non-zero.
         /// </summary>
         private void RecordTable_RowChanged(object sender, EventArgs e)
         {
             int activeRow = Params.CmmoBase.Runtime.RecordTable.Selection.Row.Value;
-            bool addEnabled = Params.CmmoBase.Data.Controller.RecordTable.List[activeRow].GetVar().Valid && 
+            bool addEnabled = !Params.CmmoBase.Runtime.TestMode.TestModeStarted.Value && activeRow >= 0 &&
+                              Params.CmmoBase.Data.Controller.RecordTable.List[activeRow].GetVar().Valid && 
                               Params.CmmoBase.Data.Controller.RecordTable.List[activeRow].GetVar()[0].Value.DecimalValue != 0;
 
             Params.CmmoBase.Runtime.TestMode.ButtonAddEnabled.SetValue(addEnabled.ToString(), null);
@@ -237,8 +241,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
-        /// Designer fields; the handlers wired in InitializeComponent are attached again in InitSP,
-        /// so those events each reach their handler twice.
+        /// Designer fields; the handlers wired in InitializeComponent are detached and attached again
+        /// in InitSP, so those events each reach their handler once.
         /// </summary>
         private Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls.TestModeUserControl testModeUserControl;
         private Zallevia.EditorSDK.Forms.Label labelUndocked;
