@@ -23,6 +23,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         private Label labelNoConfiguration;
         private LinkLabel linkLabelConfigure;
         private IContainer components = null;
+        private static readonly Font TitleLabelFont = new Font("Microsoft Sans Serif", 7.5F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        private static readonly Font ValueLabelFont = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
 
         /// <summary>
         /// Initializes a new ConfigurationInfoPanel instance.
@@ -80,8 +82,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             base.OnPaint(e);
             // The two lines draw a gray-over-white rule along the bottom edge; the panel is 40
             // pixels high and the table only 38, which leaves room for the two lines.
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(128, 128, 128)), 0, this.Height - 2, this.Width, this.Height - 2);
-            e.Graphics.DrawLine(new Pen(Color.White), 0, this.Height - 1, this.Width, this.Height - 1);
+            using (Pen grayPen = new Pen(Color.FromArgb(128, 128, 128)))
+            using (Pen whitePen = new Pen(Color.White))
+            {
+                e.Graphics.DrawLine(grayPen, 0, this.Height - 2, this.Width, this.Height - 2);
+                e.Graphics.DrawLine(whitePen, 0, this.Height - 1, this.Width, this.Height - 1);
+            }
         }
 
         /// <summary>
@@ -448,7 +454,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             // Title labels use a smaller regular font and translate their key themselves; value
             // labels in CreateValueLabel are bold and have no translation unless a caller sets
             // one.
-            label.Font = new Font("Microsoft Sans Serif", 7.5F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            label.Font = TitleLabelFont;
             label.ForeColor = Color.FromArgb(0, 145, 220);
             label.Margin = new Padding(0, 0, 15, 0);
             // The ServiceProvider must be assigned before Translate and TranslationKey so the
@@ -468,7 +474,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         {
             Label label = new Label();
             label.AutoSize = true;
-            label.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
+            label.Font = ValueLabelFont;
             label.ForeColor = SystemColors.ControlText;
             label.Margin = new Padding(0, 3, 20, 0);
             label.ServiceProvider = ServiceProvider;
