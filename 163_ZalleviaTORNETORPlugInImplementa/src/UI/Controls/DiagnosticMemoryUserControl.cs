@@ -202,9 +202,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             string fileContent = ConvertDiagnosisEntriesToCSV();
             // File.Create overwrites an existing file of the same name. Encoding.UTF8 writes a
             // byte order mark at the start.
-            StreamWriter sWriter = new StreamWriter(File.Create(filename), System.Text.Encoding.UTF8);
-            sWriter.Write(fileContent);
-            sWriter.Close();
+            using (StreamWriter sWriter = new StreamWriter(File.Create(filename), System.Text.Encoding.UTF8))
+            {
+                sWriter.Write(fileContent);
+                sWriter.Close();
+            }
         }
 
         /// <summary>
