@@ -21,6 +21,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         private bool _showValueToolTip;
 
         /// <summary>
+        /// Holds the de-/activated state last set through the Deactivated property.
+        /// </summary>
+        private bool _deactivated;
+
+        /// <summary>
         /// Gets or sets the translation key for the LabelText property.
         /// </summary>
         [Browsable(false)]
@@ -330,13 +335,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         {
             get
             {
-                // The getter reads the text box's own flag, which this setter never writes, so it
-                // can disagree with the value just set.
-                return textBoxValue.Deactivated;
+                // The getter returns the state last written by this setter.
+                return _deactivated;
             }
 
             set
             {
+                _deactivated = value;
                 labelLabel.Enabled = !value;
                 // The value is hidden rather than greyed, while label and unit stay visible but
                 // disabled.
@@ -405,6 +410,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 
             // Language changes refresh the error text so it stays in the current language.
             ServiceProvider.TransTable.LanguageChanged += LanguageChanged;
+
+            if (textBoxValue.ValueVarLink != null)
+            {
+                textBoxValue.ValueVarLink.ValidChanged -= Value_ValidChanged;
+                textBoxValue.ValueVarLink.ValidChanged += Value_ValidChanged;
+            }
         }
 
         /// <summary>
@@ -417,6 +428,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             this.UnitType = null;
 
             ServiceProvider.TransTable.LanguageChanged -= LanguageChanged;
+
+            if (textBoxValue.ValueVarLink != null)
+            {
+                textBoxValue.ValueVarLink.ValidChanged -= Value_ValidChanged;
+            }
 
             base.CleanupSP();
         }
