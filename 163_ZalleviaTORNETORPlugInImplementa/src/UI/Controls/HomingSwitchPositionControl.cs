@@ -226,6 +226,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             Params.CmmoBase.Data.Configuration.Motor.GearRatio.Denominator.ValueChanged += MotorGearRatio_ValueChanged;
             Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Numerator.ValueChanged += ExternalGearRatio_ValueChanged;
             Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Denominator.ValueChanged += ExternalGearRatio_ValueChanged;
+            Params.CmmoBase.Data.Configuration.Axis.ExternalGear.ValueChanged += ExternalGearRatio_ValueChanged;
             Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.ValueChanged += FeedConstantMeasured_ValueChanged;
             Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.ValueChanged += MeasurementSystem_ValueChanged;
             Params.CmmoBase.Plugin.SystemOfMeasurements.Rotative.ValueChanged += MeasurementSystem_ValueChanged;
@@ -247,6 +248,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             Params.CmmoBase.Data.Configuration.Motor.GearRatio.Denominator.ValueChanged -= MotorGearRatio_ValueChanged;
             Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Numerator.ValueChanged -= ExternalGearRatio_ValueChanged;
             Params.CmmoBase.Data.Configuration.Axis.ExternalGearRatio.Denominator.ValueChanged -= ExternalGearRatio_ValueChanged;
+            Params.CmmoBase.Data.Configuration.Axis.ExternalGear.ValueChanged -= ExternalGearRatio_ValueChanged;
             Params.CmmoBase.Data.Axis.Measurements.FeedConstantMeasuredM1.ValueChanged -= FeedConstantMeasured_ValueChanged;
             Params.CmmoBase.Plugin.SystemOfMeasurements.Linear.ValueChanged -= MeasurementSystem_ValueChanged;
             Params.CmmoBase.Plugin.SystemOfMeasurements.Rotative.ValueChanged -= MeasurementSystem_ValueChanged;
@@ -261,7 +263,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         /// <param name="e">Event Data</param>
         private void AxisLinear_ValueChanged(Object sender, EventArgs e)
         {
-            UpdateHomingSwitchPositionControl();
+            SetHomingSwitchPosition();
         }
 
         /// <summary>
@@ -271,7 +273,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         /// <param name="e">Event Data</param>
         private void MotorGearRatio_ValueChanged(Object sender, EventArgs e)
         {
-            UpdateHomingSwitchPositionControl();
+            SetHomingSwitchPosition();
         }
 
         /// <summary>
@@ -281,7 +283,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         /// <param name="e">Event Data</param>
         private void ExternalGearRatio_ValueChanged(Object sender, EventArgs e)
         {
-            UpdateHomingSwitchPositionControl();
+            SetHomingSwitchPosition();
         }
 
         /// <summary>
@@ -291,7 +293,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         /// <param name="e">Event Data</param>
         private void FeedConstantMeasured_ValueChanged(Object sender, EventArgs e)
         {
-            UpdateHomingSwitchPositionControl();
+            SetHomingSwitchPosition();
         }
 
         /// <summary>
@@ -301,7 +303,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         /// <param name="e">Event Data</param>
         private void MeasurementSystem_ValueChanged(Object sender, EventArgs e)
         {
-            UpdateHomingSwitchPositionControl();
+            SetHomingSwitchPosition();
         }
 
         /// <summary>
