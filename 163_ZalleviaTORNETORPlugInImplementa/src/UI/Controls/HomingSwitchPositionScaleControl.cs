@@ -87,15 +87,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         /// </summary>
         /// <value>The arrow position X.</value>
         private Int32 ArrowPositionX {
-            // Maps HomingSwitchPosition linearly from 0..ValueRange onto 10..Width-10 and clamps
-            // to that span. With Width 300 and ValueRange 360, a position of 180 gives 280 / 360 *
+            // Maps HomingSwitchPosition linearly from 0..ValueRange onto 10..10+SCALEWIDTH and
+            // clamps to that span. With ValueRange 360, a position of 180 gives 280 / 360 *
             // 180 + 10 = 150.
             get {
                 // hidden by border pixel
                 Int32 lower = 10;
-                // The span follows the control's Width rather than SCALEWIDTH; at the default
-                // width of 300 both give 280 pixels.
-                Int32 upper = Width - 10;
+                // The span follows SCALEWIDTH so the arrow matches the drawn scale at any width.
+                Int32 upper = lower + SCALEWIDTH;
                 Int32 diff = upper - lower;
 
                 // add lower for moving the scaling
@@ -318,6 +317,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
                     g.DrawString(Math.Round(ValueRange / 2.0, 2).ToString(CultureInfo.CurrentCulture), labelFont, aterulbrush, null2Pos);
                     g.DrawString(InvalidBoundHigherValue.ToString(CultureInfo.CurrentCulture), labelFont, aterulbrush, null3Pos);
                     g.DrawString(Math.Round(ValueRange, 2).ToString(CultureInfo.CurrentCulture), labelFont, aterulbrush, null4Pos);
+                    labelFont.Dispose();
 
                     //#################################### TRIANGLE ################################
 
