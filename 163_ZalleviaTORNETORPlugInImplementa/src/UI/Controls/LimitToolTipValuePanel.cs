@@ -413,7 +413,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         {
             get
             {
-                return this.TextBoxValueVarLink != null && !this.TextBoxValueVarLink.Valid;
+                return this.TextBoxValueVarLink != null && this.TextBoxValueVarLink.Valid;
             }
         }
 
@@ -529,26 +529,32 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             Color toolTipBackColour = Color.FromArgb(246, 246, 246);
             Color toolTipBorderColour = Color.FromArgb(216, 220, 225);
 
-            // Expand rectangle to fill whole window
-            e.Graphics.FillRectangle(new SolidBrush(toolTipBackColour), e.Bounds.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height - 1);
-            // One pixel is taken from the width and height so the border's right and bottom edges
-            // fall inside the window.
-            e.Graphics.DrawRectangle(new Pen(toolTipBorderColour), e.Bounds.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height - 1);
+            using (SolidBrush backBrush = new SolidBrush(toolTipBackColour))
+            using (Pen borderPen = new Pen(toolTipBorderColour))
+            using (SolidBrush textBrush = new SolidBrush(black))
+            using (Font titleFont = this.toolTipInfo.TitleFont)
+            using (StringFormat stringFormatValues = new StringFormat())
+            {
+                // Expand rectangle to fill whole window
+                e.Graphics.FillRectangle(backBrush, e.Bounds.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height - 1);
+                // One pixel is taken from the width and height so the border's right and bottom edges
+                // fall inside the window.
+                e.Graphics.DrawRectangle(borderPen, e.Bounds.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height - 1);
 
-            // Draw tool tip text
-            e.Graphics.DrawString(this.toolTipInfo.Title, this.toolTipInfo.TitleFont, new SolidBrush(black), ToolTipInfo.PADDING, ToolTipInfo.PADDING);
-            e.Graphics.DrawString("Min:", e.Font, new SolidBrush(black), ToolTipInfo.PADDING, ToolTipInfo.MINLINE);
-            e.Graphics.DrawString("Max:", e.Font, new SolidBrush(black), ToolTipInfo.PADDING, ToolTipInfo.MAXLINE);
+                // Draw tool tip text
+                e.Graphics.DrawString(this.toolTipInfo.Title, titleFont, textBrush, ToolTipInfo.PADDING, ToolTipInfo.PADDING);
+                e.Graphics.DrawString("Min:", e.Font, textBrush, ToolTipInfo.PADDING, ToolTipInfo.MINLINE);
+                e.Graphics.DrawString("Max:", e.Font, textBrush, ToolTipInfo.PADDING, ToolTipInfo.MAXLINE);
 
-            StringFormat stringFormatValues = new StringFormat();
-            // Far alignment makes the x coordinate the right edge, so the values are right-aligned
-            // against the padding.
-            stringFormatValues.Alignment = StringAlignment.Far;
+                // Far alignment makes the x coordinate the right edge, so the values are right-aligned
+                // against the padding.
+                stringFormatValues.Alignment = StringAlignment.Far;
 
-            // Values are drawn at the same y offsets as their "Min:"/"Max:" captions so each pair
-            // shares one line.
-            e.Graphics.DrawString(this.toolTipInfo.MinimumValue, e.Font, new SolidBrush(black), e.Bounds.Width - ToolTipInfo.PADDING, ToolTipInfo.MINLINE, stringFormatValues);
-            e.Graphics.DrawString(this.toolTipInfo.MaximumValue, e.Font, new SolidBrush(black), e.Bounds.Width - ToolTipInfo.PADDING, ToolTipInfo.MAXLINE, stringFormatValues);
+                // Values are drawn at the same y offsets as their "Min:"/"Max:" captions so each pair
+                // shares one line.
+                e.Graphics.DrawString(this.toolTipInfo.MinimumValue, e.Font, textBrush, e.Bounds.Width - ToolTipInfo.PADDING, ToolTipInfo.MINLINE, stringFormatValues);
+                e.Graphics.DrawString(this.toolTipInfo.MaximumValue, e.Font, textBrush, e.Bounds.Width - ToolTipInfo.PADDING, ToolTipInfo.MAXLINE, stringFormatValues);
+            }
         }
 
         #endregion
@@ -607,7 +613,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             using (Graphics g = this.CreateGraphics())
             {
                 // Determine the size of the texts to be shown:
-                SizeF sizeTitle = g.MeasureString(toolTipInfo.Title, toolTipInfo.TitleFont);
+                SizeF sizeTitle;
+                using (Font titleFont = toolTipInfo.TitleFont)
+                {
+                    sizeTitle = g.MeasureString(toolTipInfo.Title, titleFont);
+                }
                 SizeF sizeMinimumValue = g.MeasureString(toolTipInfo.MinimumValue, toolTipInfo.StandardFont);
                 SizeF sizeMaximumValue = g.MeasureString(toolTipInfo.MaximumValue, toolTipInfo.StandardFont);
 
