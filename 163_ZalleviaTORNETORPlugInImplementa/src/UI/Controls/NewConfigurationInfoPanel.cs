@@ -20,6 +20,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
     /// </summary>
     public partial class NewConfigurationInfoPanel : CmmoBaseUserControl
     {
+        private static readonly Font TitleLabelFont = new Font("Microsoft Sans Serif", 7.5F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        private static readonly Font ValueLabelFont = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
+
         /// <summary>
         /// Constructor.
         /// </summary>
@@ -77,8 +80,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             base.OnPaint(e);
 
             // draw additional borders
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(128, 128, 128)), 0, Height - 2, Width, Height - 2);
-            e.Graphics.DrawLine(new Pen(Color.White), 0, Height - 1, Width, Height - 1);
+            using (var grayPen = new Pen(Color.FromArgb(128, 128, 128)))
+                e.Graphics.DrawLine(grayPen, 0, Height - 2, Width, Height - 2);
+            using (var whitePen = new Pen(Color.White))
+                e.Graphics.DrawLine(whitePen, 0, Height - 1, Width, Height - 1);
         }
 
         protected override void SetupTranslations()
@@ -191,7 +196,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         {
             var label = new Label();
             label.AutoSize   = true;
-            label.Font       = new Font("Microsoft Sans Serif", 7.5F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            label.Font       = TitleLabelFont;
             label.ForeColor  = Color.FromArgb(0, 145, 220);
             label.Margin     = new Padding(0, 4, 15, 0);
             label.ServiceProvider = ServiceProvider;
@@ -208,7 +213,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         {
             var label = new Label();
             label.AutoSize   = true;
-            label.Font       = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
+            label.Font       = ValueLabelFont;
             label.ForeColor  = SystemColors.ControlText;
             label.Margin     = new Padding(0, 0, 30, 0);
             label.ServiceProvider = ServiceProvider;
