@@ -265,11 +265,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 		{
 			base.OnTextBoxTextChanged(source, e);
 
-			// Typing also pushes to the variable. Value is read here, and NumericUpDown may not
-			// have parsed the typed text yet, so the value written can be the earlier one.
-			if (_valueBinding != null && _valueBinding.Var != null)
+			// Typing also pushes to the variable. The typed text is parsed here without reading
+			// Value, so the edit is not committed; incomplete or out-of-range text is not written.
+			decimal typed;
+			if (_valueBinding != null && _valueBinding.Var != null && !this.Hexadecimal
+				&& decimal.TryParse(this.Text, out typed) && typed >= this.Minimum && typed <= this.Maximum)
 			{
-				_valueBinding.Var.Value = new VariantDouble((double)this.Value);
+				_valueBinding.Var.Value = new VariantDouble((double)typed);
 			}
 		}
 		#endregion
