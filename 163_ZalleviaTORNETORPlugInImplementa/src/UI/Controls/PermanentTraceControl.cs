@@ -43,6 +43,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         /// Same length and order as timeValues; both arrays are rebuilt together in AddValue.
         /// </summary>
         private double[] traceValues;							// Trace values
+        private readonly object traceLock = new object();		// Guards trace data shared with the UI thread
 
         /// <summary>
         /// Setting of unit text.
@@ -210,10 +211,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
                 // First create the background bitmap
                 if ((this.DisplayRectangle.Width > 0) && (this.DisplayRectangle.Height > 0))
                 {
-                    // The buffer is created once at the first paint size and is never resized, so
-                    // a later resize keeps the old bitmap dimensions.
-                    if (_backBuffer == null)
+                    // The buffer and the pane are recreated whenever the display size changes.
+                    if (_backBuffer == null || _backBuffer.Width != this.DisplayRectangle.Width || _backBuffer.Height != this.DisplayRectangle.Height)
+                    {
+                        if (_backBuffer != null)
+                            _backBuffer.Dispose();
                         _backBuffer = new Bitmap(this.DisplayRectangle.Width, this.DisplayRectangle.Height);
+                        this.graphPane.PaneRect = new System.Drawing.RectangleF(0, 32, this.DisplayRectangle.Width, this.DisplayRectangle.Height - 32);
+                    }
 
                     using (Graphics g = Graphics.FromImage(_backBuffer))
                     {
@@ -264,21 +269,24 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         /// </summary>
         private void UpdateTraceControl()
         {
-            // update current trace value
-            labelValue.Text = currentTraceValue.ToString(System.Globalization.CultureInfo.CurrentCulture);
+            lock (this.traceLock)
+            {
+                // update current trace value
+                labelValue.Text = currentTraceValue.ToString(System.Globalization.CultureInfo.CurrentCulture);
 
-            // scale YAxis of GraphPane
-            this.ScaleGraphPane();
+                // scale YAxis of GraphPane
+                this.ScaleGraphPane();
 
-            // clear old CurveItems
-            this.graphPane.CurveList.Clear();
+                // clear old CurveItems
+                this.graphPane.CurveList.Clear();
 
-            // create CurveItem of trace value (red)
-            CurveItem curveItem = this.graphPane.AddCurve("Dummy", this.timeValues, this.traceValues, System.Drawing.Color.Red,
-                SymbolType.None);
-            // The curve is rebuilt on every update, so these settings must be applied each time.
-            curveItem.IsAntialias = true;
-            curveItem.Symbol.IsVisible = false;
+                // create CurveItem of trace value (red)
+                CurveItem curveItem = this.graphPane.AddCurve("Dummy", this.timeValues, this.traceValues, System.Drawing.Color.Red,
+                    SymbolType.None);
+                // The curve is rebuilt on every update, so these settings must be applied each time.
+                curveItem.IsAntialias = true;
+                curveItem.Symbol.IsVisible = false;
+            }
 
             // Refresh paints synchronously, so the new curve appears at once.
             this.Refresh();
@@ -462,31 +470,34 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         {
             // All ages are taken relative to the new value's own time, so values must arrive in
             // creation order or ages turn negative.
-            DateTime currentTime = value.CreationTime;
-            this.currentTraceValue = (double)value.TraceValue;
-            this.traceValueCollection.Add(value);
-
-            // cleanup ArrayList traceValueCollection
-            CleanupTraceValues(currentTime);
-
-            // set timeValues
-            this.timeValues = new double[this.traceValueCollection.Count];
-            // Values older than the window are already removed, so every entry lies within the
-            // axis range.
-            for (int i = 0; i < this.traceValueCollection.Count; i++)
+            lock (this.traceLock)
             {
-                PermanentTraceValue traceValue = (PermanentTraceValue)this.traceValueCollection[i];
-                TimeSpan age = new TimeSpan(currentTime.Ticks - traceValue.CreationTime.Ticks);
-                // use minus sign to show curves from the past
-                this.timeValues[i] = -age.TotalMinutes;
-            }
+                DateTime currentTime = value.CreationTime;
+                this.currentTraceValue = (double)value.TraceValue;
+                this.traceValueCollection.Add(value);
 
-            // calculate trace values array
-            this.traceValues = new double[this.traceValueCollection.Count];
-            for (int i = 0; i < this.traceValueCollection.Count; i++)
-            {
-                PermanentTraceValue traceValue = (PermanentTraceValue)this.traceValueCollection[i];
-                this.traceValues[i] = (double)traceValue.TraceValue;
+                // cleanup ArrayList traceValueCollection
+                CleanupTraceValues(currentTime);
+
+                // set timeValues
+                this.timeValues = new double[this.traceValueCollection.Count];
+                // Values older than the window are already removed, so every entry lies within the
+                // axis range.
+                for (int i = 0; i < this.traceValueCollection.Count; i++)
+                {
+                    PermanentTraceValue traceValue = (PermanentTraceValue)this.traceValueCollection[i];
+                    TimeSpan age = new TimeSpan(currentTime.Ticks - traceValue.CreationTime.Ticks);
+                    // use minus sign to show curves from the past
+                    this.timeValues[i] = -age.TotalMinutes;
+                }
+
+                // calculate trace values array
+                this.traceValues = new double[this.traceValueCollection.Count];
+                for (int i = 0; i < this.traceValueCollection.Count; i++)
+                {
+                    PermanentTraceValue traceValue = (PermanentTraceValue)this.traceValueCollection[i];
+                    this.traceValues[i] = (double)traceValue.TraceValue;
+                }
             }
 
             // invoke if needed
