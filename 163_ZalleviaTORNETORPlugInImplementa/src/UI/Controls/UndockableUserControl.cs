@@ -54,8 +54,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
 
             // Both icons are loaded once from the drives plug-in assembly, located through
             // DrivesMainPage, and shared by every toggle.
-            iconDock = Image.FromStream(typeof(DrivesMainPage).Assembly.GetManifestResourceStream("Zallevia.TORNETOR.PlugInBase.Drives.EmbeddedResources.Drives.UI.Icons.Dock.png"));
-            iconUndock = Image.FromStream(typeof(DrivesMainPage).Assembly.GetManifestResourceStream("Zallevia.TORNETOR.PlugInBase.Drives.EmbeddedResources.Drives.UI.Icons.Undock.png"));
+            using (System.IO.Stream stream = typeof(DrivesMainPage).Assembly.GetManifestResourceStream("Zallevia.TORNETOR.PlugInBase.Drives.EmbeddedResources.Drives.UI.Icons.Dock.png"))
+            using (Image image = Image.FromStream(stream))
+                iconDock = new Bitmap(image);
+            using (System.IO.Stream stream = typeof(DrivesMainPage).Assembly.GetManifestResourceStream("Zallevia.TORNETOR.PlugInBase.Drives.EmbeddedResources.Drives.UI.Icons.Undock.png"))
+            using (Image image = Image.FromStream(stream))
+                iconUndock = new Bitmap(image);
 
             // With no variable linked yet, this call only hides the icon.
             UpdateLabelDocking();
@@ -64,6 +68,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         protected override void CleanupSP()
         {
             UndockedVar = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+
+            if (disposing)
+            {
+                iconDock.Dispose();
+                iconUndock.Dispose();
+            }
         }
 
         private void UndockableUserControl_Load(object sender, System.EventArgs e)
