@@ -39,7 +39,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.DataGrid
                 {
                     // The RGB value (0, 145, 220) must match the fill used in DrawCell_Border. If
                     // they differ, the border shows as a visible frame.
-                    e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(0, 145, 220)), p_ClientRectangle);
+                    using (SolidBrush brush = new SolidBrush(Color.FromArgb(0, 145, 220)))
+                        e.Graphics.FillRectangle(brush, p_ClientRectangle);
                 }
                 else
                 {
@@ -57,7 +58,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.DataGrid
             {
                 // The border area gets the same fill instead of a border line, so the active
                 // header reads as one solid block.
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(0, 145, 220)), clientRectangle);
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(0, 145, 220)))
+                    e.Graphics.FillRectangle(brush, clientRectangle);
             }
             else
             {
