@@ -139,7 +139,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.DataGrid
             // cast throw.
             if (((DataCell)cell).DisplayEnable && !IsEditable(cellPosition.Row))
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), clientRectangle);   
+                e.Graphics.FillRectangle(Brushes.LightGray, clientRectangle);   
             }
             else
             {
