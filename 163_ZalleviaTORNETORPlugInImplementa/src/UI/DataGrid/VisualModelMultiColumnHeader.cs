@@ -86,13 +86,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.DataGrid
                 {
                     foreach (ColumnStyle spannedColumnStyle in spannedColumnStyles)
                     {
-                        System.Drawing.Size drawSize = new System.Drawing.Size(spannedColumnStyle.Width, (int)(drawRectangle.Height / 3.0 + 1));
+                        System.Drawing.Size drawSize = new System.Drawing.Size(spannedColumnStyle.Width, (int)(clientRectangle.Height / 3.0 + 1));
                         // Row 1 must hold a real Cell in every spanned column, or this cast
                         // throws.
                         SourceGrid2.Cells.Real.Cell underlayedCell = (SourceGrid2.Cells.Real.Cell)spannedColumnStyle.GetCell(1);
                         System.Drawing.Point startPoint = new System.Drawing.Point(underlayedCell.LocationRelative.X, drawRectangle.Bottom);
                         System.Drawing.Rectangle spanningRectangle = new System.Drawing.Rectangle(startPoint, drawSize);
-                        e.Graphics.DrawString(GetTranslatedText(spannedColumnStyle.Caption), GetCellFont(cell), new System.Drawing.SolidBrush(ForeColor), spanningRectangle, StringFormat);
+                        using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(ForeColor))
+                        {
+                            e.Graphics.DrawString(GetTranslatedText(spannedColumnStyle.Caption), GetCellFont(cell), brush, spanningRectangle, StringFormat);
+                        }
                     }
                 }
                 else
@@ -114,17 +117,23 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.DataGrid
                             // with widths 40 and 60, the group is 100 px wide.
                             width += spannedColumnStyles[i + j].Width;
                         }
-                        System.Drawing.Size drawSize = new System.Drawing.Size(width, (int)(drawRectangle.Height / 3.0 + 1));
+                        System.Drawing.Size drawSize = new System.Drawing.Size(width, (int)(clientRectangle.Height / 3.0 + 1));
                         System.Drawing.Point startPoint = new System.Drawing.Point(drawRectangle.Left + spanningWidth, drawRectangle.Bottom);
                         spanningWidth += width;
                         System.Drawing.Rectangle spanningRectangle = new System.Drawing.Rectangle(startPoint, drawSize);
-                        e.Graphics.DrawString(GetTranslatedText(spannedColumnStyle.Caption), GetCellFont(cell), new System.Drawing.SolidBrush(ForeColor), spanningRectangle, StringFormat);
+                        using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(ForeColor))
+                        {
+                            e.Graphics.DrawString(GetTranslatedText(spannedColumnStyle.Caption), GetCellFont(cell), brush, spanningRectangle, StringFormat);
+                        }
                     }
                 }
             }
             // Drawn last, into the shortened rectangle when sub-captions exist, otherwise into the
             // full cell.
-            e.Graphics.DrawString(GetTranslatedText(caption), GetCellFont(cell), new System.Drawing.SolidBrush(ForeColor), drawRectangle, StringFormat);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(ForeColor))
+            {
+                e.Graphics.DrawString(GetTranslatedText(caption), GetCellFont(cell), brush, drawRectangle, StringFormat);
+            }
         }
 
 
