@@ -149,7 +149,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.DataGrid
                 !IsEditable(cellPosition.Row))
             {
                 e.Graphics.FillRectangle(
-                    new System.Drawing.SolidBrush(System.Drawing.Color.LightGray),
+                    System.Drawing.Brushes.LightGray,
                     clientRectangle);
             }
             else
