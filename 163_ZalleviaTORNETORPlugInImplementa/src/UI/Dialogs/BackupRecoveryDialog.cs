@@ -141,7 +141,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
 			// The chosen name is written into the path box, which raises TextChanged.
 			using (OpenFileDialog saveDlg = new OpenFileDialog())
 			{
-				saveDlg.InitialDirectory = Environment.SpecialFolder.MyComputer.ToString();
+				saveDlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyComputer);
 				saveDlg.Filter = "Zallevia Parameter File (*.fpf)|*.fpf";
 				saveDlg.RestoreDirectory = true;
 				if (saveDlg.ShowDialog() == DialogResult.OK)
@@ -159,7 +159,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
 			{
 				using (SaveFileDialog saveDlg = new SaveFileDialog())
 				{
-					saveDlg.InitialDirectory = Environment.SpecialFolder.MyComputer.ToString();
+					saveDlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyComputer);
 					saveDlg.Filter = "Zallevia Parameter File (*.fpf)|*.fpf";
 					saveDlg.FileName = "Backup.fpf";
 					saveDlg.RestoreDirectory = true;
