@@ -204,10 +204,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
             if (this.listBoxExportFormats.SelectedIndex == 0)
             {
                 this.textBoxComment.Enabled = true;
+                ValidateComment();
             }
             else
             {
                 this.textBoxComment.Enabled = false;
+                this.errorProvider.SetError(this.textBoxComment, string.Empty);
+                this.buttonExport.Enabled = true;
             }
         }
 
@@ -222,13 +225,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
 
         /// <summary>
         /// Export is a two-step confirmation: the export command is sent only when the save dialog
-        /// returns OK. If the user cancels the file picker, DialogResult still takes that result,
-        /// but the dialog stays open because Close is called only on OK.
+        /// returns OK. If the user cancels the file picker, the dialog stays open because
+        /// DialogResult is set and Close is called only on OK.
         /// </summary>
         private void buttonExport_Click(object sender, EventArgs e)
         {
-            this.DialogResult = this.saveFileDialog.ShowDialog(this);
-            if (this.DialogResult == DialogResult.OK)
+            DialogResult saveResult = this.saveFileDialog.ShowDialog(this);
+            if (saveResult == DialogResult.OK)
             {
                 string selectedFormat = listBoxExportFormats.SelectedItem.ToString();
                 ExportFormat exportFormat = ExportFormat.ZalleviaParameterFile;
@@ -268,6 +271,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
                 // while the parameter format was selected.
                 ServiceProvider.SendCommand("ExportDeviceData", new CommandEventArgs(exportInfo));
 
+                this.DialogResult = DialogResult.OK;
                 this.Close();
             }
         }
