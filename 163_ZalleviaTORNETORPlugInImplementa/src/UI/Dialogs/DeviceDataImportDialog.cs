@@ -240,7 +240,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
 			textBoxController.HelpInfo.Bookmark = "Controller";
 			textBoxMotor.HelpInfo.Bookmark = "Motor";
 			textBoxAxis.HelpInfo.Bookmark = "Axis";
-			textBoxMeasurementSystem.HelpInfo.Bookmark = "MeaasurementSystem";
+			textBoxMeasurementSystem.HelpInfo.Bookmark = "MeasurementSystem";
 			textBoxComment.HelpInfo.Bookmark = "Comment";
 
 			buttonImport.HelpInfo.Bookmark = "Import";
