@@ -180,10 +180,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 // General error message
-                string errorMessage = Translations.DialogParameterFileCreatorImportErrorMessage.TranslatedMsg;
+                string errorMessage =
+                    String.Format(CultureInfo.CurrentCulture,
+                                  Translations.DialogParameterFileCreatorImportErrorMessage.TranslatedMsg,
+                                  ex.Message);
                 MessageBox.Show(this, errorMessage,
                     Translations.DialogParameterFileCreatorEpcoTitle.TranslatedMsg,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
