@@ -195,9 +195,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
                 if (comment.Length > 128)
                 {
                     // The text box MaxLength is 128, so this branch is reached only if the text
-                    // was set in code or pasted past the limit. It starts at index 1, so it needs
-                    // at least 129 characters and drops the first one.
-                    comment = comment.Substring(1, 128);
+                    // was set in code or pasted past the limit. It keeps the first 128
+                    // characters.
+                    comment = comment.Substring(0, 128);
                 }
                 generationInformation.Comment = comment;
                 generationInformation.OnlyReleased = this.checkBoxGenerateOnlyReleased.Checked;
@@ -237,13 +237,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
                         MessageBoxIcon.Error);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Show error message
-                string message = Translations.DialogParameterFileCreatorImportErrorMessage.TranslatedMsg;
+                // Show error message; a thrown exception has no ReturnValue, so its own text
+                // fills the placeholder.
+                string message = string.Format(CultureInfo.CurrentCulture,
+                    Translations.DialogParameterFileCreatorImportErrorMessage.TranslatedMsg, ex.Message);
 
-                // A thrown exception has no ReturnValue, so only the generic message without
-                // details is shown.
                 MessageBox.Show(this,
                     message,
                     Translations.DialogParameterFileCreatorErmoTitle.TranslatedMsg,
