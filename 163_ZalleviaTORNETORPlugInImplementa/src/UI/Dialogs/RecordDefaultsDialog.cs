@@ -76,7 +76,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
             this.valuePanelVelocity.Bookmark = "Velocity";
             this.valuePanelJerk.Bookmark = "Jerk";
             this.buttonReset.HelpInfo.Bookmark = "buttonReset";
-            this.buttonOK.HelpInfo.Bookmark = "buttonOK.";
+            this.buttonOK.HelpInfo.Bookmark = "buttonOK";
             this.buttonCancel.HelpInfo.Bookmark = "buttonCancel";
         }
 
