@@ -43,9 +43,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages
 			Params.CmmoBase.Plugin.Status.Motion.Moving.ValueChanged += new EventHandler(Moving_ValueChanged);
 			Params.CmmoBase.Plugin.Status.Motion.Mode.ValueChanged += new EventHandler(Mode_ValueChanged);
 			// An Online change refreshes only the panels. The homing button depends on
-			// ConnectionStatus, which is not subscribed here, so it refreshes only through the
-			// control, moving or mode events.
+			// ConnectionStatus, so it refreshes through the connection, control, moving or mode events.
 			Params.Drives.Device.Status.Online.ValueChanged += new EventHandler(Online_ValueChanged);
+			Params.CmmoBase.Device.ConnectionInformation.ConnectionStatus.ValueChanged += new EventHandler(ConnectionStatus_ValueChanged);
 
 			// Initialize UI.
 			UpdateControlStatus();
@@ -69,6 +69,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages
 			Params.CmmoBase.Plugin.Status.Motion.Moving.ValueChanged -= new EventHandler(Moving_ValueChanged);
 			Params.CmmoBase.Plugin.Status.Motion.Mode.ValueChanged -= new EventHandler(Mode_ValueChanged);
 			Params.Drives.Device.Status.Online.ValueChanged -= new EventHandler(Online_ValueChanged);
+			Params.CmmoBase.Device.ConnectionInformation.ConnectionStatus.ValueChanged -= new EventHandler(ConnectionStatus_ValueChanged);
 
 			// The base cleanup runs last, after this page has detached its own handlers.
 			base.CleanupSP();
@@ -190,6 +191,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages
 		private void Online_ValueChanged(object sender, EventArgs e)
 		{
 			UpdateControlStatus();			
+		}
+
+		private void ConnectionStatus_ValueChanged(object sender, EventArgs e)
+		{
+			UpdateHomingButton();
 		}
 
 		/// <summary>
