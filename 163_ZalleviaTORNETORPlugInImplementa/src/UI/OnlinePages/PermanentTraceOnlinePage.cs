@@ -221,7 +221,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.OnlinePages
             this.groupBoxMotor2.Size = new System.Drawing.Size(257, 216);
             this.groupBoxMotor2.TabIndex = 2;
             this.groupBoxMotor2.TabStop = false;
-            this.groupBoxMotor2.Text = "I2T Level Motor 1";
+            this.groupBoxMotor2.Text = "I2T Level Motor 2";
             this.groupBoxMotor2.TranslationKey = null;
             // 
             // traceMotor2
