@@ -213,7 +213,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
             {
                 variableName = cPvariable.VariableName;
                 if (variableName != null && !_valueMap.ContainsKey(variableName))
+                {
                     ServiceProvider.GlobalVariables[variableName].Value = (Esdk.Data.Variant)cPvariable.VariableValue;
+                    _valueMap.Add(variableName, cPvariable.VariableValue);
+                }
             }
         }
 
