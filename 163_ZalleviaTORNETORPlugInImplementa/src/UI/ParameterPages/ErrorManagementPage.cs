@@ -203,7 +203,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
                 // skipped below.
                 if (!_isEditable((CMMOBaseVarsT.CmmoBaseT.DataT.ControllerT.ErrorManagementT.ErrorGroupsT.IItemT) _currentDataSource.Members[cellPosition.Row - 1]))
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(System.Drawing.Color.LightGray), clientRectangle);
+                    e.Graphics.FillRectangle(System.Drawing.Brushes.LightGray, clientRectangle);
                 }
                 else
                 {
@@ -528,9 +528,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
         /// </summary>
         private void UpdateErrorType()
         {
-            // The loop starts at 1, so group 0 is never adjusted here, while the copy loop below
-            // starts at 0.
-            for (int i = 1; i < Params.CmmoBase.Data.Controller.ErrorManagement.Count.Value; i++)
+            // The loop starts at 0, so every group is adjusted here, like the copy loop below
+            // that also starts at 0.
+            for (int i = 0; i < Params.CmmoBase.Data.Controller.ErrorManagement.Count.Value; i++)
             {
                 try
                 {
