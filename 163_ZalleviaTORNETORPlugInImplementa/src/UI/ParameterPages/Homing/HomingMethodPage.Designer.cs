@@ -119,7 +119,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Homi
             comboPanelHomingTarget.ComboBoxFilter = new HomingMethodComboBoxFilter();
             Params.CmmoBase.Data.Axis.Homing.Method.Target.ValueChanged += MethodTarget_ValueChanged;
             Params.CmmoBase.Data.Axis.Homing.Method.Direction.ValueChanged += Direction_ValueChanged;
-            Params.CmmoBase.Data.Axis.Measurements.PointOfOrigin.ValidChanged += PointOfOrigin_ValueChanged;
+            Params.CmmoBase.Data.Axis.Measurements.PointOfOrigin.ValueChanged += PointOfOrigin_ValueChanged;
             Params.CmmoBase.Runtime.Configuration.Present.ValueChanged += ConfigurationPresent_ValueChanged;
             Translations.LanguageChanged += Translations_LanguageChanged;
 
@@ -132,7 +132,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Homi
         /// </summary>
         protected override void CleanupSP()
         {
-            Params.CmmoBase.Data.Axis.Measurements.PointOfOrigin.ValidChanged -= PointOfOrigin_ValueChanged;
+            Params.CmmoBase.Data.Axis.Measurements.PointOfOrigin.ValueChanged -= PointOfOrigin_ValueChanged;
             Params.CmmoBase.Data.Axis.Homing.Method.Target.ValueChanged -= MethodTarget_ValueChanged;
             Params.CmmoBase.Data.Axis.Homing.Method.Direction.ValueChanged -= Direction_ValueChanged;
             Params.CmmoBase.Runtime.Configuration.Present.ValueChanged -= ConfigurationPresent_ValueChanged;
