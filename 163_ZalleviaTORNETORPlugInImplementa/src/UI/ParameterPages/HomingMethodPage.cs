@@ -100,9 +100,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
             Params.CmmoBase.Data.Axis.Homing.Method.Target.ValueChanged += MethodTarget_ValueChanged;
             Params.CmmoBase.Data.Axis.Homing.Method.Direction.ValueChanged += Direction_ValueChanged;
             Params.CmmoBase.Data.Axis.Homing.Method.ExecutionOrder.ValueChanged += ExecutionOrder_ValueChanged;
-            // This handler is attached to ValidChanged, not ValueChanged, so the origin diagram
-            // and text refresh when the origin's validity changes.
+            // This handler is attached to both ValidChanged and ValueChanged, so the origin diagram
+            // and text refresh when the origin's validity or value changes.
             Params.CmmoBase.Data.Axis.Measurements.PointOfOrigin.ValidChanged += PointOfOrigin_ValueChanged;
+            Params.CmmoBase.Data.Axis.Measurements.PointOfOrigin.ValueChanged += PointOfOrigin_ValueChanged;
             Params.CmmoBase.Runtime.Configuration.Present.ValueChanged += ConfigurationPresent_ValueChanged;
             Translations.LanguageChanged += Translations_LanguageChanged;
             Params.CmmoBase.Device.FirmwareSupportedFeatures.HomingForceLimit.ValueChanged += SupportsForceLimitWhileHoming_ValueChanged;
@@ -117,6 +118,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
         protected override void CleanupSP()
         {
             Params.CmmoBase.Data.Axis.Measurements.PointOfOrigin.ValidChanged -= PointOfOrigin_ValueChanged;
+            Params.CmmoBase.Data.Axis.Measurements.PointOfOrigin.ValueChanged -= PointOfOrigin_ValueChanged;
             Params.CmmoBase.Data.Axis.Homing.Method.Target.ValueChanged -= MethodTarget_ValueChanged;
             Params.CmmoBase.Data.Axis.Homing.Method.Direction.ValueChanged -= Direction_ValueChanged;
             Params.CmmoBase.Data.Axis.Homing.Method.ExecutionOrder.ValueChanged -= ExecutionOrder_ValueChanged;
