@@ -438,7 +438,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages
                 Params.CmmoBase.Data.Axis.Measurements.SoftwareLimitPositive.Value = 0;
             }
             else if ((Math.Abs(Params.CmmoBase.Data.Axis.Measurements.SoftwareLimitNegative.Value) < 1e-06) &&
-                     (Math.Abs(Params.CmmoBase.Data.Axis.Measurements.SoftwareLimitPositive.Value) < 1))
+                     (Math.Abs(Params.CmmoBase.Data.Axis.Measurements.SoftwareLimitPositive.Value) < 1e-06))
             {
                 // Reset the limits if switching from unlimited
                 ServiceProvider.SendCommand("ResetSoftwareLimits", CommandEventArgs.Empty);
