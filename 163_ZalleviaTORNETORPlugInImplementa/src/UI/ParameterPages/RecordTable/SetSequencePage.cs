@@ -67,7 +67,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.Reco
                 // hidden through the Visible mapping keep the base background.
                 if(((DataCell)cell).DisplayEnable && !_isEditable(cellPosition.Row))
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), clientRectangle);
+                    using(var brush = new SolidBrush(Color.LightGray))
+                    {
+                        e.Graphics.FillRectangle(brush, clientRectangle);
+                    }
                 }
                 else
                 {
