@@ -32,7 +32,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util
             // Preliminary control (current refeed / pre-control)
             if(controller != null &&
                 motor.PreliminaryControlAngle.HasValue &&
-                motor.PreliminaryControlEMKConstant.HasValue)
+                motor.PreliminaryControlEMKConstant.HasValue &&
+                motor.PreliminaryControlMinimumVelocity.HasValue &&
+                motor.PreliminaryControlMaximumVelocity.HasValue)
             {
                 // Also requires PreliminaryControlMinimumVelocity and
                 // PreliminaryControlMaximumVelocity to have values, since Nullable.Value throws
