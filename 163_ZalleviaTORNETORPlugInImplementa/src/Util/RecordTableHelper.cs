@@ -303,11 +303,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util
                     // Any other part count leaves type and targets null, so nothing is pasted.
                     if (splittedClipboard.Length == 3)
                     {
-                        // Enum.Parse and Double.Parse throw on text that does not match the copy
-                        // format.
-                        type = (CMMOBaseVarsT.RecordTypesEnum) Enum.Parse(typeof(CMMOBaseVarsT.RecordTypesEnum), splittedClipboard[0]);
-                        targetX = Double.Parse(splittedClipboard[1], CultureInfo.InvariantCulture);
-                        targetY = Double.Parse(splittedClipboard[2], CultureInfo.InvariantCulture);
+                        // Text that does not match the copy format leaves type and targets null.
+                        CMMOBaseVarsT.RecordTypesEnum parsedType;
+                        double parsedX, parsedY;
+                        if (Enum.TryParse(splittedClipboard[0], out parsedType)
+                            && Double.TryParse(splittedClipboard[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedX)
+                            && Double.TryParse(splittedClipboard[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedY))
+                        {
+                            type = parsedType;
+                            targetX = parsedX;
+                            targetY = parsedY;
+                        }
                     }
                 }
 
