@@ -4,8 +4,8 @@ using System.Runtime.Serialization;
 namespace Zallevia.ApplicationModel.Contract
 {
     /// <summary>
-    /// The serialization constructor does not restore ErrorCode, so a deserialized instance always
-    /// reports the default value Unknown.
+    /// The serialization constructor restores ErrorCode, so a deserialized instance reports the
+    /// same value as the original.
     /// </summary>
     [Serializable]
     public class CtrApplicationFrameworkGeneratorException : Exception
@@ -31,6 +31,13 @@ namespace Zallevia.ApplicationModel.Contract
         }
         protected CtrApplicationFrameworkGeneratorException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
+            this.ErrorCode = (CtrApplicationFrameworkGeneratorErrorCode)info.GetValue(nameof(ErrorCode), typeof(CtrApplicationFrameworkGeneratorErrorCode));
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue(nameof(ErrorCode), this.ErrorCode, typeof(CtrApplicationFrameworkGeneratorErrorCode));
         }
         /// <summary>
         /// ErrorCode is get-only, so it can be set only through a constructor.
