@@ -53,10 +53,9 @@ namespace Zallevia.PLCnext.Rsc
                 {
                     session = token.Session;
                     bool isExpired = session.IsExpired;
-                    // The password is checked only while the session is still valid; an expired
-                    // session skips the check, and the later reconnect uses the stored password,
-                    // not the one passed here.
-                    if (!isExpired && !AreSecureStringsEqual(password, token.Password))
+                    // The password is checked whether or not the session has expired; the later
+                    // reconnect uses the stored password, which then matches the one passed here.
+                    if (!AreSecureStringsEqual(password, token.Password))
                     {
                         throw new ConnectionException();
                     }
