@@ -117,11 +117,16 @@ namespace  Zallevia.TORNETOR.PlugInBase.Communication.Rules.PNU
                         // character, and each command carries up to 16 characters.
                         int start = pnuRuleObject.PNUParameter.Index - 1;
 
+                        if (start < 0)
+                        {
+                            return pnuRuleObject.GenerateErrorResult("Index " + pnuRuleObject.PNUParameter.Index + " is not valid for a Char PNUObject; the index starts at 1.");
+                        }
+
                         //If the string is not longer than the start position, nothing is written
                         if (start >= temp.Length)
                         {
                             // An index past the end of the string sends an empty value. An index
-                            // of 0 makes start -1, so Substring throws.
+                            // of 0 is rejected above with an error result.
                             start = 0;
                             size = 0;
                         }
