@@ -69,11 +69,13 @@ namespace Zallevia.ApplicationModel.Contract
                 _remoteObject.GetElementDefinitionsAsync(asyncObject);
                 return asyncObject.Task;
             }
-            catch(System.NullReferenceException) {
+            catch(System.NullReferenceException ex) {
+                var failed = new TaskCompletionSource<Zallevia.ApplicationModel.Contract.CtrElementDefinitionData[]>();
+                failed.SetException(ex);
+                return failed.Task;
             }
-            // Reached only when the call above throws NullReferenceException, for example after
-            // Destroy has cleared the remote object. Callers then get a null task instead of a
-            // failed task.
+            // A NullReferenceException from the call above, for example after Destroy has
+            // cleared the remote object, gives callers a failed task, so this line is not reached.
             return null;
         }
         #endregion
