@@ -88,11 +88,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoop
             achse.ACHS_PPV = axis.MechanicalType.HasValue ? axis.MechanicalType.Value : 0;
             achse.SPINDEL_ST = axis.SpindlePitch.HasValue ? axis.SpindlePitch.Value / 1000 : 0;
 
-            // With type 5 the inertia is scaled by 1e6 and read without a HasValue check, so a
-            // missing value throws here.
+            // With type 5 the inertia is scaled by 1e6; a missing value becomes zero.
             if(axis.MechanicalType==5)//ESBF unit kg/cm2 required
             {
-                achse.TRAEG_HUB = axis.StrokeDependingInertia.Value / 1000000;
+                achse.TRAEG_HUB = axis.StrokeDependingInertia.HasValue ? axis.StrokeDependingInertia.Value / 1000000 : 0;
             }else
             {
                 achse.TRAEG_HUB = axis.StrokeDependingInertia.HasValue ? axis.StrokeDependingInertia.Value : 0;
@@ -104,11 +103,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoop
             achse.C_STEIF = axis.Stiffness.HasValue ? axis.Stiffness.Value : 0;
             achse.XSI_ZR = axis.ToothBeltConstant.HasValue ? axis.ToothBeltConstant.Value : 0;
 
-            // For types 2 and 7 the mass is multiplied by 0.0001 and read without a HasValue
-            // check; other types keep the raw value or 0.
+            // For types 2 and 7 the mass is multiplied by 0.0001; other types keep the raw
+            // value. A missing value becomes 0.
             if(axis.MechanicalType==2 || axis.MechanicalType==7)//EGC or EGSS unit g required
             {
-                achse.MASSE_KOLB = axis.MassGuidance.Value*0.0001;
+                achse.MASSE_KOLB = axis.MassGuidance.HasValue ? axis.MassGuidance.Value*0.0001 : 0;
             }else
             {
                 achse.MASSE_KOLB = axis.MassGuidance.HasValue ? axis.MassGuidance.Value : 0;
