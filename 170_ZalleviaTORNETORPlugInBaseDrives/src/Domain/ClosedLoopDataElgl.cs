@@ -200,16 +200,18 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.ClosedLoop.Domain
         /// <returns></returns>
         static MotorSizes GetMotorSizeFromTypeCode(string typeCode)
         {
-            // Checks run in this order, so a code containing both "30" and "120" (for example
-            // "...-120-30...") is taken as size 30. A null type code throws here.
-            if (typeCode.Contains("30"))
-                return MotorSizes.S30;
-            if (typeCode.Contains("64"))
-                return MotorSizes.S64;
-            if (typeCode.Contains("120"))
-                return MotorSizes.S120;
+            // The size whose digits appear first in the code is taken, so a code containing both
+            // "30" and "120" (for example "...-120-30...") is taken as size 120. A null type code throws here.
+            MotorSizes size = MotorSizes.Unknown;
+            int first = int.MaxValue;
+            int pos = typeCode.IndexOf("30", System.StringComparison.Ordinal);
+            if (pos >= 0 && pos < first) { first = pos; size = MotorSizes.S30; }
+            pos = typeCode.IndexOf("64", System.StringComparison.Ordinal);
+            if (pos >= 0 && pos < first) { first = pos; size = MotorSizes.S64; }
+            pos = typeCode.IndexOf("120", System.StringComparison.Ordinal);
+            if (pos >= 0 && pos < first) { first = pos; size = MotorSizes.S120; }
 
-            return MotorSizes.Unknown;
+            return size;
         }
 
         /// <summary>
