@@ -43,7 +43,7 @@ namespace Zallevia.ToolSuite.Core
             
             // Busy state follows the device's job id, so the view updates when any job starts or
             // ends on it.
-            _device.JobIdChanged += (sender, args) => OnPropertyChanged(nameof(IsDeviceBusy));
+            _device.JobIdChanged += OnDeviceJobIdChanged;
         }
 
         public Device RootDevice
@@ -57,8 +57,16 @@ namespace Zallevia.ToolSuite.Core
             get { return _device; }
             protected set
             {
+                var oldDevice = _device;
                 if (SetProperty(ref _device, value))
                 {
+                    if (oldDevice != null)
+                        oldDevice.JobIdChanged -= OnDeviceJobIdChanged;
+                    if (value != null)
+                    {
+                        value.JobIdChanged += OnDeviceJobIdChanged;
+                        OnPropertyChanged(nameof(IsDeviceBusy));
+                    }
                     // Compatibility must be re-evaluated whenever the device or app changes, so it
                     // is reset to unknown.
                     AppIsCompatible = null;
@@ -295,6 +303,11 @@ namespace Zallevia.ToolSuite.Core
         
         protected virtual void PropagateToScanListEntry()
         {
+        }
+
+        private void OnDeviceJobIdChanged(object sender, EventArgs args)
+        {
+            OnPropertyChanged(nameof(IsDeviceBusy));
         }
 
         public int CompareTo(AppDownloadHelperBase other)
