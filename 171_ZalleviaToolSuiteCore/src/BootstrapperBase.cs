@@ -229,7 +229,11 @@ namespace Zallevia.ToolSuite.Core
             // metric is in seconds, for example 2500 ms gives 2.5.
             SystemInstances.CodesysManager.InitCompleted += (sender, args) =>
             {
-                var (guid, typeName, watch) = _functionToolWatches.Find(w => w.Item1 == ToolSuiteConstants.ToolGuid.CodeSys);
+                var (guid, typeName, watch) = GetFunctionToolWatch(w => w.Item1 == ToolSuiteConstants.ToolGuid.CodeSys);
+                if (watch == null)
+                {
+                    return;
+                }
 
                 watch.Stop();
                 var properties = new Dictionary<string, string>
@@ -237,7 +241,7 @@ namespace Zallevia.ToolSuite.Core
                     { "TypeName", typeName },
                 };
 
-                _functionToolWatches.Remove((guid, typeName, watch));
+                RemoveFunctionToolWatch((guid, typeName, watch));
 
                 SystemInstances.TelemetryManager.TrackMetric(
                     TelemetryNames.FunctionToolStartup,
@@ -446,7 +450,7 @@ namespace Zallevia.ToolSuite.Core
             // Warning: ".Wait()" should be called here. Otherwise StartFunctionTool may be executed asynchronously, which is unforeseeable and may have side effects
             StartFunctionToolsAsync().WaitEx();
 
-            AddCatalogItemProviders();
+            AddCatalogItemProviders().WaitEx();
 
             // IUpdateManager is registered only after its system info has loaded. Code that needs
             // it earlier, such as AppRepositoryManager, reads it lazily.
@@ -554,6 +558,12 @@ namespace Zallevia.ToolSuite.Core
                     // is recorded in both cases. CodeSys is left to the InitCompleted handler.
                     var startAsyncTask = toolMonitor.Instance.StartAsync().ContinueWith(task =>
                     {
+                        if (task.IsFaulted)
+                        {
+                            _logger.Error($"Error when starting '{toolMonitor.Token.Manifest.Id}': {task.Exception.InnerException?.Message}", task.Exception);
+                            OnFunctionToolInitError(toolMonitor.Token, task.Exception.InnerException ?? task.Exception);
+                        }
+
                         if (toolMonitor.Token.Manifest.ToolGuid != ToolSuiteConstants.ToolGuid.CodeSys)
                         {
                             watch.Stop();
@@ -828,9 +838,10 @@ namespace Zallevia.ToolSuite.Core
 
         /// <summary>
         /// Loops until MigrationHelper yields a configuration. After a DatastoreMigrationException
-        /// the database file is deleted and the loop retries with a fresh one. The loop stops with
-        /// an exception if deletion fails or if the cause was a missing DLL, since recreating would
-        /// not help in that case. Any other exception is rethrown immediately.
+        /// the database file is deleted and the loop retries once with a fresh one. The loop stops
+        /// with an exception if deletion fails, if the fresh one fails too, or if the cause was a
+        /// missing DLL (the file is then kept), since recreating would not help in that case. Any
+        /// other exception is rethrown immediately.
         /// </summary>
         private void TryUpgradeDatastore()
         {
@@ -845,6 +856,7 @@ namespace Zallevia.ToolSuite.Core
             }
 
             var success = false;
+            var datastoreDeleted = false;
             while (!success)
             {
                 NHibernate.Cfg.Configuration configuration = null;
@@ -860,28 +872,40 @@ namespace Zallevia.ToolSuite.Core
                 catch (DatastoreMigrationException datastoreMigrationException)
                 {
                     _logger.Warn($"BootstrapperBase() - Unable to migrate/create database [{databasePath}].", datastoreMigrationException);
+                    if (datastoreMigrationException.InnerException is DllNotFoundException notFoundException)
+                    {
+                        _logger.Fatal("Dll not found", notFoundException);
+                        throw notFoundException;
+                    }
+
+                    if (datastoreDeleted)
+                    {
+                        _logger.Fatal($"BootstrapperBase() - Unable to create database [{databasePath}].", datastoreMigrationException);
+                        throw;
+                    }
+
                     _logger.Info("BootstrapperBase() - Deleting existing datastore...");
 
                     try
                     {
                         File.Delete(databasePath);
+                        datastoreDeleted = true;
                     }
                     catch (Exception ex)
                     {
                         _logger.Fatal($"BootstrapperBase() - Unable to recreate database [{databasePath}].", ex);
                         throw;
                     }
-
-                    if (datastoreMigrationException.InnerException is DllNotFoundException notFoundException)
-                    {
-                        _logger.Fatal("Dll not found", notFoundException);
-                        throw notFoundException;
-                    }
                 }
                 catch (Exception ex)
                 {
                     _logger.Fatal($"BootstrapperBase() - Serious problem with database [{databasePath}].", ex);
                     throw;
+                }
+
+                if (!success)
+                {
+                    continue;
                 }
 
                 // A failure while checking or optimizing only logs a warning. The datastore
@@ -1014,7 +1038,7 @@ namespace Zallevia.ToolSuite.Core
             // check if we have valid user data
             if (SettingsManager.Proxy == ProxyModes.UserDefined)
             {
-                if (Uri.IsWellFormedUriString(SettingsManager.UserDefinedProxyUri, UriKind.RelativeOrAbsolute) && !string.IsNullOrWhiteSpace(SettingsManager.UserDefinedProxyUri) && SettingsManager.DebugEnable)
+                if (Uri.IsWellFormedUriString(SettingsManager.UserDefinedProxyUri, UriKind.RelativeOrAbsolute) && !string.IsNullOrWhiteSpace(SettingsManager.UserDefinedProxyUri))
                 {
                     uri = new Uri(SettingsManager.UserDefinedProxyUri, UriKind.RelativeOrAbsolute);
 
@@ -1085,7 +1109,7 @@ namespace Zallevia.ToolSuite.Core
                 var domain = AppDomain.CreateDomain("Parser");
                 try
                 {
-                    var obj = domain.CreateInstanceFromAndUnwrap("ZalleviaDebug.ToolSuite.Core.dll", "ZalleviaDebug.ToolSuite.Core.Parser");
+                    var obj = domain.CreateInstanceFromAndUnwrap(Path.Combine(GetExecutingFolder(), "ZalleviaDebug.ToolSuite.Core.dll"), "ZalleviaDebug.ToolSuite.Core.Parser");
                     Managers.Settings.SettingsManager.Instance.DebugEnable = true;
                     parseResult = (string[])obj.GetType().InvokeMember("Parse", BindingFlags.InvokeMethod, null, obj, new[] { commandLineParser.UnknownCommandLineArguments });
                     Managers.Settings.SettingsManager.Instance.DebugEffective = true;
