@@ -338,9 +338,8 @@ namespace Zallevia.ToolSuite.Core
                 if (!map.ContainsKey(edge.SourceConnector.Component) ||
                     !map.ContainsKey(edge.TargetConnector.Component))
                 {
-                    // Once an edge refers to a component that is not in the map, this edge and all
-                    // later edges are not added.
-                    return;
+                    // An edge that refers to a component that is not in the map is skipped.
+                    continue;
                 }
                 
                 var source = map[edge.SourceConnector.Component];
@@ -903,6 +902,7 @@ namespace Zallevia.ToolSuite.Core
                     {
                         // Exceptions are passed to the handler and not rethrown. Failure is
                         // reported through the UnableToCreateTool result instead.
+                        toolInstance = null;
                         errorHandler?.Invoke(e);
                     }
                 }
@@ -1163,6 +1163,7 @@ namespace Zallevia.ToolSuite.Core
                 Exception exception = null;
                 foreach (var component in componentsToCreate)
                 {
+                    exception = null;
                     var result = CreateComponentTool(component, ex =>
                     {
                         exception = ex;
@@ -1183,7 +1184,7 @@ namespace Zallevia.ToolSuite.Core
             // Connections are removed first, then the new connections are added, and the
             // components are removed last. At that point their remaining connections have already
             // been adjusted.
-            foreach (var connection in sanitizedConnections)
+            foreach (var connection in sanitizedConnections.ToArray())
             {
                 RemoveConnection(connection);
             }
