@@ -381,6 +381,7 @@ namespace Zallevia.ToolSuite.Core.Data{
             // Offline actions are kept so that a replacement proxy built during rollback starts
             // with the same pending actions.
             var previousActions = _dataService.OfflineActions;
+            var oldEngineeringDataService = EngineeringData.EngineeringDataDeviceToolService;
             try{
                 // Detached before the switch so the old adapter cannot update the connection
                 // string while the new link is being built.
@@ -449,6 +450,8 @@ namespace Zallevia.ToolSuite.Core.Data{
                 }else{
                     await _dataService.LinkToolDataServiceAsync(null, null);
                     EngineeringData.EngineeringDataDeviceToolService = null;
+                    ConnectionServiceAdapter?.Close();
+                    ConnectionServiceAdapter = null;
                 }
             }
             catch{
@@ -456,6 +459,7 @@ namespace Zallevia.ToolSuite.Core.Data{
                   // below, which balances the unsubscribe made at the start.
                   if (ConnectionServiceAdapter != oldConnectionAdapter && ConnectionServiceAdapter != null){
                     ConnectionServiceAdapter.PropertyChanged -= ConnectionServiceOnPropertyChanged;
+                    ConnectionServiceAdapter.Close();
                 }
 
                 if (oldConnectionAdapter != null){
@@ -474,8 +478,12 @@ namespace Zallevia.ToolSuite.Core.Data{
                 // The handler moves from the current proxy to the new one, so save-required
                 // changes keep reaching this component only from the live proxy.
                 _dataService.IsSaveRequiredChanged -= OnDataServiceOnIsSaveRequiredChanged;
+                var discardedDataService = _dataService;
                 _dataService = new DataServiceProxy(previousActions);
                 _dataService.IsSaveRequiredChanged += OnDataServiceOnIsSaveRequiredChanged;
+
+                EngineeringData.EngineeringDataDeviceToolService = oldEngineeringDataService;
+                await discardedDataService.LinkToolDataServiceAsync(null, null);
 
                 throw;
             }
@@ -580,6 +588,7 @@ namespace Zallevia.ToolSuite.Core.Data{
             clone._connectors = new ObservableCollection<Connector>();
             clone.Connectors = new ReadOnlyObservableCollection<Connector>(clone._connectors);
             clone._dataService = new DataServiceProxy();
+            clone._dataService.IsSaveRequiredChanged += clone.OnDataServiceOnIsSaveRequiredChanged;
             clone._linkedTool = null;
             clone.ConnectionServiceAdapter = null;
             clone.ToolConnectionService = null;
