@@ -498,6 +498,7 @@ namespace Zallevia.ToolSuite.Core.Data
             // The field is cleared directly because the Component setter would throw when moving
             // to another component; the clone starts unattached and can be assigned later.
             connector._component = null;
+            connector._notify = null;
             // The clone gets its own parameter set, so changing a value on the copy does not
             // change the original.
             connector.ParameterSet = (ParameterSet)ParameterSet.Clone();
