@@ -36,7 +36,7 @@ namespace Zallevia.ToolSuite.Core.Data
         {
             // Read-only access allows several readers at once; it fails once Dispose has cleared
             // the path.
-            return File.Open(_tempFile, FileMode.Open, FileAccess.Read);
+            return File.Open(_tempFile, FileMode.Open, FileAccess.Read, FileShare.Read);
         }
 
         private void CopyData(Stream source)
