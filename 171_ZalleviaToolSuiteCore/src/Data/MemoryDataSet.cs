@@ -48,10 +48,11 @@ namespace Zallevia.ToolSuite.Core.Data
         /// <inheritdoc />
         protected override Stream DoCreateDataStream()
         {
-            // Every view shares this one stream, so the position is reset before each view is
-            // handed out.
-            _localData.Position = 0;
-            return new ReadOnlyStream(_localData);
+            // Every view gets its own copy of the data, so views do not share a position.
+            lock (_localData)
+            {
+                return new ReadOnlyStream(CreateStream(_localData));
+            }
         }
 
         private static Stream CreateStream(Stream data)
