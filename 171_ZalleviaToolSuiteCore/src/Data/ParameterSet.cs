@@ -182,17 +182,24 @@ namespace Zallevia.ToolSuite.Core.Data
         /// <returns></returns>
         public bool RemoveParameter(string name)
         {
-            // Remove is reported before the lookup, and even when no parameter with that name
-            // exists.
-            OnParameterChanged(this, new ParameterChangedEventArgs { Name = name, ChangeType = ParameterChangeType.Remove });
+            bool removed;
 
             lock (_syncRoot)
             {
                 IParameter param = _parameters.FirstOrDefault(p => p.Name == name);
                 // Returns false when the name is not found; with duplicate names only the first
                 // match is removed.
-                return param != null && _parameters.Remove(param);
+                removed = param != null && _parameters.Remove(param);
             }
+
+            // Remove is reported after the removal, outside the lock, and only when a parameter
+            // with that name was removed.
+            if (removed)
+            {
+                OnParameterChanged(this, new ParameterChangedEventArgs { Name = name, ChangeType = ParameterChangeType.Remove });
+            }
+
+            return removed;
         }
 
         /// <summary>
