@@ -46,6 +46,10 @@ namespace Zallevia.ToolSuite.Core.Data
       {
         _dataStream = _resource.CreateDataStream();
       }
+      else if (_dataStream.CanSeek)
+      {
+        _dataStream.Position = 0;
+      }
       return _dataStream;
     }
 
