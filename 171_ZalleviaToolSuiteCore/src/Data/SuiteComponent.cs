@@ -59,9 +59,10 @@ namespace Zallevia.ToolSuite.Core.Data
     /// </summary>
     public SuiteComponent()
     {
-      // The public constructors do not subscribe to the data service save event or seed the online
-      // flags; only the internal ones do.
       InitBusyService();
+      _dataService.IsSaveRequiredChanged += OnDataServiceOnIsSaveRequiredChanged;
+      _isOnline = IsOnline;
+      _isOffline = IsOffline;
     }
 
     /// <summary>
@@ -73,6 +74,9 @@ namespace Zallevia.ToolSuite.Core.Data
       : base(toolGuid, id)
     {
       InitBusyService();
+      _dataService.IsSaveRequiredChanged += OnDataServiceOnIsSaveRequiredChanged;
+      _isOnline = IsOnline;
+      _isOffline = IsOffline;
     }
 
     /// <summary>
@@ -347,8 +351,10 @@ namespace Zallevia.ToolSuite.Core.Data
       }
       catch (Exception)
       {
-        // restore old state
-        SetConnectionServiceAdapter(lastConnectionServiceAdapter);
+        // restore old state; a replaced adapter has already been disposed and cannot be reused
+        SetConnectionServiceAdapter(ReferenceEquals(ConnectionServiceAdapter, lastConnectionServiceAdapter)
+          ? lastConnectionServiceAdapter
+          : null);
         // Parameters are cleared before import so the restored set holds only the backed-up
         // entries.
         ParameterSet.RemoveAllParameters();
@@ -356,6 +362,8 @@ namespace Zallevia.ToolSuite.Core.Data
         _linkedTool = lastLinkedTool;
         // Unregister from old data service
         _dataService.IsSaveRequiredChanged -= OnDataServiceOnIsSaveRequiredChanged;
+        // The old proxy may already be linked to the new tool's data service, so it is unlinked
+        await _dataService.LinkToolDataServiceAsync(null, null);
         // Replace with a new proxy
         _dataService = new DataServiceProxy(lastActions);
         // The new proxy keeps the earlier offline actions but is not linked to a tool data
