@@ -31,13 +31,14 @@ namespace Zallevia.ToolSuite.Core.Data
         public ToolSuiteProject(Guid id) : base(id)
         {
             Init();
+            Id = id;
         }
 
         private void Init()
         {
             ComponentGraph = new ComponentGraph();
-            // Init always replaces Id with a fresh Guid, so the id passed to the constructor does
-            // not survive; only ImportData sets a lasting Id.
+            // Init gives Id a fresh Guid; the Guid constructor then restores the id passed to it,
+            // and ImportData may replace it later.
             Id = Guid.NewGuid();
 
             // The graph's events are re-raised with the project as sender, so subscribers never
@@ -95,8 +96,14 @@ namespace Zallevia.ToolSuite.Core.Data
                 // Importing adds vertices and edges, which would mark the graph dirty; suppression
                 // keeps a freshly loaded project from looking modified.
                 ComponentGraph.SuppressIsDirty();
-                ImportData(projectData);
-                ComponentGraph.ResumeIsDirty();
+                try
+                {
+                    ImportData(projectData);
+                }
+                finally
+                {
+                    ComponentGraph.ResumeIsDirty();
+                }
 
                 // Cleared after resuming so the project starts clean even if the import marked it
                 // dirty.
