@@ -96,6 +96,7 @@ namespace Zallevia.ToolSuite.Core.DeviceServices
             }
             set
             {
+                if (_matches == null) RefreshMatches();
                 if (_chosenProduct != value)
                 {
                     _chosenProduct = value;
