@@ -39,8 +39,8 @@ namespace Zallevia.ToolSuite.Core
         }
 
         /// <summary>
-        /// async void because it is an event handler. Exceptions, including the one for a wrong
-        /// component count, are not observable by the caller.
+        /// async void because it is an event handler. Exceptions are not observable by the caller;
+        /// a wrong component count is logged and ignored.
         /// </summary>
         private async void RemoteEngineeringDataChanged(object sender, EngineeringDataChangedEventArgs e)
         {
@@ -65,8 +65,8 @@ namespace Zallevia.ToolSuite.Core
                     // leaves the current array untouched.
                     if (components == null || components.Length != 1)
                     {
-                        Debugger.Launch();
-                        throw new DataException("Only 1 MainComponent expected");
+                        _logger.Info(() => "Only 1 MainComponent expected");
+                        return;
                     }
 
                     EngineeringComponents = components;
