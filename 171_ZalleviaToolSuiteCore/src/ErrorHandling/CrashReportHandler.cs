@@ -181,9 +181,8 @@ namespace Zallevia.ToolSuite.Core.ErrorHandling
                 return;
 
             var messages = new[] { "NBugTrace: " + message };
-            // No newline is appended after the message, so consecutive messages run together in
-            // the file.
-            File.AppendAllText(_customLogOutputPath, string.Join(Environment.NewLine, messages));
+            // Each message is written on its own line in the file.
+            File.AppendAllLines(_customLogOutputPath, messages);
         }
     }
 }
