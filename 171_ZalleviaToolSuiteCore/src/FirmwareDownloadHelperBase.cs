@@ -44,7 +44,12 @@ namespace Zallevia.ToolSuite.Core
 
             // IsDeviceBusy is computed from the device's job id, so the UI is told to re-read it
             // whenever that id changes.
-            _device.JobIdChanged += (sender, args) => OnPropertyChanged("IsDeviceBusy");
+            _device.JobIdChanged += OnDeviceJobIdChanged;
+        }
+
+        private void OnDeviceJobIdChanged(object sender, EventArgs args)
+        {
+            OnPropertyChanged("IsDeviceBusy");
         }
 
         public Device RootDevice
@@ -61,8 +66,17 @@ namespace Zallevia.ToolSuite.Core
             }
             protected set
             {
+                var oldDevice = _device;
                 if (SetProperty(ref _device, value))
                 {
+                    if (oldDevice != null)
+                    {
+                        oldDevice.JobIdChanged -= OnDeviceJobIdChanged;
+                    }
+                    if (_device != null)
+                    {
+                        _device.JobIdChanged += OnDeviceJobIdChanged;
+                    }
                     // Compatibility was worked out for the old device or firmware, so it is reset
                     // to unknown until checked again.
                     FirmwareIsCompatible = null;
