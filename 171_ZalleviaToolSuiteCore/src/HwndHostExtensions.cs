@@ -19,7 +19,7 @@ namespace Zallevia.ToolSuite.Core
                 // Currently as temporal workaround it's just comparing the window handle, here
                 var contractHandle = (ContractHandle) hwndHost.GetType().GetField("_contractHandle", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(hwndHost);
                 var handle =         (INativeHandleContract) contractHandle?.Contract;
-                return handle?.GetHandle() != default(System.IntPtr);
+                return handle != null && handle.GetHandle() != default(System.IntPtr);
             });
         }
     }
