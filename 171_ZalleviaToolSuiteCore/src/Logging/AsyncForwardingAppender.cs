@@ -28,16 +28,19 @@ namespace Zallevia.ToolSuite.Core.Logging
         {
             // Shutdown runs on another task so Close does not block on the worker draining its
             // queue.
-            Task.Run(() => _backgroundWorker.Shutdown());
-            this._syncRoot.EnterReadLock();
-            try
+            Task.Run(() =>
             {
-                _innerAppenderAttachable?.RemoveAllAppenders();
-            }
-            finally
-            {
-                this._syncRoot.ExitReadLock();
-            }
+                _backgroundWorker.Shutdown();
+                this._syncRoot.EnterWriteLock();
+                try
+                {
+                    _innerAppenderAttachable?.RemoveAllAppenders();
+                }
+                finally
+                {
+                    this._syncRoot.ExitWriteLock();
+                }
+            });
         }
 
         /// <summary>
@@ -58,13 +61,16 @@ namespace Zallevia.ToolSuite.Core.Logging
         }
 
         /// <summary>
-        /// ThreadName and Identity are read now because log4net fills them lazily from the current
-        /// thread; read later on the worker they would name the worker.
+        /// ThreadName, Identity, UserName and the context properties are fixed now because log4net
+        /// fills them lazily from the current thread; read later on the worker they would name the
+        /// worker.
         /// </summary>
         protected override void Append(LoggingEvent loggingEvent)
         {
             var _ = loggingEvent.ThreadName;
             _ = loggingEvent.Identity;
+            _ = loggingEvent.UserName;
+            loggingEvent.Fix = FixFlags.Properties;
             this._backgroundWorker.Add(loggingEvent);
         }
 
@@ -140,27 +146,27 @@ namespace Zallevia.ToolSuite.Core.Logging
 
         public virtual IAppender RemoveAppender(IAppender appender)
         {
-            this._syncRoot.EnterReadLock();
+            this._syncRoot.EnterWriteLock();
             try
             {
                 return appender != null && this._innerAppenderAttachable != null ? this._innerAppenderAttachable.RemoveAppender(appender) : null;
             }
             finally
             {
-                this._syncRoot.ExitReadLock();
+                this._syncRoot.ExitWriteLock();
             }
         }
 
         public virtual IAppender RemoveAppender(string name)
         {
-            this._syncRoot.EnterReadLock();
+            this._syncRoot.EnterWriteLock();
             try
             {
                 return name != null && this._innerAppenderAttachable != null ? this._innerAppenderAttachable.RemoveAppender(name) : null;
             }
             finally
             {
-                this._syncRoot.ExitReadLock();
+                this._syncRoot.ExitWriteLock();
             }
         }
 
