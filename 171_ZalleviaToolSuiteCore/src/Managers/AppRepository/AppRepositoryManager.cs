@@ -107,6 +107,7 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
 
         public async Task<List<AppModel>> GetAppInfosAsync(string typeCode = null)
         {
+            await GetAppInfosLocallyAsync();
             var cloudModels = await _appHandler.GetAllAppsForParametersAsync(_settingsManager.Language.TextInfo.CultureName, null, null, typeCode);
             await SynchronizeWithCloudModelsAsync(cloudModels, true);
             await SaveAsync();
@@ -155,6 +156,7 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
                 await UpdateAppCacheAsync(data =>
                 {
                     data.RepositoryVersion = "1.0.3";
+                    data.Apps?.Clear();
                     return data;
                 }, true);
 
@@ -188,7 +190,7 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
                             }
                             
                             var appModel = ConvertToAppModel(readResult.AppInfo);
-                            appModel.DateTime = DateTime.Now;
+                            appModel.DateTime = DateTime.UtcNow;
                             await UpdateAppCacheAsync(data =>
                             {
                                 data.Apps[appId] = appModel;
@@ -374,8 +376,6 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
                 {
                     AppInfoUpdated.Invoke(this, new AppInfoChangedEventArgs(appModel, isUpdate ? AppInfoChangedAction.Update : AppInfoChangedAction.Add));
                 }
-
-                await SaveAsync();
             }
             catch (Exception ex)
             {
@@ -383,6 +383,8 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
                 _fileAccess.DeleteDirectory(appDirectory, recursive: true);
                 throw;
             }
+
+            await SaveAsync();
 
             return (appModel, AppRepositoryActionResult.Successful);
         }
@@ -763,7 +765,7 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
                                 cachedModel.DocumentLocation |= ItemLocationType.Remote;
                                 cachedModel.Url = model.Url;
                                 events.Add(() => AppInfoUpdated?.Invoke(this,
-                                    new AppInfoChangedEventArgs(model, AppInfoChangedAction.Update)));
+                                    new AppInfoChangedEventArgs(cachedModel, AppInfoChangedAction.Update)));
                             }
                         }
                         else
