@@ -50,15 +50,15 @@ namespace Zallevia.ToolSuite.Core.Managers.AppRepository
         {
             // Each new event cancels the pending delay of the previous one; only the last event in
             // a 300 ms burst is raised.
+            CancellationTokenSource cts;
             lock (this._lock)
             {
                 this._cts?.Cancel();
                 this._cts = new CancellationTokenSource();
+                // The local copy ties this delay task to the token created for this event, not to one
+                // replaced later.
+                cts = this._cts;
             }
-
-            // The local copy ties this delay task to the token created for this event, not to one
-            // replaced later.
-            var cts = _cts;
             Task.Run(async () =>
             {
                 try
