@@ -50,8 +50,8 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
 
         public string Version
         {
-            // When Token is set, this reads PluginMetadata without a null check.
-            get => Token != null ? Token.PluginMetadata.Version : _version;
+            // When Token is set, this reads PluginMetadata and yields null if it is missing.
+            get => Token != null ? Token.PluginMetadata?.Version : _version;
             set
             {
                 // When a token is present, the token's metadata owns the version.
