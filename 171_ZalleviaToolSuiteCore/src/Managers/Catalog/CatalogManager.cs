@@ -504,10 +504,13 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
                 if (this._onlyActiveProducts == value)
                     return;
 
-                this._onlyActiveProducts = value;
-                // Forcing _lastUpdate down makes the next RefreshCatalog rebuild with the new
-                // filter.
-                this._lastUpdate = DateTime.MinValue;
+                lock (this._refreshLock)
+                {
+                    this._onlyActiveProducts = value;
+                    // Forcing _lastUpdate down makes the next RefreshCatalog rebuild with the new
+                    // filter.
+                    this._lastUpdate = DateTime.MinValue;
+                }
 
                 lock (this._catalogDataCache)
                 {
