@@ -42,8 +42,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
         {
             if (lastElements >= Elements.Length)
             {
-                
-                return ToString();
+                lastElements = Elements.Length;
             }
 
             // A count of zero, a negative count, or one larger than lastElements means "all of the
