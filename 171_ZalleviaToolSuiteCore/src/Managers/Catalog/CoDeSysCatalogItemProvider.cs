@@ -132,9 +132,12 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
                 return;
             var genericCoDeSys = _codesysManager.GetGenericCoDeSys();
             var events = genericCoDeSys?.GetInstance<ICdsDeviceRepositoryEvents>();
-            // If the events instance is gone, the flag stays set and a later attach is skipped.
+            // If the events instance is gone, the flag is cleared so a later attach runs again.
             if (events == null)
+            {
+                _deviceRepositoryEventsAttached = false;
                 return;
+            }
             events.DescriptionInstalled.RemoveHandler(DeviceRepoChangedEventHandler);
             events.DescriptionUpdated.RemoveHandler(DeviceRepoChangedEventHandler);
             events.DescriptionUninstalled.RemoveHandler(DeviceRepoChangedEventHandler);
@@ -172,10 +175,14 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
 
                     var codesys = _codesysManager.GetCoDeSys();
                     // With no CODESYS instance or no template item the provider offers nothing,
-                    // and the catalog manager is not asked to refresh.
+                    // and the catalog manager is refreshed only if items were offered before.
                     if (codesys == null || EthercatSlaveItem == null)
                     {
                         CatalogItems = null;
+                        if (_currentIds.Count == 0)
+                            return;
+                        _currentIds = new HashSet<string>();
+                        await _systemInstances.CatalogManager.RefreshCatalogAsync(true);
                         return;
                     }
                     _log.Info(() => "CODESYS: Refreshing catalog");
@@ -197,21 +204,14 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
                         if (!device2.HasConnector("^Common.Ethercat$", CdsConnectorRole.Parent))
                             continue;
                         var deviceIdentification = device.DeviceIdentification;
-                        const int lengthOfProductCode = 8;
-                        // The second condition always holds and the substring spans the whole id,
-                        // so only ids longer than 8 characters are deduplicated by their full
-                        // text; shorter ids are never deduplicated.
-                        if (deviceIdentification.Id.Length > lengthOfProductCode && deviceIdentification.Id.Length <= deviceIdentification.Id.Length)
+                        // Every id is deduplicated by its full text and recorded in the id set.
+                        // Devices come newest first, so a repeated id keeps the first, highest
+                        // version seen.
+                        if (currentIds.Contains(deviceIdentification.Id))
                         {
-                            var idShort = deviceIdentification.Id.Substring(0, deviceIdentification.Id.Length);
-                            // Devices come newest first, so a repeated id keeps the first, highest
-                            // version seen.
-                            if (currentIds.Contains(idShort))
-                            {
-                                continue;
-                            }
-                            currentIds.Add(idShort);
+                            continue;
                         }
+                        currentIds.Add(deviceIdentification.Id);
 
                         var catalogProductDatas = catalogManager.GetMatchingProducts(deviceIdentification,
                             ToolSuiteConstants.ToolGuid.GenericDevicePlugin);
