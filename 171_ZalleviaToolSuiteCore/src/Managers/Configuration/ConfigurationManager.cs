@@ -126,8 +126,8 @@ namespace Zallevia.ToolSuite.Core.Managers.Configuration
         /// <returns>User configuration list of <see cref="ConfigurationContainer"/>.</returns>
         private List<ConfigurationContainer> LoadLocalConfiguration()
         {
-            // Any parse failure returns whatever was collected before it, possibly an empty list,
-            // and never throws.
+            // A saved array that fails to parse returns an empty list, and an item that fails to
+            // parse is logged and skipped; never throws.
             var result = new List<ConfigurationContainer>();
 
             try
@@ -137,9 +137,16 @@ namespace Zallevia.ToolSuite.Core.Managers.Configuration
                     // Non-object items in the saved array are skipped silently by OfType.
                     foreach (JObject item in JArray.Parse(_settingsManager.ToolConfigurations).OfType<JObject>())
                     {
-                        ConfigurationContainer container = ConfigurationContainer.FromJson(item);
+                        try
+                        {
+                            ConfigurationContainer container = ConfigurationContainer.FromJson(item);
 
-                        result.Add(container);
+                            result.Add(container);
+                        }
+                        catch (Exception ex)
+                        {
+                            _logWrapper.Error("ConfigurationManager failed loading local configuration", ex);
+                        }
                     }
                 }
             }
