@@ -17,7 +17,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Configuration.Operators
             // Mixed operand types are rejected, such as a bool with an int.
             if(type != op2.GetType())
             {
-                throw new ArgumentNullException("The operands must be of the same type.");
+                throw new ArgumentException("The operands must be of the same type.");
             }
 
             if(type == typeof(Boolean))
