@@ -104,9 +104,12 @@ namespace Zallevia.ToolSuite.Core.Managers.Configuration
 
         public override int GetHashCode()
         {
-            // Hashes by dictionary reference, so two enum types that are Equals will usually have
-            // different hash codes.
-            return _domainValues.GetHashCode();
+            // Hashes by content, independent of insertion order, so enum types with the same members
+            // share a hash code.
+            int hash = 0;
+            foreach (var kvp in _domainValues)
+                hash ^= unchecked(kvp.Key.GetHashCode() * 31 + (kvp.Value?.GetHashCode() ?? 0));
+            return hash;
         }
     }
 }
