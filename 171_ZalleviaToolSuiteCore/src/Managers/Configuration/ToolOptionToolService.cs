@@ -20,6 +20,9 @@ namespace Zallevia.ToolSuite.Core.Managers.Configuration
 
         private ToolOptionService _toolOptionService;
 
+        private readonly object _notificationLock = new object();
+        private Task _lastNotification = Task.FromResult(0);
+
         public event EventHandler<ToolOptionsChangedEventArgs> ToolOptionsChanged;
 
         public ToolOptionToolService(ToolOptionService toolOptionService)
@@ -31,12 +34,18 @@ namespace Zallevia.ToolSuite.Core.Managers.Configuration
         private void ToolOptionEffectivelyChanged(object sender, ToolOptionChangedEventArgs e)
         {
             // Don't block the Tool
-            var task = Task.Run(() =>
+            // Notifications are chained so the tool receives them in the order they were raised
+            Task task;
+            lock (_notificationLock)
             {
-                ToolOptionsChanged?.Invoke(this,
-                    new ToolOptionsChangedEventArgs(new[]
-                        {new ToolOptionDto {Name = e.Name, Value = e.NewValue}}));
-            });
+                task = _lastNotification.ContinueWith(_ =>
+                {
+                    ToolOptionsChanged?.Invoke(this,
+                        new ToolOptionsChangedEventArgs(new[]
+                            {new ToolOptionDto {Name = e.Name, Value = e.NewValue}}));
+                }, TaskScheduler.Default);
+                _lastNotification = task;
+            }
             
 
             // Exceptions from a tool's handler are logged here instead of going unobserved on the
