@@ -53,7 +53,10 @@ namespace Zallevia.ToolSuite.Core.Managers.Connection
 
 		internal void UpdateNotifications(ConnectionServiceAdapter sourceAdapter)
 		{
-			IEnumerable<IConnectionServiceAdapter> connectionServiceAdapters = _register.GetItemGroupByKey(sourceAdapter.ConnectionString.Value);
+			string additionalAddress =
+				sourceAdapter.ConnectionString.Parameters?.FirstOrDefault(parameter => parameter.Key.Equals("AdditionalAddress")).Value;
+			string dependentAddress = !string.IsNullOrWhiteSpace(additionalAddress) ? $"{sourceAdapter.ConnectionString.Value}/{additionalAddress}" : sourceAdapter.ConnectionString.Value;
+			IEnumerable<IConnectionServiceAdapter> connectionServiceAdapters = _register.GetItemGroupByKey(dependentAddress);
 
 			if (connectionServiceAdapters.Count() > 1)
 			{
