@@ -145,7 +145,7 @@ namespace Zallevia.ToolSuite.Core.Managers.DeviceServices
                 if (value == _isDeviceJobSchedulerActive)
                     return;
                 _isDeviceJobSchedulerActive = value;
-                OnPropertyChanged();
+                OnPropertyChanged(nameof(IsDeviceJobSchedulerActive));
             }
         }
 
