@@ -112,8 +112,8 @@ namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
             // Takes the first dotted run of digits, e.g. "FW 2.10.3-beta" yields "2.10.3", so
             // numeric parts compare as numbers and 2.10 sorts after 2.9.
             Regex regex = new Regex(@"((\d+)(\.{1}\d+)*)");
-            string firstVersion = regex.Match(Version).ToString();
-            string secondVersion = regex.Match(other.Version).ToString();
+            string firstVersion = regex.Match(Version ?? string.Empty).ToString();
+            string secondVersion = regex.Match(other.Version ?? string.Empty).ToString();
             //Checks if version is in the format of 1.2 otherwise performs ordinal comparison.
             if (System.Version.TryParse(firstVersion, out System.Version version1) &&
                 System.Version.TryParse(secondVersion, out System.Version version2))
