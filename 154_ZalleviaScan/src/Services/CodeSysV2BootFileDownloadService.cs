@@ -252,8 +252,8 @@ namespace Zallevia.Scan.Services
         {
           case ExtensionPrg:
           case ExtensionChk:
-            // Replace swaps the file name portion; e.g. C:\p\App.prg becomes C:\p\DEFAULT.prg.
-            var bootOldFile = foundFile.Replace(Path.GetFileName(foundFile),
+            // Only the file name is changed; e.g. C:\p\App.prg becomes C:\p\DEFAULT.prg.
+            var bootOldFile = Path.Combine(Path.GetDirectoryName(foundFile),
               Path.ChangeExtension("DEFAULT.OLD", ext));
 
             // The Contains check prevents a duplicate entry when several matches map to the same
