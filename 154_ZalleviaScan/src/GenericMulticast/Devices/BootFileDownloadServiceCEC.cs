@@ -108,7 +108,7 @@ namespace Zallevia.Scan.GenericMulticast.Devices
 						// Renames the file to DEFAULT keeping its own extension. For example,
 						// x.PRG becomes DEFAULT.PRG in the same folder. The copy is skipped when
 						// the source already has that name.
-						string text3 = text.Replace(Path.GetFileName(text), Path.ChangeExtension("DEFAULT.OLD", extension));
+						string text3 = Path.Combine(Path.GetDirectoryName(text), Path.ChangeExtension("DEFAULT.OLD", extension));
 						if (!list.Contains(text3))
 						{
 							if (!text.Equals(text3))
