@@ -72,9 +72,8 @@ namespace Zallevia.Scan.Services
             // Open restore GUI
             restoreGui.ShowDialog(parentWindow);
 
-            // Registering Closing a second time here means each Restore call ends with two Closing
-            // subscriptions, so a later ShowDialog would run RestoreGuiClosing twice.
-            restoreGui.Closing += new EventHandler<CancelEventArgs>(RestoreGuiClosing);
+            // Unregister the handlers added above before the GUI is disposed.
+            restoreGui.Closing -= new EventHandler<CancelEventArgs>(RestoreGuiClosing);
             restoreGui.OnStart -= new EventHandler<EventArgs>(RestoreGuiStartRestore);
 
             // Dispose GUI
@@ -88,6 +87,8 @@ namespace Zallevia.Scan.Services
             // Start restore in worker thread, unless a restore is already running
             if (isRestoreRunning) return;
             isRestoreRunning = true;
+            // A new run shows its first progress message even if the last run ended with it.
+            lastAction = null;
             Thread restoreWorker = new Thread(WorkerThread);
             restoreWorker.Start();
         }
