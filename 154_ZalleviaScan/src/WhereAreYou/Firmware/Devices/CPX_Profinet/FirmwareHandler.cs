@@ -199,8 +199,10 @@ namespace Zallevia.Scan.WhereAreYou.Firmware.Devices.CPX_Profinet
                     Device.HWVersion = devInfo.HWRevision.ToString(CultureInfo.InvariantCulture);
                     Device.SerialNumber = devInfo.DisplaySerialNumber;
                     // The compatibility check runs only after the device is connected, because
-                    // IsFirmwareCompatible returns true while not connected.
+                    // IsFirmwareCompatible returns true while not connected. Without loaded
+                    // firmware the load state is kept.
                     FirmwareFileLoadState =
+                        !firmwareManager.FirmwareIsLoaded ? FirmwareFileLoadState :
                         IsFirmwareCompatible() ?
                              FirmwareLoadState.Ok :
                              FirmwareLoadState.FileNotFitingTheDevice;
@@ -433,10 +435,10 @@ namespace Zallevia.Scan.WhereAreYou.Firmware.Devices.CPX_Profinet
                                   0.25 * e.Progress :
                                   (e.State - 3.0) / 4.0 + 0.25 * e.Progress;
 
-            // Overall progress can exceed 1 in state 7 before Finished is set, so it is reset to 0
+            // Overall progress can exceed 1 in state 7 before Finished is set, so it is capped at 1
             // rather than reported out of range.
             if (!e.Finished && e.State == 7 && progress > 1)
-                progress = 0.0;
+                progress = 1.0;
 
             string text;
             switch (e.State)
