@@ -609,7 +609,7 @@ namespace Zallevia.Firmware.CPX.Devices.Profinet
             uint lastState = 0;
             uint percentage = 0;
             uint lastPercentage = 0;
-            var statusMessage = new StringBuilder();
+            var statusMessage = new StringBuilder(1024);
 
             logger.Info($"Worker: {_firmwareFile?.Name}, native file: {_nativeFirmwareFile}");
 
