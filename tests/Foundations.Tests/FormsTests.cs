@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Windows.Forms;
 using Xunit;
 using System.Drawing;
@@ -26,6 +27,16 @@ namespace Foundations.Tests
                 Find(dialog, "btnDontSend").PerformClick();
                 Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
                 Assert.False(dialog.InProgress);
+            }
+        }
+
+        [Fact]
+        public void TheDialogWithTheKillOptionIsTitledAfterItsCaller()
+        {
+            string caller = FileVersionInfo.GetVersionInfo(typeof(AbnormalExitDialogTests).Assembly.Location).InternalName;
+            using (var dialog = new CAbnormalExit(new InvalidOperationException("device lost"), false, false))
+            {
+                Assert.Equal(caller, dialog.Text);
             }
         }
     }
