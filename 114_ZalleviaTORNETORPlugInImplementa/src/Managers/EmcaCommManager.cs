@@ -160,16 +160,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
 
 		protected override bool BeforeDownload()
 		{
-			// The base preparation runs first, but its result is returned only after the extra
-			// downloads have run, even when it is false.
+			// The base preparation runs first; a false result from it skips the extra downloads.
 			var result = base.BeforeDownload();
-			ExecuteSyncMethod("DownloadComponentDescriptions");
-			ExecuteSyncMethod("DownloadMotorParameter");
-			ExecuteSyncMethod("DownloadDioControlInterface");
-
-			if (base.Params.CmmoBase.Data.Identification.BusProtocol.Value == CMMOBaseVarsT.BusProtocolsEnum.CanOpen)
+			if (result)
 			{
-				ExecuteSyncMethod("DownloadCanOpenProfile");
+				ExecuteSyncMethod("DownloadComponentDescriptions");
+				ExecuteSyncMethod("DownloadMotorParameter");
+				ExecuteSyncMethod("DownloadDioControlInterface");
+
+				if (base.Params.CmmoBase.Data.Identification.BusProtocol.Value == CMMOBaseVarsT.BusProtocolsEnum.CanOpen)
+				{
+					ExecuteSyncMethod("DownloadCanOpenProfile");
+				}
 			}
 
 			return result;
