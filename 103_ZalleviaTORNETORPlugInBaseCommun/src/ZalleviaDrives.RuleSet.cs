@@ -189,10 +189,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
                             iWidth = 2;
                             break;
                         case stCANOpenObject.Integer24:
-                            // Integer24 reads the low 32 bits as signed, so a 24-bit negative
-                            // value arrives positive. For example, "FFFFFF" becomes 16777215, not
-                            // -1.
-                            e.ValueVariable.Value = cmpPayload.Signed32;
+                            // Integer24 is sign-extended from its 24 bits. For example, "FFFFFF"
+                            // becomes -1.
+                            e.ValueVariable.Value = (cmpPayload.Signed32 << 8) >> 8;
                             iWidth = 3;
                             break;
                         case stCANOpenObject.Integer32:
@@ -532,15 +531,14 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
             // check SubIndex and fetch value
             if ((sSubIndex = e.Address["SubIndex"].Value).StartsWith("*"))
             {
-                // Saving the index's value in the stack
+                // Both values are pushed back, the index on top as they came in, so the matching
+                // reply decode pops them again in the same order.
                 Zallevia.EditorSDK.Data.Variant temp = P_Pop();
+                P_Push(temp);
                 if (val != null)
                 {
                     P_Push(val);
                 }
-                // The subindex value is pushed back even when it is null. The pop therefore does
-                // not consume it, and it stays for the matching reply decode.
-                P_Push(temp);
                 
                 if (temp != null)
                 {
@@ -558,6 +556,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
                     e.Result = "There is no value for the index on the stack!";
                     return RuleResult.ErrorContinue;
                 }
+            }
+            else if (val != null)
+            {
+                // Saving the index's value in the stack for the matching reply decode
+                P_Push(val);
             }
             // build address from Address variables
              e.DataString += sIndex + sSubIndex;
@@ -966,7 +969,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
                                 break;
                             
                             case stCANOpenObject.Integer24:
-                                e.ValueVariable.Value = cmpPayload.Signed32;
+                                e.ValueVariable.Value = (cmpPayload.Signed32 << 8) >> 8;
                                 break;
                                 
                             case stCANOpenObject.Integer32:
