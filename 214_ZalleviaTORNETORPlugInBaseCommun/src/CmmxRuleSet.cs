@@ -313,10 +313,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.CmmxRules
 							width = 2;
 							break;
 
-						// Integer24 is read through the 32-bit signed view. The width of 3 limits
-						// the accepted answer to at most "FFFFFF".
+						// Integer24 is sign-extended from its 24 bits, so "FFFFFF" gives -1. The
+						// width of 3 limits the accepted answer to at most "FFFFFF".
 						case ctCANOpenObject.Integer24:
-							newValue.Value = comp.Signed32;
+							newValue.Value = (comp.Signed32 << 8) >> 8;
 
 							width = 3;
 							break;
@@ -841,10 +841,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.CmmxRules
 			{
 				Variant subIndexVariant = P_Pop();
 
-				// Both values are pushed back, with the subindex on top, so a later call for the
-				// same request can pop them again. A null subindex is pushed back as well.
-				if (indexVariant != null) P_Push(indexVariant);
+				// Both values are pushed back, with the index on top as they came in, so a later
+				// call for the same request can pop them again in the same order. A null subindex
+				// is pushed back as well.
 				P_Push(subIndexVariant);
+				if (indexVariant != null) P_Push(indexVariant);
 
 				if (subIndexVariant != null)
 				{
@@ -867,6 +868,12 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.CmmxRules
 					return RuleResult.Error;
 				}
 				
+			}
+			else if (indexVariant != null)
+			{
+				// The index alone is pushed back, so a later call for the same request can pop
+				// it again.
+				P_Push(indexVariant);
 			}
 
 			// The address is appended to whatever DataString already holds. Callers set the
@@ -1441,6 +1448,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.CmmxRules
 		{
 			if (e.Address.Type.Equals("ctCANOpenObject"))
 			{
+				// The request string that the first step pushed is taken off the stack first, so
+				// the address check below pops the index and subindex beneath it.
+				P_Pop();
+
 				if (!prefixIgnored)
 				{
 					string prefix = e.Address["Prefix"].Value;
@@ -2075,7 +2086,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.CmmxRules
 								break;
 
 							case ctCANOpenObject.Integer24:
-								e.ValueVariable.Value = comp.Signed32;
+								e.ValueVariable.Value = (comp.Signed32 << 8) >> 8;
 								break;
 
 							case ctCANOpenObject.Integer32:
