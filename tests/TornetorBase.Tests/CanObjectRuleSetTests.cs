@@ -34,7 +34,10 @@ namespace TornetorBase.Tests
                 Fixtures.CanOpenObject("Velocity", "6081", "00", "Unsigned32"),
                 Fixtures.CanOpenObject("Offset", "607C", "00", "Signed16"),
                 Fixtures.CanOpenObject("DeviceType", "1018", "02", "Unsigned32", "ReadOnly"),
-                Fixtures.CanOpenObject("Unknown", "5FFF", "00", "Unsigned16"));
+                Fixtures.CanOpenObject("Unknown", "5FFF", "00", "Unsigned16"),
+                Fixtures.CanOpenObject("Offset24", "20A1", "00", "Integer24"),
+                Fixtures.CanOpenObject("Indirect", "*", "*", "Unsigned32"),
+                Fixtures.CanOpenObject("IndirectIndex", "*", "02", "Unsigned32"));
             var file = Fixtures.ChannelFile(dir, "Id='Transfer' Class='" + methodClass + "' RuleSet='" + ruleSet + "' ReceivedTimeout='500' StreamReceiveTimeout='200'", items);
             var method = CommunicationChannelFile.CreateMethod(file.Methods[0], globals, objects, new CalculatorFactory());
             method.RetryCount = 1;
@@ -81,6 +84,46 @@ namespace TornetorBase.Tests
                 Fixtures.Item("ast", "Write", "Target", "Velocity"), Fixtures.Item("ast", "Read", "Readback", "Velocity"));
             Assert.Null(error);
             Assert.Equal(777u, globals["Readback"].Value.UIntValue);
+        }
+
+        public static TheoryData<string, string> CanObjectRuleSets = new TheoryData<string, string>
+        {
+            { "GenericPARCommunicationMethod", "Zallevia.TORNETOR.PlugInBase.Communication.MeldaLixet" },
+            { "GenericCMMPPARCommunicationMethod", "Zallevia.TORNETOR.PlugInBase.Communication.WellaBexet" },
+            { "GenericPARCommunicationMethod", "Zallevia.TORNETOR.PlugInBase.Communication.CmmxRules.CmmxRuleSet" },
+        };
+
+        [Theory]
+        [MemberData(nameof(CanObjectRuleSets))]
+        public void NegativeInteger24ValuesAreReadBackWithTheirSign(string methodClass, string ruleSet)
+        {
+            var globals = Fixtures.Variables(new IntVar("Offset"), new IntVar("OffsetBack"));
+            globals["Offset"].Value = (Variant)(-5);
+            var error = Run(methodClass, ruleSet, globals,
+                Fixtures.Item("ast", "Write", "Offset", "Offset24"), Fixtures.Item("ast", "Read", "OffsetBack", "Offset24"));
+            Assert.Null(error);
+            Assert.Equal(-5, globals["OffsetBack"].Value.IntValue);
+        }
+
+        [Theory]
+        [MemberData(nameof(CanObjectRuleSets))]
+        public void ObjectsAddressedFromTheStackAreReadFromThatAddress(string methodClass, string ruleSet)
+        {
+            // index and subindex from the stack: the index is pushed last, so it is taken first
+            var globals = Fixtures.Variables(new IntVar("Index"), new IntVar("SubIndex"), new UIntVar("Type"));
+            globals["Index"].Value = (Variant)0x1018;
+            globals["SubIndex"].Value = (Variant)2;
+            var error = Run(methodClass, ruleSet, globals,
+                Fixtures.Item("local", "Push", "SubIndex"), Fixtures.Item("local", "Push", "Index"), Fixtures.Item("ast", "Read", "Type", "Indirect"));
+            Assert.Null(error);
+            Assert.Equal(0x2005u, globals["Type"].Value.UIntValue);
+
+            // the index from the stack, the subindex from the object
+            globals["Type"].Value = (Variant)0u;
+            error = Run(methodClass, ruleSet, globals,
+                Fixtures.Item("local", "Push", "Index"), Fixtures.Item("ast", "Read", "Type", "IndirectIndex"));
+            Assert.Null(error);
+            Assert.Equal(0x2005u, globals["Type"].Value.UIntValue);
         }
 
         [Fact]
