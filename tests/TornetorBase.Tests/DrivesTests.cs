@@ -89,6 +89,42 @@ namespace TornetorBase.Tests
         }
 
         [Fact]
+        public void MissingStrokeInertiaOrGuidanceMassIsSimulatedAsZero()
+        {
+            using (var repository = new RepositoryFactory())
+            {
+                var manager = new ClosedLoopSimulationFactory().CreateSimulationManager(repository);
+                foreach (MechanicalType type in new[] { MechanicalType.Spindle, MechanicalType.Gear })
+                {
+                    Axis zero = SpindleAxis();
+                    zero.MechanicalType = (int)type;
+                    zero.StrokeDependingInertia = 0;
+                    zero.MassGuidance = 0;
+                    Axis missing = SpindleAxis();
+                    missing.MechanicalType = (int)type;
+                    missing.StrokeDependingInertia = null;
+                    missing.MassGuidance = null;
+                    ClosedLoopData expected = manager.Simulate(Controller(), ServoMotor(), zero, Clutch, 300, 1, 1, 1, 0.0005, true, 50);
+                    ClosedLoopData actual = manager.Simulate(Controller(), ServoMotor(), missing, Clutch, 300, 1, 1, 1, 0.0005, true, 50);
+                    Assert.Equal(expected.SpeedControlGain, actual.SpeedControlGain);
+                    Assert.Equal(expected.PositionControlGain, actual.PositionControlGain);
+                }
+            }
+        }
+
+        [Fact]
+        public void ElglMotorSizeIsTakenFromTheSizeAndNotFromTheStroke()
+        {
+            var size120 = new ClosedLoopDataElgl("ELGL-LAS-120-M-500", ClosedLoopDataElgl.Orientation.Horizontal);
+            var size120Stroke300 = new ClosedLoopDataElgl("ELGL-LAS-120-M-300", ClosedLoopDataElgl.Orientation.Horizontal);
+            var size64Stroke1200 = new ClosedLoopDataElgl("ELGL-LAS-64-M-1200", ClosedLoopDataElgl.Orientation.Horizontal);
+            var size64 = new ClosedLoopDataElgl("ELGL-LAS-64-M-500", ClosedLoopDataElgl.Orientation.Horizontal);
+            Assert.Equal(20.0, size120.CurrentControlGain);
+            Assert.Equal(size120.CurrentControlGain, size120Stroke300.CurrentControlGain);
+            Assert.Equal(size64.CurrentControlGain, size64Stroke1200.CurrentControlGain);
+        }
+
+        [Fact]
         public void LimitsFollowFromMotorAndAxis()
         {
             Motor motor = ServoMotor();
