@@ -42,10 +42,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             // overflows.
             _messageLabel.AutoSize = true;
 
-            // An 8 pixel tolerance stops the loop once the text is close enough. Nothing stops the
-            // font size from reaching zero or below if the text never fits.
+            // An 8 pixel tolerance stops the loop once the text is close enough. The loop also
+            // stops before the font size would reach zero if the text never fits.
             var originalFont = _messageLabel.Font;
-            while (_messageLabel.Height > maximumLabelHeight + 8)
+            while (_messageLabel.Height > maximumLabelHeight + 8 && currentFontSize - 0.1f > 0f)
             {
                 currentFontSize -= 0.1f;
                 // Each step builds a new bold font 0.1 points smaller; the font of the previous
