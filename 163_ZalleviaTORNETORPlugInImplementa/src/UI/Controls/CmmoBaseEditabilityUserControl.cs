@@ -38,9 +38,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             _messageLabel.AutoSize = true;
             // Shrinks the bold font in 0.1 point steps until the auto-sized label grows no more
             // than 8 pixels past its original height, e.g. a 30 pixel label stops shrinking at 38
-            // pixels or less.
+            // pixels or less. The loop also stops before the font size would reach zero if the
+            // text never fits.
             System.Drawing.Font originalFont = _messageLabel.Font;
-            while (_messageLabel.Height > autoSizeHeight + 8)
+            while (_messageLabel.Height > autoSizeHeight + 8 && fontSize - .1F > 0F)
             {
                 fontSize -= .1F;
                 System.Drawing.Font oldFont = _messageLabel.Font;
