@@ -187,11 +187,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Dialogs
                                 MessageBoxIcon.Error);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Exceptions thrown here carry no detail into the message, so the format text is
-                // shown as it is.
-                string message = Translations.DialogParameterFileCreatorImportErrorMessage.TranslatedMsg;
+                // Exceptions thrown here put their own text into the message.
+                string message = string.Format(CultureInfo.CurrentCulture, Translations.DialogParameterFileCreatorImportErrorMessage.TranslatedMsg, new object[] { ex.Message });
                 MessageBox.Show(this, message, Translations.DialogParameterFileCreatorElgrTitle.TranslatedMsg, MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);
             }
