@@ -8,6 +8,8 @@ using Zallevia.TORNETOR.PlugInBase.Drives;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement;
 using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement.Enums;
+using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Util;
+using Domain = Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain;
 
 namespace TornetorA.Tests
 {
@@ -80,6 +82,54 @@ namespace TornetorA.Tests
             Assert.NotNull(Gui.ManualMovePage);
             Assert.NotNull(Gui.DiagnosisPage);
             Assert.Equal(2000u, plugin.Params.CmmoBase.Data.Configuration.Controller.EncoderResolution.Value);
+        }
+
+        [Fact]
+        public void TheMeasurementsPageResetsTheSoftwareLimitsOnlyWhenBothAreZero()
+        {
+            int resets = 0;
+            Zallevia.EditorSDK.CommandEventHandler reset = (command, e) => resets++;
+            plugin.DataManager.RegCommandHandler("ResetSoftwareLimits", reset);
+            try
+            {
+                // limits active, the negative one at zero and the positive one below one unit (0.5, chosen)
+                var measurements = plugin.Params.CmmoBase.Data.Axis.Measurements;
+                plugin.Params.CmmoBase.Data.Configuration.Axis.Unlimited.Value = false;
+                measurements.SoftwareLimitNegative.Value = 0;
+                measurements.SoftwareLimitPositive.Value = 0.5;
+                using (var window = new System.Windows.Forms.Form())
+                {
+                    Gui.MainControl.Dock = System.Windows.Forms.DockStyle.Fill;
+                    window.Controls.Add(Gui.MainControl);
+                    window.Show();
+                    Gui.ShowPage(Gui.Nodes.Single(n => n.DrivesMainPageType == typeof(Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.ParameterPages.MeasurementsPage)));
+                    Assert.Equal(0, resets);
+                    Assert.Equal(0.5, measurements.SoftwareLimitPositive.Value);
+
+                    // back from an unlimited axis both limits are zero and are reset
+                    plugin.Params.CmmoBase.Data.Configuration.Axis.Unlimited.Value = true;
+                    plugin.Params.CmmoBase.Data.Configuration.Axis.Unlimited.Value = false;
+                    Assert.Equal(1, resets);
+                }
+            }
+            finally
+            {
+                plugin.DataManager.UnregCommandHandler("ResetSoftwareLimits", reset);
+            }
+        }
+
+        [Fact]
+        public void AMotorWithoutPreliminaryControlVelocitiesIsSetWithoutCommutation()
+        {
+            // angle and EMK constant given, the minimum and maximum velocities not
+            var commutation = plugin.Params.CmmoBase.Data.Configuration.Motor.Commutation;
+            commutation.Angle.Value = 30;
+            var motor = new Domain.Motor { Id = 701, PreliminaryControlAngle = 90, PreliminaryControlEMKConstant = 1.5 };
+            ConfigurationHelper.SetMotor(plugin.Params, new Domain.Controller(), motor);
+            Assert.Equal(701, plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value);
+            Assert.Equal(0, commutation.Angle.Value);
+            Assert.Equal(0, commutation.StartVelocity.Value);
+            Assert.Equal(0, commutation.MaxVelocity.Value);
         }
 
         [Fact]

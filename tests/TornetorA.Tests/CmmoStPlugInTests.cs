@@ -654,6 +654,33 @@ namespace TornetorA.Tests
             }
         }
 
+        [Fact]
+        public void PlainTextWithThreeBarSeparatedPartsPastedIntoATargetLeavesTheRecord()
+        {
+            Gui.GetPage(Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(CmmoStPlugIn).Assembly.GetType("Zallevia.TORNETOR.PlugInImplementation.CmmoSt.UI.ParameterPages.ConfigurationPage", true)));
+            Configure(502, 701, 1001);
+            var record = plugin.Params.CmmoBase.Data.Controller.RecordTable.List[1];
+            record.Type.Value = CMMOBaseVarsT.RecordTypesEnum.PosAbsolute;
+            record.TargetX.Value = 12.5;
+
+            using (var window = new Form())
+            {
+                Gui.MainControl.Dock = DockStyle.Fill;
+                window.Controls.Add(Gui.MainControl);
+                window.Show();
+                DrivesTreeNode node = Nodes(Gui.DeviceTreeNode.Nodes).First(n => n.DrivesMainPageType == typeof(RecordTablePage));
+                Gui.MainControlPanel.DeviceTree.SelectedNode = node;
+                var grid = Grid(((RecordTablePage)Gui.GetPage(node)).CurrentPage);
+
+                // record 1 (grid row 2): text that is not the table's copy of a target
+                grid.Selection.Focus(new SourceGrid2.Position(2, RecordTableHelper.TargetColumn));
+                Clipboard.SetText("one|two|three");
+                grid.Selection.OnClipboardPaste();
+                Assert.Equal(CMMOBaseVarsT.RecordTypesEnum.PosAbsolute, record.Type.Value);
+                Assert.Equal(12.5, record.TargetX.Value);
+            }
+        }
+
         public static IEnumerable<object[]> ParameterFileFamilies()
         {
             yield return new object[] { "Epco", typeof(EpcoParameterFileCreationDialog), (Func<string, object>)(path => new EpcoParameterFileGenerationInformation { Dialog = new EpcoParameterFileCreationDialog(), ExportPath = path }) };
