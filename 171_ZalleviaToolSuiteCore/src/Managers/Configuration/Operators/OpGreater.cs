@@ -20,7 +20,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Configuration.Operators
             // Mixed types throw rather than being promoted, so 2 > 1.5m fails.
             if (type != op2.GetType())
             {
-                throw new ArgumentNullException("The operands must be of the same type.");
+                throw new ArgumentException("The operands must be of the same type.");
             }
 
             if (type == typeof(int))
