@@ -21,7 +21,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Configuration.Operators
             // Mixed types, such as 3 and 3.0m, throw instead of being converted.
             if (type != op2.GetType())
             {
-                throw new ArgumentNullException("The operands must be of the same type.");
+                throw new ArgumentException("The operands must be of the same type.");
             }
 
             if (type == typeof(int))
