@@ -21,7 +21,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Configuration.Operators
 
             if (type != op2.GetType())
             {
-                throw new ArgumentNullException("The operands must be of the same type.");
+                throw new ArgumentException("The operands must be of the same type.");
             }
 
             if (type == typeof(string))
