@@ -243,12 +243,12 @@ namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
                 lock (_syncRoot)
                 {
                     _firmwareInfos.Clear();
+                    _firmwareInfosLocallyPartNumbersCached.Clear();
+                    _firmwareInfosRemotelyPartNumbersCached.Clear();
                 }
 
                 _firmwareInfosLocallyCached = false;
                 _firmwareInfosRemotelyCached = false;
-                _firmwareInfosLocallyPartNumbersCached.Clear();
-                _firmwareInfosRemotelyPartNumbersCached.Clear();
 
                 OnFirmwareInfoCacheCleared();
             }
@@ -979,7 +979,13 @@ namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
             else
             {
                 // A part number counts as cached once any cached local firmware lists it.
-                if (_firmwareInfosLocallyPartNumbersCached.Contains(partNumber))
+                bool partNumberCached;
+                lock (_syncRoot)
+                {
+                    partNumberCached = _firmwareInfosLocallyPartNumbersCached.Contains(partNumber);
+                }
+
+                if (partNumberCached)
                 {
                     return;
                 }
@@ -1028,7 +1034,13 @@ namespace Zallevia.ToolSuite.Core.Managers.FirmwareRepository
             }
             else
             {
-                if (_firmwareInfosRemotelyPartNumbersCached.Contains(partNumber))
+                bool partNumberCached;
+                lock (_syncRoot)
+                {
+                    partNumberCached = _firmwareInfosRemotelyPartNumbersCached.Contains(partNumber);
+                }
+
+                if (partNumberCached)
                 {
                     return;
                 }
