@@ -51,12 +51,12 @@ namespace Zallevia.ToolSuite.Core.Managers.JsonLocalisation
 
         public string Localize(string key)
         {
-            return Localize(key, null, _defaultCulture);
+            return Localize(key, string.Empty, _defaultCulture);
         }
 
         public string Localize(string key, CultureInfo culture)
         {
-            return Localize(key, null, culture);
+            return Localize(key, string.Empty, culture);
         }
 
         public string Localize(string key, string defaultValue, CultureInfo cultureInfo)
