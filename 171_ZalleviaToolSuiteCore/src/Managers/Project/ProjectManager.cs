@@ -751,6 +751,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Project
 
             // This wait has no timeout, so a save blocks for as long as initialisation takes.
             mre.Wait();
+            this._systemInstances.CodesysManager!.InitCompleted -= handler;
             var packageEngine = this._systemInstances.CodesysManager!.GetGenericCoDeSys().GetInstance<ICdsPackageEngine>();
             if (packageEngine == null)
             {
@@ -770,9 +771,6 @@ namespace Zallevia.ToolSuite.Core.Managers.Project
 
             value = JsonConvert.SerializeObject(installedPackages);
             suiteElement.AddMetadataEntry(CODESYSPACKAGESMETADATAKEY, value);
-            // The handler is detached only on this path; the early returns for a missing engine or
-            // an empty package list leave it subscribed.
-            this._systemInstances.CodesysManager.InitCompleted -= handler;
         }
 
         private async Task SaveToolDataAsync(IToolDataService toolDataService, Guid toolGuid, Guid instanceGuid, string projectName)
