@@ -181,6 +181,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Project
                     _dataServiceToolMapping.Remove(tool);
                 }
             }
+            RefreshIsDirty();
         }
 
         protected virtual void OnDataServiceSaveRequiredChanged(object sender, SaveRequiredEventArgs e) =>
