@@ -48,7 +48,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Reports
     </tr>    
     <tr>
         <td align=""left"" style=""background-color:{_backgroundColor};"">{Resources.SuiteCore_FwReport_Conclusion}</td>
-        <td align=""left""><b>{_stateHandler.GetOverallConclusion()}</b></td>
+        <td align=""left""><b>{WebUtility.HtmlEncode(_stateHandler.GetOverallConclusion())}</b></td>
     </tr>
 </table>
 </br>");
@@ -119,7 +119,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Reports
     </tr>
     <tr>
         <td align=""left"" style=""background-color:{_backgroundColor};"">{Resources.SuiteCore_FwReport_Conclusion}</td>
-        <td align=""left"">{_stateHandler.GetConclusion(update)}</td>
+        <td align=""left"">{WebUtility.HtmlEncode(Convert.ToString(_stateHandler.GetConclusion(update)))}</td>
     </tr>
 </table>");
             }
