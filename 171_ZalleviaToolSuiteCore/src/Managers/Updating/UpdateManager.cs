@@ -509,6 +509,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
                         catch (Exception ex)
                         {
                             Log.Error(() => ex.Message, ex);
+                            throw;
                         }
                     }, token).WaitEx();
                 }
@@ -1257,7 +1258,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
                 var notification = new SimpleNotification("SuiteCore_InstallationDataAvailable", "SuiteCore_InstallationDataAvailableText", new[] { jobName });
                 notification.AddNotificationActions(new SimpleNotificationAction(Properties.Resources.SuiteCore_DownloadAndInstall, () =>
                 {
-                    if (continueWith.Invoke())
+                    if (continueWith?.Invoke() == true)
                     {
                         _systemInstances.NotificationService.DeleteNotification(notification.GetComputedHashCode());
                     }
@@ -1542,11 +1543,14 @@ namespace Zallevia.ToolSuite.Core.Managers.Updating
         public void GeneratePackageFromRecipe(string recipe, string tempDir)
         {
             string cmd = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ToolPackager);
-            int exitCode =
-                _fluentProcessFactory.Create().WithFileName(cmd)
+            int exitCode;
+            using (var packager = _fluentProcessFactory.Create().WithFileName(cmd)
                     .WithWorkingDirectory(AppDomain.CurrentDomain.BaseDirectory)
                     .WithArgument("-d \"" + tempDir + "\"").WithArgument("-m recipe").WithArgument("-f \"" + recipe + "\"")
-                    .WithArgument("--insecure").HideConsole().Start(waitForExit: true);
+                    .WithArgument("--insecure").HideConsole())
+            {
+                exitCode = packager.Start(waitForExit: true);
+            }
 
             if (exitCode != 0)
             {
