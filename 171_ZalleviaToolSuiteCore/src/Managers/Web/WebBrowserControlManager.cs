@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using Zallevia.WebBrowser.Contract.Interfaces;
 
 namespace Zallevia.ToolSuite.Core.Managers.Web
@@ -84,9 +85,10 @@ namespace Zallevia.ToolSuite.Core.Managers.Web
             // are forwarded. Deregistering a control that was never registered does nothing.
             browserControl.BrowserStateChanged -= BrowserControl_BrowserStateChanged;
             browserControl.BrowserInitializedChanged -= BrowserControl_BrowserInitializedChanged;
-            // Removes by id only, so deregistering an old control whose id has since been taken by
-            // a replacement removes the replacement.
-            _webControlRegister.TryRemove(browserControl.BrowserId, out var removedControl);
+            // Removes the entry only while it still holds this control, so deregistering an old
+            // control whose id has since been taken by a replacement leaves the replacement.
+            ((ICollection<KeyValuePair<Guid, IWebBrowserControl>>)_webControlRegister).Remove(
+                new KeyValuePair<Guid, IWebBrowserControl>(browserControl.BrowserId, browserControl));
         }
 
         /// <summary>
@@ -98,11 +100,11 @@ namespace Zallevia.ToolSuite.Core.Managers.Web
         public bool TryGetWebBrowserControl(Guid browserId, out IWebBrowserControl browserControl)
         {
             browserControl = null;
-            // The check and the read are two separate steps, so a removal on another thread in
-            // between makes the indexer throw KeyNotFoundException.
-            if (_webControlRegister.ContainsKey(browserId))
+            // The check and the read happen in one step, so a removal on another thread cannot
+            // come between them.
+            if (_webControlRegister.TryGetValue(browserId, out var foundControl))
             {
-                browserControl = _webControlRegister[browserId];
+                browserControl = foundControl;
                 return true;
             }
             else
