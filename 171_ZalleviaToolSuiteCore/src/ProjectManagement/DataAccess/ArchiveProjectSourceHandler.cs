@@ -85,7 +85,18 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
             {
                 var internalProjectFilePathOfOldLocation = GetInternalProjectFilePath(project.Location, currentTemporaryDirectory);
                 _fileAccess.DeleteFile(internalProjectFilePathOfOldLocation);
-                await _internalProjectLoader.SaveProjectAsync(project);
+                // The resources already live in the temporary folder, so only changed ones are
+                // written, to the project file path in that folder.
+                var projectLocation = project.Location;
+                project.Location = internalProjectFilePath;
+                try
+                {
+                    await _internalProjectLoader.SaveProjectAsync(project);
+                }
+                finally
+                {
+                    project.Location = projectLocation;
+                }
             }
 
             // The archive is built from the whole temporary folder on a worker thread; the folder
@@ -112,19 +123,31 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
 
             var internalProjectFilePath = GetInternalProjectFilePath(newLocation, currentTemporaryDirectory);
 
-            // Lets the caller put extra files next to the project file before it is written and
-            // archived.
-            await onArchiving(internalProjectFilePath);
+            bool archived;
+            try
+            {
+                try
+                {
+                    // Lets the caller put extra files next to the project file before it is written and
+                    // archived.
+                    await onArchiving(internalProjectFilePath);
 
-            await _internalProjectLoader.ArchiveProjectAsAsync(project, internalProjectFilePath);
+                    await _internalProjectLoader.ArchiveProjectAsAsync(project, internalProjectFilePath);
+                }
+                finally
+                {
+                    project.Name = oldProjectName;
+                    project.IsDirty = oldDirtyState;
+                }
 
-            project.Name = oldProjectName;
-            project.IsDirty = oldDirtyState;
-
-            var archived = await Task.Run(() => _archive.ComposeAndTestArchive(currentTemporaryDirectory, newLocation, 2));
-            // The folder is deleted before the result is checked, so a failed archive leaves no
-            // temporary data behind.
-            _fileAccess.DeleteDirectory(currentTemporaryDirectory, true);
+                archived = await Task.Run(() => _archive.ComposeAndTestArchive(currentTemporaryDirectory, newLocation, 2));
+            }
+            finally
+            {
+                // The folder is deleted before the result is checked, so a failed archive leaves no
+                // temporary data behind.
+                _fileAccess.DeleteDirectory(currentTemporaryDirectory, true);
+            }
             if (!archived)
             {
                 throw new ProjectCorruptedException("The project projectArchive could not be created.");
@@ -225,16 +248,15 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
                 }
             }
             
-            // The entry is forgotten only if its folder still exists; otherwise it stays
-            // registered.
+            // The folder is deleted only if it still exists; the entry is always forgotten.
             if (_fileAccess.DirectoryExists(currentTemporaryDirectory))
             {
                 _fileAccess.DeleteDirectory(currentTemporaryDirectory, true);
-                
-                lock (_temporaryDirectoriesLock)
-                {
-                    _temporaryDirectories.Remove(project.InternalProjectGuid);
-                }
+            }
+
+            lock (_temporaryDirectoriesLock)
+            {
+                _temporaryDirectories.Remove(project.InternalProjectGuid);
             }
         }
         
