@@ -541,9 +541,12 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
                 // keeper and the obsolete-file sweep does not delete it.
                 SaveResourcesInternal(project.ResourceProvider, targetDirectory, ignoreHasChanged, ignoreLocationChange, newPreviewImageUri != null ? new List<Uri> { newPreviewImageUri } : new List<Uri>());
 
-                // The project name always follows the file name, so a Save As to "Demo.ext"
-                // renames the project to "Demo".
-                project.Name = Path.GetFileNameWithoutExtension(location.LocalPath);
+                // Except for Archive, the project name follows the file name, so a Save As to
+                // "Demo.ext" renames the project to "Demo".
+                if (!ignoreLocationChange)
+                {
+                    project.Name = Path.GetFileNameWithoutExtension(location.LocalPath);
+                }
                 project.ModifiedDate = DateTime.Now;
             }
             catch
@@ -721,16 +724,15 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
             if (!ignoreLocationChange)
             {
                 resource.SetDataStreamFunction(() => _fileAccess.CreateReadableStream(location));
+
+                // The delete hook moves to the newly written file together with the data source.
+                resource.DeleteFunction = () =>
+                {
+                    DeleteFileAndDirectoryIfEmpty(location);
+                };
+
+                resource.ResetHasChanged();
             }
-
-            // The delete hook always moves to the newly written file, even when the data source
-            // does not.
-            resource.DeleteFunction = () =>
-            {
-                DeleteFileAndDirectoryIfEmpty(location);
-            };
-
-            resource.ResetHasChanged();
         }
 
         private void SaveResourcesInternal(ResourceProvider resources, Uri directory, bool ignoreHasChanged, bool ignoreLocationChange, List<Uri> excludeFromDeletion = null)
@@ -753,6 +755,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
             {
                 var resource = addResourceToProject.Invoke(fileEntry.Location);
                 resource.Description = fileEntry.Description;
+                resource.OwnerGuid = fileEntry.OwnerGuid;
                 var resourceDirectory = new Uri(project.Location, ".").AppendDirectory(resourceType);
                 var filePath = resourceDirectory.AppendFile(fileEntry.Location);
                 // Resource names come from the project file, so each resolved path must stay
