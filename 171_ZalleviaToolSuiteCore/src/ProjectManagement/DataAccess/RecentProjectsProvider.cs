@@ -16,6 +16,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
         private readonly Uri _recentProjectsLocation;
         private readonly IFileAccess _fileAccess;
         private readonly ISourceHandlerRepository _sourceHandlerRepository;
+        private bool _lastLoadFailed;
 
         /// <summary>
         /// Creates a new instance of a <see cref="RecentProjectsProvider"/>.
@@ -53,6 +54,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
         /// <inheritdoc />
         public IEnumerable<Uri> LoadRecentProjectUris()
         {
+            _lastLoadFailed = false;
             if (!_fileAccess.FileExists(_recentProjectsLocation))
             {
                 return new List<Uri>();
@@ -114,6 +116,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
                 break;
             }
 
+            _lastLoadFailed = tries < 0;
             return new List<Uri>();
         }
 
@@ -121,6 +124,10 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
         public void AddRecentProjectUri(Uri projectUri)
         {
             var recentProjectUris = LoadRecentProjectUris().ToList();
+            if (_lastLoadFailed)
+            {
+                return;
+            }
             // Removing before inserting keeps each URI in the list only once, with the latest at
             // the top.
             recentProjectUris.Remove(projectUri);
@@ -133,6 +140,10 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
         public void RemoveRecentProjectUri(Uri projectUri)
         {
             var recentProjectUris = LoadRecentProjectUris().ToList();
+            if (_lastLoadFailed)
+            {
+                return;
+            }
             recentProjectUris.Remove(projectUri);
 
             SaveToFile(recentProjectUris);
