@@ -117,9 +117,9 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
                             && theEntry.DateTime != DateTime.MaxValue 
                             && theEntry.DateTime != DateTime.MinValue)
                         {
-                            // The entry time is marked as UTC; default, min and max values are
+                            // The entry time is marked as local time; default, min and max values are
                             // skipped, so those files keep the time they were written.
-                            var lastWriteTime = DateTime.SpecifyKind(theEntry.DateTime, DateTimeKind.Utc);
+                            var lastWriteTime = DateTime.SpecifyKind(theEntry.DateTime, DateTimeKind.Local);
                             _fileAccess.SetLastWriteTime(fileUri, lastWriteTime);
                         }
                     }
@@ -195,8 +195,9 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
                         memoryStream = new MemoryStream();
 
                         // The matched entry is buffered in memory so it outlives the file stream;
-                        // its position is left at the end.
+                        // its position is reset to the start.
                         zipInputStream.CopyTo(memoryStream);
+                        memoryStream.Position = 0;
                         break;
                     }
                 }
@@ -226,8 +227,15 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
             {
                 // The archive is tested with the CRC check enabled, and corruption returns false
                 // instead of throwing.
-                var isValidArchive = new ZipFile(fileStream).TestArchive(true);
-                return isValidArchive;
+                try
+                {
+                    var isValidArchive = new ZipFile(fileStream).TestArchive(true);
+                    return isValidArchive;
+                }
+                catch (ZipException)
+                {
+                    return false;
+                }
             }
         }
 
