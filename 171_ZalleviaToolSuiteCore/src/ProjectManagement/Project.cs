@@ -537,49 +537,55 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
                     {
                         // First Load certain required variables.
                         DisableIsDirtyChanged();
-                        // Replaces the tools, components and resources, but metadata is only added
-                        // to; a key already present in this project's metadata makes
-                        // AddMetadataEntry throw.
-                        ResetToDefault();
-
-                        InternalProjectGuid = project.InternalProjectGuid;
-                        Name = project.Name;
-                        Guid = project.Guid;
-
-                        Description = project.Description;
-                        Location = project.Location;
-                        CreationDate = project.CreationDate;
-                        ModifiedDate = project.ModifiedDate;
-                        LastModifiedBy = project.LastModifiedBy;
-                        CreatedBy = project.CreatedBy;
-                        FormatVersion = project.FormatVersion;
-                        PreviewImageName = project.PreviewImageName;
-                        // The byte array is shared with the source project, not copied.
-                        _previewImageBytes = project._previewImageBytes;
-
-                        CopyMetadataToProject(project.Metadata);
-
-                        // Tools are re-subscribed to this project's dirty handler through AddTool.
-                        foreach (Tool tool in project.Tools)
+                        try
                         {
-                            AddTool(tool);
-                        }
+                            // Replaces the tools, components and resources, but metadata is only added
+                            // to; a key already present in this project's metadata makes
+                            // AddMetadataEntry throw.
+                            ResetToDefault();
 
-                        foreach (Component component in project.Components)
+                            InternalProjectGuid = project.InternalProjectGuid;
+                            Name = project.Name;
+                            Guid = project.Guid;
+
+                            Description = project.Description;
+                            Location = project.Location;
+                            CreationDate = project.CreationDate;
+                            ModifiedDate = project.ModifiedDate;
+                            LastModifiedBy = project.LastModifiedBy;
+                            CreatedBy = project.CreatedBy;
+                            FormatVersion = project.FormatVersion;
+                            PreviewImageName = project.PreviewImageName;
+                            // The byte array is shared with the source project, not copied.
+                            _previewImageBytes = project._previewImageBytes;
+
+                            CopyMetadataToProject(project.Metadata);
+
+                            // Tools are re-subscribed to this project's dirty handler through AddTool.
+                            foreach (Tool tool in project.Tools)
+                            {
+                                AddTool(tool);
+                            }
+
+                            foreach (Component component in project.Components)
+                            {
+                                // Components added here are not subscribed to dirty changes, because
+                                // this AddComponent overload does not subscribe.
+                                AddComponent(component);
+                            }
+
+                            foreach (ResourceElement resource in project.ResourceProvider.Resources)
+                            {
+                                AddResource(resource);
+                            }
+
+                            // IsDirty is left true from the copy steps; LoadAsync clears it afterwards
+                            // through OnLoaded, and DearchiveAsAsync does not.
+                        }
+                        finally
                         {
-                            // Components added here are not subscribed to dirty changes, because
-                            // this AddComponent overload does not subscribe.
-                            AddComponent(component);
+                            EnableIsDirtyChanged();
                         }
-
-                        foreach (ResourceElement resource in project.ResourceProvider.Resources)
-                        {
-                            AddResource(resource);
-                        }
-
-                        // IsDirty is left true from the copy steps; LoadAsync clears it afterwards
-                        // through OnLoaded, and DearchiveAsAsync does not.
-                        EnableIsDirtyChanged();
                     });
         }
 
