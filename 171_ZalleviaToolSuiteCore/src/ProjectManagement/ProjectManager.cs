@@ -400,6 +400,8 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
             }
             finally
             {
+                project.Close();
+
                 // The temporary extraction folder is removed after save or failure, but never when
                 // extraction happened in place at the source.
                 if (extractLocation != null && extractLocation != source)
@@ -1050,7 +1052,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
             {
                 _logger.Info($"(4657916)Saving component {component.Name}({component.Id}) (Update) start");
 
-                var compPlugin = _toolManager.DeviceToolMonitors.FirstOrDefault(plugin => plugin.Instance.Equals(component.LinkedTool));
+                var compPlugin = _toolManager.DeviceToolMonitors.FirstOrDefault(plugin => plugin.Instance != null && plugin.Instance.Equals(component.LinkedTool));
                 var projectComponent = _currentProject.Components.FirstOrDefault(cmp => cmp.InstanceGuid.Equals(component.Id));
                 var version = compPlugin?.Token.Manifest.Version;
                 UpdateVersionsMetadata(projectComponent, version);
