@@ -40,6 +40,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
             : base(id)
         {
             Init();
+            Id = id;
         }
 
         private void Init()
@@ -106,11 +107,17 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
             Logger.Info(() => $"ToolSuiteProject loaded in {stp.ElapsedMilliseconds} ms (json only)");
 
             // Dirty tracking is suppressed during import so that filling the graph does not mark
-            // it changed; the flag is then cleared explicitly after resuming. If ImportData
-            // throws, ResumeIsDirty is not called.
+            // it changed; the flag is then cleared explicitly after resuming. ResumeIsDirty
+            // runs even if ImportData throws.
             ComponentGraph.SuppressIsDirty();
-            ImportData(data);
-            ComponentGraph.ResumeIsDirty();
+            try
+            {
+                ImportData(data);
+            }
+            finally
+            {
+                ComponentGraph.ResumeIsDirty();
+            }
             ComponentGraph.IsDirty = false;
 
             Logger.Info(() => $"ToolSuiteProject loaded in {stp.ElapsedMilliseconds} ms (json + graph import)");
