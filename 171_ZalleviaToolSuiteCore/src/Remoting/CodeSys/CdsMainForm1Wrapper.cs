@@ -18,9 +18,9 @@ namespace Zallevia.ToolSuite.Core.Remoting.CodeSys
 
         public Task SetPositionAsync(IntPtr sourceWindow)
         {
-            // Uses SafeInvoke rather than SafeInvokeAsync like the base class, so only a failure
-            // while starting the call is caught here, not one raised by the task it returns.
-            return SafeInvoke((ICdsMainForm1 form) => form.SetPositionAsync(sourceWindow));
+            // Uses SafeInvokeAsync like the base class, so a failure raised by the returned task
+            // is caught as well as one while starting the call.
+            return SafeInvokeAsync((ICdsMainForm1 form) => form.SetPositionAsync(sourceWindow));
         }
 
         public IntPtr Handle
