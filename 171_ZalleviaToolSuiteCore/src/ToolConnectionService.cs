@@ -40,6 +40,10 @@ namespace Zallevia.ToolSuite.Core
             _component.Connectors.CollectionChanged += Connectors_CollectionChanged;
             _connectors = _component.Connectors.ToHashSet();
             _connectorsById = _component.Connectors.ToDictionary(c => c.Id);
+            foreach (var connector in _connectors)
+            {
+                connector.ParameterSet.ParameterChanged += ParameterSet_ParameterChanged;
+            }
             // Created after the sets, but nothing can run under the lock before the constructor
             // returns.
             _syncRoot = new object();
@@ -47,7 +51,7 @@ namespace Zallevia.ToolSuite.Core
         }
 
         /// <summary>
-        /// Unhooks both handlers and drops references; any later call that touches _component or
+        /// Unhooks the handlers and drops references; any later call that touches _component or
         /// _connectors will throw a NullReferenceException.
         /// </summary>
         public void DestroyToolConnectionService()
@@ -56,6 +60,13 @@ namespace Zallevia.ToolSuite.Core
             {
                 _component.PropertyChanged -= Component_PropertyChanged;
                 _component.Connectors.CollectionChanged -= Connectors_CollectionChanged;
+                if (_connectors != null)
+                {
+                    foreach (var connector in _connectors)
+                    {
+                        connector.ParameterSet.ParameterChanged -= ParameterSet_ParameterChanged;
+                    }
+                }
             }
             _connectors = null;
             _connectorsById = null;
@@ -111,8 +122,8 @@ namespace Zallevia.ToolSuite.Core
                         {
                             _connectors.Add(connector);
                             _connectorsById.Add(connector.Id, connector);
-                            // Connectors present at construction are never hooked here, so only
-                            // connectors added later reapply their template when a value changes.
+                            // Connectors present at construction are hooked in the constructor,
+                            // so every connector reapplies its template when a value changes.
                             connector.ParameterSet.ParameterChanged += ParameterSet_ParameterChanged;
                             // Runs once per added connector and covers all connectors, not just
                             // the new one.
