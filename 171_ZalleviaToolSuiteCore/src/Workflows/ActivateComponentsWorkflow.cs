@@ -38,7 +38,6 @@ namespace Zallevia.ToolSuite.Core.Workflows
         private readonly Func<SuiteComponent, IProgressUpdate, Task> _componentActivatedAsync;
         private readonly ITelemetryManager _telemetryManager;
 
-        private readonly Stopwatch _stopwatch = new Stopwatch();
         private readonly ConcurrentDictionary<Guid, Task<ComponentResult>> _toolGuidToHandleResultDictionary = new ConcurrentDictionary<Guid, Task<ComponentResult>>();
         private readonly object _lock = new object();
 
@@ -89,7 +88,6 @@ namespace Zallevia.ToolSuite.Core.Workflows
             // operations are locked until every component finishes.
             using (_componentsToActivate.SetBusy(BusyReasons.LockAppCloseAndFileOps))
             {
-                _stopwatch.Start();
                 await ProgressHandler.BeginProgressAsync(null, null);
 
                 object exception = null;
@@ -156,6 +154,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
         {
             using (await component.LockAsync())
             {
+                var stopwatch = Stopwatch.StartNew();
                 // The name reads backwards: the flag is true when the tool does not exist yet and
                 // must be created here. If the tool already exists, creation and its telemetry are
                 // skipped and only the activation callback runs.
@@ -172,11 +171,9 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
                         void SetProgress(string s) => ProgressHandler.UpdateProgressAsync(null!, s);
                         var createResult = await _componentManager.CreateComponentToolAsync(component, SetProgress);
-                        // The stopwatch is one field shared by every parallel activation, started
-                        // once in MainExecuteAsync. The first component to finish stops it, so
-                        // each startup metric is the time since the workflow began, not the time
-                        // for this component alone.
-                        _stopwatch.Stop();
+                        // Each activation has its own stopwatch, started when this component's
+                        // activation begins, so the startup metric covers this component alone.
+                        stopwatch.Stop();
                         var typeName = _installationHelper.ToolManager?.DeviceToolTokens.FirstOrDefault(d => d.Manifest.ToolGuid == component.ToolGuid)?.Manifest.Id;
                         var properties = new Dictionary<string, string>
                         {
@@ -185,7 +182,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
                         // ElapsedMilliseconds is divided by 1000.0 so the metric is in seconds.
                         // For example, 2350 ms is reported as 2.35.
-                        _telemetryManager.TrackMetric(TelemetryNames.DeviceToolStartup, _stopwatch.ElapsedMilliseconds / 1000.0, properties);
+                        _telemetryManager.TrackMetric(TelemetryNames.DeviceToolStartup, stopwatch.ElapsedMilliseconds / 1000.0, properties);
 
                         if (createResult != ComponentResult.Ok)
                         {
@@ -250,10 +247,9 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
                 if (_componentActivatedAsync != null)
                 {
-                    // Start resumes the shared stopwatch without resetting it. The UI startup
-                    // metric therefore includes the tool startup time and any time other
-                    // components spent running.
-                    _stopwatch.Start();
+                    // Start resumes this component's stopwatch without resetting it. The UI
+                    // startup metric therefore includes the tool startup time.
+                    stopwatch.Start();
                     await _componentActivatedAsync(component, ProgressHandler);
 
                     // The UI metric is sent only for tools created in this run. Components whose
@@ -266,7 +262,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             { "TypeName", uiTypeName }
                         };
 
-                        _telemetryManager.TrackMetric(TelemetryNames.DeviceToolUIStartup, _stopwatch.ElapsedMilliseconds / 1000.0, uiProperties);
+                        _telemetryManager.TrackMetric(TelemetryNames.DeviceToolUIStartup, stopwatch.ElapsedMilliseconds / 1000.0, uiProperties);
                     }
                 }
 
@@ -276,9 +272,9 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
         private async Task<ComponentResult> HandleComponentResult(SuiteComponent component, ComponentResult result, Exception? exception)
         {
+            Task<ComponentResult>? handleResult = null;
             try
             {
-                Task<ComponentResult> handleResult;
 
                 // Calls for the same ToolGuid share one pending task, so components on one plug-in
                 // that fail together produce one dialog, not one per component. The lock makes the
@@ -399,7 +395,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             }
                             else
                             {
-                                await MessageHandler.ShowMessageAsync(Resources.SuiteCore_ActivateComponentError, Resources.SuiteCore_CannotCreateComponent, SeverityLevel.Error);
+                                await MessageHandler.ShowMessageAsync(string.Format(Resources.SuiteCore_ActivateComponentUnexpectedError, component.Name), Resources.SuiteCore_CannotCreateComponent, SeverityLevel.Error);
                                 _log.Error($"Could not create Plugin");
                                 return result;
                             }
@@ -418,7 +414,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             finally
             {
                 // Remove task if no other component continued with handle result enabling next call to handle full error handling for next component (maybe different exception / resultState).
-                _toolGuidToHandleResultDictionary.TryRemove(component.ToolGuid, out _);
+                ((ICollection<KeyValuePair<Guid, Task<ComponentResult>>>)_toolGuidToHandleResultDictionary).Remove(new KeyValuePair<Guid, Task<ComponentResult>>(component.ToolGuid, handleResult!));
             }
         }
 
