@@ -484,7 +484,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             }
 
             // The summary is always shown, whatever happened during the topology import.
-            await this.MessageHandler.ShowMessageAsync(msgBuilder.ToString(), Resources.SuiteCore_MainDiagramViewModelDeviceImportedCaption, SeverityLevel.Critical);
+            await this.MessageHandler.ShowMessageAsync(msgBuilder.ToString(), Resources.SuiteCore_MainDiagramViewModelDeviceImportedCaption, SeverityLevel.Information);
         }
         /// <summary>
         /// Extension point for CoDeSys device selection. The base implementation does nothing, so
