@@ -243,7 +243,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                     transferBusyHandle.Dispose();
                     helper.ConcludeDownload(result.Conclusion, false, false);
 
-                    _notificationService.AddSuiteNotification(Resources.SuiteCore_AppDownload, string.Format(Resources.SuiteCore_AppTransferFailed));
+                    _notificationService.AddSuiteNotification(Resources.SuiteCore_AppDownload, string.Format(Resources.SuiteCore_AppTransferFailed, helper.AppModel.Name, result.Conclusion));
                     continue;
                 }
 
@@ -412,7 +412,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 ExecuteAppTodeviceSuccess = false;
                 // A message ending in "could not be established." is replaced by the general
                 // transfer-failed text.
-                var msg = ex.Message.EndsWith("could not be established.") ? Resources.SuiteCore_AppTransferFailed : ex.Message;
+                var msg = ex.Message.EndsWith("could not be established.") ? string.Format(Resources.SuiteCore_AppTransferFailed, helper.AppModel.Name, ex.Message) : ex.Message;
                 return new DeviceJobManipulationResult(DeviceJobManipulationResultType.Error, msg, jobId);
             }
         }
