@@ -117,7 +117,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
         protected override async Task<bool> MainExecuteAsync(CancellationToken ct)
         {
             var ret = true;
-            foreach (var component in Components)
+            foreach (var component in _componentsToCopy)
             {
                 // The lock keeps tool creation for one component from running concurrently with
                 // other users of the same component.
