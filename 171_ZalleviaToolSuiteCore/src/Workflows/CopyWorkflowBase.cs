@@ -64,7 +64,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
          // Snapshots taken before the loop so the clipboard gets the same set that was prepared.
          var components = Components.ToArray();
          var connections = Connections.ToArray();
-         foreach (var component in Components)
+         foreach (var component in components)
          {
             // Locking each component keeps tool creation from running twice on the same component.
             using (await component.LockAsync())
