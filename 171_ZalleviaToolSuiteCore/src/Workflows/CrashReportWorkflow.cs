@@ -120,7 +120,8 @@ namespace Zallevia.ToolSuite.Core.Workflows
          NBug.Settings.AdditionalReportFiles = _crashFilesService.GetTempCrashReportFiles().Select(a => a.FullName).ToList();
          if (_settings.WriteLogToDisk)
          {
-            // Subscribes on every run, so running one instance twice writes each message twice.
+            // Subscribed for this run only; removed once the exception has been handed to NBug.
+            NBug.Settings.InternalLogWritten -= LogMessageToDisk;
             NBug.Settings.InternalLogWritten += LogMessageToDisk;
          }
          return await base.PreExecuteAsync(ct);
@@ -128,7 +129,14 @@ namespace Zallevia.ToolSuite.Core.Workflows
       
       protected override Task<bool> MainExecuteAsync(CancellationToken ct)
       {
-         NBug.Handler.UnhandledException.Invoke(_sender, _unhandledExceptionEventArgs);
+         try
+         {
+            NBug.Handler.UnhandledException.Invoke(_sender, _unhandledExceptionEventArgs);
+         }
+         finally
+         {
+            NBug.Settings.InternalLogWritten -= LogMessageToDisk;
+         }
          return Task.FromResult(true);
       }
 
