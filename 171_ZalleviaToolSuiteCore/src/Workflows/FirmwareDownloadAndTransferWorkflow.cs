@@ -101,7 +101,16 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 // Now open the container buffer, followed by a firmware stream representing the internal 
                 // firmware file
                 _containerStream = _containerBuffer.Open();
-                _firmwareStream = _firmwareReader.GetStream(_containerStream);
+                try
+                {
+                    _firmwareStream = _firmwareReader.GetStream(_containerStream);
+                }
+                catch
+                {
+                    _containerStream.Dispose();
+                    _containerStream = null;
+                    throw;
+                }
 
                 // We make a callback on the file stream in order to know when it is disposed and 
                 // perform cleanup.
