@@ -175,7 +175,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                     // Only the first firmware item's name appears in the cancel message even when
                     // several device types are updated.
                     _notificationService.AddSuiteNotification(Resources.SuiteCore_FirmwareDownload,
-                        string.Format(Resources.SuiteCore_FirmwareTransferToDeviceCancel, _firmwareItems.FirstOrDefault().Firmware.Name, _device.Name), showReportAction);
+                        string.Format(Resources.SuiteCore_FirmwareTransferToDeviceCancel, _firmwareItems.FirstOrDefault().Firmware?.Name, _device.Name), showReportAction);
                     return false;
                 }
 
