@@ -239,7 +239,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                     // has to be released here; other devices are still queued.
                     transferBusyHandle.Dispose();
                     helper.ConcludeDownload(jobResult.Conclusion, false, false);
-                    _notificationService.AddSuiteNotification(Resources.SuiteCore_FirmwareDownload, string.Format(Resources.SuiteCore_FirmwareTransferFailed));
+                    _notificationService.AddSuiteNotification(Resources.SuiteCore_FirmwareDownload, string.Format(Resources.SuiteCore_FirmwareTransferFailed, FirmwareInfo.Name, jobResult.Conclusion));
                     continue;
                 }
 
@@ -547,7 +547,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 ExecuteFirmwareTodeviceSuccess = false;
                 // Messages ending in "could not be established." are replaced by the generic
                 // transfer-failed text; any other message is shown as it is.
-                var exceptionMessage = ex.Message.EndsWith("could not be established.") ? Resources.SuiteCore_FirmwareTransferFailed : ex.Message;
+                var exceptionMessage = ex.Message.EndsWith("could not be established.") ? string.Format(Resources.SuiteCore_FirmwareTransferFailed, FirmwareInfo.Name, ex.Message) : ex.Message;
                 return new DeviceJobManipulationResult(DeviceJobManipulationResultType.InternalException, exceptionMessage, jobId);
             }
         }
