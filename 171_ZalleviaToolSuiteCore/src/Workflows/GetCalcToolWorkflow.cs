@@ -92,7 +92,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 // throws FormatException, which the catch reports as an unsupported id.
                 _calcToolXMLStream = new MemoryStream(Convert.FromBase64String(calcTool.Url));
             }
-            catch (Exception)
+            catch (Exception ex) when (!(ex is OperationCanceledException) || !ct.IsCancellationRequested)
             {
                 await HandleErrorAsync(Resources.SuiteCore_GetCalcToolInvalidOID,
                     Resources.SuiteCore_HgoIdNotSupported);
