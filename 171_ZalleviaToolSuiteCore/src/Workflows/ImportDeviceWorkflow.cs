@@ -66,8 +66,8 @@ namespace Zallevia.ToolSuite.Core.Workflows
         private IDisposable _newComponentBusyHandle;
         private SuiteCatalogItem[] _catalogItems;
         /// <summary>
-        /// Overwritten for every device with a topology, so the filter passed to
-        /// ImportTopologyWorkflow only sees the missing components of the last such device.
+        /// Collects the missing components of every device with a topology, so the filter passed to
+        /// ImportTopologyWorkflow sees them for all such devices.
         /// </summary>
         private List<ComponentData.Contract.ComponentData> _missingComponents;
 
@@ -411,10 +411,17 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         _topologyCache[device] = (topology, componentGraph);
 
                         // missing components
-                        _missingComponents = componentGraph.Components
+                        var missingComponents = componentGraph.Components
                                 .Where(c => FindCatalogItem(c) == null).ToList();
 
-                        foreach (var component in _missingComponents)
+                        if (_missingComponents == null)
+                        {
+                            _missingComponents = new List<ComponentData.Contract.ComponentData>();
+                        }
+
+                        _missingComponents.AddRange(missingComponents);
+
+                        foreach (var component in missingComponents)
                         {
                             var ii = new InstallItem(component);
                             // Without an identification on the component it is taken from the
