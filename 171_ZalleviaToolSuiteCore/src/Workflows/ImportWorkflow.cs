@@ -67,7 +67,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
             // A failure is only reported when the buffer has a non-blank name; otherwise execution
             // goes on with whatever value the importer returned.
-            if (!_importer.TryCreateComponentInformation(_buffer, out var value, out var exception) && !string.IsNullOrWhiteSpace(_buffer.Name))
+            if (!_importer.TryCreateComponentInformation(_buffer, out var value, out var exception) && !string.IsNullOrWhiteSpace(_buffer?.Name))
             {
                 var exceptionToPrint = exception is ImportException importException ? $"\n{importException.Message}" : string.Empty;
                 await HandleErrorAsync($"{string.Format(Resources.SuiteCore_CouldNotImportComponentXPDMessage, _buffer.Name)}{exceptionToPrint}", Resources.SuiteCore_MainDiagramViewModelDeviceImportFailedCaption);
