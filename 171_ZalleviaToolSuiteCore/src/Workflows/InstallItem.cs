@@ -22,10 +22,10 @@ namespace Zallevia.ToolSuite.Core.Workflows
         {
             // Component data carries no tool, so ToolGuid is left empty.
             ToolGuid = Guid.Empty;
-            // Unlike the line below, MainEngineeringComponent is not null-checked here, so a
-            // component without one throws before the parameter lookup.
-            PartNumber = component.MainEngineeringComponent.Product?.PartNumber;
-            OrderCode = component.MainEngineeringComponent.Product?.OrderCode;
+            // As on the line below, MainEngineeringComponent is null-checked here, so a
+            // component without one leaves these values null.
+            PartNumber = component.MainEngineeringComponent?.Product?.PartNumber;
+            OrderCode = component.MainEngineeringComponent?.Product?.OrderCode;
 
             // Only the parameter named "DeviceIdentification" is read; when it is absent or its
             // value is null, DeviceIdentification stays null.
@@ -45,8 +45,8 @@ namespace Zallevia.ToolSuite.Core.Workflows
         public InstallItem(ComponentData.Contract.ComponentData componentData)
         {
             ToolGuid = Guid.Empty;
-            PartNumber = componentData.MainEngineeringComponent.Product?.PartNumber;
-            OrderCode = componentData.MainEngineeringComponent.Product?.OrderCode;
+            PartNumber = componentData.MainEngineeringComponent?.Product?.PartNumber;
+            OrderCode = componentData.MainEngineeringComponent?.Product?.OrderCode;
 
             string di = componentData.MainEngineeringComponent?.Product?.ParameterSet?.FirstOrDefault(p => p.Name == "DeviceIdentification")?.GetValue<string>();
             {
