@@ -107,6 +107,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 					var deviceDescriptions = new List<IDeviceDescription>();
 					foreach (var deviceRepository in deviceRepoService.DeviceRepositories)
 					{
+						deviceDescriptions.Clear();
 						var searchProgress = new SearchDeviceAsyncProgress(description =>
 						{
 							deviceDescriptions.Add(description);
@@ -114,14 +115,14 @@ namespace Zallevia.ToolSuite.Core.Workflows
 						});
 						// Each result found is appended to deviceDescriptions through
 						// SearchDeviceAsyncProgress.
-						await deviceRepository.SearchAsync(catalogItem.OrderCode, searchProgress, _cts.Token);
+						await deviceRepository.SearchAsync(catalogItem.OrderCode, searchProgress, ct);
 						foreach (var deviceDescription in deviceDescriptions)
 						{
 							// The IDeviceRepository2 overload takes an extra flag, passed as true
 							// here. Progress reports are ignored in both branches.
 							if (deviceRepository is IDeviceRepository2 deviceRepository2)
 							{
-								await deviceRepository2.InstallDeviceIfNotExistsAsync(deviceDescription.DeviceIdentification, _cts.Token,
+								await deviceRepository2.InstallDeviceIfNotExistsAsync(deviceDescription.DeviceIdentification, ct,
 									new AsyncProgress<DeviceProgress>(deviceProgress =>
 									{
 										return Task.CompletedTask;
@@ -129,7 +130,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 							}
 							else
 							{
-								await deviceRepository.InstallDeviceIfNotExistsAsync(deviceDescription.DeviceIdentification, _cts.Token,
+								await deviceRepository.InstallDeviceIfNotExistsAsync(deviceDescription.DeviceIdentification, ct,
 									new AsyncProgress<DeviceProgress>(deviceProgress =>
 									{
 										return Task.CompletedTask;
