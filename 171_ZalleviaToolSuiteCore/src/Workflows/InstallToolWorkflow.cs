@@ -63,7 +63,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             await TaskContext.ToThreadPool();
 
             bool success = false;
-            CancellationTokenSource cancel = new CancellationTokenSource();
+            CancellationTokenSource cancel = CancellationTokenSource.CreateLinkedTokenSource(ct);
             _logger.Info("Plugin install triggered.");
             var prog = new Progress<int>();
             prog.ProgressChanged += OnProgressChanged;
@@ -141,9 +141,8 @@ namespace Zallevia.ToolSuite.Core.Workflows
                                     Resources.SuiteCore_ToolInstallProgressCaption,
                                     SeverityLevel.Warning).Wait(CancellationToken.None);
                             }
-                            // success is true even when InstallDocument returned an error, because
-                            // the download itself succeeded.
-                            success = true;
+                            // success is true only when InstallDocument returned no error.
+                            success = error == null;
                         }
                         catch (Exception ex)
                         {
