@@ -195,6 +195,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
 
             if (this.NewComponent != null)
             {
+                this.NewComponent.ProgressText = string.Empty;
                 this.NewComponent.IsUISuspended = false;
             }
 
