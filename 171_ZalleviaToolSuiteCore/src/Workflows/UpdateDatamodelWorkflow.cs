@@ -238,7 +238,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
             // Tool initialisation covers both ends of every new connection plus every connector in
             // the graphs reachable from them by connection type. Only connectors that
             // MustOpenToolOnConnect selects count, reduced to distinct components.
-            var componentsToInit = connectors.Concat(graphs.SelectMany(gv => gv.Connections).Select(c => c.SourceConnector).Concat(graphs.SelectMany(gv => gv.Connections).Select(c => c.TargetConnector)).Distinct()).ToArray().Where(_componentManager.MustOpenToolOnConnect).Select(c => c.Component).Cast<SuiteComponent>().Distinct().ToArray();
+            var componentsToInit = connectors.Concat(graphs.SelectMany(gv => gv.Connections).Select(c => c.SourceConnector).Concat(graphs.SelectMany(gv => gv.Connections).Select(c => c.TargetConnector)).Distinct()).ToArray().Where(_componentManager.MustOpenToolOnConnect).Select(c => c.Component).OfType<SuiteComponent>().Distinct().ToArray();
             await InitComponentTools(componentsToInit.AsEnumerable());
 
             await OnProgressAsync(Resources.SuiteCore_AddingConnections, null, null);
