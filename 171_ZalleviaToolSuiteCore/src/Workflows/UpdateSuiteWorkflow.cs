@@ -84,7 +84,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 catch (Exception ex)
                 {
                     conclusion = UpdateResult.UpdateConclusion.Error;
-                    error = string.Format(Resources.SuiteCore_ErrorWhileDownloadingUpdates, ex.Message);
+                    error = ex.Message;
                 }
                 finally
                 {
