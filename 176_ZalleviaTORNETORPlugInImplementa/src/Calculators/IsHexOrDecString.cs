@@ -8,7 +8,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Calculators
     /// </summary>
     public class IsHexOrDecString : FunctionCalc
     {
-        private static readonly Regex validStringExpression = new Regex(@"^(16#[0-9A-F]+|[0-9]+)$", RegexOptions.Compiled | RegexOptions.Multiline | RegexOptions.IgnoreCase);
+        private static readonly Regex validStringExpression = new Regex(@"^(16#[0-9A-F]+|[0-9]+)$", RegexOptions.Compiled | RegexOptions.IgnoreCase);
 
         /// <summary>
         /// Calculates the result.
