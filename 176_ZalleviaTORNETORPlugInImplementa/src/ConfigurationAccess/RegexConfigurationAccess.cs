@@ -244,6 +244,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationAccess
 
                 foreach (IConfigurationEntry entry in entryList)
                 {
+                    if (entry.Key == null) continue;
                     Match result = regularExpression.Match(entry.Key);
                     if (result.Success) searchResults.Add(result);
                 }
@@ -501,6 +502,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationAccess
 
             foreach (IConfigurationSection section in sectionList)
             {
+                if (section.Name == null) continue;
                 Match result = regularExpression.Match(section.Name);
                 if (result.Success) searchResults.Add(result);
             }
