@@ -228,8 +228,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
             if (File.Exists(fullFileName))
             {
                 TextReader reader = new StreamReader(fullFileName);
-                Configuration.ReadConfiguration(reader);
-                reader.Close();   
+                try
+                {
+                    Configuration.ReadConfiguration(reader);
+                }
+                finally
+                {
+                    reader.Close();
+                }
             }
         }
 
@@ -244,8 +250,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                 Directory.CreateDirectory(dirName);
             
             TextWriter writer = File.CreateText(fullFileName);
-            Configuration.WriteConfiguration(writer);
-            writer.Close();
+            try
+            {
+                Configuration.WriteConfiguration(writer);
+            }
+            finally
+            {
+                writer.Close();
+            }
         }
 
         protected IPString GetIPString(string variableName)
