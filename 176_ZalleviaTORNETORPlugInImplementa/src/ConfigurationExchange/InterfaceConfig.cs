@@ -120,8 +120,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
             string dfc4kAddress = Constants.Params.Cmxr.Configuration.OptionCards[2].Address.GetValue(this.ServiceProvider).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             System.IO.Stream configStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.TORNETOR.PlugInImplementation.CMXR.EmbeddedResources.ConfigFileEA.cfg");
-            System.IO.TextReader configReader = new System.IO.StreamReader(configStream, System.Text.Encoding.Default);
-            string config = configReader.ReadToEnd();
+            string config;
+            using (System.IO.TextReader configReader = new System.IO.StreamReader(configStream, System.Text.Encoding.Default))
+                config = configReader.ReadToEnd();
 
             config = config.Replace("{InterfaceName}", interfaceName);
             config = config.Replace("{WatchdogTimeout}", watchdogTimeout.ToString(System.Globalization.CultureInfo.InvariantCulture));
@@ -158,8 +159,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                     break;
             }
 
-            System.IO.TextReader configReader = new System.IO.StreamReader(configStream, System.Text.Encoding.Default);
-            string config = configReader.ReadToEnd();
+            string config;
+            using (System.IO.TextReader configReader = new System.IO.StreamReader(configStream, System.Text.Encoding.Default))
+                config = configReader.ReadToEnd();
             config = config.Replace("{InterfaceName}", interfaceName);
             config = config.Replace("{PosResolution}", posResolution.ToString(System.Globalization.CultureInfo.InvariantCulture));
             config = config.Replace("{WatchdogTimeout}", watchdogTimeout.ToString(System.Globalization.CultureInfo.InvariantCulture));
