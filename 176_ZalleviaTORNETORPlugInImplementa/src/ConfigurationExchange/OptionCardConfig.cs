@@ -246,7 +246,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 		
 		protected void WriteEncoderCard(TypeCard card, IConfigurationSection section)
 		{
-			section["cycleTime "].Value = @"""UpdTimer""";
+			section["cycleTime"].Value = @"""UpdTimer""";
 			section["traceWord"].Value = "0";
 			section["optional"].Value = "0";
 			
