@@ -122,6 +122,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 						}
 					}
 
+					if (!Directory.Exists(targetProject))
+						Directory.CreateDirectory(targetProject);
+
 					// copy program
 					File.Copy(Path.Combine(sourceProject, programory + ".tip"), Path.Combine(targetProject, programory + ".tip"), true);
 
