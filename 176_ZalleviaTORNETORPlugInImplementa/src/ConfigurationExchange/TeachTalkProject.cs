@@ -111,7 +111,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 						{
 							if (noToAll)
 							{
-								this.UpdateProgressInternal ();
+								this.SkipProjectProgress (sourceTeachProject);
 								continue;
 							}
 
@@ -132,10 +132,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 										yesToAll = true;
 										break;
 									case ConfirmReplaceDialog.ConfirmReplaceDialogResult.No:
-										this.UpdateProgressInternal ();
+										this.SkipProjectProgress (sourceTeachProject);
 										continue;
 									case ConfirmReplaceDialog.ConfirmReplaceDialogResult.NoToAll:
-										this.UpdateProgressInternal ();
+										this.SkipProjectProgress (sourceTeachProject);
 										noToAll = true;
 										continue;
 								}
@@ -202,6 +202,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 					this.internalProgressCount += singleCount;
 					this.SetProgress (this.internalProgressCount);
 				}
+		}
+
+		private void SkipProjectProgress(string sourceTeachProject)
+		{
+			int count = Utils.CountFiles(new DirectoryInfo (sourceTeachProject)) + 1;
+			for (int i = 0; i < count; i++)
+				this.UpdateProgressInternal ();
 		}
 	}
 }
