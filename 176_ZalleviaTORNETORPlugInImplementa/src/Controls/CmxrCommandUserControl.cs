@@ -197,6 +197,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls
 			this.Controls.Add(this.panelCommand);
 			this.Name = "CommandUserControl";
 			this.Size = new System.Drawing.Size(110, 379);
+			this.groupBoxOptions.ResumeLayout(false);
 			this.panelCommand.ResumeLayout(false);
 			this.ResumeLayout(false);
 		}
