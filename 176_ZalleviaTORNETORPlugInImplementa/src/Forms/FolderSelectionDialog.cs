@@ -274,18 +274,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
 		{
 			string selectedFolder = Constants.Params.Directories.UploadDownload.GetValue(this.ServiceProvider);
 			
-			FolderBrowserDialog dialog = new FolderBrowserDialog();
-			
-			if (Directory.Exists(selectedFolder))
+			using (FolderBrowserDialog dialog = new FolderBrowserDialog())
 			{
-				dialog.SelectedPath = selectedFolder;
-			}
+				if (Directory.Exists(selectedFolder))
+				{
+					dialog.SelectedPath = selectedFolder;
+				}
 
-			if (dialog.ShowDialog(this) == DialogResult.OK)
-			{
-				Constants.Params.Directories.UploadDownload.SetValue(
-					this.ServiceProvider, 
-					dialog.SelectedPath);
+				if (dialog.ShowDialog(this) == DialogResult.OK)
+				{
+					Constants.Params.Directories.UploadDownload.SetValue(
+						this.ServiceProvider, 
+						dialog.SelectedPath);
+				}
 			}
 		}
 
