@@ -116,6 +116,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms.ImportExportWizard
 			{
 				this.textBoxPath.Text = dialog.SelectedPath;
 			}
+			dialog.Dispose();
 		}
 
 		private void SelectFolderPage_WizardNext(object sender, Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard.WizardPageEventArgs e)
