@@ -260,10 +260,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms {
 		#region Modal Dialog Selection
 		///<summary>Shows the dialog modally</summary>
 		public static DialogResult ShowDialog(IWin32Window owner, IEditorServiceProvider serviceProvider) {
-			InterfaceSelectionForm dialog = new InterfaceSelectionForm();
-			dialog.ServiceProvider = serviceProvider;
-			DialogResult result = dialog.ShowDialog(owner);
-			return result;
+			using (InterfaceSelectionForm dialog = new InterfaceSelectionForm()) {
+				dialog.ServiceProvider = serviceProvider;
+				DialogResult result = dialog.ShowDialog(owner);
+				return result;
+			}
 		}
 		#endregion
 
