@@ -64,6 +64,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
 				{
 					components.Dispose();
 				}
+				if(nameErrorProvider != null)
+				{
+					nameErrorProvider.Dispose();
+				}
 			}
 			base.Dispose(disposing);
 		}
@@ -238,10 +242,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
 			dialog.AddEncryptionCheckBox(encrypt, dialogMode == DialogMode.AddProject || dialogMode == DialogMode.EditProject);
 
 			DialogResult result = dialog.ShowDialog();
+			CreationInfo info = null;
 			if(result == System.Windows.Forms.DialogResult.OK)
-				return new CreationInfo(dialog.enteredName, dialog.enteredDescription, dialog.checkBoxEncrypt.Checked);
-			else
-				return null;
+				info = new CreationInfo(dialog.enteredName, dialog.enteredDescription, dialog.checkBoxEncrypt.Checked);
+			dialog.Dispose();
+			return info;
 		}
 
 		private bool ValidateName(string newName) {
