@@ -406,7 +406,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
             if (SdoRowCount > 5 && i == SdoRowCount - 3)                                                                                  // initially there are 5 list entries
             {
               ArrayVar Liste = ServiceProvider.GlobalVariables[DeviceEntry.SdoListEntry.Fullname] as ArrayVar;
-              ServiceProvider.GlobalVariables[DeviceEntry.SdoListEntry[DeviceEntry.SdoListEntry.GetCount(ServiceProvider) - 1].Fullname].AsyncValueChanged -= new EventHandler(SdoObjectID_AsyncValueChanged);
+              ServiceProvider.GlobalVariables[DeviceEntry.SdoListEntry[DeviceEntry.SdoListEntry.GetCount(ServiceProvider) - 1].ObjectID.Fullname].AsyncValueChanged -= new EventHandler(SdoObjectID_AsyncValueChanged);
               Liste.RemoveAt(SdoRowCount - 1);
               emptyLines--;
             }
@@ -419,7 +419,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
           ArrayVar Liste = ServiceProvider.GlobalVariables[DeviceEntry.SdoListEntry.Fullname] as ArrayVar;
 
           Liste.AddNew();
-          ServiceProvider.GlobalVariables[DeviceEntry.SdoListEntry[DeviceEntry.SdoListEntry.GetCount(ServiceProvider) - 1].Fullname].AsyncValueChanged += new EventHandler(SdoObjectID_AsyncValueChanged);
+          ServiceProvider.GlobalVariables[DeviceEntry.SdoListEntry[DeviceEntry.SdoListEntry.GetCount(ServiceProvider) - 1].ObjectID.Fullname].AsyncValueChanged += new EventHandler(SdoObjectID_AsyncValueChanged);
           emptyLines++;
 
           for (int j = 1; j < this.sDGSdoList.Columns.Count; j++)
