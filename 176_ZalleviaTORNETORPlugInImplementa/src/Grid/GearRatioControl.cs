@@ -170,7 +170,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Grid
                     else
                     {
                         textBoxNumerator.SelectionStart = textBoxNumerator.TextLength;
-                        textBoxDenominator.SelectionLength = 0;
+                        textBoxNumerator.SelectionLength = 0;
                     }
                 }
             }            
