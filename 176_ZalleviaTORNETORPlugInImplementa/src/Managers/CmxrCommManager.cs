@@ -41,6 +41,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 			ServiceProvider.UnregCommandHandler("DownloadToDirectory", this.CommandEventHandler_DownloadToDirectory);
 			ServiceProvider.UnregCommandHandler("UploadFromDirectory", new CommandEventHandler(this.CommandEventHandler_UploadFromDirectory));
 			ServiceProvider.UnregCommandHandler("DownloadProjects", new CommandEventHandler(this.CommandEventHandler_DownloadProjects));
+			ServiceProvider.UnregCommandHandler("DownloadProgram", this.CommandEventHandler_DownloadProgram);
+			ServiceProvider.UnregCommandHandler("DownloadProject", this.CommandEventHandler_DownloadProject);
+			ServiceProvider.UnregCommandHandler("UploadProgram", this.CommandEventHandler_UploadProgram);
+			ServiceProvider.UnregCommandHandler("UploadProject", this.CommandEventHandler_UploadProject);
 
 			if (this.messenger != null)
 			{
@@ -162,6 +166,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 						if (!UploadEssentialData() || !this.IsPluginversionCompatible ())
 						{
 							// plugin version not valid, do not allow to go online
+							connection.Disconnect();
+							connection = null;
+							NetConnectionProvider.Logoff(@"\\" + ipString + @"\appldisk");
 							this.onlineStatus = OnlineStatus.Offline;
 							return false;
 						}
@@ -185,6 +192,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 				// If credentials not correct or user decided to proceed without credentials.
 				if (!success)
 				{
+					if (connection != null)
+					{
+						connection.Disconnect();
+						connection = null;
+					}
 					Plugin.WriteToOutputWindow(OutputMessageType.Error, Plugin.GetTranslation("OutputWindow_ConnectingAborted"));
 				}
 				else
@@ -272,8 +284,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 				{
 					IConfigurationAccess configurationAccess = new RegexConfigurationAccess();
 					StreamReader sr = new StreamReader(versionInfoFile, System.Text.Encoding.Default);
-					configurationAccess.ReadConfiguration(sr);
-					sr.Close();
+					try
+					{
+						configurationAccess.ReadConfiguration(sr);
+					}
+					finally
+					{
+						sr.Close();
+					}
 
 					string packageName = configurationAccess["Version"]["PackageName"].Value;
 					Match versionMatch = firmwareVersionExpression.Match(packageName);
