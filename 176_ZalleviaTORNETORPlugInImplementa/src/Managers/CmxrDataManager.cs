@@ -427,6 +427,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 			switch (card.Type.GetValue(this))
 			{
 				case Constants.Enums.OptionCardType.IO8:
+				case Constants.Enums.OptionCardType.IO16:
 				case Constants.Enums.OptionCardType.IO14:
 					this.GlobalVariables[card.Io.NameList.Fullname].ValueChanged += this.VariableNames_ValueChanged;
 					break;
@@ -1057,13 +1058,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 			string newEndpoints = writer.ToString();
 			if (newEndpoints != this.endpointsString)
 			{
-				this.endpointsString = newEndpoints;
 				string path = Path.Combine(this.RootDirectory, "SYSTEM\\teachcontrol\\_SYSTEM.TT\\endpoints.ttp");
 				using (StreamWriter output = new StreamWriter(path, false, Encoding.Default))
 				{
-					output.Write(this.endpointsString);
+					output.Write(newEndpoints);
 					output.Close();
 				}
+				this.endpointsString = newEndpoints;
 
 				return true;
 			}
