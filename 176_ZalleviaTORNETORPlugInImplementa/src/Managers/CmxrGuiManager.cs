@@ -615,6 +615,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 			ServiceProvider.UnregCommandHandler("InitFlashcard", CommandEventHandler_InitFlashcard);
 			ServiceProvider.UnregCommandHandler("StartTeachView", CommandEventHandler_StartTeachView);
 			ServiceProvider.UnregCommandHandler("ShowInterfaceSettingsDialog", CommandEventHandler_ShowInterfaceSettingsDialog);
+			ServiceProvider.UnregCommandHandler("UpdateCompileState", CommandEventHandler_UpdateProgramTreenode);
 			ServiceProvider.UnregCommandHandler("OpenProject", CommandEventHandler_OpenProject);
 			ServiceProvider.UnregCommandHandler("OpenProgram", CommandEventHandler_OpenProgram);
 
