@@ -245,12 +245,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 				Variable axisVariable = ServiceProvider.GlobalVariables [axis.Name.Fullname];
 
 				DuplicatesValidator.AddVariable (table, axisName, axisVariable);
-				DuplicatesValidator.AddVariable (table, axisName + "_copd", axisVariable);
-				DuplicatesValidator.AddVariable (table, axisName + "_control", axisVariable);
-				DuplicatesValidator.AddVariable (table, axisName + "_stat", axisVariable);
-				DuplicatesValidator.AddVariable (table, axisName + "_state", axisVariable);
-				DuplicatesValidator.AddVariable (table, axisName + "_actValue", axisVariable);
-				DuplicatesValidator.AddVariable (table, axisName + "_setValue", axisVariable);
+				if (axisName.Length > 0)
+				{
+					DuplicatesValidator.AddVariable (table, axisName + "_copd", axisVariable);
+					DuplicatesValidator.AddVariable (table, axisName + "_control", axisVariable);
+					DuplicatesValidator.AddVariable (table, axisName + "_stat", axisVariable);
+					DuplicatesValidator.AddVariable (table, axisName + "_state", axisVariable);
+					DuplicatesValidator.AddVariable (table, axisName + "_actValue", axisVariable);
+					DuplicatesValidator.AddVariable (table, axisName + "_setValue", axisVariable);
+				}
 			}
 		}
 	}
@@ -336,7 +339,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 									if (addressIsValid)
 										ownValidator.SetMessage (String.Empty);
 									else
-										ownValidator.SetMessage ("ValidationMessage_DuplicateAddress");
+										ownValidator.SetMessage (serviceProvider.TransTable.Translate ("ValidationMessage_DuplicateAddress"));
 									ownValidator.Value = addressIsValid;
 								}
 							}
