@@ -120,7 +120,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 			{
 				if (fileInfo.Extension.ToLower(CultureInfo.InvariantCulture) == ".tip")
 				{
-					string name = Path.GetFileNameWithoutExtension(fileInfo.Name.ToLower(CultureInfo.InvariantCulture));
+					string name = Path.GetFileNameWithoutExtension(fileInfo.Name);
 					programs.Add(name);
 				}
 			}
@@ -695,9 +695,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 				{
 					RegexConfigurationAccess cfgFile = new RegexConfigurationAccess();
 
-					StreamReader reader = new StreamReader(versionFile, Encoding.Default);
-					cfgFile.ReadConfiguration(reader);
-					reader.Close();
+					using (StreamReader reader = new StreamReader(versionFile, Encoding.Default))
+					{
+						cfgFile.ReadConfiguration(reader);
+					}
 					string buildNumber = cfgFile["Version"]["PackageName"].Value;
 
 					Match m = Regex.Match(buildNumber, @"^ZALLEVIA-CMXR-Control_(?<Version>\d+\.\d+).*$", RegexOptions.ExplicitCapture);
@@ -866,7 +867,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
 				tw.Write(systemHash);
 				tw.Close();
 			}
-			catch{}
+			catch
+			{
+				throw;
+			}
 		}
 		#endregion
 		#region Helper methods
