@@ -234,7 +234,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
 			}
 
 			// The visual and data model for the checkbox column
-			IVisualModel visualModel = (IVisualModel) table[1, 1].VisualModel.Clone(false);
+			IVisualModel visualModel = (IVisualModel) table[1, sensorErrorColumn].VisualModel.Clone(false);
 
 			int i;
 			ComplexVar var;
