@@ -121,6 +121,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
       {
         table.Visible = false;
         labelAdvice.Visible = true;
+        table.EndInit();
       }
       else
       {
