@@ -213,6 +213,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels {
 		/// <param name="disposing">マネージ リソースまたはアンマネージ リソースを解放する場合は true を指定し、アンマネージ リソースのみを解放する場合は false を指定します。</param>
 		protected override void Dispose(bool disposing) {
 			if (disposing) {
+				emptyCardImage.Dispose();
 				ioInCardImage.Dispose();
 				ioOutCardImage.Dispose();
 				ioInOutCardImage.Dispose();
