@@ -77,6 +77,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             ServiceProvider.GlobalVariables[Constants.Params.Cmxr.Handling.HandlingType.Fullname].ValueChanged += HandlingType_ValueChanged;
             UpdateKinematicsPicture();
             UpdateCounterBoxesVisibility();
+            UpdateTripodSizeVisibility();
         }
 
         protected override void CleanupSP()
@@ -108,6 +109,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
         {
             UpdateKinematicsPicture();
             UpdateCounterBoxesVisibility();
+            UpdateTripodSizeVisibility();
         }
         #endregion
 
