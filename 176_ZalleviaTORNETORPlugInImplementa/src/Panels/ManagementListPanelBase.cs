@@ -505,8 +505,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 		{
 			string name = this.tableDataVar[ this.selectedRow ][ "Name" ].Value.StringValue;
 			
-            string[] tmp = this.ServiceProvider.TransTable.Translate(this.removeDialogMessageTranslationKey).Split('{', '0', '}');
-			string message = tmp[ 0 ] + name + tmp[ 3 ];
+            string message = this.ServiceProvider.TransTable.Translate(this.removeDialogMessageTranslationKey).Replace("{0}", name);
 
 			DialogResult result = Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show( this, this.ServiceProvider, message, this.removeDialogTitleTranslationKey, MessageBoxButtons.YesNo, MessageBoxIcon.Question );
 			
@@ -627,7 +626,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 			for	(int i = 0; i < this.tableDataVar.Count; ++i)
 			{
 				ComplexVar temp = (ComplexVar) this.tableDataVar[i];
-				if	(temp["Name"].Value.StringValue.ToLower(CultureInfo.InvariantCulture).Equals(entryName))
+				if	(String.Compare(temp["Name"].Value.StringValue, entryName, true, CultureInfo.InvariantCulture) == 0)
 				{
 					result = i;
 					break;
