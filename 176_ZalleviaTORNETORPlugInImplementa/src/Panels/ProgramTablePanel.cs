@@ -955,6 +955,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 			}
 			else
 			{
+				Resize -= ProgramTablePanel_Resize;
 				Resize += ProgramTablePanel_Resize;
 				panelProgramTable.Anchor = AnchorStyles.Top | AnchorStyles.Left;
 				ResizeProgramTable();
