@@ -242,9 +242,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
                 {
                     IConfigurationAccess configAcc = ConfigurationAccessFactory.CreateConfiguration();
 
-                    System.IO.TextReader reader = new System.IO.StreamReader(openDialog.OpenFile());
-                    configAcc.ReadConfiguration(reader);
-                    reader.Close();
+                    using (System.IO.TextReader reader = new System.IO.StreamReader(openDialog.OpenFile()))
+                    {
+                        configAcc.ReadConfiguration(reader);
+                        reader.Close();
+                    }
 
                     IConfigurationSection configSecTra = configAcc["MC.TRIPOD:0.Geometry"];
 
