@@ -515,10 +515,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
                         string leftOverBuffer = String.Empty;
                         while (!ShouldAbort)
                         {
-                            if (dataStream.DataAvailable)
+                            if (dataStream.DataAvailable || client.Client.Poll(0, SelectMode.SelectRead))
                             {
                                 Byte[] buffer = new Byte[4096];
                                 Int32 bytesRead = dataStream.Read(buffer, 0, buffer.Length);
+                                if (bytesRead == 0)
+                                    throw new System.IO.IOException();
                                 string stringBuffer = leftOverBuffer + Encoding.ASCII.GetString(buffer, 0, bytesRead);
                                 string[] lines = stringBuffer.Split('\n');
 
@@ -556,6 +558,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.TabPages
                     {
                         if (e is ThreadAbortException)
                             throw e;
+                        if (e is ThreadInterruptedException)
+                            return;
 
                         TraceServerMessage[] lostMessages = new TraceServerMessage[5];
                         for (int i = 0; i < lostMessages.Length; ++i)
