@@ -594,6 +594,7 @@ namespace Zallevia.ToolSuite.XpdImporter
                     {
                         return "kg/s";
                     }
+                case "dVoltage":
                 case "Voltage":
                 case "ServoVoltageValue":
                 case "ServoVoltageValue-1":
