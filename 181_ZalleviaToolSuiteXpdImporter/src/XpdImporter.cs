@@ -343,8 +343,9 @@ namespace Zallevia.ToolSuite.XpdImporter
 
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                exception = ex;
                 return false;
             }
         }
