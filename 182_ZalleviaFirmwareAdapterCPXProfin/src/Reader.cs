@@ -163,6 +163,7 @@ namespace Zallevia.Firmware.Adapter.CPX.Profinet
                 // The CRC is taken after the XmlReader is disposed. Crc32.GetFromStream reads from
                 // the stream's current position, not from the start. Passing calculateCrc false
                 // leaves the checksum at 0.
+                stream.Position = 0;
                 adapterFirmwareInfo.Checksum = calculateCrc ? Crc32.GetFromStream(stream) : 0;
                 return !adapterFirmwareInfo.ProductIdentifiers.Any()
                     ? (adapterFirmwareInfo, ReaderResult.InvalidData)
@@ -375,17 +376,14 @@ namespace Zallevia.Firmware.Adapter.CPX.Profinet
                                 }
                                 break;
                             case "Data":
-                                // The Data array is skipped, not parsed. The reader advances until
-                                // it reaches the next A element or an end tag.
-                                reader.Read();
-                                while (reader.Name != "A")
+                                // The Data array is skipped, not parsed. The reader advances to
+                                // the closing tag of the Data array.
+                                var dataDepth = reader.Depth;
+                                if (!reader.IsEmptyElement)
                                 {
-                                    if (reader.NodeType != XmlNodeType.EndElement)
+                                    while (reader.Read() && !(reader.NodeType == XmlNodeType.EndElement && reader.Depth == dataDepth))
                                     {
-                                        reader.Read();
-                                        continue;
                                     }
-                                    break;
                                 }
                                 break;
                         }
