@@ -27,11 +27,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
         }
 
         /// <summary>
-        /// Greedy ".*" skips the echoed command and everything before the last "=" followed by
+        /// Lazy ".*?" skips the echoed command and everything before the first "=" followed by
         /// text; the response group then starts at that "=", so p_Result can check the equality
         /// signature.
         /// </summary>
-        private static readonly Regex readAnswerRegEx = new Regex(@".*(?<response>=.+)(?<trailer>\r\n>)?",
+        private static readonly Regex readAnswerRegEx = new Regex(@".*?(?<response>=.+)(?<trailer>\r\n>)?",
             RegexOptions.ExplicitCapture | RegexOptions.Compiled | RegexOptions.Singleline);
 
         // We have a DataString that contains an echo of the command written.
