@@ -99,8 +99,8 @@ namespace Zallevia.Engp.Contract
             unchecked
             {
                 // The method id is multiplied as uint and then cast, so large ids wrap rather than
-                // throw; this dereferences Target and throws for a default struct.
-                return (int)(this.MethodId * 397) ^ this.Target.GetHashCode();
+                // throw; a null Target from a default struct hashes as 0.
+                return (int)(this.MethodId * 397) ^ (this.Target?.GetHashCode() ?? 0);
             }
         }
 
