@@ -11,11 +11,11 @@ namespace Zallevia.Engp.Contract
         private const string EngpVersionFormatSeparator = "/";
 
         /// <summary>
-        /// Major and minor are exactly one digit each, so "BIN/10.0" fails to parse although
-        /// ToString can produce it for major 10; the format must be letters only.
+        /// Major and minor are decimal numbers of one or more digits each, matching what
+        /// ToString can produce; the format must be letters only.
         /// </summary>
         private static readonly Regex VersionFieldRegex = new Regex(
-            @"^([a-zA-Z]+)/(\d{1})\.(\d{1})(\0)?$",
+            @"^([a-zA-Z]+)/(\d{1,5})\.(\d{1,5})(\0)?$",
             RegexOptions.Compiled);
 
         /// <summary>
@@ -45,15 +45,19 @@ namespace Zallevia.Engp.Contract
             engpVersion = null;
             // A null input makes Match throw rather than return false.
             var match = VersionFieldRegex.Match(engpVersionString);
-            if (!match.Success)
+            ushort major;
+            ushort minor;
+            if (!match.Success
+                || !ushort.TryParse(match.Groups[2].Value, out major)
+                || !ushort.TryParse(match.Groups[3].Value, out minor))
             {
                 return false;
             }
 
             engpVersion = new EngpVersion(
                 match.Groups[1].Value,
-                ushort.Parse(match.Groups[2].Value),
-                ushort.Parse(match.Groups[3].Value));
+                major,
+                minor);
 
             return true;
         }
