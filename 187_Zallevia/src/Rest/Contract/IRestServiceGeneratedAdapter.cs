@@ -44,11 +44,13 @@ namespace Zallevia.Rest.Contract
                 _remoteObject.RequestAsync(requestData, remoteCompletion);
                 return remoteCompletion.Task;
             }
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				// After Destroy clears the remote object, calls land here and return a null task
-				// rather than throwing.
-				return null;
+				// After Destroy clears the remote object, calls land here and return a faulted task
+				// carrying the exception rather than throwing.
+				var failed = new TaskCompletionSource<ResponseData>();
+				failed.SetException(ex);
+				return failed.Task;
 			}
         }
 
