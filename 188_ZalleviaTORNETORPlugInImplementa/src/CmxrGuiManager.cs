@@ -542,6 +542,7 @@ using System;using System.Collections.Generic;using System.Collections;using Sys
 			Params.Cmxr.Handling.HandlingType.ValueChanging -= new Variable.VariableChangingEventHandler(HandlingType_ValueChanging);
 			Params.Cmxr.Handling.TripodSize.ValueChanging -= new Variable.VariableChangingEventHandler(TripodSize_ValueChanging);
 			Params.Cmxr.Handling.TripodSize.ValueChanged -= new EventHandler(TripodSize_ValueChanged);
+			Plugin.BeforeDevicePathChanged -= new EventHandler(Plugin_BeforeDeviceInstanceNameChanged);
 			Params.Cmxr.PatchEditor.PatchData.ValueChanged -= new EventHandler(PatchData_ValueChanged);
 			Params.Cmxr.Configuration.EnableCodesys.ValueChanged -= new EventHandler(EnableCodesys_ValueChanged);
 			Params.Cmxr.Handling.HandlingType.ValueChanged -= new EventHandler(HandlingType_ValueChanged);
@@ -555,9 +556,11 @@ using System;using System.Collections.Generic;using System.Collections;using Sys
 			ServiceProvider.UnregCommandHandler("InitFlashcard", CommandEventHandler_InitFlashcard);
 			ServiceProvider.UnregCommandHandler("StartTeachView", CommandEventHandler_StartTeachView);
 			ServiceProvider.UnregCommandHandler("ShowInterfaceSettingsDialog", CommandEventHandler_ShowInterfaceSettingsDialog);
+			ServiceProvider.UnregCommandHandler("UpdateCompileState", CommandEventHandler_UpdateProgramTreenode);
 			ServiceProvider.UnregCommandHandler("OpenProject", CommandEventHandler_OpenProject);
 			ServiceProvider.UnregCommandHandler("OpenProgram", CommandEventHandler_OpenProgram);
 			ServiceProvider.UnregCommandHandler("ShowPatchEditor", CommandEventHandler_TogglePatchEditorVisibility);
+			ServiceProvider.UnregCommandHandler("EnableEncryption", CommandEventHandler_ToggleFtlEncryptionStatus);
 			string[] languages = Enum.GetNames(typeof(CMXRC2VarsT.LanguageEnum));
 			foreach (string language in languages)
 			{
