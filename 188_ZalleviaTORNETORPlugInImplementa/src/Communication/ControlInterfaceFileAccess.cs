@@ -222,9 +222,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Communication
         public DateTime GetModifiedDate(string file)
         {
             FileAttributes result;
-            // Unlike the other members, this does not prepend BasePath, and the service result is
-            // ignored.
-            this.fileService.GetAttributes(file, out result);
+            // The service result is ignored.
+            this.fileService.GetAttributes(Path.Combine(BasePath, file), out result);
             return result.ModifiedDate;
         }
 
