@@ -57,7 +57,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Communication
                     // moved the temp file.
                     if (File.Exists(file))
                     {
-                        File.Delete(file);
+                        // A file that is still open or locked is skipped so the remaining files are
+                        // still deleted.
+                        try
+                        {
+                            File.Delete(file);
+                        }
+                        catch (IOException)
+                        {
+                        }
+                        catch (UnauthorizedAccessException)
+                        {
+                        }
                     }
                 }
 
