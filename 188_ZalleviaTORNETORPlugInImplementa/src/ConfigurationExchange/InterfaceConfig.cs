@@ -69,6 +69,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                     // A failure here, after Codesys was set, drops back to StandAlone through the
                     // catch.
                     Params.Cmxr.Configuration.CpuParameters.InterfaceName.Value = QuotedStringToString(this.Configuration["Application.RC.PlcInterface:0"]["name"].Value);
+                    this.ReadIO();
                     #endregion
                 }
                 catch
@@ -94,7 +95,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
         private void ReadIO()
         {
             #region Read watchdog timer
-            Params.Cmxr.Configuration.CpuParameters.WatchdogTimeout.Value = StringToInt(this.Configuration["Application.RC.PlcInterface:0"]["watchdogTimeout"].Value);		// Watchdog timer
+            Params.Cmxr.Configuration.CpuParameters.WatchdogTimeout.Value = StringToInt(QuotedStringToString(this.Configuration["Application.RC.PlcInterface:0"]["watchdogTimeout"].Value));		// Watchdog timer
             #endregion
         }
 
