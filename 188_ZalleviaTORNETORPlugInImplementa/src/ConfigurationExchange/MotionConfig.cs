@@ -39,8 +39,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 
 
             // Change events for the tripod size stay suspended while the handling type and size
-            // are set together, so listeners don't react to a half-updated pair. Any exception
-            // thrown before the resume below leaves them suspended.
+            // are set together, so listeners don't react to a half-updated pair. An exception
+            // from the comment parsing below resumes them before it propagates.
             Params.Cmxr.Handling.TripodSize.SuspendValueChangedEvent();
 
             string handlingTypeString = QuotedStringToString(kinematic["robotTypName"].Value);
@@ -125,6 +125,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 					{
 						// The original exception is dropped, so the caller only learns that this
 						// file could not be read.
+						Params.Cmxr.Handling.TripodSize.ResumeValueChangedEvents();
 						throw new ConfigFileException(FileName);
 					}
                     break;
@@ -453,8 +454,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
         }
 
         /// <summary>
-        /// Appends the T-gantry size as comment item 1. An invalid size appends nothing, which
-        /// leaves the reader without an item 1, so the next read fails.
+        /// Appends the T-gantry size as comment item 1. An invalid size appends a placeholder,
+        /// which the reader maps back to invalid.
         /// </summary>
         private static void AddTGantryComment(CMXRC2VarsT.KinematicSizeExctEnum kinematicSizeExct, IConfigurationSection kinematicSection)
         {
@@ -469,12 +470,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                 case CMXRC2VarsT.KinematicSizeExctEnum.exct100:
                     kinematicSection["robotTypName"].Comment += ",EXCT100";
                     break;
+                default:
+                    kinematicSection["robotTypName"].Comment += ",invalid";
+                    break;
             }
         }
 
         /// <summary>
-        /// Appends size and then orientation. An invalid size appends nothing, which would shift
-        /// the orientation into item 1, where the reader expects the size.
+        /// Appends size and then orientation. An invalid size appends a placeholder, so the
+        /// orientation stays in item 2, where the reader expects it.
         /// </summary>
         private static void AddHGantryComment(CMXRC2VarsT.KinematicSizeExchEnum kinematicSizeExch, IConfigurationSection kinematicSection, bool isHorizontalOrientation)
         {
@@ -485,6 +489,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                     break;
                 case CMXRC2VarsT.KinematicSizeExchEnum.exch60:
                     kinematicSection["robotTypName"].Comment += ",EXCH60";
+                    break;
+                default:
+                    kinematicSection["robotTypName"].Comment += ",invalid";
                     break;
             }
 
