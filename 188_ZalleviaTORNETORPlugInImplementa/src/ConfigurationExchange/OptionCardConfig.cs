@@ -104,6 +104,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                     case "FM260A":
                         cardType = CMXRC2VarsT.OptionCardTypeEnum.FPBV0;
                         break;
+                    case "SM250A":
+                        cardType = CMXRC2VarsT.OptionCardTypeEnum.C2G1;
+                        break;
                     default:
                         throw new ArgumentException(string.Format(@"Card type '{0}' not supported!", cardTypeString));
                 }
@@ -379,14 +382,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
             }
 
             ////CMXR GCL configuration tool sets automatically these values - thus they must be overwritten
-            IConfigurationSection profibusInterfaceSection = Configuration.CreateSection(ProbisbusSectionIdentifier);
+            IConfigurationSection profibusInterfaceSection = Configuration.CreateSection(section.Name + @".PBDP:0");
             profibusInterfaceSection[@"name"].Value = @"""MyProfibus""";
             profibusInterfaceSection[@"cycleTime"].Value = @"""DriveUpdTimer""";
             profibusInterfaceSection[@"updatePriority"].Value = @"28";
             profibusInterfaceSection[@"traceWord"].Value = @"-1";
 
             //Address
-            IConfigurationSection slaveSection = Configuration.CreateSection(ProbisbusSlaveSectionIdentifier);
+            IConfigurationSection slaveSection = Configuration.CreateSection(section.Name + @".PBDP:0.PBDPSLAVE:2");
             slaveSection[@"name"].Value = @"""MyProfibus_Slave""";
             slaveSection[@"address"].Value = GetIntString(card.Profibus.Address);
             slaveSection[@"inDataLength"].Value = ioEntryCount.ToString(CultureInfo.InvariantCulture);
@@ -396,10 +399,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 
             // The byte-array section names are built from the card name, for example card "PB"
             // gives "PB_In" and "PB_Out".
-            IConfigurationSection profibusSlaveInSection = Configuration.CreateSection(ProbisbusSlaveSectionIdentifier + @".BAI");
+            IConfigurationSection profibusSlaveInSection = Configuration.CreateSection(section.Name + @".PBDP:0.PBDPSLAVE:2" + @".BAI");
             profibusSlaveInSection[@"name"].Value = string.Format(@"""{0}_In""", card.Name.Value);
 
-            IConfigurationSection profibusSlaveOutSection = Configuration.CreateSection(ProbisbusSlaveSectionIdentifier + @".BAO");
+            IConfigurationSection profibusSlaveOutSection = Configuration.CreateSection(section.Name + @".PBDP:0.PBDPSLAVE:2" + @".BAO");
             profibusSlaveOutSection[@"name"].Value = string.Format(@"""{0}_Out""", card.Name.Value);
         }
 
