@@ -76,6 +76,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                 this.Params.Cmxr.DynamicValues.Cartesian[2].Default.Value.Value = StringToDouble(section["jerk"].Value);
             }
 
+            section = this.Configuration["Application.RC.KINEMATIC:0.TurnLimits"];
+            this.Params.Cmxr.DynamicValues.Orientation[0].Default.Value.Value = StringToDouble(section["velo"].Value);
+            this.Params.Cmxr.DynamicValues.Orientation[1].Default.Value.Value = StringToDouble(section["acce"].Value);
+            this.Params.Cmxr.DynamicValues.Orientation[2].Default.Value.Value = StringToDouble(section["jerk"].Value);
+
             // Jogging has no jerk limit; only velocity and acceleration are transferred.
             section = this.Configuration["Application.RC.KINEMATIC:0.Jogging.JointLimits"];
             this.Params.Cmxr.DynamicValues.Ptp[0].Jogging.Value.Value = StringToDouble(section["velo"].Value) * 100.0;
@@ -87,6 +92,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                 this.Params.Cmxr.DynamicValues.Cartesian[0].Jogging.Value.Value = StringToDouble(section["velo"].Value);
                 this.Params.Cmxr.DynamicValues.Cartesian[1].Jogging.Value.Value = StringToDouble(section["acce"].Value);
             }
+
+            section = this.Configuration["Application.RC.KINEMATIC:0.Jogging.TurnLimits"];
+            this.Params.Cmxr.DynamicValues.Orientation[0].Jogging.Value.Value = StringToDouble(section["velo"].Value);
+            this.Params.Cmxr.DynamicValues.Orientation[1].Jogging.Value.Value = StringToDouble(section["acce"].Value);
 
             section = this.Configuration["Application.RC.KINEMATIC:0.Repos.JointLimits"];
             this.Params.Cmxr.DynamicValues.Ptp[0].Repositioning.Value.Value = StringToDouble(section["velo"].Value) * 100.0;
@@ -100,6 +109,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                 this.Params.Cmxr.DynamicValues.Cartesian[1].Repositioning.Value.Value = StringToDouble(section["acce"].Value);
                 this.Params.Cmxr.DynamicValues.Cartesian[2].Repositioning.Value.Value = StringToDouble(section["jerk"].Value);
             }
+
+            section = this.Configuration["Application.RC.KINEMATIC:0.Repos.TurnLimits"];
+            this.Params.Cmxr.DynamicValues.Orientation[0].Repositioning.Value.Value = StringToDouble(section["velo"].Value);
+            this.Params.Cmxr.DynamicValues.Orientation[1].Repositioning.Value.Value = StringToDouble(section["acce"].Value);
+            this.Params.Cmxr.DynamicValues.Orientation[2].Repositioning.Value.Value = StringToDouble(section["jerk"].Value);
         }
 
         /// <summary>Übertrage Parameter in die Konfigurationsdaten.</summary>
@@ -178,8 +192,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                 section["jerk"].Value = GetDoubleString(this.Params.Cmxr.DynamicValues.Cartesian[2].Default.Value);
             }
 
-            // Turn limits are written but not read back, so values in the file never reach the
-            // parameter model.
+            // Turn limits are written here and read back into the parameter model when loading.
             section = this.Configuration.CreateSection("Application.RC.KINEMATIC:0.TurnLimits");
             section["velo"].Value = GetDoubleString(this.Params.Cmxr.DynamicValues.Orientation[0].Default.Value);
             section["acce"].Value = GetDoubleString(this.Params.Cmxr.DynamicValues.Orientation[1].Default.Value);
