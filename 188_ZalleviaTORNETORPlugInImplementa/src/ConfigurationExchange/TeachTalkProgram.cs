@@ -120,7 +120,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 					if ((File.Exists(localProgProg)) && (replaceAll == false))
 					{
 						if (ignoreAll == true)
+						{
+						    UpdateProgressInternal();
 						    continue;
+						}
 						// AskUserProgramOverwrite shows the name held in the field, so it is
 						// switched to the program being asked about.
 						program = prog;
