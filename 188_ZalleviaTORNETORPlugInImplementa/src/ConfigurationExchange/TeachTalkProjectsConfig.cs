@@ -165,8 +165,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
             // remove all projects from the device
             if (!this.Params.Runtime.CommunicationContent.KeepProjects.Value)
             {
+                var removedFileCount = Utils.CountFiles(FileAccess, RemoteProjectsDirectory);
                 FileAccess.RemoveDirectory(RemoteProjectsDirectory);
                 FileAccess.CreateDirectory(RemoteProjectsDirectory);
+                for (var i = 0; i < removedFileCount; i++)
+                {
+                    this.UpdateProgress();
+                }
             }
 
             // if not exists create the project directory on the device
@@ -484,6 +489,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                     // always delete the temp file
                     File.Delete(archiveFileName);
                 }
+
+                var projectFileCount = Utils.CountFiles(localProjectDirectory);
+                for (var i = 0; i < projectFileCount; i++)
+                {
+                    this.UpdateProgress();
+                }
             }
             else
             {
@@ -534,7 +545,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                             this.FileAccess.CreateDirectory(remoteProjectDirectory);
                             everythingOk = true;
                         }
-                        catch { }
+                        catch (Exception exception)
+                        {
+                            System.Windows.Forms.MessageBox.Show(
+                                exception.Message, targetArchiveName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                     }
                 }));
 
@@ -567,7 +582,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                             this.FileAccess.RemoveFile(encryptedArchive);
                             everythingOk = true;
                         }
-                        catch { }
+                        catch (Exception exception)
+                        {
+                            System.Windows.Forms.MessageBox.Show(
+                                exception.Message, targetArchiveName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                     }
                 }));
 
