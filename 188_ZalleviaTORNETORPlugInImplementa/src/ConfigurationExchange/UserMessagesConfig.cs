@@ -68,51 +68,56 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
         protected override void ReadConfigurationInternal()
         {
             ((Variable)Params.Cmxr.UserMessages.Messages.GetVar()).BeginInit();
-
-            // List all files within the target directory
-            string[] fileList = FileAccess.GetFileList(RemoteMessagesDirectory);
-
-            // Loop over all messages
-            foreach (string filePath in fileList)
+            try
             {
-                Match fileNameMatch = this.fileNameExpression.Match(filePath);
-                if (fileNameMatch.Success)
+                // List all files within the target directory
+                string[] fileList = FileAccess.GetFileList(RemoteMessagesDirectory);
+
+                // Loop over all messages
+                foreach (string filePath in fileList)
                 {
-                    string language = fileNameMatch.Groups["Language"].Value;
-
-                    // The language code from the file name is used as the key of the matching
-                    // child node.
-                    var node = (CMXRC2VarsT.ITypeLanguageUserMessagesT)((Variable)Params.Cmxr.UserMessages.Messages.GetVar())[language];
-                    // The downloaded temp file is deleted as soon as each language file has been
-                    // parsed.
-                    using (var remoteHelper = new RemoteAccessHelper(FileAccess))
+                    Match fileNameMatch = this.fileNameExpression.Match(filePath);
+                    if (fileNameMatch.Success)
                     {
-                        string localFile = remoteHelper.DownloadFile(Path.Combine(RemoteMessagesDirectory, filePath));
-                        using (var sr = new StreamReader(localFile))
+                        string language = fileNameMatch.Groups["Language"].Value;
+
+                        // The language code from the file name is used as the key of the matching
+                        // child node.
+                        var node = (CMXRC2VarsT.ITypeLanguageUserMessagesT)((Variable)Params.Cmxr.UserMessages.Messages.GetVar())[language];
+                        // The downloaded temp file is deleted as soon as each language file has been
+                        // parsed.
+                        using (var remoteHelper = new RemoteAccessHelper(FileAccess))
                         {
-                            string content = sr.ReadToEnd();
-                            MatchCollection messages = this.userMessageExpression.Matches(content);
-
-                            foreach (Match message in messages)
+                            string localFile = remoteHelper.DownloadFile(Path.Combine(RemoteMessagesDirectory, filePath));
+                            using (var sr = new StreamReader(localFile))
                             {
-                                int componentNumber = int.Parse(message.Groups["Componentnumber"].Value);
-                                int messageNumber = int.Parse(message.Groups["Messagenumber"].Value);
-                                string messageText = message.Groups["Messagetext"].Value;
+                                string content = sr.ReadToEnd();
+                                MatchCollection messages = this.userMessageExpression.Matches(content);
 
-                                // User text category and message range (1-200)?
-                                if (componentNumber == 100 && messageNumber >= 1 && messageNumber < 201)
+                                foreach (Match message in messages)
                                 {
-                                    // Message numbers 1 to 200 map to indices 0 to 199;
-                                    // surrounding quotes added on write are stripped.
-                                    node[messageNumber - 1].Value = messageText.Trim(new char[] { '"' });
+                                    int componentNumber = int.Parse(message.Groups["Componentnumber"].Value);
+                                    int messageNumber = int.Parse(message.Groups["Messagenumber"].Value);
+                                    string messageText = message.Groups["Messagetext"].Value;
+
+                                    // User text category and message range (1-200)?
+                                    if (componentNumber == 100 && messageNumber >= 1 && messageNumber < 201)
+                                    {
+                                        // Message numbers 1 to 200 map to indices 0 to 199;
+                                        // surrounding quotes added on write are stripped.
+                                        node[messageNumber - 1].Value = (messageText.Length >= 2 && messageText[0] == '"' && messageText[messageText.Length - 1] == '"') ? messageText.Substring(1, messageText.Length - 2) : messageText;
+                                    }
                                 }
                             }
                         }
+                        UpdateProgress();
                     }
-                    UpdateProgress();
                 }
             }
-            ((Variable)Params.Cmxr.UserMessages.Messages.GetVar()).EndInit();
+            finally
+            {
+                ((Variable)Params.Cmxr.UserMessages.Messages.GetVar()).EndInit();
+            }
         }
 
         protected override void WriteConfigurationInternal()
