@@ -181,6 +181,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls {
 							case "Zallevia.EditorSDK.Data.IntVar":
 							case "Zallevia.EditorSDK.Data.StringVar":
 							case "Zallevia.EditorSDK.Data.DoubleVar":
+							default:
 								cell = new Zallevia.EditorSDK.Forms.Grid.DataCell(dataTable.Rows[j], dataTable.Columns[i]);
 								cell.VisualModel = new Zallevia.EditorSDK.Forms.Grid.VModelText();
 								cell.DataModel = new Zallevia.EditorSDK.Forms.Grid.DModelTextBox(typeof(object));
