@@ -25,6 +25,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
 
         private CodesysManager codesysManager;
 
+        private System.IO.Stream progressImageStream;
+
         private System.ComponentModel.IContainer components;
         private Zallevia.EditorSDK.Forms.Label labelWaitMessage;
         private System.Windows.Forms.PictureBox pictureBoxProgress;
@@ -48,6 +50,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
                 {
                     components.Dispose();
                 }
+                if (pictureBoxProgress.Image != null)
+                {
+                    Image progressImage = pictureBoxProgress.Image;
+                    pictureBoxProgress.Image = null;
+                    progressImage.Dispose();
+                }
+                if (progressImageStream != null)
+                {
+                    progressImageStream.Dispose();
+                }
             }
             base.Dispose(disposing);
         }
@@ -64,7 +76,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
             labelWaitMessage.TranslationKey = Translations.CodesysWaitDialogText.ID;
             // The manifest resource name must match the embedded file's namespace path exactly, or
             // no stream is found.
-            pictureBoxProgress.Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.TORNETOR.PlugInImplementation.CMXR.EmbeddedResources.LoadingIcon.gif"));
+            progressImageStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Zallevia.TORNETOR.PlugInImplementation.CMXR.EmbeddedResources.LoadingIcon.gif");
+            pictureBoxProgress.Image = Image.FromStream(progressImageStream);
         }
 
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
