@@ -41,6 +41,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms.ImportExportWizard
       {
         textBoxPath.Text = dp.SelectedPath;
       }
+      dp.Dispose();
     }
 
     private void SelectFolderPage_WizardNext(object sender, WizardPageEventArgs e)
