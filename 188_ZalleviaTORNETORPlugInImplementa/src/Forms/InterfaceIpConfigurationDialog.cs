@@ -70,7 +70,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
             this.radioButtonNone.TranslationKey = this.Translations.DialogCodesysIpConfigRadioButtonNONE.ID;
             this.buttonOK.TranslationKey = this.Translations.CommunicationSettingsDialogButtonOk.ID;
 
-            this.Name = this.Translations.IPAddressChangedTitle.ID;
+            this.Text = this.Translations.IPAddressChangedTitle.TranslatedMsg;
 
             // NIC2 cannot be chosen while the second interface is inactive, although its address
             // is still shown.
