@@ -58,10 +58,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
 
             plcsCmxr = new List<ControllerListEntry>();
 
-            // The first scan starts as soon as the dialog is built, on the worker thread. The Scan
+            // The first scan starts when the dialog is loaded, on the worker thread. The Scan
             // and OK buttons stay disabled until controllerFound runs.
-            backgroundWorker.RunWorkerAsync();
-
             netScanService = PLCScanService.GetInstance();
 
             var complexVar = new ComplexVar("Item");
@@ -73,6 +71,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
             complexVar.Add(new SimpleVar(typeof (string), "MAC"));
           
             tableDataVar = new ArrayVar("tableDataVar", complexVar);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            backgroundWorker.RunWorkerAsync();
         }
 
         protected override void InitSP()
@@ -307,7 +311,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
 
                 if (success)
                 {  
-                    statusLabel.TranslationKey = Translations.ScanNetworkFormScanFinished.ID;
+                    if (Translations != null)
+                        statusLabel.TranslationKey = Translations.ScanNetworkFormScanFinished.ID;
                     // The table is filled only on success. After FillList the first row is
                     // focused, which enables OK.
                     FillList();
