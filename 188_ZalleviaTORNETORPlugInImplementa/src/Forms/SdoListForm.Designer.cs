@@ -170,7 +170,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
                         if (row == SdoRowCount - 3)
                         {
                             CMXRC2VarsT.TypeDeviceListEntryT.ISdoListEntryT list = DeviceEntry.SdoListEntry;
-                            DeviceEntry.SdoListEntry[DeviceEntry.SdoListEntry.GetCount() - 1].GetVar().AsyncValueChanged -= this.SdoObjectID_AsyncValueChanged;
+                            DeviceEntry.SdoListEntry[DeviceEntry.SdoListEntry.GetCount() - 1].ObjectID.AsyncValueChanged -= this.SdoObjectID_AsyncValueChanged;
                             list.GetVar().RemoveAt(SdoRowCount - 1);
                             emptyRows--;
                         }
@@ -183,7 +183,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
                     {
                         CMXRC2VarsT.TypeDeviceListEntryT.ISdoListEntryT list = DeviceEntry.SdoListEntry;
                         list.GetVar().AddNew();
-                        DeviceEntry.SdoListEntry[DeviceEntry.SdoListEntry.GetCount() - 1].GetVar().AsyncValueChanged += this.SdoObjectID_AsyncValueChanged;
+                        DeviceEntry.SdoListEntry[DeviceEntry.SdoListEntry.GetCount() - 1].ObjectID.AsyncValueChanged += this.SdoObjectID_AsyncValueChanged;
                         emptyRows++;
 
                         //header is row 0 -> so begin at row 1
