@@ -110,7 +110,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Grid {
 				}
 				else {
 					textBoxNumerator.SelectionStart = textBoxNumerator.TextLength;
-					textBoxDenominator.SelectionLength = 0;
+					textBoxNumerator.SelectionLength = 0;
 				}
 			}
 		}
