@@ -156,6 +156,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                     // UploadEssentialData stores. The short-circuit skips the compatibility check
                     // when the files could not be read.
                     if (!UploadEssentialData() || !IsPluginversionCompatible()) {
+                        RemoteConnection.Disconnect();
+                        connection = null;
                         onlineStatus = OnlineStatus.Offline;
                         return false;
                     }
@@ -176,7 +178,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                     RemoteConnection.ConnectionEvent += ConnectionConnectionEvent;
 
                     // The state is set to Online before the controller data is fetched. If
-                    // FetchControllerOnlineInformation throws, the manager still reports online.
+                    // FetchControllerOnlineInformation throws, the catch below closes the connection again.
                     onlineStatus = OnlineStatus.Online;
                     Params.Drives.Device.Status.Online.Value = true;
 
@@ -206,6 +208,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                 }
             } 
             catch {
+                if (connection != null) {
+                    connection.ConnectionEvent -= ConnectionConnectionEvent;
+                    connection.Disconnect();
+                    connection = null;
+                }
+                Params.Drives.Device.Status.Online.Value = false;
                 ShowControlInterfaceError();
             }
             // This point is reached only through one of the catch blocks; the try block always
@@ -368,9 +376,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                 try {
                     string configPath = helper.DownloadFile("versionInfo.txt");
                     IConfigurationAccess configFile = new RegexConfigurationAccess();
-                    StreamReader reader = new StreamReader(configPath, Encoding.Default);
-                    configFile.ReadConfiguration(reader);
-                    reader.Close();
+                    using (StreamReader reader = new StreamReader(configPath, Encoding.Default)) {
+                        configFile.ReadConfiguration(reader);
+                        reader.Close();
+                    }
 
                     string packageName = configFile["Version"]["PackageName"].Value;
                     // ExplicitCapture keeps only the named groups. For example, the fixed prefix
@@ -397,9 +406,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                     string configPath = helper.DownloadFile("versioninfo_tornetor");
                     IConfigurationAccess configFile = new RegexConfigurationAccess();
 
-                    StreamReader reader = new StreamReader(configPath, Encoding.Default);
-                    configFile.ReadConfiguration(reader);
-                    reader.Close();
+                    using (StreamReader reader = new StreamReader(configPath, Encoding.Default)) {
+                        configFile.ReadConfiguration(reader);
+                        reader.Close();
+                    }
 
                     minimumVersion = configFile["Version"]["Minimum"].Value;
                     recommendedVersion = configFile["Version"]["Recommended"].Value;
