@@ -914,6 +914,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
             switch (card.Type.Value)
             {
                 case CMXRC2VarsT.OptionCardTypeEnum.D8E8ANP2:
+                case CMXRC2VarsT.OptionCardTypeEnum.D16E:
                 case CMXRC2VarsT.OptionCardTypeEnum.D14A2:
                         // handle changes of variable names of I/O card (IO name list)
                         card.Io.NameList.GetVar().ValueChanged += VariableNames_ValueChanged;
@@ -1801,16 +1802,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
             string tempEndpointsString =  stringWriter.ToString();
             if (tempEndpointsString != endpointsString)
             {
-                endpointsString = tempEndpointsString;
-
                 string endpointsFileName = Path.Combine(RootDirectory,
                     requiredEndpoints);
                 using (StreamWriter endpointsWriter
                     = new StreamWriter(endpointsFileName, false, System.Text.Encoding.Default))
                 {
-                    endpointsWriter.Write(endpointsString);
+                    endpointsWriter.Write(tempEndpointsString);
                     endpointsWriter.Close();
                 }
+                endpointsString = tempEndpointsString;
                 return true;
             }
             return false;
