@@ -305,8 +305,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
         private void DetermineFtlSystems()
         {
             string fullCurrentControllerDataFilePath = Path.Combine(Params.Runtime.ComponentDataDirectory.Value, GlobalVariablesPath);
-            // Throws if the file is missing. Nothing here catches that.
-            string currentFileContent = File.ReadAllText(fullCurrentControllerDataFilePath, System.Text.Encoding.Default);
+            // A missing file is read as empty, so no systems are found.
+            string currentFileContent = File.Exists(fullCurrentControllerDataFilePath)
+                ? File.ReadAllText(fullCurrentControllerDataFilePath, System.Text.Encoding.Default)
+                : string.Empty;
 
             SearchSystemEntries(toolSystemsAvailable, currentFileContent, ToolSystemExpression);
             SearchSystemEntries(referenceSystemsAvailable, currentFileContent, ReferenceSystemExpression);
