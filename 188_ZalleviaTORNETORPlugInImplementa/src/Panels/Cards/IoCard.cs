@@ -152,8 +152,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
           radioButtonIo.HelpInfo.Bookmark = Translations.OptionCardsIoWithIoCard.ID;
           radioButtonProfibus.HelpInfo.Bookmark = Translations.OptionCardsIoWithProfibus.ID;
 
-          // Cell edits until EndInit are batched. EndInit is reached only on the branch that fills
-          // the table.
+          // Cell edits until EndInit are batched. EndInit is reached on both branches below.
           table.BeginInit();
 
           bool isDefaultCard = CardVariable.IsDefaultCard.Value;
@@ -185,6 +184,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
           {
             table.Visible = false;
             labelAdvice.Visible = true;
+            table.EndInit();
           }
           else
           {
@@ -249,8 +249,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
             // Make empty table row between input and output...
             if ((nOutgoingCnt > 0) && (nIncomingCnt > 0))
             {
-              table.Rows.Insert(nIncomingCnt+1);
-              table.Rows[nIncomingCnt+1].Height = 5;
+              table.Rows.Insert(nOutgoingCnt+1);
+              table.Rows[nOutgoingCnt+1].Height = 5;
             }
 
             this.textBoxColumnStyle2.Width = 150;
