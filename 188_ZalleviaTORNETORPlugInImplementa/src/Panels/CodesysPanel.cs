@@ -240,6 +240,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
         {
             // Save selected IP config to project
             Params.Cmxr.Codesys.UseNIC1AsInterface.Value = radioButtonNIC1.Checked;
+            interfaceChangedAndConfigWasUpToDate = false;
             
             // Defaults to Yes so the write proceeds without a prompt when nothing was changed on
             // the runtime-system side.
