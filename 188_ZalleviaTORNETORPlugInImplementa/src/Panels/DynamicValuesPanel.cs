@@ -180,12 +180,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 
 			// When the Cartesian grid is hidden, the group box ends under the PTP grid. Measuring
 			// to the hidden grid would leave an empty band.
-			this.groupBoxDefaults.Height = this.labelCartesian.Visible ? 
+			this.groupBoxDefaults.Height = Params.Cmxr.Handling.HandlingType.Value != CMXRC2VarsT.HandlingTypeEnum.Interpolated ? 
 				this.gridCartesian.Location.Y + this.gridCartesian.Height + 16 : this.gridPtp.Location.Y + this.gridPtp.Height + 16;
 			this.groupBoxSetupMode.Location = new Point (16, this.groupBoxDefaults.Location.Y + this.groupBoxDefaults.Height + 8);
 			// The stop group box moves up into the space of the setup-mode box whenever that box
 			// is hidden. The 8-pixel gap matches the one above it.
-			this.groupBoxStopDynamic.Location = this.groupBoxSetupMode.Visible ? 
+			this.groupBoxStopDynamic.Location = Params.Cmxr.Handling.HandlingType.Value != CMXRC2VarsT.HandlingTypeEnum.Interpolated ? 
 				new Point (16, this.groupBoxSetupMode.Location.Y + this.groupBoxSetupMode.Height + 8) : 
 				new Point (16, this.groupBoxDefaults.Location.Y + this.groupBoxDefaults.Height + 8);
 		}
