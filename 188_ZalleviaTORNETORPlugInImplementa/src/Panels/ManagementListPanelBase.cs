@@ -522,9 +522,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             for (int i = 0; i < tableDataVar.Count; i++)
             {
                 ComplexVar entry = (ComplexVar)tableDataVar[i];
-                // Only the stored name is lower-cased, so a match needs entryName to be passed in
-                // lower case already.
-                if (entry["Name"].Value.StringValue.ToLower(CultureInfo.InvariantCulture).Equals(entryName))
+                // Names are compared without regard to letter case.
+                if (String.Equals(entry["Name"].Value.StringValue, entryName, StringComparison.InvariantCultureIgnoreCase))
                 {
                     index = i;
                     break;
