@@ -105,9 +105,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
         /// <exception cref="System.IO.FileNotFoundException"> thrown if import files does not exists or have an not expected value.</exception>
         private void ImportConfiguration(string importExportDir)
         {
-            // Paired with the EndInit after all files are read, so every imported value is written
+            // Paired with the EndInit in the finally block below, so every imported value is written
             // inside one init bracket.
             Params.Cmxr.UserMessages.Messages.GetVar().BeginInit();
+            try
+            {
             var expDir = System.IO.Path.Combine(importExportDir, expImpSubDir);
             // Lets the user pick either the parent folder or the export folder itself.
             if (!System.IO.Directory.Exists(expDir)) expDir = importExportDir;
@@ -161,7 +163,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
                     throw new System.IO.FileNotFoundException();
                 }
             }
-            Params.Cmxr.UserMessages.Messages.GetVar().EndInit();
+            }
+            finally
+            {
+                Params.Cmxr.UserMessages.Messages.GetVar().EndInit();
+            }
         }
 
         /// <summary>
