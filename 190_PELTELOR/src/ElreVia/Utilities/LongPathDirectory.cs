@@ -220,7 +220,7 @@ namespace PELTELOR.ElreVia.Utilities
                 System.Diagnostics.Debug.WriteLine(ex);
             }
 
-            System.Diagnostics.Debug.WriteLine("Could not recover from last exception, giving up on {0}.", stDir);
+            System.Diagnostics.Debug.WriteLine($"Could not recover from last exception, giving up on {stDir}.");
             return false;
         }
 
