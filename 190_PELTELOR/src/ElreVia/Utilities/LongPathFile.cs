@@ -48,7 +48,7 @@ namespace PELTELOR.ElreVia.Utilities
                 // attributes are named in the message.
                 if ( errorCode == (int)Kernel32Error.INVALID_PARAMETER )
                     throw new ArgumentException("Invalid File Attributes: " + attributes);
-                throw LongPathUtils.CreateException(errorCode, "stFile");
+                throw LongPathUtils.CreateException(errorCode, stFile);
             }
         }
 
@@ -309,8 +309,11 @@ namespace PELTELOR.ElreVia.Utilities
 
             // The async flag must match FILE_FLAG_OVERLAPPED on the handle, or FileStream I/O on
             // it fails.
-            return new FileStream(osHandle, access, bufferSize,
+            var stream = new FileStream(osHandle, access, bufferSize,
                 options.HasFlag(FileFlagsAndAttributes.FILE_FLAG_OVERLAPPED));
+            if ( mode == FileMode.Append )
+                stream.Seek(0, SeekOrigin.End);
+            return stream;
         }
 
         /// <summary>
@@ -327,7 +330,7 @@ namespace PELTELOR.ElreVia.Utilities
             SafeFileHandle handle = Kernel32.CreateFile(stNormalizedPath, 
                 accessFlags, share,
                 IntPtr.Zero,
-                mode, options, IntPtr.Zero);
+                mode == FileMode.Append ? FileMode.OpenOrCreate : mode, options, IntPtr.Zero);
 
             if ( handle.IsInvalid )
                 throw LongPathUtils.CreateExceptionFromGetLastWin32Error("path");
