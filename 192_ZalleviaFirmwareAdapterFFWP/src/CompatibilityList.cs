@@ -58,7 +58,7 @@ namespace Zallevia.Firmware.Adapter.FFWP
                 {
                     throw new Exception("Remaining header size is to big for padding and too small for TLV");
                 }
-            } while ((EntryLength - (input.Position - startPosition)) > 8);
+            } while ((EntryLength - (input.Position - startPosition)) > 3);
 
             // Negative when the last entry's Length ran past the list end, for example EntryLength
             // 20 with a 16-byte entry leaves -4.
