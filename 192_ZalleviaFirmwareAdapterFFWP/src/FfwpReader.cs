@@ -379,7 +379,7 @@ namespace Zallevia.Firmware.Adapter.FFWP
             {"8273", new List<ProductIdentifier>
             {
                 new ProductIdentifier("VABF-S6-1-__-G12-CB1","8130722","Pneumatics"),
-                new ProductIdentifier("VABF-S6-1-__-G12-CB1","8104043 ","Pneumatics"),
+                new ProductIdentifier("VABF-S6-1-__-G12-CB1","8104043","Pneumatics"),
                 new ProductIdentifier("VABF-S6-1-__-G12-CB1","8104044","Pneumatics"),
             } },
             {"8274", new List<ProductIdentifier> {new ProductIdentifier("VABV-S6-1Q-G38-CB-T5","8068610","Pneumatics")}},
@@ -428,19 +428,19 @@ namespace Zallevia.Firmware.Adapter.FFWP
             {"8304", new List<ProductIdentifier>
             {
                 new ProductIdentifier("VPPM-6TA-L-1-F-0L10H__","550808","Pneumatics"),
-                new ProductIdentifier("VPPM-6TA-L-1-F-0L10H__","542219 ","Pneumatics"),
+                new ProductIdentifier("VPPM-6TA-L-1-F-0L10H__","542219","Pneumatics"),
                 new ProductIdentifier("VPPM-6TA-L-1-F-0L10H__","542222","Pneumatics"),
             } },
             {"8305", new List<ProductIdentifier>
             {
                 new ProductIdentifier("VPPM-8TA-L-1-F-0L10H__C1","550808","Pneumatics"),
-                new ProductIdentifier("VPPM-8TA-L-1-F-0L10H__C1","572409 ","Pneumatics"),
+                new ProductIdentifier("VPPM-8TA-L-1-F-0L10H__C1","572409","Pneumatics"),
                 new ProductIdentifier("VPPM-8TA-L-1-F-0L10H__C1","572412","Pneumatics"),
             } },
             {"8306", new List<ProductIdentifier>
             {
                 new ProductIdentifier("VPPM-6TA-L-1-F-0L6H__","550808","Pneumatics"),
-                new ProductIdentifier("VPPM-6TA-L-1-F-0L6H__","542218 ","Pneumatics"),
+                new ProductIdentifier("VPPM-6TA-L-1-F-0L6H__","542218","Pneumatics"),
                 new ProductIdentifier("VPPM-6TA-L-1-F-0L6H__","542221","Pneumatics"),
             } },
             {"8307", new List<ProductIdentifier>
