@@ -502,13 +502,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt
                     var accelerationValue = (double)driveConfiguration.Axis.MaximumAcceleration.Value;
                     Params.Cmmx.Axis.LimitSettings.GeneralLimitations.Acceleration.Value = accelerationValue;
                     Params.Cmmx.Axis.LimitSettings.GeneralLimitations.ValidAcceleration.Value = accelerationValue;
-                    // All three stop decelerations are lowered together, based on the LimitSwitch
-                    // value alone. For example, an acceleration of 5000 against a LimitSwitch
-                    // value of 8000 sets all three to 5000.
+                    // Each stop deceleration is lowered on its own, based on its own value. For
+                    // example, an acceleration of 5000 against a LimitSwitch value of 8000 sets
+                    // the LimitSwitch value to 5000.
                     if (accelerationValue < Params.Cmmx.Axis.LimitSettings.StopDecelerations.LimitSwitch.Value)
                     {
                         Params.Cmmx.Axis.LimitSettings.StopDecelerations.LimitSwitch.Value = accelerationValue;
+                    }
+                    if (accelerationValue < Params.Cmmx.Axis.LimitSettings.StopDecelerations.QuickStop.Value)
+                    {
                         Params.Cmmx.Axis.LimitSettings.StopDecelerations.QuickStop.Value = accelerationValue;
+                    }
+                    if (accelerationValue < Params.Cmmx.Axis.LimitSettings.StopDecelerations.StopInputSignal.Value)
+                    {
                         Params.Cmmx.Axis.LimitSettings.StopDecelerations.StopInputSignal.Value = accelerationValue;
                     }
                     ((CmmxBaseDefaultsManager)DefaultsManager).ResetHomingAcceleration();
