@@ -440,6 +440,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
         {
             _configurationChanged = false;
             _simulationRequired = false;
+            _resetRequired = false;
             Params.Cmmx.Axis.Configuration.AskUser.Value = true;
 
             // Set global varibales. One variable for FirstWorkFlow and one for the Reset action. This is
@@ -455,6 +456,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
                 Params.Cmmx.Axis.Configuration.AskUser.Value = false;
                 _configurationChanged = true;
                 _simulationRequired = true;
+                _resetRequired = true;
             }
             else
                 if (e.NewConfiguration.Virgin)
@@ -477,6 +479,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
                         Params.Cmmx.Axis.Configuration.AskUser.Value = false;
                         Params.Cmmx.Axis.Configuration.FirstWorkflow.Value = true;
                         _configurationChanged = true;
+                        _resetRequired = true;
                     }
                     else
                     {
@@ -946,7 +949,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
                 var motor = RepositoryFactory.GetMotorRepository().GetMotorById(controller, motorId);
                 // A motor type code containing %% receives the working stroke, rounded to an
                 // integer. For example, 100.6 produces 101.
-                if (motor.TypeCode.Contains("%%"))
+                if (motor == null)
+                {
+                    Params.Cmmx.Axis.Configuration.Motor.Description.Value = this.ServiceProvider.TransTable.Translate(Translations.ConfigurationPanelNoConfiguration.ID);
+                }
+                else if (motor.TypeCode.Contains("%%"))
                 {
                     var strokeValue = Convert.ToInt32(Params.Cmmx.Axis.Configuration.Axis.WorkingStroke.Value);
                     Params.Cmmx.Axis.Configuration.Motor.Description.Value = motor.TypeCode.Replace("%%", strokeValue.ToString());
