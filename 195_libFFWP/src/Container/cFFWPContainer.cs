@@ -26,10 +26,10 @@ namespace libFFWP.Container {
         /// </summary>
         public libFFWPErrors ParseFFWPFromFile(string strFileName){
             if ( File.Exists( strFileName) ){
-                FileStream file = File.Open(strFileName,FileMode.Open);
-                libFFWPErrors iErr = ParseFFWPFromStream(file);
-                file.Close();
-                return iErr;
+                using (FileStream file = File.Open(strFileName,FileMode.Open)) {
+                    libFFWPErrors iErr = ParseFFWPFromStream(file);
+                    return iErr;
+                }
             }else{
                 throw new System.IO.FileNotFoundException();
             }
