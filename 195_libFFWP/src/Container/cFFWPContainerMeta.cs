@@ -98,7 +98,7 @@ namespace libFFWP.Container
 			}
 			//4byte, string TLV-TYPE
 			//4byte, 32b unsigned length of data field
-			while (pStream.Position + 8 < iTLVLastPos)
+			while (pStream.Position + 8 <= iTLVLastPos)
 			{
 				cTLV_Value pValue = new cTLV_Value();
 				pValue.strType = pStream.Read4ByteString();
