@@ -180,7 +180,7 @@ namespace libFFWP.Image {
             }
             // Stops once fewer than a type and length field can fit before the end of the common
             // header.
-            while ( pStream.Position + 4 < iEndOfHeaderOffset ) {
+            while ( pStream.Position + 8 <= iEndOfHeaderOffset ) {
                 var pTLV = new cTLV_Value();
                 pTLV.strType = cLibFFWP_GlobalFunc.Read4ByteString( pStream );
                 pTLV.iLen = cLibFFWP_GlobalFunc.Read32BitUnsigned( pStream );
@@ -244,7 +244,7 @@ namespace libFFWP.Image {
             // Compatibility List
             // -----------------------------
             // ??? well 4 Byte alignment will this hold for all FFWP files??
-            pStream.Seek( pStream.Position + ( pStream.Position % 4 ), System.IO.SeekOrigin.Begin );
+            pStream.Seek( ( pStream.Position + 3 ) & ~3L, System.IO.SeekOrigin.Begin );
 
             // --------------------------------
             // Data Blob Structure Update Procedure Meta
