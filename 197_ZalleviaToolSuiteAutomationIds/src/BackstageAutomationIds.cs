@@ -1109,8 +1109,8 @@ namespace Zallevia.ToolSuite.AutomationIds
         {
             get
             {
-                // This returns the same string as ProxyNoneId. A lookup by either name finds the
-                // same element.
+                // This differs from ProxyNoneId. A lookup by either name finds only its own
+                // element.
                 return "C4CFC101-B64F-44A4-84CC-7194D382D5F0";
             }
         }
@@ -1122,9 +1122,9 @@ namespace Zallevia.ToolSuite.AutomationIds
         {
             get
             {
-                // This shares its value with ProxyComboBoxId. A search for the None item can match
-                // the combo box itself.
-                return "C4CFC101-B64F-44A4-84CC-7194D382D5F0";
+                // This has its own value, apart from ProxyComboBoxId. A search for the None item
+                // matches only the item.
+                return "E7B3A5D2-4F61-4C8E-9A17-3D52B6F08C94";
             }
         }
 
@@ -1135,7 +1135,7 @@ namespace Zallevia.ToolSuite.AutomationIds
         {
             get
             {
-                // The Auto, System and User Defined proxy items have their own ids, unlike None.
+                // The Auto, System and User Defined proxy items have their own ids, like None.
                 // Each one can be selected directly.
                 return "0FBC1A18-D4B9-4DDF-90AF-212CC7053553";
             }
