@@ -31,8 +31,9 @@ namespace Zallevia.ProjectModel.Core.DataAccess
             var projectFileNameWithSuffix = _location.GetLastSegment();
 
             // Cuts at the last dot, e.g. "plant.v2.zip" gives "plant.v2"; a segment with no dot
-            // makes LastIndexOf return -1 and Substring throw.
-            return projectFileNameWithSuffix.Substring(0, projectFileNameWithSuffix.LastIndexOf('.'));
+            // is returned whole.
+            var lastDotIndex = projectFileNameWithSuffix.LastIndexOf('.');
+            return lastDotIndex < 0 ? projectFileNameWithSuffix : projectFileNameWithSuffix.Substring(0, lastDotIndex);
         }
 
         /// <summary>
