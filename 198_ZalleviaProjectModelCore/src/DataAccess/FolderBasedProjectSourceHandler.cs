@@ -791,6 +791,7 @@ namespace Zallevia.ProjectModel.Core.DataAccess
             {
                 var currentResourceElement = addResourceToProject(resourceElement.Location);
                 currentResourceElement.Description = resourceElement.Description;
+                currentResourceElement.OwnerGuid = resourceElement.OwnerGuid;
                 var resourceDirectory = new Uri(project.Location, ".")
                     .AppendDirectory(resourceType);
                 var locationPath = EnsureInsideDirectory(resourceDirectory,
