@@ -29,6 +29,13 @@ namespace Zallevia.ProjectModel.Core.DataAccess
         /// <inheritdoc />
         public IEnumerable<Uri> LoadRecentProjectUris()
         {
+            bool loaded;
+            return LoadRecentProjectUris(out loaded);
+        }
+
+        private IEnumerable<Uri> LoadRecentProjectUris(out bool loaded)
+        {
+            loaded = true;
             // A missing file is not an error; it means the list is empty.
             if (!_fileAccess.FileExists(_recentProjectsLocation))
             {
@@ -78,6 +85,7 @@ namespace Zallevia.ProjectModel.Core.DataAccess
                 }
                 catch
                 {
+                    loaded = triesLeft > 0;
                     Task.Delay(500).Wait();
                     continue;
                 }
@@ -91,7 +99,13 @@ namespace Zallevia.ProjectModel.Core.DataAccess
         /// <inheritdoc />
         public void AddRecentProjectUri(Uri projectUri)
         {
-            var recentProjects = LoadRecentProjectUris().ToList();
+            bool loaded;
+            var recentProjects = LoadRecentProjectUris(out loaded).ToList();
+            if (!loaded)
+            {
+                return;
+            }
+
             // Moves an existing entry to the front instead of duplicating it; Remove uses Uri
             // equality.
             recentProjects.Remove(projectUri);
@@ -102,7 +116,13 @@ namespace Zallevia.ProjectModel.Core.DataAccess
         /// <inheritdoc />
         public void RemoveRecentProjectUri(Uri projectUri)
         {
-            var recentProjects = LoadRecentProjectUris().ToList();
+            bool loaded;
+            var recentProjects = LoadRecentProjectUris(out loaded).ToList();
+            if (!loaded)
+            {
+                return;
+            }
+
             recentProjects.Remove(projectUri);
             SaveToFile(recentProjects);
         }
