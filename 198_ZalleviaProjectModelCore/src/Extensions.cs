@@ -82,9 +82,9 @@ namespace Zallevia.ProjectModel.Core
             var uriStr = uri.Scheme + "://" + uri.Authority;
             for (var i = 0; i < uri.Segments.Length - 1; i++)
             {
-                // Segments are unescaped before concatenation, so escaped characters such as "%20"
-                // reappear as spaces in the string handed to the Uri constructor.
-                uriStr += Uri.UnescapeDataString(uri.Segments[i]);
+                // Segments are concatenated in their escaped form, so escaped characters such as "%20"
+                // stay escaped in the string handed to the Uri constructor.
+                uriStr += uri.Segments[i];
             }
 
             var newUri = new Uri(uriStr);
@@ -142,7 +142,7 @@ namespace Zallevia.ProjectModel.Core
 
             if (!string.IsNullOrEmpty(uri.ToString()))
             {
-                return new Uri(uri + "/", uri.IsAbsoluteUri ? UriKind.Absolute : UriKind.Relative);
+                return new Uri(uri + lastSign, uri.IsAbsoluteUri ? UriKind.Absolute : UriKind.Relative);
             }
 
             // An empty URI becomes "./" so it still names the current directory.
