@@ -569,15 +569,16 @@ namespace Zallevia.ProjectModel.Core
 
                 CopyMetadataToProject(project.Metadata);
 
-                // These use the plain Add overloads, so loaded elements get no dirty subscription
-                // from this code.
+                // These use the plain Add overloads, so the dirty subscription is added here.
                 foreach (var tool in project.Tools)
                 {
+                    tool.IsDirtyChanged += HandleIsDirtyChanged;
                     AddTool(tool);
                 }
 
                 foreach (var component in project.Components)
                 {
+                    component.IsDirtyChanged += HandleIsDirtyChanged;
                     AddComponent(component);
                 }
 
