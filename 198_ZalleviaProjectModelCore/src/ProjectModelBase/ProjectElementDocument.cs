@@ -70,6 +70,7 @@ namespace Zallevia.ProjectModel.Core.ProjectModelBase
             set
             {
                 // Replaces the whole list; null leaves it empty.
+                var items = value?.ToList();
                 _resources.Clear();
 
                 if (value == null)
@@ -77,7 +78,7 @@ namespace Zallevia.ProjectModel.Core.ProjectModelBase
                     return;
                 }
 
-                foreach (var fileElement in value)
+                foreach (var fileElement in items)
                 {
                     AddResource(fileElement);
                 }
