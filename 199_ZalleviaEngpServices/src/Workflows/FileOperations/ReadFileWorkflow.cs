@@ -99,9 +99,9 @@ namespace Zallevia.Engp.Services.Workflows.FileOperations
                     // No desired block size specified --> use max block size which is calculated dynamically
                     uint bufferSize = engpDevice.SupportedBufferSize;
                     uint calcMaxBlockSize = GetMaxRemainingSizeForVariableResponsePayload(fileReadMethodId, engpVersion.Value, bufferSize);
-                    // Narrowing cast keeps only the low 16 bits, so a buffer larger than the
-                    // overhead plus 65535 wraps to a smaller block size.
-                    DataBlockSize = (ushort)calcMaxBlockSize;
+                    // The size is limited to 65535, the largest 16-bit block size, before the
+                    // narrowing cast.
+                    DataBlockSize = (ushort)Math.Min(calcMaxBlockSize, ushort.MaxValue);
                     _logger?.Info($"Using calculated maximum data block size: {DataBlockSize.Value} byte");
                 }
 
@@ -124,18 +124,18 @@ namespace Zallevia.Engp.Services.Workflows.FileOperations
                         return workflowResult;
                     }
 
-                    // A failed size call is not added to the inner results, yet its FileSize (0 on
-                    // a default struct) is still used below.
+                    // A failed size call is not added to the inner results, and its FileSize is
+                    // not used; the read then runs as if the size were unknown.
                     if (fileSizeResult.Successful)
                     {
                         innerMethodResults.Add(fileSizeResult);
-                    }
 
-                    fileSize = fileSizeResult.Data.FileSize;
-                    double fileSizeDouble = fileSize.Value;
-                    // Example: 1000 bytes with 256-byte blocks gives ceil(3.90625) = 4 blocks.
-                    // Only used for log text.
-                    blockCount = (uint)Math.Ceiling(fileSizeDouble / DataBlockSize.Value);
+                        fileSize = fileSizeResult.Data.FileSize;
+                        double fileSizeDouble = fileSize.Value;
+                        // Example: 1000 bytes with 256-byte blocks gives ceil(3.90625) = 4 blocks.
+                        // Only used for log text.
+                        blockCount = (uint)Math.Ceiling(fileSizeDouble / DataBlockSize.Value);
+                    }
                 }
 
                 openFileResult = await OpenFileAsync(engpDevice.SupportedMethods, engpVersion.Value, engpDevice.ComChannel, FileName, DataBlockSize.Value, target, ct);
@@ -233,8 +233,8 @@ namespace Zallevia.Engp.Services.Workflows.FileOperations
                         }
 
                         // With a known size, stop once enough bytes have arrived, even if the last
-                        // block was full.
-                        if (bytesRead >= fileSize.Value)
+                        // block was full, or when the device returns an empty block.
+                        if (bytesRead >= fileSize.Value || blockLength == 0)
                         {
                             break;
                         }
@@ -368,7 +368,9 @@ namespace Zallevia.Engp.Services.Workflows.FileOperations
                 var result = new EngpMethodResult<OpenFileResult>();
                 result.InitFrom(methodResult);
                 result.Successful = result.IsMethodSuccessful(methodResult.Data.ReturnCode) && !ct.IsCancellationRequested;
-                if (result.Successful)
+                if (result.Successful ||
+                    methodResult.Data.ReturnCode == ReturnCodeAlreadyOpen ||
+                    methodResult.Data.ReturnCode == ReturnCodeTooLargeDataBlockSize)
                 {
                     result.Data = new OpenFileResult
                                   {
