@@ -229,6 +229,7 @@ namespace Zallevia.Engp.Services.Workflows.FirmwareUpdate
                 if( finalFirmwareUpdateState == FirmwareUpdateState.Idle )
                 {
                     // timeout or error on request data
+                    workflowResult.Message = transferFirmwareResult.Message;
                     return workflowResult;
                 }
 
@@ -656,9 +657,10 @@ namespace Zallevia.Engp.Services.Workflows.FirmwareUpdate
                             // GetFirmwareFileData returns 0 when we uploaded everything (GetFirmwareFileDataRequestMethod doesn't communicate that)
                         {
                             // A failed or throwing write leaves the offset and length unchanged,
-                            // so the same chunk is retried. No timer covers this inner loop; only
-                            // cancellation or a terminal state stops it.
+                            // so the same chunk is retried after the loop delay. Failed writes start
+                            // the no-response timer, so repeated failures end the transfer.
                             string errMsg = $"Failed to write firmware file data (length: {requestedFileDataLength}, offset: {requestedFfwpOffset})";
+                            bool writeSucceeded = false;
                             try
                             {
                                 uint methodToUse = GetWriteFirmwareFileDataMethodToUse( deviceSupportedMethods );
@@ -687,6 +689,7 @@ namespace Zallevia.Engp.Services.Workflows.FirmwareUpdate
                                 if ( writeFirmwareFileDataMethodResult.Successful == true )
                                 {
                                     progressUpdate.Invoke( writeFirmwareFileDataMethodResult.Data.Progress );
+                                    writeSucceeded = true;
 
                                     requestedFfwpOffset =
                                         GetCurrentlySupportedFfwpOffset(
@@ -717,6 +720,31 @@ namespace Zallevia.Engp.Services.Workflows.FirmwareUpdate
                                 currentFirmwareUpdateState == FirmwareUpdateState.Ready )
                             {
                                 return result;
+                            }
+
+                            if( writeSucceeded )
+                            {
+                                timeoutTimer?.Dispose( );
+                                timeoutTimer = null;
+                            }
+                            else
+                            {
+                                if( timeoutTimer == null )
+                                {
+                                    timeoutTimer = new Timer(
+                                        state =>
+                                        {
+                                            timedOut = true;
+                                        },
+                                        null,
+                                        TimeoutMillis_FirmwareUpdateNoResponse,
+                                        Timeout.Infinite );
+                                }
+
+                                if( !timedOut )
+                                {
+                                    await Task.Delay( (int) GetFirmwareFileDataRequest_LoopDelay_Millis, ct );
+                                }
                             }
                         }
 
@@ -817,9 +845,17 @@ namespace Zallevia.Engp.Services.Workflows.FirmwareUpdate
             // DeleteOnClose removes the temporary file when the stream is disposed. FileShare.None
             // keeps other processes out of the file while it is open.
             FileStream fs = new FileStream( tmpFilePath, FileMode.Open, FileAccess.ReadWrite, FileShare.None, 4096, FileOptions.DeleteOnClose );
-            originalFfwpStream.Seek( 0, SeekOrigin.Begin );
-            await originalFfwpStream.CopyToAsync( fs );
-            await fs.FlushAsync();
+            try
+            {
+                originalFfwpStream.Seek( 0, SeekOrigin.Begin );
+                await originalFfwpStream.CopyToAsync( fs );
+                await fs.FlushAsync();
+            }
+            catch
+            {
+                fs.Dispose();
+                throw;
+            }
             return fs;
         }
 
