@@ -81,12 +81,15 @@ namespace Zallevia.Engp.Services.Workflows.ParameterOperations
                     throw new Exception("Received no parameter value data.");
                 }
 
-                // A byte[] request needs no conversion; parameterValue is only assigned for other
-                // types.
+                // A byte[] request needs no conversion; the received array is assigned as it is.
                 if (!typeof(ParameterType).IsAssignableFrom(typeof(byte[])))
                 {
                     _logger?.Info($"Converting retrieved parameter value ...");
                     parameterValue = ConvertValueArrayTo<ParameterType>(parameterValueArray);
+                }
+                else
+                {
+                    parameterValue = (ParameterType)(object)parameterValueArray;
                 }
 
             }
