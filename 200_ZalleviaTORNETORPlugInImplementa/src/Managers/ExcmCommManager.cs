@@ -419,15 +419,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.Managers
                                 exportMethodList.AddRange(downloadMethods);
                             }
                         }
-                        // A temporary combined method is merged in, exported, then removed; an
-                        // exception before Remove leaves it registered under this name.
+                        // A temporary combined method is merged in, exported, then removed; it is
+                        // removed even when the export throws.
                         base.MethodList.Merge("DynamicExportMethod", exportMethodList.ToArray());
 
-                        // get data
-                        var exportMethod = (GenericMultiParameterFedpCommunicationMethod)MethodList["DynamicExportMethod"];
-                        List<ExportEntry> exportData = exportMethod.Export();
-
-                        base.MethodList.Remove("DynamicExportMethod");
+                        List<ExportEntry> exportData;
+                        try
+                        {
+                            // get data
+                            var exportMethod = (GenericMultiParameterFedpCommunicationMethod)MethodList["DynamicExportMethod"];
+                            exportData = exportMethod.Export();
+                        }
+                        finally
+                        {
+                            base.MethodList.Remove("DynamicExportMethod");
+                        }
 
                         // get parameter
                         var exportInformation = (DeviceDataExportInformation)e.Parameter;
