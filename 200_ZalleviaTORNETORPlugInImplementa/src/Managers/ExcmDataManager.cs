@@ -347,7 +347,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.Managers
         {
             string controllerDescription = Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value;
             // without configuration or invalid description
-            string[] items = controllerDescription.Split('-');
+            string[] items = (controllerDescription ?? string.Empty).Split('-');
             if (string.IsNullOrEmpty(controllerDescription) ||
                 (controllerDescription == Translations.ConfigurationPanelNoConfiguration.TranslatedMsg)
                 || items.Length != 4)
