@@ -336,6 +336,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.UI.ParameterPages
                 {
                     _lastConfigurationValid = true;
                     ServiceProvider.SendCommand("ResetPages", CommandEventArgs.Empty);
+                    Params.CmmoBase.Plugin.Configuration.FirstConfiguration.Value = false;
                 }
             }
             else
@@ -570,8 +571,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.UI.ParameterPages
                         radioButtonMotorPositionBottom.Enabled = false;
                         radioButtonMotorPositionTop.Enabled = false;
                         break;
-                    // EXCM_30 and EXCM_40 allow every option. NotDefined matches no case, so
-                    // enabled states are left as they were, as set in OnSelection.
+                    // With no size only the size combo and length panels are usable; strokes
+                    // and variants stay as set in OnSelection.
+                    case CMMOBaseVarsT.ExcmSizesEnum.NotDefined:
+                        comboPanelSize.Enabled = true;
+                        valuePanelUserlengthX.Enabled = true;
+                        valuePanelUserlengthY.Enabled = true;
+                        break;
+                    // EXCM_30 and EXCM_40 allow every option.
                     case CMMOBaseVarsT.ExcmSizesEnum.EXCM_30:
                     case CMMOBaseVarsT.ExcmSizesEnum.EXCM_40:
                         comboPanelSize.Enabled = true;
