@@ -38,7 +38,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.Util
             this.UndockedVar = undockedVar;
 
             // This subscription keeps the mapping alive as long as the variable is alive. Dispose
-            // does not remove it.
+            // removes it.
             this.UndockedVar.ValueChanged += new EventHandler(UndockedVar_ValueChanged);
         }
 
@@ -136,6 +136,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.Util
         {
             if (disposing)
             {
+                this.UndockedVar.ValueChanged -= new EventHandler(UndockedVar_ValueChanged);
                 if (undockedDialog != null)
                     this.undockedDialog.Dispose();
             }
