@@ -71,9 +71,9 @@ namespace Zallevia.Engp.Engt.Contract.Services
             }
             catch(NullReferenceException)
             {
-            // A call after Destroy has nulled the remote object lands here and yields a null task
-            // rather than an exception.
-            return null;
+            // A call after Destroy has nulled the remote object lands here and is passed on to the
+            // caller as the original exception.
+            throw;
             }
 		}
 
