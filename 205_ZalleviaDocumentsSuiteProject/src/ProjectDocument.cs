@@ -45,13 +45,14 @@ namespace Zallevia.Documents.SuiteProject
             {
                 // The list is cleared first, so assigning a collection replaces the contents and
                 // assigning null leaves the list empty.
+                var tools = value?.ToList();
                 _tools.Clear();
-                if (value == null)
+                if (tools == null)
                 {
                     return;
                 }
 
-                foreach (var tool in value)
+                foreach (var tool in tools)
                 {
                     AddTool(tool);
                 }
@@ -115,13 +116,14 @@ namespace Zallevia.Documents.SuiteProject
 
             set
             {
+                var entries = value?.ToList();
                 _metadata.Clear();
-                if (value == null)
+                if (entries == null)
                 {
                     return;
                 }
 
-                foreach (var entry in value)
+                foreach (var entry in entries)
                 {
                     // Keys are unique, so a source holding a duplicate key throws partway through
                     // the copy.
