@@ -25,7 +25,7 @@ namespace Zallevia.Cloud.Client
                 ("partnumber", partNumber), ("typecode", typeCode)), CancellationToken.None);
         }
 
-        public async Task<ServiceResult<string>> DownloadAppAsync(string url, string saveFolder, IProgress<double> progress = null, int maxRetries = 3, int delayBetweenRetriesMs = 2000)
+        public async Task<ServiceResult<string>> DownloadAppAsync(string url, string saveFolder, IProgress<double> progress = null, int maxRetries = 3, int delayBetweenRetriesMs = 2000, CancellationToken ct = default)
         {
             var uri = new Uri(url);
             var target = Path.Combine(saveFolder, Path.GetFileName(uri.LocalPath));
@@ -34,7 +34,7 @@ namespace Zallevia.Cloud.Client
             {
                 try
                 {
-                    using (var response = await Client.GetAsync(uri, HttpCompletionOption.ResponseHeadersRead))
+                    using (var response = await Client.GetAsync(uri, HttpCompletionOption.ResponseHeadersRead, ct))
                     {
                         status = response.StatusCode;
                         if (response.IsSuccessStatusCode)
@@ -47,9 +47,9 @@ namespace Zallevia.Cloud.Client
                                 var buffer = new byte[81920];
                                 long done = 0;
                                 int read;
-                                while ((read = await source.ReadAsync(buffer, 0, buffer.Length)) > 0)
+                                while ((read = await source.ReadAsync(buffer, 0, buffer.Length, ct)) > 0)
                                 {
-                                    await file.WriteAsync(buffer, 0, read);
+                                    await file.WriteAsync(buffer, 0, read, ct);
                                     done += read;
                                     if (total > 0) progress?.Report(100.0 * done / total);
                                 }
@@ -69,7 +69,7 @@ namespace Zallevia.Cloud.Client
                     // transport failure: try again after the delay
                 }
 
-                await Task.Delay(delayBetweenRetriesMs);
+                await Task.Delay(delayBetweenRetriesMs, ct);
             }
         }
 

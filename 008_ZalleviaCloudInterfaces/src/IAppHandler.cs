@@ -18,6 +18,6 @@ namespace Zallevia.Cloud.Interfaces
         /// By default a failed download is retried up to three times, with two seconds between
         /// attempts.
         /// </summary>
-        Task<ServiceResult<string>> DownloadAppAsync(string url, string saveFolder, IProgress<double> progress = null, int maxRetries = 3, int delayBetweenRetriesMs = 2000);
+        Task<ServiceResult<string>> DownloadAppAsync(string url, string saveFolder, IProgress<double> progress = null, int maxRetries = 3, int delayBetweenRetriesMs = 2000, System.Threading.CancellationToken ct = default);
     }
 }

@@ -40,7 +40,7 @@ namespace Zallevia.MyProjects.Facade
         {
             // Progress from the cloud client is scaled by 100, so 0.25 is reported as 25.
             var p = new Progress<double>(p => progress.Invoke(p * 100));
-            return _cloudClient.AppHandler.DownloadAppAsync(url, saveFolder, p, maxRetries, delayBetweenRetriesMs );
+            return _cloudClient.AppHandler.DownloadAppAsync(url, saveFolder, p, maxRetries, delayBetweenRetriesMs, ct);
         }
 
         private AppModel ConvertToAppModel(AppInfo appInfo)
