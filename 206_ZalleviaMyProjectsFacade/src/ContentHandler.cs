@@ -736,6 +736,7 @@ namespace Zallevia.MyProjects.Facade
                                                              ResponseInfo = serviceResult.ResponseInfo
                                                          };
 
+                                   serviceResult.Dispose();
                                    return errorResult;
                                }
 
