@@ -108,10 +108,11 @@ namespace Zallevia.MyProjects.Facade
                         if (!FirmwareModelsHaveSameValues(localModel, remoteModel))
                         {
                             IFirmwareRepository repository = _datastore.FirmwareRepository;
-                            // The entity comes from the remote model, whose release status was set
-                            // to Draft when it was built, so an overwrite here also resets the
-                            // stored release status to Draft.
+                            // The entity comes from the remote model; the stored content and the
+                            // local release status are carried over so the overwrite keeps them.
                             FirmwareEntity firmwareEntity = CreateFirmwareEntity(remoteModel);
+                            firmwareEntity.Content = repository.GetFirmware(remoteModel.DocumentId);
+                            firmwareEntity.FirmwareReleaseStatus = localModel.FirmwareReleaseStatus;
                             repository.SaveOrUpdate(firmwareEntity);
                         }
                     }
@@ -577,9 +578,9 @@ namespace Zallevia.MyProjects.Facade
                     }
                 }
 
-                // An HTTP failure still returns true; only DNS and connect failures also clear the
+                // An HTTP failure returns false; only DNS and connect failures also clear the
                 // reachability flag. Other exception types are not caught.
-                return true;
+                return false;
             }
         }
     }
