@@ -51,10 +51,12 @@ namespace Zallevia.MyProjects.Facade
             await TaskContext.ToThreadPool();
             try
             {
-                // The client is not closed when ConnectAsync throws.
-                var tcpClient = new TcpClient();
-                await tcpClient.ConnectAsync(Client.ProjectsBaseUri.Host, 80);
-                tcpClient.Close();
+                // The client is disposed even when ConnectAsync throws.
+                using (var tcpClient = new TcpClient())
+                {
+                    await tcpClient.ConnectAsync(Client.ProjectsBaseUri.Host, 80);
+                    tcpClient.Close();
+                }
             }
             catch (SocketException e)
             {
@@ -80,9 +82,11 @@ namespace Zallevia.MyProjects.Facade
             await TaskContext.ToThreadPool();
             try
             {
-                var tcpClient = new TcpClient();
-                await tcpClient.ConnectAsync(Client.IdBaseUri.Host, 80);
-                tcpClient.Close();
+                using (var tcpClient = new TcpClient())
+                {
+                    await tcpClient.ConnectAsync(Client.IdBaseUri.Host, 80);
+                    tcpClient.Close();
+                }
             }
             catch (SocketException e)
             {
