@@ -119,9 +119,9 @@ namespace Zallevia.MyProjects.Facade
           return null;
         }
 
-        // The URL is unescaped before it is parsed again, so percent-encoded characters in the
-        // stored URL are decoded once before the content request.
-        var fileUri = new Uri(Uri.UnescapeDataString(resourceInfo.ResourceUrl.ToString()));
+        // The URL is parsed as stored, so percent-encoded characters in the stored URL are kept
+        // escaped for the content request.
+        var fileUri = new Uri(resourceInfo.ResourceUrl.ToString());
 
         var response = await Client.ContentHandler.GetContentAsync(fileUri, null, cancellationToken);
 
