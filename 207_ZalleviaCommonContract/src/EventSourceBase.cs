@@ -185,6 +185,8 @@ namespace Zallevia.Common.Contract
             // These failures mean the token's side is gone; the token is removed and the exception
             // is deliberately not collected.
             if (ex is AppDomainUnloadedException || ex is RemotingException)
+            {
+                bool removed;
                 lock (_syncRoot)
                 {
                     if (_tokens == null)
@@ -193,8 +195,13 @@ namespace Zallevia.Common.Contract
                     // Searches by value because the caller has the token, not its key; if nothing
                     // matches, the default key is removed, which is a no-op.
                     var item = _tokens.FirstOrDefault(t => Equals(t.Value, token));
-                    _tokens.Remove(item.Key);
+                    removed = _tokens.Remove(item.Key);
                 }
+
+                // Called after the lock is released so the callback may re-enter the source.
+                if (removed)
+                    OnTokenUnregistered(token);
+            }
             else
             {
                 // to be fair, all exceptions are collected and thrown as aggregated exception.
