@@ -221,11 +221,11 @@ namespace Zallevia.Common.Contract
         public bool Equals(LocalizedString other)
         {
             // Default values are compared ordinally; an empty translation dictionary counts the
-            // same as none only when the other side holds it.
+            // same as none.
             if (!String.Equals(DefaultValue, other.DefaultValue))
                 return false;
 
-            if (_translations != null)
+            if (_translations != null && _translations.Count > 0)
             {
                 if (other._translations == null || _translations.Count != other._translations.Count)
                     return false;
@@ -240,7 +240,7 @@ namespace Zallevia.Common.Contract
                 return true;
             }
 
-            // Reached only when this side has no dictionary, so an empty dictionary on the other
+            // Reached only when this side has no translations, so an empty dictionary on the other
             // side still compares equal.
             return other._translations == null || other._translations.Count == 0;
         }
@@ -250,7 +250,7 @@ namespace Zallevia.Common.Contract
             if (!String.Equals(DefaultValue, other.DefaultValue, comparison))
                 return false;
 
-            if (_translations != null)
+            if (_translations != null && _translations.Count > 0)
             {
                 if (other._translations == null || _translations.Count != other._translations.Count)
                     return false;
