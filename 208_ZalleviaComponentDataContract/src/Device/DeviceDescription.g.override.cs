@@ -42,8 +42,10 @@ namespace Zallevia.ComponentData.Contract.Device{
                 _remoteObject.GetDetailsAsync(lang,completionSource);
 				return completionSource.Task;
 
-			} catch (NullReferenceException){
-				return null;
+			} catch (NullReferenceException e){
+				var failed = new TaskCompletionSource<string>();
+				failed.SetException(e);
+				return failed.Task;
 			}
 		}
 
