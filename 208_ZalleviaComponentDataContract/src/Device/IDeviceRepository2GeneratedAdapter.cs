@@ -65,9 +65,9 @@ namespace Zallevia.ComponentData.Contract.Device
                 }
                 return tcs.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return CreateFaultedTask(ex);
             }
         }
 
@@ -89,9 +89,9 @@ namespace Zallevia.ComponentData.Contract.Device
                 }
                 return tcs.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return CreateFaultedTask(ex);
             }
         }
 
@@ -113,9 +113,9 @@ namespace Zallevia.ComponentData.Contract.Device
                 }
                 return tcs.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return CreateFaultedTask(ex);
             }
         }
 
@@ -135,9 +135,9 @@ namespace Zallevia.ComponentData.Contract.Device
                 }
                 return tcs.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return CreateFaultedTask(ex);
             }
         }
 
@@ -159,9 +159,9 @@ namespace Zallevia.ComponentData.Contract.Device
                 }
                 return tcs.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return CreateFaultedTask(ex);
             }
         }
 
@@ -181,9 +181,9 @@ namespace Zallevia.ComponentData.Contract.Device
                 }
                 return tcs.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return CreateFaultedTask(ex);
             }
         }
 
@@ -205,9 +205,9 @@ namespace Zallevia.ComponentData.Contract.Device
                 }
                 return tcs.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return CreateFaultedTask(ex);
             }
         }
 
@@ -342,9 +342,9 @@ namespace Zallevia.ComponentData.Contract.Device
                 }
                 return tcs.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return CreateFaultedTask(ex);
             }
         }
 
@@ -364,9 +364,9 @@ namespace Zallevia.ComponentData.Contract.Device
                 }
                 return tcs.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return CreateFaultedTask(ex);
             }
         }
 
@@ -388,10 +388,17 @@ namespace Zallevia.ComponentData.Contract.Device
                 }
                 return tcs.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return CreateFaultedTask(ex);
             }
+        }
+
+        private static Task CreateFaultedTask(Exception exception)
+        {
+            var source = new TaskCompletionSource<bool>();
+            source.SetException(exception);
+            return source.Task;
         }
 
         /// <summary>
