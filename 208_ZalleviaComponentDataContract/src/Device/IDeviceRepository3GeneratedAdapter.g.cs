@@ -48,10 +48,12 @@ namespace Zallevia.ComponentData.Contract.Device
                 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
+                var faulted = new TaskCompletionSource<bool>();
+                faulted.SetException(ex);
+                return faulted.Task;
             }
-            return null;
         }
         
         public Task SearchAsync(DeviceIdentification deviceIdentification, IAsyncProgress<IDeviceDescription> resultHandler, CancellationToken ct)
@@ -71,10 +73,12 @@ namespace Zallevia.ComponentData.Contract.Device
                 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
+                var faulted = new TaskCompletionSource<bool>();
+                faulted.SetException(ex);
+                return faulted.Task;
             }
-            return null;
         }
         
         public Task InstallDeviceFromFileAsync(Zallevia.Common.Contract.IO.IFileInfo fileInfo, DeviceIdentification selectedDevice, System.Threading.CancellationToken ct, IAsyncProgress<DeviceProgress> progress)
@@ -94,10 +98,12 @@ namespace Zallevia.ComponentData.Contract.Device
                 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
+                var faulted = new TaskCompletionSource<bool>();
+                faulted.SetException(ex);
+                return faulted.Task;
             }
-            return null;
         }
         
         public Task SearchAsync(string searchText, IAsyncProgress<IDeviceDescription> resultHandler, CancellationToken cancellationToken)
@@ -117,10 +123,12 @@ namespace Zallevia.ComponentData.Contract.Device
                 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
+                var faulted = new TaskCompletionSource<bool>();
+                faulted.SetException(ex);
+                return faulted.Task;
             }
-            return null;
         }
         
         public Task SearchForDevicesAsync(string searchText, System.Threading.CancellationToken ct)
@@ -140,10 +148,12 @@ namespace Zallevia.ComponentData.Contract.Device
                 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
+                var faulted = new TaskCompletionSource<bool>();
+                faulted.SetException(ex);
+                return faulted.Task;
             }
-            return null;
         }
         
         public Task SearchForUpdatesAsync(CancellationToken ct)
@@ -163,10 +173,12 @@ namespace Zallevia.ComponentData.Contract.Device
                 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
+                var faulted = new TaskCompletionSource<bool>();
+                faulted.SetException(ex);
+                return faulted.Task;
             }
-            return null;
         }
         
         public Task SearchForUpdatesAsync(CancellationToken ct, bool enableNotifications)
@@ -186,10 +198,12 @@ namespace Zallevia.ComponentData.Contract.Device
                 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
+                var faulted = new TaskCompletionSource<bool>();
+                faulted.SetException(ex);
+                return faulted.Task;
             }
-            return null;
         }
         
         public Task InstallDeviceFromFileAsync(Zallevia.Common.Contract.IO.IFileInfo fileInfo, System.Threading.CancellationToken ct, IAsyncProgress<DeviceProgress> progress)
@@ -209,10 +223,12 @@ namespace Zallevia.ComponentData.Contract.Device
                 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
+                var faulted = new TaskCompletionSource<bool>();
+                faulted.SetException(ex);
+                return faulted.Task;
             }
-            return null;
         }
         
         public Task InstallDeviceFromDirectoryAsync(Zallevia.Common.Contract.IO.IDirectoryInfo directoryInfo, System.Threading.CancellationToken ct, IAsyncProgress<DeviceProgress> progress)
@@ -232,10 +248,12 @@ namespace Zallevia.ComponentData.Contract.Device
                 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
+                var faulted = new TaskCompletionSource<bool>();
+                faulted.SetException(ex);
+                return faulted.Task;
             }
-            return null;
         }
         
         public Task InstallDeviceIfNotExistsAsync(DeviceIdentification deviceIdentification, CancellationToken cancellationToken, IAsyncProgress<DeviceProgress> progress)
@@ -255,10 +273,12 @@ namespace Zallevia.ComponentData.Contract.Device
                 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
+                var faulted = new TaskCompletionSource<bool>();
+                faulted.SetException(ex);
+                return faulted.Task;
             }
-            return null;
         }
         
         public IEnumerable<Zallevia.Common.Contract.IO.IFileInfo> GetFiles(DeviceIdentification deviceId)
