@@ -119,9 +119,11 @@ namespace Zallevia.ComponentData.Contract.Device
 			System.Threading.Tasks.Task returnTask = completionSource.Task;
 			return returnTask;
 			}
-		catch(NullReferenceException)
+		catch(NullReferenceException ex)
 		{
-			return null;
+			var failedSource = new TaskCompletionSource<bool>();
+			failedSource.SetException(ex);
+			return failedSource.Task;
 			}
         }
 
@@ -170,10 +172,12 @@ namespace Zallevia.ComponentData.Contract.Device
 			System.Threading.Tasks.Task returnTask = completionSource.Task;
 			return returnTask;
 			}
-		catch(NullReferenceException)
+		catch(NullReferenceException ex)
 		{
-		return null;
-		}
+			var failedSource = new TaskCompletionSource<bool>();
+			failedSource.SetException(ex);
+			return failedSource.Task;
+			}
         }
 
         /// <summary>
@@ -211,10 +215,12 @@ namespace Zallevia.ComponentData.Contract.Device
 			System.Threading.Tasks.Task returnTask = completionSource.Task;
 			return returnTask;
 			}
-		catch(NullReferenceException)
+		catch(NullReferenceException ex)
 		{
-		return null;
-		}
+			var failedSource = new TaskCompletionSource<bool>();
+			failedSource.SetException(ex);
+			return failedSource.Task;
+			}
         }
 
         /// <summary>
@@ -257,10 +263,12 @@ namespace Zallevia.ComponentData.Contract.Device
 			System.Threading.Tasks.Task returnTask = completionSource.Task;
 			return returnTask;
 			}
-		catch(NullReferenceException)
+		catch(NullReferenceException ex)
 		{
-		return null;
-		}
+			var failedSource = new TaskCompletionSource<bool>();
+			failedSource.SetException(ex);
+			return failedSource.Task;
+			}
         }
 
         /// <summary>
@@ -304,10 +312,12 @@ namespace Zallevia.ComponentData.Contract.Device
 			System.Threading.Tasks.Task returnTask = completionSource.Task;
 			return returnTask;
 			}
-		catch(NullReferenceException)
+		catch(NullReferenceException ex)
 		{
-		return null;
-		}
+			var failedSource = new TaskCompletionSource<bool>();
+			failedSource.SetException(ex);
+			return failedSource.Task;
+			}
         }
 
         /// <summary>
@@ -352,10 +362,12 @@ namespace Zallevia.ComponentData.Contract.Device
 			System.Threading.Tasks.Task returnTask = completionSource.Task;
 			return returnTask;
 			}
-		catch(NullReferenceException)
+		catch(NullReferenceException ex)
 		{
-		return null;
-		}
+			var failedSource = new TaskCompletionSource<bool>();
+			failedSource.SetException(ex);
+			return failedSource.Task;
+			}
         }
 
         /// <summary>
@@ -399,9 +411,11 @@ namespace Zallevia.ComponentData.Contract.Device
 			System.Threading.Tasks.Task returnTask = completionSource.Task;
 			return returnTask;
 			}
-		catch(NullReferenceException)
+		catch(NullReferenceException ex)
 		{
-			return null;
+			var failedSource = new TaskCompletionSource<bool>();
+			failedSource.SetException(ex);
+			return failedSource.Task;
 			}
         }
 
