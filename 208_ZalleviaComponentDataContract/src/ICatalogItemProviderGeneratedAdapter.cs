@@ -38,11 +38,12 @@ namespace Zallevia.ComponentData.Contract
                 _remoteObject.WaitReadyAsync(completionSource);
                 return completionSource.Task;
             }
-            catch(System.NullReferenceException)
+            catch(System.NullReferenceException ex)
             {
-                // The NullReferenceException is caught and callers get a null Task, not a faulted
-                // one.
-                return null;
+                // The NullReferenceException is caught and callers get a Task faulted with it.
+                TaskCompletionSource<bool> failed = new TaskCompletionSource<bool>();
+                failed.SetException(ex);
+                return failed.Task;
             }
         }
         
