@@ -7,7 +7,7 @@ namespace Zallevia.ComponentData.Contract
 /// Far-side adapter for the init-action remote object. It holds a ContractHandle so the callback
 /// stays alive while the adapter exists.
 /// </summary>
-public class IItemListinitActionGeneratedAdapter0<TContract> where TContract: Zallevia.ComponentData.Contract.IItemBase
+public partial class IItemListinitActionGeneratedAdapter0<TContract> where TContract: Zallevia.ComponentData.Contract.IItemBase
 {
 	private System.AddIn.Pipeline.ContractHandle _handle;
 	private readonly IItemListinitActionGeneratedRemoteObject0<TContract> _wrappedObject;
