@@ -85,6 +85,9 @@ namespace Zallevia.ComponentData.Contract
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             
             add {
+                if (_PropertyChangedIParameterDictionary.ContainsKey(value)) {
+                    return;
+                }
                 PropertyChangedIParameterEventGeneratedRemoteObject<T> newValue = new PropertyChangedIParameterEventGeneratedRemoteObject<T>(this, value, _serviceLibrary);
                 _PropertyChangedIParameterDictionary.Add(value, newValue);
                 Env.SafeInvoke(() => _remoteObject.RegisterPropertyChangedIParameterEvent(newValue));
