@@ -135,6 +135,7 @@ namespace Zallevia.Suite.Design.AttachedProperties
             // one.
             if (element.ContextMenu.Items.Count != 0)
             {
+                element.ContextMenu.Closed -= ContextMenu_Closed;
                 element.ContextMenu.Closed += ContextMenu_Closed;
                 OpenContextMenu = element.ContextMenu;
                 IsAnyContextMenuOpen = true;
