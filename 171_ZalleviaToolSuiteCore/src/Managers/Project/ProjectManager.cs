@@ -626,7 +626,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Project
                 _logger.Info($"(4657916)Saving component {component.Name}({component.Id}) (Update) start");
                 // The device tool is found by instance equality with the linked tool; the result
                 // is dereferenced without a check, so a linked tool with no monitor throws here.
-                var monitor = this.ToolManager.DeviceToolMonitors.FirstOrDefault(plugin => plugin.Instance.Equals(component.LinkedTool));
+                var monitor = this.ToolManager.DeviceToolMonitors.FirstOrDefault(plugin => plugin.Instance != null && plugin.Instance.Equals(component.LinkedTool));
                 var comp = CurrentInnerProject!.Components.FirstOrDefault(cmp => cmp.InstanceGuid.Equals(component.Id));
                 var pluginVersion = monitor!.Token.Manifest.Version;
                 this.UpdateMetadataVersion(comp!, pluginVersion);
