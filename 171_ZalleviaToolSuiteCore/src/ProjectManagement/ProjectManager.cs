@@ -974,6 +974,7 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement
                     _dataServiceToolMapping.Remove(tool);
                 }
             }
+            RefreshIsDirty();
         }
 
         private void AddToRecentProjects(Uri location)
