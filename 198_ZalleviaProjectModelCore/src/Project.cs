@@ -549,47 +549,53 @@ namespace Zallevia.ProjectModel.Core
             return Task.Run(() =>
             {
                 DisableIsDirtyChanged();
-                // Clearing first stops a second load from adding the new elements to those already
-                // present.
-                ResetToDefault();
+                try
+                {
+                    // Clearing first stops a second load from adding the new elements to those already
+                    // present.
+                    ResetToDefault();
                 
-                InternalProjectGuid = project.InternalProjectGuid;
-                Name = project.Name;
-                Guid = project.Guid;
-                Description = project.Description;
-                Location = project.Location;
-                CreationDate = project.CreationDate;
-                ModifiedDate = project.ModifiedDate;
-                LastModifiedBy = project.LastModifiedBy;
-                CreatedBy = project.CreatedBy;
-                FormatVersion = project.FormatVersion;
-                PreviewImageName = project.PreviewImageName;
-                // The image byte array is shared with the loaded project, not copied.
-                _previewImageBytes = project._previewImageBytes;
+                    InternalProjectGuid = project.InternalProjectGuid;
+                    Name = project.Name;
+                    Guid = project.Guid;
+                    Description = project.Description;
+                    Location = project.Location;
+                    CreationDate = project.CreationDate;
+                    ModifiedDate = project.ModifiedDate;
+                    LastModifiedBy = project.LastModifiedBy;
+                    CreatedBy = project.CreatedBy;
+                    FormatVersion = project.FormatVersion;
+                    PreviewImageName = project.PreviewImageName;
+                    // The image byte array is shared with the loaded project, not copied.
+                    _previewImageBytes = project._previewImageBytes;
 
-                CopyMetadataToProject(project.Metadata);
+                    CopyMetadataToProject(project.Metadata);
 
-                // These use the plain Add overloads, so the dirty subscription is added here.
-                foreach (var tool in project.Tools)
-                {
-                    tool.IsDirtyChanged += HandleIsDirtyChanged;
-                    AddTool(tool);
+                    // These use the plain Add overloads, so the dirty subscription is added here.
+                    foreach (var tool in project.Tools)
+                    {
+                        tool.IsDirtyChanged += HandleIsDirtyChanged;
+                        AddTool(tool);
+                    }
+
+                    foreach (var component in project.Components)
+                    {
+                        component.IsDirtyChanged += HandleIsDirtyChanged;
+                        AddComponent(component);
+                    }
+
+                    foreach (var resource in project.ResourceProvider.Resources)
+                    {
+                        AddResource(resource);
+                    }
+
+                    // Notifications come back on only after the copy, so copying never marks the
+                    // project dirty; OnLoaded then resets the flags.
                 }
-
-                foreach (var component in project.Components)
+                finally
                 {
-                    component.IsDirtyChanged += HandleIsDirtyChanged;
-                    AddComponent(component);
+                    EnableIsDirtyChanged();
                 }
-
-                foreach (var resource in project.ResourceProvider.Resources)
-                {
-                    AddResource(resource);
-                }
-
-                // Notifications come back on only after the copy, so copying never marks the
-                // project dirty; OnLoaded then resets the flags.
-                EnableIsDirtyChanged();
             });
         }
 
