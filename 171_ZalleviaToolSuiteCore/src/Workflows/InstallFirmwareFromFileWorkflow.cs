@@ -168,7 +168,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 {
                     // The archive disposes the FileStream it wraps. The file is opened in
                     // FileMode.Open, so a missing file throws and is handled by the catch below.
-                    using var archive = new ZipArchive(new FileStream(fileName, FileMode.Open));
+                    using var archive = new ZipArchive(new FileStream(fileName, FileMode.Open, FileAccess.Read));
                     await this.AddFirmwareFilesFromZip(adapterManager, archive, successfulAddedInfos, installedModels, failedAddedExistingInfos, failedAddedEntries);
 
                     // ConcludeMultiAsync is called even when nothing was installed, so the user is
@@ -415,15 +415,20 @@ namespace Zallevia.ToolSuite.Core.Workflows
                                 continue;
                             }
 
-                            // Any result other than AlreadyPresent counts as success here,
-                            // including FileNotAddable. The single-file path handles
-                            // FileNotAddable separately and shows a message for it.
+                            // Any result other than AlreadyPresent or FileNotAddable counts as
+                            // success here. FileNotAddable entries are collected in
+                            // failedAddedEntries.
                             var addedModel = await this.AddFirmwareLocallyAsync(info.Item1, fwStream, CancellationToken.None);
 
                             if (addedModel.Result == FirmwareRepositoryActionResult.AlreadyPresent)
                             {
                                 failedAddedExistingInfos.Add(info.Item1);
                                 Log.Info(() => $"Could not add firmware for entry \"{entry.FullName}\", because a firmware file with the same metadata is already existing");
+                            }
+                            else if (addedModel.Result == FirmwareRepositoryActionResult.FileNotAddable)
+                            {
+                                failedAddedEntries.Add(entry.FullName);
+                                Log.Info(() => $"Could not add firmware for entry \"{entry.FullName}\", because the firmware file is not addable");
                             }
                             else
                             {
