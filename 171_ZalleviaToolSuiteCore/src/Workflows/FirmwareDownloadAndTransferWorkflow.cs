@@ -228,8 +228,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         }
                     }
                     Log.Error(possibleDevicesMessage, ex);
-                    // The format has no arguments, so this is the plain resource text.
-                    var errorShortInfo = string.Format(Resources.SuiteCore_FirmwareTransferFailed);
+                    var errorShortInfo = string.Format(Resources.SuiteCore_FirmwareTransferFailed, FirmwareInfo.Name, ex.Message);
                     FailAllDownloads(errorShortInfo);
                     _notificationService.AddSuiteNotification(Resources.SuiteCore_FirmwareDownload, errorShortInfo);
                     return false;
