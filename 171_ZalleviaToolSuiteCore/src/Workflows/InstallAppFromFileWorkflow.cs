@@ -167,7 +167,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                         await MessageHandler.ShowMessageAsync(Zallevia.ToolSuite.Core.Properties.Resources.SuiteCore_AppRepo_AppInstallFailedText, Zallevia.ToolSuite.Core.Properties.Resources.SuiteCore_AppInstallationFailed, SeverityLevel.Warning);
                         return false;
                     }
-                    using (var fs = new FileStream(fileName, FileMode.Open))
+                    using (var fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                     using (var archive = new ArchiveFile(fs))
                     {
                         //try to install each file from archive
