@@ -266,6 +266,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
                     SetCodesysProjectAvailability(available);
                 }
             }
+            folderBrowserDialog.Dispose();
         }
 
         /// <summary>
