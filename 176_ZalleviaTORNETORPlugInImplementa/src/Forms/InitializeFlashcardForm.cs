@@ -99,6 +99,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
             DialogResult r = dlg.ShowDialog();
             if (r == DialogResult.OK)
                 VariableAccess.GetVariables(this.ServiceProvider).Directories.FlashCard.Value = dlg.SelectedPath;
+            dlg.Dispose();
         }
 
         private bool AbortExtract
