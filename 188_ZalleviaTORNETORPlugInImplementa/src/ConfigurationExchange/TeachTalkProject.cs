@@ -118,7 +118,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 						// asking, but still counted toward progress.
 						if (ignoreAll == true)
 						{
-							UpdateProgressInternal();
+							SkipProjectProgress(remoteProjectDir);
 							continue;
 						}
 						if (replaceAll == false)
@@ -134,10 +134,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 									replaceAll = true;
 									break;
 								case ConfirmReplaceDialog.ConfirmReplaceDialogResult.No:
-                                    UpdateProgressInternal();
+                                    SkipProjectProgress(remoteProjectDir);
                                     continue;
 								case ConfirmReplaceDialog.ConfirmReplaceDialogResult.NoToAll:
-                                    UpdateProgressInternal();
+                                    SkipProjectProgress(remoteProjectDir);
                                     ignoreAll = true;
 									continue;
 							}
@@ -226,8 +226,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
         {
 			uploadedFileCount++;
 
-			// Skipping a project advances by one file's share, not by its real file count, so a
-			// skipped project adds only one increment.
 			int increment = GetUploadProgressCount()/completeFileCount;
 			int desiredCount = (int) ((double) uploadedFileCount/completeFileCount*GetUploadProgressCount());
 
@@ -239,6 +237,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 					SetProgress(internalProgressCount);
 				}
 			}
+        }
+
+        private void SkipProjectProgress(string remoteProjectDir)
+        {
+            int count = FileAccess.GetFileList(remoteProjectDir).Length + 1;
+            for (int i = 0; i < count; i++)
+                UpdateProgressInternal();
         }
     }
 }
