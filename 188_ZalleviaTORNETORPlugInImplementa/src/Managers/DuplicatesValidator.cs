@@ -286,10 +286,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
             CollectAxisNames(table, VariableAccess.GetVariables(ServiceProvider).Cmxr.AxisLink.AuxiliaryAxes);
         }
 
-        /// <summary>
-        /// Unlike the other entries, axes add their derived names even when the name is empty, so
-        /// two unnamed axes share "_copd", "_stat" and the other suffixes and are flagged.
-        /// </summary>
         private void CollectAxisNames(Hashtable table, IEnumerable axisList)
         {
             foreach (CMXRC2VarsT.ITypeAxisParametersT axis in axisList)
@@ -297,12 +293,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
                 string nameString = axis.Name.Value;
 
                 AddVariable(table, nameString, axis.Name);
-                AddVariable(table, nameString + "_copd", axis.Name);
-                AddVariable(table, nameString + "_control", axis.Name);
-                AddVariable(table, nameString + "_stat", axis.Name);
-                AddVariable(table, nameString + "_state", axis.Name);
-                AddVariable(table, nameString + "_actValue", axis.Name);
-                AddVariable(table, nameString + "_setValue", axis.Name);
+                if (nameString.Length > 0)
+                {
+                    AddVariable(table, nameString + "_copd", axis.Name);
+                    AddVariable(table, nameString + "_control", axis.Name);
+                    AddVariable(table, nameString + "_stat", axis.Name);
+                    AddVariable(table, nameString + "_state", axis.Name);
+                    AddVariable(table, nameString + "_actValue", axis.Name);
+                    AddVariable(table, nameString + "_setValue", axis.Name);
+                }
             }
         }
     }
