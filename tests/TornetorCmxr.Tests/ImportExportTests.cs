@@ -30,10 +30,10 @@ namespace TornetorCmxr.Tests
             return true;
         }
 
-        /// <summary>Whether the folder holds the file (the copy writes program names in lower case, as Windows' file names don't differ by case).</summary>
+        /// <summary>Whether the folder holds the file under its own name (the copy keeps the case of program names).</summary>
         private static bool HasFile(string folder, string name)
         {
-            return Directory.Exists(folder) && Directory.GetFiles(folder).Any(f => string.Equals(Path.GetFileName(f), name, StringComparison.OrdinalIgnoreCase));
+            return Directory.Exists(folder) && Directory.GetFiles(folder).Any(f => string.Equals(Path.GetFileName(f), name, StringComparison.Ordinal));
         }
 
         private static System.Collections.Generic.IEnumerable<Control> All(Control control)
