@@ -375,12 +375,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             String projectName = tableDataVar[selectedRow]["Name"].Value.StringValue;
 
             // ensure that the translation is valid for appending errorText by replacing '{0}' with project name
-            string[] splitArray = ServiceProvider.TransTable.Translate(removeDialogMessageTranslationKey).Split(new char[] { '{', '0', '}' });
-            // Split breaks on each of the characters '{', '0' and '}', not on the string "{0}".
-            // "Remove {0}?" becomes ["Remove ", "", "", "?"], so index 0 is the text before the
-            // placeholder and index 3 the text after it. The translation must contain exactly one
-            // "{0}" and no other brace or zero, or these pieces are not the text around the name.
-            String append = splitArray.GetValue(0) + projectName + splitArray.GetValue(3);
+            String append = ServiceProvider.TransTable.Translate(removeDialogMessageTranslationKey).Replace("{0}", projectName);
 
             DialogResult dlgRes = MessageBox.Show(this, ServiceProvider, append, removeDialogTitleTranslationKey, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (dlgRes == DialogResult.Yes)
