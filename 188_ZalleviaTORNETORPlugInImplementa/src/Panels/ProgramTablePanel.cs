@@ -633,8 +633,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             }
             // When the table has 255 rows the panel is anchored to the bottom and the resize
             // handler is detached, so the height follows the form; any other size keeps a fixed
-            // height and recomputes it on every resize. Removing a handler that was never added
-            // does nothing, and adding it twice makes ResizeProgramTable run twice per resize.
+            // height and recomputes it on every resize. The handler is removed before it is added,
+            // so repeated updates keep a single subscription.
             if (TemporaryProgramList.Count == 255)
             {
                 this.Resize -= new EventHandler(ProgramTablePanel_Resize);
@@ -643,6 +643,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             }
             else
             {
+                this.Resize -= new EventHandler(ProgramTablePanel_Resize);
                 this.Resize += new EventHandler(ProgramTablePanel_Resize);
                 this.panelProgramTable.Anchor = AnchorStyles.Top | AnchorStyles.Left;
                 ResizeProgramTable();
