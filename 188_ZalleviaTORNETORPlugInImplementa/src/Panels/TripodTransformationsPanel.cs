@@ -158,14 +158,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
 			{
 				try
 				{
-					// The open reader is handed to the command, which does the reading.
-					TextReader readerStacked = new StreamReader(dialog.OpenFile());
+					// The open reader is handed to the command, which does the reading; it is closed
+					// here also when the reading throws.
+					using (TextReader readerStacked = new StreamReader(dialog.OpenFile()))
+					{
+						CommandEventArgs args = new CommandEventArgs(readerStacked);
 
-					CommandEventArgs args = new CommandEventArgs(readerStacked);
-
-					// The success message appears only if opening the file and running the command
-					// both finish without throwing. Any exception shows the error message instead.
-					ServiceProvider.SendCommand("SetTripodTransformationParametersToDefault", args);
+						// The success message appears only if opening the file and running the command
+						// both finish without throwing. Any exception shows the error message instead.
+						ServiceProvider.SendCommand("SetTripodTransformationParametersToDefault", args);
+					}
 
 					MessageBox.Show(this, ServiceProvider,Translations.TransformationsPanelImportSuccess.ID,Translations.MessageBoxTitleSuccess.ID,MessageBoxButtons.OK,MessageBoxIcon.Information);
 
