@@ -317,6 +317,7 @@ public abstract class BaseImporter : IImporter
                 }
             }
 
+            HashSet<EngineeringComponentData> movementTypeSet = new HashSet<EngineeringComponentData>();
             foreach (KeyValuePair<EngineeringComponentData, List<EngineeringComponentData>> mainComponentDictionary in portConnections)
             {
                 EngineeringComponentData mainComponent = null;
@@ -375,7 +376,11 @@ public abstract class BaseImporter : IImporter
                 }
                 else
                 {
-                    SetMovementType(mainComponent);
+                    if (movementTypeSet.Add(mainComponent))
+                    {
+                        SetMovementType(mainComponent);
+                    }
+
                     mainComponent.Name = GetMainComponentName(mainComponent);
                 }
             }
