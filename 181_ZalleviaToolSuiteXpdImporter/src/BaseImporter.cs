@@ -755,6 +755,7 @@ public abstract class BaseImporter : IImporter
             case "StepperVoltageValue-1":
             case "ServoVoltageValue":
             case "Voltage":
+            case "dVoltage":
                 return "V";
             default:
                 return string.Empty;
