@@ -377,6 +377,7 @@ namespace Zallevia.ToolSuite.Importer
 
                 // Step 2: Set hierarchy
                 int index = 0;
+                var movementTypeSet = new HashSet<EngineeringComponentData>();
                 foreach (var entry in parentChildDictionary)
                 {
                     EngineeringComponentData controller = null;
@@ -445,8 +446,11 @@ namespace Zallevia.ToolSuite.Importer
                     }
 
                     // Throws when the controller's children contain no Drive, which fails the
-                    // entire import.
-                    SetMovementType(controller);
+                    // entire import. A controller reached through more than one group gets it once.
+                    if (movementTypeSet.Add(controller))
+                    {
+                        SetMovementType(controller);
+                    }
 
                     // index counts only groups that have a controller, while count is the number
                     // of all groups including orphans; e.g. 3 groups with one orphan give indices
