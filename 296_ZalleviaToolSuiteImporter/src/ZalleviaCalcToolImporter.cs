@@ -989,6 +989,7 @@ namespace Zallevia.ToolSuite.Importer
                 case "dFlowrateMin":
                 case "dFlowrateMax":
                     return "kg/s";
+                case "dVoltage":
                 // These keys have no type prefix, unlike the entries above.
                 case "ServoVoltageValue-1":
                 case "StepperVoltageValue-0":
