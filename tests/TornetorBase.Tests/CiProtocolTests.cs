@@ -127,6 +127,7 @@ namespace TornetorBase.Tests
                 "<CIObjects xmlns='http://Zallevia.TORNETOR.PlugInBase.Communication.CIObjects' xmlns:p='" + Fixtures.ParameterNs + "' Description='CPX CI objects'>" +
                 "<FirmwareDefinitions DeviceFirmwareVersion='3.1'>" +
                 "<p:TypeRef Name='DeviceVersion' Type='ctCIObject'><p:ComplexData><p:SimpleData Name='Command' Value='DV'/><p:SimpleData Name='ReadCount' Value='4'/></p:ComplexData></p:TypeRef>" +
+                "<p:TypeRef Name='TraceData' Type='ctCIObject'><p:ComplexData><p:SimpleData Name='Command' Value='TD'/><p:SimpleData Name='ReadCount' Value='3'/><p:SimpleData Name='ReadSeperator' Value='='/></p:ComplexData></p:TypeRef>" +
                 "</FirmwareDefinitions></CIObjects>");
             var ci = new CICommunicationObjects();
             ci.Load(objects, types);
@@ -154,6 +155,26 @@ namespace TornetorBase.Tests
             }
             Assert.Equal("0x01A4", version["Id"].Value.StringValue);
             Assert.Equal("V3.1 " + terminal.Name, version["Text"].Value.StringValue);
+        }
+
+        [Fact]
+        public void ACiReadTakesEachValueOfAReplySeparatedByEqualSigns()
+        {
+            terminal.TraceData = new byte[] { 7, 8, 9 };
+            var trace = new ComplexVar("Trace");
+            foreach (string name in new[] { "Module", "Trigger", "Mode" }) trace.Add(new StringVar(name));
+            var globals = Fixtures.Variables(trace);
+            var file = Fixtures.ChannelFile(dir, "Id='Trace' Class='GenericCPXPARCommunicationMethod' RuleSet='Zallevia.TORNETOR.PlugInBase.Communication.WeldeRixet' RecvEndSign='17'",
+                Fixtures.Item("ast", "Read", "Trace", "TraceData"));
+            var method = (GenericCPXPARCommunicationMethod)CommunicationChannelFile.CreateMethod(file.Methods[0], globals, CiObjects(), new CalculatorFactory());
+            method.Prefix = "!49";
+            using (var channel = CommunicationChannel.ConnectTcp("127.0.0.1", console.LocalEndPoint.Port))
+            {
+                Assert.Null(channel.Execute(method));
+            }
+            Assert.Equal("7", trace["Module"].Value.StringValue);
+            Assert.Equal("8", trace["Trigger"].Value.StringValue);
+            Assert.Equal("9", trace["Mode"].Value.StringValue);
         }
     }
 }
