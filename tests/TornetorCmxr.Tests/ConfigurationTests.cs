@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using Xunit;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR;
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.Communication;
+using Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels;
 
 namespace TornetorCmxr.Tests
@@ -68,6 +70,28 @@ namespace TornetorCmxr.Tests
                 Assert.Equal(3u, p.Cmxr.Handling.KinematicAxesCount.Value);
                 Assert.Equal(3, p.Cmxr.AxisLink.MainAxes.GetCount());
                 Assert.Equal(3, p.Cmxr.Transformations.DH.MainAxes.GetCount());
+            }
+        }
+
+        /// <summary>The CODESYS interface written to Interface.cfg is read back with its watchdog timeout.</summary>
+        [Fact]
+        public void InterfaceConfig_ReadsBackTheCodesysInterfaceWithItsWatchdogTimeout()
+        {
+            using (var device = new CmxrDevice())
+            {
+                ICMXRC2VarsT p = device.Params;
+                var file = new InterfaceConfig(device.Plugin.DataManager, LocalFileAccess.CreateInstance(device.DevicePath)) { IgnorePatch = true };
+                CmxrDevice.AnswerDialogs(() =>
+                {
+                    p.Cmxr.Configuration.ControllerInterface.Value = CMXRC2VarsT.ControllerInterfaceEnum.Codesys;
+                    p.Cmxr.Configuration.CpuParameters.InterfaceName.Value = "Plc";
+                    p.Cmxr.Configuration.CpuParameters.WatchdogTimeout.Value = 250;
+                    file.WriteConfiguration();
+                    p.Cmxr.Configuration.CpuParameters.WatchdogTimeout.Value = 100;
+                    file.ReadConfiguration();
+                }, Positive);
+                Assert.Equal(CMXRC2VarsT.ControllerInterfaceEnum.Codesys, p.Cmxr.Configuration.ControllerInterface.Value);
+                Assert.Equal(250, p.Cmxr.Configuration.CpuParameters.WatchdogTimeout.Value);
             }
         }
 
