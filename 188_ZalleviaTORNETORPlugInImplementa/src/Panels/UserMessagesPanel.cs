@@ -110,59 +110,58 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
             Params.Cmxr.UserMessages.Messages.GetVar().BeginInit();
             try
             {
-            var expDir = System.IO.Path.Combine(importExportDir, expImpSubDir);
-            // Lets the user pick either the parent folder or the export folder itself.
-            if (!System.IO.Directory.Exists(expDir)) expDir = importExportDir;
-            var files = System.IO.Directory.GetFiles(expDir);
-            // An empty folder counts as a failed import; the click handler shows it as an import
-            // error.
-            if (files.Length <= 0) throw new System.IO.FileNotFoundException();
-            foreach (var fileName in files)
-            {
-                // Every file in the folder must match. One stray file throws below, and messages
-                // from files handled before it, in GetFiles order, have already been applied.
-                var match = languageExpression.Match(fileName);
-                if (match.Success)
+                var expDir = System.IO.Path.Combine(importExportDir, expImpSubDir);
+                // Lets the user pick either the parent folder or the export folder itself.
+                if (!System.IO.Directory.Exists(expDir)) expDir = importExportDir;
+                var files = System.IO.Directory.GetFiles(expDir);
+                // An empty folder counts as a failed import; the click handler shows it as an import
+                // error.
+                if (files.Length <= 0) throw new System.IO.FileNotFoundException();
+                foreach (var fileName in files)
                 {
-                    var key = match.Groups["Language"].Value;
-                    var typeLanguageUserMessagesT = (CMXRC2VarsT.ITypeLanguageUserMessagesT)Params.Cmxr.UserMessages.Messages.GetVar()[key];
-                    // fileName is the rooted path GetFiles returned, so Combine returns it
-                    // unchanged. This is why reading from the subfolder works although
-                    // importExportDir is the parent.
-                    var path = System.IO.Path.Combine(importExportDir, fileName);
-                    using (var reader = new System.IO.StreamReader(path))
+                    // Every file in the folder must match. One stray file throws below, and messages
+                    // from files handled before it, in GetFiles order, have already been applied.
+                    var match = languageExpression.Match(fileName);
+                    if (match.Success)
                     {
-                        // Reads the whole file as one string; the entry pattern, not line
-                        // splitting, separates the entries.
-                        var line = reader.ReadToEnd();
-                        var userMessageMatches = userMessageExpression.Matches(line);
-                        foreach (Match userMessageMatch in userMessageMatches)
+                        var key = match.Groups["Language"].Value;
+                        var typeLanguageUserMessagesT = (CMXRC2VarsT.ITypeLanguageUserMessagesT)Params.Cmxr.UserMessages.Messages.GetVar()[key];
+                        // fileName is the rooted path GetFiles returned, so Combine returns it
+                        // unchanged. This is why reading from the subfolder works although
+                        // importExportDir is the parent.
+                        var path = System.IO.Path.Combine(importExportDir, fileName);
+                        using (var reader = new System.IO.StreamReader(path))
                         {
-                            // \d+ can exceed int range; int.Parse then throws OverflowException,
-                            // which the caller reports as an import error.
-                            var componentNumber = int.Parse(userMessageMatch.Groups["Componentnumber"].Value);
-                            var messageNumber = int.Parse(userMessageMatch.Groups["Messagenumber"].Value);
-                            var messageText = userMessageMatch.Groups["Messagetext"].Value;
-                            // Only component 100 and message numbers 1 to 200 are taken; other
-                            // entries are ignored without error. Slots not named in the file keep
-                            // their current text, so blanks skipped by export are never cleared on
-                            // import.
-                            if (componentNumber == 100 &&  messageNumber >= 1 && messageNumber < 201)
+                            // Reads the whole file as one string; the entry pattern, not line
+                            // splitting, separates the entries.
+                            var line = reader.ReadToEnd();
+                            var userMessageMatches = userMessageExpression.Matches(line);
+                            foreach (Match userMessageMatch in userMessageMatches)
                             {
-                                // Converts the 1-based message number to a 0-based slot: message 1
-                                // goes to index 0, message 200 to index 199. Trim strips every
-                                // leading and trailing quote, so text that itself begins or ends
-                                // with a quote loses it.
-                                typeLanguageUserMessagesT[messageNumber - 1].Value = messageText.Trim('"');
+                                // \d+ can exceed int range; int.Parse then throws OverflowException,
+                                // which the caller reports as an import error.
+                                var componentNumber = int.Parse(userMessageMatch.Groups["Componentnumber"].Value);
+                                var messageNumber = int.Parse(userMessageMatch.Groups["Messagenumber"].Value);
+                                var messageText = userMessageMatch.Groups["Messagetext"].Value;
+                                // Only component 100 and message numbers 1 to 200 are taken; other
+                                // entries are ignored without error. Slots not named in the file keep
+                                // their current text, so blanks skipped by export are never cleared on
+                                // import.
+                                if (componentNumber == 100 &&  messageNumber >= 1 && messageNumber < 201)
+                                {
+                                    // Converts the 1-based message number to a 0-based slot: message 1
+                                    // goes to index 0, message 200 to index 199. Only the one pair of
+                                    // quotes the export adds is stripped.
+                                    typeLanguageUserMessagesT[messageNumber - 1].Value = (messageText.Length >= 2 && messageText[0] == '"' && messageText[messageText.Length - 1] == '"') ? messageText.Substring(1, messageText.Length - 2) : messageText;
+                                }
                             }
                         }
                     }
+                    else
+                    {
+                        throw new System.IO.FileNotFoundException();
+                    }
                 }
-                else
-                {
-                    throw new System.IO.FileNotFoundException();
-                }
-            }
             }
             finally
             {
