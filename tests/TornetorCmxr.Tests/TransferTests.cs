@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using Zallevia.EditorSDK;
+using Zallevia.TORNETOR.PlugInImplementation.CMXR;
 using Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers;
 
 namespace TornetorCmxr.Tests
@@ -118,6 +119,55 @@ namespace TornetorCmxr.Tests
             else if (variable.Name == "Name" && !variable.Valid)
             {
                 variable.Value = "Signal" + count++;
+            }
+        }
+
+        /// <summary>
+        /// A configuration downloaded to a folder is read back by another device with its option cards (an encoder card
+        /// and a Profibus card at another module address than 0, with its slave address), its turn limits and a user
+        /// message that is quoted text.
+        /// </summary>
+        [Fact]
+        public void DownloadConfigurationToAFolder_UploadReadsItBack()
+        {
+            using (var device = new CmxrDevice())
+            using (var other = new CmxrDevice())
+            {
+                string folder = Path.Combine(Path.GetDirectoryName(device.DevicePath), "transfer");
+                Directory.CreateDirectory(folder);
+                IEditorServiceProvider sp = device.Plugin.DataManager;
+                device.Params.Runtime.Gui.OptionCardSelection.Value = CMXRC2VarsT.OptionCardTypeEnum.C2G1;
+                sp.SendCommand("AddOptionCard", new CommandEventArgs(null));
+                device.Params.Runtime.Gui.OptionCardSelection.Value = CMXRC2VarsT.OptionCardTypeEnum.FPBSV0;
+                sp.SendCommand("AddOptionCard", new CommandEventArgs(null));
+                CMXRC2VarsT.ITypeCardT profibus = device.Params.Cmxr.Configuration.OptionCards.Cast<CMXRC2VarsT.ITypeCardT>().Last();
+                profibus.Address.Value = 3;
+                profibus.Profibus.Address.Value = 17;
+                // a turn velocity within the handling's limit
+                CMXRC2VarsT.ITypeHandlingLimitsEntryT turn = device.Params.Cmxr.DynamicValues.Orientation[0].Default;
+                turn.Max.Value = 360.0;
+                turn.Value.Value = 90.0;
+                device.Params.Cmxr.Configuration.CpuParameters.NIC1.IpAddress.Value = 0x7F000009L;
+                device.Params.Cmxr.Configuration.CpuParameters.NIC1.SubnetMask.Value = 0xFF000000L;
+                int count = 0;
+                NameTheUnnamed(device.Params.Cmxr.GetVar(), ref count);
+
+                device.Params.Directories.UploadDownload.Value = folder;
+                var dialogs = CmxrDevice.AnswerDialogs(() => sp.SendCommand("DownloadToDirectory", new CommandEventArgs(null)), form => OnlineTests.Press(form, "buttonOk"));
+                string messages = Path.Combine(folder, "application", "control", "text", "appltext_en.csv");
+                Assert.True(File.Exists(messages), string.Join(", ", dialogs));
+                // the controller's text files end their lines with CR LF (the download writes this system's line ends)
+                File.WriteAllText(messages, "appltext_en.csv\r\n100;1;\"\"Gripper\" open \"\"\r\n");
+                other.Params.Directories.UploadDownload.Value = folder;
+                dialogs.AddRange(CmxrDevice.AnswerDialogs(() => other.Plugin.DataManager.SendCommand("UploadFromDirectory", new CommandEventArgs(null)), form => OnlineTests.Press(form, "buttonOk")));
+
+                CMXRC2VarsT.ITypeCardT[] cards = other.Params.Cmxr.Configuration.OptionCards.Cast<CMXRC2VarsT.ITypeCardT>().ToArray();
+                Assert.True(cards.Any(c => c.Type.Value == CMXRC2VarsT.OptionCardTypeEnum.C2G1), string.Join(", ", dialogs));
+                CMXRC2VarsT.ITypeCardT readProfibus = cards.Single(c => c.Type.Value == CMXRC2VarsT.OptionCardTypeEnum.FPBSV0);
+                Assert.Equal(3, readProfibus.Address.Value);
+                Assert.Equal(17, readProfibus.Profibus.Address.Value);
+                Assert.Equal(90.0, other.Params.Cmxr.DynamicValues.Orientation[0].Default.Value.Value);
+                Assert.Equal("\"Gripper\" open \"", other.Params.Cmxr.UserMessages.Messages.en[0].Value);
             }
         }
 
