@@ -238,10 +238,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
         /// <param name="e">The <see cref="ConfigurationChangingEventArgs"/> instance containing the new configuration.</param>
         private void configurationPanel1_ConfigurationChanging(object sender, ConfigurationChangingEventArgs e)
         {
-            // Both flags are recomputed for every change attempt, so a result from an earlier
+            // The flags are recomputed for every change attempt, so a result from an earlier
             // attempt is never carried into this one.
             configurationChanged = false;
             simulationRequired = false;
+            resetRequired = false;
 
             //First configuration
             if (configurationPanel1.Configuration.Virgin)
@@ -253,6 +254,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                 Params.CmmpAs.Configuration.Plugin.AskUser.Value = false;
                 configurationChanged = true;
                 simulationRequired = true;
+                resetRequired = true;
             }
             //reset all
             else if (e.NewConfiguration.Virgin)
@@ -269,6 +271,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                     // device were configured for the first time.
                     Params.CmmpAs.Configuration.Plugin.FirstWorkflow.Value = true;
                     configurationChanged = true;
+                    resetRequired = true;
                 }
                 else
                 {
