@@ -15,12 +15,13 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.DataAccess
 
         /// <summary>
         /// Returns the last path segment without its final extension, e.g. "a.b.xyz" gives "a.b"; a
-        /// segment without a dot makes Substring throw.
+        /// segment without a dot is returned whole.
         /// </summary>
         public string ProjectName()
         {
             var fileNameWithExtension = _location.GetLastSegment();
-            return fileNameWithExtension.Substring(0, fileNameWithExtension.LastIndexOf('.'));
+            var lastDotIndex = fileNameWithExtension.LastIndexOf('.');
+            return lastDotIndex < 0 ? fileNameWithExtension : fileNameWithExtension.Substring(0, lastDotIndex);
         }
 
         /// <summary>
