@@ -36,13 +36,15 @@ namespace Zallevia.Documents.ProjectModelBase
         public IEnumerable<ResourceElement> Resources
         {
             get { return _resources; }
-            // Same replace semantics as Metadata: null empties it, and self-assignment ends empty.
+            // Null empties it; the value is read before the list is cleared, so a view of the
+            // current list keeps its items.
             set
             {
+                var items = value?.ToList();
                 _resources.Clear();
-                if ( value == null )
+                if ( items == null )
                     return;
-                foreach (var file in value)
+                foreach (var file in items)
                     AddResource( file );
             }
         }
