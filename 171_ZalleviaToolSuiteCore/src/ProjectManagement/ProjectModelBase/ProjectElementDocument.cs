@@ -41,8 +41,9 @@ namespace Zallevia.ToolSuite.Core.ProjectManagement.ProjectModelBase
         {
             set
             {
+                var items = value?.ToList();
                 _resources.Clear();
-                value?.ToList().ForEach(a => AddResource(a));
+                items?.ForEach(a => AddResource(a));
             }
             get => _resources;
         }
