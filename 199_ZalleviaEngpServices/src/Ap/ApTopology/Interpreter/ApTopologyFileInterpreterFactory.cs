@@ -29,12 +29,16 @@ namespace Zallevia.Engp.Services.Ap.ApTopology.Interpreter
         }
 
         /// <summary>
-        /// Decodes as ASCII, so non-ASCII bytes turn into '?'. A missing field makes the cast throw
-        /// instead of returning 0.
+        /// Reads through a StreamReader that detects the encoding, as the V1 interpreter reads the
+        /// file. A missing field makes the cast throw instead of returning 0.
         /// </summary>
         internal static uint ParseEngtTopologyFileSchemaVersion(byte[] engtTopologyFile)
         {
-            var engtTopologyFileContent = Encoding.ASCII.GetString(engtTopologyFile);
+            string engtTopologyFileContent;
+            using (var streamReader = new System.IO.StreamReader(new System.IO.MemoryStream(engtTopologyFile)))
+            {
+                engtTopologyFileContent = streamReader.ReadToEnd();
+            }
 
             var apTopologyFileObj = JObject.Parse(engtTopologyFileContent);
 
