@@ -73,6 +73,24 @@ namespace SuiteData.Tests
         }
 
         [Fact]
+        public async Task LoadedProjectKeepsResourceOwnersAndBecomesDirtyWhenAToolChanges()
+        {
+            var location = new Uri(Path.Combine(_folder, "Line", "Line.fsp"));
+            var project = NewProjectWithContent();
+            var owner = project.Tools.Single().Guid;
+            project.GetResource("notes.txt").OwnerGuid = owner;
+            await project.SaveAsAsync(location);
+
+            _controller.CloseCurrentProject();
+            var loaded = await _controller.LoadProjectAsync(location);
+
+            Assert.Equal(owner, loaded.GetResource("notes.txt").OwnerGuid);
+            Assert.False(loaded.IsDirty);
+            loaded.Tools.Single().Name = "Scan 2";
+            Assert.True(loaded.IsDirty);
+        }
+
+        [Fact]
         public async Task ArchivedProjectIsDearchivedWithItsContent()
         {
             var archive = new Uri(Path.Combine(_folder, "Line.fspa"));
