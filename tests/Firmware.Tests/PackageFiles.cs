@@ -159,8 +159,8 @@ namespace Firmware.Tests
                 iw.Write(module.HwRev);
                 iw.Write((ushort)0);
             }
-            // libFFWP skips (position % 4) bytes after the list; the image starts at 76, a multiple of 4
-            iw.Write(new byte[image.Position % 4]);
+            // libFFWP aligns the position after the list to 4 bytes; the image starts at 76, a multiple of 4
+            iw.Write(new byte[(4 - image.Position % 4) % 4]);
             iw.Write(2u); iw.Write(new byte[] { 7, 7 }); // update procedure
             iw.Write(new byte[] { 0xDE, 0xAD, 0xBE, 0xEF }); // blob
             image.Position = imageSizePosition; iw.Write((uint)image.Length);
