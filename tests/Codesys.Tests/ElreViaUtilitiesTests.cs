@@ -34,6 +34,17 @@ namespace Codesys.Tests
         }
 
         [Fact]
+        public void AFileOpenedToAppendIsWrittenAtItsEnd()
+        {
+            string file = LongPath.Combine(Ide.NewFolder(), "log.txt");
+            using (var stream = LongPathFile.Open(file, FileMode.Create))
+                stream.Write(new byte[] { 1, 2 }, 0, 2);
+            using (var stream = LongPathFile.Open(file, FileMode.Append))
+                stream.Write(new byte[] { 3 }, 0, 1);
+            Assert.Equal(new byte[] { 1, 2, 3 }, LongPathFile.ReadAllBytes(file));
+        }
+
+        [Fact]
         public void TheInstallerHelperDumpsTheTypesAndComponentsOfABuiltAddIn()
         {
             string folder = Ide.NewFolder();
