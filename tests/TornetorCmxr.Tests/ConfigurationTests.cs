@@ -95,6 +95,18 @@ namespace TornetorCmxr.Tests
             }
         }
 
+        /// <summary>Before any upload the controller's global variables file is missing: the FTL systems update finds no systems.</summary>
+        [Fact]
+        public void FtlSystemsUpdate_WithoutTheGlobalVariablesFile_FindsNoSystems()
+        {
+            using (var device = new CmxrDevice())
+            {
+                System.IO.File.Delete(System.IO.Path.Combine(device.ProjectsDirectory, "_global.tt", "_globalvars.tid"));
+                device.Plugin.DataManager.SendCommand("UpdateFtlSystems", new Zallevia.EditorSDK.CommandEventArgs(null));
+                Assert.All(device.Params.Runtime.FtlSystems.ToolSystemsSelectable.EnumEntries.Cast<Zallevia.Common.Parameter.ParaEnumEntry>(), e => Assert.Equal(0, e.Value));
+            }
+        }
+
         /// <summary>Answers a question with its positive button.</summary>
         internal static bool Positive(Form form)
         {
