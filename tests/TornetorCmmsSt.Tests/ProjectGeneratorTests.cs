@@ -49,6 +49,16 @@ namespace TornetorCmmsSt.Tests
                 Assert.Equal(300, cmmx.Axis.Configuration.Axis.WorkingStroke.Value);
                 Assert.Equal(CMMXBaseVarsT.AxisSetupEnum.Standard, cmmx.Axis.Configuration.Axis.Setup.Value);
                 Assert.Equal(CMMXBaseVarsT.ApplicationDataControlInterfaceEnum.CanOpen, cmmx.Axis.ApplicationData.Operation.ControlInterface.Value);
+                // a new maximum acceleration lowers each stop deceleration above it and leaves the ones below it
+                var stops = cmmx.Axis.LimitSettings.StopDecelerations;
+                double low = cmmx.Axis.Limits.Application.Acceleration.Minimum.Value, high = cmmx.Axis.Limits.Application.Acceleration.Maximum.Value;
+                stops.LimitSwitch.Value = high;
+                stops.QuickStop.Value = low + (high - low) / 4;
+                var slower = Configuration(Fieldbus.CAN);
+                slower.Axis.MaximumAcceleration = low + (high - low) / 2;
+                creator.SetConfiguration(slower);
+                Assert.Equal(low + (high - low) / 2, stops.LimitSwitch.Value);
+                Assert.Equal(low + (high - low) / 4, stops.QuickStop.Value);
                 // the fieldbus as an extension module needs the extension: refused without one
                 Assert.Throws<NotSupportedException>(() => creator.SetConfiguration(Configuration(Fieldbus.Plug_In)));
             }
