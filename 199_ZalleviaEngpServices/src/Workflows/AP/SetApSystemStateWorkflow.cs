@@ -61,16 +61,18 @@ namespace Zallevia.Engp.Services.Workflows.AP
             var innerMethodResults = new List<IEngpMethodResult>();
             var wantedStateString = $"AP system state to: {State}";
             _logger?.Info($"Setting {wantedStateString} ...");
+            var pollCts = System.Threading.CancellationTokenSource.CreateLinkedTokenSource(ct);
+            var pollCt = pollCts.Token;
             try
             {
                 // The whole set-and-poll sequence runs under one timeout, so the polling loop
                 // below can only stop by reaching the state, by cancellation, or by this timeout.
                 await TimeoutHelper.ThrowOnTimeoutAsync(TimeoutMillis_SetApSystemState, async () =>
                 {
-                    var resultSetApSystem = await SetApSystemStateAsync(engpDevice.SupportedMethods, engpDevice.SupportedEngpVersion, engpDevice.ComChannel, State, target, ct);
-                    innerMethodResults.Add(resultSetApSystem);
+                    var resultSetApSystem = await SetApSystemStateAsync(engpDevice.SupportedMethods, engpDevice.SupportedEngpVersion, engpDevice.ComChannel, State, target, pollCt);
+                    lock (innerMethodResults) innerMethodResults.Add(resultSetApSystem);
 
-                    if (ct.IsCancellationRequested || !resultSetApSystem.Successful)
+                    if (pollCt.IsCancellationRequested || !resultSetApSystem.Successful)
                     {
                         workflowResult.Message = resultSetApSystem.Message;
                         // This return only leaves the lambda; the finally block below then reports
@@ -90,12 +92,12 @@ namespace Zallevia.Engp.Services.Workflows.AP
                     {
                         // Task.Delay throws on cancellation, which ends the loop through the catch
                         // block.
-                        await Task.Delay(1000, ct);
+                        await Task.Delay(1000, pollCt);
                         
-                        var resultGetApSystemState = await getApSystemStateWf.ExecuteAsync(engpDevice, target, ct);
+                        var resultGetApSystemState = await getApSystemStateWf.ExecuteAsync(engpDevice, target, pollCt);
                         // Inner results from every poll are collected, so the list grows by one
                         // entry per poll, including failed ones.
-                        innerMethodResults.AddRange(resultGetApSystemState.InnerResults);
+                        lock (innerMethodResults) innerMethodResults.AddRange(resultGetApSystemState.InnerResults);
 
                         if (resultGetApSystemState.Successful)
                         {
@@ -110,7 +112,10 @@ namespace Zallevia.Engp.Services.Workflows.AP
             }
             finally
             {
-                workflowResult.InnerResults = innerMethodResults.ToArray();
+                // Cancelling the poll token stops a loop that the timeout left running.
+                pollCts.Cancel();
+                pollCts.Dispose();
+                lock (innerMethodResults) workflowResult.InnerResults = innerMethodResults.ToArray();
                 // Any message, including the text of a timeout or cancellation exception, makes
                 // the result a failure regardless of resultData.
                 if (!workflowResult.Message.IsDefaultOrEmpty || ct.IsCancellationRequested)
