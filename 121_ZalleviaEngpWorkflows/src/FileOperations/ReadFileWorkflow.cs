@@ -73,9 +73,9 @@ namespace Zallevia.Engp.Workflows.FileOperations
                     // length of the read method, so one block plus its frame fits the buffer.
                     // Example: buffer 1024, frame 24 gives 1000.
                     var calculatedMaxDataBlockSize = GetMaxRemainingSizeForVariableResponsePayload(fileReadMethodId, engpVersion, bufferSize);
-                    // The cast keeps only the low 16 bits, so a remainder above 65535 wraps to a
-                    // smaller value; a remainder of 0 is rejected just below.
-                    DataBlockSize = (ushort)calculatedMaxDataBlockSize;
+                    // The remainder is limited to 65535, the largest 16-bit block size, before the
+                    // cast; a remainder of 0 is rejected just below.
+                    DataBlockSize = (ushort)Math.Min(calculatedMaxDataBlockSize, ushort.MaxValue);
                     _logger.Info(() => $"Using calculated maximum data block size: {DataBlockSize.Value} byte");
                 }
 
@@ -196,8 +196,8 @@ namespace Zallevia.Engp.Workflows.FileOperations
                             _readFileProgress?.Report((byte)((((float)bytesRead / fileSize.Value) * 100)));
                         }
                         // With a known size, reading stops as soon as enough bytes have arrived,
-                        // even if the last block was full.
-                        if (bytesRead >= fileSize.Value)
+                        // even if the last block was full, or when the device returns an empty block.
+                        if (bytesRead >= fileSize.Value || currentDataBlockSize == 0)
                         {
                             // we already read the amount of bytes we wanted to read
                             break;
@@ -215,8 +215,8 @@ namespace Zallevia.Engp.Workflows.FileOperations
                     blockId++;
                 }
 
-                // A count mismatch here can only mean more bytes than expected, because the loop
-                // stops only once the size is reached or a read fails.
+                // A count mismatch here means more bytes than expected, or an empty block before
+                // the size was reached.
                 if (fileSize != null && fileBytes.Count != fileSize.Value)
                 {
                     result.Message = $"Read: {fileBytes.Count} byte which is more than the file should actually have: {fileSize.Value} byte";
@@ -322,7 +322,7 @@ namespace Zallevia.Engp.Workflows.FileOperations
                 var result = new EngpMethodResult<OpenFileResult>();
                 result.InitFrom(methodResult);
                 result.Successful = result.IsMethodSuccessful();
-                if (result.Successful)
+                if (result.Successful || methodResult.Data.ReturnCode == 0xFF02 || methodResult.Data.ReturnCode == 0xFF04)
                 {
                     result.Data = new OpenFileResult
                     {
