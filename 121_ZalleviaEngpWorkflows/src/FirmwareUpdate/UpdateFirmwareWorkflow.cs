@@ -802,9 +802,18 @@ namespace Zallevia.Engp.Workflows.FirmwareUpdate
             // FileMode.Open works because GetTempFileName has already created the empty file. The
             // file is not deleted when the stream is disposed.
             FileStream fs = new FileStream(tmpFileName, FileMode.Open);
-            originalFfwpStream.Seek(0, SeekOrigin.Begin);
-            await originalFfwpStream.CopyToAsync(fs);
-            await fs.FlushAsync();
+            try
+            {
+                originalFfwpStream.Seek(0, SeekOrigin.Begin);
+                await originalFfwpStream.CopyToAsync(fs);
+                await fs.FlushAsync();
+            }
+            catch
+            {
+                fs.Dispose();
+                File.Delete(tmpFileName);
+                throw;
+            }
 
             // The position is left at the end of the copy; each write seeks to its own offset
             // before reading.
