@@ -172,5 +172,19 @@ namespace Engp.Tests
             Assert.True(file.InnerResults.Count > 3);
             Assert.False(missing.Successful);
         }
+
+        [Fact]
+        public async Task AFileLeftOpenIsClosedAndOpenedAgainForTheRead()
+        {
+            var gateway = await _system.GetDeviceAsync();
+            var open = await new Zallevia.Engp.Methods.FileOperations.OpenFileMethod20060(Ids, gateway.SupportedEngpVersion, ApSystem.ApTopologyV1FileName,
+                Zallevia.Engp.Methods.FileOperations.FileAccess.Read, 100).ExecuteAsync(gateway.ComChannel);
+
+            var file = await new ReadFileWorkflow(Ids, ApSystem.ApTopologyV1FileName, 100).ExecuteAsync(gateway);
+
+            Assert.True(open.Successful, open.Message.Value);
+            Assert.True(file.Successful, file.Message.Value);
+            Assert.StartsWith("{\"Description\"", Encoding.UTF8.GetString(file.Data));
+        }
     }
 }
