@@ -1262,7 +1262,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase
                             {
                                 base.DoInit(calcFactory);
                                 target.AddValidator(new Validator("{this} != 2 & {this} != 5", "ErrorProvider_ValidHomingMethod", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Data.Axis.Options.Input1.Type} != 3 & {CmmoBase.Data.Axis.Options.Input2.Type} != 3", true, calcFactory));
-                                target.AddValidator(new Validator("{this} != 1", "ErrorProvider_ValidHomingMethod", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Data.Axis.Options.Input1.Type} != 1 & {CmmoBase.Data.Axis.Options.Input2.Type} != 1 & {CmmoBase.Data.Axis.Options.Input1.Type} == 2 & {CmmoBase.Data.Axis.Options.Input2.Type} == 2", true, calcFactory));
+                                target.AddValidator(new Validator("{this} != 1", "ErrorProvider_ValidHomingMethod", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Data.Axis.Options.Input1.Type} != 1 & {CmmoBase.Data.Axis.Options.Input2.Type} != 1 & {CmmoBase.Data.Axis.Options.Input1.Type} != 2 & {CmmoBase.Data.Axis.Options.Input2.Type} != 2", true, calcFactory));
                             }
 
                             private void SetFields()
