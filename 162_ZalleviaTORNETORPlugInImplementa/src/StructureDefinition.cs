@@ -239,11 +239,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt {
 								// and any target passes. The same error key is used for both
 								// rules, so the message alone does not tell which one failed.
 								target.AddValidator(new Validator("{this} != 2 & {this} != 5", "ErrorProvider_ValidHomingMethod", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Data.Axis.Options.Input1.Type} != 3 & {CmmoBase.Data.Axis.Options.Input2.Type} != 3", true, calcFactory));
-								// Disallows target 1 only when both inputs have type 2. The "!= 1"
-								// terms add nothing once both inputs must equal 2, so the
-								// condition reduces to "not deactivated and both types are 2".
-								// With one input at 2 and the other at 0, target 1 is accepted.
-								target.AddValidator(new Validator("{this} != 1", "ErrorProvider_ValidHomingMethod", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Data.Axis.Options.Input1.Type} != 1 & {CmmoBase.Data.Axis.Options.Input2.Type} != 1 & {CmmoBase.Data.Axis.Options.Input1.Type} == 2 & {CmmoBase.Data.Axis.Options.Input2.Type} == 2", true, calcFactory));
+								// Disallows target 1 unless Input1.Type or Input2.Type is a limit
+								// switch (1 or 2).
+								target.AddValidator(new Validator("{this} != 1", "ErrorProvider_ValidHomingMethod", "!{CmmoBase.Plugin.Configuration.DeactivateValidator} & {CmmoBase.Data.Axis.Options.Input1.Type} != 1 & {CmmoBase.Data.Axis.Options.Input2.Type} != 1 & {CmmoBase.Data.Axis.Options.Input1.Type} != 2 & {CmmoBase.Data.Axis.Options.Input2.Type} != 2", true, calcFactory));
 							}
 							private void SetFields() {
 								target = (HomingMethodTargetsT)Members["Target"];
