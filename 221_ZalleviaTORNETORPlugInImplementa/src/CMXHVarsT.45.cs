@@ -252,15 +252,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh
 								"{CmmoBase.Data.Axis.Options.Input1.Type} != 3 & {CmmoBase.Data.Axis.Options.Input2.Type} != 3",
 								true,
 								calcFactory));
-							// Rejects target value 1 with the same message key. In the third
-							// expression, "Type == 2" already implies "Type != 1". So the whole
-							// condition reduces to Input1.Type == 2 and Input2.Type == 2. For
-							// example, Input1.Type = 2 with Input2.Type = 0 makes it false. If the
-							// "!= 1" terms are edited, recheck this reduction.
+							// Rejects target value 1 with the same message key while neither
+							// Input1.Type nor Input2.Type is a limit switch (1 or 2).
 							this.target.AddValidator(new Validator(
 								"{this} != 1",
 								"ErrorProvider_ValidHomingMethod",
-								"{CmmoBase.Data.Axis.Options.Input1.Type} != 1 & {CmmoBase.Data.Axis.Options.Input2.Type} != 1 & {CmmoBase.Data.Axis.Options.Input1.Type} == 2 & {CmmoBase.Data.Axis.Options.Input2.Type} == 2",
+								"{CmmoBase.Data.Axis.Options.Input1.Type} != 1 & {CmmoBase.Data.Axis.Options.Input2.Type} != 1 & {CmmoBase.Data.Axis.Options.Input1.Type} != 2 & {CmmoBase.Data.Axis.Options.Input2.Type} != 2",
 								true,
 								calcFactory));
 						}
