@@ -576,13 +576,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
                         // collects all their entries.
                         this.MethodList.Merge("DynamicExportMethod", uploadMethods.ToArray());
 
-                        GenericMultiParameterFedpCommunicationMethod method = (GenericMultiParameterFedpCommunicationMethod)this.MethodList["DynamicExportMethod"];
+                        List<ExportEntry> exportEntries;
+                        try
+                        {
+                            GenericMultiParameterFedpCommunicationMethod method = (GenericMultiParameterFedpCommunicationMethod)this.MethodList["DynamicExportMethod"];
 
-                        List<ExportEntry> exportEntries = method.Export();
-
-                        // The temporary method is removed right after export; if Export throws it
-                        // stays registered, and a later Merge with the same name meets it again.
-                        this.MethodList.Remove("DynamicExportMethod");
+                            exportEntries = method.Export();
+                        }
+                        finally
+                        {
+                            // The temporary method is removed right after export, even when
+                            // Export throws.
+                            this.MethodList.Remove("DynamicExportMethod");
+                        }
 
                         // The command parameter must be a DeviceDataExportInformation; anything
                         // else throws and is shown as the general export error.
