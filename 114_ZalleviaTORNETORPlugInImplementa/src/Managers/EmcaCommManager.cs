@@ -661,11 +661,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
 						MethodList.Merge("DynamicExportMethod", downloadCommands.ToArray());
 
 						//then 1. export of this methodblock
-						var exportCommand = (GenericMultiParameterFedpCommunicationMethod) MethodList["DynamicExportMethod"];
-						var exportEntries = exportCommand.Export();
-						// The merged method exists only for this export and is removed right after
-						// Export.
-						MethodList.Remove("DynamicExportMethod");
+						List<ExportEntry> exportEntries;
+						try
+						{
+							var exportCommand = (GenericMultiParameterFedpCommunicationMethod) MethodList["DynamicExportMethod"];
+							exportEntries = exportCommand.Export();
+						}
+						finally
+						{
+							// The merged method exists only for this export and is removed right after
+							// Export, even when it throws.
+							MethodList.Remove("DynamicExportMethod");
+						}
 
 						// The command parameter must be a DeviceDataExportInformation. Any other
 						// type makes the cast throw, which the generic handler reports.
