@@ -754,7 +754,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.Managers
             string typenumber = Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value;
             // The type code is expected as five dash-separated segments. Anything else, including
             // the "no configuration" text, falls through to the defaults in the else branch.
-            string[] typenumberarray = typenumber.Split('-');
+            string[] typenumberarray = (typenumber ?? string.Empty).Split('-');
 
             // The empty check comes after Split, but Split on an empty string still returns one
             // element. So an empty description fails the length test as well and gets the
