@@ -737,7 +737,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
             string carrier = Params.CmmoBase.Runtime.Configuration.MotorDescription.Value;
             // The description is split at '-' into code fields; the branch below needs at least
             // six of them.
-            string[] description = carrier.Split('-');
+            string[] description = (carrier ?? string.Empty).Split('-');
 
             // if there is a configuration present select it from the acescat
             if (!string.IsNullOrEmpty(carrier) && carrier != Translations.ConfigurationPanelNoConfiguration.TranslatedMsg && description.Length >= 6)
