@@ -116,6 +116,20 @@ namespace TornetorExcm.Tests
         }
 
         [Fact]
+        public void HomingToALimitSwitchNeedsALimitSwitchInput()
+        {
+            var options = Params.CmmoBase.Data.Axis.Options;
+            var target = Params.CmmoBase.Data.Axis.Homing.Method.Target;
+            options.Input1.Type.Value = CMMOBaseVarsT.AxisOptionsInputTypesEnum.None;
+            options.Input2.Type.Value = CMMOBaseVarsT.AxisOptionsInputTypesEnum.HomingSwitch;
+            target.Value = CMMOBaseVarsT.HomingMethodTargetsEnum.LimitSwitchIndex;
+            Assert.False(target.Valid);
+            // in the positive direction the positive limit switch alone serves
+            options.Input1.Type.Value = CMMOBaseVarsT.AxisOptionsInputTypesEnum.LimitSwitchPositive;
+            Assert.True(target.Valid);
+        }
+
+        [Fact]
         public void AProjectOfTheGantrysControllerMotorAndAxisWithoutASizeIsSavedAndOpens()
         {
             // controller 601, motor 702 and axis 1002 with the size left not defined (the reset value)
