@@ -209,5 +209,17 @@ namespace TornetorExcm.Tests
             docking.Value = false;
             Assert.Empty(Application.OpenForms.OfType<UndockedDialog>());
         }
+
+        [Fact]
+        public void AfterTheProjectIsClosedAndOpenedAgainOneWindowUndocks()
+        {
+            plugin.Close();
+            plugin.Open();
+            var docking = Params.CmmoBase.Plugin.Status.Docking.DigitalInputs;
+            docking.Value = true;
+            Assert.Single(Application.OpenForms.OfType<UndockedDialog>());
+            docking.Value = false;
+            Assert.Empty(Application.OpenForms.OfType<UndockedDialog>());
+        }
     }
 }
