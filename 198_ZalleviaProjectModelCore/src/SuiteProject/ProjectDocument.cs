@@ -3,6 +3,7 @@ using Zallevia.ProjectModel.Core.ProjectModelBase;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Zallevia.ProjectModel.Core.SuiteProject
 {
@@ -89,10 +90,11 @@ namespace Zallevia.ProjectModel.Core.SuiteProject
             set
             {
                 // Setting null empties the list rather than leaving the previous content.
+                var files = value?.ToList();
                 _tools.Clear();
 
-                if (value != null)
-                    foreach (var file in value)
+                if (files != null)
+                    foreach (var file in files)
                         AddTool(file);
             }
         }
@@ -146,9 +148,10 @@ namespace Zallevia.ProjectModel.Core.SuiteProject
             get { return _metadata; }
             set
             {
+                var entries = value?.ToList();
                 _metadata.Clear();
-                if (value != null)
-                    foreach (var kv in value)
+                if (entries != null)
+                    foreach (var kv in entries)
                         AddMetadata(kv.Key, kv.Value);
             }
         }
