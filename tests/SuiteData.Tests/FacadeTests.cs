@@ -126,6 +126,16 @@ namespace SuiteData.Tests
         }
 
         [Fact]
+        public async Task ACancelledAppDownloadSavesNothing()
+        {
+            var app = Assert.Single(await _factory.AppHandler.GetAllAppsForParametersAsync("en-US", "Zallevia SE", "8022151", "CPX-AP-I-EP"));
+            var folder = Path.Combine(Path.GetTempPath(), "facade-apps-" + Guid.NewGuid().ToString("N"));
+
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => _factory.AppHandler.DownloadAppAsync(app.Url, folder, p => { }, ct: new CancellationToken(true)));
+            Assert.False(Directory.Exists(folder));
+        }
+
+        [Fact]
         public async Task DocumentIsFoundItsContentCachedAndAFileUploaded()
         {
             var infos = await _factory.InfoApiHandler.GetDocumentInfosAsync("8022151", ManualType, new CultureInfo("en-US"));
