@@ -105,9 +105,9 @@ namespace Zallevia.ComponentData.Contract
                 _remoteObject.ImportDataAsync<T>(_serviceLibrary.CreateRemoteObject<T>(importData), remoteCompletionSourceBoolean);
                 return remoteCompletionSourceBoolean.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException(ex);
             }
         }
 
@@ -242,9 +242,9 @@ namespace Zallevia.ComponentData.Contract
                 }
                 return remoteCompletionSourceBoolean.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException(ex);
             }
         }
 
@@ -257,9 +257,9 @@ namespace Zallevia.ComponentData.Contract
                 _remoteObject.ImportDataAsync<T>(_serviceLibrary.CreateRemoteObject<T>(importData), remoteCompletionSourceBoolean);
                 return remoteCompletionSourceBoolean.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException(ex);
             }
         }
 
@@ -457,9 +457,9 @@ namespace Zallevia.ComponentData.Contract
                 }
                 return remoteCompletionSourceBoolean.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException(ex);
             }
         }
 
@@ -479,9 +479,9 @@ namespace Zallevia.ComponentData.Contract
                 }
                 return remoteCompletionSourceBoolean.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException(ex);
             }
         }
 
