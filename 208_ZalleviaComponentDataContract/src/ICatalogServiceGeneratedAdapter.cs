@@ -42,10 +42,10 @@ namespace Zallevia.ComponentData.Contract
                 _remoteObject.GetCatalogItemHeadersAsync(searchText,completionSource);
                 return completionSource.Task;
             }
-            catch(System.NullReferenceException)
+            catch(System.NullReferenceException ex)
             {
-                // Callers receive a null Task rather than a faulted one when the proxy is gone.
-                return null;
+                // Callers receive a Task faulted with the error when the proxy is gone.
+                return Task.FromException<CatalogItemHeader[]>(ex);
             }
         }
         
@@ -63,9 +63,9 @@ namespace Zallevia.ComponentData.Contract
                 _remoteObject.GetCatalogItemsAsync(searchText,completionSource);
                 return completionSource.Task;
             }
-            catch(System.NullReferenceException)
+            catch(System.NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<CatalogItemData2[]>(ex);
             }
         }
         
@@ -86,9 +86,9 @@ namespace Zallevia.ComponentData.Contract
                 _remoteObject.GetCatalogItemsAsync(catalogItemIds,completionSource);
                 return completionSource.Task;
             }
-            catch(System.NullReferenceException)
+            catch(System.NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<CatalogItemData2[]>(ex);
             }
         }
         
