@@ -65,12 +65,11 @@ namespace Zallevia.ComponentData.Contract
                 _remoteObject.InitializeComponentToolAsync(componentId, new IComponentDataService2messageHandlerGeneratedRemoteObject1(messageHandler, _serviceLibrary), __task1);
                 return __task1.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-               // Returns null instead of a Task, for example once Destroy has cleared the remote
-               // object. Callers that await the result directly would then fail, so they should
-               // check for null first.
-               return null;
+               // Returns a Task faulted with the error, for example once Destroy has cleared the
+               // remote object.
+               return Task.FromException<ComponentResult>(ex);
             }
         }
         public Task<IComponent> AddComponentAsync(CatalogItemData2 catalogItem, String name, Action<IComponent> initAction)
@@ -84,10 +83,10 @@ namespace Zallevia.ComponentData.Contract
                 _remoteObject.AddComponentAsync(catalogItem, name, new IComponentDataService2initActionGeneratedRemoteObject3(initAction, _serviceLibrary), __task2);
                 return __task2.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-               // Returns null, not a Task, when the remote object is gone.
-               return null;
+               // Returns a faulted Task when the remote object is gone.
+               return Task.FromException<IComponent>(ex);
             }
         }
         public ComponentResult CanRemoveComponent(Guid componentId)
@@ -103,10 +102,10 @@ namespace Zallevia.ComponentData.Contract
                 _remoteObject.RemoveComponentAsync(componentId, __task3);
                 return __task3.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-               // Returns null, not a Task, when the remote object is gone.
-               return null;
+               // Returns a faulted Task when the remote object is gone.
+               return Task.FromException<ComponentResult>(ex);
             }
         }
         public ConnectionResult CanConnect(EndpointRef source, EndpointRef target)
@@ -124,10 +123,10 @@ namespace Zallevia.ComponentData.Contract
                 _remoteObject.ConnectAsync(source, target, new IComponentDataService2initActionGeneratedRemoteObject7(initAction, _serviceLibrary), __task4);
                 return __task4.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-               // Returns null, not a Task, when the remote object is gone.
-               return null;
+               // Returns a faulted Task when the remote object is gone.
+               return Task.FromException<IConnection>(ex);
             }
         }
         public ConnectionResult CanRemoveConnection(Guid connectionId)
@@ -143,10 +142,10 @@ namespace Zallevia.ComponentData.Contract
                 _remoteObject.RemoveConnectionAsync(connectionId, __task5);
                 return __task5.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-               // Returns null, not a Task, when the remote object is gone.
-               return null;
+               // Returns a faulted Task when the remote object is gone.
+               return Task.FromException<ConnectionResult>(ex);
             }
         }
         public IComponent Component
