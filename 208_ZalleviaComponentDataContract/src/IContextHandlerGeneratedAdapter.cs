@@ -37,12 +37,11 @@ namespace Zallevia.ComponentData.Contract
         // remote call returns.
         return localCompletionSource.Task;
       }
-      catch(System.NullReferenceException)
+      catch(System.NullReferenceException ex)
       {
+        // After Destroy the returned Task is faulted with the error.
+        return System.Threading.Tasks.Task.FromException(ex);
       }
-      // Returns null instead of a Task after Destroy, so callers must check for null before
-      // awaiting.
-      return (System.Threading.Tasks.Task) null;
     }
 
     public Zallevia.Common.Contract.LocalizedString Label
