@@ -64,9 +64,9 @@ namespace Zallevia.ComponentData.Contract.InstallationStatus
                 
                 return __completionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<InstallationStatus>(ex);
             }
         }
         
