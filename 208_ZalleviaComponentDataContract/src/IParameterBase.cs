@@ -75,6 +75,7 @@ namespace Zallevia.ComponentData.Contract {
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add{
+                if (_PropertyChangedIParameterBaseDictionary.ContainsKey(value)) return;
                 // A fresh proxy per subscriber wraps this adapter as the event sender. It is
                 // registered through SafeInvoke, so a failure on the remote side does not
                 // propagate to the subscriber.
