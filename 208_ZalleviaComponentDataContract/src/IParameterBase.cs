@@ -38,7 +38,7 @@ namespace Zallevia.ComponentData.Contract {
 
         /// <summary>
         /// Keyed by the subscriber's delegate so that remove can find the proxy created for it.
-        /// Adding the same delegate twice throws on Dictionary.Add.
+        /// A delegate that is already subscribed is not added a second time.
         /// </summary>
         private System.Collections.Generic.Dictionary<System.ComponentModel.PropertyChangedEventHandler, PropertyChangedIParameterBaseEventGeneratedRemoteObject> _PropertyChangedIParameterBaseDictionary = new System.Collections.Generic.Dictionary<System.ComponentModel.PropertyChangedEventHandler, PropertyChangedIParameterBaseEventGeneratedRemoteObject>();
 
