@@ -129,9 +129,8 @@ namespace Zallevia.ToolSuite.Core.Workflows
                                 {
                                     // Candidates must match both the first connection string (type
                                     // and value) and the part number. If the host has no
-                                    // connection strings, connectionString is null, and the lambda
-                                    // below fails when it is evaluated, as long as there are any
-                                    // components.
+                                    // connection strings, connectionString is the default value,
+                                    // whose type and value are null.
                                     var connectionString = hostDevice.ConnectionStrings.FirstOrDefault();
                                     var candidates = _componentManager.Components.Where(c => c.ConnectionString.Type == connectionString.Type
                                                                                              && c.ConnectionString.Value == connectionString.Value
