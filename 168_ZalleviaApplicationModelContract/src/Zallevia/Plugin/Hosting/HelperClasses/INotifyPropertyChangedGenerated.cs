@@ -21,7 +21,7 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 
         /// <summary>
         /// Keyed by the caller's delegate, so a handler can only be subscribed once; a second add
-        /// of the same delegate throws from Dictionary.Add.
+        /// of the same delegate is ignored.
         /// </summary>
         private global::System.Collections.Generic.Dictionary<global::System.ComponentModel.PropertyChangedEventHandler,
             PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject>
@@ -36,6 +36,10 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
         {
             add
             {
+                if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var serializeablePropertyChangedEventHandlerRemote =
                     new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 // The handler is recorded before the remote registration, so if registration
