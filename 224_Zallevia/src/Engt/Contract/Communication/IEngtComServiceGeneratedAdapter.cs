@@ -53,9 +53,9 @@ namespace Zallevia.Engt.Contract.Communication
 
                 return taskCompletionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException<global::Zallevia.Engt.Contract.IEngtResult<global::Zallevia.Engt.Contract.EngtResponse>>(ex);
             }
         }
         
