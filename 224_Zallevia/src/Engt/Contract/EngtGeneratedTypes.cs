@@ -163,9 +163,9 @@ namespace Zallevia.Engt.Contract
 
         return completionSource.Task;
       }
-      catch (System.NullReferenceException)
+      catch (System.NullReferenceException ex)
       {
-        return null;
+        return Task.FromException<IResult<EngtDevice>>(ex);
       }
     }
 
