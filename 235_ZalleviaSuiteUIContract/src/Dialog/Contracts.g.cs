@@ -228,9 +228,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
                 _remoteObject.ShowCustomDialogAsync(customDialog == null ? null : (ICustomDialogObjectCreator0.CreateGeneratedRemoteObject(customDialog, _serviceLibrary)), dialogId, new IHostDialogService4dialogResultActionGeneratedRemoteObject1(dialogResultAction, _serviceLibrary), CollectionAdapters.ToIListContract(nonRememberableResults.ToList(), realValue => (object)_serviceLibrary.CreateRemoteObject(realValue), generatedRemoteObject => _serviceLibrary.CreateAdapterObject<String>(generatedRemoteObject)), hostReturnTypeTempCompletionSource1);
                 return hostReturnTypeTempCompletionSource1.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<String>(ex);
             }
         }
 
@@ -243,9 +243,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
                 _remoteObject.ShowMessageDialogAsync(message, caption, icon, dialogId, buttons, isReturningSavedResult, hostReturnTypeTempCompletionSource1);
                 return hostReturnTypeTempCompletionSource1.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<System.Nullable<Int32>>(ex);
             }
         }
 
@@ -258,9 +258,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
                 _remoteObject.ShowCustomDialogAsync(customDialog == null ? null : (ICustomDialogObjectCreator0.CreateGeneratedRemoteObject(customDialog, _serviceLibrary)), dialogId, new IHostDialogService4dialogResultActionGeneratedRemoteObject3(dialogResultAction, _serviceLibrary), isReturningSavedResult, hostReturnTypeTempCompletionSource1);
                 return hostReturnTypeTempCompletionSource1.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<String>(ex);
             }
         }
 
@@ -273,9 +273,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
                 _remoteObject.ShowCustomDialogAsync(customDialog == null ? null : (ICustomDialogObjectCreator0.CreateGeneratedRemoteObject(customDialog, _serviceLibrary)), dialogId, new IHostDialogService3dialogResultActionGeneratedRemoteObject0(dialogResultAction, _serviceLibrary), hostReturnTypeTempCompletionSource1);
                 return hostReturnTypeTempCompletionSource1.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<String>(ex);
             }
         }
 
@@ -288,9 +288,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
                 _remoteObject.ShowMessageDialogAsync(text, caption, icon, dialogId, buttons, hostReturnTypeTempCompletionSource1);
                 return hostReturnTypeTempCompletionSource1.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<int>(ex);
             }
         }
 
@@ -364,9 +364,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
                 _remoteObject.ShowFolderBrowserDialogAsync(folderBrowserDialog == null ? null : (IFolderBrowserDialogObjectCreator0.CreateGeneratedRemoteObject(folderBrowserDialog, _serviceLibrary)), hostReturnTypeTempCompletionSource1);
                 return hostReturnTypeTempCompletionSource1.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<DialogResult>(ex);
             }
         }
 
@@ -379,9 +379,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
                 _remoteObject.ShowProgressDialogAsync(progressDialog == null ? null : (IProgressDialogObjectCreator0.CreateGeneratedRemoteObject(progressDialog, _serviceLibrary)), hostReturnTypeTempCompletionSource1);
                 return hostReturnTypeTempCompletionSource1.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException(ex);
             }
         }
 
@@ -394,9 +394,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
                 _remoteObject.ShowOverlayPageAsync(view, hostReturnTypeTempCompletionSource1);
                 return hostReturnTypeTempCompletionSource1.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException(ex);
             }
         }
 
@@ -409,9 +409,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
                 _remoteObject.HideOverlayPageAsync(hostReturnTypeTempCompletionSource1);
                 return hostReturnTypeTempCompletionSource1.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException(ex);
             }
         }
         #endregion
@@ -428,6 +428,10 @@ namespace Zallevia.SuiteUI.Contract.Dialog
         {
             add
             {
+                if (_DialogOpeningIHostDialogService4Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var adapter = new DialogOpeningIHostDialogService4EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _DialogOpeningIHostDialogService4Dictionary.Add(value, adapter);
 
@@ -449,6 +453,10 @@ namespace Zallevia.SuiteUI.Contract.Dialog
         {
             add
             {
+                if (_DialogClosedIHostDialogService4Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var adapter = new DialogClosedIHostDialogService4EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _DialogClosedIHostDialogService4Dictionary.Add(value, adapter);
 
