@@ -47,8 +47,12 @@ namespace Zallevia.SuiteUI.Contract.Dialog
         {
             add
             {
+                if (_ClosingRequiredICustomDialogDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var eventGeneratedRemoteObject = new global::Zallevia.SuiteUI.Contract.Dialog.ClosingRequiredICustomDialogEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Subscribing the same delegate twice throws, because the delegate is the
+                // Subscribing the same delegate twice is ignored, because the delegate is the
                 // dictionary key.
                 _ClosingRequiredICustomDialogDictionary.Add(value, eventGeneratedRemoteObject);
                 // SafeInvoke wraps the remote registration, while the local map entry stays even
