@@ -94,7 +94,7 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 
 	
 		/// <summary>
-		/// The dialog calls below behave as in the first service version, including the null task
+		/// The dialog calls below behave as in the first service version, also
 		/// after Destroy.
 		/// </summary>
 		public Task ShowCustomDialogAsync(ICustomDialog customDialog)
@@ -171,9 +171,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 			    var retTask = completionSource.Task;
 			    return retTask;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException<DialogResult>(ex);
 			}
 		}
 	
@@ -187,9 +187,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 			    var retTask = completionSource.Task;
 			    return retTask;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
 		}
 	
@@ -203,9 +203,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 			    var retTask = completionSource.Task;
 			    return retTask;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
 		}
 	
@@ -219,9 +219,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 			    var retTask = completionSource.Task;
 			    return retTask;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
 		}
 	
@@ -237,10 +237,14 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 
 			add
 			{
+				if (_DialogOpeningIHostDialogService2Dictionary.ContainsKey(value))
+				{
+					return;
+				}
 				// A new remote object per handler is what the host holds and calls back when a
 				// dialog opens.
 				var adapter = new DialogOpeningIHostDialogService2EventGeneratedRemoteObject(this, value, _serviceLibrary);
-				// Dictionary.Add throws if the same handler is added twice, so a handler can be
+				// A handler that is already subscribed is not added again, so a handler is
 				// subscribed only once at a time.
 				_DialogOpeningIHostDialogService2Dictionary.Add(value, adapter);
 				// Registration goes through SafeInvoke, and the dictionary entry is already made
@@ -270,8 +274,12 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 
 			add
 			{
+				if (_DialogClosedIHostDialogService2Dictionary.ContainsKey(value))
+				{
+					return;
+				}
 				// Same scheme as DialogOpening: one remote object per handler, and adding the same
-				// handler twice throws.
+				// handler twice is ignored.
 				var adapter = new DialogClosedIHostDialogService2EventGeneratedRemoteObject(this, value, _serviceLibrary);
 				_DialogClosedIHostDialogService2Dictionary.Add(value, adapter);
 				Env.SafeInvoke(() => _remoteObject.RegisterDialogClosedIHostDialogService2Event(adapter));
