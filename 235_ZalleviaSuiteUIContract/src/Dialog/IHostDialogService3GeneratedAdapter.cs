@@ -89,11 +89,11 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 				_remoteObject.ShowCustomDialogAsync(customDialog == null ? null : ICustomDialogObjectCreator0.CreateGeneratedRemoteObject(customDialog, _serviceLibrary), dialogId, new IHostDialogService3dialogResultActionGeneratedRemoteObject0(dialogResultAction, _serviceLibrary), completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				// Callers must handle a null Task, because this branch returns null when the
-				// remote object has already been released, for example after Destroy.
-				return null;
+				// The returned Task is faulted when the remote object has already been
+				// released, for example after Destroy.
+				return Task.FromException<String>(ex);
 				// Can happen, if this method is called, when the remote object is already dead!
 			}
 		}
@@ -119,9 +119,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 				_remoteObject.ShowMessageDialogAsync(text, caption, icon, dialogId, buttons, completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException<Int32>(ex);
 				// Can happen, if this method is called, when the remote object is already dead!
 			}
 		}
@@ -244,9 +244,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 				_remoteObject.ShowFolderBrowserDialogAsync(folderBrowserDialog == null ? null : IFolderBrowserDialogObjectCreator0.CreateGeneratedRemoteObject(folderBrowserDialog, _serviceLibrary), completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException<DialogResult>(ex);
 				// Can happen, if this method is called, when the remote object is already dead!
 			}
 		}
@@ -268,9 +268,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 				_remoteObject.ShowProgressDialogAsync(progressDialog == null ? null : IProgressDialogObjectCreator0.CreateGeneratedRemoteObject(progressDialog, _serviceLibrary), completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 				// Can happen, if this method is called, when the remote object is already dead!
 			}
 		}
@@ -292,9 +292,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 				_remoteObject.ShowOverlayPageAsync(view, completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 				// Can happen, if this method is called, when the remote object is already dead!
 			}
 		}
@@ -315,9 +315,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 				_remoteObject.HideOverlayPageAsync(completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 				// Can happen, if this method is called, when the remote object is already dead!
 			}
 		}
@@ -329,7 +329,7 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 		public void Dispose()
 		{
 			// This call has no null guard, so calling Dispose after Destroy throws a
-			// NullReferenceException, unlike the Show methods, which return null in that case.
+			// NullReferenceException, unlike the Show methods, which catch it.
 			_remoteObject.Dispose_56182074();
 		}
 		#endregion
@@ -347,8 +347,12 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 		{
 			add
 			{
+				if (_DialogOpeningIHostDialogService3Dictionary.ContainsKey(value))
+				{
+					return;
+				}
 				// A separate remote object is created per subscribed handler and keyed by that
-				// delegate. Adding the same delegate twice throws from Dictionary.Add.
+				// delegate. Adding the same delegate twice is ignored.
 				var eventGeneratedRemoteObject = new DialogOpeningIHostDialogService3EventGeneratedRemoteObject(this, value, _serviceLibrary);
 				_DialogOpeningIHostDialogService3Dictionary.Add(value, eventGeneratedRemoteObject);
 				// The remote registration runs through Env.SafeInvoke, while the local dictionary
@@ -387,7 +391,11 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 		{
 			add
 			{
-				// One remote object is created per handler; a duplicate delegate throws.
+				if (_DialogClosedIHostDialogService3Dictionary.ContainsKey(value))
+				{
+					return;
+				}
+				// One remote object is created per handler; a duplicate delegate is ignored.
 				var eventGeneratedRemoteObject = new DialogClosedIHostDialogService3EventGeneratedRemoteObject(this, value, _serviceLibrary);
 				_DialogClosedIHostDialogService3Dictionary.Add(value, eventGeneratedRemoteObject);
 				Env.SafeInvoke(() => _remoteObject.RegisterDialogClosedIHostDialogService3Event(eventGeneratedRemoteObject));
