@@ -18,7 +18,7 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
             // The contract handle keeps the remote contract alive for as long as this adapter
             // holds it. When no remote object is given, no handle is made, so the constructor
             // never throws on null. In that case every call later fails with a null reference, and
-            // the catch turns that into a null task.
+            // the catch turns that into a faulted task (a null task where callers check for null).
             _handle = remoteObject != null ? new System.AddIn.Pipeline.ContractHandle(((System.AddIn.Contract.IContract)(remoteObject))) : null;
         }
 
@@ -31,8 +31,8 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<(Zallevia.SuiteUI.Contract.Dialog.DialogResult, string)>(_serviceLibrary);
                 _remoteObject.ShowPasswordDialogAsync(message, caption, icon, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException _) {
-                return null;
+            } catch (System.NullReferenceException ex) {
+                return System.Threading.Tasks.Task.FromException<System.ValueTuple<Zallevia.SuiteUI.Contract.Dialog.DialogResult, string>>(ex);
             }
         }
 
@@ -44,8 +44,8 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
                 // in a remote object so the host can call back into the plug-in's dialog instance.
                 _remoteObject.ShowExtendedPasswordDialogAsync(extendedPasswordDialog == null ? null : Zallevia.SuiteUI.Contract.Dialog.IExtendedPasswordDialogObjectCreator0.CreateGeneratedRemoteObject(extendedPasswordDialog, _serviceLibrary), taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException _) {
-                return null;
+            } catch (System.NullReferenceException ex) {
+                return System.Threading.Tasks.Task.FromException<(Zallevia.SuiteUI.Contract.Dialog.DialogResult, string, string)>(ex);
             }
         }
 
@@ -70,8 +70,8 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
                 // throw an ArgumentNullException, which the catch does not handle.
                 _remoteObject.ShowCustomDialogAsync(customDialog == null ? null : Zallevia.SuiteUI.Contract.Dialog.ICustomDialogObjectCreator0.CreateGeneratedRemoteObject(customDialog, _serviceLibrary), dialogId, new IHostDialogService4dialogResultActionGeneratedRemoteObject1(dialogResultAction, _serviceLibrary), System.AddIn.Pipeline.CollectionAdapters.ToIListContract(System.Linq.Enumerable.ToList(nonRememberableResults), (string realValue) => ((object)(_serviceLibrary.CreateRemoteObject<string>(realValue))), (generatedRemoteObject) => _serviceLibrary.CreateAdapterObject<string>(generatedRemoteObject)), taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException _) {
-                return null;
+            } catch (System.NullReferenceException ex) {
+                return System.Threading.Tasks.Task.FromException<string>(ex);
             }
         }
 
@@ -81,8 +81,8 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<System.Nullable<int>>(_serviceLibrary);
                 _remoteObject.ShowMessageDialogAsync(message, caption, icon, dialogId, buttons, isReturningSavedResult, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException _) {
-                return null;
+            } catch (System.NullReferenceException ex) {
+                return System.Threading.Tasks.Task.FromException<System.Nullable<int>>(ex);
             }
         }
 
@@ -95,8 +95,8 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
                 // so the types must not be swapped between overloads.
                 _remoteObject.ShowCustomDialogAsync(customDialog == null ? null : Zallevia.SuiteUI.Contract.Dialog.ICustomDialogObjectCreator0.CreateGeneratedRemoteObject(customDialog, _serviceLibrary), dialogId, new IHostDialogService4dialogResultActionGeneratedRemoteObject3(dialogResultAction, _serviceLibrary), isReturningSavedResult, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException _) {
-                return null;
+            } catch (System.NullReferenceException ex) {
+                return System.Threading.Tasks.Task.FromException<string>(ex);
             }
         }
 
@@ -108,8 +108,8 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
                 // 3 callback wrapper.
                 _remoteObject.ShowCustomDialogAsync(customDialog == null ? null : Zallevia.SuiteUI.Contract.Dialog.ICustomDialogObjectCreator0.CreateGeneratedRemoteObject(customDialog, _serviceLibrary), dialogId, new IHostDialogService3dialogResultActionGeneratedRemoteObject0(dialogResultAction, _serviceLibrary), taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException _) {
-                return null;
+            } catch (System.NullReferenceException ex) {
+                return System.Threading.Tasks.Task.FromException<string>(ex);
             }
         }
 
@@ -119,8 +119,8 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<int>(_serviceLibrary);
                 _remoteObject.ShowMessageDialogAsync(text, caption, icon, dialogId, buttons, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException _) {
-                return null;
+            } catch (System.NullReferenceException ex) {
+                return System.Threading.Tasks.Task.FromException<int>(ex);
             }
         }
 
@@ -176,8 +176,8 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<Zallevia.SuiteUI.Contract.Dialog.DialogResult>(_serviceLibrary);
                 _remoteObject.ShowFolderBrowserDialogAsync(folderBrowserDialog == null ? null : Zallevia.SuiteUI.Contract.Dialog.IFolderBrowserDialogObjectCreator0.CreateGeneratedRemoteObject(folderBrowserDialog, _serviceLibrary), taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException _) {
-                return null;
+            } catch (System.NullReferenceException ex) {
+                return System.Threading.Tasks.Task.FromException<Zallevia.SuiteUI.Contract.Dialog.DialogResult>(ex);
             }
         }
 
@@ -187,8 +187,8 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.ShowProgressDialogAsync(progressDialog == null ? null : Zallevia.SuiteUI.Contract.Dialog.IProgressDialogObjectCreator0.CreateGeneratedRemoteObject(progressDialog, _serviceLibrary), taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException _) {
-                return null;
+            } catch (System.NullReferenceException ex) {
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -199,8 +199,8 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
                 // The view reference is passed through as is, without being wrapped.
                 _remoteObject.ShowOverlayPageAsync(view, taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException _) {
-                return null;
+            } catch (System.NullReferenceException ex) {
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -210,8 +210,8 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
                 _remoteObject.HideOverlayPageAsync(taskCompletionSource);
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException _) {
-                return null;
+            } catch (System.NullReferenceException ex) {
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -224,11 +224,14 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
 
         public event System.EventHandler DialogOpening {
             add {
+                if (_DialogOpeningIHostDialogService5Dictionary.ContainsKey(value)) {
+                    return;
+                }
                 // Each handler gets its own remote callback object, keyed by the handler, so that
                 // a later remove can find and unregister the exact object that was registered with
                 // the host.
                 DialogOpeningIHostDialogService5EventGeneratedRemoteObject eventGeneratedRemoteObject = new DialogOpeningIHostDialogService5EventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Dictionary.Add throws if the same handler is added twice. In that case the host
+                // A handler that is already subscribed is ignored. In that case the host
                 // registration below never happens.
                 _DialogOpeningIHostDialogService5Dictionary.Add(value, eventGeneratedRemoteObject);
                 // The host registration is made only after the handler is stored locally.
@@ -254,6 +257,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
 
         public event System.EventHandler DialogClosed {
             add {
+                if (_DialogClosedIHostDialogService5Dictionary.ContainsKey(value)) {
+                    return;
+                }
                 // Same pattern as DialogOpening: one remote callback object per handler, keyed by
                 // the handler so remove can find it.
                 DialogClosedIHostDialogService5EventGeneratedRemoteObject eventGeneratedRemoteObject = new DialogClosedIHostDialogService5EventGeneratedRemoteObject(this, value, _serviceLibrary);
@@ -276,7 +282,7 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
 
         public bool IsGeneratedPipeElementValid() {
             // After Destroy, or when built with a null remote object, this returns false, and
-            // every dialog call returns a null task.
+            // every dialog call returns a faulted or a null task.
             return (_remoteObject != null);
         }
 
