@@ -115,9 +115,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 			    var retTask = completionSource.Task;
 			    return retTask;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException<DialogResult>(ex);
 			}
 		}
 	
@@ -131,9 +131,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 			    var retTask = completionSource.Task;
 			    return retTask;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
 		}
 	
@@ -150,9 +150,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 			    var retTask = completionSource.Task;
 			    return retTask;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
 		}
 	
@@ -166,9 +166,9 @@ namespace Zallevia.SuiteUI.Contract.Dialog
 			    var retTask = completionSource.Task;
 			    return retTask;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
 		}
 	
