@@ -108,13 +108,17 @@ namespace Zallevia.SuiteUI.Contract.Dialog
         private readonly System.Collections.Generic.Dictionary<System.EventHandler, CompletedIProgressDialogEventGeneratedRemoteObject> _CompletedIProgressDialogDictionary = new System.Collections.Generic.Dictionary<System.EventHandler, CompletedIProgressDialogEventGeneratedRemoteObject>();
         /// <summary>
         /// Each local handler gets its own remote callback object, keyed by the delegate instance.
-        /// Adding the same delegate twice throws on the dictionary before anything is registered
+        /// Adding the same delegate twice is ignored before anything is registered
         /// remotely.
         /// </summary>
         public event System.EventHandler Completed
         {
             add
             {
+                if (_CompletedIProgressDialogDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var eventGeneratedRemoteObject = new CompletedIProgressDialogEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _CompletedIProgressDialogDictionary.Add(value, eventGeneratedRemoteObject);
                 // A failed remote registration is passed through Env.SafeInvoke, and the local
@@ -146,6 +150,10 @@ namespace Zallevia.SuiteUI.Contract.Dialog
         {
             add
             {
+                if (_PropertyChangedIProgressDialogDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var eventGeneratedRemoteObject = new PropertyChangedIProgressDialogEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedIProgressDialogDictionary.Add(value, eventGeneratedRemoteObject);
                 Env.SafeInvoke(() => _remoteObject.RegisterPropertyChangedIProgressDialogEvent(eventGeneratedRemoteObject));
