@@ -52,11 +52,15 @@ namespace Zallevia.SuiteUI.Contract.Dialog
             {
                 _generatedRemoteObjectWrapper.Invoke(() =>
                 {
+                    if (_EventDictionary_CompletedIProgressDialogEvent.ContainsKey(value))
+                    {
+                        return;
+                    }
                     // Each subscribed delegate gets its own remote sink, and the delegate is the
                     // dictionary key, so the remove accessor must be given the same delegate
                     // instance.
                     var generatedRemoteEvent = new CompletedIProgressDialogEventGeneratedRemoteObject(value, _serviceLibrary);
-                    // Adding the same delegate twice throws here, inside the wrapper, and the
+                    // Adding the same delegate twice is ignored above, inside the wrapper, and the
                     // second registration never reaches the remote side.
                     _EventDictionary_CompletedIProgressDialogEvent.Add(value, generatedRemoteEvent);
                     _generatedRemoteObject.RegisterCompletedIProgressDialogEvent(generatedRemoteEvent);
@@ -84,6 +88,10 @@ namespace Zallevia.SuiteUI.Contract.Dialog
             {
                 _generatedRemoteObjectWrapper.Invoke(() =>
                 {
+                    if (_EventDictionary_PropertyChangedIProgressDialogEvent.ContainsKey(value))
+                    {
+                        return;
+                    }
                     var generatedRemoteEvent = new PropertyChangedIProgressDialogEventGeneratedRemoteObject(value, _serviceLibrary);
                     // Unlike Completed, a sink that fails validation is silently skipped, so
                     // nothing is recorded and a later remove is a no-op.
