@@ -30,7 +30,7 @@ using System;using System.AddIn.Pipeline;using Zallevia.Plugin.Annotations;using
 	public event System.EventHandler ClosingRequired
 			{
 				add
-				{		var eventGeneratedRemoteObject = new ClosingRequiredICustomDialog2EventGeneratedRemoteObject(this, value, _serviceLibrary);		_ClosingRequiredICustomDialog2Dictionary.Add(value, eventGeneratedRemoteObject);			Env.SafeInvoke(() => _remoteObject.RegisterClosingRequiredICustomDialog2Event(eventGeneratedRemoteObject));
+				{		if (_ClosingRequiredICustomDialog2Dictionary.ContainsKey(value))			{				return;			}		var eventGeneratedRemoteObject = new ClosingRequiredICustomDialog2EventGeneratedRemoteObject(this, value, _serviceLibrary);		_ClosingRequiredICustomDialog2Dictionary.Add(value, eventGeneratedRemoteObject);			Env.SafeInvoke(() => _remoteObject.RegisterClosingRequiredICustomDialog2Event(eventGeneratedRemoteObject));
 }remove
 				{			  _ClosingRequiredICustomDialog2Dictionary.TryGetValue(value, out var eventGeneratedRemoteObject);			if (eventGeneratedRemoteObject == null)			{				return;			}			Env.SafeInvoke(() => _remoteObject.UnregisterClosingRequiredICustomDialog2Event(eventGeneratedRemoteObject));						 _ClosingRequiredICustomDialog2Dictionary.Remove(value);			(eventGeneratedRemoteObject as IDisposable)?.Dispose();
 }			}
