@@ -15,8 +15,8 @@ namespace Zallevia.SuiteUI.Contract.MainView
         private Zallevia.SuiteUI.Contract.MainView.IMainViewServiceGeneratedRemoteObject _remoteObject;
         /// <summary>
         /// Maps each subscribed local handler to the remote wrapper created for it, so remove can
-        /// find and unregister the same wrapper that add registered. A handler added twice makes
-        /// Add throw, because the dictionary keys must be unique.
+        /// find and unregister the same wrapper that add registered. A handler added twice is
+        /// not added again, because the dictionary keys must be unique.
         /// </summary>
         System.Collections.Generic.Dictionary<System.ComponentModel.PropertyChangedEventHandler, Zallevia.SuiteUI.Contract.MainView.PropertyChangedIMainViewServiceEventGeneratedRemoteObject> _PropertyChangedIMainViewServiceDictionary = new System.Collections.Generic.Dictionary<System.ComponentModel.PropertyChangedEventHandler, Zallevia.SuiteUI.Contract.MainView.PropertyChangedIMainViewServiceEventGeneratedRemoteObject>();
 
@@ -35,6 +35,10 @@ namespace Zallevia.SuiteUI.Contract.MainView
         {
             add
             {
+                if (_PropertyChangedIMainViewServiceDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 // Each local handler is wrapped in a remote object so the far side can call back
                 // across the boundary and raise the event with this adapter as sender.
                 Zallevia.SuiteUI.Contract.MainView.PropertyChangedIMainViewServiceEventGeneratedRemoteObject wrapped = new Zallevia.SuiteUI.Contract.MainView.PropertyChangedIMainViewServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
