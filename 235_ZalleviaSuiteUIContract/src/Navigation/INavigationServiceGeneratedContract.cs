@@ -37,19 +37,18 @@ namespace Zallevia.SuiteUI.Contract.Navigation
 	            remoteCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
             
 	            // After Destroy, _remoteObject is null, so this call throws
-	            // NullReferenceException; the catch below turns that into a null Task, which
-	            // callers that await it must handle.
+	            // NullReferenceException; the catch below turns that into a faulted Task.
 	            _remoteObject.NavigateToAsync(uri, remoteCompletionSource);
              
 	            return remoteCompletionSource.Task;
             }
-	        catch (System.NullReferenceException)
+	        catch (System.NullReferenceException ex)
 	        {
 	            // the adapter might have been destructed if the result from the server is delayed and after the client got destructed
 	            // in this case, a NullReference is thrown
 	            // As the function that is called without a result might have been executed and if this function is relevant doesn't matter
-	            // we return null. This should not do anything to the client.
-	            return null;
+	            // we return a Task faulted with the error.
+	            return System.Threading.Tasks.Task.FromException(ex);
 	        }
         }
 
