@@ -36,18 +36,18 @@ namespace Zallevia.SuiteUI.Contract.NotificationCenter
 	            remoteCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<bool>(_serviceLibrary);
             
 	            // Once the adapter is destroyed this throws NullReferenceException, and the method
-	            // then returns a null Task instead of a Task.
+	            // then returns a Task faulted with the error.
 	            _remoteObject.PublishAsync(notification, remoteCompletionSource);
              
 	            return remoteCompletionSource.Task;
             }
-	        catch (System.NullReferenceException)
+	        catch (System.NullReferenceException ex)
 	        {
 	            // the adapter might have been destructed if the result from the server is delayed and after the client got destructed
 	            // in this case, a NullReference is thrown
 	            // As the function that is called without a result might have been executed and if this function is relevant doesn't matter
-	            // we return null. This should not do anything to the client.
-	            return null;
+	            // we return a Task faulted with the error.
+	            return System.Threading.Tasks.Task.FromException(ex);
 	        }
         }
 
