@@ -349,8 +349,12 @@ namespace Zallevia.SuiteUI.Contract.ToolView
             }
             add
             {
+                if (_ContentHeaderRefreshIPage3Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 // The dictionary is keyed by the caller's delegate, so adding the same delegate
-                // twice throws at Add. This happens before any remote registration.
+                // twice is ignored. This happens before any remote registration.
                 Zallevia.SuiteUI.Contract.ToolView.ContentHeaderRefreshIPage3EventGeneratedRemoteObject remoteObjectForRegisteredEvent = new Zallevia.SuiteUI.Contract.ToolView.ContentHeaderRefreshIPage3EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _ContentHeaderRefreshIPage3Dictionary.Add(value, remoteObjectForRegisteredEvent);
                 // The remote registration goes through Env.SafeInvoke. The local entry already
@@ -393,8 +397,12 @@ namespace Zallevia.SuiteUI.Contract.ToolView
             }
             add
             {
+                if (_PropertyChangedIPage3Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 Zallevia.SuiteUI.Contract.ToolView.PropertyChangedIPage3EventGeneratedRemoteObject remoteObjectForRegisteredEvent = new Zallevia.SuiteUI.Contract.ToolView.PropertyChangedIPage3EventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Adding the same delegate twice throws here, before anything is registered
+                // Adding the same delegate twice is ignored, before anything is registered
                 // remotely.
                 _PropertyChangedIPage3Dictionary.Add(value, remoteObjectForRegisteredEvent);
                 Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(delegate
