@@ -56,7 +56,7 @@ namespace Zallevia.SuiteUI.Contract.ToolView
 
         /// <summary>
         /// Maps each subscriber delegate to the remote event object made for it, so remove can find
-        /// and unregister that same object. Adding one delegate twice makes Dictionary.Add throw
+        /// and unregister that same object. A delegate added twice is ignored
         /// before anything is registered remotely.
         /// </summary>
         private  System.Collections.Generic.Dictionary<System.EventHandler, ContentHeaderRefreshIPage4EventGeneratedRemoteObject> _ContentHeaderRefreshIPage4Dictionary = new System.Collections.Generic.Dictionary<System.EventHandler, ContentHeaderRefreshIPage4EventGeneratedRemoteObject>();
@@ -65,6 +65,10 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         {
             add
             {
+                if (_ContentHeaderRefreshIPage4Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 // The event object is created and recorded before the remote registration. A
                 // failed registration, absorbed by SafeInvoke, still leaves the entry in place, so
                 // a later remove can clean it up.
@@ -100,6 +104,10 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         {
             add
             {
+                if (_PropertyChangedIPage4Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 PropertyChangedIPage4EventGeneratedRemoteObject eventGeneratedRemoteObject = new PropertyChangedIPage4EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedIPage4Dictionary.Add(value, eventGeneratedRemoteObject);
 
