@@ -111,6 +111,10 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         {
             add
             {
+                if (_ContentHeaderRefreshIPage5Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 // Recorded before the remote registration, so remove still works even when
                 // SafeInvoke absorbed a registration failure.
                 ContentHeaderRefreshIPage5EventGeneratedRemoteObject eventGeneratedRemoteObject = new ContentHeaderRefreshIPage5EventGeneratedRemoteObject(this, value, _serviceLibrary);
@@ -145,6 +149,10 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         {
             add
             {
+                if (_PropertyChangedIPage5Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 PropertyChangedIPage5EventGeneratedRemoteObject eventGeneratedRemoteObject = new PropertyChangedIPage5EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedIPage5Dictionary.Add(value, eventGeneratedRemoteObject);
 
