@@ -54,7 +54,11 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         {
             add
             {
-                // A delegate already subscribed makes Dictionary.Add throw here, before anything
+                if (this._PropertyChangedIPageIoMappingDictionary.ContainsKey(value))
+                {
+                    return;
+                }
+                // A delegate already subscribed is ignored above, before anything
                 // is registered remotely.
                 PropertyChangedIPageIoMappingEventGeneratedRemoteObject handler = new PropertyChangedIPageIoMappingEventGeneratedRemoteObject(this, value, this._serviceLibrary);
                 this._PropertyChangedIPageIoMappingDictionary.Add(value, handler);
