@@ -50,7 +50,11 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         {
             add
             {
-                // Subscribing the same delegate twice throws from Dictionary.Add before any remote
+                if (this._PropertyChangedIPageLinkDictionary.ContainsKey(value))
+                {
+                    return;
+                }
+                // Subscribing the same delegate twice is ignored before any remote
                 // registration.
                 PropertyChangedIPageLinkEventGeneratedRemoteObject handler = new PropertyChangedIPageLinkEventGeneratedRemoteObject(this, value, this._serviceLibrary);
                 this._PropertyChangedIPageLinkDictionary.Add(value, handler);
