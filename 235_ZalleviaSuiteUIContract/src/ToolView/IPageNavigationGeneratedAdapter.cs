@@ -44,7 +44,11 @@ namespace Zallevia.SuiteUI.Contract.ToolView
 		{
 			add
 			{
-				// Adding the same delegate twice throws in Dictionary.Add before anything is
+				if (_LinksUpdatedIPageNavigationDictionary.ContainsKey(value))
+				{
+					return;
+				}
+				// Adding the same delegate twice is ignored before anything is
 				// registered remotely.
 				var eventGeneratedRemoteObject = new LinksUpdatedIPageNavigationEventGeneratedRemoteObject(this, value, _serviceLibrary);
 				_LinksUpdatedIPageNavigationDictionary.Add(value, eventGeneratedRemoteObject);
@@ -70,6 +74,10 @@ namespace Zallevia.SuiteUI.Contract.ToolView
 		{
 			add
 			{
+				if (_SelectedLinkChangedIPageNavigationDictionary.ContainsKey(value))
+				{
+					return;
+				}
 				var eventGeneratedRemoteObject = new SelectedLinkChangedIPageNavigationEventGeneratedRemoteObject(this, value, _serviceLibrary);
 				_SelectedLinkChangedIPageNavigationDictionary.Add(value, eventGeneratedRemoteObject);
 				Env.SafeInvoke(() => _remoteObject.RegisterSelectedLinkChangedIPageNavigationEvent(eventGeneratedRemoteObject));
