@@ -41,7 +41,11 @@ namespace Zallevia.SuiteUI.Contract.ToolView
 		{
 			add
 			{
-				// Adding the same delegate twice throws before any remote registration.
+				if (_PropertyChangedISidebar2Dictionary.ContainsKey(value))
+				{
+					return;
+				}
+				// Adding the same delegate twice is ignored before any remote registration.
 				var eventGeneratedRemoteObject = new PropertyChangedISidebar2EventGeneratedRemoteObject(this, value, _serviceLibrary);
 				_PropertyChangedISidebar2Dictionary.Add(value, eventGeneratedRemoteObject);
 				Env.SafeInvoke(() => _remoteObject.RegisterPropertyChangedISidebar2Event(eventGeneratedRemoteObject));
