@@ -42,7 +42,11 @@ namespace Zallevia.SuiteUI.Contract.ToolView
 		{
 			add
 			{
-				// A duplicate delegate makes Dictionary.Add throw before the remote registration.
+				if (_PropertyChangedISidebarDictionary.ContainsKey(value))
+				{
+					return;
+				}
+				// A duplicate delegate is ignored before the remote registration.
 				var eventGeneratedRemoteObject = new PropertyChangedISidebarEventGeneratedRemoteObject(this, value, _serviceLibrary);
 				_PropertyChangedISidebarDictionary.Add(value, eventGeneratedRemoteObject);
 				Env.SafeInvoke(() => _remoteObject.RegisterPropertyChangedISidebarEvent(eventGeneratedRemoteObject));
