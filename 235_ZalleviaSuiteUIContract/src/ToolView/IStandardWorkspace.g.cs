@@ -60,6 +60,10 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         {
             add
             {
+                if (_SidebarsChangedIStandardWorkspaceDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var remoteObject = new SidebarsChangedIStandardWorkspaceEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _SidebarsChangedIStandardWorkspaceDictionary.Add(value, remoteObject);
                 Env.SafeInvoke(() => _remoteObject.RegisterSidebarsChangedIStandardWorkspaceEvent(remoteObject));
