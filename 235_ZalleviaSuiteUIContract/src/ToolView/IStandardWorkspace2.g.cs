@@ -77,6 +77,10 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         {
             add
             {
+                if (_SelectedSidebarsChangedIStandardWorkspace2Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var remoteObject = new SelectedSidebarsChangedIStandardWorkspace2EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _SelectedSidebarsChangedIStandardWorkspace2Dictionary.Add(value, remoteObject);
                 Env.SafeInvoke(() => _remoteObject.RegisterSelectedSidebarsChangedIStandardWorkspace2Event(remoteObject));
@@ -100,6 +104,10 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         {
             add
             {
+                if (_SidebarsChangedIStandardWorkspace2Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var remoteObject = new SidebarsChangedIStandardWorkspace2EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _SidebarsChangedIStandardWorkspace2Dictionary.Add(value, remoteObject);
                 Env.SafeInvoke(() => _remoteObject.RegisterSidebarsChangedIStandardWorkspace2Event(remoteObject));
