@@ -48,8 +48,12 @@ public class IStatusBarGeneratedAdapter : IStatusBar, IGeneratedTypesBase
     public event PropertyChangedEventHandler PropertyChanged
     {
         add {
+			if (_PropertyChangedIStatusBarDictionary.ContainsKey(value))
+			{
+				return;
+			}
 			 // A new remote object is made for each handler added and is keyed by that handler.
-			 // Adding the same delegate twice throws from Dictionary.Add.
+			 // Adding the same delegate twice is ignored.
 			 PropertyChangedIStatusBarEventGeneratedRemoteObject eventGeneratedRemoteObject = new PropertyChangedIStatusBarEventGeneratedRemoteObject(this,value, _serviceLibrary);
 			_PropertyChangedIStatusBarDictionary.Add(value, eventGeneratedRemoteObject);
             // Registration goes through SafeInvoke, so the local map entry exists even if the
