@@ -48,11 +48,10 @@ public class IToolViewServiceGeneratedAdapter : IToolViewService, IGeneratedType
             _remoteObject.InitializeAsync(completionSource);
             return completionSource.Task;
           } 
-          catch(System.NullReferenceException) // catching exception thrown by IsNull check if AddIn is already terminated
+          catch(System.NullReferenceException ex) // catching exception thrown by IsNull check if AddIn is already terminated
           { 
-              // Returns a null Task rather than a completed one, so callers that await this must
-              // check for null first.
-              return null;
+              // After Destroy the returned Task is faulted with the error.
+              return System.Threading.Tasks.Task.FromException(ex);
           }
 	}
 
@@ -82,8 +81,12 @@ public class IToolViewServiceGeneratedAdapter : IToolViewService, IGeneratedType
     public event EventHandler ContextCollectionChanged
     {
         add {
+			if (_ContextCollectionChangedIToolViewServiceDictionary.ContainsKey(value))
+			{
+				return;
+			}
 			 // One remote object per handler, keyed by the delegate. Adding the same delegate
-			 // twice throws.
+			 // twice is ignored.
 			 ContextCollectionChangedIToolViewServiceEventGeneratedRemoteObject eventGeneratedRemoteObject = new ContextCollectionChangedIToolViewServiceEventGeneratedRemoteObject(this,value, _serviceLibrary);
 			_ContextCollectionChangedIToolViewServiceDictionary.Add(value, eventGeneratedRemoteObject);
             // Because SafeInvoke is used, the map entry stays even if the remote registration
