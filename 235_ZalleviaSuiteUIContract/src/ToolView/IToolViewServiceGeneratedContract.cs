@@ -86,8 +86,12 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         {
             add
             {
+                if (_PropertyChangedIContextViewDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 Zallevia.SuiteUI.Contract.ToolView.PropertyChangedIContextViewEventGeneratedRemoteObject wrapped = new Zallevia.SuiteUI.Contract.ToolView.PropertyChangedIContextViewEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // A handler added twice makes this Add throw, because keys must be unique; the
+                // A handler added twice is not added again, because keys must be unique; the
                 // entry is stored before the remote registration so that remove can find it.
                 _PropertyChangedIContextViewDictionary.Add(value, wrapped);
                 Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => _remoteObject.RegisterPropertyChangedIContextViewEvent(wrapped));
