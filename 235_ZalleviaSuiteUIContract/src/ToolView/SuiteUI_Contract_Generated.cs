@@ -45,8 +45,7 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         /// <summary>
         /// The boolean result comes back through a completion source that the remote side
         /// completes. If the remote object has been released by Destroy, the resulting
-        /// NullReferenceException is caught and callers get null instead of a Task, so an awaited
-        /// result needs a null check.
+        /// NullReferenceException is caught and callers get a Task faulted with it.
         /// </summary>
         public System.Threading.Tasks.Task InitializeAsync()
         {
@@ -60,9 +59,9 @@ namespace Zallevia.SuiteUI.Contract.ToolView
                 this._remoteObject.InitializeAsync(result);
                 return result.Task;
             }
-            catch (System.NullReferenceException )
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
         
@@ -89,12 +88,16 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         {
             add
             {
+                if (this._ContextCollectionChangedIToolViewService2Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 // Each local handler gets its own remote event object, and the dictionary maps the
                 // handler to it so that remove can find the same object again.
                 Zallevia.SuiteUI.Contract.ToolView.ContextCollectionChangedIToolViewService2EventGeneratedRemoteObject generatedRemoteObject = new Zallevia.SuiteUI.Contract.ToolView.ContextCollectionChangedIToolViewService2EventGeneratedRemoteObject(this, value, this._serviceLibrary);
-                // Dictionary.Add throws on a handler that is already subscribed. This happens
+                // A handler that is already subscribed is ignored. This happens
                 // before any remote registration, so a second subscription of the same delegate
-                // fails instead of registering twice.
+                // does not register twice.
                 this._ContextCollectionChangedIToolViewService2Dictionary.Add(value, generatedRemoteObject);
                 // Registration across the boundary goes through SafeInvoke. The local dictionary
                 // entry already exists at this point, whatever the remote call does.
