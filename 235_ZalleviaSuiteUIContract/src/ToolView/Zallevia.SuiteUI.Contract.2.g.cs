@@ -27,6 +27,9 @@ namespace Zallevia.SuiteUI.Contract.ToolView {
         
         public event global::System.EventHandler ContentChanged {
             add {
+                if (_ContentChangedICustomWorkspaceDictionary.ContainsKey(value)) {
+                    return;
+                }
                 global::Zallevia.SuiteUI.Contract.ToolView.ContentChangedICustomWorkspaceEventGeneratedRemoteObject eventGeneratedRemoteObject = new global::Zallevia.SuiteUI.Contract.ToolView.ContentChangedICustomWorkspaceEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _ContentChangedICustomWorkspaceDictionary.Add(value, eventGeneratedRemoteObject);
                 global::Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => _remoteObject.RegisterContentChangedICustomWorkspaceEvent(eventGeneratedRemoteObject));
@@ -233,6 +236,9 @@ namespace Zallevia.SuiteUI.Contract.ToolView {
         
         public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
+                if (_PropertyChangedIPageDictionary.ContainsKey(value)) {
+                    return;
+                }
                 global::Zallevia.SuiteUI.Contract.ToolView.PropertyChangedIPageEventGeneratedRemoteObject eventGeneratedRemoteObject = new global::Zallevia.SuiteUI.Contract.ToolView.PropertyChangedIPageEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedIPageDictionary.Add(value, eventGeneratedRemoteObject);
                 global::Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => _remoteObject.RegisterPropertyChangedIPageEvent(eventGeneratedRemoteObject));
@@ -537,6 +543,9 @@ namespace Zallevia.SuiteUI.Contract.ToolView {
         
         public event global::System.EventHandler ContentHeaderRefresh {
             add {
+                if (_ContentHeaderRefreshIPage2Dictionary.ContainsKey(value)) {
+                    return;
+                }
                 global::Zallevia.SuiteUI.Contract.ToolView.ContentHeaderRefreshIPage2EventGeneratedRemoteObject eventGeneratedRemoteObject = new global::Zallevia.SuiteUI.Contract.ToolView.ContentHeaderRefreshIPage2EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _ContentHeaderRefreshIPage2Dictionary.Add(value, eventGeneratedRemoteObject);
                 global::Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => _remoteObject.RegisterContentHeaderRefreshIPage2Event(eventGeneratedRemoteObject));
@@ -555,6 +564,9 @@ namespace Zallevia.SuiteUI.Contract.ToolView {
         
         public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
+                if (_PropertyChangedIPage2Dictionary.ContainsKey(value)) {
+                    return;
+                }
                 global::Zallevia.SuiteUI.Contract.ToolView.PropertyChangedIPage2EventGeneratedRemoteObject eventGeneratedRemoteObject = new global::Zallevia.SuiteUI.Contract.ToolView.PropertyChangedIPage2EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedIPage2Dictionary.Add(value, eventGeneratedRemoteObject);
                 global::Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => _remoteObject.RegisterPropertyChangedIPage2Event(eventGeneratedRemoteObject));
