@@ -309,6 +309,10 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         {
             add
             {
+            	if (_PropertyChangedIContextView2Dictionary.ContainsKey(value))
+            	{
+            		return;
+            	}
             	var generatedObject = new PropertyChangedIContextView2EventGeneratedRemoteObject(this, value, _serviceLibrary);
             	_PropertyChangedIContextView2Dictionary.Add(value, generatedObject);
             	global::Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => _remoteObject.RegisterPropertyChangedIContextView2Event(generatedObject));
@@ -923,6 +927,10 @@ namespace Zallevia.SuiteUI.Contract.ToolView
         {
             add
             {
+            	if (_PropertyChangedIContextView3Dictionary.ContainsKey(value))
+            	{
+            		return;
+            	}
             	var generatedObject = new PropertyChangedIContextView3EventGeneratedRemoteObject(this, value, _serviceLibrary);
             	_PropertyChangedIContextView3Dictionary.Add(value, generatedObject);
             	global::Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => _remoteObject.RegisterPropertyChangedIContextView3Event(generatedObject));
