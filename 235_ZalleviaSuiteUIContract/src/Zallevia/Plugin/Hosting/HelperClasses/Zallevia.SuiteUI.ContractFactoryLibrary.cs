@@ -34,8 +34,12 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
         {
             add
             {
+                if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var generatedRemoteObject = new global::Zallevia.Plugin.Hosting.HelperClasses.PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Adding the same handler twice throws here, because the dictionary key is the
+                // Adding the same handler twice is ignored above, because the dictionary key is the
                 // delegate itself. Each handler may be subscribed only once.
                 _PropertyChangedINotifyPropertyChangedDictionary.Add(value, generatedRemoteObject);
                 // The map entry is written before the remote registration, so a failing remote
