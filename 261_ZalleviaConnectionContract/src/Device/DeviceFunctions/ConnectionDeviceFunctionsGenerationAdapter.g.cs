@@ -66,10 +66,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
                 _remoteObject.WriteCommunicationSettingsAsync(settings, __retVal);
                 return __retVal.Task;
             }
-            catch(System.NullReferenceException)
+            catch(System.NullReferenceException ex)
             {
 
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -77,6 +77,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if(_CanExecuteChangedIChangeCommunicationSettingsDictionary.ContainsKey(value)) return;
                 CanExecuteChangedIChangeCommunicationSettingsEventGeneratedRemoteObject _ceroObject = new CanExecuteChangedIChangeCommunicationSettingsEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _CanExecuteChangedIChangeCommunicationSettingsDictionary.Add(value, _ceroObject);
 
@@ -312,10 +313,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
                 _remoteObject.LoadDataAsync(firmware, name, __retVal);
                 return __retVal.Task;
             }
-            catch(System.NullReferenceException)
+            catch(System.NullReferenceException ex)
             {
 
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
         public System.Threading.Tasks.Task UnloadDataAsync()
@@ -328,10 +329,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
                 _remoteObject.UnloadDataAsync(__retVal);
                 return __retVal.Task;
             }
-            catch(System.NullReferenceException)
+            catch(System.NullReferenceException ex)
             {
 
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -339,6 +340,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if(_CanExecuteChangedIDataLoaderDictionary.ContainsKey(value)) return;
                 CanExecuteChangedIDataLoaderEventGeneratedRemoteObject _ceroObject = new CanExecuteChangedIDataLoaderEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _CanExecuteChangedIDataLoaderDictionary.Add(value, _ceroObject);
 
@@ -613,10 +615,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
                 _remoteObject.GetDeviceNotificationsAsync(progress == null ? null : new Zallevia.Plugin.Hosting.HelperClasses.IProgressGeneratedRemoteObject<int>(progress, _serviceLibrary), __retVal);
                 return __retVal.Task;
             }
-            catch(System.NullReferenceException)
+            catch(System.NullReferenceException ex)
             {
 
-                return null;
+                return System.Threading.Tasks.Task.FromException<Zallevia.Connection.Contract.Device.DeviceNotification[]>(ex);
             }
         }
         public System.Threading.Tasks.Task DeleteDiagnosisMemoryAsync()
@@ -629,10 +631,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
                 _remoteObject.DeleteDiagnosisMemoryAsync(__retVal);
                 return __retVal.Task;
             }
-            catch(System.NullReferenceException)
+            catch(System.NullReferenceException ex)
             {
 
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
         public Zallevia.Connection.Contract.Device.DeviceNotification GetDeviceStatus()
@@ -644,6 +646,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if(_CanExecuteChangedIDeviceDiagnosisDictionary.ContainsKey(value)) return;
                 CanExecuteChangedIDeviceDiagnosisEventGeneratedRemoteObject _ceroObject = new CanExecuteChangedIDeviceDiagnosisEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _CanExecuteChangedIDeviceDiagnosisDictionary.Add(value, _ceroObject);
 
