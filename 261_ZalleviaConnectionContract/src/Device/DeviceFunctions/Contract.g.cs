@@ -39,9 +39,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return remoteCompletionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -56,9 +56,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return remoteCompletionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -73,9 +73,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return remoteCompletionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<bool>(ex);
             }
         }
 
@@ -95,9 +95,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return remoteCompletionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -122,6 +122,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if (_CanExecuteChangedIFirmwareUpdate4Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 CanExecuteChangedIFirmwareUpdate4EventGeneratedRemoteObject CanExecuteChangedIFirmwareUpdate4EventGeneratedRemoteObject = new CanExecuteChangedIFirmwareUpdate4EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _CanExecuteChangedIFirmwareUpdate4Dictionary.Add(value, CanExecuteChangedIFirmwareUpdate4EventGeneratedRemoteObject);
 
@@ -392,9 +396,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return remoteCompletionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -409,9 +413,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return remoteCompletionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -426,9 +430,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return remoteCompletionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<bool>(ex);
             }
         }
 
@@ -448,9 +452,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return remoteCompletionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -475,6 +479,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if (_CanExecuteChangedIFirmwareUpdate5Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 CanExecuteChangedIFirmwareUpdate5EventGeneratedRemoteObject CanExecuteChangedIFirmwareUpdate5EventGeneratedRemoteObject = new CanExecuteChangedIFirmwareUpdate5EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _CanExecuteChangedIFirmwareUpdate5Dictionary.Add(value, CanExecuteChangedIFirmwareUpdate5EventGeneratedRemoteObject);
 
