@@ -492,8 +492,8 @@ public class IBackupRestoreGeneratedAdapter : Zallevia.Connection.Contract.Devic
     }
 
     /// <summary>
-    /// A NullReferenceException, for example after Destroy has cleared _remoteObject, gives a null
-    /// Task rather than a thrown exception, so callers must check for null.
+    /// A NullReferenceException, for example after Destroy has cleared _remoteObject, gives a
+    /// Task faulted with the error rather than a thrown exception.
     /// </summary>
     public System.Threading.Tasks.Task<System.IO.Stream> BackupAsync(System.Collections.Generic.KeyValuePair<string, string>[] options, System.IProgress<int> progress)
     {
@@ -504,9 +504,9 @@ public class IBackupRestoreGeneratedAdapter : Zallevia.Connection.Contract.Devic
             _remoteObject.BackupAsync(options, progress == null ? null : new Zallevia.Plugin.Hosting.HelperClasses.IProgressGeneratedRemoteObject<int>(progress, _serviceLibrary), completionSource);
             return completionSource.Task;
         }
-        catch( System.NullReferenceException )
+        catch( System.NullReferenceException ex )
         {
-            return null;
+            return System.Threading.Tasks.Task.FromException<System.IO.Stream>(ex);
         }
     }
     
@@ -519,9 +519,9 @@ public class IBackupRestoreGeneratedAdapter : Zallevia.Connection.Contract.Devic
             _remoteObject.RestoreAsync(backupData, options, progress == null ? null : new Zallevia.Plugin.Hosting.HelperClasses.IProgressGeneratedRemoteObject<int>(progress, _serviceLibrary), completionSource);
             return completionSource.Task;
         }
-        catch( System.NullReferenceException )
+        catch( System.NullReferenceException ex )
         {
-            return null;
+            return System.Threading.Tasks.Task.FromException(ex);
         }
     }
     
@@ -543,9 +543,9 @@ public class IBackupRestoreGeneratedAdapter : Zallevia.Connection.Contract.Devic
             _remoteObject.GetAvailableOptionsAsync(progress == null ? null : new Zallevia.Plugin.Hosting.HelperClasses.IProgressGeneratedRemoteObject<int>(progress, _serviceLibrary), completionSource);
             return completionSource.Task;
         }
-        catch( System.NullReferenceException )
+        catch( System.NullReferenceException ex )
         {
-            return null;
+            return System.Threading.Tasks.Task.FromException<System.Collections.Generic.KeyValuePair<string, string>[]>(ex);
         }
     }
     
@@ -554,11 +554,13 @@ public class IBackupRestoreGeneratedAdapter : Zallevia.Connection.Contract.Devic
     /// <inheritdoc/>
     public event System.EventHandler CanExecuteChanged
     {
-        // A separate remote object is made for each handler and keyed by the delegate. Adding an
-        // equal delegate twice throws from Dictionary.Add, and that happens before any remote
-        // registration.
+        // A separate remote object is made for each handler and keyed by the delegate. A delegate
+        // that is already subscribed is not added a second time, and nothing more is registered
+        // remotely.
         add
         {
+            if (_CanExecuteChangedIBackupRestoreDictionary.ContainsKey(value))
+                return;
             var eventGeneratedRemoteObject = new CanExecuteChangedIBackupRestoreEventGeneratedRemoteObject(this, value, _serviceLibrary);
             _CanExecuteChangedIBackupRestoreDictionary.Add(value, eventGeneratedRemoteObject);
             // SafeInvoke wraps the remote call, which may fail if the other side has gone away.
@@ -631,7 +633,7 @@ public class IBackupRestoreGeneratedAdapter : Zallevia.Connection.Contract.Devic
     
     /// <summary>
     /// Any error from disposing the handle is ignored. Setting _remoteObject to null makes later
-    /// calls fail with NullReferenceException, and the async methods turn that into a null Task.
+    /// calls fail with NullReferenceException, and the async methods turn that into a faulted Task.
     /// </summary>
     public void Destroy()
     {
