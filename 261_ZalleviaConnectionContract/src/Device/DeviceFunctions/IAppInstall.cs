@@ -45,8 +45,8 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         private IAppInstallGeneratedRemoteObject _remoteObject;
         /// <summary>
         /// Maps each caller handler to the remote event object created for it, so remove can find
-        /// the same instance. Adding the same handler twice throws because Dictionary.Add rejects
-        /// duplicate keys.
+        /// the same instance. A handler that is already subscribed is not added a second
+        /// time.
         /// </summary>
         private global::System.Collections.Generic.Dictionary<global::System.EventHandler, CanExecuteChangedIAppInstallEventGeneratedRemoteObject> _CanExecuteChangedIAppInstallDictionary = new global::System.Collections.Generic.Dictionary<global::System.EventHandler, CanExecuteChangedIAppInstallEventGeneratedRemoteObject>();
 
@@ -59,8 +59,8 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
         /// <summary>
         /// The returned task completes when the remote side signals the completion source. If the
-        /// adapter was destroyed, the null reference is caught and the method returns null rather
-        /// than a task, so callers must handle null.
+        /// adapter was destroyed, the null reference is caught and the method returns a task
+        /// faulted with the error.
         /// </summary>
         public global::System.Threading.Tasks.Task InstallAppAsync(global::System.IO.Stream app, global::System.IProgress<int> progress)
         {
@@ -75,7 +75,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (global::System.NullReferenceException e)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException(e);
             }
         }
 
@@ -97,7 +97,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (global::System.NullReferenceException e)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException<Zallevia.Connection.Contract.Device.DeviceFunctions.AppCheckResult>(e);
             }
         }
 
@@ -110,6 +110,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if (_CanExecuteChangedIAppInstallDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 CanExecuteChangedIAppInstallEventGeneratedRemoteObject remoteEvent = new CanExecuteChangedIAppInstallEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 // Stored before the remote call, so the handler stays tracked even if registration
                 // across the boundary fails.
@@ -143,7 +147,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
         /// <summary>
         /// Releases the contract handle and drops the remote reference. Afterwards
-        /// IsGeneratedPipeElementValid is false and the async methods return null.
+        /// IsGeneratedPipeElementValid is false and the async methods return faulted tasks.
         /// </summary>
         public void Destroy()
         {
