@@ -67,7 +67,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (global::System.NullReferenceException e)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException(e);
             }
         }
 
@@ -94,7 +94,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (global::System.NullReferenceException e)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException<Zallevia.Connection.Contract.Device.DeviceFunctions.AppInfo[]>(e);
             }
         }
         public global::System.Threading.Tasks.Task InstallAppAsync(global::System.IO.Stream app, global::System.IProgress<int> progress, global::System.Threading.CancellationToken ct)
@@ -115,7 +115,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (global::System.NullReferenceException e)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException(e);
             }
         }
         public global::System.Threading.Tasks.Task<Zallevia.Connection.Contract.Device.DeviceFunctions.AppCheckResult> CheckAppAsync(global::System.IO.Stream app, global::System.IProgress<int> progress, string sha512, global::System.Threading.CancellationToken ct)
@@ -136,7 +136,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (global::System.NullReferenceException e)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException<Zallevia.Connection.Contract.Device.DeviceFunctions.AppCheckResult>(e);
             }
         }
 
@@ -158,7 +158,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (global::System.NullReferenceException e)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException<bool>(e);
             }
         }
         public global::System.Threading.Tasks.Task ConnectAsync(string username, string password, global::System.Threading.CancellationToken ct)
@@ -179,7 +179,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (global::System.NullReferenceException e)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException(e);
             }
         }
 
@@ -201,7 +201,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (global::System.NullReferenceException e)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException(e);
             }
         }
         /// <summary>
@@ -219,7 +219,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (global::System.NullReferenceException e)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException(e);
             }
         }
 
@@ -239,7 +239,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (global::System.NullReferenceException e)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException<Zallevia.Connection.Contract.Device.DeviceFunctions.AppCheckResult>(e);
             }
         }
 
@@ -256,6 +256,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if (_CanExecuteChangedIAppInstall2Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 CanExecuteChangedIAppInstall2EventGeneratedRemoteObject remoteEvent = new CanExecuteChangedIAppInstall2EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _CanExecuteChangedIAppInstall2Dictionary.Add(value, remoteEvent);
                 // Registration failures are left to Env.SafeInvoke; the handler has already been
@@ -286,7 +290,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
         /// <summary>
         /// After Destroy, calls that go through _remoteObject throw NullReferenceException; only
-        /// the task-returning methods catch it and return null.
+        /// the task-returning methods catch it and return a faulted task.
         /// </summary>
         public void Destroy()
         {
