@@ -55,12 +55,11 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
                 }
                 return remoteCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
                 // A null remote object, after Destroy or when none was given, surfaces as a
-                // NullReferenceException and yields a null task instead of a faulted one. Callers
-                // must handle a null return.
-                return null;
+                // NullReferenceException and yields a task faulted with the error.
+                return Task.FromException<bool>(ex);
             }
         }
 
@@ -72,9 +71,13 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if (_CanExecuteChangedIEnrichDataSourceDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 CanExecuteChangedIEnrichDataSourceEventGeneratedRemoteObject eventGeneratedRemoteObject = new CanExecuteChangedIEnrichDataSourceEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                    // Each handler maps to exactly one remote event object. Adding the same
-                    // delegate twice makes Add throw before anything is registered remotely.
+                    // Each handler maps to exactly one remote event object. A delegate that
+                    // is already subscribed is not added a second time.
                     _CanExecuteChangedIEnrichDataSourceDictionary.Add(value, eventGeneratedRemoteObject);
                     // The local entry is added before the remote registration, so a failed remote
                     // call still leaves the handler removable locally.
@@ -158,7 +161,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
                 // ignore error
             }
             // After this, every member that uses the remote object fails, and the async methods
-            // return null.
+            // return faulted tasks.
             _remoteObject = null;
         }
 
@@ -472,9 +475,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
                 }
                 return remoteCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<bool>(ex);
             }
         }
 
@@ -489,9 +492,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
                 _remoteObject.IsEnrichmentNeededAsync(remoteCompletionSource);
                 return remoteCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<bool>(ex);
             }
         }
 
@@ -511,9 +514,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
                 }
                 return remoteCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<bool>(ex);
             }
         }
 
@@ -525,6 +528,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if (_CanExecuteChangedIEnrichDataSource2Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 CanExecuteChangedIEnrichDataSource2EventGeneratedRemoteObject eventGeneratedRemoteObject = new CanExecuteChangedIEnrichDataSource2EventGeneratedRemoteObject(this, value, _serviceLibrary);
                     _CanExecuteChangedIEnrichDataSource2Dictionary.Add(value, eventGeneratedRemoteObject);
                     Env.SafeInvoke(() => _remoteObject.RegisterCanExecuteChangedIEnrichDataSource2Event(eventGeneratedRemoteObject));
