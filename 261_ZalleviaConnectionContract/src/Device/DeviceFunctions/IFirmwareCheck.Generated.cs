@@ -36,8 +36,8 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 		}
 
 		/// <summary>
-		/// Returns null rather than a task when _remoteObject is null, for example after Destroy.
-		/// Callers that await the result must handle that case.
+		/// Returns a task faulted with the error when _remoteObject is null, for example after
+		/// Destroy.
 		/// </summary>
 		public Task BeforeCheckAsync(FirmwareCheckMode mode)
 		{
@@ -49,9 +49,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 				_remoteObject.BeforeCheckAsync(mode, completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
 		}
 
@@ -65,9 +65,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 				_remoteObject.CheckFirmwareAsync(firmware, name, progress == null ? null : new Zallevia.Plugin.Hosting.HelperClasses.IProgressGeneratedRemoteObject<int>(progress, _serviceLibrary), completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException<bool>(ex);
 			}
 		}
 
@@ -79,9 +79,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 				_remoteObject.AfterCheckAsync(completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
 		}
 
@@ -95,7 +95,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
 		/// <summary>
 		/// Maps each subscribed delegate to its remote callback object so that remove can find and
-		/// release it. The same delegate added twice makes Dictionary.Add throw.
+		/// release it. A delegate that is already subscribed is not added a second time.
 		/// </summary>
 		private Dictionary<EventHandler, CanExecuteChangedIFirmwareCheckEventGeneratedRemoteObject> _CanExecuteChangedIFirmwareCheckDictionary = new Dictionary<EventHandler, CanExecuteChangedIFirmwareCheckEventGeneratedRemoteObject>();
 
@@ -103,6 +103,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 		{
 			add
 			{
+				if(_CanExecuteChangedIFirmwareCheckDictionary.ContainsKey(value))
+				{
+					return;
+				}
 				// The callback object raises the handler with this adapter as sender, so
 				// subscribers see the local proxy and not the remote one.
 				var eventGeneratedRemoteObjectForThisEvent = new CanExecuteChangedIFirmwareCheckEventGeneratedRemoteObject(this, value, _serviceLibrary);
@@ -458,9 +462,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 				}
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException<bool>(ex);
 			}
 		}
 
@@ -669,9 +673,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 				}
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException<IFirmwareCheckChannel>(ex);
 			}
 		}
 
@@ -687,6 +691,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 		{
 			add
 			{
+				if(_CanExecuteChangedIFirmwareCheckFunctionDictionary.ContainsKey(value))
+				{
+					return;
+				}
 				var eventGeneratedRemoteObjectForThisEvent = new CanExecuteChangedIFirmwareCheckFunctionEventGeneratedRemoteObject(this, value, _serviceLibrary);
 				_CanExecuteChangedIFirmwareCheckFunctionDictionary.Add(value, eventGeneratedRemoteObjectForThisEvent);
 				Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => _remoteObject.RegisterCanExecuteChangedIFirmwareCheckFunctionEvent(eventGeneratedRemoteObjectForThisEvent));
