@@ -122,11 +122,13 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if (_CanExecuteChangedIFirmwareTopologyUpdate2Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 // Each subscribed handler gets its own remote wrapper, keyed by the delegate, so
                 // remove can find the exact wrapper that was registered remotely.
                 CanExecuteChangedIFirmwareTopologyUpdate2EventGeneratedRemoteObject eventGeneratedRemoteObject = new CanExecuteChangedIFirmwareTopologyUpdate2EventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Dictionary.Add throws on a duplicate key, so adding the same delegate instance
-                // twice fails here before any remote registration.
                 _CanExecuteChangedIFirmwareTopologyUpdate2Dictionary.Add(value, eventGeneratedRemoteObject);
                 Env.SafeInvoke(delegate ()
                 {
