@@ -103,13 +103,15 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions{
 		#region GeneratedCodeFor_Zallevia.Connection.Contract.Device.DeviceFunctions.IFirmwareTopologyUpdate.System.EventArgs.CanExecuteChanged
 
 		/// <summary>
-		/// Each subscribed delegate maps to one remote event object. Adding the same delegate twice
-		/// makes Add throw.
+		/// Each subscribed delegate maps to one remote event object. A delegate that is already
+		/// subscribed is not added a second time.
 		/// </summary>
 		public event EventHandler CanExecuteChanged
 		{
 			add  
 			{
+				if(_CanExecuteChangedIFirmwareTopologyUpdateDictionary.ContainsKey(value))
+					return;
 				var eventGeneratedRemoteObject = new CanExecuteChangedIFirmwareTopologyUpdateEventGeneratedRemoteObject(this, value, _serviceLibrary);
 				_CanExecuteChangedIFirmwareTopologyUpdateDictionary.Add(value, eventGeneratedRemoteObject);
 				// Registration goes through Env.SafeInvoke, while the map entry is added before it
