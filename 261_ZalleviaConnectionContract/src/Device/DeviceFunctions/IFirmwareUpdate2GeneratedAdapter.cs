@@ -60,8 +60,8 @@ public class IFirmwareUpdate2GeneratedAdapter : IFirmwareUpdate2, IGeneratedType
 	private IFirmwareUpdate2GeneratedRemoteObject _remoteObject;
 	/// <summary>
 	/// Maps each local handler to the remote subscriber created for it, so remove can find and
-	/// release the same instance. Adding the same handler twice throws because Dictionary.Add
-	/// rejects duplicate keys.
+	/// release the same instance. A handler that is already subscribed is not added a second
+	/// time.
 	/// </summary>
 	private Dictionary<EventHandler, CanExecuteChangedIFirmwareUpdate2EventGeneratedRemoteObject> _CanExecuteChangedIFirmwareUpdate2Dictionary = new Dictionary<EventHandler, CanExecuteChangedIFirmwareUpdate2EventGeneratedRemoteObject>();
 	public IFirmwareUpdate2GeneratedAdapter(IFirmwareUpdate2GeneratedRemoteObject remoteObject, ServiceTypeLibrary serviceLibrary)
@@ -84,11 +84,11 @@ public class IFirmwareUpdate2GeneratedAdapter : IFirmwareUpdate2, IGeneratedType
 			_remoteObject.CheckFirmwareAsync(firmware, progress == null ? null : new IProgressGeneratedRemoteObject<int>(progress, _serviceLibrary), (RemoteCompletionSource<bool>)taskcs);
 			return taskcs.Task;
 		}
-		catch (NullReferenceException)
+		catch (NullReferenceException ex)
 		{
 			// Once Destroy has cleared _remoteObject, the call raises NullReferenceException and
-			// callers get a null Task instead of an exception, so they must check for null.
-			return null;
+			// callers get a Task faulted with it.
+			return Task.FromException<bool>(ex);
 		}
 		
 	}
@@ -108,9 +108,9 @@ public class IFirmwareUpdate2GeneratedAdapter : IFirmwareUpdate2, IGeneratedType
 			_remoteObject.UpdateFirmwareAsync(firmware, progress == null ? null : new IProgressGeneratedRemoteObject<int>(progress, _serviceLibrary), (RemoteCompletionSource<bool>)taskcs);
 			return taskcs.Task;
 		}
-		catch (NullReferenceException)
+		catch (NullReferenceException ex)
 		{
-			return null;
+			return Task.FromException(ex);
 		}
 		
 	}
@@ -134,6 +134,10 @@ public class IFirmwareUpdate2GeneratedAdapter : IFirmwareUpdate2, IGeneratedType
 	{
 		add
 		{
+			if (_CanExecuteChangedIFirmwareUpdate2Dictionary.ContainsKey(value))
+			{
+				return;
+			}
 			var r = new CanExecuteChangedIFirmwareUpdate2EventGeneratedRemoteObject(this, value, _serviceLibrary);
 			_CanExecuteChangedIFirmwareUpdate2Dictionary.Add(value, r);
 			// The handler is recorded before registering, so a failure inside SafeInvoke still
