@@ -57,7 +57,7 @@ public class IFirmwareUpdate3GeneratedAdapter : IFirmwareUpdate3, IGeneratedType
 	private ServiceTypeLibrary _serviceLibrary;
 	private IFirmwareUpdate3GeneratedRemoteObject _remoteObject;
 	/// <summary>
-	/// One remote subscriber per local handler; a duplicate add throws, and remove needs the same
+	/// One remote subscriber per local handler; a duplicate add is ignored, and remove needs the same
 	/// handler instance.
 	/// </summary>
 	private Dictionary<EventHandler, CanExecuteChangedIFirmwareUpdate3EventGeneratedRemoteObject> _CanExecuteChangedIFirmwareUpdate3Dictionary = new Dictionary<EventHandler, CanExecuteChangedIFirmwareUpdate3EventGeneratedRemoteObject>();
@@ -78,11 +78,11 @@ public class IFirmwareUpdate3GeneratedAdapter : IFirmwareUpdate3, IGeneratedType
 			_remoteObject.UpdateFirmwareAsync(firmware, name, updateFlags, progress == null ? null : new IProgressGeneratedRemoteObject<int>(progress, _serviceLibrary), (RemoteCompletionSource<bool>)taskcs);
 			return taskcs.Task;
 		}
-		catch (NullReferenceException)
+		catch (NullReferenceException ex)
 		{
-			// After Destroy this returns a null Task rather than throwing, and the other async
+			// After Destroy this returns a faulted Task rather than throwing, and the other async
 			// members behave the same way.
-			return null;
+			return Task.FromException(ex);
 		}
 		
 	}
@@ -96,9 +96,9 @@ public class IFirmwareUpdate3GeneratedAdapter : IFirmwareUpdate3, IGeneratedType
 			_remoteObject.CheckFirmwareAsync(firmware, progress == null ? null : new IProgressGeneratedRemoteObject<int>(progress, _serviceLibrary), (RemoteCompletionSource<bool>)taskcs);
 			return taskcs.Task;
 		}
-		catch (NullReferenceException)
+		catch (NullReferenceException ex)
 		{
-			return null;
+			return Task.FromException<bool>(ex);
 		}
 		
 	}
@@ -120,9 +120,9 @@ public class IFirmwareUpdate3GeneratedAdapter : IFirmwareUpdate3, IGeneratedType
 			_remoteObject.UpdateFirmwareAsync(firmware, progress == null ? null : new IProgressGeneratedRemoteObject<int>(progress, _serviceLibrary), (RemoteCompletionSource<bool>)taskcs);
 			return taskcs.Task;
 		}
-		catch (NullReferenceException)
+		catch (NullReferenceException ex)
 		{
-			return null;
+			return Task.FromException(ex);
 		}
 		
 	}
@@ -146,6 +146,10 @@ public class IFirmwareUpdate3GeneratedAdapter : IFirmwareUpdate3, IGeneratedType
 	{
 		add
 		{
+			if (_CanExecuteChangedIFirmwareUpdate3Dictionary.ContainsKey(value))
+			{
+				return;
+			}
 			var r = new CanExecuteChangedIFirmwareUpdate3EventGeneratedRemoteObject(this, value, _serviceLibrary);
 			_CanExecuteChangedIFirmwareUpdate3Dictionary.Add(value, r);
 			// The entry is stored before registering, so it stays even if registration fails
