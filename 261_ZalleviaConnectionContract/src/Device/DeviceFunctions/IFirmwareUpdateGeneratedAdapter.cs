@@ -86,7 +86,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
             }
             catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
         
@@ -113,8 +113,11 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if (_CanExecuteChangedIFirmwareUpdateDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 CanExecuteChangedIFirmwareUpdateEventGeneratedRemoteObject eventGeneratedRemoteObject = new CanExecuteChangedIFirmwareUpdateEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // The same delegate added twice throws here, before any remote registration.
                 _CanExecuteChangedIFirmwareUpdateDictionary.Add(value, eventGeneratedRemoteObject);
                 Env.SafeInvoke(delegate ()
                 {
