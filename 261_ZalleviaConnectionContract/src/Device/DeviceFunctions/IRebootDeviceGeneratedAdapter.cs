@@ -64,16 +64,15 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 			try
 			{
 				// After Destroy, _remoteObject is null. The resulting NullReferenceException makes
-				// this method return null instead of a Task, so callers must check for null before
-				// awaiting.
+				// this method return a Task faulted with the error.
 				RemoteCompletionSource<bool> completionSource = null;
 				completionSource = new GeneratedTypesCompletionSource<bool>(_serviceLibrary);
 				_remoteObject.RebootDeviceAsync(completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 
@@ -81,8 +80,12 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 		{
 			add
 			{
-				// One proxy is created per delegate, and the delegate is the key, so adding the
-				// same delegate twice throws.
+				if (_CanExecuteChangedIRebootDeviceDictionary.ContainsKey(value))
+				{
+					return;
+				}
+				// One proxy is created per delegate, and the delegate is the key, so a delegate that
+				// is already subscribed is not added a second time.
 				var eventHandler = new CanExecuteChangedIRebootDeviceEventGeneratedRemoteObject(this, value, _serviceLibrary);
 				_CanExecuteChangedIRebootDeviceDictionary.Add(value,eventHandler);
 				// A failed remote registration is swallowed, and the dictionary entry stays.
