@@ -35,9 +35,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return completionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -45,9 +45,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if(_CanExecuteChangedIResetDeviceDictionary.ContainsKey(value))
+                    return;
                 var wrappedEvent = new Zallevia.Connection.Contract.Device.DeviceFunctions.CanExecuteChangedIResetDeviceEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Adding the same handler twice throws from the dictionary, so each handler may be
-                // subscribed only once.
                 _CanExecuteChangedIResetDeviceDictionary.Add(value, wrappedEvent);
                 // Registration failures are swallowed by SafeInvoke, yet the handler stays in the
                 // dictionary so a later remove still finds it.
