@@ -21,7 +21,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         }
 
         /// <summary>
-        /// Returns null instead of a Task once Destroy has cleared the remote object.
+        /// Returns a faulted Task once Destroy has cleared the remote object.
         /// </summary>
         public System.Threading.Tasks.Task<Zallevia.Connection.Contract.Device.DeviceFunctions.LicenseContainerInfo[]> GetContainerInformationAsync(System.Threading.CancellationToken ct)
         {
@@ -59,9 +59,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return completionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<Zallevia.Connection.Contract.Device.DeviceFunctions.LicenseContainerInfo[]>(ex);
             }
         }
 
@@ -98,9 +98,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return completionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<Zallevia.Connection.Contract.Device.DeviceFunctions.LicenseProductItem[]>(ex);
             }
         }
 
@@ -127,9 +127,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return completionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<System.String>(ex);
             }
         }
 
@@ -157,14 +157,14 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return completionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
         /// <summary>
-        /// Same pattern; a null Task, not false, is returned after Destroy.
+        /// Same pattern; a faulted Task, not false, is returned after Destroy.
         /// </summary>
         public System.Threading.Tasks.Task<System.Boolean> IsConnectedAsync(System.Threading.CancellationToken ct)
         {
@@ -186,9 +186,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return completionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<System.Boolean>(ex);
             }
         }
 
@@ -215,9 +215,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return completionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -244,9 +244,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return completionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -261,9 +261,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if(_CanExecuteChangedIRscLicenseHandlingFunctionDictionary.ContainsKey(value))
+                    return;
                 var wrappedEvent = new Zallevia.Connection.Contract.Device.DeviceFunctions.CanExecuteChangedIRscLicenseHandlingFunctionEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Adding the same handler twice throws, so each handler may be subscribed only
-                // once.
                 _CanExecuteChangedIRscLicenseHandlingFunctionDictionary.Add(value, wrappedEvent);
                 // Failures while registering remotely are swallowed; the handler stays recorded
                 // locally either way.
