@@ -62,7 +62,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
         /// <summary>
         /// A NullReferenceException, for example after Destroy has set _remoteObject to null, gives
-        /// a null Task instead of an exception, so callers must check for null.
+        /// a Task faulted with the error instead of a thrown exception.
         /// </summary>
         public System.Threading.Tasks.Task SayHelloAsync() 
         {
@@ -74,9 +74,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -90,9 +90,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -106,20 +106,21 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
         /// <summary>
-        /// Each added delegate gets its own remote event object keyed by that delegate; adding the
-        /// same delegate twice throws from Dictionary.Add.
+        /// Each added delegate gets its own remote event object keyed by that delegate; a delegate
+        /// that is already subscribed is not added a second time.
         /// </summary>
         public event System.EventHandler CanExecuteChanged
         {
             add
             {
+				if (_CanExecuteChangedISayHelloDeviceDictionary.ContainsKey(value)) return;
 				var remoteObject = new CanExecuteChangedISayHelloDeviceEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _CanExecuteChangedISayHelloDeviceDictionary.Add(value, remoteObject);
 
