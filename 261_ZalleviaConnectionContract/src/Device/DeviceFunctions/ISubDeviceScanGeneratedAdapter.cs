@@ -74,10 +74,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
                 }
                 return remoteCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
                 // No implementing class
-                return null;
+                return Task.FromException<IEnumerable<Zallevia.Connection.Contract.Device.IDevice>>(ex);
             }
         }
 
@@ -88,7 +88,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 
         /// <summary>
         /// Maps each host handler to its own remote event proxy, so that remove can find the proxy
-        /// that add created. Adding the same handler twice throws from Dictionary.Add.
+        /// that add created. A handler that is already subscribed is not added a second time.
         /// </summary>
         private Dictionary<EventHandler, CanExecuteChangedISubDeviceScanEventGeneratedRemoteObject> _CanExecuteChangedISubDeviceScanDictionary = 
             new Dictionary<EventHandler, CanExecuteChangedISubDeviceScanEventGeneratedRemoteObject>();
@@ -97,6 +97,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if (_CanExecuteChangedISubDeviceScanDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var generatedRemoteObject = new CanExecuteChangedISubDeviceScanEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _CanExecuteChangedISubDeviceScanDictionary.Add(value, generatedRemoteObject);
                 // Failures while registering across the boundary are swallowed by SafeInvoke. The
