@@ -99,7 +99,7 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         }
 
         /// <summary>
-        /// One remote proxy per host handler. Adding the same handler twice throws, and removing an
+        /// One remote proxy per host handler. A duplicate add is ignored, and removing an
         /// unknown one does nothing.
         /// </summary>
         private Dictionary<EventHandler, CanExecuteChangedITopologyFunctionEventGeneratedRemoteObject> _CanExecuteChangedITopologyFunctionDictionary = 
@@ -109,6 +109,10 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+                if (_CanExecuteChangedITopologyFunctionDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var generatedRemoteObject = new CanExecuteChangedITopologyFunctionEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _CanExecuteChangedITopologyFunctionDictionary.Add(value, generatedRemoteObject);
                 Env.SafeInvoke(() => _remoteObject.RegisterCanExecuteChangedITopologyFunctionEvent(generatedRemoteObject));
