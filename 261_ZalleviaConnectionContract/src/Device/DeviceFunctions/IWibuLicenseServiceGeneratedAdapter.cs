@@ -90,8 +90,12 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
 		{
 			add
 			{
+				if (_CanExecuteChangedIWibuLicenseServiceDictionary.ContainsKey(value))
+				{
+					return;
+				}
 				// One proxy is created per subscribed delegate, and the delegate is the dictionary
-				// key. Adding the same delegate twice throws.
+				// key. A delegate that is already subscribed is not added a second time.
 				var eventHandler = new CanExecuteChangedIWibuLicenseServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
 				_CanExecuteChangedIWibuLicenseServiceDictionary.Add(value,eventHandler);
 				// Register is called through SafeInvoke, so a failed registration still leaves the
