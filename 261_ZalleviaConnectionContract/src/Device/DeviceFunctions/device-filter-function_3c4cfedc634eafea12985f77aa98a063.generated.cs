@@ -78,9 +78,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+				if (_CanExecuteChangedIDeviceFilterFunctionDictionary.ContainsKey(value)) return;
 				var result = new CanExecuteChangedIDeviceFilterFunctionEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Added before the remote registration, so adding the same delegate twice throws
-                // here and nothing is registered remotely for the duplicate.
+                // Added before the remote registration.
                 _CanExecuteChangedIDeviceFilterFunctionDictionary.Add(value, result);
 				// Any failure of the remote call is handled by Env.SafeInvoke, so the delegate
 				// stays in the dictionary even if registration did not reach the other side.
