@@ -57,8 +57,8 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             _remoteObject = remoteObject;
 			_serviceLibrary = serviceLibrary;
-			// With a null remote object no handle is taken, and GetDeviceVersionAsync returns null
-			// instead of a task.
+			// With a null remote object no handle is taken, and GetDeviceVersionAsync returns a
+			// faulted task.
 			_handle = remoteObject != null ? new ContractHandle(remoteObject) : null;
         }
 
@@ -86,11 +86,11 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
                 _remoteObject.GetDeviceVersionAsync(completionSource);
                 return completionSource.Task;
             } 
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                // Reached when the remote object is null, for example after Destroy; callers must
-                // be ready for a null task.
-                return null;
+                // Reached when the remote object is null, for example after Destroy; the task is
+                // faulted with the error.
+                return Task.FromException<System.Collections.Generic.Dictionary<System.String,System.String>>(ex);
             }
         }
         
@@ -101,9 +101,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceFunctions
         {
             add
             {
+				if (_CanExecuteChangedIDeviceVersionDictionary.ContainsKey(value)) return;
 				var result = new CanExecuteChangedIDeviceVersionEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Added before the remote registration, so adding a duplicate delegate throws and
-                // is not registered remotely.
+                // Added before the remote registration.
                 _CanExecuteChangedIDeviceVersionDictionary.Add(value, result);
 				// Failures of the remote registration are handled by Env.SafeInvoke, and the local
 				// entry stays either way.
