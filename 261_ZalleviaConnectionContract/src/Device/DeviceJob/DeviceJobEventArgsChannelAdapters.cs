@@ -203,7 +203,7 @@ public class IDeviceJobGeneratedAdapter : IDeviceJob, IDeviceJobBase, IGenerated
     public System.Threading.Tasks.Task GetTask()
     {
         // A NullReferenceException, for example after Destroy has cleared _remoteObject, makes
-        // GetTask return null instead of a task.
+        // GetTask return a task faulted with the error.
         try {
         RemoteCompletionSource<bool> completionSource = null;
         // The completion source crosses the boundary, and the far side completes it when the job
@@ -212,8 +212,8 @@ public class IDeviceJobGeneratedAdapter : IDeviceJob, IDeviceJobBase, IGenerated
         _remoteObject.GetTask(completionSource);
         return completionSource.Task;
         }
-        catch (NullReferenceException) {
-            return null;
+        catch (NullReferenceException ex) {
+            return System.Threading.Tasks.Task.FromException(ex);
         }
     }
 
