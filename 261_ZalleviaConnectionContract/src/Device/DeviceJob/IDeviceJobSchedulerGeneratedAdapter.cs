@@ -22,8 +22,8 @@ namespace Zallevia.Connection.Contract.Device.DeviceJob
 		private IDeviceJobSchedulerGeneratedRemoteObject _remoteObject;
 		
 		/// <summary>
-		/// Keyed by delegate equality, so the same handler added twice makes Add throw an
-		/// ArgumentException.
+		/// Keyed by delegate equality; a handler that is already subscribed is not added a second
+		/// time.
 		/// </summary>
 		private System.Collections.Generic.Dictionary<System.EventHandler<Zallevia.Connection.Contract.Device.DeviceJob.DeviceJobEventArgs>, JobsFinishedIDeviceJobSchedulerEventGeneratedRemoteObject> _JobsFinishedIDeviceJobSchedulerDictionary = new System.Collections.Generic.Dictionary<System.EventHandler<DeviceJobEventArgs>, JobsFinishedIDeviceJobSchedulerEventGeneratedRemoteObject>();
 		
@@ -82,6 +82,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceJob
 		{
 			add
 			{
+				if(this._JobsFinishedIDeviceJobSchedulerDictionary.ContainsKey(value)) {
+					return;
+				}
 				// The dictionary entry is made before remote registration so that a later remove
 				// can find it even if registration failed.
 				JobsFinishedIDeviceJobSchedulerEventGeneratedRemoteObject genericEvent = new JobsFinishedIDeviceJobSchedulerEventGeneratedRemoteObject(this, value, _serviceLibrary);
@@ -112,6 +115,9 @@ namespace Zallevia.Connection.Contract.Device.DeviceJob
 		{
 			add
 			{
+				if(this._JobsChangedIDeviceJobSchedulerDictionary.ContainsKey(value)) {
+					return;
+				}
 				// Same pattern as JobsFinished: one event object per handler, registered remotely.
 				JobsChangedIDeviceJobSchedulerEventGeneratedRemoteObject genericEvent = new JobsChangedIDeviceJobSchedulerEventGeneratedRemoteObject(this, value, _serviceLibrary);
 				this._JobsChangedIDeviceJobSchedulerDictionary.Add(value, genericEvent);
