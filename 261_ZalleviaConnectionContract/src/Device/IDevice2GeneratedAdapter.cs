@@ -111,9 +111,11 @@ namespace Zallevia.Connection.Contract.Device
         {
             add
             {
+                if (_DeviceFunctionAddedIDevice2Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var @generatedRemoteObject = new DeviceFunctionAddedIDevice2EventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Dictionary.Add throws when the same delegate is subscribed twice, so each
-                // handler can only be attached once per adapter.
                 _DeviceFunctionAddedIDevice2Dictionary.Add(value, @generatedRemoteObject);
                 // Registration failures are absorbed by SafeInvoke; the callback then stays in the
                 // dictionary, so a later remove still cleans it up.
@@ -141,7 +143,11 @@ namespace Zallevia.Connection.Contract.Device
         {
             add
             {
-                // Same rules as DeviceFunctionAdded: a duplicate handler throws, and registration
+                if (_DeviceFunctionRemovedIDevice2Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
+                // Same rules as DeviceFunctionAdded: a duplicate is ignored, and registration
                 // errors are absorbed.
                 var @generatedRemoteObject = new DeviceFunctionRemovedIDevice2EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _DeviceFunctionRemovedIDevice2Dictionary.Add(value, @generatedRemoteObject);
