@@ -163,7 +163,7 @@ namespace Zallevia.Connection.Contract.Device {
             _remoteObject.CreateDeviceAsync(componentId, connectionString, completionSource);
 		    return completionSource.Task;
             }
-            catch (System.NullReferenceException) { return null; }
+            catch (System.NullReferenceException ex) { return System.Threading.Tasks.Task.FromException<Zallevia.Connection.Contract.Device.IDevice>(ex); }
         }
         
         #endregion
@@ -324,6 +324,8 @@ namespace Zallevia.Connection.Contract.Device {
 
         public event System.EventHandler CanExecuteChanged {
 		    add {
+				    if (_CanExecuteChangedIDeviceFunctionDictionary.ContainsKey(value))
+						return;
 				    CanExecuteChangedIDeviceFunctionEventGeneratedRemoteObject eventGeneratedRemoteObject = new CanExecuteChangedIDeviceFunctionEventGeneratedRemoteObject(this, value, _serviceLibrary);
 					_CanExecuteChangedIDeviceFunctionDictionary.Add(value, eventGeneratedRemoteObject);
 					Plugin.Hosting.HelperClasses.Env.SafeInvoke(new Action(() => _remoteObject.RegisterCanExecuteChangedIDeviceFunctionEvent(eventGeneratedRemoteObject)));
