@@ -59,9 +59,9 @@ namespace Zallevia.Connection.Contract.DeviceConnection
 
                 return completionSource.Task;
             }
-            catch (NullReferenceException) when (_remoteObject == null)
+            catch (NullReferenceException ex) when (_remoteObject == null)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<Zallevia.Connection.Contract.Device.IDevice>(ex);
             }
         }
 
@@ -74,9 +74,9 @@ namespace Zallevia.Connection.Contract.DeviceConnection
                 _remoteObject.AcknowledgeErrorsAsync(completionSource);
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -97,9 +97,9 @@ namespace Zallevia.Connection.Contract.DeviceConnection
 
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<Zallevia.Connection.Contract.Device.IDevice>(ex);
             }
         }
 
@@ -112,9 +112,9 @@ namespace Zallevia.Connection.Contract.DeviceConnection
                 _remoteObject.DisconnectAsync(completionSource);
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
@@ -131,11 +131,10 @@ namespace Zallevia.Connection.Contract.DeviceConnection
         {
             add
             {
+                if (_PropertyChangedIDeviceConnectionService4Dictionary.ContainsKey(value)) return;
                 // Each subscribed handler gets its own remote callback object, so the same handler
                 // can later be found and unsubscribed.
                 var eventGeneratedRemoteObject = new PropertyChangedIDeviceConnectionService4EventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Dictionary.Add throws if the same delegate is added twice, so a handler can be
-                // subscribed only once at a time.
                 _PropertyChangedIDeviceConnectionService4Dictionary.Add(value, eventGeneratedRemoteObject);
                 // Registration failures across the boundary are handed to Env.SafeInvoke, but the
                 // local map entry stays.
