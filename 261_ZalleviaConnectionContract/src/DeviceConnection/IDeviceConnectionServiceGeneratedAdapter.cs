@@ -31,7 +31,7 @@ namespace Zallevia.Connection.Contract.DeviceConnection {
             _remoteObject = remoteObject;
             this._serviceLibrary = serviceLibrary;
             // A null remote object is allowed here. Calls then hit the NullReferenceException
-            // paths below, which return null instead of a Task.
+            // paths below, which return a faulted Task.
             _handle = remoteObject != null ? new System.AddIn.Pipeline.ContractHandle(remoteObject) : null;
         }
         /// <summary>
@@ -46,11 +46,11 @@ namespace Zallevia.Connection.Contract.DeviceConnection {
                 _remoteObject.AcknowledgeErrorsAsync(remoteCompletionSource);
                 return remoteCompletionSource.Task;
             }
-            catch (global::System.NullReferenceException)
+            catch (global::System.NullReferenceException ex)
             {
-                // A null remote object (never set, or cleared by Destroy) gives a null Task, not a
-                // faulted one. Callers must check for null before awaiting.
-                return null;
+                // A null remote object (never set, or cleared by Destroy) gives a Task faulted with
+                // the error.
+                return global::System.Threading.Tasks.Task.FromException(ex);
             }
         }
         public global::System.Threading.Tasks.Task<global::Zallevia.Connection.Contract.Device.IDevice> ConnectAsync(ConflictResolution conflictResolution, global::System.Threading.CancellationTokenSource cancellationTokenSource)
@@ -81,9 +81,9 @@ namespace Zallevia.Connection.Contract.DeviceConnection {
                 }
                 return cancActResult.Task;
             }
-            catch (global::System.NullReferenceException)
+            catch (global::System.NullReferenceException ex)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException<global::Zallevia.Connection.Contract.Device.IDevice>(ex);
             }
         }
         public global::System.Threading.Tasks.Task DisconnectAsync()
@@ -95,9 +95,9 @@ namespace Zallevia.Connection.Contract.DeviceConnection {
                 _remoteObject.DisconnectAsync(remoteCompletionSource);
                 return remoteCompletionSource.Task;
             }
-            catch (global::System.NullReferenceException)
+            catch (global::System.NullReferenceException ex)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException(ex);
             }
         }
         /// <summary>
@@ -218,8 +218,8 @@ namespace Zallevia.Connection.Contract.DeviceConnection {
                 _handle.Dispose();
             }
             catch (global::System.Exception) { }
-            // After this, the async methods return null and IsGeneratedPipeElementValid reports
-            // false.
+            // After this, the async methods return faulted tasks and IsGeneratedPipeElementValid
+            // reports false.
             _remoteObject = null;
         }
 
