@@ -308,10 +308,10 @@ namespace Zallevia.Connection.Contract.DeviceConnection {
                 _remoteObject.AcknowledgeErrorsAsync(remoteCompletionSource);
                 return remoteCompletionSource.Task;
             }
-            catch (global::System.NullReferenceException)
+            catch (global::System.NullReferenceException ex)
             {
-                // As in the base adapter, a missing remote object gives a null Task.
-                return null;
+                // As in the base adapter, a missing remote object gives a faulted Task.
+                return global::System.Threading.Tasks.Task.FromException(ex);
             }
         }
         public global::System.Threading.Tasks.Task<global::Zallevia.Connection.Contract.Device.IDevice> ConnectAsync(ConflictResolution conflictResolution, global::System.Threading.CancellationTokenSource cancellationTokenSource)
@@ -334,9 +334,9 @@ namespace Zallevia.Connection.Contract.DeviceConnection {
                 }
                 return cancActResult.Task;
             }
-            catch (global::System.NullReferenceException)
+            catch (global::System.NullReferenceException ex)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException<global::Zallevia.Connection.Contract.Device.IDevice>(ex);
             }
         }
         public global::System.Threading.Tasks.Task DisconnectAsync()
@@ -348,9 +348,9 @@ namespace Zallevia.Connection.Contract.DeviceConnection {
                 _remoteObject.DisconnectAsync(remoteCompletionSource);
                 return remoteCompletionSource.Task;
             }
-            catch (global::System.NullReferenceException)
+            catch (global::System.NullReferenceException ex)
             {
-                return null;
+                return global::System.Threading.Tasks.Task.FromException(ex);
             }
         }
         /// <summary>
@@ -503,7 +503,8 @@ namespace Zallevia.Connection.Contract.DeviceConnection {
                 _handle.Dispose();
             }
             catch (global::System.Exception) { }
-            // After this, operations return null and IsGeneratedPipeElementValid reports false.
+            // After this, operations return faulted tasks and IsGeneratedPipeElementValid reports
+            // false.
             _remoteObject = null;
         }
 
