@@ -26,8 +26,8 @@ namespace Zallevia.Connection.Contract.DeviceConnection
 		}
         
         /// <summary>
-        /// A NullReferenceException, such as after Destroy cleared the remote object, yields a null
-        /// task instead of throwing.
+        /// A NullReferenceException, such as after Destroy cleared the remote object, yields a
+        /// faulted task instead of throwing.
         /// </summary>
         public System.Threading.Tasks.Task AcknowledgeErrorsAsync()
         {
@@ -42,8 +42,8 @@ namespace Zallevia.Connection.Contract.DeviceConnection
             }
             catch (NullReferenceException e1)
             {
+                return System.Threading.Tasks.Task.FromException(e1);
             }
-			return null;
         }
 
         /// <summary>
@@ -74,8 +74,8 @@ namespace Zallevia.Connection.Contract.DeviceConnection
             }
             catch (NullReferenceException e1)
             {
+                return System.Threading.Tasks.Task.FromException<Zallevia.Connection.Contract.Device.IDevice>(e1);
             }
-			return null;
         }
 
         public System.Threading.Tasks.Task DisconnectAsync()
@@ -91,8 +91,8 @@ namespace Zallevia.Connection.Contract.DeviceConnection
             }
             catch (NullReferenceException e1)
             {
+                return System.Threading.Tasks.Task.FromException(e1);
             }
-			return null;
         }
 
         public void Dispose()
@@ -101,13 +101,17 @@ namespace Zallevia.Connection.Contract.DeviceConnection
         }
 
         /// <summary>
-        /// Each local handler maps to one remote event object; adding the same handler twice makes
-        /// the dictionary Add throw.
+        /// Each local handler maps to one remote event object; a handler that is already subscribed
+        /// is not added a second time.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged
         {
             add
             {
+                if (_PropertyChangedIDeviceConnectionService3Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var remoteObject = new PropertyChangedIDeviceConnectionService3EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedIDeviceConnectionService3Dictionary.Add(value, remoteObject);
                 // Registration goes through SafeInvoke so a failing remote call does not escape
@@ -148,7 +152,7 @@ namespace Zallevia.Connection.Contract.DeviceConnection
 
         /// <summary>
         /// Releasing the handle lets the remote object's lease end; afterwards property reads throw
-        /// and async calls return null.
+        /// and async calls return faulted tasks.
         /// </summary>
         public void Destroy()
         {
