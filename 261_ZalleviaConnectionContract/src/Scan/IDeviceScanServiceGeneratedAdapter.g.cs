@@ -67,6 +67,8 @@ namespace Zallevia.Connection.Contract.Scan
         {
             add
             {
+                if (_CyclicDiagnosisStateChangedIDeviceScanServiceDictionary.ContainsKey(value))
+                    return;
                 CyclicDiagnosisStateChangedIDeviceScanServiceEventGeneratedRemoteObject eventGeneratedRemoteObject = new CyclicDiagnosisStateChangedIDeviceScanServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _CyclicDiagnosisStateChangedIDeviceScanServiceDictionary.Add(value, eventGeneratedRemoteObject);
                 Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => _remoteObject.RegisterCyclicDiagnosisStateChangedIDeviceScanServiceEvent(eventGeneratedRemoteObject));
@@ -119,9 +121,9 @@ namespace Zallevia.Connection.Contract.Scan
             
                 return result.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
     
@@ -149,9 +151,9 @@ namespace Zallevia.Connection.Contract.Scan
             
                 return result.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<Zallevia.Connection.Contract.Device.IDevice>(ex);
             }
         }
     
@@ -168,9 +170,9 @@ namespace Zallevia.Connection.Contract.Scan
                 _remoteObject.EnableCyclicDiagnosis(result);
                 return result.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<bool>(ex);
             }
         }
     
@@ -187,9 +189,9 @@ namespace Zallevia.Connection.Contract.Scan
                 _remoteObject.DisableCyclicDiagnosis(result);
                 return result.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<bool>(ex);
             }
         }
     
@@ -206,9 +208,9 @@ namespace Zallevia.Connection.Contract.Scan
                 _remoteObject.GetCurrentCyclicDiagnosisState(result);
                 return result.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<Zallevia.Connection.Contract.Scan.CyclicDiagnosisState>(ex);
             }
         }
     
