@@ -50,11 +50,12 @@ namespace Zallevia.Connection.Contract.Scan {
         
         public event System.EventHandler<global::Zallevia.Connection.Contract.Scan.NetworkInterfaceEventArgs> NetworkInterfacesChanged {
             add {
+                if (this._NetworkInterfacesChangedINetworkInterfaceServiceDictionary.ContainsKey(value)) {
+                    return;
+                }
                 // One forwarding remote object is made per subscribed handler, and the dictionary
                 // maps the handler to it so remove can find the same instance.
                 NetworkInterfacesChangedINetworkInterfaceServiceEventGeneratedRemoteObject eventGeneratedRemoteObject = new NetworkInterfacesChangedINetworkInterfaceServiceEventGeneratedRemoteObject(this, value, this._serviceLibrary);
-                // Dictionary.Add throws on a duplicate key, so subscribing the same handler twice
-                // fails before anything is registered remotely.
                 this._NetworkInterfacesChangedINetworkInterfaceServiceDictionary.Add(value, eventGeneratedRemoteObject);
                 Env.SafeInvoke(() => this._remoteObject.RegisterNetworkInterfacesChangedINetworkInterfaceServiceEvent(eventGeneratedRemoteObject));
             }
