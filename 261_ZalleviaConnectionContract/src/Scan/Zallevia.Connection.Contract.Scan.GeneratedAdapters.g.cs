@@ -373,6 +373,10 @@ namespace Zallevia.Connection.Contract.Scan
 		 {
 		 	add
 		 	{
+		 		if (_DeviceDataReceivedIDeviceDataListenerDictionary.ContainsKey(value))
+		 		{
+		 			return;
+		 		}
 		 		var eventGeneratedRemoteObject = new DeviceDataReceivedIDeviceDataListenerEventGeneratedRemoteObject(this, value, _serviceLibrary);
 				_DeviceDataReceivedIDeviceDataListenerDictionary.Add(value, eventGeneratedRemoteObject);
 				Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => _remoteObject.RegisterDeviceDataReceivedIDeviceDataListenerEvent(eventGeneratedRemoteObject));
