@@ -69,6 +69,10 @@ namespace Zallevia.Connection.Contract.ScanControl
         {
             add
             {
+                if (_StartScanIScanControlServiceDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var eventGeneratedRemoteObject = new StartScanIScanControlServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _StartScanIScanControlServiceDictionary.Add(value, eventGeneratedRemoteObject);
                 Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => 
@@ -100,6 +104,10 @@ namespace Zallevia.Connection.Contract.ScanControl
         {
             add
             {
+                if (_PropertyChangedIScanControlServiceDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var eventGeneratedRemoteObject = new PropertyChangedIScanControlServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedIScanControlServiceDictionary.Add(value, eventGeneratedRemoteObject);
                 Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => 
