@@ -24,8 +24,8 @@ namespace Zallevia.Plugin.Hosting.HelperClasses {
         private global::Zallevia.Plugin.Contract.Services.ServiceTypeLibrary _serviceLibrary;
         private INotifyPropertyChangedGeneratedRemoteObject _remoteObject;
         /// <summary>
-        /// Keyed by the delegate instance. Adding the same delegate twice throws from
-        /// Dictionary.Add, so each handler may be subscribed only once at a time.
+        /// Keyed by the delegate instance. A delegate that is already subscribed is not added a
+        /// second time.
         /// </summary>
         private global::System.Collections.Generic.Dictionary<global::System.ComponentModel.PropertyChangedEventHandler, PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject> _PropertyChangedINotifyPropertyChangedDictionary =  new global::System.Collections.Generic.Dictionary<global::System.ComponentModel.PropertyChangedEventHandler, PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject>();
 
@@ -41,6 +41,8 @@ namespace Zallevia.Plugin.Hosting.HelperClasses {
         {
             add
             {
+                if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+                    return;
                 // The wrapper stores this adapter and raises events with it as sender, so
                 // subscribers see the local view, not the remote object.
                 var eventGeneratedRemoteObject = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value,  _serviceLibrary);
