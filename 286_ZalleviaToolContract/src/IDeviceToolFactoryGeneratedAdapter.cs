@@ -58,6 +58,10 @@ namespace Zallevia.Tool.Contract
         {
             add
             {
+                if (_RefreshIDeviceToolFactoryDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 RefreshIDeviceToolFactoryEventGeneratedRemoteObject remoteObject = new RefreshIDeviceToolFactoryEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _RefreshIDeviceToolFactoryDictionary.Add(value, remoteObject);
                 // The remote registration runs through Env.SafeInvoke while the local entry is
