@@ -27,7 +27,7 @@ namespace Zallevia.Tool.Contract
         }
 
         /// <summary>
-        /// Returns null instead of a task if the remote object is already gone, since a null
+        /// Returns a faulted task if the remote object is already gone, since a null
         /// _remoteObject raises NullReferenceException here.
         /// </summary>
         public Task<ILogger> CreateLoggerAsync()
@@ -41,9 +41,9 @@ namespace Zallevia.Tool.Contract
                 _remoteObject.CreateLoggerAsync(remoteCompletionSource);
                 return remoteCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<ILogger>(ex);
             }
         }
 
@@ -90,9 +90,9 @@ namespace Zallevia.Tool.Contract
                 _remoteObject.GetListOfToolInstancesAsync(remoteCompletionSource);
                 return remoteCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<IEnumerable<Guid>>(ex);
             }
         }
 
@@ -108,9 +108,9 @@ namespace Zallevia.Tool.Contract
                 _remoteObject.GetListOfToolInstancesAsync(toolGuid, remoteCompletionSource);
                 return remoteCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return Task.FromException<IEnumerable<Guid>>(ex);
             }
         }
 
