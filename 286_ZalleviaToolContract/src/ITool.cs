@@ -194,10 +194,11 @@ CreateGeneratedRemoteObject(host, _serviceLibrary), taskCompletionSource);
 
             add
             {
+                if(this._StateChangedIToolDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var remoteObject = new StateChangedIToolEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Adding the same handler twice throws ArgumentException, because it is already a
-                // key in the dictionary. This happens before anything is registered remotely, so
-                // nothing is left half-registered.
                 this._StateChangedIToolDictionary.Add(value, remoteObject);
                 Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => 
                 {
