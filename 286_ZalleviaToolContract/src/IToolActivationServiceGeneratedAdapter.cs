@@ -57,12 +57,11 @@ namespace Zallevia.Tool.Contract
                   taskCompletionSource.Task.ContinueWith((t) => registration.Dispose());
                 }
                 return taskCompletionSource.Task;
-            } catch (System.NullReferenceException) 
+            } catch (System.NullReferenceException ex) 
             {
               // A NullReferenceException here means the adapter has been destroyed and
-              // _remoteObject is null. Callers get a null Task, not a faulted one, so they must
-              // check for null before awaiting.
-              return null;
+              // _remoteObject is null. Callers get a Task faulted with the error.
+              return System.Threading.Tasks.Task.FromException(ex);
             }
         }
 
