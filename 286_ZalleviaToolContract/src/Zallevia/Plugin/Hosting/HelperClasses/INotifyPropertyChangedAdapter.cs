@@ -18,8 +18,8 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
         private ServiceTypeLibrary _serviceLibrary;
         private INotifyPropertyChangedGeneratedRemoteObject _remoteObject;
         /// <summary>
-        /// Keyed by the caller's delegate so that remove can find the proxy created by add; adding
-        /// the same delegate twice throws because Dictionary.Add rejects duplicate keys.
+        /// Keyed by the caller's delegate so that remove can find the proxy created by add; a
+        /// delegate that is already subscribed is not added a second time.
         /// </summary>
         private Dictionary<PropertyChangedEventHandler, PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject> _PropertyChangedINotifyPropertyChangedDictionary = new Dictionary<PropertyChangedEventHandler, PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject>();
 
@@ -36,6 +36,8 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
         {
             add
             {
+                if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+                    return;
                 // Each subscription gets its own proxy that can be called back from the other side
                 // and invokes this handler with the adapter as sender.
                 PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject eventGeneratedRemoteObject = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
