@@ -31,14 +31,14 @@ namespace Zallevia.CoDeSys.Contract
                 _remoteObject.InitEngineAsync(completionSource);
                 return completionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<Zallevia.CoDeSys.Contract.ControlResult>(ex);
             }
         }
         
         /// <summary>
-        /// Same pattern as InitEngineAsync: a null Task is returned if the call fails with a
+        /// Same pattern as InitEngineAsync: a faulted Task is returned if the call fails with a
         /// NullReferenceException.
         /// </summary>
         public System.Threading.Tasks.Task<Zallevia.CoDeSys.Contract.ControlResult> ShutdownEngineAsync()
@@ -50,9 +50,9 @@ namespace Zallevia.CoDeSys.Contract
                 _remoteObject.ShutdownEngineAsync(completionSource);
                 return completionSource.Task;
             }
-            catch (System.NullReferenceException)
+            catch (System.NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<Zallevia.CoDeSys.Contract.ControlResult>(ex);
             }
         }
         public Zallevia.CoDeSys.Contract.ControlResult InitComponentManager(Zallevia.CoDeSys.Contract.View.ICdsWinFormWrapper winFormWrapper, InitParameterSet[] initParameterSets, bool hideSplash, bool silent)
