@@ -117,9 +117,9 @@ namespace Zallevia.CoDeSys.Contract.View
 				_remoteObject.SetPositionAsync(sourceWindow, completionSource);
 				return completionSource.Task;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 		public System.Threading.Tasks.Task ShowAsync()
@@ -131,9 +131,9 @@ namespace Zallevia.CoDeSys.Contract.View
 				_remoteObject.ShowAsync(completionSource);
 				return completionSource.Task;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 		public System.Threading.Tasks.Task ActivateAsync()
@@ -145,9 +145,9 @@ namespace Zallevia.CoDeSys.Contract.View
 				_remoteObject.ActivateAsync(completionSource);
 				return completionSource.Task;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 		public System.Threading.Tasks.Task BringToFrontAsync()
@@ -159,9 +159,9 @@ namespace Zallevia.CoDeSys.Contract.View
 				_remoteObject.BringToFrontAsync(completionSource);
 				return completionSource.Task;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 		public System.Threading.Tasks.Task HideAsync()
@@ -173,9 +173,9 @@ namespace Zallevia.CoDeSys.Contract.View
 				_remoteObject.HideAsync(completionSource);
 				return completionSource.Task;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 		public System.Threading.Tasks.Task OpenDevicesViewAsync(System.Guid[] guidsToSelect)
@@ -187,9 +187,9 @@ namespace Zallevia.CoDeSys.Contract.View
 				_remoteObject.OpenDevicesViewAsync(guidsToSelect, completionSource);
 				return completionSource.Task;
 			}
-			catch (System.NullReferenceException)
+			catch (System.NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 		public System.IntPtr Handle
@@ -244,7 +244,7 @@ namespace Zallevia.CoDeSys.Contract.View
 			{
 			}
 			// The reference is cleared after disposal, so that IsGeneratedPipeElementValid turns
-			// false and later async calls return null.
+			// false and later async calls return faulted tasks.
 			_remoteObject = null;
 		}
 		/// <summary>
