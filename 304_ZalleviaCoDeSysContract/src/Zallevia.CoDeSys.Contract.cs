@@ -651,9 +651,9 @@ namespace Zallevia.CoDeSys.Contract
                 }
                 return remoteTaskCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return (Task<IResult<DeviceIdentification[]>>)null;
+                return Task.FromException<IResult<DeviceIdentification[]>>(ex);
             }
         }
         /// <summary>
@@ -682,9 +682,9 @@ namespace Zallevia.CoDeSys.Contract
                 }
                 return remoteTaskCompletionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return (Task<IResult<DeviceIdentification[]>>)null;
+                return Task.FromException<IResult<DeviceIdentification[]>>(ex);
             }
         }
         /// <summary>
