@@ -182,7 +182,7 @@ namespace Zallevia.CoDeSys.Contract
             catch (NullReferenceException e)
             {
                 // Exception thrown when remote Object is already torn down due to GC
-                return null;
+                return global::System.Threading.Tasks.Task.FromException(e);
             }
         }
         
@@ -198,7 +198,7 @@ namespace Zallevia.CoDeSys.Contract
             catch (NullReferenceException e)
             {
                 // Exception thrown when remote Object is already torn down due to GC
-                return null;
+                return global::System.Threading.Tasks.Task.FromException(e);
             }
         }
         
@@ -349,7 +349,7 @@ namespace Zallevia.CoDeSys.Contract
             catch (NullReferenceException e)
             {
                 // Exception thrown when remote Object is already torn down due to GC
-                return null;
+                return global::System.Threading.Tasks.Task.FromException(e);
             }
         }
         
@@ -365,7 +365,7 @@ namespace Zallevia.CoDeSys.Contract
             catch (NullReferenceException e)
             {
                 // Exception thrown when remote Object is already torn down due to GC
-                return null;
+                return global::System.Threading.Tasks.Task.FromException(e);
             }
         }
         
@@ -381,7 +381,7 @@ namespace Zallevia.CoDeSys.Contract
             catch (NullReferenceException e)
             {
                 // Exception thrown when remote Object is already torn down due to GC
-                return null;
+                return global::System.Threading.Tasks.Task.FromException(e);
             }
         }
         
