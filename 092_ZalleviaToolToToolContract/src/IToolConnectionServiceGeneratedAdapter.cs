@@ -87,9 +87,12 @@ namespace Zallevia.ToolToTool.Contract
     {
       add
       {
+        if (_ConnectedIToolConnectionServiceDictionary.ContainsKey(value))
+        {
+          return;
+        }
         // Each subscriber gets its own remote wrapper, keyed by the delegate so that remove can
-        // find the same wrapper later. Adding the same delegate twice makes Dictionary.Add throw
-        // before any remote registration happens.
+        // find the same wrapper later. A delegate that is already subscribed is not added again.
         var wrapper = new ConnectedIToolConnectionServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
         _ConnectedIToolConnectionServiceDictionary.Add(value, wrapper);
         // Registration runs after the dictionary entry exists. If the remote call fails inside
@@ -117,8 +120,11 @@ namespace Zallevia.ToolToTool.Contract
     {
       add
       {
-        // Same per-delegate wrapper scheme as Connected; a duplicate delegate throws from
-        // Dictionary.Add.
+        if (_DisconnectedIToolConnectionServiceDictionary.ContainsKey(value))
+        {
+          return;
+        }
+        // Same per-delegate wrapper scheme as Connected; a duplicate delegate is ignored.
         var wrapper = new DisconnectedIToolConnectionServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
         _DisconnectedIToolConnectionServiceDictionary.Add(value, wrapper);
         Env.SafeInvoke(() => _remoteObject.RegisterDisconnectedIToolConnectionServiceEvent(wrapper));
@@ -399,7 +405,11 @@ namespace Zallevia.ToolToTool.Contract
     {
       add
       {
-        // One remote wrapper per delegate. A duplicate add throws from Dictionary.Add.
+        if (_ParameterChangedIParameterSetDictionary.ContainsKey(value))
+        {
+          return;
+        }
+        // One remote wrapper per delegate. A duplicate add is ignored.
         var wrapper = new ParameterChangedIParameterSetEventGeneratedRemoteObject(this, value, _serviceLibrary);
         _ParameterChangedIParameterSetDictionary.Add(value, wrapper);
         Env.SafeInvoke(() => _remoteObject.RegisterParameterChangedIParameterSetEvent(wrapper));
