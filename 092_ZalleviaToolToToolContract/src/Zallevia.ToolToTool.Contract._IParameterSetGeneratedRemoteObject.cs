@@ -270,8 +270,8 @@ namespace Zallevia.ToolToTool.Contract {
         private IParameterGeneratedRemoteObject _remoteObject;
         
         /// <summary>
-        /// Keyed by the client delegate, so adding the same handler twice throws from Add rather
-        /// than subscribing twice.
+        /// Keyed by the client delegate; adding the same handler twice is ignored rather than
+        /// subscribing twice.
         /// </summary>
         private System.Collections.Generic.Dictionary<System.EventHandler, ValueChangedIParameterEventGeneratedRemoteObject> _ValueChangedIParameterDictionary = new System.Collections.Generic.Dictionary<System.EventHandler, ValueChangedIParameterEventGeneratedRemoteObject>();
 
@@ -303,6 +303,9 @@ namespace Zallevia.ToolToTool.Contract {
         
         public event System.EventHandler ValueChanged {
             add {
+                if (_ValueChangedIParameterDictionary.ContainsKey(value)) {
+                    return;
+                }
                 ValueChangedIParameterEventGeneratedRemoteObject eventGeneratedRemoteObject = new ValueChangedIParameterEventGeneratedRemoteObject(this, ((System.EventHandler)(value)), _serviceLibrary);
                 _ValueChangedIParameterDictionary.Add(value, eventGeneratedRemoteObject);
                 // The remote registration runs through Env.SafeInvoke while the local map entry is
