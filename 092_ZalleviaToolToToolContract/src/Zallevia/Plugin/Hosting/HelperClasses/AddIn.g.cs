@@ -26,6 +26,10 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
         {
             add
             {
+                if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject eventGeneratedRemoteObject = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedINotifyPropertyChangedDictionary.Add(value, eventGeneratedRemoteObject);
                 _remoteObject.RegisterPropertyChangedINotifyPropertyChangedEvent(eventGeneratedRemoteObject);
@@ -397,6 +401,10 @@ namespace Zallevia.ToolToTool.Contract
         {
             add
             {
+                if (_NotifyIToolConnectorDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 NotifyIToolConnectorEventGeneratedRemoteObject eventGeneratedRemoteObject = new NotifyIToolConnectorEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _NotifyIToolConnectorDictionary.Add(value, eventGeneratedRemoteObject);
                 Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(new System.Action(() => _remoteObject.RegisterNotifyIToolConnectorEvent(eventGeneratedRemoteObject)));
@@ -422,6 +430,10 @@ namespace Zallevia.ToolToTool.Contract
         {
             add
             {
+                if (_PropertyChangedIToolConnectorDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 PropertyChangedIToolConnectorEventGeneratedRemoteObject eventGeneratedRemoteObject = new PropertyChangedIToolConnectorEventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _PropertyChangedIToolConnectorDictionary.Add(value, eventGeneratedRemoteObject);
                 Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(new System.Action(() => _remoteObject.RegisterPropertyChangedIToolConnectorEvent(eventGeneratedRemoteObject)));
