@@ -32,9 +32,13 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 		{
 			add
 			{
+				if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+				{
+					return;
+				}
 				PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject eventGeneratedRemoteObject = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
-				// Dictionary.Add throws when the same handler is subscribed twice, so each handler
-				// can be subscribed only once through this adapter.
+				// A handler that is already subscribed is not added a second time, so each handler
+				// is subscribed only once through this adapter.
 				_PropertyChangedINotifyPropertyChangedDictionary.Add(value, eventGeneratedRemoteObject);
 				_remoteObject.RegisterPropertyChangedINotifyPropertyChangedEvent(eventGeneratedRemoteObject);
 			}
@@ -501,9 +505,12 @@ namespace Zallevia.Notifications.Contract
 		{
 			add
 			{
+				if (_NotificationDeletedINotificationServiceDictionary.ContainsKey(value))
+				{
+					return;
+				}
 				NotificationDeletedINotificationServiceEventGeneratedRemoteObject eventGeneratedRemoteObject = new NotificationDeletedINotificationServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
-				// Adding the same handler delegate twice throws on the dictionary key before
-				// anything is registered remotely.
+				// A handler delegate that is already subscribed is not added a second time.
 				_NotificationDeletedINotificationServiceDictionary.Add(value, eventGeneratedRemoteObject);
 				// Registration with the remote side goes through Env.SafeInvoke. The handler is
 				// stored in the local dictionary first, so it stays recorded and removable even if
