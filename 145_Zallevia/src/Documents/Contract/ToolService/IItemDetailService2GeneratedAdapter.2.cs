@@ -41,9 +41,12 @@ namespace Zallevia.Documents.Contract.ToolService
         {
             add
             {
+                if (_ItemChangedIItemDetailService2Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 ItemChangedIItemDetailService2EventGeneratedRemoteObject eventGeneratedRemoteObject = new ItemChangedIItemDetailService2EventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Adding the same handler twice throws here, before anything is registered
-                // remotely.
+                // A handler that is already subscribed is not added a second time.
                 _ItemChangedIItemDetailService2Dictionary.Add(value, eventGeneratedRemoteObject);
                 // Env.SafeInvoke wraps the remote registration; the local entry is already
                 // recorded.
