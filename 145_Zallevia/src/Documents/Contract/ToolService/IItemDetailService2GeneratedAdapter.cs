@@ -58,8 +58,12 @@ namespace Zallevia.Documents.Contract.ToolService
     {
       add
       {
+        if (_ItemChangedIItemDetailService2Dictionary.ContainsKey(value))
+        {
+          return;
+        }
         ItemChangedIItemDetailService2EventGeneratedRemoteObject eventGeneratedRemoteObject = new ItemChangedIItemDetailService2EventGeneratedRemoteObject(this, value, _serviceLibrary);
-        // A handler added twice throws on Add, before any remote registration.
+        // A handler added twice is ignored the second time.
         _ItemChangedIItemDetailService2Dictionary.Add(value, eventGeneratedRemoteObject);
         Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => this._remoteObject.RegisterItemChangedIItemDetailService2Event(eventGeneratedRemoteObject));
       }
