@@ -41,8 +41,12 @@ namespace Zallevia.Documents.Contract.ToolService
         {
             add
             {
+                if (_ItemChangedIItemDetailService3Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 ItemChangedIItemDetailService3EventGeneratedRemoteObject eventGeneratedRemoteObject = new ItemChangedIItemDetailService3EventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // A duplicate handler throws here, before the remote registration.
+                // A duplicate handler is ignored above, before the remote registration.
                 _ItemChangedIItemDetailService3Dictionary.Add(value, eventGeneratedRemoteObject);
                 Env.SafeInvoke(() => _remoteObject.RegisterItemChangedIItemDetailService3Event(eventGeneratedRemoteObject));
             }
