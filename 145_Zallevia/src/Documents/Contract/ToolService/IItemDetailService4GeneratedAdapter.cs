@@ -13,7 +13,7 @@ namespace Zallevia.Documents.Contract.ToolService
         private IItemDetailService4GeneratedRemoteObject _remoteObject;
         /// <summary>
         /// Maps each local handler to its remote subscriber object for removal; adding the same
-        /// handler twice is rejected.
+        /// handler twice is ignored.
         /// </summary>
         private Dictionary<EventHandler, ItemChangedIItemDetailService4EventGeneratedRemoteObject> _ItemChangedIItemDetailService4Dictionary = new Dictionary<EventHandler, ItemChangedIItemDetailService4EventGeneratedRemoteObject>();
 
@@ -37,8 +37,12 @@ namespace Zallevia.Documents.Contract.ToolService
         {
             add
             {
+                if (_ItemChangedIItemDetailService4Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 ItemChangedIItemDetailService4EventGeneratedRemoteObject eventGeneratedRemoteObject = new ItemChangedIItemDetailService4EventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // A duplicate handler throws here, before anything is registered remotely.
+                // A duplicate handler is ignored above, before anything is registered remotely.
                 _ItemChangedIItemDetailService4Dictionary.Add(value, eventGeneratedRemoteObject);
                 Env.SafeInvoke(() => _remoteObject.RegisterItemChangedIItemDetailService4Event(eventGeneratedRemoteObject));
             }
