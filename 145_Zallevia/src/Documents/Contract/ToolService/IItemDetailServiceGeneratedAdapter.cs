@@ -42,8 +42,7 @@ namespace Zallevia.Documents.Contract.ToolService
     private IItemDetailServiceGeneratedRemoteObject _remoteObject;
     
     /// <summary>
-    /// One remote callback object per local handler. Adding the same delegate twice throws from
-    /// Dictionary.Add.
+    /// One remote callback object per local handler. Adding the same delegate twice is ignored.
     /// </summary>
     private System.Collections.Generic.Dictionary<System.EventHandler, ItemChangedIItemDetailServiceEventGeneratedRemoteObject> _ItemChangedIItemDetailServiceDictionary = new System.Collections.Generic.Dictionary<System.EventHandler, ItemChangedIItemDetailServiceEventGeneratedRemoteObject>();
     
@@ -66,6 +65,10 @@ namespace Zallevia.Documents.Contract.ToolService
     {
       add
       {
+        if (_ItemChangedIItemDetailServiceDictionary.ContainsKey(value))
+        {
+          return;
+        }
         ItemChangedIItemDetailServiceEventGeneratedRemoteObject eventGeneratedRemoteObject = new ItemChangedIItemDetailServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
         _ItemChangedIItemDetailServiceDictionary.Add(value, eventGeneratedRemoteObject);
         Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => this._remoteObject.RegisterItemChangedIItemDetailServiceEvent(eventGeneratedRemoteObject));
