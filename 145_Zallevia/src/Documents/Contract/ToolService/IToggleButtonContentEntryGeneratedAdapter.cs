@@ -32,11 +32,14 @@ namespace Zallevia.Documents.Contract.ToolService
     {
       add
       {
+        if (_PropertyChangedIToggleButtonContentEntryDictionary.ContainsKey(value))
+        {
+          return;
+        }
         // Each subscription gets its own remote object, which calls the handler with this adapter
         // as sender, not the remote object.
         PropertyChangedIToggleButtonContentEntryEventGeneratedRemoteObject newRemoteObject = new PropertyChangedIToggleButtonContentEntryEventGeneratedRemoteObject(this, value, _serviceLibrary);
-        // Dictionary.Add throws on a duplicate key, so subscribing the same delegate twice fails
-        // here before anything is registered remotely.
+        // A delegate that is already subscribed is not added a second time.
         _PropertyChangedIToggleButtonContentEntryDictionary.Add(value, newRemoteObject);
         // Registration goes through SafeInvoke. The local map entry exists even if the remote call
         // does not go through.
