@@ -71,10 +71,14 @@ namespace Zallevia.WebBrowser.Contract.Interfaces
 		{
 		  add
 		  {
+		    if (_BrowserStateChangedIWebBrowserServiceDictionary.ContainsKey(value))
+		    {
+		      return;
+		    }
 		    var eventGeneratedRemoteObject = new BrowserStateChangedIWebBrowserServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
 		    // The local entry is stored before the remote register, so it stays even when
-		    // SafeInvoke swallows a failed remote call; a repeat Add of the same delegate then
-		    // throws.
+		    // SafeInvoke swallows a failed remote call; a repeat add of the same delegate is then
+		    // ignored.
 		    _BrowserStateChangedIWebBrowserServiceDictionary.Add(value, eventGeneratedRemoteObject);
 		    Env.SafeInvoke(() => _remoteObject.RegisterBrowserStateChangedIWebBrowserServiceEvent(eventGeneratedRemoteObject));
 		  }
@@ -99,6 +103,10 @@ namespace Zallevia.WebBrowser.Contract.Interfaces
 		{
 		  add
 		  {
+		    if (_BrowserInitializedChangedIWebBrowserServiceDictionary.ContainsKey(value))
+		    {
+		      return;
+		    }
 		    var eventGeneratedRemoteObject = new BrowserInitializedChangedIWebBrowserServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
 		    // Same ordering as BrowserStateChanged: local entry first, remote register second.
 		    _BrowserInitializedChangedIWebBrowserServiceDictionary.Add(value, eventGeneratedRemoteObject);
