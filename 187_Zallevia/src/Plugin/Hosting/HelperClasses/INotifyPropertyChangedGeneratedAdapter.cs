@@ -34,10 +34,13 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
         {
             add
             {
+                    if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+                    {
+                        return;
+                    }
                     PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject PropChanged = 
                         new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                    // Dictionary.Add throws on a duplicate key, so subscribing the same delegate
-                    // twice fails before anything is registered remotely.
+                    // A delegate that is already subscribed is not added a second time.
                     _PropertyChangedINotifyPropertyChangedDictionary.Add(value, PropChanged);
                     _remoteObject.RegisterPropertyChangedINotifyPropertyChangedEvent(PropChanged);
             }
