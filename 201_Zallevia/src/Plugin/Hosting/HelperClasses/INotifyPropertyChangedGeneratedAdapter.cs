@@ -34,9 +34,12 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 		{
 			add 
 			{
+				if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+				{
+					return;
+				}
 				PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject r = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
-				// Adding the same handler twice throws here, before anything is registered
-				// remotely.
+				// A handler that is already subscribed is not added a second time.
 				_PropertyChangedINotifyPropertyChangedDictionary.Add(value, r);
 				_remoteObject.RegisterPropertyChangedINotifyPropertyChangedEvent(r);
 			}
