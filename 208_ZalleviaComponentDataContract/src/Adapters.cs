@@ -77,9 +77,13 @@ namespace Zallevia.ComponentData.Contract
 		{
 			add 
 			{ 
+				if (_PropertyChangedIEngineeringAttributeDictionary.ContainsKey(value))
+				{
+					return;
+				}
 				PropertyChangedIEngineeringAttributeEventGeneratedRemoteObject eventGeneratedRemoteObject = new PropertyChangedIEngineeringAttributeEventGeneratedRemoteObject (this,  value, _serviceLibrary);
 				// The entry is stored before the remote registration. If the same handler is added
-				// twice, Dictionary.Add throws here and nothing is registered remotely a second
+				// twice, the second add is ignored and nothing is registered remotely a second
 				// time.
 				_PropertyChangedIEngineeringAttributeDictionary.Add(value, eventGeneratedRemoteObject);
 				// Env.SafeInvoke wraps the remote registration, while the local entry stays stored
