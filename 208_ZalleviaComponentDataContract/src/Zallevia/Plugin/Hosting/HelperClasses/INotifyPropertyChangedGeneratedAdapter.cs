@@ -24,11 +24,14 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
             
             add
             {
+                if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 // A new remote wrapper is made per subscription; the adapter itself is passed as
                 // sender, so handlers see this adapter, not the remote source.
                 var eventGeneratedRemoteObject = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Dictionary.Add throws on a duplicate key, so subscribing the same handler twice
-                // fails here, before anything is registered remotely.
+                // A handler that is already subscribed is not added a second time.
                 _PropertyChangedINotifyPropertyChangedDictionary.Add(value, eventGeneratedRemoteObject);
                 _remoteObject.RegisterPropertyChangedINotifyPropertyChangedEvent(eventGeneratedRemoteObject);
             }
