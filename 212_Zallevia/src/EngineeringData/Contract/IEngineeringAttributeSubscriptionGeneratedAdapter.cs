@@ -47,9 +47,9 @@ namespace Zallevia.EngineeringData.Contract
         {
             add
             {
+                if (_AttributeChangedIEngineeringAttributeSubscriptionDictionary.ContainsKey(value)) return;
                 var genericEventHandlerObject = new AttributeChangedIEngineeringAttributeSubscriptionEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Adding the same delegate twice throws here, before any remote registration is
-                // made.
+                // A delegate that is already subscribed is not added a second time.
                 _AttributeChangedIEngineeringAttributeSubscriptionDictionary.Add(value, genericEventHandlerObject);
                 // Registration runs through Env.SafeInvoke. The dictionary entry has already been
                 // added by this point, whatever happens in the remote call.
