@@ -26,7 +26,7 @@ namespace Zallevia.EngineeringData.Contract
 
         /// <summary>
         /// Every remote call returns a completion source's Task, which the other side completes. A
-        /// null remote object, left after Destroy, makes the method return null instead of a Task.
+        /// null remote object, left after Destroy, makes the method return a Task faulted with the error.
         /// </summary>
         public Task<EngineeringComponent[]> GetComponentsAsync()
         {
@@ -47,7 +47,7 @@ namespace Zallevia.EngineeringData.Contract
                 return __result.Task;
             } 
             catch (NullReferenceException ex) {
-                return null;
+                return Task.FromException<EngineeringComponent[]>(ex);
             }
         }
 
@@ -65,7 +65,7 @@ namespace Zallevia.EngineeringData.Contract
                 return __result.Task;
             } 
             catch (NullReferenceException ex) {
-                return null;
+                return Task.FromException(ex);
             }
         }
 
@@ -79,7 +79,7 @@ namespace Zallevia.EngineeringData.Contract
                 return __result.Task;
             } 
             catch (NullReferenceException ex) {
-                return null;
+                return Task.FromException(ex);
             }
         }
 
@@ -93,7 +93,7 @@ namespace Zallevia.EngineeringData.Contract
                 return __result.Task;
             } 
             catch (NullReferenceException ex) {
-                return null;
+                return Task.FromException(ex);
             }
         }
 
@@ -111,7 +111,7 @@ namespace Zallevia.EngineeringData.Contract
                 return __result.Task;
             } 
             catch (NullReferenceException ex) {
-                return null;
+                return Task.FromException<IEngineeringComponentSubscription>(ex);
             }
         }
 
@@ -125,7 +125,7 @@ namespace Zallevia.EngineeringData.Contract
                 return __result.Task;
             } 
             catch (NullReferenceException ex) {
-                return null;
+                return Task.FromException<IEngineeringAttributeSubscription>(ex);
             }
         }
 
@@ -139,7 +139,7 @@ namespace Zallevia.EngineeringData.Contract
                 return __result.Task;
             } 
             catch (NullReferenceException ex) {
-                return null;
+                return Task.FromException(ex);
             }
         }
 
@@ -161,8 +161,12 @@ namespace Zallevia.EngineeringData.Contract
         {
             add
             {
+                if (_EngineeringDataChangedIEngineeringDataDeviceToolServiceDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var genericEventHandlerObject = new EngineeringDataChangedIEngineeringDataDeviceToolServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Subscribing the same delegate twice throws here, before the remote call.
+                // A delegate that is already subscribed is not added a second time.
                 _EngineeringDataChangedIEngineeringDataDeviceToolServiceDictionary.Add(value, genericEventHandlerObject);
                 Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => _remoteObject.RegisterEngineeringDataChangedIEngineeringDataDeviceToolServiceEvent(genericEventHandlerObject));
             }
