@@ -216,6 +216,10 @@ namespace Zallevia.EngineeringData.Contract
 		public event System.EventHandler<EngineeringComponentChangedEventArgs> ComponentChanged {
 		  add
 		  {
+		    if (_ComponentChangedIEngineeringComponentSubscriptionDictionary.ContainsKey(value))
+		    {
+		      return;
+		    }
 		    ComponentChangedIEngineeringComponentSubscriptionEventGeneratedRemoteObject eventGeneratedRemoteObject = new ComponentChangedIEngineeringComponentSubscriptionEventGeneratedRemoteObject(this, value, _serviceLibrary);
             _ComponentChangedIEngineeringComponentSubscriptionDictionary.Add(value, eventGeneratedRemoteObject);
             Zallevia.Plugin.Hosting.HelperClasses.Env.SafeInvoke(() => _remoteObject.RegisterComponentChangedIEngineeringComponentSubscriptionEvent(eventGeneratedRemoteObject));
