@@ -217,9 +217,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.GetComponentsAsync(completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException<EngineeringComponent[]>(ex);
 			}
 		}
 
@@ -234,9 +234,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.GetComponentByIdAsync(componentId,completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException<EngineeringComponent>(ex);
 			}
 		}
 
@@ -258,9 +258,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.GetProductsAsync(completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException<EngineeringProduct[]>(ex);
 			}
 		}
 
@@ -275,9 +275,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.AddComponentAsync(component,completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException<System.Guid>(ex);
 			}
 		}
 
@@ -292,9 +292,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.DeleteComponentAsync(componentId,completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 
@@ -316,9 +316,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.GetChildComponentsAsync(parentId,completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException<EngineeringComponent[]>(ex);
 			}
 		}
 
@@ -333,9 +333,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.AddChildComponentAsync(parentId,child,completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException<System.Guid>(ex);
 			}
 		}
 
@@ -350,9 +350,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.DeleteChildComponentAsync(parentId,childId,completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 
@@ -367,9 +367,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.UpdateComponentAsync(component,completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 
@@ -391,9 +391,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.GetLinksAsync(componentId,completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException<EngineeringLink<EngineeringComponent>[]>(ex);
 			}
 		}
 
@@ -408,9 +408,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.AddLinkAsync(link,completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 
@@ -425,9 +425,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.RemoveLinkAsync(link,completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 
@@ -442,9 +442,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.SubscribeComponentAsync(componentId,completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException<IEngineeringComponentSubscription>(ex);
 			}
 		}
 
@@ -459,9 +459,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.SubscribeAttributeAsync(attributeId,completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException<IEngineeringAttributeSubscription>(ex);
 			}
 		}
 
@@ -476,9 +476,9 @@ namespace Zallevia.EngineeringData.Contract
 				_remoteObject.UnsubscribeAsync(subscriptionId,completionSource);
 				return completionSource.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				return null;
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 
@@ -490,6 +490,10 @@ namespace Zallevia.EngineeringData.Contract
 		public event System.EventHandler<EngineeringDataChangedEventArgs> EngineeringDataChanged
 														{ 
 			add { 
+				if (_EngineeringDataChangedIEngineeringDataServiceDictionary.ContainsKey(value))
+				{
+					return;
+				}
 				//The handler is stored as key with the generated remote object as the value, so that the remove accessor can find it.
 			EngineeringDataChangedIEngineeringDataServiceEventGeneratedRemoteObject eventGeneratedRemoteObject = new EngineeringDataChangedIEngineeringDataServiceEventGeneratedRemoteObject(this,value, _serviceLibrary);
 			_EngineeringDataChangedIEngineeringDataServiceDictionary.Add(value, eventGeneratedRemoteObject);
