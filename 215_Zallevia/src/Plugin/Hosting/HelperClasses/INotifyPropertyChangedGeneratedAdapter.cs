@@ -15,7 +15,7 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 		INotifyPropertyChangedGeneratedRemoteObject _remoteObject;
 		/// <summary>
 		/// Keyed by the handler delegate so remove can find the same hookup object. Adding one
-		/// delegate twice throws on Add, because the key already exists.
+		/// delegate twice is ignored, because the key already exists.
 		/// </summary>
 		private Dictionary<PropertyChangedEventHandler, PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject> _PropertyChangedINotifyPropertyChangedDictionary = new Dictionary<PropertyChangedEventHandler, PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject>();
 		public INotifyPropertyChangedGeneratedAdapter(INotifyPropertyChangedGeneratedRemoteObject remoteObject, Zallevia.Plugin.Contract.Services.ServiceTypeLibrary serviceLibrary)
@@ -30,9 +30,13 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 		{
 			add
 			{
+				if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+				{
+					return;
+				}
 				PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject hookupObject = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
 				// The map entry is stored before the remote registration. If registration throws,
-				// the entry stays and a later add of the same handler fails.
+				// the entry stays and a later add of the same handler is ignored.
 				_PropertyChangedINotifyPropertyChangedDictionary.Add(value, hookupObject);
 				_remoteObject.RegisterPropertyChangedINotifyPropertyChangedEvent(hookupObject);
 			}
