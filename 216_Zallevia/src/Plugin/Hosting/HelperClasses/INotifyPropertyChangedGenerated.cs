@@ -19,7 +19,7 @@ public class INotifyPropertyChangedGeneratedAdapter : System.ComponentModel.INot
 			private Zallevia.Plugin.Hosting.HelperClasses.INotifyPropertyChangedGeneratedRemoteObject _remoteObject;
 	/// <summary>
 	/// Keyed by the handler delegate so remove can find the event remote object created for it;
-	/// adding the same handler twice throws because Dictionary.Add rejects a duplicate key.
+	/// adding the same handler twice is ignored.
 	/// </summary>
 	private System.Collections.Generic.Dictionary<System.ComponentModel.PropertyChangedEventHandler, Zallevia.Plugin.Hosting.HelperClasses.PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject> _PropertyChangedINotifyPropertyChangedDictionary = new Dictionary<System.ComponentModel.PropertyChangedEventHandler, PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject>();
 			public INotifyPropertyChangedGeneratedAdapter(INotifyPropertyChangedGeneratedRemoteObject remoteObject, ServiceTypeLibrary serviceLibrary) {
@@ -31,6 +31,10 @@ public class INotifyPropertyChangedGeneratedAdapter : System.ComponentModel.INot
 		
 		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
 			add {
+				if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+				{
+					return;
+				}
 				var eventRemoteObject = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
 				// The map entry is added before registering remotely, so if registration throws,
 				// the handler stays in the map while nothing was registered on the other side.
