@@ -37,11 +37,14 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 		{
 			add
 			{
+				if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+				{
+					return;
+				}
 				//initializing services
 				//local object
 				var eventGeneratedRemoteObject = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
-				// Add throws on a duplicate key, so subscribing the same handler twice fails here
-				// before anything is registered remotely.
+				// A handler that is already subscribed is not added a second time.
 				_PropertyChangedINotifyPropertyChangedDictionary.Add(value, eventGeneratedRemoteObject);
 
 				//do without env.safeinvoke, because this method does not have to be called in the "environment" thread...
