@@ -89,11 +89,14 @@ namespace Zallevia.SuiteUI.WPF.Contract
 		{
 			add
 			{
+				if (_ViewsActivatedExternalyIViewActivationServiceDictionary.ContainsKey(value))
+				{
+					return;
+				}
 				//initializing services
 				//local object
 				var eventGeneratedRemoteObject = new ViewsActivatedExternalyIViewActivationServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
-				// Add throws for a handler subscribed twice, before the remote registration is
-				// attempted.
+				// A handler that is already subscribed is not added a second time.
 				_ViewsActivatedExternalyIViewActivationServiceDictionary.Add(value, eventGeneratedRemoteObject);
 
 				// Registration across the boundary goes through Env.SafeInvoke, unlike the
@@ -388,6 +391,10 @@ namespace Zallevia.SuiteUI.WPF.Contract
 		{
 			add
 			{
+				if (_ViewsActivatedExternalyIViewActivationService2Dictionary.ContainsKey(value))
+				{
+					return;
+				}
 				//initializing services
 				//local object
 				var eventGeneratedRemoteObject = new ViewsActivatedExternalyIViewActivationService2EventGeneratedRemoteObject(this, value, _serviceLibrary);
