@@ -35,7 +35,7 @@ namespace Zallevia.SuiteUI.WPF.Contract
 		public Task<System.Windows.FrameworkElement> GetViewAsync(Guid guid, UInt32 backgroundColor)
 		{
 			// A NullReferenceException, for example after Destroy cleared the remote object, makes
-			// the method return null instead of a task, so callers must check for null.
+			// the method return a task faulted with the error.
 			try
 			{
 				RemoteCompletionSource<System.Windows.FrameworkElement> completer = null;
@@ -51,10 +51,10 @@ namespace Zallevia.SuiteUI.WPF.Contract
 
 				return completer.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				//in this case task is never returned...
-				return null;
+				// After Destroy the returned Task is faulted with the error.
+				return Task.FromException<System.Windows.FrameworkElement>(ex);
 			}
 		}
 		public System.Threading.Tasks.Task SuspendViewAsync(Guid guid)
@@ -72,10 +72,10 @@ namespace Zallevia.SuiteUI.WPF.Contract
 
 				return completer.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				//in this case task is never returned...
-				return null;
+				// After Destroy the returned Task is faulted with the error.
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 		public System.Threading.Tasks.Task ResumeViewAsync(Guid guid)
@@ -91,10 +91,10 @@ namespace Zallevia.SuiteUI.WPF.Contract
 
 				return completer.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				//in this case task is never returned...
-				return null;
+				// After Destroy the returned Task is faulted with the error.
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 		public System.Threading.Tasks.Task DisposeViewAsync(Guid guid)
@@ -110,10 +110,10 @@ namespace Zallevia.SuiteUI.WPF.Contract
 
 				return completer.Task;
 			}
-			catch (NullReferenceException)
+			catch (NullReferenceException ex)
 			{
-				//in this case task is never returned...
-				return null;
+				// After Destroy the returned Task is faulted with the error.
+				return System.Threading.Tasks.Task.FromException(ex);
 			}
 		}
 
