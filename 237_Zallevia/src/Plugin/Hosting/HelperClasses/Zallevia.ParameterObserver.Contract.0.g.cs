@@ -37,6 +37,10 @@ namespace Zallevia.Plugin.Hosting.HelperClasses {
         {
             add
             {
+                if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var eventGeneratedRemoteObject = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(
                     this, value, _serviceLibrary);
                 _PropertyChangedINotifyPropertyChangedDictionary.Add(value, eventGeneratedRemoteObject);
@@ -259,9 +263,9 @@ namespace Zallevia.ParameterObserver.Contract
 						completionSource);
 				return completionSource.Task;
 			}
-			catch(NullReferenceException)
+			catch(NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException<Zallevia.ParameterObserver.Contract.ObservableParameter[]>(ex);
 			}
         }
 
@@ -281,9 +285,9 @@ namespace Zallevia.ParameterObserver.Contract
 						completionSource);
 				return completionSource.Task;
 			}
-			catch(NullReferenceException)
+			catch(NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
         }
 
@@ -302,9 +306,9 @@ namespace Zallevia.ParameterObserver.Contract
 						completionSource);
 				return completionSource.Task;
 			}
-			catch(NullReferenceException)
+			catch(NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
         }
 
@@ -320,6 +324,10 @@ namespace Zallevia.ParameterObserver.Contract
         {
             add
             {
+                if (_ObservedParametersChangedIParameterObserverServiceDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var eventGeneratedRemoteObject = new ObservedParametersChangedIParameterObserverServiceEventGeneratedRemoteObject(
                     this, value, _serviceLibrary);
                 _ObservedParametersChangedIParameterObserverServiceDictionary.Add(value, eventGeneratedRemoteObject);
@@ -343,6 +351,10 @@ namespace Zallevia.ParameterObserver.Contract
         {
             add
             {
+                if (_ObservableParametersChangedIParameterObserverServiceDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var eventGeneratedRemoteObject = new ObservableParametersChangedIParameterObserverServiceEventGeneratedRemoteObject(
                     this, value, _serviceLibrary);
                 _ObservableParametersChangedIParameterObserverServiceDictionary.Add(value, eventGeneratedRemoteObject);
