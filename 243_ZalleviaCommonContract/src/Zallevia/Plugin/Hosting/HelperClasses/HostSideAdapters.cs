@@ -16,9 +16,9 @@ public INotifyPropertyChangedGeneratedAdapter(INotifyPropertyChangedGeneratedRem
 }
 public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
    // Each subscribed handler gets its own remote callback object, kept in the dictionary so that
-   // remove can find the same object to unregister. Adding the same handler twice throws from
-   // Dictionary.Add.
-   add { var delegateHost = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary); _PropertyChangedINotifyPropertyChangedDictionary.Add(value, delegateHost); _remoteObject.RegisterPropertyChangedINotifyPropertyChangedEvent(delegateHost);}
+   // remove can find the same object to unregister. A handler that is already subscribed is not
+   // added a second time.
+   add { if(_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value)) return; var delegateHost = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary); _PropertyChangedINotifyPropertyChangedDictionary.Add(value, delegateHost); _remoteObject.RegisterPropertyChangedINotifyPropertyChangedEvent(delegateHost);}
    // Removing a handler that was never added, or was already removed, returns without doing
    // anything. The callback is unregistered on the remote side before it is dropped from the
    // dictionary and disposed.
