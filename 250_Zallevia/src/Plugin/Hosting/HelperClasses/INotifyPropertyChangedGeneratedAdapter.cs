@@ -49,11 +49,14 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
         {
             add
             {
+                if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 // One remote handler per local delegate, holding this adapter as the sender it
                 // will report.
                 PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject remoteHandler = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // Dictionary.Add throws on a duplicate key, so subscribing the same delegate twice
-                // fails before any remote registration.
+                // A delegate that is already subscribed is not added a second time.
                 _PropertyChangedINotifyPropertyChangedDictionary.Add(value, remoteHandler);
                 // Registered only after the map entry exists, so a later remove can always find
                 // the remote handler.
