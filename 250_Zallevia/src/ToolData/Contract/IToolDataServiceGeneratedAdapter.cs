@@ -59,11 +59,10 @@ namespace Zallevia.ToolData.Contract
                 this._remoteObject.SaveAsync((object)transaction == null ? null : ITransactionObjectCreator0.CreateGeneratedRemoteObject(transaction, _serviceLibrary), generatedAsyncAdapterHost);
                 return generatedAsyncAdapterHost.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                // A null remote object gives a null task instead of an exception, so callers must
-                // check before awaiting.
-                return null;
+                // A null remote object gives a Task faulted with the error.
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
         
@@ -84,9 +83,9 @@ namespace Zallevia.ToolData.Contract
                 _remoteObject.LoadAsync(CollectionAdapters.ToIListContract<IDataSet, object>(savedDataSets.ToList(), (IDataSet realValue) => (object) _serviceLibrary.CreateRemoteObject<IDataSet>(realValue), (object generatedRemoteObject) => _serviceLibrary.CreateAdapterObject<IDataSet>(generatedRemoteObject)), generatedAsyncAdapterHost);
                 return generatedAsyncAdapterHost.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
         
@@ -102,9 +101,9 @@ namespace Zallevia.ToolData.Contract
                 this._remoteObject.CopyToAsync(generatedAsyncAdapterHost);
                 return generatedAsyncAdapterHost.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException<System.Collections.Generic.IEnumerable<Zallevia.ToolData.Contract.IDataSet>>(ex);
             }
         }
         
@@ -121,13 +120,13 @@ namespace Zallevia.ToolData.Contract
             try
             {
                 var generatedAsyncAdapterHost = new GeneratedTypesCompletionSource<bool>(_serviceLibrary);
-                // Same conversion as LoadAsync; a null copiedDataSets gives a null task.
+                // Same conversion as LoadAsync.
                 _remoteObject.PasteFromAsync(CollectionAdapters.ToIListContract<IDataSet, object>(copiedDataSets.ToList(), (IDataSet realValue) => (object) _serviceLibrary.CreateRemoteObject<IDataSet>(realValue), (object generatedRemoteObject) => _serviceLibrary.CreateAdapterObject<IDataSet>(generatedRemoteObject)), generatedAsyncAdapterHost);
                 return generatedAsyncAdapterHost.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
         
@@ -139,9 +138,9 @@ namespace Zallevia.ToolData.Contract
                 this._remoteObject.ResetAsync(generatedAsyncAdapterHost);
                 return generatedAsyncAdapterHost.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null;
+                return System.Threading.Tasks.Task.FromException(ex);
             }
         }
         
@@ -158,8 +157,12 @@ namespace Zallevia.ToolData.Contract
         {
             add
             {
+                if (_IsSaveRequiredChangedIToolDataServiceDictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 IsSaveRequiredChangedIToolDataServiceEventGeneratedRemoteObject remoteObject = new IsSaveRequiredChangedIToolDataServiceEventGeneratedRemoteObject(this, value, _serviceLibrary);
-                // A duplicate delegate throws here before any remote registration happens.
+                // A duplicate delegate is ignored above, before any remote registration happens.
                 _IsSaveRequiredChangedIToolDataServiceDictionary.Add(value, remoteObject);
                 // Registration runs through Env.SafeInvoke, while the local map entry is already
                 // kept.
