@@ -261,9 +261,8 @@ namespace Zallevia.ToolData.Contract
 		///</remarks>
 		public Task SaveAsync(ITransaction transaction)
 		{
-			// A NullReferenceException is turned into a null Task instead of being thrown. This
+			// A NullReferenceException is returned as a faulted Task instead of being thrown. This
 			// covers calls made after Destroy has cleared _remoteObject, and a null argument.
-			// Callers must therefore check the returned Task for null before awaiting it.
 			try
 			{
 				RemoteCompletionSource<bool> remoteCompletionSource = 
@@ -274,9 +273,9 @@ namespace Zallevia.ToolData.Contract
 				this._remoteObject.SaveAsync(((transaction == null) ? (null) : (ITransactionObjectCreator0.CreateGeneratedRemoteObject(transaction, this._serviceLibrary))), remoteCompletionSource);
 				return remoteCompletionSource.Task;
 			}
-			catch(NullReferenceException)
+			catch(NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
 		}
 
@@ -305,9 +304,9 @@ namespace Zallevia.ToolData.Contract
 					)), remoteCompletionSource);
 				return remoteCompletionSource.Task;
 			}
-			catch(NullReferenceException)
+			catch(NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
 		}
 
@@ -326,9 +325,9 @@ namespace Zallevia.ToolData.Contract
 				this._remoteObject.CopyToAsync(remoteCompletionSource);
 				return remoteCompletionSource.Task;
 			}
-			catch(NullReferenceException)
+			catch(NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException<IEnumerable<Zallevia.ToolData.Contract.IDataSet>>(ex);
 			}
 		}
 
@@ -354,9 +353,9 @@ namespace Zallevia.ToolData.Contract
 					)), remoteCompletionSource);
 				return remoteCompletionSource.Task;
 			}
-			catch(NullReferenceException)
+			catch(NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
 		}
 
@@ -373,9 +372,9 @@ namespace Zallevia.ToolData.Contract
 				this._remoteObject.ResetAsync(remoteCompletionSource);
 				return remoteCompletionSource.Task;
 			}
-			catch(NullReferenceException)
+			catch(NullReferenceException ex)
 			{
-				return null;
+				return Task.FromException(ex);
 			}
 		}
 
@@ -390,9 +389,12 @@ namespace Zallevia.ToolData.Contract
 		public event EventHandler<Zallevia.ToolData.Contract.SaveRequiredEventArgs> IsSaveRequiredChanged
 		{
 			add{
-				// Handlers are keyed by delegate. Adding the same delegate twice makes
-				// Dictionary.Add throw before anything is registered remotely, so each delegate
-				// can be subscribed only once.
+				if (this._IsSaveRequiredChangedIToolDataService1Dictionary.ContainsKey(value))
+				{
+					return;
+				}
+				// Handlers are keyed by delegate. A delegate that is already subscribed is not
+				// added a second time, so each delegate is subscribed only once.
 				IsSaveRequiredChangedIToolDataService1EventGeneratedRemoteObject eventGeneratedRemoteObject = 
 					new IsSaveRequiredChangedIToolDataService1EventGeneratedRemoteObject(this, value, this._serviceLibrary);
 				this._IsSaveRequiredChangedIToolDataService1Dictionary.Add(value, eventGeneratedRemoteObject);
@@ -431,7 +433,7 @@ namespace Zallevia.ToolData.Contract
 		{
 			get{
 				// This property is not guarded. After Destroy it throws NullReferenceException,
-				// unlike the async members, which return null.
+				// unlike the async members, which return a faulted Task.
 				return this._remoteObject.IsSaveRequired; 
 			}
 
@@ -446,7 +448,7 @@ namespace Zallevia.ToolData.Contract
 		/// <summary>
 		/// Failures while disposing the handle are ignored, including the null handle left when the
 		/// adapter was built with a null remote object. After this call IsGeneratedPipeElementValid
-		/// returns false, and the async members return null.
+		/// returns false, and the async members return a faulted Task.
 		/// </summary>
 		public void Destroy()
 		{
