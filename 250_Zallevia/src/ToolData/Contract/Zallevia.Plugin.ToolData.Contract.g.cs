@@ -29,9 +29,9 @@ namespace Zallevia.ToolData.Contract
                 _remoteObject.SaveAsync((null == transaction) ? null : Zallevia.ToolData.Contract.ITransactionObjectCreator0.CreateGeneratedRemoteObject(transaction, _serviceLibrary), (saveContext), completionSource);
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null; 
+                return Task.FromException(ex); 
             }
         }
 
@@ -51,9 +51,9 @@ namespace Zallevia.ToolData.Contract
                 _remoteObject.SaveAsync((null == transaction) ? null : Zallevia.ToolData.Contract.ITransactionObjectCreator0.CreateGeneratedRemoteObject(transaction, _serviceLibrary), completionSource);
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null; 
+                return Task.FromException(ex); 
             }
         }
 
@@ -69,9 +69,9 @@ namespace Zallevia.ToolData.Contract
                 _remoteObject.LoadAsync(CollectionAdapters.ToIListContract<Zallevia.ToolData.Contract.IDataSet, object>((System.Collections.Generic.IList<Zallevia.ToolData.Contract.IDataSet>)savedDataSets.ToList(), realValue => (object)_serviceLibrary.CreateRemoteObject<Zallevia.ToolData.Contract.IDataSet>(realValue), generatedRemoteObject => _serviceLibrary.CreateAdapterObject<Zallevia.ToolData.Contract.IDataSet>(generatedRemoteObject)),  completionSource);
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null; 
+                return Task.FromException(ex); 
             }
         }
 
@@ -88,9 +88,9 @@ namespace Zallevia.ToolData.Contract
                 _remoteObject.CopyToAsync( completionSource);
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null; 
+                return Task.FromException<System.Collections.Generic.IEnumerable<Zallevia.ToolData.Contract.IDataSet>>(ex); 
             }
         }
 
@@ -110,9 +110,9 @@ namespace Zallevia.ToolData.Contract
                 _remoteObject.PasteFromAsync(CollectionAdapters.ToIListContract<Zallevia.ToolData.Contract.IDataSet, object>((System.Collections.Generic.IList<Zallevia.ToolData.Contract.IDataSet>)copiedDataSets.ToList(), realValue => (object)_serviceLibrary.CreateRemoteObject<Zallevia.ToolData.Contract.IDataSet>(realValue), generatedRemoteObject => _serviceLibrary.CreateAdapterObject<Zallevia.ToolData.Contract.IDataSet>(generatedRemoteObject)),  completionSource);
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null; 
+                return Task.FromException(ex); 
             }
         }
 
@@ -125,9 +125,9 @@ namespace Zallevia.ToolData.Contract
                 _remoteObject.ResetAsync( completionSource);
                 return completionSource.Task;
             }
-            catch (NullReferenceException)
+            catch (NullReferenceException ex)
             {
-                return null; 
+                return Task.FromException(ex); 
             }
         }
 
@@ -148,6 +148,10 @@ namespace Zallevia.ToolData.Contract
         public event System.EventHandler<Zallevia.ToolData.Contract.SaveRequiredEventArgs> IsSaveRequiredChanged
         {
             add{
+                if (_IsSaveRequiredChangedIToolDataService2Dictionary.ContainsKey(value))
+                {
+                    return;
+                }
                 var eventGeneratedRemoteObject = new IsSaveRequiredChangedIToolDataService2EventGeneratedRemoteObject(this, value, _serviceLibrary);
                 _IsSaveRequiredChangedIToolDataService2Dictionary.Add(value, eventGeneratedRemoteObject);
                 Env.SafeInvoke(() => _remoteObject.RegisterIsSaveRequiredChangedIToolDataService2Event(eventGeneratedRemoteObject));
