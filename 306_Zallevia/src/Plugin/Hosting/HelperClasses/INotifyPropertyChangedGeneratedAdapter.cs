@@ -21,7 +21,7 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
 
     /// <summary>
     /// Maps each subscribed handler to the sink created for it. Adding the same handler twice
-    /// throws, because Dictionary.Add rejects duplicate keys.
+    /// is ignored.
     /// </summary>
     private System.Collections.Generic.
       Dictionary<PropertyChangedEventHandler, PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject>
@@ -46,6 +46,10 @@ namespace Zallevia.Plugin.Hosting.HelperClasses
     {
       add
       {
+        if (_PropertyChangedINotifyPropertyChangedDictionary.ContainsKey(value))
+        {
+          return;
+        }
         PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject remoteObjectEh = new PropertyChangedINotifyPropertyChangedEventGeneratedRemoteObject(this, value, _serviceLibrary);
         // The handler is recorded before the remote registration. If registration then throws, the
         // entry stays in the map and a later remove still finds it.
