@@ -45,11 +45,10 @@ namespace Zallevia.Smi.Contract
         _remoteObject.CloseAsync(remoteCompletionSource);
         return remoteCompletionSource.Task;
       }
-      catch (NullReferenceException)
+      catch (NullReferenceException ex)
       {
-        // After Destroy, or with a null remote object, the calls return a null Task instead of
-        // throwing. Callers must check for null before awaiting.
-        return null;
+        // After Destroy, or with a null remote object, the returned Task is faulted with the error.
+        return Task.FromException(ex);
       }
     }
     public Task<Result<byte[]>> SendReceiveAsync(byte[] reqFrame, CancellationToken ct)
@@ -76,9 +75,9 @@ namespace Zallevia.Smi.Contract
         }
         return remoteCompletionSource.Task;
       }
-      catch (NullReferenceException)
+      catch (NullReferenceException ex)
       {
-        return null;
+        return Task.FromException<Result<byte[]>>(ex);
       }
 }
     public Task<Result<byte[]>[]> SendReceiveMultiAsync(byte[][] reqFrames, CancellationToken ct)
@@ -97,9 +96,9 @@ namespace Zallevia.Smi.Contract
         }
         return remoteCompletionSource.Task;
       }
-      catch (NullReferenceException)
+      catch (NullReferenceException ex)
       {
-        return null;
+        return Task.FromException<Result<byte[]>[]>(ex);
       }
 }
     #endregion [End] Methods
