@@ -52,10 +52,10 @@ namespace Zallevia.Smi.Contract
         }
         return remoteCompletionSource.Task;
       }
-      catch (NullReferenceException)
+      catch (NullReferenceException ex)
       {
-        // A destroyed or invalid adapter yields a null Task instead of an exception.
-        return null;
+        // A destroyed or invalid adapter yields a Task faulted with the error.
+        return Task.FromException<ISmiTcpConnection>(ex);
       }
 }
     #endregion [End] Methods
