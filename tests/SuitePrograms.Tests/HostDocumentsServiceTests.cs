@@ -35,8 +35,12 @@ namespace SuitePrograms.Tests
             var metaData = new DocumentMetaData(Guid.NewGuid(), DocumentLocationType.Remote, new[] { new ProductIdentifier("8047502", "CPX-AP") },
                 "en", "Manual", null, null, "Manual", Guid.NewGuid(), "manual.pdf", "1.0", 3, null, DateTime.Now, Guid.Empty, null);
 
-            // plug-ins call in on a thread without a synchronization context
-            var document = Task.Run(() => service.GetDocument(metaData)).Result;
+            // plug-ins call in on a thread without a synchronization context; a pool thread may
+            // still hold one that another test's window left behind
+            Document? document = null;
+            var thread = new Thread(() => document = service.GetDocument(metaData));
+            thread.Start();
+            thread.Join();
 
             Assert.True(document.HasValue);
             Assert.Equal("manual.pdf", document.Value.DocumentMetaData.Name);
