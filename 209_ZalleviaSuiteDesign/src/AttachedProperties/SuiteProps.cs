@@ -250,11 +250,11 @@ namespace Zallevia.Suite.Design.AttachedProperties
             // Joins the registered names into an alternation, for example
             // "ConnectorId|ConnectorName|...", used inside a negative lookahead.
             var validPropertyList = string.Join("|", availableSuiteProps);
-            // The lookahead checks only that the name starts with a supported name, so an unknown
-            // name with a supported prefix, such as "ConnectorIdOld", is kept. Only values of word
+            // The lookahead checks that the whole name equals a supported name, so an unknown
+            // name with a supported prefix, such as "ConnectorIdOld", is cleared. Only values of word
             // characters inside literal quotes are matched; a value with a space, dot or minus is
             // left in place.
-            var propertyToClear = $"attachedProperties:SuiteProps.(?!{validPropertyList})([A-Za-z0-9]+)=\\\"\\w+\\\"";
+            var propertyToClear = $"attachedProperties:SuiteProps.(?!(?:{validPropertyList})=)([A-Za-z0-9]+)=\\\"\\w+\\\"";
 
             // The same 300 ms limit applies to both regex calls. Exceeding it throws
             // RegexMatchTimeoutException to the caller instead of returning partial output.
