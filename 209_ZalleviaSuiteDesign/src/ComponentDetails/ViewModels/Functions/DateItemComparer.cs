@@ -19,9 +19,10 @@ namespace Zallevia.Suite.Design.ComponentDetails.ViewModels.Functions
             RegexOptions.None,
             TimeSpan.FromMilliseconds(300));
         /// <summary>
-        /// Trailing two or more digits with no digits before them, e.g. a prefixed build number.
+        /// Two or more digits after a "G" tag, or trailing two or more digits with no digits before
+        /// them, e.g. a prefixed build number.
         /// </summary>
-        private static readonly Regex NumericOnlyPattern = new Regex(@"^\D*(\d{2,})$", RegexOptions.Compiled);
+        private static readonly Regex NumericOnlyPattern = new Regex(@"G(\d{2,})(?!\d)|^\D*(\d{2,})$", RegexOptions.Compiled);
 
         /// <inheritdoc />
         public int Compare(IVersionedItem x, IVersionedItem y)
@@ -87,11 +88,14 @@ namespace Zallevia.Suite.Design.ComponentDetails.ViewModels.Functions
             var numMatch = NumericOnlyPattern.Match(versionString);
             if (numMatch.Success)
             {
-                string digits = numMatch.Groups[1].Value;
+                string digits = numMatch.Groups[1].Success ? numMatch.Groups[1].Value : numMatch.Groups[2].Value;
                 if (digits.Length >= 2 && !digits.Contains('.'))
                 {
                     // Example: "123" gives major 12, revision 3, i.e. 12.3.0.
-                    int major = int.Parse(digits.Substring(0, digits.Length - 1));
+                    if (!int.TryParse(digits.Substring(0, digits.Length - 1), out int major))
+                    {
+                        return null;
+                    }
                     int revision = int.Parse(digits.Substring(digits.Length - 1));
                     return new[] { major, revision, 0 };
                 }
