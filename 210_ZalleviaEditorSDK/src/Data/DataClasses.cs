@@ -598,7 +598,10 @@ namespace Zallevia.EditorSDK.Data
         this.Recalc();
       }
       else
+      {
         this.parentVars = null;
+        this.Recalc();
+      }
     }
 
     /// <summary></summary>
