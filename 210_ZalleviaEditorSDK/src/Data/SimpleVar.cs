@@ -587,7 +587,7 @@ namespace Zallevia.EditorSDK.Data
             // that validation runs again.
             if (IsVariant && innerValue.GetType() != newVal.GetType() || innerValue != newVal || !Valid)
             {
-              if (HasValueChangedHandler)
+              if (HasValueChangedHandler || undoManager != null)
                 chgEvent = new VariableChangedEventArgs(this, newVal, innerValue);
               else
                 chgEvent = null;
