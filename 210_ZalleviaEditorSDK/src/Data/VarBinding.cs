@@ -864,6 +864,7 @@ namespace Zallevia.EditorSDK.Data
             else
             {
                 // With no provider a named link stays broken until a new provider is set.
+                varName = vName;
                 Update();
                 UpdateError();
             }
@@ -1116,7 +1117,7 @@ namespace Zallevia.EditorSDK.Data
         private void SetStringValue(string value)
         {
             if (InvokeDisabled) return;
-            if (loggingEnable) DoUpdateLog(obj, propInfo, value.ToString());
+            if (loggingEnable) DoUpdateLog(obj, propInfo, value);
             if (InvokeRequired) control.BeginInvoke(setDelegate, new object[] { value });
             else ((SetStringHandler)setDelegate)(value);
         }
@@ -1337,6 +1338,7 @@ namespace Zallevia.EditorSDK.Data
         {
             // unlink
             UnlinkVar();
+            if (control != null) control.HandleCreated -= new EventHandler(control_HandleCreated);
 
             // dispose translators
             if (errorTranslator != null) errorTranslator.Dispose();
