@@ -198,7 +198,9 @@ namespace Zallevia.EditorSDK.Data
 
 			AddRow(complexVar);
 			bindingType = BindingTypes.ComplexOfSimple;
-			for (int i=0; i<complexVar.Count; i++) complexVar[i].ValueChanged+=new EventHandler(cellVar_ValueChanged);
+			for (int i=0; i<complexVar.Count; i++) 
+				if (Columns.Contains(complexVar[i].Name))
+					complexVar[i].ValueChanged+=new EventHandler(cellVar_ValueChanged);
 		}
 
 
@@ -451,9 +453,8 @@ namespace Zallevia.EditorSDK.Data
 					var = complexRow[colName];
 				}
 			} else if (simpleRow != null) {
-				// For an array of simple values, colName must equal the array's name, which is the
-				// column name; otherwise null is returned.
-				if (simpleRow.Parent.Name.Equals(colName)) var = simpleRow;
+				// A simple row has a single cell, so colName is not used.
+				var = simpleRow;
 			} else throw new VarException("VarDataTable.GetVariable(): the row-variable is neither a SimpleVar nor a ComplexVar!");
 			
 			return var;
