@@ -150,7 +150,7 @@ namespace Zallevia.EditorSDK.Data
 		public override bool Equals(object obj)
 		{
 			Variant	v = obj as Variant;
-			if (v != null) return this == v;
+			if (v != null) { try { return this == v; } catch (VarException) { return false; } }
 			else if (Factory.CanCreate(obj)) return this == Factory.Create(obj);
 			else return base.Equals(obj);
 		}
@@ -244,7 +244,7 @@ namespace Zallevia.EditorSDK.Data
 				case 7:
 				case 8:
 				case 9:
-				return (ulong)value.LongValue;
+				return value.ULongValue;
 			}
 
 			throw new VarException("Bad typecast from " + value.TypeName + " to ulong");
@@ -710,7 +710,7 @@ namespace Zallevia.EditorSDK.Data
 		public virtual int CompareTo(Variant variant)
 		{
 			if (variant == this)				return 0;
-			else if (variant == null)			return -1;
+			else if (variant == null)			return 1;
 			else if (this.Value == variant.Value)	return 0;
 
 			IComparable icobj = this.Value as IComparable;
