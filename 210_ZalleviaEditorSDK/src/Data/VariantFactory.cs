@@ -22,8 +22,8 @@ namespace Zallevia.EditorSDK.Data
 		/// </summary>
 		private static readonly VariantInfoTable baseVariantTable = new VariantInfoTable();
 		/// <summary>
-		/// This cache is static and shared by all factories without locking, so concurrent first
-		/// use of a type can race on Add.
+		/// This cache is static and shared by all factories; writes are made under its SyncRoot
+		/// lock.
 		/// </summary>
 		private static readonly Hashtable knownConstructors = new Hashtable();
 	
@@ -135,7 +135,7 @@ namespace Zallevia.EditorSDK.Data
 				// Ask the type for the constructor
 				constructor = variantType.GetConstructor(BindingFlags.Public | BindingFlags.Instance, null, new Type[0], null);
 				// Remember the constructor
-				knownConstructors.Add(variantType, constructor);
+				lock (knownConstructors.SyncRoot) { knownConstructors[variantType] = constructor; }
 			}
 
 			return (Variant)constructor.Invoke(BindingFlags.Default, null, null, null);
