@@ -851,10 +851,10 @@ namespace Zallevia.EditorSDK.Data
                         value = null;
                 }
 
-                // An empty pattern is stored as null. This setter does not call
-                // UpdateFormatString, so formatString changes only after another property changes
-                // or the string is parsed again.
+                // An empty pattern is stored as null. The format string is rebuilt right away,
+                // unless a FormatString parse is in progress.
                 dateTimeFormat = value;
+                UpdateFormatString();
             }
         }
 
