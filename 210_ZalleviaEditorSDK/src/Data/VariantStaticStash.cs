@@ -80,13 +80,13 @@ namespace Zallevia.EditorSDK.Data
 		}
 
 		/// <summary>
-		/// This compares this thread's stack with obj, not this instance, so two stash objects are
-		/// never equal to each other.
+		/// An instance equals itself; otherwise this compares this thread's stack with obj, so two
+		/// distinct stash objects are never equal to each other.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
 			if(stack == null) stack = new Stack();
-			return stack.Equals(obj);
+			return ReferenceEquals(this, obj) || stack.Equals(obj);
 		}
 
 		/// <summary>
