@@ -965,7 +965,7 @@ namespace Zallevia.EditorSDK.Data
 				case VariantDecimal.InnerTypeID:
 				{
 					if( para.DecimalValue == Decimal.Zero )
-						return new VariantDecimal();
+						return (Variant)this.value;
 
 					return new VariantDecimal( this.DecimalValue % para.DecimalValue );
 				}
