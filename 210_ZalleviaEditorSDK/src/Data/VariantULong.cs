@@ -443,7 +443,7 @@ namespace Zallevia.EditorSDK.Data
                     if (para.DoubleValue == 0) return (Variant)this.value;
                     else return new VariantDouble(this.DoubleValue % para.DoubleValue);
                 case 7:
-                    if (para.DecimalValue == 0) return new VariantDecimal();
+                    if (para.DecimalValue == 0) return (Variant)this.value;
                     else return new VariantDecimal(this.DecimalValue % para.DecimalValue);
                 default:
                     return base.Mod(para);
@@ -629,6 +629,7 @@ namespace Zallevia.EditorSDK.Data
             switch (para.TypeID)
             {
                 case 1:
+                case 6:
                 case VariantULong.InnerTypeID:
                     return new VariantULong(this.value | para.ULongValue);
                 default:
