@@ -336,7 +336,7 @@ namespace Zallevia.EditorSDK.Forms
             base.OnHandleCreated(e);
             // Adds 32 docked placeholder boxes so the designer shows a sample layout without a
             // variable.
-            if(this.DesignMode)
+            if(this.DesignMode && flagEditControls.Count == 0)
             {
                 for(int i=0; i < 32 ; i++)
                 {
