@@ -229,7 +229,7 @@ namespace Zallevia.EditorSDK.Forms
                 EditorHelp.RemoveHelpSupport(this, serviceProvider);
                 serviceProvider = value;
 
-                if (translationKey == null)
+                if (translationKey == null && Text != null && Text.Length > 0)
                     translationKey = Text;
 
                 if (enabledBinding != null)
