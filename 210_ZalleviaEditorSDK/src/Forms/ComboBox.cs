@@ -300,7 +300,7 @@ namespace Zallevia.EditorSDK.Forms
 
 		private void UnlinkValueVar()
 		{
-			if (serviceProvider != null && valueVarLink != null)
+			if (valueVarLink != null)
 			{
                 valueVarLink.ValueChanged -= new EventHandler(ValueVar_ValueChanged);
                 valueVarLink.ValidChanged -= new EventHandler(ValueVarLink_ValidChanged);
