@@ -152,13 +152,13 @@ namespace Zallevia.EditorSDK.Forms
 			if (show)
 				return;
 
-			show = true;
-
 			if (ParentControl == null)
 				throw new System.ApplicationException("ParentControl is null");
 			
 			if (Owner == null)
 				throw new System.ApplicationException("Owner is null");
+
+			show = true;
 
 			OnDropDownOpen(EventArgs.Empty);
 		}
@@ -168,8 +168,8 @@ namespace Zallevia.EditorSDK.Forms
 			if (!show)
 				return;
 			
-			OnDropDownClosed(EventArgs.Empty);
 			show = false;
+			OnDropDownClosed(EventArgs.Empty);
 		}
 
 		protected override void OnSizeChanged(EventArgs e)
@@ -231,7 +231,7 @@ namespace Zallevia.EditorSDK.Forms
 			{			
 				// It is aligned to the parent's right edge only when that edge lies on the same
 				// screen. Otherwise it is aligned to the screen's right bound.
-				if (Screen.FromPoint(new Point(clientRect.X + clientRect.Width, 0)) == myScreen)
+				if (Screen.FromPoint(new Point(clientRect.X + clientRect.Width, clientRect.Y)).Equals(myScreen))
 				{
 					// Start at our right hand edge 
 					startLocation.X = clientRect.Right - dropDownWidth;
