@@ -14,6 +14,7 @@ namespace Zallevia.EditorSDK.Forms
 		private string locTop;
 		
 		private System.Windows.Forms.Control control;
+		private System.Windows.Forms.Control hookedParent = null;
 		bool layoutHandler=false;
 
 		/// <summary>
@@ -206,15 +207,43 @@ namespace Zallevia.EditorSDK.Forms
 		}
 
 		/// <summary>
-		/// The handler is hooked at most once. Nothing happens while the control has no parent.
+		/// The handler is hooked at most once at a time. Nothing happens while the control has no parent.
 		/// </summary>
 		public void RegParentLayoutEventHandler()
 		{
 			if (control.Parent != null && !layoutHandler)
 			{
-				control.Parent.Layout += new System.Windows.Forms.LayoutEventHandler(Parent_Layout);
+				hookedParent = control.Parent;
+				hookedParent.Layout += new System.Windows.Forms.LayoutEventHandler(Parent_Layout);
+				control.ParentChanged -= new System.EventHandler(Control_ParentChanged);
+				control.ParentChanged += new System.EventHandler(Control_ParentChanged);
+				control.Disposed -= new System.EventHandler(Control_Disposed);
+				control.Disposed += new System.EventHandler(Control_Disposed);
 				layoutHandler = true;
 			}
+		}
+
+		private void UnregParentLayoutEventHandler()
+		{
+			if (layoutHandler)
+			{
+				hookedParent.Layout -= new System.Windows.Forms.LayoutEventHandler(Parent_Layout);
+				hookedParent = null;
+				layoutHandler = false;
+			}
+		}
+
+		private void Control_ParentChanged(object sender, System.EventArgs e)
+		{
+			UnregParentLayoutEventHandler();
+			RegParentLayoutEventHandler();
+		}
+
+		private void Control_Disposed(object sender, System.EventArgs e)
+		{
+			UnregParentLayoutEventHandler();
+			control.ParentChanged -= new System.EventHandler(Control_ParentChanged);
+			control.Disposed -= new System.EventHandler(Control_Disposed);
 		}
 	}
 }
