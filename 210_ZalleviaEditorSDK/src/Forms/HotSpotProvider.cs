@@ -111,9 +111,9 @@ namespace Zallevia.EditorSDK.Forms
 		{
 			bool foundHotSpot = false;
 
-			// The sender is the control whose handlers were attached in SetHotSpots, so its entry
-			// is a non-empty array.
-			HotSpot[] colMouspots = (HotSpot[])componentSettings[sender];
+			// The sender is the control whose handlers were attached in SetHotSpots; its entry may
+			// since have been set to null, which GetHotSpots returns as an empty array.
+			HotSpot[] colMouspots = GetHotSpots((Control)sender);
 			// The first rectangle containing the point wins when hot spots overlap; order in the
 			// array sets priority.
 			foreach(HotSpot m in colMouspots)
