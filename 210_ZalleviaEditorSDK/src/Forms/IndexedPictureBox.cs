@@ -94,7 +94,9 @@ namespace Zallevia.EditorSDK.Forms
 		{
 			if((editorServiceProvider != null) && (pictureIndexVar!=null))
 			{
-				editorServiceProvider.GlobalVariables[pictureIndexVar].ValueChanged-=new EventHandler(PictureIndexVar_ValueChanged);
+				Zallevia.EditorSDK.Data.Variable var = editorServiceProvider.GlobalVariables.TryGetVariable(pictureIndexVar);
+				if(var != null)
+					var.ValueChanged-=new EventHandler(PictureIndexVar_ValueChanged);
 			}
 		}
 
@@ -102,7 +104,9 @@ namespace Zallevia.EditorSDK.Forms
 		{
 			if((editorServiceProvider != null) && (pictureIndexVar!=null))
 			{
-                editorServiceProvider.GlobalVariables[pictureIndexVar].ValueChanged += new EventHandler(PictureIndexVar_ValueChanged);
+                Zallevia.EditorSDK.Data.Variable var = editorServiceProvider.GlobalVariables.TryGetVariable(pictureIndexVar);
+                if(var != null)
+                    var.ValueChanged += new EventHandler(PictureIndexVar_ValueChanged);
 			}
 		}
 
@@ -162,7 +166,7 @@ namespace Zallevia.EditorSDK.Forms
 		{
 			if((editorServiceProvider != null) && (PictureIndexVar!=null))
 			{
-                Zallevia.EditorSDK.Data.Variable var = editorServiceProvider.GlobalVariables[PictureIndexVar];
+                Zallevia.EditorSDK.Data.Variable var = editorServiceProvider.GlobalVariables.TryGetVariable(PictureIndexVar);
 				if(var != null)
 				{
 					// Goes through the PictureIndex setter so the image is refreshed.
