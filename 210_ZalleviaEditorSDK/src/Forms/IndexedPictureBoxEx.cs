@@ -93,7 +93,9 @@ namespace Zallevia.EditorSDK.Forms
 		{
 			if((editorServiceProvider != null) && (pictureIndexVar!=null))
 			{
-				editorServiceProvider.GlobalVariables[pictureIndexVar].ValueChanged-=new EventHandler(PictureIndexVar_ValueChanged);
+				Zallevia.EditorSDK.Data.Variable var = editorServiceProvider.GlobalVariables.TryGetVariable(pictureIndexVar);
+				if(var != null)
+					var.ValueChanged-=new EventHandler(PictureIndexVar_ValueChanged);
 			}
 		}
 
@@ -101,13 +103,15 @@ namespace Zallevia.EditorSDK.Forms
 		{
 			if((editorServiceProvider != null) && (pictureIndexVar!=null))
 			{
-                editorServiceProvider.GlobalVariables[pictureIndexVar].ValueChanged += new EventHandler(PictureIndexVar_ValueChanged);
+                Zallevia.EditorSDK.Data.Variable var = editorServiceProvider.GlobalVariables.TryGetVariable(pictureIndexVar);
+                if(var != null)
+                    var.ValueChanged += new EventHandler(PictureIndexVar_ValueChanged);
 			}
 		}
 
 
 		[Category("Editor - Picture")]
-		[DefaultValue(0)]
+		[DefaultValue("")]
 		public string PictureIndex
 		{
 			get 
@@ -160,7 +164,7 @@ namespace Zallevia.EditorSDK.Forms
 		{
 			if((editorServiceProvider != null) && (PictureIndexVar!=null))
 			{
-                Zallevia.EditorSDK.Data.Variable var = editorServiceProvider.GlobalVariables[PictureIndexVar];
+                Zallevia.EditorSDK.Data.Variable var = editorServiceProvider.GlobalVariables.TryGetVariable(PictureIndexVar);
 				if(var != null)
 				{
 					// Uses the variable's string value; going through the setter refreshes the
