@@ -135,6 +135,7 @@ namespace Zallevia.EditorSDK.Forms
 				UnlinkValueVar();
 				valueVar = value;
 				LinkValueVar();
+				UpdateError();
 			}
 		}
 
@@ -243,6 +244,8 @@ namespace Zallevia.EditorSDK.Forms
 
 		private void LinkValueVar()
 		{
+			linkError = false;
+
 			if( serviceProvider != null && valueVar != null )
 			{
 				valueVarLink = serviceProvider.GlobalVariables[valueVar]; 
