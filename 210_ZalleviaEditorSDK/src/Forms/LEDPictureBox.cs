@@ -195,11 +195,13 @@ namespace Zallevia.EditorSDK.Forms
 
 		private void UnLinkEvents()
 		{
-			// The variable is looked up by name on every call, so the name has to resolve in the
-			// provider when linking and unlinking.
+			// The variable is looked up by name on every call; a name the provider does not know
+			// is skipped.
 			if( editorServiceProvider != null && pictureIndexVar != null )
 			{
-				editorServiceProvider.GlobalVariables[pictureIndexVar].ValueChanged -= new EventHandler(PictureIndexVar_ValueChanged);
+				Variable var = editorServiceProvider.GlobalVariables.TryGetVariable(pictureIndexVar);
+				if( var != null )
+					var.ValueChanged -= new EventHandler(PictureIndexVar_ValueChanged);
 			}
 		}
 
@@ -207,7 +209,9 @@ namespace Zallevia.EditorSDK.Forms
 		{
 			if( editorServiceProvider != null && pictureIndexVar != null )
 			{
-				editorServiceProvider.GlobalVariables[pictureIndexVar].ValueChanged += new EventHandler(PictureIndexVar_ValueChanged);
+				Variable var = editorServiceProvider.GlobalVariables.TryGetVariable(pictureIndexVar);
+				if( var != null )
+					var.ValueChanged += new EventHandler(PictureIndexVar_ValueChanged);
 			}
 		}
 
@@ -215,7 +219,7 @@ namespace Zallevia.EditorSDK.Forms
 		{
             if( editorServiceProvider != null && PictureIndexVar != null )
 			{
-				Variable var = editorServiceProvider.GlobalVariables[PictureIndexVar];
+				Variable var = editorServiceProvider.GlobalVariables.TryGetVariable(PictureIndexVar);
 				// An unknown variable leaves the current picture in place.
 				if( var != null )
 					PictureIndex = var.Value.IntValue;
@@ -231,7 +235,7 @@ namespace Zallevia.EditorSDK.Forms
 		{
 			// An index past the end of the list leaves the current image shown; for example, 6 or
 			// more is ignored with six images loaded.
-			if( ledImageList != null && PictureIndex < ledImageList.Images.Count ) 
+			if( ledImageList != null && PictureIndex >= 0 && PictureIndex < ledImageList.Images.Count ) 
 			{
 				this.Image = ledImageList.Images[PictureIndex];
 			}
