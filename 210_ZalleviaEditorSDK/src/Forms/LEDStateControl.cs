@@ -186,7 +186,7 @@ namespace Zallevia.EditorSDK.Forms
         }
 
         [Category("Editor")]
-        [DefaultValue(50)]
+        [DefaultValue(64)]
         public int LabelWidth
         {
             get
@@ -467,11 +467,21 @@ namespace Zallevia.EditorSDK.Forms
         /// </summary>
         private void LEDOnOff_ValueChanged(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler(LEDOnOff_ValueChanged), sender, e);
+                return;
+            }
             UpdateLEDOnOff();
         }
 
         private void LEDColorIndex_ValueChanged(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler(LEDColorIndex_ValueChanged), sender, e);
+                return;
+            }
             UpdateLEDColorIndex();
         }
 
