@@ -125,11 +125,11 @@ namespace Zallevia.EditorSDK.Forms
 				// Setting ServiceProvider to null unlinks the unit type and its UnitChanged
 				// handler before the control goes away.
 				ServiceProvider = null;
-				if (components != null) 
-					components.Dispose();
 				// Clears the error icon this control may have set on a shared ErrorProvider.
 				if (errorProvider != null)
 					errorProvider.SetError(this, null);
+				if (components != null) 
+					components.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -573,7 +573,7 @@ namespace Zallevia.EditorSDK.Forms
 			get
 			{
 				if (errorProvider == null)
-					errorProvider = new ErrorProvider();
+					errorProvider = new ErrorProvider(components);
 				return errorProvider;
 			}
 			set
@@ -692,7 +692,7 @@ namespace Zallevia.EditorSDK.Forms
 						// A missing unit is reported through the error icon; no exception is
 						// thrown.
 						if (errorProvider == null)
-							errorProvider = new ErrorProvider();
+							errorProvider = new ErrorProvider(components);
 						errorProvider.SetIconAlignment(this, errorIconAlignment);
 						errorProvider.SetError(this, "Unable to link unit type '" + unitTypeName + "'!");
 					}
@@ -700,7 +700,7 @@ namespace Zallevia.EditorSDK.Forms
 				else
 				{
 					if (errorProvider == null)
-						errorProvider = new ErrorProvider();
+						errorProvider = new ErrorProvider(components);
 					errorProvider.SetIconAlignment(this, errorIconAlignment);
 					errorProvider.SetError(this, "Service Provider has no unit support!");
 				}
