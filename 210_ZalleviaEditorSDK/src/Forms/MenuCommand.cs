@@ -88,7 +88,8 @@ namespace Zallevia.EditorSDK.Forms  {
         }
 
         public override void OnPropertyChanged(MenuCommand.Property prop) {
-            base.OnPropertyChanged(prop);
+            if(prop != Property.Enabled)
+                base.OnPropertyChanged(prop);
 
             if(prop == Property.Enabled) {
                 // Check for Variable-Binding of the "Enabled" property
