@@ -34,7 +34,7 @@ namespace Zallevia.EditorSDK.Forms
     /// Defines the Picture namespaces.
     /// </summary>
     [Category("Editor - Picture"),
-    DefaultValue("")]
+    DefaultValue("Zallevia.EditorSDK.EmbeddedResources.")]
     public string PictureNamespace
     {
       get
