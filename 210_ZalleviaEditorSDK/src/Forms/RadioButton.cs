@@ -52,6 +52,7 @@ namespace Zallevia.EditorSDK.Forms
     {
       if( disposing )
       {
+          UnLinkEvents();
           ServiceProvider = null; // force cleanup of event registrations 
           
           if (components != null) 
