@@ -529,9 +529,10 @@ namespace Zallevia.EditorSDK.Forms
 
 					UserControl.SetServiceProvider(InnerTabPage, value);
 
-					// The key is read from the current title every time the provider is set, so
-					// after translation the title may already hold translated text.
-					translationKey = innerTabPage.Title;
+					// The key is read from the current title only while no translator is active,
+					// because after translation the title holds translated text.
+					if(translator == null)
+						translationKey = innerTabPage.Title;
 
 					UpdateTranslation();
 				}
