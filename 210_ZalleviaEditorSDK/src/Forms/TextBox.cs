@@ -246,8 +246,8 @@ namespace Zallevia.EditorSDK.Forms
 		protected bool TextHasChanged 
 		{
 			get { return textChanged; }
-			// Any assigned value clears the flag, so true cannot be written from outside.
-			set { textChanged = false; }
+			// The assigned value is stored as the pending-change flag.
+			set { textChanged = value; }
 		}
 		
 		#endregion // Protected
@@ -752,7 +752,7 @@ namespace Zallevia.EditorSDK.Forms
 
 		protected override void OnTextChanged(EventArgs e)
 		{
-			if (ImmediateVarUpdate)
+			if (ImmediateVarUpdate && Editing)
 			{
 				// With ImmediateVarUpdate, textChanged becomes the error state instead of a dirty
 				// flag. Focus loss and validation then parse again only if the last parse failed.
