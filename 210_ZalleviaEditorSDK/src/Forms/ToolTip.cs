@@ -65,8 +65,7 @@ namespace Zallevia.EditorSDK.Forms
         public static ToolTip UpdateToolTip( Control control, ToolTip toolTip )
         {
             // Only controls implementing IToolTipSupport get a tooltip. A ToolTip is created only
-            // when the text is non-empty. When the text is empty, an existing toolTip is returned
-            // unchanged and not cleared.
+            // when the text is non-empty. When the text is empty, an existing toolTip is cleared.
             IToolTipSupport ttsupp = control as IToolTipSupport;
             if ( ttsupp != null )
             {
@@ -80,6 +79,8 @@ namespace Zallevia.EditorSDK.Forms
                     toolTip.Translate = ttsupp.Translate;
                     toolTip.ServiceProvider = ttsupp.ServiceProvider;
                 }
+                else if ( toolTip != null )
+                    toolTip.SetToolTip( null );
             }
             return toolTip;
         }
@@ -87,7 +88,7 @@ namespace Zallevia.EditorSDK.Forms
         public static ToolTip UpdateToolTip(Control control, ToolTip toolTip, string text, bool translate, IEditorServiceProvider psp, System.Windows.Forms.ErrorProvider errorProvider )
         {
 
-            // Empty or null text leaves an existing toolTip untouched. It is not cleared.
+            // Empty or null text clears an existing toolTip.
             if ( text != null && text.Length > 0 )
             {
                 if ( toolTip == null )
@@ -97,6 +98,8 @@ namespace Zallevia.EditorSDK.Forms
                 toolTip.ErrorProvider = errorProvider;
                 toolTip.ServiceProvider = psp;
             }
+            else if ( toolTip != null )
+                toolTip.SetToolTip( null );
             return toolTip;
 
         }
@@ -121,6 +124,8 @@ namespace Zallevia.EditorSDK.Forms
 					// registered with two tooltips.
 					if (innerToolTip != null && Control != null)
 						innerToolTip.SetToolTip(Control, string.Empty);
+					if (innerToolTip != null && !innerToolTipIsExt && innerToolTip != value)
+						innerToolTip.Dispose();
 					innerToolTip = value;
 					// The new tooltip is treated as owned by the caller, so Dispose will not
 					// dispose it.
@@ -162,6 +167,8 @@ namespace Zallevia.EditorSDK.Forms
                     // would stay on the control.
                     if (errorProvider != null && control != null)
 						errorProvider.SetError(control, string.Empty);
+					if (errorProvider != null && !errorProviderIsExt && errorProvider != value)
+						errorProvider.Dispose();
 					errorProvider = value;
 					errorProviderIsExt = true;
 
@@ -265,15 +272,22 @@ namespace Zallevia.EditorSDK.Forms
                 if (text != null)
                 {
                     // Setting the key is assumed to make the translator re-run and report through
-                    // TranslatedText. The inner tooltip is created after that, so the first result
-                    // may arrive while innerToolTip is still null and be dropped.
-                    Translator.TranslationKey = text;
+                    // TranslatedText. The inner tooltip is created before that, so the first result
+                    // is not dropped.
                     if ( innerToolTip == null )
                         innerToolTip = new System.Windows.Forms.ToolTip();
+                    Translator.TranslationKey = text;
+                }
+                else
+                {
+                    if ( translator != null )
+                        translator.TranslationKey = null;
+                    if ( innerToolTip != null )
+                        innerToolTip.SetToolTip( control, text );
                 }
                 
                 // The else below belongs to the outer "if". With translation enabled, this method
-                // never writes the tip text itself.
+                // never writes non-empty tip text itself.
                 if (translator != null && translator.Enabled)
 					if (translator.TranslationError)
 					{
