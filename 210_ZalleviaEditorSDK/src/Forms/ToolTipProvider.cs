@@ -210,10 +210,13 @@ namespace Zallevia.EditorSDK.Forms
 			{
 				if (value != null)
 				{
+					System.Windows.Forms.ErrorProvider oldErrorProvider = innerErrorProviderIsExt ? null : innerErrorProvider;
 					innerErrorProvider = value;
 					innerErrorProviderIsExt = true;
 					foreach (ToolTip toolTip in toolTips.Values)
                         toolTip.ErrorProvider = value;
+					if (oldErrorProvider != null && oldErrorProvider != value)
+						oldErrorProvider.Dispose();
 				}
 			}
 		}
