@@ -549,8 +549,10 @@ namespace Zallevia.EditorSDK.Forms
 					value = null;
                 // Any change relinks the tree. The variable is resolved only once a service
                 // provider is also set.
+                ComplexVar explicitVar = treeVariable == null ? linkedVar : null;
                 UnlinkVar();
 				treeVariable = value;
+                linkedVar = explicitVar;
                 LinkVar();
 			}	
 		}
@@ -584,9 +586,11 @@ namespace Zallevia.EditorSDK.Forms
 				{
 					// Relinks against the new provider, and moves help support across only when a
 					// non-empty bookmark exists.
+					ComplexVar explicitVar = treeVariable == null ? linkedVar : null;
 					UnlinkVar();
 					EditorHelp.RemoveHelpSupport(this, (IServiceProvider) psp);
 					psp = value;
+					linkedVar = explicitVar;
 					LinkVar();
 					if (HelpInfoAvail && HelpInfo.Bookmark != null && HelpInfo.Bookmark.Length > 0)
 						EditorHelp.AddHelpSupport(this, (IServiceProvider)psp);
