@@ -463,6 +463,7 @@ namespace Zallevia.EditorSDK.Forms
 				// field is replaced. Otherwise the old subscription can no longer be found and
 				// keeps calling this control.
 				UnlinkUnitType();
+				if(errorProvider != null) errorProvider.SetError(this, null);
 				this.unitType = value;
 				LinkUnitType();
 				// The text box also gets the unit type, so its formatting follows the same unit as
@@ -695,6 +696,7 @@ namespace Zallevia.EditorSDK.Forms
 				// Same unlink, assign, link order as UnitType, so the ValueChanged handler is
 				// moved from the old variable to the new one.
 				UnlinkMinValue();
+				if(errorProvider != null) errorProvider.SetError(this, null);
 				minValueVar = value;
 				LinkMinValue();
 				UpdateUnit();
@@ -717,6 +719,7 @@ namespace Zallevia.EditorSDK.Forms
 				}
 
 				UnlinkMaxValue();
+				if(errorProvider != null) errorProvider.SetError(this, null);
 				maxValueVar = value;
 				LinkMaxValue();
 				UpdateUnit();
@@ -1042,6 +1045,11 @@ namespace Zallevia.EditorSDK.Forms
 					errorProvider.Dispose();
 				}
 				if(toolTipProvider != null) toolTipProvider.Dispose();
+				if(deactivatedBinding != null)
+				{
+					deactivatedBinding.Dispose();
+					deactivatedBinding = null;
+				}
 			}
 			base.Dispose( disposing );
 		}
