@@ -207,6 +207,10 @@ namespace Zallevia.EditorSDK.Forms
                         // replaces the whole text at once.
                         this.innerTextBox.Focus();
                         this.innerTextBox.SelectAll();
+                        if (instantText != null)
+                        {
+                            this.innerTextBox.SelectedText = instantText;
+                        }
                         this.innerTextBox.BringToFront();
                     }
                     else
@@ -275,6 +279,7 @@ namespace Zallevia.EditorSDK.Forms
         protected override void ConcedeFocus()
         {
             Debug.WriteLine(string.Format("VarDataGridTextBoxColumn.ConcedeFocus()"));
+            base.ConcedeFocus();
             this.innerTextBox.Visible = false;
         }
 
