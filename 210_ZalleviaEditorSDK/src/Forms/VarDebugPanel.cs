@@ -609,7 +609,7 @@ namespace Zallevia.EditorSDK.Forms
 						node = n as VarDebugTree.Node;
 						if (node == null) 
 						{
-							removeMemberMenuItem.Visible = false;
+							parentArray = null;
 							break;
 						}
 						else if (parentArray == null) 
