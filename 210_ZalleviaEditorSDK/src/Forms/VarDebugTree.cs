@@ -914,6 +914,11 @@ namespace Zallevia.EditorSDK.Forms
 				{
 					components.Dispose();
 				}
+				if (this.changedOrErrorFont != null)
+				{
+					this.changedOrErrorFont.Dispose();
+					this.changedOrErrorFont = null;
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -1022,7 +1027,10 @@ namespace Zallevia.EditorSDK.Forms
 				}
 				else
 				{
-					this.nodesBinding.Variables.Add(var);
+					VariableCollection singleVariable = new VariableCollection();
+					singleVariable.GlobalVariables = variables;
+					singleVariable.Add(var);
+					this.nodesBinding.Variables = singleVariable;
 				}
 			}
 		}
@@ -1319,9 +1327,12 @@ namespace Zallevia.EditorSDK.Forms
 			base.OnFontChanged (e);
 			// The bold font follows the control font, so it is rebuilt and every node's font is
 			// reapplied.
+			Font oldFont = this.changedOrErrorFont;
 			this.changedOrErrorFont = new Font(this.Font, FontStyle.Bold);
 			foreach (Crownwood.DotNetMagic.Controls.Node node in this.Nodes)
 				Node.UpdateFontAndColor(node);
+			if (oldFont != null)
+				oldFont.Dispose();
 		}
 		#endregion
 
