@@ -424,7 +424,7 @@ namespace Zallevia.EditorSDK.Forms
 		{
 			if(keyData == Keys.Delete)					// Entf
 			{
-				if(watchListView.SelectedItems != null)
+				if(watchListView.SelectedItems.Count > 0)
 				{
 					RemoveItems();
 					return true;
@@ -517,9 +517,9 @@ namespace Zallevia.EditorSDK.Forms
 			}
 			else
 			{
-				// The point is in client coordinates, so centring adds this.Left and this.Top
+				// The point is in client coordinates, so it is centred within this control
 				// before converting it to screen coordinates.
-				Point p = this.PointToScreen(new Point(this.Left + this.Width / 2 - frm.Width / 2, this.Top + this.Height / 2 - frm.Height / 2));
+				Point p = this.PointToScreen(new Point(this.Width / 2 - frm.Width / 2, this.Height / 2 - frm.Height / 2));
 				frm.Left = p.X;
 				frm.Top = p.Y;
 			}
