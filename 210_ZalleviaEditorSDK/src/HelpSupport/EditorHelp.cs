@@ -239,8 +239,14 @@ namespace Zallevia.EditorSDK.HelpSupport
 			try
 			{
 				FileStream fileStream = new FileStream(sProjectHelpFile, FileMode.Open, FileAccess.Read);
-				projectHelp = (PROJECT_HELP)xmlSerializer.Deserialize(fileStream);
-				fileStream.Close();
+				try
+				{
+					projectHelp = (PROJECT_HELP)xmlSerializer.Deserialize(fileStream);
+				}
+				finally
+				{
+					fileStream.Close();
+				}
 			}
 			catch (Exception e)
 			{
@@ -287,7 +293,7 @@ namespace Zallevia.EditorSDK.HelpSupport
 		/// </summary>
 		public void RemoveHelpSupportFromControls()
 		{
-			foreach (Control control in this.dynamicHelpControlList)
+			foreach (Control control in this.dynamicHelpControlList.ToArray())
 				AddOrRemoveEvent(control, null, false);
 
 			this.dynamicHelpControlList.Clear();
@@ -490,7 +496,7 @@ namespace Zallevia.EditorSDK.HelpSupport
 			{
 				if (sControlName != null)
 				{
-					if (FindControlWithinXmlStruct(sMainContainerName, sControlName, null, out sHelpFile, out ctControlHelp))
+					if (FindControlWithinXmlStruct(sMainContainerName, sControlName + "." + ((Control)oControlContainer).Name, null, out sHelpFile, out ctControlHelp))
 					{
 						AddHelpEvent(((Control)oControlContainer), sHelpFile,
 							ctControlHelp);
@@ -806,11 +812,12 @@ namespace Zallevia.EditorSDK.HelpSupport
 			string sParentCtrls = "";
 			bool bEnd = false;
 			// The parent chain is built innermost-last. A control on panel1 of FormMain yields
-			// "FormMain.panel1", and an XML parent path matches when it is a suffix of this chain.
+			// "FormMain.panel1", and an XML parent path matches when it equals this chain or ends
+			// it after a dot.
 			oControlParentName = oControlToSearchFor;
 			while (!bEnd)
 			{
-				oControlParentName = ((Control)oControlParentName).Parent;
+				oControlParentName = oControlParentName is Control ? ((Control)oControlParentName).Parent : null;
 				if (oControlParentName == null)
 					bEnd = true;
 				else
@@ -823,7 +830,8 @@ namespace Zallevia.EditorSDK.HelpSupport
 			foreach(CHelpControl item in helpControlArray.HelpControlArrayList)
 			{
 				if (item.ControlName.CompareTo(ControlName) == 0 &&
-					sParentCtrls.EndsWith(item.ParentContainerControl))
+					(sParentCtrls == item.ParentContainerControl ||
+					sParentCtrls.EndsWith("." + item.ParentContainerControl)))
 				{
 					HelpFile = item.HelpFile;
 					HelpControlEntry = item.HelpControl;
@@ -1056,6 +1064,7 @@ namespace Zallevia.EditorSDK.HelpSupport
 				if (helpControl is TreeView)
 				{
 					((TreeView)helpControl).MouseDown -= new MouseEventHandler(MouseEventHandler);
+					((TreeView)helpControl).AfterSelect -= new TreeViewEventHandler(TreeViewEventHandler);
 					
 				
 				}
@@ -1067,6 +1076,7 @@ namespace Zallevia.EditorSDK.HelpSupport
 				helpControl.MouseHover -= new EventHandler(MouseHoverEventHandler);
 				helpControl.MouseUp -= new MouseEventHandler(MouseEventHandler);
 				helpControl.Enter -= controlEventHandler;
+				helpControl.Click -= new EventHandler(OnClickEventHandler);
 
 				if (helpProvider != null && helpControl != null)
 				{
@@ -1281,11 +1291,14 @@ namespace Zallevia.EditorSDK.HelpSupport
 
 			#region OnClick
 
-			// OnClick help is attached on every call without being removed first, so repeated
-			// calls for one control add further handlers.
+			// OnClick help is detached before it is attached, and the control is recorded so
+			// that it can be detached later.
 			if (helpControlEntry.TypeOfHelp == stTypeOfHelp.OnClick)
 			{
+				helpControl.Click -= new EventHandler(OnClickEventHandler);
 				helpControl.Click += new EventHandler(OnClickEventHandler);
+				if (!dynamicHelpControlList.Contains(helpControl))
+					dynamicHelpControlList.Add(helpControl);
 			}
 
 			#endregion
