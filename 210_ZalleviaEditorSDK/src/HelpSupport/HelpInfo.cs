@@ -187,7 +187,7 @@ namespace Zallevia.EditorSDK.HelpSupport
       }
       set 
       {
-        if ( value != null && value.Length == 0 ) 
+        if ( value != null && (value.Length == 0 || value == defaultString) ) 
           value = null;
         helpFile = value;        
         // Runs on every assignment, even when the value is the same.
