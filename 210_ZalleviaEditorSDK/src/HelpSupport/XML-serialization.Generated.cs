@@ -542,8 +542,8 @@ namespace Zallevia.EditorSDK.HelpSupport {
 
 		/// <remarks/>
 		public override Boolean CanDeserialize(System.Xml.XmlReader xmlReader) {
-			// Always claims it can read, so a wrong document only fails inside Deserialize.
-			return true;
+			// Accepts only a document whose root is PROJECT_HELP in the help-support namespace.
+			return xmlReader.IsStartElement(@"PROJECT_HELP", @"http://Zallevia.TORNETOR.PlugInBase.HelpSupport");
 		}
 
 		/// <remarks/>
