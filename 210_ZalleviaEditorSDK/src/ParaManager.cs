@@ -221,8 +221,14 @@ namespace Zallevia.EditorSDK
         public void LoadData(string filename, ArrayList errors)
         {
             this.variables.SuspendValueChangedEvents();
-            this.variables.LoadData(filename, errors);
-            this.variables.ResumeValueChangedEvents();
+            try
+            {
+                this.variables.LoadData(filename, errors);
+            }
+            finally
+            {
+                this.variables.ResumeValueChangedEvents();
+            }
         }
         [Obsolete("This form doesn't support XInclude! Please use 'LoadData(Stream dataStream, Zallevia.Common.Xml.Uri uri)' instead.")]
         public void LoadData(Stream dataStream)
@@ -254,8 +260,14 @@ namespace Zallevia.EditorSDK
         public void LoadData(Stream dataStream, ArrayList errors, Zallevia.Common.Xml.Uri uri)
         {
             this.variables.SuspendValueChangedEvents();
-            this.variables.LoadData(dataStream, errors, uri);
-            this.variables.ResumeValueChangedEvents();
+            try
+            {
+                this.variables.LoadData(dataStream, errors, uri);
+            }
+            finally
+            {
+                this.variables.ResumeValueChangedEvents();
+            }
 
         }
 
@@ -293,8 +305,14 @@ namespace Zallevia.EditorSDK
         public void LoadData(ctParameterDataList dataList, ArrayList errors)
         {
             this.variables.SuspendValueChangedEvents();
-            this.variables.LoadData(dataList, errors);
-            this.variables.ResumeValueChangedEvents();
+            try
+            {
+                this.variables.LoadData(dataList, errors);
+            }
+            finally
+            {
+                this.variables.ResumeValueChangedEvents();
+            }
         }
         public void SaveData(string filename)
         {
@@ -413,6 +431,8 @@ namespace Zallevia.EditorSDK
             if (saveableVarChanged != null && this.variables != null)
                 this.variables.VariableValueChanged -= new VarColEventHandler(Variables_VariableValueChanged);
             this.variables = variables;
+            if (saveableVarChanged != null && this.variables != null)
+                this.variables.VariableValueChanged += new VarColEventHandler(Variables_VariableValueChanged);
         }
         public void InitParameters(ParaList parameters)
         {
