@@ -202,6 +202,7 @@ namespace Zallevia.EditorSDK.Translation
 		{
 			// Going through the property setter unhooks and disposes the parameter formulas before
 			// the base cleans up.
+			serviceProvider = null;
 			ContextVar = null;
 			base.Dispose (disposing);
 		}
@@ -326,6 +327,7 @@ namespace Zallevia.EditorSDK.Translation
 				Zallevia.Common.Translation.TransParameter[] parameters = GetParameters();
 				VariableCollection globVar = null;
 				parameterFormulas = new ArrayList();
+				parameterValues = new Zallevia.EditorSDK.Data.Variant[parameters.Length];
 				if (serviceProvider != null)
 					globVar = (VariableCollection)serviceProvider.GetService(typeof(VariableCollection));
 				for(int i = 0; i < parameters.Length; ++i)
