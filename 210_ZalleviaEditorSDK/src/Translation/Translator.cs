@@ -186,11 +186,10 @@ namespace Zallevia.EditorSDK.Translation
 				contextVar = value;
 				if (!Initializing)
 				{
-					// Passes the context straight to the current item, which is either a clone
-					// from UpdateTranslationItem or the base item. In both cases its formulas are
-					// rebuilt.
+					// Passes the context straight to the current item only when it is a clone
+					// from UpdateTranslationItem; shared table items are left untouched.
 					TranslationItem transItem = TransItem as TranslationItem;
-					if (transItem != null)
+					if (transItem != null && transItem.Cloned)
 						transItem.ContextVar = value;
 					Update();
 				}
