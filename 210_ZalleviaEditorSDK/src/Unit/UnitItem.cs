@@ -241,6 +241,11 @@ namespace Zallevia.EditorSDK.Unit
 					}
 				}
 				
+				else
+				{
+					innerFactorVar.GlobalVariables = null;
+				}
+				
 				// Runs last so the expression is evaluated against the new provider's variables;
 				// with a null provider it is parsed without them.
 				UpdateFactorExpression();
