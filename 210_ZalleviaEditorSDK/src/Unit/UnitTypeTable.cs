@@ -205,9 +205,11 @@ namespace Zallevia.EditorSDK.Unit
         /// </summary>
         public void Add(string key, UnitItem[] items, Zallevia.EditorSDK.Data.Variable varFactor)
         {
-            // Unlike the other Add overloads, this one leaves the new UnitType's Unit and
-            // ServiceProvider unset.
+            // Like the other Add overloads, this one sets the new UnitType's Unit and
+            // ServiceProvider from the table.
             UnitType unitType = new UnitType(key, items, varFactor);
+            unitType.Unit = currentUnit;
+			unitType.ServiceProvider = serviceProvider;
             Dictionary.Add(key, unitType);
 		}
 
