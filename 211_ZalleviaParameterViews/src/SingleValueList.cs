@@ -31,14 +31,14 @@ namespace Zallevia.Parameter.Views
             {
                 // The click source is mapped back to its container; clicks outside any ListBoxItem
                 // change nothing.
-                ListBoxItem item = ContainerFromElement((Visual) e.OriginalSource) as ListBoxItem;
+                ListBoxItem item = ContainerFromElement(e.OriginalSource as DependencyObject) as ListBoxItem;
 
                 if (item == null)
                 {
                     return;
                 }
 
-                object content = item.Content;
+                object content = ItemContainerGenerator.ItemFromContainer(item);
 
                 if (content == null)
                 {
