@@ -13,6 +13,8 @@ public class McsDataObject : LinkedDataObject<McsDataObject>
     public override void WriteTo(SmiBinaryWriter writer)
     {
         writer.Write((byte)MasterConfigStatus);
+
+        base.WriteTo(writer);
     }
 
     public override void ReadFrom(SmiBinaryReader reader)
