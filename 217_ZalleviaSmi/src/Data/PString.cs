@@ -44,10 +44,13 @@ namespace Zallevia.Smi.Data
         public override void WriteTo(SmiBinaryWriter writer)
         {
             var v = Value;
-            // The prefix is the character count; it matches the byte count only while
-            // Encoding.Default maps each character to one byte.
-            writer.Write((byte)v.Length);
+            // The prefix is the byte count of the encoded value.
             var b = Encoding.Default.GetBytes(v);
+            if (b.Length > _maxLength)
+            {
+                throw new InvalidOperationException($"Encoded length {b.Length} exceeds the max. length of {_maxLength}!");
+            }
+            writer.Write((byte)b.Length);
             writer.Write(b);
         }
 
