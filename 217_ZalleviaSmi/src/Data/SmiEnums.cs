@@ -107,7 +107,7 @@ namespace Zallevia.Smi.Data
         /// The high bit sits in the same 32-bit word as the protocol bits; the cast keeps the
         /// constant within int range.
         /// </summary>
-        ConfLenSupported = unchecked((int)0x40000000),
+        ConfLenSupported = unchecked((int)0x80000000),
     }
 
     [Flags]
