@@ -42,9 +42,9 @@ namespace Zallevia.Smi.Data
 
         public string GetErrorMessage()
         {
-            // Device is 0, and HasFlag(0) is always true, so every result takes this branch and
-            // the switch below is never reached.
-            if (_result.Type.HasFlag(ResultType.Device))
+            // Device is 0, so it is compared by equality; only device results take this branch and
+            // all others reach the switch below.
+            if (_result.Type == ResultType.Device)
             {
                 return string.Format(Resources.ERR_DEVICE, _result.Value);
             }
