@@ -111,6 +111,7 @@ namespace Zallevia.Smi.Net
             if (!await SendBlobCrc(crc, ct))
             {
                 await AbortBlobTransfer(ct);
+                return false;
             }
 
             await FinishBlobTransfer(ct);
