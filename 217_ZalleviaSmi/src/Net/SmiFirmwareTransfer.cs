@@ -88,7 +88,7 @@ namespace Zallevia.Smi.Net
                     }
                     
                     // try again
-                    Thread.Sleep(1000);
+                    await Task.Delay(1000, ct);
                     // Each loop makes at most retries attempts with one second between them; a
                     // final failure throws instead of falling through.
                     if (--retryCount == 0)
@@ -133,7 +133,7 @@ namespace Zallevia.Smi.Net
                     // No device offline exception here. We do retries anyways
                 }
                 // try again
-                Thread.Sleep(1000);
+                await Task.Delay(1000, ct);
                 if (--retryCount == 0)
                 {
                     throw new SmiRequestException(new SmiResult(ResultType.Host, 0x1000));
@@ -141,7 +141,7 @@ namespace Zallevia.Smi.Net
             }
             // A fixed pause after activation gives the device time to restart before its status is
             // read again.
-            Thread.Sleep(1500);
+            await Task.Delay(1500, ct);
             _progress.Report(97);
 
             //Step 6: After restart bootloader mode shall be deactivated (check)
@@ -164,7 +164,7 @@ namespace Zallevia.Smi.Net
                     // No device offline exception here. We do retries anyways
                 }
                 // try again
-                Thread.Sleep(1000);
+                await Task.Delay(1000, ct);
                 if (--retryCount == 0)
                 {
                     throw new SmiRequestException(new SmiResult(ResultType.Host, 0x1000));
