@@ -63,7 +63,12 @@ namespace Zallevia.Smi.Net
 
                 if (State == ConnectionState.Connected)
                 {
-                    if (!GetIsConnected()) State = ConnectionState.Disconnected;
+                    if (!GetIsConnected())
+                    {
+                        _tcp?.Dispose();
+                        _tcp = null;
+                        State = ConnectionState.Disconnected;
+                    }
                 }
 
                 #endregion
@@ -143,6 +148,7 @@ namespace Zallevia.Smi.Net
                     // connection only.
                     FrameTimeoutCount = 0;
                     ReceiveOverflowCount = 0;
+                    _socketWriteOffset = _socketReadOffset = 0;
 
                 // connect
                     State = ConnectionState.Connecting;
@@ -210,7 +216,13 @@ namespace Zallevia.Smi.Net
                 // the receive loop ends here.
                 if (recLength == 0)
                 {
-                    _comRunner.Run(() => State = ConnectionState.Disconnected);
+                    _comRunner.Run(() =>
+                    {
+                        if (_tcp?.Client != s) return;
+                        _tcp.Dispose();
+                        _tcp = null;
+                        State = ConnectionState.Disconnected;
+                    });
                     return;
                 }
 
@@ -337,7 +349,7 @@ namespace Zallevia.Smi.Net
                         {
                             _socketWriteOffset = _socketReadOffset = 0;     // buffer empty
                         }
-                        else if (_socketWriteOffset >= _socketReceiveBuffer.Length)
+                        else if (_socketReadOffset == 0 && _socketWriteOffset >= _socketReceiveBuffer.Length)
                         {
                             _socketWriteOffset = _socketReadOffset = 0;     // buffer overflow
                             ReceiveOverflowCount++;
