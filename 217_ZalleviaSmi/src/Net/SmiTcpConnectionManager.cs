@@ -44,7 +44,10 @@ namespace Zallevia.Smi.Net
         {
             // This reads _tokens outside the runner. The default token has a null Client, so an
             // unknown address reports Disconnected.
-            return _tokens.FirstOrDefault(i => Equals(i.Address, remoteAddress)).Client?.State ?? ConnectionState.Disconnected;
+            lock (_tokens)
+            {
+                return _tokens.FirstOrDefault(i => Equals(i.Address, remoteAddress)).Client?.State ?? ConnectionState.Disconnected;
+            }
         }
 
 
@@ -73,13 +76,22 @@ namespace Zallevia.Smi.Net
 
                 if (create)
                 {
-                    await client.ConnectAsync(ipAddr, ct);
+                    try
+                    {
+                        await client.ConnectAsync(ipAddr, ct);
+                    }
+                    catch
+                    {
+                        client.StateChanged -= ClientStateChanged;
+                        client.Dispose();
+                        throw;
+                    }
                 }
 
                 // A failed connect throws before this point, so no token is added for it. The new
-                // client is not disposed there either.
+                // client is released there.
                 con.State = client.State;
-                _tokens.Add(new ConnectionToken(ipAddr, client, con));
+                lock (_tokens) _tokens.Add(new ConnectionToken(ipAddr, client, con));
 
                 return con;
             }, remoteAddress, ct);
@@ -107,7 +119,7 @@ namespace Zallevia.Smi.Net
                     token.Connection.State = state;
                     // On disconnect every connection of the client is dropped and the client
                     // disposed. A later ConnectAsync creates a new client.
-                    if (disconnected) _tokens.Remove(token);
+                    if (disconnected) lock (_tokens) _tokens.Remove(token);
                 }
 
                 if (disconnected)
@@ -129,7 +141,7 @@ namespace Zallevia.Smi.Net
 
                     if (token.Connection != null)
                     {
-                        _tokens.Remove(token);
+                        lock (_tokens) _tokens.Remove(token);
 
                         var client = token.Client;
 
