@@ -147,7 +147,9 @@ namespace Zallevia.Firmware.Adapter.PCK
                     firmwareInfo.Metadata.Entries.Add("embeddedFileBlocks", compositeMetaDataFromStream);
 
                 _measurement.StartMeasure();
-                var fileArchive = GetArchivedSuiteDataZip(compositeMetaDataFromStream, stream);
+                var fileArchive = compositeMetaDataFromStream != null
+                    ? GetArchivedSuiteDataZip(compositeMetaDataFromStream, stream)
+                    : null;
                 _measurement.StopMeasure("Extracting the zipped FAS file section takes");
 
                 if (fileArchive != null)
