@@ -28,15 +28,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.Acceleration 
         }
 
         /// <summary>
-        /// Inverse of CalculateDisplayValue, but the long cast truncates toward zero instead of
-        /// rounding, so 2.9999 becomes 2 rather than 3.
+        /// Inverse of CalculateDisplayValue; the result is rounded to the nearest integer,
+        /// so 2.9999 becomes 3.
         /// </summary>
         public static long CalculateDeviceValue(IEditorServiceProvider serviceProvider, double displayValue) {
             double factor = ParamsAccessor.GetParams(serviceProvider).FactorGroup.Acceleration.Value;
             double unitFactor = ParamsAccessor.GetParams(serviceProvider).UnitFactorGroup.Acceleration.Value;
             double deviceValue = displayValue*factor*unitFactor;
 
-            return (long) deviceValue;
+            return (long) Math.Round(deviceValue);
         }
     }
 }
