@@ -12,7 +12,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator
     protected override Variant Calculate()
     {
       long intvalue = Operands[0].Var.Value.LongValue;
-      int floatvalue = Operands[1].Var.Value.IntValue;
+      uint floatvalue = unchecked((uint) Operands[1].Var.Value.IntValue);
       // The fraction is the second word scaled by UInt32.MaxValue and rounded to three places.
       // Example: 2147483648 gives 0.5.
       var remainder = Math.Round(floatvalue/(double) UInt32.MaxValue, 3);
