@@ -15,13 +15,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.Degree {
 
         /// <summary>
         /// 1193046 device counts make one tenth of a turn before the correction term; the
-        /// subtraction removes 13552/1800 counts per such step.
+        /// subtraction removes 847/1800 counts per such step.
         /// </summary>
         public static double CalculateDisplayValue(IEditorServiceProvider serviceProvider, long deviceValue) {
             UnitType unitType = serviceProvider.UnitTable["Degree"];
 
             // Calculate display value in 1/10 turn
-            double displayValue = (deviceValue - (deviceValue/1193046L)*13552L/1800L)/1193046.0/10.0;
+            double displayValue = (deviceValue - (deviceValue/1193046L)*847L/1800L)/1193046.0/10.0;
 
             return Math.Round(displayValue, unitType.EditPrecision);
         }
