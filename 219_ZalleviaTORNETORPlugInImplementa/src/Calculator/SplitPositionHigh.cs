@@ -43,8 +43,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator
             }
             else
             {
-                // decimalValue modulo 2^32
-                longValue = (long)(decimalValue % ((decimal)uint.MaxValue + 1));
+                // decimalValue modulo 2^64, wrapped into the signed 64-bit range
+                decimal twoPow64 = (decimal)ulong.MaxValue + 1;
+                decimal wrapped = decimal.Truncate(decimalValue % twoPow64);
+                if (wrapped > long.MaxValue)
+                {
+                    wrapped -= twoPow64;
+                }
+                else if (wrapped < long.MinValue)
+                {
+                    wrapped += twoPow64;
+                }
+                longValue = (long)wrapped;
             } 
 
             // Shifting a long right by 32 preserves the sign, so negative positions give a
