@@ -37,14 +37,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.UserDefinedMo
 		}
 
 		/// <summary>
-		/// Multiplies by the factor and truncates toward zero.
+		/// Multiplies by the factor and rounds to the nearest whole number.
 		/// </summary>
 		public static long CalculateDeviceValue(IEditorServiceProvider serviceProvider, double displayValue)
 		{
 			double factor = ParamsAccessor.GetParams(serviceProvider).FactorGroup.UserDefinedMotorMotorInductance.Value;
 
 			double deviceValue = displayValue * factor;
-			return (long)deviceValue;
+			return (long)Math.Round(deviceValue, MidpointRounding.AwayFromZero);
 		}
 
 		#endregion
