@@ -8,14 +8,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators
         protected override Variant Calculate()
         {
             long integerPart = Operands[0].Var.Value.IntValue;
-            int decimalPart = Operands[1].Var.Value.IntValue;
+            uint decimalPart = unchecked((uint)Operands[1].Var.Value.IntValue);
 
             // The stored fraction is scaled over uint.MaxValue and rounded to three places, e.g.
             // 429496730 gives 0.100, and integer 3 then shows 3.1.
             double decimalPartAsPartOfOne = Math.Round(decimalPart / 4294967295D, 3);
             // uint.MaxValue in the integer part marks out of range. Only the fraction is returned,
             // negated, e.g. -0.1.
-            if (integerPart == uint.MaxValue)
+            if (unchecked((uint)integerPart) == uint.MaxValue)
             {   // out of range
                 return -decimalPartAsPartOfOne;
             }
