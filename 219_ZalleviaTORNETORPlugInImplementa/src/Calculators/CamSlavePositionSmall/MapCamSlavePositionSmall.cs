@@ -55,8 +55,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.CamSlavePosi
 
             double temp = (displayValue * participationFactor * unitFactor * POSITION_MAP_FACTOR);
 
-            // Truncates toward zero.
-            return (long)temp;
+            // Rounds to the nearest integer.
+            return (long)Math.Round(temp, MidpointRounding.AwayFromZero);
         }
     }
 
