@@ -26,7 +26,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.Degree
             // The first division is an integer division of long values, so the correction term
             // grows in whole steps of 0x123456 device units before the final floating-point
             // division.
-            double temp = (deviceValue - (deviceValue / 0x123456) * 0x34F0 / 1800) / (double)0x123456 / 10;
+            double temp = (deviceValue - (deviceValue / 0x123456) * 0x34F / 1800) / (double)0x123456 / 10;
 
             // Rounded to the edit precision of the "Degree" unit.
             return Math.Round(temp, unitType.EditPrecision);
@@ -101,9 +101,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.Degree
         /// <returns>Display value</returns>
         protected override Variant Calculate()
         {
-            // Read as int and widened to long. This differs from the other position calcs, which
-            // read a long.
-            int deviceValue = Operands[0].Var.Value.IntValue;
+            // Read as double and converted to long, so values beyond the int range are kept.
+            long deviceValue = (long)Operands[0].Var.Value.DoubleValue;
 
             return CalculateDisplayValue(ServiceProvider, deviceValue);
         }
