@@ -28,11 +28,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.FunctionalSa
 
             // Compute access condition for the current visual element.
             Variant access     = locked;
-            // When locked is true, the result stays true and the switch bit is not read at all.
-            if ( !locked )
+            // When locked is false, the result stays false and the switch bit is not read at all.
+            if ( locked )
             {
-                // When not locked, access starts false, so the &= result is also false whatever
-                // the bit is.
                 access &= (0 != (param & (1 << bitNumber)));
             }
 
