@@ -25,8 +25,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.PROFINET
             // remove all trailing null characters
             unicodeDeviceName = unicodeDeviceName.TrimEnd(new char[] { '\0' });
             // The name is lowercased before encoding, so "Abc" and "abc" give the same ASCII name.
-            // ToLower uses the current culture.
-            unicodeDeviceName = unicodeDeviceName.ToLower();
+            // ToLowerInvariant does not depend on the current culture.
+            unicodeDeviceName = unicodeDeviceName.ToLowerInvariant();
 
             StringBuilder ret = new StringBuilder();
 
