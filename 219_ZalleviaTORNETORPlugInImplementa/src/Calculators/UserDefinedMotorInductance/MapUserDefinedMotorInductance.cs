@@ -33,11 +33,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.UserDefinedM
         public static long CalculateDeviceValue(IEditorServiceProvider serviceProvider, double displayValue)
         {
             double tornetorValue = ParamsAccessor.GetParams(serviceProvider).FactorGroup.UserDefinedMotorMotorInductance.Value;
-            // The result is truncated toward zero, so converting to display and back can lose a
-            // count.
+            // The result is rounded to the nearest count, so converting to display and back keeps
+            // the count.
             double tmpValue = displayValue * tornetorValue;
 
-            return (long) tmpValue;
+            return (long) Math.Round(tmpValue);
         }
         #endregion
     }
