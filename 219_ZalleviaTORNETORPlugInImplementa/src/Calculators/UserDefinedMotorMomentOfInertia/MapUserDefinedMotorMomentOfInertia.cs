@@ -37,11 +37,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.UserDefinedM
         {
             double tornetorValue = ParamsAccessor.GetParams(serviceProvider).FactorGroup.UserDefinedMotorRotorMomentOfInertia.Value;
             double unitValue = ParamsAccessor.GetParams(serviceProvider).UnitFactorGroup.UserDefinedMotorRotorMomentOfInertia.Value;
-            // This is the inverse of the display formula. The truncating cast below loses any
-            // fraction of a count, and a unit factor of zero makes the result meaningless.
+            // This is the inverse of the display formula. The result is rounded to the nearest
+            // count, and a unit factor of zero makes the result meaningless.
             double tmpValue = (displayValue / unitValue) * tornetorValue;
 
-            return (long) tmpValue;
+            return (long) Math.Round(tmpValue);
         }
         #endregion
     }
