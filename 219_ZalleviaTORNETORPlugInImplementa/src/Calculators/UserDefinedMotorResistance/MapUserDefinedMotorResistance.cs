@@ -33,11 +33,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.UserDefinedM
         public static long CalculateDeviceValue(IEditorServiceProvider serviceProvider, double displayValue)
         {
             double tornetorValue = ParamsAccessor.GetParams(serviceProvider).FactorGroup.UserDefinedMotorMotorResistance.Value;
-            // The result is truncated toward zero. A factor of zero maps every display value to
+            // The result is rounded to the nearest count. A factor of zero maps every display value to
             // zero.
             double tmpValue = displayValue * tornetorValue;
 
-            return (long) tmpValue;
+            return (long) Math.Round(tmpValue, MidpointRounding.AwayFromZero);
         }
         #endregion
     }
