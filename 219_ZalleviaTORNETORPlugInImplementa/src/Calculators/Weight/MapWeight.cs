@@ -34,7 +34,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.Weight
         public static long CalculateDeviceValue(double displayValue)
         {
             //Weight device value = Weight display value * Weightmapfactor
-            double deviceValue = displayValue * WEIGHT_MAP_FACTOR;
+            decimal deviceValue = (decimal)displayValue * (decimal)WEIGHT_MAP_FACTOR;
 
             return (long)deviceValue;
         }
