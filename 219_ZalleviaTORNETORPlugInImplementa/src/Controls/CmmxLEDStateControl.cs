@@ -35,7 +35,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 
 		private bool ledleft = false;
 
-		private CmmxLedPictureBox.LED_STATI ledColor = CmmxLedPictureBox.LED_STATI.GRAY;
+		private CmmxLedPictureBox.LED_STATI ledColor = CmmxLedPictureBox.LED_STATI.GREEN;
 
 		private string onoffVarName = null;
 
@@ -78,6 +78,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 		{
 			if( disposing )
 			{
+				UnLinkVar();
 				if(components != null)
 				{
 					components.Dispose();
@@ -314,7 +315,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 				| System.Windows.Forms.AnchorStyles.Left)));
 			this.ledIndexedPictureBox.Image = ((System.Drawing.Image)(resources.GetObject("ledIndexedPictureBox.Image")));
 			this.ledIndexedPictureBox.LedStatus = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.CmmxLedPictureBox.LED_STATI.GRAY;
-			this.ledIndexedPictureBox.LedType = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.CmmxLedPictureBox.LED_TYPES.SQUARE;
+			this.ledIndexedPictureBox.LedType = Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.CmmxLedPictureBox.LED_TYPES.ROUND;
 			this.ledIndexedPictureBox.Location = new System.Drawing.Point(60, 0);
 			this.ledIndexedPictureBox.Name = "ledIndexedPictureBox";
 			this.ledIndexedPictureBox.PictureIndex = 8;
