@@ -392,27 +392,27 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 		#endregion
 
 		/// <summary>
-		/// Only the cam box bound by Index has a CheckedVar, so the boxes of other triggers stay
-		/// disabled whatever is passed.
+		/// Only the cam box of the trigger given by Index is changed, so the boxes of other triggers
+		/// stay disabled whatever is passed.
 		/// </summary>
 		private void EnableCamSwitches(bool enabled)
 		{
-			if (this.checkBoxCamSwitch1.CheckedVar != null)
+			if (this.index == 0 && this.checkBoxCamSwitch1.CheckedVar != null)
 			{
 				this.checkBoxCamSwitch1.Enabled = enabled;
 			}
 
-			if (this.checkBoxCamSwitch2.CheckedVar != null)
+			if (this.index == 1 && this.checkBoxCamSwitch2.CheckedVar != null)
 			{
 				this.checkBoxCamSwitch2.Enabled = enabled;
 			}
 
-			if (this.checkBoxCamSwitch3.CheckedVar != null)
+			if (this.index == 2 && this.checkBoxCamSwitch3.CheckedVar != null)
 			{
 				this.checkBoxCamSwitch3.Enabled = enabled;
 			}
 
-			if (this.checkBoxCamSwitch4.CheckedVar != null)
+			if (this.index == 3 && this.checkBoxCamSwitch4.CheckedVar != null)
 			{
 				this.checkBoxCamSwitch4.Enabled = enabled;
 			}
