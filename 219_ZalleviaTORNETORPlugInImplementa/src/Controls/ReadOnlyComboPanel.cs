@@ -110,6 +110,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 				if (this.toolTipProvider != null)
 					this.toolTipProvider.Dispose();
 			}
+			base.Dispose(disposing);
 		}
 
 		#endregion
