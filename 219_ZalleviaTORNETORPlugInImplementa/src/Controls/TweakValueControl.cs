@@ -36,6 +36,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 
         private double precision = 1;
 
+        private bool updatingScrollBar;
+
         #endregion Fields 
 
         #region Constructors (1) 
@@ -186,6 +188,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
         {
             // Divides by the same precision used for scaling, e.g. position 125 with precision 100
             // writes 1.25.
+            if (updatingScrollBar)
+            {
+                return;
+            }
             this.ServiceProvider.GlobalVariables[this.valueVar].Value = scrollBar.Value / precision;
         }
 
@@ -292,7 +298,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
             {
                 targetValue = scrollBar.Maximum;
             }
-            scrollBar.Value = targetValue;
+            updatingScrollBar = true;
+            try
+            {
+                scrollBar.Value = targetValue;
+            }
+            finally
+            {
+                updatingScrollBar = false;
+            }
         }
 
 
