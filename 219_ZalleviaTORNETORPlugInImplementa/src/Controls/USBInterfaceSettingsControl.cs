@@ -62,10 +62,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
                 {
                     foreach (String lPort in USBPorts)
                     {
-                        // Assumes an item is selected whenever ports exist. ReadPorts selects
-                        // index 0 for a non-empty list.
+                        // ReadPorts selects index 0 for a non-empty list; with no matching
+                        // device nothing is selected and no port matches.
                         UsbDevice lListBoxDevice = (UsbDevice) listBoxDevices.SelectedItem;
-                        if (lPort.Equals(lListBoxDevice.UsbPort))
+                        if (lListBoxDevice != null && lPort.Equals(lListBoxDevice.UsbPort))
                         {
                             Params.CmmpAs.USBLinkStatus.Value = CMMPASVarsT.USBLinkStatusEnum.LinkAttached;
                             return lPort;
@@ -179,9 +179,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
             {
                 UsbDevice lItem = (UsbDevice) listBoxDevices.Items[e.Index];
                 // name
-                TextRenderer.DrawText(e.Graphics, lItem.Name, new Font(e.Font.FontFamily, e.Font.SizeInPoints, FontStyle.Bold),
-                    new Rectangle(e.Bounds.X + 10, e.Bounds.Y + 3, e.Bounds.Width - 5, e.Bounds.Height), 
-                    e.ForeColor, TextFormatFlags.WordEllipsis);
+                using (Font lBoldFont = new Font(e.Font.FontFamily, e.Font.SizeInPoints, FontStyle.Bold))
+                {
+                    TextRenderer.DrawText(e.Graphics, lItem.Name, lBoldFont,
+                        new Rectangle(e.Bounds.X + 10, e.Bounds.Y + 3, e.Bounds.Width - 5, e.Bounds.Height), 
+                        e.ForeColor, TextFormatFlags.WordEllipsis);
+                }
 
                 // serial number
                 TextRenderer.DrawText(e.Graphics, 
@@ -190,8 +193,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
                     e.ForeColor, TextFormatFlags.WordEllipsis);
 
                 //line
-                e.Graphics.DrawLine(new Pen(new SolidBrush(Color.LightGray)), e.Bounds.X, e.Bounds.Y + e.Bounds.Height - 1, 
-                    e.Bounds.Width, e.Bounds.Y + e.Bounds.Height - 1);
+                using (SolidBrush lBrush = new SolidBrush(Color.LightGray))
+                using (Pen lPen = new Pen(lBrush))
+                {
+                    e.Graphics.DrawLine(lPen, e.Bounds.X, e.Bounds.Y + e.Bounds.Height - 1, 
+                        e.Bounds.Width, e.Bounds.Y + e.Bounds.Height - 1);
+                }
             }
 
             e.DrawFocusRectangle();
