@@ -234,9 +234,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 		{
 			base.OnTextBoxTextChanged(source,e);
 
-			// Typed text is pushed as well. The value written is Value, which may not yet reflect
-			// the text being typed.
-			if ( valueBinding != null && valueBinding.Var != null )
+			// Text set outside user editing is pushed as well. Typed text reaches the variable once
+			// it is validated, through OnValueChanged.
+			if ( valueBinding != null && valueBinding.Var != null && !UserEdit )
 				valueBinding.Var.Value = new VariantDouble((double)Value);
 		}
 		#endregion
