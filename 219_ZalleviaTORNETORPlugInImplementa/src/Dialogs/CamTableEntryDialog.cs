@@ -281,9 +281,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 
             valuePanelvMin.DisplayMode = DisplayMode.FixedPoint;
             // The vMin range is the vMax range mirrored. Example: minimum 1 and VelocityPositive
-            // 500 give MinValue -1 and MaxValue -500.
-            valuePanelvMin.MinValue = -Params.Limits.Application.Velocity.Minimum.Value;
-            valuePanelvMin.MaxValue = -Params.CmmpAs.Axis.LimitSettings.GeneralLimitations.VelocityPositive.Value;
+            // 500 give MinValue -500 and MaxValue -1.
+            valuePanelvMin.MinValue = -Params.CmmpAs.Axis.LimitSettings.GeneralLimitations.VelocityPositive.Value;
+            valuePanelvMin.MaxValue = -Params.Limits.Application.Velocity.Minimum.Value;
 
             valuePanelvMax.DisplayMode = DisplayMode.FixedPoint;
             valuePanelvMax.MinValue = Params.Limits.Application.Velocity.Minimum.Value;
@@ -291,8 +291,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 
             valuePanelaMin.DisplayMode = DisplayMode.FixedPoint;
             // Mirrored in the same way from the application acceleration limits.
-            valuePanelaMin.MinValue = -Params.Limits.Application.Acceleration.Minimum.Value;
-            valuePanelaMin.MaxValue = -Params.Limits.Application.Acceleration.Maximum.Value;
+            valuePanelaMin.MinValue = -Params.Limits.Application.Acceleration.Maximum.Value;
+            valuePanelaMin.MaxValue = -Params.Limits.Application.Acceleration.Minimum.Value;
 
             valuePanelaMax.DisplayMode = DisplayMode.FixedPoint;
             valuePanelaMax.MinValue = Params.Limits.Application.Acceleration.Minimum.Value;
