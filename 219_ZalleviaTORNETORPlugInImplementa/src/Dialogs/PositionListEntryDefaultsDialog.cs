@@ -565,7 +565,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
             // whose int value has the sign bit set would never read as set.
             if ((iValue & (int)bit) > 0)
             {
-                valuePanel.ValueFont = new Font(valuePanel.Font.FontFamily, valuePanel.Font.Size, FontStyle.Italic);
+                if (valuePanel.ValueFont == null || valuePanel.ValueFont.Style != FontStyle.Italic)
+                    valuePanel.ValueFont = new Font(valuePanel.Font.FontFamily, valuePanel.Font.Size, FontStyle.Italic);
                 // Trailing blanks are trimmed before exactly one is appended, so repeated
                 // refreshes of the same panel never grow the text; the padding keeps italic glyphs
                 // from being clipped at the right edge.
@@ -573,7 +574,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
             }
             else
             {
-                valuePanel.ValueFont = new Font(valuePanel.Font.FontFamily, valuePanel.Font.Size, FontStyle.Regular);
+                if (valuePanel.ValueFont == null || valuePanel.ValueFont.Style != FontStyle.Regular)
+                    valuePanel.ValueFont = new Font(valuePanel.Font.FontFamily, valuePanel.Font.Size, FontStyle.Regular);
             }
         }
     }
