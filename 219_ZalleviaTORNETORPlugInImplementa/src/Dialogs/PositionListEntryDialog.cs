@@ -49,6 +49,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
         private Zallevia.EditorSDK.Forms.Button buttonHelp;
         private Zallevia.EditorSDK.Forms.ComboPanel comboPanelDirection;
         private Zallevia.EditorSDK.Forms.ComboPanel comboPanelStartOption;
+        private Font italicValueFont;
+        private Font regularValueFont;
 
         #endregion
 
@@ -1022,6 +1024,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
             base.CleanupSP();
         }
 
+        /// <summary>
+        /// Releases the shared value fonts after the controls are disposed
+        /// </summary>
+        /// <param name="disposing">True when called from Dispose</param>
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            if (disposing)
+            {
+                if (italicValueFont != null) { italicValueFont.Dispose(); italicValueFont = null; }
+                if (regularValueFont != null) { regularValueFont.Dispose(); regularValueFont = null; }
+            }
+        }
+
         #endregion
 
         #region public static methods
@@ -1169,7 +1185,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
             // regular font.
             if ((mask & (int)bit) > 0)
             {
-                valuePanel.ValueFont = new Font(valuePanel.Font.FontFamily, valuePanel.Font.Size, FontStyle.Italic);
+                if (italicValueFont == null)
+                {
+                    italicValueFont = new Font(valuePanel.Font.FontFamily, valuePanel.Font.Size, FontStyle.Italic);
+                }
+                valuePanel.ValueFont = italicValueFont;
                 // Rewriting the text with exactly one trailing space changes it, so the panel
                 // repaints in the new font. Trimming first stops a space from being added on every
                 // call.
@@ -1177,8 +1197,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
             }
             else
             {
-                // A fresh regular font is applied on every call, even if the style did not change.
-                valuePanel.ValueFont = new Font(valuePanel.Font.FontFamily, valuePanel.Font.Size, FontStyle.Regular);
+                // The shared regular font is applied on every call, even if the style did not change.
+                if (regularValueFont == null)
+                {
+                    regularValueFont = new Font(valuePanel.Font.FontFamily, valuePanel.Font.Size, FontStyle.Regular);
+                }
+                valuePanel.ValueFont = regularValueFont;
             }
         }
 
