@@ -231,13 +231,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 		/// </summary>
 		private void ReadDeviceDataErrorPage_WizardNext(object sender, Zallevia.TORNETOR.PlugInBase.Drives.Dialog.Wizard.WizardPageEventArgs e)
 		{
-			// Both flags are tested in turn; if both are set, the later no-firmware branch wins.
+			// Both flags are tested in turn; if both are set, the retry branch wins.
 			if (retryClicked)
 			{
 				e.NewPage = typeof(Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs.Wizard.FirmwareDownload.ReadDeviceDataPage).Name;
 			}
 
-			if (noFirmwareClicked)
+			else if (noFirmwareClicked)
 			{
 				e.NewPage = typeof(NoCompatibilityCheckPage).Name;
 			}
