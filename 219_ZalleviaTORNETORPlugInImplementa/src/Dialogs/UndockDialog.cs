@@ -48,6 +48,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
         /// </summary>
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
+            base.OnClosing(e);
             e.Cancel = true;
             UndockedVar.Value = !UndockedVar.Value;
         }
