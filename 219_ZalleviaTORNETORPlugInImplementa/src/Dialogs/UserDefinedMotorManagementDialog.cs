@@ -339,9 +339,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 					// delete old file
 					this.DeleteMotor(oldMotorFilePath, false);
 				}
-				catch
+				catch(Exception ex)
 				{
-					MessageBox.Show(this, this.ServiceProvider, "UserDefinedMotorManagementRenameMotorAlreadyExistsText", "UserDefinedMotorManagementRenameMotorAlreadyExistsCaption", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show(this, this.ServiceProvider, ex.Message, "UserDefinedMotorManagementRenameMotorAlreadyExistsCaption", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 
 				// update list box
