@@ -1776,15 +1776,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Managers
 
         private void ResetTotalLoadLimits(SuspendedVariableTable suspendTable)
         {
-            // Axis must not be null here; missing force values default to 50000.
+            // Without an axis nothing is changed; missing force values default to 50000.
+            if (Axis == null)
+            {
+                return;
+            }
+
             var value = (Params.CmmpAs.ApplicationData.Environment.Orientation.Value ==
                          CMMPASVarsT.ApplicationDataOrientationEnum.Vertical
                              ? Axis.UsableForce.GetValueOrDefault(50000)
                              : Axis.PermissibleForceZAxis.GetValueOrDefault(50000));
 
             Params.Limits.Application.Weight.Minimum.Value = 0;
-            // Linear axes allow up to 50000; rotary axes allow up to 2147483.647.
-            Params.Limits.Application.Weight.Maximum.Value = Axis.Linear ? 50000 : 2147483.647;
+            // Linear axes allow up to the axis force value; rotary axes allow up to 2147483.647.
+            Params.Limits.Application.Weight.Maximum.Value = Axis.Linear ? value : 2147483.647;
         }
 
         /// <summary>
