@@ -159,7 +159,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Controls
         public void UpdateBrakeVisible()
         {
             bool isBrakeInstalled = Params.CmmpAs.Configuration.Motor.IsBrakeInstalled.Value;
-            BrakeVisible = false;
+            BrakeVisible = isBrakeInstalled;
         }
 
         #endregion
