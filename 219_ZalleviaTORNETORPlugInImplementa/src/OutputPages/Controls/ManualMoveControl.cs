@@ -40,13 +40,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Controls {
       this.manualMoveUserControl.JogButtonsEnabledVar = this.Params.Runtime.Plugin.Configuration.ManualData.JogMovementEnabled;
       this.manualMoveUserControl.ButtonStopEnabledVar = this.Params.Runtime.Device.State.Mode.StopButtonEnabled;
 
-      // The handlers are not run once here, so teach mode and editability follow only later
-      // changes until one of these values changes.
+      // The update methods are run once below, so teach mode and editability start from the
+      // current values and then follow later changes.
       this.Params.Runtime.Plugin.Configuration.PositionTableSelected.ValueChanged += this.PositionTableSelected_ValueChanged;
       this.Params.Runtime.Device.State.TornetorControlAndOperationEnabled.ValueChanged += this.TornetorControlAndOperationEnabled_ValueChanged;
       // This is the only subscription to AsyncValueChanged, so the handler may run off the UI
       // thread.
       this.Params.CmmpAs.ApplicationData.Operation.OperationModeData.ProfilePositionMode.Used.AsyncValueChanged += this.ProfilePositionModeUsed_ValueChanged;
+      this.UpdatePositionTableTeachMode ();
+      this.UpdateMovementDataEditable ();
       // Any change to either velocity limit resets the manual data, so a stored jog velocity
       // cannot exceed a newly lowered limit.
       this.Params.CmmpAs.Axis.LimitSettings.GeneralLimitations.VelocityPositive.ValueChanged += this.AxisVelocity_ValueChanged;
@@ -143,6 +145,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Controls {
     }
 
     private void ProfilePositionModeUsed_ValueChanged ( object sender, EventArgs e ) {
+      if (this.InvokeRequired) {
+        this.BeginInvoke ( new MethodInvoker ( this.UpdateMovementDataEditable ) );
+        return;
+      }
       this.UpdateMovementDataEditable ();
     }
 
