@@ -268,13 +268,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Controls
 
         private void buttonExport_Click(Object sender, EventArgs e)
         {
-            SaveFileDialog sfd = new SaveFileDialog();
-            sfd.Filter = ServiceProvider.TransTable.Translate(Translations.DiagnosisMemoryExportFilter.ID);
-            sfd.Title = ServiceProvider.TransTable.Translate(Translations.DiagnosisMemoryExportTitle.ID);
-            DialogResult rc = sfd.ShowDialog();
-            if (rc == DialogResult.OK)
+            using (SaveFileDialog sfd = new SaveFileDialog())
             {
-                SaveToFile(sfd.FileName);
+                sfd.Filter = ServiceProvider.TransTable.Translate(Translations.DiagnosisMemoryExportFilter.ID);
+                sfd.Title = ServiceProvider.TransTable.Translate(Translations.DiagnosisMemoryExportTitle.ID);
+                DialogResult rc = sfd.ShowDialog();
+                if (rc == DialogResult.OK)
+                {
+                    SaveToFile(sfd.FileName);
+                }
             }
         }
 
