@@ -428,36 +428,34 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
         /// </summary>
         protected override void InitSP()
         {
-            // The help bookmark is copied from the label key before InitSP replaces it below. Each
-            // LED therefore keeps its designer-time key as its bookmark, and moving these lines
-            // after the reassignment would point help at the translated key instead.
-            ledIn0.HelpInfo.Bookmark = ledIn0.LabelTranslationKey;
-            ledIn1.HelpInfo.Bookmark = ledIn1.LabelTranslationKey;
-            ledIn2.HelpInfo.Bookmark = ledIn2.LabelTranslationKey;
-            ledIn3.HelpInfo.Bookmark = ledIn3.LabelTranslationKey;
-            ledIn4.HelpInfo.Bookmark = ledIn4.LabelTranslationKey;
-            ledIn5.HelpInfo.Bookmark = ledIn5.LabelTranslationKey;
-            ledIn6.HelpInfo.Bookmark = ledIn6.LabelTranslationKey;
-            ledIn7.HelpInfo.Bookmark = ledIn7.LabelTranslationKey;
-            ledIn8.HelpInfo.Bookmark = ledIn8.LabelTranslationKey;
-            ledIn9.HelpInfo.Bookmark = ledIn9.LabelTranslationKey;
-            ledIn11.HelpInfo.Bookmark = ledIn11.LabelTranslationKey;
-            ledIn10.HelpInfo.Bookmark = ledIn10.LabelTranslationKey;
-            ledOut2.HelpInfo.Bookmark = ledOut2.LabelTranslationKey;
-            ledOut1.HelpInfo.Bookmark = ledOut1.LabelTranslationKey;
-            ledOut0.HelpInfo.Bookmark = ledOut0.LabelTranslationKey;
-            ledOut3.HelpInfo.Bookmark = ledOut3.LabelTranslationKey;
-            ledIn12.HelpInfo.Bookmark = ledIn12.LabelTranslationKey;
-            ledIn13.HelpInfo.Bookmark = ledIn13.LabelTranslationKey;
+            // The help bookmark of each LED is set to the same translation key that is assigned
+            // to its label below.
+            ledIn0.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI00.ID;
+            ledIn1.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI01.ID;
+            ledIn2.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI02.ID;
+            ledIn3.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI03.ID;
+            ledIn4.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI04.ID;
+            ledIn5.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI05.ID;
+            ledIn6.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI06.ID;
+            ledIn7.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI07.ID;
+            ledIn8.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI08.ID;
+            ledIn9.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI09.ID;
+            ledIn11.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI11.ID;
+            ledIn10.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI10.ID;
+            ledOut2.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsO02.ID;
+            ledOut1.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsO01.ID;
+            ledOut0.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsO00.ID;
+            ledOut3.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsO03.ID;
+            ledIn12.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI12.ID;
+            ledIn13.HelpInfo.Bookmark = Translations.OutputPageOperateDigitalsI13.ID;
             
 
-            // The base initialisation runs between the bookmark copy and the key assignment. Keep
-            // that order so neither step sees the other's values.
+            // The base initialisation runs between the bookmark assignment and the key assignment.
             base.InitSP();
 
 
-            // Keys are assigned once here. Changing or removing one changes both the label text
-            // and, on the next run, nothing about the bookmark, which was already copied.
+            // Keys are assigned once here. Changing or removing one changes the label text only;
+            // the matching bookmark above must be changed with it.
             ledIn0.LabelTranslationKey = Translations.OutputPageOperateDigitalsI00.ID;
             ledIn1.LabelTranslationKey = Translations.OutputPageOperateDigitalsI01.ID;
             ledIn2.LabelTranslationKey = Translations.OutputPageOperateDigitalsI02.ID;
@@ -478,10 +476,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
             ledIn12.LabelTranslationKey = Translations.OutputPageOperateDigitalsI12.ID;
             ledIn13.LabelTranslationKey = Translations.OutputPageOperateDigitalsI13.ID;
 
-            // The LEDs start in the off state given by the designer and only change when the
-            // device reports a new value. No initial read is done here.
+            // The LEDs are read once here and then change when the device reports a new value.
             Params.Drives.Device.Data.DigitalInputs.ValueChanged += new System.EventHandler(DigitalInputs_ValueChanged);
             Params.Drives.Device.Data.DigitalOutputs.ValueChanged += new System.EventHandler(DigitalOutputs_ValueChanged);
+            UpdateDigitalsInput();
+            UpdateDigitalsOutput();
         }
 
         protected override void CleanupSP()
