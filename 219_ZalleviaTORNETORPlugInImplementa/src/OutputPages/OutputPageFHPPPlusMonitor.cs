@@ -78,6 +78,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
 			// matching removal there to avoid keeping this page alive.
 			this.ServiceProvider.TransTable.LanguageChanged += TransTable_LanguageChanged;
 			Params.Drives.Device.Status.Online.ValueChanged += Online_ValueChanged;
+			this.Online_ValueChanged(this, EventArgs.Empty);
 
 			// Texts are set once here because the language may already differ from the designer
 			// text before any LanguageChanged event fires.
