@@ -14,6 +14,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
     ITabSelection
   {
     private DeviceStateControl deviceStateControl;
+    private bool pageSelected;
 
     #region construction
 
@@ -37,6 +38,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
 
     public void OnSelection()
     {
+      pageSelected = true;
+
       // respond to IO-ext changed by setting up view
       Params.CmmpAs.Configuration.IOExtension1Used.ValueChanged += IoExtension1UsedValueChanged;
       // Handlers are attached here and detached in OnDeselection; each selection must be paired
@@ -64,6 +67,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
     public void OnDeselection()
     {
       deviceStateControl.OnDeselection();
+      pageSelected = false;
 
       // stop responding to IO-ext used changed by setting up view
       Params.CmmpAs.Configuration.IOExtension1Used.ValueChanged -= IoExtension1UsedValueChanged;
@@ -138,7 +142,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
     private void Online_ValueChanged(object sender, EventArgs e)
     {
       // This handler is attached for the page's whole lifetime in InitSP, not just while selected,
-      // so it starts or stops exchange on every online change, even when another page is shown.
+      // so it only acts while the page is selected and the dynamic data control is docked.
+      if (!pageSelected || Params.Runtime.Plugin.Docking.DynamicDataControlUndocked.Value)
+      {
+        return;
+      }
       if (Params.Drives.Device.Status.Online.Value)
       {
         ServiceProvider.SendCommand(Commands.StartDynamicDataCommunicationCommand, null);
