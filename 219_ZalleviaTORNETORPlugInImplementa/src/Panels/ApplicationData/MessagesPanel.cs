@@ -87,10 +87,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.ApplicationData
             this.UpdateControls();
 
             // Runs both checks once at startup so values loaded before the handlers were attached
-            // get flagged immediately. The empty event args start without an error, and the
-            // handlers set the error fields only when a value is out of range.
-            this.DistancePositive_Validating(this, new ValidatingEventArgs());
-            this.DistanceNegative_Validating(this, new ValidatingEventArgs());
+            // get flagged immediately. The variables validate themselves, and the handlers set
+            // the error fields only when a value is out of range.
+            Params.CmmpAs.ApplicationData.Messages.FollowingError.DistancePositive.Validate();
+            Params.CmmpAs.ApplicationData.Messages.FollowingError.DistanceNegative.Validate();
         }
         #endregion
 
@@ -473,6 +473,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.ApplicationData
                 if (components != null)
                 {
                     components.Dispose();
+                }
+                foreach (Image image in new Image[] { imageToleranceTime, imageSpeedWindowSpeed, imageSpeedWindowMessage, imageFollowingErrorTargetWindow, imageFollowingErrorTime, imageToleranceTargetWindow, imageDeviceHaltedWindow, imageComparableTorque })
+                {
+                    if (image != null)
+                    {
+                        image.Dispose();
+                    }
                 }
             }
             base.Dispose(disposing);
