@@ -563,7 +563,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.ApplicationData
                     cb.ClientRectangle.Width - 18,
                     cb.ClientRectangle.Height);
 
-                e.Graphics.FillRectangle(new Pen(SystemColors.Control).Brush, rec);
+                e.Graphics.FillRectangle(SystemBrushes.Control, rec);
 
                 int xout = cb.ClientRectangle.X + 16;
                 // Centres the text vertically. For a 24 px high box with a 13 px font, this gives
@@ -572,7 +572,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.ApplicationData
                 Rectangle rectout = new Rectangle(xout, yout, e.ClipRectangle.Width - 16, cb.Font.Height);
                 // The text is redrawn in the normal control text colour, so disabled boxes still
                 // read as plain labels.
-                e.Graphics.DrawString(cb.Text, cb.Font, new SolidBrush(SystemColors.ControlText), rectout);
+                e.Graphics.DrawString(cb.Text, cb.Font, SystemBrushes.ControlText, rectout);
             }
         }
         #endregion Additional Methods
@@ -662,6 +662,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.ApplicationData
                 if (components != null)
                 {
                     components.Dispose();
+                }
+                if (errorProvider != null)
+                {
+                    errorProvider.Dispose();
                 }
             }
             base.Dispose( disposing );
