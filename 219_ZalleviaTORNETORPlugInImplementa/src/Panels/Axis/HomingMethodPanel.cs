@@ -169,7 +169,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Axis
 		{
 			HelpInfo.HelpFile = GetType().Name;
 			checkBoxExtras.HelpInfo.Bookmark = checkBoxExtras.TranslationKey;
-			checkBoxExtrasNoReversionWhenBlocking.HelpInfo.Bookmark = checkBoxExtras.TranslationKey;
+			checkBoxExtrasNoReversionWhenBlocking.HelpInfo.Bookmark = checkBoxExtrasNoReversionWhenBlocking.TranslationKey;
 			radioButtonNegDirection.HelpInfo.Bookmark = radioButtonNegDirection.TranslationKey;
 			radioButtonPosDirection.HelpInfo.Bookmark = radioButtonPosDirection.TranslationKey;
 			checkBoxZeroPulceCheck.HelpInfo.Bookmark = checkBoxZeroPulceCheck.TranslationKey;
@@ -311,8 +311,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Axis
 
 			// The direction is a radio group, not a single bound variable, so the base copy does
 			// not pick it up and it is added here as a string.
-			string value = this.ServiceProvider.GlobalVariables[radioButtonNegDirection.GroupVar].Value.StringValue;
-			CopyPasteVariable pv = new CopyPasteVariable(radioButtonNegDirection.GroupVar, value);
+			string value = this.ServiceProvider.GlobalVariables[Params.CmmpAs.Axis.Homing.Method.Direction.FullName].Value.StringValue;
+			CopyPasteVariable pv = new CopyPasteVariable(Params.CmmpAs.Axis.Homing.Method.Direction.FullName, value);
 			copyPasteVariables.Add(pv);
 
 			return (CopyPasteVariable[])copyPasteVariables.ToArray(typeof(CopyPasteVariable));
@@ -333,9 +333,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Axis
 			// the direction buttons are bound.
 			PasteValueIntoVariable(comboPanelDestination.ValueVar);
 			PasteValueIntoVariable(checkBoxZeroPulceCheck.CheckedVar);
-			// The negative button's GroupVar is null when the direction is disabled. This relies
-			// on PasteValueIntoVariable handling that case.
-			PasteValueIntoVariable(radioButtonNegDirection.GroupVar);
+			PasteValueIntoVariable(Params.CmmpAs.Axis.Homing.Method.Direction.FullName);
 			PasteValueIntoVariable(checkBoxExtras.CheckedVar);
 			PasteValueIntoVariable(checkBoxExtrasNoReversionWhenBlocking.CheckedVar);
 			PasteValueIntoVariable(textBoxSearchVelocity.ValueVar);
