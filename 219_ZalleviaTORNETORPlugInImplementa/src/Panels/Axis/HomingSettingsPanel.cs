@@ -167,12 +167,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Axis
                 // with it.
                 items.Add(new SynchronisationUnitOptional(checkBoxTimeoutWatchCheck, valuePanelTimeoutValue));
                 items.Add(new SynchronisationUnitOptional(checkBoxSearchLimitCheck, valuePanelSearchLimitValue));
-                // The torque threshold joins the transfer only for block methods, and then as
-                // read-only. The choice is made when the adapter is built, so it follows the
+                // The torque threshold joins the transfer only for block methods. The choice is
+                // made when the adapter is built, so it follows the
                 // method selected at that moment.
                 if (IsHomingDestinationBlock(ServiceProvider.GlobalVariables))
-                    items.Add(new SynchronisationUnitReadOnly(valuePanelTorqueThreshold));
-                // Unlike the threshold, the torque time passes the check itself rather than its
+                    items.Add(new SynchronisationUnitOptional(IsHomingDestinationBlock, valuePanelTorqueThreshold));
+                // The torque time passes the check itself rather than its
                 // result, so it can be judged again at transfer time.
                 items.Add(new SynchronisationUnitOptional(IsHomingDestinationBlock, valuePanelTorqueTime));
 
