@@ -390,6 +390,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Axis
 
 		private void UpdateControls()
 		{
+			// If ParentForm of this panel is set and an invoke is needed, call this method again
+			// using the windows message queue
+			if (this.ParentForm != null && this.ParentForm.InvokeRequired)
+			{
+				this.ParentForm.BeginInvoke(new MethodInvoker(UpdateControls));
+				return;
+			}
+
 			// disable external gear controls when no ext gear present
 			externalGear.Deactivated = !Params.CmmpAs.Configuration.Axis.ExternalGear.Present.Value;
 			// The internal gear stays read-only when the motor gear id is -1 or 6. Any other id,
