@@ -279,12 +279,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.CAMEdi
 
             if (swCamData != null)
             {
-                string header = GetHeader(index);
-                string data = Params.CamMotionPlanData.CamTable.CamList[index].NolteData.Value;
-                // Every comma in both the header and the stored data becomes a period. This
-                // includes commas that are not decimal marks, such as any in the cam name.
-                swCamData.Write((header + data).Replace(',', '.'));
-                swCamData.Close();
+                try
+                {
+                    string header = GetHeader(index);
+                    string data = Params.CamMotionPlanData.CamTable.CamList[index].NolteData.Value;
+                    // Every comma in both the header and the stored data becomes a period. This
+                    // includes commas that are not decimal marks, such as any in the cam name.
+                    swCamData.Write((header + data).Replace(',', '.'));
+                }
+                finally
+                {
+                    swCamData.Close();
+                }
             }
         }
 
