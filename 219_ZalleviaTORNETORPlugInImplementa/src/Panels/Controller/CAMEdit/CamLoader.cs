@@ -287,8 +287,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.CAMEdi
 			{
 				this.Params.Runtime.Device.Cam.TempPosition.Value = this.DataManager.CamData.CamDataPoints[index].CamDiscPoints[i] / CamData.CamDiscPointMultiplicator;
 				
-				cmdMin = Math.Min(cmdMin, MapCamPositionSmall.CalculateDeviceValue(serviceProvider,  this.Params.Runtime.Device.Cam.TempPosition.Value));
-				cmdMax = Math.Max(cmdMax, MapCamPositionSmall.CalculateDeviceValue(serviceProvider,  this.Params.Runtime.Device.Cam.TempPosition.Value));
+				cmdMin = Math.Min(cmdMin, MapCamSlavePositionSmall.CalculateDeviceValue(serviceProvider,  this.Params.Runtime.Device.Cam.TempPosition.Value));
+				cmdMax = Math.Max(cmdMax, MapCamSlavePositionSmall.CalculateDeviceValue(serviceProvider,  this.Params.Runtime.Device.Cam.TempPosition.Value));
 			}
 
 			while (cmdMax > Int32.MaxValue || cmdMin < Int32.MinValue)
