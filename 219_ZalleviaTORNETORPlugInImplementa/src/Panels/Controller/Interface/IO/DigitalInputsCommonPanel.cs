@@ -54,7 +54,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interf
                 model = new DigitalInputsDModelComboBox(typeof(int));
                 // Every bit has its own filter, keyed by that bit's variable name, unlike the
                 // start, sample and homing switch combos, which use StaticDigitalInputsFilter.
-                model.ComboBoxFilter = new DigitalInputsFilter(Params.CmmpAs.Controller.IOConfiguration.DigitalInputs.Common.PositionSelector[i - 1].GetVar().FullName);
+                model.ComboBoxFilter = new DigitalInputsFilter(Params.CmmpAs.Controller.IOConfiguration.DigitalInputs.Common.PositionSelector[i - 1].Mapping.FullName);
                 // Column 0 holds the bit number that the row header displays. Column 1 carries the
                 // per-row combo model, so each bit gets its own filter.
                 grdBitPositions[i, 0].Value = i - 1;
