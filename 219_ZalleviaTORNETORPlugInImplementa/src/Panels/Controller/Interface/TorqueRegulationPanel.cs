@@ -27,6 +27,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interf
         private System.Windows.Forms.PictureBox pbxDiagram;
         private Zallevia.EditorSDK.Forms.Label labelTorqueSetpoint;
         private Zallevia.EditorSDK.Forms.Label labelVelocityLimitation;
+        private System.IO.Stream diagramStream;
 
         #endregion
 
@@ -271,17 +272,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interf
                 case CMMPASVarsT.ApplicationDataControlInterfaceEnum.EtherCAT:
                     break;
                 default:
-                    if (!IsFixedValueValid(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.VelocityRegulation.SelectorAssignments.FixedValue1, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue1, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue1))
+                    if (!IsFixedValueValid(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.TorqueRegulation.SelectorAssignments.FixedValue1, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue1, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue1))
                     {
                         return false;
                     }
                     break;
             }
-            if (!IsFixedValueValid(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.VelocityRegulation.SelectorAssignments.FixedValue2, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue2, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue2))
+            if (!IsFixedValueValid(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.TorqueRegulation.SelectorAssignments.FixedValue2, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue2, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue2))
             {
                 return false;
             }
-            if (!IsFixedValueValid(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.VelocityRegulation.SelectorAssignments.FixedValue3, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue3, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue3))
+            if (!IsFixedValueValid(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.TorqueRegulation.SelectorAssignments.FixedValue3, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue3, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue3))
             {
                 return false;
             }
@@ -424,8 +425,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interf
         #region Methods
 
         /// <summary>
-        /// Validates the fixed value that the assignment actually uses. SelectorA uses the velocity
-        /// value and SelectorB the torque value. SelectorC uses velocity when AddSelectorC is set
+        /// Validates the fixed value that the assignment actually uses. SelectorA uses the torque
+        /// value and SelectorB the velocity value. SelectorC uses velocity when AddSelectorC is set
         /// and torque otherwise. Any other assignment, including None, counts as valid.
         /// </summary>
         private bool IsFixedValueValid(CMMPASVarsT.TypeSetpointSelectorValueAssignmentT fixedValueAssignment, CMMPASVarsT.TypeTorqueFixedT fixedValueTorque, CMMPASVarsT.TypeFixedVelocityT fixedValueVelocity)
@@ -433,13 +434,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interf
             switch (fixedValueAssignment.Value)
             {
                 case CMMPASVarsT.SetpointSelectorValueAssignmentEnum.SelectorA:
-                    if (!fixedValueVelocity.Valid)
+                    if (!fixedValueTorque.Valid)
                     {
                         return false;
                     }
                     break;
                 case CMMPASVarsT.SetpointSelectorValueAssignmentEnum.SelectorB:
-                    if (!fixedValueTorque.Valid)
+                    if (!fixedValueVelocity.Valid)
                     {
                         return false;
                     }
@@ -662,7 +663,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interf
             // The name must match an embedded resource exactly, including the default namespace
             // prefix. An unknown name gives a null stream and Image.FromStream then throws, so
             // renaming a .gif or moving the namespace breaks this page at runtime.
-            pbxDiagram.Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(name));
+            System.IO.Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(name);
+            Image oldImage = pbxDiagram.Image;
+            pbxDiagram.Image = Image.FromStream(stream);
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
+            if (diagramStream != null)
+            {
+                diagramStream.Dispose();
+            }
+            diagramStream = stream;
         }
 
         #endregion
