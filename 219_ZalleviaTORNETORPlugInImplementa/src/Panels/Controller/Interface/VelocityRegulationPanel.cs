@@ -23,6 +23,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interf
 		private Zallevia.EditorSDK.Forms.RadioButton radioButtonAsymmetric;
 		private Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls.VelocityRegulationSetpointRamp setpointRamp;
 		private System.Windows.Forms.PictureBox pbxDiagram;
+		private System.IO.Stream diagramStream;
 		private Zallevia.EditorSDK.Forms.Label labelVelocitySetpoint;
 		private System.ComponentModel.IContainer components;
 
@@ -509,11 +510,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interf
 			PasteValueIntoVariable (Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.VelocityRegulation.SelectorAssignments.FixedValue2.FullName); 
 			PasteValueIntoVariable (Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.VelocityRegulation.SelectorAssignments.FixedValue3.FullName); 
 			PasteValueIntoVariable (Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.VelocityRegulation.SelectorAssignments.SynchronRevolution.FullName); 
-			// Here the Velocity fixed values are pasted, while GetCopyVariables copies the Torque
-			// ones.
-			PasteValueIntoVariable (Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue1.FullName); 
-			PasteValueIntoVariable (Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue2.FullName); 
-			PasteValueIntoVariable (Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue3.FullName); 
+			// Here the Torque fixed values are pasted, matching the ones GetCopyVariables
+			// copies.
+			PasteValueIntoVariable (Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue1.FullName); 
+			PasteValueIntoVariable (Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue2.FullName); 
+			PasteValueIntoVariable (Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue3.FullName); 
 			PasteValueIntoVariable (Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.VelocityRegulation.VelocitySetpoint.Active.FullName); 
 			PasteValueIntoVariable (Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.VelocityRegulation.VelocitySetpoint.SetpointRampActive.FullName); 
 			PasteValueIntoVariable (Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.VelocityRegulation.VelocitySetpoint.AddSelectorC.FullName); 
@@ -877,8 +878,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Interf
 		/// </summary>
 		private void LoadDiagram(string name)
 		{			
-			this.pbxDiagram.Image = System.Drawing.Image.FromStream(
-			Assembly.GetExecutingAssembly().GetManifestResourceStream(name));
+			System.Drawing.Image oldImage = this.pbxDiagram.Image;
+			System.IO.Stream oldStream = this.diagramStream;
+			this.diagramStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(name);
+			this.pbxDiagram.Image = System.Drawing.Image.FromStream(this.diagramStream);
+			if (oldImage != null)
+			{
+				oldImage.Dispose();
+			}
+			if (oldStream != null)
+			{
+				oldStream.Dispose();
+			}
 		}
 	}
 }
