@@ -74,13 +74,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Safety
       }
 
       /// <summary>
-      /// This removes the same handlers as OnDeselection except ModuleRevision_ValueChanged.
+      /// This removes the same handlers as OnDeselection.
       /// Removing a handler that was never added does nothing, so calling this after OnDeselection
       /// is harmless.
       /// </summary>
       protected override void CleanupSP()
       {
          Params.Drives.Device.Status.Online.ValueChanged -= Online_ValueChanged;
+
+         Params.Runtime.Device.Safety.FSM.ModuleRevision.ValueChanged -= ModuleRevision_ValueChanged;
 
          Params.Drives.Device.Status.Online.ValueChanged -= ModuleStatus_ValueChanged;
          Params.Runtime.Device.Safety.FSM.StoStateMachine.CurrentState.ValueChanged -= ModuleStatus_ValueChanged;
