@@ -213,6 +213,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller {
             this.UpdateEncoderInterface();
             this.UpdateControls();
             this.UpdateOptions();
+            this.UpdateHallOptions();
         }
 
         private void EncoderType_ValueChanged(object sender, EventArgs e) {
@@ -318,7 +319,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller {
         private void UpdateHallOptions() {
             CMMPASVarsT.EncoderModeX2BEnum x2bMode = Params.CmmpAs.Controller.SecondEncoder.X2B.Mode.Value;
             bool hallEncoder = Params.CmmpAs.Controller.SecondEncoder.X2B.Options.Bit2.Value;
-            this.groupBoxSettingsHallEncoder.Visible = ((x2bMode == CMMPASVarsT.EncoderModeX2BEnum.Digital) && hallEncoder);
+            this.groupBoxSettingsHallEncoder.Visible = ((Params.CmmpAs.Controller.SecondEncoder.Input.Value == CMMPASVarsT.SecondEncoderInputEnum.Entry2B) && (x2bMode == CMMPASVarsT.EncoderModeX2BEnum.Digital) && hallEncoder);
         }
 
         private void ResetEncoderDifference() {
