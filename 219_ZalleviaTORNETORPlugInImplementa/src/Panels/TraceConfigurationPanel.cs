@@ -148,6 +148,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
             this.radioButtonDigitalDataChannel2.CheckedChanged -= new EventHandler( this.radioButtonDigitalDataChannel2_CheckedChanged );
             this.radioButtonDigitalDataChannel3.CheckedChanged -= new EventHandler( this.radioButtonDigitalDataChannel3_CheckedChanged );
             this.radioButtonDigitalDataChannel4.CheckedChanged -= new EventHandler( this.radioButtonDigitalDataChannel4_CheckedChanged );
+
+            if (triggerThresholdVariable != null)
+            {
+                this.ServiceProvider.GlobalVariables[triggerThresholdVariable].ValueChanged -= new EventHandler( triggerThresholdDeviceVariable_ValueChanged );
+                triggerThresholdVariable = null;
+            }
             base.CleanupSP();
         }
         #endregion
@@ -793,7 +799,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                 Params.CmmpAs.TraceConfiguration.Trigger.Threshold.Voltage.Value = 0d;
             }
 
-            valuePanelThreshold.Enabled = true;
+            valuePanelThreshold.Enabled = !(bool)flagEditForceTrigger.Checked;
 
             // The trigger source enum value is used directly as a channel index. This assumes
             // Entry1..Entry4 map to 0..3 in the same order as Channels.
