@@ -77,7 +77,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits
 			string scalingValue = string.Empty;
 			// A monitor type outside these six cases leaves the scaling text empty, so only the
 			// label is printed for that entry.
-			switch (AnalogOutput.GetAnalogOutputType(m_analogOutput.AnalogMonitor.Value))
+			switch (AnalogOutput.GetAnalogOutputType((CMMPASVarsT.AnalogMonitorEnum)variableCollection[m_analogOutput.AnalogMonitor.FullName].Value.IntValue))
 			{
 
 				case AnalogOutput.Type.Velocity:
