@@ -41,6 +41,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
         private Label labelDocking;
         private readonly Image imageDock;
         private readonly Image imageUndock;
+        private readonly System.IO.Stream streamDock;
+        private readonly System.IO.Stream streamUndock;
         private PersDataDiagControl persDataDiagControl1;
         private TransDataDiagControl transDataDiagControl1;
 
@@ -218,6 +220,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
                 {
                     this.components.Dispose();
                 }
+                labelDocking.Image = null;
+                if (imageDock != null) imageDock.Dispose();
+                if (imageUndock != null) imageUndock.Dispose();
+                if (streamDock != null) streamDock.Dispose();
+                if (streamUndock != null) streamUndock.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -273,11 +280,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
             InitializeComponent();
 
             // read in dock image
-            Image img = Image.FromStream(typeof(DrivesMainPage).Assembly.GetManifestResourceStream("Zallevia.TORNETOR.PlugInBase.Drives.EmbeddedResources.Drives.UI.Icons.Dock.png"));
+            streamDock = typeof(DrivesMainPage).Assembly.GetManifestResourceStream("Zallevia.TORNETOR.PlugInBase.Drives.EmbeddedResources.Drives.UI.Icons.Dock.png");
+            Image img = Image.FromStream(streamDock);
             imageDock = img;
 
             // read in undock image
-            img = Image.FromStream(typeof(DrivesMainPage).Assembly.GetManifestResourceStream("Zallevia.TORNETOR.PlugInBase.Drives.EmbeddedResources.Drives.UI.Icons.Undock.png"));
+            streamUndock = typeof(DrivesMainPage).Assembly.GetManifestResourceStream("Zallevia.TORNETOR.PlugInBase.Drives.EmbeddedResources.Drives.UI.Icons.Undock.png");
+            img = Image.FromStream(streamUndock);
             imageUndock = img;
         }
 
