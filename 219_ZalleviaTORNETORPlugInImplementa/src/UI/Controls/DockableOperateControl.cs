@@ -38,8 +38,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
         {
             if (disposing)
             {
+                if (this.undockedVar != null)
+                    this.undockedVar.ValueChanged -= new EventHandler(undockedVar_ValueChanged);
                 if (components != null)
                     components.Dispose();
+                if (imageDock != null)
+                    imageDock.Dispose();
+                if (imageUndock != null)
+                    imageUndock.Dispose();
             }
             base.Dispose(disposing);
         }
