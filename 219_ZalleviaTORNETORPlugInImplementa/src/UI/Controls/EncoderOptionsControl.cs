@@ -217,6 +217,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
             if (changedByUser)
             {
                 ResetOptions();
+                UpdateX10Options();
             }
         }
         
@@ -310,9 +311,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
                 if (synchronizationMode != CMMPASVarsT.SynchronizationModeEnum.ABN)
                 {
                     // This writes straight to the device parameter and does not depend on the
-                    // checkbox binding. In SynchronizationMode_ValueChanged, ResetOptions runs
-                    // after this method, so a user-initiated change ends with SupressZeroPulse
-                    // false.
+                    // checkbox binding. In SynchronizationMode_ValueChanged, this method runs
+                    // again after ResetOptions, so a user-initiated change ends with
+                    // SupressZeroPulse true.
                     Params.CmmpAs.Controller.Synchronization.SupressZeroPulse.Value = true;
                 }
                 
