@@ -422,13 +422,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
 		private void ResetProperties()
 		{
 			// set some default properties
-			Params.CmmpAs.Controller.Synchronization.ConstructionType.Value		= CMMPASVarsT.ConstructionTypeEnum.Rotative;
-			// This sets the synchronization construction type but not the X2B one, whatever input
-			// is active. The X2B construction type keeps its current value.
+			Params.CmmpAs.Controller.SecondEncoder.X2B.Properties.ConstructionType.Value	= CMMPASVarsT.ConstructionTypeEnum.Rotative;
+			// This sets the X2B construction type but not the synchronization one, whatever input
+			// is active. The synchronization construction type keeps its current value.
 			Params.CmmpAs.Controller.SecondEncoder.X2B.Properties.PowerSupply.Value	= CMMPASVarsT.EncoderPowerSupplyEnum.Entry5V;
 
 			// Runs after the construction type is set, so ResetLineCount picks rotative or linear
-			// from the new value for Entry10.
+			// from the new value for Entry2B.
 			ResetLineCount();
 			ResetZeroPulseDistance();
 		}
