@@ -37,6 +37,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
                 // the case where it was created outside the container.
                 if (toolTipProvider != null) toolTipProvider.Dispose();
             }
+            base.Dispose(disposing);
         }
 
         #region Designer generated code
@@ -442,12 +443,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
         {
             get
             {
-                // Read-only state is represented only by which of the two overlapping controls is
-                // visible. There is no separate field for it.
-                return textBox.Visible;
+                // Read-only state is kept in the flags, because Visible reports false while the
+                // parent is hidden.
+                return flags[FLAG_READ_ONLY];
             }
             set
             {
+                flags[FLAG_READ_ONLY] = value;
                 textBox.Visible = value;
                 comboBox.Visible = !value;
             }
@@ -600,7 +602,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
         private ToolTipProvider toolTipProvider;
         private System.ComponentModel.IContainer components;
         /// <summary>
-        /// The three constants are single-bit masks (1, 2, 4) used with the BitVector32 indexer.
+        /// The constants are single-bit masks (1, 2, 4, 8) used with the BitVector32 indexer.
         /// Any new flag must use an unused power of two. A new instance starts with every flag
         /// false.
         /// </summary>
@@ -608,6 +610,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
         private const int FLAG_AUTO_HEIGHT = 1;
         private const int FLAG_INNER_TAB_STOP = 2;
         private const int FLAG_TAB_STOP_LOCK = 4;
+        private const int FLAG_READ_ONLY = 8;
 
         #endregion
     }
