@@ -292,7 +292,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits;
                     break;
                 default:
                     if (!this.IsFixedValueValid(
-                         Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.VelocityRegulation.SelectorAssignments.FixedValue1,
+                         Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.TorqueRegulation.SelectorAssignments.FixedValue1,
                          Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue1,
                          Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue1))
                     {
@@ -302,11 +302,11 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits;
                     break;
             }
 
-            if (!this.IsFixedValueValid(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.VelocityRegulation.SelectorAssignments.FixedValue2, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue2, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue2))
+            if (!this.IsFixedValueValid(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.TorqueRegulation.SelectorAssignments.FixedValue2, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue2, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue2))
             {
                 return false;
             }
-            else if (!this.IsFixedValueValid(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.VelocityRegulation.SelectorAssignments.FixedValue3, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue3, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue3))
+            else if (!this.IsFixedValueValid(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.TorqueRegulation.SelectorAssignments.FixedValue3, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue3, Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue3))
             {
                 return false;
             }
@@ -469,14 +469,14 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits;
             switch (fixedValueAssignment.Value)
             {
                 case CMMPASVarsT.SetpointSelectorValueAssignmentEnum.SelectorA:
-                    if (!fixedValueVelocity.Valid)
+                    if (!fixedValueTorque.Valid)
                     {
                         return false;
                     }
 
                     break;
                 case CMMPASVarsT.SetpointSelectorValueAssignmentEnum.SelectorB:
-                    if (!fixedValueTorque.Valid)
+                    if (!fixedValueVelocity.Valid)
                     {
                         return false;
                     }
@@ -485,7 +485,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.SynchronisationUnits;
                 case CMMPASVarsT.SetpointSelectorValueAssignmentEnum.SelectorC:
                     // For selector C, the choice of which fixed value must be valid depends on
                     // AddSelectorC. With C added, the velocity fixed value is checked; otherwise
-                    // the torque value is checked. This mirrors the A/B split above.
+                    // the torque value is checked.
                     if (Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.TorqueRegulation.TorqueSetpoint.AddSelectorC.Value)
                     {
                         if (!fixedValueVelocity.Valid)
