@@ -418,6 +418,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
 			variableName = Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue2.FullName;
 			variableList.Add(new CopyPasteVariable(variableName, ServiceProvider.GlobalVariables[variableName].Value.StringValue));
 
+			variableName = Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue1.FullName;
+			variableList.Add(new CopyPasteVariable(variableName, ServiceProvider.GlobalVariables[variableName].Value.StringValue));
+
+			variableName = Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue2.FullName;
+			variableList.Add(new CopyPasteVariable(variableName, ServiceProvider.GlobalVariables[variableName].Value.StringValue));
+
+			variableName = Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue3.FullName;
+			variableList.Add(new CopyPasteVariable(variableName, ServiceProvider.GlobalVariables[variableName].Value.StringValue));
+
 			variableName = Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue3.FullName;
 			variableList.Add(new CopyPasteVariable(variableName, ServiceProvider.GlobalVariables[variableName].Value.StringValue));
 
@@ -481,6 +490,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
 			PasteValueIntoVariable(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue1.FullName);
 			PasteValueIntoVariable(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue2.FullName);
 			PasteValueIntoVariable(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Velocity.FixedValue3.FullName);
+			PasteValueIntoVariable(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue1.FullName);
+			PasteValueIntoVariable(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue2.FullName);
+			PasteValueIntoVariable(Params.CmmpAs.Controller.IOConfiguration.SetpointSelector.FixedValues.Torque.FixedValue3.FullName);
 
 			// Pasted after the assignments so the copied flags win over the values
 			// UpdateActivation derived from them.
