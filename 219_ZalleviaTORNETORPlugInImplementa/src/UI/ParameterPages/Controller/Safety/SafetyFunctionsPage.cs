@@ -22,8 +22,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
 
 			// Ticks every 500 ms and stays enabled for the page's lifetime. Blinking is controlled
 			// only by which handlers are attached to Elapsed, never by starting or stopping the
-			// timer. No SynchronizingObject is set, so Elapsed is raised on a thread-pool thread.
+			// timer. The page is the SynchronizingObject, so Elapsed is raised on the UI thread.
 			this.ledStateControlTimer = new System.Timers.Timer(500);
+			this.ledStateControlTimer.SynchronizingObject = this;
 			this.ledStateControlTimer.Enabled = true;
 
 			SafetyRelated = true;
