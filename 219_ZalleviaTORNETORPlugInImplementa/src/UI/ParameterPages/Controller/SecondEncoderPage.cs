@@ -349,7 +349,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
         /// <summary>
         /// A new input changes which parameter set the page edits. Bindings are therefore updated
         /// first, and layout and options are recomputed from them afterwards. Hall visibility
-        /// depends only on the X2B mode and Bit2, so it is not refreshed here.
+        /// also depends on the input, so it is refreshed here as well.
         /// </summary>
         private void Input_ValueChanged(object sender, EventArgs e)
         {
@@ -357,6 +357,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
             UpdateEncoderInterface();
             UpdateControls();
             UpdateOptions();
+            UpdateHallOptions();
         }
 
         /// <summary>
@@ -527,12 +528,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
 
         private void UpdateHallOptions()
         {
+            CMMPASVarsT.SecondEncoderInputEnum encoderInput = Params.CmmpAs.Controller.SecondEncoder.Input.Value;
             CMMPASVarsT.EncoderModeX2BEnum mode = Params.CmmpAs.Controller.SecondEncoder.X2B.Mode.Value;
             bool hallEncoderSync = Params.CmmpAs.Controller.SecondEncoder.X2B.Options.Bit2.Value;
 
             // Shown only for a digital X2B encoder with Hall synchronization enabled. It occupies
             // the same location as the error control group.
-            groupBoxSettingsHallEncoder.Visible = (mode == CMMPASVarsT.EncoderModeX2BEnum.Digital && hallEncoderSync);
+            groupBoxSettingsHallEncoder.Visible = (encoderInput == CMMPASVarsT.SecondEncoderInputEnum.Entry2B && mode == CMMPASVarsT.EncoderModeX2BEnum.Digital && hallEncoderSync);
         }
         #endregion
 
