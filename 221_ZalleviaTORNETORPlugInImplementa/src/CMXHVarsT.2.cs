@@ -362,7 +362,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh
                 EnumEntries = enumList;
 
                 //Default value => 48V
-                SetValue("48", null);
+                SetValue("1", null);
             }
 
             public ControllerLoadVoltagesT(ControllerLoadVoltagesT source) : base(source)
