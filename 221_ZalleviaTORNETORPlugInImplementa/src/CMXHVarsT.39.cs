@@ -371,7 +371,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh
                                     // leave the sum unchanged, so a reaction the group does not
                                     // offer fails. The check is skipped while the plug-in's
                                     // DeactivateValidator setting is true.
-                                    outputStage.AddValidator(new Validator("(ConvertToErrorReaction({parent.MotionEnd}, {this}) | parent.ErrorReactionSum) == parent.ErrorReactionSum", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator}", true, calcFactory));
+                                    outputStage.AddValidator(new Validator("(ConvertToErrorReaction({parent.MotionEnd}, {this}) | {parent.ErrorReactionSum}) == {parent.ErrorReactionSum}", "", "!{CmmoBase.Plugin.Configuration.DeactivateValidator}", true, calcFactory));
                                     // The three ErrorType validators pair the values 0, 1 and 2
                                     // with ErrorAllowed, WarningAllowed and IgnoreAllowed in that
                                     // order. Each one only takes effect when its allowed flag is
@@ -388,7 +388,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh
                                     // FaultNumberHex is derived from FaultNumber by an expression,
                                     // so it follows every change of FaultNumber. A value stored
                                     // into it directly can be overwritten by the next evaluation.
-                                    faultNumberHex.AddExpression("GetFaultNumberHex({FaultNumber})", calcFactory);
+                                    faultNumberHex.AddExpression("GetFaultNumberHex({parent.FaultNumber})", calcFactory);
                                     // OutputStageAllowed is computed from ErrorReactionSum, so it
                                     // changes whenever the sum changes. The expressions are
                                     // attached in DoInit and not in the constructors, because they
