@@ -193,7 +193,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh
 		            // FixedIndex follows Index only while Index is not negative: ToInt(Index >= 0)
 		            // is 1 or 0, so Index 3 gives 3 and Index -1 gives 0. Any negative Index
 		            // therefore clamps to 0, never to another negative value.
-		            fixedIndex.AddExpression("{Index} * ToInt(Index >= 0)", calcFactory);
+		            fixedIndex.AddExpression("{Index} * ToInt({Index} >= 0)", calcFactory);
 		        }
 		
 		        /// <summary>
