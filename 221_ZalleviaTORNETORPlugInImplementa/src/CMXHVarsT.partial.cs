@@ -541,9 +541,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh
                             protected override void DoInit(CalculatorFactory calcFactory)
                             {
                                 base.DoInit(calcFactory);
-                                // Only the maximum follows the technical limit. Minimum gets no
-                                // expression and no default, so it keeps whatever value the
-                                // variant factory gives it.
+                                // Both bounds follow the technical limits.
+                                minimum.AddExpression("{parent.parent.Technical.Minimum}", calcFactory);
                                 maximum.AddExpression("{parent.parent.Technical.Maximum}", calcFactory);
                             }
 
