@@ -95,13 +95,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.UI.Dialogs.Wizard.Configur
             this.ResumeLayout(false);
         }
 
+        private Size m_lastSize = new Size(375, 100);
+
         private void ConfigurationWizard_SizeChanged(object sender, EventArgs e)
         {
             // c.f. ConfigurationWizard.InitializeComponent()
-            int xWest = (int)(this.Location.X + 0.5 * (375 - this.Size.Width));
-            // Shifts the form by half the growth from the designer size of 375 x 100, keeping its
-            // centre fixed. Example: width growing from 375 to 875 moves X left by 250.
-            int yNorth = (int)(this.Location.Y + 0.5 * (100 - this.Size.Height));
+            int xWest = (int)(this.Location.X + 0.5 * (m_lastSize.Width - this.Size.Width));
+            // Shifts the form by half the growth from the previous size (initially the designer size
+            // of 375 x 100), keeping its centre fixed. Example: width growing from 375 to 875 moves X left by 250.
+            int yNorth = (int)(this.Location.Y + 0.5 * (m_lastSize.Height - this.Size.Height));
+            m_lastSize = this.Size;
             this.Location = new Point(xWest, yNorth);
         }
 
