@@ -341,16 +341,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.UI.Dialogs.Wizard.Configur
             // stroke equal to Minimum or Maximum passes.
             minimum = Params.CmmoBase.Runtime.Limits.Position.WorkspaceXWizard.Minimum.Value;
             maximum = Params.CmmoBase.Runtime.Limits.Position.WorkspaceXWizard.Maximum.Value;
-            // double.Parse uses the current culture and throws FormatException on empty or
-            // non-numeric text; the designer sets ValueText to "", so this relies on the bound
-            // variable having filled the panel before the first check.
-            if (double.Parse(this.valuePanelWorkspaceX.ValueText) < minimum || double.Parse(this.valuePanelWorkspaceX.ValueText) > maximum)
+            // double.TryParse uses the current culture; empty or non-numeric text counts as
+            // invalid and disables Next.
+            double strokeX;
+            if (!double.TryParse(this.valuePanelWorkspaceX.ValueText, out strokeX) || strokeX < minimum || strokeX > maximum)
             {
                 pageValid = false;
             }
             minimum = Params.CmmoBase.Runtime.Limits.Position.WorkspaceYWizard.Minimum.Value;
             maximum = Params.CmmoBase.Runtime.Limits.Position.WorkspaceYWizard.Maximum.Value;
-            if (double.Parse(this.valuePanelWorkspaceY.ValueText) < minimum || double.Parse(this.valuePanelWorkspaceY.ValueText) > maximum)
+            double strokeY;
+            if (!double.TryParse(this.valuePanelWorkspaceY.ValueText, out strokeY) || strokeY < minimum || strokeY > maximum)
             {
                 pageValid = false;
             }
