@@ -32,8 +32,7 @@ namespace Zallevia.Engt.Contract.EngtTopology
             return InterfaceId == other.InterfaceId
                    && string.Equals(TechAddress, other.TechAddress)
                    && TechnologyType == other.TechnologyType
-                   && DevicesEqual(this, other)
-                   && Equals(Devices, other.Devices);
+                   && DevicesEqual(this, other);
         }
 
         /// <summary>
