@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
 using Zallevia.Plugin.Contract.Annotations;
 
@@ -133,9 +134,20 @@ namespace Zallevia.Engt.Contract
                 return false;
             }
 
-            // Convert.ToUInt16 still throws for bad hex digits or values above 0xFFFF, so TryParse
-            // can throw despite its name.
-            logicAddressPath = new LogicAddressPath(components.Select(x => Convert.ToUInt16(x, 16)));
+            // Each component is read as hex after its prefix; bad hex digits or values above 0xFFFF
+            // make TryParse return false.
+            var addresses = new List<ushort>();
+            foreach (string component in components)
+            {
+                ushort address;
+                if (!ushort.TryParse(component.Substring(2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out address))
+                {
+                    return false;
+                }
+                addresses.Add(address);
+            }
+
+            logicAddressPath = new LogicAddressPath(addresses);
             return true;
         }
     }
