@@ -34,6 +34,10 @@ namespace Evvario.Communication
             this.mLen = 0L;
             this.mPos = 0L;
             this.mHdl = 0;
+            if (mHdl == 0)
+            {
+                return;
+            }
             Evvario.Communication.Sdr.TStdSvcResultSet pResult = new Evvario.Communication.Sdr.TStdSvcResultSet();
             Evvario.Communication.Sdr.StdSvcInterface.StdSvcFileClose(mHdl, out pResult, this.mSdrBase, this.mStation);
             if (pResult != Evvario.Communication.Sdr.TStdSvcResultSet.eStdSvc_OK)
@@ -83,7 +87,6 @@ namespace Evvario.Communication
                     num |= 4;
                     break;
 
-                case System.IO.FileMode.Open:
                 case System.IO.FileMode.OpenOrCreate:
                     num |= 24;
                     break;
