@@ -21,7 +21,7 @@ namespace Zallevia.Scan.Protocol.WAY.Native
 
         /// <summary>
         /// Keyed by MAC address, so a device reported again by later polls is not raised twice;
-        /// touched by the worker without locking.
+        /// accessed only under a lock on itself.
         /// </summary>
         private readonly Dictionary<string, WAYInfoV7> foundDevices = new Dictionary<string, WAYInfoV7>();
         private bool stopThread;
@@ -46,7 +46,10 @@ namespace Zallevia.Scan.Protocol.WAY.Native
 
         public void Clear()
         {
-            foundDevices.Clear();
+            lock (foundDevices)
+            {
+                foundDevices.Clear();
+            }
             SearchClear();
         }
 
@@ -87,11 +90,15 @@ namespace Zallevia.Scan.Protocol.WAY.Native
                     if (stopThread)
                         break;
 
-                    if (!foundDevices.ContainsKey(result.MACAddress))
+                    bool added;
+                    lock (foundDevices)
                     {
-                        foundDevices.Add(result.MACAddress, result);
-                        OnDeviceScanned(result);
+                        added = !foundDevices.ContainsKey(result.MACAddress);
+                        if (added)
+                            foundDevices.Add(result.MACAddress, result);
                     }
+                    if (added)
+                        OnDeviceScanned(result);
                 }
 
                 // A 10 ms pause between polls keeps the loop from spinning.
