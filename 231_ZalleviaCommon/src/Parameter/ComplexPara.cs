@@ -97,10 +97,10 @@ namespace Zallevia.Common.Parameter
 		{
             if (Fixed) throw new ParaException("ComplexPara.Add(): Unable to add parameter to fixed complex para!");
 
+			if (para.Parent != null) throw new ParaException("ComplexPara.Add() : parameter '" + para.Name + "' already has a parent assigned!");
 			// A duplicate name throws ArgumentException here.
 			InnerHashtable.Add(para.Name, para);
 			InnerList.Add(para);
-			if (para.Parent != null) throw new ParaException("ComplexPara.Add() : parameter '" + para.Name + "' already has a parent assigned!");
             para.SetParent(this);
 		}
 
@@ -415,6 +415,8 @@ namespace Zallevia.Common.Parameter
                         Para n = newP.Clone ();
                         innerList [ innerList.IndexOf ( oldP ) ] = n;
                         innerHashtable [ newP.Name ] = n;
+                        oldP.SetParent ( null );
+                        n.SetParent ( this );
                     }
                 }
                 else
