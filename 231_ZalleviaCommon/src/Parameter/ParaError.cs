@@ -47,7 +47,7 @@ namespace Zallevia.Common.Parameter
         public override string ToString()
         {
             // Throws FormatException when the message refers to more arguments than were given.
-            return string.Format ( message , parameters );
+            return string.Format ( message , parameters ?? new object[0] );
         }
     }
 }
