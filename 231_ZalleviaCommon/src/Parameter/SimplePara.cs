@@ -375,7 +375,7 @@ namespace Zallevia.Common.Parameter
     public override Para Clone()
     {
       SimplePara res = (SimplePara) base.Clone();
-      data = (ctSimpleData) memberwiseCloneMethod.Invoke(data, null);
+      res.data = (ctSimpleData) memberwiseCloneMethod.Invoke(data, null);
       return res;
     }
 
