@@ -15,7 +15,15 @@ namespace Zallevia.Common.Xml
 		public static void Validate(string file, string schema) 
 		{
 			XmlSchemaCollection schemata = new XmlSchemaCollection();
-			schemata.Add(null, new XmlBaseAwareXmlTextReader(schema));
+			XmlBaseAwareXmlTextReader schemaReader = new XmlBaseAwareXmlTextReader(schema);
+			try
+			{
+				schemata.Add(null, schemaReader);
+			}
+			finally
+			{
+				schemaReader.Close();
+			}
 			Validate(file, schemata);
 		}
 		/// <summary>
@@ -27,10 +35,11 @@ namespace Zallevia.Common.Xml
 			file = Path.GetFullPath(file);
 			if(!File.Exists(file)) throw new XmlException("Zallevia.Common.Xml.XmlValidator: File "+file+" can not be found!");
 			MemoryStream completeXmlContent = new MemoryStream();
+			XIncludingReader inReader = null;
 			try 
 			{
 				// copy contents into memory stream:
-				XIncludingReader inReader = new XIncludingReader(file);
+				inReader = new XIncludingReader(file);
 				// Relaxed XInclude handling, so included parts are merged even where strict
 				// XInclude rules would reject them.
 				inReader.XIncludeConform = false;
@@ -62,6 +71,7 @@ namespace Zallevia.Common.Xml
 			}
 			finally 
 			{
+				if (inReader != null) inReader.Close();
 				completeXmlContent.Close();
 			}
 		}
