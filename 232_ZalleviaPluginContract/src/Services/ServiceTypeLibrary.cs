@@ -225,7 +225,7 @@ namespace Zallevia.Plugin.Contract.Services
 
             // A creator type takes precedence over RemoteObjectType; its static
             // CreateGeneratedRemoteObject is invoked with (t, this).
-            if (mapper.ObjectCreatorType != null)
+            if (mapper?.ObjectCreatorType != null)
             {
                 var method = mapper.ObjectCreatorType.GetTypeInfo().GetDeclaredMethod("CreateGeneratedRemoteObject");
                 if (method.IsGenericMethod)
@@ -236,7 +236,7 @@ namespace Zallevia.Plugin.Contract.Services
             }
 
             object result = null;
-            var type = mapper.RemoteObjectType;
+            var type = mapper?.RemoteObjectType;
             if (type == null)
             {
                 throw new TypeLoadException("Unable to create remote object for type '" + interfaceType.FullName + "'. Generated assemblies missing?");
