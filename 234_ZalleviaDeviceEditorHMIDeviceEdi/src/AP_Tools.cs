@@ -165,18 +165,24 @@ namespace Zallevia.DeviceEditorHMI.DeviceEditor
             if (factory != null)
             {
                 AddDeviceActive = true;
-                IObject newDevice = factory.Create(args);
-                Guid newDeviceGuid = SystemInstances.ObjectMgr.AddObject(
-                    hdl, //IProject.Handle,
-                    parentDevice.MetaObject.ObjectGuid, //Guid parentguid,
-                    Guid.NewGuid(), //Guid guid,
-                    newDevice, //IObject obj, das dem Objekt zugeordnete IObject (z.B. DUT für DUTs)
-                    ValidatedName(deviceName), //string sName ist der anzuzeigende Name im Objektorganizer  
-                    -1 //int index
-                    );
-                factory.ObjectCreated(hdl, newDeviceGuid);
-                AddDeviceActive = false;
-                return SystemInstances.ObjectMgr.GetObjectToRead(hdl, newDeviceGuid).Object as IDeviceObject;
+                try
+                {
+                    IObject newDevice = factory.Create(args);
+                    Guid newDeviceGuid = SystemInstances.ObjectMgr.AddObject(
+                        hdl, //IProject.Handle,
+                        parentDevice.MetaObject.ObjectGuid, //Guid parentguid,
+                        Guid.NewGuid(), //Guid guid,
+                        newDevice, //IObject obj, das dem Objekt zugeordnete IObject (z.B. DUT für DUTs)
+                        ValidatedName(deviceName), //string sName ist der anzuzeigende Name im Objektorganizer  
+                        -1 //int index
+                        );
+                    factory.ObjectCreated(hdl, newDeviceGuid);
+                    return SystemInstances.ObjectMgr.GetObjectToRead(hdl, newDeviceGuid).Object as IDeviceObject;
+                }
+                finally
+                {
+                    AddDeviceActive = false;
+                }
             }
             return null;
         }
