@@ -66,6 +66,9 @@ namespace Zallevia.DeviceEditorHMI.DeviceEditor
             if (AliasList.Count > 0)
             {
                 ip = AliasList[AliasList.Count - 1].IPAddress.Split('.');
+                byte part;
+                if (ip.Length != 4 || !ip.All(s => byte.TryParse(s, out part)))
+                    ip = Constants.CECC_DEFAULT_IP.Split('.');
                 byte[] ip_bytes = ip.Select(s => Convert.ToByte(s)).ToArray();
                 if (ip_bytes[3] < 254)
                     ip_bytes[3]++;
