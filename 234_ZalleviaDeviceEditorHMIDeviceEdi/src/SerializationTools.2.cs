@@ -67,16 +67,19 @@ namespace Zallevia.DeviceEditorHMI.DeviceEditor
                 return null;
             }
 
-            // This return leaves fileStream open.
-            if (!fileStream.CanRead)
-                return null;
+            using (fileStream)
+            {
+                // This return also closes fileStream.
+                if (!fileStream.CanRead)
+                    return null;
 
-            XmlReader reader = System.Xml.XmlReader.Create(fileStream);
-            // A malformed file makes Deserialize throw, and the stream then stays open.
-            Configuration configuration = (Configuration)deSerializer.Deserialize(reader);
-            fileStream.Close();
+                XmlReader reader = System.Xml.XmlReader.Create(fileStream);
+                // A malformed file makes Deserialize throw; the stream is still closed.
+                Configuration configuration = (Configuration)deSerializer.Deserialize(reader);
+                fileStream.Close();
 
-            return configuration;
+                return configuration;
+            }
         }
 
         /// <summary>
