@@ -47,9 +47,18 @@ namespace Zallevia.DeviceEditorHMI.DeviceEditor
             {
                 return null;
             }
-            XmlReader xReader = XmlReader.Create(fsTarget);
-            Configuration serializedInstance = (Configuration)xSer.Deserialize(xReader);
-            fsTarget.Close();
+            Configuration serializedInstance;
+            try
+            {
+                using (XmlReader xReader = XmlReader.Create(fsTarget))
+                {
+                    serializedInstance = (Configuration)xSer.Deserialize(xReader);
+                }
+            }
+            finally
+            {
+                fsTarget.Close();
+            }
             return serializedInstance;
         }
 
