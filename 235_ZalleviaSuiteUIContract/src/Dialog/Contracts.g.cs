@@ -225,7 +225,7 @@ namespace Zallevia.SuiteUI.Contract.Dialog
             {
                 RemoteCompletionSource<String> hostReturnTypeTempCompletionSource1 = null;
                 hostReturnTypeTempCompletionSource1 = new GeneratedTypesCompletionSource<String>(_serviceLibrary);
-                _remoteObject.ShowCustomDialogAsync(customDialog == null ? null : (ICustomDialogObjectCreator0.CreateGeneratedRemoteObject(customDialog, _serviceLibrary)), dialogId, new IHostDialogService4dialogResultActionGeneratedRemoteObject1(dialogResultAction, _serviceLibrary), CollectionAdapters.ToIListContract(nonRememberableResults.ToList(), realValue => (object)_serviceLibrary.CreateRemoteObject(realValue), generatedRemoteObject => _serviceLibrary.CreateAdapterObject<String>(generatedRemoteObject)), hostReturnTypeTempCompletionSource1);
+                _remoteObject.ShowCustomDialogAsync(customDialog == null ? null : (ICustomDialogObjectCreator0.CreateGeneratedRemoteObject(customDialog, _serviceLibrary)), dialogId, new IHostDialogService4dialogResultActionGeneratedRemoteObject1(dialogResultAction, _serviceLibrary), nonRememberableResults == null ? null : CollectionAdapters.ToIListContract(nonRememberableResults.ToList(), realValue => (object)_serviceLibrary.CreateRemoteObject(realValue), generatedRemoteObject => _serviceLibrary.CreateAdapterObject<String>(generatedRemoteObject)), hostReturnTypeTempCompletionSource1);
                 return hostReturnTypeTempCompletionSource1.Task;
             }
             catch (NullReferenceException ex)
