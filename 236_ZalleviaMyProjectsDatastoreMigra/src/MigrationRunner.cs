@@ -139,8 +139,7 @@ namespace Zallevia.MyProjects.Datastore.Migration
 
         /// <summary>
         /// Only DatastoreMigrations.dll in the folder is scanned. Every type implementing
-        /// IMigration is instantiated, and a load failure drops that whole assembly with just a
-        /// warning.
+        /// IMigration is instantiated, and a load failure is logged and rethrown.
         /// </summary>
         private ISet<IMigration> loadMigrations()
         {
@@ -172,8 +171,9 @@ namespace Zallevia.MyProjects.Datastore.Migration
                 }
                 catch (Exception ex)
                 {
-                    // Ignore assemblies that fail to load
+                    // Assemblies that fail to load stop the runner from being created
                     Log.Warn($"Failed to load assembly '{fileInfo.Name}', Reason: {ex.Message}");
+                    throw;
                 }
             }
 
