@@ -257,7 +257,9 @@ namespace Zallevia.Common.Packaging
 
         // A zip-handler section's folder is emptied before its handler writes, so stale files from
         // an earlier save or load never reach the archive.
-        var tmpDir = Path.Combine(TempPath, s.Name);
+        var tmpDir = Path.GetFullPath(Path.Combine(TempPath, s.Name));
+        if (!tmpDir.StartsWith(Path.GetFullPath(TempPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+          throw new InvalidDataException("Section '" + s.Name + "' is trying to write outside of the extraction directory.");
         if (Directory.Exists(tmpDir))
           Directory.Delete(tmpDir, true);
 
@@ -266,7 +268,8 @@ namespace Zallevia.Common.Packaging
         if (s.HandleSection == null)
           throw new InvalidDataException($"No handler for section type '{s.Type}' with version {s.Version} specified!");
 
-        s.HandleSection(s.Name, tmpDir);
+        if (!s.HandleSection(s.Name, tmpDir))
+          throw new InvalidDataException($"Handler for section '{s.Name}' of type '{s.Type}' with version {s.Version} stopped with errors!");
       }
 
       // CreateFromDirectory throws if path already exists.
