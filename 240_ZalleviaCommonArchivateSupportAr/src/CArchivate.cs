@@ -169,10 +169,12 @@ namespace Zallevia.Common.ArchivateSupport.Archivate
 			// Enables per-file status events so the dialog can drive its progress bars.
 			minorStatusFlag = true;
 
-			Information inf = new Information(dialogCaption, dialogInformation, this);
-			inf.ShowDialog();
+			using (Information inf = new Information(dialogCaption, dialogInformation, this))
+			{
+				inf.ShowDialog();
 
-			return inf.ReturnValue;
+				return inf.ReturnValue;
+			}
 
 		}
 
