@@ -542,10 +542,8 @@ namespace Zallevia.EditorSDK.Data
 
 					return new VariantDouble((double)value % para.DoubleValue);
 				case VariantDecimal.InnerTypeID:
-					// The decimal case returns decimal zero, unlike the other zero-divisor cases,
-					// which return the dividend.
 					if (para.DecimalValue == 0)
-						return new VariantDecimal(0);
+						return (Variant)value;
 
 					return new VariantDecimal((decimal)value % para.DecimalValue);
 			}
