@@ -335,9 +335,7 @@ namespace Zallevia.EditorSDK.Data
 					return new VariantDouble(this.value % para.DoubleValue);
 
 				case 7:
-					// Modulo by a zero decimal gives a zero decimal, unlike the double branch
-					// above.
-					if (para.DecimalValue == decimal.Zero) return new VariantDecimal();
+					if (para.DecimalValue == decimal.Zero) return this.value;
 					return new VariantDecimal(this.DecimalValue % para.DecimalValue);
 
 				default:
