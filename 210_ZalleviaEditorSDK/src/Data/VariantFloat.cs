@@ -456,10 +456,8 @@ namespace Zallevia.EditorSDK.Data
 					return new VariantDouble(DoubleValue % para.DoubleValue);
 
 				case VariantDecimal.InnerTypeID:
-					// On the decimal path, a zero divisor gives a decimal zero instead of the
-					// unchanged value that the float and double paths return.
 					if (para.DecimalValue == Decimal.Zero)
-						return new VariantDecimal();
+						return (Variant)value;
 					return new VariantDecimal(DecimalValue % para.DecimalValue);
 			}
 
