@@ -574,7 +574,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                 if ((configuration.MotorGear.Id != Params.CmmpAs.Configuration.Motor.Gear.Id.Value) || (configuration.MotorGear.Factor.ToDouble() != Params.CmmpAs.Configuration.Motor.Gear.Factor.Quotient.Value))
                     changingItems.Add(ChangingItems.MotorGear);
             }
-            else if (motorGearId != -1)
+            else if (motorGearId != -1 && motorGearId != 0)
                 changingItems.Add(ChangingItems.MotorGear);
 
             if (configuration.Axis.Id != Params.CmmpAs.Configuration.Axis.Id.Value)
@@ -904,6 +904,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                 Params.CmmpAs.Configuration.Axis.IsLinear.Value = false;
                 Params.CmmpAs.Configuration.Axis.IsUserDefined.Value = false;
                 Params.CmmpAs.Configuration.Axis.IsSimulationSupported.Value = false;
+                Params.CmmpAs.Configuration.Axis.ExternalGear.Present.Value = false;
                 Params.CmmpAs.Configuration.Axis.ExternalGear.Factor.Numerator.Value = 1;
                 Params.CmmpAs.Configuration.Axis.ExternalGear.Factor.Denominator.Value = 1;
                 Params.CmmpAs.Configuration.Axis.ParallelMount.Present.Value = false;
