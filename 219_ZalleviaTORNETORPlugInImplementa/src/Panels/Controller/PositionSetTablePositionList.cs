@@ -143,10 +143,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 		#region Private member variables
 
 		/// <summary>
-		/// Fixed grid column index whose cells are drawn light gray while they display "0" and
-		/// black otherwise.
+		/// Grid column index of the torque limitation column in the current layout; its cells are
+		/// drawn light gray while they display "0" and black otherwise.
 		/// </summary>
-		const int MAX_TORQUE_COLUMN = 12;
+		private int torqueColumn;
 
 		#endregion // Private member variables
 		#region Global objects
@@ -226,17 +226,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 			Params.CmmpAs.ApplicationData.Operation.OperationModeData.CamFunction.Used.ValueChanged += new System.EventHandler(this.CamFunctionUsedChanged);
 			UpdateDataGridColumns();
 			UpdateControls();
-			InitPositionColumn();
 			// Every entry's Mode variable is watched, because a mode change can alter how the
 			// position cells of all rows are shown.
 			for (int index=0; index<Params.CmmpAs.Controller.PositionTable.PositionList.GetCount(); index++)
 			{
 				ServiceProvider.GlobalVariables[Params.CmmpAs.Controller.PositionTable.PositionList[index].Mode.FullName].ValueChanged += new System.EventHandler(this.PositionListPosition_ValueChanged);
-			}
-			// Starts at 1 to skip the header row.
-			for (int row=1; row<positionTable.RowsCount; row++)
-			{
-				UpdateCellForeColor(positionTable[row, MAX_TORQUE_COLUMN] as DataCell);
 			}
 		}
 
@@ -600,7 +594,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 					PositionTableHelper.UpdatePositionCell(ServiceProvider, positionTable, dataCell.Row);
 				}
 			}
-			if (dataCell.Column == MAX_TORQUE_COLUMN)
+			if (dataCell.Column == torqueColumn)
 			{
 				UpdateCellForeColor(e.Cell as DataCell);
 			}
@@ -615,7 +609,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 			int row = Params.Runtime.Plugin.Configuration.PositionListIndex.Value;
  			DataModelCell_Validated(sender, new SourceGrid2.CellEventArgs(positionTable[row+1, 1]));
  			PositionListEntryDialog.ShowDialog(this.ParentForm, ServiceProvider, row);
-			UpdateCellForeColor(positionTable[row+1, MAX_TORQUE_COLUMN] as DataCell);			
+			UpdateCellForeColor(positionTable[row+1, torqueColumn] as DataCell);			
 		}
 
 		private void SystemOfMeasurementIndex_ValueChanged(object sender, System.EventArgs e)
@@ -779,10 +773,20 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller
 				for (int i = 0; i < columnList.Count; i++)
 				{
 					ColumnDescription description = (ColumnDescription)columnList[i];
+					if (description.ColumnStyle == torqueLimitationColumn)
+					{
+						torqueColumn = i+1;
+					}
 					if (description.DefaultMask > 0) 
 					{
 						ReplaceModel(i+1, description.DefaultMask);
 					}
+				}
+				InitPositionColumn();
+				// Starts at 1 to skip the header row.
+				for (int row=1; row<positionTable.RowsCount; row++)
+				{
+					UpdateCellForeColor(positionTable[row, torqueColumn] as DataCell);
 				}
 			}
 		}
