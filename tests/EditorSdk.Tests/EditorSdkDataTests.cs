@@ -65,6 +65,31 @@ namespace EditorSdk.Tests
         }
 
         [Fact]
+        public void VariantsCompareCalculateAndFormat()
+        {
+            Assert.False(((Variant)true).Equals((Variant)1));
+            Assert.Equal(1, ((Variant)5).CompareTo(null));
+            // a zero divisor leaves the value as it is, a decimal zero too
+            Assert.Equal(7, ((Variant)7).Mod((Variant)0m).IntValue);
+            Assert.Equal(7.5, ((Variant)7.5).Mod((Variant)0m).DoubleValue, 6);
+            Assert.Equal(7u, ((Variant)7u).Mod((Variant)0m).UIntValue);
+            Assert.Equal(0x13UL, ((Variant)0x10UL).Or((Variant)3u).ULongValue);
+
+            VariantFormat format = new VariantFormat();
+            format.DateTime = true;
+            format.DateTimeFormat = "dd.MM.yyyy";
+            Assert.EndsWith("Tdd.MM.yyyy", format.FormatString);
+        }
+
+        [Fact]
+        public void ATableOfASimpleVariableGivesItsCell()
+        {
+            SimpleVar a = new SimpleVar(typeof(int), "a");
+            VarDataTable table = new VarDataTable(a);
+            Assert.Same(a, table.GetVariable(table.Rows[0], "a"));
+        }
+
+        [Fact]
         public void DataRoundTripsThroughXml()
         {
             ParaManager pm = Manager();
