@@ -248,7 +248,7 @@ namespace Zallevia.EditorSDK.Forms
 
 			if( serviceProvider != null && valueVar != null )
 			{
-				valueVarLink = serviceProvider.GlobalVariables[valueVar]; 
+				valueVarLink = serviceProvider.GlobalVariables.TryGetVariable(valueVar); 
 
 				// Complex variables cannot drive this control and are treated like a missing
 				// variable, which sets the link error.
