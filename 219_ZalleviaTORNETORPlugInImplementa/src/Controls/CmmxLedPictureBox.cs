@@ -271,7 +271,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 		{
 			if ((pluginServiceProvider != null) && (pictureIndexVar != null))
 			{
-				pluginServiceProvider.GlobalVariables[pictureIndexVar].ValueChanged -= new System.EventHandler(this.PictureIndexVar_ValueChanged);
+				Variable v = pluginServiceProvider.GlobalVariables.TryGetVariable(pictureIndexVar);
+				if (v != null)
+					v.ValueChanged -= new System.EventHandler(this.PictureIndexVar_ValueChanged);
 			}
 		} // UnLinkEvents
 
@@ -279,7 +281,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 		{
 			if ((pluginServiceProvider != null) && (pictureIndexVar != null))
 			{
-				pluginServiceProvider.GlobalVariables[pictureIndexVar].ValueChanged += new System.EventHandler(this.PictureIndexVar_ValueChanged);
+				Variable v = pluginServiceProvider.GlobalVariables.TryGetVariable(pictureIndexVar);
+				if (v != null)
+					v.ValueChanged += new System.EventHandler(this.PictureIndexVar_ValueChanged);
 			}
 		} // LinkEvents
 
@@ -287,7 +291,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 		{
 			if ((pluginServiceProvider != null) && (PictureIndexVar != null))
 			{
-				Variable v = pluginServiceProvider.GlobalVariables[PictureIndexVar];
+				Variable v = pluginServiceProvider.GlobalVariables.TryGetVariable(PictureIndexVar);
 				if (v != null)
 					PictureIndex = v.Value.IntValue;
 			}
