@@ -89,6 +89,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Safety
             Params.Drives.Device.Status.Online.ValueChanged -= ModuleSerialNumber_ValueChanged;
             Params.CmmpAs.Controller.Safety.S3.ModuleSerialNumber.ValueChanged -= ModuleSerialNumber_ValueChanged;
 
+            Params.Drives.Device.Status.Online.ValueChanged -= ModuleRevision_ValueChanged;
+            Params.CmmpAs.Controller.Safety.S3.ModuleRevision.ValueChanged -= ModuleRevision_ValueChanged;
+
             Params.Drives.Device.Status.Online.ValueChanged -= ModuleFirmwareVersion_ValueChanged;
             Params.CmmpAs.Controller.Safety.S3.ModuleFirmwareVersion.ValueChanged -= ModuleFirmwareVersion_ValueChanged;
 
