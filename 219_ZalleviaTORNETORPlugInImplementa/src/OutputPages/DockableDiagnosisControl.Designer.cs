@@ -28,6 +28,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
                 {
                     components.Dispose();
                 }
+                if (undockedVar != null)
+                    undockedVar.ValueChanged -= undockedVar_ValueChanged;
+                if (imageDock != null)
+                    imageDock.Dispose();
+                if (imageUndock != null)
+                    imageUndock.Dispose();
             }
             base.Dispose(disposing);
         }
