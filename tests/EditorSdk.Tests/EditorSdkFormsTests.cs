@@ -65,6 +65,23 @@ namespace EditorSdk.Tests
         }
 
         [Fact]
+        public void PictureBoxesSkipAnUnknownIndexVariable()
+        {
+            EditorServiceProvider sp = Provider();
+            Zallevia.EditorSDK.Forms.IndexedPictureBox indexed = new Zallevia.EditorSDK.Forms.IndexedPictureBox();
+            Zallevia.EditorSDK.Forms.IndexedPictureBoxEx indexedEx = new Zallevia.EditorSDK.Forms.IndexedPictureBoxEx();
+            Zallevia.EditorSDK.Forms.LEDPictureBox led = new Zallevia.EditorSDK.Forms.LEDPictureBox();
+            indexed.ServiceProvider = sp;
+            indexedEx.ServiceProvider = sp;
+            led.ServiceProvider = sp;
+            indexed.PictureIndexVar = indexedEx.PictureIndexVar = led.PictureIndexVar = "Missing";
+            indexed.PictureIndexVar = indexedEx.PictureIndexVar = led.PictureIndexVar = "Speed";
+            Assert.Equal(7, indexed.PictureIndex);
+            Assert.Equal("7", indexedEx.PictureIndex);
+            Assert.Equal(7, led.PictureIndex);
+        }
+
+        [Fact]
         public void DebugTreeListsVariables()
         {
             EditorServiceProvider sp = Provider();
