@@ -40,5 +40,23 @@ namespace TornetorCmmpAs.Tests
                 Assert.Equal(0.6, open.Params.CmmpAs.Motor.Data.TorqueConstant.Value, 3);
             }
         }
+
+        [Fact]
+        public void ChangingTheX2BEncoderModeResetsTheX2BConstructionType()
+        {
+            using (var open = new OpenPlugIn(show: true))
+            {
+                open.Configure();
+                var controller = open.Params.CmmpAs.Controller;
+                controller.SecondEncoder.Input.Value = CMMPASVarsT.SecondEncoderInputEnum.Entry2B;
+                open.Select("SecondEncoderPage");
+                controller.Synchronization.ConstructionType.Value = CMMPASVarsT.ConstructionTypeEnum.Linear;
+                controller.SecondEncoder.X2B.Properties.ConstructionType.Value = CMMPASVarsT.ConstructionTypeEnum.Linear;
+                controller.SecondEncoder.X2B.Mode.Value = controller.SecondEncoder.X2B.Mode.Value == CMMPASVarsT.EncoderModeX2BEnum.Digital
+                    ? CMMPASVarsT.EncoderModeX2BEnum.Analogue : CMMPASVarsT.EncoderModeX2BEnum.Digital;
+                Assert.Equal(CMMPASVarsT.ConstructionTypeEnum.Rotative, controller.SecondEncoder.X2B.Properties.ConstructionType.Value);
+                Assert.Equal(CMMPASVarsT.ConstructionTypeEnum.Linear, controller.Synchronization.ConstructionType.Value);
+            }
+        }
     }
 }
