@@ -86,8 +86,8 @@ namespace Zallevia.EditorSDK.Forms
                     psp = value;
                     // The first non-null provider takes the current Text and Tooltip as
                     // translation keys when none were given.
-                    if (translationKey == null && psp != null) translationKey = Text;
-                    if (toolTipTransKey == null && psp != null) toolTipTransKey = Tooltip;
+                    if (translationKey == null && psp != null && Text != null && Text.Length > 0) translationKey = Text;
+                    if (toolTipTransKey == null && psp != null && Tooltip != null && Tooltip.Length > 0) toolTipTransKey = Tooltip;
                     UpdateTranslators();
                 }
             }
