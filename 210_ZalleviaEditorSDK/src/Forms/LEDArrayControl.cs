@@ -106,7 +106,7 @@ namespace Zallevia.EditorSDK.Forms
 		}
 
 		[Category("Editor - Label")]
-        [DefaultValue(50)]
+        [DefaultValue(52)]
 		public int LabelWidth
 		{
 			get
