@@ -383,6 +383,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Controls
 		/// </summary>
 		private void LEDOnOff_ValueChanged(object sender, EventArgs e)
 		{
+			if (InvokeRequired)
+			{
+				BeginInvoke(new EventHandler(LEDOnOff_ValueChanged), sender, e);
+				return;
+			}
 			Variable var = sender as Variable;
 			if(var.Value.BoolValue)
 			{
