@@ -322,15 +322,15 @@ namespace Zallevia.Smi.Net
             {
                 var resFrame = await SendReceiveAsync(frame, ct);
 
-                // Any write response ends the loop with its success flag. Other replies block the
-                // thread for 1 s and retry, up to 3 times.
+                // Any write response ends the loop with its success flag. Other replies wait 1 s
+                // and retry, up to 3 times.
                 switch (resFrame?.Payload)
                 {
                     case SmiWriteResPayload resPayload:
                         return resPayload.Successful;
                     default:
                         // wait for a little bit before retrying..
-                        System.Threading.Thread.Sleep(1000);
+                        await Task.Delay(1000, ct);
                         break;
                 }
             }
