@@ -82,6 +82,55 @@ namespace EditorSdk.Tests
         }
 
         [Fact]
+        public void ImmediateTextBoxKeepsTheFullValueItOnlyShows()
+        {
+            EditorServiceProvider sp = Provider();
+            sp.GlobalVariables["Axis.Pos"].Value = (Variant)1.234;
+            using (Form form = new Form())
+            {
+                Zallevia.EditorSDK.Forms.TextBox box = new Zallevia.EditorSDK.Forms.TextBox();
+                box.ImmediateVarUpdate = true;
+                box.DisplayFormat = new VariantFormat(1, System.Globalization.CultureInfo.InvariantCulture);
+                box.ValueVar = "Axis.Pos";
+                Button other = new Button();
+                form.Controls.Add(other);
+                form.Controls.Add(box);
+                box.ServiceProvider = sp;
+                form.Show();
+                other.Focus();
+                Application.DoEvents();
+                Assert.Equal("1.2", box.Text);
+                Assert.Equal(1.234, sp.GlobalVariables["Axis.Pos"].Value.DoubleValue, 6);
+            }
+        }
+
+        [Fact]
+        public void ToolTipFollowsTranslatedTextAndStaysClearedWhenEmptied()
+        {
+            string xml = "<TranslationTable xmlns='http://Zallevia.Common.Translation'><Language ID='EN'/><Language ID='DE'/>" +
+                "<Item ID='Hint'><Translation Language='EN' Content='Press here'/><Translation Language='DE' Content='Hier drücken'/></Item></TranslationTable>";
+            Zallevia.EditorSDK.Translation.TranslationTable table = new Zallevia.EditorSDK.Translation.TranslationTable(
+                new MemoryStream(Encoding.UTF8.GetBytes(xml)), Zallevia.Common.Xml.Uri.Empty);
+            EditorServiceProvider sp = new EditorServiceProvider((VariableCollection)null, table, null);
+            table.ServiceProvider = sp;
+            using (Form form = new Form())
+            {
+                Button button = new Button();
+                form.Controls.Add(button);
+                Zallevia.EditorSDK.Forms.ToolTip tip = new Zallevia.EditorSDK.Forms.ToolTip(button);
+                tip.Translate = true;
+                tip.ServiceProvider = sp;
+                tip.Text = "Hint";
+                Assert.Equal("Press here", tip.InnerToolTip.GetToolTip(button));
+                tip.Text = null;
+                Assert.True(string.IsNullOrEmpty(tip.InnerToolTip.GetToolTip(button)));
+                table.CurrentLanguage = 1;
+                Assert.True(string.IsNullOrEmpty(tip.InnerToolTip.GetToolTip(button)));
+                tip.Dispose();
+            }
+        }
+
+        [Fact]
         public void DebugTreeListsVariables()
         {
             EditorServiceProvider sp = Provider();
