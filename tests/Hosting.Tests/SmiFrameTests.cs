@@ -1,4 +1,6 @@
+using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading.Tasks;
 using SmiMasterStandIn;
 using Xunit;
@@ -83,6 +85,54 @@ namespace Hosting.Tests
                     await connection.CloseAsync();
                 }
             }
+        }
+
+        [Fact]
+        public async Task Client_ConnectsAgainAfterTheMasterClosedTheConnection()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 2001);
+            listener.Start();
+            try
+            {
+                using (var client = new SmiFrameTcpClient())
+                {
+                    var accepted = listener.AcceptTcpClientAsync();
+                    await client.ConnectAsync(IPAddress.Loopback);
+                    (await accepted).Close();
+                    for (int i = 0; i < 100 && client.State != ConnectionState.Disconnected; i++)
+                        await Task.Delay(50);
+                    Assert.Equal(ConnectionState.Disconnected, client.State);
+
+                    accepted = listener.AcceptTcpClientAsync();
+                    await client.ConnectAsync(IPAddress.Loopback);
+                    Assert.Equal(ConnectionState.Connected, client.State);
+                    (await accepted).Close();
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void DataObjects_WriteWhatTheyRead()
+        {
+            var plant = new PlantInfo();
+            plant.FunctionTag.Value = "Fräse";
+            plant.LocationTag.Value = "Halle 2";
+            var plantBack = new PlantInfo();
+            plantBack.ReadFrom(new SmiBinaryReader(new MemoryStream(plant.ToByteArray())));
+            Assert.Equal("Fräse", plantBack.FunctionTag.Value);
+            Assert.Equal("Halle 2", plantBack.LocationTag.Value);
+
+            var status = new McsDataObject { MasterConfigStatus = MasterConfigStatus.PlcConnected };
+            status.SetNext(new McsDataObject { MasterConfigStatus = MasterConfigStatus.PlcConfigured });
+            var statusBack = new McsDataObject();
+            statusBack.ReadFrom(new SmiBinaryReader(new MemoryStream(status.ToByteArray())));
+            Assert.Equal(MasterConfigStatus.PlcConfigured, statusBack.GetNext()?.MasterConfigStatus);
+
+            Assert.Equal("index not available", new SmiRequestException(new SmiResult(ResultType.Port, SmiMaster.IndexNotAvailable)).GetErrorMessage());
         }
 
         [Fact]
