@@ -116,6 +116,12 @@ namespace Foundations.Tests
                 var failing = new Container<Kind>(file, (type, version) => (name, dir) => false);
                 Assert.Throws<InvalidDataException>(() => failing.Init());
                 failing.Dispose();
+
+                var unsaved = new Container<Kind>();
+                unsaved.Init();
+                unsaved.AddSection("cfg", Kind.Config, "1.0", (name, dir) => false);
+                Assert.Throws<InvalidDataException>(() => unsaved.Save(Path.Combine(tmp.Path, "failed.container")));
+                unsaved.Dispose();
             }
         }
     }
