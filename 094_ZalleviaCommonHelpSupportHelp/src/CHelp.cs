@@ -444,7 +444,7 @@ namespace Zallevia.Common.HelpSupport.Help
 				if(sControlName!=null)
 				{
 					if(FindControlWithinXmlStruct(sMainContainerName,
-						sControlName,null,out sHelpFile,out HelpControlEntry))
+						sControlName+"."+((Control)oControlContainer).Name,null,out sHelpFile,out HelpControlEntry))
 					{
 						AddHelpEvent((Control)oControlContainer,sHelpFile, HelpControlEntry);
 					}
