@@ -24,7 +24,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Safety
             // One 500 ms timer is shared by all seven lamps and runs from construction on. A lamp
             // blinks only while its handler is attached to Elapsed. Each tick flips it, so one
             // on/off cycle takes 1 s.
-            ledStateControlTimer = new Timer(500) { Enabled = true };
+            ledStateControlTimer = new Timer(500) { SynchronizingObject = this, Enabled = true };
             SafetyRelated = true;
         }
         #endregion
