@@ -297,6 +297,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
 
             // Timer Initialization
             ledStateControlTimer = new System.Timers.Timer(500);
+            ledStateControlTimer.SynchronizingObject = this;
             ledStateControlTimer.Enabled = false;
             
             // The base class gets this flag and uses it to handle the page as a safety page.
@@ -335,9 +336,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.ParameterPages.Contro
             // A change in the online state also runs the LED toggle. When offline, that toggle
             // stops the timer and leaves the LED lit with whatever colour UpdateModuleLabels set.
             Params.Drives.Device.Status.Online.ValueChanged += new EventHandler(LedFlashingState_ValueChanged);
-            // The timer's Elapsed event is raised on a thread-pool thread, not the UI thread, so
-            // the toggle in UpdateLedState runs off the UI thread unless the LED control marshals
-            // it.
+            // The page is the timer's SynchronizingObject, so the toggle in UpdateLedState runs on
+            // the UI thread.
             ledStateControlTimer.Elapsed += new System.Timers.ElapsedEventHandler(LedFlashingState_ValueChanged);
 
             // Manually update the status label and LED first.
