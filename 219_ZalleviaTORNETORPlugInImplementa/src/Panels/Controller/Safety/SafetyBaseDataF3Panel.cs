@@ -19,6 +19,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Controller.Safety
             // Each Elapsed event toggles the LED once, so a 500 ms interval gives a full on/off
             // blink cycle of one second.
             ledStateControlTimer = new System.Timers.Timer(500);
+            ledStateControlTimer.SynchronizingObject = this;
             // The timer stays off until UpdateModuleLabels finds a state that should blink.
             ledStateControlTimer.Enabled = false;
 
