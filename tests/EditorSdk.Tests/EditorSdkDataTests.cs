@@ -103,6 +103,13 @@ namespace EditorSdk.Tests
             Assert.Equal(42.5, other.Variables["Distance"].Value.DoubleValue, 6);
             Assert.Equal(70, other.Variables["Limits.Max"].Value.IntValue);
             Assert.Equal(4.25, other.Variables["Time"].Value.DoubleValue, 6);
+
+            // malformed data throws, and later changes are still announced
+            Assert.ThrowsAny<System.Exception>(() => other.LoadData(Encoding.UTF8.GetBytes("<ParameterDataList")));
+            int changes = 0;
+            other.Variables["Distance"].ValueChanged += delegate { changes++; };
+            other.Variables["Distance"].Value = (Variant)20.0;
+            Assert.Equal(1, changes);
         }
 
         [Fact]

@@ -145,6 +145,11 @@ namespace EditorSdk.Tests
                 Assert.Single(tree.Nodes[1].Nodes);
                 sp.GlobalVariables.Add(new SimpleVar(typeof(string), "Name"));
                 Assert.Equal(3, tree.Nodes.Count);
+
+                // bound to one variable, which keeps its global variables
+                tree.VarName = "Axis";
+                Assert.Single(tree.Nodes);
+                Assert.Same(sp.GlobalVariables, sp.GlobalVariables["Axis"].GlobalVariables);
             }
         }
 
@@ -222,6 +227,13 @@ namespace EditorSdk.Tests
                 Assert.Contains("SpeedPage", xml);
                 Assert.Contains("panel1.apply", xml);
                 Assert.Contains("ApplySpeed", xml);
+
+                // the help found for the controls is removed again when the help is disposed
+                Zallevia.EditorSDK.HelpSupport.EditorHelp help = new Zallevia.EditorSDK.HelpSupport.EditorHelp(
+                    file, Path.GetTempPath(), "EN", Zallevia.EditorSDK.HelpSupport.EditorHelp.eTypeOfHelp.HTMLHelp, null);
+                help.AddHelpSupport(panel);
+                help.AddHelpSupport(button);
+                help.Dispose();
             }
         }
 
