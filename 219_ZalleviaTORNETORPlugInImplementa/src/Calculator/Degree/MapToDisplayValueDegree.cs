@@ -40,9 +40,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.Degree
 
     protected override Variant Calculate()
     {
-      // Read as an int although CalculateDisplayValue takes a long, so device values outside the
-      // int range cannot be passed.
-      int deviceValue = Operands[0].Var.Value.IntValue;
+      long deviceValue = Operands[0].Var.Value.LongValue;
       return CalculateDisplayValue(ServiceProvider, deviceValue);
     }
   }
