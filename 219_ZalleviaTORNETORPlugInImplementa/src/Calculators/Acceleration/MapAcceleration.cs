@@ -51,8 +51,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculators.Acceleration
             // Example: display 2.5 with both factors 1000 gives 2,500,000 device units.
             double temp = (displayValue * participationFactor * unitFactor);
 
-            // The cast truncates toward zero instead of rounding, so 2.9999 becomes 2.
-            return (long)temp;
+            // Rounded to the nearest integer, so 2.9999 becomes 3.
+            return (long)Math.Round(temp);
         }
     }
 
