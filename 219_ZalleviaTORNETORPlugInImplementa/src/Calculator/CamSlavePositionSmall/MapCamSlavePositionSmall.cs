@@ -47,8 +47,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.CamSlavePosit
 		}
 
 		/// <summary>
-		/// Inverse of CalculateDisplayValue without rounding. The cast to long truncates toward
-		/// zero, so a round trip can lose up to one increment.
+		/// Inverse of CalculateDisplayValue, rounded to the nearest increment.
 		/// </summary>
 		public static long CalculateDeviceValue(IEditorServiceProvider serviceProvider, double displayValue)
 		{
@@ -56,7 +55,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.CamSlavePosit
 			double unitFactor = ParamsAccessor.GetParams(serviceProvider).UnitFactorGroup.Position.Value;
 
 			double deviceValue = displayValue * factor * unitFactor * PositionMapFactor;
-			return (long)deviceValue;
+			return (long)Math.Round(deviceValue, MidpointRounding.AwayFromZero);
 		}
 
 		#endregion
