@@ -40,9 +40,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Calculator
 			UnitType unit = serviceProvider.UnitTable[UnitTypeManager.GetAccelerationUnitType(axisIndex)];
 			// For example, 2.5 with a factor of 1000 and a unit factor of 1 gives 2500.
 			double result =	displayValue * factor * unit.Factor;
-			// The cast truncates toward zero, so 2499.9 becomes 2499. A
-			// display-to-device-to-display round trip can therefore lose one increment.
-			return (long)result;
+			// Rounded to the nearest increment, so 2499.9 becomes 2500.
+			return (long)System.Math.Round(result);
 		}
 
 		///<summary>KC005598 / 2008-11-19: created</summary>
