@@ -1271,6 +1271,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.CmmxRules
 		{
 			if (e.Address.Type.Equals("ctCANOpenObject"))
 			{
+				// Pops the string pushed in step 1 before any answer is judged. This must stay
+				// balanced with that push, or later rules pop the wrong value.
+				VariantString operationString = P_Pop() as VariantString;
+
 				// Check prefixing, as the Confirm is called seperate from the other string generation rules as prefix value may
 				// be overriden after Write Request but before Write Confirm step. Thus it is advisable to make this check always configured.
 				if (!prefixIgnored)
@@ -1316,10 +1320,6 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.CmmxRules
 
 					return RuleResult.Warning;
 				}
-
-				// Pops the string pushed in step 1. This must stay balanced with that push, or
-				// later rules pop the wrong value.
-				VariantString operationString = P_Pop() as VariantString;
 
 				if (operationString == null)
 				{
