@@ -86,6 +86,23 @@ namespace TornetorBase.Tests
             Assert.Equal(777u, globals["Readback"].Value.UIntValue);
         }
 
+        [Fact]
+        public void CmmxRuleSetWritesObjectsWhoseIndicesWerePushedAhead()
+        {
+            // both indices are pushed before the first write; each write takes the next one
+            var globals = Fixtures.Variables(new IntVar("First"), new IntVar("Second"), new UIntVar("A"), new UIntVar("B"));
+            globals["First"].Value = (Variant)0x0101;
+            globals["Second"].Value = (Variant)0x0102;
+            globals["A"].Value = (Variant)11u;
+            globals["B"].Value = (Variant)22u;
+            var error = Run("GenericPARCommunicationMethod", "Zallevia.TORNETOR.PlugInBase.Communication.CmmxRules.CmmxRuleSet", globals,
+                Fixtures.Item("local", "Push", "Second"), Fixtures.Item("local", "Push", "First"),
+                Fixtures.Item("ast", "WriteOx", "A", "Indirect"), Fixtures.Item("ast", "WriteOx", "B", "Indirect"));
+            Assert.Null(error);
+            Assert.Equal(11, drive.GetValue(0, 0x0101));
+            Assert.Equal(22, drive.GetValue(0, 0x0102));
+        }
+
         public static TheoryData<string, string> CanObjectRuleSets = new TheoryData<string, string>
         {
             { "GenericPARCommunicationMethod", "Zallevia.TORNETOR.PlugInBase.Communication.MeldaLixet" },
