@@ -58,5 +58,22 @@ namespace TornetorCmmpAs.Tests
                 Assert.Equal(CMMPASVarsT.ConstructionTypeEnum.Linear, controller.Synchronization.ConstructionType.Value);
             }
         }
+
+        [Fact]
+        public void DisplayValuesGoToTheNearestDeviceIncrement()
+        {
+            using (var open = new OpenPlugIn())
+            {
+                // 0.29 * 100 is 28.999999999999996 in floating point, 0.1 * 65536 is 6553.6
+                open.Params.FactorGroup.Acceleration.Value = 100;
+                open.Params.UnitFactorGroup.Acceleration.Value = 1;
+                open.Params.FactorGroup.UserDefinedMotorMotorInductance.Value = 100;
+                open.Params.FactorGroup.Position.Value = 1;
+                open.Params.UnitFactorGroup.Position.Value = 1;
+                Assert.Equal(29, Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.Acceleration.MapAcceleration.CalculateDeviceValue(open.Data, 0.29));
+                Assert.Equal(29, Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.UserDefinedMotorInductance.MapUserDefinedMotorInductance.CalculateDeviceValue(open.Data, 0.29));
+                Assert.Equal(6554, Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.CamSlavePositionSmall.MapCamSlavePositionSmall.CalculateDeviceValue(open.Data, 0.1));
+            }
+        }
     }
 }
