@@ -44,6 +44,15 @@ namespace TornetorCmxh.Tests
             }
         }
 
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control below in Descendants(child)) yield return below;
+            }
+        }
+
         [Fact]
         public void TheFieldbusPageTakesTheProfileFromTheReadProfileCode()
         {
@@ -82,6 +91,29 @@ namespace TornetorCmxh.Tests
                 Assert.Equal(110.0, wizardVars.Axis.WorkspaceY.Value);
                 Assert.Equal(CMMOBaseVarsT.MotorPositionsEnum.Top, wizardVars.Motor.MotorPosition.Value);
                 Assert.False(wizardVars.Motor.IsBrakeInstalled.Value);
+            }
+        }
+
+        [Fact]
+        public void AClearedGantryStrokeDisablesNext()
+        {
+            var gui = (DrivesGuiManager)plugin.GUIManager;
+            using (var wizard = new ConfigurationWizard())
+            {
+                wizard.ServiceProvider = gui.ServiceProvider;
+                wizard.CreateControl();
+                wizard.ActivatePage(1);
+                plugin.Params.CmmoBase.Plugin.ConfigurationWizard.Axis.Size.Value = CMMOBaseVarsT.ExcmSizesEnum.EXCM_40;
+
+                // the page is checked when the stroke panel is left
+                var strokeX = (Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls.CmmoBaseValuePanel)wizard.Controls.Find("valuePanelWorkspaceX", true).Single();
+                var leave = typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                Button next = Descendants(wizard).OfType<Button>().Single(b => b.Text == "Next >");
+                leave.Invoke(strokeX, new object[] { EventArgs.Empty });
+                Assert.True(next.Enabled);
+                strokeX.ValueText = "";
+                leave.Invoke(strokeX, new object[] { EventArgs.Empty });
+                Assert.False(next.Enabled);
             }
         }
     }
