@@ -35,7 +35,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.Weight
         public static long CalculateDeviceValue(double displayValue)
         {
             // Example: display 2.5 gives 2500; display 0.0019 gives 1.9, which truncates to 1.
-            double deviceValue = displayValue * WeightMapFactor;
+            decimal deviceValue = (decimal)displayValue * (decimal)WeightMapFactor;
 
             // Truncation toward zero means a negative value such as -1.9 becomes -1.
             return (long)deviceValue;
