@@ -38,9 +38,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.UserDefinedMo
             double factor = ParamsAccessor.GetParams(serviceProvider).FactorGroup.UserDefinedMotorMotorResistance.Value;
 
             double deviceInt64 = displayValue * factor;
-            // The cast truncates toward zero, so 2.9999 becomes 2. Display to device and back may
-            // not round-trip exactly.
-            return (long)deviceInt64;
+            // Rounds to the nearest count, so display to device and back round-trips.
+            return (long)Math.Round(deviceInt64, MidpointRounding.AwayFromZero);
         }
 
 
