@@ -38,7 +38,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.UserDefinedMo
 		}
 
 		/// <summary>
-		/// Inverse of CalculateDisplayValue with truncation toward zero. The factors must be read
+		/// Inverse of CalculateDisplayValue, rounded to the nearest count. The factors must be read
 		/// from the same parameter set for the round trip to match.
 		/// </summary>
 		public static long CalculateDeviceValue(IEditorServiceProvider serviceProvider, double displayValue)
@@ -46,7 +46,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.UserDefinedMo
 			double factor = ParamsAccessor.GetParams(serviceProvider).FactorGroup.UserDefinedMotorRotorMomentOfInertia.Value;
 			double unitFactor = ParamsAccessor.GetParams(serviceProvider).UnitFactorGroup.UserDefinedMotorRotorMomentOfInertia.Value;
 			double deviceValue = displayValue / unitFactor * factor;
-			return (long)deviceValue;
+			return (long)Math.Round(deviceValue, MidpointRounding.AwayFromZero);
 		}
 
 		#endregion
