@@ -26,7 +26,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.PROFINET
 			hostname = hostname.TrimEnd(new[]{'\0'});
 			// Lowercases the name first so that the output matches the lowercase-only label rule
 			// of the device name check.
-			hostname = hostname.ToLower();
+			hostname = hostname.ToLowerInvariant();
 			var ascii = new StringBuilder();
 			string[] labels = hostname.Split(new[]{'.'});
 			foreach (var label in labels)
