@@ -26,7 +26,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Calculator
 		{
             const int conversionFactor = 1000;
 		    
-		    var deviceValue = displayValue*conversionFactor;
+		    var deviceValue = (decimal)displayValue*conversionFactor;
 			// The cast truncates toward zero. Example: 2.5 gives 2500.
 			return (long)deviceValue;
 		}
