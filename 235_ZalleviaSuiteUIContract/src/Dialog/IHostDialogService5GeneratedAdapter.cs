@@ -66,9 +66,8 @@ namespace Zallevia.SuiteUI.Contract.Dialog {
                 taskCompletionSource = new Zallevia.Plugin.Hosting.HelperClasses.GeneratedTypesCompletionSource<string>(_serviceLibrary);
                 // The result callback is wrapped even when it is null. The sequence of results is
                 // copied into a list and converted to a list contract, with each string marshalled
-                // through the service library in both directions. A null sequence makes ToList
-                // throw an ArgumentNullException, which the catch does not handle.
-                _remoteObject.ShowCustomDialogAsync(customDialog == null ? null : Zallevia.SuiteUI.Contract.Dialog.ICustomDialogObjectCreator0.CreateGeneratedRemoteObject(customDialog, _serviceLibrary), dialogId, new IHostDialogService4dialogResultActionGeneratedRemoteObject1(dialogResultAction, _serviceLibrary), System.AddIn.Pipeline.CollectionAdapters.ToIListContract(System.Linq.Enumerable.ToList(nonRememberableResults), (string realValue) => ((object)(_serviceLibrary.CreateRemoteObject<string>(realValue))), (generatedRemoteObject) => _serviceLibrary.CreateAdapterObject<string>(generatedRemoteObject)), taskCompletionSource);
+                // through the service library in both directions. A null sequence is passed as null.
+                _remoteObject.ShowCustomDialogAsync(customDialog == null ? null : Zallevia.SuiteUI.Contract.Dialog.ICustomDialogObjectCreator0.CreateGeneratedRemoteObject(customDialog, _serviceLibrary), dialogId, new IHostDialogService4dialogResultActionGeneratedRemoteObject1(dialogResultAction, _serviceLibrary), nonRememberableResults == null ? null : System.AddIn.Pipeline.CollectionAdapters.ToIListContract(System.Linq.Enumerable.ToList(nonRememberableResults), (string realValue) => ((object)(_serviceLibrary.CreateRemoteObject<string>(realValue))), (generatedRemoteObject) => _serviceLibrary.CreateAdapterObject<string>(generatedRemoteObject)), taskCompletionSource);
                 return taskCompletionSource.Task;
             } catch (System.NullReferenceException ex) {
                 return System.Threading.Tasks.Task.FromException<string>(ex);
