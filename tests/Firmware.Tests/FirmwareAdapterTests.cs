@@ -156,6 +156,10 @@ namespace Firmware.Tests
             Assert.Equal(5, legacy.ProductIdentifiers.Count);
             Assert.All(legacy.ProductIdentifiers, p => Assert.EndsWith("-EC-S1", p.TypeCode));
 
+            // no file blocks at all: the products still come from the NOC
+            var (bare, _, _) = ReadThroughManager(PackageFiles.Pck(PackageFiles.Folder(), "CMMT-AS-EC", false, withApp: false));
+            Assert.Equal(5, bare.ProductIdentifiers.Count);
+
             var unknown = PackageFiles.Pck(PackageFiles.Folder(), "OTHER", false);
             var reader = Assert.Single(Manager.GetMatchingFirmwareReaders(unknown));
             Assert.Throws<ArgumentException>(() => Manager.GetFirmwareInfo(reader, unknown));

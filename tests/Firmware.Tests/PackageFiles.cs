@@ -79,10 +79,11 @@ namespace Firmware.Tests
         /// one 64-byte table entry per block, then the blocks. With products a FASData block (zip)
         /// carries SupportedProducts.json and release notes.
         /// </summary>
-        public static string Pck(string folder, string noc, bool withFasData)
+        public static string Pck(string folder, string noc, bool withFasData, bool withApp = true)
         {
             var path = Path.Combine(folder, "drive.pck");
-            var blocks = new List<(string Name, byte[] Data)> { ("APP", new byte[] { 0xA5, 0x5A, 0x00, 0x01 }) };
+            var blocks = new List<(string Name, byte[] Data)>();
+            if (withApp) blocks.Add(("APP", new byte[] { 0xA5, 0x5A, 0x00, 0x01 }));
             if (withFasData)
             {
                 using (var memory = new MemoryStream())
