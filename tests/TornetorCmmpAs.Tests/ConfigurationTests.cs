@@ -1,5 +1,8 @@
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using Xunit;
+using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInImplementation.CmmpAs;
 
 namespace TornetorCmmpAs.Tests
@@ -73,6 +76,28 @@ namespace TornetorCmmpAs.Tests
                 Assert.Equal(29, Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.Acceleration.MapAcceleration.CalculateDeviceValue(open.Data, 0.29));
                 Assert.Equal(29, Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.UserDefinedMotorInductance.MapUserDefinedMotorInductance.CalculateDeviceValue(open.Data, 0.29));
                 Assert.Equal(6554, Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Calculator.CamSlavePositionSmall.MapCamSlavePositionSmall.CalculateDeviceValue(open.Data, 0.1));
+            }
+        }
+
+        [Fact]
+        public void FormulaFunctionsKeepTheEnteredValueInAnyCulture()
+        {
+            using (var open = new OpenPlugIn())
+            {
+                System.Func<string, Variant> calculate = expression =>
+                    new Formula { CalcFactory = open.Data.CalcFactory, GlobalVariables = open.Data.GlobalVariables, Expression = expression }.Value;
+                // 1.001 * 1000 is just below 1001 in double
+                Assert.Equal(1001L, calculate("MapToDeviceValueWeight(1.001)").LongValue);
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+                try
+                {
+                    Assert.Equal("drive-io", calculate("ConvertRfc3490UnicodeToAscii(\"DRIVE-IO\")").StringValue);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
             }
         }
     }
