@@ -45,6 +45,13 @@ namespace Codesys.Tests
                 Assert.False(File.Exists(visu + "Device (CECC-LK).xml"));
                 Zallevia.DeviceEditorHMI.DeviceEditor.Tools.AddSymbolConfig(device.ObjectGuid);
                 editor.CreateSymbolsCommand.Execute(null);
+                // an alias address edited into no address: adding the next alias still works
+                CodesysPLC_VM plc = editor.CodesysPLCs.Single();
+                plc.AddDeviceCommand.Execute(null);
+                plc.AliasList.Last().IPAddress = "192.168.2";
+                int aliases = plc.AliasList.Count;
+                plc.AddDeviceCommand.Execute(null);
+                Assert.Equal(aliases + 1, plc.AliasList.Count);
             });
             Assert.Contains("<hasDataModel>true</hasDataModel>", File.ReadAllText(visu + "Device (CECC-LK).xml"));
             string dataModel = File.ReadAllText(visu + "Device (CECC-LK)_dataModel.xml");
