@@ -142,6 +142,23 @@ namespace CmxrComm.Tests
             Assert.Equal(FileServiceResult.FileNotFound, files.DeleteFile("appldisk/none.tip"));
         }
 
+        [Fact]
+        public void FileService_OpenLeavesAMissingFileMissingAndAClosedStreamDisposesQuietly()
+        {
+            FileService files = FileService.GetInstance(connection);
+            Assert.Equal(FileServiceResult.OK, files.CreateDirectory("appldisk"));
+            int block;
+            Assert.ThrowsAny<Exception>(() => files.OpenFile("appldisk/None.tip", FileAccess.Read, FileMode.Open, out block));
+            Assert.False(File.Exists(Path.Combine(controller.Root, "appldisk", "None.tip")));
+
+            using (Stream target = files.OpenFile("appldisk/Main.tip", FileAccess.Write, FileMode.Create, out block))
+            {
+                target.Write(new byte[] { 1, 2 }, 0, 2);
+                target.Close();
+            }
+            Assert.Equal(new byte[] { 1, 2 }, File.ReadAllBytes(Path.Combine(controller.Root, "appldisk", "Main.tip")));
+        }
+
         private static IEnumerable<INode> Enumerate(BrowseService.NodeEnumerator enumerator)
         {
             while (enumerator.MoveNext())
