@@ -224,6 +224,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
         {
 			this.closingAllowed = false;
 			this.callbackException = null;
+			this.aborted = false;
 		    this.timer1.Start();
 			this.CreateControl();
 			method.BeginInvoke(obj, new AsyncCallback(Callback), method);			
