@@ -79,6 +79,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs
         {
             _closingAllowed = false;
             _callbackException = null;
+            _aborted = false;
             timer1.Start();
             CreateControl();
             method.BeginInvoke(obj, Callback, method);
