@@ -178,12 +178,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels {
 		}
 
 		/// <summary>
-		/// Typed text is pushed too, so the variable follows edits before the control commits them;
-		/// Value still holds the last committed number at this point.
+		/// Text set outside user editing is pushed too; typed text reaches the variable once it is
+		/// validated, through OnValueChanged.
 		/// </summary>
 		protected override void OnTextBoxTextChanged(object source, EventArgs e) {
 			base.OnTextBoxTextChanged(source, e);
-			if(_valueBinding?.Var != null) {
+			if(_valueBinding?.Var != null && !UserEdit) {
 				_valueBinding.Var.Value = new VariantDouble((double)Value);
 			}
 		}
