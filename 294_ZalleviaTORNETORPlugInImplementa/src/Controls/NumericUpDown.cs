@@ -207,9 +207,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
         {
             base.OnTextBoxTextChanged(source, e);
 
-            // The same write runs on every text change, so the variable is also updated while the
-            // user types.
-            if (valueBinding != null && valueBinding.Var != null)
+            // Text set outside user editing is written as well. Typed text reaches the variable
+            // once it is validated, through OnValueChanged.
+            if (valueBinding != null && valueBinding.Var != null && !UserEdit)
                 valueBinding.Var.Value = new VariantDouble((double)this.Value);
         }
     }
