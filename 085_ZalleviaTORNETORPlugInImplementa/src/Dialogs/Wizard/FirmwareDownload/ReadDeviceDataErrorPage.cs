@@ -138,8 +138,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs.Wizard.Firmwar
         }
 
         /// <summary>
-        /// If both flags are set, the no-firmware target wins because it is assigned last. If
-        /// neither flag is set, NewPage is left unchanged.
+        /// If both flags are set, the retry target wins. If neither flag is set, NewPage is left
+        /// unchanged.
         /// </summary>
         private void ReadDeviceDataErrorPage_WizardNext(object sender, WizardPageEventArgs e)
         {
@@ -147,8 +147,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs.Wizard.Firmwar
             {
                 e.NewPage = typeof(ReadDeviceDataPage).Name;
             }
-
-            if (_noFirmwareClicked)
+            else if (_noFirmwareClicked)
             {
                 e.NewPage = typeof(NoCompatibilityCheckPage).Name;
             }
