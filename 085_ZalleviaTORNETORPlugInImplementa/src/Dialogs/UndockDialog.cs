@@ -93,6 +93,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs {
         /// </summary>
         //---------------------------------------------------------------------
         protected override void OnClosing (CancelEventArgs e) {
+            base.OnClosing(e);
             // Cancelling keeps this form alive, so the close button never disposes it. Only
             // flipping UndockedVar lets the view go back into the workspace, and whatever handles
             // that change decides what happens to the window. UndockedVar must be set before the
