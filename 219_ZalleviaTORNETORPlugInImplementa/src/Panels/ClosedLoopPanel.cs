@@ -430,7 +430,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                     // just look the same.
                     if (currentVar.Value == defaultVar.Value)
                     {
-                        valuePanel.ValueFont = new Font(System.Windows.Forms.Control.DefaultFont.FontFamily, System.Windows.Forms.Control.DefaultFont.Size, FontStyle.Italic);
+                        if (valuePanel.ValueFont.Style != FontStyle.Italic)
+                            valuePanel.ValueFont = new Font(System.Windows.Forms.Control.DefaultFont.FontFamily, System.Windows.Forms.Control.DefaultFont.Size, FontStyle.Italic);
                         // Appends one trailing space to non-empty default values. The EndsWith
                         // check makes the call idempotent: it runs from Validating, from async
                         // ValueChanged and from UpdateAllFonts, and must not add another space
@@ -442,12 +443,14 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels
                     }
                     else
                     {
-                        valuePanel.ValueFont = new Font(System.Windows.Forms.Control.DefaultFont.FontFamily, System.Windows.Forms.Control.DefaultFont.Size, FontStyle.Regular);
+                        if (valuePanel.ValueFont.Style != FontStyle.Regular)
+                            valuePanel.ValueFont = new Font(System.Windows.Forms.Control.DefaultFont.FontFamily, System.Windows.Forms.Control.DefaultFont.Size, FontStyle.Regular);
                     }
                 }
                 else
                 {
-                    valuePanel.ValueFont = new Font(System.Windows.Forms.Control.DefaultFont.FontFamily, System.Windows.Forms.Control.DefaultFont.Size, FontStyle.Regular);
+                    if (valuePanel.ValueFont.Style != FontStyle.Regular)
+                        valuePanel.ValueFont = new Font(System.Windows.Forms.Control.DefaultFont.FontFamily, System.Windows.Forms.Control.DefaultFont.Size, FontStyle.Regular);
                 }
             }
         }
