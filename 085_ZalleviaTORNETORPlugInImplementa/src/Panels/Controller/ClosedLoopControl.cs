@@ -941,9 +941,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller
                         // Variable.Value.
                         if (currentVar.Value == defaultVar.Value)
                         {
-                            // A new Font is created on every call, based on the control's
-                            // DefaultFont family and size.
-                            valuePanel.ValueFont = new Font(DefaultFont.FontFamily, DefaultFont.Size, FontStyle.Italic);
+                            // A new Font, based on the control's DefaultFont family and size, is
+                            // created only when the style changes.
+                            if (valuePanel.ValueFont.Style != FontStyle.Italic)
+                                valuePanel.ValueFont = new Font(DefaultFont.FontFamily, DefaultFont.Size, FontStyle.Italic);
 
                             // Makes the shown text end in exactly one trailing space when it does
                             // not already end in one. For example, "12.5" becomes "12.5 ", while
@@ -960,13 +961,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller
                         {
                             // A default-based condition with a changed value falls back to regular
                             // type.
-                            valuePanel.ValueFont = new Font(DefaultFont.FontFamily, DefaultFont.Size, FontStyle.Regular);
+                            if (valuePanel.ValueFont.Style != FontStyle.Regular)
+                                valuePanel.ValueFont = new Font(DefaultFont.FontFamily, DefaultFont.Size, FontStyle.Regular);
                         }
 
                         break;
                     default:
                         // Every non-default condition uses regular type for all panels.
-                        valuePanel.ValueFont = new Font(DefaultFont.FontFamily, DefaultFont.Size, FontStyle.Regular);
+                        if (valuePanel.ValueFont.Style != FontStyle.Regular)
+                            valuePanel.ValueFont = new Font(DefaultFont.FontFamily, DefaultFont.Size, FontStyle.Regular);
                         break;
                 }
             }
