@@ -104,10 +104,10 @@ namespace Zallevia.Common.Parameter
 			// Def is compared by reference, so only clones of the template or of its members pass.
 			if (para.Def != templateMember.Def) throw new ParaException("ArrayPara.Add(): Unable to add parameter because of defintion mismatch!");
 			if (Fixed) throw new ParaException("ArrayPara.Add(): Unable to add parameter to fixed array!");
+            if (para.Parent != null) throw new ParaException("ArrayPara.Add() : parameter '" + para.Name + "' already has a parent assigned!");
             
             InnerHashtable.Add(para.Name, para);
             InnerList.Add(para);
-            if (para.Parent != null) throw new ParaException("ArrayPara.Add() : parameter '" + para.Name + "' already has a parent assigned!");
             para.SetParent(this);
 		}
 
