@@ -73,6 +73,29 @@ namespace EditorSdk.Tests
         }
 
         [Fact]
+        public void ChildrenKeepOneParentThroughAddAndMerge()
+        {
+            ComplexPara axis = new ComplexPara("Axis");
+            SimplePara pos = new SimplePara("Pos", "int");
+            axis.Add(pos);
+            ComplexPara other = new ComplexPara("Other");
+            Assert.Throws<ParaException>(() => other.Add(pos));
+            Assert.False(other.Contains("Pos"));
+            Assert.Same(axis, pos.Parent);
+
+            ComplexPara update = new ComplexPara("Axis");
+            SimplePara newPos = new SimplePara("Pos", "int");
+            newPos.Value = "7";
+            update.Add(newPos);
+            axis.Merge(update);
+            Para merged = axis.TryGetPara("Pos");
+            Assert.Equal("7", merged.Value);
+            Assert.Same(axis, merged.Parent);
+            Assert.Equal("Axis.Pos", merged.FullName);
+            Assert.Null(pos.Parent);
+        }
+
+        [Fact]
         public void FlagEnumsNameTheSetBits()
         {
             ParaEnum flags = new ParaEnum(true);
