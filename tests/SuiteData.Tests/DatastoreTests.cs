@@ -147,5 +147,21 @@ namespace SuiteData.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void MigrationsThatFailToLoadStopTheRunner()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "suitedata-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                File.WriteAllText(Path.Combine(folder, "DatastoreMigrations.dll"), "damaged download");
+                Assert.Throws<BadImageFormatException>(() => new MigrationRunner(new FileInfo(Path.Combine(folder, "datastore.sqlite3")), folder));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
