@@ -243,15 +243,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Controls
 		private void buttonExport_Click(object sender, EventArgs e)
 		{
 			// Show file dialog
-			SaveFileDialog diag = new SaveFileDialog();
-			diag.Filter = this.ServiceProvider.TransTable.Translate(Translations.DiagnosisMemoryExportFilter.ID);
-			diag.Title = this.ServiceProvider.TransTable.Translate(Translations.DiagnosisMemoryExportTitle.ID);
-			DialogResult result = diag.ShowDialog();
-
-			// Save diagnosis data to file
-			if (result == DialogResult.OK)
+			using (SaveFileDialog diag = new SaveFileDialog())
 			{
-				this.SaveToFile(diag.FileName);
+				diag.Filter = this.ServiceProvider.TransTable.Translate(Translations.DiagnosisMemoryExportFilter.ID);
+				diag.Title = this.ServiceProvider.TransTable.Translate(Translations.DiagnosisMemoryExportTitle.ID);
+				DialogResult result = diag.ShowDialog();
+
+				// Save diagnosis data to file
+				if (result == DialogResult.OK)
+				{
+					this.SaveToFile(diag.FileName);
+				}
 			}
 		}
 
