@@ -293,14 +293,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.UI.Controls
         /// <param name="e">Event arguments.</param>
         private void buttonExport_Click(object sender, EventArgs e)
         {
-            SaveFileDialog dlg = new SaveFileDialog();
-            dlg.Filter = ServiceProvider.TransTable.Translate("CmmpAs.UI.Controls.PersDataDiagControl.Filter");
-            dlg.Title = ServiceProvider.TransTable.Translate("CmmpAs.UI.Controls.PersDataDiagControl.Title");
-
-            DialogResult result = dlg.ShowDialog();
-            if (result == DialogResult.OK)
+            using (SaveFileDialog dlg = new SaveFileDialog())
             {
-                this.SaveToFile(dlg.FileName);
+                dlg.Filter = ServiceProvider.TransTable.Translate("CmmpAs.UI.Controls.PersDataDiagControl.Filter");
+                dlg.Title = ServiceProvider.TransTable.Translate("CmmpAs.UI.Controls.PersDataDiagControl.Title");
+
+                DialogResult result = dlg.ShowDialog();
+                if (result == DialogResult.OK)
+                {
+                    this.SaveToFile(dlg.FileName);
+                }
             }
         }
 
