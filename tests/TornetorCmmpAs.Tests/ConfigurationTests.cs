@@ -100,5 +100,20 @@ namespace TornetorCmmpAs.Tests
                 }
             }
         }
+
+        [Fact]
+        public void TotalLoadLimitFollowsTheAxisForce()
+        {
+            using (var open = new OpenPlugIn())
+            {
+                // without an axis the reset leaves the limits as they are
+                open.Data.SendCommand(Commands.ResetTotalLoadLimits, null);
+                open.Configure();
+                open.PlugIn.DefaultsManager.Axis.UsableForce = 300;
+                open.PlugIn.DefaultsManager.Axis.PermissibleForceZAxis = 300;
+                open.Data.SendCommand(Commands.ResetTotalLoadLimits, null);
+                Assert.Equal(300, open.Params.Limits.Application.Weight.Maximum.Value);
+            }
+        }
     }
 }

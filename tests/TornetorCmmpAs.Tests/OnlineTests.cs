@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using Xunit;
+using Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Controls;
 
 namespace TornetorCmmpAs.Tests
 {
@@ -121,6 +122,27 @@ namespace TornetorCmmpAs.Tests
                 // the pages' cyclic uploads (manual move, optimisation, regulation, memory card) read the drive
                 OpenPlugIn.Pump(() => drive.Device.Requests > requests);
                 Assert.True(drive.Device.Requests > requests);
+            }
+        }
+
+        [Fact]
+        public void BrakeOfAMotorWithBrakeIsShownOnTheOperatePage()
+        {
+            using (var drive = new Drive())
+            using (var open = new OpenPlugIn(show: true))
+            {
+                open.Configure();
+                Assert.True(open.GoOnline(drive));
+                var tabs = open.Gui.MainControl.OutputTabs;
+                var state = OpenPlugIn.Find<DeviceStateControl>(tabs);
+                System.Windows.Forms.Control page = state;
+                while (!(page is System.Windows.Forms.TabPage)) page = page.Parent;
+                tabs.SelectedTab = (System.Windows.Forms.TabPage)page;
+                open.Params.CmmpAs.Configuration.Motor.IsBrakeInstalled.Value = true;
+                OpenPlugIn.Pump(() => state.BrakeVisible);
+                Assert.True(state.BrakeVisible);
+                open.Params.CmmpAs.Configuration.Motor.IsBrakeInstalled.Value = false;
+                Assert.False(state.BrakeVisible);
             }
         }
     }
