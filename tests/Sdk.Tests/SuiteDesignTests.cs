@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Xunit;
 using Zallevia.DialogService;
 using Zallevia.Suite.Design;
+using Zallevia.Suite.Design.ComponentDetails.ViewModels.Functions;
 
 namespace Sdk.Tests
 {
@@ -68,6 +69,24 @@ namespace Sdk.Tests
 
             await lazy.UpdateMessageAsync("file 2");
             Assert.Equal("file 2", service.Shown[0].Message);
+        }
+    }
+
+    public class DateItemComparerTests
+    {
+        private class Item : IVersionedItem
+        {
+            public string Version { get; set; }
+            public DateTime VersionDate { get; set; }
+        }
+
+        [Fact]
+        public void VersionsOfOneDateAreOrderedByNumber()
+        {
+            var comparer = DateItemComparer.Default;
+            Assert.True(comparer.Compare(new Item { Version = "FO0005_60_G14_0.rzp" }, new Item { Version = "FO0005_60_G110_0.rzp" }) < 0);
+            // a build number of a time stamp sorts as text
+            Assert.True(comparer.Compare(new Item { Version = "Build 20240101120000" }, new Item { Version = "Build 20240102120000" }) < 0);
         }
     }
 }
