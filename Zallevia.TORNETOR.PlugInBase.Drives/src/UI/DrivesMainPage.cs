@@ -88,10 +88,10 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.Forms
             return true;
         }
 
-        /// <summary>The page's variables for copying; null if the page copies nothing.</summary>
+        /// <summary>The page's variables for copying; empty if the page copies nothing.</summary>
         public virtual CopyPasteVariable[] GetCopyVariables()
         {
-            return null;
+            return new CopyPasteVariable[0];
         }
 
         /// <summary>Takes copied variables into the page's variables.</summary>
