@@ -1,9 +1,9 @@
 using System;
-using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Components;
+using _3S.CoDeSys.Core.Objects;
+using _3S.CoDeSys.Core;
+using _3S.CoDeSys.Core.Components;
 
-namespace PELTELOR.ElreVia.TaskConfig
+namespace _3S.CoDeSys.TaskConfig
 {
     /// <summary>
     /// Watchdog settings of one task; time, unit and sensitivity are kept as strings, not parsed

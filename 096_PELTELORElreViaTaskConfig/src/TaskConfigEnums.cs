@@ -1,6 +1,6 @@
-using PELTELOR.ElreVia.Core.Components;
+using _3S.CoDeSys.Core.Components;
 
-namespace PELTELOR.ElreVia.TaskConfig
+namespace _3S.CoDeSys.TaskConfig
 {
 	/// <summary>
 	/// Task kinds are numbered from 1, so 0 is no defined kind.

@@ -1,13 +1,13 @@
 using System;
-using _3S.ElreVia.Core.Components;
-using _3S.ElreVia.Core.Objects;
-using _3S.ElreVia.VisualElement;
-using _3S.ElreVia.ProjectCompare;
-using _3S.ElreVia.Core;
-using _3S.ElreVia.LibraryManagement;
+using _3S.CoDeSys.Core.Components;
+using _3S.CoDeSys.Core.Objects;
+using _3S.CoDeSys.VisualElement;
+using _3S.CoDeSys.ProjectCompare;
+using _3S.CoDeSys.Core;
+using _3S.CoDeSys.LibraryManagement;
 
 
-namespace _3S.ElreVia.VisualObject
+namespace _3S.CoDeSys.VisualObject
 {
     #region library types
 

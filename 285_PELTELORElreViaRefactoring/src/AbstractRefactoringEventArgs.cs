@@ -1,16 +1,16 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
     using System;
-    using PELTELOR.ElreVia.Core.UI;
+    using _3S.CoDeSys.Core.UI;
     #endregion using
 
     /// <summary>
     /// Base for all refactoring event arguments; the operation is mandatory and the source project
     /// is any int handle.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedClassAttribute]
 	public abstract class AbstractRefactoringEventArgs : EventArgs
 	{
         public IMultiRefactoringOperation Operation { get; private set; }

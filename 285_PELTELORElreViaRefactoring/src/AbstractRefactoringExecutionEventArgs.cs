@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// Adds the cross references that the operation affects; the collection is required and may be
     /// empty.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedClassAttribute]
 	public abstract class AbstractRefactoringExecutionEventArgs : AbstractRefactoringWithDestinationProjectEventArgs
 	{
         public ICrossRefCollection CrossReferences { get; private set; }

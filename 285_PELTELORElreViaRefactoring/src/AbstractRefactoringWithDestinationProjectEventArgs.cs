@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// <summary>
     /// Adds the destination project handle; it may equal the source project, and it is not checked.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedClassAttribute]
 	public class AbstractRefactoringWithDestinationProjectEventArgs : AbstractRefactoringEventArgs
 	{
         public int DestinationProject { get; private set; }

@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -11,11 +11,11 @@ namespace PELTELOR.ElreVia.Refactoring
     [Flags]
 	public enum AddCallParameterMode
     {
-        [global::PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+        [global::_3S.CoDeSys.Core.Components.ReleasedEnumMemberAttribute]
 		None,
-        [global::PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+        [global::_3S.CoDeSys.Core.Components.ReleasedEnumMemberAttribute]
 		AddWithPlaceholder = 1,
-        [global::PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+        [global::_3S.CoDeSys.Core.Components.ReleasedEnumMemberAttribute]
 		AddWithDefaultValue = 2
     }
 }

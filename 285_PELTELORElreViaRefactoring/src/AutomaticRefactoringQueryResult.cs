@@ -1,17 +1,17 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
 	/// <summary>
 	/// Outcome of an automatic refactoring query.
 	/// </summary>
 	public enum AutomaticRefactoringQueryResult
     {
-        [global::PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+        [global::_3S.CoDeSys.Core.Components.ReleasedEnumMemberAttribute]
         PerformedViaRefactoring,
-        [global::PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+        [global::_3S.CoDeSys.Core.Components.ReleasedEnumMemberAttribute]
         PerformWithoutRefactoring,
-        [global::PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+        [global::_3S.CoDeSys.Core.Components.ReleasedEnumMemberAttribute]
         Aborted,
-        [global::PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+        [global::_3S.CoDeSys.Core.Components.ReleasedEnumMemberAttribute]
         Failed
     }
 }

@@ -1,11 +1,11 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     using System;
 
     /// <summary>
     /// Entry points that either run a rename as a refactoring or let the caller do a plain rename.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IAutomaticRefactoringHelper
 	{
         /// <summary>

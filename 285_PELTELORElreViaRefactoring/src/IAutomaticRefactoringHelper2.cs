@@ -1,11 +1,11 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     using System;
 
     /// <summary>
     /// Adds an operation guid, so a single operation within the context can be checked.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IAutomaticRefactoringHelper2 : IAutomaticRefactoringHelper
     {
         AutomaticRefactoringQueryResult TryQueryAndPerformRenameOfObject(

@@ -1,12 +1,12 @@
 using System;
-using PELTELOR.ElreVia.VarDeclObject;
+using _3S.CoDeSys.VarDeclObject;
 
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     /// <summary>
     /// Remove, add and move of variables; acknowledged skips asking the user again.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IAutomaticRefactoringHelper3 : IAutomaticRefactoringHelper2
     {
         AutomaticRefactoringQueryResult TryQueryAndPerformRemoveOfVariable(

@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     using System;
     using System.Collections.Generic;
@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// <summary>
     /// A context in which automatic refactorings can be offered; lists the ids of its operations.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IAutomaticRefactoringOperationContext
 	{
         Guid Id { get; }

@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     using System;
     using System.Collections.Generic;
@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// Declares contexts and operations by guid and name, and pairs of context guid and operation
     /// guid.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IAutomaticRefactoringOperationDefiner
 	{
         IEnumerable<KeyValuePair<Guid, string>> DefinedContexts { get; }

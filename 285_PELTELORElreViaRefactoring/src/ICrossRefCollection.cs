@@ -1,17 +1,17 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
     using System;
     using System.Collections.Generic;
-    using PELTELOR.ElreVia.LanguageModelUtilities;
+    using _3S.CoDeSys.LanguageModelUtilities;
 
     #endregion using
 
     /// <summary>
     /// Cross references, indexable by position and grouped by signature guid.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface ICrossRefCollection : IList<ICrossReferenceNode>
     {
         bool ContainsKey(Guid key);

@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// <summary>
     /// A group of operations that is itself an operation; only the selected sub operations run.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IMultiRefactoringOperation : IRefactoringOperation, IList<IRefactoringOperation>
     {
         ICollection<IRefactoringOperation> SelectedSubOperations { get; }

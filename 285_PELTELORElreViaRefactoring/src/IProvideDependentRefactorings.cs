@@ -1,10 +1,10 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     /// <summary>
     /// Implemented by components that add their own operations during collection; they may cancel
     /// through the args.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IProvideDependentRefactorings
     {
         void ProvideDependentRefactorings(RefactoringCollectDependingRefactoringsEventArgs args);

@@ -1,15 +1,15 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
-    using PELTELOR.ElreVia.Core.LanguageModel;
-    using PELTELOR.ElreVia.VarDeclObject;
+    using _3S.CoDeSys.Core.LanguageModel;
+    using _3S.CoDeSys.VarDeclObject;
     #endregion using
 
     /// <summary>
     /// Addition of a variable, including how existing calls are updated to pass the new parameter.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringAddVariableOperation : IRefactoringOperation
     {
         ISignature Signature { get; }

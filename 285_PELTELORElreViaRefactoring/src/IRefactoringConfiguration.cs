@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -6,14 +6,14 @@ namespace PELTELOR.ElreVia.Refactoring
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Windows.Forms;
-    using PELTELOR.ElreVia.Core.UI;
-    using PELTELOR.ElreVia.ImplementationObject;
+    using _3S.CoDeSys.Core.UI;
+    using _3S.CoDeSys.ImplementationObject;
     #endregion using
 
     /// <summary>
     /// Which automatic refactorings exist per context, and whether the user enabled them.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringConfiguration
 	{
         void ShowConfigurationDialog();

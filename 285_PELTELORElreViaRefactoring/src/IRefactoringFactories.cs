@@ -1,18 +1,18 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
     using System;
-    using PELTELOR.ElreVia.Core.LanguageModel;
+    using _3S.CoDeSys.Core.LanguageModel;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
-    using PELTELOR.ElreVia.VarDeclObject;
+    using _3S.CoDeSys.VarDeclObject;
     #endregion using
 
     /// <summary>
     /// Creates operation objects; the reason text is shown in the user interface.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringFactories
     {
         IRefactoringRenameSignatureOperation CreateRenameSignatureOperation(ISignature signature, string stReason, string newName);

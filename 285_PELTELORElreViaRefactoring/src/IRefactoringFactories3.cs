@@ -1,10 +1,10 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     using System;
-    using PELTELOR.ElreVia.Core.LanguageModel;
-    using PELTELOR.ElreVia.VarDeclObject;
+    using _3S.CoDeSys.Core.LanguageModel;
+    using _3S.CoDeSys.VarDeclObject;
 
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringFactories3 : IRefactoringFactories2
     {
         /// <summary>

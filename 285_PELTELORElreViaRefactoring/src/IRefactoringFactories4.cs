@@ -1,10 +1,10 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     using System;
     using System.Collections.Generic;
-    using PELTELOR.ElreVia.Core.LanguageModel;
+    using _3S.CoDeSys.Core.LanguageModel;
 
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringFactories4 : IRefactoringFactories3
     {
         /// <summary>

@@ -1,13 +1,13 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     using System;
-    using PELTELOR.ElreVia.Core.LanguageModel;
-    using PELTELOR.ElreVia.VarDeclObject;
+    using _3S.CoDeSys.Core.LanguageModel;
+    using _3S.CoDeSys.VarDeclObject;
 
     /// <summary>
     /// Factory interface for objects for performing refactorings.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
     public interface IRefactoringFactories5 : IRefactoringFactories4
     {
         /// <summary>

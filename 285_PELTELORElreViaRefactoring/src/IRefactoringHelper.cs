@@ -1,19 +1,19 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
     using System;
     using System.Diagnostics.CodeAnalysis;
-    using PELTELOR.ElreVia.Core.Objects;
-    using PELTELOR.ElreVia.LanguageModelUtilities;
-    using PELTELOR.ElreVia.TextDocument;
+    using _3S.CoDeSys.Core.Objects;
+    using _3S.CoDeSys.LanguageModelUtilities;
+    using _3S.CoDeSys.TextDocument;
     #endregion using
 
     /// <summary>
     /// Services for operations: text replacement, cross reference collections and looking up
     /// external supporters.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringHelper
 	{
         /// <summary>

@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// <summary>
     /// Shared empty collection, to pass where no references exist instead of null.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringHelper2 : IRefactoringHelper
     {
         ICrossRefCollection EmptyCrossReferenceCollection { get; }

@@ -1,18 +1,18 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
     using System;
     using System.Collections.Generic;
-    using PELTELOR.ElreVia.Core.Objects;
-    using PELTELOR.ElreVia.LanguageModelUtilities;
-    using PELTELOR.ElreVia.TextDocument;
+    using _3S.CoDeSys.Core.Objects;
+    using _3S.CoDeSys.LanguageModelUtilities;
+    using _3S.CoDeSys.TextDocument;
     #endregion using
 
     /// <summary>
     /// Text-level helpers that work without an embedded object, plus line number mapping.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringHelper3 : IRefactoringHelper2
     {
         bool IsAnyApplicationInPrimaryProjectOnline();

@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// Validates new names for object types it supports; Supports is called first to pick a
     /// checker.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringLanguageModelProvidingObjectNameChecker
     {
         bool Supports(Type objectType, Type[] embeddedObjectTypes);

@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// One refactoring step: UI configuration, the cross reference search, and handlers for each
     /// execution phase.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringOperation : IDisposable
 	{
         string Description { get; }

@@ -1,15 +1,15 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
-    using PELTELOR.ElreVia.Core.LanguageModel;
+    using _3S.CoDeSys.Core.LanguageModel;
     #endregion using
 
     /// <summary>
     /// Removal of a variable; Name is kept because the variable object may no longer resolve
     /// afterwards.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringRemoveVariableOperation : IRefactoringOperation
     {
         ISignature Signature { get; }

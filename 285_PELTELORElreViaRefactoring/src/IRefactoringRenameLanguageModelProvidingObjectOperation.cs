@@ -1,16 +1,16 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
     using System;
-    using PELTELOR.ElreVia.Core.Objects;
+    using _3S.CoDeSys.Core.Objects;
     #endregion using
 
     /// <summary>
     /// Rename of a project object that provides a language model, identified by project handle and
     /// guid.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringRenameLanguageModelProvidingObjectOperation : IRefactoringRenameOperation
     {
         int ProjectHandle { get; }

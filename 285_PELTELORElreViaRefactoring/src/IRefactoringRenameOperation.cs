@@ -1,14 +1,14 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
-    using PELTELOR.ElreVia.Core.LanguageModel;
+    using _3S.CoDeSys.Core.LanguageModel;
     #endregion using
 
     /// <summary>
     /// Common shape of rename operations: the signature concerned, plus the old and new name.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringRenameOperation : IRefactoringOperation
     {
         ISignature Signature { get; }

@@ -1,16 +1,16 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
     using System;
-    using PELTELOR.ElreVia.Core.LanguageModel;
+    using _3S.CoDeSys.Core.LanguageModel;
     #endregion using
 
     /// <summary>
     /// A property rename also touches its accessor signatures, identified here with the property
     /// guid.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringRenamePropertyOperation : IRefactoringRenameOperation
     {
         ISignature Setter { get; }

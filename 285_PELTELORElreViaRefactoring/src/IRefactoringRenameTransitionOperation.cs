@@ -1,13 +1,13 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
-    using PELTELOR.ElreVia.Core.LanguageModel;
+    using _3S.CoDeSys.Core.LanguageModel;
     using System.Diagnostics.CodeAnalysis;
 
     #endregion using
 
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
 	public interface IRefactoringRenameTransitionOperation : IRefactoringRenameOperation
     {
     }

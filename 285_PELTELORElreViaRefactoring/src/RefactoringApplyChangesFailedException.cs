@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// Wraps a failure raised while applying refactoring changes; the message is taken from the
     /// inner exception, so callers see the original text.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedClassAttribute]
 	public class RefactoringApplyChangesFailedException : Exception
 	{
         /// <summary>

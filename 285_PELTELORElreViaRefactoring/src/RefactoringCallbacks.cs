@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     // Types the refactoring contracts name; nothing invokes or implements them, so they carry no
     // members beyond what the names say.
@@ -6,13 +6,13 @@ namespace PELTELOR.ElreVia.Refactoring
     /// <summary>
     /// Handed to the execution arguments; a performer calls it to mark the refactoring as failed.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedDelegateAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedDelegateAttribute]
     public delegate void MarkAsFailureCallback();
 
     /// <summary>
     /// Registered by a performer; called once the structural changes of the refactoring are made.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedDelegateAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedDelegateAttribute]
     public delegate void StructuralRefactoringCallback();
 
     /// <summary>
@@ -20,22 +20,22 @@ namespace PELTELOR.ElreVia.Refactoring
     /// </summary>
     public enum RefactoringContextType
     {
-        [global::PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+        [global::_3S.CoDeSys.Core.Components.ReleasedEnumMemberAttribute]
         None = 0,
-        [global::PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+        [global::_3S.CoDeSys.Core.Components.ReleasedEnumMemberAttribute]
         Signature = 1,
-        [global::PELTELOR.ElreVia.Core.Components.ReleasedEnumMemberAttribute]
+        [global::_3S.CoDeSys.Core.Components.ReleasedEnumMemberAttribute]
         Variable = 2
     }
 
     /// <summary>An object that performs refactorings on itself.</summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
     public interface ISupportExternalRefactoring
     {
     }
 
     /// <summary>An embedded object that performs refactorings on itself.</summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedInterfaceAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedInterfaceAttribute]
     public interface ISupportEmbeddedExternalRefactoring
     {
     }

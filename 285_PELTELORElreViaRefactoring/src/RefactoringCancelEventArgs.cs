@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// <summary>
     /// Lets a handler veto a refactoring by supplying the reason as an exception.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedClassAttribute]
 	public class RefactoringCancelEventArgs : AbstractRefactoringEventArgs
 	{
         /// <summary>

@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     using System;
 
@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// Lets handlers add further operations that must run together with the current one, and still
     /// cancel the whole refactoring.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedClassAttribute]
     public class RefactoringCollectDependingRefactoringsEventArgs : RefactoringCancelEventArgs
     {
         readonly Action<IRefactoringOperation> _addOperation;

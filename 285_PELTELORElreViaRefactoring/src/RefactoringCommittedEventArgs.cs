@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// <summary>
     /// Raised after the changes of an operation have been made permanent.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedClassAttribute]
 	public class RefactoringCommittedEventArgs : AbstractRefactoringExecutionEventArgs
 	{
         public RefactoringCommittedEventArgs(

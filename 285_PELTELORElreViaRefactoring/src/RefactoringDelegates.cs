@@ -1,16 +1,16 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
     using System.Diagnostics.CodeAnalysis;
     using System.Windows.Forms;
-    using PELTELOR.ElreVia.LanguageModelUtilities;
+    using _3S.CoDeSys.LanguageModelUtilities;
 
     #endregion using
 
     /// <summary>
     /// Chooses the operation that owns a cross reference node.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedDelegateAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedDelegateAttribute]
 	public delegate IRefactoringOperation CrossRefNodeMapper(ICrossReferenceNode node);
 }

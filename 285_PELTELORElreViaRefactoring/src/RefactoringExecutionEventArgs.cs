@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// <summary>
     /// Arguments passed while a refactoring runs, before and after its changes.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedClassAttribute]
 	public class RefactoringExecutionEventArgs : AbstractRefactoringExecutionEventArgs
     {
         /// <summary>

@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// Execution arguments for performers; they can register structural callbacks that the caller
     /// collects.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedClassAttribute]
 	public class RefactoringExecutionPerformerEventArgs : RefactoringExecutionEventArgs
 	{
         readonly Action<StructuralRefactoringCallback> _addStructuralCallback;

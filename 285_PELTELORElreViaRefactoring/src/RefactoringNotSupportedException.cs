@@ -1,4 +1,4 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.Refactoring
     /// Reports an object that the refactoring cannot handle, with enough detail to name the object
     /// in a message.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedClassAttribute]
 	public class RefactoringNotSupportedException : Exception
 	{
         public RefactoringNotSupportedException(

@@ -1,16 +1,16 @@
-namespace PELTELOR.ElreVia.Refactoring
+namespace _3S.CoDeSys.Refactoring
 {
     #region using
 
     using System;
-    using PELTELOR.ElreVia.LanguageModelUtilities;
+    using _3S.CoDeSys.LanguageModelUtilities;
     #endregion using
 
     /// <summary>
     /// Raised when a rename would shadow or be shadowed by another identifier and no resolution
     /// exists; carries the context needed to report it.
     /// </summary>
-    [global::PELTELOR.ElreVia.Core.Components.ReleasedClassAttribute]
+    [global::_3S.CoDeSys.Core.Components.ReleasedClassAttribute]
 	public class UnresolvableShadowingConflictException : Exception
 	{
         /// <summary>

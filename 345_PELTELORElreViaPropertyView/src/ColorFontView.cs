@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace PELTELOR.ElreVia.PropertyView {
+namespace _3S.CoDeSys.PropertyView {
 	#region HMI
 
 	public class ColorFontView : ICloneable {

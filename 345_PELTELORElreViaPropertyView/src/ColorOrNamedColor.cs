@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace PELTELOR.ElreVia.PropertyView {
+namespace _3S.CoDeSys.PropertyView {
 	/// <summary>
 	/// Represents a Color or a named color
 	/// </summary>

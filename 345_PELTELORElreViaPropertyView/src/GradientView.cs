@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
-using PELTELOR.ElreVia.Core.Components;
+using _3S.CoDeSys.Core.Components;
 
-namespace PELTELOR.ElreVia.PropertyView {
+namespace _3S.CoDeSys.PropertyView {
 	#region HMI
 
 	public class GradientView : ICloneable {

@@ -1,8 +1,8 @@
-namespace PELTELOR.ElreVia.PropertyView {
+namespace _3S.CoDeSys.PropertyView {
 	/// <summary>
 	/// Interface to query the provider for special access rights
 	/// </summary>
-	[PELTELOR.ElreVia.Core.Components.ReleasedInterface()]
+	[_3S.CoDeSys.Core.Components.ReleasedInterface()]
 	public interface IOptionHelperAccessRights {
 		/// <summary>
 		/// Using groups order

@@ -1,7 +1,7 @@
 using System;
-using PELTELOR.ElreVia.Core.Components;
+using _3S.CoDeSys.Core.Components;
 
-namespace PELTELOR.ElreVia.PropertyView {
+namespace _3S.CoDeSys.PropertyView {
 	/// <summary>
 	/// Specifies the type of the of the property view item
 	/// </summary>

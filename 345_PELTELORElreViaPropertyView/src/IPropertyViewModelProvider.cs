@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
-using PELTELOR.ElreVia.Core.Components;
+using _3S.CoDeSys.Core.Components;
 
-namespace PELTELOR.ElreVia.PropertyView {
+namespace _3S.CoDeSys.PropertyView {
 	/// <summary>
 	/// Specifies how the nodes of a provider are expanded.
 	/// </summary>

@@ -1,8 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
-using PELTELOR.ElreVia.Core.Components;
+using _3S.CoDeSys.Core.Components;
 
-namespace PELTELOR.ElreVia.PropertyView {
+namespace _3S.CoDeSys.PropertyView {
 	/// <summary>
 	/// Represents a description for a node.
 	/// </summary>

@@ -1,6 +1,6 @@
-using PELTELOR.ElreVia.Core.Components;
+using _3S.CoDeSys.Core.Components;
 
-namespace PELTELOR.ElreVia.PropertyView {
+namespace _3S.CoDeSys.PropertyView {
 	/// <summary>
 	/// Represents a node and item factory for the property view model provider.
 	/// </summary>

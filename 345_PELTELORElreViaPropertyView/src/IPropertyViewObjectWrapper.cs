@@ -1,7 +1,7 @@
 using System.Collections;
-using PELTELOR.ElreVia.Core.Components;
+using _3S.CoDeSys.Core.Components;
 
-namespace PELTELOR.ElreVia.PropertyView {
+namespace _3S.CoDeSys.PropertyView {
 	/// <summary>
 	/// Represents an object wrapper for the property view client.
 	/// </summary>

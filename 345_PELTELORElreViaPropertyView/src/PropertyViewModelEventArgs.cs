@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-namespace PELTELOR.ElreVia.PropertyView {
+namespace _3S.CoDeSys.PropertyView {
 	/// <summary>
 	/// Handler for changes of the property view model.
 	/// </summary>

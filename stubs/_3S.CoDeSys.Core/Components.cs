@@ -26,6 +26,18 @@ namespace _3S.CoDeSys.Core.Components
     {
     }
 
+    /// <summary>Marks a class as released API.</summary>
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct)]
+    public sealed class ReleasedClassAttribute : Attribute
+    {
+    }
+
+    /// <summary>Marks a delegate as released API.</summary>
+    [AttributeUsage(AttributeTargets.Delegate)]
+    public sealed class ReleasedDelegateAttribute : Attribute
+    {
+    }
+
     /// <summary>Marks an enum member as released API.</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class ReleasedEnumMemberAttribute : Attribute

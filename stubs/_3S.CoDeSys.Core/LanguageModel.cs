@@ -1,6 +1,7 @@
 // Stand-in for the language model and symbol configuration of the CODESYS SDK (_3S.CoDeSys.Core.LanguageModel,
 // _3S.CoDeSys.SymbolConfigObject): the signatures (POUs and data types) a compiled application knows and the variables a
-// symbol configuration exports, as the HMI device editor (234) reads them.
+// symbol configuration exports, as the HMI device editor (234) reads them; the variables and cross references
+// (_3S.CoDeSys.LanguageModelUtilities) that the refactoring contracts (285) name in their signatures.
 using System;
 using System.Collections.Generic;
 using _3S.CoDeSys.Core.Objects;
@@ -73,7 +74,36 @@ namespace _3S.CoDeSys.Core.LanguageModel
     public interface ILanguageModelManager20 : ILanguageModelManager15
     {
     }
+
+    /// <summary>A variable of a signature.</summary>
+    public interface IVariable
+    {
+    }
 }
+
+namespace _3S.CoDeSys.LanguageModelUtilities
+{
+    /// <summary>One node found by the cross reference search.</summary>
+    public interface ICrossReferenceNode
+    {
+    }
+
+    /// <summary>Maps line numbers of a generated text back to the source.</summary>
+    public class LineNumberMapper
+    {
+    }
+
+    /// <summary>An object that maps its own line numbers.</summary>
+    public interface ISupportExternalLineNumberMapping
+    {
+    }
+
+    /// <summary>An embedded object that maps its own line numbers.</summary>
+    public interface ISupportEmbeddedExternalLineNumberMapping
+    {
+    }
+}
+
 
 namespace _3S.CoDeSys.SymbolConfigObject
 {

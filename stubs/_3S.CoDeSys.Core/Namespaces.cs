@@ -127,6 +127,13 @@ namespace _3S.CoDeSys.Core.SystemInterfaces
     }
 }
 
+namespace _3S.CoDeSys.Core.UI
+{
+    internal static class NamespaceInUse
+    {
+    }
+}
+
 namespace _3S.CoDeSys.Core.Workspace
 {
     internal static class NamespaceInUse
@@ -162,6 +169,13 @@ namespace _3S.CoDeSys.DocumentInterfaces
     }
 }
 
+namespace _3S.CoDeSys.LibraryManagement
+{
+    internal static class NamespaceInUse
+    {
+    }
+}
+
 namespace _3S.CoDeSys.LibraryManagerObject
 {
     internal static class NamespaceInUse
@@ -190,6 +204,13 @@ namespace _3S.CoDeSys.Online
     }
 }
 
+namespace _3S.CoDeSys.ProjectCompare
+{
+    internal static class NamespaceInUse
+    {
+    }
+}
+
 namespace _3S.CoDeSys.Util
 {
     internal static class NamespaceInUse
@@ -198,6 +219,13 @@ namespace _3S.CoDeSys.Util
 }
 
 namespace _3S.CoDeSys.VariableDeclarationEditor
+{
+    internal static class NamespaceInUse
+    {
+    }
+}
+
+namespace _3S.CoDeSys.VisualElement
 {
     internal static class NamespaceInUse
     {

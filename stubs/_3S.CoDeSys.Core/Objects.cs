@@ -12,6 +12,21 @@ namespace _3S.CoDeSys.Core.Objects
         IMetaObject MetaObject { get; }
     }
 
+    /// <summary>An object of the object model.</summary>
+    public interface IGenericObject
+    {
+    }
+
+    /// <summary>An object that is stored in the project archive.</summary>
+    public interface IArchivable
+    {
+    }
+
+    /// <summary>An object embedded in another object.</summary>
+    public interface IEmbeddedObject : IGenericObject
+    {
+    }
+
     /// <summary>The light-weight description of an object placed in a project.</summary>
     public interface IMetaObjectStub
     {

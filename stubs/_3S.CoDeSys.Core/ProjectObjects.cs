@@ -1,10 +1,11 @@
 // Stand-in for the project objects of the CODESYS SDK that the project wizards create: PLC logic and application
-// (_3S.CoDeSys.PlcLogicObject, .ApplicationObject), POUs with their declaration (_3S.CoDeSys.POUObject, .VarDeclObject),
-// task configuration and tasks (_3S.CoDeSys.TaskConfig), web visualisation (_3S.CoDeSys.VisualObject) and the package
-// manager (_3S.CoDeSys.PackageManagement).
+// (_3S.CoDeSys.PlcLogicObject, .ApplicationObject), POUs with their declaration and its text (_3S.CoDeSys.POUObject,
+// .VarDeclObject, .TextDocument), task configuration and tasks (_3S.CoDeSys.TaskConfig), web visualisation
+// (_3S.CoDeSys.VisualObject) and the package manager (_3S.CoDeSys.PackageManagement).
 using System;
 using System.Collections.Generic;
 using _3S.CoDeSys.Core.Objects;
+using _3S.CoDeSys.TextDocument;
 
 namespace _3S.CoDeSys.PlcLogicObject
 {
@@ -22,12 +23,20 @@ namespace _3S.CoDeSys.ApplicationObject
     }
 }
 
-namespace _3S.CoDeSys.VarDeclObject
+namespace _3S.CoDeSys.TextDocument
 {
     /// <summary>A text document of an editor.</summary>
     public interface ITextDocument
     {
         string Text { get; set; }
+    }
+}
+
+namespace _3S.CoDeSys.VarDeclObject
+{
+    /// <summary>One variable declaration.</summary>
+    public interface IVarDeclaration
+    {
     }
 
     /// <summary>A declaration written as text.</summary>

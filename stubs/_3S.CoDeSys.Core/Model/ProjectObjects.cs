@@ -14,6 +14,7 @@ using _3S.CoDeSys.ImplementationObject;
 using _3S.CoDeSys.LibManObject;
 using _3S.CoDeSys.POUObject;
 using _3S.CoDeSys.TaskConfig;
+using _3S.CoDeSys.TextDocument;
 using _3S.CoDeSys.VarDeclObject;
 using _3S.CoDeSys.VisualObject;
 

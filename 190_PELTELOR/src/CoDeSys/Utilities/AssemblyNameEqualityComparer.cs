@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 
-namespace PELTELOR.CoDeSys.Utilities
+namespace _3S.CoDeSys.Utilities
 {
     /// <summary>
     /// Two assembly names are the same component when their full names (name, version, culture,

@@ -7,9 +7,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml;
-using PELTELOR.ElreVia.Utilities;
 
-namespace PELTELOR.CoDeSys.Utilities
+namespace _3S.CoDeSys.Utilities
 {
 
 	public class InstallerAppDomainManager : AppDomainManager
