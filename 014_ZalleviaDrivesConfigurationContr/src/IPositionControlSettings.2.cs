@@ -1,9 +1,0 @@
-namespace Zallevia.Drives.Configuration.Contract
-{
-	public interface IPositionControlSettings
-	{
-		double Gain { get; }
-		double MaximumCorrectionVelocity { get; }
-		double DeadRange { get; }
-	}
-}

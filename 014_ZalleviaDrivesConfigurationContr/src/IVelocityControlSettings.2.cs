@@ -1,9 +1,0 @@
-namespace Zallevia.Drives.Configuration.Contract
-{
-	public interface IVelocityControlSettings
-	{
-		double ActualVelocityFilter { get; }
-		double Gain { get; }
-		double TimeConstant { get; }
-	}
-}
