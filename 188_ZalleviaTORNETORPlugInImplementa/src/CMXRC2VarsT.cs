@@ -168,7 +168,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
 
         #region Nested Types
 
-#if false // older copies of enums that CMXRC2VarsT.20.cs/.21.cs hold with the member names the callers use
+#if false // older copies of enums that CMXRC2VarsT.AnalogAxisEncoderEnumsAndInterfaces.cs/.LanguageCardKinematicEnumsAndInterfaces.cs hold with the member names the callers use
         public enum OperatingModeEnum : int
         {
             Operating_OperatingMode_Io = 1
@@ -669,7 +669,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR
 
         #region CMXR Options
 
-#if false // older copies of enums that CMXRC2VarsT.20.cs/.21.cs hold with the member names the callers use
+#if false // older copies of enums that CMXRC2VarsT.AnalogAxisEncoderEnumsAndInterfaces.cs/.LanguageCardKinematicEnumsAndInterfaces.cs hold with the member names the callers use
         /// <summary>
         /// There is no member for 0. "None" is -1, and the cards run from 1 to 14.
         /// </summary>
