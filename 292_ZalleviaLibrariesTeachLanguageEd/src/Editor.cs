@@ -607,7 +607,7 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
         }
         #endregion
 
-#if false // Repeats of TranslationTable, Control, LexemConnector and LexemManager, which Editor.2.cs holds with the same bodies.
+#if false // Repeats of TranslationTable, Control, LexemConnector and LexemManager, which Editor.ComponentAndProperties.cs holds with the same bodies.
         /// <summary>
         /// Property that holds a reference to the <see cref="TranslationTable">TranslationTable</see> that is
         /// used for localizing all String resources of the Editor.
