@@ -1,8 +1,0 @@
-namespace Zallevia.TORNETOR.PlugInImplementation.CMAX
-{
-    public partial class CMAXVarsT
-    { 
-
-
-    }
-}
