@@ -7,7 +7,7 @@ namespace Zallevia.Tool.CmmtAs.CommonLib
          public static partial class PhysicalGpioChannelId
         {
             /// <summary>
-            /// The static constructor (Enumerations.17.cs) sets each entry once, with its number and the
+            /// The static constructor (Enumerations.PhysicalGpioChannelIdConstructor.cs) sets each entry once, with its number and the
             /// shared definition.
             /// </summary>
             public static EnumEntry OUT_LED_APP_RED { get; }

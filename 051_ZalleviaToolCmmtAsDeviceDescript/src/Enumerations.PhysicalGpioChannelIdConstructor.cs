@@ -11,7 +11,7 @@ namespace Zallevia.Tool.CmmtAs.DeviceDescription
 		/// </summary>
 		public static partial class PhysicalGpioChannelId
 		{
-#if false // The fields repeat the entries that Enumerations.18.cs and Zallevia.Tool.CmmtAs.DeviceDescription.cs declare as properties; the constructor below sets those.
+#if false // The fields repeat the entries that Enumerations.PhysicalGpioChannelIdEntries.cs and Zallevia.Tool.CmmtAs.DeviceDescription.cs declare as properties; the constructor below sets those.
 			/// <summary>
 			/// Set only by the static constructor below. Its value list grows as the constructor
 			/// adds each entry, so it holds all 169 entries once the constructor has finished.

@@ -1,7 +1,7 @@
 // One device parameter with three value trees: the project value, the value read from the device (online) and the saved
 // value, each held by its own value container. The data tree state selects which tree the value, its text and its checks
 // refer to; the description of the parameter (address, names, limits, unit, access) is the same in all three.
-// DataModelBase.9.cs creates it for each device parameter; the logic, the UI and the communication jobs reach it through
+// DataModelBase.AddNewToolParameter.cs creates it for each device parameter; the logic, the UI and the communication jobs reach it through
 // IToolParameter.
 using System;
 using System.Collections;

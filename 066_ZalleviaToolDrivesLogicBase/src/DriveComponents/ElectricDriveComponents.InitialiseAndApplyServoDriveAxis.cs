@@ -634,7 +634,7 @@ namespace Zallevia.Tool.Drives.LogicBase.DriveComponents
         }
 
 #if false // An older ResetSoftwareLimits, written against members the built class does not have (SwengSoftLimit*, FtSupported,
-        // GetValueAs); ElectricDriveComponents.8.cs holds the one that is built.
+        // GetValueAs); ElectricDriveComponents.IDriveComponentsImplementation.cs holds the one that is built.
         /// <summary>
         /// ResetSoftwareLimits
         /// </summary>

@@ -36,7 +36,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterCurrent
     public partial class DeviceXmlInterpreterCurrent : DeviceXmlInterpreter
     {
         #region constants
-        // SafetyReInitGroupPrefix ("Safety_") is declared in the .3 part of this class.
+        // SafetyReInitGroupPrefix ("Safety_") is declared in DeviceXmlInterpreterCurrent.DataTypesAndGroups.cs.
         #endregion
 
         #region methods

@@ -25,7 +25,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.XMLInterpreterXSD0_15
 
     public partial class DeviceXmlInterpreterXSD0_15 : DeviceXmlInterpreter
     {
-        // SafetyReInitGroupPrefix ("Safety_") is declared in the .3 part of this class.
+        // SafetyReInitGroupPrefix ("Safety_") is declared in DeviceXmlInterpreterXSD0_15.DataTypesAndReInitGroups.cs.
 
         private IParameterDefinition CreateParameterDefinition(
             IReadOnlyList<ITranslationCsvInterpretationResult> translationCsvInterpreters,
