@@ -586,7 +586,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.MultiParameterFedpProtocol
                             // The post-process result is written to the declared output variable.
                             if (item.Target != null)
                             {
-                                // #36256: assign the post-process result to the desired "address", declared in method as "outindex"
+                                // assign the post-process result to the desired "address", declared in method as "outindex"
                                 // Attention: this assignment may cause an exception, because no spaces etc. are allowed in the value formatting
                                 // (normally they are replaced by #SPACE#). - Also no simple recalcuation is possible as long as the (target) variable is bound
                                 // by P_RootSequence.Proceed.

@@ -447,7 +447,7 @@ namespace Zallevia.Scan
 				control.DisableFirmwareCheckOnDownload = disable;           
 		}
 		
-		//CR21479: With the change to scan for only one selected IP address we have to reflect the 
+		//With the change to scan for only one selected IP address we have to reflect the 
         //         configured IP attribute for each of the scancontrol object in the scancontrollist 
 		public void SetDeviceIPAddress(IPAddress ipAddress)
 		{

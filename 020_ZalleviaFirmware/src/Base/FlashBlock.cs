@@ -247,7 +247,6 @@ namespace Zallevia.Firmware.Base
 						return false;
 				}
 			}
-			// (#20425)
 			if (eepromUpdated == true && Name == FlashTableList.FlashBlocks.EEPROM.ToString())
 			{
 				this.SetEEPROMChecksum();

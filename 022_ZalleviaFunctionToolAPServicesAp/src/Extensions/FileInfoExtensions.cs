@@ -60,7 +60,6 @@ namespace Zallevia.FunctionTool.APServices.ApddHandling.Extensions
 
         /// <summary>
         /// Safe deletion of a file. Accounts for delayed deletion due to the file beeing in use.
-        /// See Problem ticket #876838.
         /// </summary>
         /// <param name="file">The file.</param>
         public static async Task SafeDeleteAsync(this IFileInfo file)

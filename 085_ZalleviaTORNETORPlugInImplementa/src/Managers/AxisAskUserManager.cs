@@ -168,7 +168,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
                 // already moved to the rejected choice.
                 e.Cancel = true;     
 
-                //Bug fix #1243: Fehler beim AsK-Dialog für die Fahrrichtung
                 ServiceProvider.SendCommand("UpdateHomingDirectionRadioButtons");
             }
         }
@@ -249,7 +248,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
                 {
                     e.Cancel = true;
 
-                    //Bug fix #1170: Synchronize teification is shown wrongly
                     ServiceProvider.SendCommand("UpdateEncoderSyncModeRadioButtons");
                 }
             }
@@ -270,7 +268,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
             {
                 e.Cancel = true;
                 
-                //Bug fix #1170: Synchronize teification is shown wrongly
                 ServiceProvider.SendCommand("UpdateEncoderSyncModeRadioButtons");
             }
         }
@@ -332,7 +329,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
         /// <param name="e">The new value that should be set.</param>
         private void DefaultsAccelerationChanging(object sender, VariableChangingEventArgs e)
         {
-            //Bug fix 1228: Ein überflüssiger Ask-Dialog nach Vergrößern der Beschleunigung wird angezeigt
             bool doAsk = Params.Cmmx.Axis.Configuration.AskUser.Value;
             // AskUser is forced off so this change never opens the dialog. The saved value must be
             // restored afterwards, or asking would stay disabled.

@@ -556,7 +556,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
                         record = (CMMOBaseVarsT.RecordT)varT.AddNew("Item" + i.ToString(CultureInfo.InvariantCulture));
                     }
 
-                    // bugfix for QMSC-773
                     RecordTableHelper.DeleteRecord(Params, record);
                 }
             }

@@ -187,7 +187,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Dialogs
 
             valuePanelRemainingDistance.DisplayMode = DisplayMode.UnitOnly;
             valuePanelRemainingDistance.MinValue = 0;
-            /* #1794184
+            /*
                Max Wert für Restweg ist nun
                wenn infinity->HW-Limit
                sonst -> historische Berechnung

@@ -90,7 +90,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
       ci = ci ?? CultureInfo.CurrentCulture;
       ci = ci.GetNonConflictingCultureInfoInNumberFormatInfo();
 
-      // BUG 4116002: Values "Infinity" and "-Infinity" are not allowed in the DataModel with SALT 2.1.0,
+      // Values "Infinity" and "-Infinity" are not allowed in the DataModel with SALT 2.1.0,
       // because they throw an OverflowException in NI.Store.DataCore during a call to DataValueWriter.Add(value).
       // Issues:
       // - Infinity values may come from user input, deserialisation etc.,
@@ -110,7 +110,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
 
       value = ProcessValueForUserInterface(value, unitConverter, selectedPhysicalUnitDefinition, dataTypeDefinition, propertyDefinitionAttributes);
 
-      // BUG 4116002: Even for the maximum possible values of floating types,
+      // Even for the maximum possible values of floating types,
       // Infinity values can appear after multiplication with a multiplier (point position)
       // in the method ProcessValueForUserInterface.
       // Temporary Fix for 1.11.0: Values "Infinity" and "-Infinity" are not allowed > in any case.
@@ -203,7 +203,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
       ci = ci ?? CultureInfo.CurrentCulture;
       ci = ci.GetNonConflictingCultureInfoInNumberFormatInfo();
 
-      // BUG 4116002: Values "Infinity" and "-Infinity" are not allowed in the DataModel with SALT 2.1.0,
+      // Values "Infinity" and "-Infinity" are not allowed in the DataModel with SALT 2.1.0,
       // because they throw an OverflowException in NI.Store.DataCore during a call to DataValueWriter.Add(value).
       // Issues:
       // - Infinity values may come from user input, deserialisation etc.,
@@ -223,7 +223,7 @@ namespace Zallevia.Commissioning.DataModel.Interfaces.DataTypeKnowledge
 
       value = ProcessValueForUserInterface(value, unitConverter, selectedPhysicalUnitDefinition, dataTypeDefinition, propertyDefinitionAttributes);
 
-      // BUG 4116002: Even for the maximum possible values of floating types,
+      // Even for the maximum possible values of floating types,
       // Infinity values can appear after multiplication with a multiplier (point position)
       // in the method ProcessValueForUserInterface.
       // Temporary Fix for 1.11.0: Values "Infinity" and "-Infinity" are not allowed > in any case.

@@ -324,7 +324,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Interfaces
         IEnumerable<IAttachedAdornerFeatureViewModel> AttachedFeatureViewModels { get; }
 
         /// <summary>
-        ///     Gets a value whether the Maximum value is the Datatype Maximum, if yes RangeCheck should be s not done (bug 94162).
+        ///     Gets a value whether the Maximum value is the Datatype Maximum, if yes RangeCheck should be s not done.
         /// </summary>
         /// <value>
         ///     true, means that the Maximum value is the the Datatype Maximum.
@@ -332,7 +332,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Interfaces
         bool MaximumIsDataTypeMaximum { get; }
 
         /// <summary>
-        ///     Gets a value whether the Minimum value is the Datatype Minimum, if yes RangeCheck should be s not done (bug 94162).
+        ///     Gets a value whether the Minimum value is the Datatype Minimum, if yes RangeCheck should be s not done.
         /// </summary>
         /// <value>
         ///     true, means that the Minimum value is the the Datatype Minimum.

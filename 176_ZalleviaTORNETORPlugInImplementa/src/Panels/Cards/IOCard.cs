@@ -39,7 +39,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels.Cards
 
     private void ResizeInternal()
     {
-      // #26997: too early to resize!
+      // too early to resize!
       if (table != null)
       {
         int x, y, minWidth;

@@ -107,7 +107,6 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                     }
                     parameterAttributes.Add(new PhysicalQuantityDefinitionLinkAttribute(unitDefinition));
 
-                    // #issue 54252
                     if (parameterAttributes.Any(x => x is ScalarValueLimitsDefinitionAttribute))
                     {
                         var scalarValueLimitsDefinitionAttribute = parameterAttributes.OfType<ScalarValueLimitsDefinitionAttribute>().FirstOrDefault();
@@ -181,10 +180,8 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                 gain = (double)dataItemRef.Gradient;
             }
 
-            // #issue 49903
             if (dataItemRef.DisplayFormat != TDisplayFormat.Bin && dataItemRef.DisplayFormat != TDisplayFormat.Hex && type != typeof(float))
             {
-                // #issue 52317
                 var digitsAfterComma = (uint)dataItemRef.DigitsAfterComma;
                 // When the gain itself has a finite number of decimal places, that count overrides
                 // DigitsAfterComma. Example: gain 0.01 gives 2 decimal places even if
@@ -267,13 +264,11 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                         var buttonUi = methodDefinitionCandidate.UIDataItemRef.Button;
                         if (buttonUi != null)
                         {
-                            // #issue 53323
                             object buttonValueOfButton = null;
                             if (methodDefinitionCandidate.DataTypeDefinitionInfos.Item2 is IEnumDataTypeDefinition enumType)
                             {
                                 string buttonValue = buttonUi.ButtonValue;
 
-                                // #issue 54600
                                 if (enumType.EnumEntryBaseDataTypeDefinition.Type == typeof(bool))
                                 {
                                     if (string.Equals(buttonUi.ButtonValue, bool.TrueString, StringComparison.CurrentCultureIgnoreCase)
@@ -307,7 +302,6 @@ namespace Zallevia.ProductDefinition.IoddHandling.Factories.ConcreteFactories
                                     buttonValueOfButton = valueAliasDefinitionsAttribute?.ValueAliasDefinitions?.FirstOrDefault(x => Equals(x.Value, parsedButtonValue));
                                 }
                             }
-                            // #issue 53323
                             if (buttonValueOfButton != null)
                             {
                                 var description = TextHelper.ResolveLocalizedText(buttonUi.Description?.TextId, externalTextCollection);
