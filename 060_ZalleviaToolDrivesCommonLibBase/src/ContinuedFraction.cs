@@ -96,9 +96,9 @@ namespace Zallevia.Tool.Drives.CommonLibBase
                 if (a == 0) return b;
                 if (b == 0) return a;
 
-                var num1 = a;
+                var dividend = a;
                 a = b;
-                b = num1 % b;
+                b = dividend % b;
             }
         }
 
