@@ -150,8 +150,8 @@ namespace CodesysAccess.CardConfiguration
 
         private static void AppendField(StringBuilder stringBuilder, string value)
         {
-            string text = value ?? string.Empty;
-            stringBuilder.Append(text.Length).Append(':').Append(text);
+            string fieldText = value ?? string.Empty;
+            stringBuilder.Append(fieldText.Length).Append(':').Append(fieldText);
         }
         #endregion
 
