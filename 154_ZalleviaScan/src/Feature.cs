@@ -78,10 +78,10 @@ namespace Zallevia.Scan
 
         public string GetSwitchText(Guid switchGuid)
         {
-            string text = "";
+            string switchText = "";
             // Reads the raw field and so throws when no switches were set.
-            if(switches.TryGetValue(switchGuid, out text))
-                return ServiceProvider.TransTable.Translate(text);
+            if(switches.TryGetValue(switchGuid, out switchText))
+                return ServiceProvider.TransTable.Translate(switchText);
 
             return string.Empty;
         }

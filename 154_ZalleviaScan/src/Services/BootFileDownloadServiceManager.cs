@@ -125,25 +125,25 @@ namespace Zallevia.Scan.Services
         catch (Exception ex)
         {
           this.bootFileDownloadGui.SetProgressStatusText("Error");
-          string text = this.ServiceProvider.TransTable.Translate("DownloadFilesNotSuccessfulWithParam", (object)this.scanInformationVar.Address);
-          string str1 = text + ("\r\nError:" + ex.Message);
+          string failureText = this.ServiceProvider.TransTable.Translate("DownloadFilesNotSuccessfulWithParam", (object)this.scanInformationVar.Address);
+          string message = failureText + ("\r\nError:" + ex.Message);
           // The list is only filled when the service set it before throwing; otherwise the message
           // holds just the error text.
           if (notDownloadedFiles != null)
           {
-            string str2 = str1 + "\r\n\r\nFiles that where not downloaded:\r\n";
+            string messageWithFiles = message + "\r\n\r\nFiles that where not downloaded:\r\n";
             foreach (ServiceFile serviceFile in notDownloadedFiles)
-              str2 = str2 + serviceFile.Path + "\r\n";
-            str1 = str2;
+              messageWithFiles = messageWithFiles + serviceFile.Path + "\r\n";
+            message = messageWithFiles;
           }
-          this.bootFileDownloadGui.ShowMessageBox(this.dialogTitle, str1, MsgBoxButtons.OK, MsgBoxIcon.Error);
+          this.bootFileDownloadGui.ShowMessageBox(this.dialogTitle, message, MsgBoxButtons.OK, MsgBoxIcon.Error);
         }
       }
       finally
       {
         // Cleared first so a close request arriving during cleanup no longer defers itself.
         lock (this.closeLock)
-          this.worker = (Thread)null;
+          this.worker = null;
         this.bootFileDownloadGui.UpdateProgressBars(0.0, 0.0);
         this.bootFileDownloadService.Progress -= this.BootFileDownloadServiceProgress;
         // Completes a close the user asked for while the download was running.

@@ -139,23 +139,23 @@ namespace Zallevia.Scan.Services
       if (!this.BeforeDownloadProject(bootFile, out message))
         throw new BootFileDownloadServiceException(message);
 
-      string str = this.ServiceProvider.TransTable.Translate("FollowingFilesWillBeDownloadedToTheDevice") + "\r\n";
+      string fileListText = this.ServiceProvider.TransTable.Translate("FollowingFilesWillBeDownloadedToTheDevice") + "\r\n";
       // This call copies files to disk as a side effect, so building the message already creates
       // the temporary files.
       var _files = this.GetCoDeSysBootProjectFiles(bootFile, ipAddress);
       var fileNameWithoutExtension = Path.GetFileNameWithoutExtension(bootFile);
-      bool flag = false;
+      bool sdbListed = false;
 
       foreach (var file in _files)
       {
         var ext = Path.GetExtension(file.Name);
-        if (!flag)
-          str += $"{Environment.NewLine}{fileNameWithoutExtension}{ext}";
+        if (!sdbListed)
+          fileListText += $"{Environment.NewLine}{fileNameWithoutExtension}{ext}";
         Debug.Assert(ext != null, "ext != null");
         if (ext.ToUpper(CultureInfo.InvariantCulture) == CodeSysV2BootFileDownloadService.ExtensionSdb)
-          flag = true;
+          sdbListed = true;
       }
-      return $"{str}{Environment.NewLine}{Environment.NewLine}{this.ServiceProvider.TransTable.Translate("StopDeviceForFileDownload")}";
+      return $"{fileListText}{Environment.NewLine}{Environment.NewLine}{this.ServiceProvider.TransTable.Translate("StopDeviceForFileDownload")}";
     }
 
     public void DownloadBootProject(string ipAddress, string bootFile, string user, string pwd, bool reboot, out List<ServiceFile> notDownloadedFiles)
@@ -219,7 +219,7 @@ namespace Zallevia.Scan.Services
     {
       if (this.Progress == null)
         return;
-      this.Progress((object)this, args);
+      this.Progress(this, args);
     }
 
     private static bool ExistsCoDeSysCHKFile(string bootProject, out string chkFile)

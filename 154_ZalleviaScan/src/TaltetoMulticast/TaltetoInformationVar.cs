@@ -131,9 +131,8 @@ namespace Zallevia.Scan.TaltetoMulticast
 
     protected override string GetInternalDisplayString(bool console)
     {
-      bool flag = ((DeviceBase) this.DeviceTypeAttached).IsDHCPSettingPossible(this.plcInfo) && this.DhcpActive;
-      string str = "Devicename:\t" + this.DeviceName + "\r\nDevicetype:\t" + this.DeviceType + "\r\nSerialnumber:\t" + (this.IsIncompleteFavorite ? "N/A" : this.SerialNumber) + "\r\nPartnumber:\t" + this.DeviceTypeAttached.GetPartNumber((ScanInformationVar) this) + "\r\nFirmware:\t\t" + (this.IsIncompleteFavorite ? "N/A" : this.SWVersion) + "\r\n\r\nDHCP:\t\t" + (this.IsIncompleteFavorite ? "N/A" : flag ? "yes" : "no") + "\r\nIP Address:\t" + (!this.IsIncompleteFavorite || !this.IPAddress.Equals((object) IPAddress.Any) ? this.Address : "N/A") + "\r\nIP Netmask:\t" + (this.IsIncompleteFavorite ? "N/A" : (flag ? "[" : "") + this.Subnetmask + (flag ? "]" : "")) + "\r\nGateway:\t\t" + (this.IsIncompleteFavorite ? "N/A" : (flag ? "[" : "") + this.Gateway + (flag ? "]" : "")) + "\r\nMAC:\t\t" + (!this.IsIncompleteFavorite || !string.IsNullOrEmpty(this.MAC) ? this.MAC : "N/A") + "\r\n\r\nState:\t\t" + (this.IsIncompleteFavorite ? "N/A" : this.plcInfo.State);
-      return str;
+      bool dhcpInUse = ((DeviceBase) this.DeviceTypeAttached).IsDHCPSettingPossible(this.plcInfo) && this.DhcpActive;
+      return "Devicename:\t" + this.DeviceName + "\r\nDevicetype:\t" + this.DeviceType + "\r\nSerialnumber:\t" + (this.IsIncompleteFavorite ? "N/A" : this.SerialNumber) + "\r\nPartnumber:\t" + this.DeviceTypeAttached.GetPartNumber((ScanInformationVar) this) + "\r\nFirmware:\t\t" + (this.IsIncompleteFavorite ? "N/A" : this.SWVersion) + "\r\n\r\nDHCP:\t\t" + (this.IsIncompleteFavorite ? "N/A" : dhcpInUse ? "yes" : "no") + "\r\nIP Address:\t" + (!this.IsIncompleteFavorite || !this.IPAddress.Equals((object) IPAddress.Any) ? this.Address : "N/A") + "\r\nIP Netmask:\t" + (this.IsIncompleteFavorite ? "N/A" : (dhcpInUse ? "[" : "") + this.Subnetmask + (dhcpInUse ? "]" : "")) + "\r\nGateway:\t\t" + (this.IsIncompleteFavorite ? "N/A" : (dhcpInUse ? "[" : "") + this.Gateway + (dhcpInUse ? "]" : "")) + "\r\nMAC:\t\t" + (!this.IsIncompleteFavorite || !string.IsNullOrEmpty(this.MAC) ? this.MAC : "N/A") + "\r\n\r\nState:\t\t" + (this.IsIncompleteFavorite ? "N/A" : this.plcInfo.State);
     }
   }
 }

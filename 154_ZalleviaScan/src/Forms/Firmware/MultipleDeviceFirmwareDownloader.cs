@@ -135,21 +135,21 @@ namespace Zallevia.Scan.Forms.Firmware
         /// </summary>
         private void SetGUIStatus(ScanInformationVar scanInformationVar, ProgressImageIndex index)
         {
-            string text = "";
+            string statusText = "";
             GLItem item = guiDevices[scanInformationVar];
             switch (index)
             {
                 case ProgressImageIndex.Connecting:
-                    text = ServiceProvider.TransTable.Translate("Connecting");
+                    statusText = ServiceProvider.TransTable.Translate("Connecting");
                     break;
                 case ProgressImageIndex.InProgress:
-                    text = ServiceProvider.TransTable.Translate("Downloading firmware");
+                    statusText = ServiceProvider.TransTable.Translate("Downloading firmware");
                     break;
                 case ProgressImageIndex.OK:
-                    text = ServiceProvider.TransTable.Translate("Finished");
+                    statusText = ServiceProvider.TransTable.Translate("Finished");
                     break;
                 case ProgressImageIndex.Failed:
-                    text = ServiceProvider.TransTable.Translate("Failed");
+                    statusText = ServiceProvider.TransTable.Translate("Failed");
                     break;
             }
             this.BeginInvoke(new MethodInvoker(delegate
@@ -160,7 +160,7 @@ namespace Zallevia.Scan.Forms.Firmware
             }));
             this.BeginInvoke(new MethodInvoker(delegate
             {
-                item.SubItems[6].Text = text;
+                item.SubItems[6].Text = statusText;
             }));
         }
 

@@ -79,22 +79,22 @@ namespace Zallevia.Scan.Forms.Firmware
             devices.Columns[7].Text = ServiceProvider.TransTable.Translate("Progress");
 
             GLItem item;
-            foreach (ScanInformationVar item2 in scanInformationVars)
+            foreach (ScanInformationVar device in scanInformationVars)
             {
                 // Seven sub-items fill columns 0 to 6. Column 7 gets no sub-item here, and
                 // SetProgress reads SubItems[7].Control for its progress bar.
                 item = new GLItem();
                 item.SubItems.Add(new GLSubItem { ImageIndex = 5 });
-                item.SubItems.Add(new GLSubItem { Text = item2.DeviceName });
-                item.SubItems.Add(new GLSubItem { Text = item2.Address });
-                item.SubItems.Add(new GLSubItem { Text = item2.DeviceType });
-                item.SubItems.Add(new GLSubItem { Text = item2.MAC });
-                item.SubItems.Add(new GLSubItem { Text = item2.AppVersion });
+                item.SubItems.Add(new GLSubItem { Text = device.DeviceName });
+                item.SubItems.Add(new GLSubItem { Text = device.Address });
+                item.SubItems.Add(new GLSubItem { Text = device.DeviceType });
+                item.SubItems.Add(new GLSubItem { Text = device.MAC });
+                item.SubItems.Add(new GLSubItem { Text = device.AppVersion });
                 item.SubItems.Add(new GLSubItem { Text = ServiceProvider.TransTable.Translate("idle") });
                 devices.Items.Add(item);
                 // Dictionary.Add throws on a duplicate device, so the same entry must not appear
                 // twice in the list.
-                guiDevices.Add(item2, item);
+                guiDevices.Add(device, item);
             }
         }
 
@@ -348,17 +348,17 @@ namespace Zallevia.Scan.Forms.Firmware
         {
             // After a stop the button offers "Continue", and after a continue it offers "Stop"
             // again.
-            string text = stop ? TextContinue : TextStop;
+            string buttonText = stop ? TextContinue : TextStop;
             if (InvokeRequired)
                 Invoke(new MethodInvoker(delegate
                                          {
-                                             stopButton.Text = text;
-                                             stopButton.Tag = text.ToLowerInvariant();
+                                             stopButton.Text = buttonText;
+                                             stopButton.Tag = buttonText.ToLowerInvariant();
                                          }));
             else
             {
-                stopButton.Text = text;
-                stopButton.Tag = text.ToLowerInvariant();
+                stopButton.Text = buttonText;
+                stopButton.Tag = buttonText.ToLowerInvariant();
             }
         }
 

@@ -54,7 +54,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
     public FirmwareHandler(string firmwareFileExtension)
       : base(firmwareFileExtension)
     {
-      this.firmware = (FirmwareDescriptionWrapper) null;
+      this.firmware = null;
       this.ftpClient = new FtpClient();
       this.tempFirmwareDirectory = string.Empty;
     }
@@ -71,7 +71,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
       {
         try
         {
-          return this.IsFirmwareLoaded ? this.firmware.Version : (string) null;
+          return this.IsFirmwareLoaded ? this.firmware.Version : null;
         }
         catch (Exception ex)
         {
@@ -122,7 +122,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
         DefaultValue = (object) 5
       };
       StorageManager.LoadValue(setting);
-      this.OnProgress((FirmwareHandlerProgressEventArgs) new FirmwareHandlerProgressCancelEventArgs(this.Device, 0.0, 0.0, ((TranslationTable) this.ServiceProvider.TransTable).Translate("ConnectingToDevice"), DeviceActions.BeginConnection));
+      this.OnProgress(new FirmwareHandlerProgressCancelEventArgs(this.Device, 0.0, 0.0, ((TranslationTable) this.ServiceProvider.TransTable).Translate("ConnectingToDevice"), DeviceActions.BeginConnection));
       this.ftpClient.Connect(this.Device.IPAddress.ToString(), FtpUser, FtpPwd, setting.GetIntValue());
       if (!this.ConsoleMode)
         return;
@@ -149,7 +149,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
 
     protected override void InnerLoadFirmware(DataReader fwData, bool headerOnly)
     {
-      this.firmware = (FirmwareDescriptionWrapper) null;
+      this.firmware = null;
       this.Data = null;
       if (fwData == null || !fwData.DataSourceExists)
       {
@@ -165,8 +165,8 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
             ZipArchiveEntry entry = zipArchive.GetEntry("FirmwareDescription.xml");
             if (entry != null)
             {
-              using (Stream stream1 = entry.Open())
-                this.firmware = new FirmwareDescriptionWrapper(stream1);
+              using (Stream descriptionStream = entry.Open())
+                this.firmware = new FirmwareDescriptionWrapper(descriptionStream);
               if (this.firmware.IsValid)
               {
                 this.ClearTempPath();
@@ -177,7 +177,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
                 catch (Exception ex)
                 {
                   this.LastError = "Error when extracting '" + fwData.Name + "': " + ex.Message;
-                  this.firmware = (FirmwareDescriptionWrapper) null;
+                  this.firmware = null;
                   return;
                 }
                 this.Data = fwData;
@@ -186,7 +186,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
               else
               {
                 this.Data = null;
-                this.firmware = (FirmwareDescriptionWrapper) null;
+                this.firmware = null;
               }
             }
           }
@@ -233,8 +233,8 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
         return;
       try
       {
-        foreach (string directory1 in Directory.GetDirectories(directory))
-          this.DeleteDirectory(directory1, false);
+        foreach (string subdirectory in Directory.GetDirectories(directory))
+          this.DeleteDirectory(subdirectory, false);
         foreach (string file in Directory.GetFiles(directory))
         {
           File.SetAttributes(file, FileAttributes.Normal);
@@ -296,22 +296,22 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
         this.OnProgress(new FirmwareHandlerProgressEventArgs(this.Device, 1.0, 1.0, string.Format("Updateing file: {0}", (object) hostFileName), DeviceActions.FirmwareDownload));
         Thread.Sleep(100);
         new MulticastCommunicationWrapper().Reboot(this.InfoVar.Address);
-        string str;
+        string resultMessage;
         MsgBoxIcon msgBoxIcon;
         if (args.Successful)
         {
-          str = ((TranslationTable) this.ServiceProvider.TransTable).Translate("DownloadSuccessfulWithParamReboot", (object) this.InfoVar.DisplayName());
+          resultMessage = ((TranslationTable) this.ServiceProvider.TransTable).Translate("DownloadSuccessfulWithParamReboot", (object) this.InfoVar.DisplayName());
           msgBoxIcon = MsgBoxIcon.Information;
         }
         else
         {
-          str = ((TranslationTable) this.ServiceProvider.TransTable).Translate("DownloadFailedWithParam", (object) this.ftpClient.GetLastError());
+          resultMessage = ((TranslationTable) this.ServiceProvider.TransTable).Translate("DownloadFailedWithParam", (object) this.ftpClient.GetLastError());
           msgBoxIcon = MsgBoxIcon.Stop;
         }
         if (this.ConsoleMode)
           this.WriteProgressToConsole(1.0, 1.0, false);
-        SystemInstances.MessageService.DisplayMessage(this.Silent, str, SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK, msgBoxIcon, DialogViewResult.OK);
-        this.OnProgress(new FirmwareHandlerProgressEventArgs(this.Device, 0.0, 0.0, str, args.Successful ? DeviceActions.Finished : DeviceActions.NotFinished));
+        SystemInstances.MessageService.DisplayMessage(this.Silent, resultMessage, SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK, msgBoxIcon, DialogViewResult.OK);
+        this.OnProgress(new FirmwareHandlerProgressEventArgs(this.Device, 0.0, 0.0, resultMessage, args.Successful ? DeviceActions.Finished : DeviceActions.NotFinished));
       }
       Thread.Sleep(0);
     }
@@ -321,7 +321,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
       if (!args.Finished)
       {
         FirmwareHandlerProgressCancelEventArgs e = new FirmwareHandlerProgressCancelEventArgs(this.Device, args.Progress, args.Progress, ((TranslationTable) this.ServiceProvider.TransTable).Translate("ConnectingToDevice"), DeviceActions.Connecting);
-        this.OnProgress((FirmwareHandlerProgressEventArgs) e);
+        this.OnProgress(e);
         args.Cancel = e.Cancel;
         Console.Write(".");
       }
@@ -333,15 +333,15 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
         {
           this.FirmwareFileLoadState = this.IsFirmwareCompatible() ? FirmwareLoadState.FirmwareFileLoadedCompatibleTypes : FirmwareLoadState.FirmwareFileLoadedIncompatibleTypes;
           this.OnProgress(new FirmwareHandlerProgressEventArgs(this.Device, 1.0, 1.0, ((TranslationTable) this.ServiceProvider.TransTable).Translate("ConnectedWithDevice"), DeviceActions.Connected));
-          string text = ((TranslationTable) this.ServiceProvider.TransTable).Translate("SuccessfullyConnected", (object) this.InfoVar.DisplayName());
-          SystemInstances.MessageService.DisplayMessage(this.Silent || this.DownloadImmediatly, text, SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK, MsgBoxIcon.Information, DialogViewResult.OK);
+          string connectedText = ((TranslationTable) this.ServiceProvider.TransTable).Translate("SuccessfullyConnected", (object) this.InfoVar.DisplayName());
+          SystemInstances.MessageService.DisplayMessage(this.Silent || this.DownloadImmediatly, connectedText, SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK, MsgBoxIcon.Information, DialogViewResult.OK);
           this.OnProgress(new FirmwareHandlerProgressEventArgs(this.Device, 0.0, 0.0, ((TranslationTable) this.ServiceProvider.TransTable).Translate("ConnectedWithDevice"), DeviceActions.CheckOK));
         }
         else
         {
-          string text = ((TranslationTable) this.ServiceProvider.TransTable).Translate("ConnectionError", (object) this.ftpClient.GetLastError());
-          this.OnProgress(new FirmwareHandlerProgressEventArgs(this.Device, 0.0, 0.0, text, DeviceActions.NotConnected));
-          SystemInstances.MessageService.DisplayMessage(this.Silent, text, SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK, MsgBoxIcon.Information, DialogViewResult.OK);
+          string errorText = ((TranslationTable) this.ServiceProvider.TransTable).Translate("ConnectionError", (object) this.ftpClient.GetLastError());
+          this.OnProgress(new FirmwareHandlerProgressEventArgs(this.Device, 0.0, 0.0, errorText, DeviceActions.NotConnected));
+          SystemInstances.MessageService.DisplayMessage(this.Silent, errorText, SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK, MsgBoxIcon.Information, DialogViewResult.OK);
         }
         this.ftpClient.ConnectionProgress -= new EventHandler<FtpClientConnectionProgressEventArgs>(this.ConnectionProgress);
       }

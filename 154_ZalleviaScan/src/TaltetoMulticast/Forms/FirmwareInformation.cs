@@ -61,14 +61,14 @@ namespace Zallevia.Scan.TaltetoMulticast.Forms
         /// </summary>
         private static void SetTextBoxText(string[] items, TextBox textBox)
         {
-            string text = "";
+            string itemLines = "";
 
             SetText(textBox, "");
 
             foreach (string item in items)
-                text += item + "\r\n";
+                itemLines += item + "\r\n";
 
-            SetText(textBox, text);
+            SetText(textBox, itemLines);
         }
 
         public void ClearFields()

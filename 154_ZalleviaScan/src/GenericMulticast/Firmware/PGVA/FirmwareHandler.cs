@@ -199,8 +199,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA
             if (connectOk)
             {
                 // Display message box
-                string text = ServiceProvider.TransTable.Translate("SuccessfullyConnected", Device.DisplayName());
-                SystemInstances.MessageService.DisplayMessage(Silent || DownloadImmediatly, text, SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK,
+                string connectedText = ServiceProvider.TransTable.Translate("SuccessfullyConnected", Device.DisplayName());
+                SystemInstances.MessageService.DisplayMessage(Silent || DownloadImmediatly, connectedText, SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK,
                     MsgBoxIcon.Information, DialogViewResult.OK);
                 OnProgress(new FirmwareHandlerProgressEventArgs(Device, 0.0, 0.0, ServiceProvider.TransTable.Translate("ConnectedWithDevice"), DeviceActions.CheckOK));
             }
@@ -342,8 +342,8 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.PGVA
 
             FirmwareDownloadWorkerProgressEvent(DeviceActions.EndFirmwareDownload, 1, 1, "Firmware download finished successfully ...");
 
-            string text = ServiceProvider.TransTable.Translate("DownloadSuccessfulWithParam", Device.DisplayName());
-            SystemInstances.MessageService.DisplayMessage(Silent || DownloadImmediatly, text, SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK,
+            string successText = ServiceProvider.TransTable.Translate("DownloadSuccessfulWithParam", Device.DisplayName());
+            SystemInstances.MessageService.DisplayMessage(Silent || DownloadImmediatly, successText, SystemInstances.ViewInfo.ActiveWindowText, MsgBoxButtons.OK,
                 MsgBoxIcon.Information, DialogViewResult.OK);
         }
 
