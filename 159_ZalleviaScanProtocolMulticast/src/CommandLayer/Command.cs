@@ -430,12 +430,12 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 
                 if (!sendHeader.IsCommandCompatible(e.SegmentData.Header.Command))
                 {
-                    string text = string.Format("The received protocol command {0} does not correspond to the sent command {1} ...  packet discarded.", e.SegmentData.Header.Command, sendHeader.Command.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    string logMessage = string.Format("The received protocol command {0} does not correspond to the sent command {1} ...  packet discarded.", e.SegmentData.Header.Command, sendHeader.Command.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                     MulticastLogger.Log(MessageType.Information,
                         GetType().Name,
                         System.Reflection.MethodBase.GetCurrentMethod().Name,
-                        text,
+                        logMessage,
                         21, null);
                     return;
                 }
@@ -446,12 +446,12 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
                     // header would throw earlier, not here.
                     string wrongName = e.SegmentData.Header == null ? "" : e.SegmentData.Header.Name;
 
-                    string text = string.Format("The protocol headers name does not fit (expected '{0}', received '{1}' ... packet discarded.", sendHeader.Name, wrongName);
+                    string logMessage = string.Format("The protocol headers name does not fit (expected '{0}', received '{1}' ... packet discarded.", sendHeader.Name, wrongName);
 
                     MulticastLogger.Log(MessageType.Information, 
                         GetType().Name,
                         System.Reflection.MethodBase.GetCurrentMethod().Name,
-                        text,
+                        logMessage,
                         1, null);
                     return;
                 }
