@@ -706,46 +706,34 @@ internal unsafe partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool WideOutputSentryOk(std.m.sentry* @this)
     {
-        byte num = *(byte*)((byte*)@this + 4);
-
-        return num != 0;
+        return *(byte*)((byte*)@this + 4) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool WideInputSentryOk(std.o.sentry* @this)
     {
-        byte num = *(byte*)((byte*)@this + 4);
-
-        return num != 0;
+        return *(byte*)((byte*)@this + 4) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool InputSentryOk(std.p.sentry* @this)
     {
-        byte num = *(byte*)((byte*)@this + 4);
-
-        return num != 0;
+        return *(byte*)((byte*)@this + 4) != 0;
     }
 
     public static std.q._Node** NodeNext(std.q._Node* _Pnode)
     {
-        std.q._Node* local = _Pnode;
-
-        return (std.q._Node**)local;
+        return (std.q._Node**)_Pnode;
     }
 
     public static std.q._Node** NodePrev(std.q._Node* _Pnode)
     {
-        byte* local = (byte*)_Pnode + 4;
-
-        return (std.q._Node**)local;
+        return (std.q._Node**)((byte*)_Pnode + 4);
     }
 
     public static DevData* NodeValue(std.q._Node* _Pnode)
     {
-        byte* local = (byte*)_Pnode + 8;
-
-        return (DevData*)local;
+        return (DevData*)((byte*)_Pnode + 8);
     }
 
     public static void ListDestroy(std.at* @this)
@@ -791,23 +779,20 @@ internal unsafe partial class Module
     /// </summary>
     public static uint ListSize(std.at* @this)
     {
-        int num = *(int*)((byte*)@this + 8);
-        return (uint)num;
+        return (uint)(*(int*)((byte*)@this + 8));
     }
 
     public static uint ListMaxSize(std.at* @this)
     {
-        uint result = AllocatorMaxSize((std.t*)((byte*)@this + 2));
-
-        return result;
+        return AllocatorMaxSize((std.t*)((byte*)@this + 2));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool ListEmpty(std.at* @this)
     {
-        byte num = (byte)(*(int*)((byte*)@this + 8) == 0 ? 1 : 0);
+        byte isEmpty = (byte)(*(int*)((byte*)@this + 8) == 0 ? 1 : 0);
 
-        return num != 0;
+        return isEmpty != 0;
     }
 
     public static std.t* ListGetAllocator(std.at* @this, std.t* allocator)
@@ -926,26 +911,26 @@ internal unsafe partial class Module
             ThrowOutOfRange((std._String_base*)@this);
         }
 
-        uint num = StringValSize(_Right) - _Roff;
+        uint copyCount = StringValSize(_Right) - _Roff;
 
-        if (_Count < num)
+        if (_Count < copyCount)
         {
-            num = _Count;
+            copyCount = _Count;
         }
 
         // For a self-assignment the tail is erased first, then the head, so the kept range stays
         // in place and no separate buffer is needed.
         if (@this == _Right)
         {
-            StringValErase(@this, _Roff + num, ed);
+            StringValErase(@this, _Roff + copyCount, ed);
 
             StringValErase(@this, 0u, _Roff);
         }
-        else if (StringValGrow(@this, num, false))
+        else if (StringValGrow(@this, copyCount, false))
         {
-            CharsCopy(StringValPtr(@this), (sbyte*)((byte*)StringValConstPtr(_Right) + (int)_Roff), num);
+            CharsCopy(StringValPtr(@this), (sbyte*)((byte*)StringValConstPtr(_Right) + (int)_Roff), copyCount);
 
-            oc(@this, num);
+            oc(@this, copyCount);
         }
 
         return @this;
@@ -1012,12 +997,12 @@ internal unsafe partial class Module
     /// </summary>
     public static uint AllocatorMaxSize(std.t* @this)
     {
-        uint num = 10737418u;
+        uint maxNodeCount = 10737418u;
         uint result;
 
-        if (0u < num)
+        if (0u < maxNodeCount)
         {
-            result = num;
+            result = maxNodeCount;
         }
         else
         {
@@ -1034,9 +1019,7 @@ internal unsafe partial class Module
 
     public static std.q._Node* NodeAllocate(std.ay* @this, uint _Count)
     {
-        std.q._Node* ptr = AllocateNodes(_Count, null);
-
-        return ptr;
+        return AllocateNodes(_Count, null);
     }
 
     public static void NodeDestroy(std.ay* @this, std.q._Node* _Ptr)
@@ -1057,9 +1040,7 @@ internal unsafe partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool OutputSentryOk(std.n.sentry* @this)
     {
-        byte num = *(byte*)((byte*)@this + 4);
-
-        return num != 0;
+        return *(byte*)((byte*)@this + 4) != 0;
     }
 
     /// <summary>
@@ -1086,9 +1067,7 @@ internal unsafe partial class Module
 
     public static DevData* IteratorValue(std.at.iterator* @this)
     {
-        DevData* result = ConstIteratorValue((std.at.const_iterator*)@this);
-
-        return result;
+        return ConstIteratorValue((std.at.const_iterator*)@this);
     }
 
     public static std.at.iterator* IteratorIncrement(std.at.iterator* @this)
@@ -1115,9 +1094,7 @@ internal unsafe partial class Module
 
     public static DevData* ConstIteratorValue(std.at.const_iterator* @this)
     {
-        DevData* result = NodeValue(*(std.q._Node**)@this);
-
-        return result;
+        return NodeValue(*(std.q._Node**)@this);
     }
 
     public static std.at.const_iterator* ConstIteratorDecrement(std.at.const_iterator* @this)
@@ -1130,24 +1107,22 @@ internal unsafe partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool ConstIteratorEquals(std.at.const_iterator* @this, std.at.const_iterator* _Right)
     {
-        byte num = (*(std.q._Node**)@this == *(std.q._Node**)_Right) ? (byte)1 : (byte)0;
+        byte areEqual = (*(std.q._Node**)@this == *(std.q._Node**)_Right) ? (byte)1 : (byte)0;
 
-        return num != 0;
+        return areEqual != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool ConstIteratorNotEquals(std.at.const_iterator* @this, std.at.const_iterator* _Right)
     {
-        byte num = (!ConstIteratorEquals(@this, _Right)) ? (byte)1 : (byte)0;
+        byte areNotEqual = (!ConstIteratorEquals(@this, _Right)) ? (byte)1 : (byte)0;
 
-        return num != 0;
+        return areNotEqual != 0;
     }
 
     public static std.q._Node* ConstIteratorNode(std.at.const_iterator* @this)
     {
-        std.q._Node* result = *(std.q._Node**)@this;
-
-        return result;
+        return *(std.q._Node**)@this;
     }
 
     /// <summary>
@@ -1181,8 +1156,7 @@ internal unsafe partial class Module
 
     public static uint StringValSize(std.y* @this)
     {
-        int num = *(int*)((byte*)@this + 20);
-        return (uint)num;
+        return (uint)(*(int*)((byte*)@this + 20));
     }
 
     /// <summary>
@@ -1222,9 +1196,9 @@ internal unsafe partial class Module
             oc(@this, 0u);
         }
 
-        byte num = 0u < _Newsize ? (byte)1 : (byte)0;
+        byte hasChars = 0u < _Newsize ? (byte)1 : (byte)0;
 
-        return num != 0;
+        return hasChars != 0;
     }
 
     public static sbyte* StringValPtr(std.y* @this)
@@ -1252,8 +1226,7 @@ internal unsafe partial class Module
     {
         *(std.q._Node**)@this = *NodeNext(*(std.q._Node**)@this);
 
-        std.at.const_iterator* result = @this;
-        return result;
+        return @this;
     }
 
     /// <summary>
@@ -1262,16 +1235,16 @@ internal unsafe partial class Module
     /// </summary>
     public static uint StringValMaxSize(std.y* @this)
     {
-        uint num = CharAllocatorMaxSize((std.c*)@this);
+        uint allocatorMaxSize = CharAllocatorMaxSize((std.c*)@this);
         uint result;
 
-        if (num <= 1u)
+        if (allocatorMaxSize <= 1u)
         {
             result = 1u;
         }
         else
         {
-            result = num - 1u;
+            result = allocatorMaxSize - 1u;
         }
 
         return result;
@@ -1279,12 +1252,12 @@ internal unsafe partial class Module
 
     public static uint CharAllocatorMaxSize(std.c* @this)
     {
-        uint num = uint.MaxValue;
+        uint maxCharCount = uint.MaxValue;
         uint result;
 
-        if (0u < num)
+        if (0u < maxCharCount)
         {
-            result = num;
+            result = maxCharCount;
         }
         else
         {
@@ -1299,27 +1272,25 @@ internal unsafe partial class Module
     {
         // The allocators carry no state, so any two compare equal and nodes may move between
         // lists.
-        bool result = true;
-
-        return result;
+        return true;
     }
 
     public static void SwapNodePointers(std.q._Node** _Left, std.q._Node** _Right)
     {
-        std.q._Node* bxPtr = *_Left;
+        std.q._Node* leftNode = *_Left;
 
         *_Left = *_Right;
 
-        *_Right = bxPtr;
+        *_Right = leftNode;
     }
 
     public static void SwapSizes(uint* _Left, uint* _Right)
     {
-        uint bxPtr = *_Left;
+        uint leftSize = *_Left;
 
         *_Left = *_Right;
 
-        *_Right = bxPtr;
+        *_Right = leftSize;
     }
 
     [SpecialName]
@@ -1349,9 +1320,7 @@ internal unsafe partial class Module
     {
         // 408 bytes per node is 4 for next, 4 for prev and 400 for the record at +8. Changing the
         // record's size without updating this would let NodeConstruct write past the block.
-        void* ptr = @new(_Count * 408u);
-
-        return (std.q._Node*)ptr;
+        return (std.q._Node*)@new(_Count * 408u);
     }
 
     public static void DestroyNode(std.q._Node* _Ptr)
@@ -1386,8 +1355,7 @@ internal unsafe partial class Module
             delete((void*)@this);
         }
 
-        std.q._Node* result = @this;
-        return (void*)result;
+        return (void*)@this;
     }
 
     public static void NodeDestructor(std.q._Node* @this)
@@ -1397,14 +1365,12 @@ internal unsafe partial class Module
 
     public static std.bidirectional_iterator_tag* GetIteratorCategory(std.bidirectional_iterator_tag* @this, std.at.const_iterator* __unnamed000)
     {
-        std.bidirectional_iterator_tag* result = @this;
-        return result;
+        return @this;
     }
 
     public static std.bidirectional_iterator_tag* GetIteratorCategory(std.bidirectional_iterator_tag* @this, std.at.iterator* __unnamed000)
     {
-        std.bidirectional_iterator_tag* result = @this;
-        return result;
+        return @this;
     }
 
     /// <summary>
@@ -1420,8 +1386,7 @@ internal unsafe partial class Module
             delete((void*)@this);
         }
 
-        CDevDataList* result = @this;
-        return (void*)result;
+        return (void*)@this;
     }
 
     [SpecialName]
@@ -1453,7 +1418,7 @@ internal unsafe partial class Module
     public static int WaitForThreadExit(CChipControl* @this)
     {
         *(sbyte*)((byte*)@this + 448) = 1;
-        int num = 1;
+        int pollCount = 1;
 
         while (*(byte*)((byte*)@this + 451) != 0)
         {
@@ -1461,35 +1426,33 @@ internal unsafe partial class Module
 
             // The count starts at 1, so a worker that is already stopped returns 1 and a timeout
             // returns 41.
-            num++;
+            pollCount++;
 
-            if (num > 40)
+            if (pollCount > 40)
             {
                 break;
             }
         }
 
-        int result = num;
-
-        return result;
+        return pollCount;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool IsIdle(CChipControl* @this)
     {
-        int num;
+        int idle;
 
         // The object counts as idle only while the byte at +449 is zero.
         if (*(byte*)((byte*)@this + 449) != 0)
         {
-            num = 0;
+            idle = 0;
         }
         else
         {
-            num = 1;
+            idle = 1;
         }
 
-        return num != 0;
+        return idle != 0;
     }
 
     /// <summary>
@@ -1511,25 +1474,21 @@ internal unsafe partial class Module
 
     public static int GetLocalSession(CChipControl* @this)
     {
-        int result = *(int*)((byte*)@this + 460);
-
-        return result;
+        return *(int*)((byte*)@this + 460);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool IsLocalLogined(CChipControl* @this)
     {
-        byte result = *(byte*)((byte*)@this + 452);
-
-        return result != 0;
+        return *(byte*)((byte*)@this + 452) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool ListsNotEqual(std.at* _Left, std.at* _Right)
     {
-        byte num = (!qm(_Left, _Right)) ? (byte)1 : (byte)0;
+        byte notEqual = (!qm(_Left, _Right)) ? (byte)1 : (byte)0;
 
-        return num != 0;
+        return notEqual != 0;
     }
 
     /// <summary>
@@ -1586,8 +1545,6 @@ internal unsafe partial class Module
     /// </summary>
     public static sbyte* UdpReceive(CUdpComm* @this, sbyte* from, uint* dst)
     {
-        sbyte* result = rm(@this, from, dst, 10);
-
-        return result;
+        return rm(@this, from, dst, 10);
     }
 }
