@@ -392,17 +392,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages.Controls
 			{
 				CMMPASVarsT.TypeDiagnosisListT.IItemT item = diagnosisList[i];
 
-				string text = "";
+				string toolTipText = "";
 
 				// Only rows with DisplayEnable set get text; hidden rows get an empty tooltip so
 				// old fault text does not stay behind.
 				if (item.DisplayEnable.Value)
 				{
-					text = item.FaultText.Value;
+					toolTipText = item.FaultText.Value;
 				}
 
 				// Place tool tip one row below.
-				this.dataGrid[i+1, 3].ToolTipText = text;
+				this.dataGrid[i+1, 3].ToolTipText = toolTipText;
 			}
 		}
 

@@ -32,10 +32,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Motor
         {
             get
             {
-                ArrayList list = new ArrayList();
-                list.Add(new SynchronisationUnit(valuePanelI2tTime));
-                list.Add(new SynchronisationUnit(valuePanelMaximumCurrent));
-                list.Add(new SynchronisationUnit(valuePanelRatedCurrent));
+                ArrayList synchronisationUnits = new ArrayList();
+                synchronisationUnits.Add(new SynchronisationUnit(valuePanelI2tTime));
+                synchronisationUnits.Add(new SynchronisationUnit(valuePanelMaximumCurrent));
+                synchronisationUnits.Add(new SynchronisationUnit(valuePanelRatedCurrent));
 
                 string treeViewItemKey = Translations.TreeViewMotor.ID;
                 string[] uploadBatchKeys = { "UploadPageMotorBasics" };
@@ -46,7 +46,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Motor
                 // this adapter.
                 return new CommunicationAdapter(
                     treeViewItemKey, uploadBatchKeys, downloadBatchKeys,
-                    (SynchronisationUnit[])list.ToArray(typeof(SynchronisationUnit)));
+                    (SynchronisationUnit[])synchronisationUnits.ToArray(typeof(SynchronisationUnit)));
             }
         }
 
@@ -335,11 +335,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Motor
             if (maxCurrent > maxCurrentPreset)
             {
                 CmmpAsGuiManager.ChangeColorForValuePanel(valuePanelMaximumCurrent, Color.Orange);
-                string text = ServiceProvider.TransTable.Translate(Translations.MotorMaximumCurrentExceeded.ID);
+                string warningText = ServiceProvider.TransTable.Translate(Translations.MotorMaximumCurrentExceeded.ID);
                 // The translated text is expected to hold a {0} placeholder, which receives the
                 // motor default.
-                text = string.Format(text, maxCurrentPreset);
-                lbMaximumMotorCurrent.Text = text;
+                warningText = string.Format(warningText, maxCurrentPreset);
+                lbMaximumMotorCurrent.Text = warningText;
             }
             else
             {
@@ -365,9 +365,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.Panels.Motor
             if (ratedCurrent > ratedCurrentPreset)
             {
                 CmmpAsGuiManager.ChangeColorForValuePanel(valuePanelRatedCurrent, Color.Orange);
-                string text = ServiceProvider.TransTable.Translate(Translations.MotorRatedCurrentExceeded.ID);
-                text = string.Format(text, ratedCurrentPreset);
-                lbRatedMotorCurrent.Text = text;
+                string warningText = ServiceProvider.TransTable.Translate(Translations.MotorRatedCurrentExceeded.ID);
+                warningText = string.Format(warningText, ratedCurrentPreset);
+                lbRatedMotorCurrent.Text = warningText;
             }
             else
             {
