@@ -368,7 +368,7 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfiguration.Wiz
             byte numberOfBits = GetNumberOfBitsOfSelectedChannel(parameter?.DataTypeDefinition);
 
             var bitDefinitions = parameter?.GetBitDefinitions()?.ToList();
-            var list = new List<WizardListItem>();
+            var bitItems = new List<WizardListItem>();
             // One item per bit position, 0 to width minus 1. For example, a ushort gives items 0
             // to 15. A byte counter keeps the loop safe, since the largest width is 64.
             for (byte i = 0; i < numberOfBits; i++)
@@ -377,14 +377,14 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfiguration.Wiz
 
                 // A bit with a defined name shows as "Name (3)". Otherwise it shows the localized
                 // bit text and the index.
-                string text = bitParameter != null && !string.IsNullOrEmpty(bitParameter.Name.Value) ?
+                string itemText = bitParameter != null && !string.IsNullOrEmpty(bitParameter.Name.Value) ?
                     $"{bitParameter.Name.Value} ({i})" :
                     $"{LocalizedTexts.TraceChannelConfigurationBitText} {i}";
 
-                list.Add(new WizardListItem(i, text));
+                bitItems.Add(new WizardListItem(i, itemText));
             }
 
-            SelectBitsStep.Items = new ReadOnlyCollection<WizardListItem>(list);
+            SelectBitsStep.Items = new ReadOnlyCollection<WizardListItem>(bitItems);
         }
 
         /// <summary>

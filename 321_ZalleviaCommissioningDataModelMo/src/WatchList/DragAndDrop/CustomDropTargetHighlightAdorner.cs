@@ -71,20 +71,20 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList.DragAndDrop
                 return;
             }
 
-            int num = itemsControlForItem.Items.Count;
+            int itemCount = itemsControlForItem.Items.Count;
             // Clamped to the last item. An insert at the end draws below the last item instead.
             // For example, 4 items and InsertIndex 4 give index 3, and the line moves to its
             // bottom edge. An empty list gives -1, which yields no container.
-            int index = Math.Min(dropInfo.InsertIndex, num - 1);
-            bool flag = false;
+            int index = Math.Min(dropInfo.InsertIndex, itemCount - 1);
+            bool isLastInGroup = false;
             CollectionViewGroup targetGroup = dropInfo.TargetGroup;
             // After the last item of a bottom-level group, the line belongs below that item and
             // not above the first item of the next group. The next index is that first item, so
             // step back by one. The clamp has already done this when inserting at the very end.
             if (targetGroup != null && targetGroup.IsBottomLevel && dropInfo.InsertPosition.HasFlag(RelativeInsertPosition.AfterTargetItem))
             {
-                flag = targetGroup.Items.IndexOf(dropInfo.TargetItem) == targetGroup.ItemCount - 1;
-                if (flag && dropInfo.InsertIndex != num)
+                isLastInGroup = targetGroup.Items.IndexOf(dropInfo.TargetItem) == targetGroup.ItemCount - 1;
+                if (isLastInGroup && dropInfo.InsertIndex != itemCount)
                 {
                     index--;
                 }
@@ -106,9 +106,9 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList.DragAndDrop
             Point startPoint, endPoint;
             if (dropInfo.VisualTargetOrientation == Orientation.Vertical)
             {
-                if (dropInfo.InsertIndex == num || flag)
+                if (dropInfo.InsertIndex == itemCount || isLastInGroup)
                 {
-                    if (num > 0)
+                    if (itemCount > 0)
                     {
                         rect.Y += child.RenderSize.Height;
                     }
@@ -119,37 +119,37 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList.DragAndDrop
                         // control.
                         if (itemsControl is ListView { View: GridView })
                         {
-                            GridViewHeaderRowPresenter visualDescendent = itemsControl.GetVisualDescendent<GridViewHeaderRowPresenter>();
-                            if (visualDescendent != null)
+                            GridViewHeaderRowPresenter headerRowPresenter = itemsControl.GetVisualDescendent<GridViewHeaderRowPresenter>();
+                            if (headerRowPresenter != null)
                             {
-                                rect.Y += visualDescendent.RenderSize.Height;
+                                rect.Y += headerRowPresenter.RenderSize.Height;
                             }
                         }
                         else if (itemsControl is DataGrid)
                         {
-                            DataGridColumnHeadersPresenter visualDescendent2 = itemsControl.GetVisualDescendent<DataGridColumnHeadersPresenter>();
-                            if (visualDescendent2 != null)
+                            DataGridColumnHeadersPresenter columnHeadersPresenter = itemsControl.GetVisualDescendent<DataGridColumnHeadersPresenter>();
+                            if (columnHeadersPresenter != null)
                             {
-                                rect.Y += visualDescendent2.RenderSize.Height;
+                                rect.Y += columnHeadersPresenter.RenderSize.Height;
                             }
                         }
 
                         rect.Y += Pen.Thickness;
                     }
                 }
-                double num2 = rect.Right;
+                double right = rect.Right;
                 // Clamped so the line never starts left of the adorned element.
-                double num3 = ((rect.X < 0.0) ? 0.0 : rect.X);
-                startPoint = new Point(num3, rect.Y);
-                endPoint = new Point(num2, rect.Y);
+                double left = ((rect.X < 0.0) ? 0.0 : rect.X);
+                startPoint = new Point(left, rect.Y);
+                endPoint = new Point(right, rect.Y);
             }
             else
             {
                 // Horizontal lists are mirrored. In left-to-right flow only the end position moves
                 // to the far edge. In right-to-left flow every position except the end does.
-                if (dropInfo.VisualTargetFlowDirection == FlowDirection.LeftToRight && dropInfo.InsertIndex == num)
+                if (dropInfo.VisualTargetFlowDirection == FlowDirection.LeftToRight && dropInfo.InsertIndex == itemCount)
                 {
-                    if (num > 0)
+                    if (itemCount > 0)
                     {
                         rect.X += child.RenderSize.Width;
                     }
@@ -158,9 +158,9 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList.DragAndDrop
                         rect.X += Pen.Thickness;
                     }
                 }
-                else if (dropInfo.VisualTargetFlowDirection == FlowDirection.RightToLeft && dropInfo.InsertIndex != num)
+                else if (dropInfo.VisualTargetFlowDirection == FlowDirection.RightToLeft && dropInfo.InsertIndex != itemCount)
                 {
-                    if (num > 0)
+                    if (itemCount > 0)
                     {
                         rect.X += child.RenderSize.Width;
                     }
@@ -169,9 +169,9 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList.DragAndDrop
                         rect.X += Pen.Thickness;
                     }
                 }
-                double num4 = ((rect.Y < 0.0) ? 0.0 : rect.Y);
+                double top = ((rect.Y < 0.0) ? 0.0 : rect.Y);
                 double bottom = rect.Bottom;
-                startPoint = new Point(rect.X, num4);
+                startPoint = new Point(rect.X, top);
                 endPoint = new Point(rect.X, bottom);
             }
 
