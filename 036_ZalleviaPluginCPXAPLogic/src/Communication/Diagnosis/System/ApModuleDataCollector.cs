@@ -73,19 +73,19 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
         /// </summary>
         public static List<ValueTuple<string, byte[]>> ListWebLogPages(IDeviceConnectionServiceManager connectionManager, IDeviceComponentConfigurationManager configurationManager)
         {
-            string value = connectionManager.DeviceConnectionService.ConnectionString.Value;
+            string host = connectionManager.DeviceConnectionService.ConnectionString.Value;
             IEngineeringComponent mainEngineeringComponent = configurationManager.MainEngineeringComponent;
             IApDevice device = configurationManager.GetDevice(mainEngineeringComponent.Id);
-            List<ValueTuple<string, string>> source;
-            if (ApModuleDataCollector.ModuleCodeMap.TryGetValue(device.ModuleCode, out source))
+            List<ValueTuple<string, string>> logFiles;
+            if (ApModuleDataCollector.ModuleCodeMap.TryGetValue(device.ModuleCode, out logFiles))
             {
                 // Each page is fetched synchronously one after another, so the total wait grows
                 // with the number of pages.
-                return (from x in from tuple in source
+                return (from x in from tuple in logFiles
                                   select new ValueTuple<string, byte[]>
                                   {
                                       Item1 = tuple.Item1,
-                                      Item2 = ApModuleDataCollector.LoadUrl("http://" + value + tuple.Item2)
+                                      Item2 = ApModuleDataCollector.LoadUrl("http://" + host + tuple.Item2)
                                   }
                         where x.Item2 != null
                         select x).ToList<ValueTuple<string, byte[]>>();
@@ -175,9 +175,9 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
             {
                 return defaultValue;
             }
-            byte[] array = new byte[length];
-            Array.Copy(source, startIndex, array, 0, length);
-            return array;
+            byte[] copy = new byte[length];
+            Array.Copy(source, startIndex, copy, 0, length);
+            return copy;
         }
     }
 }
