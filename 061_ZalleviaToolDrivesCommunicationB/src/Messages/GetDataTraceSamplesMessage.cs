@@ -152,7 +152,7 @@ namespace Zallevia.Tool.Drives.CommunicationBase.Messages
         /// <summary>
         /// Gets the length of the response message
         /// </summary>
-        public uint ResponseMessageLength => ReturnCodeSize + ChannelNumberSize + StartIndexSize + CountSize + ParameterAddressSize + ValueLengthSize + (ParameterIdentifier != null ? (uint)CommunicationHelper.GetValueLengthByDatatype(ParameterIdentifier.Type, ParameterIdentifier.EnumDefinition, ParameterIdentifier.UnionDefinition) : ValueSize) * Count;
+        public uint ResponseMessageLength => ReturnCodeSize + ChannelNumberSize + StartIndexSize + CountSize + ParameterAddressSize + ValueLengthSize + (ParameterIdentifier != null ? CommunicationHelper.GetValueLengthByDatatype(ParameterIdentifier.Type, ParameterIdentifier.EnumDefinition, ParameterIdentifier.UnionDefinition) : ValueSize) * Count;
 
         /// <inheritdoc />
         public override uint BlockCount => 1u;
