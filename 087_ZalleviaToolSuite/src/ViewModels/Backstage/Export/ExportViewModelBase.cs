@@ -177,18 +177,17 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Export
 			// Devices with a created tool are asked directly whether they can serialize; others
 			// are matched on an export format list on the device, its main engineering component
 			// or its product.
-			SuiteComponent[] array = (from c in _systemInstances.ComponentManager.Components
+			SuiteComponent[] supportedComponents = (from c in _systemInstances.ComponentManager.Components
 				where _systemInstances.ComponentManager.IsComponentToolCreated(c) ? (c.GetService<IDataSerializer>()?.CanSerialize(_serializationDescriptor) ?? false) : (SupportsExportFormat(c, ParameterName.ExportFormats) || SupportsExportFormat(c.MainEngineeringComponent, ParameterName.ExportFormats) || SupportsExportFormat(c.MainEngineeringComponent?.Product, ParameterName.ExportFormats))
 				select c).ToArray();
 			// Same devices in the same order keep the current items and their selection untouched.
-			if (Components != null && Components.Select((ComponentListItemViewModel c) => c.Component).SequenceEqual(array))
+			if (Components != null && Components.Select((ComponentListItemViewModel c) => c.Component).SequenceEqual(supportedComponents))
 			{
 				return;
 			}
-			Components = (from c in array
+			Components = (from c in supportedComponents
 				select Components?.FirstOrDefault((ComponentListItemViewModel cvm) => cvm.Component == c) ?? new ComponentListItemViewModel(c, this)).ToArray();
-			SuiteComponent[] array2 = _views.Keys.ToArray();
-			foreach (SuiteComponent component in array2)
+			foreach (SuiteComponent component in _views.Keys.ToArray())
 			{
 				// Cached views of devices that dropped out of the list are released.
 				if (Components.All((ComponentListItemViewModel x) => x.Component != component))
@@ -262,14 +261,14 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Export
 
 		private bool SupportsExportFormat(IItemBase item, string parameterName)
 		{
-			string value = item?.ParameterSet.GetValue<string>(parameterName);
-			if (value == null)
+			string exportFormats = item?.ParameterSet.GetValue<string>(parameterName);
+			if (exportFormats == null)
 			{
 				return false;
 			}
 			// The parameter holds formats separated by ';'; a match must be exact, so "L5X" does
 			// not match "L5X2".
-			return value.Split(new char[1] { ';' }).Any((string exportFormat) => exportFormat == _serializationDescriptor.Format);
+			return exportFormats.Split(new char[1] { ';' }).Any((string exportFormat) => exportFormat == _serializationDescriptor.Format);
 		}
 
 		private async Task LoadViewForComponentAsync()
@@ -286,7 +285,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Export
 					{
 						SuiteComponent component = SelectedComponents[0].Component;
 						// A cached view is reused; a miss or a cached null triggers a fresh load.
-						if (component != null && IsOptionsViewSupported(component) && (!_views.TryGetValue(component, out FrameworkElement value) || (customCanvas = value) == null))
+						if (component != null && IsOptionsViewSupported(component) && (!_views.TryGetValue(component, out FrameworkElement cachedView) || (customCanvas = cachedView) == null))
 						{
 							customCanvas = await GetOptionsViewAsync(component, progressDialog);
 						}
@@ -382,10 +381,10 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Export
 						return null;
 					}
 				}
-				component.MetaData.TryGetValue<ToolObjects>(out var value);
-				if (value != null)
+				component.MetaData.TryGetValue<ToolObjects>(out var toolObjects);
+				if (toolObjects != null)
 				{
-					toolViewModel = new ToolViewModel(value, _systemInstances);
+					toolViewModel = new ToolViewModel(toolObjects, _systemInstances);
 					await toolViewModel.InitializeAsync();
 				}
 			}

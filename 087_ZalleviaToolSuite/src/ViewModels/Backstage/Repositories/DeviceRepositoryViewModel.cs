@@ -306,13 +306,13 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 			{
 				base.StatusText = Zallevia.ToolSuite.Core.Properties.Resources.SuiteCore_TextBlockSearchForUpdates;
 			}
-			catch (HttpRequestException ex2)
+			catch (HttpRequestException ex)
 			{
 				base.StatusText = Zallevia.ToolSuite.Properties.Resources.Suite_ServerNotAvailiable;
-				Log.Error(ex2.Message, ex2);
-				if (ex2.InnerException != null)
+				Log.Error(ex.Message, ex);
+				if (ex.InnerException != null)
 				{
-					Log.Error(ex2.InnerException.Message, ex2.InnerException);
+					Log.Error(ex.InnerException.Message, ex.InnerException);
 				}
 			}
 			catch (Exception exception)
@@ -465,10 +465,10 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 							// When no view model exists for the changed node, only the visibility
 							// of its top-level ancestor is refreshed, so a collapsed branch can
 							// still show or hide under the current search text.
-							IDeviceDescriptionNode node2 = _repository.GetNode(nodeId);
+							IDeviceDescriptionNode changedNode = _repository.GetNode(nodeId);
 							// LastOrDefault is the topmost parent; for a node with no parent it is
 							// Guid.Empty, which no view model is expected to match.
-							Guid rootNodeId = GetRootPathNodeIds(node2).LastOrDefault();
+							Guid rootNodeId = GetRootPathNodeIds(changedNode).LastOrDefault();
 							GetNode((DeviceRepositoryNodeViewModel n) => n.Id == rootNodeId)?.RefreshIsVisible(SearchText);
 						}
 					}, DispatcherPriority.Background);
@@ -498,10 +498,10 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 			string result = string.Empty;
 			if (metadata.ContainsKey("Disclaimer"))
 			{
-				string text = metadata["Disclaimer"];
-				if (!string.IsNullOrEmpty(text))
+				string disclaimer = metadata["Disclaimer"];
+				if (!string.IsNullOrEmpty(disclaimer))
 				{
-					result = ToolHelper.GetLocalizedString(text);
+					result = ToolHelper.GetLocalizedString(disclaimer);
 				}
 			}
 			return result;
@@ -558,11 +558,11 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 				if (sender is Guid)
 				{
 					Guid itemId = (Guid)sender;
-					DeviceRepositoryNodeViewModelBase[] array = Nodes.Flatten(delegate(DeviceRepositoryNodeViewModelBase n)
+					DeviceRepositoryNodeViewModelBase[] allNodes = Nodes.Flatten(delegate(DeviceRepositoryNodeViewModelBase n)
 					{
 						return n.Nodes.OfType<DeviceRepositoryNodeViewModel>();
 					}).ToArray();
-					DeviceRepositoryNodeViewModel deviceRepositoryNodeViewModel = array.OfType<DeviceRepositoryNodeViewModel>().FirstOrDefault((DeviceRepositoryNodeViewModel n) => n.Id == itemId);
+					DeviceRepositoryNodeViewModel deviceRepositoryNodeViewModel = allNodes.OfType<DeviceRepositoryNodeViewModel>().FirstOrDefault((DeviceRepositoryNodeViewModel n) => n.Id == itemId);
 					if (deviceRepositoryNodeViewModel != null)
 					{
 						deviceRepositoryNodeViewModel.OnRemoteDeviceDescriptionNodePropertyChanged(propertyName);
@@ -571,7 +571,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 					{
 						// Item view models are looked up only in nodes whose items are already
 						// created, so this lookup never forces them to be built.
-						array.OfType<DeviceRepositoryNodeViewModel>().SelectMany((DeviceRepositoryNodeViewModel n) => n.ItemsCreated ? n.Items : Enumerable.Empty<DeviceRepositoryItemViewModel>()).FirstOrDefault((DeviceRepositoryItemViewModel i) => i.Id == itemId)
+						allNodes.OfType<DeviceRepositoryNodeViewModel>().SelectMany((DeviceRepositoryNodeViewModel n) => n.ItemsCreated ? n.Items : Enumerable.Empty<DeviceRepositoryItemViewModel>()).FirstOrDefault((DeviceRepositoryItemViewModel i) => i.Id == itemId)
 							?.OnDeviceDescriptionPropertyChanged(propertyName);
 					}
 					// Notification toggles can arrive in bursts; the flag lets only one delayed
@@ -622,8 +622,7 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
 				{
 					// Copied to an array first because removing nodes changes the collection being
 					// iterated.
-					DeviceRepositoryNodeViewModel[] array = base.Nodes.OfType<DeviceRepositoryNodeViewModel>().ToArray();
-					foreach (DeviceRepositoryNodeViewModel deviceRepositoryNodeViewModel in array)
+					foreach (DeviceRepositoryNodeViewModel deviceRepositoryNodeViewModel in base.Nodes.OfType<DeviceRepositoryNodeViewModel>().ToArray())
 					{
 						RemoveDeviceDescriptionNode(deviceRepositoryNodeViewModel);
 					}
