@@ -54,10 +54,10 @@ public static class ProductImageRepository
 
             lock (_lockObject)
             {
-                string text = _pattern2FilenameDictionary[key];
-                if (_cache[text] is not BitmapImage bitmapImage)
+                string fileName = _pattern2FilenameDictionary[key];
+                if (_cache[fileName] is not BitmapImage bitmapImage)
                 {
-                    Uri uri = new Uri(string.Format(CultureInfo.InvariantCulture, "{0}/{1}", ImageFolderName, text),
+                    Uri uri = new Uri(string.Format(CultureInfo.InvariantCulture, "{0}/{1}", ImageFolderName, fileName),
                         UriKind.Relative);
                     bitmapImage = new BitmapImage();
                     bitmapImage.BeginInit();
@@ -71,10 +71,10 @@ public static class ProductImageRepository
                     CacheItemPolicy cacheItemPolicy = new CacheItemPolicy();
                     cacheItemPolicy.SlidingExpiration = new TimeSpan(0, 5, 0);
                     // The watched path is resolved against the image folder beside the assembly.
-                    FileInfo fileInfo = new FileInfo(Path.Combine(Path.GetDirectoryName(MappingFile), text));
+                    FileInfo fileInfo = new FileInfo(Path.Combine(Path.GetDirectoryName(MappingFile), fileName));
                     // An entry is dropped when its file changes, or after five minutes unused.
                     cacheItemPolicy.ChangeMonitors.Add(new HostFileChangeMonitor(new List<string> { fileInfo.FullName }));
-                    _cache.Set(text, bitmapImage, cacheItemPolicy);
+                    _cache.Set(fileName, bitmapImage, cacheItemPolicy);
                 }
 
                 return bitmapImage;
@@ -86,7 +86,7 @@ public static class ProductImageRepository
 
     private static IDictionary<Regex, string> ReadImageMapping()
     {
-        string text = null;
+        string json = null;
         Stream stream = null;
         try
         {
@@ -96,7 +96,7 @@ public static class ProductImageRepository
                 // Cleared because the reader now owns the stream and disposes it; otherwise
                 // finally would dispose it twice.
                 stream = null;
-                text = streamReader.ReadToEnd();
+                json = streamReader.ReadToEnd();
             }
         }
         finally
@@ -105,15 +105,15 @@ public static class ProductImageRepository
         }
 
         // Each entry needs Pattern and Filename; a duplicate pattern throws here.
-        IDictionary<string, string> patternDict = JObject.Parse(text)["ImageMapping"]
+        IDictionary<string, string> patternDict = JObject.Parse(json)["ImageMapping"]
             .ToDictionary((JToken key) => key["Pattern"].ToString(),
                 (JToken element) => element["Filename"].ToString());
-        IDictionary<Regex, string> dictionary = new Dictionary<Regex, string>();
+        IDictionary<Regex, string> mapping = new Dictionary<Regex, string>();
         foreach (KeyValuePair<string, string> item in patternDict)
         {
-            dictionary.Add(new Regex(item.Key, RegexOptions.Compiled | RegexOptions.CultureInvariant), item.Value);
+            mapping.Add(new Regex(item.Key, RegexOptions.Compiled | RegexOptions.CultureInvariant), item.Value);
         }
 
-        return dictionary;
+        return mapping;
     }
 }
