@@ -53,8 +53,8 @@ namespace Zallevia.ProjectConverter.Import.Xml
 
     private bool FitsAttribute()
     {
-      string text = _value == null ? null : _value.ToString();
-      return text == null || text.Length <= MaxAttrLength;
+      string valueText = _value == null ? null : _value.ToString();
+      return valueText == null || valueText.Length <= MaxAttrLength;
     }
   }
 }
