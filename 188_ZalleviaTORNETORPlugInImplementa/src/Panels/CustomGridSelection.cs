@@ -48,13 +48,13 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Panels
                 if (!Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
                     return false;
 
-                string text = Clipboard.GetDataObject().GetData(DataFormats.Text) as string;
-                if (text == null)
+                string clipboardText = Clipboard.GetDataObject().GetData(DataFormats.Text) as string;
+                if (clipboardText == null)
                     return false;
 
                 // Clipboard text counts as a copied row when it contains at least one tab. A
                 // single copied value has no tab.
-                return text.IndexOf("\t") != -1;
+                return clipboardText.IndexOf("\t") != -1;
             }
         }
 
