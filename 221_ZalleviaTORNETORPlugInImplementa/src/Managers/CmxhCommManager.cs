@@ -139,9 +139,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.Managers
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "Just propagate exceptions to caller.")]
         protected override bool BeforeDownload()
         {
-            var result = base.BeforeDownload();
-
-            return result;
+            return base.BeforeDownload();
         }
 
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "Just propagate exceptions to caller.")]
@@ -302,9 +300,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.Managers
                     minDeviceVersion = new Version(2, 0);
                 }
 
-                string text = string.Format(CultureInfo.CurrentCulture, this.Translations.DialogFirmwareOutdatedMessage.TranslatedMsg, deviceVersion, minDeviceVersion, mainVersion);
-                this.Plugin.DrivesGuiManager.ShowMessageBox(text, this.Translations.DialogFirmwareOutdatedTitle.ID, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                this.Plugin.WriteToOutputWindow(OutputMessageType.Info, text);
+                string outdatedMessage = string.Format(CultureInfo.CurrentCulture, this.Translations.DialogFirmwareOutdatedMessage.TranslatedMsg, deviceVersion, minDeviceVersion, mainVersion);
+                this.Plugin.DrivesGuiManager.ShowMessageBox(outdatedMessage, this.Translations.DialogFirmwareOutdatedTitle.ID, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.Plugin.WriteToOutputWindow(OutputMessageType.Info, outdatedMessage);
                 
                 // Marks the plugin as firmware-outdated and sets the connection status to a
                 // firmware error before returning false.
@@ -328,11 +326,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Cmxh.Managers
         {
             if (isOnline)
             {
-                var isFwVersion110 = new Version(this.Params.CmmoBase.Device.Information.FirmwareVersion.Value);
+                var firmwareVersion = new Version(this.Params.CmmoBase.Device.Information.FirmwareVersion.Value);
 
-                this.Params.CmmoBase.Device.FirmwareSupportedFeatures.HomingForceLimit.Value = isFwVersion110.CompareTo(new Version(1, 3, 0, 0)) >= 0;
-                this.Params.CmmoBase.Device.FirmwareSupportedFeatures.HomingExecutionOrder.Value = isFwVersion110.CompareTo(new Version(1, 3, 0, 0)) >= 0;
-                this.Params.CmmoBase.Device.FirmwareSupportedFeatures.Modbus.Value = isFwVersion110.CompareTo(new Version(1, 3, 0, 0)) >= 0;
+                this.Params.CmmoBase.Device.FirmwareSupportedFeatures.HomingForceLimit.Value = firmwareVersion.CompareTo(new Version(1, 3, 0, 0)) >= 0;
+                this.Params.CmmoBase.Device.FirmwareSupportedFeatures.HomingExecutionOrder.Value = firmwareVersion.CompareTo(new Version(1, 3, 0, 0)) >= 0;
+                this.Params.CmmoBase.Device.FirmwareSupportedFeatures.Modbus.Value = firmwareVersion.CompareTo(new Version(1, 3, 0, 0)) >= 0;
             }
         }
 
