@@ -14,7 +14,7 @@ namespace Zallevia.Plugin.Contract.Services
             foreach (ConstructorInfo constructorInfo in type.GetTypeInfo().DeclaredConstructors)
             {
                 var parameterInfos = constructorInfo.GetParameters();
-                bool flag = true;
+                bool parametersMatch = true;
                 // With parameters null, any constructor passes this check and no argument types
                 // are compared.
                 if (parameterInfos == null || parameters == null || parameters.Length == parameterInfos.Length)
@@ -24,11 +24,11 @@ namespace Zallevia.Plugin.Contract.Services
                         ParameterInfo parameterInfo = parameterInfos[index];
                         if (parameters != null && !parameterInfo.ParameterType.GetTypeInfo().IsAssignableFrom(parameters[index].GetTypeInfo()))
                         {
-                            flag = false;
+                            parametersMatch = false;
                             break;
                         }
                     }
-                    if (flag)
+                    if (parametersMatch)
                     {
                         return constructorInfo;
                     }
