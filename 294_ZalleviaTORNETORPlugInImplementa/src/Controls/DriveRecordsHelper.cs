@@ -37,15 +37,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Controls
             IDataObject idataobject = Clipboard.GetDataObject();
             // Only data stored under this class's full name is read; other clipboard formats give
             // null and the method returns null.
-            string text = idataobject.GetData(typeof(DriveRecordsHelper).FullName) as string;
-            if (text != null)
+            string clipboardXml = idataobject.GetData(typeof(DriveRecordsHelper).FullName) as string;
+            if (clipboardXml != null)
             {
                 StringReader stringReader = null;
                 try
                 {
                     // Any failure while deserializing is swallowed and the method returns null.
                     XmlSerializer serializer = new XmlSerializer(typeof(CopyPasteClipboardObject));
-                    stringReader = new StringReader(text);
+                    stringReader = new StringReader(clipboardXml);
                     CopyPasteClipboardObject pasteClipboardObject = serializer.Deserialize(stringReader) as CopyPasteClipboardObject;
                     // The page name must match the name written by CopyToClipboard; other payloads
                     // are ignored.

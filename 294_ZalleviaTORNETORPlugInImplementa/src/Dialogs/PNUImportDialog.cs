@@ -414,11 +414,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
             }
             catch (IOException ioe)
             {
-                string text = Translations.PNUImportError.TranslatedMsg;
+                string errorMessage = Translations.PNUImportError.TranslatedMsg;
                 // The system message is appended on a new line after the translated error text.
-                text += "\n" + ioe.Message;
+                errorMessage += "\n" + ioe.Message;
                 
-                Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show(this, ServiceProvider, text, Translations.PNUImportErrorCaption.ID, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Zallevia.TORNETOR.PlugInBase.Drives.Dialog.MessageBox.Show(this, ServiceProvider, errorMessage, Translations.PNUImportErrorCaption.ID, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -490,7 +490,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
         {            
             // Knoten können bei Kinderknoten und Elternknoten im KB-Dialog unerterschiedliche Positionen haben
             // Sortierung für die Translationstable erforderlich
-            SortedList list = new SortedList();
+            SortedList sortedNodes = new SortedList();
 
             foreach (DrivesTreeNode node in nodes.Keys)
             {                
@@ -517,12 +517,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Dialogs
                     // SortedList orders the sibling nodes by ExportNodeIndex, because children and
                     // parents can sit at different positions in the source dialog; two siblings
                     // with the same index make Add throw ArgumentException.
-                    list.Add(importable.ExportNodeIndex, importNode);
+                    sortedNodes.Add(importable.ExportNodeIndex, importNode);
                     this.importPages.Add(importable, importNode);
                 }                
             }
 
-            ArrayList importNodes = new ArrayList(list.Values);
+            ArrayList importNodes = new ArrayList(sortedNodes.Values);
             return (TreeNode[]) importNodes.ToArray(typeof(TreeNode));
         }
 

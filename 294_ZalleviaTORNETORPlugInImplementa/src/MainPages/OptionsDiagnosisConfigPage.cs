@@ -63,9 +63,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.MainPages
 				// One sync unit is made per list entry, including entries hidden in the grid, so
 				// upload and download always cover the whole list.
 				int faultsCount = Params.CMAX.Axis[AxisIndex].OptionsData.Diagnosis.DiagnosisFaultConfigurationList.GetCount();
-				for (int num = 0; num < faultsCount; num++)
+				for (int faultIndex = 0; faultIndex < faultsCount; faultIndex++)
 				{
-					synchronisationUnitList.Add(new SyncUnitDiagnosisConfiguration(ServiceProvider, AxisIndex, num));
+					synchronisationUnitList.Add(new SyncUnitDiagnosisConfiguration(ServiceProvider, AxisIndex, faultIndex));
 				}
 
 				// Each call builds a new adapter from the current list count, so changes to the

@@ -366,11 +366,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Manager
                 if (translatedError == null)
                     translatedError = string.Format(CultureInfo.InvariantCulture, Translations.MessageBoxParameterErrorUnkown.TranslatedMsg, errorDescription.ErrorId);
 
-                string text = string.Format(CultureInfo.InvariantCulture, messageBoxText, pnuName, translatedError);
+                string errorText = string.Format(CultureInfo.InvariantCulture, messageBoxText, pnuName, translatedError);
 
                 // BeginInvoke shows the dialog on the form's UI thread and does not wait for it.
                 // The history is formatted now, as it stands when the error occurs.
-                base.Plugin.DrivesGuiManager.FrameworkForm.BeginInvoke(new ShowCommunicationErrorDialogDelegate(CommunicationErrorDialog.ShowDialog), base.Plugin.DrivesGuiManager.FrameworkForm, ServiceProvider, text, Translations.MessageBoxParameterErrorTitle.ID, GetFormattedHistory(this.GetHistoryEntries()));
+                base.Plugin.DrivesGuiManager.FrameworkForm.BeginInvoke(new ShowCommunicationErrorDialogDelegate(CommunicationErrorDialog.ShowDialog), base.Plugin.DrivesGuiManager.FrameworkForm, ServiceProvider, errorText, Translations.MessageBoxParameterErrorTitle.ID, GetFormattedHistory(this.GetHistoryEntries()));
             }
             else
             {

@@ -182,7 +182,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Comm
             for (int i = 0; i < m_InvalidSize; i++)
             {
                 // use valid char as substitution char
-                m_SubstitutionTable[(byte)m_InvalidTable[i]] = (byte)m_ValidTable[i];
+                m_SubstitutionTable[m_InvalidTable[i]] = m_ValidTable[i];
             }
         }
 
@@ -256,9 +256,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.Comm
                     if (c2 > 16)
                         c2 -= 7;
 
-                    int num = c1 * 16 + c2;
+                    int entry = c1 * 16 + c2;
 
-                    m_SubstitutionTable[i] = (byte)num;
+                    m_SubstitutionTable[i] = (byte)entry;
                 }
                 substitutionFile.Close();
             }
