@@ -55,24 +55,24 @@ namespace Zallevia.Commissioning.Common.Types
         {
             Approximations = new List<Fraction>();
 
-            var num = fraction.Numerator;
-            var denom = fraction.Denominator;
+            var numerator = fraction.Numerator;
+            var denominator = fraction.Denominator;
 
             var sequence = new List<long>();
 
-            var quotient = num / denom - (num % denom < 0 ? 1 : 0);
+            var quotient = numerator / denominator - (numerator % denominator < 0 ? 1 : 0);
 
-            while (denom > 0)
+            while (denominator > 0)
             {
                 sequence.Add(quotient);
 
-                var tmp = num;
+                var tmp = numerator;
 
-                num = denom;
+                numerator = denominator;
 
-                denom = tmp % denom < 0 ? tmp % denom + denom : tmp % denom;
+                denominator = tmp % denominator < 0 ? tmp % denominator + denominator : tmp % denominator;
 
-                quotient = denom > 0 ? num / denom : 0;
+                quotient = denominator > 0 ? numerator / denominator : 0;
             }
 
             // Each prefix of the terms yields one convergent, so the last entry equals the input
@@ -125,11 +125,11 @@ namespace Zallevia.Commissioning.Common.Types
 
             intLength = Math.Min(9, intLength);
 
-            var mf = Math.Pow(10, (double) intLength);
-            var znum = (long) Math.Round(dValue * mf);
-            var nzen = (int) mf;
+            var scale = Math.Pow(10, intLength);
+            var numerator = (long) Math.Round(dValue * scale);
+            var denominator = (int) scale;
 
-            return new Fraction(znum, nzen);
+            return new Fraction(numerator, denominator);
         }
 
         private static string ValueToString(double value, bool allowExponent = false, bool getFullValue = false,
@@ -196,11 +196,11 @@ namespace Zallevia.Commissioning.Common.Types
             text = text.Substring(0, lastNotNullIndex);
             if (text.Contains(nfi.NumberDecimalSeparator))
             {
-                var values = text.Split(new[] {nfi.NumberDecimalSeparator}, StringSplitOptions.None).Last();
-                if (values.Length < 1) text += "0";
-                // values still holds the decimal part from before padding, so an empty decimal
+                var decimalPart = text.Split(new[] {nfi.NumberDecimalSeparator}, StringSplitOptions.None).Last();
+                if (decimalPart.Length < 1) text += "0";
+                // decimalPart still holds the decimal part from before padding, so an empty decimal
                 // part gets both zeros.
-                if (values.Length < 2) text += "0";
+                if (decimalPart.Length < 2) text += "0";
             }
             else
             {
