@@ -45,21 +45,21 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.DatabaseAccess.Domain
         public IList<ISearchResult<Controller>> GetDevice(string userInput)
         {
             var results = new List<ISearchResult<Controller>>();
-            string text = (userInput ?? string.Empty).Trim();
-            if (text.Length == 0) return results;
+            string searchText = (userInput ?? string.Empty).Trim();
+            if (searchText.Length == 0) return results;
             foreach (Controller controller in repositoryFactory.GetControllerRepository().GetRelatedControllers())
             {
-                if (StartsWith(controller.TypeCode, text) || StartsWith(controller.Name, text))
+                if (StartsWith(controller.TypeCode, searchText) || StartsWith(controller.Name, searchText))
                 {
-                    results.Add(new SearchResult<Controller>(controller, text));
+                    results.Add(new SearchResult<Controller>(controller, searchText));
                 }
             }
             return results;
         }
 
-        private static bool StartsWith(string value, string text)
+        private static bool StartsWith(string value, string prefix)
         {
-            return value != null && value.StartsWith(text, System.StringComparison.OrdinalIgnoreCase);
+            return value != null && value.StartsWith(prefix, System.StringComparison.OrdinalIgnoreCase);
         }
 
         public void Dispose()

@@ -204,11 +204,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
                 }
                 if (System.IO.File.Exists(baseName + ".Channel.xml")) files.Add(CommunicationChannelFile.Load(baseName + ".Channel.xml"));
             }
-            foreach (CommunicationMethodList list in new[] { MethodList, cloneMethods })
+            foreach (CommunicationMethodList methods in new[] { MethodList, cloneMethods })
             {
-                if (anyObjects) list.SetCommunicationObjects("Fedp", objects);
-                if (pnuObjects != null) list.SetCommunicationObjects("Pnu", pnuObjects);
-                if (ciObjects != null) list.SetCommunicationObjects("CI", ciObjects);
+                if (anyObjects) methods.SetCommunicationObjects("Fedp", objects);
+                if (pnuObjects != null) methods.SetCommunicationObjects("Pnu", pnuObjects);
+                if (ciObjects != null) methods.SetCommunicationObjects("CI", ciObjects);
             }
             CalculatorFactory calcFactory = ServiceProvider.CalcFactory;
             DrivesDataManager data = base.Plugin.DataManager as DrivesDataManager;
@@ -395,13 +395,13 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
 
         protected virtual HistoryLogList GetFormattedHistory(object[] historyItems)
         {
-            var list = new HistoryLogList();
+            var history = new HistoryLogList();
             foreach (object item in historyItems ?? new object[0])
             {
                 var call = item as MethodSendReceiveEventArgs;
-                list.Add(call != null ? new HistoryLog(call.Command, call.ReceivedData) : new HistoryLog(Convert.ToString(item), string.Empty));
+                history.Add(call != null ? new HistoryLog(call.Command, call.ReceivedData) : new HistoryLog(Convert.ToString(item), string.Empty));
             }
-            return list;
+            return history;
         }
 
         protected virtual void OnComportError(object sender, InterfaceErrorEventArgs args)
@@ -492,9 +492,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives
         protected void SetTextOnlineOfflineButton(bool online)
         {
             if (MainControl == null) return;
-            string text = online ? "Offline" : "Online";
-            if (ShowTornetorInterfaceNextToOnlineOfflineButton) text += " (" + GetInterfaceInformation() + ")";
-            MainControl.CommandUserControl.OnlineButtonText = text;
+            string buttonText = online ? "Offline" : "Online";
+            if (ShowTornetorInterfaceNextToOnlineOfflineButton) buttonText += " (" + GetInterfaceInformation() + ")";
+            MainControl.CommandUserControl.OnlineButtonText = buttonText;
         }
 
         protected virtual void OnShowCommunicationSettings() { }

@@ -567,9 +567,9 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
         {
             Size = new Size(360, 120);
             int x = 4;
-            foreach (Button b in new[] { jogLeft, stepLeft, stepRight, jogRight, stop, teach })
+            foreach (Button button in new[] { jogLeft, stepLeft, stepRight, jogRight, stop, teach })
             {
-                b.SetBounds(x, 4, 54, 23);
+                button.SetBounds(x, 4, 54, 23);
                 x += 58;
             }
             position.SetBounds(4, 32, 110, 20);
@@ -936,8 +936,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Drives.UI.UserControls
 
         public OptimizeTabPage AddOptimizationTab(string translationKey, OptimizationUnit[] units, string uploadCommand, string downloadCommand)
         {
-            string text = ServiceProvider != null ? ServiceProvider.TransTable.Translate(translationKey) : translationKey;
-            var page = new OptimizeTabPage(text, units, uploadCommand, downloadCommand);
+            string caption = ServiceProvider != null ? ServiceProvider.TransTable.Translate(translationKey) : translationKey;
+            var page = new OptimizeTabPage(caption, units, uploadCommand, downloadCommand);
             int y = 4;
             foreach (OptimizationUnit unit in units)
             {
