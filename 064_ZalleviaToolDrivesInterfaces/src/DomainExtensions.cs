@@ -29,7 +29,7 @@ namespace Zallevia.Tool.Drives.Interfaces
     /// </summary>
     public static Sim.IMotor Convert(this IMotorConfigurationContainer motorContainer)
     {
-      return (Sim.IMotor) new ClosedLoopMotor(motorContainer);
+      return new ClosedLoopMotor(motorContainer);
     }
 
     /// <summary>
@@ -38,50 +38,49 @@ namespace Zallevia.Tool.Drives.Interfaces
     /// </summary>
     public static Sim.IGear Convert(this IGearConfigurationContainer gearConfigurationContainer)
     {
-      Sim.IGear gear = (Sim.IGear) null;
+      Sim.IGear gear = null;
       // Gear is read before the id check, so a container with a null Gear throws here rather than
       // returning null.
-      if (gearConfigurationContainer != null && gearConfigurationContainer.Gear.Id == (short) 10)
+      if (gearConfigurationContainer != null && gearConfigurationContainer.Gear.Id == 10)
       {
         ClosedLoopGear closedLoopGear = new ClosedLoopGear(gearConfigurationContainer.Gear);
-        int num1 = 1;
-        int? nullable;
+        int numeratorValue = 1;
+        int? numerator;
         // Never true here, because the outer condition already rules out a null container.
         if (gearConfigurationContainer == null)
         {
-          nullable = new int?();
+          numerator = new int?();
         }
         else
         {
           var setupDefinitionValueContainer = gearConfigurationContainer.GearNumeratorConfigValueContainer;
           // A missing numerator container, or a GetAs that yields no value, leaves the default of
           // 1.
-          nullable = setupDefinitionValueContainer != null ? setupDefinitionValueContainer.GetAs<int>() : new int?();
+          numerator = setupDefinitionValueContainer != null ? setupDefinitionValueContainer.GetAs<int>() : new int?();
         }
-        int? nullable1 = nullable;
-        if (nullable1.HasValue)
-          num1 = nullable1.Value;
-        closedLoopGear.Numerator = new BigInteger(num1);
-        int num2 = 1;
+        if (numerator.HasValue)
+          numeratorValue = numerator.Value;
+        closedLoopGear.Numerator = new BigInteger(numeratorValue);
+        int denominatorValue = 1;
         // Same default of 1 for the denominator. A configured 0 is kept as 0, so the ratio below
         // becomes infinity or NaN.
         int? denominator = gearConfigurationContainer.GearDenominatorConfigValueContainer?.GetAs<int>();
         if (denominator.HasValue)
-          num2 = denominator.Value;
-        closedLoopGear.Denominator = new BigInteger(num2);
+          denominatorValue = denominator.Value;
+        closedLoopGear.Denominator = new BigInteger(denominatorValue);
         // Ratio is derived from the overridden pair rather than taken from the gear. For example,
         // 3/2 gives 1.5. The double casts avoid integer division.
         closedLoopGear.Ratio = (double) closedLoopGear.Numerator / (double) closedLoopGear.Denominator;
-        gear = (Sim.IGear) closedLoopGear;
+        gear = closedLoopGear;
       }
       else if (gearConfigurationContainer != null)
-        gear = (Sim.IGear) new ClosedLoopGear(gearConfigurationContainer.Gear);
+        gear = new ClosedLoopGear(gearConfigurationContainer.Gear);
       return gear;
     }
 
     public static Sim.IAxis Convert(this Cfg.IAxis axis)
     {
-      return (Sim.IAxis) new ClosedLoopAxis(axis);
+      return new ClosedLoopAxis(axis);
     }
 
     /// <summary>
@@ -94,12 +93,12 @@ namespace Zallevia.Tool.Drives.Interfaces
 
     public static Sim.IMountingKit Convert(this Cfg.IMountingKit mountingKit)
     {
-      return (Sim.IMountingKit) new ClosedLoopMountingKit(mountingKit);
+      return new ClosedLoopMountingKit(mountingKit);
     }
 
     public static Sim.IClutch Convert(this Cfg.IClutch clutch)
     {
-      return (Sim.IClutch) new ClosedLoopClutch(clutch);
+      return new ClosedLoopClutch(clutch);
     }
 
     internal class ClosedLoopMountingKit : Sim.IMountingKit
@@ -110,7 +109,7 @@ namespace Zallevia.Tool.Drives.Interfaces
       /// </summary>
       public ClosedLoopMountingKit(Cfg.IMountingKit mountingKit)
       {
-        this.Clutch = (Sim.IClutch) new DomainExtensions.ClosedLoopClutch(mountingKit.Clutch);
+        this.Clutch = new DomainExtensions.ClosedLoopClutch(mountingKit.Clutch);
       }
 
       public Sim.IClutch Clutch { get; }
@@ -419,8 +418,7 @@ namespace Zallevia.Tool.Drives.Interfaces
         // it from the motor data.
         if (motorConfigurationContainer.IsMotorUserDefined)
         {
-          double num = motorConfigurationContainer.MotorEMKConstant.GetAs<double>();
-          this.EMKConstant = new double?(num);
+          this.EMKConstant = new double?(motorConfigurationContainer.MotorEMKConstant.GetAs<double>());
         }
         else
           this.EMKConstant = motorConfigurationContainer.Motor.EMKConstant;
