@@ -77,23 +77,23 @@ public class DataIssueManager : IDataIssueManager, IManager, INeedDataModel, INe
 		get
 		{
 			// A null list, for example before initialisation, counts as no errors.
-			bool? obj;
+			bool? anyDeviceErrors;
 			lock (_issueParametersLockObject)
 			{
 				// The stored lists are filtered again at read time, because an item's state can
 				// change after it was added and before its change message is handled.
-				obj = DeviceErrorParameters?.Where((IToolParameter x) => !x.IsValid)?.ToList()?.Any();
+				anyDeviceErrors = DeviceErrorParameters?.Where((IToolParameter x) => !x.IsValid)?.ToList()?.Any();
 			}
-			if (obj == true)
+			if (anyDeviceErrors == true)
 			{
 				return true;
 			}
-			bool? obj2;
+			bool? anyInternalErrors;
 			lock (_issueParametersLockObject)
 			{
-				obj2 = InternalErrorParameters?.Where((IToolValue x) => x.HasErrors)?.ToList()?.Any();
+				anyInternalErrors = InternalErrorParameters?.Where((IToolValue x) => x.HasErrors)?.ToList()?.Any();
 			}
-			return obj2 == true;
+			return anyInternalErrors == true;
 		}
 	}
 
@@ -101,21 +101,21 @@ public class DataIssueManager : IDataIssueManager, IManager, INeedDataModel, INe
 	{
 		get
 		{
-			bool? obj;
+			bool? anyDeviceWarnings;
 			lock (_issueParametersLockObject)
 			{
-				obj = DeviceWarningParameters?.Where((IToolParameter x) => x.HasWarnings)?.ToList()?.Any();
+				anyDeviceWarnings = DeviceWarningParameters?.Where((IToolParameter x) => x.HasWarnings)?.ToList()?.Any();
 			}
-			if (obj == true)
+			if (anyDeviceWarnings == true)
 			{
 				return true;
 			}
-			bool? obj2;
+			bool? anyInternalWarnings;
 			lock (_issueParametersLockObject)
 			{
-				obj2 = InternalWarningParameters?.Where((IToolValue x) => x.HasWarnings)?.ToList()?.Any();
+				anyInternalWarnings = InternalWarningParameters?.Where((IToolValue x) => x.HasWarnings)?.ToList()?.Any();
 			}
-			return obj2 == true;
+			return anyInternalWarnings == true;
 		}
 	}
 
@@ -123,26 +123,26 @@ public class DataIssueManager : IDataIssueManager, IManager, INeedDataModel, INe
 	{
 		get
 		{
-			uint num = 0u;
+			uint errorCount = 0u;
 			lock (_issueParametersLockObject)
 			{
-				int? num2 = DeviceErrorParameters?.Where((IToolParameter x) => !x.IsValid)?.ToList()?.Count;
+				int? deviceErrorCount = DeviceErrorParameters?.Where((IToolParameter x) => !x.IsValid)?.ToList()?.Count;
 				// A value is added only when the count is positive, so the cast to uint never sees
 				// a negative number.
-				if (num2.HasValue && num2 > 0)
+				if (deviceErrorCount.HasValue && deviceErrorCount > 0)
 				{
-					num += (uint)num2;
+					errorCount += (uint)deviceErrorCount;
 				}
 			}
 			lock (_issueParametersLockObject)
 			{
-				int? num3 = InternalErrorParameters?.Where((IToolValue x) => x.HasErrors)?.ToList()?.Count;
-				if (num3.HasValue && num3 > 0)
+				int? internalErrorCount = InternalErrorParameters?.Where((IToolValue x) => x.HasErrors)?.ToList()?.Count;
+				if (internalErrorCount.HasValue && internalErrorCount > 0)
 				{
-					num += (uint)num3;
+					errorCount += (uint)internalErrorCount;
 				}
 			}
-			return num;
+			return errorCount;
 		}
 	}
 
@@ -150,24 +150,24 @@ public class DataIssueManager : IDataIssueManager, IManager, INeedDataModel, INe
 	{
 		get
 		{
-			uint num = 0u;
+			uint warningCount = 0u;
 			lock (_issueParametersLockObject)
 			{
-				int? num2 = DeviceWarningParameters?.Where((IToolParameter x) => x.HasWarnings)?.ToList()?.Count;
-				if (num2.HasValue && num2 > 0)
+				int? deviceWarningCount = DeviceWarningParameters?.Where((IToolParameter x) => x.HasWarnings)?.ToList()?.Count;
+				if (deviceWarningCount.HasValue && deviceWarningCount > 0)
 				{
-					num += (uint)num2;
+					warningCount += (uint)deviceWarningCount;
 				}
 			}
 			lock (_issueParametersLockObject)
 			{
-				int? num3 = InternalWarningParameters?.Where((IToolValue x) => x.HasWarnings)?.ToList()?.Count;
-				if (num3.HasValue && num3 > 0)
+				int? internalWarningCount = InternalWarningParameters?.Where((IToolValue x) => x.HasWarnings)?.ToList()?.Count;
+				if (internalWarningCount.HasValue && internalWarningCount > 0)
 				{
-					num += (uint)num3;
+					warningCount += (uint)internalWarningCount;
 				}
 			}
-			return num;
+			return warningCount;
 		}
 	}
 
@@ -222,7 +222,7 @@ public class DataIssueManager : IDataIssueManager, IManager, INeedDataModel, INe
 		return _logic?.GetToolValueList()?.Where((IToolValue x) => x.HasWarnings);
 	}
 
-	private void DataModelLoadedMethod(MessageArgs obj)
+	private void DataModelLoadedMethod(MessageArgs messageArgs)
 	{
 		ReadListsNew();
 	}
@@ -268,124 +268,124 @@ public class DataIssueManager : IDataIssueManager, IManager, INeedDataModel, INe
 		}
 	}
 
-	private void ToolParameterWarningsChangedMethod(DataMessageArgs<IToolParameter> obj)
+	private void ToolParameterWarningsChangedMethod(DataMessageArgs<IToolParameter> messageArgs)
 	{
-		bool flag = false;
+		bool listChanged = false;
 		lock (_issueParametersLockObject)
 		{
 			// Changes that arrive before the lists are first read, or after Dispose, are ignored.
 			// The next ReadListsNew picks up their state.
-			if (obj?.Data != null && DeviceWarningParameters != null)
+			if (messageArgs?.Data != null && DeviceWarningParameters != null)
 			{
-				if (obj.Data.HasWarnings)
+				if (messageArgs.Data.HasWarnings)
 				{
 					// The Contains check keeps each item in the list at most once. The flag is set
 					// only when membership actually changes, so repeated notifications with the
 					// same state send nothing.
-					if (DeviceWarningParameters?.Contains(obj.Data) != true)
+					if (DeviceWarningParameters?.Contains(messageArgs.Data) != true)
 					{
-						DeviceWarningParameters.Add(obj.Data);
-						flag = true;
+						DeviceWarningParameters.Add(messageArgs.Data);
+						listChanged = true;
 					}
 				}
-				else if (DeviceWarningParameters?.Contains(obj.Data) ?? false)
+				else if (DeviceWarningParameters?.Contains(messageArgs.Data) ?? false)
 				{
-					DeviceWarningParameters.Remove(obj.Data);
-					flag = true;
+					DeviceWarningParameters.Remove(messageArgs.Data);
+					listChanged = true;
 				}
 			}
 		}
-		if (flag)
+		if (listChanged)
 		{
 			// The message is sent outside _issueParametersLockObject, so receivers can query this
 			// manager without blocking.
-			SendDataWarningStateChanged(new IToolParameter[1] { obj.Data }, null);
+			SendDataWarningStateChanged(new IToolParameter[1] { messageArgs.Data }, null);
 		}
 	}
 
-	private void ToolValueWarningsChangedMethod(DataMessageArgs<IToolValue> obj)
+	private void ToolValueWarningsChangedMethod(DataMessageArgs<IToolValue> messageArgs)
 	{
-		bool flag = false;
+		bool listChanged = false;
 		lock (_issueParametersLockObject)
 		{
-			if (obj?.Data != null && InternalWarningParameters != null)
+			if (messageArgs?.Data != null && InternalWarningParameters != null)
 			{
-				if (obj.Data.HasWarnings)
+				if (messageArgs.Data.HasWarnings)
 				{
-					if (InternalWarningParameters?.Contains(obj.Data) != true)
+					if (InternalWarningParameters?.Contains(messageArgs.Data) != true)
 					{
-						InternalWarningParameters.Add(obj.Data);
-						flag = true;
+						InternalWarningParameters.Add(messageArgs.Data);
+						listChanged = true;
 					}
 				}
-				else if (InternalWarningParameters?.Contains(obj.Data) ?? false)
+				else if (InternalWarningParameters?.Contains(messageArgs.Data) ?? false)
 				{
-					InternalWarningParameters.Remove(obj.Data);
-					flag = true;
+					InternalWarningParameters.Remove(messageArgs.Data);
+					listChanged = true;
 				}
 			}
 		}
-		if (flag)
+		if (listChanged)
 		{
-			SendDataWarningStateChanged(null, new IToolValue[1] { obj.Data });
+			SendDataWarningStateChanged(null, new IToolValue[1] { messageArgs.Data });
 		}
 	}
 
-	private void ToolParameterErrorsChangedMethod(DataMessageArgs<IToolParameter> obj)
+	private void ToolParameterErrorsChangedMethod(DataMessageArgs<IToolParameter> messageArgs)
 	{
-		bool flag = false;
+		bool listChanged = false;
 		lock (_issueParametersLockObject)
 		{
-			if (obj?.Data != null && DeviceErrorParameters != null)
+			if (messageArgs?.Data != null && DeviceErrorParameters != null)
 			{
 				// For device parameters, an error means IsValid is false. There is no separate
 				// error flag.
-				if (!obj.Data.IsValid)
+				if (!messageArgs.Data.IsValid)
 				{
-					if (DeviceErrorParameters?.Contains(obj.Data) != true)
+					if (DeviceErrorParameters?.Contains(messageArgs.Data) != true)
 					{
-						DeviceErrorParameters.Add(obj.Data);
-						flag = true;
+						DeviceErrorParameters.Add(messageArgs.Data);
+						listChanged = true;
 					}
 				}
-				else if (DeviceErrorParameters?.Contains(obj.Data) ?? false)
+				else if (DeviceErrorParameters?.Contains(messageArgs.Data) ?? false)
 				{
-					DeviceErrorParameters.Remove(obj.Data);
-					flag = true;
+					DeviceErrorParameters.Remove(messageArgs.Data);
+					listChanged = true;
 				}
 			}
 		}
-		if (flag)
+		if (listChanged)
 		{
-			SendDataErrorStateChanged(new IToolParameter[1] { obj.Data }, null);
+			SendDataErrorStateChanged(new IToolParameter[1] { messageArgs.Data }, null);
 		}
 	}
 
-	private void ToolValueErrorsChangedMethod(DataMessageArgs<IToolValue> obj)
+	private void ToolValueErrorsChangedMethod(DataMessageArgs<IToolValue> messageArgs)
 	{
-		bool flag = false;
+		bool listChanged = false;
 		lock (_issueParametersLockObject)
 		{
-			if (obj?.Data != null && InternalErrorParameters != null)
+			if (messageArgs?.Data != null && InternalErrorParameters != null)
 			{
-				if (obj.Data.HasErrors)
+				if (messageArgs.Data.HasErrors)
 				{
-					if (InternalErrorParameters?.Contains(obj.Data) != true)
+					if (InternalErrorParameters?.Contains(messageArgs.Data) != true)
 					{
-						InternalErrorParameters.Add(obj.Data);
-						flag = true;
+						InternalErrorParameters.Add(messageArgs.Data);
+						listChanged = true;
 					}
 				}
-				else if (InternalErrorParameters?.Contains(obj.Data) ?? false)
+				else if (InternalErrorParameters?.Contains(messageArgs.Data) ?? false)
 				{
-					InternalErrorParameters.Remove(obj.Data);
-					flag = true;
+					InternalErrorParameters.Remove(messageArgs.Data);
+					listChanged = true;
 				}
 			}
 		}
-		if (flag)
+		if (listChanged)
 		{
-			SendDataErrorStateChanged(null, new IToolValue[1] { obj.Data });
+			SendDataErrorStateChanged(null, new IToolValue[1] { messageArgs.Data });
 		}
 	}
 
@@ -496,8 +496,8 @@ public class DataIssueManager : IDataIssueManager, IManager, INeedDataModel, INe
 			// it is the first holder. Its value is computed before the log line, which reports the
 			// new count.
 			disableStateHolder.TriggerAddedToList(_disableStateHolders.All((DisableStateToken x) => x == disableStateHolder));
-			string text = "Formulas Disabled by " + disableStateHolder?.ToString() + "; DisableStateHolder Count = " + _disableStateHolders.Count;
-			Messenger?.Send<TextMessageArgs>(MessageTypeDefines.LoggingMethodType, new TextMessageArgs(text, LoggingLevel.gcLoggingLevel2, text));
+			string logMessage = "Formulas Disabled by " + disableStateHolder?.ToString() + "; DisableStateHolder Count = " + _disableStateHolders.Count;
+			Messenger?.Send<TextMessageArgs>(MessageTypeDefines.LoggingMethodType, new TextMessageArgs(logMessage, LoggingLevel.gcLoggingLevel2, logMessage));
 		}
 	}
 
@@ -509,8 +509,8 @@ public class DataIssueManager : IDataIssueManager, IManager, INeedDataModel, INe
 			// The flag is true when removing this token leaves no holders. Removing a token that
 			// was never added is a no-op, but the flag and the log line still run.
 			disableStateHolder.TriggerRemovedFromList(_disableStateHolders.Count == 0);
-			string text = "DataIssueManager Enabled by " + disableStateHolder + "; DisableStateHolder Count = " + _disableStateHolders.Count;
-			Messenger?.Send<TextMessageArgs>(MessageTypeDefines.LoggingMethodType, new TextMessageArgs(text, LoggingLevel.gcLoggingLevel2, text));
+			string logMessage = "DataIssueManager Enabled by " + disableStateHolder + "; DisableStateHolder Count = " + _disableStateHolders.Count;
+			Messenger?.Send<TextMessageArgs>(MessageTypeDefines.LoggingMethodType, new TextMessageArgs(logMessage, LoggingLevel.gcLoggingLevel2, logMessage));
 			// Other holders still keep reporting paused, so nothing is flushed yet.
 			if (_disableStateHolders.Any())
 			{

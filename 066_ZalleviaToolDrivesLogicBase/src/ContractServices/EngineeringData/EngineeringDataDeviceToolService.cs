@@ -108,19 +108,19 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
             lock (this)
             {
               List<EngineeringComponent> engineeringComponentList = new List<EngineeringComponent>();
-              EngineeringComponent[] andControlsAsync = this.GetAvailableChildControls();
+              EngineeringComponent[] childControls = this.GetAvailableChildControls();
               string deviceIdentCode = this.DeviceIdentCode;
               string devicePartNumber = this.DevicePartNumber;
 
                               // A single root component is returned. The ident code is the product
                               // name and the part number is its only attribute. Null values are
                               // reported as empty strings.
-                              EngineeringComponent deviceToolService = new EngineeringComponent(this._componentId, this._deviceName?.BindableValueText ?? string.Empty, (EngineeringProduct?) new EngineeringProduct(deviceIdentCode ?? string.Empty, (string[]) null, new EngineeringAttribute[1]
+                              EngineeringComponent rootComponent = new EngineeringComponent(this._componentId, this._deviceName?.BindableValueText ?? string.Empty, (EngineeringProduct?) new EngineeringProduct(deviceIdentCode ?? string.Empty, (string[]) null, new EngineeringAttribute[1]
                               {
                                 new EngineeringAttribute(EngineeringDataDeviceToolService.PartNumberId, "PartNumber", devicePartNumber ?? string.Empty, (string) null, (string) null, (string) null, typeof (string).Name)
-                              }, (EngineeringProduct[]) null, (EngineeringProductPart[]) null, (EngineeringExternalInterface[]) null, (EngineeringLink<EngineeringProduct>[]) null), (EngineeringAttribute[]) null, andControlsAsync != null ? ((IEnumerable<EngineeringComponent>)andControlsAsync).ToArray<EngineeringComponent>() : (EngineeringComponent[]) null, (EngineeringLink<EngineeringComponent>[]) null);
+                              }, (EngineeringProduct[]) null, (EngineeringProductPart[]) null, (EngineeringExternalInterface[]) null, (EngineeringLink<EngineeringProduct>[]) null), (EngineeringAttribute[]) null, childControls != null ? ((IEnumerable<EngineeringComponent>)childControls).ToArray<EngineeringComponent>() : (EngineeringComponent[]) null, (EngineeringLink<EngineeringComponent>[]) null);
 
-              engineeringComponentList.Add(deviceToolService);
+              engineeringComponentList.Add(rootComponent);
               return engineeringComponentList.ToArray();
             }
           }
@@ -165,9 +165,9 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
                   // it can load a new device file and replace those parameters.
                   this.ApplyProductName(component.Product.Value.Name);
                   // FirstOrDefault on a struct returns a default attribute when no catalog path
-                  // attribute exists. In that case par2 is that attribute's default Value.
-                  string par2 = ((IEnumerable<EngineeringAttribute>) component.Product.Value.Attributes)?.FirstOrDefault<EngineeringAttribute>((Func<EngineeringAttribute, bool>) (attribute => attribute.Id == EngineeringDataDeviceToolService.CatalogPathEAId)).Value;
-                  this.ApplyCatalogPath(par2);
+                  // attribute exists. In that case catalogPath is that attribute's default Value.
+                  string catalogPath = ((IEnumerable<EngineeringAttribute>) component.Product.Value.Attributes)?.FirstOrDefault<EngineeringAttribute>((Func<EngineeringAttribute, bool>) (attribute => attribute.Id == EngineeringDataDeviceToolService.CatalogPathEAId)).Value;
+                  this.ApplyCatalogPath(catalogPath);
                 }
                 this.ApplyDeviceName(component.Name);
               }
@@ -222,7 +222,7 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
       // catalog path received before the switch are replayed from the values stored in the else
       // branches of ApplyDeviceName and ApplyCatalogPath. The ident code is then set on whatever
       // parameters the new file provides.
-      bool? nullable = this.LogicRequestDelegate?.Invoke().SetDefaultDeviceXmlFile(newProductName, DeviceFileChangeReason.NewProductName);
+      bool? deviceFileSwitched = this.LogicRequestDelegate?.Invoke().SetDefaultDeviceXmlFile(newProductName, DeviceFileChangeReason.NewProductName);
       if (deviceIdentCodeParameter == null)
       {
         this.ApplyDeviceName(this._initialDeviceName);
@@ -231,11 +231,9 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
         // _deviceIdentCodeParameter is still null here and this call only logs a timing.
         this.ApplyProductNameOnly(newProductName);
       }
-      bool? flag = nullable;
-      bool flag1 = true;
       // The ident code is written again only when the file switch reported true. A false or null
       // result, for example when there is no logic, leaves the ident code parameter untouched.
-      if (flag.GetValueOrDefault() == flag1 & flag.HasValue)
+      if (deviceFileSwitched == true)
         this.ApplyProductNameOnly(newProductName);
       long ticks2 = DateTime.Now.Ticks;
       TimeMeasureInformation timeMeasureInformation = new TimeMeasureInformation(ticks1, ticks2, nameof (ApplyProductName));
@@ -320,8 +318,8 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
             if (engineeringComponent.Product.HasValue)
             {
               this.ApplyProductName(engineeringComponent.Product.Value.Name);
-              string par2 = ((IEnumerable<EngineeringAttribute>) engineeringComponent.Product.Value.Attributes)?.FirstOrDefault<EngineeringAttribute>((Func<EngineeringAttribute, bool>) (attribute => attribute.Id == EngineeringDataDeviceToolService.CatalogPathEAId)).Value;
-              this.ApplyCatalogPath(par2);
+              string catalogPath = ((IEnumerable<EngineeringAttribute>) engineeringComponent.Product.Value.Attributes)?.FirstOrDefault<EngineeringAttribute>((Func<EngineeringAttribute, bool>) (attribute => attribute.Id == EngineeringDataDeviceToolService.CatalogPathEAId)).Value;
+              this.ApplyCatalogPath(catalogPath);
             }
             this.ApplyDeviceName(engineeringComponent.Name);
             long ticks2 = DateTime.Now.Ticks;
@@ -333,7 +331,7 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
             // ignored.
             if (components.Length > 1)
             {
-              long num1 = DateTime.Now.Ticks;
+              long otherComponentsStart = DateTime.Now.Ticks;
               EngineeringComponent component = components[1];
               PositioningDriveComponent driveComponent = new PositioningDriveComponent();
               foreach (EngineeringAttribute attribute in component.Attributes)
@@ -345,8 +343,8 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
               this.SupplyVoltage?.SetAs<double>(driveComponent.VoltageController);
 
               IToolParameter dcLimitLowUserToolParameter = this.LogicRequestDelegate?.Invoke().GetToolParameter(this.DcLimitLowUserToolParameterAddress);
-              float? nullable1 = this.LogicRequestDelegate?.Invoke().GetToolParameter(this.DcLimitLowMinToolParameterAddress)?.GetAs<float>();
-              float? nullable2 = this.LogicRequestDelegate?.Invoke().GetToolParameter(this.DcLimitLowMaxToolParameterAddress)?.GetAs<float>();
+              float? dcLimitLowMin = this.LogicRequestDelegate?.Invoke().GetToolParameter(this.DcLimitLowMinToolParameterAddress)?.GetAs<float>();
+              float? dcLimitLowMax = this.LogicRequestDelegate?.Invoke().GetToolParameter(this.DcLimitLowMaxToolParameterAddress)?.GetAs<float>();
               IElectricDriveComponents driveComponents = this.LogicRequestDelegate?.Invoke()?.DriveComponents as IElectricDriveComponents;
               // The limit is adjusted only when the servo drive reports a load voltage below 360
               // and a supply voltage value was found. A null load voltage makes the lifted
@@ -363,15 +361,15 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
                 }
                 else
                 {
-                  if (nullable2.HasValue && nullable1.HasValue)
+                  if (dcLimitLowMax.HasValue && dcLimitLowMin.HasValue)
                   {
                     // The user DC low limit is derived from the supply voltage and then clamped to
                     // the range read from the min and max parameters. For example, 400 gives 400 *
                     // 1.41 - 70 = 494, and that value is kept only if it lies between min and max.
                     // Otherwise the nearer bound is used. If either bound is missing, the user
                     // limit is left unchanged.
-                    float num2 = Math.Min(Math.Max(voltage * 1.41f - 70f, nullable1.Value), nullable2.Value);
-                    dcLimitLowUserToolParameter.SetAs<float>(num2);
+                    float dcLimitLowUser = Math.Min(Math.Max(voltage * 1.41f - 70f, dcLimitLowMin.Value), dcLimitLowMax.Value);
+                    dcLimitLowUserToolParameter.SetAs<float>(dcLimitLowUser);
                   }
                 }
               }
@@ -461,15 +459,15 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
                           // A missing feed constant falls back to 1.0. The value is also truncated
                           // to uint for the stroke unit converter, so a feed constant of 2.5
                           // becomes 2 there.
-                          double num3 = axis.FeedConstant ?? 1.0;
-                          container.FeedConstantInternalConfigValueContainer.SetAsWithOffset<double>(num3);
-                          container.WorkingStrokeConfigValueContainer.UserUnitConverter = (IUserUnitConverter) new UserUnitConverter(1U, 1U, (uint) num3, 1000U);
+                          double feedConstant = axis.FeedConstant ?? 1.0;
+                          container.FeedConstantInternalConfigValueContainer.SetAsWithOffset<double>(feedConstant);
+                          container.WorkingStrokeConfigValueContainer.UserUnitConverter = (IUserUnitConverter) new UserUnitConverter(1U, 1U, (uint) feedConstant, 1000U);
                           // Both unit lookups take the quantity with symbol "x". The first picks
                           // the unit with symbol "m", used for linear axes, and the second the
                           // unit with symbol "r", used for other axes. If no "x" quantity exists,
                           // this line throws.
-                          PhysicalUnitDefinition physicalUnitDefinition1 = quantities.FirstOrDefault<IPhysicalQuantity>((Func<IPhysicalQuantity, bool>) (x => x.XmlSymbol == "x")).UnitDefinitions.FirstOrDefault<PhysicalUnitDefinition>((Func<PhysicalUnitDefinition, bool>) (x => x.XmlSymbol == "m"));
-                          PhysicalUnitDefinition physicalUnitDefinition2 = quantities.FirstOrDefault<IPhysicalQuantity>((Func<IPhysicalQuantity, bool>) (x => x.XmlSymbol == "x")).UnitDefinitions.FirstOrDefault<PhysicalUnitDefinition>((Func<PhysicalUnitDefinition, bool>) (x => x.XmlSymbol == "r"));
+                          PhysicalUnitDefinition linearUnit = quantities.FirstOrDefault<IPhysicalQuantity>((Func<IPhysicalQuantity, bool>) (x => x.XmlSymbol == "x")).UnitDefinitions.FirstOrDefault<PhysicalUnitDefinition>((Func<PhysicalUnitDefinition, bool>) (x => x.XmlSymbol == "m"));
+                          PhysicalUnitDefinition rotaryUnit = quantities.FirstOrDefault<IPhysicalQuantity>((Func<IPhysicalQuantity, bool>) (x => x.XmlSymbol == "x")).UnitDefinitions.FirstOrDefault<PhysicalUnitDefinition>((Func<PhysicalUnitDefinition, bool>) (x => x.XmlSymbol == "r"));
                           if (axis.Linear)
                           {
                             container?.UserUnitConfigValueContainer?.SetAs<int>(6);
@@ -482,15 +480,15 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
                             {
                               // The host stroke is multiplied by 1000 before it is stored in the
                               // MM container. For example, 0.5 becomes 500.
-                              double num4 = driveComponent.WorkingStroke * 1000.0;
-                              container.WorkingStrokeMMConfigValueContainer.SetAsWithOffset<double>(num4);
+                              double workingStrokeMM = driveComponent.WorkingStroke * 1000.0;
+                              container.WorkingStrokeMMConfigValueContainer.SetAsWithOffset<double>(workingStrokeMM);
                             }
                             else
                               container.WorkingStrokeMMConfigValueContainer.SetAsWithOffset<int>(0);
-                            container.WorkingStrokeConfigValueContainer.SetSelectedPhysicalUnitDefinitionWithCalculation(physicalUnitDefinition1);
+                            container.WorkingStrokeConfigValueContainer.SetSelectedPhysicalUnitDefinitionWithCalculation(linearUnit);
                             // The user-unit stroke is copied from the MM container as a long, so
                             // any fractional part is dropped.
-                            container.WorkingStrokeConfigValueContainer.SetAs<long>(container.WorkingStrokeMMConfigValueContainer.GetAs<long>(), physicalUnitDefinition1);
+                            container.WorkingStrokeConfigValueContainer.SetAs<long>(container.WorkingStrokeMMConfigValueContainer.GetAs<long>(), linearUnit);
                           }
                           else
                           {
@@ -501,30 +499,29 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
                               container.WorkingStrokeUConfigValueContainer.SetAsWithOffset<double>((double) driveComponent.WorkingStroke);
                             else
                               container.WorkingStrokeUConfigValueContainer.SetAsWithOffset<int>(1);
-                            container.WorkingStrokeConfigValueContainer.SetSelectedPhysicalUnitDefinitionWithCalculation(physicalUnitDefinition2);
-                            container.WorkingStrokeConfigValueContainer.SetAs<long>(container.WorkingStrokeUConfigValueContainer.GetAs<long>(), physicalUnitDefinition2);
+                            container.WorkingStrokeConfigValueContainer.SetSelectedPhysicalUnitDefinitionWithCalculation(rotaryUnit);
+                            container.WorkingStrokeConfigValueContainer.SetAs<long>(container.WorkingStrokeUConfigValueContainer.GetAs<long>(), rotaryUnit);
                           }
-                          IMotorConfigurationContainer container1 = (IMotorConfigurationContainer) null;
+                          IMotorConfigurationContainer motorContainer = null;
                           // An axis with an internal motor also receives that motor's
                           // configuration, looked up by its internal motor id. The motor and axis
                           // containers are applied together.
                           if (container.Axis?.InternalMotorPresent ?? false)
                           {
-                            container1 = this.LogicDriveComponents.MotorConfigurationContainer.Clone();
+                            motorContainer = this.LogicDriveComponents.MotorConfigurationContainer.Clone();
                             IMotor motor = this.LogicRequestDelegate?.Invoke().DriveComponentService.FindById<IMotor>(container.Axis.InternalMotorIdentificationId.ToString(), (string) null);
-                            container1.FillWithDatabaseValues(motor);
+                            motorContainer.FillWithDatabaseValues(motor);
                           }
-                          this.LogicDriveComponents.ApplyAxisConfigurationContainerAsync(container, container1).Wait();
+                          this.LogicDriveComponents.ApplyAxisConfigurationContainerAsync(container, motorContainer).Wait();
                         }
                       }
                       if (driveComponent.ComponentType == ComponentType.Motor)
                       {
                         bool? internalMotorPresent = this.LogicDriveComponents?.AxisConfigurationContainer?.Axis?.InternalMotorPresent;
-                        bool flag = false;
                         // A separately supplied motor is applied only when the current axis
                         // reports that no internal motor is present. A null result, for example
                         // with no axis configured, also skips it.
-                        if (internalMotorPresent.GetValueOrDefault() == flag & internalMotorPresent.HasValue)
+                        if (internalMotorPresent == false)
                         {
                           IMotorConfigurationContainer container = this.LogicDriveComponents.MotorConfigurationContainer.Clone();
                           IMotor motor = this.LogicRequestDelegate?.Invoke().DriveComponentService.FindById<IMotor>(driveComponent.IdentCode, driveComponent.PartNumber);
@@ -584,7 +581,7 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
                 }
               }
               long ticks3 = DateTime.Now.Ticks;
-              TimeMeasureInformation timeMeasureInformation1 = new TimeMeasureInformation(num1, ticks3, "ReplaceComponentsAsync (Other components)");
+              TimeMeasureInformation timeMeasureInformation1 = new TimeMeasureInformation(otherComponentsStart, ticks3, "ReplaceComponentsAsync (Other components)");
               this.Messenger?.Send<DataMessageArgs<TimeMeasureInformation>>(MessageTypeDefines.DataLoadingTime, new DataMessageArgs<TimeMeasureInformation>(timeMeasureInformation1, LoggingLevel.Info, timeMeasureInformation1.DisplayText), nameof (ReplaceComponentsAsync));
             }
             this.SendEngineeringDataChanged();
