@@ -12,71 +12,71 @@ internal class Module1
 {
 	internal unsafe static int drehzahlregler(sAbtrieb* pAbtrieb, sMotor* pMotor, sUmrichter* pUmrichter, sStrom* pStrom, sDrehzahl* pDrehzahl, sOmega* pOmega)
 	{
-		double num = *(double*)((nint)pUmrichter + 8);
-		double num2 = *(double*)((nint)pUmrichter + 16);
-		double num3 = *(double*)((nint)pUmrichter + 24);
-		double num4 = *(double*)((nint)pAbtrieb + 16) + *(double*)((nint)pAbtrieb + 24);
-		double num5 = *(double*)((nint)pAbtrieb + 40);
-		int num6 = *(int*)((nint)pMotor + 40);
-		double num7;
-		double num8;
-		double num9;
-		double num10;
+		double currentDelay = *(double*)((nint)pUmrichter + 8);
+		double speedDelay = *(double*)((nint)pUmrichter + 16);
+		double positionDelay = *(double*)((nint)pUmrichter + 24);
+		double loadInertia = *(double*)((nint)pAbtrieb + 16) + *(double*)((nint)pAbtrieb + 24);
+		double load40 = *(double*)((nint)pAbtrieb + 40);
+		int motorType = *(int*)((nint)pMotor + 40);
+		double resistance;
+		double inductance;
+		double torqueConstant;
+		double voltageConstant;
 		// Motor types 2, 3, 5 and 6 use halved resistance and inductance, and constants divided by
 		// sqrt(2) and sqrt(3). The other types use the raw values. This selection is repeated in
 		// every routine in this class, so a change to the type list must be made in all of them.
-		if (num6 == 2 || num6 == 3 || num6 == 5 || num6 == 6)
+		if (motorType == 2 || motorType == 3 || motorType == 5 || motorType == 6)
 		{
 			// The converter value at offset 0 is added to the motor resistance for every motor
 			// type.
-			num7 = *(double*)((nint)pMotor + 8) / 2.0 + *(double*)pUmrichter;
-			num8 = *(double*)((nint)pMotor + 16) / 2.0;
+			resistance = *(double*)((nint)pMotor + 8) / 2.0 + *(double*)pUmrichter;
+			inductance = *(double*)((nint)pMotor + 16) / 2.0;
 			// The torque constant is scaled by 1/sqrt(2) only for the listed motor types, as in
 			// the frequency-response routines, so the tuned gain and the plotted response use the
 			// same constant.
-			num9 = *(double*)((nint)pMotor + 32) / Math.Sqrt(2.0);
-			num10 = *(double*)((nint)pMotor + 24) / Math.Sqrt(3.0);
+			torqueConstant = *(double*)((nint)pMotor + 32) / Math.Sqrt(2.0);
+			voltageConstant = *(double*)((nint)pMotor + 24) / Math.Sqrt(3.0);
 		}
 		else
 		{
-			num7 = *(double*)((nint)pMotor + 8) + *(double*)pUmrichter;
-			num8 = *(double*)((nint)pMotor + 16);
-			num9 = *(double*)((nint)pMotor + 32);
-			num10 = *(double*)((nint)pMotor + 24);
+			resistance = *(double*)((nint)pMotor + 8) + *(double*)pUmrichter;
+			inductance = *(double*)((nint)pMotor + 16);
+			torqueConstant = *(double*)((nint)pMotor + 32);
+			voltageConstant = *(double*)((nint)pMotor + 24);
 		}
-		double num11 = *(double*)((nint)pStrom + 8);
-		double num12 = *(double*)pStrom;
-		double num13 = *(double*)pDrehzahl;
-		double num14 = *(double*)((nint)pDrehzahl + 8);
-		double num15 = *(double*)((nint)pDrehzahl + 16);
+		double currentResetTime = *(double*)((nint)pStrom + 8);
+		double currentGain = *(double*)pStrom;
+		double speedGain = *(double*)pDrehzahl;
+		double speedResetTime = *(double*)((nint)pDrehzahl + 8);
+		double speedFilterTime = *(double*)((nint)pDrehzahl + 16);
 		// Sum of the current reset time, the current-loop delay and the speed filter time. It acts
 		// as the equivalent small time constant for the speed loop. Example: 1 ms + 0.125 ms + 0.5
 		// ms = 1.625 ms.
-		double num16 = num11 + num + num15;
-		double num17 = num4 / *(double*)pMotor;
-		// num5 and pAbtrieb+24 must be nonzero and have a nonnegative ratio, or Sqrt returns NaN
+		double smallTimeConstant = currentResetTime + currentDelay + speedFilterTime;
+		double inertiaRatio = loadInertia / *(double*)pMotor;
+		// load40 and pAbtrieb+24 must be nonzero and have a nonnegative ratio, or Sqrt returns NaN
 		// and the NaN carries into every speed setting written below.
-		double num18 = Math.Sqrt(num5 * num17 / *(double*)((nint)pAbtrieb + 24));
-		double d = 1.0 / num17;
+		double num18 = Math.Sqrt(load40 * inertiaRatio / *(double*)((nint)pAbtrieb + 24));
+		double d = 1.0 / inertiaRatio;
 		// Crossover bound from the small time constant alone. Example: with 1.625 ms this gives
 		// 0.5 / 0.001625 = 307.7.
-		double num19 = 0.5 / num16;
-		// d is the inverse of the inertia ratio num17. Raising it to 1/sqrt(2) (about 0.707)
+		double timingBound = 0.5 / smallTimeConstant;
+		// d is the inverse of inertiaRatio. Raising it to 1/sqrt(2) (about 0.707)
 		// lowers this bound as the ratio grows. A ratio of 1 leaves num18 unchanged.
-		double num20 = num18 * Math.Pow(d, 1.0 / Math.Sqrt(2.0));
-		double num21;
+		double loadBound = num18 * Math.Pow(d, 1.0 / Math.Sqrt(2.0));
+		double crossover;
 		// The smaller of the two bounds is used as the crossover, so either the timing limit or
 		// the load limit sets the gain.
-		if (num19 <= num20)
+		if (timingBound <= loadBound)
 		{
-			num21 = num19;
+			crossover = timingBound;
 		}
 		else
 		{
-			num21 = num20;
+			crossover = loadBound;
 		}
-		*(double*)pDrehzahl = num4 * num21 / num9;
-		*(double*)((nint)pDrehzahl + 8) = 4.0 * num4 / *(double*)pDrehzahl;
+		*(double*)pDrehzahl = loadInertia * crossover / torqueConstant;
+		*(double*)((nint)pDrehzahl + 8) = 4.0 * loadInertia / *(double*)pDrehzahl;
 		*(double*)((nint)pDrehzahl + 24) = *(double*)pDrehzahl * 26.8082573106329 * *(double*)((nint)pUmrichter + 88);
 		*(double*)((nint)pDrehzahl + 32) = *(double*)((nint)pDrehzahl + 8);
 		return 0;
@@ -1218,25 +1218,25 @@ internal class Module1
 	/// </summary>
 	internal unsafe static int stromregler(sMotor* pMotor, sUmrichter* pUmrichter, sStrom* pStrom)
 	{
-		int num = *(int*)((nint)pMotor + 40);
-		double num2;
-		double num3;
-		if (num == 2 || num == 3 || num == 5 || num == 6)
+		int motorType = *(int*)((nint)pMotor + 40);
+		double resistance;
+		double inductance;
+		if (motorType == 2 || motorType == 3 || motorType == 5 || motorType == 6)
 		{
-			num2 = *(double*)((nint)pMotor + 8) / 2.0 + *(double*)pUmrichter;
-			num3 = *(double*)((nint)pMotor + 16) / 2.0;
+			resistance = *(double*)((nint)pMotor + 8) / 2.0 + *(double*)pUmrichter;
+			inductance = *(double*)((nint)pMotor + 16) / 2.0;
 		}
 		else
 		{
-			num2 = *(double*)((nint)pMotor + 8) + *(double*)pUmrichter;
-			num3 = *(double*)((nint)pMotor + 16);
+			resistance = *(double*)((nint)pMotor + 8) + *(double*)pUmrichter;
+			inductance = *(double*)((nint)pMotor + 16);
 		}
-		double num4 = *(double*)((nint)pUmrichter + 8);
+		double currentDelay = *(double*)((nint)pUmrichter + 8);
 		// Numerator coefficients -T/2 and 1, denominator T/2 and 1, for delay T. Example: T = 0.1
 		// ms gives -5e-5 and 5e-5.
-		double num5 = -0.5 * num4;
+		double num5 = -0.5 * currentDelay;
 		double num6 = 1.0;
-		double num7 = 0.5 * num4;
+		double num7 = 0.5 * currentDelay;
 		double num8 = 1.0;
 		double num9 = global::Module1.pow(num8, 2);
 		double num10 = global::Module1.pow(num8, 3);
@@ -1244,12 +1244,12 @@ internal class Module1
 		double num12 = global::Module1.pow(num7, 3);
 		double num13 = global::Module1.pow(num6, 2);
 		double num14 = global::Module1.pow(num5, 2);
-		double num15 = global::Module1.pow(num3, 2);
-		double num16 = global::Module1.pow(num3, 3);
-		double num17 = global::Module1.pow(num2, 2);
-		double num18 = global::Module1.pow(num2, 3);
-		*(double*)((nint)pStrom + 8) = (num6 * num9 * num15 * num7 * num2 - num10 * num15 * num5 * num2 + num6 * num10 * num16 + num6 * num12 * num18 - num11 * num18 * num5 * num8 + num6 * num11 * num17 * num8 * num3 - num5 * num3 * num7 * num9 * num17) / (num9 * num6 * num15 + num3 * num8 * num7 * num2 * num6 - num3 * num5 * num2 * num9 + num11 * num17 * num6 - num5 * num7 * num17 * num8) / num8 / num2;
-		*(double*)pStrom = 0.5 * (num6 * num9 * num15 * num7 * num2 - num10 * num15 * num5 * num2 + num6 * num10 * num16 + num6 * num12 * num18 - num11 * num18 * num5 * num8 + num6 * num11 * num17 * num8 * num3 - num5 * num3 * num7 * num9 * num17) / (-2.0 * num6 * num5 * num8 * num3 * num7 * num2 - num6 * num5 * num9 * num15 + num13 * num3 * num11 * num2 + num13 * num15 * num7 * num8 - num6 * num5 * num11 * num17 + num8 * num17 * num14 * num7 + num14 * num9 * num3 * num2);
+		double inductanceSquared = global::Module1.pow(inductance, 2);
+		double inductanceCubed = global::Module1.pow(inductance, 3);
+		double resistanceSquared = global::Module1.pow(resistance, 2);
+		double resistanceCubed = global::Module1.pow(resistance, 3);
+		*(double*)((nint)pStrom + 8) = (num6 * num9 * inductanceSquared * num7 * resistance - num10 * inductanceSquared * num5 * resistance + num6 * num10 * inductanceCubed + num6 * num12 * resistanceCubed - num11 * resistanceCubed * num5 * num8 + num6 * num11 * resistanceSquared * num8 * inductance - num5 * inductance * num7 * num9 * resistanceSquared) / (num9 * num6 * inductanceSquared + inductance * num8 * num7 * resistance * num6 - inductance * num5 * resistance * num9 + num11 * resistanceSquared * num6 - num5 * num7 * resistanceSquared * num8) / num8 / resistance;
+		*(double*)pStrom = 0.5 * (num6 * num9 * inductanceSquared * num7 * resistance - num10 * inductanceSquared * num5 * resistance + num6 * num10 * inductanceCubed + num6 * num12 * resistanceCubed - num11 * resistanceCubed * num5 * num8 + num6 * num11 * resistanceSquared * num8 * inductance - num5 * inductance * num7 * num9 * resistanceSquared) / (-2.0 * num6 * num5 * num8 * inductance * num7 * resistance - num6 * num5 * num9 * inductanceSquared + num13 * inductance * num11 * resistance + num13 * inductanceSquared * num7 * num8 - num6 * num5 * num11 * resistanceSquared + num8 * resistanceSquared * num14 * num7 + num14 * num9 * inductance * resistance);
 		*(double*)((nint)pStrom + 16) = *(double*)pStrom / *(double*)((nint)pUmrichter + 80);
 		*(double*)((nint)pStrom + 24) = *(double*)((nint)pStrom + 8);
 		return 0;
@@ -1261,42 +1261,42 @@ internal class Module1
 	/// </summary>
 	internal unsafe static int stromreglergeschl(sMotor* pMotor, sUmrichter* pUmrichter, sStrom* pStrom, double* omega, double* dBetrag)
 	{
-		int num = *(int*)((nint)pMotor + 40);
-		double num2;
-		double num3;
-		if (num == 2 || num == 3 || num == 5 || num == 6)
+		int motorType = *(int*)((nint)pMotor + 40);
+		double resistance;
+		double inductance;
+		if (motorType == 2 || motorType == 3 || motorType == 5 || motorType == 6)
 		{
-			num2 = *(double*)((nint)pMotor + 8) / 2.0 + *(double*)pUmrichter;
-			num3 = *(double*)((nint)pMotor + 16) / 2.0;
+			resistance = *(double*)((nint)pMotor + 8) / 2.0 + *(double*)pUmrichter;
+			inductance = *(double*)((nint)pMotor + 16) / 2.0;
 		}
 		else
 		{
-			num2 = *(double*)((nint)pMotor + 8) + *(double*)pUmrichter;
-			num3 = *(double*)((nint)pMotor + 16);
+			resistance = *(double*)((nint)pMotor + 8) + *(double*)pUmrichter;
+			inductance = *(double*)((nint)pMotor + 16);
 		}
-		double num4 = *(double*)((nint)pUmrichter + 8);
-		double num5 = *(double*)((nint)pStrom + 8);
-		double num6 = *(double*)pStrom;
-		double num7 = num5 * *omega;
-		double num8 = num4 * *omega;
+		double currentDelay = *(double*)((nint)pUmrichter + 8);
+		double currentResetTime = *(double*)((nint)pStrom + 8);
+		double currentGain = *(double*)pStrom;
+		double num7 = currentResetTime * *omega;
+		double num8 = currentDelay * *omega;
 		double num9 = Math.Sin(num8);
 		double num10 = Math.Cos(num8);
-		double num11 = num7 * num2 - num9 * num6 + num10 * num6 * num7;
-		double num12 = *omega * *omega;
+		double num11 = num7 * resistance - num9 * currentGain + num10 * currentGain * num7;
+		double omegaSquared = *omega * *omega;
 		// Trig values are recomputed from the same argument before each group; values are
 		// identical each time.
-		num9 = num4 * *omega;
+		num9 = currentDelay * *omega;
 		num10 = Math.Cos(num9);
 		double num13 = Math.Sin(num9);
-		num7 = num5 * num12 * num3 - num10 * num6 - num13 * num6 * num5 * *omega;
-		num8 = num4 * *omega;
+		num7 = currentResetTime * omegaSquared * inductance - num10 * currentGain - num13 * currentGain * currentResetTime * *omega;
+		num8 = currentDelay * *omega;
 		double num14 = Math.Sin(num8);
 		num9 = Math.Cos(num8);
-		double num15 = num6 * (0.0 - num14 + num9 * num5 * *omega);
-		num8 = num4 * *omega;
+		double num15 = currentGain * (0.0 - num14 + num9 * currentResetTime * *omega);
+		num8 = currentDelay * *omega;
 		double num16 = Math.Sin(num8);
 		num9 = Math.Cos(num8);
-		double num17 = num6 * (0.0 - (num9 + num16 * num5 * *omega));
+		double num17 = currentGain * (0.0 - (num9 + num16 * currentResetTime * *omega));
 		double num18 = Math.Sqrt(global::Module1.pow(num17, 2) + global::Module1.pow(num15, 2));
 		double num19 = Math.Sqrt(global::Module1.pow(num7, 2) + global::Module1.pow(num11, 2));
 		*dBetrag = num18 / num19;
@@ -1311,17 +1311,17 @@ internal class Module1
 	/// </summary>
 	internal unsafe static int unwrap(double* dPhiNeu, double* dPhiAlt, double* dPhiKor)
 	{
-		double num = *dPhiNeu - *dPhiAlt;
+		double step = *dPhiNeu - *dPhiAlt;
 		// The remainder is floored, so steps of either sign wrap into [-pi, pi). Example: a step
 		// of -6.2 gives 3.225 - pi = 0.083.
-		double num2 = (num + Math.PI) - 2.0 * Math.PI * Math.Floor((num + Math.PI) / (2.0 * Math.PI)) - Math.PI;
+		double wrappedStep = (step + Math.PI) - 2.0 * Math.PI * Math.Floor((step + Math.PI) / (2.0 * Math.PI)) - Math.PI;
 		// A step of exactly +pi (or +pi plus a multiple of 2*pi) would wrap to -pi. It is mapped
 		// to +pi so that a positive jump keeps its sign.
-		if (num2 == -Math.PI && num > 0.0)
+		if (wrappedStep == -Math.PI && step > 0.0)
 		{
-			num2 = Math.PI;
+			wrappedStep = Math.PI;
 		}
-		*dPhiKor = *dPhiNeu + (num2 - num);
+		*dPhiKor = *dPhiNeu + (wrappedStep - step);
 		return 0;
 	}
 }
