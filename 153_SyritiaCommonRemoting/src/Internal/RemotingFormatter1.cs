@@ -561,67 +561,67 @@ namespace Syritia.CommonRemoting.Internal
         /// <returns>object with deserialized data</returns>
         internal static object DeSerializeValue(Type type, SyritiaMarshalType marshalType, BinaryReader br)
         {
-            object obj = (int)0;
+            object value = 0;
             if (type == typeof(System.Boolean))
             {
                 short val = br.ReadInt16();
-                obj = ((val == 0) ? false : true);
+                value = ((val == 0) ? false : true);
             }
             else if (type == typeof(SByte))
             {
-                obj = (sbyte)br.ReadInt16();
+                value = (sbyte)br.ReadInt16();
             }
             else if (type == typeof(Byte))
             {
-                obj = (byte)br.ReadUInt16();
+                value = (byte)br.ReadUInt16();
             }
             else if (type == typeof(Int16))
             {
-                obj = br.ReadInt16();
+                value = br.ReadInt16();
             }
             else if (type == typeof(UInt16))
             {
-                obj = br.ReadUInt16();
+                value = br.ReadUInt16();
             }
             else if (type == typeof(Int32))
             {
                 if ((br.BaseStream.Position & 0x03) != 0)
                     br.ReadInt16();
-                obj = br.ReadInt32();
+                value = br.ReadInt32();
             }
             else if (type == typeof(UInt32))
             {
                 if ((br.BaseStream.Position & 0x03) != 0)
                     br.ReadInt16();
-                obj = br.ReadUInt32();
+                value = br.ReadUInt32();
             }
             else if (type == typeof(Int64))
             {
                 if ((br.BaseStream.Position & 0x03) != 0)
                     br.ReadInt16();
-                obj = br.ReadInt64();
+                value = br.ReadInt64();
             }
             else if (type == typeof(UInt64))
             {
                 if ((br.BaseStream.Position & 0x03) != 0)
                     br.ReadInt16();
-                obj = br.ReadUInt64();
+                value = br.ReadUInt64();
             }
             else if (type == typeof(Single))
             {
                 if ((br.BaseStream.Position & 0x03) != 0)
                     br.ReadInt16();
-                obj = br.ReadSingle();
+                value = br.ReadSingle();
             }
             else if (type == typeof(Double))
             {
                 if ((br.BaseStream.Position & 0x03) != 0)
                     br.ReadInt16();
-                obj = br.ReadDouble();
+                value = br.ReadDouble();
             }
             else if (type == typeof(Char))
             {
-                obj = (char)br.ReadUInt16();
+                value = (char)br.ReadUInt16();
             }
             else if (type == typeof(String))
             {
@@ -629,21 +629,21 @@ namespace Syritia.CommonRemoting.Internal
                 switch (marshalType)
                 {
                     case SyritiaMarshalType.AnsiString:
-                        obj = Encoding.Default.GetString(br.ReadBytes(strLen), 0, strLen - 1);
+                        value = Encoding.Default.GetString(br.ReadBytes(strLen), 0, strLen - 1);
                         break;
                     case SyritiaMarshalType.Utf8String:
-                        obj = Encoding.UTF8.GetString(br.ReadBytes(strLen), 0, strLen - 1);
+                        value = Encoding.UTF8.GetString(br.ReadBytes(strLen), 0, strLen - 1);
                         break;
                     case SyritiaMarshalType.Utf16String:
                     default:
-                        obj = Encoding.Unicode.GetString(br.ReadBytes(strLen), 0, strLen - 2);
+                        value = Encoding.Unicode.GetString(br.ReadBytes(strLen), 0, strLen - 2);
                         break;
                 }
             }
             else if (type.IsEnum)
             {
                 // unmarshal value (use the only int marshaling method)
-                obj = Enum.ToObject(type, DeSerializeValue(Enum.GetUnderlyingType(type), SyritiaMarshalType.None, br));
+                value = Enum.ToObject(type, DeSerializeValue(Enum.GetUnderlyingType(type), SyritiaMarshalType.None, br));
             }
             else if (type.IsArray)
             {
@@ -657,7 +657,7 @@ namespace Syritia.CommonRemoting.Internal
                     {
                         EnsureAvailable(br, arrayLen);
                         Boolean[] boolArray = new Boolean[arrayLen];
-                        obj = boolArray;
+                        value = boolArray;
                         for (int idx = 0; idx < boolArray.Length; idx++)
                         {
                             boolArray[idx] = ((br.ReadByte()) != 0);
@@ -676,8 +676,8 @@ namespace Syritia.CommonRemoting.Internal
                             byteLen = 8;
 
                         EnsureAvailable(br, (long)arrayLen * byteLen);
-                        obj = Array.CreateInstance(locType, arrayLen); // by default created as array
-                        System.Buffer.BlockCopy(br.ReadBytes(arrayLen * byteLen), 0, ((Array)obj), 0, arrayLen * byteLen);
+                        value = Array.CreateInstance(locType, arrayLen); // by default created as array
+                        System.Buffer.BlockCopy(br.ReadBytes(arrayLen * byteLen), 0, ((Array)value), 0, arrayLen * byteLen);
                     }
                     else
                     {
@@ -685,31 +685,31 @@ namespace Syritia.CommonRemoting.Internal
                         {
                             EnsureAvailable(br, arrayLen);
                         }
-                        obj = Array.CreateInstance(locType, arrayLen); // by default created as array
+                        value = Array.CreateInstance(locType, arrayLen); // by default created as array
                         for (int idx = 0; idx < arrayLen; idx++)
                         {
-                            ((Array)obj).SetValue(DeSerializeValue(locType, marshalType, br), idx);
+                            ((Array)value).SetValue(DeSerializeValue(locType, marshalType, br), idx);
                         }
                     }
                 }
                 else
                 {
-                    obj = null;
+                    value = null;
                 }
             }
             else if (type.IsValueType) // runig code for structure
             {
-                obj = Activator.CreateInstance(type); // create new value - boxing
+                value = Activator.CreateInstance(type); // create new value - boxing
                 foreach (FieldInfo field in type.GetFields())
                 {
                     SyritiaMarshalType marshalOption = RemotingFormatter.GetMarshalType(field.GetCustomAttributes(false));
-                    field.SetValue(obj, DeSerializeValue(field.FieldType, marshalOption, br));
+                    field.SetValue(value, DeSerializeValue(field.FieldType, marshalOption, br));
                 }
             }
 
             else if (type == typeof(Object)) 
             {
-                obj = DeSerializeObjectValue(br, marshalType);
+                value = DeSerializeObjectValue(br, marshalType);
             }
             else
             {
@@ -721,7 +721,7 @@ namespace Syritia.CommonRemoting.Internal
                 br.ReadByte();
             }
 
-            return obj;
+            return value;
         }
         /// <summary>
         /// Checks that the input holds at least the given number of bytes when its length is known.
