@@ -80,12 +80,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.UI.ParameterPages
             {
                 // Each bound control is wrapped for upload and download. The node ID and port use
                 // the CmmoBase unit type, the combo panels use the plain one.
-                List<SynchronisationUnit> list = new List<SynchronisationUnit>();
-                list.Add(new SynchronisationUnit(this.comboPanelControlInterface));
-                list.Add(new SynchronisationUnit(this.comboPanelBaudrate));
-                list.Add(new SynchronisationUnitCmmoBase(this.valuePanelNodeId));
-                list.Add(new SynchronisationUnit(this.comboPanelProfile));
-                list.Add(new SynchronisationUnitCmmoBase(this.valuePanelControlViaEthernetPort));
+                List<SynchronisationUnit> synchronisationUnits = new List<SynchronisationUnit>();
+                synchronisationUnits.Add(new SynchronisationUnit(this.comboPanelControlInterface));
+                synchronisationUnits.Add(new SynchronisationUnit(this.comboPanelBaudrate));
+                synchronisationUnits.Add(new SynchronisationUnitCmmoBase(this.valuePanelNodeId));
+                synchronisationUnits.Add(new SynchronisationUnit(this.comboPanelProfile));
+                synchronisationUnits.Add(new SynchronisationUnitCmmoBase(this.valuePanelControlViaEthernetPort));
                 // The upload and download are named by the command strings
                 // "UploadControlInterfaceData" and "DownloadControlInterfaceData".
                 return new CommunicationAdapter(this.Translations.ParameterPageControlInterface.ID, new string[]
@@ -94,7 +94,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.UI.ParameterPages
                 }, new string[]
                 {
                     "DownloadControlInterfaceData"
-                }, list.ToArray());
+                }, synchronisationUnits.ToArray());
             }
         }
 
@@ -123,12 +123,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.UI.ParameterPages
             this.UpdateControlInterface();
             // This is true when the interface being edited differs from the one currently set in
             // the device.
-            bool flag = this.Params.CmmoBase.Device.ControlInterface.ControlInterface.Value != this.Params.CmmoBase.Data.ControlInterface.ControlInterface.Value;
+            bool differsFromDevice = this.Params.CmmoBase.Device.ControlInterface.ControlInterface.Value != this.Params.CmmoBase.Data.ControlInterface.ControlInterface.Value;
             // Restart flags are touched only while online. Offline changes leave both the restart
             // flag and the restart parameter as they are.
             if (((IDrivesVarsT)this.Params).Drives.Device.Status.Online.Value)
             {
-                if (flag)
+                if (differsFromDevice)
                 {
                     this.Params.CmmoBase.Plugin.Configuration.ControlInterfaceRequiresRestart.Value = true;
                     // Only NoRestart is raised to RestartOnApply, so any other restart mode chosen
@@ -194,9 +194,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Excm.UI.ParameterPages
             // string "7508" shows the warning. A port shown as "07508" or with separators would
             // not trigger it. Port 7508 is the one the warning text names as the tool's own
             // interface port.
-            bool flag = this.valuePanelControlViaEthernetPort.ValueText.Equals("7508");
-            this.textBoxPortWarning.Visible = flag;
-            this.pictureBoxWarning.Visible = flag;
+            bool showWarning = this.valuePanelControlViaEthernetPort.ValueText.Equals("7508");
+            this.textBoxPortWarning.Visible = showWarning;
+            this.pictureBoxWarning.Visible = showWarning;
         }
     }
 }
