@@ -80,8 +80,8 @@ namespace ControlInterface
             oSendData.path = path;
             // The new name replaces only the last path segment, so "/a/b.txt" renamed to "c.txt"
             // sends "/a/c.txt"; a path without '/' sends the new name alone.
-            int num = path.LastIndexOf('/');
-            oSendData.newName = (num > -1) ? (path.Substring(0, num + 1) + newName) : newName;
+            int lastSlash = path.LastIndexOf('/');
+            oSendData.newName = (lastSlash > -1) ? (path.Substring(0, lastSlash + 1) + newName) : newName;
             TStdSvcResultSet pResult = TStdSvcResultSet.eStdSvc_OK;
             StdSvcInterface.StdSvcFileRename(oSendData, out pResult, new SdrBase(this.mConnection), this.mConnection.Station);
             return (FileServiceResult) pResult;
@@ -112,8 +112,8 @@ namespace ControlInterface
         {
             TStdSvcRenameRequ oSendData = new TStdSvcRenameRequ();
             oSendData.path = path;
-            int num = path.LastIndexOf('/');
-            oSendData.newName = (num > -1) ? (path.Substring(0, num + 1) + newName) : newName;
+            int lastSlash = path.LastIndexOf('/');
+            oSendData.newName = (lastSlash > -1) ? (path.Substring(0, lastSlash + 1) + newName) : newName;
             TStdSvcResultSet pResult = TStdSvcResultSet.eStdSvc_OK;
             StdSvcInterface.StdSvcRenameDir(oSendData, out pResult, new SdrBase(this.mConnection), this.mConnection.Station);
             return (FileServiceResult) pResult;

@@ -62,20 +62,20 @@ namespace Evvario.Communication
         {
             Evvario.Communication.Sdr.TStdSvcFileOpenResp pResp = new Evvario.Communication.Sdr.TStdSvcFileOpenResp();
             Evvario.Communication.Sdr.TStdSvcFileOpenRequ pReq = new Evvario.Communication.Sdr.TStdSvcFileOpenRequ();
-            uint num = 0;
+            uint modeFlags = 0;
             this.mAccess = access;
             switch (access)
             {
                 case System.IO.FileAccess.Read:
-                    num = 1;
+                    modeFlags = 1;
                     break;
 
                 case System.IO.FileAccess.Write:
-                    num = 2;
+                    modeFlags = 2;
                     break;
 
                 case System.IO.FileAccess.ReadWrite:
-                    num = 1 | 2;
+                    modeFlags = 1 | 2;
                     break;
 
                 default:
@@ -84,24 +84,24 @@ namespace Evvario.Communication
             switch (mode)
             {
                 case System.IO.FileMode.Append:
-                    num |= 4;
+                    modeFlags |= 4;
                     break;
 
                 case System.IO.FileMode.OpenOrCreate:
-                    num |= 24;
+                    modeFlags |= 24;
                     break;
 
                 case System.IO.FileMode.CreateNew:
-                    num |= 0x88;
+                    modeFlags |= 0x88;
                     break;
 
                 case System.IO.FileMode.Create:
-                    num |= 0x10;
+                    modeFlags |= 0x10;
                     break;
             }
             pReq.path = path;
             // On success the reply sets length to the file size and position to 0.
-            pReq.mode = (Evvario.Communication.Sdr.TStdSvcFileMode)num;
+            pReq.mode = (Evvario.Communication.Sdr.TStdSvcFileMode)modeFlags;
             Evvario.Communication.Sdr.StdSvcInterface.StdSvcFileOpen(pReq, out pResp, this.mSdrBase, this.mStation);
             switch (pResp.result)
             {
@@ -152,7 +152,7 @@ namespace Evvario.Communication
             {
                 throw new ArgumentException("sum of offset and count outside buffer");
             }
-            int num = 0;
+            int bytesRead = 0;
             Evvario.Communication.Sdr.TStdSvcFileReadRequ oSendData = new Evvario.Communication.Sdr.TStdSvcFileReadRequ();
             oSendData.pHdl = this.mHdl;
             oSendData.dataSize = (uint)count;
@@ -169,7 +169,7 @@ namespace Evvario.Communication
                 Array.Copy(pResp.data, 0, buffer, offset, pResp.data.Length);
                 offset += pResp.data.Length;
                 this.mPos += pResp.data.Length;
-                num += pResp.data.Length;
+                bytesRead += pResp.data.Length;
                 oSendData.dataSize -= (uint)pResp.data.Length;
                 // An end-of-file reply trims the known length to the current position, so the loop
                 // stops and later reads return 0.
@@ -178,7 +178,7 @@ namespace Evvario.Communication
                     this.mLen = this.mPos;
                 }
             }
-            return num;
+            return bytesRead;
         }
 
         /// <summary>
@@ -259,13 +259,13 @@ namespace Evvario.Communication
             }
             Evvario.Communication.Sdr.TStdSvcFileWriteRequ oSendData = new Evvario.Communication.Sdr.TStdSvcFileWriteRequ();
             Evvario.Communication.Sdr.TStdSvcFileWriteResp pResp = new Evvario.Communication.Sdr.TStdSvcFileWriteResp();
-            int a = Math.Min(count, 0x3f8);
-            int num2 = 0;
-            while (a > 0)
+            int chunkSize = Math.Min(count, 0x3f8);
+            int bytesWritten = 0;
+            while (chunkSize > 0)
             {
                 oSendData.pHdl = this.mHdl;
-                oSendData.data = new byte[a];
-                Array.Copy(buffer, offset + num2, oSendData.data, 0, a);
+                oSendData.data = new byte[chunkSize];
+                Array.Copy(buffer, offset + bytesWritten, oSendData.data, 0, chunkSize);
                 Evvario.Communication.Sdr.StdSvcInterface.StdSvcFileWrite(oSendData, out pResp, this.mSdrBase, this.mStation);
                 if (pResp.result != Evvario.Communication.Sdr.TStdSvcResultSet.eStdSvc_OK)
                 {
@@ -273,8 +273,8 @@ namespace Evvario.Communication
                 }
                 // Advances by the bytes the controller reports as written, so a short write is
                 // sent again from where it stopped.
-                num2 += (int)pResp.writtenBytes;
-                a = Math.Min(count - num2, 0x3f8);
+                bytesWritten += (int)pResp.writtenBytes;
+                chunkSize = Math.Min(count - bytesWritten, 0x3f8);
             }
             // Length grows by the whole count and position moves to the end, which assumes each
             // write appends at the end of the file.
