@@ -449,14 +449,14 @@ public class SDRCatIoTraceData_1 : ISdrElem
     eventMask = aReader.ReadUInt();
     clockRate = aReader.ReadUInt();
 
-    uint num = aReader.ReadUInt();
+    uint count = aReader.ReadUInt();
     // The count from the wire is checked against 28 before the array is allocated, so the size of
     // the allocation is bounded by the limit and not by whatever value arrived.
-    SdrBase.CheckLength(num, cMaxLen_elem);
+    SdrBase.CheckLength(count, cMaxLen_elem);
     // After Read, elem is always a SDRCatUosTraceElem_1 array. The casts in the loop below depend
     // on this assignment happening just before them.
-    elem = new SDRCatUosTraceElem_1[num];
-    for (uint i = 0; i < num; ++i)
+    elem = new SDRCatUosTraceElem_1[count];
+    for (uint i = 0; i < count; ++i)
     {
       ((SDRCatUosTraceElem_1[])elem)[i] = new SDRCatUosTraceElem_1();
       ((SDRCatUosTraceElem_1[])elem)[i].Read(aReader); // call-back
@@ -665,13 +665,13 @@ public class SDRCatIoDevErrorBufferData_1 : ISdrElem
 
   public void Read(SdrReader aReader)
   {
-    uint num = aReader.ReadUInt();
-    // The count is bounded by 16 before allocating. With num equal to 0 the result is an empty
+    uint count = aReader.ReadUInt();
+    // The count is bounded by 16 before allocating. With count equal to 0 the result is an empty
     // array and nothing further is consumed.
-    SdrBase.CheckLength(num, cMaxLen_errBuf);
+    SdrBase.CheckLength(count, cMaxLen_errBuf);
     // After Read, errBuf is always an array, so the casts below hold.
-    errBuf = new SDRCatIoDevErrorBuffer_1[num];
-    for (uint i = 0; i < num; ++i)
+    errBuf = new SDRCatIoDevErrorBuffer_1[count];
+    for (uint i = 0; i < count; ++i)
     {
       ((SDRCatIoDevErrorBuffer_1[])errBuf)[i] = new SDRCatIoDevErrorBuffer_1();
       ((SDRCatIoDevErrorBuffer_1[])errBuf)[i].Read(aReader); // call-back
