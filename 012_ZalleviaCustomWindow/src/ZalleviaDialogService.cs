@@ -540,7 +540,7 @@ namespace Zallevia.CustomWindow
             ProgressDialog dlg = null;
 
             // Create thread safe locking mechanisme, since the access is from multiple threads 
-            bool flag = false;
+            bool isCompleted = false;
             object flagLock = new object();
 
             // Subscribe completed event
@@ -552,7 +552,7 @@ namespace Zallevia.CustomWindow
                 {
                     // Set under the lock so the worker below sees completion and skips opening the
                     // window if the event wins the race.
-                    flag = true;
+                    isCompleted = true;
 
                     Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -591,7 +591,7 @@ namespace Zallevia.CustomWindow
                 lock (flagLock)
                 {
                     // Check if the procedure is cpmpleted, can be completed within the running window
-                    if (flag || progressDialog.HasCompleted)
+                    if (isCompleted || progressDialog.HasCompleted)
                     {
                         // Unsubscribe completed event
                         progressDialog.Completed -= eventHandler;
@@ -636,7 +636,7 @@ namespace Zallevia.CustomWindow
             ProgressDialog dlg = null;
 
             // Create thread safe locking mechanisme, since the access is from multiple threads 
-            bool flag = false;
+            bool isCompleted = false;
             object flagLock = new object();
 
             // Subscribe completed event
@@ -646,7 +646,7 @@ namespace Zallevia.CustomWindow
                 // Thread safe locking mechanisme
                 lock (flagLock)
                 {
-                    flag = true;
+                    isCompleted = true;
 
                     window.Dispatcher.BeginInvoke(new Action(() =>
                       {
@@ -679,7 +679,7 @@ namespace Zallevia.CustomWindow
                 lock (flagLock)
                 {
                     // Check if the procedure is cpmpleted, can be completed within the running window
-                    if (flag || progressDialog.HasCompleted)
+                    if (isCompleted || progressDialog.HasCompleted)
                     {
                         // Unsubscribe completed event
                         progressDialog.Completed -= eventHandler;
