@@ -50,23 +50,23 @@ public class ComponentDataManager : DisposableBase, IComponentDataManager, INeed
   {
     get
     {
-      IParameterSet parameterSet1;
+      IParameterSet parameterSet;
       if (this.ComponentDataService() is IComponentDataService componentDataService)
       {
         IComponent component = componentDataService.Component;
         if (component == null)
         {
-          parameterSet1 = (IParameterSet) null;
+          parameterSet = (IParameterSet) null;
         }
         else
         {
-          parameterSet1 = component.MainEngineeringComponent.ParameterSet;
+          parameterSet = component.MainEngineeringComponent.ParameterSet;
         }
       }
       else
-        parameterSet1 = (IParameterSet) null;
-      if (parameterSet1 != null && parameterSet1.ContainsParameter("StoredData"))
-        return parameterSet1.GetValue<bool>("StoredData");
+        parameterSet = (IParameterSet) null;
+      if (parameterSet != null && parameterSet.ContainsParameter("StoredData"))
+        return parameterSet.GetValue<bool>("StoredData");
       return false;
     }
     set
@@ -108,23 +108,23 @@ public class ComponentDataManager : DisposableBase, IComponentDataManager, INeed
   {
     get
     {
-      IParameterSet parameterSet1;
+      IParameterSet parameterSet;
       if (this.ComponentDataService() is IComponentDataService componentDataService)
       {
         IComponent component = componentDataService.Component;
         if (component == null)
         {
-          parameterSet1 = (IParameterSet) null;
+          parameterSet = (IParameterSet) null;
         }
         else
         {
-          parameterSet1 = component.MainEngineeringComponent.ParameterSet;
+          parameterSet = component.MainEngineeringComponent.ParameterSet;
         }
       }
       else
-        parameterSet1 = (IParameterSet) null;
-      if (parameterSet1 != null && parameterSet1.ContainsParameter("MainDevIdent"))
-        return parameterSet1.GetValue<string>("MainDevIdent");
+        parameterSet = (IParameterSet) null;
+      if (parameterSet != null && parameterSet.ContainsParameter("MainDevIdent"))
+        return parameterSet.GetValue<string>("MainDevIdent");
       return string.Empty;
     }
     set
@@ -177,36 +177,35 @@ public class ComponentDataManager : DisposableBase, IComponentDataManager, INeed
     // The network is taken from the current component's own bus connector after the link is
     // already gone, so it holds only what is still attached on this side; it is reported as the
     // "left" set.
-    List<IComponent> list = this.GetNetworkComponents(startComponentId, busConnectionTypeId, true).ToList<IComponent>();
-    List<Guid> list2 = list.Select<IComponent, Guid>((Func<IComponent, Guid>) (x => x.Id)).ToList<Guid>();
-    bool flag1 = list2.Contains(connection.SourceComponent.Id);
-    bool flag2 = list2.Contains(connection.TargetComponent.Id);
+    List<IComponent> networkComponents = this.GetNetworkComponents(startComponentId, busConnectionTypeId, true).ToList<IComponent>();
+    List<Guid> networkComponentIds = networkComponents.Select<IComponent, Guid>((Func<IComponent, Guid>) (x => x.Id)).ToList<Guid>();
+    bool isSourceInNetwork = networkComponentIds.Contains(connection.SourceComponent.Id);
+    bool isTargetInNetwork = networkComponentIds.Contains(connection.TargetComponent.Id);
     // Changes between components outside this component's network are ignored; an id found on
     // either end means this side of the cut is ours.
-    if (!flag1 && !flag2)
+    if (!isSourceInNetwork && !isTargetInNetwork)
       return;
     // Each component's engineering components are copied into lists now, so listeners see the
     // state at the moment of the event even if the graph changes later.
-    Dictionary<IComponent, IReadOnlyList<IEngineeringComponent>> leftNetworkEngineeringComponents = list.ToDictionary<IComponent, IComponent, IReadOnlyList<IEngineeringComponent>>((Func<IComponent, IComponent>) (x => x), (Func<IComponent, IReadOnlyList<IEngineeringComponent>>) (x => (IReadOnlyList<IEngineeringComponent>) x.EngineeringComponents.Items.ToList<IEngineeringComponent>()));
+    Dictionary<IComponent, IReadOnlyList<IEngineeringComponent>> leftNetworkEngineeringComponents = networkComponents.ToDictionary<IComponent, IComponent, IReadOnlyList<IEngineeringComponent>>((Func<IComponent, IComponent>) (x => x), (Func<IComponent, IReadOnlyList<IEngineeringComponent>>) (x => (IReadOnlyList<IEngineeringComponent>) x.EngineeringComponents.Items.ToList<IEngineeringComponent>()));
     ComponentDisconnectedFromNetworkArgs e;
     // If the source end is not in our network, the source side is the part that split away, so the
     // source component and its network are reported as the departed side; otherwise the target
     // side is.
-    if (!flag1)
+    if (!isSourceInNetwork)
     {
-      Dictionary<IComponent, IReadOnlyList<IEngineeringComponent>> dictionary;
+      Dictionary<IComponent, IReadOnlyList<IEngineeringComponent>> remainingNetworkEngineeringComponents;
       // The departed side's network is null when its connector is not an IConnector2, so listeners
       // must allow a null dictionary.
       if (!(connection.SourceConnector is IConnector2 connector2))
       {
-        dictionary = (Dictionary<IComponent, IReadOnlyList<IEngineeringComponent>>) null;
+        remainingNetworkEngineeringComponents = (Dictionary<IComponent, IReadOnlyList<IEngineeringComponent>>) null;
       }
       else
       {
-        IEnumerable<IComponent> enumerable = ((IComponentGraph2) componentDataService2.ComponentGraph).GetNetworkComponents(connector2.EndpointRef).ToList<IComponent>();
-        dictionary = enumerable.ToDictionary<IComponent, IComponent, IReadOnlyList<IEngineeringComponent>>((Func<IComponent, IComponent>) (x => x), (Func<IComponent, IReadOnlyList<IEngineeringComponent>>) (x => (IReadOnlyList<IEngineeringComponent>) x.EngineeringComponents.Items.ToList<IEngineeringComponent>()));
+        IEnumerable<IComponent> disconnectedComponents = ((IComponentGraph2) componentDataService2.ComponentGraph).GetNetworkComponents(connector2.EndpointRef).ToList<IComponent>();
+        remainingNetworkEngineeringComponents = disconnectedComponents.ToDictionary<IComponent, IComponent, IReadOnlyList<IEngineeringComponent>>((Func<IComponent, IComponent>) (x => x), (Func<IComponent, IReadOnlyList<IEngineeringComponent>>) (x => (IReadOnlyList<IEngineeringComponent>) x.EngineeringComponents.Items.ToList<IEngineeringComponent>()));
       }
-      Dictionary<IComponent, IReadOnlyList<IEngineeringComponent>> remainingNetworkEngineeringComponents = dictionary;
       e = new ComponentDisconnectedFromNetworkArgs(connection, (IReadOnlyDictionary<IComponent, IReadOnlyList<IEngineeringComponent>>) leftNetworkEngineeringComponents, connection.SourceComponent, (IReadOnlyDictionary<IComponent, IReadOnlyList<IEngineeringComponent>>) remainingNetworkEngineeringComponents);
       EventHandler<ComponentDisconnectedFromNetworkArgs> disconnectedFromNetwork = this.ComponentDisconnectedFromNetwork;
       if (disconnectedFromNetwork == null)
@@ -215,17 +214,16 @@ public class ComponentDataManager : DisposableBase, IComponentDataManager, INeed
     }
     else
     {
-      Dictionary<IComponent, IReadOnlyList<IEngineeringComponent>> dictionary;
+      Dictionary<IComponent, IReadOnlyList<IEngineeringComponent>> remainingNetworkEngineeringComponents;
       if (!(connection.TargetConnector is IConnector2 connector2))
       {
-        dictionary = (Dictionary<IComponent, IReadOnlyList<IEngineeringComponent>>) null;
+        remainingNetworkEngineeringComponents = (Dictionary<IComponent, IReadOnlyList<IEngineeringComponent>>) null;
       }
       else
       {
-        IEnumerable<IComponent> enumerable = ((IComponentGraph2) componentDataService2.ComponentGraph).GetNetworkComponents(connector2.EndpointRef).ToList<IComponent>();
-        dictionary = enumerable.ToDictionary<IComponent, IComponent, IReadOnlyList<IEngineeringComponent>>((Func<IComponent, IComponent>) (x => x), (Func<IComponent, IReadOnlyList<IEngineeringComponent>>) (x => (IReadOnlyList<IEngineeringComponent>) x.EngineeringComponents.Items.ToList<IEngineeringComponent>()));
+        IEnumerable<IComponent> disconnectedComponents = ((IComponentGraph2) componentDataService2.ComponentGraph).GetNetworkComponents(connector2.EndpointRef).ToList<IComponent>();
+        remainingNetworkEngineeringComponents = disconnectedComponents.ToDictionary<IComponent, IComponent, IReadOnlyList<IEngineeringComponent>>((Func<IComponent, IComponent>) (x => x), (Func<IComponent, IReadOnlyList<IEngineeringComponent>>) (x => (IReadOnlyList<IEngineeringComponent>) x.EngineeringComponents.Items.ToList<IEngineeringComponent>()));
       }
-      Dictionary<IComponent, IReadOnlyList<IEngineeringComponent>> remainingNetworkEngineeringComponents = dictionary;
       e = new ComponentDisconnectedFromNetworkArgs(connection, (IReadOnlyDictionary<IComponent, IReadOnlyList<IEngineeringComponent>>) leftNetworkEngineeringComponents, connection.TargetComponent, (IReadOnlyDictionary<IComponent, IReadOnlyList<IEngineeringComponent>>) remainingNetworkEngineeringComponents);
       EventHandler<ComponentDisconnectedFromNetworkArgs> disconnectedFromNetwork = this.ComponentDisconnectedFromNetwork;
       if (disconnectedFromNetwork == null)
@@ -241,18 +239,18 @@ public class ComponentDataManager : DisposableBase, IComponentDataManager, INeed
     // same type decides which network is checked.
     Guid busConnectionTypeId = connection.SourceConnector.ConnectionType;
     Guid startComponentId = this.Component.Id;
-    List<IComponent> list = this.GetNetworkComponents(startComponentId, busConnectionTypeId, true).ToList<IComponent>();
-    List<Guid> list2 = list.Select<IComponent, Guid>((Func<IComponent, Guid>) (x => x.Id)).ToList<Guid>();
+    List<IComponent> networkComponents = this.GetNetworkComponents(startComponentId, busConnectionTypeId, true).ToList<IComponent>();
+    List<Guid> networkComponentIds = networkComponents.Select<IComponent, Guid>((Func<IComponent, Guid>) (x => x.Id)).ToList<Guid>();
     // Connections whose ends both lie outside this component's network raise no event.
-    if (!list2.Contains(connection.SourceComponent.Id) && !list2.Contains(connection.TargetComponent.Id))
+    if (!networkComponentIds.Contains(connection.SourceComponent.Id) && !networkComponentIds.Contains(connection.TargetComponent.Id))
       return;
     // The connected network is read from the target end; a target connector that is not an
     // IConnector2 raises no event.
     IConnector2 connector2 = connection.TargetConnector as IConnector2;
     if (connector2 == null)
       return;
-    List<IComponent> enumerable = ((IComponentGraph2) componentDataService2.ComponentGraph).GetNetworkComponents(connector2.EndpointRef).ToList<IComponent>();
-    ComponentConnectedToNetworkArgs e = new ComponentConnectedToNetworkArgs(connection, (IReadOnlyList<IComponent>) enumerable, (IReadOnlyList<IComponent>) list);
+    List<IComponent> connectedComponents = ((IComponentGraph2) componentDataService2.ComponentGraph).GetNetworkComponents(connector2.EndpointRef).ToList<IComponent>();
+    ComponentConnectedToNetworkArgs e = new ComponentConnectedToNetworkArgs(connection, (IReadOnlyList<IComponent>) connectedComponents, (IReadOnlyList<IComponent>) networkComponents);
     EventHandler<ComponentConnectedToNetworkArgs> componentConnected = this.ComponentConnectedToNetwork;
     if (componentConnected == null)
       return;
