@@ -206,9 +206,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
         {
             if (e == null) return;
             e.ReturnValue = null;
-            string text = e.Parameter as string;
-            if (string.IsNullOrEmpty(text) || !IsOnline()) return;
-            string telegram = ChecksumSendEnabled ? text + GenerateChecksum(text) : text;
+            string command = e.Parameter as string;
+            if (string.IsNullOrEmpty(command) || !IsOnline()) return;
+            string telegram = ChecksumSendEnabled ? command + GenerateChecksum(command) : command;
             var method = new CommunicationMethod(telegram, '\r');
             string answer = null;
             method.Data += (sender, args) => answer = args.Data;

@@ -942,8 +942,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
         private void HardwareVersionValueChanged(object sender, EventArgs e)
         {
             long version = Params.Cmmx.Configuration.Controller.Information.HardwareVersion.Value;
-            string text = FormatVersion(version);
-            Params.Runtime.Device.Data.HardwareVersionText.Value = text;
+            string versionText = FormatVersion(version);
+            Params.Runtime.Device.Data.HardwareVersionText.Value = versionText;
         }
 
         private void FirmwareVersionValueChanged(object sender, EventArgs e)
@@ -954,8 +954,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
             // The result is version, then application, then razor. Only the application number is
             // printed raw, so version 0x00010002, application 7 and razor 0x00030004 give
             // "1.2.7.3.4".
-            string text = FormatVersion(version) + "." + application + "." + FormatVersion(razor);
-            Params.Runtime.Device.Data.FirmwareVersionText.Value = text;
+            string versionText = FormatVersion(version) + "." + application + "." + FormatVersion(razor);
+            Params.Runtime.Device.Data.FirmwareVersionText.Value = versionText;
         }
 
         private void IndexedTornetorControlValueChanged(object sender, EventArgs e)

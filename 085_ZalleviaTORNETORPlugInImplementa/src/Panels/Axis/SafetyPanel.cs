@@ -51,19 +51,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Axis
                 // adapter. The limit-switch radio panel is entered by its label key and the full
                 // variable name, because it is not a ValuePanel, so the panel-based constructor is
                 // not used for it.
-                ArrayList list = new ArrayList();
+                ArrayList synchronisationUnits = new ArrayList();
                 // This relies on SetTranslationKeys having already run. A panel built with the
                 // parameterless constructor has no LabelTranslationKey set.
-                list.Add(new SynchronisationUnit(this.radioPanelLimitSwitch.LabelTranslationKey, Params.Cmmx.Axis.LimitSettings.SwitchType.FullName, null));
-                list.Add(new SynchronisationUnit(this.valuePanelLimitVelocity));
-                list.Add(new SynchronisationUnit(this.valuePanelLimitAcceleration));
-                list.Add(new SynchronisationUnit(this.valuePanelStopInputSignal));
-                list.Add(new SynchronisationUnit(this.valuePanelLimitSwitch));
-                list.Add(new SynchronisationUnit(this.valuePanelDeceleration));
-                list.Add(new SynchronisationUnit(this.valuePanelMaxStopDelay));
+                synchronisationUnits.Add(new SynchronisationUnit(this.radioPanelLimitSwitch.LabelTranslationKey, Params.Cmmx.Axis.LimitSettings.SwitchType.FullName, null));
+                synchronisationUnits.Add(new SynchronisationUnit(this.valuePanelLimitVelocity));
+                synchronisationUnits.Add(new SynchronisationUnit(this.valuePanelLimitAcceleration));
+                synchronisationUnits.Add(new SynchronisationUnit(this.valuePanelStopInputSignal));
+                synchronisationUnits.Add(new SynchronisationUnit(this.valuePanelLimitSwitch));
+                synchronisationUnits.Add(new SynchronisationUnit(this.valuePanelDeceleration));
+                synchronisationUnits.Add(new SynchronisationUnit(this.valuePanelMaxStopDelay));
                 // Upload and download each use one method name for this axis, so the whole page is
                 // read or written as a single limit-settings block.
-                return new AxisCommunicationAdapter(this.AxisIndex, Translations.TreeViewApplicationData.ID, new string[] { CommunicationMethodsManager.GetMethodUploadPageLimitSettings(this.AxisIndex) }, new string[] { CommunicationMethodsManager.GetMethodDownloadPageLimitSettings(this.AxisIndex) }, (SynchronisationUnit[]) list.ToArray(typeof(SynchronisationUnit)));
+                return new AxisCommunicationAdapter(this.AxisIndex, Translations.TreeViewApplicationData.ID, new string[] { CommunicationMethodsManager.GetMethodUploadPageLimitSettings(this.AxisIndex) }, new string[] { CommunicationMethodsManager.GetMethodDownloadPageLimitSettings(this.AxisIndex) }, (SynchronisationUnit[]) synchronisationUnits.ToArray(typeof(SynchronisationUnit)));
             }
         }
 
@@ -155,7 +155,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Axis
         /// links them again. This makes the panels take up the current application-limit variables
         /// instead of keeping the ones bound earlier.
         /// </summary>
-        private void RelinkRangedUnits(string s, CommandEventArgs e)
+        private void RelinkRangedUnits(string command, CommandEventArgs e)
         {
             this.valuePanelLimitVelocity.DisplayMode = DisplayMode.ReadWrite;
             this.valuePanelLimitVelocity.MinValueVar = null;
@@ -184,8 +184,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Axis
             // ExpertMode is kept as a parameter value, not a field on this page, so the flag lasts
             // beyond this panel. Convert.ToBoolean accepts both bool and numeric values, where 0
             // means off.
-            bool flag = Convert.ToBoolean(Params.Cmmx.Axis.LimitSettings.ExpertMode.Value);
-            Params.Cmmx.Axis.LimitSettings.ExpertMode.Value = !flag;
+            bool isExpertMode = Convert.ToBoolean(Params.Cmmx.Axis.LimitSettings.ExpertMode.Value);
+            Params.Cmmx.Axis.LimitSettings.ExpertMode.Value = !isExpertMode;
             this.UpdateControls();
         }
 
@@ -203,18 +203,18 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Axis
         /// </summary>
         private void UpdateControls()
         {
-            bool e = Convert.ToBoolean(Params.Cmmx.Axis.LimitSettings.ExpertMode.Value);
-            this.valuePanelLimitAcceleration.Editable = e;
-            this.valuePanelLimitVelocity.Editable = e;
-            this.valuePanelStopInputSignal.Editable = e;
-            this.valuePanelLimitSwitch.Editable = e;
-            this.valuePanelDeceleration.Editable = e;
-            this.valuePanelMaxStopDelay.Editable = e;
-            this.buttonDefault.Visible = e;
-            this.warningControl.Visible = e;
+            bool isExpertMode = Convert.ToBoolean(Params.Cmmx.Axis.LimitSettings.ExpertMode.Value);
+            this.valuePanelLimitAcceleration.Editable = isExpertMode;
+            this.valuePanelLimitVelocity.Editable = isExpertMode;
+            this.valuePanelStopInputSignal.Editable = isExpertMode;
+            this.valuePanelLimitSwitch.Editable = isExpertMode;
+            this.valuePanelDeceleration.Editable = isExpertMode;
+            this.valuePanelMaxStopDelay.Editable = isExpertMode;
+            this.buttonDefault.Visible = isExpertMode;
+            this.warningControl.Visible = isExpertMode;
             // The caption names the action the button will take next, so "Disable" appears while
             // editing is on.
-            this.buttonEdit.TranslationKey = e ? Translations.DisableEditing.ID : Translations.EnableEditing.ID;
+            this.buttonEdit.TranslationKey = isExpertMode ? Translations.DisableEditing.ID : Translations.EnableEditing.ID;
         }
 
         protected override void Dispose(bool disposing)

@@ -123,32 +123,32 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Panels.Controller.Inte
             }
             else if (null != this.ServiceProvider)
             {
-                // flag is true when scaling is disabled; it locks every unit-dependent field,
+                // isScalingDisabled is true when scaling is disabled; it locks every unit-dependent field,
                 // including the unit choice itself.
-                bool flag = !Params.Cmmx.Axis.Controller.Interface.Factors.Enabled.Value;
-                CMMXBaseVarsT.FactorGroupUnitEnum value = Params.Cmmx.Axis.Controller.Interface.Factors.Unit.Value;
-                // flag2 marks the Custom unit. The exponents and gear are then deactivated, and
+                bool isScalingDisabled = !Params.Cmmx.Axis.Controller.Interface.Factors.Enabled.Value;
+                CMMXBaseVarsT.FactorGroupUnitEnum unit = Params.Cmmx.Axis.Controller.Interface.Factors.Unit.Value;
+                // isCustomUnit marks the Custom unit. The exponents and gear are then deactivated, and
                 // the three factor ratios become editable instead of derived.
-                bool flag2 = value == CMMXBaseVarsT.FactorGroupUnitEnum.Custom;
-                // flag3 marks rotary units (Degree or Revolution), for which the feed constant
+                bool isCustomUnit = unit == CMMXBaseVarsT.FactorGroupUnitEnum.Custom;
+                // isRotaryUnit marks rotary units (Degree or Revolution), for which the feed constant
                 // does not apply, so it stays deactivated even with scaling enabled.
-                bool flag3 = (value == CMMXBaseVarsT.FactorGroupUnitEnum.Degree) || (value == CMMXBaseVarsT.FactorGroupUnitEnum.Revolution);
-                this.comboPanelUnit.Deactivated = flag;
-                this.comboPanelPositionUnit.Deactivated = flag || flag2;
-                this.comboPanelVelocityUnit.Deactivated = flag || flag2;
-                this.comboPanelAccelerationUnit.Deactivated = flag || flag2;
-                this.gearboxGear.Deactivated = flag || flag2;
-                this.valuePanelFeedConstant.Deactivated = ((flag || flag2) || flag3);
+                bool isRotaryUnit = (unit == CMMXBaseVarsT.FactorGroupUnitEnum.Degree) || (unit == CMMXBaseVarsT.FactorGroupUnitEnum.Revolution);
+                this.comboPanelUnit.Deactivated = isScalingDisabled;
+                this.comboPanelPositionUnit.Deactivated = isScalingDisabled || isCustomUnit;
+                this.comboPanelVelocityUnit.Deactivated = isScalingDisabled || isCustomUnit;
+                this.comboPanelAccelerationUnit.Deactivated = isScalingDisabled || isCustomUnit;
+                this.gearboxGear.Deactivated = isScalingDisabled || isCustomUnit;
+                this.valuePanelFeedConstant.Deactivated = ((isScalingDisabled || isCustomUnit) || isRotaryUnit);
                 // The factor ratios use Enabled, not Deactivated, so they grey out only when
                 // scaling is off. Their ReadOnly state is set separately below.
-                this.gearboxPosition.Enabled = !flag;
-                this.gearboxVelocity.Enabled = !flag;
-                this.gearboxAcceleration.Enabled = !flag;
+                this.gearboxPosition.Enabled = !isScalingDisabled;
+                this.gearboxVelocity.Enabled = !isScalingDisabled;
+                this.gearboxAcceleration.Enabled = !isScalingDisabled;
                 // ReadOnly is the inverse of the Custom check, so the factors can be typed only in
                 // Custom mode. For every other unit they show values the user cannot edit.
-                this.gearboxPosition.ReadOnly = !flag2;
-                this.gearboxVelocity.ReadOnly = !flag2;
-                this.gearboxAcceleration.ReadOnly = !flag2;
+                this.gearboxPosition.ReadOnly = !isCustomUnit;
+                this.gearboxVelocity.ReadOnly = !isCustomUnit;
+                this.gearboxAcceleration.ReadOnly = !isCustomUnit;
             }
         }
 
