@@ -188,10 +188,10 @@ namespace Zallevia.Scan.Protocol.Talteto.Multicast
         private static bool TryParse(byte[] datagram, string answer, out Dictionary<string, string> values)
         {
             values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            string text = Encoding.ASCII.GetString(datagram);
-            if (!text.StartsWith(Prefix + answer, StringComparison.Ordinal))
+            string datagramText = Encoding.ASCII.GetString(datagram);
+            if (!datagramText.StartsWith(Prefix + answer, StringComparison.Ordinal))
                 return false;
-            foreach (string pair in text.Substring(Prefix.Length + answer.Length).Trim().Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (string pair in datagramText.Substring(Prefix.Length + answer.Length).Trim().Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 int equals = pair.IndexOf('=');
                 if (equals > 0)
