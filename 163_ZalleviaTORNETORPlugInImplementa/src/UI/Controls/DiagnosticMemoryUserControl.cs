@@ -223,22 +223,22 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
             // order.
             builder.AppendLine(string.Format(CultureInfo.CurrentCulture, "{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}{10}", Translations.OnlinePageDiagnosisFaultNumber.TranslatedMsg, seperator, Translations.OnlinePageDiagnosisType.TranslatedMsg, seperator, Translations.OnlinePageDiagnosisMessage.TranslatedMsg, seperator, Translations.OnlinePageDiagnosisTimestamp.TranslatedMsg, seperator, Translations.OnlinePageDiagnosisAdditionalInfo.TranslatedMsg, seperator, Translations.OnlinePageDiagnosisCounter.TranslatedMsg));
 
-            CMMOBaseVarsT.CmmoBaseT.DeviceT.DataT.DiagnosisT.IDiagnosticMemoryT diagnosticMemoryT = Params.CmmoBase.Device.Data.Diagnosis.DiagnosticMemory;
+            CMMOBaseVarsT.CmmoBaseT.DeviceT.DataT.DiagnosisT.IDiagnosticMemoryT diagnosticMemory = Params.CmmoBase.Device.Data.Diagnosis.DiagnosticMemory;
             
             // All entries are walked, not just the first, and disabled ones are skipped inside the
             // loop.
-            for (int i = 0; i < diagnosticMemoryT.GetCount(); i++)
+            for (int i = 0; i < diagnosticMemory.GetCount(); i++)
             {
-                CMMOBaseVarsT.IDiagnosticMemoryItemT diagnosticMemoryT1 = diagnosticMemoryT[i];
+                CMMOBaseVarsT.IDiagnosticMemoryItemT diagnosticMemoryItem = diagnosticMemory[i];
                 // This is the same DisplayEnable flag the grid columns map, so the file holds the
                 // entries the grid shows as enabled.
-                if (diagnosticMemoryT1.DisplayEnable.Value)
+                if (diagnosticMemoryItem.DisplayEnable.Value)
                 {
                     // X2 sets a minimum of two hex digits, so 5 gives "0x05", 26 gives "0x1A" and
                     // 300 gives "0x12C". This matches what VisualModelErrorNumber draws in the
                     // grid. The type text comes from a new ErrorTypesT enum lookup, and the
                     // message is a translation key passed through the translation table.
-                    builder.AppendLine(string.Format(CultureInfo.CurrentCulture, "{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}{10}", "0x" + diagnosticMemoryT1.FaultNumber.Value.ToString("X2", CultureInfo.InvariantCulture), seperator, new CMMOBaseVarsT.ErrorTypesT("T", new VariantFactory()).EnumEntries.GetTranslatedText((int)diagnosticMemoryT1.FaultType.Value, Translations), seperator, ServiceProvider.TransTable.Translate(diagnosticMemoryT1.FaultMessage.Value), seperator, diagnosticMemoryT1.Timestamp.Value, seperator, diagnosticMemoryT1.AdditionalInformation.Value, seperator, diagnosticMemoryT1.Counter.Value));
+                    builder.AppendLine(string.Format(CultureInfo.CurrentCulture, "{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}{10}", "0x" + diagnosticMemoryItem.FaultNumber.Value.ToString("X2", CultureInfo.InvariantCulture), seperator, new CMMOBaseVarsT.ErrorTypesT("T", new VariantFactory()).EnumEntries.GetTranslatedText((int)diagnosticMemoryItem.FaultType.Value, Translations), seperator, ServiceProvider.TransTable.Translate(diagnosticMemoryItem.FaultMessage.Value), seperator, diagnosticMemoryItem.Timestamp.Value, seperator, diagnosticMemoryItem.AdditionalInformation.Value, seperator, diagnosticMemoryItem.Counter.Value));
                 }
             }
 
@@ -269,11 +269,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.UI.Controls
         protected override void DrawCell_ImageAndText(SourceGrid2.Cells.ICellVirtual cell, SourceGrid2.Position cellPosition, PaintEventArgs e, System.Drawing.Rectangle clientRectangle)
         {
             // get display text
-            string text = cell.GetDisplayText(cellPosition);
+            string cellText = cell.GetDisplayText(cellPosition);
             string displayText = "";
             
             // An empty cell draws empty text, so Int32.Parse never sees an empty string.
-            if (!String.IsNullOrEmpty(text))
+            if (!String.IsNullOrEmpty(cellText))
             {
                 // convert display text to int and hex
                 Int32 decInputInt = Int32.Parse(cell.GetDisplayText(cellPosition), CultureInfo.InvariantCulture);
