@@ -597,8 +597,8 @@ namespace Zallevia.EditorSDK.Forms
 						{
 							if (SelectionStart >= 0)
 							{
-								string text = UnselectedText.Insert (SelectionStart, clipboardText);
-								if (SetText (text))
+								string newText = UnselectedText.Insert (SelectionStart, clipboardText);
+								if (SetText (newText))
 								{
 									this.SelectionStart = selectStart + clipboardText.Length;
 									this.SelectionLength = 0;
@@ -627,8 +627,8 @@ namespace Zallevia.EditorSDK.Forms
 					{
 						// Check if the character is valid.  If not, bail
 						string charString = charValue.ToString (System.Globalization.CultureInfo.InvariantCulture);
-						string text = UnselectedText.Insert (SelectionStart, charString);
-						if (!inputRegex.IsMatch (text))
+						string newText = UnselectedText.Insert (SelectionStart, charString);
+						if (!inputRegex.IsMatch (newText))
 							return;
 
 						// In hex edit mode, letters are folded to the configured case before the
@@ -648,8 +648,8 @@ namespace Zallevia.EditorSDK.Forms
 						// selection is deleted instead.
 						if (SelectionStart > 0 && SelectionLength == 0)
 						{
-							string text = base.Text.Remove (this.SelectionStart-1, 1);
-							if (!inputRegex.IsMatch (text))
+							string newText = base.Text.Remove (this.SelectionStart-1, 1);
+							if (!inputRegex.IsMatch (newText))
 								return;
 						}
 						else
@@ -694,8 +694,8 @@ namespace Zallevia.EditorSDK.Forms
 					// the caret. Returning true swallows the key.
 					if (SelectionStart < Text.Length && SelectionLength == 0)
 					{
-						string text = base.Text.Remove (this.SelectionStart, 1);
-						if (!inputRegex.IsMatch (text))
+						string newText = base.Text.Remove (this.SelectionStart, 1);
+						if (!inputRegex.IsMatch (newText))
 							return true;
 					}
 					else

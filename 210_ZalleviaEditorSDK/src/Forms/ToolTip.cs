@@ -69,9 +69,9 @@ namespace Zallevia.EditorSDK.Forms
             IToolTipSupport ttsupp = control as IToolTipSupport;
             if ( ttsupp != null )
             {
-                string text = ttsupp.ToolTipText;
+                string toolTipText = ttsupp.ToolTipText;
 
-                if ( text != null && text.Length > 0 )
+                if ( toolTipText != null && toolTipText.Length > 0 )
                 {
                     if ( toolTip == null )
                         toolTip = new ToolTip( control );

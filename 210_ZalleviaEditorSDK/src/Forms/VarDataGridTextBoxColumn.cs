@@ -303,8 +303,8 @@ namespace Zallevia.EditorSDK.Forms
             if (var != null)
             {
                 // always show values as text, the textbox stays hidden
-                string text = var.Value.ToString(null, this.innerTextBox.DisplayFormat);
-                this.PaintText(g, bounds, text, backBrush, foreBrush, alignToRight);
+                string valueText = var.Value.ToString(null, this.innerTextBox.DisplayFormat);
+                this.PaintText(g, bounds, valueText, backBrush, foreBrush, alignToRight);
             }
             else
             {

@@ -76,8 +76,8 @@ namespace Zallevia.EditorSDK.Translation
 				copy.ServiceProvider = serviceProvider;
 				copy.ContextVar = contextVar;
 				copy.TransTable = this;
-				string text = copy.TranslatedMsg;
-				return text != null ? text : key;
+				string translatedText = copy.TranslatedMsg;
+				return translatedText != null ? translatedText : key;
 			}
 			finally
 			{
