@@ -154,16 +154,16 @@ namespace Zallevia.Common.Translation
 		{
 			TranslationItem item = this[key];
 			if (item == null) return key;
-			string text = item.TranslatedMsg;
-			return text != null ? text : key;
+			string translatedText = item.TranslatedMsg;
+			return translatedText != null ? translatedText : key;
 		}
 
 		/// <summary>Text of a key with its {0}, {1}... placeholders filled from args.</summary>
 		public string Translate(string key, params object[] args)
 		{
-			string text = Translate(key);
-			if (args == null || args.Length == 0 || text == null) return text;
-			return string.Format(System.Globalization.CultureInfo.CurrentCulture, text, args);
+			string translatedText = Translate(key);
+			if (args == null || args.Length == 0 || translatedText == null) return translatedText;
+			return string.Format(System.Globalization.CultureInfo.CurrentCulture, translatedText, args);
 		}
 
 		public void Add(TranslationItem item)
@@ -247,7 +247,7 @@ namespace Zallevia.Common.Translation
 				doc.Language[i].ID = languages[i];
 				doc.Language[i].Description = languageDescriptions.Count > i ? languageDescriptions[i] : languages[i];
 			}
-			ArrayList list = new ArrayList();
+			ArrayList documentItems = new ArrayList();
 			foreach (TranslationItem item in items.Values)
 			{
 				ctTranslationItem ct = new ctTranslationItem();
@@ -277,9 +277,9 @@ namespace Zallevia.Common.Translation
 						ct.Parameter[i].TranslateSpecified = ps[i].Translate;
 					}
 				}
-				list.Add(ct);
+				documentItems.Add(ct);
 			}
-			doc.Item = (ctTranslationItem[])list.ToArray(typeof(ctTranslationItem));
+			doc.Item = (ctTranslationItem[])documentItems.ToArray(typeof(ctTranslationItem));
 			return doc;
 		}
 
