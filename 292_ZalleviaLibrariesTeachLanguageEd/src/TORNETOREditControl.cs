@@ -221,13 +221,13 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor
 			if (data != null && data.GetDataPresent(typeof(ProposalNode))) {
 
 				ProposalNode node = (ProposalNode)data.GetData(typeof(ProposalNode));
-				string text = node.CodeString;
+				string dropText = node.CodeString;
 
-				dropCursorLocation = this.PrepareDragDropText(ref text);
+				dropCursorLocation = this.PrepareDragDropText(ref dropText);
 				
 				// The dragged data is replaced with the prepared text, so the control inserts text
 				// rather than the node.
-				drgevent.Data.SetData(text);
+				drgevent.Data.SetData(dropText);
 			} else dropCursorLocation = new Point(-1,-1);
 		}
 		

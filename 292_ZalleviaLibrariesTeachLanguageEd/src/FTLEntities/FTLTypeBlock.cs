@@ -41,22 +41,22 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
             {
                 if (initalisationValue == null)
                 {
-                    FTLInitialisationComplex e = new FTLInitialisationComplex(this);
-                    foreach (FTLInstance current in members)
+                    FTLInitialisationComplex initialisation = new FTLInitialisationComplex(this);
+                    foreach (FTLInstance member in members)
                     {
-                        if (current is FTLVariable && !current.ContainsAttribute("noinit"))
+                        if (member is FTLVariable && !member.ContainsAttribute("noinit"))
                         {
-                            if (current.InitializationValue != null)
+                            if (member.InitializationValue != null)
                             {
-                                e.AddMemberElement(current.InitializationValue.Clone());
+                                initialisation.AddMemberElement(member.InitializationValue.Clone());
                             }
                             else
                             {
-                                e.AddMemberElement(null);
+                                initialisation.AddMemberElement(null);
                             }
                         }
                     }
-                    return e;
+                    return initialisation;
                 }
                 return initalisationValue;
             }
@@ -78,11 +78,11 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
             get
             {
                 List<FTLConstant> constants = new List<FTLConstant>();
-                foreach (FTLInstance current in members)
+                foreach (FTLInstance member in members)
                 {
-                    if (current is FTLConstant)
+                    if (member is FTLConstant)
                     {
-                        constants.Add((FTLConstant)current);
+                        constants.Add((FTLConstant)member);
                     }
                 }
                 return constants.ToArray();
@@ -131,64 +131,64 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
 
                 bool isAbstract = false;
 
-                FTLLexer fTLLexer = new FTLLexer(stringReader, lineNumber, column);
+                FTLLexer lexer = new FTLLexer(stringReader, lineNumber, column);
                 // Skips the leading keyword so that the next token is the block name.
-                fTLLexer.Match(FTLLexer.Symbol.ID);
-                string token = fTLLexer.Token;
-                ErrorEntry parcelle;
+                lexer.Match(FTLLexer.Symbol.ID);
+                string typeName = lexer.Token;
+                ErrorEntry error;
 
-                if ((parcelle = fTLLexer.Match(FTLLexer.Symbol.ID)) != null)
+                if ((error = lexer.Match(FTLLexer.Symbol.ID)) != null)
                 {
-                    return parcelle;
+                    return error;
                 }
 
-                if (fTLLexer.Token.Equals("ABSTRACT"))
+                if (lexer.Token.Equals("ABSTRACT"))
                 {
-                    fTLLexer.Match(FTLLexer.Symbol.ID);
+                    lexer.Match(FTLLexer.Symbol.ID);
                     isAbstract = true;
                 }
 
-                if (fTLLexer.Token.Equals("INHERIT"))
+                if (lexer.Token.Equals("INHERIT"))
                 {
-                    fTLLexer.Match(FTLLexer.Symbol.ID);
+                    lexer.Match(FTLLexer.Symbol.ID);
                     // Saves the parent name's column before matching it, so a later unknown-type
                     // report points at the name.
-                    int column2 = fTLLexer.TokenBeginColumn;
-                    FTLType parent = context.SymbolTree.LookupType(fTLLexer.Token);
+                    int parentColumn = lexer.TokenBeginColumn;
+                    FTLType parent = context.SymbolTree.LookupType(lexer.Token);
                     if (parent == null)
                     {
                         // A parent that is not found yet is stored as a placeholder and registered
                         // for later resolution, so a block may inherit from a type declared
                         // further on.
-                        parent = new FTLTypeUnknown(fTLLexer.Token, fTLLexer.LineNo);
+                        parent = new FTLTypeUnknown(lexer.Token, lexer.LineNo);
                     }
                     else if (!(parent is FTLTypeBlock))
                     {
-                        return fTLLexer.CreateErrorEntry(ErrorState.WrongType, "INHERIT from wrong type!");
+                        return lexer.CreateErrorEntry(ErrorState.WrongType, "INHERIT from wrong type!");
                     }
-                    block = new FTLTypeBlock(token, surroundingType, scope, fTLLexer.LineNo, parent, new List<FTLType>(), new List<FTLInstance>(), new Dictionary<FTLInstance, object>(), new List<FTLRoutine>());
+                    block = new FTLTypeBlock(typeName, surroundingType, scope, lexer.LineNo, parent, new List<FTLType>(), new List<FTLInstance>(), new Dictionary<FTLInstance, object>(), new List<FTLRoutine>());
                     block.IsAbstract = isAbstract;
                     if (parent is FTLTypeUnknown)
                     {
-                        context.EnlistUnkownType(parent.Name, block, fTLLexer.LineNo, column2);
+                        context.EnlistUnkownType(parent.Name, block, lexer.LineNo, parentColumn);
                     }
-                    if ((parcelle = fTLLexer.Match(FTLLexer.Symbol.ID)) != null)
+                    if ((error = lexer.Match(FTLLexer.Symbol.ID)) != null)
                     {
-                        return parcelle;
+                        return error;
                     }
                 }
                 else
                 {
-                    block = new FTLTypeBlock(token, surroundingType, scope, fTLLexer.LineNo, null, new List<FTLType>(), new List<FTLInstance>(), new Dictionary<FTLInstance, object>(), new List<FTLRoutine>());
+                    block = new FTLTypeBlock(typeName, surroundingType, scope, lexer.LineNo, null, new List<FTLType>(), new List<FTLInstance>(), new Dictionary<FTLInstance, object>(), new List<FTLRoutine>());
                     block.IsAbstract = isAbstract;
                 }
 
                 // An attribute error discards the block, unlike the errors that follow it.
-                parcelle = CheckAttributes(fTLLexer, block);
-                if (parcelle != null)
+                error = CheckAttributes(lexer, block);
+                if (error != null)
                 {
                     block = null;
-                    return parcelle;
+                    return error;
                 }
 
                 // These flags are passed by ref to every BlockContents call, so declaration-order
@@ -197,17 +197,17 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
                 bool variablesAllowed = false;
                 bool blockLevelDeclarion = false;
 
-                while (!(fTLLexer.Token.Equals("END_BLOCK")) || fTLLexer.Lookahead == FTLLexer.Symbol.DONE)
+                while (!(lexer.Token.Equals("END_BLOCK")) || lexer.Lookahead == FTLLexer.Symbol.DONE)
                 {
-                    parcelle = FTLParserContext.BlockContents(fTLLexer, context, block, FTLEntity.Scopes.Block, ref constantsAllowed, ref variablesAllowed, ref blockLevelDeclarion);
-                    if (parcelle != null)
+                    error = FTLParserContext.BlockContents(lexer, context, block, FTLEntity.Scopes.Block, ref constantsAllowed, ref variablesAllowed, ref blockLevelDeclarion);
+                    if (error != null)
                     {
-                        return parcelle;
+                        return error;
                     }
                 }
-                if ((parcelle = fTLLexer.Match(FTLLexer.Symbol.ID)) != null)
+                if ((error = lexer.Match(FTLLexer.Symbol.ID)) != null)
                 {
-                    return parcelle;
+                    return error;
                 }
 
                 // The prefix attribute is moved into Prefix and removed, so it is not kept as an
@@ -233,26 +233,26 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
                 {
                     return parent;
                 }
-                foreach (FTLType current in types)
+                foreach (FTLType nestedType in types)
                 {
-                    if (current.Name == typeName)
+                    if (nestedType.Name == typeName)
                     {
-                        return current;
+                        return nestedType;
                     }
                 }
-                foreach (FTLInstance current in members)
+                foreach (FTLInstance member in members)
                 {
-                    if (current.Type.Name == typeName)
+                    if (member.Type.Name == typeName)
                     {
-                        return current.Type;
+                        return member.Type;
                     }
                 }
-                foreach (FTLRoutine current2 in routines)
+                foreach (FTLRoutine routine in routines)
                 {
-                    FTLType fTLType = current2[typeName];
-                    if (fTLType != null && fTLType.Name == typeName)
+                    FTLType routineType = routine[typeName];
+                    if (routineType != null && routineType.Name == typeName)
                     {
-                        return current2[typeName];
+                        return routine[typeName];
                     }
                 }
                 return null;
@@ -261,40 +261,40 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
             // one nested type has this name, only the last one is replaced.
             set
             {
-                bool flag = false;
+                bool found = false;
                 if (parent != null && parent.Name == typeName)
                 {
-                    flag = true;
+                    found = true;
                     this.parent = value;
                 }
-                int num = -1;
-                foreach (FTLType current in types)
+                int typeIndex = -1;
+                foreach (FTLType nestedType in types)
                 {
-                    if (current.Name == typeName)
+                    if (nestedType.Name == typeName)
                     {
-                        flag = true;
-                        num = types.IndexOf(current);
+                        found = true;
+                        typeIndex = types.IndexOf(nestedType);
                     }
                 }
-                if (flag && num != -1) types[num] = value;
-                foreach (FTLInstance current2 in members)
+                if (found && typeIndex != -1) types[typeIndex] = value;
+                foreach (FTLInstance member in members)
                 {
-                    if (current2.Type.Name == typeName)
+                    if (member.Type.Name == typeName)
                     {
-                        flag = true;
-                        current2.Type = value;
+                        found = true;
+                        member.Type = value;
                     }
                 }
-                foreach (FTLRoutine current3 in routines)
+                foreach (FTLRoutine routine in routines)
                 {
-                    FTLType fTLType = current3[typeName];
-                    if (fTLType != null && fTLType.Name == typeName)
+                    FTLType routineType = routine[typeName];
+                    if (routineType != null && routineType.Name == typeName)
                     {
-                        flag = true;
-                        current3[typeName] = value;
+                        found = true;
+                        routine[typeName] = value;
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
                     throw new ArgumentException(string.Concat(new string[]
 					{
@@ -334,10 +334,9 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
 
         public void AddTypes(FTLType[] newTypes)
         {
-            FTLType[] array = newTypes;
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < newTypes.Length; i++)
             {
-                FTLType newType = array[i];
+                FTLType newType = newTypes[i];
                 AddType(newType);
             }
         }
@@ -357,11 +356,11 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
 
         public void RemoveType(string typeName)
         {
-            foreach (FTLType current in this.types)
+            foreach (FTLType nestedType in this.types)
             {
-                if (current.Name == typeName)
+                if (nestedType.Name == typeName)
                 {
-                    this.types.Remove(current);
+                    this.types.Remove(nestedType);
                     return;
                 }
             }
@@ -381,18 +380,18 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
         {
             if (parent is FTLTypeBlock)
             {
-                FTLTypeBlock fTLTypeBlock = (FTLTypeBlock)parent;
-                FTLType fTLType = fTLTypeBlock.LookupType(typeName);
-                if (fTLType != null)
+                FTLTypeBlock parentBlock = (FTLTypeBlock)parent;
+                FTLType inheritedType = parentBlock.LookupType(typeName);
+                if (inheritedType != null)
                 {
-                    return fTLType;
+                    return inheritedType;
                 }
             }
-            foreach (FTLType current in types)
+            foreach (FTLType nestedType in types)
             {
-                if (current.Name.Equals(typeName))
+                if (nestedType.Name.Equals(typeName))
                 {
-                    return current;
+                    return nestedType;
                 }
             }
             if (surroundingType != null && surroundingType is FTLTypeBlock) return ((FTLTypeBlock)surroundingType).LookupType(typeName);
@@ -414,10 +413,9 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
 
         public void AddRoutines(FTLRoutine[] newRoutines)
         {
-            FTLRoutine[] array = newRoutines;
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < newRoutines.Length; i++)
             {
-                FTLRoutine newRoutine = array[i];
+                FTLRoutine newRoutine = newRoutines[i];
                 AddRoutine(newRoutine);
             }
         }
@@ -437,11 +435,11 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
 
         public void RemoveRoutine(string routineName)
         {
-            foreach (FTLRoutine current in this.routines)
+            foreach (FTLRoutine routine in this.routines)
             {
-                if (current.Name == routineName)
+                if (routine.Name == routineName)
                 {
-                    this.routines.Remove(current);
+                    this.routines.Remove(routine);
                     return;
                 }
             }

@@ -41,42 +41,42 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
             using (StringReader stringReader = new StringReader(definition))
             {
                 enumType = null;
-                FTLLexer fTLLexer = new FTLLexer(stringReader, lineNumber, column);
-                string token = fTLLexer.Token; //ID
-                ErrorEntry parcelle;
-                if ((parcelle = fTLLexer.Match(FTLLexer.Symbol.ID)) != null) //ID
+                FTLLexer lexer = new FTLLexer(stringReader, lineNumber, column);
+                string typeName = lexer.Token; //ID
+                ErrorEntry error;
+                if ((error = lexer.Match(FTLLexer.Symbol.ID)) != null) //ID
                 {
-                    return parcelle;
+                    return error;
                 }
-                if ((parcelle = fTLLexer.Match(FTLLexer.Symbol.COLON)) != null)
+                if ((error = lexer.Match(FTLLexer.Symbol.COLON)) != null)
                 {
-                    return parcelle;
+                    return error;
                 }
                 // A missing opening parenthesis is reported here.
-                if ((parcelle = fTLLexer.Match(FTLLexer.Symbol.LPARAN)) != null)
+                if ((error = lexer.Match(FTLLexer.Symbol.LPARAN)) != null)
                 {
-                    return parcelle;
+                    return error;
                 }
-                FTLTypeEnum fTLTypeEnum = new FTLTypeEnum(token, scope, fTLLexer.LineNo, new List<FTLInstance>());
-                if ((parcelle = Enumeration(fTLLexer, surroundingType, fTLTypeEnum)) != null)
+                FTLTypeEnum newEnumType = new FTLTypeEnum(typeName, scope, lexer.LineNo, new List<FTLInstance>());
+                if ((error = Enumeration(lexer, surroundingType, newEnumType)) != null)
                 {
-                    return parcelle;
+                    return error;
                 }
-                if ((parcelle = fTLLexer.Match(FTLLexer.Symbol.RPARAN)) != null)
+                if ((error = lexer.Match(FTLLexer.Symbol.RPARAN)) != null)
                 {
-                    return parcelle;
+                    return error;
                 }
-                parcelle = FTLEntity.CheckAttributes(fTLLexer, fTLTypeEnum);
-                if (parcelle != null)
+                error = FTLEntity.CheckAttributes(lexer, newEnumType);
+                if (error != null)
                 {
-                    return parcelle;
+                    return error;
                 }
-                if (fTLTypeEnum.ContainsAttribute("prefix"))
+                if (newEnumType.ContainsAttribute("prefix"))
                 {
-                    fTLTypeEnum.Prefix = (string)fTLTypeEnum.GetAttributeValue("prefix");
-                    fTLTypeEnum.RemoveAttribute("prefix");
+                    newEnumType.Prefix = (string)newEnumType.GetAttributeValue("prefix");
+                    newEnumType.RemoveAttribute("prefix");
                 }
-                enumType = fTLTypeEnum;
+                enumType = newEnumType;
             }
             return null;
         }
@@ -98,10 +98,9 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
 
         public void AddEnumEntries(FTLInstance[] entries)
         {
-            FTLInstance[] array = entries;
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < entries.Length; i++)
             {
-                FTLInstance entry = array[i];
+                FTLInstance entry = entries[i];
                 AddEnumEntry(entry);
             }
 
@@ -113,13 +112,13 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
         /// </summary>
         public static ErrorEntry Enumeration(FTLLexer lexer, FTLTypeStructured surroundingType, FTLTypeEnum e)
         {
-            string token = lexer.Token; //ID
+            string entryName = lexer.Token; //ID
             int nextValue = 0;
             bool bFirstElement = false;
-            ErrorEntry parcelle;
-            if ((parcelle = lexer.Match(FTLLexer.Symbol.ID)) != null) //ID
+            ErrorEntry error;
+            if ((error = lexer.Match(FTLLexer.Symbol.ID)) != null) //ID
             {
-                return parcelle;
+                return error;
             }
             if (lexer.Lookahead == FTLLexer.Symbol.COLON)
             {
@@ -127,31 +126,31 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
                 lexer.RetrieveSpaces = true;
                 lexer.Match(FTLLexer.Symbol.COLON);
                 lexer.RetrieveSpaces = false;
-                if ((parcelle = lexer.Match(FTLLexer.Symbol.EQUAL)) != null)
+                if ((error = lexer.Match(FTLLexer.Symbol.EQUAL)) != null)
                 {
-                    return parcelle;
+                    return error;
                 }
                 bFirstElement = true;
                 long value;
-                if ((parcelle = lexer.MatchIntValue(out value)) != null)
+                if ((error = lexer.MatchIntValue(out value)) != null)
                 {
-                    return parcelle;
+                    return error;
                 }
                 // A value above the Int32 range wraps when cast. nextValue is assigned but never
                 // stored in the entries.
                 nextValue = (int)value;
             }
-            e.AddEnumEntry(new FTLConstant(token, surroundingType, FTLEntity.Scopes.System, lexer.LineNo, new FTLTypeDInt(), false, null));
+            e.AddEnumEntry(new FTLConstant(entryName, surroundingType, FTLEntity.Scopes.System, lexer.LineNo, new FTLTypeDInt(), false, null));
 
             while (true)
             {
                 if (lexer.Lookahead == FTLLexer.Symbol.COMMA)
                 {
                     lexer.Match(FTLLexer.Symbol.COMMA);
-                    token = lexer.Token;
-                    if ((parcelle = lexer.Match(FTLLexer.Symbol.ID)) != null)
+                    entryName = lexer.Token;
+                    if ((error = lexer.Match(FTLLexer.Symbol.ID)) != null)
                     {
-                        return parcelle;
+                        return error;
                     }
                     if (lexer.Lookahead == FTLLexer.Symbol.COLON)
                     {
@@ -163,18 +162,18 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
                         lexer.RetrieveSpaces = true;
                         lexer.Match(FTLLexer.Symbol.COLON);
                         lexer.RetrieveSpaces = false;
-                        if ((parcelle = lexer.Match(FTLLexer.Symbol.EQUAL)) != null)
+                        if ((error = lexer.Match(FTLLexer.Symbol.EQUAL)) != null)
                         {
-                            return parcelle;
+                            return error;
                         }
                         long value;
-                        if ((parcelle = lexer.MatchIntValue(out value)) != null)
+                        if ((error = lexer.MatchIntValue(out value)) != null)
                         {
-                            return parcelle;
+                            return error;
                         }
                         nextValue = (int)value;
                     }
-                    e.AddEnumEntry(new FTLConstant(token, surroundingType, FTLEntity.Scopes.System, lexer.LineNo, new FTLTypeDInt(), false, null));
+                    e.AddEnumEntry(new FTLConstant(entryName, surroundingType, FTLEntity.Scopes.System, lexer.LineNo, new FTLTypeDInt(), false, null));
                 }
                 else
                 {

@@ -52,11 +52,11 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
             get
             {
                 List<FTLVariable> variables = new List<FTLVariable>();
-                foreach (FTLInstance current in members)
+                foreach (FTLInstance member in members)
                 {
-                    if (current is FTLVariable)
+                    if (member is FTLVariable)
                     {
-                        variables.Add((FTLVariable)current);
+                        variables.Add((FTLVariable)member);
                     }
                 }
                 return variables.ToArray();
@@ -72,24 +72,24 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
         {
             get
             {                
-                FTLInitialisationComplex e = new FTLInitialisationComplex(this);
-                foreach (FTLInstance current in members)
+                FTLInitialisationComplex initialisation = new FTLInitialisationComplex(this);
+                foreach (FTLInstance member in members)
                 {
-                    if (current is FTLVariable)
+                    if (member is FTLVariable)
                     {
-                        if (current.InitializationValue != null)
+                        if (member.InitializationValue != null)
                         {
                             // Cloned so that editing the struct's initialisation value cannot
                             // change the member's own default.
-                            e.AddMemberElement(current.InitializationValue.Clone());
+                            initialisation.AddMemberElement(member.InitializationValue.Clone());
                         }
                         else
                         {
-                            e.AddMemberElement(null);
+                            initialisation.AddMemberElement(null);
                         }
                     }
                 }
-                return e;
+                return initialisation;
             }
         }
 
@@ -115,48 +115,48 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
             using (StringReader stringReader = new StringReader(definition))
             {
                 struc = null;
-                FTLLexer fTLLexer = new FTLLexer(stringReader, lineNumber, column);
+                FTLLexer lexer = new FTLLexer(stringReader, lineNumber, column);
                 // The name is read before the first match, because matching moves the lexer on to
                 // the next token.
-                string token = fTLLexer.Token;
-                ErrorEntry parcelle;
-                if ((parcelle = fTLLexer.Match(FTLLexer.Symbol.ID)) != null)
+                string typeName = lexer.Token;
+                ErrorEntry error;
+                if ((error = lexer.Match(FTLLexer.Symbol.ID)) != null)
                 {
-                    return parcelle;
+                    return error;
                 }
-                if ((parcelle = fTLLexer.Match(FTLLexer.Symbol.COLON)) != null)
+                if ((error = lexer.Match(FTLLexer.Symbol.COLON)) != null)
                 {
-                    return parcelle;
+                    return error;
                 }
-                if ((parcelle = fTLLexer.Match(FTLLexer.Symbol.ID)) != null)
+                if ((error = lexer.Match(FTLLexer.Symbol.ID)) != null)
                 {
-                    return parcelle;
+                    return error;
                 }
-                struc = new FTLTypeStructured(token, surroundingType, scope, fTLLexer.LineNo, new List<FTLInstance>(), new Dictionary<FTLInstance, object>());
-                while (!(fTLLexer.Token.Equals("END_STRUCT")) && fTLLexer.Lookahead != FTLLexer.Symbol.DONE)
+                struc = new FTLTypeStructured(typeName, surroundingType, scope, lexer.LineNo, new List<FTLInstance>(), new Dictionary<FTLInstance, object>());
+                while (!(lexer.Token.Equals("END_STRUCT")) && lexer.Lookahead != FTLLexer.Symbol.DONE)
                 {
                     // A member error is recorded and the rest of that line is skipped, so one bad
                     // line does not stop parsing of later members.
-                    parcelle = FTLParserContext.Variable(fTLLexer, context, struc, scope, true);
-                    if (parcelle != null)
+                    error = FTLParserContext.Variable(lexer, context, struc, scope, true);
+                    if (error != null)
                     {
-                        context.Errors.Add(parcelle);
-                        fTLLexer.MatchTillEndOfLine();
+                        context.Errors.Add(error);
+                        lexer.MatchTillEndOfLine();
                     }
                     else
                     {
                         // A missing semicolon after a valid member stops the whole parse, unlike a
                         // member error.
-                        if ((parcelle = fTLLexer.Match(FTLLexer.Symbol.SEMICOLON)) != null)
+                        if ((error = lexer.Match(FTLLexer.Symbol.SEMICOLON)) != null)
                         {
-                            return parcelle;
+                            return error;
                         }
                     }
                 }
                 // Consumes the closing END_STRUCT token.
-                if ((parcelle = fTLLexer.Match(FTLLexer.Symbol.ID)) != null)
+                if ((error = lexer.Match(FTLLexer.Symbol.ID)) != null)
                 {
-                    return parcelle;
+                    return error;
                 }
             }
             return null;
@@ -170,11 +170,11 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
         {
             get
             {
-                foreach (FTLInstance current in this.members)
+                foreach (FTLInstance member in this.members)
                 {
-                    if (current.Type.Name == typeName)
+                    if (member.Type.Name == typeName)
                     {
-                        return current.Type;
+                        return member.Type;
                     }
                 }
                 return null;
@@ -183,16 +183,16 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
             // throws when no member matches.
             set
             {
-                bool flag = false;
-                foreach (FTLInstance current in this.members)
+                bool found = false;
+                foreach (FTLInstance member in this.members)
                 {
-                    if (current.Type.Name == typeName)
+                    if (member.Type.Name == typeName)
                     {
-                        flag = true;
-                        current.Type = value;
+                        found = true;
+                        member.Type = value;
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
                     throw new ArgumentException("The type " + typeName + "could not be found in block type " + this.Name + "!");
                 }
@@ -215,9 +215,9 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
 
         public void AddMembers(FTLInstance[] newMembers)
         {
-            foreach (FTLInstance current in newMembers)
+            foreach (FTLInstance newMember in newMembers)
             {
-                this.AddMember(current);
+                this.AddMember(newMember);
             }
         }
 
@@ -244,12 +244,12 @@ namespace Zallevia.Libraries.TeachLanguageEditor.Editor.FTLEntities
         /// </summary>
         public void RemoveMember(string memberName)
         {
-            foreach (FTLInstance current in this.members)
+            foreach (FTLInstance member in this.members)
             {
-                if (current.Name == memberName)
+                if (member.Name == memberName)
                 {
-                    this.members.Remove(current);
-                    this.memberDictionary.Remove(current);
+                    this.members.Remove(member);
+                    this.memberDictionary.Remove(member);
                     return;
                 }
             }
