@@ -50,18 +50,18 @@ namespace Zallevia.Scan.Net.Utils
             stream = client.GetStream();
 
             bool timedOut;
-            string text = ReadUntil(new[] { "login:", "Login:" }, out timedOut);
+            string response = ReadUntil(new[] { "login:", "Login:" }, out timedOut);
             if (!timedOut)
             {
                 Write(user + "\r\n");
-                text = ReadUntil(Combine(new[] { "Password:", "password:" }, prompts), out timedOut);
-                if (!timedOut && text.IndexOf("assword:", StringComparison.Ordinal) >= 0)
+                response = ReadUntil(Combine(new[] { "Password:", "password:" }, prompts), out timedOut);
+                if (!timedOut && response.IndexOf("assword:", StringComparison.Ordinal) >= 0)
                 {
                     Write(pwd + "\r\n");
-                    text = ReadUntil(Combine(new[] { "Login incorrect", "incorrect" }, prompts), out timedOut);
+                    response = ReadUntil(Combine(new[] { "Login incorrect", "incorrect" }, prompts), out timedOut);
                 }
             }
-            if (timedOut || text.IndexOf("incorrect", StringComparison.OrdinalIgnoreCase) >= 0)
+            if (timedOut || response.IndexOf("incorrect", StringComparison.OrdinalIgnoreCase) >= 0)
             {
                 Close();
                 throw new IOException("Telnet login to " + hostname + " failed.");
@@ -146,37 +146,37 @@ namespace Zallevia.Scan.Net.Utils
 
         private string ReadUntil(string[] endings, out bool timedOut)
         {
-            StringBuilder text = new StringBuilder();
+            StringBuilder received = new StringBuilder();
             DateTime end = DateTime.Now.AddMilliseconds(timeout);
             timedOut = false;
             while (true)
             {
-                string current = text.ToString().TrimEnd(' ');
+                string current = received.ToString().TrimEnd(' ');
                 foreach (string ending in endings)
                 {
                     if (ending.Length > 0 && current.EndsWith(ending.TrimEnd(' '), StringComparison.Ordinal))
-                        return text.ToString();
+                        return received.ToString();
                 }
                 if (DateTime.Now > end)
                 {
                     timedOut = true;
-                    return text.ToString();
+                    return received.ToString();
                 }
                 if (!stream.DataAvailable)
                 {
                     Thread.Sleep(10);
                     continue;
                 }
-                int b = stream.ReadByte();
-                if (b < 0)
+                int nextByte = stream.ReadByte();
+                if (nextByte < 0)
                 {
                     timedOut = true;
-                    return text.ToString();
+                    return received.ToString();
                 }
-                if (b == Iac)
+                if (nextByte == Iac)
                     Negotiate();
-                else if (b != 0)
-                    text.Append((char)b);
+                else if (nextByte != 0)
+                    received.Append((char)nextByte);
             }
         }
 
