@@ -71,27 +71,27 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void kt(std.y* p0, std.y* p1);
+    public static extern void kt(std.basic_string_char_DebugHeapAllocator* p0, std.basic_string_char_DebugHeapAllocator* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void la(std.o._Sentry_base* p0);
+    public static extern void la(std.basic_istream_wchar_t._Sentry_base* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void ld(std.p._Sentry_base* p0);
+    public static extern void ld(std.basic_istream_char._Sentry_base* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void lh(std.at* p0);
+    public static extern void lh(std.list_DevData* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void lh(std.at* p0, std.at* p1);
+    public static extern void lh(std.list_DevData* p0, std.list_DevData* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void lk(std.at* p0, std.at* p1);
+    public static extern void lk(std.list_DevData* p0, std.list_DevData* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -99,19 +99,19 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void mn(std.at* p0, uint p1, DevData* p2);
+    public static extern void mn(std.list_DevData* p0, uint p1, DevData* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void mq(std.at* p0, std.at.iterator p1, uint p2, DevData* p3);
+    public static extern void mq(std.list_DevData* p0, std.list_DevData.iterator p1, uint p2, DevData* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void oc(std.y* p0, uint p1);
+    public static extern void oc(std.basic_string_char_DebugHeapAllocator* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void oj(std.y* p0, uint p1, uint p2);
+    public static extern void oj(std.basic_string_char_DebugHeapAllocator* p0, uint p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -128,7 +128,7 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool qm(std.at* p0, std.at* p1);
+    public static extern bool qm(std.list_DevData* p0, std.list_DevData* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]

@@ -6,16 +6,16 @@ internal unsafe partial class Module
 {
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void StringDestroy(std.f* p0);
+    public static extern void StringDestroy(std.basic_string_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.f* StringConstruct(std.f* p0, std.f* p1);
+    public static extern std.basic_string_char* StringConstruct(std.basic_string_char* p0, std.basic_string_char* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.f* StringAssign(std.f* p0, std.f* p1);
+    public static extern std.basic_string_char* StringAssign(std.basic_string_char* p0, std.basic_string_char* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -28,11 +28,11 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool StringEquals(std.f* p0, sbyte* p1);
+    public static extern bool StringEquals(std.basic_string_char* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.f* StringAssign(std.f* p0, sbyte* p1);
+    public static extern std.basic_string_char* StringAssign(std.basic_string_char* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -61,7 +61,7 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.f* StringConstruct(std.f* p0, sbyte* p1);
+    public static extern std.basic_string_char* StringConstruct(std.basic_string_char* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
@@ -74,7 +74,7 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern sbyte* StringCStr(std.f* p0);
+    public static extern sbyte* StringCStr(std.basic_string_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -111,51 +111,51 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.f* StringAppend(std.f* p0, std.f* p1);
+    public static extern std.basic_string_char* StringAppend(std.basic_string_char* p0, std.basic_string_char* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.f* StringConstruct(std.f* p0, uint p1, sbyte p2);
+    public static extern std.basic_string_char* StringConstruct(std.basic_string_char* p0, uint p1, sbyte p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.f* StringAppend(std.f* p0, sbyte* p1);
+    public static extern std.basic_string_char* StringAppend(std.basic_string_char* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.f* StringAppend(std.f* p0, sbyte p1);
+    public static extern std.basic_string_char* StringAppend(std.basic_string_char* p0, sbyte p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void WStringDestroy(std.aj* p0);
+    public static extern void WStringDestroy(std.basic_string_wchar_t* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.aj* WStringAppend(std.aj* p0, std.aj* p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SpecialName]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern std.aj* WStringConstruct(std.aj* p0, std.aj* p1);
+    public static extern std.basic_string_wchar_t* WStringAppend(std.basic_string_wchar_t* p0, std.basic_string_wchar_t* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.aj* WStringConstruct(std.aj* p0, ushort* p1);
+    public static extern std.basic_string_wchar_t* WStringConstruct(std.basic_string_wchar_t* p0, std.basic_string_wchar_t* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.aj* WStringConstruct(std.aj* p0, uint p1, ushort p2);
+    public static extern std.basic_string_wchar_t* WStringConstruct(std.basic_string_wchar_t* p0, ushort* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SpecialName]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern std.basic_string_wchar_t* WStringConstruct(std.basic_string_wchar_t* p0, uint p1, ushort p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.aj* WStringAppend(std.aj* p0, ushort* p1);
+    public static extern std.basic_string_wchar_t* WStringAppend(std.basic_string_wchar_t* p0, ushort* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.aj* WStringAppend(std.aj* p0, ushort p1);
+    public static extern std.basic_string_wchar_t* WStringAppend(std.basic_string_wchar_t* p0, ushort p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -163,11 +163,11 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void StreamSetState(std.ao* p0, int p1, bool p2);
+    public static extern void StreamSetState(std.basic_ios_char* p0, int p1, bool p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.f* StringFill(std.f* p0, uint p1, sbyte p2);
+    public static extern std.basic_string_char* StringFill(std.basic_string_char* p0, uint p1, sbyte p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -176,7 +176,7 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool CtypeIs(std.j* p0, short p1, sbyte p2);
+    public static extern bool CtypeIs(std.ctype_char* p0, short p1, sbyte p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -189,19 +189,19 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int StreamBufPeek(std.aa* p0);
+    public static extern int StreamBufPeek(std.basic_streambuf_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.aa* StreamRdbuf(std.ao* p0);
+    public static extern std.basic_streambuf_char* StreamRdbuf(std.basic_ios_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int StreamBufAdvance(std.aa* p0);
+    public static extern int StreamBufAdvance(std.basic_streambuf_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern uint StringSize(std.f* p0);
+    public static extern uint StringSize(std.basic_string_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -209,7 +209,7 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.f* StringErase(std.f* p0, uint p1, uint p2);
+    public static extern std.basic_string_char* StringErase(std.basic_string_char* p0, uint p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -222,15 +222,15 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool InputPrefix(std.p* p0, bool p1);
+    public static extern bool InputPrefix(std.basic_istream_char* p0, bool p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void StreamBufLock(std.aa* p0);
+    public static extern void StreamBufLock(std.basic_streambuf_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void StreamBufUnlock(std.aa* p0);
+    public static extern void StreamBufUnlock(std.basic_streambuf_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -268,15 +268,15 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern sbyte StreamWiden(std.ao* p0, sbyte p1);
+    public static extern sbyte StreamWiden(std.basic_ios_char* p0, sbyte p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern uint StringLength(std.f* p0);
+    public static extern uint StringLength(std.basic_string_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int StreamBufSync(std.aa* p0);
+    public static extern int StreamBufSync(std.basic_streambuf_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -284,15 +284,15 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern sbyte* StringAt(std.f* p0, uint p1);
+    public static extern sbyte* StringAt(std.basic_string_char* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern sbyte StreamFill(std.ao* p0);
+    public static extern sbyte StreamFill(std.basic_ios_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int StreamBufPut(std.aa* p0, sbyte p1);
+    public static extern int StreamBufPut(std.basic_streambuf_char* p0, sbyte p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -300,11 +300,11 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.n* OStreamFlush(std.n* p0);
+    public static extern std.basic_ostream_char* OStreamFlush(std.basic_ostream_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.n* StreamTie(std.ao* p0);
+    public static extern std.basic_ostream_char* StreamTie(std.basic_ios_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -313,7 +313,7 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void OStreamSuffix(std.n* p0);
+    public static extern void OStreamSuffix(std.basic_ostream_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -322,11 +322,11 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void WStreamSetState(std.ap* p0, int p1, bool p2);
+    public static extern void WStreamSetState(std.basic_ios_wchar_t* p0, int p1, bool p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.aj* WStringFill(std.aj* p0, uint p1, ushort p2);
+    public static extern std.basic_string_wchar_t* WStringFill(std.basic_string_wchar_t* p0, uint p1, ushort p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -335,7 +335,7 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool WideCtypeIs(std.k* p0, short p1, ushort p2);
+    public static extern bool WideCtypeIs(std.ctype_wchar_t* p0, short p1, ushort p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -348,36 +348,36 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern ushort WStreamBufPeek(std.ac* p0);
+    public static extern ushort WStreamBufPeek(std.basic_streambuf_wchar_t* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.ac* WStreamRdbuf(std.ap* p0);
+    public static extern std.basic_streambuf_wchar_t* WStreamRdbuf(std.basic_ios_wchar_t* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern ushort WStreamBufAdvance(std.ac* p0);
+    public static extern ushort WStreamBufAdvance(std.basic_streambuf_wchar_t* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern uint WStringSize(std.aj* p0);
+    public static extern uint WStringSize(std.basic_string_wchar_t* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.aj* WStringErase(std.aj* p0, uint p1, uint p2);
+    public static extern std.basic_string_wchar_t* WStringErase(std.basic_string_wchar_t* p0, uint p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool WideInputPrefix(std.o* p0, bool p1);
+    public static extern bool WideInputPrefix(std.basic_istream_wchar_t* p0, bool p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void WStreamBufLock(std.ac* p0);
+    public static extern void WStreamBufLock(std.basic_streambuf_wchar_t* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void WStreamBufUnlock(std.ac* p0);
+    public static extern void WStreamBufUnlock(std.basic_streambuf_wchar_t* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -385,15 +385,15 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern ushort WStreamWiden(std.ap* p0, sbyte p1);
+    public static extern ushort WStreamWiden(std.basic_ios_wchar_t* p0, sbyte p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern uint WStringLength(std.aj* p0);
+    public static extern uint WStringLength(std.basic_string_wchar_t* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern ushort WStreamBufSync(std.ac* p0);
+    public static extern ushort WStreamBufSync(std.basic_streambuf_wchar_t* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -401,27 +401,27 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern ushort* WStringAt(std.aj* p0, uint p1);
+    public static extern ushort* WStringAt(std.basic_string_wchar_t* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern ushort WStreamFill(std.ap* p0);
+    public static extern ushort WStreamFill(std.basic_ios_wchar_t* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern ushort WStreamBufPut(std.ac* p0, ushort p1);
+    public static extern ushort WStreamBufPut(std.basic_streambuf_wchar_t* p0, ushort p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.m* WOStreamFlush(std.m* p0);
+    public static extern std.basic_ostream_wchar_t* WOStreamFlush(std.basic_ostream_wchar_t* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.m* WStreamTie(std.ap* p0);
+    public static extern std.basic_ostream_wchar_t* WStreamTie(std.basic_ios_wchar_t* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void WOStreamSuffix(std.m* p0);
+    public static extern void WOStreamSuffix(std.basic_ostream_wchar_t* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -458,12 +458,12 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool StringEquals(std.f* p0, std.f* p1);
+    public static extern bool StringEquals(std.basic_string_char* p0, std.basic_string_char* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool StringCompareText(std.f* p0, sbyte* p1);
+    public static extern bool StringCompareText(std.basic_string_char* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -472,16 +472,16 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern bool StringCompare(std.f* p0, std.f* p1);
+    public static extern bool StringCompare(std.basic_string_char* p0, std.basic_string_char* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
     [SuppressUnmanagedCodeSecurity]
-    public static extern std.f* StringConstruct(std.f* p0);
+    public static extern std.basic_string_char* StringConstruct(std.basic_string_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern uint StringCapacity(std.f* p0);
+    public static extern uint StringCapacity(std.basic_string_char* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -550,24 +550,24 @@ internal unsafe partial class Module
     /// </summary>
     public static sbyte* LogicErrorWhat(std.logic_error* @this)
     {
-        return StringCStr((std.f*)((byte*)@this + 12));
+        return StringCStr((std.basic_string_char*)((byte*)@this + 12));
     }
 
     [SpecialName]
     public static std._DebugHeapString* DebugHeapStringCopy(std._DebugHeapString* @this, std._DebugHeapString* _Right)
     {
-        kt((std.y*)@this, (std.y*)_Right);
+        kt((std.basic_string_char_DebugHeapAllocator*)@this, (std.basic_string_char_DebugHeapAllocator*)_Right);
         return @this;
     }
 
-    public static void WideInputSentryDestroy(std.o.sentry* @this)
+    public static void WideInputSentryDestroy(std.basic_istream_wchar_t.sentry* @this)
     {
-        la((std.o._Sentry_base*)@this);
+        la((std.basic_istream_wchar_t._Sentry_base*)@this);
     }
 
-    public static void InputSentryDestroy(std.p.sentry* @this)
+    public static void InputSentryDestroy(std.basic_istream_char.sentry* @this)
     {
-        ld((std.p._Sentry_base*)@this);
+        ld((std.basic_istream_char._Sentry_base*)@this);
     }
 
     /// <summary>
@@ -585,35 +585,35 @@ internal unsafe partial class Module
 
         // Each string field spans 28 bytes: a 16-byte inline buffer from +4, the length at +20 and
         // the capacity at +24, matching the string layout used by StringValPtr and StringValTidy.
-        StringAssign((std.f*)(target + 4), (std.f*)(origin + 4));
+        StringAssign((std.basic_string_char*)(target + 4), (std.basic_string_char*)(origin + 4));
 
         *(int*)(target + 32) = *(int*)(origin + 32);
 
-        StringAssign((std.f*)(target + 36), (std.f*)(origin + 36));
-        StringAssign((std.f*)(target + 64), (std.f*)(origin + 64));
-        StringAssign((std.f*)(target + 92), (std.f*)(origin + 92));
+        StringAssign((std.basic_string_char*)(target + 36), (std.basic_string_char*)(origin + 36));
+        StringAssign((std.basic_string_char*)(target + 64), (std.basic_string_char*)(origin + 64));
+        StringAssign((std.basic_string_char*)(target + 92), (std.basic_string_char*)(origin + 92));
 
         *(int*)(target + 120) = *(int*)(origin + 120);
 
-        StringAssign((std.f*)(target + 124), (std.f*)(origin + 124));
-        StringAssign((std.f*)(target + 152), (std.f*)(origin + 152));
+        StringAssign((std.basic_string_char*)(target + 124), (std.basic_string_char*)(origin + 124));
+        StringAssign((std.basic_string_char*)(target + 152), (std.basic_string_char*)(origin + 152));
 
         *(int*)(target + 180) = *(int*)(origin + 180);
         *(int*)(target + 184) = *(int*)(origin + 184);
 
-        StringAssign((std.f*)(target + 188), (std.f*)(origin + 188));
-        StringAssign((std.f*)(target + 216), (std.f*)(origin + 216));
-        StringAssign((std.f*)(target + 244), (std.f*)(origin + 244));
-        StringAssign((std.f*)(target + 272), (std.f*)(origin + 272));
+        StringAssign((std.basic_string_char*)(target + 188), (std.basic_string_char*)(origin + 188));
+        StringAssign((std.basic_string_char*)(target + 216), (std.basic_string_char*)(origin + 216));
+        StringAssign((std.basic_string_char*)(target + 244), (std.basic_string_char*)(origin + 244));
+        StringAssign((std.basic_string_char*)(target + 272), (std.basic_string_char*)(origin + 272));
 
         *(int*)(target + 300) = *(int*)(origin + 300);
 
-        StringAssign((std.f*)(target + 304), (std.f*)(origin + 304));
-        StringAssign((std.f*)(target + 332), (std.f*)(origin + 332));
+        StringAssign((std.basic_string_char*)(target + 304), (std.basic_string_char*)(origin + 304));
+        StringAssign((std.basic_string_char*)(target + 332), (std.basic_string_char*)(origin + 332));
 
         *(int*)(target + 360) = *(int*)(origin + 360);
 
-        StringAssign((std.f*)(target + 364), (std.f*)(origin + 364));
+        StringAssign((std.basic_string_char*)(target + 364), (std.basic_string_char*)(origin + 364));
 
         *(int*)(target + 392) = *(int*)(origin + 392);
         *(int*)(target + 396) = *(int*)(origin + 396);
@@ -623,50 +623,50 @@ internal unsafe partial class Module
     }
 
     [SpecialName]
-    public static std.q* ListNodeBaseConstruct(std.q* @this, std.q* other)
+    public static std._List_nod_DevData* ListNodeBaseConstruct(std._List_nod_DevData* @this, std._List_nod_DevData* other)
     {
-        NodeAllocatorCopy((std.ay*)@this, (std.ay*)other);
+        NodeAllocatorCopy((std.allocator_List_Node*)@this, (std.allocator_List_Node*)other);
         return @this;
     }
 
     [SpecialName]
-    public static std.r* ListValConstruct(std.r* @this, std.r* other)
+    public static std._List_ptr_DevData* ListValConstruct(std._List_ptr_DevData* @this, std._List_ptr_DevData* other)
     {
-        ListNodeBaseConstruct((std.q*)@this, (std.q*)other);
-        PointerAllocatorCopy((std.az*)((byte*)@this + 1), (std.az*)((byte*)other + 1));
+        ListNodeBaseConstruct((std._List_nod_DevData*)@this, (std._List_nod_DevData*)other);
+        PointerAllocatorCopy((std.allocator_List_Nodeptr*)((byte*)@this + 1), (std.allocator_List_Nodeptr*)((byte*)other + 1));
         return @this;
     }
 
     [SpecialName]
-    public static std.s* ListAllocConstruct(std.s* @this, std.s* other)
+    public static std._List_val_DevData* ListAllocConstruct(std._List_val_DevData* @this, std._List_val_DevData* other)
     {
-        ListValConstruct((std.r*)@this, (std.r*)other);
-        AllocatorConstruct((std.t*)((byte*)@this + 2), (std.t*)((byte*)other + 2));
+        ListValConstruct((std._List_ptr_DevData*)@this, (std._List_ptr_DevData*)other);
+        AllocatorConstruct((std.allocator_DevData*)((byte*)@this + 2), (std.allocator_DevData*)((byte*)other + 2));
         return @this;
     }
 
     [SpecialName]
     public static CDevDataList* DevDataListConstruct(CDevDataList* @this)
     {
-        lh((std.at*)@this);
+        lh((std.list_DevData*)@this);
         return @this;
     }
 
     public static void DevDataListDestroy(CDevDataList* @this)
     {
-        ListDestroy((std.at*)@this);
+        ListDestroy((std.list_DevData*)@this);
     }
 
     [SpecialName]
     public static CDevDataList* DevDataListConstruct(CDevDataList* @this, CDevDataList* other)
     {
-        lh((std.at*)@this, (std.at*)other);
+        lh((std.list_DevData*)@this, (std.list_DevData*)other);
         return @this;
     }
 
     public static CDevDataList* DevDataListAssign(CDevDataList* @this, CDevDataList* other)
     {
-        lk((std.at*)@this, (std.at*)other);
+        lk((std.list_DevData*)@this, (std.list_DevData*)other);
         return @this;
     }
 
@@ -687,7 +687,7 @@ internal unsafe partial class Module
     }
 
     [SpecialName]
-    public static std.c* ContainerBaseCopy(std.c* @this, std.c* __unnamed000)
+    public static std.allocator_char* ContainerBaseCopy(std.allocator_char* @this, std.allocator_char* __unnamed000)
     {
         return @this;
     }
@@ -698,45 +698,45 @@ internal unsafe partial class Module
         return @this;
     }
 
-    public static void StringValReset(std.y* @this)
+    public static void StringValReset(std.basic_string_char_DebugHeapAllocator* @this)
     {
         StringValTidy(@this, true, 0u);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool WideOutputSentryOk(std.m.sentry* @this)
+    public static bool WideOutputSentryOk(std.basic_ostream_wchar_t.sentry* @this)
     {
         return *(byte*)((byte*)@this + 4) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool WideInputSentryOk(std.o.sentry* @this)
+    public static bool WideInputSentryOk(std.basic_istream_wchar_t.sentry* @this)
     {
         return *(byte*)((byte*)@this + 4) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool InputSentryOk(std.p.sentry* @this)
+    public static bool InputSentryOk(std.basic_istream_char.sentry* @this)
     {
         return *(byte*)((byte*)@this + 4) != 0;
     }
 
-    public static std.q._Node** NodeNext(std.q._Node* _Pnode)
+    public static std._List_nod_DevData._Node** NodeNext(std._List_nod_DevData._Node* _Pnode)
     {
-        return (std.q._Node**)_Pnode;
+        return (std._List_nod_DevData._Node**)_Pnode;
     }
 
-    public static std.q._Node** NodePrev(std.q._Node* _Pnode)
+    public static std._List_nod_DevData._Node** NodePrev(std._List_nod_DevData._Node* _Pnode)
     {
-        return (std.q._Node**)((byte*)_Pnode + 4);
+        return (std._List_nod_DevData._Node**)((byte*)_Pnode + 4);
     }
 
-    public static DevData* NodeValue(std.q._Node* _Pnode)
+    public static DevData* NodeValue(std._List_nod_DevData._Node* _Pnode)
     {
         return (DevData*)((byte*)_Pnode + 8);
     }
 
-    public static void ListDestroy(std.at* @this)
+    public static void ListDestroy(std.list_DevData* @this)
     {
         ListTidy(@this);
     }
@@ -745,30 +745,30 @@ internal unsafe partial class Module
     /// The list head at +4 is a sentinel node. Begin is the node after it and end is the sentinel
     /// itself, so an empty list has begin equal to end.
     /// </summary>
-    public static std.at.iterator* ListBegin(std.at* @this, std.at.iterator* iterator)
+    public static std.list_DevData.iterator* ListBegin(std.list_DevData* @this, std.list_DevData.iterator* iterator)
     {
-        IteratorConstruct(iterator, *NodeNext(*(std.q._Node**)((byte*)@this + 4)));
+        IteratorConstruct(iterator, *NodeNext(*(std._List_nod_DevData._Node**)((byte*)@this + 4)));
 
         return iterator;
     }
 
-    public static std.at.const_iterator* ListBegin(std.at* @this, std.at.const_iterator* iterator)
+    public static std.list_DevData.const_iterator* ListBegin(std.list_DevData* @this, std.list_DevData.const_iterator* iterator)
     {
-        ConstIteratorConstruct(iterator, *NodeNext(*(std.q._Node**)((byte*)@this + 4)));
+        ConstIteratorConstruct(iterator, *NodeNext(*(std._List_nod_DevData._Node**)((byte*)@this + 4)));
 
         return iterator;
     }
 
-    public static std.at.iterator* ListEnd(std.at* @this, std.at.iterator* iterator)
+    public static std.list_DevData.iterator* ListEnd(std.list_DevData* @this, std.list_DevData.iterator* iterator)
     {
-        IteratorConstruct(iterator, *(std.q._Node**)((byte*)@this + 4));
+        IteratorConstruct(iterator, *(std._List_nod_DevData._Node**)((byte*)@this + 4));
 
         return iterator;
     }
 
-    public static std.at.const_iterator* ListEnd(std.at* @this, std.at.const_iterator* iterator)
+    public static std.list_DevData.const_iterator* ListEnd(std.list_DevData* @this, std.list_DevData.const_iterator* iterator)
     {
-        ConstIteratorConstruct(iterator, *(std.q._Node**)((byte*)@this + 4));
+        ConstIteratorConstruct(iterator, *(std._List_nod_DevData._Node**)((byte*)@this + 4));
 
         return iterator;
     }
@@ -777,37 +777,37 @@ internal unsafe partial class Module
     /// The element count is kept at +8 and is not worked out by walking the list. ListClear resets
     /// it to zero.
     /// </summary>
-    public static uint ListSize(std.at* @this)
+    public static uint ListSize(std.list_DevData* @this)
     {
         return (uint)(*(int*)((byte*)@this + 8));
     }
 
-    public static uint ListMaxSize(std.at* @this)
+    public static uint ListMaxSize(std.list_DevData* @this)
     {
-        return AllocatorMaxSize((std.t*)((byte*)@this + 2));
+        return AllocatorMaxSize((std.allocator_DevData*)((byte*)@this + 2));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool ListEmpty(std.at* @this)
+    public static bool ListEmpty(std.list_DevData* @this)
     {
         byte isEmpty = (byte)(*(int*)((byte*)@this + 8) == 0 ? 1 : 0);
 
         return isEmpty != 0;
     }
 
-    public static std.t* ListGetAllocator(std.at* @this, std.t* allocator)
+    public static std.allocator_DevData* ListGetAllocator(std.list_DevData* @this, std.allocator_DevData* allocator)
     {
-        AllocatorConstruct(allocator, (std.t*)((byte*)@this + 2));
+        AllocatorConstruct(allocator, (std.allocator_DevData*)((byte*)@this + 2));
 
         return allocator;
     }
 
-    public static void ListAssign(std.at* @this, uint _Count, DevData* _Val)
+    public static void ListAssign(std.list_DevData* @this, uint _Count, DevData* _Val)
     {
         mn(@this, _Count, _Val);
     }
 
-    public static void ListInsert(std.at* @this, std.at.iterator _Where, uint _Count, DevData* _Val)
+    public static void ListInsert(std.list_DevData* @this, std.list_DevData.iterator _Where, uint _Count, DevData* _Val)
     {
         mq(@this, _Where, _Count, _Val);
     }
@@ -817,10 +817,10 @@ internal unsafe partial class Module
     /// to 0. The chain is then freed from the saved first node, so the list is already valid and
     /// empty while its nodes are being destroyed.
     /// </summary>
-    public static void ListClear(std.at* @this)
+    public static void ListClear(std.list_DevData* @this)
     {
-        std.q._Node* head = *(std.q._Node**)((byte*)@this + 4);
-        std.q._Node* _Pnode = *NodeNext(head);
+        std._List_nod_DevData._Node* head = *(std._List_nod_DevData._Node**)((byte*)@this + 4);
+        std._List_nod_DevData._Node* _Pnode = *NodeNext(head);
 
         *NodeNext(head) = head;
 
@@ -829,15 +829,15 @@ internal unsafe partial class Module
 
         // The loop stops when it comes back to the sentinel. The head is read fresh on every pass,
         // so the head pointer at +4 must not be null when this runs.
-        while (_Pnode != *(std.q._Node**)((byte*)@this + 4))
+        while (_Pnode != *(std._List_nod_DevData._Node**)((byte*)@this + 4))
         {
             // The next pointer is read before the node is destroyed and freed, because it cannot
             // be read afterwards.
-            std.q._Node* next = *NodeNext(_Pnode);
+            std._List_nod_DevData._Node* next = *NodeNext(_Pnode);
 
-            NodeDestroy((std.ay*)@this, _Pnode);
+            NodeDestroy((std.allocator_List_Node*)@this, _Pnode);
 
-            NodeDeallocate((std.ay*)@this, _Pnode, 1u);
+            NodeDeallocate((std.allocator_List_Node*)@this, _Pnode, 1u);
 
             _Pnode = next;
         }
@@ -847,55 +847,55 @@ internal unsafe partial class Module
     /// Unlike ListClear, this also frees the sentinel and nulls the head pointer, so the list
     /// cannot be used again until it is rebuilt.
     /// </summary>
-    public static void ListTidy(std.at* @this)
+    public static void ListTidy(std.list_DevData* @this)
     {
         ListClear(@this);
 
-        PointerDestroy((std.az*)((byte*)@this + 1), NodeNext(*(std.q._Node**)((byte*)@this + 4)));
+        PointerDestroy((std.allocator_List_Nodeptr*)((byte*)@this + 1), NodeNext(*(std._List_nod_DevData._Node**)((byte*)@this + 4)));
 
-        PointerDestroy((std.az*)((byte*)@this + 1), NodePrev(*(std.q._Node**)((byte*)@this + 4)));
+        PointerDestroy((std.allocator_List_Nodeptr*)((byte*)@this + 1), NodePrev(*(std._List_nod_DevData._Node**)((byte*)@this + 4)));
 
-        NodeDeallocate((std.ay*)@this, *(std.q._Node**)((byte*)@this + 4), 1u);
+        NodeDeallocate((std.allocator_List_Node*)@this, *(std._List_nod_DevData._Node**)((byte*)@this + 4), 1u);
 
-        *(std.q._Node**)((byte*)@this + 4) = null;
+        *(std._List_nod_DevData._Node**)((byte*)@this + 4) = null;
     }
 
     [SpecialName]
-    public static std.q* ListNodeBaseConstruct(std.q* @this, std.t* _Al)
+    public static std._List_nod_DevData* ListNodeBaseConstruct(std._List_nod_DevData* @this, std.allocator_DevData* _Al)
     {
-        NodeAllocatorConstruct((std.ay*)@this, _Al);
+        NodeAllocatorConstruct((std.allocator_List_Node*)@this, _Al);
 
         return @this;
     }
 
     [SpecialName]
-    public static std.t* AllocatorConstruct(std.t* @this)
+    public static std.allocator_DevData* AllocatorConstruct(std.allocator_DevData* @this)
     {
         return @this;
     }
 
     [SpecialName]
-    public static std.t* AllocatorConstruct(std.t* @this, std.t* __unnamed000)
+    public static std.allocator_DevData* AllocatorConstruct(std.allocator_DevData* @this, std.allocator_DevData* __unnamed000)
     {
         return @this;
     }
 
     [SpecialName]
-    public static std.ay* NodeAllocatorCopy(std.ay* @this, std.ay* __unnamed000)
+    public static std.allocator_List_Node* NodeAllocatorCopy(std.allocator_List_Node* @this, std.allocator_List_Node* __unnamed000)
     {
         return @this;
     }
 
     [SpecialName]
-    public static std.az* PointerAllocatorCopy(std.az* @this, std.az* __unnamed000)
+    public static std.allocator_List_Nodeptr* PointerAllocatorCopy(std.allocator_List_Nodeptr* @this, std.allocator_List_Nodeptr* __unnamed000)
     {
         return @this;
     }
 
     [SpecialName]
-    public static std.x* StringAllocCopy(std.x* @this, std.x* other)
+    public static std._DebugHeapAllocator_char* StringAllocCopy(std._DebugHeapAllocator_char* @this, std._DebugHeapAllocator_char* other)
     {
-        ContainerBaseCopy((std.c*)@this, (std.c*)other);
+        ContainerBaseCopy((std.allocator_char*)@this, (std.allocator_char*)other);
 
         return @this;
     }
@@ -904,7 +904,7 @@ internal unsafe partial class Module
     /// Assigns up to _Count chars from _Right, starting at _Roff. _Count is capped at what remains
     /// after _Roff. For example, size 10, _Roff 3 and _Count 100 copy 7 chars.
     /// </summary>
-    public static std.y* StringValAssign(std.y* @this, std.y* _Right, uint _Roff, uint _Count)
+    public static std.basic_string_char_DebugHeapAllocator* StringValAssign(std.basic_string_char_DebugHeapAllocator* @this, std.basic_string_char_DebugHeapAllocator* _Right, uint _Roff, uint _Count)
     {
         if (StringValSize(_Right) < _Roff)
         {
@@ -941,7 +941,7 @@ internal unsafe partial class Module
     /// into the inline buffer before the heap block of capacity+1 bytes is freed, and the string is
     /// then reset to inline mode with capacity 15.
     /// </summary>
-    public static void StringValTidy(std.y* @this, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize)
+    public static void StringValTidy(std.basic_string_char_DebugHeapAllocator* @this, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize)
     {
         if (!_Built)
         {
@@ -956,7 +956,7 @@ internal unsafe partial class Module
                 CharsCopy((sbyte*)((byte*)@this + 4), ptr, _Newsize);
             }
 
-            StringAllocDeallocate((std.x*)@this, ptr, (uint)(*(int*)((byte*)@this + 24) + 1));
+            StringAllocDeallocate((std._DebugHeapAllocator_char*)@this, ptr, (uint)(*(int*)((byte*)@this + 24) + 1));
         }
 
         *(int*)((byte*)@this + 24) = 15;
@@ -968,7 +968,7 @@ internal unsafe partial class Module
     /// The capacity at +24 decides the mode: 15 or less means the chars are inline at +4, 16 or
     /// more means +4 holds a heap pointer. StringValPtr uses the same test.
     /// </summary>
-    public static sbyte* StringValConstPtr(std.y* @this)
+    public static sbyte* StringValConstPtr(std.basic_string_char_DebugHeapAllocator* @this)
     {
         sbyte* ptr;
 
@@ -985,9 +985,9 @@ internal unsafe partial class Module
     }
 
     [SpecialName]
-    public static std.ba* StringValConstruct(std.ba* @this, std.x* _Al)
+    public static std._String_val_char_DebugHeapAllocator* StringValConstruct(std._String_val_char_DebugHeapAllocator* @this, std._DebugHeapAllocator_char* _Al)
     {
-        StringAllocCopy((std.x*)@this, _Al);
+        StringAllocCopy((std._DebugHeapAllocator_char*)@this, _Al);
 
         return @this;
     }
@@ -995,7 +995,7 @@ internal unsafe partial class Module
     /// <summary>
     /// The list's maximum node count is a fixed 10737418; the zero branch below can never be taken.
     /// </summary>
-    public static uint AllocatorMaxSize(std.t* @this)
+    public static uint AllocatorMaxSize(std.allocator_DevData* @this)
     {
         uint maxNodeCount = 10737418u;
         uint result;
@@ -1012,33 +1012,33 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static void NodeDeallocate(std.ay* @this, std.q._Node* _Ptr, uint __unnamed001)
+    public static void NodeDeallocate(std.allocator_List_Node* @this, std._List_nod_DevData._Node* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    public static std.q._Node* NodeAllocate(std.ay* @this, uint _Count)
+    public static std._List_nod_DevData._Node* NodeAllocate(std.allocator_List_Node* @this, uint _Count)
     {
         return AllocateNodes(_Count, null);
     }
 
-    public static void NodeDestroy(std.ay* @this, std.q._Node* _Ptr)
+    public static void NodeDestroy(std.allocator_List_Node* @this, std._List_nod_DevData._Node* _Ptr)
     {
         DestroyNode(_Ptr);
     }
 
-    public static void PointerConstruct(std.az* @this, std.q._Node** _Ptr, std.q._Node** _Val)
+    public static void PointerConstruct(std.allocator_List_Nodeptr* @this, std._List_nod_DevData._Node** _Ptr, std._List_nod_DevData._Node** _Val)
     {
         ConstructNodePointer(_Ptr, _Val);
     }
 
-    public static void PointerDestroy(std.az* @this, std.q._Node** _Ptr)
+    public static void PointerDestroy(std.allocator_List_Nodeptr* @this, std._List_nod_DevData._Node** _Ptr)
     {
         DestroyNodePointer(_Ptr);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool OutputSentryOk(std.n.sentry* @this)
+    public static bool OutputSentryOk(std.basic_ostream_char.sentry* @this)
     {
         return *(byte*)((byte*)@this + 4) != 0;
     }
@@ -1048,81 +1048,81 @@ internal unsafe partial class Module
     /// NodeValue read the same offsets.
     /// </summary>
     [SpecialName]
-    public static std.q._Node* NodeConstruct(std.q._Node* @this, std.q._Node* _Nextarg, std.q._Node* _Prevarg, DevData* _Myvalarg)
+    public static std._List_nod_DevData._Node* NodeConstruct(std._List_nod_DevData._Node* @this, std._List_nod_DevData._Node* _Nextarg, std._List_nod_DevData._Node* _Prevarg, DevData* _Myvalarg)
     {
-        *(std.q._Node**)@this = _Nextarg;
-        *(std.q._Node**)((byte*)@this + 4) = _Prevarg;
+        *(std._List_nod_DevData._Node**)@this = _Nextarg;
+        *(std._List_nod_DevData._Node**)((byte*)@this + 4) = _Prevarg;
         ka((DevData*)((byte*)@this + 8), _Myvalarg);
 
         return @this;
     }
 
     [SpecialName]
-    public static std.at.iterator* IteratorConstruct(std.at.iterator* @this, std.q._Node* _Pnode)
+    public static std.list_DevData.iterator* IteratorConstruct(std.list_DevData.iterator* @this, std._List_nod_DevData._Node* _Pnode)
     {
-        ConstIteratorConstruct((std.at.const_iterator*)@this, _Pnode);
+        ConstIteratorConstruct((std.list_DevData.const_iterator*)@this, _Pnode);
 
         return @this;
     }
 
-    public static DevData* IteratorValue(std.at.iterator* @this)
+    public static DevData* IteratorValue(std.list_DevData.iterator* @this)
     {
-        return ConstIteratorValue((std.at.const_iterator*)@this);
+        return ConstIteratorValue((std.list_DevData.const_iterator*)@this);
     }
 
-    public static std.at.iterator* IteratorIncrement(std.at.iterator* @this)
+    public static std.list_DevData.iterator* IteratorIncrement(std.list_DevData.iterator* @this)
     {
-        ConstIteratorIncrement((std.at.const_iterator*)@this);
+        ConstIteratorIncrement((std.list_DevData.const_iterator*)@this);
 
         return @this;
     }
 
-    public static std.at.iterator* IteratorDecrement(std.at.iterator* @this)
+    public static std.list_DevData.iterator* IteratorDecrement(std.list_DevData.iterator* @this)
     {
-        ConstIteratorDecrement((std.at.const_iterator*)@this);
+        ConstIteratorDecrement((std.list_DevData.const_iterator*)@this);
 
         return @this;
     }
 
     [SpecialName]
-    public static std.at.const_iterator* ConstIteratorConstruct(std.at.const_iterator* @this, std.q._Node* _Pnode)
+    public static std.list_DevData.const_iterator* ConstIteratorConstruct(std.list_DevData.const_iterator* @this, std._List_nod_DevData._Node* _Pnode)
     {
-        *(std.q._Node**)@this = _Pnode;
+        *(std._List_nod_DevData._Node**)@this = _Pnode;
 
         return @this;
     }
 
-    public static DevData* ConstIteratorValue(std.at.const_iterator* @this)
+    public static DevData* ConstIteratorValue(std.list_DevData.const_iterator* @this)
     {
-        return NodeValue(*(std.q._Node**)@this);
+        return NodeValue(*(std._List_nod_DevData._Node**)@this);
     }
 
-    public static std.at.const_iterator* ConstIteratorDecrement(std.at.const_iterator* @this)
+    public static std.list_DevData.const_iterator* ConstIteratorDecrement(std.list_DevData.const_iterator* @this)
     {
-        *(std.q._Node**)@this = *NodePrev(*(std.q._Node**)@this);
+        *(std._List_nod_DevData._Node**)@this = *NodePrev(*(std._List_nod_DevData._Node**)@this);
 
         return @this;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool ConstIteratorEquals(std.at.const_iterator* @this, std.at.const_iterator* _Right)
+    public static bool ConstIteratorEquals(std.list_DevData.const_iterator* @this, std.list_DevData.const_iterator* _Right)
     {
-        byte areEqual = (*(std.q._Node**)@this == *(std.q._Node**)_Right) ? (byte)1 : (byte)0;
+        byte areEqual = (*(std._List_nod_DevData._Node**)@this == *(std._List_nod_DevData._Node**)_Right) ? (byte)1 : (byte)0;
 
         return areEqual != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool ConstIteratorNotEquals(std.at.const_iterator* @this, std.at.const_iterator* _Right)
+    public static bool ConstIteratorNotEquals(std.list_DevData.const_iterator* @this, std.list_DevData.const_iterator* _Right)
     {
         byte areNotEqual = (!ConstIteratorEquals(@this, _Right)) ? (byte)1 : (byte)0;
 
         return areNotEqual != 0;
     }
 
-    public static std.q._Node* ConstIteratorNode(std.at.const_iterator* @this)
+    public static std._List_nod_DevData._Node* ConstIteratorNode(std.list_DevData.const_iterator* @this)
     {
-        return *(std.q._Node**)@this;
+        return *(std._List_nod_DevData._Node**)@this;
     }
 
     /// <summary>
@@ -1130,7 +1130,7 @@ internal unsafe partial class Module
     /// 8, _Off 5 and _Count 10 erase 3 chars. The tail after the erased range is moved down, and
     /// its length includes neither bound.
     /// </summary>
-    public static std.y* StringValErase(std.y* @this, uint _Off, uint _Count)
+    public static std.basic_string_char_DebugHeapAllocator* StringValErase(std.basic_string_char_DebugHeapAllocator* @this, uint _Off, uint _Count)
     {
         if ((uint)(*(int*)((byte*)@this + 20)) < _Off)
         {
@@ -1154,7 +1154,7 @@ internal unsafe partial class Module
         return @this;
     }
 
-    public static uint StringValSize(std.y* @this)
+    public static uint StringValSize(std.basic_string_char_DebugHeapAllocator* @this)
     {
         return (uint)(*(int*)((byte*)@this + 20));
     }
@@ -1165,7 +1165,7 @@ internal unsafe partial class Module
     /// size) chars. Returns true only for a nonzero size.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool StringValGrow(std.y* @this, uint _Newsize, [MarshalAs(UnmanagedType.U1)] bool _Trim)
+    public static bool StringValGrow(std.basic_string_char_DebugHeapAllocator* @this, uint _Newsize, [MarshalAs(UnmanagedType.U1)] bool _Trim)
     {
         if (StringValMaxSize(@this) < _Newsize)
         {
@@ -1201,7 +1201,7 @@ internal unsafe partial class Module
         return hasChars != 0;
     }
 
-    public static sbyte* StringValPtr(std.y* @this)
+    public static sbyte* StringValPtr(std.basic_string_char_DebugHeapAllocator* @this)
     {
         sbyte* ptr;
 
@@ -1217,14 +1217,14 @@ internal unsafe partial class Module
         return ptr;
     }
 
-    public static void StringAllocDeallocate(std.x* @this, sbyte* _Ptr, uint __unnamed001)
+    public static void StringAllocDeallocate(std._DebugHeapAllocator_char* @this, sbyte* _Ptr, uint __unnamed001)
     {
         DeallocateMemory((void*)_Ptr);
     }
 
-    public static std.at.const_iterator* ConstIteratorIncrement(std.at.const_iterator* @this)
+    public static std.list_DevData.const_iterator* ConstIteratorIncrement(std.list_DevData.const_iterator* @this)
     {
-        *(std.q._Node**)@this = *NodeNext(*(std.q._Node**)@this);
+        *(std._List_nod_DevData._Node**)@this = *NodeNext(*(std._List_nod_DevData._Node**)@this);
 
         return @this;
     }
@@ -1233,9 +1233,9 @@ internal unsafe partial class Module
     /// One char is kept back for the terminator, so with the allocator maximum of uint.MaxValue the
     /// string maximum is uint.MaxValue − 1. The result never falls below 1.
     /// </summary>
-    public static uint StringValMaxSize(std.y* @this)
+    public static uint StringValMaxSize(std.basic_string_char_DebugHeapAllocator* @this)
     {
-        uint allocatorMaxSize = CharAllocatorMaxSize((std.c*)@this);
+        uint allocatorMaxSize = CharAllocatorMaxSize((std.allocator_char*)@this);
         uint result;
 
         if (allocatorMaxSize <= 1u)
@@ -1250,7 +1250,7 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static uint CharAllocatorMaxSize(std.c* @this)
+    public static uint CharAllocatorMaxSize(std.allocator_char* @this)
     {
         uint maxCharCount = uint.MaxValue;
         uint result;
@@ -1268,16 +1268,16 @@ internal unsafe partial class Module
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool AllocatorsEqual(std.t* __unnamed000, std.t* __unnamed001)
+    public static bool AllocatorsEqual(std.allocator_DevData* __unnamed000, std.allocator_DevData* __unnamed001)
     {
         // The allocators carry no state, so any two compare equal and nodes may move between
         // lists.
         return true;
     }
 
-    public static void SwapNodePointers(std.q._Node** _Left, std.q._Node** _Right)
+    public static void SwapNodePointers(std._List_nod_DevData._Node** _Left, std._List_nod_DevData._Node** _Right)
     {
-        std.q._Node* leftNode = *_Left;
+        std._List_nod_DevData._Node* leftNode = *_Left;
 
         *_Left = *_Right;
 
@@ -1294,13 +1294,13 @@ internal unsafe partial class Module
     }
 
     [SpecialName]
-    public static std.az* PointerAllocatorConstruct(std.az* @this, std.t* __unnamed000)
+    public static std.allocator_List_Nodeptr* PointerAllocatorConstruct(std.allocator_List_Nodeptr* @this, std.allocator_DevData* __unnamed000)
     {
         return @this;
     }
 
     [SpecialName]
-    public static std.ay* NodeAllocatorConstruct(std.ay* @this, std.t* __unnamed000)
+    public static std.allocator_List_Node* NodeAllocatorConstruct(std.allocator_List_Node* @this, std.allocator_DevData* __unnamed000)
     {
         return @this;
     }
@@ -1316,21 +1316,21 @@ internal unsafe partial class Module
         }
     }
 
-    public static std.q._Node* AllocateNodes(uint _Count, std.q._Node* __unnamed001)
+    public static std._List_nod_DevData._Node* AllocateNodes(uint _Count, std._List_nod_DevData._Node* __unnamed001)
     {
         // 408 bytes per node is 4 for next, 4 for prev and 400 for the record at +8. Changing the
         // record's size without updating this would let NodeConstruct write past the block.
-        return (std.q._Node*)@new(_Count * 408u);
+        return (std._List_nod_DevData._Node*)@new(_Count * 408u);
     }
 
-    public static void DestroyNode(std.q._Node* _Ptr)
+    public static void DestroyNode(std._List_nod_DevData._Node* _Ptr)
     {
         NodeDelete(_Ptr, 0u);
     }
 
-    public static void ConstructNodePointer(std.q._Node** _Ptr, std.q._Node** _Val)
+    public static void ConstructNodePointer(std._List_nod_DevData._Node** _Ptr, std._List_nod_DevData._Node** _Val)
     {
-        std.q._Node** ptr = (std.q._Node**)@new(4u, (void*)_Ptr);
+        std._List_nod_DevData._Node** ptr = (std._List_nod_DevData._Node**)@new(4u, (void*)_Ptr);
 
         if (ptr != null)
         {
@@ -1338,7 +1338,7 @@ internal unsafe partial class Module
         }
     }
 
-    public static void DestroyNodePointer(std.q._Node** _Ptr)
+    public static void DestroyNodePointer(std._List_nod_DevData._Node** _Ptr)
     {
     }
 
@@ -1346,7 +1346,7 @@ internal unsafe partial class Module
     /// The record at +8 is destroyed. The node memory is freed only when bit 0 of flags is set;
     /// DestroyNode passes 0 because ListClear then frees it with NodeDeallocate.
     /// </summary>
-    public static void* NodeDelete(std.q._Node* @this, uint flags)
+    public static void* NodeDelete(std._List_nod_DevData._Node* @this, uint flags)
     {
         NodeDestructor(@this);
 
@@ -1358,17 +1358,17 @@ internal unsafe partial class Module
         return (void*)@this;
     }
 
-    public static void NodeDestructor(std.q._Node* @this)
+    public static void NodeDestructor(std._List_nod_DevData._Node* @this)
     {
         jz((DevData*)((byte*)@this + 8));
     }
 
-    public static std.bidirectional_iterator_tag* GetIteratorCategory(std.bidirectional_iterator_tag* @this, std.at.const_iterator* __unnamed000)
+    public static std.bidirectional_iterator_tag* GetIteratorCategory(std.bidirectional_iterator_tag* @this, std.list_DevData.const_iterator* __unnamed000)
     {
         return @this;
     }
 
-    public static std.bidirectional_iterator_tag* GetIteratorCategory(std.bidirectional_iterator_tag* @this, std.at.iterator* __unnamed000)
+    public static std.bidirectional_iterator_tag* GetIteratorCategory(std.bidirectional_iterator_tag* @this, std.list_DevData.iterator* __unnamed000)
     {
         return @this;
     }
@@ -1390,15 +1390,15 @@ internal unsafe partial class Module
     }
 
     [SpecialName]
-    public static std.at.iterator* IteratorConstruct(std.at.iterator* @this)
+    public static std.list_DevData.iterator* IteratorConstruct(std.list_DevData.iterator* @this)
     {
-        ConstIteratorConstruct((std.at.const_iterator*)@this);
+        ConstIteratorConstruct((std.list_DevData.const_iterator*)@this);
 
         return @this;
     }
 
     [SpecialName]
-    public static std.at.const_iterator* ConstIteratorConstruct(std.at.const_iterator* @this)
+    public static std.list_DevData.const_iterator* ConstIteratorConstruct(std.list_DevData.const_iterator* @this)
     {
         *(void**)@this = null;
 
@@ -1484,7 +1484,7 @@ internal unsafe partial class Module
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool ListsNotEqual(std.at* _Left, std.at* _Right)
+    public static bool ListsNotEqual(std.list_DevData* _Left, std.list_DevData* _Right)
     {
         byte notEqual = (!qm(_Left, _Right)) ? (byte)1 : (byte)0;
 
@@ -1526,7 +1526,7 @@ internal unsafe partial class Module
     /// </summary>
     public static void ScanBufferClear(CScanBuffer* @this)
     {
-        ListClear(*(std.at**)((byte*)@this + 4));
+        ListClear(*(std.list_DevData**)((byte*)@this + 4));
     }
 
     /// <summary>

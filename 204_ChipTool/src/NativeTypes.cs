@@ -24,32 +24,36 @@ internal struct WSAData { }
 
 namespace std
 {
+    // The C++ standard library types the scanner's code uses. C# has no templates, so an instantiation is named after
+    // its template and arguments: basic_string_char is basic_string<char>, allocator_List_Node the allocator of the
+    // _Node of list<DevData>, basic_string_char_DebugHeapAllocator the string over _DebugHeapAllocator<char> that
+    // _DebugHeapString derives from. e keeps the decompiler's name: nothing in the module shows what it stands for.
     internal struct _DebugHeapString { }
     internal struct _DebugHeapTag_t { }
     internal struct _Lockit { }
     internal struct _String_base { }
-    internal struct aa { }
-    internal struct ac { }
-    internal struct aj { }
-    internal struct ao { }
-    internal struct ap { }
+    internal struct basic_streambuf_char { }
+    internal struct basic_streambuf_wchar_t { }
+    internal struct basic_string_wchar_t { }
+    internal struct basic_ios_char { }
+    internal struct basic_ios_wchar_t { }
 
-    internal struct at
+    internal struct list_DevData
     {
         internal struct iterator { }
         internal struct const_iterator { }
     }
 
-    internal struct ay { }
-    internal struct az { }
-    internal struct ba { }
+    internal struct allocator_List_Node { }
+    internal struct allocator_List_Nodeptr { }
+    internal struct _String_val_char_DebugHeapAllocator { }
     internal struct bidirectional_iterator_tag { }
-    internal struct c { }
+    internal struct allocator_char { }
     internal struct e { }
-    internal struct f { }
+    internal struct basic_string_char { }
     internal struct ios_base { }
-    internal struct j { }
-    internal struct k { }
+    internal struct ctype_char { }
+    internal struct ctype_wchar_t { }
 
     internal struct locale
     {
@@ -59,36 +63,36 @@ namespace std
 
     internal struct logic_error { }
 
-    internal struct m
+    internal struct basic_ostream_wchar_t
     {
         internal struct sentry { }
     }
 
-    internal struct n
+    internal struct basic_ostream_char
     {
         internal struct sentry { }
     }
 
-    internal struct o
-    {
-        internal struct _Sentry_base { }
-        internal struct sentry { }
-    }
-
-    internal struct p
+    internal struct basic_istream_wchar_t
     {
         internal struct _Sentry_base { }
         internal struct sentry { }
     }
 
-    internal struct q
+    internal struct basic_istream_char
+    {
+        internal struct _Sentry_base { }
+        internal struct sentry { }
+    }
+
+    internal struct _List_nod_DevData
     {
         internal struct _Node { }
     }
 
-    internal struct r { }
-    internal struct s { }
-    internal struct t { }
-    internal struct x { }
-    internal struct y { }
+    internal struct _List_ptr_DevData { }
+    internal struct _List_val_DevData { }
+    internal struct allocator_DevData { }
+    internal struct _DebugHeapAllocator_char { }
+    internal struct basic_string_char_DebugHeapAllocator { }
 }
