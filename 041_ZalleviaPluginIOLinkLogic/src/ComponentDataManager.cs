@@ -56,7 +56,7 @@ public class ComponentDataManager : DisposableBase, IComponentDataManager, INeed
         IComponent component = componentDataService.Component;
         if (component == null)
         {
-          parameterSet = (IParameterSet) null;
+          parameterSet = null;
         }
         else
         {
@@ -64,7 +64,7 @@ public class ComponentDataManager : DisposableBase, IComponentDataManager, INeed
         }
       }
       else
-        parameterSet = (IParameterSet) null;
+        parameterSet = null;
       if (parameterSet != null && parameterSet.ContainsParameter("StoredData"))
         return parameterSet.GetValue<bool>("StoredData");
       return false;
@@ -77,7 +77,7 @@ public class ComponentDataManager : DisposableBase, IComponentDataManager, INeed
         IComponent component = componentDataService.Component;
         if (component == null)
         {
-          parameterSet = (IParameterSet) null;
+          parameterSet = null;
         }
         else
         {
@@ -85,7 +85,7 @@ public class ComponentDataManager : DisposableBase, IComponentDataManager, INeed
         }
       }
       else
-        parameterSet = (IParameterSet) null;
+        parameterSet = null;
       // The parameter is created on first write and updated after that; with no parameter set the
       // value is dropped without error.
       if (parameterSet != null && !parameterSet.ContainsParameter("StoredData"))
@@ -114,7 +114,7 @@ public class ComponentDataManager : DisposableBase, IComponentDataManager, INeed
         IComponent component = componentDataService.Component;
         if (component == null)
         {
-          parameterSet = (IParameterSet) null;
+          parameterSet = null;
         }
         else
         {
@@ -122,7 +122,7 @@ public class ComponentDataManager : DisposableBase, IComponentDataManager, INeed
         }
       }
       else
-        parameterSet = (IParameterSet) null;
+        parameterSet = null;
       if (parameterSet != null && parameterSet.ContainsParameter("MainDevIdent"))
         return parameterSet.GetValue<string>("MainDevIdent");
       return string.Empty;
@@ -135,7 +135,7 @@ public class ComponentDataManager : DisposableBase, IComponentDataManager, INeed
         IComponent component = componentDataService.Component;
         if (component == null)
         {
-          parameterSet = (IParameterSet) null;
+          parameterSet = null;
         }
         else
         {
@@ -143,7 +143,7 @@ public class ComponentDataManager : DisposableBase, IComponentDataManager, INeed
         }
       }
       else
-        parameterSet = (IParameterSet) null;
+        parameterSet = null;
       // Same create-then-update rule as HasStoredData; a write with no parameter set is ignored.
       if (parameterSet != null && !parameterSet.ContainsParameter("MainDevIdent"))
       {

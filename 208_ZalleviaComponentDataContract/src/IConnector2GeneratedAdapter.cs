@@ -305,7 +305,7 @@ namespace Zallevia.ComponentData.Contract
       catch (Exception ex)
       {
       }
-      this._remoteObject = (IConnector2GeneratedRemoteObject) null;
+      this._remoteObject = null;
     }
 
     /// <summary>

@@ -270,7 +270,7 @@ namespace Zallevia.ComponentData.Contract
       catch (Exception ex)
       {
       }
-      this._remoteObject = (IConnectorGeneratedRemoteObject) null;
+      this._remoteObject = null;
     }
 
     ~IConnectorGeneratedAdapter()

@@ -254,7 +254,7 @@ namespace Zallevia.ComponentData.Contract
       catch (Exception ex)
       {
       }
-      this._remoteObject = (IConnectorListGeneratedRemoteObject) null;
+      this._remoteObject = null;
     }
 
     /// <summary>

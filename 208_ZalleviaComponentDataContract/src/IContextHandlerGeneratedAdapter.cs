@@ -90,7 +90,7 @@ namespace Zallevia.ComponentData.Contract
       catch (Exception ex)
       {
       }
-      this._remoteObject = (IContextHandlerGeneratedRemoteObject) null;
+      this._remoteObject = null;
     }
 
     ~IContextHandlerGeneratedAdapter()

@@ -50,7 +50,7 @@ namespace Zallevia.ComponentData.Contract
       catch (Exception ex)
       {
       }
-      this._remoteObject = (IContextHandlerProviderGeneratedRemoteObject) null;
+      this._remoteObject = null;
     }
 
     /// <summary>

@@ -67,7 +67,7 @@ namespace Zallevia.Scan.Services
         return;
       if (this.stopFTPServer)
         this.ftpService.StopFTPServer();
-      this.ftpService = (IFtpService) null;
+      this.ftpService = null;
     }
 
     /// <summary>
@@ -96,7 +96,7 @@ namespace Zallevia.Scan.Services
       }
       finally
       {
-        this.workdir = (string) null;
+        this.workdir = null;
       }
     }
 
@@ -141,7 +141,7 @@ namespace Zallevia.Scan.Services
           Console.WriteLine(ex.Message);
         }
       }
-      this.ftpService = (IFtpService) null;
+      this.ftpService = null;
       this.ClearGui();
       this.ftpBrowserGui.SetProgressText(this.serviceProvider.TransTable.Translate("Failed"));
     }

@@ -48,7 +48,7 @@ namespace Zallevia.Scan.TaltetoMulticast
     public TaltetoInformationVar()
       : base(string.Format("{0}_{1}", (object) "TaltetoInfo_", (object) Guid.NewGuid().ToString("N")))
     {
-      this.ipConfig = (IPConfiguration) null;
+      this.ipConfig = null;
     }
 
     public TaltetoInformationVar(string ipAddress, string macAddress, IDeviceType deviceType)

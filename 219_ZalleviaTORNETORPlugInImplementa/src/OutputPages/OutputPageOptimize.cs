@@ -452,9 +452,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
 			// 
 			// deviceStateControl
 			// 
-			this.deviceStateControl.Command = (string) null;
+			this.deviceStateControl.Command = null;
 			this.deviceStateControl.HelpInfo.HelpFile = "DeviceStateControl";
-			this.deviceStateControl.LinkedVar = (object) null;
+			this.deviceStateControl.LinkedVar = null;
 			this.deviceStateControl.Location = new System.Drawing.Point ( 8, 0);
 			this.deviceStateControl.Name = "deviceStateControl";
 			this.deviceStateControl.Size = new System.Drawing.Size ( 376, 216);
@@ -462,8 +462,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
 			// 
 			// tabControl1
 			// 
-			this.tabControl1.Command = (string) null;
-			this.tabControl1.ContinueCommand = (string) null;
+			this.tabControl1.Command = null;
+			this.tabControl1.ContinueCommand = null;
 			this.tabControl1.Location = new System.Drawing.Point(8, 16);
 			this.tabControl1.Name = "tabControl1";
 			this.tabControl1.OfficeDockSides = false;
@@ -494,10 +494,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
 			// 
 			// buttonAutoDetect
 			// 
-			this.buttonAutoDetect.Command = (string) null;
+			this.buttonAutoDetect.Command = null;
 			this.buttonAutoDetect.Location = new System.Drawing.Point(16, 152);
-			this.buttonAutoDetect.MouseDownCommand = (string) null;
-			this.buttonAutoDetect.MouseUpCommand = (string) null;
+			this.buttonAutoDetect.MouseDownCommand = null;
+			this.buttonAutoDetect.MouseUpCommand = null;
 			this.buttonAutoDetect.Name = "buttonAutoDetect";
 			this.buttonAutoDetect.Size = new System.Drawing.Size(144, 23);
 			this.buttonAutoDetect.TabIndex = 11;
@@ -514,10 +514,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
 			// 
 			// buttonAccept
 			// 
-			this.buttonAccept.Command = (string) null;
+			this.buttonAccept.Command = null;
 			this.buttonAccept.Location = new System.Drawing.Point(224, 184);
-			this.buttonAccept.MouseDownCommand = (string) null;
-			this.buttonAccept.MouseUpCommand = (string) null;
+			this.buttonAccept.MouseDownCommand = null;
+			this.buttonAccept.MouseUpCommand = null;
 			this.buttonAccept.Name = "buttonAccept";
 			this.buttonAccept.Size = new System.Drawing.Size(104, 23);
 			this.buttonAccept.TabIndex = 8;
@@ -526,10 +526,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
 			// 
 			// buttonDefaults
 			// 
-			this.buttonDefaults.Command = (string) null;
+			this.buttonDefaults.Command = null;
 			this.buttonDefaults.Location = new System.Drawing.Point(16, 184);
-			this.buttonDefaults.MouseDownCommand = (string) null;
-			this.buttonDefaults.MouseUpCommand = (string) null;
+			this.buttonDefaults.MouseDownCommand = null;
+			this.buttonDefaults.MouseUpCommand = null;
 			this.buttonDefaults.Name = "buttonDefaults";
 			this.buttonDefaults.Size = new System.Drawing.Size(104, 23);
 			this.buttonDefaults.TabIndex = 7;
@@ -538,9 +538,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmpAs.OutputPages
 			// 
 			// testModeControl
 			// 
-			this.testModeControl.Command = (string) null;
+			this.testModeControl.Command = null;
 			this.testModeControl.HelpInfo.HelpFile = "DynamicDataUserControl";
-			this.testModeControl.LinkedVar = (object) null;
+			this.testModeControl.LinkedVar = null;
 			this.testModeControl.Location = new System.Drawing.Point(732, 1);
 			this.testModeControl.Name = "testModeControl";
 			this.testModeControl.Size = new System.Drawing.Size(200, 216);

@@ -75,11 +75,11 @@ namespace Zallevia.Tool.Drives.LogicBase.ContractServices.EngineeringData
     /// </summary>
     public void Dispose()
     {
-      this.DeviceName = (IToolParameter) null;
-      this.DeviceConfigured = (IToolParameter) null;
-      this.Messenger = (IMessenger) null;
-      this.CatalogPath = (IToolValue) null;
-      this.DeviceIdentCodeParameter = (IToolParameter) null;
+      this.DeviceName = null;
+      this.DeviceConfigured = null;
+      this.Messenger = null;
+      this.CatalogPath = null;
+      this.DeviceIdentCodeParameter = null;
       IDriveComponents driveComponents = this.DriveComponents();
       if (driveComponents == null)
         return;

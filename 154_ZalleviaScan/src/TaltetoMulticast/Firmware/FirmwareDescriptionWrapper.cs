@@ -83,7 +83,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Firmware
 
     private void Deserialize(Stream stream)
     {
-      this.lastException = (Exception) null;
+      this.lastException = null;
       try
       {
         try

@@ -36,7 +36,7 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
                     SuiteCatalogItem catalogEntry = node.Value;
 
                     CatalogPath buffer = new CatalogPath();
-                    CatalogPath actualParentCatalogPath = (CatalogPath) null;
+                    CatalogPath actualParentCatalogPath = null;
                     Dictionary<CatalogPath, SuiteCatalogItem> dictionary = (Dictionary<CatalogPath, SuiteCatalogItem>) null;
 
                     // Every prefix of the path except the last element becomes a node with its own
