@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using Xunit;
 using Zallevia.Data;
 using Zallevia.Firmware.Base;
@@ -40,6 +43,16 @@ namespace Firmware.Tests
             Assert.Equal("APPLICATION", block.Name);
             Assert.Equal(new byte[] { 1, 2, 3, 4 }, block.Data);
 
+        }
+
+        [Fact]
+        public void Binary_file_holding_other_objects_than_firmware_is_refused()
+        {
+            var stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, new ArrayList { new Hashtable { { "APPLICATION", 1 } } });
+            stream.Position = 0;
+
+            Assert.Throws<SerializationException>(() => new FirmwareLoader().Load(new StreamDataReader(stream, "other.bin"), false));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Collections;
+using System.Collections.Specialized;
 using System.Reflection;
 using System.Diagnostics;
 
@@ -83,6 +84,11 @@ namespace Zallevia.Firmware.Base
         #endregion
 
         private sealed class VersionDeserializationBinder : SerializationBinder {
+            private static readonly Type[] FirmwareFileTypes = {
+                typeof(ArrayList), typeof(Version), typeof(StringCollection),
+                typeof(FirmwareItem), typeof(FlashBlockList), typeof(FlashBlock), typeof(FlashBlockCopyArgument)
+            };
+
             public override Type BindToType(string assemblyName, string typeName) {
                 // fully qualifid assemblyName provided
                 //"Zallevia.Firmware, Version=1.0.2.99, Culture=neutral, PublicKeyToken=null";
@@ -102,7 +108,10 @@ namespace Zallevia.Firmware.Base
                        String.Format("{0}, {1}", typeName, targetAssemblyName));
 
                 if (typeToDeserialize == null)
-                    Debug.WriteLine(string.Format("Type '{0}' not found, resolved within the deserializer: Assembly.LoadWithPartialName(assemblyName)", typeName));
+                    Debug.WriteLine(string.Format("Type '{0}' not found", typeName));
+
+                if (Array.IndexOf(FirmwareFileTypes, typeToDeserialize) < 0)
+                    throw new SerializationException(string.Format("Type '{0}, {1}' is not part of a firmware file.", typeName, assemblyName));
 
                 return typeToDeserialize; 
             } 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Specialized;
 using System.Reflection;
 using System.Diagnostics;
 using System.Runtime.Serialization;
@@ -10,10 +12,16 @@ namespace Zallevia.Firmware.Base.Serialization
     /// </summary>
     public sealed class VersionDeserializationBinder : SerializationBinder 
     {
+        private static readonly Type[] FirmwareFileTypes =
+        {
+            typeof(ArrayList), typeof(Version), typeof(StringCollection),
+            typeof(FirmwareItem), typeof(FlashBlockList), typeof(FlashBlock), typeof(FlashBlockCopyArgument)
+        };
+
         /// <summary>
         /// Resolution order: the type in the assembly named in the stream, ignoring its version,
-        /// culture and key; then the type in the assembly that holds this binder. Returns null when
-        /// neither matches.
+        /// culture and key; then the type in the assembly that holds this binder. Throws a
+        /// SerializationException when neither matches or the type is none a firmware file holds.
         /// </summary>
         public override Type BindToType(string assemblyName, string typeName)
         {
@@ -37,7 +45,10 @@ namespace Zallevia.Firmware.Base.Serialization
             Debug.WriteLine(typeToDeserialize != null ?
                 string.Format("Binder: Type '{0}, {1}' mapped to '{2}, {3}'", typeName, assemblyName, typeToDeserialize.FullName, typeToDeserialize.Assembly.FullName)
                 :
-                string.Format("Binder: Type '{0}' not found, resolved within the deserializer: Assembly.LoadWithPartialName(assemblyName)", typeName));
+                string.Format("Binder: Type '{0}' not found", typeName));
+
+            if (Array.IndexOf(FirmwareFileTypes, typeToDeserialize) < 0)
+                throw new SerializationException(string.Format("Type '{0}, {1}' is not part of a firmware file.", typeName, assemblyName));
 
             return typeToDeserialize;
         }
