@@ -62,12 +62,13 @@ namespace Zallevia.Cloud.Client
 			var (json, statusCode) = await HttpAction(default(CancellationToken), relPath, ActionMode.Get)
 										   .ConfigureAwait(false);
 
-			// Deserialization runs before the status check, so a non-OK response body is still
-			// parsed; the parsed value is only discarded afterwards.
-			var info = JsonConvert.DeserializeObject<DocumentInfo>(json, new JsonSerializerSettings
-			{
-				NullValueHandling = NullValueHandling.Ignore
-			});
+			// Only a 200 response carries the document info; an error body is none.
+			var info = statusCode == HttpStatusCode.OK
+				? JsonConvert.DeserializeObject<DocumentInfo>(json, new JsonSerializerSettings
+				{
+					NullValueHandling = NullValueHandling.Ignore
+				})
+				: null;
 
 			if (Log.IsDebugEnabled)
 			{

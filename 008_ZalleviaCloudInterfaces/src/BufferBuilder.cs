@@ -156,13 +156,13 @@ namespace Zallevia.Cloud.Interfaces
         }
 
         /// <summary>
-        /// The memory stream is disposed before the buffered stream and writer that wrap it.
+        /// The writer and the buffered stream are disposed before the memory stream they wrap.
         /// </summary>
         public void Dispose()
         {
-            _memory?.Dispose();
-            _stream?.Dispose();
             _writer?.Dispose();
+            _stream?.Dispose();
+            _memory?.Dispose();
         }
     }
 }

@@ -29,5 +29,14 @@ namespace Cloud.Tests
                 Assert.Equal(new byte[] { 1, 2, 3, 4 }, buffer.ToBuffer());
             }
         }
+
+        [Fact]
+        public void CloudBuffer_DisposeWithoutToBufferSucceeds()
+        {
+            using (var buffer = new CloudBufferBuilder())
+            {
+                buffer.Append(new byte[] { 1, 2, 3 });
+            }
+        }
     }
 }

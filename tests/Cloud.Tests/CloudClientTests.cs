@@ -165,6 +165,19 @@ namespace Cloud.Tests
         }
 
         [Fact]
+        public async Task Document_ErrorPageGivesNoDataAndItsStatus()
+        {
+            using (var client = NewClient())
+            {
+                // the blob store answers an unknown path with an XML error page
+                ((HandlerBase)client.DocumentsHandler).BaseUri = new Uri(_fx.BaseUri, "azure/");
+                var result = await client.DocumentsHandler.GetDocumentInfoAsync("8022151", Guid.NewGuid());
+                Assert.Null(result.Data);
+                Assert.Equal(404, result.ResponseInfo.ResponseStatus);
+            }
+        }
+
+        [Fact]
         public async Task Job_SearchesInspectsAndDownloadsIoddsAndFindsNewerOnes()
         {
             using (var client = NewClient())

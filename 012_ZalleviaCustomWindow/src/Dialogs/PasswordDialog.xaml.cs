@@ -163,34 +163,28 @@ public partial class PasswordDialog : INotifyPropertyChanged
 
     private void OnGotKeyboardFocus(object sender, RoutedEventArgs e)
     {
-        if ((sender as Button)?.DataContext is not DialogButton db)
+        if (sender is not Button { DataContext: DialogButton } button)
             return;
 
-        SetHeroButton(db, true);
+        SetHeroButton(button, true);
     }
 
     private void OnLostKeyboardFocus(object sender, RoutedEventArgs e)
     {
-        if ((sender as Button)?.DataContext is not DialogButton db)
+        if (sender is not Button { DataContext: DialogButton } button)
             return;
 
-        SetHeroButton(db, false);
+        SetHeroButton(button, false);
     }
 
     /// <summary>
     /// set the hero button in the dialog box
     /// </summary>
-    /// <param name="db"></param>
+    /// <param name="button"></param>
     /// <param name="isHero"></param>
-    private void SetHeroButton(DialogButton db, bool isHero)
+    private void SetHeroButton(Button button, bool isHero)
     {
-        for (int i = 0; i < Buttons.Count; i++)
-        {
-            if (Buttons[i].Id != db.Id) continue;
-
-            Buttons[i] = new DialogButton(db.Label, db.Id, isHero, db.IsCancel);
-            break;
-        }
+        button.IsDefault = isHero;
     }
 
     protected virtual void OnPropertyChanged([CallerMemberName] string? propertyName = null)
