@@ -16,8 +16,8 @@ namespace Zallevia.Plugin.CPX_AP.Data
 {
     /// <summary>
     /// Keeps the ordered module list behind a reader/writer lock. Every write goes through
-    /// ExecuteLockedWriteOperation, so subscribers see one ConfigurationChanged per operation and
-    /// only after the lock is released.
+    /// ExecuteLockedWriteOperation, so subscribers see ConfigurationChanged only after the lock is
+    /// released.
     /// </summary>
     public class DeviceManager : IDeviceManager
     {
@@ -79,30 +79,27 @@ namespace Zallevia.Plugin.CPX_AP.Data
         /// <summary>
         /// This method executes the given <paramref name="action"/> in a write lock.
         /// <para/>
-        /// To avoid that the <see cref="ConfigurationChanged"/> event gets triggered on each
-        /// change inside of the <paramref name="action"/>, it gets unsubscribed while executing <paramref name="action"/>.
+        /// To avoid that the <see cref="ConfigurationChanged"/> event gets triggered while the
+        /// <paramref name="action"/> holds the lock, it gets unsubscribed while executing <paramref name="action"/>.
         /// After the entire locked action has been executed, the subscription will be resumed
-        /// and the event will be triggered once, if any change on the device collection happened.
+        /// and the event will be triggered for each change that happened on the device collection.
         /// </summary>
         private void ExecuteLockedWriteOperation(Action action)
         {
             _devicesLock.EnterWriteLock();
 
-            // Only the last collection change raised inside the action is kept. A multi-step
-            // operation still ends in a single ConfigurationChanged with the arguments of its
-            // final step.
-            object sender = null;
-            NotifyCollectionChangedEventArgs args = null;
+            // Every collection change raised inside the action is kept in order, so a multi-step
+            // operation such as inserting several devices reports each of its steps.
+            var changes = new List<Tuple<object, NotifyCollectionChangedEventArgs>>();
             Action<object, NotifyCollectionChangedEventArgs> handler = (object s, NotifyCollectionChangedEventArgs e) =>
             {
-                sender = s;
-                args = e;
+                changes.Add(Tuple.Create(s, e));
             };
 
             try
             {
                 // The forwarding handler is swapped for the capturing one, so changes made inside
-                // the action do not fire ConfigurationChanged one at a time.
+                // the action do not fire ConfigurationChanged while the lock is held.
                 _devices.CollectionChanged -= DevicesOnCollectionChanged;
                 _devices.CollectionChanged += handler.Invoke;
                 action();
@@ -117,11 +114,11 @@ namespace Zallevia.Plugin.CPX_AP.Data
                 _devicesLock.ExitWriteLock();
 
                 // The event fires after ExitWriteLock, so handlers can read Devices without
-                // deadlocking. If the action made no change, or the change was denied, args stays
-                // null and nothing is raised.
-                if (args != null)
+                // deadlocking. If the action made no change, or the change was denied, changes
+                // stays empty and nothing is raised.
+                foreach (var change in changes)
                 {
-                    ConfigurationChanged?.Invoke(sender, args);
+                    ConfigurationChanged?.Invoke(change.Item1, change.Item2);
                 }
             }
         }

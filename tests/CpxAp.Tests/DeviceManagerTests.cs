@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Xunit;
@@ -68,6 +69,22 @@ namespace CpxAp.Tests
 
             Assert.Same(devices[0], manager.Devices.Single());
         }
+
+        [Fact]
+        public void InsertedModules_AreEachReportedToSubscribers()
+        {
+            var devices = CreateDevices("IN-4", "IN-8", "IN-4", "IN-8");
+            var manager = new DeviceManager();
+            manager.AddDevice(devices[0]);
+            manager.AddDevice(devices[1]);
+            var added = new List<object>();
+            manager.ConfigurationChanged += (sender, e) => added.AddRange(e.NewItems.Cast<object>());
+
+            manager.InsertDevice(1, devices[2], devices[3]);
+
+            Assert.Equal(new object[] { devices[2], devices[3] }, added);
+        }
+
         [Fact]
         public void ModuleConfiguration_IsCopiedToAnotherModuleOfTheSameType()
         {

@@ -92,13 +92,13 @@ namespace Zallevia.Plugin.CPX_AP.Logic.ApAddressDistribution
 
         private void OnOperatingModeChanged(object sender, DataChangedMessageArgs<OperatingMode> args)
         {
-            // Leaving online mode unhooks the network and AP master handlers. The device handlers
-            // stay attached, and each one checks the mode itself.
+            // Leaving online mode unhooks the network, AP master and watched component handlers.
+            // The device handlers stay attached, and each one checks the mode itself.
             if (args.OldData == OperatingMode.APMaster)
             {
                 DeregisterComponentManagerEvents();
                 _messenger.Value.Deregister<DataChangedMessageArgs<IEngineeringComponent>>(MessageTypes.ApMasterEngineeringComponentChanged, OnApMasterChanged);
-
+                DeregisterEngineeringComponentsListChanged(_componentManager.Value.GetNetworkComponents(_componentManager.Value.ComponentDataService.Component.Id, ConnectionTypes.ApConnectionTypeId, false));
             }
 
             if (args.Data == OperatingMode.APMaster)
@@ -107,6 +107,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.ApAddressDistribution
                 RegisterDeviceComponentConfigurationManagerEvents();
                 _messenger.Value.Register<DataChangedMessageArgs<IEngineeringComponent>>(MessageTypes.ApMasterEngineeringComponentChanged, OnApMasterChanged);
                 AssignApAddresses();
+                RegisterEngineeringComponentsListChanged(_componentManager.Value.GetNetworkComponents(_componentManager.Value.ComponentDataService.Component.Id, ConnectionTypes.ApConnectionTypeId, false).ToArray());
             }
         }
 

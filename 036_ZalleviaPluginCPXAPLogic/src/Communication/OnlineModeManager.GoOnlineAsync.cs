@@ -237,7 +237,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication
             DeviceCommunicationCancellationTokenSource.Token.ThrowIfCancellationRequested();
             // Distinct is needed because the keys of successful results are drawn from the
             // initialized components.
-            var componentsToConnect = initializedComponents
+            var componentsToConnect = initializedComponents.Except(failedParameterComparisonDataResults)
                 .Concat(successfulParameterComparisonDataResults.Keys)
                 .Distinct().ToList();
             // Connecting reports progress from 70 to 80 percent. Unlike the calls above, this one

@@ -449,6 +449,7 @@ namespace Zallevia.Plugin.CPX_AP.Logic.DeviceConnection
             if (old == OperatingMode.APSlave && @new != OperatingMode.APSlave)
             {
                 DeregisterSlaveModeEvents();
+                DeregisterApMasterComponentEvents();
             }
 
             if (@new == OperatingMode.APSlave)

@@ -49,10 +49,10 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
 
         private void EnableCyclicSystemDiagnosisDataUpdate(bool enable)
         {
-            // Enabling and disabling both do nothing unless the operating mode is Online, so a
-            // disable request that arrives after the mode has left Online leaves the job, device
-            // map and snapshot data as they are.
-            if (OperatingModeManager.Value.Mode !=  Interfaces.Common.OperatingMode.APMaster)
+            // Enabling does nothing unless the operating mode is Online. Disabling works in any
+            // mode, so leaving Online can still stop the job and clear the device map and snapshot
+            // data.
+            if (enable && OperatingModeManager.Value.Mode !=  Interfaces.Common.OperatingMode.APMaster)
             {
                 return;
             }
@@ -445,11 +445,12 @@ namespace Zallevia.Plugin.CPX_AP.Logic.Communication.Diagnosis.System
 
         private void OnOperatingModeChanged(object sender, Interfaces.Messenger.MessageArgs.DataChangedMessageArgs<Interfaces.Common.OperatingMode> args)
         {
-            // Leaving Online stops listening for connection changes. Entering Online registers
-            // again and requests the current connection state.
+            // Leaving Online stops listening for connection changes and stops polling. Entering
+            // Online registers again and requests the current connection state.
             if (args.OldData == Interfaces.Common.OperatingMode.APMaster)
             {
                 DeregisterMessengerEvents();
+                EnableCyclicSystemDiagnosisDataUpdate(false);
             }
 
             if (args.Data == Interfaces.Common.OperatingMode.APMaster)
