@@ -9,6 +9,7 @@ using Xunit;
 using Zallevia.Tool.CmmtAs.UI.ViewModels.Control;
 using Zallevia.Tool.CmmtAs.UI.PopUpWizards.WizardPages;
 using Zallevia.Tool.CmmtAs.UI.ViewModels.Diagnosis;
+using Zallevia.Tool.CmmtAs.UI.ToolViewService;
 using Zallevia.Tool.Drives.UIBase.Wizards;
 using static CmmtAs.Tests.TestLogger;
 
@@ -61,6 +62,14 @@ namespace CmmtAs.Tests
                 Assert.True(Wait(answered));
                 Assert.Equal("Jog", drive.Motion);
             }
+        }
+
+        [Fact]
+        public void TheControlWorkspaceListsItsStartPageAmongItsLinks()
+        {
+            // the summary (start page), manual movements and record set execution
+            var workspace = new CmmtAsControlWorkspace(null, null, null);
+            Assert.Equal(3, workspace.PageNavigation.Links.Count());
         }
 
         [Fact]

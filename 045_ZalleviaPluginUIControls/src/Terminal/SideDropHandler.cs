@@ -45,8 +45,8 @@ namespace Zallevia.Plugin.UI.Controls.Terminal
                 return;
             }
 
-            // This uses the verdict from the previous DragOver, because the current one is
-            // computed below. Once Data is null, Drop matches no case and does nothing.
+            _isDropAllowed = ValidateItemDrop(sourceItem);
+            // Once Data is null, Drop matches no case and does nothing.
             if (!_isDropAllowed)
             {
                 dropInfo.Data = null;
@@ -54,7 +54,6 @@ namespace Zallevia.Plugin.UI.Controls.Terminal
 
             DragHandler.SetDragDropEffects(dropInfo);
             dropInfo.DropTargetAdorner = typeof(ItemInsertAdorner);
-            _isDropAllowed = ValidateItemDrop(sourceItem);
 
             if (!_isDropAllowed)
             {

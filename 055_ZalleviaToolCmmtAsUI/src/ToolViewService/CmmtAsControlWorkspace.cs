@@ -25,13 +25,12 @@ namespace Zallevia.Tool.CmmtAs.UI.ToolViewService
             // A null or foreign user interface gives null wrappers for all three links.
             var ui = userInterfaceRequestDelegate?.Invoke() as CmmtAsUserInterface;
 
-            // The summary link becomes the start page but is never added to the navigation, so it
-            // only opens as the start page and is not listed.
             var controlSummaryLink = CreatePageLink(ui?.ControlSummaryPageLazyLoadingWrapper);
             var executeRecordSetLink = CreatePageLink(ui?.ExecuteRecordSetPageLazyLoadingWrapper);
             var manualMovementsLink = CreatePageLink(ui?.ManualMovementsPageLazyLoadingWrapper);
 
             //Setup structure
+            Navigation.AddPageLink(controlSummaryLink);
             Navigation.AddPageLink(manualMovementsLink);
             // Manual movements is listed before record set execution, whatever order the links
             // were created in.

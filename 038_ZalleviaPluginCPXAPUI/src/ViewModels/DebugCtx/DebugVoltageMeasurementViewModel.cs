@@ -407,7 +407,8 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DebugCtx
         {
             // Non-blocking: if the previous tick is still awaiting device reads, this tick is
             // skipped.
-            if (!this._voltageMeasurementSemaphore.WaitOne(0))
+            var voltageMeasurementSemaphore = this._voltageMeasurementSemaphore;
+            if (voltageMeasurementSemaphore == null || !voltageMeasurementSemaphore.WaitOne(0))
             {
                 return;
             }
@@ -514,7 +515,7 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.DebugCtx
             }
             finally
             {
-                this._voltageMeasurementSemaphore.Release();
+                voltageMeasurementSemaphore.Release();
             }
         }
 

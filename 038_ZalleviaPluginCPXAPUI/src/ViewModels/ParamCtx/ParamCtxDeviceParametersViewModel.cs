@@ -93,10 +93,10 @@ namespace Zallevia.Plugin.CPX_AP.UI.ViewModels.ParamCtx
                 // The value is set from the module code before the change handler is attached, so
                 // this initial selection is not written back to the device.
                 UpdateVariantSwitchParameterValue();
-                CleanupVariantSelectionParameter();
-                // Attached last so that the initial value and the cleanup above do not trigger a
-                // write to the device.
+                // Attached after the initial value so that it does not trigger a write to the
+                // device, but before the cleanup so that an OE to non-OE switch is written.
                 _variantSwitchParameter.PropertyChanged += VariantSwitchParameterOnPropertyChanged;
+                CleanupVariantSelectionParameter();
                 _variantSwitchParameterWrapper = new TransientDefinitionFreeParameterWrapper(_variantSwitchParameter);
                 return _variantSwitchParameterWrapper;
             }
