@@ -156,6 +156,7 @@ public class ConnectionDashboardDataManager : DisposableBase, INeedMessenger
             // Unsubscribe from the previous service first so a master swap does not leave the old
             // service triggering rebuilds.
             _ioLinkMasterDeviceConnectionService.PropertyChanged -= OnIoLinkMasterDeviceConnectionServicePropertyChanged;
+            _ioLinkMasterDeviceConnectionService = null;
         }
 
         _ioLinkMaster = ioLinkMaster;

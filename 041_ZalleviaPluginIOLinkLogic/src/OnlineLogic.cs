@@ -231,7 +231,12 @@ namespace Zallevia.Plugin.IOLink.Logic
                         this.DisableCyclicParameterUpdate();
 
                         var dataModel = (DataModel)_getDataModel();
-                        dataModel.CopyOnlineToProjectParameters();
+                        // Turned back on after a failed synchronization, the model still shows
+                        // the project values, which are kept.
+                        if (dataModel.DataState != DataState.ProjectData)
+                        {
+                            dataModel.CopyOnlineToProjectParameters();
+                        }
                         dataModel.SetDataState(DataState.ProjectData);
                     }
                     else
@@ -284,7 +289,7 @@ namespace Zallevia.Plugin.IOLink.Logic
         private async Task<IResult> SynchronizeParameters()
         {
             // The local token is None, so the cancellation checks in this method never throw.
-            // Abort only cancels the shared device token.
+            // Abort cancels and renews the shared device token and ends the synchronization.
             CancellationToken ct = CancellationToken.None;
             bool preventDialogPopups = false;
 
@@ -319,6 +324,8 @@ namespace Zallevia.Plugin.IOLink.Logic
             if (dialogResult == ConflictResolution.Abort)
             {
                 this.DeviceCommunicationCancellationTokenSource.Cancel();
+                this.DeviceCommunicationCancellationTokenSource = new CancellationTokenSource();
+                return new Result { Successful = false, Message = "Parameter synchronization aborted" };
             }
 
             ct.ThrowIfCancellationRequested();

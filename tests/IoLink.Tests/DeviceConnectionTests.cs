@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
@@ -8,14 +9,21 @@ using SmiMasterStandIn;
 using Xunit;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.Messenger;
+using Zallevia.Commissioning.DataModel.Interfaces;
+using Zallevia.Commissioning.DataModel.Iodd;
 using Zallevia.ComponentData;
 using Zallevia.ComponentData.Contract;
 using Zallevia.Connection.Contract.Device;
 using Zallevia.Connection.Contract.DeviceConnection;
 using Zallevia.FunctionTool.DeviceServices;
+using Zallevia.Plugin.IOLink.Interfaces.ComponentData;
+using Zallevia.Plugin.IOLink.Interfaces.DeviceConnection;
 using Zallevia.Plugin.IOLink.Interfaces.Messenger;
+using Zallevia.Plugin.IOLink.Interfaces.NeedyStuff;
+using Zallevia.Plugin.IOLink.Logic;
 using Zallevia.Plugin.IOLink.Logic.Communication.Smi;
 using Zallevia.Plugin.IOLink.Logic.DeviceConnection;
+using Zallevia.ProductDefinition.IoddHandling.Addresses;
 using Zallevia.Smi.Contract;
 using Zallevia.Smi.ContractAdapter;
 using Zallevia.Smi.Data;
@@ -26,7 +34,8 @@ namespace IoLink.Tests
 {
     /// <summary>
     /// 041: the IO-Link device goes online through its IO-Link master (the SMI TCP service the suite's device services hand
-    /// in, against the SMI master stand-in on loopback) and offline again.
+    /// in, against the SMI master stand-in on loopback) and offline again; the connection dashboard shows the master, and
+    /// the online logic leaves block write mode through the parameter comparison.
     /// </summary>
     public class DeviceConnectionTests
     {
@@ -81,6 +90,76 @@ namespace IoLink.Tests
         }
 
         [Fact]
+        public async Task ACancelDuringTheConnectingNoticeLeavesTheDeviceDisconnected()
+        {
+            var messenger = new Messenger(new object(), null, null);
+            var manager = CreateManager(await HostSmiServiceAsync(), messenger);
+            var cancel = new CancellationTokenSource();
+            // the caller cancels while the Connecting notice is sent
+            messenger.Register<DataMessageArgs<ConnectionStateChangingEventArgs>>(MessageTypes.IOLinkConnection.ConnectionStateChanging,
+                (sender, args) => { if (args.Data.NextState == ConnectionState2.Connecting) cancel.Cancel(); });
+
+            await Record.ExceptionAsync(() => manager.ConnectAsync(ConflictResolution.Interactive, cancel));
+
+            Assert.Equal(ConnectionState2.Disconnected, manager.State2);
+        }
+
+        [Fact]
+        public async Task TheDashboardDropsTheMastersAddressWhenTheMasterIsRemoved()
+        {
+            var messenger = new Messenger(new object(), null, null);
+            var master = CreateManager(await HostSmiServiceAsync(), new Messenger(new object(), null, null));
+            var masterComponent = new Component().EngineeringComponents.Add(Guid.NewGuid());
+            messenger.RegisterRequest(MessageTypes.IOLinkMaster.IOLinkMasterEngineeringComponentRequest, (sender, args) => args.AnswerMethod(masterComponent));
+            var dashboard = new ConnectionDashboardDataManager(id => Task.FromResult<IDeviceConnectionService>(master),
+                () => new ConnectionString("eth0", "IPv4", string.Empty)) { Messenger = messenger };
+            // the master's service is looked up blocking (ResultEx), which wants no synchronization context
+            await Task.Run(() => dashboard.Initialize());
+            Assert.Equal(MasterAddress.ToString(), dashboard.ConnectionString.Value);
+
+            await Task.Run(() => messenger.Send(MessageTypes.IOLinkMaster.IOLinkMasterEngineeringComponentChanged, this,
+                new DataChangedMessageArgs<IEngineeringComponent>(masterComponent, null)));
+
+            Assert.Equal(string.Empty, dashboard.ConnectionString.Value);
+        }
+
+        [Fact]
+        public async Task AbortingTheComparisonWhenLeavingBlockWriteModeKeepsTheProjectValues()
+        {
+            // a master of its own: the suite's SMI service keeps the connection an earlier test opened to MasterAddress
+            var address = IPAddress.Parse("127.0.41.2");
+            using (var master = new SmiMaster(address, 2001))
+            {
+                master.Start();
+                // the device's readable variables: the switch point 50, the others (identification, status, unit, output) zero
+                master.SetVariable(1, 60, 0, new byte[] { 0, 50 });
+                foreach (var (index, length) in new[] { (16, 1), (18, 1), (21, 1), (36, 1), (61, 1), (62, 3) })
+                    master.SetVariable(1, (ushort)index, 0, new byte[length]);
+                var messenger = new Messenger(new object(), null, null);
+                var dataModel = DiagnosisTests.LoadDataModel(messenger);
+                dataModel.VariantDefinition = dataModel.GetVariantDefinitions().First();
+                dataModel.SetDataState(DataState.Online);
+                var connection = await new SmiTcpServiceAdapter(await HostSmiServiceAsync()).ConnectAsync(address);
+                CreateOnlineLogic(dataModel, connection, CreateManager(await HostSmiServiceAsync(), new Messenger(new object(), null, null)), messenger);
+                messenger.RegisterRequest(MessageTypes.OnlineFeatures.ShowParameterComparisonDialog, (sender, args) => args.AnswerMethod(ConflictResolution.Abort));
+                var turnedBackOn = new TaskCompletionSource<bool>();
+                messenger.Send(MessageTypes.OnlineFeatures.ChangeBlockWriteModeEnabled, this, new DataMessageArgs<bool>(true));
+                var switchPoint = dataModel.GetParameter(new IoddParameterAddress(60));
+                // edited in block write mode; the device keeps 50
+                switchPoint.ProjectItem.SetAs(70L);
+                messenger.Register<DataMessageArgs<bool>>(MessageTypes.OnlineFeatures.BlockWriteModeIsEnabledChanged, (sender, args) => { if (args.Data) turnedBackOn.TrySetResult(true); });
+
+                messenger.Send(MessageTypes.OnlineFeatures.ChangeBlockWriteModeEnabled, this, new DataMessageArgs<bool>(false));
+
+                Assert.Same(turnedBackOn.Task, await Task.WhenAny(turnedBackOn.Task, Task.Delay(TimeSpan.FromSeconds(10))));
+                Assert.Equal(70L, switchPoint.ProjectItem.GetAs<long>());
+                var token = new CancellationToken(true);
+                messenger.SendRequest(MessageTypes.IOLinkCommunication.CancellationTokenRequest, this, new RequestMessageArgs<CancellationToken>(t => token = t));
+                Assert.False(token.IsCancellationRequested);
+            }
+        }
+
+        [Fact]
         public async Task ReadingVariablesKeepsTheValuesReadWhenTheMasterRefusesOneIndex()
         {
             using (var master = new SmiMaster(MasterAddress, 2001))
@@ -99,6 +178,41 @@ namespace IoLink.Tests
                 Assert.False(reads[1].Successful);
                 Assert.StartsWith("device specific error", reads[1].Message.ToString());
             }
+        }
+
+        /// <summary>The plug-in's online logic (internal) as Logic.Initialize creates it, reading through the given connection.</summary>
+        private static void CreateOnlineLogic(IoddDataModel dataModel, SmiTcpConnectionAdapter connection, IOLinkDeviceConnectionManager manager, IMessenger messenger)
+        {
+            var logic = typeof(Logic).Assembly;
+            var reader = Activator.CreateInstance(logic.GetType("Zallevia.Plugin.IOLink.Logic.Communication.Smi.SmiDataReader"),
+                (Func<SmiTcpConnectionAdapter>)(() => connection), null);
+            var parameterReader = Activator.CreateInstance(logic.GetType("Zallevia.Plugin.IOLink.Logic.Communication.SmiAdapter.ParameterReader"),
+                (Func<bool>)(() => false), Returning(reader.GetType(), reader), (Func<DeviceAddress>)(() => new DeviceAddress { Port = 1 }), null);
+            var needs = new object[] { dataModel, reader, parameterReader, manager, new DeviceAddress { Port = 1 } };
+            var constructor = logic.GetType("Zallevia.Plugin.IOLink.Logic.OnlineLogic").GetConstructors().Single();
+            var online = constructor.Invoke(constructor.GetParameters().Select(p => p.ParameterType.GetGenericArguments()[0])
+                .Select(type => (object)Returning(type, needs.FirstOrDefault(type.IsInstanceOfType))).ToArray());
+            ((INeedComponentDataManager)online).ComponentDataManager = () => new ProjectDevice();
+            ((INeedMessenger)online).Messenger = messenger;
+        }
+
+        private static Delegate Returning(Type type, object value) =>
+            Expression.Lambda(typeof(Func<>).MakeGenericType(type), Expression.Constant(value, type)).Compile();
+
+        /// <summary>The IO-Link device of the project the plug-in is opened for.</summary>
+        private sealed class ProjectDevice : IComponentDataManager
+        {
+            public event EventHandler<ComponentConnectedToNetworkArgs> ComponentConnectedToNetwork { add { } remove { } }
+
+            public event EventHandler<ComponentDisconnectedFromNetworkArgs> ComponentDisconnectedFromNetwork { add { } remove { } }
+
+            public IComponent Component { get; } = new Component();
+
+            public bool HasStoredData { get; set; }
+
+            public string MainDevIdent { get; set; }
+
+            public IEnumerable<IConnection> GetInConnections(EndpointRef connectorRef) => Enumerable.Empty<IConnection>();
         }
 
         /// <summary>The SMI reads of the plug-in's variable reader (several variables in one exchange).</summary>

@@ -10,6 +10,9 @@ using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.Common.Messenger;
 using Zallevia.Commissioning.DataModel.Interfaces.DataModel;
 using Zallevia.Commissioning.DataModel.Iodd;
+using Zallevia.Common.Contract;
+using Zallevia.Plugin.IOLink.Interfaces.Messenger;
+using Zallevia.Plugin.IOLink.Logic.ProcessData;
 using Zallevia.Plugin.IOLink.RestUI;
 using Zallevia.Rest.Contract;
 
@@ -23,7 +26,8 @@ namespace IoLink.Tests
     {
         private const string IoddKey = "Test-PressureSwitch-20240301-IODD1.1.xml";
 
-        private static IOLinkRestService StartService()
+        // online: the device is connected, and the plug-in's logic answers its requests on the messenger as given
+        private static IOLinkRestService StartService(System.Action<Messenger, IoddDataModel> online = null)
         {
             var messenger = new Messenger(new object(), null, null);
             // the data model reads the IODD as the product definition does (which takes the stamp as written)
@@ -31,6 +35,7 @@ namespace IoLink.Tests
             var dataModel = new IoddDataModel(new[] { (IoddKey, 1u) }) { Messenger = messenger };
             dataModel.Initialize();
             Assert.True(dataModel.SetProductDescriptionDataContainers((IoddKey, new DataContainerLazyStream(IoddKey, () => new MemoryStream(bytes), null))));
+            online?.Invoke(messenger, dataModel);
 
             var service = new IOLinkRestService();
             service.SetResolveNeedsMethod(o =>
@@ -43,6 +48,11 @@ namespace IoLink.Tests
                 if (o is INeedMessenger needMessenger)
                 {
                     needMessenger.Messenger = messenger;
+                }
+
+                if (o is INeedOnlineState needOnlineState)
+                {
+                    needOnlineState.IsOnline = online != null;
                 }
 
                 // as the plug-in's resolver (IOLinkPlugin.ResolveNeeds): needs first, then initialise
@@ -90,6 +100,38 @@ namespace IoLink.Tests
                 Assert.Equal(200, write.ResponseCode);
                 var reread = await service.RequestAsync(new RequestData(MethodType.Get, "Parameters?parameter=P60", null));
                 Assert.Equal("70", (string)JObject.Parse(reread.ResponseContent)["DeviceParameters"].Single()["Value"]);
+                service.Dispose();
+            }
+        }
+
+        [Fact]
+        public async Task ProcessDataListsTheSelectedInstancesInputItems()
+        {
+            var service = StartService((messenger, dataModel) =>
+            {
+                var manager = new ProcessDataManager(() => dataModel) { Messenger = messenger };
+                manager.Initialize();
+            });
+            {
+                var response = await service.RequestAsync(new RequestData(MethodType.Get, "GetProcessData", null));
+
+                Assert.Equal(200, response.ResponseCode);
+                Assert.Equal(2, JObject.Parse(response.ResponseContent)["InProcessData"].Count());
+                service.Dispose();
+            }
+        }
+
+        [Fact]
+        public async Task CallMethodAnswersWhetherTheDeviceAcceptedTheCall()
+        {
+            var service = StartService((messenger, dataModel) => messenger.RegisterRequest<object>(MessageTypes.OnlineFeatures.MethodExecutionRequest,
+                (sender, args) => args.AnswerMethod(new Result { Successful = false })));
+            {
+                // the restore button of the system command, refused by the device
+                var response = await service.RequestAsync(new RequestData(MethodType.Post, "CallMethod", "{\"Index\":130}"));
+
+                Assert.Equal(200, response.ResponseCode);
+                Assert.Equal("\"False\"", response.ResponseContent);
                 service.Dispose();
             }
         }

@@ -238,9 +238,6 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
       try
       {
         var stateChangingInfo = ChangeState(ConnectionString, State2, ConnectionState2.Connecting, true);
-        // Checked after the Connecting notice so a cancel seen here still falls through to
-        // finally.
-        cancellationTokenSource.Token.ThrowIfCancellationRequested();
 
         if (State2 == ConnectionState2.Connected)
           return;
@@ -256,6 +253,10 @@ namespace Zallevia.Plugin.IOLink.Logic.DeviceConnection
 
         try
         {
+          // Checked after the Connecting notice so a cancel seen here still ends in the
+          // disconnect below.
+          cancellationTokenSource.Token.ThrowIfCancellationRequested();
+
           // The init callback hooks frame events before the connection is returned, so frames
           // arriving during setup are already routed.
           SmiTcpConnection = await _getSmiTcpService().ConnectAsync(ipAddress, OnInitSmiTcpConnection,

@@ -74,18 +74,23 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.Methods
                             // run; the method definitions are walked grouped by component address.
                             if (button.Item1 is EnumEntry eEntry && eEntry.Index == deserializedMethodItem.Index)
                             {
-                                var resultCodeTask = this.Messenger?.SendRequest(
+                                object methodResult = null;
+                                var answered = this.Messenger?.SendRequest(
                                     MessageTypes.OnlineFeatures.MethodExecutionRequest,
                                     this,
                                     new RequestMessageWithDataArgs<object, MethodExecutionRequestData>(
-                                        result => { return; },
+                                        result => methodResult = result,
                                         LoggingLevel.Debug,
                                         string.Empty,
-                                        new MethodExecutionRequestData(methodDefinition, this.GetMethodParameters(eEntry))));
+                                        new MethodExecutionRequestData(methodDefinition, this.GetMethodParameters(eEntry)))) ?? false;
+                                if (!answered)
+                                {
+                                    return ResponseObject.GetNotConnectedToDeviceResponseObject(request);
+                                }
 
-                                // The response is the string form of whatever SendRequest
-                                // returned, not an awaited result code.
-                                var resultCode = resultCodeTask.ToString();
+                                // The response is whether the device accepted the method call, as
+                                // "True" or "False".
+                                var resultCode = ((methodResult as Zallevia.Common.Contract.IResult)?.Successful ?? false).ToString();
                                 return new ResponseObject(request, SerialisationHelper.Serialise(resultCode));
                             }
                         }

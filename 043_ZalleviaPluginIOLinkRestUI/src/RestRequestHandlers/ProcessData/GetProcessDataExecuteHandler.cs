@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Zallevia.Commissioning.Common.Interfaces;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Plugin.IOLink.Interfaces.Messenger;
@@ -43,9 +44,13 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.ProcessData
             if(processDataInstance == null)
                 return ResponseObject.GetCommandCanNotExecuteInternalErrorResponseObject(request, "The process data returned Null");
    
-            var processData = new ProcessData.Helpers.ProcessData();
+            var processData = new ProcessData.Helpers.ProcessData()
+            {
+                InProcessDataItems = new List<ProcessDataItem>(),
+                OutProcessDataItems = new List<ProcessDataItem>()
+            };
             
-            foreach (var inItem in processDataInstance.InProcessDataItems)
+            foreach (var inItem in processDataInstance.InProcessDataItems ?? new IProcessDataItem[0])
             {
                 var inItemData = new ProcessDataItem();
                 // The item address "Id" segment is taken as one-based and turned into a zero-based
@@ -77,7 +82,7 @@ namespace Zallevia.Plugin.IOLink.RestUI.RestRequestHandlers.ProcessData
 
             // Same mapping as the input loop; the loop variable is named inItem but holds output
             // items.
-            foreach (var inItem in processDataInstance.OutProcessDataItems)
+            foreach (var inItem in processDataInstance.OutProcessDataItems ?? new IProcessDataItem[0])
             {
                 var outItemData = new ProcessDataItem();
                 outItemData.ChannelId = inItem.ProcessDataItemDefinition == null

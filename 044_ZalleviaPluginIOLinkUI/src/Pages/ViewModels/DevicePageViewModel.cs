@@ -291,6 +291,7 @@ public class DevicePageViewModel : DataPageViewModelBase
         // notification after a reload.
         OnPropertyChanged(nameof(VendorUrl));
         OnPropertyChanged(nameof(VendorId));
+        OnPropertyChanged(nameof(DeviceId));
         OnPropertyChanged(nameof(VendorText));
         OnPropertyChanged(nameof(ProductFamily));
     }

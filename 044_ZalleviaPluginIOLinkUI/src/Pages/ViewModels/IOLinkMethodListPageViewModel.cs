@@ -3,6 +3,7 @@ using System.Linq;
 using Zallevia.Commissioning.Common.Interfaces.Messenger;
 using Zallevia.Commissioning.DataModel.UI.WPF.Wrappers;
 using Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.MethodListPage;
+using Zallevia.Common.Contract;
 using Zallevia.Plugin.IOLink.Interfaces.Messenger;
 using Zallevia.Plugin.IOLink.UI.Pages.Views;
 using MessageArgs = Zallevia.Plugin.IOLink.Interfaces.Messenger.MessageArgs;
@@ -18,13 +19,13 @@ namespace Zallevia.Plugin.IOLink.UI.Pages.ViewModels
         protected override bool ExecuteMethodAsync(MethodWrapper methodWrapper,
            System.Action<(byte returnCode, IEnumerable<object> outputs)> responseCallback)
         {
-            // The result callback is empty and responseCallback is never invoked, so the page gets
-            // no response code; only the first parameter's container is sent, or null when the
-            // method has no parameters.
+            // The page gets return code 0 when the device accepted the call and 1 otherwise; only
+            // the first parameter's container is sent, or null when the method has no parameters.
             Messenger?.SendRequest<object>(
                 MessageTypes.OnlineFeatures.MethodExecutionRequest,
                 this,
-                new MessageArgs.RequestMessageWithDataArgs<object, MethodExecutionRequestData>(result => { },
+                new MessageArgs.RequestMessageWithDataArgs<object, MethodExecutionRequestData>(result =>
+                    responseCallback?.Invoke(((result as IResult)?.Successful == true ? (byte)0 : (byte)1, null)),
                     LoggingLevel.Debug,
                     string.Empty,
                     new MethodExecutionRequestData(methodWrapper.MethodDefinition,
