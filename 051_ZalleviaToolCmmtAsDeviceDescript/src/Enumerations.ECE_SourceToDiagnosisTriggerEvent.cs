@@ -245,8 +245,7 @@ namespace Zallevia.Tool.CmmtAs.DeviceDescription
             static DiagnosisLogStorageStatus() 
             {
 				_Entries = new List<EnumEntry>();
-				// _bits is given as 1 while the values below reach 36. Any code that packs this
-				// set by its bit width must take that into account.
+				// The size is one byte, which holds the values below up to 36.
 				Definition = new EnumDefinition(
 					_Entries,
 					1077,

@@ -14,7 +14,11 @@ using Zallevia.Tool.Drives.Interfaces.DataModel;
 using Zallevia.Tool.Drives.Interfaces.Messenger;
 using Zallevia.Tool.Drives.Interfaces.Messenger.MessageArgs;
 using Zallevia.Tool.Drives.LogicBase.Autotuning;
+using Zallevia.Tool.Drives.DataModelBase.ToolParameter;
+using Zallevia.Tool.Drives.DataModelBase.ToolParameterValueContainer;
+using Zallevia.Tool.Drives.Interfaces.Logic;
 using Zallevia.Tool.Drives.LogicBase.Exporters;
+using Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad;
 using Zallevia.Tool.Drives.LogicBase.TimeMeasureInformationHandler;
 using Zallevia.Tool.Drives.LogicBase.TraceRecord;
 using Zallevia.Tool.Sdk.Messenger.Interfaces;
@@ -54,6 +58,37 @@ namespace Drives.Tests
                     Assert.Contains("parameters.par;1.0;Parameters", reader.ReadToEnd());
                 }
             }
+        }
+
+        private class DeviceFileHandler : DeviceCsvFileHandler1_1
+        {
+            public DeviceFileHandler(IMessenger messenger, IToolParameter parameter) : base(messenger, null, () => new[] { parameter }, null)
+            {
+            }
+
+            public override ParameterAddress NocCodeParameterAddress => null;
+
+            public override string PluginType => "CMMT-AS";
+        }
+
+        [Fact]
+        public void AStringWithTheSeparatorAndALineBreakIsLoadedBackWholeFromTheDeviceFile()
+        {
+            var messenger = TestLogger.Messenger();
+            var type = new DataTypeDefinition(9, "STRING", typeof(string), 1, false, null, FileSourceEnum.Default);
+            var info = new ParameterInfo<string>(type, null, "AxisName", "", null, null, null, null, null, 0, true, true, null, null, 0,
+                "AxisName", new ParameterIdentifier(type, 0, 1300, 0, 0), null, null, null, size: 64);
+            var name = new ToolParameter<string>(new TextToolParameterValueContainer(info, null), new TextToolParameterValueContainer(info, null),
+                new TextToolParameterValueContainer(info, null), messenger);
+            var text = "Axis \"X\"; left" + Environment.NewLine + "side";
+            name.SavedValue = text;
+            var handler = new DeviceFileHandler(messenger, name);
+
+            var content = handler.Content(null);
+            name.SavedValue = "";
+            Assert.Equal(CsvStringHandlerError.None, handler.ParseFileAndSetValues(messenger, content, DeviceCsvFileHandler1_1.FilePath, null));
+            Assert.Empty(handler.ParseLineErrors);
+            Assert.Equal(text, name.SavedValue);
         }
 
         [Fact]

@@ -91,7 +91,7 @@ namespace Zallevia.Tool.CmmtAs.Logic.Formulas
 
         /// <inheritdoc />
         protected override ParameterAddress AxisMaximumTorqueParameterAddress =>
-            ParameterAddresses.P1_1196_0_0;
+            ParameterAddresses.P1_1199_0_0;
 
         /// <inheritdoc />
         protected override ParameterAddress GearRatioMotorSideParameterAddress =>

@@ -315,7 +315,13 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
                     else if (versionChecked)
                     {
                         // Every later non-comment line is data, including blank lines; comments
-                        // may still appear between data lines.
+                        // may still appear between data lines. A quoted cell that holds a line
+                        // break goes on in the following lines.
+                        string nextLine;
+                        while (EndsInQuotedCell(line, Separator) && (nextLine = fileReader.ReadLine()) != null)
+                        {
+                            line += Environment.NewLine + nextLine;
+                        }
                         DataLines.Add(line);
                     }
                     else
@@ -333,11 +339,63 @@ namespace Zallevia.Tool.Drives.Interfaces.Logic
         }
 
         /// <summary>
-        /// splits the line with a given separator
+        /// splits the line with a given separator. A cell that begins with a quote runs to its closing quote, keeps the
+        /// separators and line breaks in between and reads a doubled quote as one, the form <see cref="QuoteCell"/> writes.
         /// </summary>
         protected static string[] SplitInParts(string line, char separator)
         {
-            return line?.Split(separator);
+            return line == null ? null : SplitCells(line, separator, out _);
+        }
+
+        /// <summary>
+        /// Returns the text of one cell enclosed in quotes, with its quotes doubled, when it holds the separator or a line
+        /// break or begins with a quote; any other text is returned unchanged.
+        /// </summary>
+        protected string QuoteCell(string text)
+        {
+            return text != null && (text.IndexOfAny(new[] { Separator, '\r', '\n' }) >= 0 || text.StartsWith("\""))
+                ? "\"" + text.Replace("\"", "\"\"") + "\""
+                : text;
+        }
+
+        private static bool EndsInQuotedCell(string line, char separator)
+        {
+            SplitCells(line, separator, out var inQuotedCell);
+            return inQuotedCell;
+        }
+
+        private static string[] SplitCells(string line, char separator, out bool inQuotedCell)
+        {
+            var parts = new List<string>();
+            var cell = new StringBuilder();
+            var atCellStart = true;
+            inQuotedCell = false;
+            for (var i = 0; i < line.Length; i++)
+            {
+                if (inQuotedCell && line[i] == '"' && i + 1 < line.Length && line[i + 1] == '"')
+                {
+                    cell.Append('"');
+                    i++;
+                }
+                else if (line[i] == '"' && (inQuotedCell || atCellStart))
+                {
+                    inQuotedCell = !inQuotedCell;
+                }
+                else if (line[i] == separator && !inQuotedCell)
+                {
+                    parts.Add(cell.ToString());
+                    cell.Clear();
+                    atCellStart = true;
+                    continue;
+                }
+                else
+                {
+                    cell.Append(line[i]);
+                }
+                atCellStart = false;
+            }
+            parts.Add(cell.ToString());
+            return parts.ToArray();
         }
 
         /// <summary>

@@ -558,14 +558,14 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.InternalParametersSerialis
                     }
                     else if (toolValue.ValueType == typeof(string))
                     {
-                        // A string containing ';' or a line break is written verbatim and breaks
-                        // the column split when read back.
+                        // A string containing ';' or a line break is written quoted, so that it is
+                        // read back whole.
                         sw.WriteLine(string.Format(CultureInfo.InvariantCulture,
                                                    ToolValueLineFormat,
                                                    toolValue.InternalParameterAddress,
                                                    toolValue.ValueType,
-                                                   (string)toolValue.OnlineObjectValue,
-                                                   toolValue.OnlineValueText));
+                                                   QuoteCell((string)toolValue.OnlineObjectValue),
+                                                   QuoteCell(toolValue.OnlineValueText)));
                     }
                     else if (toolValue.ValueType == typeof(UnionDefinition)
                              && toolValue.SelectedUnionDataTypeDefinition != null)

@@ -231,8 +231,8 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.InternalParametersSerialis
                     }
                     else if (currentInternalValue.ValueType == typeof(string))
                     {
-                        // String values are taken verbatim. A value containing the separator would
-                        // have been split into extra columns, shifting the display text column.
+                        // String values are taken verbatim; one that holds the separator was
+                        // written quoted and is read back whole.
                         currentInternalValue.OnlineObjectValue = splits[HeaderDictionary[ValueColumnHeader]];
                     }
                 }
@@ -471,7 +471,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.InternalParametersSerialis
                     {
                         sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat,
                             toolValue.InternalParameterAddress, toolValue.ValueType,
-                            (string) toolValue.OnlineObjectValue, toolValue.OnlineValueText));
+                            QuoteCell((string) toolValue.OnlineObjectValue), QuoteCell(toolValue.OnlineValueText)));
                     }
                     else if (toolValue.ValueType == typeof(UnionDefinition)
                              && toolValue.SelectedUnionDataTypeDefinition != null)

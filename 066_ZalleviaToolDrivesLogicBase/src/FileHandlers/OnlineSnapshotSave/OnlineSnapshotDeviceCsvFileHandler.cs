@@ -12,7 +12,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
 {
     /// <summary>
     /// Writes one row per device parameter as Address;Type;Value;BindableValueText. Fields are
-    /// written as is, with no quoting.
+    /// written as is; only a string value and its text are quoted when they hold ';' or a line break.
     /// </summary>
     public class OnlineSnapshotDeviceCsvFileHandler : CsvFileVersionHandlerBase, ICsvStringHandler
     {
@@ -167,7 +167,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                         // A null string is written as an empty Value field.
                         sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolParameterLineFormat,
                             tp.ParameterIdentifier, tp.ValueType,
-                            (string)tp.OnlineValue, tp.OnlineItem.BindableValueText));
+                            QuoteCell((string)tp.OnlineValue), QuoteCell(tp.OnlineItem.BindableValueText)));
                     }
                     else if (tp.ValueType == typeof(UnionDefinition) && tp.SelectedUnionDataTypeDefinition != null)
                     {

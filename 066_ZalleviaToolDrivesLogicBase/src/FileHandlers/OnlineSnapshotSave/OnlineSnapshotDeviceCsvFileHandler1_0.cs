@@ -199,7 +199,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                         // A null string writes an empty Value cell, because string.Format turns a
                         // null argument into an empty string.
                         sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolParameterLineFormat, toolParameter.ParameterIdentifier,
-                                                   toolParameter.ValueType, (string) toolParameter.OnlineValue, toolParameter.OnlineItem.BindableValueText));
+                                                   toolParameter.ValueType, QuoteCell((string) toolParameter.OnlineValue), QuoteCell(toolParameter.OnlineItem.BindableValueText)));
                     }
                     else if (toolParameter.ValueType == typeof(UnionDefinition) && toolParameter.SelectedUnionDataTypeDefinition != null)
                     {

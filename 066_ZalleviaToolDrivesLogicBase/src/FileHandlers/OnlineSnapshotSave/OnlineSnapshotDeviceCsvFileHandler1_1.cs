@@ -195,9 +195,9 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                 }
                 else if (((ICalculatable)param).ValueType == typeof(string))
                 {
-                    // A string value is written as is; a value containing the separator adds an
-                    // extra field to the line.
-                    sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolParameterLineFormat, param.ParameterIdentifier, ((ICalculatable)param).ValueType, (string)param.OnlineValue, param.BindableValueText));
+                    // A string value and its text are quoted when they hold the separator or a line
+                    // break, so that they are read back whole.
+                    sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolParameterLineFormat, param.ParameterIdentifier, ((ICalculatable)param).ValueType, QuoteCell((string)param.OnlineValue), QuoteCell(param.BindableValueText)));
                 }
                 else if (((ICalculatable)param).ValueType == typeof(UnionDefinition) && param.SelectedUnionDataTypeDefinition != null)
                 {

@@ -213,7 +213,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                     {
                         // A null string is written as an empty field, because string.Format
                         // renders null arguments as empty.
-                        sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, toolValue.InternalParameterAddress, toolValue.ValueType, (string)toolValue.OnlineObjectValue, toolValue.OnlineValueText));
+                        sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, toolValue.InternalParameterAddress, toolValue.ValueType, QuoteCell((string)toolValue.OnlineObjectValue), QuoteCell(toolValue.OnlineValueText)));
                     }
                     else if (toolValue.ValueType == typeof(UnionDefinition) && toolValue.SelectedUnionDataTypeDefinition != null)
                     {
@@ -273,7 +273,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                         }
                         else if (toolValue.SelectedUnionDataTypeDefinition.Type == typeof(string))
                         {
-                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, toolValue.InternalParameterAddress, toolValue.SelectedUnionDataTypeDefinition.Type, (string)toolValue.OnlineObjectValue, toolValue.OnlineValueText));
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, toolValue.InternalParameterAddress, toolValue.SelectedUnionDataTypeDefinition.Type, QuoteCell((string)toolValue.OnlineObjectValue), QuoteCell(toolValue.OnlineValueText)));
                         }
                     }
                     else if (toolValue.ValueType != typeof(IDictionaryListHead))

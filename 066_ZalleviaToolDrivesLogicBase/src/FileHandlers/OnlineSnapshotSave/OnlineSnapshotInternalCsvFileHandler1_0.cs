@@ -157,10 +157,10 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                     }
                     else if (toolValue.ValueType == typeof(string))
                     {
-                        // String values and value texts are inserted unquoted, so a semicolon or
-                        // line break inside them adds extra columns or rows to the file.
+                        // String values and value texts are quoted when they hold a semicolon or
+                        // a line break, so that they are read back whole.
                         sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat,
-                            toolValue.InternalParameterAddress, toolValue.ValueType, (string)toolValue.OnlineObjectValue, toolValue.OnlineValueText));
+                            toolValue.InternalParameterAddress, toolValue.ValueType, QuoteCell((string)toolValue.OnlineObjectValue), QuoteCell(toolValue.OnlineValueText)));
                     }
                     else if (toolValue.ValueType == typeof(UnionDefinition) && toolValue.SelectedUnionDataTypeDefinition != null)
                     {
@@ -227,7 +227,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                         else if (toolValue.SelectedUnionDataTypeDefinition.Type == typeof(string))
                         {
                             sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat,
-                                toolValue.InternalParameterAddress, toolValue.SelectedUnionDataTypeDefinition.Type, (string)toolValue.OnlineObjectValue, toolValue.OnlineValueText));
+                                toolValue.InternalParameterAddress, toolValue.SelectedUnionDataTypeDefinition.Type, QuoteCell((string)toolValue.OnlineObjectValue), QuoteCell(toolValue.OnlineValueText)));
                         }
                     }
                     else if (toolValue.ValueType == typeof(IDictionaryListHead))

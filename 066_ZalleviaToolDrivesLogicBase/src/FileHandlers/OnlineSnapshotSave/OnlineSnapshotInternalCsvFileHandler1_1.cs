@@ -71,8 +71,9 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
         public override string PluginType { get; }
 
         /// <summary>
-        /// Writes one header line and then one line per supported value. Fields are not quoted or
-        /// escaped, so a Separator inside BindableValueText or a string value shifts the columns.
+        /// Writes one header line and then one line per supported value. Only a string value and its
+        /// text are quoted when they hold the Separator or a line break; a Separator inside any other
+        /// BindableValueText shifts the columns.
         /// </summary>
         public override void AddContentTo(System.IO.StringWriter sw)
         {
@@ -143,7 +144,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                             sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.DataTypeDefinition.Type + ":" + tVal.DataTypeDefinition.XmlName, ((EnumEntry)tVal.OnlineObjectValue).Index, tVal.BindableValueText));
                             break;
                         case var t when t == typeof(string):
-                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, (string)tVal.OnlineObjectValue, tVal.BindableValueText));
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.ValueType, QuoteCell((string)tVal.OnlineObjectValue), QuoteCell(tVal.BindableValueText)));
                             break;
                         // Without the null check a union with no selection falls through to
                         // default and stops the whole export.
@@ -177,7 +178,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.OnlineSnapshotSave
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(EnumEntry))
                                     sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type + ":" + tVal.SelectedUnionDataTypeDefinition.XmlName, ((EnumEntry)tVal.OnlineObjectValue).Index, tVal.BindableValueText));
                             else if (tVal.SelectedUnionDataTypeDefinition.Type == typeof(string))
-                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, (string)tVal.OnlineObjectValue, tVal.BindableValueText));
+                                sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, tVal.InternalParameterAddress, tVal.SelectedUnionDataTypeDefinition.Type, QuoteCell((string)tVal.OnlineObjectValue), QuoteCell(tVal.BindableValueText)));
                             break;
                         // Dictionary list heads produce no row, so a snapshot may have fewer rows
                         // than values supplied.

@@ -158,7 +158,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
                         }
                         else if (toolValue.ValueType == typeof(string))
                         {
-                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolParameterLineFormat, toolValue.ParameterIdentifier, toolValue.ValueType, (string)toolValue.SavedValue, toolValue.BindableValueText));
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolParameterLineFormat, toolValue.ParameterIdentifier, toolValue.ValueType, QuoteCell((string)toolValue.SavedValue), QuoteCell(toolValue.BindableValueText)));
                         }
                         else if (toolValue.ValueType == typeof(UnionDefinition) && toolValue.SelectedUnionDataTypeDefinition != null)
                         {

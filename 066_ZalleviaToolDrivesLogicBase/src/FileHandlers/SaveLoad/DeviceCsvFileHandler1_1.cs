@@ -41,8 +41,8 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
         private static readonly string[] _neededHeaders = new[] { AddressColumnHeader, TypeColumnHeader, ValueColumnHeader, BindableValueTextColumnHeader };
 
         /// <summary>
-        /// Separator comes from the base handler. Any field text that contains it will split into
-        /// extra columns when the file is read back.
+        /// Separator comes from the base handler. Any field text that contains it, other than the
+        /// quoted cells of a string value, will split into extra columns when the file is read back.
         /// </summary>
         private string    ToolParameterLineFormat    => "{0}" + Separator + "{1}" + Separator + "{2}" + Separator + "{3}";
         private static int ToolParameterSplitsCount  => _neededHeaders.Length;
@@ -193,9 +193,9 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
                     }
                     else if (toolParameter.ValueType == typeof(string))
                     {
-                        // String values are written without escaping, so the text must not contain
-                        // the separator or a line break.
-                        sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolParameterLineFormat, toolParameter.ParameterIdentifier, toolParameter.ValueType, (string)toolParameter.SavedValue, toolParameter.BindableValueText));
+                        // A string value and its text are quoted when they hold the separator or a
+                        // line break, so that they are read back whole.
+                        sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolParameterLineFormat, toolParameter.ParameterIdentifier, toolParameter.ValueType, QuoteCell((string)toolParameter.SavedValue), QuoteCell(toolParameter.BindableValueText)));
                     }
                     else if (toolParameter.ValueType == typeof(UnionDefinition) && toolParameter.SelectedUnionDataTypeDefinition != null)
                     {

@@ -30,7 +30,8 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
 
         /// <summary>
         /// Address;Type;Value;BindableValueText. The field separator is the same semicolon, so a
-        /// value or display text containing ';' adds fields and moves the later columns.
+        /// value or display text containing ';' adds fields and moves the later columns, unless it
+        /// belongs to a string value, whose cells are quoted.
         /// </summary>
         private const string ToolValueLineFormat = "{0};{1};{2};{3}";
         private const string AddressColumnHeader = "Address";
@@ -390,7 +391,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
                     else if (x.ValueType == typeof(string))
                     {
                         sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat,
-                            x.InternalParameterAddress, x.ValueType, (string)x.SavedObjectValue, x.BindableValueText));
+                            x.InternalParameterAddress, x.ValueType, QuoteCell((string)x.SavedObjectValue), QuoteCell(x.BindableValueText)));
                     }
                     else if (x.ValueType == typeof(UnionDefinition) && x.SelectedUnionDataTypeDefinition != null)
                     {

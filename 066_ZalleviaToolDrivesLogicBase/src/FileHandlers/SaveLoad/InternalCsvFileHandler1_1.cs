@@ -204,8 +204,8 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
                         }
                         else if (foundItem.ValueType == typeof(string))
                         {
-                            // String values are taken verbatim. If a value contained the
-                            // separator, the split would have shifted the columns.
+                            // String values are taken verbatim; one that holds the separator was
+                            // written quoted and is read back whole.
                             foundItem.SavedObjectValue = splits[HeaderDictionary[ValueColumnHeader]];
                         }
                     }
@@ -454,7 +454,7 @@ namespace Zallevia.Tool.Drives.LogicBase.FileHandlers.SaveLoad
                     }
                     else if (singleValue.ValueType == typeof(string))
                     {
-                        sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, singleValue.InternalParameterAddress, singleValue.ValueType, (string)singleValue.SavedObjectValue, singleValue.BindableValueText));
+                        sw.WriteLine(string.Format(CultureInfo.InvariantCulture, ToolValueLineFormat, singleValue.InternalParameterAddress, singleValue.ValueType, QuoteCell((string)singleValue.SavedObjectValue), QuoteCell(singleValue.BindableValueText)));
                     }
                     else if (singleValue.ValueType == typeof(UnionDefinition) && singleValue.SelectedUnionDataTypeDefinition != null)
                     {
