@@ -346,13 +346,17 @@ namespace Zallevia.Tool.Drives.LogicBase
                             message
                         )
                     );
+                    _dataIssueManager?.EnableIssueReporting(reportStackToken);
+                    ReInitInProgressToolParameter.PropertyChanged -= OnReInitFinishedToolParameterOnPropertyChanged;
+                    ReInitFinishedCounterToolParameter.PropertyChanged -= OnReInitFinishedToolParameterOnPropertyChanged;
                     // After an error, the connection is re-established and the whole sync is run
-                    // again with the same callback.
+                    // again with the same callback, which replaces this run.
                     ConnectOnly(
                         () =>
                         {
                             SyncProjectDataToDevice(callback);
                         });
+                    return;
                 }
                 else
                 {

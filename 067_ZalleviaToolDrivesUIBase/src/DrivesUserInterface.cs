@@ -1198,27 +1198,22 @@ namespace Zallevia.Tool.Drives.UIBase
         /// </summary>
         public IDialogLazyLoadingWrapper AdditionalInformationMessageBoxDialogPageLazyLoadingWrapper
         {
-            // This getter fills the same field as PasswordDialogPageLazyLoadingWrapper, so
-            // whichever is read first creates the instance the other returns.
             get
             {
-                if (_passwordDialogPageLazyLoadingWrapper != null)
-                    return _passwordDialogPageLazyLoadingWrapper;
+                if (_additionalInformationMessageBoxDialogPageLazyLoadingWrapper != null)
+                    return _additionalInformationMessageBoxDialogPageLazyLoadingWrapper;
 
-                // Unlike the password getter, the result is not null-checked. A null from the
-                // factory throws here.
-                _passwordDialogPageLazyLoadingWrapper = CreatePasswordDialogLazyLoadingWrapper();
-                _passwordDialogPageLazyLoadingWrapper.ContextKey = "DIALOG";
+                // The help page key "AdditionalInformation" is this build's choice; no caller names one.
+                _additionalInformationMessageBoxDialogPageLazyLoadingWrapper = new GenericDialogLazyLoadingWrapper<AdditionalInformationMessageBoxDialogPage>("AdditionalInformation");
+                _additionalInformationMessageBoxDialogPageLazyLoadingWrapper.ContextKey = "DIALOG";
                 // InitialiseDialog adds the wrapper to DialogList, so CleanUp disposes it.
-                InitialiseDialog(_passwordDialogPageLazyLoadingWrapper);
-                return _passwordDialogPageLazyLoadingWrapper;
+                InitialiseDialog(_additionalInformationMessageBoxDialogPageLazyLoadingWrapper);
+                return _additionalInformationMessageBoxDialogPageLazyLoadingWrapper;
             }
         }
 
-        /// <summary>
-        /// Shared by AdditionalInformationMessageBoxDialogPageLazyLoadingWrapper and
-        /// PasswordDialogPageLazyLoadingWrapper.
-        /// </summary>
+        private IDialogLazyLoadingWrapper _additionalInformationMessageBoxDialogPageLazyLoadingWrapper;
+
         private IDialogLazyLoadingWrapper _passwordDialogPageLazyLoadingWrapper;
 
         /// <summary>

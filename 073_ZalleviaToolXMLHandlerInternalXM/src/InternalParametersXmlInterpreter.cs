@@ -938,8 +938,8 @@ namespace Zallevia.Tool.XMLHandler.InternalXMLInterpreter
                             internalFileParameter, physicalQuantities, true, dictionary.KeyStringMaxLength, dictionary.KeyDefaultText,
                             dictionary.KeyMinimumText, dictionary.KeyMaximumText),
                         GetFullyFilledInternalParameterInfo((InternalDataTypeDefinition)dictionary.ValueDataTypeDefinition,
-                            internalFileParameter, physicalQuantities, true, dictionary.ValueStringMaxLength, dictionary.KeyDefaultText,
-                            dictionary.KeyMinimumText, dictionary.KeyMaximumText)
+                            internalFileParameter, physicalQuantities, true, dictionary.ValueStringMaxLength, dictionary.ValueDefaultText,
+                            dictionary.ValueMinimumText, dictionary.ValueMaximumText)
                     ) as IDictionaryListHead;
                     // The key default starts from the key type's zero value and is replaced by the
                     // dictionary's KeyDefaultText only when the parameter itself has a Default.

@@ -1,14 +1,19 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Text;
 using CmmtAs.Tests;
 using Xunit;
 using Zallevia.Tool.CommonUIComponents.Helpers;
+using Zallevia.Tool.Drives.CommonLibBase.Interfaces;
+using Zallevia.Tool.Drives.Interfaces.Logic.CamTable;
 using Zallevia.Tool.Drives.Localisation;
 using Zallevia.Tool.Drives.UIBase.Controls.MethodListControl.ViewModels;
 using Zallevia.Tool.Drives.UIBase.Controls.ParameterListControl.ViewModels;
 using Zallevia.Tool.Drives.UIBase.Helpers;
+using Zallevia.Tool.Drives.UIBase.Wizards;
+using Zallevia.Tool.XMLHandler.XMLInterpreterBase.Data;
 using Zallevia.Tool.XMLHandler.XMLInterpreter;
 using Zallevia.Tool.XMLHandler.XMLInterpreter.Net45;
 
@@ -16,7 +21,8 @@ namespace Drives.Tests
 {
     /// <summary>
     /// 067: the code under the drives UI's WPF screens (WPF does not run here): the parameter list's name filter, the method
-    /// list's input variables and the debug page's parameter file reader, over the parameters of a drive's data model.
+    /// list's input variables, the debug page's parameter file reader, over the parameters of a drive's data model, and the
+    /// cam set wizard step's switching condition.
     /// </summary>
     public class UIBaseTests
     {
@@ -86,6 +92,42 @@ namespace Drives.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void TheCamSetWizardStepShowsTheSwitchingConditionOfTheFirstCamSetAssigned()
+        {
+            var step = new CamSetChangeParametersWizardStepViewModel();
+
+            step.CamSet = new CamSet(new SwitchingConditionProvider());
+
+            Assert.Equal(SwitchingConditionInformation.OnOffBoth, step.CamSwitchConditionInformation);
+        }
+
+        private class SwitchingConditionProvider : ISwitchingConditionInformationProvider
+        {
+            public SwitchingConditionInformation GetSwitchingConditionInformationFor(ICamSet camSet) => SwitchingConditionInformation.OnOffBoth;
+
+            public ParameterInterpretation GetParameterInterpretation(ParameterAddress parameterAddress) => ParameterInterpretation.Unknown;
+        }
+
+        private class CamSet : IConfigCamSet
+        {
+            public CamSet(ISwitchingConditionInformationProvider provider) => CamSetDefiniton = new CamSetDefinition(null, null, provider);
+
+            public event PropertyChangedEventHandler PropertyChanged { add { } remove { } }
+
+            public ICamTableNotifier CamTableNotifier => null;
+
+            public ushort CamTableRowId => 0;
+
+            public CamSetDefinition CamSetDefiniton { get; }
+
+            public EnumEntry CamCharacteristcsEnumEntry => null;
+
+            public IEnumerable<IConfigValueContainer> ConfigValueContainerList => new IConfigValueContainer[0];
+
+            public IConfigCamSet Clone() => this;
         }
     }
 }

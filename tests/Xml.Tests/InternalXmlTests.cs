@@ -75,6 +75,16 @@ namespace Xml.Tests
         }
 
         [Fact]
+        public void InternalParametersXml_DictionaryValueTakesItsOwnDefault()
+        {
+            var xml = InternalXml.Replace(@"<Value Class=""string"" MaxTextLength=""8"" />", @"<Value Class=""string"" MaxTextLength=""8"" Default=""none"" />");
+            var interpreter = new InternalParametersXmlInterpreter(xml, null, new InternalSchemaValidator());
+
+            var lookup = (InternalParameterInfo<IDictionaryListHead>)interpreter.InternalParametersList.Single(x => x.XmlName == "Lookup");
+            Assert.Equal("none", ((InternalParameterInfo<string>)lookup.Default.InternalValueParameterInfo).Default);
+        }
+
+        [Fact]
         public void InternalParametersXml_RejectsFileAgainstSchema()
         {
             var broken = InternalXml.Replace(@"IsUserReadable=""true"" IsUserWritable=""false""", @"IsUserWritable=""false""");

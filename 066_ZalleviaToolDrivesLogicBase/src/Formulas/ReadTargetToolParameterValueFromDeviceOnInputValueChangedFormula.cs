@@ -61,7 +61,7 @@ namespace Zallevia.Tool.Drives.LogicBase.Formulas
 		private void LogicConnectionStateChangedMethod(DataMessageArgs<LogicOnlineState> dataMessageArgs)
 		{
 			// Only these two states count as online. Every other state stops the device reads.
-			_isOnline = dataMessageArgs.Data == LogicOnlineState.IdentAsyncConnected || dataMessageArgs.Data == LogicOnlineState.OnlineEnabled;
+			_isOnline = dataMessageArgs.Data == LogicOnlineState.IdentAsyncConnected || dataMessageArgs.Data == LogicOnlineState.Online;
 			// The calculation is triggered again so that a fresh connection reads the targets at
 			// once.
 			TriggerCalculation();

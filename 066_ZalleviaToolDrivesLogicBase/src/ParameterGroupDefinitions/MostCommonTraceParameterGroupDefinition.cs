@@ -34,6 +34,19 @@ namespace Zallevia.Tool.Drives.LogicBase.ParameterGroupDefinitions
             Logic = logic;
         }
 
+        /// <summary>
+        /// The trace signals exist only once the data model is loaded, so the white list is read
+        /// again on every load before the list is rebuilt.
+        /// </summary>
+        protected override void DataModelLoadedMethod(MessageArgs messageArgs)
+        {
+            foreach (var address in GetWhilteListValues(Logic) ?? Enumerable.Empty<ParameterAddress>())
+            {
+                AddToWhiteList(address);
+            }
+            base.DataModelLoadedMethod(messageArgs);
+        }
+
         private static IEnumerable<ParameterAddress> GetWhilteListValues(ILogic logic)
         {
             var definition = logic?.GetTraceCommonSignalsDefinition() as TraceCommonSignalsDefinition;

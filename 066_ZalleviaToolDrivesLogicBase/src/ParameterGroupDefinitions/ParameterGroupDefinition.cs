@@ -93,7 +93,7 @@ namespace Zallevia.Tool.Drives.LogicBase.ParameterGroupDefinitions
             }
         }
 
-        private void DataModelLoadedMethod(MessageArgs messageArgs)
+        protected virtual void DataModelLoadedMethod(MessageArgs messageArgs)
         {
             UpdateList();
         }

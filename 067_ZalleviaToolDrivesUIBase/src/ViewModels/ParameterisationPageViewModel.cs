@@ -669,7 +669,6 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
                     }
 
                     ObservableCollection<ToolParameterWrapper> list = new ObservableCollection<ToolParameterWrapper>();
-                    ListCollectionView view = new ListCollectionView(list);
 
                     foreach (IToolParameter value in values)
                     {
@@ -700,10 +699,11 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels
                     }
 
                     // ParameterItems is bound to the view and its setter touches the unit filter
-                    // and writability, so it is assigned on the UI dispatcher. The view was
-                    // created on this worker thread.
+                    // and writability, so it is assigned on the UI dispatcher. The view is
+                    // created there too, so it belongs to the UI thread that binds it.
                     ApplicationDispatcher.Current?.InvokeAsync(() =>
                     {
+                        ListCollectionView view = new ListCollectionView(list);
                         ParameterItems = view;
                         return view;
                     });

@@ -180,13 +180,11 @@ namespace Zallevia.Tool.Drives.UIBase.Wizards
 
                     if (cfgs != null)
                         tmp.AddRange(cfgs);
-                    // Assigning through the property subscribes the new wrappers and revalidates;
-                    // at that moment SwitchingConditionInformationProvider may still be the old
-                    // one, and the visualisation is refreshed again only when a wrapper next
-                    // changes.
-                    ParameterWrappers = tmp;
+                    // The provider of the new cam set is taken first, so the revalidation that
+                    // assigning through the property runs refreshes the visualisation with it.
                     SwitchingConditionInformationProvider
                         = _camSet?.CamSetDefiniton?.SwitchingConditionInformationProvider;
+                    ParameterWrappers = tmp;
                 }
             }
         }
