@@ -525,12 +525,9 @@ namespace Zallevia.Scan.DeviceTool
             {
                 switch (fex.Error)
                 {
-                    // This case only prints the message and then leaves the switch. Execution
-                    // continues at ConsoleExceptionHandler, so the exception is printed as well
-                    // and UnknownError or SocketException is returned.
                     case ScanHandlerContainerException.Errors.DeviceConnectionNotPossible:
                         WriteLineErrorMessage(CommandLineError.ConnectionCouldNotBeEstablished, address);
-                        break;
+                        return (int)CommandLineError.ConnectionCouldNotBeEstablished;
 
                     case ScanHandlerContainerException.Errors.DeviceCouldNotBeScanned:
                         WriteLineErrorMessage(CommandLineError.NoDeviceFound, address);

@@ -75,7 +75,7 @@ namespace Zallevia.ToolSuite.Graph
         /// <summary>
         /// Gets an object containing all parameters of the item.
         /// </summary>
-        public ParameterSet ParameterSet { get; }
+        public ParameterSet ParameterSet { get; private set; }
 
         /// <summary>
         /// Gets the index of the graph item.
@@ -141,6 +141,8 @@ namespace Zallevia.ToolSuite.Graph
             // A clone always gets a new identifier so it never collides with its source.
             item._id = Guid.NewGuid();
             item._propertyChangedSource = new EventSource<IItemBase, string>();
+            item.ParameterSet = new ParameterSet(item);
+            item.ParameterSet.ImportData(ParameterSet.ExportData());
             if (_metaData != null)
             {
                 item._metaData = null;

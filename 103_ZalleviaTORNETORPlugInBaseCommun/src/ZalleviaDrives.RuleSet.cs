@@ -171,9 +171,8 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
                     Comparer cmpPayload = new Comparer();
                     int iWidth = 0;                    
 
-                    // Convert.ToUInt64 throws OverflowException for more than 16 hex digits and
-                    // FormatException for an empty string. Neither is caught here, because only
-                    // ParaException is caught below.
+                    // Convert.ToUInt64 throws for more than 16 hex digits or an empty string. The
+                    // catch below then rejects the reply.
                     cmpPayload.Unsigned64 = Convert.ToUInt64(sTemp, 16);
 
 					switch ((stCANOpenObject)type)
@@ -233,6 +232,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
                     e.Address["Type"].Value + " is propably not a correct CANOpenObject type.\n" +
                     paraex.Message;
                 return RuleResult.ErrorContinue;
+            }
+            catch (Exception ex)
+            {
+                e.Result = ex.ToString();
+                return RuleResult.ErrorReject;
             }
 
             return RuleResult.Ok;

@@ -350,6 +350,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.CmmxRules
 
 				return RuleResult.Error;
 			}
+			catch (Exception exept)
+			{
+				e.Result = exept.ToString();
+				return RuleResult.Warning;
+			}
 
 			return RuleResult.Ok;
 		}
@@ -445,6 +450,11 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication.CmmxRules
 				e.Result = e.Address["Type"].Value + " is propably not a correct KOObject type.\n" + exept.Message;
 
 				return RuleResult.Error;
+			}
+			catch (Exception exept)
+			{
+				e.Result = exept.ToString();
+				return RuleResult.Warning;
 			}
 
 			return RuleResult.Ok;

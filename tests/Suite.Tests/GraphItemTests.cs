@@ -34,5 +34,19 @@ namespace Suite.Tests
 
             Assert.Equal(new[] { "IsOrdered", "OrderId" }, listener.Changes);
         }
+
+        [Fact]
+        public void AClonesParameterChangesLeaveTheOriginalsParameters()
+        {
+            var original = new Vertex { Name = "Plant" };
+            original.ParameterSet.AddParameter("Speed", 10);
+
+            var clone = (Vertex)original.Clone();
+            clone.ParameterSet.SetValue("Speed", 20);
+
+            Assert.Equal(10, original.ParameterSet.GetValue<int>("Speed"));
+            Assert.Equal(20, clone.ParameterSet.GetValue<int>("Speed"));
+            Assert.Same(clone, clone.ParameterSet.ParentItem);
+        }
     }
 }

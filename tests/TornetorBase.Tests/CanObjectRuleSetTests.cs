@@ -170,5 +170,23 @@ namespace TornetorBase.Tests
             Assert.Null(error);
             Assert.Equal(0x2005u, globals["Value"].Value.UIntValue);
         }
+
+        [Fact]
+        public void ReadsOfAnEmptyOrOverlongPayloadAreRejectedByTheRule()
+        {
+            var globals = Fixtures.Variables(new UIntVar("Value"));
+            foreach (var payload in new[] { "", "11111111111111111" })
+            {
+                drive.LoadCanObjectLine("5FFF00 '" + payload + "'");
+                var error = Run("GenericPARCommunicationMethod", "Zallevia.TORNETOR.PlugInBase.Communication.MeldaLixet", globals,
+                    Fixtures.Item("ast", "Read", "Value", "Unknown"));
+                Assert.NotNull(error);
+                Assert.DoesNotContain("could not be started", error.Description);
+
+                // the CMMX rule set warns about the answer and goes on
+                Assert.Null(Run("GenericPARCommunicationMethod", "Zallevia.TORNETOR.PlugInBase.Communication.CmmxRules.CmmxRuleSet", globals,
+                    Fixtures.Item("ast", "Read", "Value", "Unknown")));
+            }
+        }
     }
 }
