@@ -161,6 +161,48 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void ResettingTheClosedLoopSettingsOfAMotorWithoutAControllerKeepsThem()
+        {
+            // the integrated motor 703 of a project whose controller is not in the database
+            plugin.Params.CmmoBase.Data.Configuration.Controller.TypeID.Value = -1;
+            plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 703;
+            plugin.DataManager.SendCommand("UpdateOnConfigurationChanged", CommandEventArgs.Empty);
+            Assert.NotNull(plugin.DataManager.Motor);
+            var closedLoop = plugin.Params.CmmoBase.Data.Controller.ClosedLoop;
+            closedLoop.VelocityControl.Gain.Value = 1.5;
+            plugin.DataManager.SendCommand("ResetClosedLoopSettings", CommandEventArgs.Empty);
+            Assert.Equal(1.5, closedLoop.VelocityControl.Gain.Value);
+        }
+
+        [Fact]
+        public void TheDigitalIoPagesModeDependentInputsShowTheSignalsTheirLabelsName()
+        {
+            var inputs = plugin.Params.CmmoBase.Device.Status.IOBus.Inputs;
+            var translations = (Zallevia.TORNETOR.PlugInImplementation.CmmoBase.CMMOBaseTranslationTable)plugin.DataManager.TransTable;
+            using (var control = new Zallevia.TORNETOR.PlugInImplementation.Emca.UI.Controls.DigitalInputsOutputsUserControl())
+            {
+                control.ServiceProvider = plugin.DataManager;
+                var din6 = (Zallevia.EditorSDK.Forms.LEDStateControl)control.Controls.Find("ledDIN6", true).Single();
+                var din9 = (Zallevia.EditorSDK.Forms.LEDStateControl)control.Controls.Find("ledDIN9", true).Single();
+                // jog and teach: DIN6 jogs positive, DIN9 negative (the set selection's bit 32 and the brake input off)
+                inputs.JogPositive.Value = true;
+                inputs.JogNegative.Value = true;
+                inputs.Mode.Value = true;
+                Assert.Equal(translations.OnlinePageDigitalIOInputsJogPositive.ID, din6.LabelTranslationKey);
+                Assert.True(din6.LEDOnOff);
+                Assert.Equal(translations.OnlinePageDigitalIOInputsJogNegative.ID, din9.LabelTranslationKey);
+                Assert.True(din9.LEDOnOff);
+
+                // record selection: DIN6 is the set selection's bit 32, DIN9 opens the brake
+                inputs.Mode.Value = false;
+                Assert.Equal(translations.OnlinePageDigitalIOInputsSetSelection32.ID, din6.LabelTranslationKey);
+                Assert.False(din6.LEDOnOff);
+                Assert.Equal(translations.OnlinePageDigitalIOInputsOpenBrake.ID, din9.LabelTranslationKey);
+                Assert.False(din9.LEDOnOff);
+            }
+        }
+
+        [Fact]
         public void TheClosedLoopPagesCalculationGivesStifferGainsForAnEmcaWithoutAMotorGear()
         {
             // the configuration page applies 46812/703/1001 without a motor gear, the motor then runs closed loop

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using Zallevia.EditorSDK;
+using Zallevia.EditorSDK.Data;
 using Zallevia.TORNETOR.PlugInBase.Drives.Forms;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase;
 using Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Dialogs;
@@ -209,6 +210,18 @@ namespace TornetorCmmx.Tests
                 var position = open.Params.Cmmx.Axis.Controller.PositionTable.PositionList[3].Position;
                 position.Value = 40000.0;
                 Assert.True(position.Valid);
+            }
+        }
+
+        [Fact]
+        public void VelocityIndependentDeviceValueIsShownInTheVelocityUnitOfTheAxis()
+        {
+            using (var open = new OpenPlugIn())
+            using (var calculator = new Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Calculator.MapToDisplayValueVelocityIndependent(open.PlugIn.DataManager))
+            {
+                calculator.AddOperand(new LongVar("DeviceValue") { Value = 6144 }, false);
+                calculator.AddOperand(new IntVar("AxisIndex") { Value = 0 }, false);
+                Assert.Equal(1.5, calculator.Value.DoubleValue, 3);
             }
         }
 

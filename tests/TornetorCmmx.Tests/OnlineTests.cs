@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using CmmpAsDriveStandIn;
 using Xunit;
+using Zallevia.TORNETOR.PlugInBase.Communication;
 using Zallevia.TORNETOR.PlugInBase.Drives;
 
 namespace TornetorCmmx.Tests
@@ -194,6 +195,48 @@ namespace TornetorCmmx.Tests
                 Assert.False(page.Controls.Find("buttonRead", true).Single().Enabled);
                 Assert.False(page.Controls.Find("buttonReadLatest", true).Single().Enabled);
                 Assert.False(page.Controls.Find("buttonWrite", true).Single().Enabled);
+            }
+        }
+
+        [Fact]
+        public void RawCommandTakesTheAnswerThatComesAfterTheFirstLook()
+        {
+            var method = new Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers.RawDataCommunicationMethod("VER?", 100, 100);
+            MethodProcessedEventHandler sent;
+            method.SetEncodeQueue(new System.Collections.Queue(), out sent);
+            var decoder = new LateAnswerQueue("V1.4\r");
+            method.SetDecodeQueue(decoder, out decoder.Received);
+            method.Send += (s, e) => sent(s, e);
+            string answer = null;
+            method.Data += (s, e) => answer = e.Data;
+            method.Invoke();
+            Assert.Equal("V1.4\r", answer);
+        }
+
+        /// <summary>A decode queue whose answer arrives (and is signalled) just after it was first found empty.</summary>
+        private sealed class LateAnswerQueue : System.Collections.Queue
+        {
+            public MethodProcessedEventHandler Received;
+            private string answer;
+
+            public LateAnswerQueue(string answer)
+            {
+                this.answer = answer;
+            }
+
+            public override int Count
+            {
+                get
+                {
+                    int count = base.Count;
+                    if (answer != null)
+                    {
+                        foreach (char c in answer) Enqueue(c);
+                        answer = null;
+                        Received(this, new MethodProcessEventArgs());
+                    }
+                    return count;
+                }
             }
         }
 

@@ -20,7 +20,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Calculator
 		#endregion
 
 		///<summary>KC005598 / 2008-11-19: created</summary>
-		protected override int RequiredOperands { get { return 1; } }
+		protected override int RequiredOperands { get { return 2; } }
 
 		///<summary>KC005598 / 2008-11-19: created</summary>
 		protected override int MaxOperands { get { return RequiredOperands; } }

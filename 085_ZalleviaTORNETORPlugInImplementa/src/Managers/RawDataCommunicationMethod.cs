@@ -12,8 +12,6 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
         private readonly string _command;
         private readonly int _receivedTimeout;
         private readonly int _sentTimeout;
-        private readonly AutoResetEvent _mCharReceived = new AutoResetEvent(false);
-        private readonly AutoResetEvent _mStringSent = new AutoResetEvent(false);
 
         public RawDataCommunicationMethod(string command, int sentTimeout, int receivedTimeout): base(command, '\0', 0, 0, 0) {
             _command = command;
@@ -35,7 +33,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
             OnLog(new MethodLogEventArgs("Invoke() - Sending: " + sendString));
 
             // A send timeout is ignored, and reception is attempted anyway.
-            if (!_mStringSent.WaitOne(_sentTimeout, false))
+            if (!P_StringSent.WaitOne(_sentTimeout, false))
             {
                 // timeout
             }
@@ -53,7 +51,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
                 {
                     receivedString += P_Decoder.Dequeue();
                 }
-            } while (_mCharReceived.WaitOne(_receivedTimeout, false));
+            } while (P_CharReceived.WaitOne(_receivedTimeout, false));
 
             // An empty reply is reported as an Information error, and EOF still follows.
             if(receivedString.Length > 0)

@@ -153,7 +153,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.Managers
         /// <param name="suspendedVariables">The suspended variables.</param>
         protected override void ResetClosedLoopSettings(CmmoBase.CMMOBaseVarsT.IClosedLoopT closedLoop, SuspendedVariableTable suspendedVariables)
         {
-            if (this.DataManager.Motor != null)
+            if (this.DataManager.Controller != null && this.DataManager.Motor != null)
             {
                 var simulationManager = new SimulationManager();
 

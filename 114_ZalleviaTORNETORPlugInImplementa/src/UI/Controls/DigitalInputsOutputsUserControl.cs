@@ -153,7 +153,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.Controls
 
         private void SetEaLedBinding_Translations()
         {
-            // These inputs are weighted 1, 2, 4, 8 and 16. In position mode DIN6 adds 32, so for
+            // These inputs are weighted 1, 2, 4, 8 and 16. While Mode is off DIN6 adds 32, so for
             // example DIN1, DIN3 and DIN6 on would select 1 + 4 + 32 = 37.
             ledDIN1.LabelTranslationKey = Translations.OnlinePageDigitalIOInputsSetSelection1.ID; 
             ledDIN2.LabelTranslationKey = Translations.OnlinePageDigitalIOInputsSetSelection2.ID; 
@@ -178,7 +178,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.Controls
                 ledDIN8.LabelTranslationKey = Translations.OnlinePageDigitalIOInputsStart.ID; 
 
                 // Only the label of DIN9 depends on EnableOperation. Its binding in this branch is
-                // JogNegative in both cases.
+                // OpenBrakeDeleteDistance in both cases.
                 if (!Params.Drives.Device.Status.EnableOperation.Value) {
                     ledDIN9.LabelTranslationKey = Translations.OnlinePageDigitalIOInputsOpenBrake.ID; 
                 } else {
@@ -200,16 +200,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.UI.Controls
 
             // positionsbasierter Modus
             if (Params.CmmoBase.Device.Status.IOBus.Inputs.Mode.Value) {
-                ledDIN6.LEDOnOffVarName = Params.CmmoBase.Device.Status.IOBus.Inputs.PositionNumber6.FullName;
+                ledDIN6.LEDOnOffVarName = Params.CmmoBase.Device.Status.IOBus.Inputs.JogPositive.FullName;
                 ledDIN8.LEDOnOffVarName = Params.CmmoBase.Device.Status.IOBus.Inputs.Teach.FullName;
-                ledDIN9.LEDOnOffVarName = Params.CmmoBase.Device.Status.IOBus.Inputs.OpenBrakeDeleteDistance.FullName;
+                ledDIN9.LEDOnOffVarName = Params.CmmoBase.Device.Status.IOBus.Inputs.JogNegative.FullName;
                 ledDOUT3.LEDOnOffVarName = Params.CmmoBase.Device.Status.IOBus.Outputs.AckTeach.FullName;
             } 
             // speed- oder torquemodusbasierter Modus
             else {
-                ledDIN6.LEDOnOffVarName = Params.CmmoBase.Device.Status.IOBus.Inputs.JogPositive.FullName;
+                ledDIN6.LEDOnOffVarName = Params.CmmoBase.Device.Status.IOBus.Inputs.PositionNumber6.FullName;
                 ledDIN8.LEDOnOffVarName = Params.CmmoBase.Device.Status.IOBus.Inputs.Start.FullName;
-                ledDIN9.LEDOnOffVarName = Params.CmmoBase.Device.Status.IOBus.Inputs.JogNegative.FullName;
+                ledDIN9.LEDOnOffVarName = Params.CmmoBase.Device.Status.IOBus.Inputs.OpenBrakeDeleteDistance.FullName;
                 ledDOUT3.LEDOnOffVarName = Params.CmmoBase.Device.Status.IOBus.Outputs.AckStart.FullName;
             }
 
