@@ -9,6 +9,8 @@ using Xunit;
 using Zallevia.DialogService;
 using Newtonsoft.Json.Linq;
 using Zallevia.ToolSuite;
+using Zallevia.ToolSuite.Core;
+using Zallevia.ToolSuite.Core.Managers.OperationMode;
 using Zallevia.ToolSuite.Core.Mock;
 using Zallevia.ToolSuite.Core.ProjectManagement.SuiteProject;
 using Zallevia.ToolSuite.Managers;
@@ -141,6 +143,27 @@ namespace SuitePrograms.Tests
             var added = Assert.Single(top["MockSubScanDevices"].ToObject<MockDevice[]>());
             Assert.Equal("valves", added.Name);
             Assert.Equal("127.0.0.1", added.ConnectionStrings[0].Value);
+        }
+
+        [Fact]
+        public void SavingTheOperationModeKeepsTheStoredToolConfigurations()
+        {
+            var settings = BootstrapperBase.SettingsManager;
+            var stored = settings.ToolConfigurations;
+            var modes = new OperationModeManager();
+            modes.SetOperationMode(OperationMode.StartPage);
+            settings.ToolConfigurations = "[]";
+            try
+            {
+                modes.SaveOperationMode();
+
+                Assert.Equal("[]", settings.ToolConfigurations);
+            }
+            finally
+            {
+                settings.ToolConfigurations = stored;
+                settings.Save();
+            }
         }
 
         [Fact]

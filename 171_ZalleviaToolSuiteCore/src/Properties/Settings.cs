@@ -223,6 +223,14 @@ namespace Zallevia.ToolSuite.Core.Properties
         }
 
         [global::System.Configuration.UserScopedSetting]
+        [global::System.Configuration.DefaultSettingValue("")]
+        public string OperationMode
+        {
+            get => (string)this["OperationMode"];
+            set => this["OperationMode"] = value;
+        }
+
+        [global::System.Configuration.UserScopedSetting]
         [global::System.Configuration.DefaultSettingValue("False")]
         public bool PositioningDrivesImportEnable
         {

@@ -52,12 +52,11 @@ namespace Zallevia.ToolSuite.Managers.OperationMode
         }
 
         /// <summary>
-        /// Writes the mode name into the ToolConfigurations setting, overwriting whatever
-        /// SettingsManager stored there, and persists all settings.
+        /// Writes the mode name into the OperationMode setting and persists all settings.
         /// </summary>
         public void SaveOperationMode()
         {
-            Properties.Settings.Default.ToolConfigurations = _mode.ToString();
+            Properties.Settings.Default.OperationMode = _mode.ToString();
             Properties.Settings.Default.Save();
         }
 

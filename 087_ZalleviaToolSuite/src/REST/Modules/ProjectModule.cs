@@ -370,8 +370,10 @@ namespace Zallevia.ToolSuite.REST.Modules
 
                     // This handler finds a component by Id, while the GET handler matches the full
                     // URL.
-                    if (_systemInstances.ComponentManager.Components.FirstOrDefault(p => p.Id.Equals(x.component)) != null)
+                    var component = _systemInstances.ComponentManager.Components.FirstOrDefault(p => p.Id.Equals(x.component));
+                    if (component != null)
                     {
+                        _systemInstances.ComponentManager.RemoveComponent(component);
                         await _systemInstances.ProjectController.CurrentProject.SaveAsync();
                         _systemInstances.ProjectController.CloseCurrentProject();
 

@@ -45,7 +45,7 @@ namespace Zallevia.ToolSuite.TopologyEditor.ViewModels
         private const double FloatTolerance = 0.01;
 
         private readonly SystemInstances _systemInstances;
-        private readonly UIContext _uiContext;
+        private readonly UIContext _uiContext = UIContext.FromCurrentThread();
 
         private TopologyIconMarkup _topologyIconMarkup;
         private IConnectionServiceAdapter _connectionServiceAdapter;

@@ -187,7 +187,8 @@ namespace Zallevia.ToolSuite.TopologyEditor.Views
                 // current scale; the lock keeps the slider update from re-entering Zoom.
                 newFrameworkElement.LayoutTransform = _scaleTransform;
                 _recursionLock = true;
-                _zoomSlider.Value = Zoom*_factor;
+                if (_zoomSlider != null)
+                    _zoomSlider.Value = Zoom*_factor;
                 _recursionLock = false;
             }
         }

@@ -71,7 +71,7 @@ namespace Zallevia.ToolSuite.Core.Managers.OperationMode
         /// </summary>
         public void SaveOperationMode()
         {
-            Zallevia.ToolSuite.Core.Properties.Settings.Default.ToolConfigurations = _mode.ToString();
+            Zallevia.ToolSuite.Core.Properties.Settings.Default.OperationMode = _mode.ToString();
             Zallevia.ToolSuite.Core.Properties.Settings.Default.Save();
         }
 

@@ -199,7 +199,13 @@ namespace Zallevia.ToolSuite.ViewModels.Backstage.Repositories
                 }
             }
 
-            await Task.WhenAll(appToDownload.Select(DownloadAppAsync));
+            try
+            {
+                await Task.WhenAll(appToDownload.Select(DownloadAppAsync));
+            }
+            catch (OperationCanceledException)
+            {
+            }
             progressDialog.ProgressPercent = 100;
             progressDialog.FireCompleted();
         }
