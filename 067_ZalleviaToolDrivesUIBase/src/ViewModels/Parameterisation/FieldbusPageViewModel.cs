@@ -23,8 +23,8 @@ namespace Zallevia.Tool.Drives.UIBase.ViewModels.Parameterisation
         public FieldbusPageViewModel()
             : base()
         {
-            // The fieldbus page opens in the normal state.
-            this.PageStateDisplay = PageState.Normal;
+            // The fieldbus page opens in the following-error state.
+            this.PageStateDisplay = PageState.FollowingError;
         }
 
         /// <summary>
