@@ -60,6 +60,18 @@ namespace Engp.Tests
             Assert.False(read.Successful);
         }
 
+        [Fact]
+        public async Task WriteOfAnUnlistedValueTypeIsRejectedAndLeavesTheParameter()
+        {
+            var module = await _system.GetDeviceAsync(2);
+            var before = _system.Ap.FindModule(2).Parameters[(ApSystem.ParameterDebounceTime, 0)].Value;
+
+            var error = await Record.ExceptionAsync(() => new WriteParameterValueWorkflow(Ids, ApSystem.ParameterDebounceTime, 0, 12UL).ExecuteAsync(module));
+
+            Assert.IsType<System.NotSupportedException>(error);
+            Assert.Equal(before, _system.Ap.FindModule(2).Parameters[(ApSystem.ParameterDebounceTime, 0)].Value);
+        }
+
         private static byte[] BitConverter(uint value) => System.BitConverter.GetBytes(value);
 
         [Fact]

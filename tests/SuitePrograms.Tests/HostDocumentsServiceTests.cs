@@ -12,6 +12,7 @@ using Zallevia.MyProjects.Datastore.Entities;
 using Zallevia.MyProjects.Facade;
 using Zallevia.MyProjects.Facade.Interfaces;
 using Zallevia.ToolSuite;
+using Zallevia.ToolSuite.Core.Workflows;
 using Zallevia.ToolSuite.Managers;
 using Zallevia.ToolSuite.SDK.Data;
 using ProductIdentifier = Zallevia.Documents.Contract.ProductIdentifier;
@@ -47,14 +48,26 @@ namespace SuitePrograms.Tests
             Assert.Equal(3, document.Value.Content.Length);
         }
 
-        /// <summary>Answers every content request with the same bytes and status 200.</summary>
+        [Fact]
+        public async Task ADownloadWhoseResultHasDataButNoResponseInfoSucceeds()
+        {
+            var workflow = new DocumentDownloadWorkflow(new ContentHandler(new byte[] { 1, 2, 3 }, withResponseInfo: false),
+                new DocumentDownloadInfo(new DocumentInfo { Name = "manual.pdf" }), silent: true);
+
+            Assert.True(await workflow.ExecuteAsync());
+            Assert.Equal(string.Empty, workflow.LastError);
+        }
+
+        /// <summary>Answers every content request with the same bytes and, unless told otherwise, status 200.</summary>
         private sealed class ContentHandler : IContentHandler, IInfoApiHandler
         {
             private readonly byte[] _content;
+            private readonly bool _withResponseInfo;
 
-            public ContentHandler(byte[] content)
+            public ContentHandler(byte[] content, bool withResponseInfo = true)
             {
                 _content = content;
+                _withResponseInfo = withResponseInfo;
             }
 
             public Task<ServiceResult<IBuffer>> GetContentCachedAsync(DocumentInfo documentInfo, IProgress<HttpProgressEventArgs> progress = null, CancellationToken cancellationToken = default)
@@ -62,7 +75,7 @@ namespace SuitePrograms.Tests
                 return Task.FromResult(new ServiceResult<IBuffer>
                 {
                     Data = new MemoryBuffer(_content),
-                    ResponseInfo = new HttpResponseInfo(new Uri("http://127.0.0.1/"), HttpStatusCode.OK, HttpRequestStatusType.Complete)
+                    ResponseInfo = _withResponseInfo ? new HttpResponseInfo(new Uri("http://127.0.0.1/"), HttpStatusCode.OK, HttpRequestStatusType.Complete) : null
                 });
             }
 

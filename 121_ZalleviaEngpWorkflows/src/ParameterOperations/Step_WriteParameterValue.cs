@@ -188,8 +188,8 @@ namespace Zallevia.Engp.Workflows.ParameterOperations
         }
 
         /// <summary>
-        /// Types outside the listed branches produce no exception and return an empty array, which
-        /// is then sent as the value.
+        /// Types outside the listed branches throw, so the constructor rejects them with a
+        /// NotSupportedException.
         /// </summary>
         private static byte[] ConvertTo(object value)
         {
@@ -228,6 +228,8 @@ namespace Zallevia.Engp.Workflows.ParameterOperations
                         writer.Write((sbyte)value);
                     else if (type == typeof(string))
                         writer.Write((string)value);
+                    else
+                        throw new NotSupportedException(string.Format("{0} is not supported yet.", type));
 
                     // Flush runs before ToArray so that every buffered byte is included in the
                     // result.

@@ -42,8 +42,10 @@ namespace Zallevia.ToolSuite.Rest.Controllers
 
         private static ILog _logger;
 
-        /// <summary>Authority (host and port) of the last request</summary>
-        public static string RequestUrlAutority;
+        /// <summary>Authority (host and port) of the current request</summary>
+        public static string RequestUrlAutority { get => _requestUrlAutority.Value; set => _requestUrlAutority.Value = value; }
+
+        private static readonly System.Threading.AsyncLocal<string> _requestUrlAutority = new System.Threading.AsyncLocal<string>();
 
         internal JobController(JobService jobService, ILog logger)
         {
@@ -63,7 +65,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
         public IEnumerable<JobInfo> GetJobs()
         {
             RequestUrlAutority = Request.RequestUri.Authority;
-            var jobInfos = (from job in _jobService.GetJobs() select new JobInfo(job));
+            var jobInfos = (from job in _jobService.GetJobs() select new JobInfo(job)).ToList();
             return jobInfos;
         }
 
@@ -326,6 +328,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
         [SwaggerResponse(200, typeof(JobInfo), Description = "Successful call")]
         public System.Threading.Tasks.Task<JobInfo> UpdateFirmwareFromCloudAsync(Guid firmwareId, Guid deviceId, string password = "")
         {
+            RequestUrlAutority = Request.RequestUri.Authority;
             return Task.FromResult<JobInfo>(new JobInfo(_jobService.ScheduleUpdateFirmwareFromCloudJob(firmwareId, deviceId, password, _logger)));
         }
 
@@ -637,6 +640,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
         [Route("jobs/Codeysysversion")]
         public JobInfo GetCodesysVersion()
         {
+            RequestUrlAutority = Request.RequestUri.Authority;
             return new JobInfo(_jobService.InstalledCodesysVersionJob());
         }
 
@@ -649,6 +653,7 @@ namespace Zallevia.ToolSuite.Rest.Controllers
         [Route("jobs/ChoosedCodeysysversion")]
         public JobInfo GetChoosedCodesysVersion()
         {
+            RequestUrlAutority = Request.RequestUri.Authority;
             return new JobInfo(_jobService.ChoosedCodesysVersionJob());
         }
     }

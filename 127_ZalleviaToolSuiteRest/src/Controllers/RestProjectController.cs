@@ -58,11 +58,13 @@ namespace Zallevia.ToolSuite.Rest.Controllers
         private static ILog _logger;
 
         /// <summary>
-        /// This is a static field shared by all requests. Each action stores the authority of its
-        /// own request here, for example "host:8080", so concurrent requests overwrite each other's
-        /// value, and any reader sees whichever request wrote last.
+        /// Each action stores the authority of its own request here, for example "host:8080". The
+        /// value flows with the request's async call chain, so concurrent requests each read their
+        /// own authority.
         /// </summary>
-        public static string RequestUrlAutority;
+        public static string RequestUrlAutority { get => _requestUrlAutority.Value; set => _requestUrlAutority.Value = value; }
+
+        private static readonly System.Threading.AsyncLocal<string> _requestUrlAutority = new System.Threading.AsyncLocal<string>();
 
         #endregion
 
@@ -92,9 +94,8 @@ namespace Zallevia.ToolSuite.Rest.Controllers
         [SwaggerResponse(200, typeof(IEnumerable<ProjectMetadata>), Description = "Successful call")]
         public async Task<HttpResponseMessage> GetProjects()
         {
-            // This overwrites the shared static authority before the service call, so code that
-            // reads RequestUrlAutority during the call sees this request's host unless another
-            // request writes it first.
+            // The authority is stored before the service call, so code that reads
+            // RequestUrlAutority during the call sees this request's host.
             RequestUrlAutority = Request.RequestUri.Authority;
             IEnumerable<ProjectMetadata> projects = await _projectService.GetRecentProjectsAsync();
 

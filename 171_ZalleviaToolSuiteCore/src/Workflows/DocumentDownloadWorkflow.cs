@@ -88,8 +88,8 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 await OnCompletedAsync(result);
                 // Either a completed request status or HTTP 200 marks the document as held
                 // locally.
-                if (result != null && (result.ResponseInfo.RequestStatus == HttpRequestStatusType.Complete ||
-                                       result.ResponseInfo.ResponseStatus == 200))
+                if (result?.ResponseInfo != null && (result.ResponseInfo.RequestStatus == HttpRequestStatusType.Complete ||
+                                                     result.ResponseInfo.ResponseStatus == 200))
                 {
                     // local save ok!
                     DocumentDownloadInfo.Tags.Add(DocumentDownloadInfo.TagLocal);

@@ -63,7 +63,7 @@ namespace Zallevia.DeviceServices.View.Workflows
                 }
 
                 // adapter os download successful
-                if (serviceResult != null && 
+                if (serviceResult?.ResponseInfo != null && 
                     serviceResult.ResponseInfo.RequestStatus == HttpRequestStatusType.Completed && 
                     serviceResult.ResponseInfo.ResponseStatus == 200)
                 {

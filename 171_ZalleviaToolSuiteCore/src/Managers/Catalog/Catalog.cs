@@ -64,8 +64,14 @@ namespace Zallevia.ToolSuite.Core.Managers.Catalog
                         actualParentCatalogPath = buffer;
                     }
 
-                    // For a single-element path the loop never runs, so dictionary stays null and
-                    // the lookups below throw.
+                    // For a single-element path the loop never runs; its entry goes to the node of
+                    // the empty path.
+                    if (dictionary == null && !transformedCatalog.TryGetValue(buffer, out dictionary))
+                    {
+                        dictionary = new Dictionary<CatalogPath, SuiteCatalogItem>();
+                        transformedCatalog.Add(buffer, dictionary);
+                    }
+
                     LocalizedIdentifier entryName = transformElementFunc.Invoke(path.LastElement);
                     CatalogPath finalPath = buffer.Append(entryName);
 
