@@ -3,8 +3,10 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
+using Arp.Base.Rsc.Commons.Services;
 using CommonRemotingControllerStandIn;
 using Syritia.CommonRemoting;
+using Syritia.CommonRemoting.Internal;
 using Xunit;
 
 namespace Hosting.Tests
@@ -78,6 +80,41 @@ namespace Hosting.Tests
 
             Assert.True(((IAsyncResult)call).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(60)), "the client hangs");
             Assert.IsAssignableFrom<CommonRemotingException>(call.Exception.GetBaseException());
+        }
+
+        /// <summary>
+        /// A controller that drops the connection in the middle of the reply to a call of a
+        /// Remoting1 service: the call fails with a timeout instead of hanging.
+        /// </summary>
+        [Fact]
+        public void ConnectionDroppedInMidReply_ToRemoting1Call_TimesOut()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            Task.Run(() => ServeUntilDrop(listener, false));
+            var call = Task.Run(() =>
+            {
+                using (var provider = new CommonRemotingProvider())
+                {
+                    provider.Connect(new TcpCommunicationSettings(IPAddress.Loopback.ToString(), port));
+                    provider.GetService<ILevelService>().ReadLevel();
+                }
+            });
+
+            Assert.True(((IAsyncResult)call).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(40)), "the client hangs");
+            var error = Assert.IsAssignableFrom<CommonRemotingException>(call.Exception.GetBaseException());
+            Assert.Contains("Timeout", error.Message);
+        }
+
+        /// <summary>
+        /// A service of the controller spoken with remoting protocol version 1.
+        /// </summary>
+        [RscService("Arp")]
+        [Remoting1Service]
+        public interface ILevelService
+        {
+            int ReadLevel();
         }
 
         /// <summary>

@@ -193,6 +193,25 @@ namespace Scan.Tests
             Assert.All(answers, n => Assert.Equal(standIn.Devices.Count, n));
         }
 
+        [Fact]
+        public void A_command_handed_to_a_new_client_command_handler_is_sent_at_once()
+        {
+            // 192.0.2.1 is no local address: the handler gets no socket there, so nothing goes onto the network.
+            var handler = new ClientCommandHandler(IPAddress.Parse("239.255.2.3"), standIn.Responder.Port);
+            var sending = new System.Threading.ManualResetEvent(false);
+            handler.BeforeSend += (sender, e) => sending.Set();
+            try
+            {
+                handler.SendTo(new[] { IPAddress.Parse("192.0.2.1") }, new Header(0u, new byte[16], (int)ProtocolDefinitions.Command.UploadNetInformation, 1), new byte[0], 1);
+
+                Assert.True(sending.WaitOne(3000));
+            }
+            finally
+            {
+                handler.Dispose();
+            }
+        }
+
         private static GenericCommand Tcp(ProtocolDefinitions.Command cmd, byte[] mac, string address, string data)
         {
             var command = new GenericCommand((int)cmd, 1) { Timeout = 1500, Retry = 1 };

@@ -122,6 +122,15 @@ namespace SuiteData.Tests
                 Assert.Equal("8047502", found.PartNumber);
             }
         }
+
+        [Fact]
+        public void UnknownProductIsNotFound()
+        {
+            using (var datastore = new Datastore(_fixture.Configuration))
+            {
+                Assert.Null(datastore.ProductInfoRepository.GetLocalised(Guid.NewGuid(), new CultureInfo("en-US")));
+            }
+        }
     }
 }
 

@@ -70,12 +70,14 @@ namespace Zallevia.MyProjects.Datastore.Repositories
                         // A left outer join keeps the product even when it has no strings for the
                         // language; its LocalisedStrings may then be empty.
                         c.CreateCriteria("LocalisedStrings", "s", NHibernate.SqlCommand.JoinType.LeftOuterJoin, Restrictions.Eq("s.Id.Language", p.language));
-                        // UniqueResult gives null for an unknown id, and the next line then throws
-                        // NullReferenceException, which is logged and rethrown.
+                        // UniqueResult gives null for an unknown id, and then null is returned.
                         var e = c.UniqueResult<ProductInfoEntity>();
                         // LastUpdate is set on an entity whose session is disposed without a
                         // flush, so the new time stays in memory and is not persisted.
-                        e.LastUpdate = DateTime.UtcNow;
+                        if (e != null)
+                        {
+                            e.LastUpdate = DateTime.UtcNow;
+                        }
 
                         if (Log.IsInfoEnabled)
                         {

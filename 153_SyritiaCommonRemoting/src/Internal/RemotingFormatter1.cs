@@ -14,6 +14,12 @@ namespace Syritia.CommonRemoting.Internal
         const int remotingVersion = 1;
 
         /// <summary>
+        /// Passes without any data read, after which a response counts as timed out (this build's
+        /// choice: about 10 s at the 10 ms pause of a message read)
+        /// </summary>
+        const int maxTimeoutCount = 1000;
+
+        /// <summary>
         /// Serialize message to memory array
         /// </summary>
         /// <param name="ServiceHandle">handle of hosted service</param>
@@ -484,7 +490,7 @@ namespace Syritia.CommonRemoting.Internal
                         }                        
                     }
 
-                } while (!responseReaded);
+                } while (!responseReaded && tout < maxTimeoutCount);
                 ResponseMessage retMsg = null;
                 ms.Position = 0;
                 BinaryReader respReader = new BinaryReader(ms);
@@ -516,7 +522,7 @@ namespace Syritia.CommonRemoting.Internal
                     }
                     retMsg = new ResponseMessage(retVal, arguments, arguments.Length, message);
                 }
-                else if (respOnError)
+                else if (responseReaded && respOnError)
                 {
                     object[] arguments = null;
                     uint errCode = 0; 
@@ -1011,7 +1017,7 @@ namespace Syritia.CommonRemoting.Internal
 
                 tout++;
 
-            } while (!responseReaded);
+            } while (!responseReaded && tout < maxTimeoutCount);
 
             if (!responseReaded)
             {
@@ -1024,7 +1030,7 @@ namespace Syritia.CommonRemoting.Internal
                 if (restBytes > 0)
                 {
                     buffer = new byte[restBytes];
-                    while (readedBytes < restBytes)
+                    while (readedBytes < restBytes && tout < maxTimeoutCount)
                     {
                         tout++;
 

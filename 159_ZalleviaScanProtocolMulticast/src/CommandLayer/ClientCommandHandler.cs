@@ -253,8 +253,8 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 				completeData.Steps = steps;
 				completeData.ProgressMaxValue = progressMaxValue;
 				sendToQueue.Enqueue(completeData);
-				// A Pulse sent while the worker is not inside Monitor.Wait is lost; the item stays
-				// queued until the next pulse.
+				// A Pulse sent while the worker is not inside Monitor.Wait is lost; the worker
+				// finds the item queued before it waits again.
 				Monitor.Pulse(sendToQueue);
 			}
         }
@@ -669,9 +669,10 @@ namespace Zallevia.Scan.Protocol.Multicast.CommandLayer
 			{
 				while (disposing == false)
 				{
-					// A pulse that came while the worker was busy is missed; items left in the
-					// queue are handled after the next pulse.
-					Monitor.Wait(sendToQueue);
+					// Items queued before the worker got here are handled without waiting for
+					// a pulse.
+					if (sendToQueue.Count == 0)
+						Monitor.Wait(sendToQueue);
 
 					// Assigning running inside the condition keeps IsRunning true only while items
 					// remain in the queue.
