@@ -50,7 +50,7 @@ namespace Zallevia.Scan
 
         private INetworkPropertiesDialog networkProperties;
 
-        private ArrayVar deviceData;
+        private ArrayVar deviceData = new ArrayVar("DeviceData", new ScanInformationVar(), true);
 
         private ScanControlList scanControls;
         private ScanControlViewList scanControlViews;

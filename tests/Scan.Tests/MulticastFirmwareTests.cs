@@ -55,6 +55,15 @@ namespace Scan.Tests
         }
 
         [Fact]
+        public void A_CMMT_MP_safety_status_that_cannot_be_read_counts_as_active()
+        {
+            // Not connected, so the status read fails.
+            var manager = new Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers.CommunicationManager(null);
+            Assert.True(manager.CheckSafetyFunctionActive(out var activeSafetyFunctions));
+            Assert.Empty(activeSafetyFunctions);
+        }
+
+        [Fact]
         public void A_CMMT_text_reply_cut_off_by_the_controller_is_a_failure()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

@@ -12,6 +12,7 @@ using Zallevia.Scan.Interfaces;
 using Zallevia.Scan.Net.Utils;
 using Zallevia.Scan.Services;
 using Zallevia.Sys.Persistance;
+using BackupServiceCECX = Zallevia.Scan.TaltetoMulticast.Services.BackupServiceCECX;
 using TaltetoInformationVar = Zallevia.Scan.TaltetoMulticast.TaltetoInformationVar;
 using TaltetoScanHandler = Zallevia.Scan.TaltetoMulticast.ScanHandler;
 
@@ -185,6 +186,39 @@ namespace Scan.Tests
                     Settings.Get(FtpPortSetting.Key).SetValue(FtpPortSetting.DefaultPort);
                     File.Delete(backup);
                     if (Directory.Exists(backup + "-content")) Directory.Delete(backup + "-content", true);
+                }
+            }
+        }
+
+        [Fact]
+        public void RestoreOfTheCecxBootProjectListSavedByABackupWritesItBackUnderABootOnlySelection()
+        {
+            using (var standIn = new StandIn())
+            {
+                var project = Path.Combine(standIn.FtpRoot, "harddisk0", "application", "CONTROL", "ieccontrol");
+                Directory.CreateDirectory(project);
+                File.WriteAllText(Path.Combine(project, "BOOT.SDB"), "boot project");
+                FtpPortSetting.Host(string.Empty); // adds the setting
+                Settings.Get(FtpPortSetting.Key).SetValue(standIn.Ftp.Port);
+                var local = Path.Combine(Path.GetTempPath(), "cecx-" + Guid.NewGuid().ToString("N"));
+                try
+                {
+                    WithContainer(container =>
+                    {
+                        var service = new BackupServiceCECX(container.ServiceProvider) { Timeout = 5000 };
+                        var saved = service.UploadFiles("127.0.0.1", "admin", "secret", local, null, DeviceType.BackupSelection.BootApp, out _, false, out var unsaved);
+                        Assert.Empty(unsaved);
+                        File.WriteAllText(Path.Combine(project, "BOOT.SDB"), "changed");
+
+                        service.DownloadFiles("127.0.0.1", "admin", "secret", saved, DeviceType.BackupSelection.BootApp, out _, false, out var notRestored);
+                        Assert.Empty(notRestored);
+                        Assert.Equal("boot project", File.ReadAllText(Path.Combine(project, "BOOT.SDB")));
+                    });
+                }
+                finally
+                {
+                    Settings.Get(FtpPortSetting.Key).SetValue(FtpPortSetting.DefaultPort);
+                    if (Directory.Exists(local)) Directory.Delete(local, true);
                 }
             }
         }

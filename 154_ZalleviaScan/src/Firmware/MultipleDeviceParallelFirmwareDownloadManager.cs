@@ -36,12 +36,11 @@ namespace Zallevia.Scan.Firmware
         {
             get
             {
-                // True once every device from the constructor has ended, either failed or
-                // succeeded. A retry run covers only the previously failed devices, but Download
-                // clears both lists first. The count therefore equals the original total only if
-                // the earlier successes are no longer counted; the two sides must stay consistent.
+                // True once every device of the current run has ended, either failed or
+                // succeeded. A retry run covers only the previously failed devices, and Download
+                // clears both lists first, so the count is compared with that run's list.
                 return failedFirmwareHandlers.Count + succeededFirmwareHandlers.Count ==
-                    originalPassedFirmwareHandlers.Count;
+                    firmwareHandlers.Count;
             }
         }
         #endregion
@@ -148,7 +147,7 @@ namespace Zallevia.Scan.Firmware
                     System.Diagnostics.Debug.WriteLine("ConnectionFinished: failedFirmwareHandlers.Add(firmwareHandler)");
                     failedFirmwareHandlers.Add(firmwareHandler);
                     // All device handlers have returned
-                    if (IsLastFirmwareHandler && failedFirmwareHandlers.Count == originalPassedFirmwareHandlers.Count)
+                    if (IsLastFirmwareHandler && failedFirmwareHandlers.Count == firmwareHandlers.Count)
                     {
                         System.Diagnostics.Debug.WriteLine("ConnectionFinished: all firmware handlers failed");
                         FirmwareDownloaderGUI.ShowMessageBox(Title,
@@ -295,7 +294,7 @@ namespace Zallevia.Scan.Firmware
             // all devices have returned and either all of them failed or the incoming state was
             // false.
             e.State = IsLastFirmwareHandler &&
-                      (failedFirmwareHandlers.Count == originalPassedFirmwareHandlers.Count|| !e.State);
+                      (failedFirmwareHandlers.Count == firmwareHandlers.Count|| !e.State);
                        
         }
 

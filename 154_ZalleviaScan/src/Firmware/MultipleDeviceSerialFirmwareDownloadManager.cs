@@ -106,13 +106,14 @@ namespace Zallevia.Scan.Firmware
         /// </summary>
         /// <param name="sender">Source of the event</param>
         /// <param name="e"></param>
-        private void StopDownload(object sender, EventArgs e)
+        private void StopDownload(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // The handler learns about the stop through this flag and the cancel call. Both the
-            // Stop and the Continue click raise this event, and the CancelEventArgs value is not
-            // read here.
-            ActiveFirmwareHandler.StopMultipleDeviceFirmwareDownload = true;
-            CancelConnection(ActiveFirmwareHandler);
+            // Stop and the Continue click raise this event; Cancel is true for Stop and false for
+            // Continue, which clears the flag again and cancels nothing.
+            ActiveFirmwareHandler.StopMultipleDeviceFirmwareDownload = e.Cancel;
+            if (e.Cancel)
+                CancelConnection(ActiveFirmwareHandler);
         }
 
         /// <summary>

@@ -77,8 +77,8 @@ namespace Zallevia.Scan.TaltetoMulticast.Services
         }
 
         /// <summary>
-        /// Files are split by whether their local path contains the project directory with
-        /// backslashes, which matches the Path built on upload.
+        /// Files are split by whether their local path, with slashes turned into backslashes,
+        /// contains the project directory with backslashes, which matches the Path built on upload.
         /// </summary>
         private List<ServiceFile> GetDownloadServiceFiles(string ipAddress, string user, string pwd, List<ServiceFile> files, DeviceType.BackupSelection selection, out Dictionary<DeviceType.BackupSelection, List<ServiceFile>> availableData)
         {
@@ -89,7 +89,7 @@ namespace Zallevia.Scan.TaltetoMulticast.Services
             // files must not be null here, unlike on upload.
             foreach (var file in files)
             {
-                if (file.Path.Contains(BootFileDownloadServiceCECX.CoDeSysProjectDir.Replace("/", "\\")))
+                if (file.Path.Replace('/', '\\').Contains(BootFileDownloadServiceCECX.CoDeSysProjectDir.Replace("/", "\\")))
                 {
                     bootFiles.Add(file);
                 }

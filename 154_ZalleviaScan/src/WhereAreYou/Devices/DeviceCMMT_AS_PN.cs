@@ -22,7 +22,8 @@ namespace Zallevia.Scan.WhereAreYou.Devices
       /// <summary>
       /// Set by IsDevice from the text between the first '(' and ')' of the driver string; stays
       /// null until a matching reply has been seen, and keeps the value of the last match, so one
-      /// instance reflects only the most recently matched device.
+      /// instance reflects only the most recently matched device. Getters that are passed a device
+      /// read its own driver string instead and use this value only when it has none.
       /// </summary>
       private string _partNumber;
 
@@ -125,9 +126,17 @@ namespace Zallevia.Scan.WhereAreYou.Devices
       /// <returns>the product name</returns>
       public override string GetProductName(ScanInformationVar device)
       {
-         // The product name is the order code looked up from the stored part number; the device
-         // argument is not used.
-         return this.GetDeviceTypeName(0);
+         // The product name is the order code looked up from the device's part number.
+         string partNumber = this.GetPartNumber(device);
+         foreach (ProductInfo productInfo in GetProductInformations(null))
+         {
+            if (productInfo.PartNumber.Equals(partNumber))
+            {
+               return productInfo.OrderCode;
+            }
+         }
+
+         return this.HardwareTypeName;
       }
 
       /// <summary>
@@ -135,7 +144,21 @@ namespace Zallevia.Scan.WhereAreYou.Devices
       /// </summary>
       /// <param name="device">The Device</param>
       /// <returns>The Part Number of the WAY response</returns>
-      public override string GetPartNumber(ScanInformationVar device) => _partNumber;
+      public override string GetPartNumber(ScanInformationVar device)
+      {
+         string driver = (device as WAYInformationVar)?.WayInfo?.Driver;
+         return driver != null ? ReadPartNumber(driver) : _partNumber;
+      }
+
+      /// <summary>Gets the text between the first '(' and ')' of a driver string, or null.</summary>
+      /// <param name="driver">The driver string of a WAY response.</param>
+      /// <returns>The part number</returns>
+      private static string ReadPartNumber(string driver)
+      {
+         int startIndex = driver?.IndexOf('(') ?? -1;
+         int endIndex = driver?.IndexOf(')') ?? -1;
+         return startIndex < endIndex ? driver.Substring(startIndex + 1, endIndex - startIndex - 1) : null;
+      }
 
       /// <summary>Get Device Type description</summary>
       /// <param name="appTypeId">the device type</param>
@@ -171,16 +194,15 @@ namespace Zallevia.Scan.WhereAreYou.Devices
          // assume no BIOS support for CMMT-AS-PN devices, thus the only identification is the part number
          if (wayInfo == null)
          {
-            // A null reply yields no product info even though the lookup below does not read the
-            // reply.
+            // A null reply yields no product info.
             return null;
          }
 
+         string partNumber = ReadPartNumber(wayInfo.Driver);
          foreach (ProductInfo productInfo in GetProductInformations(null))
          {
-            // Identification relies only on the part number stored by the latest IsDevice call,
-            // not on wayInfo.
-            if (productInfo.PartNumber.Equals(_partNumber))
+            // Identification relies only on the part number in the reply's driver string.
+            if (productInfo.PartNumber.Equals(partNumber))
             {
                return productInfo;
             }

@@ -20,7 +20,7 @@ namespace Zallevia.Scan.WhereAreYou.Devices
         private const string ID = @"09FD9B67-B6CE-483A-82F8-20887C134415";
         /// <summary>
         /// Part number taken from the driver string by the last successful IsDevice call. It is
-        /// shared by GetDeviceTypeName, GetPartNumber and GetProductInfo.
+        /// read by GetDeviceTypeName, and by GetPartNumber for a device without a driver string.
         /// </summary>
         private string _partNumber;
 
@@ -138,14 +138,31 @@ namespace Zallevia.Scan.WhereAreYou.Devices
         /// </summary>
         public override string GetProductName(ScanInformationVar device)
         {
-            return GetDeviceTypeName(0);
+            var partNumber = GetPartNumber(device);
+            foreach (var pi in GetProductInformations(null))
+            {
+                if (pi.PartNumber.Equals(partNumber))
+                    return pi.OrderCode;
+            }
+            return HardwareTypeName;
         }
 
         /// <param name="device">The device.</param>
         /// <returns>The part number.</returns>
         public override string GetPartNumber(ScanInformationVar device)
         {
-            return _partNumber;
+            var driver = (device as WAYInformationVar)?.WayInfo?.Driver;
+            return driver != null ? ReadPartNumber(driver) : _partNumber;
+        }
+
+        /// <summary>
+        /// Text between the first "(" and ")" of a driver string, or null.
+        /// </summary>
+        private static string ReadPartNumber(string driver)
+        {
+            int start = driver?.IndexOf('(') ?? -1;
+            int end = driver?.IndexOf(')') ?? -1;
+            return start < end ? driver.Substring(start + 1, end - start - 1) : null;
         }
 
         /// <summary>
@@ -181,13 +198,13 @@ namespace Zallevia.Scan.WhereAreYou.Devices
         /// <returns></returns>
         protected override ProductInfo GetProductInfo(WAYInfoV7 wayInfo)
         {
-            // wayInfo only acts as a null guard. The lookup itself uses the part number cached by
-            // IsDevice.
+            // The lookup uses the part number in the reply's driver string.
             if (wayInfo == null) return null;
 
+            var partNumber = ReadPartNumber(wayInfo.Driver);
             foreach (var pi in GetProductInformations(null))
             {
-                if (pi.PartNumber.Equals(_partNumber))
+                if (pi.PartNumber.Equals(partNumber))
                     return pi;
             }
             return null;

@@ -1263,13 +1263,19 @@ namespace Zallevia.Scan.GenericMulticast.Firmware.CMMT_AS_MP.Managers
         /// <summary>
         /// Lists the names of the known safety-function bits that are set. The return value is true
         /// if any bit is set, including bits that do not map to a listed name, so the list may be
-        /// empty while the result is true.
+        /// empty while the result is true. A failed read also returns true with an empty list, since
+        /// active safety functions cannot be ruled out.
         /// </summary>
         public bool CheckSafetyFunctionActive(out List<string> activeSafetyFunctions)
         {
             activeSafetyFunctions = new List<string>();
 
             var returnCodeSF_SFR = ReadValue(SF_SFRParameterAddress, 4, out var SF_SFRValue);
+            if (returnCodeSF_SFR != CommunicationManagerReturnCode.Success)
+            {
+                return true;
+            }
+
             var sFRValue = BitConverter.ToUInt32(SF_SFRValue, 0);
             if ((sFRValue & SF_SFR_Bits.STO) != 0)
             {
