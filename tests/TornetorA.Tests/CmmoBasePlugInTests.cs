@@ -206,6 +206,38 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void AParameterFileSavedForACmxhIsReadBack()
+        {
+            // a CMXH controller (PNP) with the stepper motor and toothed belt axis
+            plugin.Params.CmmoBase.Runtime.Configuration.ControllerDescription.Value = "CMXH-ST2-C5-7-P";
+            plugin.Params.CmmoBase.Data.Configuration.Motor.TypeID.Value = 701;
+            plugin.Params.CmmoBase.Data.Configuration.Axis.TypeID.Value = 1001;
+            string file = Path.Combine(dir, "cmxh.zpf");
+            var manager = new ZalleviaParameterFileManager(plugin.DataManager);
+            manager.Export(DeviceData(), file, "cmxh");
+
+            ImportResult result = manager.Import(file);
+            Assert.Equal(DeviceType.Cmxh, result.Document.Type);
+            Assert.Equal("CMXH-ST2-C5-7-DIOP", result.Controller);
+            Assert.Equal("cmxh", result.Comment);
+        }
+
+        [Theory]
+        [InlineData(typeof(CmmoBasePlugIn))]
+        [InlineData(typeof(Zallevia.TORNETOR.PlugInImplementation.CmmoSt.CmmoStPlugIn))]
+        [InlineData(typeof(Zallevia.TORNETOR.PlugInImplementation.Emca.EmcaPlugIn))]
+        public void AGearGivenToTheClosedLoopSimulationKeepsItsRatio(Type plugInType)
+        {
+            // a 3:2 gear of the drives database
+            var gear = new Domain.Gear { Id = 6, Factor = new Domain.GearFactor { Numerator = 3, Denominator = 2 } };
+            Type extensions = plugInType.Assembly.GetType(plugInType.Namespace + ".ExtensionMethods.GearExtensionMethods", true);
+            var converted = (Zallevia.ClosedLoopSimulation.Contracts.IGear)extensions.GetMethod("Convert").Invoke(null, new object[] { gear });
+            Assert.Equal(3, (int)converted.Numerator);
+            Assert.Equal(2, (int)converted.Denominator);
+            Assert.Equal(1.5, converted.Ratio);
+        }
+
+        [Fact]
         public void AFileThatIsNoParameterFileIsRefused()
         {
             string file = Path.Combine(dir, "broken.zpf");

@@ -355,6 +355,22 @@ namespace TornetorA.Tests
         }
 
         [Fact]
+        public void ARecordPositioningStartedWhileARecordIsPositionedIsSentToTheDrive()
+        {
+            GoOnlineAndEnableTheDrive();
+            // the drive's moves last until the test is over
+            drive.MotionTime = 60000;
+            plugin.DataManager.SendCommand("StartPositioning", Zallevia.EditorSDK.CommandEventArgs.Empty);
+            Assert.True(plugin.Params.CmmoBase.Plugin.Status.Motion.Moving.Value, string.Join(" | ", messages));
+
+            // the record table's positioning while that move runs: its start command (Commands.7) goes to the drive
+            var motion = (Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement.IMotion)typeof(Zallevia.TORNETOR.PlugInImplementation.CmmoBase.Managers.CmmoBaseCommManager)
+                .GetField("_motion", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(plugin.CommManager);
+            motion.Start(new Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement.Actions.RecordPositionAction());
+            Assert.Equal(1, drive.GetObject(drive.ObjectsByName["Commands"].Key, 7)[0]);
+        }
+
+        [Fact]
         public void ADownloadWhileTheOperationIsEnabledDisablesItWhenConfirmedAndRunsToItsEnd()
         {
             GoOnlineAndEnableTheDrive();

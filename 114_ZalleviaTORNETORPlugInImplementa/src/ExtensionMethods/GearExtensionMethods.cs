@@ -17,21 +17,21 @@ namespace Zallevia.TORNETOR.PlugInImplementation.Emca.ExtensionMethods
         internal class ClosedLoopGear : IGear
         {
             /// <summary>
-            /// Copies only the connections, the torsional stiffness and the motor inertia from the
-            /// gear record.
+            /// Copies the connections, the torsional stiffness, the motor inertia and the gear
+            /// factor from the gear record.
             /// </summary>
             public ClosedLoopGear(Gear gear)
             {
                 MechanicalConnections = gear.MechanicalConnections;
                 TorsionalStiffness = gear.TorsionalStiffness;
                 MomentOfInertiaMotor = gear.MomentOfInertiaMotor;
+                Numerator = gear.Factor.Numerator;
+                Denominator = gear.Factor.Denominator;
+                Ratio = gear.Factor.ToDouble();
             }
 
             public int? MechanicalConnections { get; }
             public double? TorsionalStiffness { get; }
-            /// <summary>
-            /// Numerator, Denominator and Ratio are not assigned by the constructor.
-            /// </summary>
             public BigInteger Numerator { get; }
             public BigInteger Denominator { get; }
             public double? MomentOfInertiaMotor { get; }

@@ -17,14 +17,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoSt.ExtensionMethods
         internal class ClosedLoopGear : IGear
         {
             /// <summary>
-            /// Only the connection count, the torsional stiffness and the motor inertia are taken
-            /// from gear.
+            /// The connection count, the torsional stiffness, the motor inertia and the gear factor
+            /// are taken from gear.
             /// </summary>
             public ClosedLoopGear(Gear gear)
             {
                 MechanicalConnections = gear.MechanicalConnections;
                 TorsionalStiffness = gear.TorsionalStiffness;
                 MomentOfInertiaMotor = gear.MomentOfInertiaMotor;
+                Numerator = gear.Factor.Numerator;
+                Denominator = gear.Factor.Denominator;
+                Ratio = gear.Factor.ToDouble();
             }
 
             public int? MechanicalConnections { get; }

@@ -195,9 +195,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     throw new Exception(reason);
                 }
 
-                // The undefined, the integrated, the stepper controller and the EXCM type (which
-                // the CMXH's files carry too) are accepted on import; any other device type throws
-                // ArgumentOutOfRangeException before the repository lookup.
+                // The undefined type and every device type the export writes are accepted on
+                // import; any other device type throws ArgumentOutOfRangeException before the
+                // repository lookup.
                 switch (importResult.Document.Type)
                 {
                     case DeviceType.Undefined:
@@ -275,6 +275,11 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.DocumentManagement
                     case DeviceType.Excm:
 
                         importResult.Controller = "EXCM-2ST-C3-1";
+                        break;
+
+                    case DeviceType.Cmxh:
+
+                        importResult.Controller = TypeCodes.GetCmxhTypeCode(importResult.Document.Protocol, importResult.Document.Io);
                         break;
 
                     default:

@@ -19,15 +19,17 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.ExtensionMethods
         internal class ClosedLoopGear : IGear
         {
             /// <summary>
-            /// Only the connection count, stiffness and motor-side inertia are copied. Numerator
-            /// and Denominator therefore stay at BigInteger zero, and Ratio stays at 0.0, for every
-            /// converted gear.
+            /// Copies the connection count, stiffness, motor-side inertia and the gear factor
+            /// (numerator, denominator and their ratio).
             /// </summary>
             public ClosedLoopGear(Gear gear)
             {
                 MechanicalConnections = gear.MechanicalConnections;
                 TorsionalStiffness = gear.TorsionalStiffness;
                 MomentOfInertiaMotor = gear.MomentOfInertiaMotor;
+                Numerator = gear.Factor.Numerator;
+                Denominator = gear.Factor.Denominator;
+                Ratio = gear.Factor.ToDouble();
             }
 
             public int? MechanicalConnections { get; }

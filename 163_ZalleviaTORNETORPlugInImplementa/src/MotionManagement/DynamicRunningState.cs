@@ -3,7 +3,7 @@ using Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement.Actions;
 namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement
 {
     /// <summary>
-    /// Running state that accepts positioning moves only.
+    /// Running state that accepts positioning and record positioning moves only.
     /// </summary>
     public class DynamicRunningState : RunningState
     {
@@ -24,9 +24,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmoBase.MotionManagement
         /// <param name="action">The action will be executed</param>
         internal override void Start(IMotionAction action)
         {
-            // Only PositionAction is run here; any other action passed to this state is silently
-            // ignored, so jog or homing requests do nothing while it is active.
-            if (action is PositionAction)
+            // Only PositionAction and RecordPositionAction are run here; any other action passed
+            // to this state is silently ignored, so jog or homing requests do nothing while it is
+            // active.
+            if (action is PositionAction || action is RecordPositionAction)
             {
                 action.Run(Motion);
             }
