@@ -53,7 +53,7 @@ namespace Zallevia.Common.Tooling.ToolPackager
       // "applies to" line blank.
       for (var i = 0; i < max; i++)
       {
-        result.Append(PartNumbers[i]);
+        result.Append(PartNumbers[i].PartNumber);
         if (i < max - 1)
         {
           result.Append(", ");

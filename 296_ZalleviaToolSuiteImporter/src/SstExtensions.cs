@@ -177,12 +177,12 @@ namespace Zallevia.ToolSuite.Importer
 
         /// <summary>
         /// Matches by "OrderCode[PartNumber]", e.g. "A1[42]", and copies ids from source to target,
-        /// recursing into children. Entries lacking either value are skipped; two sources with the
-        /// same key make Add throw.
+        /// recursing into children. Entries lacking either value are skipped; sources with the same
+        /// key are paired with the targets of that key in their order.
         /// </summary>
         private static void MapIds(IEnumerable<EngineeringComponentData> source, IEnumerable<EngineeringComponentData> target)
         {
-            var dict = new Dictionary<string, EngineeringComponentData>();
+            var dict = new Dictionary<string, Queue<EngineeringComponentData>>();
             foreach (var ec in source.Safe())
             {
                 var prod = ec.Product;
@@ -190,7 +190,9 @@ namespace Zallevia.ToolSuite.Importer
                     !string.IsNullOrEmpty(prod.OrderCode) &&
                     !string.IsNullOrEmpty(prod.PartNumber))
                 {
-                    dict.Add($"{prod.OrderCode}[{prod.PartNumber}]", ec);
+                    if (!dict.TryGetValue($"{prod.OrderCode}[{prod.PartNumber}]", out var queue))
+                        dict.Add($"{prod.OrderCode}[{prod.PartNumber}]", queue = new Queue<EngineeringComponentData>());
+                    queue.Enqueue(ec);
                 }
             }
             foreach (var ec in target.Safe())
@@ -199,8 +201,9 @@ namespace Zallevia.ToolSuite.Importer
                 if (prod != null &&
                     !string.IsNullOrEmpty(prod.OrderCode) &&
                     !string.IsNullOrEmpty(prod.PartNumber) &&
-                    dict.TryGetValue($"{prod.OrderCode}[{prod.PartNumber}]",out var other))
+                    dict.TryGetValue($"{prod.OrderCode}[{prod.PartNumber}]",out var queue) && queue.Count > 0)
                 {
+                    var other = queue.Dequeue();
                     ec.Id = other.Id;
                     ec.Product.Id = other.Product?.Id;
 

@@ -171,5 +171,20 @@ namespace Programs.Tests
             }
             Assert.True(File.Exists(whitelist));
         }
+
+        [Fact]
+        public void DescribesADocumentWithThePartNumbersItAppliesTo()
+        {
+            var info = new Zallevia.Common.Tooling.ToolPackager.DocumentInfo
+            {
+                PartNumbers = new[]
+                {
+                    new Zallevia.Common.Tooling.ToolPackager.ProductIdentifier { PartNumber = "8047502", OrderCode = "CMMT-AS-C2" },
+                    new Zallevia.Common.Tooling.ToolPackager.ProductIdentifier { PartNumber = "5242205", OrderCode = "EMMT-AS-60" }
+                }
+            };
+
+            Assert.Contains("applies to:  8047502, 5242205", info.ToString());
+        }
     }
 }

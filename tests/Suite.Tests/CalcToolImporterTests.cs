@@ -176,5 +176,39 @@ namespace Suite.Tests
                 Assert.Equal(new[] { "ELGC-TB-KF-45", "EMMT-AS-60" }, main.Children.Select(c => c.Product.OrderCode));
             }
         }
+
+        [Fact]
+        public void ImportsAnSstNodeWithTwoIdenticalPartsAndItsEmbeddedSizing()
+        {
+            var node = Guid.NewGuid();
+            var controller = Guid.NewGuid();
+            var project = new
+            {
+                version = "0.3",
+                Id = "p1",
+                Name = "Line",
+                Nodes = new object[]
+                {
+                    new
+                    {
+                        Id = node.ToString(), Name = "Controller", Type = "component", SolutionId = "s1", Position = new { X = 0.0, Y = 0.0 }, MainComponent = controller.ToString(),
+                        Components = new[]
+                        {
+                            new { Id = controller.ToString(), OrderCode = "CMMT-AS-C2", PartNumber = "8047502" },
+                            new { Id = Guid.NewGuid().ToString(), OrderCode = "CMMT-AS-C2", PartNumber = "8047502" }
+                        }
+                    },
+                },
+                Edges = new object[0],
+                AdditionalNodeData = new[] { new { SolutionId = "s1", ImportType = "ems", Xml = Convert.ToBase64String(Encoding.UTF8.GetBytes(EmsFile())) } },
+            };
+
+            using (var buffer = Buffer("line.sst", Newtonsoft.Json.JsonConvert.SerializeObject(project)))
+            {
+                Assert.True(new SstImporter().TryCreateComponentInformation(buffer, out var graph, out var exception), exception?.ToString());
+                var main = graph.Components.Single().EngineeringComponents.Single(ec => ec.Id == controller);
+                Assert.Equal(new[] { "ELGC-TB-KF-45", "EMMT-AS-60" }, main.Children.Select(c => c.Product.OrderCode));
+            }
+        }
     }
 }

@@ -208,7 +208,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                             {
                                 // skip component
                                 NotImportedComponents.Add( toImportComponent );
-                                return;
+                                goto NextComponent;
                             }
 
                             // This skips only the current engineering component. If all of them
@@ -261,6 +261,7 @@ namespace Zallevia.ToolSuite.Core.Workflows
                 // topology connector must map only once.
                 foreach ( var (sourceConnector, targetConnector) in GetMatchingConnectors( toImportComponent, suiteComponent ) )
                     connectorLookUp.Add( sourceConnector, targetConnector );
+                NextComponent: ;
             }
         }
 
