@@ -73,6 +73,24 @@ namespace TornetorCmxr.Tests
             }
         }
 
+        /// <summary>
+        /// Choosing the T-gantry before the axes' actual positions are measured (the fields are still 0) keeps the axes'
+        /// feed constants; the handling page computes none from the empty positions.
+        /// </summary>
+        [Fact]
+        public void HandlingType_TGantryWithoutMeasuredPositions_KeepsTheFeedConstants()
+        {
+            using (var device = new CmxrDevice())
+            {
+                ICMXRC2VarsT p = device.Params;
+                CmxrDevice.AnswerDialogs(() => p.Cmxr.Handling.HandlingType.Value = CMXRC2VarsT.HandlingTypeEnum.Tgantry, Positive);
+                DrivesTreeNode handling = Nodes(device.Gui.MainControl.DeviceTree.Nodes).First(n => n.DrivesMainPageType == typeof(HandlingPanel));
+                CmxrDevice.AnswerDialogs(() => device.Gui.MainControl.DeviceTree.SelectedNode = handling);
+                Assert.Equal(90.0, p.Cmxr.AxisLink.MainAxes[0].FeedFactor.Value);
+                Assert.Equal(90.0, p.Cmxr.AxisLink.MainAxes[1].FeedFactor.Value);
+            }
+        }
+
         /// <summary>The CODESYS interface written to Interface.cfg is read back with its watchdog timeout.</summary>
         [Fact]
         public void InterfaceConfig_ReadsBackTheCodesysInterfaceWithItsWatchdogTimeout()

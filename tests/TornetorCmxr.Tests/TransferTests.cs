@@ -172,6 +172,37 @@ namespace TornetorCmxr.Tests
         }
 
         /// <summary>
+        /// A folder with an illegal path character (kept from before, or typed into the upload dialog's folder box) counts as
+        /// one without the CODESYS project: the dialog opens and offers no CODESYS transfer.
+        /// </summary>
+        [Fact]
+        public void UploadFromAFolder_WithAnIllegalPathCharacter_OffersNoCodesysTransfer()
+        {
+            using (var device = new CmxrDevice())
+            {
+                device.Params.Directories.UploadDownload.Value = "transfer\0old";
+                Exception typing = null;
+                bool codesysOffered = true;
+                CmxrDevice.AnswerDialogs(() => device.Plugin.DataManager.SendCommand("UploadFromDirectory", new CommandEventArgs(null)), form =>
+                {
+                    if (form.GetType().Name != "UploadDownloadDialog") return false;
+                    try
+                    {
+                        device.Params.Directories.UploadDownload.Value = "transfer\0new";
+                    }
+                    catch (Exception e)
+                    {
+                        typing = e;
+                    }
+                    codesysOffered = form.Controls.Find("checkBoxCodesys", true).Single().Enabled;
+                    return false;
+                });
+                Assert.Null(typing);
+                Assert.False(codesysOffered);
+            }
+        }
+
+        /// <summary>
         /// Downloading a configuration that gives the controller another address than the one connected to writes the
         /// configuration files to the controller; going offline then asks which of the controller's interfaces to reach it
         /// by, and takes that one's address.

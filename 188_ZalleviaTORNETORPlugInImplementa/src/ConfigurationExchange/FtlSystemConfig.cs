@@ -169,8 +169,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
                 string sectionName = string.Format(CultureInfo.InvariantCulture, this.rawSectionHeader, sectionCounter);
                 string systemName = id2name[system.SystemId.Value];
 
-                // The section and entry must already exist in the configuration, which comes from
-                // the patch or a prior read. Only the quoted name is set.
+                // The configuration is written from empty, so a slot left without a system gets
+                // no section. Only the quoted name is set.
                 this.Configuration[sectionName][this.cfgEntryName].Value = string.Format(CultureInfo.InvariantCulture, "\"{0}\"", systemName);
             }
         }

@@ -75,9 +75,8 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.ConfigurationExchange
 
             Configuration[@"System.Netcfg"]["mode"].Value = "0";
 
-            // When the second card is inactive, its sections are left as they are rather than
-            // removed. If they still hold both entries, the next read will see the card as active
-            // again.
+            // When the second card is inactive, its sections are not written. The configuration
+            // is written from empty, so the next read sees the card as inactive.
             if (Params.Cmxr.Configuration.CpuParameters.NIC2Active.Value)
             {
                 Configuration["IO.ONBOARD.PCI:2.NX252A:0"]["pciSlot"].Value = "4";

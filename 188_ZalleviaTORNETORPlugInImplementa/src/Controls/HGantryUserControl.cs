@@ -332,10 +332,16 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls
                 Params.Cmxr.AxisLink.MainAxes[1].PositionMaximum.Value = (absy - y1 + b);
                 // Scales the old feed constant by the gauge travel over the measured axis move.
                 // Example: L 500, x10 100, axis1 400, fc1old 10 gives 10. An axis reading of 0
-                // gives Infinity, or NaN when L equals x10. Math.Abs drops the sign of the move
-                // direction.
-                Params.Cmxr.AxisLink.MainAxes[0].FeedFactor.Value = Math.Abs((L - x10) / axis1 * fc1old);
-                Params.Cmxr.AxisLink.MainAxes[1].FeedFactor.Value = Math.Abs((L - x10) / axis2 * fc2old);
+                // keeps the stored feed constant, since the division would give Infinity or NaN.
+                // Math.Abs drops the sign of the move direction.
+                if (axis1 != 0)
+                {
+                    Params.Cmxr.AxisLink.MainAxes[0].FeedFactor.Value = Math.Abs((L - x10) / axis1 * fc1old);
+                }
+                if (axis2 != 0)
+                {
+                    Params.Cmxr.AxisLink.MainAxes[1].FeedFactor.Value = Math.Abs((L - x10) / axis2 * fc2old);
+                }
 
                 //set values for BaseCoordinates
                 Params.Cmxr.Coordinates.Base.Displacements.X.Value = (xmax - (2 * x10));

@@ -400,13 +400,19 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Controls
                 // The new feed constant of axis 1 is the old constant scaled by the gauge distance
                 // (L - x1) over the position that axis 1 actually reported. For example, L = 110,
                 // x1 = 10, ax1 = 98 and fc1old = 5 give (100 / 98) * 5, which is about 5.102.
-                // Math.Abs keeps the result positive whatever the travel direction. If ax1 is 0,
-                // the division yields infinity, or NaN when L equals x1, and that value is written
-                // to the parameter.
-                Params.Cmxr.AxisLink.MainAxes[0].FeedFactor.Value = Math.Abs(((l - x1) / ax1) * fc1old);
+                // Math.Abs keeps the result positive whatever the travel direction. While ax1 is
+                // 0 (not measured yet) the stored feed constant is kept, since the division would
+                // give infinity or NaN.
+                if (ax1 != 0)
+                {
+                    Params.Cmxr.AxisLink.MainAxes[0].FeedFactor.Value = Math.Abs(((l - x1) / ax1) * fc1old);
+                }
                 // Axis 2 uses the same gauge distance (L - x1), divided by its own actual position
-                // ax2. A zero ax2 has the same effect as a zero ax1 above.
-                Params.Cmxr.AxisLink.MainAxes[1].FeedFactor.Value = Math.Abs(((l - x1) / ax2) * fc2old);
+                // ax2. A zero ax2 keeps the stored value in the same way as a zero ax1 above.
+                if (ax2 != 0)
+                {
+                    Params.Cmxr.AxisLink.MainAxes[1].FeedFactor.Value = Math.Abs(((l - x1) / ax2) * fc2old);
+                }
             }
         }
 

@@ -176,9 +176,15 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Forms
         private void OnUploadDownloadValueChanged(object sender, EventArgs e)
         {
             // This checks for the PLC project file relative to the currently entered folder. A
-            // non-existent or partial path simply reports it as unavailable.
-            FileInfo projectFileInfo = new FileInfo(System.IO.Path.Combine(Params.Directories.UploadDownload.Value, "application\\control\\config\\tornetor_codesys.pro"));
-            bool available = projectFileInfo.Exists;
+            // non-existent, partial or malformed path simply reports it as unavailable.
+            bool available = false;
+            try
+            {
+                FileInfo projectFileInfo = new FileInfo(System.IO.Path.Combine(Params.Directories.UploadDownload.Value, "application\\control\\config\\tornetor_codesys.pro"));
+                available = projectFileInfo.Exists;
+            }
+            catch (ArgumentException) { }
+            catch (NotSupportedException) { }
             SetCodesysProjectAvailability(available);
         }
 

@@ -961,8 +961,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMXR.Managers
         private void CommandEventHandler_UploadFromDirectory(string command, CommandEventArgs e)
         {
             // For a folder source, the Codesys file is looked for under the same relative path as
-            // on the device.
-            bool codesysFilePresent = File.Exists(Path.Combine(Params.Directories.UploadDownload.Value, "application\\control\\config\\tornetor_codesys.pro"));
+            // on the device. A folder path with illegal characters counts as without the file.
+            bool codesysFilePresent = false;
+            try {
+                codesysFilePresent = File.Exists(Path.Combine(Params.Directories.UploadDownload.Value, "application\\control\\config\\tornetor_codesys.pro"));
+            }
+            catch (ArgumentException) { }
             DialogResult result = UploadDownloadDialog.ShowDialog(Plugin.DrivesGuiManager.FrameworkForm,
                                                                     ServiceProvider,
                                                                     UploadDownloadDialog.Direction.Upload,
