@@ -547,7 +547,7 @@ namespace Zallevia.TORNETOR.PlugInBase.Communication
 		public Zallevia.Common.Parameter.Para GetKOObjectByObjectId(string KOObjectId)
 		{
 			// A Hashtable returns null for an unknown key. The table is cleared on every Load and
-			// not refilled in this class, so the result is null unless it is populated elsewhere.
+			// refilled by InitializeCache once the load succeeds; before that there is no table.
 			return (Zallevia.Common.Parameter.Para) htKOObjects_ByObjectID[KOObjectId];
 		}
 

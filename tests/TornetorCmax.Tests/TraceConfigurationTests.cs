@@ -2,7 +2,9 @@ using System.Collections.Generic;
 using System.IO;
 using Xunit;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX;
+using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.IO;
 using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.TraceManagement.Configuration;
+using Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.TraceManagement.Configuration.Types;
 
 namespace TornetorCmax.Tests
 {
@@ -50,6 +52,14 @@ namespace TornetorCmax.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void AStatusSignalsValueIsReadMostSignificantByteFirst()
+        {
+            // the status signals' type (muint32), as the module sends it: Motorola (big-endian) order
+            var reader = new BigEndianBinaryReader(new MemoryStream(new byte[] { 0, 0, 1, 2 }));
+            Assert.Equal(258.0, TraceVariableType.GetTraceVariableTypeByTypeName("muint32").ReadValue(reader));
         }
     }
 }

@@ -117,6 +117,17 @@ namespace TornetorCmmsSt.Tests
             Assert.Equal(CMMXBaseVarsT.ClosedLoopSettingsConditionEnum.CalculatedValues, Params.Cmmx.Axis.Controller.ClosedLoopSettings.ClosedLoopSettingsCondition.Value);
         }
 
+        [Fact]
+        public void AControllerNoLongerInTheDatabaseOpensTheConfigurationPageWithNoConfiguration()
+        {
+            // the stored controller id is not in the database: the page shows "no configuration" instead of a controller
+            Params.Cmmx.Configuration.Controller.Id.Value = 99999;
+            var gui = (DrivesGuiManager)plugin.GUIManager;
+            gui.MainControl.DeviceTree.SelectedNode = Nodes(gui.MainControl.DeviceTree.Nodes).First(n => n.DrivesMainPageType != null && n.DrivesMainPageType.Name == "ConfigurationPage");
+            Application.DoEvents();
+            Assert.Equal(plugin.DataManager.Translations.ConfigurationPanelNoConfiguration.TranslatedMsg, Params.Cmmx.Configuration.Controller.Description.Value);
+        }
+
         private static IEnumerable<DrivesTreeNode> Nodes(TreeNodeCollection nodes)
         {
             foreach (TreeNode node in nodes)

@@ -265,6 +265,9 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
             // The plug-in handles a single axis. MultiDevice and the per-axis handlers therefore
             // only ever see index 0.
             SetMultiIndexCount(1);
+            // The running plug-in's version, which the configuration page shows beside the
+            // version that created the project.
+            Params.Runtime.Plugin.Version.Value = Plugin.GetType().Assembly.GetName().Version.ToString();
         }
 
         protected override void AfterDownload()
@@ -1079,8 +1082,12 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmxBase.Managers
                 Controller controller = RepositoryFactory.GetControllerRepository().GetControllerById(Params.Cmmx.Configuration.Controller.Id.Value);
 
                 // The controller record from the database is adjusted with the configured load
-                // voltage. Entry24 means 24, and every other enum value is treated as 48.
-                controller.LoadVoltage = Params.Cmmx.Configuration.Controller.LoadVoltage.Value == CMMXBaseVarsT.ConfigurationLoadVoltageEnum.Entry24 ? 24 : 48;
+                // voltage. Entry24 means 24, and every other enum value is treated as 48. An id
+                // that the database no longer holds leaves Controller null.
+                if (controller != null)
+                {
+                    controller.LoadVoltage = Params.Cmmx.Configuration.Controller.LoadVoltage.Value == CMMXBaseVarsT.ConfigurationLoadVoltageEnum.Entry24 ? 24 : 48;
+                }
                 Controller = controller; 
             }
             else

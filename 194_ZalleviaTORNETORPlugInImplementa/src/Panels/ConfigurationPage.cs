@@ -158,7 +158,10 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
 
             // Only the 24 V enum value maps to 24. Every other stored value is treated as 48 V.
             var l = Params.Cmmx.Configuration.Controller.LoadVoltage.Value == CMMXBaseVarsT.ConfigurationLoadVoltageEnum.VarLoadVoltage24 ? 24.0 : 48.0;
-            controller.LoadVoltage = l;
+            if (controller != null)
+            {
+                controller.LoadVoltage = l;
+            }
 
             var data = new CmmsStControllerData
                            {
@@ -935,7 +938,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CmmsSt.Panels
             if (controllerId != -1)
             {
                 controller = RepositoryFactory.GetControllerRepository().GetControllerById(controllerId);
-                Params.Cmmx.Configuration.Controller.Description.Value = controller.Name;
+                Params.Cmmx.Configuration.Controller.Description.Value = controller != null ? controller.Name : this.ServiceProvider.TransTable.Translate(Translations.ConfigurationPanelNoConfiguration.ID);
             }
             else
             {

@@ -248,8 +248,8 @@ namespace CpxTerminalStandIn
     /// measurement finished) and leaves the trace data (file 10, version 3) for the upload; 0 (stop) ends it at once, 4
     /// (abort) drops it (status 0). The data hold <see cref="Blocks"/> samples of every variable, variable n (from 0) of
     /// sample k holding k * (n + 1), each in the type the plug-in's trace list gives the variable (CMAXVarsT): the
-    /// status signals (14) muint32 (least significant byte first), the controller's test signals (from 100) float32, the
-    /// other signals sint16 (big-endian, as the rest).
+    /// status signals (14) muint32, the controller's test signals (from 100) float32, the other signals sint16, all
+    /// big-endian, as the rest.
     /// </summary>
     public class CmaxTrace
     {
@@ -360,7 +360,7 @@ namespace CpxTerminalStandIn
                 {
                     uint value = k * (uint)(n + 1);
                     ushort id = variables[n].Key;
-                    if (id == StatusSignals) w.Write(value);
+                    if (id == StatusSignals) u32(value);
                     else if (id >= FirstTestSignal) w.Write(BitConverter.GetBytes((float)value).Reverse().ToArray());
                     else u16((ushort)value);
                 }

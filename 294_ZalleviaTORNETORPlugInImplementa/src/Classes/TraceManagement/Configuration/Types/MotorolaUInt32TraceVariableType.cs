@@ -17,7 +17,7 @@ namespace Zallevia.TORNETOR.PlugInImplementation.CMAX.Classes.TraceManagement.Co
 
         public override double ReadValue(BigEndianBinaryReader reader)
         {
-            return reader.ReadUInt32();
+            return reader.ReadUInt32BE();
         }
     }
 }
