@@ -597,13 +597,13 @@ namespace Zallevia.DeviceEditorHMI.DeviceEditor
 
             basicDataType.TagUri = GetTagUri(basicDataType.TagName, basicDataType.IComType);
 
-            if (string.Equals(basicDataType.TypeName, CodesysWStringType, StringComparison.OrdinalIgnoreCase))
-            {
-                basicDataType.Encoding = "UCS-2LE";
-            }
             if (IsSubType(basicDataType.TypeName))
             {
                 basicDataType.TypeName = GetBasicCodesysTypeFromCodesysSubType(basicDataType.TypeName);
+            }
+            if (string.Equals(basicDataType.TypeName, CodesysWStringType, StringComparison.OrdinalIgnoreCase))
+            {
+                basicDataType.Encoding = "UCS-2LE";
             }
             return basicDataType;
         }

@@ -79,5 +79,34 @@ namespace CmxrComm.Tests
             listener.Stop();
             Assert.True(failures == 0, failures + " of 100 failed: " + first);
         }
+
+        [Fact]
+        public void AllocatingACallWhenAll64SlotsAreTakenReturnsNoCall()
+        {
+            // 64 calls fill the slots 1..63 and then 0, so the next search starts at slot 0
+            Type type = typeof(KLinkSocket).GetNestedType("SocketConnection", System.Reflection.BindingFlags.NonPublic);
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+            socket.Connect((System.Net.IPEndPoint)listener.LocalEndpoint);
+            using (var peer = listener.AcceptSocket())
+            {
+                object connection = Activator.CreateInstance(type, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance, null, new object[] { socket, new ToolsCommSvcDotNet.TConnectInfo { mTimeout = 1000 } }, null);
+                var alloc = type.GetMethod("AllocCall");
+                try
+                {
+                    for (int i = 0; i < 64; i++)
+                        Assert.NotNull(alloc.Invoke(connection, new object[] { 1, 0, null, 0 }));
+                    var full = System.Threading.Tasks.Task.Run(() => alloc.Invoke(connection, new object[] { 1, 0, null, 0 }));
+                    Assert.True(full.Wait(10000), "AllocCall did not return");
+                    Assert.Null(full.Result);
+                }
+                finally
+                {
+                    type.GetMethod("Close").Invoke(connection, null);
+                }
+            }
+            listener.Stop();
+        }
     }
 }

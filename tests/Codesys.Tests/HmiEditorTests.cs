@@ -61,5 +61,20 @@ namespace Codesys.Tests
             Assert.Contains("CDS3", File.ReadAllText(visu + "Dictionary.xml"));
             Assert.Contains("Device", File.ReadAllText(visu + "Configuration.xml"));
         }
+
+        [Fact]
+        public void AWideStringWithALengthIsExportedAsUcs2Text()
+        {
+            var dataType = Zallevia.DeviceEditorHMI.DeviceEditor.Tools.GetDSDataType("Application/PLC_PRG", null, new Variable { Name = "text", Type = "WSTRING(20)" });
+            Assert.Equal("WSTRING", dataType.TypeName);
+            Assert.Equal("UCS-2LE", dataType.Encoding);
+        }
+
+        private class Variable : _3S.CoDeSys.SymbolConfigObject.ISymbolConfigVariable2
+        {
+            public string Name { get; set; }
+            public string Type { get; set; }
+            public string FullQualifiedBaseType => "";
+        }
     }
 }

@@ -1016,7 +1016,7 @@ namespace ControlInterface.Internal
                         }
                         else
                         {
-                            mIdIdx++;
+                            mIdIdx = (mIdIdx + 1) % 64;
                         }
                     }
                     return ret;
