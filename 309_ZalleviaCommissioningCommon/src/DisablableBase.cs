@@ -112,9 +112,9 @@ namespace Zallevia.Commissioning.Common
                 {
                     return;
                 }
-            }
 
-            Enable();
+                Enable();
+            }
         }
 
         private void OnDisableStateHoldersCacheHistoryChanged()

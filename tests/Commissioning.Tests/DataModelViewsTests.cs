@@ -108,6 +108,17 @@ namespace Commissioning.Tests
         }
 
         [Fact]
+        public void ParameterValueFilter_WithUnparsableBoundText_HidesNoValue()
+        {
+            var debounce = TestData.Param(TestData.InputModule(), "P2.0.0");
+            var filter = new ParameterValueFilterViewModel();
+
+            filter.NumericMinValueText = "abc";
+
+            Assert.True(filter.FilterApply(new ValueItem { DataTypeDefinition = debounce.DataTypeDefinition, BindableValueText = "-5" }));
+        }
+
+        [Fact]
         public void UnitFilter_KeepsAnUntickedUnit_WhenTheUnitsAreListedAgain()
         {
             var filter = new ParameterUnitFilterViewModel { UnitsList = new object[] { "mm", "rpm" } };

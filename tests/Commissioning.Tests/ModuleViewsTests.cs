@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Numerics;
 using System.Threading.Tasks;
 using Xunit;
 using Zallevia.Commissioning.DataModel.DataSerialization.CopyPaste.Dedicated.Interfaces;
@@ -15,6 +16,9 @@ using Zallevia.Commissioning.DataModel.Modules.UI.WPF.Extensions;
 using Zallevia.Commissioning.DataModel.Modules.UI.WPF.TraceConfigurationProfiles.Wizards;
 using Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList;
 using Zallevia.Commissioning.DataModel.Modules.UI.WPF.WatchList.Headers;
+using Zallevia.ProductDefinition.GeneratorClasses;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition;
+using Zallevia.ProductDefinition.Interfaces.PropertyDefinitions.DataTypeDefinition.EnumDefinition;
 
 namespace Commissioning.Tests
 {
@@ -266,6 +270,30 @@ namespace Commissioning.Tests
             viewModel.AreAllChecked = false;
             Assert.False(viewModel.IsAnyChecked);
             Assert.Empty(viewModel.GetCheckedEntries());
+        }
+
+        /// <summary>An enum whose definition reports the integral type of its entries.</summary>
+        private sealed class IntEnum : GeneratorDataTypeDefinition, IEnumDataTypeDefinition
+        {
+            public IntEnum() : base(1, null, typeof(int), 32, true)
+            {
+            }
+
+            public IEnumerable<EnumEntry> EnumEntries => Enumerable.Empty<EnumEntry>();
+
+            public IDataTypeDefinition EnumEntryBaseDataTypeDefinition => this;
+
+            public EnumEntry GetEnumEntry(BigInteger index) => null;
+        }
+
+        [Fact]
+        public void PastedValue_OfAnEnumReportingItsIntegralType_IsHeldAsEnumEntry()
+        {
+            var debounce = TestData.Param(TestData.InputModule(), "P2.0.0");
+
+            var pasted = ImportOrPasteUnionTransientParameterFactory.Create(debounce.DataModelId, debounce.ParameterDefinition, new IntEnum(), null, null);
+
+            Assert.IsType<ImportOrPasteUnionTransientParameter<EnumEntry>>(pasted);
         }
     }
 }

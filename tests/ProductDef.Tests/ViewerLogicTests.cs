@@ -6,6 +6,7 @@ using Zallevia.ProductDefinition.EngpXmlHandling;
 using Zallevia.ProductDefinition.Interfaces.ProductProperties;
 using Zallevia.ProductDefinition.IoddHandling.Factories;
 using Zallevia.ProductDefinition.UI.WPF.Controls.FilterControls.ViewModels;
+using Zallevia.ProductDefinition.UI.WPF.Controls.ParameterDefinitionListControl.ViewModels;
 using Zallevia.ProductDefinition.UI.WPF.Wrappers;
 
 namespace ProductDef.Tests
@@ -43,6 +44,19 @@ namespace ProductDef.Tests
             Assert.False(idFilter.FilterApply(row));
             idFilter.ResetFilter();
             Assert.True(idFilter.FilterApply(row));
+        }
+
+        [Fact]
+        public void DefaultValueFilter_StaysOffForUnparsableBoundText()
+        {
+            var filter = new ParameterDefinitionDefaultValueFilterViewModel();
+            filter.ResetFilter();
+
+            filter.NumericMinValueText = "abc";
+            filter.NumericMaxValueText = "xyz";
+            filter.FilterApply(null);
+
+            Assert.False(filter.IsFilterActive);
         }
 
         [Fact]

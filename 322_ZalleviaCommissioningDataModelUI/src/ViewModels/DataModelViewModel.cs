@@ -227,7 +227,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.ViewModels
                     // Nothing is written when no dialog service is set or the dialog does not end
                     // with OK.
                     if (HostDialogService?.Invoke() is not { } hostDialogService ||
-                        await hostDialogService.ShowOpenFileDialogAsync(saveFileDialog).ConfigureAwait(false) != DialogResult.OK)
+                        await hostDialogService.ShowSaveFileDialogAsync(saveFileDialog).ConfigureAwait(false) != DialogResult.OK)
                     {
                         return;
                     }

@@ -76,9 +76,9 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Wizards
         /// </summary>
         private string _unit;
         /// <summary>
-        /// The maximal length of the name.
+        /// The minimal length of the name.
         /// </summary>
-        private const int MaxNameLength = 1;
+        private const int MinNameLength = 1;
 
         /// <summary>
         /// Creates a new instance of <see cref="ComputedTraceRecordChannelWizard"/>.
@@ -119,10 +119,10 @@ namespace Zallevia.Commissioning.Modules.Trace.UI.WPF.Wizards
                 try
                 {
                     // A null name skips the length check and counts as valid.
-                    if (_nameText != null && _nameText.Length < MaxNameLength)
+                    if (_nameText != null && _nameText.Length < MinNameLength)
                     {
                         NameError = true;
-                        NameErrorMessage = CommonTexts.EnteredTextIsTooLongText;
+                        NameErrorMessage = LocalizedTexts.StringEmpty;
                     }
                     else
                     {

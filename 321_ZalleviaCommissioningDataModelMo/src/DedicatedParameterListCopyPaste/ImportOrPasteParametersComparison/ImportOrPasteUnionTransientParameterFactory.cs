@@ -17,10 +17,15 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
         public static ITransientParameter Create(Guid dataModelId, IParameterDefinition parameterDefinition, IDataTypeDefinition overrideDataTypeDefinition, IUnitConverter unitConverter, IPhysicalUnitDefinition selectedPhysicalUnitDefinition, double factor = 1.0, string alternativeUnitText = null)
         {
             ITransientParameter transientParameter = null;
-            // Order matters: the enum case is tested before string and byte[], so an enum
-            // definition always gets EnumEntry whatever its Type reports.
+            // Order matters: the enum case is tested first, so an enum definition always gets
+            // EnumEntry whatever its Type reports.
             switch (overrideDataTypeDefinition)
             {
+                // Matched by interface, not by Type, so any enum definition yields an EnumEntry
+                // parameter.
+                case IEnumDataTypeDefinition:
+                    transientParameter = new ImportOrPasteUnionTransientParameter<EnumEntry>(dataModelId, parameterDefinition, overrideDataTypeDefinition, selectedPhysicalUnitDefinition, factor, alternativeUnitText);
+                    break;
                 // The property pattern also requires a non-null Type; a definition without one
                 // reaches only the enum case or no case.
                 case IDataTypeDefinition { Type: {} type } when type == typeof(bool):
@@ -55,11 +60,6 @@ namespace Zallevia.Commissioning.DataModel.Modules.UI.WPF.DedicatedParameterList
                     break;
                 case IDataTypeDefinition { Type: {} type } when type == typeof(double):
                     transientParameter = new ImportOrPasteUnionTransientParameter<double>(dataModelId, parameterDefinition, overrideDataTypeDefinition, selectedPhysicalUnitDefinition, factor, alternativeUnitText);
-                    break;
-                // Matched by interface, not by Type, so any enum definition yields an EnumEntry
-                // parameter.
-                case IEnumDataTypeDefinition:
-                    transientParameter = new ImportOrPasteUnionTransientParameter<EnumEntry>(dataModelId, parameterDefinition, overrideDataTypeDefinition, selectedPhysicalUnitDefinition, factor, alternativeUnitText);
                     break;
                 case IDataTypeDefinition { Type: {} type } when type == typeof(string):
                     transientParameter = new ImportOrPasteUnionTransientParameter<string>(dataModelId, parameterDefinition, overrideDataTypeDefinition, selectedPhysicalUnitDefinition, factor, alternativeUnitText);

@@ -24,16 +24,16 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Overlay
 		{
 			base.OnContentChanged( oldContent, newContent );
 
+			if( oldContent is DisabledInfoTextControl oldControl )
+			{
+				DisabledInfoTextControls.Remove( oldControl );
+			}
+
 			// Returning early when the new content is already a DisabledInfoTextControl stops the
 			// wrapping from recursing after Content is reassigned below.
 			if( newContent is null or DisabledInfoTextControl )
 			{
 				return;
-			}
-
-			if( oldContent is DisabledInfoTextControl oldControl )
-			{
-				DisabledInfoTextControls.Remove( oldControl );
 			}
 
 			var content = newContent;

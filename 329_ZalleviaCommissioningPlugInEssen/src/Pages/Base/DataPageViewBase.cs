@@ -20,19 +20,19 @@ namespace Zallevia.Commissioning.PlugInEssentials.UI.WPF.AutomationSuite.Pages.B
         {
             base.OnContentChanged(oldContent, newContent);
 
+            // Replacing a page's content drops the previous wrapper so the collection does not
+            // keep stale wrappers.
+            if (oldContent is DisabledInfoTextControl disable)
+            {
+                DisabledInfoTextControls.Remove(disable);
+            }
+
             // Content that is already a DisabledInfoTextControl must be skipped, because assigning
             // the wrapper to Content below re-enters this method and would otherwise wrap it again
             // without end.
             if (newContent is null || newContent is DisabledInfoTextControl)
             {
                 return;
-            }
-
-            // Replacing a page's content drops the previous wrapper so the collection does not
-            // keep stale wrappers.
-            if (oldContent is DisabledInfoTextControl disable)
-            {
-                DisabledInfoTextControls.Remove(disable);
             }
 
             // The current template and selector are copied onto the wrapper so the wrapped content

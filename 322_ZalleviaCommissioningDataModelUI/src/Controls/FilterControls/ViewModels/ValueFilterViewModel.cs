@@ -194,9 +194,9 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.FilterControls.ViewMo
         }
 
         /// <summary>
-        /// Empty or null text turns the lower bound off. Any other text turns it on, even when it
-        /// does not parse. In that case both the stored number and the text keep their previous
-        /// values, yet the change notice still fires, so bound views re-read the old text.
+        /// Empty or null text turns the lower bound off. Text that parses turns it on. Text that
+        /// does not parse keeps the stored number, the text and whether the bound is on, yet the
+        /// change notice still fires, so bound views re-read the old text.
         /// </summary>
         public string NumericMinValueText
         {
@@ -210,12 +210,12 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.FilterControls.ViewMo
                 }
                 else
                 {
-                    _filterByNumericMinValue = true;
                     var minValue = _numericMinValue;
                     // The parse starts from the current minimum, so a failed parse leaves it
                     // unchanged.
                     if (_doubleConverter.TryParse(_doubleConverter.ClearText(value), ref minValue))
                     {
+                        _filterByNumericMinValue = true;
                         _numericMinValue = minValue;
                         // Parsed input is written back as the number's current-culture text, so
                         // the shown text always matches the stored bound. For example, an entry of
@@ -232,7 +232,7 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.FilterControls.ViewMo
 
         /// <summary>
         /// This mirrors NumericMinValueText for the upper bound. Empty turns it off, and unparsable
-        /// text keeps the previous bound and text while filtering stays on.
+        /// text keeps the previous bound, text and filtering state.
         /// </summary>
         public string NumericMaxValueText
         {
@@ -246,10 +246,10 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.FilterControls.ViewMo
                 }
                 else
                 {
-                    _filterByNumericMaxValue = true;
                     var maxValue = _numericMaxValue;
                     if (_doubleConverter.TryParse(_doubleConverter.ClearText(value), ref maxValue))
                     {
+                        _filterByNumericMaxValue = true;
                         _numericMaxValue = maxValue;
                         _numericMaxValueText = _numericMaxValue.ToString(CultureInfo.CurrentCulture);
                     }

@@ -133,13 +133,14 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterListControl.
                 }
                 else
                 {
-                    this._filterByNumericMinValue = true;
                     double minimalValue = this._numericMinValue;
-                    // The parse starts from the previous bound, so unparsable text leaves both the
-                    // number and the text unchanged while the bound filter stays switched on. On
-                    // success the text is rewritten from the parsed double in the current culture.
+                    // The parse starts from the previous bound, so unparsable text leaves the
+                    // number, the text and the bound filter unchanged. On success the bound filter
+                    // is switched on and the text is rewritten from the parsed double in the
+                    // current culture.
                     if(this._doubleConverter.TryParse(this._doubleConverter.ClearText(value), ref minimalValue))
                     {
+                        this._filterByNumericMinValue = true;
                         this._numericMinValue = minimalValue;
                         this._numericMinValueText = this._numericMinValue.ToString(CultureInfo.CurrentCulture);
                     }
@@ -166,12 +167,12 @@ namespace Zallevia.Commissioning.DataModel.UI.WPF.Controls.ParameterListControl.
                 }
                 else
                 {
-                    this._filterByNumericMaxValue = true;
                     double maximalValue = this._numericMaxValue;
-                    // Same rule as the minimum: a failed parse keeps the old maximum and its text,
-                    // but the maximum filter is still switched on.
+                    // Same rule as the minimum: a failed parse keeps the old maximum, its text and
+                    // whether the maximum filter is on.
                     if(this._doubleConverter.TryParse(this._doubleConverter.ClearText(value), ref maximalValue))
                     {
+                        this._filterByNumericMaxValue = true;
                         this._numericMaxValue = maximalValue;
                         this._numericMaxValueText = this._numericMaxValue.ToString(CultureInfo.CurrentCulture);
                     }

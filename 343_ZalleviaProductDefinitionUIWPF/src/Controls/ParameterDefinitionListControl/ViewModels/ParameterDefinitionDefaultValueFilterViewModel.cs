@@ -130,12 +130,12 @@ namespace Zallevia.ProductDefinition.UI.WPF.Controls.ParameterDefinitionListCont
                 }
                 else
                 {
-                    FilterByNumericMinValue = true;
-                    // Text that does not parse still switches the bound on, but it keeps the
-                    // previous number and stored text. For example, typing "abc" after "5" leaves
-                    // 5 as the minimum.
+                    // Text that does not parse keeps the previous number, stored text and
+                    // whether the bound is on. For example, typing "abc" after "5" leaves 5 as
+                    // the minimum.
                     if (double.TryParse(value, out var numValue))
                     {
+                        FilterByNumericMinValue = true;
                         _numericMinValue = numValue;
                         // The stored text is normalised by round-tripping it through the current
                         // culture. For example, "5.0" is stored back as "5" under a culture that
@@ -161,11 +161,11 @@ namespace Zallevia.ProductDefinition.UI.WPF.Controls.ParameterDefinitionListCont
                 }
                 else
                 {
-                    FilterByNumericMaxValue = true;
-                    // Same rule as the minimum: unparsable text turns the bound on and keeps the
-                    // previous value.
+                    // Same rule as the minimum: unparsable text keeps the previous value and
+                    // whether the bound is on.
                     if (double.TryParse(value, out var numValue))
                     {
+                        FilterByNumericMaxValue = true;
                         _numericMaxValue = numValue;
                         _numericMaxValueText = _numericMaxValue.ToString(CultureInfo.CurrentCulture);
                     }
