@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Factories;
+using Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.PropertyDefinitions.VariantDefinition;
 using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.ProductProperties;
@@ -129,6 +130,28 @@ namespace ProductDef.Tests
             var productDefinition = new APDDProductDefinitionFactory(null, null).Create(TestData.Container("input-module.apdd", apdd));
 
             Assert.Equal(3, ParametersOf(productDefinition, 101).Count);
+        }
+
+        [Fact]
+        public void Factory_GivesEachBaseDataTypeItsOwnId()
+        {
+            var productDefinition = new APDDProductDefinitionFactory(null, null).Create(TestData.Container("input-module.apdd", InputModuleApdd));
+
+            var dataTypes = productDefinition.ProductPropertyDefinitions.OfType<IProductPropertyDataTypeDefinitions>().Single().GetDataTypeDefinitions();
+            Assert.Equal(dataTypes.Count, dataTypes.Select(x => x.Id).Distinct().Count());
+        }
+
+        [Fact]
+        public void Factory_ReadsAVariantWithAlternativePartNumbersButNoAlternativeOrderTexts()
+        {
+            var apdd = InputModuleApdd.Replace("\"ZalleviaPartNumberDevice\": 5001,", "\"ZalleviaPartNumberDevice\": 5001, \"AlternativeZalleviaPartNumbersDeviceList\": [ 5011 ],");
+
+            var productDefinition = new APDDProductDefinitionFactory(null, null).Create(TestData.Container("input-module.apdd", apdd));
+
+            var variant = productDefinition.ProductPropertyDefinitions.OfType<IProductPropertyVariantDefinitions>().Single().GetVariantDefinitions().First();
+            var alternative = variant.GetAlternativeOrderInformation().Single();
+            Assert.Equal(5011u, alternative.PartNumber);
+            Assert.Null(alternative.OrderCode);
         }
 
         private const string PolarityParameter = @"

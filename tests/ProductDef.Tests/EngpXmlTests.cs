@@ -6,6 +6,7 @@ using Zallevia.Commissioning.Common.DataContainers;
 using Zallevia.ProductDefinition;
 using Zallevia.ProductDefinition.EngpXmlHandling;
 using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.AssociationDefinition.TraceCommonSignals;
+using Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.ParameterDefinition;
 using Zallevia.ProductDefinition.Exceptions;
 using Zallevia.ProductDefinition.Interfaces;
 using Zallevia.ProductDefinition.Interfaces.ProductProperties;
@@ -226,6 +227,18 @@ D4;Überstrom;Motorstrom zu hoch";
             Assert.Equal("Speed", Parameter(productDefinition, "P1.105.0.1").AdditionalPropertyDefinitionAttributes.OfType<DefaultValueDefinitionAttribute>().Single().DefaultValue.ToString().Split(' ')[0]);
             Assert.Contains("P1.106.0.0", Parameters(productDefinition).Select(x => x.Address.ToString()));
             Assert.Equal("", Parameter(productDefinition, "P1.107.0.0").AdditionalPropertyDefinitionAttributes.OfType<DefaultValueDefinitionAttribute>().Single().DefaultValue);
+        }
+
+        [Fact]
+        public void Factory_KeepsLocationGroupsWithTheSameIdButAnotherNameApart()
+        {
+            var factory = new EngpXmlProductDefinitionFactory(null, null);
+            Func<string, object> locationGroupNamed = name => Parameter(factory.Create(Drive(DualAxisDrive
+                .Replace("<ToolGroupList>", $@"<LocationGroupList><LocationGroupDefinition Id=""1"" Name=""{name}"" /></LocationGroupList><ToolGroupList>")
+                .Replace(@"<DataInstance Id=""70"" DefaultValue=""4711"" ToolGroupId=""1"" DataStorageId=""1"" />", @"<DataInstance Id=""70"" DefaultValue=""4711"" ToolGroupId=""1"" DataStorageId=""1""><LocationGroups><LocationGroup Id=""1"" /></LocationGroups></DataInstance>"))),
+                "P0.70.0.0").GetLocationGroupDefinition().Single();
+
+            Assert.NotEqual(locationGroupNamed("Cabinet"), locationGroupNamed("Field"));
         }
 
         [Fact]

@@ -2134,9 +2134,10 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Factorie
                 || variant.VariantIdentification.AlternativeOrderTexts != null)
             {
                 // Alternative part numbers, order texts and configurator codes are parallel lists
-                // indexed together. Configurator codes may be shorter or absent, in which case the
-                // entry gets null. The loop length follows the part-number list.
-                for (var i = 0; i < variant.VariantIdentification.AlternativePartNumbers.Count; ++i)
+                // indexed together. Order texts and configurator codes may be shorter or absent, in
+                // which case the entry gets null. The loop length follows the part-number list, so
+                // without part numbers there are no alternative entries.
+                for (var i = 0; i < (variant.VariantIdentification.AlternativePartNumbers?.Count ?? 0); ++i)
                 {
                     string configuratorCode = null;
                     if (variant.VariantIdentification.AlternativeConfiguratorCodes != null
@@ -2146,7 +2147,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Factorie
                     }
 
                     alternativeOrders.Add(new VariantIdentificationOrderInformation(
-                        variant.VariantIdentification.AlternativeOrderTexts[i],
+                        variant.VariantIdentification.AlternativeOrderTexts?.Count > i ? variant.VariantIdentification.AlternativeOrderTexts[i] : null,
                         variant.VariantIdentification.AlternativePartNumbers[i],
                         configuratorCode));
                 }

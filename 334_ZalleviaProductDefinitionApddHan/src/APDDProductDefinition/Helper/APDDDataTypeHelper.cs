@@ -121,7 +121,7 @@ namespace Zallevia.ProductDefinition.ApddHandling.APDDProductDefinition.Helper
                 case "BOOL":
                     return 1; 
                 case APDD_DATATYPE_CHAR:
-                    return 2; 
+                    return 9; 
                 case "INT8":
                     return 2; 
                 case "INT16":

@@ -18,7 +18,7 @@ namespace Zallevia.ProductDefinition.EngpXmlHandling.PropertyDefinitions.Locatio
 
         public bool Equals(IPropertyDefinition other)
         {
-            return Equals(Id, (other as ILocationGroupDefinition)?.Id);
+            return Equals(Id, (other as ILocationGroupDefinition)?.Id) && Equals(Name, (other as ILocationGroupDefinition)?.Name);
         }
 
         public override bool Equals(object obj)
